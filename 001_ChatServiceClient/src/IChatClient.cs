@@ -1,0 +1,31 @@
+using System;
+using System.Net.Sockets;
+using System.Reactive;
+using System.Reactive.Linq;
+using System.Reactive.Subjects;
+using System.Reactive.Disposables;
+using LibMrs;
+using System.Threading.Tasks.Thread;
+using System.Threading.Tasks.Thread.Extra;
+using System.Threading.Tasks.Thread.Interop.Rx;
+using ChatService.Shared;
+using static ChatService.Client.MrsCommandSerializable;
+
+namespace ChatService.Client
+{
+    /// <summary>
+    /// Disposing an implementation ends its connection; RetryCountChanged and IsConnectedChanged
+    /// report changes to the matching properties.
+    /// </summary>
+    public interface IChatClient : IDisposable
+    {
+        IObservable<Exception> Error { get; }
+        IObservable<ChatMessage[]> MessageReceived { get; }
+        bool IsConnected { get; }
+        IObservable<bool> IsConnectedChanged { get; }
+        int RetryCount { get; }
+        IObservable<int> RetryCountChanged { get; }
+
+        void Disconnect();
+    }
+}

@@ -1,0 +1,10 @@
+namespace ChatService.Shared
+{
+    public static class HttpContentType
+    {
+        /// <summary>
+        /// Content type for the binary serialized payloads above.
+        /// </summary>
+        public const string Binary = "application/x-binary";
+    }
+}

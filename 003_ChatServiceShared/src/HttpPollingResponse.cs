@@ -1,0 +1,21 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using static ChatService.Shared.SerializeHelper;
+
+namespace ChatService.Shared;
+
+public readonly struct HttpPollingResponse(byte[] data)
+{
+    public TimeSpan GetNextDelay() => TimeSpan.FromMilliseconds(GetInt32(Data));
+    public ChatMessage[]? GetMessages()
+    {
+        var d = Data;
+        // Reply starts with a 4-byte delay; a reply of exactly those 4 bytes carries no messages,
+        // so null is returned.
+        if (d.Length == 4) return null;
+        return ChatMessage.DeserializeArrayFrom(d, sizeof(int));
+    }
+
+    public byte[] Data { get; } = data;
+}

@@ -1,0 +1,14 @@
+namespace Belsavio.DataModels
+{
+    /// <summary>
+    /// Category of an announcement.
+    /// </summary>
+    public enum AnnouncementType
+    {
+        Normal,
+        Defect,
+        Maintenance,
+        Update,
+        Event,
+    }
+}

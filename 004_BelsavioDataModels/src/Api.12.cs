@@ -1,0 +1,175 @@
+using System.Threading;
+using System;
+using System.Threading.Tasks;
+
+using Belsavio.Json;
+
+using Belsavio.DataModels.Login;
+using Belsavio.DataModels.PortableAccount;
+using Belsavio.DataModels.SocialAccount;
+using Belsavio.DataModels.AdminTools;
+using Belsavio.DataModels.Startup;
+using Belsavio.DataModels.Colosseum;
+using Belsavio.DataModels.Alliance;
+using Belsavio.DataModels.Announcement;
+using Belsavio.DataModels.Vip;
+using Belsavio.DataModels.Blacklist;
+using Belsavio.DataModels.Bookmark;
+using Belsavio.DataModels.Chat;
+using Belsavio.DataModels.City;
+using Belsavio.DataModels.Collaboration;
+using Belsavio.DataModels.TorvatraPayment;
+using Belsavio.DataModels.Field;
+using Belsavio.DataModels.Hero;
+using Belsavio.DataModels.Invitation;
+using Belsavio.DataModels.Item;
+using Belsavio.DataModels.Job;
+using Belsavio.DataModels.LoginBonus;
+using Belsavio.DataModels.Master;
+using Belsavio.DataModels.Option;
+using Belsavio.DataModels.Payment;
+using Belsavio.DataModels.PointShop;
+using Belsavio.DataModels.Profile;
+using Belsavio.DataModels.Quest;
+using Belsavio.DataModels.Ranking;
+using Belsavio.DataModels.RankingEvent;
+using Belsavio.DataModels.Report;
+using Belsavio.DataModels.Research;
+using Belsavio.DataModels.SerialCode;
+using Belsavio.DataModels.Shop;
+using Belsavio.DataModels.Soldier;
+using Belsavio.DataModels.Update;
+using Belsavio.DataModels.WarEvent;
+using Belsavio.DataModels.World;
+
+using Belsavio.DataModels.Common;
+
+using Ot = Belsavio.DataModels.Holidays.Types;
+using Os = Belsavio.DataModels.Soldier.Types;
+using Oh = Belsavio.DataModels.Hero.Types;
+using Oi = Belsavio.DataModels.Item.Types;
+using Oo = Belsavio.DataModels.Colosseum.Types;
+namespace Belsavio.DataModels
+{
+    public partial class Api : IApi, ILoginApi, IPortableAccountApi, ISocialAccountApi, IAdminToolsApi, IStartupApi, ColosseumApi, IAllianceApi, IAnnouncementApi, IApiVip, IBlacklistApi, IBookmarkApi, IChatApi, ICityApi, ICollaborationApi, ITorvatraPaymentApi, IFieldApi, IHeroApi, IInvitationApi, IItemApi, IJobApi, ILoginBonusApi, IMasterApi, IOptionApi, IPaymentApi, IPointShopApi, IProfileApi, IQuestApi, IRankingApi, IRankingEventApi, IReportApi, IResearchApi, ISerialCodeApi, IShopApi, ISoldierApi, IUpdateApi, IWarEventApi, IWorldApi, IDisposable
+	{
+		/// <summary>
+		/// Sends a cancel for the player's alliance join request and returns the server's empty
+		/// result. OnRequest is logged before the lock is taken, so it fires even when the call
+		/// later waits or is cancelled.
+		/// </summary>
+		public virtual async Task<Null> CancelAllianceJoinRequest (CancelAllianceJoinRequestRequest arg, CancellationToken ct = default(CancellationToken), IProgress<float> progress = null)
+                {
+			OnRequest("CancelAllianceJoinRequest", arg);
+			// Starts as null so that OnResponse in the finally block always has a value. It logs
+			// null when the wait or the post throws.
+			Null res = null;
+			try
+                        {
+                        // Waiting on _lock lets only one request at a time reach _client. Passing
+                        // ct means a caller stuck in the queue can give up before anything is
+                        // sent.
+                        await _lock.WaitAsync(ct).ConfigureAwait(false);
+                        // Because of ConfigureAwait(false), the code after this await may run off
+                        // Unity's main thread. That includes the finally block and OnResponse.
+                        res = await _client.Post<CancelAllianceJoinRequestRequest, Null>("CancelAllianceJoinRequest", "/Alliance/cancelAllianceJoinRequest",  arg, false, ct, progress).ConfigureAwait(false);
+                        }
+			finally
+                        {
+                        // This runs on every exit, including when WaitAsync was cancelled before
+                        // this call got the lock. The release only happens while CurrentCount is
+                        // 0, so the count is never raised above zero here.
+                        if (_lock.CurrentCount == 0) _lock.Release();
+                        // Logging happens after the lock is released, so a slow response handler
+                        // does not hold up the next queued request.
+                        OnResponse("CancelAllianceJoinRequest", res);
+                        }
+			// Exceptions from WaitAsync or Post are not caught here. They reach the caller after
+			// the finally block has run.
+			return res;
+                }
+
+		/// <summary>
+		/// Lists join requests. No request body is sent, so Null is the request type and null is
+		/// the argument.
+		/// </summary>
+		public virtual async Task<GetAllianceJoinRequestResponse> GetAllianceJoinRequest (CancellationToken ct = default(CancellationToken), IProgress<float> progress = null)
+                {
+			OnRequest("GetAllianceJoinRequest", null);
+			GetAllianceJoinRequestResponse res = null;
+			try
+                        {
+                        await _lock.WaitAsync(ct).ConfigureAwait(false);
+                        res = await _client.Post<Null, GetAllianceJoinRequestResponse>("GetAllianceJoinRequest", "/Alliance/getAllianceJoinRequest",  null, false, ct, progress).ConfigureAwait(false);
+                        }
+			finally
+                        {
+                        if (_lock.CurrentCount == 0) _lock.Release();
+                        OnResponse("GetAllianceJoinRequest", res);
+                        }
+			return res;
+                }
+
+		/// <summary>
+		/// Receives alliance help. It uses the same serialized post pattern as the calls above.
+		/// </summary>
+		public virtual async Task<ReceiveAllianceHelpResponse> ReceiveAllianceHelp (CancellationToken ct = default(CancellationToken), IProgress<float> progress = null)
+                {
+			OnRequest("ReceiveAllianceHelp", null);
+			ReceiveAllianceHelpResponse res = null;
+			try
+                        {
+                        await _lock.WaitAsync(ct).ConfigureAwait(false);
+                        res = await _client.Post<Null, ReceiveAllianceHelpResponse>("ReceiveAllianceHelp", "/Alliance/receiveAllianceHelp",  null, false, ct, progress).ConfigureAwait(false);
+                        }
+			finally
+                        {
+                        if (_lock.CurrentCount == 0) _lock.Release();
+                        OnResponse("ReceiveAllianceHelp", res);
+                        }
+			return res;
+                }
+
+		/// <summary>
+		/// Lists help requests posted by alliance members.
+		/// </summary>
+		public virtual async Task<GetAllianceHelpRequestsResponse> GetAllianceHelpRequests (CancellationToken ct = default(CancellationToken), IProgress<float> progress = null)
+                {
+			OnRequest("GetAllianceHelpRequests", null);
+			GetAllianceHelpRequestsResponse res = null;
+			try
+                        {
+                        await _lock.WaitAsync(ct).ConfigureAwait(false);
+                        res = await _client.Post<Null, GetAllianceHelpRequestsResponse>("GetAllianceHelpRequests", "/Alliance/getAllianceHelpRequests",  null, false, ct, progress).ConfigureAwait(false);
+                        }
+			finally
+                        {
+                        if (_lock.CurrentCount == 0) _lock.Release();
+                        OnResponse("GetAllianceHelpRequests", res);
+                        }
+			return res;
+                }
+
+		/// <summary>
+		/// Lists help requests for field bosses. It is posted under the same /Alliance path prefix
+		/// as the other calls.
+		/// </summary>
+		public virtual async Task<GetFieldBossHelpRequestsResponse> GetFieldBossHelpRequests (CancellationToken ct = default(CancellationToken), IProgress<float> progress = null)
+                {
+			OnRequest("GetFieldBossHelpRequests", null);
+			GetFieldBossHelpRequestsResponse res = null;
+			try
+                        {
+                        await _lock.WaitAsync(ct).ConfigureAwait(false);
+                        res = await _client.Post<Null, GetFieldBossHelpRequestsResponse>("GetFieldBossHelpRequests", "/Alliance/getFieldBossHelpRequests",  null, false, ct, progress).ConfigureAwait(false);
+                        }
+			finally
+                        {
+                        if (_lock.CurrentCount == 0) _lock.Release();
+                        OnResponse("GetFieldBossHelpRequests", res);
+                        }
+			return res;
+                }
+
+	}
+}

@@ -1,0 +1,97 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+
+using Belsavio.DataModels;
+using Belsavio.Enums;
+using Belsavio.Events;
+using Belsavio.LookupTables;
+using Belsavio.MasterData;
+using Belsavio.MasterData.AttackData;
+using Belsavio.MasterData.AttackData.Definitions;
+using Belsavio.MasterData.AttackData.Hash;
+using Belsavio.MasterData.AttackData.Stats;
+using Belsavio.Messages;
+using Belsavio.MetaData;
+using Belsavio.MetaData.Roots;
+
+namespace Belsavio.DataModels {
+	public partial class Api : IApi, ILoginApi, IPortableAccountApi, ISocialAccountApi, IAdminToolsApi, IStartupApi, ColosseumApi, IAllianceApi, IAnnouncementApi, IApiVip, IBlacklistApi, IBookmarkApi, IChatApi, ICityApi, ICollaborationApi, ITorvatraPaymentApi, IFieldApi, IHeroApi, IInvitationApi, IItemApi, IJobApi, ILoginBonusApi, IMasterApi, IOptionApi, IPaymentApi, IPointShopApi, IProfileApi, IQuestApi, IRankingApi, IRankingEventApi, IReportApi, IResearchApi, ISerialCodeApi, IShopApi, ISoldierApi, IUpdateApi, IWarEventApi, IWorldApi, System.IDisposable {
+		public async System.Threading.Tasks.Task<CollectQuestRewardResponse> CollectQuestReward(CollectQuestRewardRequest arg, CancellationToken ct, IProgress<float> progress = null) {
+			// Logged before the lock is taken, so a call cancelled while waiting is still logged.
+			OnRequest("CollectQuestReward", arg);
+			CollectQuestRewardResponse response = null;
+			try {
+				// Only one request runs at a time; later calls wait here, and ct can cancel the
+				// wait as well as the request.
+				await _lock.WaitAsync(ct).ConfigureAwait(false);
+				// With ConfigureAwait(false) the rest of this method may run off the caller's
+				// context, so OnResponse must not rely on Unity's main thread.
+				response = await _client.Post<CollectQuestRewardRequest, CollectQuestRewardResponse>("CollectQuestReward", "/Quest/collectQuestReward", arg, false, ct, progress).ConfigureAwait(false);
+			}
+			finally {
+				// The finally also runs when WaitAsync throws on cancellation, before the lock is
+				// held, so Release is called only while CurrentCount is zero.
+				if (_lock.CurrentCount == 0) _lock.Release();
+				// Logged even on failure or cancellation; response is then still null and the
+				// exception propagates after this.
+				OnResponse("CollectQuestReward", response);
+			}
+			return response;
+		}
+		public async System.Threading.Tasks.Task<ReadFirstSituationResponse> ReadFirstSituation(ReadFirstSituationRequest arg, CancellationToken ct, IProgress<float> progress = null) {
+			OnRequest("ReadFirstSituation", arg);
+			ReadFirstSituationResponse response = null;
+			try {
+				await _lock.WaitAsync(ct).ConfigureAwait(false);
+				response = await _client.Post<ReadFirstSituationRequest, ReadFirstSituationResponse>("ReadFirstSituation", "/Quest/readFirstSituation", arg, false, ct, progress).ConfigureAwait(false);
+			}
+			finally {
+				if (_lock.CurrentCount == 0) _lock.Release();
+				OnResponse("ReadFirstSituation", response);
+			}
+			return response;
+		}
+		public async System.Threading.Tasks.Task<NextMainQuestResponse> NextMainQuest(NextMainQuestRequest arg, CancellationToken ct, IProgress<float> progress = null) {
+			OnRequest("NextMainQuest", arg);
+			NextMainQuestResponse response = null;
+			try {
+				await _lock.WaitAsync(ct).ConfigureAwait(false);
+				response = await _client.Post<NextMainQuestRequest, NextMainQuestResponse>("NextMainQuest", "/Quest/nextMainQuest", arg, false, ct, progress).ConfigureAwait(false);
+			}
+			finally {
+				if (_lock.CurrentCount == 0) _lock.Release();
+				OnResponse("NextMainQuest", response);
+			}
+			return response;
+		}
+		public async System.Threading.Tasks.Task<ReviewApplicationResponse> ReviewApplication(CancellationToken ct, IProgress<float> progress = null) {
+			OnRequest("ReviewApplication", null);
+			ReviewApplicationResponse response = null;
+			try {
+				await _lock.WaitAsync(ct).ConfigureAwait(false);
+				// This endpoint sends no body, so System.Null is the request type and null is
+				// passed.
+				response = await _client.Post<System.Null, ReviewApplicationResponse>("ReviewApplication", "/Quest/reviewApplication", null, false, ct, progress).ConfigureAwait(false);
+			}
+			finally {
+				if (_lock.CurrentCount == 0) _lock.Release();
+				OnResponse("ReviewApplication", response);
+			}
+			return response;
+		}
+		public async System.Threading.Tasks.Task<GetRankingOutlinesResponse> GetRankingOutlines(GetRankingOutlinesRequest arg, CancellationToken ct, IProgress<float> progress = null) {
+			OnRequest("GetRankingOutlines", arg);
+			GetRankingOutlinesResponse response = null;
+			try {
+				await _lock.WaitAsync(ct).ConfigureAwait(false);
+				response = await _client.Post<GetRankingOutlinesRequest, GetRankingOutlinesResponse>("GetRankingOutlines", "/Ranking/getRankingOutlines", arg, false, ct, progress).ConfigureAwait(false);
+			}
+			finally {
+				if (_lock.CurrentCount == 0) _lock.Release();
+				OnResponse("GetRankingOutlines", response);
+			}
+			return response;
+		}
+    }
+}

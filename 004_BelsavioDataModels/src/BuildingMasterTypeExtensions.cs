@@ -1,0 +1,22 @@
+namespace Belsavio.DataModels
+{
+    public static class BuildingMasterTypeExtensions
+    {
+        /// <summary>
+        /// Stronghold, wall and academy are fixed; every other type, including ones added later,
+        /// defaults to movable.
+        /// </summary>
+        public static bool CanMove(this BuildingMasterType t)
+        {
+            switch (t)
+            {
+                case global::Belsavio.BuildingMasterType.Stronghold:
+                case global::Belsavio.BuildingMasterType.Wall:
+                case global::Belsavio.BuildingMasterType.Academy:
+                    return false;
+                default:
+                    return true;
+            }
+        }
+    }
+}

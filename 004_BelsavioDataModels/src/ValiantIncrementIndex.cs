@@ -1,0 +1,14 @@
+using GeneratedCommon.MasterData;
+using Belsavio.Models;
+
+namespace Belsavio.DataModels
+{
+	/// <summary>
+	/// Values run 0 to 1 with no gaps.
+	/// </summary>
+	public	enum	ValiantIncrementIndex
+	{
+		Energy       = 0,
+		Life         = 1,
+	}
+}

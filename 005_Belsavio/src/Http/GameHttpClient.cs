@@ -1,0 +1,18 @@
+using OC.Bcl;
+using OC.Bcl.Http;
+using OC.Mvc;
+using OC.Mvc.Authentication;
+using UnityEngine;
+
+namespace Belsavio.Http
+{
+    /// <summary>
+    /// Game-specific client type; all request behavior comes from WwwHttpClient.
+    /// </summary>
+    public class GameHttpClient : WwwHttpClient
+    {
+        public GameHttpClient()
+        {
+        }
+    }
+}

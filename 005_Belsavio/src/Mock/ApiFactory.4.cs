@@ -1,0 +1,550 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Matrix4x4 = UnityEngine.Matrix4x4;
+using Canvas = UnityEngine.Canvas;
+using Network.Http;
+using GeneratedCommon.Tasks;
+using Belsavio.Common;
+using Belsavio.DataModels;
+using Belsavio.DataModels.Mock;
+
+namespace Belsavio.Mock
+{
+	public partial class ApiFactory 
+		: IApiFactory
+	{
+		//-----ランキング----- Start
+		#region モック
+		class RankingOutlineMock
+		{
+			public int Id;
+			public string Name;
+			public RankingType RankingType;
+			public PeriodType PeriodType;
+		}
+
+		void InitializeRankingMock()
+		{
+			Api.RegisterGetRankingOutlinesMock(GetRankingOutlines);
+			Api.RegisterGetRankingDetailMock(GetRankingDetail);
+			Api.RegisterGetUserAchievementsMock(GetUserAchievements);
+			Api.RegisterGetAllianceAchievementsMock(GetAllianceAchievements);
+		}
+
+		Task<GetRankingOutlinesResponse> GetRankingOutlines(GetRankingOutlinesRequest req)
+		{
+			var outlines = _outlines.Select(_ => CreateRankingOutline(_.Id, _.Name, _.RankingType, _.PeriodType)).ToArray();
+			return WithDelay(new GetRankingOutlinesResponse(outlines));
+		}
+
+		Task<GetRankingDetailResponse> GetRankingDetail(GetRankingDetailRequest req)
+		{
+			// Unpacks the id built in CreateRankingOutline. For example, 10203 gives 10203 % 100 =
+			// 3, 10203 / 100 % 100 = 2 and 10203 / 10000 = 1.
+			var id = req.Id % 100;
+			var type = (RankingType)(req.Id / 100 % 100);
+			var periodType = (PeriodType)(req.Id / 10000);
+
+			return WithDelay(new GetRankingDetailResponse(CreateDetail(type, periodType)));
+		}
+
+		RankingOutline CreateRankingOutline(int id, string name, RankingType rankingType, PeriodType periodType)
+		{
+			var rankings = CreateRankings(rankingType, _random.Next(1, 5)).ToArray();
+			// Packs the outline id as id + type*100 + period*10000, so id and type must each stay
+			// below 100. For example, id 3, type 2 and period 1 give 10203.
+			return new RankingOutline(
+				id + (int)rankingType * 100 + (int)periodType * 10000,
+				name,
+				rankingType,
+				periodType,
+				rankings.AsEnumerable());
+		}
+
+		/// <summary>
+		/// This is an iterator, so nothing runs until it is enumerated, and each enumeration draws
+		/// new random entries. Callers call ToArray to fix one result.
+		/// </summary>
+		IEnumerable<Ranking> CreateRankings(RankingType type, int myRank)
+		{
+			// [1, 2000]を生成し、400件取得
+			var r = Misc.GetRandomNumbers(0, 2000, 400).Select(_ => CreateRanking(type, _, _ + 1 == myRank)).ToArray();
+
+			// random.Next(1, 2000)以下の場合myRankの要素を上書きする
+			if (myRank <= r.Length && _random.Next(1, 2000) <= myRank) r[myRank - 1] = CreateRanking(type, myRank, true);
+
+			// 実際に順位付けをする
+			for (int i = 0; i < r.Length; i++)
+				r[i].Rank = i + 1;
+
+			// Ranks are reassigned by array position, so the rank drawn when an entry was created
+			// never shows in the output.
+			foreach (var ranking in r)
+				yield return ranking;
+		}
+
+		/// <summary>
+		/// Each entry carries id + 1, so the raw ids drawn in CreateRankings show one higher.
+		/// Generated users get a user id offset by 999999.
+		/// </summary>
+		Ranking CreateRanking(RankingType type, int id, bool myRnak)
+		{
+			var value = _random.Next(10000).ToString("N0");
+
+			var user = myRnak ? _myUser : UserMock.CreateUser(id + 999999, id, 1, id + "番のユーザー");
+
+			// First throws if the alliance list is empty, even for user rankings.
+			var alliance = _allianceManager.List.First().Outline;
+			return type != RankingType.Alliance ?
+				new RankingUser(id + 1, value, user.ToOutline()) :
+				new RankingAlliance(id + 1, value, alliance);
+		}
+
+		RankingDetail CreateDetail(RankingType type, PeriodType periodType)
+		{
+			var period = periodType == PeriodType.Weekly ? new Period(DateTime.Now, DateTime.Now.AddDays(7)) : null;
+			var name = "パワーランキング(" + (period == null ? "全期間" : "週間") + ")";
+
+			// Half the time the user is rank 1. Otherwise 99999 is beyond the 400 entries, so the
+			// user's own entry is never put into the list.
+			var r = _random.Next(100) < 50 ? 1 : 99999;
+			var rankings = CreateRankings(type, r).ToArray();
+			var userRanking = CreateRanking(type, r, true);
+			// On a separate coin flip, the user's own ranking is dropped entirely.
+			if (_random.Next(100) < 50)
+				userRanking = null;
+
+			return new RankingDetail(name, period, userRanking, rankings);
+		}
+		#endregion
+
+		#region ユーザーの実績
+		Task<GetUserAchievementsResponse> GetUserAchievements(GetUserAchievementsRequest req)
+		{
+			// A fresh Random is made on every call, so results vary from call to call.
+			var rnd = new Random();
+			var achievements = CreateUserProfileAchievements(rnd).Select(_ => _.ToUserAchievement()).ToArray();
+
+			return WithDelay(new GetUserAchievementsResponse(achievements));
+		}
+		#endregion
+
+		#region アライアンスの実績
+		Task<GetAllianceAchievementsResponse> GetAllianceAchievements(GetAllianceAchievementsRequest req)
+		{
+			var alliance = _allianceManager.List.First(_ => _.Id == req.AllianceId);
+
+			return WithDelay(new GetAllianceAchievementsResponse(alliance.CreateAllianceAchievement(_random, 9999)));
+		}
+		#endregion
+		//----- ランキング End
+
+		//-----ショップ----- Start
+		void InitializeShopMock()
+		{
+			Api.RegisterBuyShopItemMock(BuyShopItemMock);
+		}
+
+		Task<BuyShopItemResponse> BuyShopItemMock(BuyShopItemRequest arg)
+		{
+			SyncDifferenceBuffer syncDiff = GetSyncDifferenceBuffer();
+			SyncRepository sync = syncDiff.Repository;
+
+			// 汎用化
+			var currencyType = (ParameterCode)arg.ParameterCode;
+			BuyShopItemResponse res = null;
+
+			switch (arg.ItemMasterType)
+			{
+				case ItemMasterType.Consumable:
+					var consumable = _masters.GetConsumable(arg.ItemMasterId);
+					if (consumable != null)
+					{
+						UpdateParameterIndexedValue(
+							currencyType,
+							syncDiff,
+							sync,
+							consumable.Info.SellingInfo?.LoyaltyPoint,
+							consumable.Info.SellingInfo?.ChargeCoin);
+
+						// 消費アイテム配布処理
+						syncDiff.UpdateConsumables(new Consumable((int)consumable.Id, 1));
+
+						// SyncDifference取得
+						var diff = syncDiff.ConfirmOnce();
+
+						res = new BuyShopItemResponse()
+						{
+							Points = diff.Points.First(),
+							Consumables = diff.Consumables.First()
+						};
+					}
+					break;
+
+				case ItemMasterType.Enhancer:
+					var enhancer = _masters.GetEnhancer(arg.ItemMasterId);
+					if (enhancer != null)
+					{
+						UpdateParameterIndexedValue(
+							currencyType,
+							syncDiff,
+							sync,
+							enhancer.Info.SellingInfo?.LoyaltyPoint,
+							enhancer.Info.SellingInfo?.ChargeCoin);
+
+						// エンハンサー配布処理
+						syncDiff.UpdateEnhancers(new Enhancer(enhancer.Id, 1, 1));
+
+						// SyncDifference取得
+						var diff = syncDiff.ConfirmOnce();
+
+						res = new BuyShopItemResponse()
+						{
+							Points = diff.Points.First(),
+							Enhancers = diff.Enhancers.First()
+						};
+					}
+					break;
+
+				case ItemMasterType.Equipment:
+					var equipment = _masters.GetEquipment(arg.ItemMasterId);
+					if (equipment != null)
+					{
+						UpdateParameterIndexedValue(
+							currencyType,
+							syncDiff,
+							sync,
+							equipment.Info.SellingInfo?.LoyaltyPoint,
+							equipment.Info.SellingInfo?.ChargeCoin);
+
+						// 装備品配布処理
+						syncDiff.AddEquipment(new Equipment(_equipmentId++, equipment.Id, 1));
+
+						// SyncDifference取得
+						var diff = syncDiff.ConfirmOnce();
+
+						res = new BuyShopItemResponse()
+						{
+							Points = diff.Points.First(),
+							Equipments = diff.Equipments.First()
+						};
+					}
+					break;
+
+				case ItemMasterType.Material:
+					var material = _masters.GetEquipment(arg.ItemMasterId);
+					if (material != null)
+					{
+						UpdateParameterIndexedValue(
+							currencyType,
+							syncDiff,
+							sync,
+							material.Info.SellingInfo?.LoyaltyPoint,
+							material.Info.SellingInfo?.ChargeCoin);
+
+						// 素材配布処理
+						syncDiff.UpdateMaterials(new Material(material.Id, 1));
+
+						// SyncDifference取得
+						var diff = syncDiff.ConfirmOnce();
+
+						res = new BuyShopItemResponse()
+						{
+							Points = diff.Points.First(),
+							Materials = diff.Materials.First()
+						};
+					}
+					break;
+
+				case ItemMasterType.TreasureBox:
+					var treasureBox = _masters.GetTreasureBox(arg.ItemMasterId);
+					if (treasureBox != null)
+					{
+						UpdateParameterIndexedValue(
+							currencyType,
+							syncDiff,
+							sync,
+							treasureBox.Info.SellingInfo?.LoyaltyPoint,
+							treasureBox.Info.SellingInfo?.ChargeCoin);
+
+						// 宝箱配布処理
+						syncDiff.UpdateTreasureBoxes(new TreasureBox(treasureBox.Id, 1));
+
+						// SyncDifference取得
+						var diff = syncDiff.ConfirmOnce();
+
+						res = new BuyShopItemResponse()
+						{
+							Points = diff.Points.First(),
+							TreasureBoxes = diff.TreasureBoxes.First()
+						};
+					}
+					break;
+
+				default:
+					break;
+			}
+			// The exception is thrown when the master lookup returns null or the item type has no
+			// case.
+			if (res == null) throw new Exception("BuyShopItemMock: そんなアイテムは存在しないので買えません");
+
+			// The response is built before the delay, and the delay only postpones its delivery.
+			return Delay().Then(_ => res);
+		}
+
+		void UpdateParameterIndexedValue(
+			ParameterCode currencyType,
+			SyncDifferenceBuffer syncDiff,
+			SyncRepository sync,
+			long? loyaltyPoint,
+			long? price)
+		{
+			// Any currency code other than Loyalty is charged as ChargeCoin. If the matching price
+			// is null, .Value throws InvalidOperationException.
+			if (currencyType == ParameterCode.Loyalty)
+			{
+				// 所持しているロイヤリティポイントから商品を購入したロイヤリティポイントを差し引く
+				syncDiff.AddPoint(ParameterCode.Loyalty, -loyaltyPoint.Value);
+			}
+			else
+			{
+				// アイテムを所持しているチャージコインから商品を購入したチャージコインを差し引く
+				syncDiff.AddPoint(ParameterCode.ChargeCoin, -price.Value);
+			}
+		}
+		//----- ショップ----- End
+
+		void InitializeEventMock()
+		{
+			Api.RegisterGetRankingEventDetailMock(GetRankingEventDetail);
+			Api.RegisterReadRankingEventProgressMock(ReadRankingEventProgress);
+			Api.RegisterUpdateRankingEventsMock(UpdateRankingEvents);
+			Api.RegisterGetRankingEventOutlinesMock(GetRankingEventOutlines);
+		}
+
+		Task<ReadRankingEventProgressResponse> ReadRankingEventProgress(ReadRankingEventProgressRequest arg)
+		{
+			var progress = _eventManager.Outlines.First(_ => _.Id == arg.Id);
+			// Clearing Progress marks the event as read. The change goes into the buffer so
+			// ConfirmOnce below returns it.
+			progress.Progress = null;
+			_syncDifferenceBuffer.Update(SyncRepositoryProperties.RankingEventOutlines, progress);
+
+			// ConfirmOnce takes the pending changes. The response needs the entry matching arg.Id,
+			// and First throws if there is none.
+			var diff = _syncDifferenceBuffer.ConfirmOnce().RankingEventOutlines;
+			var res = new ReadRankingEventProgressResponse(diff.First(_ => _.NewValue.Id == arg.Id));
+			return WithDelay(res);
+		}
+
+		async Task<GetRankingEventDetailResponse> GetRankingEventDetail(GetRankingEventDetailRequest arg)
+		{
+			var outTime = Ensure.DeliverLimit;
+			var outline = _eventManager.Outlines.First(_ => _.Id == arg.Id);
+			// The delivered check wins over the period check. Both error paths wait the same delay
+			// before throwing, so failures arrive with that same delay.
+			if (outline.IsDelivered || (!outline.Period.Terms(DateTime.Now)))
+			{
+				if (outline.IsDelivered)
+				{
+					await Delay(outTime);
+					throw new ApiException(ApiExceptionCode.AlreadyDelivered, ApiResultCode.UserMessage_RankingEventOutlines_AlreadyDelivered, "ランキングイベントはすでに獲得済みです", outTime);
+				}
+				else
+				{
+					await Delay(outTime);
+					throw new ApiException(ApiExceptionCode.IllegalArgument, ApiResultCode.UserMessage_RankingEventOutlines_NotFoundItem, arg.Id + "はランキングイベントが無いものです。", outTime);
+				}
+			}
+			else
+			{
+				var rankingEvent = new RankingEventDetail(Misc.CreateRankings());
+				var detail = new GetRankingEventDetailResponse(new RankingEvent(outline, rankingEvent));
+
+				return await WithDelay(detail);
+			}
+		}
+
+		async Task<UpdateRankingEventsResponse> UpdateRankingEvents(Null arg)
+		{
+			var diff = _syncDifferenceBuffer.ConfirmOnce();
+			// Points and resources are cleared on the clone only, so the response leaves them out.
+			diff = diff.Clone();
+			diff.Points.Clear();
+			diff.Resources.Clear();
+			var res = new UpdateRankingEventsResponse(diff);
+
+			return await WithDelay(res);
+		}
+
+		async Task<GetRankingEventOutlinesResponse> GetRankingEventOutlines(Null arg)
+		{
+			var res = new GetRankingEventOutlinesResponse(
+				_eventManager.Outlines
+				.ToArray());
+			return await WithDelay(res);
+		}
+
+		void InitializeEquipmentMock()
+		{
+			// 汎用化
+			Api.RegisterAddEnhancerMock(AddEnhancer);
+			Api.RegisterAddEquipmentMock(AddEquipment);
+			Api.RegisterRemoveEquipmentMock(RemoveEquipment);
+			Api.RegisterRemoveEquipmentFromMock(RemoveEquipmentFrom);
+			Api.RegisterSellEquipmentMock(SellEquipment);
+		}
+
+		Task<RemoveEquipmentFromResponse> RemoveEquipmentFrom(RemoveEquipmentFromRequest arg)
+		{
+			SyncDifferenceBuffer d = GetSyncDifferenceBuffer();
+			var v = d.Repository.Valiants.GetItem(arg.ValiantId);
+			var s = v.GetSlot(arg.Slot);
+			s.EquipmentId = null;
+			v.InvalidateAbilities();
+			d.Update(SyncRepositoryProperties.Valiants, v);
+			return Delay().Then(_ => new RemoveEquipmentFromResponse());
+		}
+
+		Task<RemoveEquipmentResponse> RemoveEquipment(RemoveEquipmentRequest arg)
+		{
+			var d = GetSyncDifferenceBuffer();
+			var datas = RemoveEquipment(arg, d.Repository).ToArray();
+			d.UpdateRange(SyncRepositoryProperties.Valiants, datas);
+			return Delay().Then(_ => new RemoveEquipmentResponse());
+		}
+
+		/// <summary>
+		/// This is an iterator, so the slots change only while it is enumerated. The caller's
+		/// ToArray makes that happen before UpdateRange.
+		/// </summary>
+		static IEnumerable<Valiant> RemoveEquipment(RemoveEquipmentRequest arg, SyncRepository reposytory)
+		{
+			foreach (var equip in arg.EquipmentIds)
+			{
+				var target = reposytory.Valiants.Items.FirstOrDefault(_ => _.Id == equip);
+				if (target == null)
+					continue;
+				// Only Weapon and Shield slots are searched. Equipment in any other slot is left
+				// as it was.
+				var slots = target.GetSlots(DataModels.EquipmentPart.Weapon, DataModels.EquipmentPart.Shield);
+				var equipData = slots.FirstOrDefault(s => s.EquipmentId == equip);
+				if (equipData == null)
+					continue;
+				equipData.EquipmentId = null;
+				// A valiant is yielded once for each equipment id removed, so it can appear more
+				// than once.
+				yield return target;
+			}
+		}
+
+		Task<AddEquipmentResponse> AddEquipment(AddEquipmentRequest arg)
+		{
+			var syncDiff = GetSyncDifferenceBuffer();
+			var valiant = AddEquipment(arg, syncDiff.Repository);
+			syncDiff.Update(SyncRepositoryProperties.Valiants, valiant);
+			return Delay().Then(_ => new AddEquipmentResponse());
+		}
+
+		static Valiant AddEquipment(AddEquipmentRequest arg, SyncRepository reposytory)
+		{
+			var valiant = reposytory.Valiants.Items.First(_ => _.Id == arg.ValiantId);
+			var slot = valiant.GetSlot(arg.Slot);
+			// An empty slot counts as 0. Asking for the equipment already in the slot returns the
+			// valiant unchanged.
+			if ((slot.EquipmentId ?? 0) == arg.EquipmentId)
+				return valiant;
+			var equipment = reposytory.Equipments.GetItem(arg.EquipmentId);
+			// Equipment whose part does not fit the slot is ignored silently, and the valiant
+			// still goes into the update.
+			if (slot.Part != equipment.EquipmentMaster.Part)
+				return valiant;
+			slot.EquipmentId = arg.EquipmentId;
+			return valiant;
+		}
+
+		Task<AddEnhancerResponse> AddEnhancer(AddEnhancerRequest arg)
+		{
+			var syncDiff = GetSyncDifferenceBuffer();
+			var equipment = AddEnhancer(arg, syncDiff.Repository.Equipments.Items, syncDiff.Repository.Valiants.Items);
+			syncDiff.Update(SyncRepositoryProperties.Equipments, equipment);
+			return Delay().Then(_ => new AddEnhancerResponse());
+		}
+
+		static Equipment AddEnhancer(AddEnhancerRequest arg, IEnumerable<Equipment> equipments, IEnumerable<Valiant> valiants)
+		{
+			var equip = equipments.First(_ => _.Id == arg.EquipmentId);
+			equip.EnhancerSlots[arg.Slot].Id = arg.EnhancerId;
+			// Every valiant's abilities are invalidated, since any of them may hold the changed
+			// equipment.
+			foreach (var valiant in valiants)
+				valiant.InvalidateAbilities();
+			return equip;
+		}
+
+		void CraftEquipment(SyncDifferenceBuffer syncDiff, int equipmentRecipeMasterId, int? requiredEquipmentId, bool instantly)
+		{
+			var recipe = _masters.GetEquipmentRecipe(equipmentRecipeMasterId);
+			var info = !requiredEquipmentId.HasValue ?
+				recipe.ToCreationCraftInfo(syncDiff.Repository) :
+				recipe.ToUpgradeCraftInfo(syncDiff.Repository, requiredEquipmentId.Value);
+
+			// A recipe with no required equipment is a new craft. One with required equipment is
+			// an upgrade of that equipment.
+			var type = !requiredEquipmentId.HasValue ? JobType.CraftEquipment : JobType.UpgradeCraftEquipment;
+
+			// 素材消費と資金消費
+			ConsumeCraftEquipmentCost(syncDiff, info);
+
+			var required = info.RequiredSeconds;
+
+			// 即時生産の場合はRubyを消費する
+			if (instantly)
+			{
+				ConsumeInstantlyCost(syncDiff, required, type);
+				// After paying for an instant craft, the job is queued with zero seconds, so it
+				// still completes through the same callback.
+				required = 0;
+			}
+
+			var task = JobManager.AddCraft(required, equipmentRecipeMasterId, requiredEquipmentId);
+			task.Task.Then(t =>
+			{
+				// A faulted job delivers nothing and leaves the badge alone. Costs already paid
+				// are not refunded here.
+				if (!t.IsFaulted)
+				{
+					DeliveredEquipments.Add(CreateCraftedEquipment(syncDiff, recipe, requiredEquipmentId));
+					// The badge count is the number of delivered equipments waiting.
+					syncDiff.Update(SyncRepositoryProperties.Badge, new Badge(BadgeType.CraftEquipment, DeliveredEquipments.Count));
+				}
+			}).FireAndForget();
+		}
+
+		/// <summary>
+		/// 生産物の素材消費と生産所持金の確認と消費と結果反映
+		/// </summary>
+		/// <param name="syncDiff">diff &amp; 各リポジトリ</param>
+		/// <param name="info">生産情報</param>
+		void ConsumeCraftEquipmentCost(SyncDifferenceBuffer syncDiff, CraftEquipmentInfo info)
+		{
+			var recipe = info.Recipe;
+
+			// 所持している素材を生産するために必要な分消滅させて結果反映
+			var materials = recipe.RequiredMaterials.Select(x =>
+			{
+				// Negating a clone keeps the recipe's own quantities untouched. The negative
+				// quantities then subtract the materials from what the player holds.
+				var clone = x.Clone();
+				clone.Quantity *= -1;
+				return clone;
+			});
+			syncDiff.UpdateMaterials(materials);
+
+			// Gold goes down by the craft cost. For example, a cost of 500 is recorded as -500.
+			syncDiff.UpdateResources(new ParameterIndexedValue(ParameterCode.Gold, -info.Cost));
+		}
+	}
+}

@@ -1,0 +1,508 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using GeneratedCommon.Reflection;
+using GeneratedCommon.Tasks;
+using WelneLio;
+using Belsavio.DataModels;
+using Belsavio.DataModels.Mock;
+using Belsavio.DataModels.Rts;
+using Belsavio.Mock.Alliance;
+using Belsavio.Mock.Event;
+using Belsavio.Network;
+using Belsavio.Network.RtsClient;
+
+
+namespace Belsavio.Mock
+{
+    public partial class ApiFactory : IApiFactory
+    {
+        void InitializeSyncResult()
+        {
+            Api.RegisterSynchronizeMock(Synchronize);
+            Api.RegisterPollMock(Polling);
+
+            const int characterMaxCount = 8;
+
+            var userName = "おらおら";
+            _myUser = UserMock.CreateUser(1, 12345, _random.Next(1, characterMaxCount), userName, null, "ひょうたん島", null);
+            _otherUsers = new[]
+            {
+                UserMock.CreateUser(12, 2002, _random.Next(1, characterMaxCount), "他人３", null, null, null),
+                UserMock.CreateUser(13, 2003, _random.Next(1, characterMaxCount), "他人４", null, null, null),
+                UserMock.CreateUser(14, 2004, _random.Next(1, characterMaxCount), "他人５", null, null, null),
+                UserMock.CreateUser(15, 2005, _random.Next(1, characterMaxCount), "他人６", null, null, null),
+                UserMock.CreateUser(11, 2001, _random.Next(1, characterMaxCount), "他人２", null, null, null),
+                UserMock.CreateUser(16, 2006, _random.Next(1, characterMaxCount), "他人７", null, null, null),
+                UserMock.CreateUser(17, 2007, _random.Next(1, characterMaxCount), "他人８", null, null, null),
+                UserMock.CreateUser(18, 2008, _random.Next(1, characterMaxCount), "他人９", null, null, null),
+                UserMock.CreateUser(10, 2000, _random.Next(1, characterMaxCount), "他人１", null, null, null),
+                UserMock.CreateUser(19, 2009, _random.Next(1, characterMaxCount), "他人１０", null, null, null),
+            };
+            var syncResult = new SyncResult();
+            var repository = new SyncRepository(Masters);
+            _syncDifferenceBuffer = new SyncDifferenceBuffer(repository);
+
+            syncResult.ServerTime = DateTime.Now;
+            syncResult.IsCpAvailable = true;
+            syncResult.User = _myUser;
+            syncResult.CityPosition = new Position(520, 520);
+            syncResult.BuildingOutlines = CreateDummyBuildingOutlines(repository).ToArray();
+            // The last outline is the final position produced by CreateDummyBuildingOutlines;
+            // every other building stays at grade 1.
+            syncResult.BuildingOutlines.Last().Grade = 20;
+            syncResult.Soldiers = CreateDummySoldiers(Masters).ToArray();
+            syncResult.WoundedSoldiers = CreateDummyWoundedSoldiers(Masters).ToArray();
+            syncResult.Points = new[]
+            {
+                ParameterCode.ChargeCoin.Current(50000),
+                ParameterCode.Loyalty.Current(500000)
+            };
+
+            syncResult.Consumables = CreateConsumables().ToArray();
+            syncResult.Enhancers = CreateEnhancers().ToArray();
+            syncResult.Equipments = CreateEquipments(100, syncResult.Enhancers).ToArray();
+            syncResult.EquipmentCapacity = new InventoryCapacity(120, 150);
+            syncResult.Valiants = CreateValiants(_myUser.Id, repository, syncResult.Equipments).ToArray();
+            syncResult.Materials = CreateMaterials().ToArray();
+            syncResult.TreasureBoxes = CreateTreasures().ToArray();
+            syncResult.World = new World(1, "ワールド１", "ホームワールド", false, false, new DateTime(2015, 1, 1), 1);
+            syncResult.AnnouncementInfo = CreateAnnouncementInfo(RotationBanners);
+            syncResult.BlacklistUsers = null;
+            syncResult.IsPortableAccountRegistered = false;
+            syncResult.Bookmarks = CreateBookmarks(10).ToArray();
+            // Current count comes from the bookmarks just made, 10 with a capacity of 20.
+            syncResult.BookmarkCapacity = new InventoryCapacity(syncResult.Bookmarks.Count(), 20);
+            syncResult.SocialOption = _socialOption;
+            // Relies on the user's hero being set by UserMock.CreateUser; a user without a hero
+            // would fail here.
+            syncResult.FirstValiantTemplateId = syncResult.User.Hero.Info.TemplateId;
+            syncResult.DailyBarrierInfo = CreateDailyBarrierInfo();
+
+
+            var equipmentIds = syncResult.Equipments.Select(e => e.Id).ToArray();
+            var enhancerIds = syncResult.Enhancers.Select(e => e.Id).ToArray();
+            foreach (var equipment in syncResult.Equipments)
+            {
+                // With no enhancer slots the upper bound is 0, and Random.Next(0) returns 0, so
+                // slot index 0 is still requested for such equipment.
+                var slotIndex = _random.Next(equipment.EnhancerSlots?.Length ?? 0);
+                // Picks from every enhancer without excluding ones already placed, so the same
+                // enhancer id can be offered to more than one equipment; this throws if the
+                // enhancer list is empty.
+                var enhancerId = enhancerIds[_random.Next(0, enhancerIds.Length)];
+                AddEnhancer(new AddEnhancerRequest(equipment.Id, slotIndex, enhancerId), syncResult.Equipments, syncResult.Valiants);
+            }
+
+            foreach (var valiant in syncResult.Valiants)
+            {
+                // Tries four distinct slot positions out of 0..7 in shuffled order; positions past
+                // the hero's real slot count are rejected inside CreateAddEquipmentRequest.
+                var slotIndexes = RandomSequence(8).Take(4);
+                var usedSlotIndexes = new List<int>();
+                foreach (var slotIndex in slotIndexes)
+                {
+                    var request = CreateAddEquipmentRequest(repository, valiant, slotIndex, usedSlotIndexes);
+                    if (request == null)
+                        continue;
+
+                    // Each equipment must be committed to the repository before the next request
+                    // is built, because CreateAddEquipmentRequest skips equipment ids already held
+                    // by any hero's slots.
+                    AddEquipment(request, repository);
+
+                    // The list takes equipment ids although its name and parameter speak of slot
+                    // indexes; CreateAddEquipmentRequest never reads it, and it checks used
+                    // equipment through the repository instead.
+                    usedSlotIndexes.Add(request.EquipmentId);
+                }
+            }
+
+            var rankingEventOutlines = EventManager.CreateAvailableEventOutlines(Masters, DateTime.Now).ToArray();
+            syncResult.RankingEventOutlines = rankingEventOutlines;
+            syncResult.UpdateScheduleInfo = EventManager.CreateUpdateScheduleInfo(rankingEventOutlines, syncResult.ServerTime);
+
+            syncResult.Badges = PollingManager.InitializeBadges().ToArray();
+            syncResult.Resources = ResourceManager.InitializeResources(syncResult.ServerTime, repository.CityAbility);
+            syncResult.PaymentInfo = new PaymentInfo(true, null);
+            syncResult.CityBonusSneakers = CreateBonusSneakers().ToArray();
+            // Needs at least one hero; CreateValiants always yields exactly one.
+            syncResult.ReadValiantLevel = syncResult.Valiants.First().Level;
+
+            // Reset must run after every field of the result is filled, including the equipment
+            // and enhancer placement above, so the repository starts from the finished state.
+            repository.Reset(syncResult);
+            syncResult.With(repository).With(Masters);
+        }
+
+        IEnumerable<CityBonusSneaker> CreateBonusSneakers(int count = 1)
+        {
+            for (var i = 0; i < count; i++)
+                yield return new CityBonusSneaker(i + 1, 100, DateTime.Now, DateTime.Now.AddDays(1));
+        }
+
+        private WorldAbility CreateWorldAbility(IEnumerable<WorldAbilityMaster> masters, int id = 1)
+        {
+            // Looks the master up only to confirm the id exists: First throws when no master has
+            // that id, and otherwise the same id is returned.
+            return new WorldAbility(masters.First(master => master.Id == id).Id, DateTime.Now, DateTime.Now.AddSeconds(30));
+        }
+
+        void OnSyncResultInitialized(SyncDifferenceBuffer syncDiff)
+        {
+            // 敵兵を作成する
+            var soldiers = new[]
+            {
+                new Soldier(1, 100),
+                new Soldier(2, 200),
+                new Soldier(3, 300),
+            };
+
+            var details = _field.GetEnemyEmpire().ToArray();
+            var myUserId = syncDiff.Repository.User.Item.Id;
+
+            var pos = syncDiff.Repository.CityPosition.Item;
+            // Picks the enemy empire nearest the player's city; FirstOrDefault returns null when
+            // there are none, and CreateEnemyMarch then fails on detail.User.
+            var detail = _field.GetEnemyEmpire()
+                .OrderBy(d => ClonerExtensions.Distance(pos, d.Position))
+                .FirstOrDefault();
+
+            CreateEnemyMarch(syncDiff, soldiers, detail);
+            // Needs at least one alliance; Last throws on an empty list.
+            _field.CrystalCastle.Dominate(_allianceManager.List.Last().Detail.Leader.User.ToOutline(), JobManager, false);
+
+            foreach (var reinforcement in _field.CrystalCastle.GetReinforcements(_myUser.Id).EmptyIfNull().ToArray())
+            {
+                syncDiff.Add<Reinforcement>(SyncRepositoryProperties.Reinforcements, reinforcement);
+            }
+
+            CreateCapturingJobs(20);
+
+            var task = JobManager.AddPostWar(true, 40);
+            // When the post-war job's task completes, the client inventory is refreshed.
+            task.Task.Fire(Api.ForceRefreshInventory);
+
+
+            syncDiff.UpdateFoodHourlyDecrement();
+            syncDiff.Update(SyncRepositoryProperties.RecommendedSkuItem, _paymentManager.RecommendedSkuItem);
+            // Confirms the recommended item once right after updating it.
+            syncDiff.ConfirmOnce(SyncRepositoryProperties.RecommendedSkuItem);
+
+            // Runs about one time in five, when the roll is 0 to 19.
+            if (_random.Next(100) < 20)
+                CreateCapturedOrSealedJob();
+        }
+
+        void CreateEnemyMarch(SyncDifferenceBuffer syncDiff, Soldier[] soldiers, FieldDetail detail)
+        {
+            // Next(100) gives 0 to 99, so values above 50 make 49 of 100 outcomes an occupation
+            // and 51 a reinforcement.
+            var type = (_random.Next(100) > 50) ? MarchType.EnemyOccupation : MarchType.Reinforcement;
+            // Soldiers are deep-cloned so the march owns its own copy of the shared array.
+            CreateMarch(detail.User, detail, type, detail.Position, (PositionIndex)syncDiff.Repository.CityPosition.Item, soldiers.DeepClone());
+        }
+
+        void CreateMarch(UserOutline user, FieldDetail detail, MarchType type, PositionIndex origin, PositionIndex destination, IEnumerable<Soldier> soldiers)
+        {
+            var syncDiff = GetSyncDifferenceBuffer();
+            var required = GetRequiredTime(origin, destination, soldiers.AsEnumerable(), null, syncDiff.Repository.SoldierRepository, type);
+
+            FieldDestinationInfo destinationInfo = null;
+
+            // All other march types get no destination info.
+            switch(type){
+                case MarchType.EnemyOccupation:
+                case MarchType.EnemyOccupationLeave:
+                case MarchType.Reinforcement:
+                    destinationInfo = new FieldDestinationInfoUser(user.AllianceSummary?.Tag, user.Name);
+                    break;
+            }
+
+            // Only the player's own marches can be sped up, and return marches from reinforcement
+            // never can.
+            var cancel = (user.Id == _myUser.Id && type != MarchType.ReinforcementReturn) ? JobCancelType.SpeedUp : JobCancelType.None;
+            var task = JobManager.AddMarch(required, origin, destination, user, null, soldiers, cancel, type,
+                null, detail, destinationInfo);
+        }
+
+        void CreateCapturingJobs(int count)
+        {
+            var syncDiff = GetSyncDifferenceBuffer();
+            for (var i = 0; i < count; i++)
+            {
+                var point = _random.Next(0, 120);
+                var legalValuationRequired = _random.Next(100) > 50;
+
+                JobManager.AddCapturing(point, syncDiff.Repository.User.Item.ToOutline(),
+                    UserMock.CreateValiantOutline(i, 1, 1), legalValuationRequired);
+            }
+        }
+
+        void CreateCapturedOrSealedJob()
+        {
+            var syncDiff = GetSyncDifferenceBuffer();
+            var point = 500;
+            var isSeal = _random.Next(100) > 50;
+
+            var valiant = syncDiff.Repository.Hero.Item;
+            // Changes the hero object taken from the repository, then pushes it as an update so
+            // the next poll carries the new status.
+            valiant.StatusType = isSeal ? HeroStatusType.Sealed : HeroStatusType.Captured;
+            syncDiff.Update<Valiant>(SyncRepositoryProperties.Valiants, valiant);
+            syncDiff.ConfirmOnce(SyncRepositoryProperties.Valiants);
+
+            var globalPosition = new GlobalPosition(1, new PositionIndex(1, 1));
+            JobManager.AddCaptured(point, globalPosition, _otherUsers.First().ToOutline(), false);
+        }
+
+        int[] RandomSequence(int count)
+        {
+            var result = Enumerable.Range(0, count).ToArray();
+            // Makes ten random swaps, not a full shuffle, so some orders are more likely than
+            // others and elements can stay in place.
+            for (var i = 0; i < 10; i++)
+            {
+                var i1 = _random.Next(0, count);
+                var i2 = _random.Next(0, count);
+                var tmp = result[i1];
+                result[i1] = result[i2];
+                result[i2] = tmp;
+            }
+
+            return result;
+        }
+
+        AddEquipmentRequest CreateAddEquipmentRequest(SyncRepository repository, Valiant valiant, int slotIndex,
+            IEnumerable<int> usedSlotIndexes)
+        {
+            var slots = valiant.GetSlots().ToArray();
+            // A slot index past the hero's slot count means there is nothing to equip there.
+            if (slotIndex >= slots.Length)
+                return null;
+
+            var slot = slots[slotIndex];
+            if (!slot.IsEmpty)
+                return null;
+
+            var valiants = repository.Valiants.GetItems();
+            // Gathers equipment already worn by any hero so the same item is never put in two
+            // slots.
+            var usedEquipmentIds = valiants.SelectMany(v => v.GetSlots().Select(s => s.EquipmentId)).ToArray();
+
+
+            var slotEquipment = repository.EquipmentRepository.GetEquipments(slot.Part)
+                .Where(e => !usedEquipmentIds.Contains(e.Id)).ToArray();
+            if (slotEquipment.Length == 0)
+                return null;
+
+            var e1 = slotEquipment[_random.Next(0, slotEquipment.Length)];
+
+            return new AddEquipmentRequest(valiant.Id, slotIndex, e1.Id);
+        }
+
+        IEnumerable<Valiant> CreateValiants(int ownerId, SyncRepository repository, Equipment[] equipments)
+        {
+            var skills = repository.Skills;
+            {
+                const int index = 1;
+                // Uses the second skill entry; the repository needs at least two skills.
+                var skill = skills[index];
+
+                var learning = new AbilityLearningTree(skill.TreeId, 10);
+                {
+                    // Adds three nodes, ids 1 to 3, all sharing this skill's base node, ability
+                    // and max grade.
+                    for (var i = 1; i <= 3; i++)
+                    {
+                        learning.AddNode(new AbilityLearningNode(i, skill.BaseNodeId, skill.AbilityId, skill.MaxGrade));
+                    }
+                }
+
+                var valiant = UserMock.CreateValiant(1, ownerId, 1, 1, equipments, learning);
+                yield return valiant;
+            }
+        }
+
+        private async Task<PollResponse> Polling(PollRequest arg)
+        {
+            return GetPollingResult();
+        }
+
+        private PollResponse GetPollingResult()
+        {
+            var syncDiff = GetSyncDifferenceBuffer();
+            ChatManager.Update();
+            PollingManager.QuestCompleted = QuestManager.CompletedCount();
+            PollingManager.Update(syncDiff.Repository.Time.CurrentServerTime, _forceNotification);
+            // The forced notification is used for a single update and then cleared.
+            _forceNotification = false;
+            // The second argument, 10, is passed alongside the confirmed differences in every poll
+            // response.
+            return new PollResponse(syncDiff.Confirm(), 10);
+        }
+
+        Task<SynchronizeResponse> Synchronize(Null dummy)
+        {
+            // Jobs advance before the delay, so the snapshot reflects finished marches and other
+            // jobs.
+            JobManager.Update();
+            return WithDelay(() =>
+            {
+                var syncDiff = GetSyncDifferenceBuffer();
+                syncDiff.UpdateValiantHeroStatus();
+                syncDiff.UpdateWorldAbility();
+                var syncResult = syncDiff.Repository.ToSyncResult();
+                // The snapshot already contains the full state, so pending differences are dropped
+                // to keep the next poll from sending them again.
+                syncDiff.ClearDifferences();
+                return new SynchronizeResponse(syncResult);
+            });
+        }
+
+        SyncDifferenceBuffer GetSyncDifferenceBuffer()
+        {
+            // Every access first advances resources and quests, so callers always see up-to-date
+            // values.
+            UpdateRepository();
+            return _syncDifferenceBuffer;
+        }
+
+        void UpdateRepository()
+        {
+            ResourceManager.Update();
+            QuestManager.Update();
+        }
+
+        IEnumerable<BuildingOutline> CreateDummyBuildingOutlines(SyncRepository repository)
+        {
+            // Walks every city position except MinPoint and gives each the master building at that
+            // position's array index, at grade 1.
+            for (var position = Position.MinPoint; position <= Position.MaxPoint; position++)
+            {
+                if (position == Position.MinPoint)
+                    continue;
+
+                yield return new BuildingOutline(repository.MasterRepository.Buildings[position.ToArrayIndex()].Id,
+                    position, 1);
+            }
+        }
+
+        static IEnumerable<Soldier> CreateDummySoldiers(MasterRepository masters)
+        {
+            // Thirteen consecutive soldier ids starting at the master's Max key, 1000 each; the
+            // master must hold entries up to Max plus 12.
+            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value].Id, 1000);
+            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 1].Id, 1000);
+            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 2].Id, 1000);
+            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 3].Id, 1000);
+            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 4].Id, 1000);
+            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 5].Id, 1000);
+            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 6].Id, 1000);
+            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 7].Id, 1000);
+            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 8].Id, 1000);
+            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 9].Id, 1000);
+            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 10].Id, 1000);
+            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 11].Id, 1000);
+            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 12].Id, 1000);
+        }
+
+        /// <summary>
+        /// Wounded soldiers mirror the healthy list, with the same ids and counts.
+        /// </summary>
+        static IEnumerable<Soldier> CreateDummyWoundedSoldiers(MasterRepository masters) => CreateDummySoldiers(masters);
+
+        IEnumerable<Material> CreateMaterials()
+        {
+            for (var i = 0; i < 10; i++)
+            {
+                yield return new Material(i + 1, _random.Next(0, 5));
+            }
+        }
+
+        IEnumerable<TreasureBox> CreateTreasures()
+        {
+            for (var i = 0; i < 1; i++)
+            {
+                yield return new TreasureBox(i + 1, _random.Next(0, 5));
+            }
+        }
+
+        IEnumerable<Bookmark> CreateBookmarks(int count)
+        {
+            // The sequence is lazy, so random values are drawn when it is enumerated; the caller
+            // turns it into an array at once.
+            return Enumerable.Range(1, count).Select(i =>
+            {
+                var name = $"ブックマーク{i}";
+                // Type is 0 to 2, cast to BookmarkType; world 1 to 9; coordinates 0 to 255.
+                var type = _random.Next(0, 3);
+                var worldId = _random.Next(1, 10);
+                var index = new PositionIndex(_random.Next(0, 256), _random.Next(0, 256));
+                return new Bookmark(i, name, (BookmarkType)type, new GlobalPosition(worldId, index));
+            });
+        }
+
+        DailyBarrierInfo CreateDailyBarrierInfo()
+        {
+            // Roughly half the time the barrier can be released; the time is a random hour, minute
+            // and second.
+            var canRelease = _random.Next() % 2 == 0;
+            var time = new TimeOfDay(_random.Next(0, 24), _random.Next(0, 60), _random.Next(0, 60));
+            return new DailyBarrierInfo(canRelease, time);
+        }
+
+        void InitializeValiantMock()
+        {
+            Api.RegisterUpgradeSkillMock(UpgradeSkill);
+            Api.RegisterGetFriendshipPointStoryOutlinesMock(GetFriendshipPointStoryOutlines);
+            Api.RegisterGetFriendshipPointStoryDramaMock(GetFriendshipPointStoryDrama);
+            Api.RegisterReadFriendshipPointStoryMock(ReadFriendshipPointStory);
+            Api.RegisterGetFriendshipPointStorySummaryMock(GetFriendshipPointStorySummary);
+            Api.RegisterReadValiantLevelUpSummaryMock(ReadValiantLevelUpSummary);
+            Api.RegisterGetFriendshipPointStoryUnreadIdsMock(GetFriendshipPointStoryUnreadIds);
+            Api.RegisterGetUnlockedValiantTemplateIdsMock(GetUnlockedValiantTemplateIds);
+            Api.RegisterChangeHeroMock(ChangeHero);
+        }
+
+        Task<UpgradeSkillResponse> UpgradeSkill(UpgradeSkillRequest arg)
+        {
+            var syncDiff = GetSyncDifferenceBuffer();
+            var valiant = syncDiff.Repository.Valiants.GetItem(arg.ValiantId);
+            
+            // FirstOrDefault gives null for an unknown tree id, and GetNode then throws.
+            var tree = valiant.GetAbilityLearning().Trees.FirstOrDefault(t => t.Id == arg.TreeId);
+            var node = tree.GetNode(arg.NodeId);
+            // Looks the learning up by node id only, so the same node id in another tree would be
+            // graded up instead.
+            var learning = valiant.Learnings.EmptyIfNull().FirstOrDefault(t => t.NodeId == arg.NodeId);
+            // An existing learning is graded up in place; the first learning of a node starts at
+            // grade 1.
+            if (learning != null)
+                learning.Grade++;
+            else
+                valiant.Skills = valiant.Learnings.EmptyIfNull().Concat(new[]
+                {
+                    new AbilityLearning(arg.TreeId, arg.NodeId, 1),
+                }).ToArray();
+
+            syncDiff.Update(SyncRepositoryProperties.Valiants, valiant);
+
+            return Delay().Then(_ => new UpgradeSkillResponse());
+        }
+
+        Task<GetFriendshipPointStoryOutlinesResponse> GetFriendshipPointStoryOutlines(GetFriendshipPointStoryOutlinesRequest arg)
+        {
+            var response = new GetFriendshipPointStoryOutlinesResponse(_storyOutlines);
+            return WithDelay(response);
+        }
+
+        Task<GetFriendshipPointStoryDramaResponse> GetFriendshipPointStoryDrama(GetFriendshipPointStoryDramaRequest arg)
+        {
+            var response = new GetFriendshipPointStoryDramaResponse(_storyDrama);
+            return WithDelay(response);
+        }
+
+    }
+}

@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using GeneratedCommon;
+using GeneratedCommon.Reflection;
+using GeneratedCommon.RtsClient;
+using GeneratedCommon.Tasks;
+using MessagePack;
+using Belsavio.DataModels;
+using Belsavio.DataModels.Mock;
+using Belsavio.Services;
+using UnityEngine;
+using WelneLio;
+
+namespace Belsavio.Mock
+{
+  public partial class ApiFactory
+  {
+    void InitializeSmithyMock()
+    {
+      Api.RegisterCreateEquipmentMock(CreateEquipment);
+      Api.RegisterUpgradeEquipmentMock(UpgradeEquipment);
+      Api.RegisterCombineEnhancerMock(CombineEnhancer);
+      Api.RegisterCombineMaterialMock(CombineMaterial);
+      Api.RegisterGetSmithyInfoMock(GetSmithyInfo);
+      Api.RegisterAcquireCraftedEquipmentMock(AcquireCraftedEquipment);
+      Api.RegisterGetCraftedEquipmentHistoryMock(GetCraftedEquipmentHistory);
+    }
+
+    Task<CreateEquipmentResponse> CreateEquipment(CreateEquipmentRequest arg)
+    {
+      var syncDiff = GetSyncDifferenceBuffer();
+
+      // No equipment id, so CraftEquipment gets a creation.
+      CraftEquipment(syncDiff, arg.EquipmentRecipeMasterId, null, arg.Instantly);
+      return Delay().Then(d => new CreateEquipmentResponse());
+    }
+
+    Task<UpgradeEquipmentResponse> UpgradeEquipment(UpgradeEquipmentRequest arg)
+    {
+      var syncDiff = GetSyncDifferenceBuffer();
+
+      // Passes the equipment being upgraded.
+      CraftEquipment(syncDiff, arg.EquipmentRecipeMasterId, arg.EquipmentId, arg.Instantly);
+
+      return Delay().Then(d => new UpgradeEquipmentResponse());
+    }
+
+    Task<CombineEnhancerResponse> CombineEnhancer(CombineEnhancerRequest arg)
+    {
+      var syncDiff = GetSyncDifferenceBuffer();
+
+      // With an equipment id, the combined enhancer is also written into that equipment's slot.
+      bool withOverwrite = arg.EquipmentId.HasValue;
+
+      var quantity = arg.Enhancer.Quantity;
+
+      var info = new EnhancerCombinationInfo(arg.Enhancer.With(Masters), syncDiff.Repository.Enhancers, false);
+
+      CombineEnhancerInternal(syncDiff, info, quantity);
+
+      Equipment equip = null;
+      if (withOverwrite)
+      {
+        var equipments = syncDiff.Repository.Equipments;
+        equip = equipments.Items.First(e => e.Id == arg.EquipmentId);
+        // The slot is found by comparing slot Id with the enhancer's category. When none matches,
+        // the equipment is still sent as updated, unchanged.
+        var slot = equip.EnhancerSlots.FirstOrDefault(e => e.Id == info.Enhancer.EnhancerMaster.Category);
+        if (slot != null) { slot.Id = info.CombinedItem.Id; }
+        syncDiff.Update(SyncRepositoryProperties.Equipments, equip);
+      }
+
+      var allDiffs = equip == null ? null : SyncDifference.Update(new[] { equip }).ToArray();
+      return Delay().Then(d => new CombineEnhancerResponse());
+    }
+
+    /// <summary>
+    /// Takes the required ingredients out (negative quantity), then adds quantity of the combined
+    /// enhancer.
+    /// </summary>
+    void CombineEnhancerInternal(SyncDifferenceBuffer syncDiff, EnhancerCombinationInfo info, long quantity)
+    {
+      var createEhs = info.GetRequiredActualItems(-quantity).ToArray();
+      foreach (var eh in createEhs)
+      {
+        syncDiff.UpdateEnhancers(eh);
+      }
+
+      var ludEh = info.CombinedItem.Create(quantity);
+
+      syncDiff.UpdateEnhancers(ludEh);
+    }
+
+    Task<CombineMaterialResponse> CombineMaterial(CombineMaterialRequest req)
+    {
+      var syncDiff = GetSyncDifferenceBuffer();
+
+      return Delay().Then(d => new CombineMaterialResponse());
+    }
+
+    /// <summary>
+    /// Finished crafts wait in DeliveredEquipments until acquired, then move to ReceivedEquipments.
+    /// </summary>
+    List<CraftedEquipment> DeliveredEquipments { get; set; } = new List<CraftedEquipment>();
+    List<CraftedEquipment> ReceivedEquipments { get; set; } = new List<CraftedEquipment>();
+    Task<GetSmithyInfoResponse> GetSmithyInfo(Null arg)
+    {
+      return Delay().Then(i =>
+      {
+        return new GetSmithyInfoResponse() { StockedEquipments = DeliveredEquipments.ToArray() };
+      });
+    }
+
+    Task<AcquireCraftedEquipmentResponse> AcquireCraftedEquipment(AcquireCraftedEquipmentRequest arg)
+    {
+      var syncDiff = GetSyncDifferenceBuffer();
+
+      // The badge is only refreshed when one exists. Its count is the delivered total before this
+      // item is taken out, and a zero count removes it.
+      if (syncDiff.Repository.Badges.Items.Any(b => b.Type == BadgeType.Smithy))
+      {
+        var badge = new Badge(BadgeType.Smithy, DeliveredEquipments.Count);
+        if (badge.Count == 0) { syncDiff.Remove(SyncRepositoryProperties.Badges, badge); }
+        else { syncDiff.Update(SyncRepositoryProperties.Badges, badge); }
+      }
+
+      // First throws when nothing delivered has this id.
+      var ce = DeliveredEquipments.First(eq => eq.Equipment.Id == arg.EquipmentId);
+      DeliveredEquipments.Remove(ce);
+      ReceivedEquipments.Add(ce);
+
+      var before = syncDiff.Repository.Equipments.GetItem(ce.Equipment.Id);
+      if (before != null)
+      {
+        // When the player already owns this equipment, only its filled enhancer slots carry over
+        // to the crafted item.
+        ce.Equipment.EnhancerSlots = before.EnhancerSlots.Where(es => es.Item != null).ToArray();
+        syncDiff.UpdateEquipment(ce.Equipment);
+      }
+      else
+      {
+        syncDiff.AddEquipment(ce.Equipment);
+      }
+      syncDiff.AddEquipment(ce.Equipment);
+      syncDiff.Receive(ce.Rewards);
+      if (ce.Enhancer != null) syncDiff.UpdateEnhancers(ce.Enhancer);
+
+      var res = new AcquireCraftedEquipmentResponse(syncDiff.Confirm());
+      return Delay().Then(d => res);
+    }
+
+    /// <summary>
+    /// Creation takes the next id from _newEquipmentId. Upgrade keeps the given id, and Value
+    /// throws InvalidOperationException when none is given. The grade is 1 for creation and 2 for
+    /// upgrade, plus one when the instance roll succeeds, so an upgrade with an instance is grade
+    /// 3.
+    /// </summary>
+    CraftedEquipment CreateCraftedEquipment(SyncDifferenceBuffer syncDiff, EquipmentRecipeMaster recipeMaster, int? upgradeEquipmentId = null)
+    {
+      int en_id = recipeMaster.IsCreation ? _newEquipmentId++ : upgradeEquipmentId.Value;
+
+      bool isInstance = _random.Next() % 2 == 0;
+      EquipmentInstanceAbility instance = null;
+      Enhancer instanceEnhancer = null;
+      if (isInstance)
+      {
+        // Next(1, 10) gives 1-9.
+        instance = new EquipmentInstanceAbility(new AbilityIndexedValue(AbilityCode.Attack.With(AbilityType.Enhancing), 2000), _random.Next(1, 10));
+        var eh = _masters.Enhancers.First();
+        instanceEnhancer = new Enhancer(eh.Id, 1, 1);
+      }
+      int grade = recipeMaster.IsCreation ? 1 : 2;
+      if (isInstance) { grade++; }
+      var slots = Enumerable.Range(0, recipeMaster.EquipmentMaster.EnhancerSlot).Select(slotIndex => new EnhancerSlot(slotIndex)).ToArray();
+      var equip = new Equipment(en_id, recipeMaster.EquipmentMasterId, grade, slots, instance);
+      var rewards = recipeMaster.EquipmentGradeMaster.CraftRewards.DeepClone();
+      int? dramaId = instance == null ? null : (int?)331;
+      var drama = _masters.GetDrama(dramaId);
+      // Id 331 is dropped when no drama master exists for it.
+      if (isInstance && drama == null) { dramaId = null; }
+      var ce = new CraftedEquipment(equip, instanceEnhancer, rewards: rewards, completedAt: DateTime.Now, isNew: isInstance, dramaMasterId: dramaId);
+      ce.With(Masters);
+      ce.With(syncDiff.Repository);
+      return ce;
+    }
+    Task<GetCraftedEquipmentHistoryResponse> GetCraftedEquipmentHistory(Null arg)
+    => Delay().Then(i => new GetCraftedEquipmentHistoryResponse());
+  }
+}

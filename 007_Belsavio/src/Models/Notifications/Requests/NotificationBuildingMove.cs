@@ -1,0 +1,13 @@
+using Belsavio.DataModels;
+using WelneLio.Utils;
+
+namespace Belsavio.Models.Notifications.Requests
+{
+	/// <summary>
+	/// Marker request with no data; the type alone identifies the notification.
+	/// </summary>
+	public class NotificationBuildingMove : NotificationRequest
+	{
+
+	}
+}

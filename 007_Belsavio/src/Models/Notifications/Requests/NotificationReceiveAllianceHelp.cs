@@ -1,0 +1,13 @@
+namespace Belsavio.Models.Notifications.Requests
+{
+    /// <summary>
+    /// Carries no data; the type alone identifies the event.
+    /// </summary>
+    public class NotificationReceiveAllianceHelp : NotificationRequest
+    {
+        
+        public NotificationReceiveAllianceHelp()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Belsavio.Pages.City
+{
+    public enum CityNpcMessageType
+    {
+        None,
+        HasMessage,
+        HasRewards,
+        HasBonusRewards,
+    }
+}

@@ -1,0 +1,9 @@
+namespace GraphTool.Layout {
+    public interface IViewNode
+    {
+        /// <summary>
+        /// Copied into each route for drawing.
+        /// </summary>
+        NodePosition Position { get; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Belsavio.DataModels
+{
+    using BodyPart = global::Belsavio.DataModels.BodyPart;
+
+    public static class BodyPartExtensions
+    {
+        /// <summary>
+        /// True only when every target bit is set; empty target yields true.
+        /// </summary>
+        public static bool HasFlag(this BodyPart self, BodyPart target) => (self & target) == target;
+    }
+}

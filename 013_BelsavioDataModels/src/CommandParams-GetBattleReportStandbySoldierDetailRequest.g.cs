@@ -1,0 +1,90 @@
+using GeneratedCommon.Reflection;
+using GeneratedCommon.Serialization;
+using OrangeCube.Collections;
+using GeneratedCommon;
+
+// File generated trough BattleReportCommand.xml file.
+namespace Belsavio.DataModels
+{
+	/// <summary>
+	/// [Belsavio.Commands.GetBattleReportStandbySoldierDetail] See Also [GetBattleReportStandbySoldierDetailResponse].
+	/// </summary>
+	public struct GetBattleReportStandbySoldierDetailRequest : IRecordAccessor, IRecordNumberAccessor
+	{
+		/// <summary>
+		/// [0] : 
+		/// </summary>
+		public ReportId Id
+		{
+			get;
+			set;
+		}
+
+		/// <summary>
+		/// [1] : 
+		/// </summary>
+		public ChatId ChatId
+		{
+			get;
+			set;
+		}
+
+		public GetBattleReportStandbySoldierDetailRequest(Belsavio.DataModels.ReportId id, Belsavio.DataModels.ChatId chatId)
+		{
+			this.Id = id;
+			this.ChatId = chatId;
+		}
+
+		static GetBattleReportStandbySoldierDetailRequest()
+		{
+			TypeRepository.Register(typeof(GetBattleReportStandbySoldierDetailRequest), new ComplexTypeInfo(typeof(GetBattleReportStandbySoldierDetailRequest), new RecordFieldInfo[]{ new RecordFieldInfo(typeof(Belsavio.DataModels.ReportId), "id", 0, false), new RecordFieldInfo(typeof(Belsavio.DataModels.ChatId), "chat_id", 1, false)}, -528037611
+			, () => default(GetBattleReportStandbySoldierDetailRequest), null));
+		}
+
+		object IRecordAccessor.Get(int index)
+		{
+			switch(index)
+			{
+				case 0:
+					return this.Id;
+				case 1:
+					return this.ChatId;
+				default:
+					return null;
+			}
+		}
+
+		Number IRecordNumberAccessor.GetNumber(int index)
+		{
+			switch(index)
+			{
+				default:
+					return default;
+			}
+		}
+
+		void IRecordAccessor.Set(int index, object value)
+		{
+			switch(index)
+			{
+				case 0:
+					this.Id = (Belsavio.DataModels.ReportId)value;
+					break;
+				case 1:
+					this.ChatId = (Belsavio.DataModels.ChatId)value;
+					break;
+				default:
+					break;
+			}
+		}
+
+		void IRecordNumberAccessor.SetNumber(int index, Number value)
+		{
+			switch(index)
+			{
+				default:
+					break;
+			}
+		}
+	}
+}

@@ -1,0 +1,114 @@
+using GeneratedCommon.Dependency;
+using GeneratedCommon.Reflection;
+using GeneratedCommon.Serialization;
+using OrangeCube.Collections;
+using GeneratedCommon;
+
+// File generated trough AttackNpcEmpireCommand.xml file.
+namespace Belsavio.DataModels
+{
+	/// <summary>
+	/// [Belsavio.Commands.AttackNpcEmpireRankingsCommandExecutor] See Also [GetAttackNpcEmpireRankingsResponse].
+	/// </summary>
+	public class GetAttackNpcEmpireRankingsResponse : IRecordAccessor, IRecordNumberAccessor, IDependent<SyncRepository>, IDependent<MasterRepository>
+	{
+		protected SyncRepository _inventories;
+		protected MasterRepository _masters;
+
+		/// <summary>
+		/// [0] : 
+		/// </summary>
+		public Ranking MyRanking
+		{
+			get;
+			set;
+		}
+
+		/// <summary>
+		/// [1] : 
+		/// </summary>
+		public Ranking[] Rankings
+		{
+			get;
+			set;
+		}
+
+		public GetAttackNpcEmpireRankingsResponse()
+		{
+		}
+
+		public GetAttackNpcEmpireRankingsResponse(Belsavio.DataModels.Ranking myRanking, Belsavio.DataModels.Ranking[] rankings)
+		{
+			this.MyRanking = myRanking;
+			this.Rankings = rankings;
+		}
+
+		static GetAttackNpcEmpireRankingsResponse()
+		{
+			TypeRepository.Register(typeof(GetAttackNpcEmpireRankingsResponse), new ComplexTypeInfo(typeof(GetAttackNpcEmpireRankingsResponse), new RecordFieldInfo[]{ new RecordFieldInfo(typeof(Belsavio.DataModels.Ranking), "my_ranking", 0, false), new RecordFieldInfo(typeof(Belsavio.DataModels.Ranking[]), "rankings", 1, false)}, -927312416
+			, () => new GetAttackNpcEmpireRankingsResponse(), null));
+		}
+
+		object IRecordAccessor.Get(int index)
+		{
+			switch(index)
+			{
+				case 0:
+					return this.MyRanking;
+				case 1:
+					return this.Rankings;
+				default:
+					return null;
+			}
+		}
+
+		Number IRecordNumberAccessor.GetNumber(int index)
+		{
+			switch(index)
+			{
+				default:
+					return default;
+			}
+		}
+
+		void IRecordAccessor.Set(int index, object value)
+		{
+			switch(index)
+			{
+				case 0:
+					this.MyRanking = (Belsavio.DataModels.Ranking)value;
+					break;
+				case 1:
+					this.Rankings = (Belsavio.DataModels.Ranking[])value;
+					break;
+				default:
+					break;
+			}
+		}
+
+		void IRecordNumberAccessor.SetNumber(int index, Number value)
+		{
+			switch(index)
+			{
+				default:
+					break;
+			}
+		}
+
+		void IDependent<SyncRepository>.SetRepository(SyncRepository repository)
+		{
+			this._inventories = repository;
+			if(this.MyRanking != null) this.MyRanking.SetRepository(repository);
+			if(this.Rankings != null) this.Rankings.SetRepository(repository);
+		}
+
+		MasterRepository MasterRepository => this._masters;
+
+		void IDependent<MasterRepository>.SetRepository(MasterRepository repository)
+		{
+			this._masters = repository;
+			if(this.MyRanking != null) this.MyRanking.SetRepository(repository);
+			if(this.Rankings != null) this.Rankings.SetRepository(repository);
+		}
+	}
+}

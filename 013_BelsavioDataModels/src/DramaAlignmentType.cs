@@ -1,0 +1,10 @@
+namespace Belsavio.DataModels {
+	/// <summary>
+	/// Wholebody is zero and the default.
+	/// </summary>
+	public enum DramaAlignmentType {
+		Wholebody,
+		Cutin,
+		Tutorial
+	}
+}

@@ -1,0 +1,11 @@
+namespace Belsavio.DataModels {
+	/// <summary>
+	/// Starts at 1; NpcEmpirePop is 4.
+	/// </summary>
+	public enum EventScheduleType {
+		RankingEventId = 1,
+		RankingEventLotteryId,
+		WarEvent,
+		NpcEmpirePop
+	}
+}

@@ -1,0 +1,11 @@
+namespace Belsavio.DataModels {
+	/// <summary>
+	/// Normal is zero and the default boss type.
+	/// </summary>
+	public enum FieldBossType {
+		Normal,
+		Unique,
+		Part,
+		Drifting
+	}
+}

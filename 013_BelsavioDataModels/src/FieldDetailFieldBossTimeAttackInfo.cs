@@ -1,0 +1,227 @@
+using System;
+using System.Collections.Generic;
+using GeneratedCommon.Dependency;
+using GeneratedCommon;
+using GeneratedCommon.Reflection;
+using GeneratedCommon.Serialization;
+
+namespace Belsavio.DataModels
+{
+    /// <summary>
+    /// Base of the time attack info records; the subclass is picked by Discriminator, which
+    /// defaults to Alliance here.
+    /// </summary>
+    public abstract class FieldDetailFieldBossTimeAttackInfo : IEquatable<FieldDetailFieldBossTimeAttackInfo>,
+        IRecordAccessor, IRecordNumberAccessor, IDependent<SyncRepository>, IDependent<MasterRepository>
+    {
+        protected SyncRepository _inventories;
+
+        protected MasterRepository _masters;
+
+        /// <summary>
+        /// Equal when kind, begin time and owning alliance or user id match; two missing ids also
+        /// count as equal. Throws on a null other.
+        /// </summary>
+        public bool Equals(FieldDetailFieldBossTimeAttackInfo other)
+        {
+            bool flag = this.Discriminator != other.Discriminator || this.BeginTime != other.BeginTime;
+            bool result;
+            if (flag)
+            {
+                result = false;
+            }
+            else
+            {
+                bool flag2 = this.Discriminator == FieldDetailFieldBossTimeAttackInfoType.Alliance;
+                if (flag2)
+                {
+                    int? id = ((FieldDetailFieldBossTimeAttackInfoAlliance) this).Alliance?.Id;
+                    int? id2 = ((FieldDetailFieldBossTimeAttackInfoAlliance) other).Alliance?.Id;
+                    // Compares ids while keeping a missing id different from id 0.
+                    result = (id.GetValueOrDefault() == id2.GetValueOrDefault() && id.HasValue == id2.HasValue);
+                }
+                else
+                {
+                    int? id = ((FieldDetailFieldBossTimeAttackInfoPlayer) this).User?.Id;
+                    int? id2 = ((FieldDetailFieldBossTimeAttackInfoPlayer) other).User?.Id;
+                    result = (id.GetValueOrDefault() == id2.GetValueOrDefault() && id.HasValue == id2.HasValue);
+                }
+            }
+
+            return result;
+        }
+
+        public UserRelationship GetRelationship()
+        {
+            // Needs the sync repository set, since it reads the current user.
+            User item = this._inventories.User.Item;
+            bool flag = this.Discriminator == FieldDetailFieldBossTimeAttackInfoType.Alliance;
+            if (flag)
+            {
+                FieldDetailFieldBossTimeAttackInfoAlliance fieldDetailFieldBossTimeAttackInfoAlliance =
+                    (FieldDetailFieldBossTimeAttackInfoAlliance) this;
+                // A player with no alliance can never be Allied and falls through to Other.
+                bool flag2 = item.HasAlliance;
+                if (flag2)
+                {
+                    int? id = fieldDetailFieldBossTimeAttackInfoAlliance.Alliance?.Id;
+                    int id2 = item.Alliance.Id;
+                    // Both the value and HasValue are checked, so a missing alliance id never
+                    // matches the user's id.
+                    bool flag3 = id.GetValueOrDefault() == id2;
+                    if (flag3)
+                    {
+                        bool hasValue = id.HasValue;
+                        if (hasValue)
+                        {
+                            return UserRelationship.Allied;
+                        }
+                    }
+                }
+            }
+            else
+            {
+                FieldDetailFieldBossTimeAttackInfoPlayer fieldDetailFieldBossTimeAttackInfoPlayer =
+                    (FieldDetailFieldBossTimeAttackInfoPlayer) this;
+                int? id = fieldDetailFieldBossTimeAttackInfoPlayer.User?.Id;
+                int id2 = item.Id;
+                bool flag4 = id.GetValueOrDefault() == id2;
+                if (flag4)
+                {
+                    bool hasValue = id.HasValue;
+                    if (hasValue)
+                    {
+                        return UserRelationship.Self;
+                    }
+                }
+            }
+
+            return UserRelationship.Other;
+        }
+
+        public bool IsProtected
+        {
+            // Protected until BeginTime; exactly at BeginTime it is no longer protected.
+            get => this.BeginTime > this._inventories.Time.CurrentServerTime;
+        }
+
+        public TimeSpan RemainderProtectionTime
+        {
+            get
+            {
+                // Clamped at zero, so a start ten seconds ago reads as zero rather than minus ten
+                // seconds.
+                TimeSpan result = this.BeginTime - this._inventories.Time.CurrentServerTime;
+                bool flag = result.Ticks > 0L;
+                TimeSpan result2;
+                if (flag)
+                {
+                    result2 = result;
+                }
+                else
+                {
+                    result2 = TimeSpan.Zero;
+                }
+
+                return result2;
+            }
+        }
+
+        public virtual FieldDetailFieldBossTimeAttackInfoType Discriminator
+        {
+            get => FieldDetailFieldBossTimeAttackInfoType.Alliance;
+        }
+
+        [RecordField("begin_time", false)]
+        public DateTimeOffset BeginTime { get; set; }
+
+        public FieldDetailFieldBossTimeAttackInfo()
+        {
+        }
+
+        public FieldDetailFieldBossTimeAttackInfo(DateTimeOffset beginTime)
+        {
+            this.BeginTime = beginTime;
+        }
+
+        public static FieldDetailFieldBossTimeAttackInfo New(FieldDetailFieldBossTimeAttackInfoType disc)
+        {
+            // Any type other than Player yields the alliance kind.
+            bool flag = disc == FieldDetailFieldBossTimeAttackInfoType.Player;
+            FieldDetailFieldBossTimeAttackInfo result;
+            if (flag)
+            {
+                result = new FieldDetailFieldBossTimeAttackInfoPlayer();
+            }
+            else
+            {
+                result = new FieldDetailFieldBossTimeAttackInfoAlliance();
+            }
+
+            return result;
+        }
+
+        static FieldDetailFieldBossTimeAttackInfo()
+        {
+            // Concrete subclasses the serializer may build for this base type.
+            IEnumerable<Type> childTypes = new Type[]
+            {
+                typeof(FieldDetailFieldBossTimeAttackInfoAlliance),
+                typeof(FieldDetailFieldBossTimeAttackInfoPlayer)
+            };
+            TypeRepository.Register(typeof(FieldDetailFieldBossTimeAttackInfo), new MergedBaseTypeInfo(
+                typeof(FieldDetailFieldBossTimeAttackInfo),
+                new RecordFieldInfo[]
+                {
+                    new RecordFieldInfo(typeof(DateTimeOffset), "begin_time", 0, false)
+                },
+                625493117,
+                childTypes,
+                (Func<object, IRecordAccessor>) null));
+        }
+
+        object IRecordAccessor.Get(int index)
+        {
+            if (index == 0)
+            {
+                return this.BeginTime;
+            }
+
+            return null;
+        }
+
+        Number IRecordNumberAccessor.GetNumber(int index)
+        {
+            return default(Number);
+        }
+
+        void IRecordAccessor.Set(int index, object value)
+        {
+            if (index != 0)
+            {
+                return;
+            }
+
+            this.BeginTime = (DateTimeOffset) value;
+        }
+
+        void IRecordNumberAccessor.SetNumber(int index, Number value)
+        {
+        }
+
+        void IDependent<SyncRepository>.SetRepository(SyncRepository repository)
+        {
+            this._inventories = repository;
+        }
+
+        protected MasterRepository MasterRepository
+        {
+            get => this._masters;
+        }
+
+        void IDependent<MasterRepository>.SetRepository(MasterRepository repository)
+        {
+            this._masters = repository;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Belsavio.DataModels {
+	/// <summary>
+	/// Background is zero and the default.
+	/// </summary>
+	public enum FieldObstacleDisplayType {
+		Background,
+		Object
+	}
+}

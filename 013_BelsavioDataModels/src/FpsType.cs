@@ -1,0 +1,11 @@
+namespace Belsavio.DataModels {
+	/// <summary>
+	/// Undefined is zero, marking an unset frame rate choice.
+	/// </summary>
+	public enum FpsType {
+		Undefined,
+		Low,
+		Middle,
+		High
+	}
+}

@@ -1,0 +1,16 @@
+using OrangeCube.Http;
+using System.Threading;
+using System.Threading.Tasks;
+using UniRx;
+
+namespace Belsavio.DataModels {
+	/// <summary>
+	/// Every call takes an optional token; LogUnexpectedExceptionAsync returns only Unit.
+	/// </summary>
+	public interface IAdminToolsApi {
+		Task<GetForceLoginUserResponse> GetForceLoginUserAsync(GetForceLoginUserRequest arg, CancellationToken ct = default(CancellationToken));
+		Task<ForceLoginResponse> ForceLoginAsync(ForceLoginRequest arg, CancellationToken ct = default(CancellationToken));
+		Task<Unit> LogUnexpectedExceptionAsync(LogUnexpectedExceptionRequest arg, CancellationToken ct = default(CancellationToken));
+		Task<ForceBuySkuItemResponse> ForceBuySkuItemAsync(ForceBuySkuItemRequest arg, CancellationToken ct = default(CancellationToken));
+	}
+}

@@ -1,0 +1,15 @@
+using OrangeCube.Http;
+using System.Threading;
+using System.Threading.Tasks;
+using UniRx;
+
+namespace Belsavio.DataModels {
+	/// <summary>
+	/// IncrementCollaborationCounterAsync returns only Unit, signalling completion.
+	/// </summary>
+	public interface IAnnouncementApi {
+		Task<GetAnnouncementOutlinesResponse> GetAnnouncementOutlinesAsync(CancellationToken ct = default(CancellationToken));
+		Task<GetAnnouncementDetailResponse> GetAnnouncementDetailAsync(GetAnnouncementDetailRequest arg, CancellationToken ct = default(CancellationToken));
+		Task<Unit> IncrementCollaborationCounterAsync(IncrementCollaborationCounterRequest arg, CancellationToken ct = default(CancellationToken));
+	}
+}

@@ -1,0 +1,15 @@
+using WelneLio.Inventories;
+using System;
+using UniRx;
+
+namespace Belsavio.DataModels {
+	/// <summary>
+	/// Resources are looked up by parameter code; ResourceChanged signals any change.
+	/// </summary>
+	public interface ICurrentRepository {
+		RecoverableValueSet GetResources(ParameterCode code);
+		IObservable<Unit> ResourceChanged { get; }
+		INotifyItemChangedInventory<ParameterIndexedValue> Points { get; }
+		INotifyItemChangedItem<long> VipPoint { get; }
+	}
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using GeneratedCommon;
+using Belsavio.DataModels;
+
+namespace Belsavio.Field.DataModels
+{
+	public static class FieldBossUpdaterExtensions
+	{
+		/// <summary>
+		/// Reports null when the boss's cell now holds something else or a different boss, or was
+		/// removed; with no change at that cell it does not call onChanged.
+		/// </summary>
+		public static void CheckChange(this NotifyDifferenceRequest obj, FieldDetailFieldBoss previous, Action<FieldDetailFieldBoss> onChanged)
+		{
+			if(previous == null) return;
+
+			var added = obj.AddedImmovables.FirstOrDefault(x => x.Position == previous.Position);
+			if(added != null)
+			{
+				if(added.Discriminator != FieldDetailType.FieldBoss || ((FieldDetailFieldBoss)added).FieldBoss.Id != previous.FieldBoss.Id)
+				{
+					onChanged(null);
+				}
+				else
+				{
+					onChanged((FieldDetailFieldBoss)added);
+				}
+			}
+			else if(obj.RemovedImmovables.Contains(previous.Position))
+			{
+				onChanged(null);
+			}
+		}
+		/// <summary>
+		/// A full refresh always calls onChanged: with the same boss found at the same position, or
+		/// with null otherwise.
+		/// </summary>
+		public static void CheckChange(this NotifyWholeRequest obj, FieldDetailFieldBoss previous, Action<FieldDetailFieldBoss> onChanged)
+		{
+			if(previous == null) return;
+
+			var next = GetTarget(obj.SyncResult.Immovables, previous);
+			if(next != null && next.FieldBoss.Id == previous.FieldBoss.Id)
+			{
+				onChanged(next);
+			}
+			else
+			{
+				onChanged(null);
+			}
+		}
+		private static FieldDetailFieldBoss GetTarget(IEnumerable<FieldDetail> details, FieldDetailFieldBoss previous)
+		{
+			return (FieldDetailFieldBoss)details.FirstOrDefault(x => x.Position == previous.Position && x.Discriminator == FieldDetailType.FieldBoss);
+		}
+	}
+}

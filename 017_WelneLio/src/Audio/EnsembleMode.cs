@@ -1,0 +1,39 @@
+namespace WelneLio.Audio
+{
+    /// <summary>
+    /// Rule for a new sound that overlaps one already playing. The InCategory variants apply only
+    /// within the same category.
+    /// </summary>
+    public enum EnsembleMode
+    {
+        /// <summary>
+        /// 無し
+        /// </summary>
+        None,
+
+        /// <summary>
+        /// 無視
+        /// </summary>
+        Ignore,
+
+        /// <summary>
+        /// 同一カテゴリ時に無視
+        /// </summary>
+        IgnoreInCategory,
+
+        /// <summary>
+        /// 置き換え
+        /// </summary>
+        Replace,
+
+        /// <summary>
+        /// 同一カテゴリ時に置き換え
+        /// </summary>
+        ReplaceInCategory,
+
+        /// <summary>
+        /// カテゴリ時、優先順位で無視か置き換え
+        /// </summary>
+        IgnoreOrReplaceInCategory,
+    }
+}

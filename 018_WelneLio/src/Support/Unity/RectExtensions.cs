@@ -1,0 +1,20 @@
+using UnityEngine;
+
+namespace WelneLio.Support.Unity
+{
+    public static class RectExtensions
+    {
+        /// <summary>
+        /// Clamps each axis on its own; a point beyond a corner maps to that corner.
+        /// </summary>
+        public static Vector2 Clip(this Rect r, Vector2 v)
+        {
+            var result = v;
+            if (v.x < r.xMin) result.x = r.xMin;
+            else if (v.x > r.xMax) result.x = r.xMax;
+            if (v.y < r.yMin) result.y = r.yMin;
+            else if (v.y > r.yMax) result.y = r.yMax;
+            return result;
+        }
+    }
+}

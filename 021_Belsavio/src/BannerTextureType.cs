@@ -1,0 +1,25 @@
+using UnityEngine;
+using GeneratedCommon.RtsClient;
+using GeneratedCommon.DataModels;
+using Belsavio.Converters.Client;
+using Belsavio.DataModels;
+using Belsavio.DataModels.Global;
+using Belsavio.ResourceModel;
+
+namespace Belsavio
+{
+	/// <summary>
+	/// Selects which banner image variant to use for a given screen.
+	/// </summary>
+	public enum	BannerTextureType
+	{
+		Small,
+		Large,
+		Report,
+		Announcement,
+		ChargeCoinShop,
+		RankingEventIcon,
+		DocumentItem,
+		EquipmentSeries,
+	}
+}

@@ -1,0 +1,24 @@
+using WelneLio;
+using WelneLio.ComponentModel;
+using UnityEngine.UI;
+using GeneratedCommon.Drama.Model;
+using System.IO;
+using Belsavio.RtsClientModel;
+using WelneLio.Timeline;
+using Belsavio.ResourceModel;
+using Belsavio.DataModels;
+
+namespace Belsavio.Common.Drama
+{
+    /// <summary>
+    /// Holds one slideshow image's asset path; the path is fixed once constructed.
+    /// </summary>
+    public class DramaSlideShowContentModel
+    {
+        public DramaSlideShowContentModel(string path)
+        {
+            Path = path;
+        }
+        public string Path { get; private set; }
+    }
+}

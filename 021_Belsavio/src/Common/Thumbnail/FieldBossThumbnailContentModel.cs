@@ -1,0 +1,16 @@
+namespace Belsavio.Common.Thumbnail
+{
+    public class FieldBossThumbnailContentModel : ThumbnailContentModelBase
+    {
+        /// <summary>
+        /// Only an image id is stored; quantity display is fixed to Hide.
+        /// </summary>
+        public FieldBossThumbnailContentModel(int imageId)
+            : base(DataModels.QuantityDisplayMode.Hide) // コレクションのサイズ上、個数の表示はありえない
+        {
+            ImageId = imageId;
+        }
+
+        public int ImageId { get; private set; }
+    }
+}

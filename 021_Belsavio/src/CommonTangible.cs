@@ -1,0 +1,16 @@
+using UnityEngine;
+
+namespace Belsavio
+{
+    public class CommonTangible : CommonTangibleView, IDramaFocusUI
+    {
+        #region InspectorProperties
+
+        /// <summary>
+        /// An auto-property, so Unity does not serialize it or show it in the inspector.
+        /// </summary>
+        public string Name { get; set; }
+
+        #endregion InspectorProperties
+    }
+}

@@ -1,0 +1,35 @@
+using System.Linq;
+using System.Reactive.Linq;
+using System.Threading.Tasks;
+using WelneLio;
+using WelneLio.Unity.Dialogs.Popups.Standard;
+using Belsavio.DataModels;
+using Belsavio.Boost.DataModels;
+using Belsavio.Controls.DataModels;
+using Belsavio.Models;
+using Belsavio.Pages;
+using Belsavio.Field.Model;
+using WelneLio.ServerModel.Boost.DataModels;
+
+namespace Belsavio.Controls
+{
+    public partial class BoostDialogManager
+    {
+        private readonly DialogModelFactory _dialogModelFactory;
+        private readonly GameModel _game;
+
+        /// <summary>
+        /// The game model is not set by this constructor, so it stays null here.
+        /// </summary>
+        public BoostDialogManager(DialogModelFactory dialogModelFactory)
+        {
+            _dialogModelFactory = dialogModelFactory;
+        }
+
+        public Task ShowAsync()
+        {
+            // With an empty category list, the boost screen opens without a category filter.
+            return ShowAsync(Enumerable.Empty<BoostCategoryType>());
+        }
+    }
+}

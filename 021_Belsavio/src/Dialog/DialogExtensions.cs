@@ -1,0 +1,153 @@
+using System;
+using WelneLio;
+using UnityEngine;
+using TaskNavigation.Behaviours;
+using TaskNavigation.Navigatables.Dialogs;
+using GeneratedCommon.Tasks;
+using System.Reactive.Disposables;
+using TaskNavigation.Navigatables;
+using System.Reactive.Linq;
+using WelneLio.UI.Controls;
+using System.Collections.Generic;
+using UnityEngine.UI;
+using Belsavio.Pages;
+using Belsavio.Common;
+
+namespace Belsavio.Dialog {
+
+    /// <summary>
+    /// IDialogUserの拡張メソッドを記述したクラスです。
+    /// </summary>
+    public static class DialogExtensions {
+
+        /// <summary>
+        /// 現在ページ格納されているダイアログのグループを取得します。
+        /// </summary>
+        /// <returns>現在ページのダイアログのグループ。</returns>
+        public static DialogGroup GetDialogGroup(this IDialogUser x) {
+            // The group is cached in the data bag on first use, so later calls return the same
+            // instance for this user.
+            var group = x.GetDataBagValue<DialogGroup>();
+            if (group == null) {
+
+                // Falls back to whatever dialog group the current page of the main scene holds.
+                group = MainScene.Current.GetCurrentPageDialogGroup();
+
+                var ct = x.GetNavigationToken();
+                // The cached entry is tied to the navigation token, so it is released when that
+                // token ends.
+                ct.PropagateTo(x.SetDataBagValue(group));
+            }
+
+            return group;
+        }
+
+        /// <summary>
+        /// ページのメソッドを実行することで対象のビューに、ダイアログのグループを格納します。
+        /// </summary>
+        /// <typeparam name="Page">ページビューの型。</typeparam>
+        /// <param name="page">ページのインスタンス。</param>
+        public static DialogGroup CreateDialogGroup<Page>(this Page page)
+            where Page : PageViewBase<MainScene> {
+            // A null page yields a null group rather than throwing.
+            if (page == null)
+                return null;
+
+            // The last argument is passed as 1; the two panels are the normal UI area and the area
+            // used during TAP FEVER.
+            var group = page.MainScene.DialogManager.Create(
+                page.MainScene.ScreenSetting.UpperPanel.gameObject, //UI表示領域 通常時
+                page.MainScene.LowerPanel.gameObject, //UI表示領域 TAP FEVER時
+                page.NavigationToken,
+                1);
+
+            var ct = page.NavigationToken;
+            // Stored in the page's data bag and tied to the page's navigation token, so
+            // GetDialogGroup finds this group later.
+            ct.PropagateTo(page.SetDataBagValue(group));
+
+            var dramaManager = page.GetDataBagValue<DramaManager>();
+            // Only pages that carry a DramaManager have it watch the new group.
+            dramaManager?.Observe(group);
+
+            return group;
+        }
+
+        /// <summary>
+        /// シーンがダイアログ表示に移行した場合にメニュー系のパネル群を非表示にし、
+        /// 解除された場合に再度表示するように設定を行います。
+        /// </summary>
+        /// <param name="user">ダイアログ表示ユーザー。</param>
+        /// <param name="panels">メニュー系のパネル群。</param>
+        /// <param name="additionalConditionChanged">設定変更検知用のデリゲート。</param>
+        /// <returns>IDisposableインターフェースを実装したオブジェクト。</returns>
+        public static IDisposable HideOnDialogShown(this IDialogUser user, IEnumerable<CanvasGroup> panels, IObservable<bool> additionalConditionChanged = null) {
+
+            var disposables = new CompositeDisposable();
+
+            var group = user.GetDialogGroup();
+
+            // Without a group there is nothing to observe, so an empty disposable is returned and
+            // the panels are left as they are.
+            if (group == null)
+                return disposables;
+
+            if (additionalConditionChanged == null)
+                additionalConditionChanged = Observable.Empty<bool>();
+
+            // Counts open dialogs plus active extra conditions. Panels hide on the 0 to 1 step and
+            // show again on the 1 to 0 step, so nested dialogs do not flicker them.
+            int dialogCount = 0;
+
+            // A true from the extra condition counts as one more opening; a false counts as one
+            // closing.
+            var open = Observable.Merge(
+                group.DialogShowing.Select(x => default(bool)),
+                additionalConditionChanged.Where(x => x).Select(x => default(bool))
+            );
+            var close = Observable.Merge(
+                group.DialogClosed.Select(x => default(bool)),
+                additionalConditionChanged.Where(x => !x).Select(x => default(bool))
+            );
+
+            disposables.Add(open.Subscribe(_ => {
+                ++dialogCount;
+                if (dialogCount == 1) {
+                    SetMenuPanelActive(panels, false);
+                }
+            }),
+            close.Subscribe(_ => {
+                // Clamped at zero so a close without a matching open cannot drive the count
+                // negative.
+                if (dialogCount > 0)
+                    --dialogCount;
+
+                if (dialogCount == 0) {
+                    SetMenuPanelActive(panels, true);
+                }
+            }));
+
+            // On dispose the count is reset and the panels are always shown again, even if a
+            // dialog is still open.
+            disposables.Add(() => {
+                dialogCount = 0;
+ 
+                SetMenuPanelActive(panels, true);
+            });
+
+            return disposables;
+        }
+
+        /// <summary>
+        /// Alpha, interactable and blocksRaycasts are switched together, so hidden panels are
+        /// invisible and also take no taps.
+        /// </summary>
+        static void SetMenuPanelActive(IEnumerable<CanvasGroup> panels, bool isActive) {
+            foreach (var i in panels) {
+                i.alpha = isActive ? 1.0f : 0;
+                i.interactable = isActive;
+                i.blocksRaycasts = isActive;
+            }
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using System.Collections;
+using System.Threading.Tasks;
+using WelneLio;
+using Belsavio.Common;
+using Belsavio.DataModels;
+using Belsavio.Models;
+using Belsavio.Pages;
+using System;
+using UnityEngine;
+using GeneratedCommon.Tasks;
+using TaskNavigation.Extensions;
+using Belsavio.Controls;
+
+namespace Belsavio.Dialog
+{
+    //レベルアップ 結果待機
+    public class ValiantLevelupConfirmDialogManager
+    {
+        private MainScene _main;
+        private readonly GameModel _game;
+
+        public ValiantLevelupConfirmDialogManager(MainScene mainScene, GameModel game)
+        {
+            _main = mainScene;
+            _game = game;
+        }
+
+        private AbilityLearningRepository HeroAbilityLearning => _game.Valiant.HeroAbilityLearning;
+
+        private TaskNavigation.Navigatables.Dialogs.DialogGroup GetDialogGroup()
+        {
+            return _main.GetCurrentPageDialogGroup();
+        }
+
+        public Task<ValiantLevelupConfirmDialogResult> ShowAsync()
+        {
+            return TaskHelper.StartCoroutine<ValiantLevelupConfirmDialogResult>(c => ShowIterator(c));
+        }
+
+        /// <summary>
+        /// The result is attached to the dialog before showing; setResult is never called here, so
+        /// the outcome comes from what TaskHelper does when the coroutine ends.
+        /// </summary>
+        private IEnumerator ShowIterator(System.Action<ValiantLevelupConfirmDialogResult> setResult)
+        {
+            var confirmDialog = _main.CommonRes.GetResourceComponent<ValiantLevelupConfirmDialogModel>("ValiantLevelupConfirm");
+
+            confirmDialog.SetNavigationResult(new ValiantLevelupConfirmDialogResult (_game, "ValiantLevelupConfirm"));
+
+            yield return _main.GroupNavigator.DialogManager.ShowDialogAsync(confirmDialog);
+        }
+
+        /// <summary>
+        /// Lets the dialog's handlers build results with the same game model as ShowAsync.
+        /// </summary>
+        public ValiantLevelupConfirmDialogResult CreateNavigationResult(string key)
+        {
+            return new ValiantLevelupConfirmDialogResult(_game, key);
+        }
+    }
+}

@@ -1,0 +1,235 @@
+using System;
+using System.Linq;
+using Belsavio.DataModels;
+using WelneLio.ComponentModel;
+
+namespace Belsavio
+{
+    /// <summary>
+    /// View model for the ability filter dialog. Body part and ability toggles are only built on
+    /// first attach, so BodyPartModels, AbilityModels and SelectedPart are null or throw before
+    /// that.
+    /// </summary>
+    public class FilterAbilitiesDialogModel : DisposeOnDetachingBindableBase
+    {
+        private struct NotifyRecord
+        {
+            public bool ShowBodyPartSelection;
+            public bool IsSearchButtonEnabled;
+            public EquipmentBodyPartToggleContentModel[] BodyPartModels;
+            public AbilityToggleContentModel[] AbilityModels;
+        }
+
+        /// <summary>
+        /// All notified state lives in one struct so SetProperty can take each field by ref.
+        /// </summary>
+        private NotifyRecord _value;
+
+        private static readonly System.ComponentModel.PropertyChangedEventArgs ShowBodyPartSelectionProperty =
+            new System.ComponentModel.PropertyChangedEventArgs(nameof(ShowBodyPartSelection));
+
+        private static readonly System.ComponentModel.PropertyChangedEventArgs IsSearchButtonEnabledProperty =
+            new System.ComponentModel.PropertyChangedEventArgs(nameof(IsSearchButtonEnabled));
+
+        private static readonly System.ComponentModel.PropertyChangedEventArgs BodyPartModelsProperty =
+            new System.ComponentModel.PropertyChangedEventArgs(nameof(BodyPartModels));
+
+        private static readonly System.ComponentModel.PropertyChangedEventArgs AbilityModelsProperty =
+            new System.ComponentModel.PropertyChangedEventArgs(nameof(AbilityModels));
+
+        /// <summary>
+        /// Order here is the order the body part toggles are shown in. All is included as its own
+        /// toggle alongside the individual parts.
+        /// </summary>
+        private static readonly BodyPart[] BodyParts =
+            new []
+            {
+                BodyPart.Head,
+                BodyPart.Body,
+                BodyPart.ArmL,
+                BodyPart.ArmR,
+                BodyPart.Leg,
+                BodyPart.All,
+            };
+
+        private readonly Func<BodyPart, AbilityDisplayMaster[]> _getAbilities;
+        private readonly AbilityCode[] _selectedAbilities;
+        private readonly BodyPart _selectedPart;
+        private readonly bool _isBodyPartSelectable;
+
+        public FilterAbilitiesDialogModel(
+            Func<BodyPart, AbilityDisplayMaster[]> getAbilities,
+            AbilityCode[] selectedAbilities,
+            BodyPart selectedPart,
+            bool isBodyPartSelectable,
+            bool isShowBodyPartSelection,
+            string titleText)
+        {
+            _getAbilities = getAbilities;
+            _selectedAbilities = selectedAbilities;
+            _selectedPart = selectedPart;
+            _isBodyPartSelectable = isBodyPartSelectable;
+            TitleText = titleText;
+
+            ShowBodyPartSelection = isShowBodyPartSelection;
+        }
+
+        public bool ShowBodyPartSelection
+        {
+            get => _value.ShowBodyPartSelection;
+            set => SetProperty(ref _value.ShowBodyPartSelection, value, ShowBodyPartSelectionProperty);
+        }
+
+        public bool IsSearchButtonEnabled
+        {
+            get => _value.IsSearchButtonEnabled;
+            set => SetProperty(ref _value.IsSearchButtonEnabled, value, IsSearchButtonEnabledProperty);
+        }
+
+        public string TitleText { get; private set; }
+
+        public EquipmentBodyPartToggleContentModel[] BodyPartModels
+        {
+            get => _value.BodyPartModels;
+            set => SetProperty(ref _value.BodyPartModels, value, BodyPartModelsProperty);
+        }
+
+        public AbilityToggleContentModel[] AbilityModels
+        {
+            get => _value.AbilityModels;
+            set => SetProperty(ref _value.AbilityModels, value, AbilityModelsProperty);
+        }
+
+        /// <summary>
+        /// Search needs at least one body part toggle on and at least one ability that is both
+        /// enabled for that part and selected. A selected ability that is greyed out does not
+        /// count.
+        /// </summary>
+        private bool CanSearch
+        {
+            get =>
+                SelectedPart != 0 &&
+                AbilityModels
+                    .Where(x => x.IsEnabled)
+                    .Any(x => x.IsSelected);
+        }
+
+        /// <summary>
+        /// ORs the flags of every selected toggle, so selecting Head and ArmL yields Head | ArmL.
+        /// With no toggle selected the result is 0, which CanSearch treats as "no part".
+        /// </summary>
+        public BodyPart SelectedPart =>
+            BodyPartModels
+                .Aggregate(
+                    (BodyPart)0,
+                    (part, toggle) => toggle.IsSelected
+                        ? part | toggle.BodyPart
+                        : part);
+
+        /// <summary>
+        /// Order matters: SelectedPart reads BodyPartModels, so body parts must exist before
+        /// UpdateAbilities, and both arrays must exist before CanSearch and the subscriptions run.
+        /// </summary>
+        protected override void OnFirstAttaching()
+        {
+            base.OnFirstAttaching();
+
+            BodyPartModels = CreateBodyPartModels(_selectedPart, _isBodyPartSelectable);
+
+            AbilityModels = CreateAbilityToggleContentModels();
+            UpdateAbilities();
+
+            IsSearchButtonEnabled = CanSearch;
+
+            SubscribeBodyPartSelectChanged();
+            SubscribeAbilitySelectChanged();
+        }
+
+        /// <summary>
+        /// Any property change on any toggle recomputes the search button state. The subscriptions
+        /// are tied to Disposables so they end when the model detaches.
+        /// </summary>
+        private void SubscribeBodyPartSelectChanged()
+        {
+            foreach (var toggle in BodyPartModels)
+            {
+                Disposables.Add(
+                    toggle.PropertyChangedAsObservable()
+                        .Subscribe(_ => IsSearchButtonEnabled = CanSearch));
+            }
+        }
+
+        private void SubscribeAbilitySelectChanged()
+        {
+            foreach (var toggle in AbilityModels)
+            {
+                Disposables.Add(
+                    toggle.PropertyChangedAsObservable()
+                        .Subscribe(_ => IsSearchButtonEnabled = CanSearch));
+            }
+        }
+
+        /// <summary>
+        /// Every ability for all parts gets a toggle once. Filtering by part only changes IsEnabled
+        /// later, so selections survive a change of part.
+        /// </summary>
+        private AbilityToggleContentModel[] CreateAbilityToggleContentModels()
+        {
+            return _getAbilities(BodyPart.All)
+                .Select((a, index) => new AbilityToggleContentModel(a, IsSelectedAbility(a, _selectedAbilities))
+                {
+                    Index = index,
+                })
+                .ToArray();
+        }
+
+        /// <summary>
+        /// Enables only the abilities returned for the currently combined part mask. It is public
+        /// and not called on toggle changes here, so callers must invoke it after the part
+        /// selection changes.
+        /// </summary>
+        public void UpdateAbilities()
+        {
+            var abilityCodeHash = new System.Collections.Generic.HashSet<AbilityCode>(
+                _getAbilities(SelectedPart).Select(x => x.Code));
+
+            foreach (var ability in AbilityModels)
+            {
+                ability.IsEnabled = abilityCodeHash.Contains(ability.AbilityDisplay.Code);
+            }
+        }
+
+        private bool IsSelectedAbility(AbilityDisplayMaster master, AbilityCode[] defaultAbilities)
+        {
+            // A null preset list means nothing starts selected.
+            if (defaultAbilities == null)
+            {
+                return false;
+            }
+
+            return defaultAbilities.Contains(master.Code);
+        }
+
+        private EquipmentBodyPartToggleContentModel[] CreateBodyPartModels(BodyPart selectedPart, bool isEnabled)
+        {
+            return BodyParts
+                .Select(p => new EquipmentBodyPartToggleContentModel(
+                    p,
+                    isSelected: IsSelectedPart(p, selectedPart),
+                    isEnabled: isEnabled))
+                .ToArray();
+        }
+
+        /// <summary>
+        /// When the preset is All, only the All toggle starts selected. Otherwise each individual
+        /// part contained in the preset mask is selected; whether the All toggle also matches
+        /// depends on HasFlag with its value.
+        /// </summary>
+        private static bool IsSelectedPart(BodyPart p, BodyPart selectedPart)
+        {
+            return selectedPart == BodyPart.All
+                ? selectedPart == p
+                : BodyPartExtensions.HasFlag(selectedPart, p);
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System.Collections;
+using System.Threading;
+using System.Threading.Tasks;
+using Belsavio.Pages.MainScene;
+using WelneLio.UI.Controls;
+using WelneLio.UI.ViewUtil;
+using TaskNavigation.Behaviours;
+using UnityEngine;
+
+namespace Belsavio.Pages.Alliance
+{
+	/// <summary>
+	/// Permission table page. It is display only, with return as its single exit.
+	/// </summary>
+	public class AllianceAuthorityTablePage : PageViewBase<MainScenePresenter>
+	{
+		[SerializeField]
+		private AllianceAuthorityTableView _allianceAuthorityTableView;
+
+		/// <summary>
+		/// The view is bound with no load step.
+		/// </summary>
+		protected override IEnumerator InitializeIterator(CancellationToken ct)
+		{
+			_allianceAuthorityTableView.DataContext = DataContext;
+
+			yield break;
+		}
+
+		public Task AwaitReturn(CancellationToken ct)
+		{
+			return _allianceAuthorityTableView.AwaitReturn(ct);
+		}
+	}
+}

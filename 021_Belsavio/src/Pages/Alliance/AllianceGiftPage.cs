@@ -1,0 +1,35 @@
+using System.Collections;
+using System.Threading;
+using System.Threading.Tasks;
+using Belsavio.Pages.MainScene;
+using WelneLio.UI.Controls;
+using WelneLio.UI.ViewUtil;
+using TaskNavigation.Behaviours;
+using UnityEngine;
+
+namespace Belsavio.Pages.Alliance
+{
+	/// <summary>
+	/// Alliance gift page. It loads the model, then binds the view.
+	/// </summary>
+	public class AllianceGiftPage : PageViewBase<MainScenePresenter>
+	{
+		[SerializeField]
+		private AllianceGiftView _allianceGiftView;
+
+		protected override IEnumerator InitializeIterator(CancellationToken ct)
+		{
+			AllianceGiftPageModel pageModel = (DataContext as AllianceGiftPageModel)!;
+
+			// The view is bound only after the load, so it sees complete data.
+			yield return pageModel.LoadAsync();
+
+			_allianceGiftView.DataContext = DataContext;
+		}
+
+		public Task AwaitReturn(CancellationToken ct)
+		{
+			return _allianceGiftView.AwaitReturn(ct);
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using WelneLio;
+
+namespace Belsavio.Pages.Field
+{
+    public enum OperationCreationType
+    {
+        March,
+        RallyPromotion,
+        TeleportationGate,
+        RallyMarshall
+    }
+}

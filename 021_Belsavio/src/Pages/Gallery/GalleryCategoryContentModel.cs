@@ -1,0 +1,25 @@
+using WelneLio;
+using WelneLio.ComponentModel;
+using WelneLio.Inventories;
+using Belsavio.DataModels;
+using Belsavio.Pages.Common;
+using ZString = Cysharp.Text.ZString;
+
+
+namespace Belsavio.Pages.Gallery
+{
+	/// <summary>
+	/// One entry in the category menu, identified only by its gallery type.
+	/// </summary>
+	public class GalleryCategoryContentModel : DisposeOnDetachingBindableBase
+	{
+		public GalleryCategoryContentModel(GalleryMasterType masterType)
+		{
+			MasterType = masterType;
+		}
+
+		public GalleryMasterType MasterType { get; private set; }
+	}
+
+
+}

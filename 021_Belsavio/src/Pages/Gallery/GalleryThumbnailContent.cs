@@ -1,0 +1,68 @@
+namespace Belsavio.Pages.Gallery
+{
+    using WelneLio;
+    using WelneLio.UI.Controls;
+    using UnityEngine;
+    using Belsavio.Common.Thumbnail;
+
+    /// <summary>
+    /// Hosts whichever thumbnail the model builds, acquired or placeholder, inside one
+    /// ContentControl.
+    /// </summary>
+    [DataContextType(typeof(GalleryThumbnailContentModel))]
+    public class GalleryThumbnailContent : CommonView
+    {
+        [SerializeField]
+        ContentControl _contentControl;
+
+        System.Type IDataContextType.DataContextType => typeof(GalleryThumbnailContentModel);
+        public GalleryThumbnailContentModel ViewModel => (GalleryThumbnailContentModel)DataContext;
+
+        void OnStart()
+        {
+            DataContextChanged.Subscribe(dc =>
+            {
+                if (ViewModel == null)
+                    return;
+
+                SetBindingThis(ViewModel);
+            });
+
+            // These cases take no action; the thumbnail is built only when the data context is
+            // set.
+            SourcePropertyChangedEvent.Subscribe(value =>
+            {
+                switch (value.EventArgs.PropertyName)
+                {
+                    case nameof(GalleryThumbnailContentModel.Number):
+                        break;
+                    case nameof(GalleryThumbnailContentModel.Item):
+                        break;
+                    case nameof(GalleryThumbnailContentModel.Master):
+                        break;
+                    case nameof(GalleryThumbnailContentModel.HasNotAcquired):
+                        break;
+                }
+            });
+
+            if (ViewModel != null)
+            {
+                SetBindingThis(ViewModel);
+            }
+        }
+
+        protected override void StartInternal()
+        {
+            OnStart();
+
+            // Connects the child ContentControl to this view so its content can bind.
+            Disposables.Add(Subscribe(_contentControl, this));
+        }
+
+        void SetBindingThis(GalleryThumbnailContentModel value)
+        {
+            // A new thumbnail model is built on every bind instead of being cached.
+            _contentControl.DataContext = value.CreateThumnailModel();
+        }
+    }
+}

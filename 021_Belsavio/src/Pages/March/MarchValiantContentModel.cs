@@ -1,0 +1,111 @@
+using System;
+using WelneLio.ComponentModel;
+using Belsavio.DataModels;
+using WelneLio.Inventories;
+using Belsavio.Views.Hero;
+
+namespace Belsavio.Pages.March {
+  /// <summary>
+  /// Wraps one hero for the march list. It recomputes name, life and availability whenever the hero
+  /// item reports an update.
+  /// </summary>
+  public class MarchValiantContentModel : DisposeOnDetachingBindableBase {
+    private readonly INotifyItemChangedItem<Valiant> _valiant;
+    private int _requiredEnergy;
+    private bool _isSameAlliance;
+
+    private bool _isSelected;
+    private ValiantAvailability _availability;
+
+    public MarchValiantContentModel(INotifyItemChangedItem<Valiant> valiant, int requiredEnergy, bool isSameAlliance, bool isSelected = false) {
+      _requiredEnergy = requiredEnergy;
+      _isSameAlliance = isSameAlliance;
+      IsSelected = isSelected;
+      _valiant = valiant;
+
+      // Takes the first snapshot now. Later updates arrive only after the model is first attached.
+      Update(valiant.Item);
+    }
+
+    protected override void OnFirstAttaching() {
+      // Stored in Disposables so the update subscription follows the model's attach lifetime.
+      Disposables.Add(_valiant.ItemUpdated().Subscribe(x => { Update(x); }));
+    }
+
+    private void Update(Valiant valiant) {
+      Instance = valiant;
+      HeroThumbnail = new HeroThumbnailContentModel(valiant, is_check: true);
+      Life = valiant.Life.Current;
+      MaxLife = valiant.Life.Capacity;
+      Name = valiant.Name;
+      Availability = GetValiantAvailability();
+    }
+
+    public HeroThumbnailContentModel HeroThumbnail { get; private set; }
+
+    public string Name { get; private set; }
+
+    public float Life { get; private set; }
+
+    public float MaxLife { get; private set; }
+
+    public bool IsSelected {
+      get { return _isSelected; }
+      set { SetProperty(ref _isSelected, value); }
+    }
+
+    public Valiant Instance { get; private set; }
+
+    public int Id {
+      get { return Instance.Id; }
+    }
+
+    public ValiantAvailability Availability {
+      get { return _availability; }
+      private set { SetProperty(ref _availability, value); }
+    }
+
+    /// <summary>
+    /// The first matching check wins. A same-alliance hero reads CannotReinforcement even if it is
+    /// dead. Too little capacity is reported before too little current energy.
+    /// </summary>
+    private ValiantAvailability GetValiantAvailability() {
+      if (_isSameAlliance) {
+        return ValiantAvailability.CannotReinforcement;
+      }
+
+      if (Instance.IsOnMarch) {
+        return ValiantAvailability.OnMarch;
+      }
+
+      // The status and energy checks apply only to ValiantHero. Any other Valiant that is not on a
+      // march is Available.
+      var valiant = Instance as ValiantHero;
+      if (valiant != null) {
+        if (valiant.StatusType == HeroStatusType.Captured) {
+          return ValiantAvailability.Captured;
+        }
+
+        if (valiant.StatusType == HeroStatusType.Sealed) {
+          return ValiantAvailability.Sealed;
+        }
+
+        if (valiant.StatusType == HeroStatusType.Dead) {
+          return ValiantAvailability.Dead;
+        }
+
+        // For example, with 50 required, a capacity of 40 gives LackMaxEnergy. A capacity of 100
+        // with 30 current gives LackEnergy.
+        if (valiant.Energy.Capacity < _requiredEnergy) {
+          return ValiantAvailability.LackMaxEnergy;
+        }
+
+        if (valiant.Energy.Current < _requiredEnergy) {
+          return ValiantAvailability.LackEnergy;
+        }
+      }
+
+      return ValiantAvailability.Available;
+    }
+  }
+}

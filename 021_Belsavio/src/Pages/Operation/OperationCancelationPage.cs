@@ -1,0 +1,47 @@
+using System.Collections;
+using GeneratedCommon.Tasks;
+using WelneLio.UI.Controls;
+using System.Threading;
+using System.Threading.Tasks;
+using UnityEngine;
+
+namespace Belsavio.Pages.Operation
+{
+	/// <summary>
+	/// Page that shows operation cancellation, passing the group model to its view.
+	/// </summary>
+	public class OperationCancelationPage : CustomPageBase
+	{
+		OperationGroupModel _data;
+
+		[SerializeField]
+		OperationCancelationView _operationCancelationView;
+
+		protected override void OnDataContextChanged()
+		{
+			_data = (OperationGroupModel)DataContext;
+		}
+
+		protected override CommonView View
+		{
+			get { return _operationCancelationView; }
+		}
+
+		/// <summary>
+		/// Hands _data to the view. If DataContext was never set, the view gets null.
+		/// </summary>
+		protected override IEnumerator InitializeIterator(CancellationToken ct)
+		{
+			_operationCancelationView.DataContext = _data;
+			yield break;
+		}
+
+		/// <summary>
+		/// Finishes only when ct is cancelled; nothing on this page ends it by itself.
+		/// </summary>
+		public Task AwaitRunToEnd(CancellationToken ct)
+		{
+			return ct.ToTask();
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using WelneLio.UI.Controls;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Belsavio.Pages.Operation
+{
+    /// <summary>
+    /// View for the detail page; adds nothing to CommonView.
+    /// </summary>
+    public class OperationDetailView : CommonView
+    {
+    }
+}

@@ -1,0 +1,108 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using Common.Unity;
+using GeneratedCommon.Data;
+using GeneratedCommon.RtsClient;
+using Belsavio.Dialog;
+using Belsavio.Dialog.ViewModels;
+using Belsavio.Fluids;
+using WelneLio;
+using WelneLio.UI.Controls;
+using Belsavio.UI.Controls.Picker;
+
+using WelneLio.DataModels;
+using OcTecs.Blobkus;
+using OcTecs.Command;
+using Belsavio.Dialog.DataModels;
+using Belsavio.EnumDef;
+using Belsavio.List.ItemModel;
+using WelneLio.Extentions;
+using UniRx;
+using UnityEngine;
+using Belsavio.Effects;
+using WelneLio.Extentions.Coroutine;
+using Belsavio.ResourceModel;
+using Belsavio.ResourceModel.Audio;
+using WelneLio.Sql;
+using WelneLio.UI.Controls.Scrollers;
+using OcRx;
+using TaskNavigation.Behaviours;
+using UnityEngine.UI;
+using WelneLio.Extentions.Task;
+using Belsavio.Platforms.Attributes;
+using Belsavio.Platforms.PostProcess.UltraRez;
+using Belsavio.Platforms;
+using Belsavio.Platforms.Coroutines;
+using Belsavio.Platforms.PostProcess;
+using GeneratedCommon.Tasks;
+using SystemAsync;
+
+namespace Belsavio.Pages.Others
+{
+    public class OthersGameOptionPage : PageViewBase<MainScene>,
+        IAsyncDisposable
+    {
+        [SerializeField]
+        OthersGameOptionView _othersGameOptionView;
+
+        /// <summary>
+        /// Settings load after the view is bound, so the view shows the loaded values once the load
+        /// finishes.
+        /// </summary>
+        protected override IEnumerator InitializeIterator(CancellationToken ct)
+        {
+            var vm = (OthersGameOptionPageModel)DataContext;
+            _othersGameOptionView.DataContext = vm;
+            yield return vm.LoadSettingsAsync(ct);
+
+            // latePause
+            // ※ここではSocialControllerが解放される可能性があるためCancelTokenは使用しない
+            var suspendDispose = this.GetDataBagValue<ISuspend>().PausedOrQuitted
+                .Subscribe(_ => SaveSettingsAsync(CancellationToken.None).FireAndForget());
+
+            // The pause and quit subscription ends together with the navigation token, so settings
+            // are not saved from a page that has gone.
+            NavigationToken.Register(() =>
+            {
+                suspendDispose.Dispose();
+            });
+        }
+
+        public Task AwaitAssetLoad(CancellationToken ct)
+        {
+            return _othersGameOptionView.AwaitAssetLoad(ct);
+        }
+
+        internal Task AwaitChangeLanguageAndLogout(CancellationToken ct)
+        {
+            return _othersGameOptionView.AwaitChangeLanguageAndLogout(ct);
+        }
+
+        public Task AwaitReturn(CancellationToken ct)
+        {
+            return _othersGameOptionView.AwaitReturn(ct);
+        }
+
+        /// <summary>
+        /// トークンが発行された後、非同期で破棄されるタイミングで実行されるメソッド
+        /// </summary>
+        /// <remarks>
+        /// ※ここではVMで更新した共通設定を保存する処理を行う</remarks>
+        public Task DisposeAsync()
+        {
+            return SaveSettingsAsync(CancellationToken.None);
+        }
+
+        /// <summary>
+        /// The social controller is read from the data bag at each save, not kept from page start.
+        /// </summary>
+        private Task SaveSettingsAsync(CancellationToken ct)
+        {
+            return _othersGameOptionView.ViewModel
+                .SaveSettingsAsync(this.GetDataBagValue<SocialController>(), ct);
+        }
+    }
+}

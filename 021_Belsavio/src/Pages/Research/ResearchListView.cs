@@ -1,0 +1,11 @@
+using WelneLio.UI.Controls;
+
+namespace Belsavio.Pages.Research
+{
+	/// <summary>
+	/// Adds nothing to ListView.
+	/// </summary>
+	internal class ResearchListView : ListView
+	{
+	}
+}

@@ -1,0 +1,142 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using WelneLio;
+using WelneLio.ComponentModel;
+using Belsavio.DataModels;
+using Belsavio.Models;
+
+namespace Belsavio.Pages.Valiant
+{
+	/// <summary>
+	/// Lists heroes either for changing the current hero or for choosing a story to read, depending
+	/// on the group's selection mode.
+	/// </summary>
+	public class ValiantSelectionPageModel : DisposeOnDetachingBindableBase
+	{
+		/// <summary>
+		/// Keeps the bound values in one struct so SetProperty can take their fields by reference.
+		/// </summary>
+		private struct NotifyRecord
+		{
+			public string Title;
+			public IEnumerable<ValiantSelectionContentModel> ContentModels;
+		}
+
+		private NotifyRecord _value;
+
+		/// <summary>
+		/// Cached event args avoid allocating on every property change.
+		/// </summary>
+		private static readonly System.ComponentModel.PropertyChangedEventArgs TitleProperty = new System.ComponentModel.PropertyChangedEventArgs("Title");
+		private static readonly System.ComponentModel.PropertyChangedEventArgs ContentModelsProperty = new System.ComponentModel.PropertyChangedEventArgs("ContentModels");
+
+		public string Title
+		{
+			get { return _value.Title; }
+			set { SetProperty(ref _value.Title, value, TitleProperty); }
+		}
+
+		public IEnumerable<ValiantSelectionContentModel> ContentModels
+		{
+			get { return _value.ContentModels; }
+			set { SetProperty(ref _value.ContentModels, value, ContentModelsProperty); }
+		}
+
+		private ValiantGroupModel GroupModel { get; set; }
+
+		private ValiantModel _model;
+
+		public ValiantSelectionMode SelectionMode
+		{
+			get { return GroupModel.SelectionMode; }
+		}
+
+		public ValiantSelectionPageModel(ValiantGroupModel groupModel)
+		{
+			GroupModel = groupModel;
+			_model = GroupModel.ValiantModel;
+			Title = GetTitle(GroupModel.SelectionMode);
+		}
+
+		private string GetTitle(ValiantSelectionMode mode)
+		{
+			switch (mode)
+			{
+				case ValiantSelectionMode.Change:
+					return I2.Loc.ScriptLocalization.TermDefinition_Common.ChangeHero;
+				default:
+					return I2.Loc.ScriptLocalization.TermDefinition_ValiantSelectionPage.HeroStorySelection;
+			}
+		}
+
+		/// <summary>
+		/// Only released templates whose unlock item is an SKU group are returned, so purchases can
+		/// be offered for them.
+		/// </summary>
+		public IEnumerable<BuyableItemIdSkuGroup> SkuGroupsWhereUnlockValiants
+		{
+			get {
+				return _model.ReleasedValiantTemplateMasters
+					.Where(x => x.RequiredItemId != null && x.RequiredItemId.Discriminator == BuyableItemIdType.SkuGroup)
+					.Select(x => (BuyableItemIdSkuGroup)x.RequiredItemId);
+			}
+		}
+
+		public Task LoadAsync()
+		{
+			return TaskHelper.StartCoroutine(LoadIterator(), null);
+		}
+
+		/// <summary>
+		/// Unread story ids are fetched only in story mode; in other modes every hero is treated as
+		/// read.
+		/// </summary>
+		private IEnumerator LoadIterator()
+		{
+			int[] unreadIds = null;
+			var t1 = _model.GetUnlockedValiantTemplateIdsAsync();
+			if (GroupModel.SelectionMode == ValiantSelectionMode.Story) {
+				var t2 = _model.GetFriendshipPointStoryUnreadIds();
+				yield return Task.WhenAll(t1, t2);
+				unreadIds = t2.Result;
+			} else {
+				yield return t1;
+			}
+
+			// Null results become empty arrays, so the Contains checks below never meet null.
+			ContentModels = ToContentModels(GroupModel.SelectionMode, unreadIds ?? new int[0], t1.Result ?? new int[0]);
+		}
+
+		/// <summary>
+		/// Lazily yields; templates that are not Minor always count as unlocked, and locked
+		/// templates flagged HideIfLocked are skipped.
+		/// </summary>
+		private IEnumerable<ValiantSelectionContentModel> ToContentModels(
+			ValiantSelectionMode mode,
+			int[] unreadIds,
+			int[] unlockedTemplateIds)
+		{
+			var valiant = _model.Repository.Hero.Item;
+			foreach (var master in _model.ReleasedValiantTemplateMasters.Where(ContentsFilter))
+			{
+				var type = master.StoryType;
+				var isUnlocked = (type != ValiantFriendshipPointStoryType.Minor)
+					|| unlockedTemplateIds.Contains(master.Id);
+				if (!isUnlocked && (master.HideIfLocked ?? false)) continue;
+				var hasUnread = unreadIds.Contains(master.Id);
+				yield return new ValiantSelectionContentModel(valiant, master, isUnlocked, hasUnread, mode);
+			}
+		}
+
+		/// <summary>
+		/// Story mode shows every released template; change mode shows only summonable ones.
+		/// </summary>
+		private bool ContentsFilter(ValiantTemplateMaster master)
+		{
+			if (SelectionMode == ValiantSelectionMode.Story) return true;
+			return master.CanSummon;
+		}
+	}
+}

@@ -1,0 +1,118 @@
+using System;
+using WelneLio;
+using WelneLio.ComponentModel;
+using Belsavio.DataModels;
+using Belsavio.Models;
+
+
+namespace Belsavio.Pages.Valiant
+{
+	/// <summary>
+	/// View model for the unlock-condition dialog; its unlock type is fixed at construction from
+	/// the kind of buyable item, if any.
+	/// </summary>
+	public class ValiantUnlockInfoDialogModel : DisposeOnDetachingBindableBase
+	{
+		public ValiantUnlockInfoDialogModel(string description, BuyableItemId buyableItemId = null)
+		{
+			_description = description;
+			_buyableItemId = buyableItemId;
+			// A null item id gives UnlockType.Nothing, which hides the unlock button; any item
+			// kind other than a coin product or point-shop goods throws here.
+			_type = ToUnlockType(buyableItemId);
+		}
+
+		public enum DialogResult
+		{
+			None,
+			ReloadUnlock,
+			GoToPointShop
+		}
+
+		public enum UnlockType
+		{
+			Nothing,
+			ChargeCoinShop,
+			PointShop
+		}
+
+		private static ValiantUnlockInfoDialogModel.UnlockType ToUnlockType(BuyableItemId itemId)
+		{
+			return (itemId != null ? ValiantUnlockInfoDialogModel.ToUnlockType(itemId.Discriminator) : ValiantUnlockInfoDialogModel.UnlockType.Nothing);
+		}
+
+		private static ValiantUnlockInfoDialogModel.UnlockType ToUnlockType(BuyableItemIdType type)
+		{
+			switch (type)
+			{
+			case BuyableItemIdType.CoinProduct:
+				return ValiantUnlockInfoDialogModel.UnlockType.ChargeCoinShop;
+			case BuyableItemIdType.PointShopgoods:
+				return ValiantUnlockInfoDialogModel.UnlockType.PointShop;
+			default:
+				throw new NotImplementedException(type.ToString());
+			}
+		}
+
+		public string Description
+		{
+			get
+			{
+				return this._description;
+			}
+		}
+
+		public BuyableItemId BuyableItemId
+		{
+			get
+			{
+				return this._buyableItemId;
+			}
+		}
+
+		public ValiantUnlockInfoDialogModel.UnlockType Type
+		{
+			get
+			{
+				return this._type;
+			}
+		}
+
+		/// <summary>
+		/// Picks the text and item id by provider type; an unknown provider type throws.
+		/// </summary>
+		public static ValiantUnlockInfoDialogModel Create(ValiantModel valiantModel, ValiantCoreAbility coreAbility)
+		{
+			ValiantTemplateMaster master = coreAbility.TemplateMaster;
+			switch (coreAbility.AbilityProviderType)
+			{
+			case ValiantCoreAbility.ProviderType.Template:
+			{
+				// While the template itself is still locked, its own condition and item are shown;
+				// once unlocked, only the required template level remains, with no item to buy.
+				if (!valiantModel.Repository.IsUnlocked(master.Id))
+				{
+					return new ValiantUnlockInfoDialogModel(master.RequiredCondition, master.RequiredItemId);
+				}
+				string descriptionFormat = global::I2.Loc.ScriptLocalization.TermDefinition_ValiantStatusCoreAbilityConditionContentModel.UnlockConditionFormat;
+				string description1 = string.Format(descriptionFormat, coreAbility.TemplateMaster.DefaultName, coreAbility.RequiredTemplateLevel);
+				return new ValiantUnlockInfoDialogModel(description1, null);
+			}
+			case ValiantCoreAbility.ProviderType.StoryRelease:
+				// Story-release abilities show the ability's condition but take the item from the
+				// template.
+				return new ValiantUnlockInfoDialogModel(coreAbility.RequiredCondition, master.RequiredItemId);
+			case ValiantCoreAbility.ProviderType.StoryLevel:
+				return new ValiantUnlockInfoDialogModel(coreAbility.RequiredCondition, coreAbility.RequiredItemId);
+			default:
+				throw new NotImplementedException();
+			}
+		}
+
+		private readonly string _description;
+
+		private readonly UnlockType _type;
+
+		private readonly BuyableItemId _buyableItemId;
+	}
+}
