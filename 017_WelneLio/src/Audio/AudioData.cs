@@ -2,9 +2,6 @@ using System;
 using System.Reactive.Disposables;
 using System.Reactive.Subjects;
 using GeneratedCommon;
-using GeneratedCommon.Assets;
-using GeneratedCommon.Diagnostics;
-using GeneratedCommon.ReactiveProperty;
 
 namespace WelneLio.Audio {
 	/// <summary>

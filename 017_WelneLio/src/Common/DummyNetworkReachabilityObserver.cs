@@ -1,5 +1,4 @@
 using System;
-using NetworkReachability = GeneratedCommon.Api.NetworkReachability;
 using System.Reactive.Linq;
 
 namespace WelneLio.Common

@@ -139,7 +139,7 @@ namespace WelneLio.Resource
 				throw new ResourceLoaderException("該当する IResourceInfo が見つかりませんでした。", path);
 			}
 
-			var result = await package.LoadAsync(type: type);
+			var result = await package.LoadAsync(null, type);
 			return result;
 		}
 

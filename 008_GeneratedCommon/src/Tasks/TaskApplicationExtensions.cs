@@ -1,0 +1,27 @@
+using System;
+using System.Threading.Tasks;
+using GeneratedCommon.ApplicationModel;
+
+namespace GeneratedCommon.Tasks
+{
+    public static class TaskApplicationExtensions
+    {
+        /// <summary>
+        /// Lets the task run on; its failure goes to the application, a cancellation is dropped.
+        /// </summary>
+        public static async void FireAndForget(this Task task)
+        {
+            try { await task; }
+            catch (OperationCanceledException) { }
+            catch (Exception ex) { Application.Current.ReportUnhandledException(ex); }
+        }
+
+        /// <summary>
+        /// Runs the continuation once the task ends; whatever it throws is dropped.
+        /// </summary>
+        public static async void FireNoThrow<T>(this Task<T> task, Action<Task<T>> continuation)
+        {
+            try { await task.Then(continuation); } catch { }
+        }
+    }
+}

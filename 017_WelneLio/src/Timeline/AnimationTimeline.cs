@@ -1,0 +1,76 @@
+using System;
+using System.Diagnostics;
+using System.Reactive.Subjects;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace WelneLio.Timeline
+{
+    /// <summary>
+    /// Moves Progress from 0 to 1 over Duration, one step per Update; it is done (disposed) at 1.
+    /// </summary>
+    public abstract class AnimationTimeline : IUpdatable
+    {
+        readonly Subject<float> _progressChanged = new Subject<float>();
+        Stopwatch _watch;
+
+        public Duration Duration { get; set; }
+        public float Progress { get; private set; }
+        public IObservable<float> ProgressChanged => _progressChanged;
+        public bool IsDisposed { get; private set; }
+
+        public Task StartAsync(CancellationToken ct)
+        {
+            _watch = Stopwatch.StartNew();
+            return Timeline.DefaultRunner(this, ct);
+        }
+
+        public void Update()
+        {
+            var length = Duration.TimeSpan.TotalMilliseconds;
+            Progress = length > 0 ? (float)Math.Min(1, _watch.Elapsed.TotalMilliseconds / length) : 1;
+            _progressChanged.OnNext(Progress);
+            if (Progress >= 1) Dispose();
+        }
+
+        public void Dispose() => IsDisposed = true;
+    }
+
+    public class FloatAnimation : AnimationTimeline
+    {
+        public float From { get; set; }
+        public float To { get; set; }
+        public float Value => From + (To - From) * Progress;
+    }
+
+    public static class Timeline
+    {
+        /// <summary>
+        /// Runs an updatable until it is disposed; the engine layer puts its frame loop here.
+        /// </summary>
+        public static Func<IUpdatable, CancellationToken, Task> DefaultRunner { get; set; } = RunAsync;
+
+        static async Task RunAsync(IUpdatable updatable, CancellationToken ct)
+        {
+            while (true)
+            {
+                ct.ThrowIfCancellationRequested();
+                updatable.Update();
+                if (updatable.IsDisposed) return;
+                await Task.Delay(16, ct);
+            }
+        }
+    }
+
+    public static class TimelineExtentions
+    {
+        /// <summary>
+        /// Calls onProgress at each step of the timeline until it ends.
+        /// </summary>
+        public static async Task StartAsync(this AnimationTimeline timeline, Action onProgress, CancellationToken ct = default)
+        {
+            using (timeline.ProgressChanged.Subscribe(onProgress))
+                await timeline.StartAsync(ct);
+        }
+    }
+}

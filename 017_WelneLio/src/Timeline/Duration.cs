@@ -1,0 +1,17 @@
+using System;
+
+namespace WelneLio.Timeline
+{
+    /// <summary>
+    /// How long a timeline runs.
+    /// </summary>
+    public struct Duration
+    {
+        public Duration(TimeSpan timeSpan)
+        {
+            TimeSpan = timeSpan;
+        }
+
+        public TimeSpan TimeSpan { get; }
+    }
+}
