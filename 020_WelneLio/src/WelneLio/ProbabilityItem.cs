@@ -1,10 +1,5 @@
 namespace WelneLio
 {
-    public interface IProbabilityItem
-    {
-        double Probability { get; }
-    }
-
     public class ProbabilityItem<T> : IProbabilityItem<T>, IProbabilityItem
     {
         /// <summary>
