@@ -1,4 +1,5 @@
 using System.Threading;
+using WelneLio;
 
 namespace TaskLibrary.Channels
 {

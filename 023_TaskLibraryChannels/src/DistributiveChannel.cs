@@ -1,8 +1,10 @@
 using System;
+using System.Reactive.Disposables;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using SystemAsync;
+using WelneLio;
 
 namespace TaskLibrary.Channels
 {

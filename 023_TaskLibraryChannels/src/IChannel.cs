@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.Remoting.Messaging;
 using System.Threading;
 using System.Threading.Tasks;
 using SystemAsync;

@@ -1,0 +1,31 @@
+// Stand-in for the SystemAsync library: racing cancellable tasks.
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace SystemAsync
+{
+    public static class AsyncExtensions
+    {
+        /// <summary>
+        /// Starts every function with the source's token, waits for the first to end, then cancels
+        /// the source so the others stop. The first one's result (or fault) is returned.
+        /// </summary>
+        public static async Task<T> First<T>(this CancellationTokenSource cts, params AsyncFunc<T>[] funcs)
+        {
+            var tasks = funcs.Select(f => f(cts.Token)).ToArray();
+            var first = await Task.WhenAny(tasks);
+            cts.Cancel();
+            return await first;
+        }
+
+        public static Task First(this CancellationTokenSource cts, params AsyncAction[] actions) =>
+            cts.First(actions.Select(a => new AsyncFunc<bool>(async ct => { await a(ct); return true; })).ToArray());
+
+        public static Task<T> First<T>(CancellationToken ct, params AsyncFunc<T>[] funcs) =>
+            CancellationTokenSource.CreateLinkedTokenSource(ct).First(funcs);
+
+        public static Task First(CancellationToken ct, params AsyncAction[] actions) =>
+            CancellationTokenSource.CreateLinkedTokenSource(ct).First(actions);
+    }
+}
