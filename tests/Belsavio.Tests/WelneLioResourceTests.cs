@@ -7,6 +7,7 @@ using WelneLio.Audio;
 using WelneLio.Loader;
 using WelneLio.Resource;
 using WelneLio.Storage;
+using WelneLio.Timer;
 using Xunit;
 
 namespace Belsavio.Tests
@@ -66,6 +67,23 @@ namespace Belsavio.Tests
             var fade = playing.FadeIn(TimeSpan.FromSeconds(5), 1f, CancellationToken.None);
             playing.Stop();
             await Assert.ThrowsAnyAsync<OperationCanceledException>(() => fade);
+        }
+    
+        [Fact]
+        public async Task IntervalUpdaterRetriesAFailureAndStopsWhenFinished()
+        {
+            var runs = 0;
+            var done = new TaskCompletionSource<int>();
+            IntervalUpdater.Start(() =>
+            {
+                if (++runs == 2) throw new InvalidOperationException();
+                if (runs < 4) return null;
+                done.SetResult(runs);
+                return IntervalUpdateOptions.Finished;
+            }, TimeSpan.FromMilliseconds(10), ErrorHandlingMethod.Retry);
+            Assert.Equal(4, await done.Task);
+            await Task.Delay(50);
+            Assert.Equal(4, runs);
         }
     }
 }
