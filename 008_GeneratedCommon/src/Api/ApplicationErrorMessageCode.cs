@@ -1,7 +1,5 @@
-using GeneratedCommon.Data;
 using GeneratedCommon.Drama;
 using GeneratedCommon.Reflection;
-using WelneLio.Drama;
 using WelneLio.Inventories;
 using GeneratedCommon.Serialization;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using WelneLio.Inventories;
-using WelneLio.Serialization;
 
 namespace GeneratedCommon.CommonTypes
 {

@@ -1,7 +1,6 @@
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using WelneLio.Inventories;
-using WelneLio.Serialization;
 
 namespace GeneratedCommon.CommonTypes
 {

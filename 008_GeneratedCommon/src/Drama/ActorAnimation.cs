@@ -1,4 +1,3 @@
-using GeneratedCommon.Data;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 

@@ -1,6 +1,5 @@
 using System;
 using GeneratedCommon;
-using GeneratedCommon.Verifier;
 using GeneratedCommon.Reflection;
 
 namespace GeneratedCommon.Rts.Channels
