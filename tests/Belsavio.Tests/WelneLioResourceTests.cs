@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using WelneLio.Audio;
@@ -27,25 +29,36 @@ namespace Belsavio.Tests
             public Channel() : base(null, new AudioCategory("Bgm", 1)) { IsPlaying = true; }
         }
 
-        [Fact]
-        public async Task ResourceFoundThroughFinderIsSharedAndStoredInKeyValueStorage()
+        class Bytes : IBinarySerializer<byte[]>
         {
-            var loads = 0;
-            var info = new ResourceInfo("v1", "http://host/greeting.txt", "text/plain");
-            var loader = new DelegateResourceLoader<string>(i => { loads++; return Task.FromResult("hello " + i.Url); }, info);
-            using var finder = new ResourceFinder(new MemoryResourceProvider(),
-                path => Task.FromResult<IResourcePackage>(path == "greeting" ? new LoaderPackage(loader) : null));
+            public byte[] Serialize(byte[] value) => value;
+            public byte[] Deserialize(byte[] value) => value;
+        }
 
-            var text = await finder.LoadAsync<string>("greeting");
-            Assert.Equal("hello http://host/greeting.txt", text);
-            Assert.Equal(text, await finder.LoadAsync<string>("greeting"));
-            Assert.Equal(1, loads);
-            await Assert.ThrowsAsync<ResourceLoaderException>(() => finder.LoadAsync<string>("missing"));
-
+        [Fact]
+        public async Task ResourceFoundThroughFinderIsCachedInStorageAndKeptInKeyValueStorage()
+        {
             var root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            var kv = new LocalFolderKeyValueStorage(new LocalFolderStorage(root).OpenFolder("kv"));
-            kv.Write("greeting", text);
-            Assert.Equal(text, kv.Read("greeting"));
+            var storage = new LocalFolderStorage(root);
+            var bytes = Encoding.UTF8.GetBytes("hello");
+            var version = Convert.ToHexString(MD5.HashData(bytes)).ToLowerInvariant();
+            var downloads = 0;
+            StoragedResourceLoader<byte[]> Loader(string v) => new StoragedResourceLoader<byte[]>(new DelegateResourceLoader<byte[]>(
+                _ => { downloads++; return Task.FromResult(bytes); }, new ResourceInfo(v, "http://host/greeting.bin", null)), storage, new Bytes());
+            using var finder = new ResourceFinder(new MemoryResourceProvider(),
+                path => Task.FromResult<IResourcePackage>(path == "greeting" ? new LoaderPackage(Loader(version)) : null));
+
+            Assert.Equal(bytes, await finder.LoadAsync<byte[]>("greeting"));
+            Assert.Equal(bytes, await Loader(version).LoadAsync());
+            Assert.Equal(1, downloads);
+            await Assert.ThrowsAsync<ResourceLoaderException>(() => finder.LoadAsync<byte[]>("missing"));
+            var ex = await Assert.ThrowsAsync<Exception>(() => Loader("0123").LoadAsync());
+            Assert.IsType<ResourceLoaderException>(ex.InnerException);
+            Assert.False(new ResourceInfo("0123", "http://host/greeting.bin", null).IsCached(storage));
+
+            var kv = new LocalFolderKeyValueStorage(storage.OpenFolder("kv"));
+            kv.Write("greeting", version);
+            Assert.Equal(version, kv.Read("greeting"));
             Assert.Equal(new[] { "greeting" }, kv.Keys);
             kv.Delete("greeting");
             Assert.Null(kv.Read("greeting"));
