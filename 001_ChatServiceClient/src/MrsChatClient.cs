@@ -76,16 +76,16 @@ namespace ChatService.Client
 					// The using block disposes the client on every exit, including when Client
 					// still refers to it.
 					using (var client = new RawClient(
-						new ClientConnection<object>(),
+						Manager.Instance.CreateClient<object>(null),
 						msg => _messageReceived.OnNext(msg)) )
 					{
 						// Wait until the first successful response
 						// which contains a special code.
 
 						var authenticated = await client.ConnectAsync(
-							requestTokenResponse.MrsServerAddress,
-							requestTokenResponse.MrsPort,
-							requestTokenResponse.MrsAuthenticationToken,
+							requestTokenResponse.SocketServerAddressPort.Address,
+							requestTokenResponse.SocketServerAddressPort.Port,
+							requestTokenResponse.AuthToken,
 							connectionTimeout,
 							readBufferMaxSize);
 						// A refused token is treated like any other failure and goes through the

@@ -42,8 +42,8 @@ namespace ChatService.Client
 			string token,
 			TimeSpan connectTimeout,
 			uint? readBufferMaxSize = null,
-			MrsConnectionType connectionType = MrsConnectionType.TCP_MRS,
-			MrsCipherType cipherType = MrsCipherType.GCM)
+			MrsConnectionType connectionType = MrsConnectionType.TCP,
+			MrsCipherType cipherType = MrsCipherType.ECDH)
 		{
 			// One deadline covers both connecting and authenticating; whatever the connect leaves
 			// over is the auth budget.

@@ -6,11 +6,7 @@ using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Reactive.Disposables;
 using LibMrs;
-using System.Threading.Tasks.Thread;
-using System.Threading.Tasks.Thread.Extra;
-using System.Threading.Tasks.Thread.Interop.Rx;
 using ChatService.Shared;
-using static ChatService.Client.MrsCommandSerializable;
 
 namespace ChatService.Client
 {

@@ -1,13 +1,13 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using static ChatService.Shared.SerializeHelper;
+using static ChatService.SerializeHelper;
 
 namespace ChatService.Shared;
 
 public readonly struct HttpPollingResponse(byte[] data)
 {
-    public TimeSpan GetNextDelay() => TimeSpan.FromMilliseconds(GetInt32(Data));
+    public TimeSpan GetNextDelay() => TimeSpan.FromMilliseconds(GetInt32(Data, 0));
     public ChatMessage[]? GetMessages()
     {
         var d = Data;

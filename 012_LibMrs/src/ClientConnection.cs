@@ -48,7 +48,7 @@ namespace LibMrs
             {
                 // With a cipher the connection is not ready until the key exchange callback fires;
                 // without one it completes here.
-                if (_cipherType != MrsCipherType.None)
+                if (_cipherType != MrsCipherType.NONE)
                 {
                     Interop.mrs_set_cipher(_connectionHandle, Interop.mrs_cipher_create(_cipherType));
                     Interop.mrs_key_exchange(_connectionHandle);

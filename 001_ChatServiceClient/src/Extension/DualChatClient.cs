@@ -5,8 +5,6 @@ using System.Reactive;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using ChatService.Shared;
-using System.Threading.Tasks.Thread;
-using System.Threading.Tasks.Thread.Interop.Rx;
 
 namespace ChatService.Client.Extension
 {
