@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reactive.Linq;
+using System.Threading.Tasks;
+using ChatServerStub;
+using ChatService;
+using ChatService.Client;
+using ChatService.Shared;
+using Xunit;
+
+namespace Belsavio.Tests
+{
+    public class ChatClientTests
+    {
+        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(10);
+        static readonly string[] Lobby = { "#lobby" };
+        static readonly Dictionary<string, string[]> Tokens = new() { ["alice"] = Lobby, ["bob"] = Lobby };
+
+        static ushort FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = (ushort)((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        static MrsChatClient Connect(ushort port, string token, out Task connected)
+        {
+            var ms = TimeSpan.FromMilliseconds(50);
+            var client = new MrsChatClient(new AdaptiveInterval(ms, ms, ms * 4));
+            connected = client.ConnectAsync(_ => Task.FromResult(new RequestTokenResponse(
+                token, FrontendSocketConnectionType.TCP, new AddressPort("127.0.0.1", port), null)));
+            return client;
+        }
+
+        [Fact]
+        public async Task ReceivesAMessagePostedByAnotherClient()
+        {
+            var port = FreePort();
+            using var server = await ChatServer.StartAsync(port, Tokens);
+            using var client = new ChatClient<StringChatMessage>();
+            var received = client.RaceivedMessage.ToFirstTask();
+            await client.ConnectAsync(1, _ => Task.FromResult(("127.0.0.1", port, "alice")), m => (StringChatMessage)m).WaitAsync(Timeout);
+
+            await ChatServer.PostAsync(port, "bob", "#lobby", "hello");
+
+            var message = (await received.WaitAsync(Timeout)).Single();
+            Assert.Equal(("#lobby", "hello"), (message.GroupId, message.Message));
+        }
+
+        [Fact]
+        public async Task RetriesAfterTheConnectionDropsAndReconnects()
+        {
+            var port = FreePort();
+            var server = await ChatServer.StartAsync(port, Tokens);
+            using var client = Connect(port, "alice", out var connected);
+            await connected.WaitAsync(Timeout);
+            var retried = client.RetryCountChanged.Where(n => n > 1).ToFirstTask();
+
+            server.Dispose();
+            await retried.WaitAsync(Timeout);
+            Assert.False(client.IsConnected);
+
+            var reconnected = client.IsConnectedChanged.Where(c => c).ToFirstTask();
+            using var restarted = await ChatServer.StartAsync(port, Tokens);
+            await reconnected.WaitAsync(Timeout);
+            var received = client.MessageReceived.ToFirstTask();
+            await ChatServer.PostAsync(port, "bob", "#lobby", "again");
+            Assert.Equal("again", new StringChatMessage((await received.WaitAsync(Timeout))[0]).Message);
+        }
+
+        [Fact]
+        public async Task RefusedTokenIsReportedAndLeavesTheClientDisconnected()
+        {
+            var port = FreePort();
+            using var server = await ChatServer.StartAsync(port, Tokens);
+            using var client = Connect(port, "mallory", out _);
+            var error = client.Error.ToFirstTask();
+
+            Assert.IsType<InvalidOperationException>(await error.WaitAsync(Timeout));
+            Assert.False(client.IsConnected);
+        }
+    }
+}
