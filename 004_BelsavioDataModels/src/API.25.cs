@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using OrangeCube.Bcl;
 
 namespace Belsavio.DataModels
 {

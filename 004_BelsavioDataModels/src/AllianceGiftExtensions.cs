@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using OrangeCube.Bcl.LinqEx;
 
 namespace Belsavio.DataModels
 {

@@ -1,5 +1,4 @@
 namespace Belsavio.DataModels {
-    using OrangeCube.Common;
     using System;
     using System.Threading;
     using System.Threading.Tasks;

@@ -1,4 +1,3 @@
-using OrangeCube.Bcl;
 using GraphTool;
 using Belsavio;
 using UniRx;

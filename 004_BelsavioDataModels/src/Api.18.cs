@@ -1,4 +1,3 @@
-using OrangeCube.Bcl;
 using System;
 using System.Threading.Tasks;
 using UniRx;

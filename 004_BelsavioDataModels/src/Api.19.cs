@@ -2,7 +2,6 @@ using System;
 using Belsavio;
 using System.Threading.Tasks;
 using System.Threading;
-using OrangeCube.Graph;
 namespace Belsavio.DataModels
 {
 	public partial class Api : IApi

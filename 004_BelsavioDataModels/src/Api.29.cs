@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using OrangeCube;
-using OrangeCube.Bcl;
 using Object = System.Object;
 
 namespace Belsavio.DataModels {

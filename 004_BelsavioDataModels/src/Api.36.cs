@@ -1,4 +1,3 @@
-using OrangeCube.Bcl;
 
 namespace Belsavio.DataModels
 {

@@ -1,10 +1,7 @@
 using System;
-using OrangeCube.Bcl;
 using GraphTool;
-using OrangeCube.Bcl.Attributes;
 using System.Threading.Tasks;
 using Belsavio;
-using OrangeCube.Bcl.Exceptions;
 using Common;
 using System.Threading;
 namespace Belsavio.DataModels {

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using OrangeCube.Bcl;
 
 
 // このコードは自動生成されたものです。

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Threading;
 
 namespace Belsavio.DataModels {
-	using OrangeCube.Bcl;
 	using System.Threading.Tasks;
 	using BindingType = System.Collections.Generic.Dictionary<string, string>;
 

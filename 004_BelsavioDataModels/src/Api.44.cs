@@ -1,8 +1,6 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using OrangeCube.Net;
-using OrangeCube.Client;
 using message;
 
 namespace Belsavio.DataModels

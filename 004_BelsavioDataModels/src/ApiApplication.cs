@@ -1,8 +1,6 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using OrangeCube.Bcl;
-using OrangeCube.Bcl.Threading;
 using Belsavio;
 
 namespace Belsavio.DataModels

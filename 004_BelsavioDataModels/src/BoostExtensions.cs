@@ -4,8 +4,6 @@ using System.Linq;
 using System.Reactive.Linq;
 using Belsavio.Repositories.Inventories;
 using WelneLio.Inventories;
-using OrangeCube.Bcl.LinqEx;
-using OrangeCube.Bcl.Reactive.Linq;
 
 namespace Belsavio.DataModels
 {

@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
-using OrangeCube.Bcl;
 
 namespace Belsavio.DataModels
 {

@@ -1,5 +1,4 @@
 using GeneratedCommon.Reflection;
-using OrangeCube.Bcl;
 
 using FlatBuffers;
 

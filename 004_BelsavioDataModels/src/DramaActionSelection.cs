@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using GeneratedCommon.Reflection;
-using OrangeCube.Bcl;
 
 using FlatBuffers;
 

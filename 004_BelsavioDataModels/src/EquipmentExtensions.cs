@@ -1,10 +1,8 @@
 using Enum;
 using GeneratedCommon.Reflection;
-using OrangeCube.Bcl.EnumDictionary2.CoreLegacy;
 using System.Collections.Generic;
 using System.Linq;
 using Master;
-using OrangeCube.Bcl.ComponentModel;
 using WelneLio.Inventories;
 
 namespace Belsavio.DataModels

@@ -5,8 +5,6 @@ using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
-using OrangeCube.Bcl.Reactive.Linq;
-using OrangeCube.Bcl.Verification;
 
 namespace Belsavio.DataModels
 {

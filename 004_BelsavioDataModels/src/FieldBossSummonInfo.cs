@@ -2,13 +2,6 @@ using System;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
-using OrangeCube.Bcl;
-using OrangeCube.Bcl.Collections;
-using OrangeCube.Misc;
-using OrangeCube.Serialization;
-using OrangeCube.Services;
-using OrangeCube.Validation;
-using OrangeCube.WebApi.Core;
 using Belsavio;
 using Belsavio.DataModels;
 

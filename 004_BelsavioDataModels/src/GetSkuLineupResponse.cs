@@ -5,7 +5,6 @@ namespace Belsavio.DataModels
     using GeneratedCommon;
     using GeneratedCommon.Dependency;
     using GeneratedCommon.Reflection;
-    using OrangeCube.Bcl;
 
 
     /// <summary>

@@ -2,7 +2,6 @@ namespace Belsavio.DataModels
 {
     using GeneratedCommon;
     using GeneratedCommon.Reflection;
-    using OrangeCube.Bcl;
 
 
     /// <summary>

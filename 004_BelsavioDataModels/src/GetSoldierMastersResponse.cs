@@ -4,7 +4,6 @@ namespace Belsavio.DataModels
     using System.Linq;
     using GeneratedCommon;
     using GeneratedCommon.Reflection;
-    using OrangeCube.Bcl;
 
 
     /// <summary>

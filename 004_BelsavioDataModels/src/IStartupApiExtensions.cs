@@ -1,8 +1,6 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using OrangeCube.Bcl;
-using OrangeCube.Bcl.Linq;
 using GeneratedCommon;
 using GeneratedCommon.Api;
 using GeneratedCommon.Dependency;

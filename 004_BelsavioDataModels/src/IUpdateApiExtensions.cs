@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using OrangeCube.Bcl;
-using OrangeCube.Bcl.Linq;
 using GeneratedCommon;
 using GeneratedCommon.Api;
 using GeneratedCommon.Dependency;

@@ -1,7 +1,5 @@
 using System.Threading;
 using System.Threading.Tasks;
-using OrangeCube.Bcl;
-using OrangeCube.Bcl.Linq;
 using GeneratedCommon;
 using GeneratedCommon.Api;
 using GeneratedCommon.Dependency;

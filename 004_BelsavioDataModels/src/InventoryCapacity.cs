@@ -1,6 +1,5 @@
 using GeneratedCommon.Reflection;
 using Belsavio.DataModels;
-using OrangeCube.Bcl.ComponentModel;
 using System;
 using WelneLio.Inventories;
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using OrangeCube.Bcl;
-using OrangeCube.Bcl.Linq;
 using GeneratedCommon;
 using GeneratedCommon.Api;
 using GeneratedCommon.Dependency;

@@ -7,7 +7,6 @@ using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
-using OrangeCube.Bcl;
 using UniRx;
 using Belsavio.DataModels;
 

@@ -4,8 +4,6 @@ using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
-using OrangeCube.Bcl.Reactive.Linq;
-using OrangeCube.Bcl.Verification;
 using System.Collections;
 using System.Collections.Generic;
 

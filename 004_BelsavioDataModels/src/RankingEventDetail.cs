@@ -3,7 +3,6 @@ using System.Linq;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using WelneLio.Inventories;
-using OrangeCube.Bcl.Linq.Asynchronous;
 
 namespace Belsavio.DataModels
 {

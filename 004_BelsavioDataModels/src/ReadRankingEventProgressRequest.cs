@@ -1,4 +1,4 @@
-using System; using Bcl = OrangeCube.Bcl;
+using System;
 using System.Collections; using System.Collections.Generic;
 using GeneratedCommon;
 using GeneratedCommon.CI;

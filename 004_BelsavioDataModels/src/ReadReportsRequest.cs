@@ -1,7 +1,7 @@
 using GeneratedCommon;
 using GeneratedCommon.CI;
 using GeneratedCommon.Reflection;
-using System; using Bcl = OrangeCube.Bcl;
+using System;
 using System.Collections; using System.Collections.Generic;
 using System.Linq;
 namespace Belsavio.DataModels

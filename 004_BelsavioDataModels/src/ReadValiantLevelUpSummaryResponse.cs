@@ -3,7 +3,7 @@ using GeneratedCommon.CI;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
-using System; using Bcl = OrangeCube.Bcl;
+using System;
 using System.Collections; using System.Collections.Generic;
 namespace Belsavio.DataModels
 {

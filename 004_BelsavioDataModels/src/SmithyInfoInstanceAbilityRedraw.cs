@@ -3,7 +3,6 @@ using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using Master;
-using OrangeCube.Bcl.ComponentModel;
 using System;
 using System.Linq;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using Enum;
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using Master;
-using OrangeCube.Bcl.ComponentModel;
 using WelneLio.Inventories;
 using System.Collections.Generic;
 using System.Linq;

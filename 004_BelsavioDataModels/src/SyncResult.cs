@@ -2,7 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Linq;
-using OrangeCube.BuildComponent;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Diagnostics;
 using GeneratedCommon.Dependency;

@@ -1,7 +1,6 @@
 namespace Belsavio.DataModels
 {
   using System.Collections.Generic;
-  using OrangeCube.Graphel.Serialization;
   using GeneratedCommon;
   using GeneratedCommon.Reflection;
   using GeneratedCommon.Repository;

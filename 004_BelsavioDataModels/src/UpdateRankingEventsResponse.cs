@@ -2,7 +2,6 @@ namespace Belsavio.DataModels
 {
   using System.Collections.Generic;
   using System.Linq;
-  using OrangeCube.Graphel.Serialization;
   using GeneratedCommon;
   using GeneratedCommon.Reflection;
   using GeneratedCommon.Repository;

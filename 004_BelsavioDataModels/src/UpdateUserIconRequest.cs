@@ -1,6 +1,5 @@
 namespace Belsavio.DataModels
 {
-  using OrangeCube.Graphel.Serialization;
   using GeneratedCommon.Reflection;
 
   /// <summary>

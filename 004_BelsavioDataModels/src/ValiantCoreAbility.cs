@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using OrangeCube.TypeShare;
-using OrangeCube.TypeShare.Validation;
 using Belsavio.DataModels.Internal;
 
 namespace Belsavio.DataModels

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using OrangeCube.TypeShare;
 using System.Linq;
 using Belsavio.DataModels.Internal;
 using GeneratedCommon;

@@ -1,5 +1,3 @@
-using OrangeCube.TypeShare;
-using OrangeCube.TypeShare.Validation;
 using System.Linq;
 using Belsavio.DataModels.Internal;
 using GeneratedCommon;

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
-using OrangeCube.TypeShare;
 using System;
 using System.Linq;
-using OrangeCube.TypeShare.Validation;
 using Belsavio.DataModels.Internal;
-using OrangeCube.ModelSync;
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using WelneLio.Inventories;

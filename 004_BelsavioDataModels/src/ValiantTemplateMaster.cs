@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using OrangeCube.TypeShare;
 using System;
 using System.Linq;
-using OrangeCube.TypeShare.Validation;
 using Belsavio.DataModels.Internal;
 using GeneratedCommon.Reflection;
 using WelneLio.Inventories;

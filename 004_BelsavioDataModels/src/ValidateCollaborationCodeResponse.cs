@@ -1,6 +1,5 @@
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
-using OrangeCube.Bcl;
 using System;
 using System.Linq.Expressions;
 

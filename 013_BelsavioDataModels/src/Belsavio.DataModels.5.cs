@@ -9,11 +9,6 @@ using GeneratedCommon.Dependency;
 using GeneratedCommon.Repository;
 using GeneratedCommon.Excel;
 using GeneratedCommon.Compilation;
-using OrangeCube.Bcl;
-using OrangeCube.Collections;
-using OrangeCube.Text;
-using OrangeCube.Bcl.MetaInformation;
-using OrangeCube.Bcl.ComponentModel;
 using Belsavio.DataModels;
 namespace Belsavio.DataModels
 {

@@ -1,6 +1,5 @@
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using OrangeCube.Collections;
 using GeneratedCommon;
 
 // File generated trough BattleReportCommand.xml file.

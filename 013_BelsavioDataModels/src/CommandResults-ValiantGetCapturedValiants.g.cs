@@ -1,7 +1,6 @@
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using OrangeCube.Collections;
 using GeneratedCommon;
 
 // File generated trough ValiantCommand.xml file.

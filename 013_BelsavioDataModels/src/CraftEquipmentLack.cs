@@ -1,5 +1,4 @@
 using Belsavio;
-using OrangeCube.CSharpBase;
 using System;
 
 namespace Belsavio.DataModels {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon;
-using OrangeCube.DataClasses;
 
 namespace Belsavio.DataModels
 {

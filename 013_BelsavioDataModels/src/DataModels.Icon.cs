@@ -2,7 +2,6 @@ using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using WelneLio.Inventories;
-using OrangeCube.DataClasses;
 
 namespace Belsavio.DataModels
 {

@@ -2,7 +2,6 @@ using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
 using GeneratedCommon.Serialization;
-using OrangeCube.DataClasses;
 
 namespace Belsavio.DataModels
 {

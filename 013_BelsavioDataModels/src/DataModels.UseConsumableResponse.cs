@@ -5,7 +5,6 @@ using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
 using GeneratedCommon.Serialization;
 using Belsavio.DataMasters;
-using OrangeCube.DataClasses;
 
 namespace Belsavio.DataModels
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using OrangeCube.Bcl;
 using WelneLio.Inventories;
 
 namespace Belsavio.DataModels

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GeneratedCommon;
-using OrangeCube.Bcl;
 using WelneLio.Inventories;
 using GeneratedCommon.Dependency;
 using System.Reactive.Linq;

@@ -4,7 +4,6 @@ using GeneratedCommon.DependentServices;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
 using Belsavio.Network;
-using OrangeCube.Bcl;
 using System;
 
 namespace Belsavio.DataModels

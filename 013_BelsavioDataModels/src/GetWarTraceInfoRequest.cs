@@ -1,6 +1,5 @@
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using OrangeCube.Data;
 
 namespace Belsavio.DataModels
 {

@@ -1,7 +1,6 @@
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using OrangeCube.Data;
 using GeneratedCommon.Dependency;
 using global::Belsavio.Masters;
 

@@ -1,5 +1,3 @@
-using OrangeCube.CSharpBase;
-using OrangeCube.Http;
 using System.Threading;
 using System.Threading.Tasks;
 

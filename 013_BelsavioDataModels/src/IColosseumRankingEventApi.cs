@@ -1,4 +1,3 @@
-using OrangeCube.Http;
 using System.Threading;
 using System.Threading.Tasks;
 

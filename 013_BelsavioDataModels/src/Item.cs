@@ -1,5 +1,4 @@
 using System;
-using OrangeCube.Bcl;
 using GeneratedCommon;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Reflection;

@@ -1,4 +1,3 @@
-using OrangeCube.Commons.Util;
 using GeneratedCommon.IO;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Dependency;

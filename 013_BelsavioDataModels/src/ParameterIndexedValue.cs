@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using OrangeCube.Bcl;
 using GeneratedCommon;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Reflection;

@@ -2,7 +2,6 @@ using System;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using WelneLio.Inventories;
-using OrangeCube.Bcl;
 
 namespace Belsavio.DataModels
 {

@@ -3,7 +3,6 @@ using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GraphTool.Files;
-using OrangeCube.Files;
 using GeneratedCommon.Serialization;
 using FileId = System.UInt64;
 namespace Belsavio.DataModels

@@ -1,6 +1,5 @@
 using System;
 using Belsavio;
-using OrangeCube.InMemoryRepository;
 using GeneratedCommon;
 using GeneratedCommon.Repository;
 using GeneratedCommon.Record;

@@ -7,10 +7,6 @@ using GeneratedCommon.Dependency;
 using GeneratedCommon.Records;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
-using OrangeCube.Bcl.Collections.SecondaryKeyed;
-using OrangeCube.Bcl.Collections.KeyIndexed;
-using OrangeCube.Bcl.Collections.Converter.List.CollectionExpression;
-using OrangeCube.Bcl.Collections.Converter.Nullable.CollectionExpression;
 using Serialization = GeneratedCommon.Serialization;
 using Reflection = GeneratedCommon.Reflection;
 namespace Belsavio.DataModels

@@ -2,8 +2,6 @@ using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using OrangeCube.Bcl;
-using OrangeCube.Collections;
 
 namespace Belsavio.DataModels
 {

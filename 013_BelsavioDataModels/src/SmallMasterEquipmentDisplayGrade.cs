@@ -1,8 +1,6 @@
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using OrangeCube.Bcl;
-using OrangeCube.Collections;
 
 namespace Belsavio.DataModels
 {

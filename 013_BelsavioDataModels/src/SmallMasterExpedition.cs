@@ -1,5 +1,3 @@
-using OrangeCube.Bcl;
-using OrangeCube.Collections;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;

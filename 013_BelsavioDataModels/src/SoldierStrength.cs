@@ -2,11 +2,6 @@ using System.Linq;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using OrangeCube.Bcl.Annotations;
-using OrangeCube.IO.Json;
-using OrangeCube.Serialization;
-using OrangeCube.IO;
-using OrangeCube.Bcl;
 using WelneLio.Inventories;
 
 // THIS IS GENERATED CODE from Table 'SoldierStrength'.

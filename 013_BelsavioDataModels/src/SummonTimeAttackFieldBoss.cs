@@ -1,11 +1,6 @@
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using OrangeCube.Bcl.Annotations;
-using OrangeCube.IO.Json;
-using OrangeCube.Serialization;
-using OrangeCube.IO;
-using OrangeCube.Bcl;
 
 namespace Belsavio.DataModels
 {

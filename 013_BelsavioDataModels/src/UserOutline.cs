@@ -2,7 +2,6 @@ using System;
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using OrangeCube.Bcl;
 using WelneLio.Inventories;
 
 namespace Belsavio.DataModels

@@ -1,5 +1,4 @@
 using SystemAsync;
-using OrangeCube.Bcl.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.Reactive.Concurrency;

@@ -1,6 +1,5 @@
 using WelneLio.DependencyInjection;
 using WelneLio.DependencyInjection.Installers;
-using OrangeCube.Bcl;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 

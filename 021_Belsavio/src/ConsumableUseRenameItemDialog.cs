@@ -14,7 +14,6 @@ using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.ResourceModel;
-using OrangeCube.AudioServices;
 using TaskNavigation.Navigatables.Dialogs;
 using UniRx;
 using UnityEngine;

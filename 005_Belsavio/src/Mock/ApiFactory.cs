@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using GeneratedAutoClient;
-using OrangeCube.Bcl;
 using Belsavio.DataModels;
 using Belsavio.DataModels.Mock;
 using Belsavio.Mock.Alliance;

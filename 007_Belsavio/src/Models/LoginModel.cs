@@ -4,7 +4,6 @@ using MinimumThreadingBridge.TaskExtensions;
 using Belsavio.DataModels;
 using Belsavio.Extensions;
 using Belsavio.Field.DataModels;
-using OrangeCube.Bcl;
 using Belsavio.Models.Login.Progress;
 using OcRx.Extensions;
 using WelneLio.Storage;

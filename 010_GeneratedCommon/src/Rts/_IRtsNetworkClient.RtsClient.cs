@@ -8,7 +8,6 @@ using GeneratedCommon;
 using GeneratedCommon.Api;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Tasks;
-using OrangeCube.Bcl;
 using SystemAsync;
 namespace GeneratedCommon.Rts
 {

@@ -14,7 +14,6 @@ using GameModel;
 using WelneLio.Inventories;
 using UniRx;
 using Belsavio.Models;
-using OrangeCube.Common;
 using Belsavio.Pages.AllianceOperation;
 
 namespace Belsavio.Pages.AllianceOperation

@@ -24,7 +24,6 @@ using Belsavio.Models;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using LinqEx;
-using OrangeCube.Common;
 using SystemAsync;
 using Fraction = WelneLio.Common.Fraction<long>;
 using Belsavio.Pages;

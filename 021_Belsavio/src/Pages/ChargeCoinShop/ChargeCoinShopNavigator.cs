@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using ExtraUniRx;
 using WelneLio.UI.Controls;
-using OrangeCube.Bcl;
 using TaskNavigation.Navigation;
 using TaskNavigation.Navigatables;
 using TaskStateMachine;

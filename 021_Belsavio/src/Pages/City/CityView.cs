@@ -53,8 +53,6 @@ using WelneLio.UI;
 using WelneLio.UI.Controls;
 using OcMvvm;
 using OcMvvm.Pages;
-using OrangeCube.MVVM.Extension;
-using OrangeCube.MVVM.View;
 using TaskNavigation;
 using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;

@@ -13,7 +13,6 @@ using WelneLio.Support.Unity;
 using OcRx;
 using Belsavio.Pages.City.Progress;
 using Belsavio.ResourceModel;
-using OrangeCube.Bcl;
 using TaskInteraction;
 using UnityEngine;
 using UnityEngine.UI;

@@ -29,7 +29,6 @@ using Belsavio.Views.Resource;
 using Belsavio.Views.WarTrace;
 using Belsavio.Views.WarTrace.FieldDriftingFieldBossTrace;
 using Belsavio.Views.WarTrace.FieldWarTrace;
-using OrangeCube.Bcl.Portability;
 using TaskNavigation;
 using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;

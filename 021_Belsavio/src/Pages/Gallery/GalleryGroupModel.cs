@@ -11,7 +11,6 @@ using Belsavio.Pages.Smithy;
 using Belsavio.Services;
 using WelneLio;
 using WelneLio.Inventories;
-using OrangeCube.Common;
 
 namespace Belsavio.Pages.Gallery
 {

@@ -31,7 +31,6 @@ using Generated.Effects;
 using I2.Loc.Helpers;
 using WelneLio.Audio;
 using OrangeCube;
-using OrangeCube.UI;
 using TaskApplication;
 using TaskNavigation.Navigation;
 using TaskOperations;

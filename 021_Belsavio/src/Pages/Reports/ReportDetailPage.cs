@@ -14,7 +14,6 @@ using UnityEngine;
 
 using static Belsavio.Dialog.DialogExtensions;
 using GeneratedCommon.Tasks;
-using OrangeCube.Bcl.Arithmetic;
 using TaskStateMachine;
 
 namespace Belsavio.Pages.Reports

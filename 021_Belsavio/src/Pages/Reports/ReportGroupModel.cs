@@ -13,7 +13,6 @@ using Belsavio.DataModels;
 using Belsavio.Extensions;
 using Belsavio.Models;
 using Belsavio.Pages.Alliance;
-using OrangeCube.Bcl.Arithmetic;
 using TaskNavigation.Navigatables;
 using UnityEngine;
 

@@ -13,7 +13,6 @@ using GeneratedCommon.Tasks;
 using JetBrains.Annotations;
 using WelneLio;
 using WelneLio.UI.Controls;
-using OrangeCube.Bcl.Portability;
 
 namespace Belsavio.Pages.Reports
 {

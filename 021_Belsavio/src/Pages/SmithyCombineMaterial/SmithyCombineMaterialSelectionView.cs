@@ -2,7 +2,6 @@ using WelneLio;
 using WelneLio.Audio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using OrangeCube.Bcl;
 using Belsavio.Common.Thumbnail;
 using Belsavio.ResourceModel;
 using System.Linq;

@@ -17,7 +17,6 @@ using System.Threading.Tasks;
 using Belsavio.DataModels.Composers;
 using SystemAsync;
 using TaskNavigation.Navigatables;
-using OrangeCube.Bcl;
 
 namespace Belsavio.Pages.Valiant
 {

@@ -14,7 +14,6 @@ using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.Pages.Valiant.Skin;
 using Belsavio.ResourceModel;
-using OrangeCube.Bcl;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 using UnityEngine.UI;

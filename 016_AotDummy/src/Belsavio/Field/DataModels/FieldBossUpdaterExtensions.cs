@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Belsavio.DataModels;
-using OrangeCube.DataModels;
 
 namespace Belsavio.Field.DataModels
 {
