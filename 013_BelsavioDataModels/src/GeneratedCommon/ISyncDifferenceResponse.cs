@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+
+namespace GeneratedCommon.Repository
+{
+    /// <summary>
+    /// A response carrying differences for the SyncRepository, one item per changed property.
+    /// </summary>
+    public interface ISyncDifferenceResponse
+    {
+        IEnumerable<SyncDifferenceItem> Items { get; }
+    }
+
+    /// <summary>
+    /// The difference of one SyncRepository property, named as the server names it.
+    /// </summary>
+    public class SyncDifferenceItem
+    {
+        public string PropertyName { get; }
+        public object Difference { get; }
+
+        public SyncDifferenceItem(string propertyName, object difference)
+        {
+            PropertyName = propertyName;
+            Difference = difference;
+        }
+    }
+
+    public static class SyncDifferenceResponseExtensions
+    {
+        public static IEnumerable<SyncDifferenceItem> GetSyncDifferenceItems(this ISyncDifferenceResponse response) =>
+            response.Items;
+    }
+}
