@@ -3,6 +3,7 @@ using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Reflection;
+using Serialization = GeneratedCommon.Serialization;
 namespace Belsavio.DataModels
 {
 	///<summary>

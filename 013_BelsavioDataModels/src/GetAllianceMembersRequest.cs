@@ -3,6 +3,7 @@ using GeneratedCommon.Dependency;
 using GeneratedCommon.DependentServices;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
+using Serialization = GeneratedCommon.Serialization;
 using Belsavio.Network;
 using OrangeCube.Bcl;
 using System;

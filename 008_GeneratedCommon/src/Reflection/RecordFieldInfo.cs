@@ -10,15 +10,37 @@ namespace GeneratedCommon.Reflection
     {
         public Type Type { get; }
         public string Name { get; }
-        public int Index { get; }
+        /// <summary>
+        /// -1 until the record type gives the field its position among the record's fields.
+        /// </summary>
+        public int Index { get; internal set; }
         public bool IsNumber { get; }
 
-        public RecordFieldInfo(Type type, string name, int index, bool isNumber = false)
+        /// <summary>
+        /// Generated classes name the same values differently: fieldType, fieldName,
+        /// serializeIndex and keyIndex stand for type, name and index, and the flags after them
+        /// for isNumber.
+        /// </summary>
+        public RecordFieldInfo(Type type = null, string name = null, int index = -1, bool isNumber = false,
+            Type fieldType = null, string fieldName = null, int serializeIndex = -1, int keyIndex = -1,
+            bool optional = false, bool isOptional = false, bool nullable = false, bool isNullable = false, bool isDefinitelyAssigned = false)
         {
-            Type = type;
-            Name = name;
-            Index = index;
-            IsNumber = isNumber;
+            Type = type ?? fieldType;
+            Name = name ?? fieldName;
+            Index = Math.Max(index, Math.Max(serializeIndex, keyIndex));
+            IsNumber = isNumber || optional || isOptional || nullable || isNullable || isDefinitelyAssigned;
         }
+
+        /// <summary>
+        /// A field indexed by its position among the record's fields.
+        /// </summary>
+        public RecordFieldInfo(Type type, string name, RecordFieldFlags flags) : this(type, name)
+        {
+        }
+    }
+
+    public enum RecordFieldFlags
+    {
+        None,
     }
 }

@@ -10,19 +10,24 @@ namespace GeneratedCommon.Reflection
     /// </summary>
     public static class TypeRepository
     {
-        static readonly ConcurrentDictionary<Type, ComplexTypeInfo> _types = new ConcurrentDictionary<Type, ComplexTypeInfo>();
+        static readonly ConcurrentDictionary<Type, RecordTypeInfo> _types = new ConcurrentDictionary<Type, RecordTypeInfo>();
 
-        public static void Register(Type type, ComplexTypeInfo info)
+        public static void Register(Type type, RecordTypeInfo info)
         {
             _types[type] = info;
+        }
+
+        public static void Register(Type type, Func<RecordTypeInfo> info)
+        {
+            Register(type, info());
         }
 
         /// <summary>
         /// Null for a type that is no registered record.
         /// </summary>
-        public static ComplexTypeInfo Get(Type type)
+        public static RecordTypeInfo Get(Type type)
         {
-            ComplexTypeInfo info;
+            RecordTypeInfo info;
             if (_types.TryGetValue(type, out info)) { return info; }
             if (type.IsPrimitive || type == typeof(string) || type.IsArray || type.ContainsGenericParameters) { return null; }
             RuntimeHelpers.RunClassConstructor(type.TypeHandle);

@@ -18,6 +18,8 @@ namespace GeneratedCommon.Serialization
         Number(double value) { _kind = Kind.Float; _integer = 0; _float = value; }
         Number(bool value) { _kind = Kind.Boolean; _integer = value ? 1 : 0; _float = 0; }
 
+        public static readonly Number Zero = 0;
+
         public bool HasValue => _kind != Kind.None;
         public bool IsFloat => _kind == Kind.Float;
         public bool IsBoolean => _kind == Kind.Boolean;
@@ -62,20 +64,20 @@ namespace GeneratedCommon.Serialization
         public static implicit operator Number(float? value) => value.HasValue ? new Number(value.Value) : default(Number);
         public static implicit operator Number(bool? value) => value.HasValue ? new Number(value.Value) : default(Number);
 
-        public static explicit operator long(Number x) => x.Integer;
-        public static explicit operator int(Number x) => (int)x.Integer;
-        public static explicit operator short(Number x) => (short)x.Integer;
-        public static explicit operator byte(Number x) => (byte)x.Integer;
-        public static explicit operator double(Number x) => x.Float;
-        public static explicit operator float(Number x) => (float)x.Float;
-        public static explicit operator bool(Number x) => x.Integer != 0;
-        public static explicit operator long?(Number x) => x.HasValue ? x.Integer : (long?)null;
-        public static explicit operator int?(Number x) => x.HasValue ? (int)x.Integer : (int?)null;
-        public static explicit operator short?(Number x) => x.HasValue ? (short)x.Integer : (short?)null;
-        public static explicit operator byte?(Number x) => x.HasValue ? (byte)x.Integer : (byte?)null;
-        public static explicit operator double?(Number x) => x.HasValue ? x.Float : (double?)null;
-        public static explicit operator float?(Number x) => x.HasValue ? (float)x.Float : (float?)null;
-        public static explicit operator bool?(Number x) => x.HasValue ? x.Integer != 0 : (bool?)null;
+        public static implicit operator long(Number x) => x.Integer;
+        public static implicit operator int(Number x) => (int)x.Integer;
+        public static implicit operator short(Number x) => (short)x.Integer;
+        public static implicit operator byte(Number x) => (byte)x.Integer;
+        public static implicit operator double(Number x) => x.Float;
+        public static implicit operator float(Number x) => (float)x.Float;
+        public static implicit operator bool(Number x) => x.Integer != 0;
+        public static implicit operator long?(Number x) => x.HasValue ? x.Integer : (long?)null;
+        public static implicit operator int?(Number x) => x.HasValue ? (int)x.Integer : (int?)null;
+        public static implicit operator short?(Number x) => x.HasValue ? (short)x.Integer : (short?)null;
+        public static implicit operator byte?(Number x) => x.HasValue ? (byte)x.Integer : (byte?)null;
+        public static implicit operator double?(Number x) => x.HasValue ? x.Float : (double?)null;
+        public static implicit operator float?(Number x) => x.HasValue ? (float)x.Float : (float?)null;
+        public static implicit operator bool?(Number x) => x.HasValue ? x.Integer != 0 : (bool?)null;
 
         public override string ToString() => ToObject()?.ToString() ?? "";
     }

@@ -38,12 +38,13 @@ namespace GeneratedCommon.Serialization
             }
             var map = new Dictionary<string, object>();
             var child = info as MergedChildTypeInfo;
-            if (child != null) { map[TypeKey] = (long)child.Discriminator; }
+            if (child != null) { map[TypeKey] = (long)child.GetDiscriminator(); }
             var accessor = info.GetAccessor(value);
             var numbers = accessor as IRecordNumberAccessor;
             foreach (var f in info.Fields)
             {
-                map[f.Name] = f.IsNumber && numbers != null ? numbers.GetNumber(f.Index).ToObject() : ToTree(accessor.Get(f.Index));
+                var number = f.IsNumber && numbers != null ? numbers.GetNumber(f.Index) : default(Number);
+                map[f.Name] = number.HasValue ? number.ToObject() : ToTree(accessor.Get(f.Index));
             }
             return map;
         }
