@@ -1,4 +1,5 @@
 using GeneratedCommon;
+using GeneratedCommon.Dependency;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,4 +1,5 @@
 using GeneratedCommon;
+using GeneratedCommon.Dependency;
 using WelneLio.DataModels;
 using WelneLio.Inventories;
 using System;

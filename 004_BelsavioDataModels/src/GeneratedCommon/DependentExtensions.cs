@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 
-namespace GeneratedCommon
+namespace GeneratedCommon.Dependency
 {
-public static class DependentExtensions
+public static partial class DependentExtensions
 {
 	/// <summary>
 	/// A null instance returns default without calling SetRepository, so callers can chain With on

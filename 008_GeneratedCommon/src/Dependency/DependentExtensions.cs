@@ -5,11 +5,12 @@ namespace GeneratedCommon.Dependency
 {
     /// <summary>
     /// Hands a repository to a field's value: the value itself when it depends on that
-    /// repository, else each element of a list of them. Nulls are skipped.
+    /// repository, else each element of a list of them. Nulls are skipped. The With methods
+    /// are in the data models' part of this class.
     /// </summary>
-    public static class DependentExtensions
+    public static partial class DependentExtensions
     {
-        public static void SetRepository<TRepository>(object value, TRepository repository)
+        public static void SetRepository<TRepository>(this object value, TRepository repository)
         {
             var dependent = value as IDependent<TRepository>;
             if (dependent != null)

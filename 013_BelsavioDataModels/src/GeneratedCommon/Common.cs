@@ -2,10 +2,10 @@
 
 using System.Linq;
 
-namespace GeneratedCommon
+namespace GeneratedCommon.Dependency
 {
 
-	public static class DependentExtensions
+	public static partial class DependentExtensions
 	{
 		/// <summary>
 		/// A null instance returns default(TInstance) without calling SetRepository. Otherwise the
