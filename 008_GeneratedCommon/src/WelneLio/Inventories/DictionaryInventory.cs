@@ -3,27 +3,37 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Subjects;
+using GeneratedCommon.Common;
 
 namespace WelneLio.Inventories
 {
     /// <summary>
     /// Items by their identity; every change is published on Changed after it is made. A
-    /// synchronized inventory locks around each change and read.
+    /// synchronized inventory locks around each change and read. A volatile one keeps nothing and
+    /// only publishes the changes.
     /// </summary>
-    public class DictionaryInventory<T> : INotifyItemChangedInventory<T> where T : IIdentifiable
+    public class DictionaryInventory<T> : INotifyItemChangedInventory<T>, IChangeable<T> where T : IIdentifiable
     {
         readonly Dictionary<Identity, T> _items = new Dictionary<Identity, T>();
         readonly Subject<IInventoryItemChangedArg<T>> _changed = new Subject<IInventoryItemChangedArg<T>>();
         readonly object _gate;
+        readonly bool _volatile;
 
-        public DictionaryInventory(bool synchronized)
+        public DictionaryInventory(bool synchronized) : this(synchronized, false)
+        {
+        }
+
+        protected DictionaryInventory(bool synchronized, bool isVolatile)
         {
             _gate = synchronized ? new object() : null;
+            _volatile = isVolatile;
         }
 
         public IObservable<IInventoryItemChangedArg<T>> Changed => _changed;
 
         public int Count { get { lock (_gate ?? _items) { return _items.Count; } } }
+
+        public IEnumerable<T> Items { get { lock (_gate ?? _items) { return _items.Values.ToArray(); } } }
 
         public T GetItem(Identity id)
         {
@@ -34,60 +44,75 @@ namespace WelneLio.Inventories
         /// <summary>
         /// Adding an identity already held replaces the item and is published as an Update.
         /// </summary>
-        public void Add(T item)
+        public ActionDisposable Add(T item, bool delayNotification = false)
         {
             T old;
             bool exists;
             lock (_gate ?? _items)
             {
                 exists = _items.TryGetValue(item.Id, out old);
-                _items[item.Id] = item;
+                if (!_volatile) { _items[item.Id] = item; }
             }
-            Publish(exists ? InventoryItemChangedAction.Update : InventoryItemChangedAction.Add, item.Id, item, exists ? new[] { old } : null);
+            return Publish(exists ? InventoryItemChangedAction.Update : InventoryItemChangedAction.Add, item.Id, item, exists ? new[] { old } : null, delayNotification);
         }
 
-        public void Update(T item) => Add(item);
+        public ActionDisposable Update(T item, bool delayNotification = false) => Add(item, delayNotification);
 
-        public bool Remove(Identity id)
+        public ActionDisposable Remove(T item, bool delayNotification = false) => Remove(item.Id, delayNotification);
+
+        /// <summary>
+        /// Removing an identity not held publishes nothing, unless the inventory is volatile.
+        /// </summary>
+        public ActionDisposable Remove(Identity id, bool delayNotification = false)
         {
             T old;
             lock (_gate ?? _items)
             {
-                if (!_items.TryGetValue(id, out old)) { return false; }
+                if (!_items.TryGetValue(id, out old) && !_volatile) { return default(ActionDisposable); }
                 _items.Remove(id);
             }
-            Publish(InventoryItemChangedAction.Remove, id, old, new[] { old });
-            return true;
+            return Publish(InventoryItemChangedAction.Remove, id, old, new[] { old }, delayNotification);
         }
+
+        public ActionDisposable Reset(T item, bool delayNotification = false) => Reset(new[] { item }, delayNotification);
 
         /// <summary>
         /// Replaces the whole content; null empties it.
         /// </summary>
-        public void Reset(IEnumerable<T> items)
+        public ActionDisposable Reset(IEnumerable<T> items, bool delayNotification = false)
         {
             T[] old, all;
             lock (_gate ?? _items)
             {
                 old = _items.Values.ToArray();
                 _items.Clear();
-                foreach (var x in items ?? Enumerable.Empty<T>()) { _items[x.Id] = x; }
-                all = _items.Values.ToArray();
+                all = (items ?? Enumerable.Empty<T>()).ToArray();
+                if (!_volatile) { foreach (var x in all) { _items[x.Id] = x; } }
             }
-            _changed.OnNext(new InventoryItemChangedArg<T> { Action = InventoryItemChangedAction.Reset, OldItems = old, NewItems = all, AllItems = all });
+            return Changeable.Notify(_changed, new InventoryItemChangedArg<T> { Action = InventoryItemChangedAction.Reset, OldItems = old, NewItems = all, AllItems = all }, delayNotification);
         }
 
-        void Publish(InventoryItemChangedAction action, Identity id, T item, T[] old)
+        public void Clear() => Reset((IEnumerable<T>)null);
+
+        public ActionDisposable[] Change(object difference, bool delayNotification = false) => Changeable.Change(this, difference, delayNotification);
+
+        ActionDisposable Publish(InventoryItemChangedAction action, Identity id, T item, T[] old, bool delay)
         {
-            _changed.OnNext(new InventoryItemChangedArg<T> { Action = action, Id = id, Item = item, NewItems = action == InventoryItemChangedAction.Remove ? null : new[] { item }, OldItems = old });
+            return Changeable.Notify(_changed, new InventoryItemChangedArg<T> { Action = action, Id = id, Item = item, NewItems = action == InventoryItemChangedAction.Remove ? null : new[] { item }, OldItems = old }, delay);
         }
 
-        public IEnumerator<T> GetEnumerator()
-        {
-            T[] items;
-            lock (_gate ?? _items) { items = _items.Values.ToArray(); }
-            return ((IEnumerable<T>)items).GetEnumerator();
-        }
+        public IEnumerator<T> GetEnumerator() => Items.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    /// <summary>
+    /// Publishes the changes made to it without keeping the items.
+    /// </summary>
+    public class VolatileInventory<T> : DictionaryInventory<T> where T : IIdentifiable
+    {
+        public VolatileInventory(bool synchronized) : base(synchronized, true)
+        {
+        }
     }
 }

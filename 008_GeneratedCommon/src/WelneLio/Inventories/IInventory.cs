@@ -9,15 +9,30 @@ namespace WelneLio.Inventories
     public interface IInventory<T> : IEnumerable<T>
     {
         int Count { get; }
+        IEnumerable<T> Items { get; }
         T GetItem(Identity id);
     }
 
+    /// <summary>
+    /// The parts name the same actions differently; the names after Replace are other names of
+    /// the first four. Replace is told apart from them and no inventory here publishes it.
+    /// </summary>
     public enum InventoryItemChangedAction
     {
         Add,
         Update,
         Remove,
         Reset,
+        Replace,
+        Added = Add,
+        Updated = Update,
+        Modify = Update,
+        Removed = Remove,
+        Delete = Remove,
+        ReloadAll = Reset,
+        Clear = Reset,
+        Set = Reset,
+        Other = Reset,
     }
 
     /// <summary>

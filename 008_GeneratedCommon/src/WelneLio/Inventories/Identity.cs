@@ -15,6 +15,12 @@ namespace WelneLio.Inventories
             _key = key is int ? (long)(int)key : key;
         }
 
+        /// <summary>
+        /// The integer key.
+        /// </summary>
+        public long Value => (long)_key;
+        public int AsInt() => (int)Value;
+
         public bool Equals(Identity other) => Equals(_key, other._key);
         public override bool Equals(object obj) => obj is Identity && Equals((Identity)obj);
         public override int GetHashCode() => _key?.GetHashCode() ?? 0;
@@ -24,7 +30,7 @@ namespace WelneLio.Inventories
         public static bool operator !=(Identity x, Identity y) => !x.Equals(y);
         public static implicit operator Identity(int key) => new Identity(key);
         public static implicit operator Identity(long key) => new Identity(key);
-        public static explicit operator Identity(int? key) => key.HasValue ? new Identity(key.Value) : default(Identity);
+        public static implicit operator Identity(int? key) => key.HasValue ? new Identity(key.Value) : default(Identity);
     }
 
     public interface IIdentifiable

@@ -1,14 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reactive.Subjects;
+using GeneratedCommon.Common;
 
 namespace WelneLio.Inventories
 {
     /// <summary>
     /// A single item whose replacements are published on Changed. With distinct, setting an item
-    /// equal to the held one publishes nothing.
+    /// equal to the held one publishes nothing. As IChangeable, adding, updating and resetting
+    /// replace the item, and removing clears it.
     /// </summary>
-    public class ItemHolder<T> : INotifyItemChangedItem<T>
+    public class ItemHolder<T> : INotifyItemChangedItem<T>, IChangeable<T>
     {
         readonly Subject<IInventoryItemChangedArg<T>> _changed = new Subject<IInventoryItemChangedArg<T>>();
         readonly bool _distinct;
@@ -24,13 +27,22 @@ namespace WelneLio.Inventories
         public T Item
         {
             get { return _item; }
-            set
-            {
-                var old = _item;
-                if (_distinct && EqualityComparer<T>.Default.Equals(old, value)) { return; }
-                _item = value;
-                _changed.OnNext(new InventoryItemChangedArg<T> { Action = InventoryItemChangedAction.Update, Item = value, NewItems = new[] { value }, OldItems = new[] { old } });
-            }
+            set { Update(value); }
         }
+
+        public ActionDisposable Update(T item, bool delayNotification = false)
+        {
+            var old = _item;
+            if (_distinct && EqualityComparer<T>.Default.Equals(old, item)) { return default(ActionDisposable); }
+            _item = item;
+            return Changeable.Notify(_changed, new InventoryItemChangedArg<T> { Action = InventoryItemChangedAction.Update, Item = item, NewItems = new[] { item }, OldItems = new[] { old } }, delayNotification);
+        }
+
+        public ActionDisposable Add(T item, bool delayNotification = false) => Update(item, delayNotification);
+        public ActionDisposable Remove(T item, bool delayNotification = false) => Update(default(T), delayNotification);
+        public ActionDisposable Remove(Identity id, bool delayNotification = false) => Update(default(T), delayNotification);
+        public ActionDisposable Reset(T item, bool delayNotification = false) => Update(item, delayNotification);
+        public ActionDisposable Reset(IEnumerable<T> items, bool delayNotification = false) => Update(items == null ? default(T) : items.FirstOrDefault(), delayNotification);
+        public ActionDisposable[] Change(object difference, bool delayNotification = false) => Changeable.Change(this, difference, delayNotification);
     }
 }

@@ -1,0 +1,51 @@
+using System;
+using System.Linq;
+
+namespace WelneLio.Inventories
+{
+    /// <summary>
+    /// Follows one item of an inventory: the item is read again after each change of the
+    /// inventory, and a different one is published as an Update.
+    /// </summary>
+    public class InventoryItemHolder<T> : ItemHolder<T>, IDisposable
+    {
+        readonly IDisposable _subscription;
+
+        public InventoryItemHolder(IObservable<object> changes, Func<T> read) : base(true)
+        {
+            Item = read();
+            _subscription = changes?.Subscribe(_ => Item = read());
+        }
+
+        public void Dispose() => _subscription?.Dispose();
+    }
+
+    public static class InventoryItemHolder
+    {
+        public static InventoryItemHolder<T> GetItemHolder<T>(this INotifyItemChangedInventory<T> inventory, Identity id)
+        {
+            return new InventoryItemHolder<T>(inventory.Changed, () => inventory.GetItem(id));
+        }
+
+        /// <summary>
+        /// The first item that matches.
+        /// </summary>
+        public static InventoryItemHolder<T> GetItemHolder<T>(this INotifyItemChangedInventory<T> inventory, Func<T, bool> predicate)
+        {
+            return GetItemHolder(inventory, predicate, x => x);
+        }
+
+        public static InventoryItemHolder<TResult> GetItemHolder<T, TResult>(this INotifyItemChangedInventory<T> inventory, Func<T, bool> predicate, Func<T, TResult> selector)
+        {
+            return new InventoryItemHolder<TResult>(inventory.Changed, () => inventory.Items.Where(predicate).Select(selector).FirstOrDefault());
+        }
+
+        /// <summary>
+        /// A holder of one item that never changes.
+        /// </summary>
+        public static InventoryItemHolder<T> GetItemHolder<T>(T item)
+        {
+            return new InventoryItemHolder<T>(null, () => item);
+        }
+    }
+}
