@@ -18,6 +18,8 @@ namespace WelneLio.Inventories
         readonly Subject<IInventoryItemChangedArg<T>> _changed = new Subject<IInventoryItemChangedArg<T>>();
         readonly object _gate;
         readonly bool _volatile;
+        readonly Dictionary<int, IComparer<T>> _comparers = new Dictionary<int, IComparer<T>>();
+        IEqualityComparer<T> _updateChecker;
 
         public DictionaryInventory(bool synchronized) : this(synchronized, false)
         {
@@ -53,6 +55,7 @@ namespace WelneLio.Inventories
                 exists = _items.TryGetValue(item.Id, out old);
                 if (!_volatile) { _items[item.Id] = item; }
             }
+            if (exists && _updateChecker != null && _updateChecker.Equals(old, item)) { return default(ActionDisposable); }
             return Publish(exists ? InventoryItemChangedAction.Update : InventoryItemChangedAction.Add, item.Id, item, exists ? new[] { old } : null, delayNotification);
         }
 
@@ -91,6 +94,23 @@ namespace WelneLio.Inventories
             }
             return Changeable.Notify(_changed, new InventoryItemChangedArg<T> { Action = InventoryItemChangedAction.Reset, OldItems = old, NewItems = all, AllItems = all }, delayNotification);
         }
+
+        /// <summary>
+        /// Registers the order that GetItems(sort) gives; a key registered again is replaced.
+        /// </summary>
+        public void AddComparable(int sort, IComparer<T> comparer) => _comparers[sort] = comparer;
+        public void AddComparable(int sort, Comparison<T> comparison) => AddComparable(sort, Comparer<T>.Create(comparison));
+
+        public IEnumerable<T> GetItems(int sort)
+        {
+            IComparer<T> comparer;
+            return _comparers.TryGetValue(sort, out comparer) ? Items.OrderBy(x => x, comparer) : Items;
+        }
+
+        /// <summary>
+        /// An update with an item that the checker finds equal to the held one publishes nothing.
+        /// </summary>
+        public void SetUpdateChecker(IEqualityComparer<T> checker) => _updateChecker = checker;
 
         public void Clear() => Reset((IEnumerable<T>)null);
 

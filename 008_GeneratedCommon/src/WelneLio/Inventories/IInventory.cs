@@ -54,13 +54,34 @@ namespace WelneLio.Inventories
         IObservable<IInventoryItemChangedArg<T>> Changed { get; }
     }
 
-    public interface INotifyItemChangedInventory<T> : IInventory<T>, INotifyItemChanged<T>
+    public interface INotifyItemChangedInventory<T> : IInventory<T>, INotifyItemChanged<T>, ISortableInventory<T>
     {
+    }
+
+    /// <summary>
+    /// The items in the order registered under a sort key; in no order for a key not registered.
+    /// </summary>
+    public interface ISortableInventory<T>
+    {
+        IEnumerable<T> GetItems(int sort);
     }
 
     public interface INotifyItemChangedItem<T> : INotifyItemChanged<T>
     {
         T Item { get; }
+    }
+
+    public static class InventoryItemChangedArg
+    {
+        public static IInventoryItemChangedArg<T> Update<T>(T item, T old = default(T))
+        {
+            return new InventoryItemChangedArg<T> { Action = InventoryItemChangedAction.Update, Item = item, NewItems = new[] { item }, OldItems = new[] { old } };
+        }
+
+        public static IInventoryItemChangedArg<T> Reset<T>(IEnumerable<T> items)
+        {
+            return new InventoryItemChangedArg<T> { Action = InventoryItemChangedAction.Reset, NewItems = items, AllItems = items };
+        }
     }
 
     class InventoryItemChangedArg<T> : IInventoryItemChangedArg<T>

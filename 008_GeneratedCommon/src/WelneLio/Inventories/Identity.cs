@@ -20,6 +20,7 @@ namespace WelneLio.Inventories
         /// </summary>
         public long Value => (long)_key;
         public int AsInt() => (int)Value;
+        public bool IsInt() => _key is long;
 
         public bool Equals(Identity other) => Equals(_key, other._key);
         public override bool Equals(object obj) => obj is Identity && Equals((Identity)obj);

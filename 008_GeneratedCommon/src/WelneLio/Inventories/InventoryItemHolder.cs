@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace WelneLio.Inventories
@@ -38,6 +39,11 @@ namespace WelneLio.Inventories
         public static InventoryItemHolder<TResult> GetItemHolder<T, TResult>(this INotifyItemChangedInventory<T> inventory, Func<T, bool> predicate, Func<T, TResult> selector)
         {
             return new InventoryItemHolder<TResult>(inventory.Changed, () => inventory.Items.Where(predicate).Select(selector).FirstOrDefault());
+        }
+
+        public static IEnumerable<InventoryItemHolder<T>> GetItemHolders<T, TId>(this INotifyItemChangedInventory<T> inventory, IEnumerable<TId> ids)
+        {
+            return ids.Select(x => inventory.GetItemHolder(new Identity((object)x))).ToArray();
         }
 
         /// <summary>

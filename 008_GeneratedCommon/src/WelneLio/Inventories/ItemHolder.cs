@@ -14,12 +14,12 @@ namespace WelneLio.Inventories
     public class ItemHolder<T> : INotifyItemChangedItem<T>, IChangeable<T>
     {
         readonly Subject<IInventoryItemChangedArg<T>> _changed = new Subject<IInventoryItemChangedArg<T>>();
-        readonly bool _distinct;
+        IEqualityComparer<T> _checker;
         T _item;
 
         public ItemHolder(bool distinct)
         {
-            _distinct = distinct;
+            _checker = distinct ? EqualityComparer<T>.Default : null;
         }
 
         public IObservable<IInventoryItemChangedArg<T>> Changed => _changed;
@@ -33,10 +33,15 @@ namespace WelneLio.Inventories
         public ActionDisposable Update(T item, bool delayNotification = false)
         {
             var old = _item;
-            if (_distinct && EqualityComparer<T>.Default.Equals(old, item)) { return default(ActionDisposable); }
+            if (_checker != null && _checker.Equals(old, item)) { return default(ActionDisposable); }
             _item = item;
             return Changeable.Notify(_changed, new InventoryItemChangedArg<T> { Action = InventoryItemChangedAction.Update, Item = item, NewItems = new[] { item }, OldItems = new[] { old } }, delayNotification);
         }
+
+        /// <summary>
+        /// Replaces the comparer that tells an item equal to the held one.
+        /// </summary>
+        public void SetUpdateChecker(IEqualityComparer<T> checker) => _checker = checker;
 
         public ActionDisposable Add(T item, bool delayNotification = false) => Update(item, delayNotification);
         public ActionDisposable Remove(T item, bool delayNotification = false) => Update(default(T), delayNotification);

@@ -48,6 +48,7 @@ namespace WelneLio.Inventories
         public int Count => _view.Count;
         public IEnumerable<T> Items => _view.Items;
         public T GetItem(Identity id) => _view.GetItem(id);
+        public IEnumerable<T> GetItems(int sort) => _view.Items;
 
         /// <summary>
         /// Chooses the items again, for preferences that change with time.
