@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using OrangeCube.BuildComponent;
 using GeneratedCommon.Reflection;
-using GeneratedCommon.Diagnostics;
 using GeneratedCommon.Dependency;
 using GeneratedCommon;
 using Belsavio.DataModels;

@@ -4,7 +4,6 @@ using OcRx.Object;
 using GeneratedCommon;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Serialization.Json;
-using GeneratedCommon.Serialization.Hash;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 

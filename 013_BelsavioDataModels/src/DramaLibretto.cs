@@ -7,7 +7,6 @@ using WelneLio.Inventories;
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Extensions;
 using GeneratedCommon.Serialization;
 
 namespace Belsavio.DataModels

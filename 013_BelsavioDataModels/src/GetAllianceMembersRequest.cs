@@ -1,6 +1,5 @@
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.DependentServices;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
 using Serialization = GeneratedCommon.Serialization;

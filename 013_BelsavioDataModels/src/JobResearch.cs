@@ -9,7 +9,6 @@ using WelneLio.Coordinates;
 using GeneratedCommon.Dependency;
 
 using GeneratedCommon.Reflection;
-using GeneratedCommon.Language;
 using GeneratedCommon;
 
 namespace Belsavio.DataModels

@@ -1,6 +1,5 @@
 using System;
 using OrangeCube.Commons.Util;
-using GeneratedCommon.IO;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Reflection;
 

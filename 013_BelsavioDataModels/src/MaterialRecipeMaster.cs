@@ -1,5 +1,4 @@
 using OrangeCube.Commons.Util;
-using GeneratedCommon.IO;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;

@@ -5,7 +5,6 @@ using GeneratedCommon.Repository;
 using OcRx;
 using OcRx.Subjects;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Discovery;
 
 namespace Belsavio.DataModels
 {

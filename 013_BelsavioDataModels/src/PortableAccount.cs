@@ -3,7 +3,6 @@ using GeneratedCommon.Reflection;
 using OcRx;
 using OcRx.Subjects;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Discovery;
 
 namespace Belsavio.DataModels
 {

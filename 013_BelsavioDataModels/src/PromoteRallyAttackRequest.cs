@@ -4,7 +4,6 @@ using GeneratedCommon.Dependency;
 using OcRx;
 using OcRx.Subjects;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Discovery;
 
 namespace Belsavio.DataModels
 {

@@ -8,7 +8,6 @@ using WelneLio.Inventories;
 using WelneLio.TimeUtil;
 
 using GeneratedCommon;
-using GeneratedCommon.Extensions;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Reflection;

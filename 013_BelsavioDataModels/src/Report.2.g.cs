@@ -6,8 +6,6 @@ using System.Linq;
 
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Mathematics;
-using GeneratedCommon.Pools;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using GraphTool;

@@ -3,12 +3,9 @@ using Belsavio;
 using OrangeCube.InMemoryRepository;
 using GeneratedCommon;
 using GeneratedCommon.Repository;
-using GeneratedCommon.Record;
-using GeneratedCommon.DataRow;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Reflection;
-using GeneratedCommon.Ddl;
 using System.Collections.Generic;
 
 namespace Belsavio.DataModels

@@ -1,7 +1,6 @@
 using System.Linq;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Ext;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using WelneLio.Inventories;
