@@ -9,15 +9,30 @@ namespace WelneLio.Inventories
     public interface IInventory<T> : IEnumerable<T>
     {
         int Count { get; }
+        IEnumerable<T> Items { get; }
         T GetItem(Identity id);
     }
 
+    /// <summary>
+    /// The parts name the same actions differently; the names after Replace are other names of
+    /// the first four. Replace is told apart from them and no inventory here publishes it.
+    /// </summary>
     public enum InventoryItemChangedAction
     {
         Add,
         Update,
         Remove,
         Reset,
+        Replace,
+        Added = Add,
+        Updated = Update,
+        Modify = Update,
+        Removed = Remove,
+        Delete = Remove,
+        ReloadAll = Reset,
+        Clear = Reset,
+        Set = Reset,
+        Other = Reset,
     }
 
     /// <summary>
@@ -39,13 +54,34 @@ namespace WelneLio.Inventories
         IObservable<IInventoryItemChangedArg<T>> Changed { get; }
     }
 
-    public interface INotifyItemChangedInventory<T> : IInventory<T>, INotifyItemChanged<T>
+    public interface INotifyItemChangedInventory<T> : IInventory<T>, INotifyItemChanged<T>, ISortableInventory<T>
     {
+    }
+
+    /// <summary>
+    /// The items in the order registered under a sort key; in no order for a key not registered.
+    /// </summary>
+    public interface ISortableInventory<T>
+    {
+        IEnumerable<T> GetItems(int sort);
     }
 
     public interface INotifyItemChangedItem<T> : INotifyItemChanged<T>
     {
         T Item { get; }
+    }
+
+    public static class InventoryItemChangedArg
+    {
+        public static IInventoryItemChangedArg<T> Update<T>(T item, T old = default(T))
+        {
+            return new InventoryItemChangedArg<T> { Action = InventoryItemChangedAction.Update, Item = item, NewItems = new[] { item }, OldItems = new[] { old } };
+        }
+
+        public static IInventoryItemChangedArg<T> Reset<T>(IEnumerable<T> items)
+        {
+            return new InventoryItemChangedArg<T> { Action = InventoryItemChangedAction.Reset, NewItems = items, AllItems = items };
+        }
     }
 
     class InventoryItemChangedArg<T> : IInventoryItemChangedArg<T>
