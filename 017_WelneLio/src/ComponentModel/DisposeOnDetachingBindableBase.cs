@@ -28,7 +28,7 @@ namespace WelneLio.ComponentModel
         protected void AddIntervalUpdate(Action update, TimeSpan interval)
         {
             // The first update runs immediately, and errors thrown by the update are ignored.
-            var x = Start(update, interval, Timer.ErrorHandlingMethod.Ignore, firstIsImmediate: true);
+            var x = Start(update, interval, Timer.ErrorHandlingMethod.Ignore, isUpdatingFirst: true);
             Disposables.Add(x);
         }
 
@@ -44,13 +44,13 @@ namespace WelneLio.ComponentModel
                     // Once the enumerator ends, it is disposed and the timer is told to finish.
                     return Timer.IntervalUpdateOptions.Finished;
                 }),
-                interval, Timer.ErrorHandlingMethod.Ignore, firstIsImmediate: true);
+                interval, Timer.ErrorHandlingMethod.Ignore, isUpdatingFirst: true);
             Disposables.Add(x);
         }
 
         protected void SetInterval(Func<Timer.IntervalUpdateOptions> update, TimeSpan interval)
         {
-            var x = Start(update, interval, Timer.ErrorHandlingMethod.Ignore, firstIsImmediate: true);
+            var x = Start(update, interval, Timer.ErrorHandlingMethod.Ignore, isUpdatingFirst: true);
             Disposables.Add(x);
         }
     }
