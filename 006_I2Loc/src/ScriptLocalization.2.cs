@@ -761,7 +761,7 @@ namespace I2.Loc
             #endregion
         }
 
-        public static class TermDefinition_AllianceBoardMenuDialog
+        public static partial class TermDefinition_AllianceBoardMenuDialog
         {
             #region A
 

@@ -721,7 +721,7 @@ namespace I2.Loc
 		/// This class holds terms for the building grade list dialog. Building, Destroying and
 		/// LevelingUp are separate terms, and each is looked up on its own.
 		/// </summary>
-		public static class TermDefinition_CityBuildingGradeListDialog
+		public static partial class TermDefinition_CityBuildingGradeListDialog
 		{
 			public static string Building
 			{

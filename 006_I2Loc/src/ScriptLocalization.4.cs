@@ -166,7 +166,7 @@ namespace I2.Loc
 			}
 		}
 		
-		public static class TermDefinition_ConsumableUseDialogManager
+		public static partial class TermDefinition_ConsumableUseDialogManager
 		{
 			public static string AreYouOkToDisbandRallyAttack
 			{
@@ -694,7 +694,7 @@ namespace I2.Loc
 			}
 		}
 		
-		public static class TermDefinition_EquipmentComparisonContent
+		public static partial class TermDefinition_EquipmentComparisonContent
 		{
 			public static string AbilityTotal
 			{

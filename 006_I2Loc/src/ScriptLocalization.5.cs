@@ -267,7 +267,7 @@ namespace I2.Loc
 		/// Several keys in this class keep the spellings "Addtional", "Sumonner" and "Willg". The
 		/// table entries use the same spellings, so change both sides together or neither.
 		/// </summary>
-		public static class TermDefinition_FieldBossDialog
+		public static partial class TermDefinition_FieldBossDialog
 		{
 			public static string AddtionalAttackFormat
 			{
@@ -610,7 +610,7 @@ namespace I2.Loc
 			}
 		}
 
-		public static class TermDefinition_FieldBossRewardDialog
+		public static partial class TermDefinition_FieldBossRewardDialog
 		{
 			public static string AttackReward
 			{
@@ -967,7 +967,7 @@ namespace I2.Loc
 		/// Field detail texts. Several Format terms expect distances or names passed in by the
 		/// caller.
 		/// </summary>
-		public static class TermDefinition_FieldDetailDialog
+		public static partial class TermDefinition_FieldDetailDialog
 		{
 			public static string AttackOutOfReachMaximumMarchDistanceIsFormat
 			{

@@ -298,7 +298,7 @@ namespace I2.Loc
 			public static string ClosingApplicationAreYouOk { get{ return ScriptLocalization.Get ("TermDefinition/MainScene/ClosingApplicationAreYouOk"); } }
 			public static string Retry { get{ return ScriptLocalization.Get ("TermDefinition/MainScene/Retry"); } }
 		}
-		public static class TermDefinition_MaterialDetailView
+		public static partial class TermDefinition_MaterialDetailView
 		{
 			public static string EquipmentToUseThisMaterial { get{ return ScriptLocalization.Get ("TermDefinition/MaterialDetailView/EquipmentToUseThisMaterial"); } }
 		}
@@ -325,7 +325,7 @@ namespace I2.Loc
 		/// This is the largest group. Many of its entries are Format templates that the caller
 		/// fills with names, counts or coordinates, so translations must keep every placeholder.
 		/// </summary>
-		public static class TermDefinition_NotificationRequest
+		public static partial class TermDefinition_NotificationRequest
 		{
 			public static string ArrivedAtDestination { get{ return ScriptLocalization.Get ("TermDefinition/NotificationRequest/ArrivedAtDestination"); } }
 			/// <summary>

@@ -240,7 +240,7 @@ namespace I2.Loc
 			/// </summary>
 			public static string SuiteNameFormat { get { return Get("TermDefinition/ValiantEquipmentSuiteToggleContent/SuiteNameFormat"); } }
 		}
-		public static class TermDefinition_ValiantFriendshipPointStoryPage
+		public static partial class TermDefinition_ValiantFriendshipPointStoryPage
 		{
 			/// <summary>
 			/// Separator text is also translated, so languages can join items with their own

@@ -179,7 +179,7 @@ namespace I2.Loc
 		/// The environment tab terms. Short generic names such as Small, Middle, Broad and Standard
 		/// are only unique within this category because the full key carries the category path.
 		/// </summary>
-		public static class TermDefinition_OthersGameOptionEnvironmentContent
+		public static partial class TermDefinition_OthersGameOptionEnvironmentContent
 		{
 			public static string AllianceChatDisplayCount
 			{
@@ -404,7 +404,7 @@ namespace I2.Loc
 		/// The notification tab terms. NotificationPositionSetting, its Description and its Title
 		/// are three separate keys, each with its own text.
 		/// </summary>
-		public static class TermDefinition_OthersGameOptionNotificationContent
+		public static partial class TermDefinition_OthersGameOptionNotificationContent
 		{
 			public static string AttackFromOther
 			{

@@ -13,7 +13,7 @@ namespace I2.Loc
 		/// on the next access without caching here. The key string must match the term path
 		/// exactly, or the lookup finds no term.
 		/// </summary>
-		public static class TermDefinition_SoldierCreationDialog
+		public static partial class TermDefinition_SoldierCreationDialog
 		{
 			public static string ResourcesRequiredToFormat
 			{

@@ -13,7 +13,7 @@ namespace I2.Loc
 		/// name, such as AllianceAuthorityType and CityMenuResultType, but that mapping lives with
 		/// the callers. Renaming a term in the source breaks the lookup silently.
 		/// </summary>
-		public static class TermDefinition_TermExtensions
+		public static partial class TermDefinition_TermExtensions
 		{
 			public static string AllianceAssignmentTypeForeignMinister
 			{

@@ -1,6 +1,3 @@
-using WelneLio.DependencyInjection;
-using WelneLio.DependencyInjection.Installers;
-using OrangeCube.Bcl;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 

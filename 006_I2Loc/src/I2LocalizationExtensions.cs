@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using System.Globalization;
+
+namespace I2.Loc
+{
+	/// <summary>
+	/// Language choice for the pages: the codes on offer, a code's display name and the switch.
+	/// </summary>
+	public static class I2LocalizationExtensions
+	{
+		/// <summary>Set once the player has picked a language.</summary>
+		public static bool HasI2LanguageName { get; set; }
+
+		public static IEnumerable<string> GetLanguageCodes() { return LocalizationManager.GetAllLanguagesCode(); }
+
+		/// <summary>The language's own name for itself, e.g. "日本語" for "ja".</summary>
+		public static string FormatFromLanguageCode( string languageCode )
+		{
+			try { return CultureInfo.GetCultureInfo( languageCode ).NativeName; }
+			catch( CultureNotFoundException ) { return languageCode; }
+		}
+
+		public static void ChangeCurrentLanguage( string languageCode ) { LocalizationManager.CurrentLanguageCode = languageCode; }
+	}
+}

@@ -1,0 +1,371 @@
+// Stand-in for the game engine: UI components that keep their values and call their listeners; nothing is drawn.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+
+    public class UnityEvent
+    {
+        readonly List<UnityAction> _listeners = new List<UnityAction>();
+        public void AddListener(UnityAction call) => _listeners.Add(call);
+        public void RemoveListener(UnityAction call) => _listeners.Remove(call);
+        public void RemoveAllListeners() => _listeners.Clear();
+        public void Invoke() { foreach (var l in _listeners.ToArray()) l(); }
+    }
+
+    public class UnityEvent<T0>
+    {
+        readonly List<UnityAction<T0>> _listeners = new List<UnityAction<T0>>();
+        public void AddListener(UnityAction<T0> call) => _listeners.Add(call);
+        public void RemoveListener(UnityAction<T0> call) => _listeners.Remove(call);
+        public void RemoveAllListeners() => _listeners.Clear();
+        public void Invoke(T0 arg0) { foreach (var l in _listeners.ToArray()) l(arg0); }
+    }
+
+    public class UnityEvent<T0, T1>
+    {
+        readonly List<UnityAction<T0, T1>> _listeners = new List<UnityAction<T0, T1>>();
+        public void AddListener(UnityAction<T0, T1> call) => _listeners.Add(call);
+        public void RemoveListener(UnityAction<T0, T1> call) => _listeners.Remove(call);
+        public void RemoveAllListeners() => _listeners.Clear();
+        public void Invoke(T0 arg0, T1 arg1) { foreach (var l in _listeners.ToArray()) l(arg0, arg1); }
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public interface IEventSystemHandler { }
+    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+    public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
+    public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
+    public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
+    public interface IInitializePotentialDragHandler : IEventSystemHandler { void OnInitializePotentialDrag(PointerEventData eventData); }
+    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+
+    public class UIBehaviour : MonoBehaviour
+    {
+        public virtual bool IsActive() => isActiveAndEnabled;
+    }
+
+    public class BaseEventData
+    {
+        public GameObject selectedObject { get; set; }
+    }
+
+    public class PointerEventData : BaseEventData
+    {
+        public enum InputButton { Left, Right, Middle }
+        public InputButton button { get; set; }
+        public Vector2 position { get; set; }
+        public Vector2 delta { get; set; }
+        public int clickCount { get; set; } = 1;
+        public GameObject pointerPress { get; set; }
+    }
+
+    public class EventSystem : UIBehaviour
+    {
+        public static EventSystem current { get; set; }
+        public GameObject currentSelectedGameObject { get; private set; }
+        public void SetSelectedGameObject(GameObject selected) => currentSelectedGameObject = selected;
+        void OnEnable() => current = current ?? this;
+        void OnDisable() { if (current == this) current = null; }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum HorizontalWrapMode { Wrap, Overflow }
+    public enum VerticalWrapMode { Truncate, Overflow }
+
+    public interface ILayoutElement
+    {
+        float minWidth { get; }
+        float preferredWidth { get; }
+        float flexibleWidth { get; }
+        float minHeight { get; }
+        float preferredHeight { get; }
+        float flexibleHeight { get; }
+        int layoutPriority { get; }
+        void CalculateLayoutInputHorizontal();
+        void CalculateLayoutInputVertical();
+    }
+
+    public class Graphic : UIBehaviour
+    {
+        public Color color { get; set; } = Color.white;
+        public Material material { get; set; }
+        public bool raycastTarget { get; set; } = true;
+        public RectTransform rectTransform => transform as RectTransform ?? gameObject.AddComponent<RectTransform>();
+        public virtual Texture mainTexture => null;
+        public void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) => color = targetColor;
+        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { var c = color; c.a = alpha; color = c; }
+        public virtual void SetAllDirty() { }
+        public virtual void SetNativeSize() { }
+    }
+
+    public class MaskableGraphic : Graphic
+    {
+        public bool maskable { get; set; } = true;
+    }
+
+    public class Font : Object { }
+
+    public class Text : MaskableGraphic, ILayoutElement
+    {
+        public virtual string text { get; set; } = "";
+        public Font font { get; set; }
+        public int fontSize { get; set; } = 14;
+        public TextAnchor alignment { get; set; }
+        public float lineSpacing { get; set; } = 1f;
+        public bool supportRichText { get; set; } = true;
+        public bool resizeTextForBestFit { get; set; }
+        public HorizontalWrapMode horizontalOverflow { get; set; }
+        public VerticalWrapMode verticalOverflow { get; set; }
+        /// <summary>No font is measured: a character is taken as fontSize wide and a line as fontSize * lineSpacing high.</summary>
+        public float preferredWidth => (text ?? "").Split('\n').Max(l => l.Length) * fontSize;
+        public float preferredHeight => (text ?? "").Split('\n').Length * fontSize * lineSpacing;
+        public float minWidth => 0;
+        public float flexibleWidth => -1;
+        public float minHeight => 0;
+        public float flexibleHeight => -1;
+        public int layoutPriority => 0;
+        public void CalculateLayoutInputHorizontal() { }
+        public void CalculateLayoutInputVertical() { }
+    }
+
+    public class Image : MaskableGraphic
+    {
+        public enum Type { Simple, Sliced, Tiled, Filled }
+        public Sprite sprite { get; set; }
+        public Sprite overrideSprite { get; set; }
+        public Type type { get; set; }
+        public float fillAmount { get; set; } = 1f;
+        public bool preserveAspect { get; set; }
+        public override Texture mainTexture => sprite?.texture;
+        public override void SetNativeSize()
+        {
+            if (sprite != null) rectTransform.sizeDelta = sprite.rect.size;
+        }
+    }
+
+    public class RawImage : MaskableGraphic
+    {
+        public Texture texture { get; set; }
+        public Rect uvRect { get; set; } = new Rect(0, 0, 1, 1);
+        public override Texture mainTexture => texture;
+        public override void SetNativeSize()
+        {
+            if (texture != null) rectTransform.sizeDelta = new Vector2(texture.width, texture.height);
+        }
+    }
+
+    public class Selectable : UIBehaviour
+    {
+        public bool interactable { get; set; } = true;
+        public Graphic targetGraphic { get; set; }
+        public virtual bool IsInteractable() => interactable;
+    }
+
+    public class Button : Selectable, IPointerClickHandler
+    {
+        public class ButtonClickedEvent : UnityEvent { }
+        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (IsActive() && IsInteractable()) onClick.Invoke();
+        }
+    }
+
+    public class ToggleGroup : UIBehaviour
+    {
+        readonly List<Toggle> _toggles = new List<Toggle>();
+        public bool allowSwitchOff { get; set; }
+        internal void Register(Toggle t) { if (!_toggles.Contains(t)) _toggles.Add(t); }
+        internal void Unregister(Toggle t) => _toggles.Remove(t);
+        internal void NotifyToggleOn(Toggle on)
+        {
+            foreach (var t in _toggles.Where(t => t != on).ToArray()) t.isOn = false;
+        }
+        public bool AnyTogglesOn() => _toggles.Any(t => t.isOn);
+        public IEnumerable<Toggle> ActiveToggles() => _toggles.Where(t => t.isOn);
+        public void SetAllTogglesOff() { foreach (var t in _toggles.ToArray()) t.isOn = false; }
+    }
+
+    public class Toggle : Selectable, IPointerClickHandler
+    {
+        public class ToggleEvent : UnityEvent<bool> { }
+        bool _isOn;
+        ToggleGroup _group;
+        public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
+        public Graphic graphic { get; set; }
+        public ToggleGroup group
+        {
+            get => _group;
+            set { _group?.Unregister(this); _group = value; _group?.Register(this); if (_isOn) _group?.NotifyToggleOn(this); }
+        }
+        public bool isOn
+        {
+            get => _isOn;
+            set
+            {
+                if (_isOn == value) return;
+                if (!value && _group != null && !_group.allowSwitchOff && !_group.ActiveToggles().Any(t => t != this)) return;
+                _isOn = value;
+                if (value) _group?.NotifyToggleOn(this);
+                onValueChanged.Invoke(value);
+            }
+        }
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (IsActive() && IsInteractable()) isOn = !isOn;
+        }
+    }
+
+    public class InputField : Selectable
+    {
+        public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
+        public enum LineType { SingleLine, MultiLineSubmit, MultiLineNewline }
+        public enum CharacterValidation { None, Integer, Decimal, Alphanumeric, Name, EmailAddress }
+        public class OnChangeEvent : UnityEvent<string> { }
+        public class SubmitEvent : UnityEvent<string> { }
+
+        string _text = "";
+        public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
+        public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
+        public Graphic placeholder { get; set; }
+        public Text textComponent { get; set; }
+        public ContentType contentType { get; set; }
+        public LineType lineType { get; set; }
+        public CharacterValidation characterValidation { get; set; }
+        public int characterLimit { get; set; }
+        public bool readOnly { get; set; }
+        public bool isFocused { get; private set; }
+        public string text
+        {
+            get => _text;
+            set
+            {
+                var v = value ?? "";
+                if (characterLimit > 0 && v.Length > characterLimit) v = v.Substring(0, characterLimit);
+                if (_text == v) return;
+                _text = v;
+                if (textComponent != null) textComponent.text = v;
+                onValueChanged.Invoke(v);
+            }
+        }
+        public void ActivateInputField() => isFocused = true;
+        public void DeactivateInputField()
+        {
+            if (!isFocused) return;
+            isFocused = false;
+            onEndEdit.Invoke(_text);
+        }
+    }
+
+    public class Slider : Selectable
+    {
+        public class SliderEvent : UnityEvent<float> { }
+        float _value, _min, _max = 1;
+        public SliderEvent onValueChanged { get; set; } = new SliderEvent();
+        public bool wholeNumbers { get; set; }
+        public float minValue { get => _min; set { _min = value; Set(_value); } }
+        public float maxValue { get => _max; set { _max = value; Set(_value); } }
+        public float value { get => _value; set => Set(value); }
+        public float normalizedValue
+        {
+            get => _max == _min ? 0 : (_value - _min) / (_max - _min);
+            set => this.value = Mathf.Lerp(_min, _max, value);
+        }
+        void Set(float v)
+        {
+            v = Mathf.Clamp(v, _min, _max);
+            if (wholeNumbers) v = Mathf.Round(v);
+            if (_value == v) return;
+            _value = v;
+            onValueChanged.Invoke(v);
+        }
+    }
+
+    public class ScrollRect : UIBehaviour
+    {
+        public class ScrollRectEvent : UnityEvent<Vector2> { }
+        Vector2 _normalized = new Vector2(0, 1);
+        public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
+        public RectTransform content { get; set; }
+        public RectTransform viewport { get; set; }
+        public bool horizontal { get; set; } = true;
+        public bool vertical { get; set; } = true;
+        public Vector2 velocity { get; set; }
+        public Vector2 normalizedPosition
+        {
+            get => _normalized;
+            set
+            {
+                if (_normalized == value) return;
+                _normalized = value;
+                onValueChanged.Invoke(value);
+            }
+        }
+        public float horizontalNormalizedPosition { get => _normalized.x; set => normalizedPosition = new Vector2(value, _normalized.y); }
+        public float verticalNormalizedPosition { get => _normalized.y; set => normalizedPosition = new Vector2(_normalized.x, value); }
+        public void StopMovement() => velocity = Vector2.zero;
+    }
+
+    public class LayoutElement : UIBehaviour, ILayoutElement
+    {
+        public bool ignoreLayout { get; set; }
+        public float minWidth { get; set; } = -1;
+        public float preferredWidth { get; set; } = -1;
+        public float flexibleWidth { get; set; } = -1;
+        public float minHeight { get; set; } = -1;
+        public float preferredHeight { get; set; } = -1;
+        public float flexibleHeight { get; set; } = -1;
+        public int layoutPriority { get; set; } = 1;
+        public void CalculateLayoutInputHorizontal() { }
+        public void CalculateLayoutInputVertical() { }
+    }
+
+    public class RectOffset
+    {
+        public int left, right, top, bottom;
+    }
+
+    public abstract class LayoutGroup : UIBehaviour
+    {
+        public RectOffset padding { get; set; } = new RectOffset();
+        public TextAnchor childAlignment { get; set; }
+    }
+
+    public class HorizontalOrVerticalLayoutGroup : LayoutGroup
+    {
+        public float spacing { get; set; }
+    }
+
+    public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
+    public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
+
+    public class GridLayoutGroup : LayoutGroup
+    {
+        public enum Constraint { Flexible, FixedColumnCount, FixedRowCount }
+        public Vector2 cellSize { get; set; } = new Vector2(100, 100);
+        public Vector2 spacing { get; set; }
+        public Constraint constraint { get; set; }
+        public int constraintCount { get; set; } = 2;
+    }
+
+    public class Mask : UIBehaviour { public bool showMaskGraphic { get; set; } = true; }
+    public class RectMask2D : UIBehaviour { }
+    public class Shadow : UIBehaviour { public Color effectColor { get; set; } = Color.black; }
+    public class Outline : Shadow { }
+}
