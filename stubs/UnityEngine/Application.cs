@@ -13,7 +13,6 @@ namespace UnityEngine
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
     public enum SystemLanguage { English, Japanese, Unknown }
     public enum ScreenOrientation { Portrait = 1, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
-    public enum LogType { Error, Assert, Warning, Log, Exception }
 
     public static class Application
     {
@@ -27,14 +26,10 @@ namespace UnityEngine
         public static string persistentDataPath => Folder("Persistent");
         public static string temporaryCachePath => Folder("Cache");
         public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
-        public static string dataPath => AppContext.BaseDirectory;
         public static bool isPlaying => true;
-        public static bool isEditor => false;
-        public static bool isMobilePlatform => false;
         public static RuntimePlatform platform => OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer
             : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
         public static string version => "1.0";
         public static string bundleIdentifier => "Belsavio";
         public static string identifier => bundleIdentifier;
@@ -42,36 +37,19 @@ namespace UnityEngine
         public static NetworkReachability internetReachability => NetworkInterface.GetIsNetworkAvailable()
             ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
 
-        public static event Action<string, string, LogType> logMessageReceived;
 
         public static void Quit() => PlayerLoop.Quit();
         public static void CancelQuit() => PlayerLoop.QuitRequested = false;
         public static void OpenURL(string url) => Console.WriteLine("OpenURL: " + url);
 
-        internal static void Log(string message, string stackTrace, LogType type) => logMessageReceived?.Invoke(message, stackTrace, type);
     }
 
     public static class Debug
     {
-        public static bool isDebugBuild => true;
-        public static void Log(object message) => Write(message, LogType.Log);
-        public static void Log(object message, Object context) => Log(message);
-        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
-        public static void LogWarning(object message) => Write(message, LogType.Warning);
-        public static void LogWarning(object message, Object context) => LogWarning(message);
-        public static void LogError(object message) => Write(message, LogType.Error);
-        public static void LogError(object message, Object context) => LogError(message);
-        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
-        public static void LogException(Exception exception) => Write(exception, LogType.Exception);
-        public static void Assert(bool condition) { if (!condition) Write("Assertion failed", LogType.Assert); }
-        public static void Assert(bool condition, object message) { if (!condition) Write(message, LogType.Assert); }
-
-        static void Write(object message, LogType type)
-        {
-            var text = message?.ToString() ?? "Null";
-            (type == LogType.Log ? Console.Out : Console.Error).WriteLine(type == LogType.Log ? text : type + ": " + text);
-            Application.Log(text, (message as Exception)?.StackTrace ?? "", type);
-        }
+        public static void Log(object message) => Console.WriteLine(message?.ToString() ?? "Null");
+        public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
+        public static void LogException(Exception exception) => Console.Error.WriteLine("Exception: " + exception);
+        public static void Assert(bool condition) { if (!condition) Console.Error.WriteLine("Assertion failed"); }
     }
 
     /// <summary>Values kept between runs in a file under the persistent data folder.</summary>
@@ -114,7 +92,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) => Set(key, "i" + value);
         public static void SetFloat(string key, float value) => Set(key, "f" + value.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
         public static void SetString(string key, string value) => Set(key, "s" + value);
-        public static int GetInt(string key, int defaultValue = 0) => Get(key, 'i') is string s ? int.Parse(s) : defaultValue;
         public static float GetFloat(string key, float defaultValue = 0f) => Get(key, 'f') is string s ? float.Parse(s, System.Globalization.CultureInfo.InvariantCulture) : defaultValue;
         public static string GetString(string key, string defaultValue = "") => Get(key, 's') ?? defaultValue;
     }
@@ -175,7 +152,6 @@ namespace UnityEngine
             op.Complete();
             return op;
         }
-        public static void UnloadAsset(Object asset) { }
 
         static Object FromFile(string file, Type type)
         {
@@ -201,7 +177,6 @@ namespace UnityEngine
     {
         public static int width { get; private set; } = 640;
         public static int height { get; private set; } = 1136;
-        public static float dpi => 96;
         public static int sleepTimeout { get; set; }
         public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
         public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; }
@@ -218,7 +193,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
         public TouchPhase phase { get; set; }
     }
@@ -232,74 +206,39 @@ namespace UnityEngine
         public static Touch GetTouch(int index) => throw new ArgumentOutOfRangeException(nameof(index));
         public static bool GetMouseButtonDown(int button) => false;
         public static bool GetMouseButtonUp(int button) => false;
-        public static bool GetMouseButton(int button) => false;
         public static bool GetKeyUp(KeyCode key) => false;
-        public static bool GetKeyDown(KeyCode key) => false;
         public static bool GetButtonDown(string name) => false;
     }
 }
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
-
-    public struct Scene
-    {
-        public string name { get; internal set; }
-        public int buildIndex { get; internal set; }
-        public bool isLoaded => name != null;
-        public bool IsValid() => name != null;
-        public GameObject[] GetRootGameObjects() => GameObject.all.Where(g => g.transform.parent == null).ToArray();
-    }
-
     public static class SceneManager
     {
-        static readonly List<(string name, Action build)> Registered = new List<(string, Action)>();
-        static Scene _active;
-        static (string name, LoadSceneMode mode, AsyncOperation op)? _pending;
-
-        public static event Action<Scene, LoadSceneMode> sceneLoaded;
-        public static int sceneCount => _active.isLoaded ? 1 : 0;
+        static readonly Dictionary<string, Action> Registered = new Dictionary<string, Action>();
+        static string _pending;
 
         /// <summary>Host API: what the scene of this name holds, built when it is loaded.</summary>
-        public static void Register(string sceneName, Action build)
-        {
-            Registered.RemoveAll(s => s.name == sceneName);
-            Registered.Add((sceneName, build));
-        }
+        public static void Register(string sceneName, Action build) => Registered[sceneName] = build;
 
         internal static bool Pending => _pending != null;
 
-        public static Scene GetActiveScene() => _active;
-        public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
-        public static void LoadScene(string sceneName, LoadSceneMode mode) => LoadSceneAsync(sceneName, mode);
-        public static void LoadScene(int sceneBuildIndex) => LoadScene(Registered[sceneBuildIndex].name);
-        public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
-        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
-        {
-            var op = new AsyncOperation();
-            _pending = (sceneName, mode, op);
-            return op;
-        }
+        /// <summary>At the end of the frame, the objects not kept by DontDestroyOnLoad go and the scene's own are built.</summary>
+        public static void LoadScene(string sceneName) => _pending = sceneName;
 
         internal static void LoadPending()
         {
-            if (_pending == null) return;
-            var (name, mode, op) = _pending.Value;
+            var name = _pending;
             _pending = null;
-            var index = Registered.FindIndex(s => s.name == name);
-            if (index < 0)
+            if (name == null) return;
+            if (!Registered.TryGetValue(name, out var build))
             {
                 Debug.LogError($"Scene '{name}' couldn't be loaded because it has not been registered by the host");
                 return;
             }
-            if (mode == LoadSceneMode.Single)
-                foreach (var go in GameObject.all.Where(g => g.transform.parent == null && !g.keep).ToArray())
-                    Object.DestroyNow(go);
-            _active = new Scene { name = name, buildIndex = index };
-            Registered[index].build();
-            op.Complete();
-            sceneLoaded?.Invoke(_active, mode);
+            foreach (var go in GameObject.all.Where(g => g.transform.parent == null && !g.keep).ToArray())
+                Object.DestroyNow(go);
+            build();
         }
     }
 }

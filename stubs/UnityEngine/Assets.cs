@@ -46,7 +46,6 @@ namespace UnityEngine
 
         static int BigEndian(byte[] d, int i) => d[i] << 24 | d[i + 1] << 16 | d[i + 2] << 8 | d[i + 3];
         public void Apply() { }
-        public byte[] EncodeToPNG() => new byte[0];
     }
 
     public class Sprite : Object
@@ -66,7 +65,6 @@ namespace UnityEngine
         public float length => 0f;
         public int channels => 1;
         public int samples => 0;
-        public int frequency => 44100;
     }
 
     public class AudioSource : Behaviour
@@ -76,11 +74,9 @@ namespace UnityEngine
         public float volume { get; set; } = 1f;
         public bool loop { get; set; }
         public bool mute { get; set; }
-        public bool playOnAwake { get; set; }
         public bool isPlaying => _started >= 0 && (loop || Time.time < _started + (clip?.length ?? 0));
         public float time => isPlaying ? Time.time - _started : 0;
         public void Play() => _started = Time.time;
-        public void PlayOneShot(AudioClip clip) { }
         public void Stop() => _started = -1;
         public void Pause() => _started = -1;
     }
@@ -96,7 +92,6 @@ namespace UnityEngine
             request.Complete();
             return request;
         }
-        public static AssetBundle LoadFromFile(string path) => LoadFromFileAsync(path).assetBundle;
 
         /// <summary>A bundle's packed assets can't be read here: it names none and loads none.</summary>
         public string[] GetAllAssetNames() => new string[0];
@@ -160,10 +155,7 @@ namespace UnityEngine
         public void Dispose() { }
     }
 
-    public class AnimationClip : Object
-    {
-        public float length { get; set; }
-    }
+    public class AnimationClip : Object { }
 
     public class AnimationState
     {
@@ -186,20 +178,15 @@ namespace UnityEngine
         public void Sample() { }
     }
 
-    public class RuntimeAnimatorController : Object { }
     public class StateMachineBehaviour : Object { }
-
-    public enum AnimatorControllerParameterType { Float = 1, Int = 3, Bool = 4, Trigger = 9 }
 
     public class AnimatorControllerParameter
     {
         public string name { get; set; }
-        public AnimatorControllerParameterType type { get; set; }
     }
 
     public struct AnimatorStateInfo
     {
-        public int fullPathHash { get; internal set; }
         public float normalizedTime { get; internal set; }
         public float length { get; internal set; }
         public bool IsName(string name) => false;
@@ -210,7 +197,7 @@ namespace UnityEngine
     {
         readonly Dictionary<string, object> _values = new Dictionary<string, object>();
         public float speed { get; set; } = 1f;
-        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+        public Object runtimeAnimatorController { get; set; }
         public AnimatorControllerParameter[] parameters => new AnimatorControllerParameter[0];
         public void SetTrigger(string name) => _values[name] = true;
         public void ResetTrigger(string name) => _values.Remove(name);
@@ -219,7 +206,6 @@ namespace UnityEngine
         public void SetFloat(string name, float value) => _values[name] = value;
         public float GetFloat(string name) => _values.TryGetValue(name, out var v) && v is float f ? f : 0f;
         public void SetInteger(string name, int value) => _values[name] = value;
-        public int GetInteger(string name) => _values.TryGetValue(name, out var v) && v is int i ? i : 0;
         public T GetBehaviour<T>() where T : StateMachineBehaviour => null;
         public T[] GetBehaviours<T>() where T : StateMachineBehaviour => new T[0];
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { normalizedTime = 1f };
@@ -231,19 +217,13 @@ namespace UnityEngine
         public float alpha { get; set; } = 1f;
         public bool interactable { get; set; } = true;
         public bool blocksRaycasts { get; set; } = true;
-        public bool ignoreParentGroups { get; set; }
     }
 
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
 
     public class Canvas : Behaviour
     {
-        public RenderMode renderMode { get; set; }
         public int sortingOrder { get; set; }
         public bool overrideSorting { get; set; }
-        public Camera worldCamera { get; set; }
-        public float scaleFactor { get; set; } = 1f;
-        public static void ForceUpdateCanvases() { }
     }
 
     public class Camera : Behaviour
@@ -252,6 +232,5 @@ namespace UnityEngine
         public float orthographicSize { get; set; } = 5f;
         public Color backgroundColor { get; set; }
         public Vector3 ScreenToWorldPoint(Vector3 p) => p;
-        public Vector3 WorldToScreenPoint(Vector3 p) => p;
     }
 }

@@ -74,14 +74,6 @@ namespace UnityEngine
 
     public class YieldInstruction { }
 
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current => null;
-        public bool MoveNext() => keepWaiting;
-        public void Reset() { }
-    }
-
     public sealed class WaitForSeconds : YieldInstruction
     {
         internal readonly float seconds;
@@ -89,20 +81,6 @@ namespace UnityEngine
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> _predicate;
-        public WaitUntil(Func<bool> predicate) { _predicate = predicate; }
-        public override bool keepWaiting => !_predicate();
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> _predicate;
-        public WaitWhile(Func<bool> predicate) { _predicate = predicate; }
-        public override bool keepWaiting => _predicate();
-    }
 
     public sealed class Coroutine : YieldInstruction
     {
@@ -138,7 +116,6 @@ namespace UnityEngine
             switch (_waitFor)
             {
                 case WaitForSeconds _: return Time.time < _until;
-                case CustomYieldInstruction c: return c.keepWaiting;
                 case Coroutine c: return !c.done;
                 case AsyncOperation op: return !op.isDone;
                 default: return false;
@@ -159,7 +136,7 @@ namespace UnityEngine
                         continue;
                     }
                     var current = top.Current;
-                    if (current is IEnumerator nested && !(current is CustomYieldInstruction))
+                    if (current is IEnumerator nested)
                     {
                         _stack.Push(nested);
                         continue;
@@ -208,7 +185,6 @@ namespace UnityEngine
         bool _done;
         public bool isDone => _done;
         public float progress => _done ? 1f : 0f;
-        public bool allowSceneActivation { get; set; } = true;
         public int priority { get; set; }
         public event Action<AsyncOperation> completed;
 

@@ -27,18 +27,15 @@ namespace UnityEngine
 
         public Transform parent { get => _parent; set => SetParent(value, true); }
         public Transform root => _parent == null ? this : _parent.root;
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
-        public int GetSiblingIndex() => _parent == null ? 0 : _parent.children.IndexOf(this);
-        public void SetSiblingIndex(int index)
+        public void SetAsFirstSibling() => SetSiblingIndex(0);
+        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
+        void SetSiblingIndex(int index)
         {
             if (_parent == null) return;
             _parent.children.Remove(this);
             _parent.children.Insert(Mathf.Clamp(index, 0, _parent.children.Count), this);
         }
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public bool IsChildOf(Transform parent) => this == parent || (_parent != null && _parent.IsChildOf(parent));
 
         public void SetParent(Transform parent) => SetParent(parent, true);
         public void SetParent(Transform parent, bool worldPositionStays)
@@ -66,7 +63,6 @@ namespace UnityEngine
         public Transform FindChild(string name) => Find(name);
 
         public void Translate(Vector3 translation) => localPosition += translation;
-        public void Rotate(Vector3 eulers) => localEulerAngles += eulers;
 
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
@@ -104,7 +100,6 @@ namespace UnityEngine
             }
         }
         public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
-        public Vector3 anchoredPosition3D { get => localPosition; set => localPosition = value; }
         public Vector2 offsetMin
         {
             get => anchoredPosition - Vector2.Scale(sizeDelta, pivot);
@@ -124,24 +119,6 @@ namespace UnityEngine
                 return new Rect(-size.x * pivot.x, -size.y * pivot.y, size.x, size.y);
             }
         }
-        public void SetSizeWithCurrentAnchors(Axis axis, float size)
-        {
-            var parentSize = parent is RectTransform p ? p.rect.size : Vector2.zero;
-            var d = sizeDelta;
-            if (axis == Axis.Horizontal) d.x = size - parentSize.x * (anchorMax.x - anchorMin.x);
-            else d.y = size - parentSize.y * (anchorMax.y - anchorMin.y);
-            sizeDelta = d;
-        }
-        public void GetWorldCorners(Vector3[] corners)
-        {
-            var r = rect;
-            var p = position;
-            corners[0] = p + new Vector3(r.xMin, r.yMin);
-            corners[1] = p + new Vector3(r.xMin, r.yMax);
-            corners[2] = p + new Vector3(r.xMax, r.yMax);
-            corners[3] = p + new Vector3(r.xMax, r.yMin);
-        }
-
         internal override void CopyFrom(Transform t)
         {
             base.CopyFrom(t);
@@ -151,6 +128,5 @@ namespace UnityEngine
             }
         }
 
-        public enum Axis { Horizontal, Vertical }
     }
 }

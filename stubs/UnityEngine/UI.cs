@@ -16,7 +16,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction> _listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) => _listeners.Add(call);
         public void RemoveListener(UnityAction call) => _listeners.Remove(call);
-        public void RemoveAllListeners() => _listeners.Clear();
         public void Invoke() { foreach (var l in _listeners.ToArray()) l(); }
     }
 
@@ -25,7 +24,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction<T0>> _listeners = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) => _listeners.Add(call);
         public void RemoveListener(UnityAction<T0> call) => _listeners.Remove(call);
-        public void RemoveAllListeners() => _listeners.Clear();
         public void Invoke(T0 arg0) { foreach (var l in _listeners.ToArray()) l(arg0); }
     }
 
@@ -34,7 +32,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction<T0, T1>> _listeners = new List<UnityAction<T0, T1>>();
         public void AddListener(UnityAction<T0, T1> call) => _listeners.Add(call);
         public void RemoveListener(UnityAction<T0, T1> call) => _listeners.Remove(call);
-        public void RemoveAllListeners() => _listeners.Clear();
         public void Invoke(T0 arg0, T1 arg1) { foreach (var l in _listeners.ToArray()) l(arg0, arg1); }
     }
 }
@@ -46,7 +43,6 @@ namespace UnityEngine.EventSystems
     public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
     public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
     public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
-    public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
     public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
     public interface IInitializePotentialDragHandler : IEventSystemHandler { void OnInitializePotentialDrag(PointerEventData eventData); }
     public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
@@ -59,7 +55,6 @@ namespace UnityEngine.EventSystems
 
     public class BaseEventData
     {
-        public GameObject selectedObject { get; set; }
     }
 
     public class PointerEventData : BaseEventData
@@ -68,8 +63,6 @@ namespace UnityEngine.EventSystems
         public InputButton button { get; set; }
         public Vector2 position { get; set; }
         public Vector2 delta { get; set; }
-        public int clickCount { get; set; } = 1;
-        public GameObject pointerPress { get; set; }
     }
 
     public class EventSystem : UIBehaviour
@@ -85,38 +78,29 @@ namespace UnityEngine.EventSystems
 namespace UnityEngine.UI
 {
     public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-    public enum HorizontalWrapMode { Wrap, Overflow }
     public enum VerticalWrapMode { Truncate, Overflow }
 
     public interface ILayoutElement
     {
         float minWidth { get; }
         float preferredWidth { get; }
-        float flexibleWidth { get; }
         float minHeight { get; }
         float preferredHeight { get; }
-        float flexibleHeight { get; }
-        int layoutPriority { get; }
-        void CalculateLayoutInputHorizontal();
-        void CalculateLayoutInputVertical();
     }
 
     public class Graphic : UIBehaviour
     {
         public Color color { get; set; } = Color.white;
         public Material material { get; set; }
-        public bool raycastTarget { get; set; } = true;
         public RectTransform rectTransform => transform as RectTransform ?? gameObject.AddComponent<RectTransform>();
         public virtual Texture mainTexture => null;
         public void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) => color = targetColor;
         public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { var c = color; c.a = alpha; color = c; }
-        public virtual void SetAllDirty() { }
         public virtual void SetNativeSize() { }
     }
 
     public class MaskableGraphic : Graphic
     {
-        public bool maskable { get; set; } = true;
     }
 
     public class Font : Object { }
@@ -128,30 +112,19 @@ namespace UnityEngine.UI
         public int fontSize { get; set; } = 14;
         public TextAnchor alignment { get; set; }
         public float lineSpacing { get; set; } = 1f;
-        public bool supportRichText { get; set; } = true;
-        public bool resizeTextForBestFit { get; set; }
-        public HorizontalWrapMode horizontalOverflow { get; set; }
         public VerticalWrapMode verticalOverflow { get; set; }
         /// <summary>No font is measured: a character is taken as fontSize wide and a line as fontSize * lineSpacing high.</summary>
         public float preferredWidth => (text ?? "").Split('\n').Max(l => l.Length) * fontSize;
         public float preferredHeight => (text ?? "").Split('\n').Length * fontSize * lineSpacing;
         public float minWidth => 0;
-        public float flexibleWidth => -1;
         public float minHeight => 0;
-        public float flexibleHeight => -1;
-        public int layoutPriority => 0;
-        public void CalculateLayoutInputHorizontal() { }
-        public void CalculateLayoutInputVertical() { }
     }
 
     public class Image : MaskableGraphic
     {
         public enum Type { Simple, Sliced, Tiled, Filled }
         public Sprite sprite { get; set; }
-        public Sprite overrideSprite { get; set; }
         public Type type { get; set; }
-        public float fillAmount { get; set; } = 1f;
-        public bool preserveAspect { get; set; }
         public override Texture mainTexture => sprite?.texture;
         public override void SetNativeSize()
         {
@@ -190,16 +163,12 @@ namespace UnityEngine.UI
     public class ToggleGroup : UIBehaviour
     {
         readonly List<Toggle> _toggles = new List<Toggle>();
-        public bool allowSwitchOff { get; set; }
         internal void Register(Toggle t) { if (!_toggles.Contains(t)) _toggles.Add(t); }
         internal void Unregister(Toggle t) => _toggles.Remove(t);
         internal void NotifyToggleOn(Toggle on)
         {
             foreach (var t in _toggles.Where(t => t != on).ToArray()) t.isOn = false;
         }
-        public bool AnyTogglesOn() => _toggles.Any(t => t.isOn);
-        public IEnumerable<Toggle> ActiveToggles() => _toggles.Where(t => t.isOn);
-        public void SetAllTogglesOff() { foreach (var t in _toggles.ToArray()) t.isOn = false; }
     }
 
     public class Toggle : Selectable, IPointerClickHandler
@@ -220,7 +189,6 @@ namespace UnityEngine.UI
             set
             {
                 if (_isOn == value) return;
-                if (!value && _group != null && !_group.allowSwitchOff && !_group.ActiveToggles().Any(t => t != this)) return;
                 _isOn = value;
                 if (value) _group?.NotifyToggleOn(this);
                 onValueChanged.Invoke(value);
@@ -249,8 +217,6 @@ namespace UnityEngine.UI
         public LineType lineType { get; set; }
         public CharacterValidation characterValidation { get; set; }
         public int characterLimit { get; set; }
-        public bool readOnly { get; set; }
-        public bool isFocused { get; private set; }
         public string text
         {
             get => _text;
@@ -264,13 +230,6 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(v);
             }
         }
-        public void ActivateInputField() => isFocused = true;
-        public void DeactivateInputField()
-        {
-            if (!isFocused) return;
-            isFocused = false;
-            onEndEdit.Invoke(_text);
-        }
     }
 
     public class Slider : Selectable
@@ -282,11 +241,6 @@ namespace UnityEngine.UI
         public float minValue { get => _min; set { _min = value; Set(_value); } }
         public float maxValue { get => _max; set { _max = value; Set(_value); } }
         public float value { get => _value; set => Set(value); }
-        public float normalizedValue
-        {
-            get => _max == _min ? 0 : (_value - _min) / (_max - _min);
-            set => this.value = Mathf.Lerp(_min, _max, value);
-        }
         void Set(float v)
         {
             v = Mathf.Clamp(v, _min, _max);
@@ -319,53 +273,36 @@ namespace UnityEngine.UI
         }
         public float horizontalNormalizedPosition { get => _normalized.x; set => normalizedPosition = new Vector2(value, _normalized.y); }
         public float verticalNormalizedPosition { get => _normalized.y; set => normalizedPosition = new Vector2(_normalized.x, value); }
-        public void StopMovement() => velocity = Vector2.zero;
     }
 
     public class LayoutElement : UIBehaviour, ILayoutElement
     {
-        public bool ignoreLayout { get; set; }
         public float minWidth { get; set; } = -1;
         public float preferredWidth { get; set; } = -1;
-        public float flexibleWidth { get; set; } = -1;
         public float minHeight { get; set; } = -1;
         public float preferredHeight { get; set; } = -1;
-        public float flexibleHeight { get; set; } = -1;
-        public int layoutPriority { get; set; } = 1;
-        public void CalculateLayoutInputHorizontal() { }
-        public void CalculateLayoutInputVertical() { }
     }
 
     public class RectOffset
     {
         public int left, right, top, bottom;
+        public int horizontal => left + right;
     }
 
     public abstract class LayoutGroup : UIBehaviour
     {
         public RectOffset padding { get; set; } = new RectOffset();
-        public TextAnchor childAlignment { get; set; }
     }
 
-    public class HorizontalOrVerticalLayoutGroup : LayoutGroup
+    public class VerticalLayoutGroup : LayoutGroup
     {
         public float spacing { get; set; }
     }
 
-    public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
-    public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
-
     public class GridLayoutGroup : LayoutGroup
     {
-        public enum Constraint { Flexible, FixedColumnCount, FixedRowCount }
         public Vector2 cellSize { get; set; } = new Vector2(100, 100);
         public Vector2 spacing { get; set; }
-        public Constraint constraint { get; set; }
-        public int constraintCount { get; set; } = 2;
     }
 
-    public class Mask : UIBehaviour { public bool showMaskGraphic { get; set; } = true; }
-    public class RectMask2D : UIBehaviour { }
-    public class Shadow : UIBehaviour { public Color effectColor { get; set; } = Color.black; }
-    public class Outline : Shadow { }
 }
