@@ -1,0 +1,244 @@
+// Stand-in for the game engine: Application, Debug, PlayerPrefs, Resources, scenes, Screen and Input on a console.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.NetworkInformation;
+using System.Text;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor, WebGLPlayer }
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum SystemLanguage { English, Japanese, Unknown }
+    public enum ScreenOrientation { Portrait = 1, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+
+    public static class Application
+    {
+        static string Folder(string name)
+        {
+            var path = Path.Combine(AppContext.BaseDirectory, "PlayerData", name);
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        public static string persistentDataPath => Folder("Persistent");
+        public static string temporaryCachePath => Folder("Cache");
+        public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+        public static bool isPlaying => true;
+        public static RuntimePlatform platform => OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer
+            : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
+        public static int targetFrameRate { get; set; } = -1;
+        public static string version => "1.0";
+        public static string bundleIdentifier => "Belsavio";
+        public static string identifier => bundleIdentifier;
+        public static SystemLanguage systemLanguage => SystemLanguage.Japanese;
+        public static NetworkReachability internetReachability => NetworkInterface.GetIsNetworkAvailable()
+            ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
+
+
+        public static void Quit() => PlayerLoop.Quit();
+        public static void CancelQuit() => PlayerLoop.QuitRequested = false;
+        public static void OpenURL(string url) => Console.WriteLine("OpenURL: " + url);
+
+    }
+
+    public static class Debug
+    {
+        public static void Log(object message) => Console.WriteLine(message?.ToString() ?? "Null");
+        public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
+        public static void LogException(Exception exception) => Console.Error.WriteLine("Exception: " + exception);
+        public static void Assert(bool condition) { if (!condition) Console.Error.WriteLine("Assertion failed"); }
+    }
+
+    /// <summary>Values kept between runs in a file under the persistent data folder.</summary>
+    public static class PlayerPrefs
+    {
+        static Dictionary<string, string> _values;
+        static string FilePath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
+
+        static Dictionary<string, string> Values
+        {
+            get
+            {
+                if (_values != null) return _values;
+                _values = new Dictionary<string, string>();
+                if (File.Exists(FilePath))
+                    foreach (var line in File.ReadAllLines(FilePath).Where(l => l.Contains('\t')))
+                    {
+                        var kv = line.Split('\t');
+                        _values[Decode(kv[0])] = Decode(kv[1]);
+                    }
+                return _values;
+            }
+        }
+
+        static string Encode(string s) => Convert.ToBase64String(Encoding.UTF8.GetBytes(s));
+        static string Decode(string s) => Encoding.UTF8.GetString(Convert.FromBase64String(s));
+
+        static void Set(string key, string value)
+        {
+            Values[key] = value;
+            Save();
+        }
+
+        static string Get(string key, char type) => Values.TryGetValue(key, out var v) && v[0] == type ? v.Substring(1) : null;
+
+        public static void Save() => File.WriteAllLines(FilePath, Values.Select(kv => Encode(kv.Key) + "\t" + Encode(kv.Value)));
+        public static bool HasKey(string key) => Values.ContainsKey(key);
+        public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
+        public static void DeleteAll() { Values.Clear(); Save(); }
+        public static void SetInt(string key, int value) => Set(key, "i" + value);
+        public static void SetFloat(string key, float value) => Set(key, "f" + value.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
+        public static void SetString(string key, string value) => Set(key, "s" + value);
+        public static float GetFloat(string key, float defaultValue = 0f) => Get(key, 'f') is string s ? float.Parse(s, System.Globalization.CultureInfo.InvariantCulture) : defaultValue;
+        public static string GetString(string key, string defaultValue = "") => Get(key, 's') ?? defaultValue;
+    }
+
+    public class TextAsset : Object
+    {
+        readonly byte[] _bytes;
+        public TextAsset(byte[] bytes) { _bytes = bytes; }
+        public TextAsset(string text) : this(Encoding.UTF8.GetBytes(text)) { }
+        public byte[] bytes => _bytes;
+        public string text => Encoding.UTF8.GetString(_bytes).TrimStart('\uFEFF');
+        public override string ToString() => text;
+    }
+
+    public class ResourceRequest : AsyncOperation
+    {
+        public Object asset { get; internal set; }
+    }
+
+    /// <summary>Loads the files shipped beside the program under Resources/: text as TextAsset, images, sounds and prefabs as blank placeholders.</summary>
+    public static class Resources
+    {
+        static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
+        static readonly Dictionary<string, Object> Loaded = new Dictionary<string, Object>();
+
+        public static Object Load(string path) => Load(path, typeof(Object));
+        public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
+        public static Object Load(string path, Type type)
+        {
+            var dir = Path.Combine(Root, Path.GetDirectoryName(path) ?? "");
+            if (!Directory.Exists(dir)) return null;
+            var name = Path.GetFileName(path);
+            return Directory.GetFiles(dir).Where(f => Path.GetFileNameWithoutExtension(f) == name && !f.EndsWith(".meta"))
+                .Select(f => FromFile(f, type)).FirstOrDefault(a => a != null);
+        }
+
+        public static Object[] LoadAll(string path, Type type)
+        {
+            var dir = Path.Combine(Root, path);
+            if (!Directory.Exists(dir)) return new Object[0];
+            return Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith(".meta"))
+                .Select(f => FromFile(f, type)).Where(a => a != null).ToArray();
+        }
+        public static T[] LoadAll<T>(string path) where T : Object => LoadAll(path, typeof(T)).Cast<T>().ToArray();
+
+        public static ResourceRequest LoadAsync(string path) => LoadAsync(path, typeof(Object));
+        public static ResourceRequest LoadAsync<T>(string path) where T : Object => LoadAsync(path, typeof(T));
+        public static ResourceRequest LoadAsync(string path, Type type)
+        {
+            var request = new ResourceRequest { asset = Load(path, type) };
+            request.Complete();
+            return request;
+        }
+
+        public static AsyncOperation UnloadUnusedAssets()
+        {
+            var op = new AsyncOperation();
+            op.Complete();
+            return op;
+        }
+
+        static Object FromFile(string file, Type type)
+        {
+            if (!Loaded.TryGetValue(file, out var asset))
+            {
+                var name = Path.GetFileNameWithoutExtension(file);
+                switch (Path.GetExtension(file).ToLowerInvariant())
+                {
+                    case ".png": case ".jpg": asset = new Texture2D(2, 2); break;
+                    case ".wav": case ".mp3": case ".ogg": asset = new AudioClip(); break;
+                    case ".prefab": asset = new GameObject(name); ((GameObject)asset).SetActive(false); break;
+                    default: asset = new TextAsset(File.ReadAllBytes(file)); break;
+                }
+                asset.name = name;
+                Loaded[file] = asset;
+            }
+            if (type == typeof(Sprite) && asset is Texture2D t) return Sprite.Create(t, new Rect(0, 0, t.width, t.height), Vector2.zero);
+            return type.IsInstanceOfType(asset) ? asset : null;
+        }
+    }
+
+    public static class Screen
+    {
+        public static int width { get; private set; } = 640;
+        public static int height { get; private set; } = 1136;
+        public static int sleepTimeout { get; set; }
+        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
+        public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; }
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+        public const int SystemSetting = -2;
+    }
+
+    public enum KeyCode { None = 0, Escape = 27, Return = 13, Space = 32 }
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+
+    public struct Touch
+    {
+        public Vector2 position { get; set; }
+        public TouchPhase phase { get; set; }
+    }
+
+    /// <summary>No keyboard, mouse or touch reaches a console run: nothing is ever pressed.</summary>
+    public static class Input
+    {
+        public static int touchCount => 0;
+        public static Touch[] touches => new Touch[0];
+        public static Vector3 mousePosition => Vector3.zero;
+        public static Touch GetTouch(int index) => throw new ArgumentOutOfRangeException(nameof(index));
+        public static bool GetMouseButtonDown(int button) => false;
+        public static bool GetMouseButtonUp(int button) => false;
+        public static bool GetKeyUp(KeyCode key) => false;
+        public static bool GetButtonDown(string name) => false;
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public static class SceneManager
+    {
+        static readonly Dictionary<string, Action> Registered = new Dictionary<string, Action>();
+        static string _pending;
+
+        /// <summary>Host API: what the scene of this name holds, built when it is loaded.</summary>
+        public static void Register(string sceneName, Action build) => Registered[sceneName] = build;
+
+        internal static bool Pending => _pending != null;
+
+        /// <summary>At the end of the frame, the objects not kept by DontDestroyOnLoad go and the scene's own are built.</summary>
+        public static void LoadScene(string sceneName) => _pending = sceneName;
+
+        internal static void LoadPending()
+        {
+            var name = _pending;
+            _pending = null;
+            if (name == null) return;
+            if (!Registered.TryGetValue(name, out var build))
+            {
+                Debug.LogError($"Scene '{name}' couldn't be loaded because it has not been registered by the host");
+                return;
+            }
+            foreach (var go in GameObject.all.Where(g => g.transform.parent == null && !g.keep).ToArray())
+                Object.DestroyNow(go);
+            build();
+        }
+    }
+}
