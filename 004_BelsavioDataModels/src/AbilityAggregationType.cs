@@ -1,5 +1,4 @@
 using System;
-using GeneratedCommon.MasterData;
 using Belsavio.Models;
 
 namespace Belsavio.DataModels

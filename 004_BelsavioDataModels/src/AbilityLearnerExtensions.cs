@@ -2,7 +2,6 @@ using System.Linq;
 
 using WelneLio;
 using WelneLio.Inventories;
-using GeneratedCommon.Extensions;
 
 namespace Belsavio.DataModels
 {

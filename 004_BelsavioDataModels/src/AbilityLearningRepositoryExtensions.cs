@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Belsavio.DataRepositories;
 using WelneLio;
 using WelneLio.Inventories;
 using System.Collections;

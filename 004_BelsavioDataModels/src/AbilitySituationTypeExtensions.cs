@@ -1,5 +1,4 @@
 using System;
-using GeneratedCommon.Diagnostics;
 using UniRx;
 
 namespace Belsavio.DataModels

@@ -1,4 +1,3 @@
-using WelneLio.Interfaces;
 using WelneLio.Inventories;
 
 namespace Belsavio.DataModels{

@@ -1,12 +1,9 @@
 namespace Belsavio.DataModels
 {
-    using Phase2.Core;
-    using MinimumAsyncBridge;
     using System;
     using System.Threading;
     using System.Threading.Tasks;
     using UniRx;
-    using BrateVo.Bcl;
 
     
     public partial class Api : 

@@ -2,47 +2,8 @@ using System.Threading;
 using System;
 using System.Threading.Tasks;
 
-using Belsavio.Json;
 
-using Belsavio.DataModels.Login;
-using Belsavio.DataModels.PortableAccount;
-using Belsavio.DataModels.SocialAccount;
-using Belsavio.DataModels.AdminTools;
-using Belsavio.DataModels.Startup;
-using Belsavio.DataModels.Colosseum;
-using Belsavio.DataModels.Alliance;
-using Belsavio.DataModels.Announcement;
-using Belsavio.DataModels.Vip;
-using Belsavio.DataModels.Blacklist;
-using Belsavio.DataModels.Bookmark;
-using Belsavio.DataModels.Chat;
-using Belsavio.DataModels.City;
-using Belsavio.DataModels.Collaboration;
-using Belsavio.DataModels.TorvatraPayment;
-using Belsavio.DataModels.Field;
-using Belsavio.DataModels.Hero;
-using Belsavio.DataModels.Invitation;
-using Belsavio.DataModels.Item;
-using Belsavio.DataModels.Job;
-using Belsavio.DataModels.LoginBonus;
-using Belsavio.DataModels.Master;
-using Belsavio.DataModels.Option;
-using Belsavio.DataModels.Payment;
-using Belsavio.DataModels.PointShop;
-using Belsavio.DataModels.Profile;
-using Belsavio.DataModels.Quest;
-using Belsavio.DataModels.Ranking;
-using Belsavio.DataModels.RankingEvent;
-using Belsavio.DataModels.Report;
-using Belsavio.DataModels.Research;
-using Belsavio.DataModels.SerialCode;
-using Belsavio.DataModels.Shop;
-using Belsavio.DataModels.Soldier;
-using Belsavio.DataModels.Update;
-using Belsavio.DataModels.WarEvent;
-using Belsavio.DataModels.World;
 
-using Belsavio.DataModels.Common;
 
 using Ot = Belsavio.DataModels.Holidays.Types;
 using Os = Belsavio.DataModels.Soldier.Types;

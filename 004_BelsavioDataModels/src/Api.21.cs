@@ -3,9 +3,6 @@ using System.Threading.Tasks;
 using System.Threading;
 
 namespace Belsavio.DataModels {
-using Belsavio.DataModels.Admintoolsapi;
-using Belsavio.DataModels.Base;
-using Belsavio.DataModels.Profileapi;
 using System.Runtime.CompilerServices;
 public partial class Api :    IApi  ,        ILoginApi  ,        IPortableAccountApi  ,        ISocialAccountApi  ,        IAdminToolsApi  ,        IStartupApi  ,        ColosseumApi  ,        IAllianceApi  ,        IAnnouncementApi  ,        IApiVip  ,        IBlacklistApi  ,        IBookmarkApi  ,        IChatApi  ,        ICityApi  ,        ICollaborationApi  ,        ITorvatraPaymentApi  ,        IFieldApi  ,        IHeroApi  ,        IInvitationApi  ,        IItemApi  ,        IJobApi  ,        ILoginBonusApi  ,        IMasterApi  ,        IOptionApi  ,        IPaymentApi  ,        IPointShopApi  ,        IProfileApi  ,        IQuestApi  ,        IRankingApi  ,        IRankingEventApi  ,        IReportApi  ,        IResearchApi  ,        ISerialCodeApi  ,        IShopApi  ,        ISoldierApi  ,        IUpdateApi  ,        IWarEventApi  ,        IWorldApi  ,     IDisposable {
 /// <summary>

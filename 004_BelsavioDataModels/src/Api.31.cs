@@ -1,7 +1,4 @@
 using System;
-using Lorsarel.SimpleModel;
-using Lorsarel.OxSerialize;
-using Lorsarel.Http;
 using Belsavio;
 using System.Threading;
 using System.Threading.Tasks;

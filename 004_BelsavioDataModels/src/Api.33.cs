@@ -5,41 +5,6 @@ using WelneLio;
 
 namespace Belsavio.DataModels
 {
-	using Belsavio.DataModels.AccountDataModels;
-	using Belsavio.DataModels.AdminDataModels;
-	using Belsavio.DataModels.AllianceDataModels;
-	using Belsavio.DataModels.AnnouncementDataModels;
-	using Belsavio.DataModels.ApiVipDataModels;
-	using Belsavio.DataModels.BlacklistDataModels;
-	using Belsavio.DataModels.BookmarkDataModels;
-	using Belsavio.DataModels.ChatDataModels;
-	using Belsavio.DataModels.ColosseumDataModels;
-	using Belsavio.DataModels.CollaborationDataModels;
-	using Belsavio.DataModels.TorvatraDataModels;
-	using Belsavio.DataModels.FieldDataModels;
-	using Belsavio.DataModels.HeroDataModels;
-	using Belsavio.DataModels.InvitationDataModels;
-	using Belsavio.DataModels.ItemDataModels;
-	using Belsavio.DataModels.JobDataModels;
-	using Belsavio.DataModels.LoginBonusDataModels;
-	using Belsavio.DataModels.LoginDataModels;
-	using Belsavio.DataModels.MasterDataModels;
-	using Belsavio.DataModels.OptionDataModels;
-	using Belsavio.DataModels.PaymentDataModels;
-	using Belsavio.DataModels.PointShopDataModels;
-	using Belsavio.DataModels.ProfileDataModels;
-	using Belsavio.DataModels.QuestDataModels;
-	using Belsavio.DataModels.RankingDataModels;
-	using Belsavio.DataModels.RankingEventDataModels;
-	using Belsavio.DataModels.ReportDataModels;
-	using Belsavio.DataModels.ResearchDataModels;
-	using Belsavio.DataModels.SerialCodeDataModels;
-	using Belsavio.DataModels.ShopDataModels;
-	using Belsavio.DataModels.SoldierDataModels;
-	using Belsavio.DataModels.StartupDataModels;
-	using Belsavio.DataModels.UpdateDataModels;
-	using Belsavio.DataModels.WarEventDataModels;
-	using Belsavio.DataModels.WorldDataModels;
 	using System.Runtime.CompilerServices;
 
 	public partial class Api : IApi, ILoginApi, IPortableAccountApi, ISocialAccountApi, IAdminToolsApi, IStartupApi, ColosseumApi, IAllianceApi, IAnnouncementApi, IApiVip, IBlacklistApi, IBookmarkApi, IChatApi, ICityApi, ICollaborationApi, ITorvatraPaymentApi, IFieldApi, IHeroApi, IInvitationApi, IItemApi, IJobApi, ILoginBonusApi, IMasterApi, IOptionApi, IPaymentApi, IPointShopApi, IProfileApi, IQuestApi, IRankingApi, IRankingEventApi, IReportApi, IResearchApi, ISerialCodeApi, IShopApi, ISoldierApi, IUpdateApi, IWarEventApi, IWorldApi, IDisposable

@@ -3,17 +3,6 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using Belsavio.DataModels;
-using Belsavio.Enums;
-using Belsavio.Events;
-using Belsavio.LookupTables;
-using Belsavio.MasterData;
-using Belsavio.MasterData.AttackData;
-using Belsavio.MasterData.AttackData.Definitions;
-using Belsavio.MasterData.AttackData.Hash;
-using Belsavio.MasterData.AttackData.Stats;
-using Belsavio.Messages;
-using Belsavio.MetaData;
-using Belsavio.MetaData.Roots;
 
 namespace Belsavio.DataModels {
 	public partial class Api : IApi, ILoginApi, IPortableAccountApi, ISocialAccountApi, IAdminToolsApi, IStartupApi, ColosseumApi, IAllianceApi, IAnnouncementApi, IApiVip, IBlacklistApi, IBookmarkApi, IChatApi, ICityApi, ICollaborationApi, ITorvatraPaymentApi, IFieldApi, IHeroApi, IInvitationApi, IItemApi, IJobApi, ILoginBonusApi, IMasterApi, IOptionApi, IPaymentApi, IPointShopApi, IProfileApi, IQuestApi, IRankingApi, IRankingEventApi, IReportApi, IResearchApi, ISerialCodeApi, IShopApi, ISoldierApi, IUpdateApi, IWarEventApi, IWorldApi, System.IDisposable {

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using System.Threading;
-using ObsCond.Api;
 using Belsavio.DataModels;
 namespace Belsavio.DataModels {
     public partial class Api : global::System.IDisposable, global::ObsCond.Api.IApi, global::ObsCond.Api.ILoginApi, global::ObsCond.Api.IPortableAccountApi, global::ObsCond.Api.ISocialAccountApi, global::ObsCond.Api.IAdminToolsApi, global::ObsCond.Api.IStartupApi, global::ObsCond.Api.ColosseumApi, global::ObsCond.Api.IAllianceApi, global::ObsCond.Api.IAnnouncementApi, global::ObsCond.Api.IApiVip, global::ObsCond.Api.IBlacklistApi, global::ObsCond.Api.IBookmarkApi, global::ObsCond.Api.IChatApi, global::ObsCond.Api.ICityApi, global::ObsCond.Api.ICollaborationApi, global::ObsCond.Api.ITorvatraPaymentApi, global::ObsCond.Api.IFieldApi, global::ObsCond.Api.IHeroApi, global::ObsCond.Api.IInvitationApi, global::ObsCond.Api.IItemApi, global::ObsCond.Api.IJobApi, global::ObsCond.Api.ILoginBonusApi, global::ObsCond.Api.IMasterApi, global::ObsCond.Api.IOptionApi, global::ObsCond.Api.IPaymentApi, global::ObsCond.Api.IPointShopApi, global::ObsCond.Api.IProfileApi, global::ObsCond.Api.IQuestApi, global::ObsCond.Api.IRankingApi, global::ObsCond.Api.IRankingEventApi, global::ObsCond.Api.IReportApi, global::ObsCond.Api.IResearchApi, global::ObsCond.Api.ISerialCodeApi, global::ObsCond.Api.IShopApi, global::ObsCond.Api.ISoldierApi, global::ObsCond.Api.IUpdateApi, global::ObsCond.Api.IWarEventApi, global::ObsCond.Api.IWorldApi {

@@ -3,8 +3,6 @@ using System.Threading.Tasks;
 
 using System.Threading;
 using System.Collections.Concurrent;
-using Generated.Api;
-using Google.Protobuf;
 using UniRx;
 
 namespace Belsavio.DataModels

@@ -3,7 +3,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Belsavio;
 using Belsavio.DataModels;
-using Belsavio.Platform;
 
 using DateTimeOffset = System.DateTime;
 namespace Belsavio.DataModels

@@ -1,4 +1,3 @@
-using Belsavio.Client.DataModels;
 using System;
 using System.Reactive.Subjects;
 using System.Threading;

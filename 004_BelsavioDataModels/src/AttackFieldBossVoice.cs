@@ -3,7 +3,6 @@ using System.Linq;
 using GeneratedCommon;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Validation;
 using GeneratedCommon.Reflection;
 
 namespace Belsavio.DataModels

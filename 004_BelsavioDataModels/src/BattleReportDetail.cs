@@ -1,7 +1,6 @@
 using GeneratedCommon;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Validation;
 using GeneratedCommon.Reflection;
 
 namespace Belsavio.DataModels

@@ -2,7 +2,6 @@ using System;
 using GeneratedCommon;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Validation;
 using GeneratedCommon.Reflection;
 using WelneLio.Inventories;
 

@@ -5,7 +5,6 @@ using UniRx;
 using Belsavio;
 using GeneratedCommon;
 using WelneLio.Commands.Exceptions;
-using GeneratedCommon.EntityGeneral;
 using MinimumBridge.System;
 using System.Threading.Tasks.Triggers;
 using Bridge;

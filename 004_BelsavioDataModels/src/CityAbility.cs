@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reactive.Subjects;
 using WelneLio;
 using WelneLio.Inventories;
-using Belsavio.Repositories;
 
 namespace Belsavio.DataModels
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Oc;
 using Oc.Collections;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Require;
-using GeneratedCommon.Extension;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
 using GeneratedCommon.Dependency;

@@ -4,8 +4,6 @@ using System.Linq;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
-using Belsavio.DataRepositories;
-using WelneLio.Shop;
 using WelneLio;
 
 namespace Belsavio.DataModels

@@ -1,5 +1,4 @@
 using System;
-using GeneratedCommon.DataModels;
 namespace Belsavio.DataModels {
 
 

@@ -1,7 +1,6 @@
 using System;
 using UniRx;
 using System.Threading;
-using GeneratedCommon.DataModels;
 using Belsavio.DataModels;
 using WelneLio.Inventories;
 namespace Belsavio.DataModels {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GeneratedCommon;
-using GeneratedCommon.Diagnostics;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;

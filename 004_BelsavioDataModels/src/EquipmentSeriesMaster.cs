@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.BinaryFormatter;
 using GeneratedCommon.Reflection;
 using WelneLio.Inventories;
 

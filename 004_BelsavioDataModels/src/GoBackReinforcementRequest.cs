@@ -1,10 +1,7 @@
 using System;
 using M097;
 using GeneratedCommon;
-using GeneratedCommon.Collections;
-using GeneratedCommon.Master;
 using GeneratedCommon.Reflection;
-using GeneratedCommon.Interface;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Repository;
 

@@ -3,10 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using M097;
 using GeneratedCommon;
-using GeneratedCommon.Collections;
-using GeneratedCommon.Master;
 using GeneratedCommon.Reflection;
-using GeneratedCommon.Interface;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Repository;
 

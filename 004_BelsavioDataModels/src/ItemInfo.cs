@@ -1,5 +1,4 @@
 using GeneratedCommon;
-using GeneratedCommon.BinaryFormatter;
 using GeneratedCommon.Reflection;
 
 namespace Belsavio.DataModels

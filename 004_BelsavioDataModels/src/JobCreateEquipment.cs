@@ -2,7 +2,6 @@ using System;
 using WelneLio.Inventories;
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
-using GeneratedCommon.Validation;
 
 namespace Belsavio.DataModels
 {

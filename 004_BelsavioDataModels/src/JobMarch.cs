@@ -6,7 +6,6 @@ using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using WelneLio.Inventories;
 using Belsavio.DataModels;
-using GeneratedCommon.Masters;
 
 namespace Belsavio.DataModels
 {

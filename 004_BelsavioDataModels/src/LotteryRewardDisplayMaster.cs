@@ -2,12 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using GeneratedCommon;
-using GeneratedCommon.Data.Entities;
-using GeneratedCommon.Data.Trees;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Extensions;
 using GeneratedCommon.Reflection;
-using GeneratedCommon.Xsd;
 using WelneLio.Inventories;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GeneratedCommon;
-using GeneratedCommon.Masters;
 using GeneratedCommon.Reflection;
 
 namespace Belsavio.DataModels

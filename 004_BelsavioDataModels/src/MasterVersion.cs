@@ -1,10 +1,6 @@
 using GeneratedCommon;
-using GeneratedCommon.Data.Entities;
-using GeneratedCommon.Data.Trees;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Extensions;
 using GeneratedCommon.Reflection;
-using GeneratedCommon.Xsd;
 using WelneLio.Inventories;
 
 

@@ -1,6 +1,5 @@
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.BinaryFormatter;
 using GeneratedCommon.Reflection;
 using WelneLio.Inventories;
 

@@ -5,7 +5,6 @@ using WelneLio.Inventories;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
-using GeneratedCommon.Validation;
 
 namespace Belsavio.DataModels
 {

@@ -1,5 +1,4 @@
 using GeneratedCommon;
-using GeneratedCommon.CI;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections; using System.Collections.Generic;
 using GeneratedCommon;
-using GeneratedCommon.CI;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;

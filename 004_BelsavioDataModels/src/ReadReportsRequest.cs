@@ -1,5 +1,4 @@
 using GeneratedCommon;
-using GeneratedCommon.CI;
 using GeneratedCommon.Reflection;
 using System;
 using System.Collections; using System.Collections.Generic;

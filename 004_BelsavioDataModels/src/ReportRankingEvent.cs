@@ -1,7 +1,6 @@
 using System;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Drawing;
 using GeneratedCommon.Reflection;
 
 namespace Belsavio.DataModels {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using GeneratedCommon;
-using GeneratedCommon.Utility;
 
 namespace Belsavio.DataModels {
 	public class RequirementConsumable :Requirement {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using GeneratedCommon;
-using GeneratedCommon.DataModel.Metadata;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;

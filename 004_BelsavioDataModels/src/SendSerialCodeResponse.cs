@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GeneratedCommon;
-using GeneratedCommon.DataModel.Metadata;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
 

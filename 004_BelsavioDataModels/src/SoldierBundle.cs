@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using GraphToolLib.Dijkstra;
-using WelneLio.CSharp.Extensions;
 using System.Collections.Generic;
 
 namespace Belsavio.DataModels {

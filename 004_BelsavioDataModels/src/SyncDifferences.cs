@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using GeneratedCommon;
 using GeneratedCommon.Repository;
-using GeneratedCommon.Database;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Dependency;
 

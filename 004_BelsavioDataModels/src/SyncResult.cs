@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Linq;
 using GeneratedCommon.Reflection;
-using GeneratedCommon.Diagnostics;
 using GeneratedCommon.Dependency;
 using GeneratedCommon;
 using Belsavio.DataModels;

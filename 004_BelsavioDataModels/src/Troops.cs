@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using WelneLio.Exceptions;
 using GeneratedCommon.Repository;
 using GeneratedCommon.Dependency;
 

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Collections.Generic;
 using GeneratedCommon;
-using GeneratedCommon.ForIterator;
 using GeneratedCommon.Repository;
 using WelneLio.Inventories;
 using WelneLio.Exceptions;

@@ -4,7 +4,6 @@ using System.Linq;
 
 using WelneLio;
 using WelneLio.Inventories;
-using GeneratedCommon.Extensions;
 using System.Reactive.Linq;
 
 namespace Belsavio.DataModels

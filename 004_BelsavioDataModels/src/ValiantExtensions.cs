@@ -3,7 +3,6 @@ using System.Linq;
 
 using WelneLio;
 using WelneLio.Inventories;
-using GeneratedCommon.Extensions;
 using WelneLio.Inventories.Extensions;
 using System.Reactive.Linq;
 

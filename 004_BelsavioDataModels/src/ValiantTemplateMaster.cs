@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using System.Linq;
-using Belsavio.DataModels.Internal;
 using GeneratedCommon.Reflection;
 using WelneLio.Inventories;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Reactive.Linq;
-using GeneratedCommon.Extensions;
 using WelneLio.Inventories;
 
 namespace Belsavio.DataModels

@@ -6,7 +6,6 @@ using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Serialization.MessagePack;
 
 namespace Belsavio.DataModels
 {

@@ -3,7 +3,6 @@ using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Serialization.MessagePack;
 
 namespace Belsavio.DataModels
 {

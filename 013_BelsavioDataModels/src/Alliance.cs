@@ -1,13 +1,11 @@
 using System.Collections;
 using System.Collections.Generic;
 using GeneratedCommon;
-using GeneratedCommon.Calculation;
 using GeneratedCommon.Data;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Utility;
 #pragma warning disable CS1591
 namespace Belsavio.DataModels
 {

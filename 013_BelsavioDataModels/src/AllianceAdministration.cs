@@ -6,7 +6,6 @@ using GeneratedCommon;
 using GeneratedCommon.Serialization;
 
 using Belsavio.DataModels;
-using Belsavio.Definitions;
 using Belsavio.Models;
 
 

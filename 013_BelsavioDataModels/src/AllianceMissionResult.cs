@@ -2,11 +2,7 @@ using WelneLio.Inventories;
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Persistence;
-using GeneratedCommon.Networking;
-using GeneratedCommon.Presentation.AssetImaging;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Time;
 
 namespace Belsavio.DataModels
 {

@@ -1,8 +1,6 @@
 using WelneLio.Inventories;
 using Outline = Belsavio.DataModels.Skin.Outline;
-using Belsavio.DataModels.Skin.Outline;
 using GeneratedCommon.Dependency;
-using WelneLio.Coordinates;
 
 namespace Belsavio.DataModels
 {

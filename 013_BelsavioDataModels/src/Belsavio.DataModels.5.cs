@@ -7,8 +7,6 @@ using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Repository;
-using GeneratedCommon.Excel;
-using GeneratedCommon.Compilation;
 using Belsavio.DataModels;
 namespace Belsavio.DataModels
 {

@@ -6,10 +6,7 @@ using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using WelneLio;
-using WelneLio.Authorization;
 using WelneLio.Inventories;
-using WelneLio.Missions;
-using WelneLio.Numbers;
 
 namespace Belsavio.DataModels {
 public class EnhancerGradeMaster : IGradeHolder, IRecordAccessor, IRecordNumberAccessor, IDependent<SyncRepository>, IDependent<MasterRepository> {

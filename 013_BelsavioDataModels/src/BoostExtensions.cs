@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Linq;
 using WelneLio.Inventories;
-using OcRx;
 
 namespace Belsavio.DataModels
 {

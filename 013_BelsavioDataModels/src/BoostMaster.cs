@@ -10,8 +10,6 @@ using GeneratedCommon.Serialization;
 using WelneLio.Inventories;
 
 using Belsavio.DataModels;
-using Belsavio.Collection;
-using Belsavio.Definitions;
 using Belsavio.Models;
 
 

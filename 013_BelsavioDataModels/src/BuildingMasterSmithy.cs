@@ -1,6 +1,4 @@
 using GeneratedCommon.Dependency;
-using Belsavio.Messaging.Masters;
-using Belsavio.Messaging.Masters.Repositories;
 using WelneLio.Inventories;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Serialization;
-using Belsavio.Messaging.Masters;
-using Belsavio.Messaging.Masters.Repositories;
 using WelneLio.Inventories;
 using System;
 using System.Linq;

@@ -1,5 +1,4 @@
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Network;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using System.Runtime.CompilerServices;

@@ -7,12 +7,10 @@ using System;
 using System.Linq;
 using WelneLio.Collections;
 using WelneLio.Inventories;
-using WelneLio.Utility;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Reflection;
-using WelneLio.DataModels;
 
 namespace Belsavio.DataModels
 {

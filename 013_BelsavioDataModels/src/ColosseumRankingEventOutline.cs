@@ -6,12 +6,10 @@
 using System;
 using WelneLio.Collections;
 using WelneLio.Inventories;
-using WelneLio.Utility;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Reflection;
-using WelneLio.DataModels;
 using Belsavio;
 
 namespace Belsavio.DataModels

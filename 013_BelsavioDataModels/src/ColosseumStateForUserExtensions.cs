@@ -5,7 +5,6 @@
 
 using WelneLio.Collections;
 using WelneLio.Inventories;
-using WelneLio.Utility;
 
 namespace Belsavio.DataModels
 {

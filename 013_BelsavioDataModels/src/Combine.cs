@@ -1,7 +1,5 @@
-using GeneratedCommon.IO;
 using GeneratedCommon.Repository;
 using GeneratedCommon;
-using GeneratedCommon.Atom.Repository;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;

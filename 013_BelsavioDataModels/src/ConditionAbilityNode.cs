@@ -5,12 +5,10 @@
 
 using WelneLio.Collections;
 using WelneLio.Inventories;
-using WelneLio.Utility;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Reflection;
-using WelneLio.DataModels;
 
 namespace Belsavio.DataModels
 {

@@ -1,7 +1,5 @@
 using System.Linq;
-using GeneratedCommon.Gen;
 using GeneratedCommon.Reflection;
-using GeneratedCommon.Reflection.PropertyAttribute;
 using WelneLio;
 using WelneLio.Inventories;
 

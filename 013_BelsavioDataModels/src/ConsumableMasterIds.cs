@@ -1,4 +1,3 @@
-using GeneratedCommon.Gen;
 
 namespace Belsavio.DataModels
 {

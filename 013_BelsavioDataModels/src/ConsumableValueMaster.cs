@@ -1,6 +1,5 @@
 using GeneratedCommon;
 using GeneratedCommon.Repository;
-using GeneratedCommon.Bridge.System;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using System;

@@ -1,11 +1,9 @@
 using GeneratedCommon;
-using GeneratedCommon.Calculation;
 using GeneratedCommon.Data;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Utility;
 #pragma warning disable CS1591
 namespace Belsavio.DataModels
 {

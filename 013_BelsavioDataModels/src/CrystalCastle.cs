@@ -6,7 +6,6 @@ using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using Belsavio.InventorySerializers;
 
 namespace Belsavio.DataModels
 {

@@ -1,6 +1,5 @@
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Network;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using System.Runtime.CompilerServices;

@@ -1,10 +1,8 @@
 using System;
 using WelneLio.Inventories;
-using OcRx.Object;
 using GeneratedCommon;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Serialization.Json;
-using GeneratedCommon.Serialization.Hash;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 

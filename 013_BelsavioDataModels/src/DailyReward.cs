@@ -1,5 +1,4 @@
 using GeneratedCommon.Dependency;
-using Belsavio.DataModels.XmlConverters;
 
 namespace Belsavio.DataModels
 {

@@ -1,5 +1,4 @@
 using System.Linq;
-using Belsavio.DataMasters;
 using WelneLio.Inventories;
 
 namespace Belsavio.DataModels

@@ -4,7 +4,6 @@ using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
 using GeneratedCommon.Serialization;
-using Belsavio.DataMasters;
 
 namespace Belsavio.DataModels
 {

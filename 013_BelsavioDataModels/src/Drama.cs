@@ -2,7 +2,6 @@ using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Serialization.Json;
-using GeneratedCommon.Serialization.Hash;
 using GeneratedCommon.Dependency;
 
 namespace Belsavio.DataModels

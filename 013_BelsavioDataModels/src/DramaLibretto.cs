@@ -1,13 +1,11 @@
 using System.Linq;
 
 using WelneLio;
-using WelneLio.Extensions;
 using WelneLio.Inventories;
 
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Extensions;
 using GeneratedCommon.Serialization;
 
 namespace Belsavio.DataModels

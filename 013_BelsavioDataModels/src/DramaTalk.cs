@@ -2,8 +2,6 @@ using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using Belsavio.DataModels;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Master;
-using GeneratedCommon.MasterAccessor;
 using UniLinq = GeneratedCommon.UniLinq;
 namespace Belsavio.DataModels {
     /// <summary>

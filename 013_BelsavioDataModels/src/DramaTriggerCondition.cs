@@ -3,8 +3,6 @@ using GeneratedCommon.Serialization;
 using Belsavio.DataModels;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Master;
-using GeneratedCommon.MasterAccessor;
 using UniLinq = GeneratedCommon.UniLinq;
 using System.Runtime.CompilerServices;
 namespace Belsavio.DataModels {

@@ -5,11 +5,6 @@ using GeneratedCommon.Serialization;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
-using WelneLio.RawDataExpressions;
-using WelneLio.RawDataExpressions.Scripts;
-using WelneLio.RawDataExpressions.Scripts.Contexts;
-using OcRx;
-using OcRx.Reactive;
 
 namespace Belsavio.DataModels
 {

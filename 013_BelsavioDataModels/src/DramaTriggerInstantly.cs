@@ -4,11 +4,6 @@ using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using WelneLio;
 using WelneLio.ComponentModel;
-using WelneLio.RawDataExpressions;
-using WelneLio.RawDataExpressions.Scripts;
-using WelneLio.RawDataExpressions.Scripts.Contexts;
-using OcRx;
-using OcRx.Reactive;
 
 namespace Belsavio.DataModels
 {

@@ -4,8 +4,6 @@ using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using WelneLio;
 using WelneLio.ComponentModel;
-using OcRx;
-using OcRx.Reactive;
 
 namespace Belsavio.DataModels
 {

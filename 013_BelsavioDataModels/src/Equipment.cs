@@ -5,7 +5,6 @@ using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using WelneLio.Compatibility;
 using WelneLio.Inventories;
 using EnhancerHolder = WelneLio.Inventories.InventoryItemHolder<Belsavio.DataModels.Enhancer>;
 // ReSharper disable ExceptionNotThrown

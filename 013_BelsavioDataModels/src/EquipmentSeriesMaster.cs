@@ -1,5 +1,4 @@
 using GeneratedCommon;
-using GeneratedCommon.Constraints;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using WelneLio.Inventories;

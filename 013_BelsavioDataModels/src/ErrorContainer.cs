@@ -1,7 +1,6 @@
 using System;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using WelneLio.Network;
 
 namespace Belsavio.DataModels
 {

@@ -1,4 +1,3 @@
-using Cysharp.Text;
 using WelneLio;
 using WelneLio.Inventories;
 using GeneratedCommon.Reflection;

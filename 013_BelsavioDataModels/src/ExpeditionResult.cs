@@ -2,7 +2,6 @@ using System;
 using WelneLio.Inventories;
 using System.Collections.Generic;
 using System.Linq;
-using Belsavio.InventorySerializers;
 using WelneLio;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;

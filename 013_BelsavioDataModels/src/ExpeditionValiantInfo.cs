@@ -1,4 +1,3 @@
-using Cysharp.Text;
 using WelneLio;
 using GeneratedCommon.Reflection;
 using WelneLio.Inventories;

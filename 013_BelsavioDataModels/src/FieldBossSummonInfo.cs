@@ -1,4 +1,3 @@
-using Cysharp.Text;
 using WelneLio;
 using System;
 using GeneratedCommon.Reflection;

@@ -1,10 +1,8 @@
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.DependentServices;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
 using Serialization = GeneratedCommon.Serialization;
-using Belsavio.Network;
 using System;
 
 namespace Belsavio.DataModels

@@ -2,7 +2,6 @@ using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Dependency;
-using global::Belsavio.Masters;
 
 namespace Belsavio.DataModels
 {

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Threading;
 using GeneratedCommon;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.PackedIntegerization;
 
 namespace Belsavio.DataModels
 {

@@ -1,4 +1,3 @@
-using GeneratedCommon.Constraints;
 
 namespace Belsavio.DataModels {
     /// <summary>

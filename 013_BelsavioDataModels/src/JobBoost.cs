@@ -4,12 +4,9 @@ using System.Runtime.CompilerServices;
 
 using WelneLio.Inventories;
 using Outline = Belsavio.DataModels.Skin.Outline;
-using Belsavio.DataModels.Skin.Outline;
-using WelneLio.Coordinates;
 using GeneratedCommon.Dependency;
 
 using GeneratedCommon.Reflection;
-using GeneratedCommon.Language;
 using GeneratedCommon;
 
 namespace Belsavio.DataModels

@@ -3,7 +3,6 @@ using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using WelneLio.Inventories;
-using OcRx;
 
 namespace Belsavio.DataModels
 {

@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using JetBrains.Annotations;
 
 using Outline = Belsavio.DataModels.Skin.Outline;
-using Belsavio.DataModels.Skin.Outline;
 using GeneratedCommon.Dependency;
 using WelneLio.Inventories;
-using WelneLio.Coordinates;
 
 namespace Belsavio.DataModels
 {

@@ -4,7 +4,6 @@ using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using WelneLio.Geometry;
 using WelneLio.Inventories;
 
 namespace Belsavio.DataModels

@@ -1,14 +1,5 @@
 using System;
-using Belsavio.Repositories;
-using OcRx;
-using OcRx.SimpleComponent;
-using WelneLio.Search;
-using OcRx.Context;
-using OcRx.Expandable;
-using OcRx.Relational;
 using WelneLio.Inventories;
-using OcRx.Theater;
-using WelneLio.Expressions;
 using System.ComponentModel;
 using static System.Nullable;
 using GeneratedCommon;

@@ -1,12 +1,6 @@
 using System;
-using Belsavio.Repositories;
-using OcRx;
-using OcRx.SimpleComponent;
-using WelneLio.Search;
 using GeneratedCommon.Dependency;
-using OcRx.Expandable;
 using WelneLio.Inventories;
-using WelneLio.Expressions;
 using static System.Nullable;
 using GeneratedCommon;
 using GeneratedCommon.Reflection;

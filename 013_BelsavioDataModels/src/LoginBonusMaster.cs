@@ -1,7 +1,6 @@
 using System;
 
 using WelneLio.Inventories;
-using Belsavio.DataModels.XmlConverters;
 
 namespace Belsavio.DataModels
 {

@@ -1,5 +1,4 @@
 using GeneratedCommon.Dependency;
-using Belsavio.DataModels.XmlConverters;
 using WelneLio.Inventories;
 
 namespace Belsavio.DataModels

@@ -1,15 +1,6 @@
 using System;
-using Belsavio.Repositories;
-using OcRx;
-using OcRx.SimpleComponent;
-using WelneLio.Search;
 using GeneratedCommon.Dependency;
-using OcRx.Context;
-using OcRx.Expandable;
-using OcRx.Relational;
 using WelneLio.Inventories;
-using OcRx.Theater;
-using WelneLio.Expressions;
 using static System.Nullable;
 using GeneratedCommon;
 using GeneratedCommon.Reflection;

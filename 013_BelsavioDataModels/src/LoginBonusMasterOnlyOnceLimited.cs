@@ -7,7 +7,6 @@ using GeneratedCommon.Serialization;
 using GeneratedCommon.Dependency;
 
 using Belsavio.DataModels;
-using Belsavio.Definitions;
 using Belsavio.Models;
 
 namespace Belsavio.DataModels

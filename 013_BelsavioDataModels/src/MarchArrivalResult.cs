@@ -1,8 +1,6 @@
 using System;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using Belsavio.DataModels.BinaryConverters;
-using Belsavio.DataModels.XmlConverters;
 
 namespace Belsavio.DataModels
 {

@@ -1,4 +1,3 @@
-using Belsavio.DataModels.XmlConverters;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 

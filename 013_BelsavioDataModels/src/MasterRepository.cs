@@ -1,19 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using OcRx;
-using Belsavio.Basis;
 using WelneLio;
-using WelneLio.Basis;
-using WelneLio.Basis.Inventories;
-using WelneLio.Enums;
-using Belsavio.DataModels.Operational;
-using Belsavio.Setups.UI;
-using WelneLio.Interfaces;
-using Generated.Commons;
-using Belsavio.DataModels.Commons;
 using WelneLio.Inventories;
-using WelneLio.Enums.Domain;
 // ReSharper disable ConvertToLambdaExpression
 
 namespace Belsavio.DataModels

@@ -11,9 +11,6 @@ using GeneratedCommon.Repository;
 using GeneratedCommon.Serialization;
 using System.Diagnostics.Contracts;
 
-using OcRx;
-using OcRx.Linq;
-using OcRx.Linq.Querying;
 
 /// <summary>
 /// Response listing equipment recipe masters. Like the other master responses, it forwards the

@@ -1,5 +1,4 @@
 using System;
-using GeneratedCommon.IO;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Reflection;
 

@@ -1,7 +1,6 @@
 using System.Reactive;
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
-using WelneLio.Extensions;
 using WelneLio.Inventories;
 using Serialization = GeneratedCommon.Serialization;
 

@@ -1,4 +1,3 @@
-using GeneratedCommon.IO;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;

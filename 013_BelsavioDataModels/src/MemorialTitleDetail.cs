@@ -2,7 +2,6 @@ using GeneratedCommon.Reflection;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Validation;
 
 namespace Belsavio.DataModels
 {

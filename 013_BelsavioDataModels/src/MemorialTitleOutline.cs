@@ -1,4 +1,3 @@
-using GeneratedCommon.IO;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Reflection;
 using WelneLio.Inventories;

@@ -4,7 +4,6 @@ using System;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Validation;
 
 namespace Belsavio.DataModels
 {

@@ -2,10 +2,7 @@ using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using WelneLio.Inventories;
-using OcRx;
-using OcRx.Subjects;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Discovery;
 
 namespace Belsavio.DataModels
 {

@@ -2,10 +2,7 @@ using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Repository;
-using OcRx;
-using OcRx.Subjects;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Discovery;
 
 namespace Belsavio.DataModels
 {

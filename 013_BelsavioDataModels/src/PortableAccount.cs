@@ -1,9 +1,6 @@
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
-using OcRx;
-using OcRx.Subjects;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Discovery;
 
 namespace Belsavio.DataModels
 {

@@ -1,10 +1,7 @@
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Dependency;
-using OcRx;
-using OcRx.Subjects;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Discovery;
 
 namespace Belsavio.DataModels
 {

@@ -3,7 +3,6 @@ using WelneLio.Inventories;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using GeneratedCommon;
-using GeneratedCommon.Collection.Generic;
 using GeneratedCommon.Dependency;
 
 namespace Belsavio.DataModels

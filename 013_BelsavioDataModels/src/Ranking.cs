@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using GeneratedCommon;
-using GeneratedCommon.Collection.Generic;
 using GeneratedCommon.Dependency;
 
 namespace Belsavio.DataModels

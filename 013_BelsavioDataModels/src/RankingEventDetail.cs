@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using WelneLio.Extensions;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Serialization;

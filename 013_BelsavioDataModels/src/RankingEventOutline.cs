@@ -3,12 +3,9 @@ using System.Linq;
 using System.Collections.Generic;
 
 using WelneLio;
-using WelneLio.Extensions;
 using WelneLio.Inventories;
-using WelneLio.TimeUtil;
 
 using GeneratedCommon;
-using GeneratedCommon.Extensions;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Reflection;

@@ -1,7 +1,6 @@
 namespace Belsavio.DataModels
 {
 	using System.Collections.Generic;
-	using BrateVo.Bcl;
 	using GeneratedCommon;
 	using GeneratedCommon.Dependency;
 	using GeneratedCommon.Reflection;

@@ -2,7 +2,6 @@ using System;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using GeneratedCommon;
-using GeneratedCommon.Collection.Generic;
 using GeneratedCommon.Dependency;
 
 namespace Belsavio.DataModels

@@ -2,7 +2,6 @@ namespace Belsavio.DataModels
 {
 	using global::GeneratedCommon.Dependency;
 	using global::GeneratedCommon.Repository;
-	using global::GeneratedCommon.Repository.Supports;
 	using global::GeneratedCommon.Reflection;
 	using global::GeneratedCommon.Serialization;
 	using global::System;

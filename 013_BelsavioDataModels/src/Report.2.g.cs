@@ -6,13 +6,9 @@ using System.Linq;
 
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Mathematics;
-using GeneratedCommon.Pools;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using GraphTool;
-using GraphTool.Line;
-using OcUnit;
 #endif
 namespace Belsavio.DataModels {
   /// <summary>

@@ -2,7 +2,6 @@ using System;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
-using GraphTool.Files;
 using GeneratedCommon.Serialization;
 using FileId = System.UInt64;
 namespace Belsavio.DataModels

@@ -2,7 +2,6 @@ using System;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using WelneLio.DataModels;
 using WelneLio.Inventories;
 using GeneratedCommon;
 

@@ -2,12 +2,9 @@ using System;
 using Belsavio;
 using GeneratedCommon;
 using GeneratedCommon.Repository;
-using GeneratedCommon.Record;
-using GeneratedCommon.DataRow;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Reflection;
-using GeneratedCommon.Ddl;
 using System.Collections.Generic;
 
 namespace Belsavio.DataModels

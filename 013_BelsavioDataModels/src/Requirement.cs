@@ -1,6 +1,5 @@
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using WelneLio.DataModels;
 using WelneLio.Inventories;
 using System;
 using System.Collections.Generic;

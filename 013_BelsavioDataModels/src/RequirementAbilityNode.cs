@@ -1,4 +1,3 @@
-using WelneLio.DataModels;
 
 namespace Belsavio.DataModels
 {

@@ -1,4 +1,3 @@
-using WelneLio.DataModels;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,4 +1,3 @@
-using WelneLio.DataModels;
 using WelneLio.Inventories;
 using System;
 using System.Linq;

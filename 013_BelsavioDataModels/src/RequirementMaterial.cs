@@ -1,6 +1,4 @@
-using WelneLio.DataModels;
 using WelneLio.Inventories;
-using WelneLio.Manager;
 using System;
 using System.Linq;
 

@@ -1,5 +1,4 @@
 using GeneratedCommon.Reflection;
-using WelneLio.DataModels;
 using System;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;

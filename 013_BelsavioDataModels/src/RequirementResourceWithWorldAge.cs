@@ -1,5 +1,4 @@
 using GeneratedCommon;
-using WelneLio.DataModels;
 
 namespace Belsavio.DataModels
 {

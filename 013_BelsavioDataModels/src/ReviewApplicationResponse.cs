@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Records;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
 using Serialization = GeneratedCommon.Serialization;

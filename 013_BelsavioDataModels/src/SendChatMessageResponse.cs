@@ -5,7 +5,6 @@ using GeneratedCommon.Dependency;
 using GeneratedCommon.Repository;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using Belsavio.Logging;
 using Guid = System.Guid;
 
 namespace Belsavio.DataModels

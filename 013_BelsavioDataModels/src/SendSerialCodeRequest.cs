@@ -1,7 +1,6 @@
 using System;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using Belsavio.Logging;
 using Guid = System.Guid;
 
 namespace Belsavio.DataModels

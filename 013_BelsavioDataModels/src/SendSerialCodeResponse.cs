@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
 using GeneratedCommon.Serialization;
-using Belsavio.Logging;
 using Guid = System.Guid;
 
 namespace Belsavio.DataModels

@@ -5,7 +5,6 @@ using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using WelneLio.Inventories;
-using Belsavio.Inventories;
 
 namespace Belsavio.DataModels
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Ext;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using WelneLio.Inventories;

@@ -1,11 +1,9 @@
 using System.Linq;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.Ext;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using WelneLio.Inventories;
-using Belsavio.Inventories;
 
 namespace Belsavio.DataModels
 {

@@ -2,7 +2,6 @@ using System;
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using WelneLio;
-using WelneLio.Extensions;
 using WelneLio.Inventories;
 using Serialization = GeneratedCommon.Serialization;
 

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using GeneratedCommon;
 using GeneratedCommon.Api;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.ForIterator;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Tasks;
 using WelneLio.Inventories;

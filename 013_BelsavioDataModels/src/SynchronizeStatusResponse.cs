@@ -1,6 +1,5 @@
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.MessagePack;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
 using GeneratedCommon.Serialization;

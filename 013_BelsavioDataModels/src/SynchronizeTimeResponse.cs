@@ -1,4 +1,3 @@
-using GeneratedCommon.MessagePack;
 using GeneratedCommon.Serialization;
 using System;
 using GeneratedCommon.Reflection;

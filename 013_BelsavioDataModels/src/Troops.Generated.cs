@@ -3,7 +3,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Net.Http;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.WebApi;
 
 namespace Belsavio.DataModels
 {

@@ -3,7 +3,6 @@ using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using WelneLio.Inventories;
-using WelneLio.Utilities;
 
 namespace Belsavio.DataModels
 {

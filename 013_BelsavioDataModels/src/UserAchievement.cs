@@ -1,7 +1,6 @@
 namespace Belsavio.DataModels
 {
 	using System;
-	using GeneratedCommon.Exceptional;
 	using GeneratedCommon.Serialization;
 	using GeneratedCommon.Reflection;
 	using GeneratedCommon.Dependency;

@@ -4,7 +4,6 @@ using GeneratedCommon.Reflection;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Serialization;
 using GeneratedCommon;
-using GraphTool.Description;
 
 namespace Belsavio.DataModels
 {

@@ -2,7 +2,6 @@ namespace Belsavio.DataModels
 {
 	using System;
 	using GeneratedCommon;
-	using GeneratedCommon.Exceptional;
 	using GeneratedCommon.Serialization;
 	using GeneratedCommon.Reflection;
 	using GeneratedCommon.Dependency;

@@ -3,9 +3,6 @@ using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using WelneLio.Inventories;
-using OcRx;
-using OcRx.Joins;
-using OcRx.Linq;
 using System.Linq;
 
 namespace Belsavio.DataModels

@@ -3,8 +3,6 @@ using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using WelneLio.Inventories;
-using OcRx;
-using OcRx.Linq;
 using System;
 using System.Collections.Generic;
 using System.Linq;

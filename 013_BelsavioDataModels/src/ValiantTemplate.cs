@@ -1,9 +1,7 @@
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.IO;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Serialization.Serializers;
 using WelneLio.Inventories;
 namespace Belsavio.DataModels
 {

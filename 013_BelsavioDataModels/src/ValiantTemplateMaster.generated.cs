@@ -1,10 +1,8 @@
 using System.Linq;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.IO;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Serialization.Serializers;
 using WelneLio.Inventories;
 
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Validation;
 
 namespace Belsavio.DataModels
 {

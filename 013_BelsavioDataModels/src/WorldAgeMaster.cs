@@ -3,7 +3,6 @@ using WelneLio.Inventories;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.Validation;
 
 namespace Belsavio.DataModels
 {
