@@ -1,5 +1,4 @@
 using WelneLio.Inventories;
-using Outline = Belsavio.DataModels.Skin.Outline;
 using GeneratedCommon.Dependency;
 
 namespace Belsavio.DataModels

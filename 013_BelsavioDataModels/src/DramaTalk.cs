@@ -2,7 +2,6 @@ using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using Belsavio.DataModels;
 using GeneratedCommon.Dependency;
-using UniLinq = GeneratedCommon.UniLinq;
 namespace Belsavio.DataModels {
     /// <summary>
     /// One speaker block: layout of the speaker and others, the speaker name and their lines in

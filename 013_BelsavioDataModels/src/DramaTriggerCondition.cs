@@ -3,7 +3,6 @@ using GeneratedCommon.Serialization;
 using Belsavio.DataModels;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using UniLinq = GeneratedCommon.UniLinq;
 using System.Runtime.CompilerServices;
 namespace Belsavio.DataModels {
     /// <summary>

@@ -3,7 +3,6 @@ using GeneratedCommon.Serialization;
 using Belsavio.DataModels;
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using UniLinq = GeneratedCommon.UniLinq;
 namespace Belsavio.DataModels {
     /// <summary>
     /// Condition on a building by master id with optional grade range and count.

@@ -14,9 +14,9 @@ namespace Belsavio.DataModels
 	, GeneratedCommon.Repository.ISyncDifferenceResponse
 	{
 		public Belsavio.DataModels.AllianceBoardItem[] Items { get; set; }
-		public GeneratedCommon.SyncDifference<Belsavio.DataModels.Badge> Badges { get; set; }
+		public Belsavio.DataModels.SyncDifference<Belsavio.DataModels.Badge> Badges { get; set; }
 
-		public GetAllianceBoardItemsResponse(Belsavio.DataModels.AllianceBoardItem[] items, GeneratedCommon.SyncDifference<Belsavio.DataModels.Badge> badges)
+		public GetAllianceBoardItemsResponse(Belsavio.DataModels.AllianceBoardItem[] items, Belsavio.DataModels.SyncDifference<Belsavio.DataModels.Badge> badges)
 		{
 			this.Items = items;
 			this.Badges = badges;
@@ -32,7 +32,7 @@ namespace Belsavio.DataModels
 					new GeneratedCommon.Reflection.RecordFieldInfo[]
 					{
 						new GeneratedCommon.Reflection.RecordFieldInfo(typeof(Belsavio.DataModels.AllianceBoardItem[]), "items", 0, false),
-						new GeneratedCommon.Reflection.RecordFieldInfo(typeof(GeneratedCommon.SyncDifference<Belsavio.DataModels.Badge>), "badges", 1, false),
+						new GeneratedCommon.Reflection.RecordFieldInfo(typeof(Belsavio.DataModels.SyncDifference<Belsavio.DataModels.Badge>), "badges", 1, false),
 					},
 					439821781,
 					() => default(Belsavio.DataModels.GetAllianceBoardItemsResponse),
@@ -61,7 +61,7 @@ namespace Belsavio.DataModels
 			switch (index)
 			{
 			case 0: this.Items = (Belsavio.DataModels.AllianceBoardItem[])value; break;
-			case 1: this.Badges = (GeneratedCommon.SyncDifference<Belsavio.DataModels.Badge>)value; break;
+			case 1: this.Badges = (Belsavio.DataModels.SyncDifference<Belsavio.DataModels.Badge>)value; break;
 			}
 		}
 		void GeneratedCommon.Reflection.IRecordNumberAccessor.SetNumber(int index, GeneratedCommon.Serialization.Number value)

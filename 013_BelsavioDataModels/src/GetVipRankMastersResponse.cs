@@ -5,18 +5,18 @@ using GeneratedCommon.Serialization;
 
 namespace Belsavio.DataModels
 {
-	public struct GetVipRankMastersResponse : GeneratedCommon.Reflection.IRecordAccessor, GeneratedCommon.Reflection.IRecordNumberAccessor, GeneratedCommon.IDependent<Belsavio.Masters.MasterRepository>
+	public struct GetVipRankMastersResponse : GeneratedCommon.Reflection.IRecordAccessor, GeneratedCommon.Reflection.IRecordNumberAccessor, GeneratedCommon.IDependent<Belsavio.DataModels.MasterRepository>
 	{
 		#region Properties
 
-		public Belsavio.VipRankMaster[] Masters { get; set; }
+		public Belsavio.DataModels.VipRankMaster[] Masters { get; set; }
 
 		#endregion
 
 		#region Constructors
 
 		public GetVipRankMastersResponse(
-			Belsavio.VipRankMaster[] masters)
+			Belsavio.DataModels.VipRankMaster[] masters)
 		{
 			this.Masters = masters;
 		}
@@ -29,7 +29,7 @@ namespace Belsavio.DataModels
 			// accessors; changing one without the other silently reads or writes the wrong slot.
 			TypeRepository.Register(typeof(GetVipRankMastersResponse), new ComplexTypeInfo(typeof(GetVipRankMastersResponse), new[]
 			{
-				new RecordFieldInfo(typeof(Belsavio.VipRankMaster[]), "masters", 0, false),
+				new RecordFieldInfo(typeof(Belsavio.DataModels.VipRankMaster[]), "masters", 0, false),
 			}, -956501653, () => new GetVipRankMastersResponse(), null));
 		}
 
@@ -56,7 +56,7 @@ namespace Belsavio.DataModels
 		{
 			switch(index)
 			{
-			case 0: this.Masters = (Belsavio.VipRankMaster[])value; break;
+			case 0: this.Masters = (Belsavio.DataModels.VipRankMaster[])value; break;
 			}
 		}
 
@@ -71,7 +71,7 @@ namespace Belsavio.DataModels
 
 		#region IDependent
 
-		void IDependent<Belsavio.Masters.MasterRepository>.SetRepository(Belsavio.Masters.MasterRepository repository)
+		void IDependent<Belsavio.DataModels.MasterRepository>.SetRepository(Belsavio.DataModels.MasterRepository repository)
 		{
 			// A null array is skipped, so a response with no masters still accepts a repository
 			// without throwing.

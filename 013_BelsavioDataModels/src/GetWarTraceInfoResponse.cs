@@ -9,13 +9,13 @@ namespace Belsavio.DataModels
 	/// Holds both repositories it receives, and forwards each of them to Loser when Loser is
 	/// present.
 	/// </summary>
-	public class GetWarTraceInfoResponse : IRecordAccessor, IRecordNumberAccessor, IDependent<SyncRepository>, IDependent<Belsavio.Masters.MasterRepository>
+	public class GetWarTraceInfoResponse : IRecordAccessor, IRecordNumberAccessor, IDependent<SyncRepository>, IDependent<Belsavio.DataModels.MasterRepository>
 	{
-		protected Belsavio.SyncRepository _inventories;
-		protected Belsavio.Masters.MasterRepository _masters;
+		protected Belsavio.DataModels.SyncRepository _inventories;
+		protected Belsavio.DataModels.MasterRepository _masters;
 		#region Properties
 
-		public Belsavio.UserOutline Loser { get; set; }
+		public Belsavio.DataModels.UserOutline Loser { get; set; }
 
 		public int VictorWarResultPercentage { get; set; }
 
@@ -30,7 +30,7 @@ namespace Belsavio.DataModels
 		}
 
 		public GetWarTraceInfoResponse(
-			Belsavio.UserOutline loser,
+			Belsavio.DataModels.UserOutline loser,
 			int victorWarResultPercentage,
 			int loserWarResultPercentage)
 		{
@@ -47,7 +47,7 @@ namespace Belsavio.DataModels
 			// and 2.
 			TypeRepository.Register(typeof(GetWarTraceInfoResponse), new ComplexTypeInfo(typeof(GetWarTraceInfoResponse), new[]
 			{
-				new RecordFieldInfo(typeof(Belsavio.UserOutline), "loser", 0, false),
+				new RecordFieldInfo(typeof(Belsavio.DataModels.UserOutline), "loser", 0, false),
 				new RecordFieldInfo(typeof(int), "victor_war_result_percentage", 1, true),
 				new RecordFieldInfo(typeof(int), "loser_war_result_percentage", 2, true),
 			}, 966970568, () => new GetWarTraceInfoResponse(), null));
@@ -82,7 +82,7 @@ namespace Belsavio.DataModels
 		{
 			switch(index)
 			{
-			case 0: this.Loser = (Belsavio.UserOutline)value; break;
+			case 0: this.Loser = (Belsavio.DataModels.UserOutline)value; break;
 			case 1: this.VictorWarResultPercentage = (int)value; break;
 			case 2: this.LoserWarResultPercentage = (int)value; break;
 			}
@@ -104,9 +104,9 @@ namespace Belsavio.DataModels
 			this._inventories = repository;
 			if(this.Loser != null) this.Loser.SetRepository((repository));
 		}
-		private global::Belsavio.Masters.MasterRepository MasterRepository => this._masters;
+		private global::Belsavio.DataModels.MasterRepository MasterRepository => this._masters;
 
-		void IDependent<Belsavio.Masters.MasterRepository>.SetRepository(Belsavio.Masters.MasterRepository repository)
+		void IDependent<Belsavio.DataModels.MasterRepository>.SetRepository(Belsavio.DataModels.MasterRepository repository)
 		{
 			// The same rule applies to the master repository. It is kept in _masters, and
 			// MasterRepository exposes that field.

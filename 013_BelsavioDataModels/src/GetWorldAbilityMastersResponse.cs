@@ -9,18 +9,18 @@ namespace Belsavio.DataModels
 	/// As a struct, this is boxed whenever it is used through IDependent, and Masters holds a
 	/// reference to a shared array.
 	/// </summary>
-	public struct GetWorldAbilityMastersResponse : GeneratedCommon.Reflection.IRecordAccessor, GeneratedCommon.Reflection.IRecordNumberAccessor, GeneratedCommon.IDependent<Belsavio.Masters.MasterRepository>
+	public struct GetWorldAbilityMastersResponse : GeneratedCommon.Reflection.IRecordAccessor, GeneratedCommon.Reflection.IRecordNumberAccessor, GeneratedCommon.IDependent<Belsavio.DataModels.MasterRepository>
 	{
 		#region Properties
 
-		public Belsavio.WorldAbilityMaster[] Masters { get; set; }
+		public Belsavio.DataModels.WorldAbilityMaster[] Masters { get; set; }
 
 		#endregion
 
 		#region Constructors
 
 		public GetWorldAbilityMastersResponse(
-			Belsavio.WorldAbilityMaster[] masters)
+			Belsavio.DataModels.WorldAbilityMaster[] masters)
 		{
 			this.Masters = masters;
 		}
@@ -32,7 +32,7 @@ namespace Belsavio.DataModels
 			// Only index 0 exists. Get returns null for any other index, and Set ignores it.
 			TypeRepository.Register(typeof(GetWorldAbilityMastersResponse), new ComplexTypeInfo(typeof(GetWorldAbilityMastersResponse), new[]
 			{
-				new RecordFieldInfo(typeof(Belsavio.WorldAbilityMaster[]), "masters", 0, false),
+				new RecordFieldInfo(typeof(Belsavio.DataModels.WorldAbilityMaster[]), "masters", 0, false),
 			}, -1523222213, () => new GetWorldAbilityMastersResponse(), null));
 		}
 
@@ -59,7 +59,7 @@ namespace Belsavio.DataModels
 		{
 			switch(index)
 			{
-			case 0: this.Masters = (Belsavio.WorldAbilityMaster[])value; break;
+			case 0: this.Masters = (Belsavio.DataModels.WorldAbilityMaster[])value; break;
 			}
 		}
 
@@ -74,7 +74,7 @@ namespace Belsavio.DataModels
 
 		#region IDependent
 
-		void IDependent<Belsavio.Masters.MasterRepository>.SetRepository(Belsavio.Masters.MasterRepository repository)
+		void IDependent<Belsavio.DataModels.MasterRepository>.SetRepository(Belsavio.DataModels.MasterRepository repository)
 		{
 			// A null Masters array is skipped, so an empty response can still have a repository
 			// set on it.

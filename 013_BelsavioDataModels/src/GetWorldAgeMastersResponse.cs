@@ -11,14 +11,14 @@ namespace Belsavio.DataModels
 	{
 		#region Properties
 
-		public Belsavio.WorldAgeMaster[] Masters { get; set; }
+		public Belsavio.DataModels.WorldAgeMaster[] Masters { get; set; }
 
 		#endregion
 
 		#region Constructors
 
 		public GetWorldAgeMastersResponse(
-			Belsavio.WorldAgeMaster[] masters)
+			Belsavio.DataModels.WorldAgeMaster[] masters)
 		{
 			this.Masters = masters;
 		}
@@ -30,7 +30,7 @@ namespace Belsavio.DataModels
 			// The single array field is not numeric, so GetNumber always returns default(Number).
 			TypeRepository.Register(typeof(GetWorldAgeMastersResponse), new ComplexTypeInfo(typeof(GetWorldAgeMastersResponse), new[]
 			{
-				new RecordFieldInfo(typeof(Belsavio.WorldAgeMaster[]), "masters", 0, false),
+				new RecordFieldInfo(typeof(Belsavio.DataModels.WorldAgeMaster[]), "masters", 0, false),
 			}, -1282024905, () => new GetWorldAgeMastersResponse(), null));
 		}
 
@@ -57,7 +57,7 @@ namespace Belsavio.DataModels
 		{
 			switch(index)
 			{
-			case 0: this.Masters = (Belsavio.WorldAgeMaster[])value; break;
+			case 0: this.Masters = (Belsavio.DataModels.WorldAgeMaster[])value; break;
 			}
 		}
 

@@ -9,18 +9,18 @@ namespace Belsavio.DataModels
 	/// Both repositories are passed straight through to the Worlds array; this struct stores
 	/// neither of them.
 	/// </summary>
-	public struct GetWorldsResponse : GeneratedCommon.Reflection.IRecordAccessor, GeneratedCommon.Reflection.IRecordNumberAccessor, GeneratedCommon.IDependent<Belsavio.SyncRepository>, GeneratedCommon.IDependent<Belsavio.Masters.MasterRepository>
+	public struct GetWorldsResponse : GeneratedCommon.Reflection.IRecordAccessor, GeneratedCommon.Reflection.IRecordNumberAccessor, GeneratedCommon.IDependent<Belsavio.DataModels.SyncRepository>, GeneratedCommon.IDependent<Belsavio.DataModels.MasterRepository>
 	{
 		#region Properties
 
-		public Belsavio.World[] Worlds { get; set; }
+		public Belsavio.DataModels.World[] Worlds { get; set; }
 
 		#endregion
 
 		#region Constructors
 
 		public GetWorldsResponse(
-			Belsavio.World[] worlds)
+			Belsavio.DataModels.World[] worlds)
 		{
 			this.Worlds = worlds;
 		}
@@ -33,7 +33,7 @@ namespace Belsavio.DataModels
 			// the switches below.
 			TypeRepository.Register(typeof(GetWorldsResponse), new ComplexTypeInfo(typeof(GetWorldsResponse), new[]
 			{
-				new RecordFieldInfo(typeof(Belsavio.World[]), "worlds", 0, false),
+				new RecordFieldInfo(typeof(Belsavio.DataModels.World[]), "worlds", 0, false),
 			}, -1949208911, () => new GetWorldsResponse(), null));
 		}
 
@@ -60,7 +60,7 @@ namespace Belsavio.DataModels
 		{
 			switch(index)
 			{
-			case 0: this.Worlds = (Belsavio.World[])value; break;
+			case 0: this.Worlds = (Belsavio.DataModels.World[])value; break;
 			}
 		}
 
@@ -71,13 +71,13 @@ namespace Belsavio.DataModels
 			}
 		}
 
-		void IDependent<Belsavio.SyncRepository>.SetRepository(Belsavio.SyncRepository repository)
+		void IDependent<Belsavio.DataModels.SyncRepository>.SetRepository(Belsavio.DataModels.SyncRepository repository)
 		{
 			// A null Worlds array is skipped. Each repository must be set separately, because
 			// neither call sets the other.
 			if(this.Worlds != null) this.Worlds.SetRepository((repository));
 		}
-		void IDependent<Belsavio.Masters.MasterRepository>.SetRepository(Belsavio.Masters.MasterRepository repository)
+		void IDependent<Belsavio.DataModels.MasterRepository>.SetRepository(Belsavio.DataModels.MasterRepository repository)
 		{
 			if(this.Worlds != null) this.Worlds.SetRepository((repository));
 		}

@@ -9,7 +9,7 @@ namespace Belsavio.DataModels {
 	public interface IAdminToolsApi {
 		Task<GetForceLoginUserResponse> GetForceLoginUserAsync(GetForceLoginUserRequest arg, CancellationToken ct = default(CancellationToken));
 		Task<ForceLoginResponse> ForceLoginAsync(ForceLoginRequest arg, CancellationToken ct = default(CancellationToken));
-		Task<Unit> LogUnexpectedExceptionAsync(LogUnexpectedExceptionRequest arg, CancellationToken ct = default(CancellationToken));
+		Task<System.Null> LogUnexpectedExceptionAsync(LogUnexpectedExceptionRequest arg, CancellationToken ct = default(CancellationToken));
 		Task<ForceBuySkuItemResponse> ForceBuySkuItemAsync(ForceBuySkuItemRequest arg, CancellationToken ct = default(CancellationToken));
 	}
 }

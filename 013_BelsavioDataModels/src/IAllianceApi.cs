@@ -11,7 +11,7 @@ namespace Belsavio.DataModels {
 		Task<CreateAllianceResponse> CreateAllianceAsync(CreateAllianceRequest arg, CancellationToken ct = default(CancellationToken));
 		Task<LeaveAllianceResponse> LeaveAllianceAsync(LeaveAllianceRequest arg, CancellationToken ct = default(CancellationToken));
 		Task<RequestJoinAllianceResponse> RequestJoinAllianceAsync(RequestJoinAllianceRequest arg, CancellationToken ct = default(CancellationToken));
-		Task<Unit> CancelAllianceJoinRequestAsync(CancelAllianceJoinRequestRequest arg, CancellationToken ct = default(CancellationToken));
+		Task<System.Null> CancelAllianceJoinRequestAsync(CancelAllianceJoinRequestRequest arg, CancellationToken ct = default(CancellationToken));
 		/// <summary>
 		/// Calls without a request argument act on the current user's own alliance state.
 		/// </summary>
@@ -39,14 +39,14 @@ namespace Belsavio.DataModels {
 		Task<GetCrystalCastleReinforcementInfoResponse> GetCrystalCastleReinforcementInfoAsync(CancellationToken ct = default(CancellationToken));
 		Task<GetAllianceMembersResponse> GetAllianceMembersAsync(GetAllianceMembersRequest arg, CancellationToken ct = default(CancellationToken));
 		Task<GetWishesResponse> GetWishesAsync(CancellationToken ct = default(CancellationToken));
-		Task<Unit> DecideWishAsync(DecideWishRequest arg, CancellationToken ct = default(CancellationToken));
-		Task<Unit> GiveEffectiveTitleAsync(GiveEffectiveTitleRequest arg, CancellationToken ct = default(CancellationToken));
+		Task<System.Null> DecideWishAsync(DecideWishRequest arg, CancellationToken ct = default(CancellationToken));
+		Task<System.Null> GiveEffectiveTitleAsync(GiveEffectiveTitleRequest arg, CancellationToken ct = default(CancellationToken));
 		Task<GetEffectiveTitleHoldersResponse> GetEffectiveTitleHoldersAsync(GetEffectiveTitleHoldersRequest arg, CancellationToken ct = default(CancellationToken));
-		Task<Unit> AddAllianceBoardItemAsync(AddAllianceBoardItemRequest arg, CancellationToken ct = default(CancellationToken));
-		Task<Unit> UpdateAllianceBoardItemAsync(UpdateAllianceBoardItemRequest arg, CancellationToken ct = default(CancellationToken));
-		Task<Unit> RemoveAllianceBoardItemAsync(RemoveAllianceBoardItemRequest arg, CancellationToken ct = default(CancellationToken));
+		Task<System.Null> AddAllianceBoardItemAsync(AddAllianceBoardItemRequest arg, CancellationToken ct = default(CancellationToken));
+		Task<System.Null> UpdateAllianceBoardItemAsync(UpdateAllianceBoardItemRequest arg, CancellationToken ct = default(CancellationToken));
+		Task<System.Null> RemoveAllianceBoardItemAsync(RemoveAllianceBoardItemRequest arg, CancellationToken ct = default(CancellationToken));
 		Task<GetAllianceBoardItemsResponse> GetAllianceBoardItemsAsync(CancellationToken ct = default(CancellationToken));
-		Task<Unit> NotifyAllianceBoardItemAsync(NotifyAllianceBoardItemRequest arg, CancellationToken ct = default(CancellationToken));
+		Task<System.Null> NotifyAllianceBoardItemAsync(NotifyAllianceBoardItemRequest arg, CancellationToken ct = default(CancellationToken));
 		Task<GetAllianceMissionsResponse> GetAllianceMissionsAsync(CancellationToken ct = default(CancellationToken));
 		Task<GetAllianceMissionHistoriesResponse> GetAllianceMissionHistoriesAsync(CancellationToken ct = default(CancellationToken));
 		Task<ReadAllianceMissionResultResponse> ReadAllianceMissionResultAsync(ReadAllianceMissionResultRequest arg, CancellationToken ct = default(CancellationToken));

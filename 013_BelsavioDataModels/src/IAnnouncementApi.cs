@@ -9,6 +9,6 @@ namespace Belsavio.DataModels {
 	public interface IAnnouncementApi {
 		Task<GetAnnouncementOutlinesResponse> GetAnnouncementOutlinesAsync(CancellationToken ct = default(CancellationToken));
 		Task<GetAnnouncementDetailResponse> GetAnnouncementDetailAsync(GetAnnouncementDetailRequest arg, CancellationToken ct = default(CancellationToken));
-		Task<Unit> IncrementCollaborationCounterAsync(IncrementCollaborationCounterRequest arg, CancellationToken ct = default(CancellationToken));
+		Task<System.Null> IncrementCollaborationCounterAsync(IncrementCollaborationCounterRequest arg, CancellationToken ct = default(CancellationToken));
 	}
 }

@@ -1,3 +1,4 @@
+using System;
 using Belsavio.DataModels;
 using System.Threading;
 using System.Threading.Tasks;

@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 #pragma warning disable 108
+using System;
 using System.Threading.Tasks;
 using System.Threading;
 using GeneratedCommon;

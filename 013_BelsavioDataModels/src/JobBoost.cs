@@ -3,7 +3,6 @@ using GeneratedCommon.Serialization;
 using System.Runtime.CompilerServices;
 
 using WelneLio.Inventories;
-using Outline = Belsavio.DataModels.Skin.Outline;
 using GeneratedCommon.Dependency;
 
 using GeneratedCommon.Reflection;

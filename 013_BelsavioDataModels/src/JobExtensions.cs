@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using Outline = Belsavio.DataModels.Skin.Outline;
 using GeneratedCommon.Dependency;
 using WelneLio.Inventories;
 

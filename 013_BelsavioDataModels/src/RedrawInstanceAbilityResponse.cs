@@ -37,7 +37,7 @@ namespace Belsavio.DataModels
 		}
 	
 		// コンストラクタ
-		public RedrawInstanceAbilityResponse(global::GeneratedCommon.Repository.SyncDifference<global::Belsavio.DataModels.RecoverableValueSet> resources, global::GeneratedCommon.Repository.SyncDifference<global::Belsavio.DataModels.Material> materials, global::GeneratedCommon.Repository.SyncDifference<global::Belsavio.DataModels.Badge> badges, global::Belsavio.DataModels.SyncDifferences sync)
+		public RedrawInstanceAbilityResponse(global::Belsavio.DataModels.SyncDifference<global::Belsavio.DataModels.RecoverableValueSet> resources, global::Belsavio.DataModels.SyncDifference<global::Belsavio.DataModels.Material> materials, global::Belsavio.DataModels.SyncDifference<global::Belsavio.DataModels.Badge> badges, global::Belsavio.DataModels.SyncDifferences sync)
 		{
 			Resources = resources;
 			Materials = materials;
@@ -54,9 +54,9 @@ namespace Belsavio.DataModels
 				typeof(global::Belsavio.DataModels.RedrawInstanceAbilityResponse),
 				new RecordFieldInfo[]
 				{
-					new RecordFieldInfo(typeof(global::GeneratedCommon.Repository.SyncDifference<global::Belsavio.DataModels.RecoverableValueSet>), "resources", 0, false),
-					new RecordFieldInfo(typeof(global::GeneratedCommon.Repository.SyncDifference<global::Belsavio.DataModels.Material>), "materials", 1, false),
-					new RecordFieldInfo(typeof(global::GeneratedCommon.Repository.SyncDifference<global::Belsavio.DataModels.Badge>), "badges", 2, false),
+					new RecordFieldInfo(typeof(global::Belsavio.DataModels.SyncDifference<global::Belsavio.DataModels.RecoverableValueSet>), "resources", 0, false),
+					new RecordFieldInfo(typeof(global::Belsavio.DataModels.SyncDifference<global::Belsavio.DataModels.Material>), "materials", 1, false),
+					new RecordFieldInfo(typeof(global::Belsavio.DataModels.SyncDifference<global::Belsavio.DataModels.Badge>), "badges", 2, false),
 					new RecordFieldInfo(typeof(global::Belsavio.DataModels.SyncDifferences), "sync", 3, false),
 				},
 				-2083007167, 
@@ -95,9 +95,9 @@ namespace Belsavio.DataModels
 			{
 				// Each cast must name the exact generic SyncDifference type that was registered,
 				// or the assignment throws.
-				case 0: this.Resources = (global::GeneratedCommon.Repository.SyncDifference<global::Belsavio.DataModels.RecoverableValueSet>)value; break;
-				case 1: this.Materials = (global::GeneratedCommon.Repository.SyncDifference<global::Belsavio.DataModels.Material>)value; break;
-				case 2: this.Badges = (global::GeneratedCommon.Repository.SyncDifference<global::Belsavio.DataModels.Badge>)value; break;
+				case 0: this.Resources = (global::Belsavio.DataModels.SyncDifference<global::Belsavio.DataModels.RecoverableValueSet>)value; break;
+				case 1: this.Materials = (global::Belsavio.DataModels.SyncDifference<global::Belsavio.DataModels.Material>)value; break;
+				case 2: this.Badges = (global::Belsavio.DataModels.SyncDifference<global::Belsavio.DataModels.Badge>)value; break;
 				case 3: this.Sync = (global::Belsavio.DataModels.SyncDifferences)value; break;
 			}
 					}

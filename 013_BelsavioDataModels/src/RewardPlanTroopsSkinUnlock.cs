@@ -12,7 +12,7 @@ namespace Belsavio.DataModels {
     /// Reward that unlocks a troop skin. It has quantity at index 0 and master_id at index 1, and
     /// both orders must stay aligned with the switches below.
     /// </summary>
-    public class RewardPlanTroopsSkinUnlock : global::Belsavio.DataModels.RewardPlan, global::GeneratedCommon.Reflection.IRecordAccessor, global::GeneratedCommon.Reflection.IRecordNumberAccessor, global::GeneratedCommon.IDependent<global::Belsavio.MasterRepository> {
+    public class RewardPlanTroopsSkinUnlock : global::Belsavio.DataModels.RewardPlan, global::GeneratedCommon.Reflection.IRecordAccessor, global::GeneratedCommon.Reflection.IRecordNumberAccessor, global::GeneratedCommon.IDependent<global::Belsavio.DataModels.MasterRepository> {
 	#region <<Properties>>
 	public int MasterId { get; set; }
 	/// <summary>
@@ -89,7 +89,7 @@ namespace Belsavio.DataModels {
         /// <summary>
         /// Stores the repository that this instance keeps for later lookups.
         /// </summary>
-        void global::GeneratedCommon.IDependent<global::Belsavio.MasterRepository>.SetRepository(global::Belsavio.MasterRepository repository) {
+        void global::GeneratedCommon.IDependent<global::Belsavio.DataModels.MasterRepository>.SetRepository(global::Belsavio.DataModels.MasterRepository repository) {
             _masters = repository;
         }
     #endregion

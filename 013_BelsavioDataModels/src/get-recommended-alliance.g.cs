@@ -8,7 +8,7 @@ using System.Collections.Generic;
 
 namespace Belsavio.DataModels
 {
-    public partial struct GetRecommendedAllianceResponse: global::GeneratedCommon.Reflection.IRecordAccessor, global::GeneratedCommon.Reflection.IRecordNumberAccessor, global::GeneratedCommon.IDependent<global::GeneratedCommon.ClientState.Repository.SyncRepository>, global::GeneratedCommon.IDependent<global::GeneratedCommon.Repositories.MasterRepository>, global::GeneratedCommon.Repository.ISyncDifferenceResponse
+    public partial struct GetRecommendedAllianceResponse: global::GeneratedCommon.Reflection.IRecordAccessor, global::GeneratedCommon.Reflection.IRecordNumberAccessor, global::GeneratedCommon.IDependent<global::Belsavio.DataModels.SyncRepository>, global::GeneratedCommon.IDependent<global::Belsavio.DataModels.MasterRepository>, global::GeneratedCommon.Repository.ISyncDifferenceResponse
 	{
 		public global::Belsavio.DataModels.AllianceOutline[] Outlines { get; set; }
 		public int? BannerId { get; set; }
@@ -67,14 +67,14 @@ namespace Belsavio.DataModels
 			}
 		}
 
-		void global::GeneratedCommon.IDependent<global::GeneratedCommon.ClientState.Repository.SyncRepository>.SetRepository(global::GeneratedCommon.ClientState.Repository.SyncRepository repository)
+		void global::GeneratedCommon.IDependent<global::Belsavio.DataModels.SyncRepository>.SetRepository(global::Belsavio.DataModels.SyncRepository repository)
 		{
-			if (this.Sync != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::GeneratedCommon.ClientState.Repository.SyncRepository>((object)this.Sync, repository);
+			if (this.Sync != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.SyncRepository>((object)this.Sync, repository);
 		}
-		void global::GeneratedCommon.IDependent<global::GeneratedCommon.Repositories.MasterRepository>.SetRepository(global::GeneratedCommon.Repositories.MasterRepository repository)
+		void global::GeneratedCommon.IDependent<global::Belsavio.DataModels.MasterRepository>.SetRepository(global::Belsavio.DataModels.MasterRepository repository)
 		{
-			if (this.Outlines != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.AllianceOutline, global::GeneratedCommon.Repositories.MasterRepository>((IEnumerable<global::Belsavio.DataModels.AllianceOutline>)this.Outlines, repository);
-			if (this.Sync != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::GeneratedCommon.Repositories.MasterRepository>((object)this.Sync, repository);
+			if (this.Outlines != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.AllianceOutline, global::Belsavio.DataModels.MasterRepository>((IEnumerable<global::Belsavio.DataModels.AllianceOutline>)this.Outlines, repository);
+			if (this.Sync != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.MasterRepository>((object)this.Sync, repository);
 		}
 
 		global::System.Collections.Generic.IEnumerable<global::GeneratedCommon.Repository.SyncDifferenceItem> global::GeneratedCommon.Repository.ISyncDifferenceResponse.Items

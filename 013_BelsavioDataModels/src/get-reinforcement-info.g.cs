@@ -53,7 +53,7 @@ namespace Belsavio.DataModels
 			}
 		}
 	}
-    public partial struct GetReinforcementInfoResponse: global::GeneratedCommon.Reflection.IRecordAccessor, global::GeneratedCommon.Reflection.IRecordNumberAccessor, global::GeneratedCommon.IDependent<global::GeneratedCommon.ClientState.Repository.SyncRepository>, global::GeneratedCommon.IDependent<global::GeneratedCommon.Repositories.MasterRepository>
+    public partial struct GetReinforcementInfoResponse: global::GeneratedCommon.Reflection.IRecordAccessor, global::GeneratedCommon.Reflection.IRecordNumberAccessor, global::GeneratedCommon.IDependent<global::Belsavio.DataModels.SyncRepository>, global::GeneratedCommon.IDependent<global::Belsavio.DataModels.MasterRepository>
 	{
 		public int ReinforcementSoldierCapacity { get; set; }
 		public global::Belsavio.DataModels.ReinforcementInfo ReinforcementInfo { get; set; }
@@ -112,15 +112,15 @@ namespace Belsavio.DataModels
 			}
 		}
 
-		void global::GeneratedCommon.IDependent<global::GeneratedCommon.ClientState.Repository.SyncRepository>.SetRepository(global::GeneratedCommon.ClientState.Repository.SyncRepository repository)
+		void global::GeneratedCommon.IDependent<global::Belsavio.DataModels.SyncRepository>.SetRepository(global::Belsavio.DataModels.SyncRepository repository)
 		{
-			if (this.ReinforcementInfo != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::GeneratedCommon.ClientState.Repository.SyncRepository>((object)this.ReinforcementInfo, repository);
-			if (this.FieldDetail != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::GeneratedCommon.ClientState.Repository.SyncRepository>((object)this.FieldDetail, repository);
+			if (this.ReinforcementInfo != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.SyncRepository>((object)this.ReinforcementInfo, repository);
+			if (this.FieldDetail != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.SyncRepository>((object)this.FieldDetail, repository);
 		}
-		void global::GeneratedCommon.IDependent<global::GeneratedCommon.Repositories.MasterRepository>.SetRepository(global::GeneratedCommon.Repositories.MasterRepository repository)
+		void global::GeneratedCommon.IDependent<global::Belsavio.DataModels.MasterRepository>.SetRepository(global::Belsavio.DataModels.MasterRepository repository)
 		{
-			if (this.ReinforcementInfo != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::GeneratedCommon.Repositories.MasterRepository>((object)this.ReinforcementInfo, repository);
-			if (this.FieldDetail != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::GeneratedCommon.Repositories.MasterRepository>((object)this.FieldDetail, repository);
+			if (this.ReinforcementInfo != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.MasterRepository>((object)this.ReinforcementInfo, repository);
+			if (this.FieldDetail != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.MasterRepository>((object)this.FieldDetail, repository);
 		}
 	}
 }

@@ -53,7 +53,7 @@ namespace Belsavio.DataModels
 			}
 		}
 	}
-    public partial struct GetReportsResponse: global::GeneratedCommon.Reflection.IRecordAccessor, global::GeneratedCommon.Reflection.IRecordNumberAccessor, global::GeneratedCommon.IDependent<global::GeneratedCommon.ClientState.Repository.SyncRepository>, global::GeneratedCommon.IDependent<global::GeneratedCommon.Repositories.MasterRepository>
+    public partial struct GetReportsResponse: global::GeneratedCommon.Reflection.IRecordAccessor, global::GeneratedCommon.Reflection.IRecordNumberAccessor, global::GeneratedCommon.IDependent<global::Belsavio.DataModels.SyncRepository>, global::GeneratedCommon.IDependent<global::Belsavio.DataModels.MasterRepository>
 	{
 		public global::Belsavio.DataModels.Report[] Reports { get; set; }
 
@@ -98,13 +98,13 @@ namespace Belsavio.DataModels
 			}
 		}
 
-		void global::GeneratedCommon.IDependent<global::GeneratedCommon.ClientState.Repository.SyncRepository>.SetRepository(global::GeneratedCommon.ClientState.Repository.SyncRepository repository)
+		void global::GeneratedCommon.IDependent<global::Belsavio.DataModels.SyncRepository>.SetRepository(global::Belsavio.DataModels.SyncRepository repository)
 		{
-			if (this.Reports != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.Report, global::GeneratedCommon.ClientState.Repository.SyncRepository>((IEnumerable<global::Belsavio.DataModels.Report>)this.Reports, repository);
+			if (this.Reports != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.Report, global::Belsavio.DataModels.SyncRepository>((IEnumerable<global::Belsavio.DataModels.Report>)this.Reports, repository);
 		}
-		void global::GeneratedCommon.IDependent<global::GeneratedCommon.Repositories.MasterRepository>.SetRepository(global::GeneratedCommon.Repositories.MasterRepository repository)
+		void global::GeneratedCommon.IDependent<global::Belsavio.DataModels.MasterRepository>.SetRepository(global::Belsavio.DataModels.MasterRepository repository)
 		{
-			if (this.Reports != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.Report, global::GeneratedCommon.Repositories.MasterRepository>((IEnumerable<global::Belsavio.DataModels.Report>)this.Reports, repository);
+			if (this.Reports != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.Report, global::Belsavio.DataModels.MasterRepository>((IEnumerable<global::Belsavio.DataModels.Report>)this.Reports, repository);
 		}
 	}
 }

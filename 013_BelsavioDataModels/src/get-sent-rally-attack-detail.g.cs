@@ -55,7 +55,7 @@ namespace Belsavio.DataModels
 			}
 		}
 	}
-    public partial struct GetSentRallyAttackDetailResponse: global::GeneratedCommon.Reflection.IRecordAccessor, global::GeneratedCommon.Reflection.IRecordNumberAccessor, global::GeneratedCommon.IDependent<global::GeneratedCommon.ClientState.Repository.SyncRepository>, global::GeneratedCommon.IDependent<global::GeneratedCommon.Repositories.MasterRepository>
+    public partial struct GetSentRallyAttackDetailResponse: global::GeneratedCommon.Reflection.IRecordAccessor, global::GeneratedCommon.Reflection.IRecordNumberAccessor, global::GeneratedCommon.IDependent<global::Belsavio.DataModels.SyncRepository>, global::GeneratedCommon.IDependent<global::Belsavio.DataModels.MasterRepository>
 	{
 		public global::Belsavio.DataModels.BattleAttendee[] Attendees { get; set; }
 
@@ -100,13 +100,13 @@ namespace Belsavio.DataModels
 			}
 		}
 
-		void global::GeneratedCommon.IDependent<global::GeneratedCommon.ClientState.Repository.SyncRepository>.SetRepository(global::GeneratedCommon.ClientState.Repository.SyncRepository repository)
+		void global::GeneratedCommon.IDependent<global::Belsavio.DataModels.SyncRepository>.SetRepository(global::Belsavio.DataModels.SyncRepository repository)
 		{
-			if (this.Attendees != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.BattleAttendee, global::GeneratedCommon.ClientState.Repository.SyncRepository>((IEnumerable<global::Belsavio.DataModels.BattleAttendee>)this.Attendees, repository);
+			if (this.Attendees != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.BattleAttendee, global::Belsavio.DataModels.SyncRepository>((IEnumerable<global::Belsavio.DataModels.BattleAttendee>)this.Attendees, repository);
 		}
-		void global::GeneratedCommon.IDependent<global::GeneratedCommon.Repositories.MasterRepository>.SetRepository(global::GeneratedCommon.Repositories.MasterRepository repository)
+		void global::GeneratedCommon.IDependent<global::Belsavio.DataModels.MasterRepository>.SetRepository(global::Belsavio.DataModels.MasterRepository repository)
 		{
-			if (this.Attendees != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.BattleAttendee, global::GeneratedCommon.Repositories.MasterRepository>((IEnumerable<global::Belsavio.DataModels.BattleAttendee>)this.Attendees, repository);
+			if (this.Attendees != null) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.BattleAttendee, global::Belsavio.DataModels.MasterRepository>((IEnumerable<global::Belsavio.DataModels.BattleAttendee>)this.Attendees, repository);
 		}
 	}
 }
