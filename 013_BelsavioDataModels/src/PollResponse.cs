@@ -2,8 +2,6 @@ using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Repository;
-using OcRx;
-using OcRx.Subjects;
 using GeneratedCommon.Serialization;
 
 namespace Belsavio.DataModels

@@ -1,8 +1,6 @@
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Dependency;
-using OcRx;
-using OcRx.Subjects;
 using GeneratedCommon.Serialization;
 
 namespace Belsavio.DataModels

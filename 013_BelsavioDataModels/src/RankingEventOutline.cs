@@ -3,9 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 
 using WelneLio;
-using WelneLio.Extensions;
 using WelneLio.Inventories;
-using WelneLio.TimeUtil;
 
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
