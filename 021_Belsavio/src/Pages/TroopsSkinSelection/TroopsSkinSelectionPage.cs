@@ -205,7 +205,7 @@ namespace Belsavio.Pages.TroopsSkinSelection
             {
                 TroopsSkinMaster buyingMaster = result.Master;
                 string productId = buyingMaster.GetProductId();
-                if (Module.PaymentKit.IsProductPurchaseFailed(productId))
+                if (gu3.Payment.PaymentKit.IsProductPurchaseFailed(productId))
                 {
                     yield break;
                 }
