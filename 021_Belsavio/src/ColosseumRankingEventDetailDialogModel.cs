@@ -20,7 +20,6 @@ using Belsavio.Dialog;
 using Belsavio.Models;
 using Belsavio.NetworkAPITerminals;
 using Object = UnityEngine.Object;
-using PaymentKit;
 using Belsavio.Common;
 using UnityEngine;
 using WelneLio.UI.Controls;

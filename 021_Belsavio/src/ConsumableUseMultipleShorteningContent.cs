@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using WelneLio;
 using UniRx;
-using OcRx;
 using WelneLio.UI.Controls;
 
 namespace Belsavio

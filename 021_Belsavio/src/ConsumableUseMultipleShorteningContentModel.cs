@@ -4,10 +4,8 @@ using UnityEngine;
 using WelneLio;
 using System.Reactive.Linq;
 using UniRx;
-using OcRx;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
-using OcRx.Availables;
 
 namespace Belsavio
 {

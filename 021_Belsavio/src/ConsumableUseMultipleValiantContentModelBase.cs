@@ -1,7 +1,5 @@
 using WelneLio;
-using OcRx;
 using WelneLio.ComponentModel;
-using OcRx.Availables;
 
 namespace Belsavio
 {

@@ -3,9 +3,7 @@ using UnityEngine;
 using WelneLio;
 using System.Reactive.Linq;
 using UniRx;
-using OcRx;
 using WelneLio.ComponentModel;
-using OcRx.Availables;
 using WelneLio.Inventories;
 
 namespace Belsavio

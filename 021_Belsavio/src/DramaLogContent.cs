@@ -1,7 +1,6 @@
 using System;
 using WelneLio;
 using WelneLio.UI.Controls;
-using OcRx;
 using Belsavio;
 using Belsavio.ResourceModel;
 using UnityEngine;

@@ -2,7 +2,6 @@ using System;
 using WelneLio;
 using WelneLio.UI.Controls;
 using TaskNavigation.Navigatables.Dialogs;
-using OcRx;
 using Belsavio;
 using Belsavio.ResourceModel;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Belsavio.NoUnityEngine;
-using MiniJSON;
 
 using Belsavio;
 using Belsavio.Platforms;

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using OcRx;
 using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;

@@ -10,7 +10,6 @@ using Belsavio.Models;
 using Belsavio.Platforms;
 using Belsavio.Pages;
 using Belsavio.ResourceModel;
-using OcRx;
 using TaskNavigation.Navigatables.Dialogs;
 using TaskNavigation.Navigatables;
 using I2.Loc;

@@ -1,22 +1,18 @@
 using System;
 using GeneratedCommon;
 using I2.Loc;
-using I2UniRxExtras;
-using MaterialUI;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using WelneLio.UI.Controls.Rpc;
-using OcRx;
 using Belsavio.Controls;
 using Belsavio.Dialog;
 using Belsavio.Models;
 using Belsavio.Pages.PurchaseProcess;
 using Belsavio.Resource;
 using Belsavio.ResourceModel;
-using RPCXSchema;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -4,7 +4,6 @@ using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using WelneLio.UI.Controls.Rpc;
-using OcRx;
 
 namespace Belsavio
 {

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using GeneratedCommon;
 using I2.Loc;
-using MaterialUI;
 using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
 using GraphTool;

@@ -1,7 +1,3 @@
-using OC.Bcl;
-using OC.Bcl.Http;
-using OC.Mvc;
-using OC.Mvc.Authentication;
 using UnityEngine;
 
 namespace Belsavio.Http

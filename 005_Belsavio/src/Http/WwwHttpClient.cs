@@ -8,7 +8,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Api;
 using GeneratedCommon.Rts;
-using MinimumThreadingBridge;
 using WelneLio;
 using SystemAsync;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using GeneratedCommon;
 using GeneratedCommon.Tasks;
-using ClientTypes;
 using WelneLio;
 using WelneLio.Inventories;
 using Belsavio.DataModels;

@@ -1,5 +1,4 @@
 namespace Belsavio.Mock {
-    using BrateVo.Bcl;
     using System;
     using System.Linq;
     using WelneLio;

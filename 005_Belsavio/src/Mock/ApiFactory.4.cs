@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Matrix4x4 = UnityEngine.Matrix4x4;
 using Canvas = UnityEngine.Canvas;
-using Network.Http;
 using GeneratedCommon.Tasks;
 using Belsavio.Common;
 using Belsavio.DataModels;

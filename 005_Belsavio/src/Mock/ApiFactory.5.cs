@@ -6,7 +6,6 @@ using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.RtsClient;
 using GeneratedCommon.Tasks;
-using MessagePack;
 using Belsavio.DataModels;
 using UnityEngine;
 using WelneLio;

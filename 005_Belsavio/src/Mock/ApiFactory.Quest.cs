@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using GeneratedCommon;
 using GeneratedCommon.RtsClient;
 using GeneratedCommon.Tasks;
-using MessagePack;
 using Belsavio.DataModels;
 using Belsavio.Services;
 using UnityEngine;

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using GeneratedCommon;
 using GeneratedCommon.RtsClient;
 using GeneratedCommon.Tasks;
-using MessagePack;
 using Belsavio.DataModels;
 using Belsavio.DataModels.Mock;
 using Belsavio.Services;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using GeneratedAutoClient;
 using Belsavio.DataModels;
 using Belsavio.DataModels.Mock;
 using Belsavio.Mock.Alliance;

@@ -3,7 +3,6 @@ namespace Belsavio.Models {
     using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
-    using Architecture;
     using WelneLio.Inventories;
     using Belsavio.DataModels;
 

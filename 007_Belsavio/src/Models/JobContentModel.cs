@@ -1,6 +1,4 @@
 using System;
-using OcRx; 
-using BrateVo.Bcl;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using System.Threading.Tasks;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GeneratedCommon.Serialization.Json;
-using MvvmBridge;
 using Belsavio.DataModels;
 using WelneLio.Storage;
 

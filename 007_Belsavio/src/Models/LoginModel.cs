@@ -1,11 +1,10 @@
 using GeneratedCommon;
 using GeneratedCommon.Tasks;
-using MinimumThreadingBridge.TaskExtensions;
 using Belsavio.DataModels;
 using Belsavio.Extensions;
 using Belsavio.Field.DataModels;
 using Belsavio.Models.Login.Progress;
-using OcRx.Extensions;
+using System.Reactive;
 using WelneLio.Storage;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using BrateVo.Bcl;
 using Belsavio.MastersModels;
 using WelneLio.Timer;
 using SystemAsync;

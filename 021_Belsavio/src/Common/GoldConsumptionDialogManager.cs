@@ -7,7 +7,6 @@ using WelneLio.UI.Controls;
 using TaskInteraction;
 using UnityEngine;
 using UniRx;
-using UniRx.SystemReactive;
 using WelneLio.Unity;
 
 namespace Belsavio.Common

@@ -12,8 +12,6 @@ using Belsavio.Models;
 using Belsavio.Pages;
 using Belsavio.Trainings.DataModels;
 using WelneLio.Unity.Dialogs.Popups.Standard;
-using OcRx;
-using OcRx.Linq;
 using UnityEngine;
 
 namespace Belsavio.Controls

@@ -17,7 +17,6 @@ using Belsavio.Pages;
 using Belsavio.Pages.Field;
 using I2.Loc;
 using TaskStateMachine;
-using Game.TransitionUnion.Common;
 
 namespace Belsavio.Controls
 {

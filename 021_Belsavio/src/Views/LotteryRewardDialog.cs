@@ -6,7 +6,6 @@ using WelneLio;
 using WelneLio.Extensions;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using OcRx;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using GraphTool.Layout;
-using MvvmBridge;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Models.Api;

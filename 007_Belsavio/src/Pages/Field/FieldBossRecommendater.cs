@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using BrateVo.UnityExtensions;
 using Belsavio.DataModels;
 using Belsavio.Field.DataModels;
 using Belsavio.Models;

@@ -4,7 +4,6 @@ using Belsavio.DataModels;
 using Belsavio.Field.DataModels;
 using Belsavio.Models.FieldObjectSelection;
 using WelneLio.Inventories;
-using SystemAsync.Reactive;
 
 namespace Belsavio.Pages.Field
 {

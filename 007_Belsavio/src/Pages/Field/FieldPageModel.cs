@@ -6,10 +6,8 @@ using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Threading.Tasks;
-using GareMvvmLib.Navigations.ContentChangers;
 using GeneratedCommon.Tasks;
 using GraphTool;
-using GraphTool.Utils;
 using Belsavio.Contents;
 using Belsavio.DataModels;
 using Belsavio.Field.DataModels;
@@ -18,7 +16,6 @@ using Belsavio.Models.FieldObjectSelection;
 using Belsavio.ViewModels;
 using WelneLio;
 using WelneLio.Inventories;
-using OcRx;
 
 namespace Belsavio.Pages.Field
 {

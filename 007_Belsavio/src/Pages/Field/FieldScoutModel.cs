@@ -1,6 +1,5 @@
 using System;
 using System.Reactive;
-using SystemAsync.Reactive;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Models.View;

@@ -1,5 +1,4 @@
 using WelneLio.ComponentModel;
-using OcRx;
 using System;
 using System.Collections.Generic;
 using System.Linq;

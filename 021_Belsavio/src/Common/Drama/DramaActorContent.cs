@@ -4,7 +4,6 @@ namespace Belsavio.Common.Drama
 	using WelneLio.UI;
 	using WelneLio.UI.Controls;
 	using WelneLio.UI.Controls.BindingTarget;
-	using OcRx;
 	using Belsavio.DataModels;
 	using Belsavio.ResourceModel;
 	using System;

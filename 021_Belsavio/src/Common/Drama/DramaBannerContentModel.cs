@@ -1,7 +1,6 @@
 using Belsavio.DataModels;
 using WelneLio;
 using SystemAsync;
-using SystemAsync.Linq;
 
 namespace Belsavio.Common.Drama
 {

@@ -5,7 +5,6 @@ using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.Unity;
 using WelneLio.Unity.UI;
-using OcRx;
 using Belsavio;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;

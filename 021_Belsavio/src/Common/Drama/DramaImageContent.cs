@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using UniRx;
 using UnityEngine;
 using SystemAsync;
-using SystemAsync.Linq;
 using WelneLio;
 using WelneLio.Timeline;
 using WelneLio.UI.Controls;

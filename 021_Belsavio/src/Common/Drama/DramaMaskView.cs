@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Linq;
 using System.Threading.Tasks;
-using General.Extensions;
 using GeneratedCommon.Tasks;
 using I2.Loc;
 using WelneLio;

@@ -7,7 +7,6 @@ using WelneLio;
 using WelneLio.Audio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using OcRx;
 using Belsavio.ResourceModel;
 using SystemAsync;
 using UnityEngine;

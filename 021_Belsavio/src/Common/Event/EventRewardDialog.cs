@@ -7,7 +7,6 @@ namespace Belsavio.Common.Event
 	using WelneLio;
 	using TaskNavigation.Navigatables.Dialogs;
 	using WelneLio.UI.Controls;
-	using OcRx;
 	using Belsavio.ResourceModel;
 	using WelneLio.UI.Controls.Renderers;
 	using UnityEngine;

@@ -6,7 +6,6 @@ using WelneLio;
 using WelneLio.Audio;
 using WelneLio.Timeline;
 using WelneLio.UI.Controls;
-using BrateVo.Bcl;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.Dialog.TransitioalDialog;

@@ -1,8 +1,6 @@
 using System;
 using System.Reactive;
 using System.Reactive.Linq;
-using GameModel.Definition.Served.Help.Cs;
-using Generated.Belsavio.Help;
 using I2.Loc;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
@@ -12,7 +10,6 @@ using WelneLio.Serialization.MessagePack;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using TaskNavigation.Navigatables.Dialogs;
-using Template.UI.Controls;
 using UnityEngine;
 using UnityEngine.UI;
 

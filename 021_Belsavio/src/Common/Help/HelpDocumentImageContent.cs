@@ -1,7 +1,5 @@
 using System;
-using GameModel.Definition.Served.Help.Cs;
 using GeneratedCommon.Tasks;
-using Generated.Belsavio.Help;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using WelneLio;

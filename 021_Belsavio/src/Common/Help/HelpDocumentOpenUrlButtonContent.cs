@@ -1,5 +1,4 @@
 using System;
-using GameModel.Definition.Served.Help.Cs;
 using Belsavio.DataModels;
 using WelneLio;
 using WelneLio.Common;

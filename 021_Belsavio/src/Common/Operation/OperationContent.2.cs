@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Collections.Generic;
 using UnityEngine;
 using UniRx;
-using UGUIMvvmBridge;
 using SystemAsync;
 using WelneLio;
 using WelneLio.UI;

@@ -6,7 +6,6 @@ using JetBrains.Annotations;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
-using OcRx;
 using Belsavio.DataModels;
 using Belsavio.Games;
 using Belsavio.Models;

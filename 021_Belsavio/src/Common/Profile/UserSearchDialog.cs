@@ -10,7 +10,6 @@ using UniRx;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.UI;
-using Google2u;
 using I2.Loc;
 using Belsavio.DataModels;
 

@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using WelneLio.UI.Controls.BindingTarget;
 using System.ComponentModel;
 using System.Threading.Tasks;
-using Google2u;
 using GeneratedCommon.Tasks;
 using TaskNavigation.Navigatables.Dialogs;
 using System.Collections;

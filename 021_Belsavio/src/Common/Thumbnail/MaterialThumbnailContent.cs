@@ -4,7 +4,6 @@ using System;
 using WelneLio.UI.Controls;
 namespace Belsavio.Common.Thumbnail
 {
-    using Extensions;
 
     /// <summary>
     /// Widget that displays a <see cref="Material"/> as a thumbnail.

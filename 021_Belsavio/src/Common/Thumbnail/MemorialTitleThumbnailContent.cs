@@ -5,7 +5,6 @@ using WelneLio.UI.Controls;
 
 namespace Belsavio.Common.Thumbnail
 {
-    using Extensions;
 
     /// <summary>
     /// Display widget that <see cref="MemorialTitleOutline"/> is specified as value.

@@ -7,7 +7,6 @@ using WelneLio.UI.Controls.Unity;
 
 namespace Belsavio.Common.Thumbnail
 {
-    using Extensions;
 
     /// <summary>
     /// Widget that displays a <see cref="RewardPlanType"/> as thumbnail.

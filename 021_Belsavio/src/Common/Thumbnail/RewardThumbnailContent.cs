@@ -15,7 +15,6 @@ using Material = Belsavio.DataModels.Material;
 
 namespace Belsavio.Common.Thumbnail
 {
-    using Extensions;
 
     /// <summary>
     /// Widget that displays a Thumbnail of RewardPlan specified as value.

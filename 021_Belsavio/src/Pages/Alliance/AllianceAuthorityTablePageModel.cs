@@ -10,7 +10,6 @@ using WelneLio.UI.Hud;
 using Belsavio.DataModels;
 using Belsavio.Net;
 using Belsavio.ResourceModel;
-using OcRx;
 using UniRx;
 using UnityEngine;
 

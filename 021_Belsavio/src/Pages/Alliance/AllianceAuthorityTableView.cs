@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Collections.Generic;
 using WelneLio;
 using WelneLio.UI.Controls;
-using OcRx;
 using I2.Loc;
 using UnityEngine;
 using UnityEngine.UI;

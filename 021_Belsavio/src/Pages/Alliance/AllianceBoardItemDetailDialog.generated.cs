@@ -17,7 +17,6 @@ using WelneLio.UI.Bindings;
 using WelneLio.Unity.UI.Bindings;
 using WelneLio.Unity.UI.ReactiveObject;
 using UniRx.Triggers;
-using OcRx;
 
 namespace Belsavio.Pages.Alliance
 {

@@ -5,7 +5,6 @@ using GeneratedCommon.Tasks;
 using Belsavio.Pages.MainScene;
 using WelneLio.UI.Controls;
 using WelneLio.UI.ViewUtil;
-using OcRx;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 

@@ -7,7 +7,6 @@ using Belsavio.Pages.MainScene;
 using Belsavio.ResourceModel;
 using WelneLio.UI.Controls;
 using WelneLio.UI.ViewUtil;
-using OcRx;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 using UnityEngine.UI;

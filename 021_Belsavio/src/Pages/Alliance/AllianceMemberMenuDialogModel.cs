@@ -2,7 +2,6 @@ using Belsavio.DataModels;
 using WelneLio.Inventories;
 using System;
 using WelneLio.ComponentModel;
-using BrateVo.Bcl;
 using System.Threading.Tasks;
 using UnityEngine;
 using WelneLio.Common;

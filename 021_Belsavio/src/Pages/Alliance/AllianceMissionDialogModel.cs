@@ -2,7 +2,6 @@ namespace Belsavio.Pages.Alliance
 {
 	using System;
 	using UnityEngine;
-	using BrateVo.Bcl;
 	using Belsavio.DataModels;
 	using WelneLio.Common;
 

@@ -16,7 +16,6 @@ using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using WelneLio.UI.Utilities;
 
-using OcRx;
 
 using TaskInteraction;
 using TaskNavigation.Behaviours;

@@ -16,7 +16,6 @@ using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Models;
 using WelneLio.UI.ViewUtil;
-using OcRx;
 using TaskNavigation.Behaviours;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Belsavio.Pages.Alliance;
 using Belsavio.Pages.MainScene;
 using WelneLio.UI.Controls;
-using OcRx;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 

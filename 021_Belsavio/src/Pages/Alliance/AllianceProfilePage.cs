@@ -11,7 +11,6 @@ using Belsavio.Pages.MainScene;
 using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.ViewUtil;
-using OcRx;
 using TaskNavigation.Behaviours;
 using TaskNavigation.Navigatables.Dialogs;
 using I2.Loc;

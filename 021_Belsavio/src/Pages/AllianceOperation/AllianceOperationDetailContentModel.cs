@@ -13,7 +13,6 @@ using Belsavio.Views.Thumbnail;
 using Belsavio.Views.User;
 using WelneLio.ComponentModel;
 using SystemAsync;
-using UniRx.SystemReactive.Unity;
 
 namespace Belsavio.Pages.AllianceOperation
 {

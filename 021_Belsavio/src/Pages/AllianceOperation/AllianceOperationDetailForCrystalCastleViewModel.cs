@@ -10,7 +10,6 @@ using GeneratedCommon.Tasks;
 using WelneLio;
 using Belsavio.DataModels;
 using Belsavio.Pages.Search;
-using GameModel;
 using WelneLio.Inventories;
 using UniRx;
 using Belsavio.Models;

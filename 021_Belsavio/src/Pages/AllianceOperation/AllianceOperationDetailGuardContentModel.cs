@@ -3,7 +3,6 @@ using System.Reactive;
 using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
-using UniRx.SystemReactive.Unity;
 using I2.Loc;
 using WelneLio;
 using WelneLio.ComponentModel;

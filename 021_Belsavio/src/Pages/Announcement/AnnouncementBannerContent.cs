@@ -5,7 +5,6 @@ using WelneLio;
 using WelneLio.Audio;
 using WelneLio.UI;
 using WelneLio.UI.Controls;
-using OcRx;
 using System;
 using GeneratedCommon.Tasks;
 using Belsavio.ResourceModel;

@@ -4,17 +4,12 @@ using Belsavio.Models;
 using WelneLio;
 using WelneLio.Diagnostics;
 using WelneLio.UI.Controls;
-using OcRx;
 using GeneratedCommon.Tasks;
 using TaskStateMachine;
 using UnityEngine;
 
 namespace Belsavio.Pages.Announcement
 {
-#if EXCLUDE_UNITY_TEST
-	using NUnit.Framework;
-	using Rhinoceros;
-#endif
 
 	public class AnnouncementBannerContentModel
 		: BindableBase

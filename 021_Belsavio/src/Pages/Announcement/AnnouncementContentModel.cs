@@ -2,15 +2,10 @@ using System;
 using GeneratedCommon.Data;
 using Belsavio.DataModels;
 using WelneLio.UI;
-using OcRx;
 using UnityEngine;
 
 namespace Belsavio.Pages.Announcement
 {
-#if EXCLUDE_UNITY_TEST
-	using NUnit.Framework;
-	using Rhinoceros;
-#endif
 
 	public class AnnouncementContentModel
 		: BindableBase

@@ -6,7 +6,6 @@ using WelneLio;
 using WelneLio.Inventories;
 using WelneLio.UI;
 using WelneLio.UI.Controls;
-using OcRx;
 using System;
 using System.Collections;
 using System.Linq;

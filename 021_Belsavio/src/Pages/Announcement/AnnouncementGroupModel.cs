@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using GraphTool;
 using TaskStateMachine;
-using TaskStateMachine.Default;
 using WelneLio.Audio;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -16,10 +15,6 @@ using UnityEngine.TestTools;
 
 namespace Belsavio.Pages.Announcement
 {
-#if EXCLUDE_UNITY_TEST
-	using NUnit.Framework;
-	using Rhinoceros;
-#endif
 
 	public class AnnouncementGroupModel
 	{

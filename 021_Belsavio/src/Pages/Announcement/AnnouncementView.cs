@@ -3,7 +3,6 @@ using System.Linq;
 using Belsavio.Controls;
 using WelneLio;
 using WelneLio.Unity;
-using OcRx;
 using System;
 using System.Threading;
 using System.Threading.Tasks;

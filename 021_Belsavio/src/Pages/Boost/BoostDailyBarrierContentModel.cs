@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Bcl.V5;
 using WelneLio.Inventories;
 using Belsavio.DataModels;
 using Belsavio.Models;

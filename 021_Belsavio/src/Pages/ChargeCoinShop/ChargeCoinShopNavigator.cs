@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using ExtraUniRx;
 using WelneLio.UI.Controls;
 using TaskNavigation.Navigation;
 using TaskNavigation.Navigatables;

@@ -11,7 +11,6 @@ using GeneratedCommon.Generated;
 using GeneratedCommon.Support.Bcl;
 using GeneratedCommon.Support.Unity;
 using GeneratedCommon.Tasks;
-using LazyMixin;
 using Belsavio.DataModels;
 using Belsavio.DataModels.CityPlace;
 using Belsavio.Models;

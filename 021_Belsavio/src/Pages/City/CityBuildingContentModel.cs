@@ -11,7 +11,6 @@ using WelneLio;
 using WelneLio.ComponentModel;
 using Belsavio.DataModels;
 using Belsavio.Models;
-using OcRx;
 using TaskStateMachine;
 using UnityEngine;
 using Belsavio.Pages.Components;

@@ -13,13 +13,11 @@ using Belsavio.Models;
 using WelneLio.Inventories;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.Markups;
-using BrateVo.Core;
 using TaskNavigation.AssetFlow;
 using UnityEngine;
 using UnityEngine.UI;
 using Belsavio.ResourceModel;
 using WelneLio.ComponentModel;
-using BrateVo;
 
 
 namespace Belsavio.Pages.City

@@ -5,7 +5,6 @@ namespace Belsavio.Pages.City
     using System.Linq;
     using WelneLio;
     using WelneLio.UI.Controls;
-    using OcRx;
     using UnityEngine;
     using UnityEngine.UI;
     using ModelBuildingWallContent = CityBuildingWallContentModel;

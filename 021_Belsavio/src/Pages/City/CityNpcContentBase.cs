@@ -12,7 +12,6 @@ namespace Belsavio.Pages.City
     using GeneratedCommon.Tasks;
     using WelneLio;
     using WelneLio.UI.Controls;
-    using OcRx;
     using UniRx;
     using UnityEngine;
     using UnityEngine.UI;

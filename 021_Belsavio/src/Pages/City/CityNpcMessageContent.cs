@@ -5,7 +5,6 @@ namespace Belsavio.Pages.City
     using WelneLio;
     using WelneLio.UI.Controls;
     using WelneLio.UI.Controls.BindingTarget;
-    using OcRx;
     using Belsavio.ResourceModel;
     using UnityEngine;
     using UnityEngine.UI;

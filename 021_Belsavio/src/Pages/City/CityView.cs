@@ -51,8 +51,6 @@ using WelneLio.Inventories;
 using WelneLio.Support.Unity;
 using WelneLio.UI;
 using WelneLio.UI.Controls;
-using OcMvvm;
-using OcMvvm.Pages;
 using TaskNavigation;
 using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
@@ -63,8 +61,6 @@ using GeneratedCommon.RtsClient;
 using GeneratedCommon.Generated;
 using TaskStateMachine;
 using TaskInteraction;
-using LazyMixin.V2;
-using MvvmBridge;
 namespace Belsavio.Pages.City
 {
     /// <summary>

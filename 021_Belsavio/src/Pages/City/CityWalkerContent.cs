@@ -10,7 +10,6 @@ using WelneLio;
 using WelneLio.Timeline;
 using WelneLio.UI.Controls;
 using WelneLio.Support.Unity;
-using OcRx;
 using Belsavio.Pages.City.Progress;
 using Belsavio.ResourceModel;
 using TaskInteraction;

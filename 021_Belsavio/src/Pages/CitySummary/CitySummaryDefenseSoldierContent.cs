@@ -5,7 +5,6 @@ namespace Belsavio.Pages.CitySummary
     using Belsavio.Models;
     using WelneLio;
     using WelneLio.UI.Controls;
-    using OcRx;
     using UnityEngine;
     using UnityEngine.UI;
 

@@ -4,7 +4,6 @@ namespace Belsavio.Pages.CitySummary
     using Belsavio.Models;
     using WelneLio;
     using WelneLio.UI.Controls;
-    using OcRx;
     using System.Collections.Generic;
     using UnityEngine;
     using UnityEngine.UI;

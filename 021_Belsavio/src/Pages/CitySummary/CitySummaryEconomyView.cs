@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 using UnityEngine.UI;
-using GameModelGenerator;
 
 using WelneLio;
 using WelneLio.Data;

@@ -4,7 +4,6 @@ namespace Belsavio.Pages.CitySummary
     using GeneratedCommon.Tasks;
     using WelneLio;
     using WelneLio.UI.Controls;
-    using OcRx;
     using TaskNavigation.Behaviours;
     using TaskNavigation.Coordinates;
     using UnityEngine;

@@ -11,7 +11,6 @@ namespace Belsavio.Pages.CitySummary
     using WelneLio;
     using WelneLio.UI.Controls;
     using WelneLio.UI.Controls.BindingTarget;
-    using OcRx;
     using TaskNavigation.Behaviours;
     using TaskNavigation.Coordinates;
     using UnityEngine;

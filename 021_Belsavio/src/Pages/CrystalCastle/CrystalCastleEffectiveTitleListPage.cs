@@ -8,8 +8,6 @@ using I2.Loc;
 using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using OcRx;
-using OcRx.OcFrameworkRelatedExtensions;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.Pages.EffectiveTitle;

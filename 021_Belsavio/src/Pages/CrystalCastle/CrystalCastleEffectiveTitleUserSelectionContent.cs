@@ -8,7 +8,6 @@ using WelneLio;
 using WelneLio.Extensions;
 using WelneLio.UI.Controls;
 using WelneLio.Utility;
-using OcRx;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;

@@ -9,7 +9,6 @@ using GeneratedCommon.Tasks;
 using I2.Loc;
 using WelneLio;
 using WelneLio.ComponentModel;
-using OcRx;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using SystemAsync;

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using GeneratedCommon.Rts;
 using GeneratedCommon.Tasks;
 using WelneLio.ComponentModel;
-using OcRx;
 using SystemAsync;
 using Belsavio.DataModels;
 using Belsavio.Models;

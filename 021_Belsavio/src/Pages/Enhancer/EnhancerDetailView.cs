@@ -8,7 +8,6 @@ using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
-using GraphTool.Navigatables.SceneViews;
 using I2.Loc;
 using WelneLio;
 using WelneLio.UI.Controls;

@@ -4,13 +4,11 @@ using System.Collections.Generic;
 using System.Linq;
 using GeneratedCommon.ComponentModel;
 using GeneratedCommon.Data;
-using GraphTool.ComponentModel;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using Belsavio.ComponentModel;
 using Belsavio.DataModels;
 using Belsavio.Models;
-using ReactiveUnity;
 using UniRx;
 
 namespace Belsavio.Pages.Enhancer

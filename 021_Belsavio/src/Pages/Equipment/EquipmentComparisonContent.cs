@@ -12,7 +12,6 @@ using WelneLio;
 using GeneratedCommon.Tasks;
 using WelneLio.UI.Commands;
 using System.Linq;
-using ModestTree;
 
 namespace Belsavio.Pages.Equipment
 {

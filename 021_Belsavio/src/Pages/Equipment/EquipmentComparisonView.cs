@@ -20,8 +20,6 @@ using WelneLio;
 using WelneLio.Collections;
 using WelneLio.UI.Controls;
 using WelneLio.UI.InputSystem;
-using OcRx.Commands.Server;
-using OcRx.NetworkSystem;
 using System;
 using System.Collections.Generic;
 using System.Reactive.Linq;

@@ -2,7 +2,6 @@ using GeneratedCommon.Extensions;
 using Belsavio.Common.Thumbnail;
 using Belsavio.DataModels;
 using WelneLio;
-using OcRx;
 using WelneLio.UI.Controls;
 using System;
 using System.Linq.Expressions;

@@ -2,7 +2,6 @@ using System;
 using WelneLio;
 using WelneLio.IO;
 using WelneLio.UI.Controls;
-using OcRx;
 using Belsavio.DataModels;
 using Belsavio.Pages.Enhancer;
 using Belsavio.ResourceModel;

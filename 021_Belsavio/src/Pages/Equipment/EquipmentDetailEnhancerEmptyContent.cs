@@ -3,7 +3,6 @@ using System.Threading;
 using WelneLio;
 using WelneLio.IO;
 using WelneLio.UI.Controls;
-using OcRx;
 using UnityEngine;
 
 namespace Belsavio.Pages.Equipment

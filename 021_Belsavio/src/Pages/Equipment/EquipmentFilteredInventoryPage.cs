@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using GeneratedCommon;
 using GeneratedCommon.Tasks;
 using I2.Loc;
-using MvvmBridge;
 using Belsavio.Assets.System;
 using Belsavio.Assets.Typed.Ui;
 using Belsavio.Bgm.Models;

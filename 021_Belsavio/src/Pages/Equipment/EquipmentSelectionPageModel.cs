@@ -1,16 +1,12 @@
 using System.Linq;
 using UniRx;
-using ModestTree;
 using System.ComponentModel;
 using Belsavio.DataModels;
-using OcRx;
 using WelneLio.Inventories;
-using OcRx.MasterData.Altibase;
 using Belsavio.Models;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.Common;
-using OcRx.Commands.Server;
 using GeneratedCommon.Data;
 using TaskNavigation;
 

@@ -11,7 +11,6 @@ using I2.Loc;
 using WelneLio;
 using WelneLio.Audio;
 using WelneLio.UI.Controls;
-using OcRx;
 using Belsavio.Dialog;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;

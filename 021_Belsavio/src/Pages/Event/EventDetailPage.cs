@@ -2,11 +2,9 @@ using System.Collections;
 using System.Threading;
 using System.Threading.Tasks;
 using WelneLio.UI.Controls;
-using OcRx.Pages.Event;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 using Belsavio.Dialog;
-using OcRx.Page;
 using WelneLio.Unity.UI;
 
 namespace Belsavio.Pages.Event

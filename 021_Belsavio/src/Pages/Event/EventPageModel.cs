@@ -12,7 +12,6 @@ using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Pages.Announcement;
 using Belsavio.UI.Ui.Event;
-using PaymentKit;
 
 namespace Belsavio.Pages.Event
 {

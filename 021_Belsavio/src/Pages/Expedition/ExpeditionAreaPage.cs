@@ -16,7 +16,6 @@ using TaskNavigation;
 using TaskNavigation.Behaviours;
 using TaskNavigation.Navigatables;
 using UniRx;
-using UniRx.Operators;
 using UniRx.Triggers;
 using UnityEngine;
 using UnityEngine.UI;

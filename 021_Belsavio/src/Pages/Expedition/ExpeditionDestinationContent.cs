@@ -10,7 +10,6 @@ using Belsavio.ResourceModel;
 using WelneLio.UI.Controls;
 using WelneLio.Inventories;
 using WelneLio.Bindings;
-using OmitsLocalization;
 
 namespace Belsavio.Pages.Expedition
 {

@@ -17,8 +17,6 @@ using TaskNavigation;
 using TaskNavigation.Behaviours;
 using TaskNavigation.Navigatables;
 using UniRx;
-using UniRx.InternalUtils;
-using UniRx.Operators;
 using UniRx.Triggers;
 using UnityEngine;
 using UnityEngine.UI;

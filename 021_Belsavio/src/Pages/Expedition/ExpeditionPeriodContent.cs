@@ -12,7 +12,6 @@ using Belsavio.DataModels;
 using WelneLio.Bindings;
 using UniRx.Triggers;
 using WelneLio.UI.Controls;
-using OmitsLocalization;
 
 namespace Belsavio.Pages.Expedition
 {

@@ -13,7 +13,6 @@ using Belsavio.DataModels;
 using WelneLio;
 using Belsavio.Generated.Resource;
 using Belsavio.WorldMap.Resource;
-using OcRx.Extension;
 using UnityEngine;
 using WeakReference = System.WeakReference;
 

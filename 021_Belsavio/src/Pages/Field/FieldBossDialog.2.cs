@@ -9,7 +9,6 @@ using WelneLio;
 using WelneLio.Common;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
-using ZalnoVex;
 using Belsavio.DataModels;
 using Belsavio.Field.DataModels;
 using Belsavio.Models;
@@ -26,7 +25,7 @@ namespace Belsavio.Pages.Field
     /// <summary>
     /// フィールド ボスダイアログ モデル
     /// </summary>
-    [PeldaNex]
+    [Notify]
     public class FieldBossDialogModel : DisposeOnDetachingBindableBase
     {
         /// <summary>

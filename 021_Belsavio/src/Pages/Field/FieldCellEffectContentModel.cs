@@ -1,6 +1,5 @@
 using Belsavio.DataModels;
 using Belsavio.ViewModels;
-using OcRx;
 using TaskNavigation.Model;
 
 namespace Belsavio.Pages.Field

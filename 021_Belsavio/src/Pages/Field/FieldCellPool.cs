@@ -12,7 +12,6 @@ using SystemAsync;
 using WelneLio.Support.Unity;
 using WelneLio.Support.Unity.ObservableExtensions;
 using WelneLio.Timeline;
-using OcRx.Extension;
 using UniRx;
 namespace Belsavio.Pages.Field
 {

@@ -32,7 +32,6 @@ using Belsavio.Views.WarTrace.FieldWarTrace;
 using TaskNavigation;
 using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
-using Unity.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -9,7 +9,6 @@ using GeneratedCommon.Tasks;
 using WelneLio;
 using WelneLio.Inventories;
 using WelneLio.Unity;
-using OcRx;
 using Belsavio.DataModels;
 using Belsavio.Field.DataModels;
 using Belsavio.Field.DataModels.Terminal;

@@ -5,12 +5,10 @@ using System.Threading.Tasks;
 using GeneratedCommon;
 using WelneLio;
 using WelneLio.Inventories;
-using BrateVo.Utility;
 using UnityEngine;
 using UniRx;
 using GeneratedCommon.Tasks;
 using Belsavio.Models;
-using BrateVo.Utility.ObservableExtensions;
 using TaskNavigation.Navigation;
 using TaskStateMachine;
 using GeneratedCommon.Networking;
@@ -22,10 +20,7 @@ using Belsavio.Pages.Alliance;
 using Belsavio.Pages.AllianceOperation;
 using System.Collections.Generic;
 using Belsavio.Pages.CrystalCastle;
-using BrateVo.Utility.Flow;
-using BrateVo.Utility.Linq;
 using SystemAsync;
-using BrateVo.Utility.Bcl;
 using TaskNavigation.Navigatables.Dialogs;
 
 namespace Belsavio.Pages.Field

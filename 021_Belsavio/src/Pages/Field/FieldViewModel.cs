@@ -15,13 +15,6 @@ using Belsavio.Models;
 using Belsavio.Models.Data;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
-using BrateVo.ObservableData;
-using BrateVo.ObservableData.Action;
-using BrateVo.ObservableData.Collections;
-using BrateVo.ObservableData.Events;
-using BrateVo.ObservableData.Joints;
-using BrateVo.ObservableData.Notices;
-using BrateVo.ObservableData.Records;
 
 namespace Belsavio.Pages.Field
 {

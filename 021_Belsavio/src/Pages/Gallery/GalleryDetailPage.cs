@@ -15,7 +15,6 @@ using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
 using TaskNavigation;
 using TaskNavigation.Behaviours;
-using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -20,7 +20,6 @@ using WelneLio.UI.Controls;
 using TaskNavigation;
 using TaskNavigation.Behaviours;
 using TaskNavigation.Navigatables.Dialogs;
-using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

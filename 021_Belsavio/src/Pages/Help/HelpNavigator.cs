@@ -5,8 +5,6 @@ namespace Belsavio.Pages.Help
     using System.Threading.Tasks;
     using Belsavio.DataModels;
     using Belsavio.Pages.Inn;
-    using OcRx;
-    using OcRx.Internal;
     using WelneLio;
     using GeneratedCommon.Tasks;
     using TransitionRunSelector = System.Func<System.Threading.CancellationToken, System.Threading.Tasks.Task>;

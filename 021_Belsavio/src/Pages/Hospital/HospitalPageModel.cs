@@ -9,7 +9,6 @@ using Belsavio.Models;
 using Belsavio.Models.Events;
 using Belsavio.Pages;
 using Belsavio.Pages.Quest;
-using OcRx.Terminal;
 using System;
 using UniRx;
 using UnityEngine.Events;

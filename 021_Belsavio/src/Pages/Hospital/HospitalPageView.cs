@@ -10,7 +10,6 @@ using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.Common;
 using WelneLio.UI.Controls;
-using OcRx;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.UI;

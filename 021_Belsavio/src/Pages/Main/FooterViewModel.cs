@@ -4,7 +4,6 @@ using System.ComponentModel;
 using WelneLio.ComponentModel;
 using Belsavio.Models;
 using TaskNavigation.GroupNavigation;
-using OcRx;
 using Belsavio.DataModels;
 using Belsavio.Pages.City;
 using Belsavio.Pages.Field;

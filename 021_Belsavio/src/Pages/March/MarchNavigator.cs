@@ -5,7 +5,6 @@ using Belsavio.Pages.Field;
 using Belsavio.Pages.Tile;
 using TaskNavigation.Navigation;
 using TaskStateMachine;
-using TaskStateMachine.Message;
 
 namespace Belsavio.Pages.March
 {

@@ -14,7 +14,6 @@ using Belsavio.Common;
 using Belsavio.Pages.Gallery;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
-using Navigation;
 
 namespace Belsavio.Pages.Mission
 {

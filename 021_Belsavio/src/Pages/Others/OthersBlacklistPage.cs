@@ -9,8 +9,6 @@ using Belsavio.Dialog;
 using Belsavio.Fluids;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.Scrollers;
-using OcTecs.Blobkus;
-using OcTecs.Command;
 using Belsavio.Dialog.DataModels;
 using Belsavio.EnumDef;
 using WelneLio.Extentions.Coroutine;

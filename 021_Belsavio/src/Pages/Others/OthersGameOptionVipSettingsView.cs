@@ -1,4 +1,3 @@
-using DataModels;
 using WelneLio.UI.Controls;
 using WelneLio;
 using WelneLio.UI.Controls.BindingTarget;

@@ -1,4 +1,3 @@
-using DataModels;
 using WelneLio.UI.Controls;
 using WelneLio;
 using WelneLio.UI.Controls.BindingTarget;
@@ -10,12 +9,10 @@ using Belsavio.Field.UI.Controls;
 using Belsavio.UI.Controls;
 using Belsavio.Pages.PlayerInfo;
 using Belsavio.Models;
-using BrateVo.Graphic;
 using UnityEngine;
 using UnityEngine.UI;
 using I2.Loc;
 using Belsavio.App;
-using BrateVo.Mrs;
 
 namespace Belsavio.Pages.Others
 {

@@ -9,7 +9,6 @@ using Belsavio.Field.UI.Controls;
 using Belsavio.UI.Controls;
 using Belsavio.Pages.PlayerInfo;
 using Belsavio.Models;
-using BrateVo.Graphic;
 using System.ComponentModel;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,8 +1,6 @@
 using System;
-using DataModels;
 using Belsavio.DataModels;
 using Belsavio.Models;
-using GenModels;
 using GeneratedCommon.Data;
 using I2.Loc;
 using Belsavio.Utility;

@@ -8,7 +8,6 @@ using Belsavio.Field.UI.Controls;
 using Belsavio.UI.Controls;
 using Belsavio.Pages.PlayerInfo;
 using Belsavio.Models;
-using BrateVo.Graphic;
 using System.Threading;
 using System.ComponentModel;
 using UnityEngine;

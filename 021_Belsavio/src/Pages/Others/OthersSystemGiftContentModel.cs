@@ -1,5 +1,4 @@
 using System;
-using DataModels;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using GeneratedCommon.Data;

@@ -13,8 +13,6 @@ using WelneLio.UI.Controls;
 
 using LibMrs.FileSystems;
 using WelneLio.DataModels;
-using OcTecs.Blobkus;
-using OcTecs.Command;
 using Belsavio.Dialog.DataModels;
 using Belsavio.DataModels.Extensions;
 using Belsavio.EnumDef;

@@ -2,7 +2,6 @@ using WelneLio;
 using WelneLio.Inventories;
 using System.Reactive;
 using System.Xml.Serialization;
-using Generated.Abilities;
 using WelneLio.Serialization;
 using WelneLio.Utility;
 using Belsavio.DataModels;
@@ -15,8 +14,6 @@ using Belsavio.Views.Hero;
 using Belsavio.Views.Thumbnail;
 using System.Threading.Tasks;
 using WelneLio.DataModels;
-using TaskApplication;
-using TaskOperations;
 using WelneLio.ComponentModel;
 
 namespace Belsavio.Pages.Prison

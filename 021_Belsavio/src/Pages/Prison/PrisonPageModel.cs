@@ -15,9 +15,6 @@ using Belsavio.Views.Hero;
 using WelneLio.Utility;
 using Belsavio.Views.Thumbnail;
 using WelneLio.DataModels;
-using Generated.Abilities;
-using TaskOperations;
-using TaskApplication;
 using System.Threading.Tasks;
 using Belsavio.Pages.Prison;
 

@@ -11,7 +11,6 @@ using Belsavio.Expression;
 using Belsavio.Platform.Social;
 
 using Belsavio.ErrorHandling;
-using OcRx.Unity;
 using Belsavio.Models.Children;
 
 namespace Belsavio.Pages.Profile

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
-using LazyMixin.V2;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Models.Children;

@@ -10,7 +10,6 @@ using TaskNavigation;
 using TaskNavigation.Navigatables.Dialogs;
 using TaskNavigation.Navigation;
 using TaskStateMachine;
-using TaskStateMachine.Event.Datasources;
 using I2.Loc;
 using UnityEngine;
 using UnityEngine.UI;

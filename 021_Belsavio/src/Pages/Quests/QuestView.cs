@@ -8,7 +8,6 @@ using Belsavio.DataModels;
 using TaskNavigation.Navigatables;
 using UnityEngine;
 using UnityEngine.UI;
-using TaskStateMachine.Event.Datasources;
 using GeneratedCommon.Tasks;
 using I2.Loc;
 

@@ -8,7 +8,6 @@ using Belsavio.Views.Ranking;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
-using UniRx.Async;
 using UnityEngine;
 using UnityEngine.UI;
 using GeneratedCommon.Tasks;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using LazyMixin.V2;
 using WelneLio;
 using WelneLio.Reactive;
 using WelneLio.UI.Controls;
@@ -12,11 +11,9 @@ using GeneratedCommon.Tasks;
 using System.Threading;
 using System.Threading.Tasks;
 using WelneLio.UI.Controls.BindingTarget;
-using UniRx.Async;
 using UniRx;
 using TaskInteraction;
 using WelneLio.Mvvm;
-using LazyMixin.V2;
 
 namespace Belsavio.Pages.Reports
 {

@@ -1,4 +1,3 @@
-using LazyMixin.V2;
 using GeneratedCommon.Data;
 using WelneLio.Reactive;
 using Belsavio.DataModels;

@@ -1,5 +1,4 @@
 using System;
-using LazyMixin.V2;
 using WelneLio;
 using WelneLio.Reactive;
 using WelneLio.UI.Controls;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using LazyMixin.V2;
 using WelneLio;
 using WelneLio.Reactive;
 using WelneLio.UI.Controls;

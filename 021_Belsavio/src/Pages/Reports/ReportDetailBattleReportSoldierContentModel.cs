@@ -1,5 +1,4 @@
 using System;
-using LazyMixin.V2;
 using WelneLio.Data;
 using WelneLio.Reactive;
 using Belsavio.DataModels;

@@ -14,7 +14,6 @@ using TaskNavigation.Navigatables.Dialogs;
 using System.Threading.Tasks;
 using System.Threading;
 using GeneratedCommon.Tasks;
-using Coffee.UIExtensions;
 using Belsavio.DataModels;
 using GeneratedCommon;
 using System.Diagnostics;

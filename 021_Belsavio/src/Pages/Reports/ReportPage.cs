@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using TaskNavigation.Navigation;
-using UniRx.Async;
 using UnityEngine;
 using Belsavio.Navigation;
 using Belsavio.Pages.Manual;
@@ -13,7 +12,6 @@ using Belsavio.Pages.Common;
 using Belsavio.Pages.BattleReport;
 using Belsavio.Pages.Mail;
 using WelneLio.UI.Controls;
-using OcRx.Cancellation;
 using Belsavio.Pages.Reports;
 
 namespace Belsavio.Pages.Reports

@@ -13,7 +13,6 @@ using WelneLio.Unity.UI;
 using Belsavio.Dialog;
 using Belsavio.ResourceModel;
 using TaskStateMachine;
-using TaskVariables;
 using UniRx;
 using GeneratedCommon.Tasks;
 using Belsavio.Controls;

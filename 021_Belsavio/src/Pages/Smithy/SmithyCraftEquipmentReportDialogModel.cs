@@ -5,7 +5,6 @@ using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Pages.Equipment;
 using WelneLio;
-using OcRx;
 using TaskStateMachine;
 
 namespace Belsavio.Pages.Smithy

@@ -9,7 +9,6 @@ using WelneLio.UI.Controls;
 using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
-using OcRx;
 using TaskNavigation;
 using TaskNavigation.Navigatables;
 using UnityEngine;

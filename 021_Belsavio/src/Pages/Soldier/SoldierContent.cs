@@ -10,7 +10,6 @@ using WelneLio.ComponentModel;
 using WelneLio.DataObjects;
 using WelneLio.Inventories;
 using WelneLio.UI.Controls;
-using OcRx;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.ResourceModel;

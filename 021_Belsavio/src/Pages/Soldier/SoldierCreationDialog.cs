@@ -21,7 +21,6 @@ using Belsavio.Logs;
 using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
 using UniRx;
-using ValueTupleBridge;
 using GeneratedCommon.Tasks;
 
 namespace Belsavio.Pages.Soldier

@@ -5,7 +5,6 @@ using WelneLio.Common;
 using WelneLio.UI.Controls;
 using WelneLio.Unity;
 using WelneLio.Unity.UI;
-using OcClasses;
 using Belsavio.UI;
 using Belsavio.Models;
 using Belsavio.DataModels;

@@ -7,8 +7,6 @@ using WelneLio.UI.Controls;
 using WelneLio.UI.Misc;
 using WelneLio.Unity;
 using WelneLio.Unity.UI;
-using OcRx.Linq;
-using OcClasses;
 using Belsavio.Common;
 using Belsavio.Models;
 using TaskNavigation;

@@ -18,7 +18,6 @@ using Belsavio.Common;
 using Belsavio.DataModels;
 using Belsavio.Pages.Common;
 using Belsavio.ResourceModel;
-using Reactive.Bindings;
 using System.Reactive.Linq;
 using TaskNavigation.Behaviours;
 using TaskNavigation.Navigatables;

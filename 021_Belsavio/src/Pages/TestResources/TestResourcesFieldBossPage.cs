@@ -22,7 +22,6 @@ using Belsavio.Extensions;
 using Belsavio.Pages.Common;
 using Belsavio.Pages.Field;
 using Belsavio.ResourceModel;
-using Reactive.Bindings;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 using UnityEngine.UI;

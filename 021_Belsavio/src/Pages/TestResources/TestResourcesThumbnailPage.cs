@@ -7,7 +7,6 @@ using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using WelneLio.UI.Views;
-using Reactive.Bindings;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using WelneLio.ComponentModel;
 using Belsavio.DataModels;
 using UniRx;
-using ValueTupleBridge;
 using System.ComponentModel;
 
 namespace Belsavio.Pages.TroopsSkinSelection

@@ -9,7 +9,6 @@ using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Scenes;
 using WelneLio.UI.ViewModels;
-using ValueTupleBridge;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;

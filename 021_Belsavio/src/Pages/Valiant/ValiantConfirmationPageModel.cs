@@ -2,7 +2,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using GeneratedCommon.Data;
 using GeneratedCommon.Tasks;
-using LazyMixin.V2;
 using Belsavio.DataModels;
 
 namespace Belsavio.Pages.Valiant

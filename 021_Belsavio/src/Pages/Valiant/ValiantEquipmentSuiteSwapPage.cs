@@ -21,7 +21,6 @@ namespace Belsavio.Pages.Valiant
 {
     using GeneratedCommon;
     using GeneratedCommon.Tasks;
-    using Facebook.Unity;
 
     /// <summary>
     /// Page for swapping the current hero's equipment suites. It mirrors its model into the list

@@ -7,7 +7,6 @@ using GeneratedCommon.Tasks;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using Belsavio.DataModels;
-using LazyMixin.V2;
 
 namespace Belsavio.Pages.Valiant
 {

@@ -7,8 +7,6 @@ using WelneLio.Inventories;
 using Belsavio.DataModels;
 using GeneratedCommon.Data;
 using GeneratedCommon.Tasks;
-using LazyMixin.V2;
-using LazyMixin;
 
 namespace Belsavio.Pages.Valiant
 {

@@ -1,4 +1,3 @@
-using Facebook.Unity;
 using GeneratedCommon;
 using Belsavio.DataModels;
 using Belsavio.Masters;

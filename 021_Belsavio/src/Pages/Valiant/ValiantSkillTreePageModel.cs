@@ -1,7 +1,6 @@
 using Belsavio.DataModels;
 using Belsavio.Models;
 using WelneLio.ComponentModel;
-using OcRx;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using GeneratedCommon.Data;
 using Belsavio.DataModels;
 using WelneLio;
-using UniRx.CompilerServices;
 using WelneLio.ComponentModel;
 
 namespace Belsavio.Pages.Vip

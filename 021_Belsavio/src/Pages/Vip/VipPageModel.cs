@@ -5,7 +5,6 @@ using Belsavio.DataModels;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
-using UniRx.CompilerServices;
 using System.Linq;
 using Belsavio.DataModels.Internal;
 

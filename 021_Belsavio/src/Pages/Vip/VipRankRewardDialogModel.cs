@@ -4,7 +4,6 @@ using GeneratedCommon.Json;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
-using UniRx.CompilerServices;
 using Belsavio.DataModels.Internal;
 using Belsavio.DataModels;
 

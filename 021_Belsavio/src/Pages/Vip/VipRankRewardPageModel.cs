@@ -7,7 +7,6 @@ using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using WelneLio.ComponentModel;
-using UniRx.CompilerServices;
 
 namespace Belsavio.Pages.Vip
 {

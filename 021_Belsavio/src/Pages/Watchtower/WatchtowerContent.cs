@@ -1,7 +1,6 @@
 using GeneratedCommon;
 using GeneratedCommon.Tasks;
 using I2.Loc;
-using MaterialUI;
 using WelneLio;
 using WelneLio.Inventories;
 using WelneLio.UI.Controls;
@@ -20,7 +19,6 @@ using Belsavio.Pages.Field;
 using Belsavio.Pages.Startup;
 using Belsavio.ResourceModel;
 using Belsavio.Views.User;
-using RPCXSchema;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.UI;

@@ -3,7 +3,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using TaskNavigation.Navigation;
-using TaskStateMachine.StateMachine;
 using TaskStateMachine;
 
 namespace Belsavio.Pages.Watchtower

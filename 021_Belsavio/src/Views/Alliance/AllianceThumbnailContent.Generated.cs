@@ -7,7 +7,6 @@ using WelneLio.Resources;
 using WelneLio;
 using UnityEngine;
 using UnityEngine.UI;
-using OcRx.Vrs;
 using WelneLio.UI.Controls;
 using Belsavio.ResourceModel;
 using Belsavio.Dialog;

@@ -5,7 +5,6 @@ using Belsavio.Platforms;
 using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.UI.Controls;
-using OcRx;
 using System;
 using System.Collections;
 using System.ComponentModel;

@@ -1,11 +1,8 @@
 using System;
 using Belsavio.MastersModels;
-using LinqToCollection;
-using MetapsSDK;
 using GeneratedCommon.ApplicationModel;
 using WelneLio;
 using Belsavio.DataModels;
-using BrateVo.Bcl.Utf8Utils;
 using TaskInteraction;
 using Belsavio.Field.DataModels;
 

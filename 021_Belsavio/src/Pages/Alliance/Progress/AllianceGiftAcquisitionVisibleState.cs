@@ -1,4 +1,3 @@
-using Lib.LazyMixin.V2;
 using WelneLio;
 using WelneLio.ComponentModel;
 
