@@ -9,7 +9,6 @@ using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Scenes;
 using WelneLio.UI.ViewModels;
-using ValueTupleBridge;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
@@ -205,7 +204,7 @@ namespace Belsavio.Pages.TroopsSkinSelection
             {
                 TroopsSkinMaster buyingMaster = result.Master;
                 string productId = buyingMaster.GetProductId();
-                if (Module.PaymentKit.IsProductPurchaseFailed(productId))
+                if (gu3.Payment.PaymentKit.IsProductPurchaseFailed(productId))
                 {
                     yield break;
                 }
