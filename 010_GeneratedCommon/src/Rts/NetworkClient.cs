@@ -1,5 +1,4 @@
 using GeneratedCommon.Api;
-using GeneratedCommon.Rts.Bidale;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Tasks;
 using System;
@@ -10,6 +9,7 @@ using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
 using SystemAsync;
+using IAsyncDisposable = SystemAsync.IAsyncDisposable;
 
 namespace GeneratedCommon.Rts
 {

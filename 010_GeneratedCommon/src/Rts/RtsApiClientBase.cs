@@ -3,6 +3,7 @@ using System.Reactive.Disposables;
 using System.Threading;
 using System.Threading.Tasks;
 using SystemAsync;
+using IAsyncDisposable = SystemAsync.IAsyncDisposable;
 
 namespace GeneratedCommon.Rts
 {

@@ -60,6 +60,8 @@ namespace WelneLio
         public Optional<T> OptionalValue { get; }
         public OptionalArray<T> OptionalArray { get; }
 
+        public T Value => OptionalValue.GetValueOrDefault();
+
         public OptionalHolder(Optional<T> value)
         {
             OptionalValue = value;

@@ -99,7 +99,7 @@ namespace GeneratedCommon.Rts.Channels
                     else
                     {
                         _logger?.Trace($"{RoomId}_{Address}_ch seq: {sequenceNumber}, normal message");
-                        await receiver.SendAsync(m, ct).ConfigureAwait(false);
+                        await receiver.Receive(m, ct).ConfigureAwait(false);
                         _logger?.Trace($"{RoomId}_{Address}_ch seq: {sequenceNumber}, end {m}");
                     }
                 }

@@ -16,6 +16,11 @@ namespace GeneratedCommon.RtsClient.Channels
         /// </summary>
         Subject<ShoutMessageNotification> _messageReceived;
 
+        public ShoutMessageApi(NetworkClient client)
+            : base(client)
+        {
+        }
+
         public Task SendAsync(ShoutMessage message)
         {
             return Client.SendAsync(OpCode.Send, message);

@@ -1,0 +1,9 @@
+namespace GeneratedCommon.Logging
+{
+    public interface ILogger
+    {
+        void Trace(string message);
+
+        void Error(string message);
+    }
+}
