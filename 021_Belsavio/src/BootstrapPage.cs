@@ -1,5 +1,3 @@
-using WelneLio.DependencyInjection;
-using WelneLio.DependencyInjection.Installers;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
