@@ -1,6 +1,5 @@
 using System;
 using WelneLio.Inventories;
-using OcRx.Object;
 using GeneratedCommon;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Serialization.Json;

@@ -1,7 +1,6 @@
 using System.Linq;
 
 using WelneLio;
-using WelneLio.Extensions;
 using WelneLio.Inventories;
 
 using GeneratedCommon;

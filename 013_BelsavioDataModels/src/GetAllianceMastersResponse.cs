@@ -3,7 +3,6 @@ using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
 using Serialization = GeneratedCommon.Serialization;
-using Belsavio.Network;
 using System;
 
 namespace Belsavio.DataModels

@@ -2,8 +2,6 @@ using GeneratedCommon;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using WelneLio.Inventories;
-using OcRx;
-using OcRx.Subjects;
 using GeneratedCommon.Serialization;
 
 namespace Belsavio.DataModels

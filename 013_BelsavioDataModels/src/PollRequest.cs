@@ -1,7 +1,5 @@
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
-using OcRx;
-using OcRx.Subjects;
 using GeneratedCommon.Serialization;
 
 namespace Belsavio.DataModels

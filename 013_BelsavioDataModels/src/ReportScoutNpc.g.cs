@@ -9,8 +9,6 @@ using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using GraphTool;
-using GraphTool.Line;
-using OcUnit;
 #endif
 namespace Belsavio.DataModels {
   /// <summary>
