@@ -44,10 +44,6 @@ namespace Belsavio.DataModels
 			return _client.CallAsync<ReadAllianceMissionResultRequest, ReadAllianceMissionResultResponse>("ReadAllianceMissionResult", arg, ct, progress);
 		}
 
-		public void RegisterGetAnnouncementOutlinesMock(Func<GetAnnouncementOutlinesRequest, Task<GetAnnouncementOutlinesResponse>> f)
-		{
-			(_client as DummyApiClient)?.AddDummyLogic("GetAnnouncementOutlines", async (username, arg) => { return (IMessagePackSerializable)await f((GetAnnouncementOutlinesRequest)arg); });
-		}
 
 		/// <summary>
 		/// No request object is taken, so null is sent. A mock registered through
@@ -63,10 +59,6 @@ namespace Belsavio.DataModels
 			return _client.CallAsync<GetAnnouncementOutlinesRequest, GetAnnouncementOutlinesResponse>("GetAnnouncementOutlines", null, ct, progress);
 		}
 
-		public void RegisterGetAnnouncementDetailMock(Func<GetAnnouncementDetailRequest, Task<GetAnnouncementDetailResponse>> f)
-		{
-			(_client as DummyApiClient)?.AddDummyLogic("GetAnnouncementDetail", async (username, arg) => { return (IMessagePackSerializable)await f((GetAnnouncementDetailRequest)arg); });
-		}
 
 		public Task<GetAnnouncementDetailResponse> GetAnnouncementDetailAsync(GetAnnouncementDetailRequest arg, CancellationToken ct, IProgress<float> progress = null)
 		{
@@ -115,25 +107,12 @@ namespace Belsavio.DataModels
 			return _client.CallAsync<ReceiveRankRewardsRequest, ReceiveRankRewardsResponse>("ReceiveRankRewards", arg, ct, progress);
 		}
 
-		/// <summary>
-		/// Add and remove blacklist are independent mocks. A test that checks add followed by
-		/// remove must register both, or one will fall through to whatever the dummy client does
-		/// for unknown keys.
-		/// </summary>
-		public void RegisterAddBlacklistMock(Func<AddBlacklistRequest, Task<AddBlacklistResponse>> f)
-		{
-			(_client as DummyApiClient)?.AddDummyLogic("AddBlacklist", async (username, arg) => { return (IMessagePackSerializable)await f((AddBlacklistRequest)arg); });
-		}
 
 		public Task<AddBlacklistResponse> AddBlacklistAsync(AddBlacklistRequest arg, CancellationToken ct, IProgress<float> progress = null)
 		{
 			return _client.CallAsync<AddBlacklistRequest, AddBlacklistResponse>("AddBlacklist", arg, ct, progress);
 		}
 
-		public void RegisterRemoveBlacklistMock(Func<RemoveBlacklistRequest, Task<RemoveBlacklistResponse>> f)
-		{
-			(_client as DummyApiClient)?.AddDummyLogic("RemoveBlacklist", async (username, arg) => { return (IMessagePackSerializable)await f((RemoveBlacklistRequest)arg); });
-		}
 
 		public Task<RemoveBlacklistResponse> RemoveBlacklistAsync(RemoveBlacklistRequest arg, CancellationToken ct, IProgress<float> progress = null)
 		{
@@ -174,10 +153,6 @@ namespace Belsavio.DataModels
 			return _client.CallAsync<UpdateBookmarkRequest, UpdateBookmarkResponse>("UpdateBookmark", arg, ct, progress);
 		}
 
-		public void RegisterSendChatMessageMock(Func<SendChatMessageRequest, Task<SendChatMessageResponse>> f)
-		{
-			(_client as DummyApiClient)?.AddDummyLogic("SendChatMessage", async (username, arg) => { return (IMessagePackSerializable)await f((SendChatMessageRequest)arg); });
-		}
 
 		public Task<SendChatMessageResponse> SendChatMessageAsync(SendChatMessageRequest arg, CancellationToken ct, IProgress<float> progress = null)
 		{
@@ -211,10 +186,6 @@ namespace Belsavio.DataModels
 			return _client.CallAsync<TranslateChatMessageRequest, TranslateChatMessageResponse>("TranslateChatMessage", arg, ct, progress);
 		}
 
-		public void RegisterCreateBuildingMock(Func<CreateBuildingRequest, Task<CreateBuildingResponse>> f)
-		{
-			(_client as DummyApiClient)?.AddDummyLogic("CreateBuilding", async (username, arg) => { return (IMessagePackSerializable)await f((CreateBuildingRequest)arg); });
-		}
 
 		/// <summary>
 		/// The building calls (create, upgrade, delete, move) each use their own endpoint name.
@@ -225,40 +196,24 @@ namespace Belsavio.DataModels
 			return _client.CallAsync<CreateBuildingRequest, CreateBuildingResponse>("CreateBuilding", arg, ct, progress);
 		}
 
-		public void RegisterUpgradeBuildingMock(Func<UpgradeBuildingRequest, Task<UpgradeBuildingResponse>> f)
-		{
-			(_client as DummyApiClient)?.AddDummyLogic("UpgradeBuilding", async (username, arg) => { return (IMessagePackSerializable)await f((UpgradeBuildingRequest)arg); });
-		}
 
 		public Task<UpgradeBuildingResponse> UpgradeBuildingAsync(UpgradeBuildingRequest arg, CancellationToken ct, IProgress<float> progress = null)
 		{
 			return _client.CallAsync<UpgradeBuildingRequest, UpgradeBuildingResponse>("UpgradeBuilding", arg, ct, progress);
 		}
 
-		public void RegisterDeleteBuildingMock(Func<DeleteBuildingRequest, Task<DeleteBuildingResponse>> f)
-		{
-			(_client as DummyApiClient)?.AddDummyLogic("DeleteBuilding", async (username, arg) => { return (IMessagePackSerializable)await f((DeleteBuildingRequest)arg); });
-		}
 
 		public Task<DeleteBuildingResponse> DeleteBuildingAsync(DeleteBuildingRequest arg, CancellationToken ct, IProgress<float> progress = null)
 		{
 			return _client.CallAsync<DeleteBuildingRequest, DeleteBuildingResponse>("DeleteBuilding", arg, ct, progress);
 		}
 
-		public void RegisterMoveBuildingMock(Func<MoveBuildingRequest, Task<MoveBuildingResponse>> f)
-		{
-			(_client as DummyApiClient)?.AddDummyLogic("MoveBuilding", async (username, arg) => { return (IMessagePackSerializable)await f((MoveBuildingRequest)arg); });
-		}
 
 		public Task<MoveBuildingResponse> MoveBuildingAsync(MoveBuildingRequest arg, CancellationToken ct, IProgress<float> progress = null)
 		{
 			return _client.CallAsync<MoveBuildingRequest, MoveBuildingResponse>("MoveBuilding", arg, ct, progress);
 		}
 
-		public void RegisterReadCityWalkerMock(Func<ReadCityWalkerRequest, Task<ReadCityWalkerResponse>> f)
-		{
-			(_client as DummyApiClient)?.AddDummyLogic("ReadCityWalker", async (username, arg) => { return (IMessagePackSerializable)await f((ReadCityWalkerRequest)arg); });
-		}
 
 		/// <summary>
 		/// Like every call, this goes through _client. A DummyApiClient without logic for
@@ -269,10 +224,6 @@ namespace Belsavio.DataModels
 			return _client.CallAsync<ReadCityWalkerRequest, ReadCityWalkerResponse>("ReadCityWalker", arg, ct, progress);
 		}
 
-		public void RegisterReadCityBonusSneakerMock(Func<ReadCityBonusSneakerRequest, Task<ReadCityBonusSneakerResponse>> f)
-		{
-			(_client as DummyApiClient)?.AddDummyLogic("ReadCityBonusSneaker", async (username, arg) => { return (IMessagePackSerializable)await f((ReadCityBonusSneakerRequest)arg); });
-		}
 
 		public Task<ReadCityBonusSneakerResponse> ReadCityBonusSneakerAsync(ReadCityBonusSneakerRequest arg, CancellationToken ct, IProgress<float> progress = null)
 		{

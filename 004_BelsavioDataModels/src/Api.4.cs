@@ -62,52 +62,24 @@ namespace Belsavio.DataModels
 			return await _client.CallAsync<Null, GetInvitationInfoResponse>(rpcId4, progress, Null.Instance, ct);
 		}
 
-		public void RegisterUseConsumableMock(Func<UseConsumableRequest, Task<UseConsumableResponse>> f)
-		{
-			var rpcId5 = "UseConsumable";
-			var dummyApiClient = _client as DummyApiClient;
-			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId5, new DummyLogin(arg => f((UseConsumableRequest)arg)));
-		}
 		public async Task<UseConsumableResponse> UseConsumableAsync(UseConsumableRequest arg, CancellationToken ct, IProgress<float> progress)
 		{
 			var rpcId6 = "UseConsumable";
 			return await _client.CallAsync<UseConsumableRequest, UseConsumableResponse>(rpcId6, progress, arg, ct);
 		}
 
-		public void RegisterCombineEnhancerMock(Func<CombineEnhancerRequest, Task<CombineEnhancerResponse>> f)
-		{
-			var rpcId7 = "CombineEnhancer";
-			var dummyApiClient = _client as DummyApiClient;
-			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId7, new DummyLogin(arg => f((CombineEnhancerRequest)arg)));
-		}
 		public async Task<CombineEnhancerResponse> CombineEnhancerAsync(CombineEnhancerRequest arg, CancellationToken ct, IProgress<float> progress)
 		{
 			var rpcId8 = "CombineEnhancer";
 			return await _client.CallAsync<CombineEnhancerRequest, CombineEnhancerResponse>(rpcId8, progress, arg, ct);
 		}
 
-		public void RegisterCombineMaterialMock(Func<CombineMaterialRequest, Task<CombineMaterialResponse>> f)
-		{
-			var rpcId9 = "CombineMaterial";
-			var dummyApiClient = _client as DummyApiClient;
-			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId9, new DummyLogin(arg => f((CombineMaterialRequest)arg)));
-		}
 		public async Task<CombineMaterialResponse> CombineMaterialAsync(CombineMaterialRequest arg, CancellationToken ct, IProgress<float> progress)
 		{
 			var rpcId10 = "CombineMaterial";
 			return await _client.CallAsync<CombineMaterialRequest, CombineMaterialResponse>(rpcId10, progress, arg, ct);
 		}
 
-		public void RegisterCreateEquipmentMock(Func<CreateEquipmentRequest, Task<CreateEquipmentResponse>> f)
-		{
-			var rpcId11 = "CreateEquipment";
-			var dummyApiClient = _client as DummyApiClient;
-			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId11, new DummyLogin(arg => f((CreateEquipmentRequest)arg)));
-		}
 		/// <summary>
 		/// Crafting is requested with CreateEquipment. The crafted result is collected separately
 		/// through AcquireSmithyInfoCrafted, which has its own RPC name.
@@ -118,26 +90,12 @@ namespace Belsavio.DataModels
 			return await _client.CallAsync<CreateEquipmentRequest, CreateEquipmentResponse>(rpcId12, progress, arg, ct);
 		}
 
-		public void RegisterUpgradeEquipmentMock(Func<UpgradeEquipmentRequest, Task<UpgradeEquipmentResponse>> f)
-		{
-			var rpcId13 = "UpgradeEquipment";
-			var dummyApiClient = _client as DummyApiClient;
-			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId13, new DummyLogin(arg => f((UpgradeEquipmentRequest)arg)));
-		}
 		public async Task<UpgradeEquipmentResponse> UpgradeEquipmentAsync(UpgradeEquipmentRequest arg, CancellationToken ct, IProgress<float> progress)
 		{
 			var rpcId14 = "UpgradeEquipment";
 			return await _client.CallAsync<UpgradeEquipmentRequest, UpgradeEquipmentResponse>(rpcId14, progress, arg, ct);
 		}
 
-		public void RegisterGetSmithyInfoMock(Func<Null, Task<GetSmithyInfoResponse>> f)
-		{
-			var rpcId15 = "GetSmithyInfo";
-			var dummyApiClient = _client as DummyApiClient;
-			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId15, new DummyLogin(arg => f((Null)arg)));
-		}
 		public async Task<GetSmithyInfoResponse> GetSmithyInfoAsync(CancellationToken ct, IProgress<float> progress)
 		{
 			var rpcId16 = "GetSmithyInfo";
@@ -213,26 +171,12 @@ namespace Belsavio.DataModels
 			return await _client.CallAsync<AcquireSmithyInfoInstanceAbilityRedrawRequest, AcquireSmithyInfoInstanceAbilityRedrawResponse>(rpcId26, progress, arg, ct);
 		}
 
-		public void RegisterOpenTreasureBoxMock(Func<OpenTreasureBoxRequest, Task<OpenTreasureBoxResponse>> f)
-		{
-			var rpcId27 = "OpenTreasureBox";
-			var dummyApiClient = _client as DummyApiClient;
-			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId27, new DummyLogin(arg => f((OpenTreasureBoxRequest)arg)));
-		}
 		public async Task<OpenTreasureBoxResponse> OpenTreasureBoxAsync(OpenTreasureBoxRequest arg, CancellationToken ct, IProgress<float> progress)
 		{
 			var rpcId28 = "OpenTreasureBox";
 			return await _client.CallAsync<OpenTreasureBoxRequest, OpenTreasureBoxResponse>(rpcId28, progress, arg, ct);
 		}
 
-		public void RegisterSellEquipmentMock(Func<SellEquipmentRequest, Task<SellEquipmentResponse>> f)
-		{
-			var rpcId29 = "SellEquipment";
-			var dummyApiClient = _client as DummyApiClient;
-			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId29, new DummyLogin(arg => f((SellEquipmentRequest)arg)));
-		}
 		/// <summary>
 		/// Selling equipment is forwarded like every other call. Any validation of what may be sold
 		/// is outside this method.
@@ -243,26 +187,12 @@ namespace Belsavio.DataModels
 			return await _client.CallAsync<SellEquipmentRequest, SellEquipmentResponse>(rpcId30, progress, arg, ct);
 		}
 
-		public void RegisterGetSystemGiftsMock(Func<Null, Task<GetSystemGiftsResponse>> f)
-		{
-			var rpcId31 = "GetSystemGifts";
-			var dummyApiClient = _client as DummyApiClient;
-			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId31, new DummyLogin(arg => f((Null)arg)));
-		}
 		public async Task<GetSystemGiftsResponse> GetSystemGiftsAsync(CancellationToken ct, IProgress<float> progress)
 		{
 			var rpcId32 = "GetSystemGifts";
 			return await _client.CallAsync<Null, GetSystemGiftsResponse>(rpcId32, progress, Null.Instance, ct);
 		}
 
-		public void RegisterOpenSystemGiftsMock(Func<OpenSystemGiftsRequest, Task<OpenSystemGiftsResponse>> f)
-		{
-			var rpcId33 = "OpenSystemGifts";
-			var dummyApiClient = _client as DummyApiClient;
-			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId33, new DummyLogin(arg => f((OpenSystemGiftsRequest)arg)));
-		}
 		/// <summary>
 		/// Listing gifts (GetSystemGifts) and opening them are separate RPCs with separate names,
 		/// so registering one does not cover the other.
@@ -273,26 +203,12 @@ namespace Belsavio.DataModels
 			return await _client.CallAsync<OpenSystemGiftsRequest, OpenSystemGiftsResponse>(rpcId34, progress, arg, ct);
 		}
 
-		public void RegisterRequestAllianceHelpMock(Func<RequestAllianceHelpRequest, Task<RequestAllianceHelpResponse>> f)
-		{
-			var rpcId35 = "RequestAllianceHelp";
-			var dummyApiClient = _client as DummyApiClient;
-			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId35, new DummyLogin(arg => f((RequestAllianceHelpRequest)arg)));
-		}
 		public async Task<RequestAllianceHelpResponse> RequestAllianceHelpAsync(RequestAllianceHelpRequest arg, CancellationToken ct, IProgress<float> progress)
 		{
 			var rpcId36 = "RequestAllianceHelp";
 			return await _client.CallAsync<RequestAllianceHelpRequest, RequestAllianceHelpResponse>(rpcId36, progress, arg, ct);
 		}
 
-		public void RegisterCancelJobMock(Func<CancelJobRequest, Task<CancelJobResponse>> f)
-		{
-			var rpcId37 = "CancelJob";
-			var dummyApiClient = _client as DummyApiClient;
-			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId37, new DummyLogin(arg => f((CancelJobRequest)arg)));
-		}
 		/// <summary>
 		/// Job calls share no state here. Cancel, instant completion, completion info and sync each
 		/// go to the server independently, under their own names.
@@ -303,26 +219,12 @@ namespace Belsavio.DataModels
 			return await _client.CallAsync<CancelJobRequest, CancelJobResponse>(rpcId38, progress, arg, ct);
 		}
 
-		public void RegisterCompleteJobInstantlyMock(Func<CompleteJobInstantlyRequest, Task<CompleteJobInstantlyResponse>> f)
-		{
-			var rpcId39 = "CompleteJobInstantly";
-			var dummyApiClient = _client as DummyApiClient;
-			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId39, new DummyLogin(arg => f((CompleteJobInstantlyRequest)arg)));
-		}
 		public async Task<CompleteJobInstantlyResponse> CompleteJobInstantlyAsync(CompleteJobInstantlyRequest arg, CancellationToken ct, IProgress<float> progress)
 		{
 			var rpcId40 = "CompleteJobInstantly";
 			return await _client.CallAsync<CompleteJobInstantlyRequest, CompleteJobInstantlyResponse>(rpcId40, progress, arg, ct);
 		}
 
-		public void RegisterGetJobCompletionInfoMock(Func<GetJobCompletionInfoRequest, Task<GetJobCompletionInfoResponse>> f)
-		{
-			var rpcId41 = "GetJobCompletionInfo";
-			var dummyApiClient = _client as DummyApiClient;
-			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId41, new DummyLogin(arg => f((GetJobCompletionInfoRequest)arg)));
-		}
 		public async Task<GetJobCompletionInfoResponse> GetJobCompletionInfoAsync(GetJobCompletionInfoRequest arg, CancellationToken ct, IProgress<float> progress)
 		{
 			var rpcId42 = "GetJobCompletionInfo";

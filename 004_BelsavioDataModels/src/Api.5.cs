@@ -7,13 +7,6 @@ namespace Belsavio.DataModels
 {
     public partial class Api : IApi, ILoginApi, IPortableAccountApi, ISocialAccountApi, IAdminToolsApi, IStartupApi, ColosseumApi, IAllianceApi, IAnnouncementApi, IApiVip, IBlacklistApi, IBookmarkApi, IChatApi, ICityApi, ICollaborationApi, ITorvatraPaymentApi, IFieldApi, IHeroApi, IInvitationApi, IItemApi, IJobApi, ILoginBonusApi, IMasterApi, IOptionApi, IPaymentApi, IPointShopApi, IProfileApi, IQuestApi, IRankingApi, IRankingEventApi, IReportApi, IResearchApi, ISerialCodeApi, IShopApi, ISoldierApi, IUpdateApi, IWarEventApi, IWorldApi, IDisposable
     {
-        public void RegisterReadLoginBonusMock(Func<ReadLoginBonusRequest, System.Threading.Tasks.Task<ReadLoginBonusResponse>> f)
-        {
-            if (_client is GeneratedCommon.Api.DummyApiClient dummyClient)
-            {
-                dummyClient.AddDummyLogic("ReadLoginBonus", arg => f((ReadLoginBonusRequest)arg));
-            }
-        }
 
         /// <summary>
         /// Reads the player's login bonus. With no token the call cannot be cancelled, and with no
@@ -108,17 +101,6 @@ namespace Belsavio.DataModels
             return _client.SendAsync<Belsavio.DataModels.GetSmallMastersRequest, Belsavio.DataModels.GetSmallMastersResponse>("GetSmallMasters", arg, ct, progress);
         }
 
-        /// <summary>
-        /// Only takes effect with a DummyApiClient.
-        /// </summary>
-        public void RegisterGetBuildingMastersMock(Func<GetBuildingMastersRequest, System.Threading.Tasks.Task<GetBuildingMastersResponse>> f)
-        {
-            if (_client is GeneratedCommon.Api.DummyApiClient dummyClient)
-            {
-                // The key must match the route in GetBuildingMastersAsync.
-                dummyClient.AddDummyLogic("GetBuildingMasters", arg => f((GetBuildingMastersRequest)arg));
-            }
-        }
 
         /// <summary>
         /// Fetches building master data.
@@ -128,17 +110,6 @@ namespace Belsavio.DataModels
             return _client.SendAsync<Belsavio.DataModels.GetBuildingMastersRequest, Belsavio.DataModels.GetBuildingMastersResponse>("GetBuildingMasters", arg, ct, progress);
         }
 
-        /// <summary>
-        /// Only takes effect with a DummyApiClient.
-        /// </summary>
-        public void RegisterGetCityPlaceMastersMock(Func<GetCityPlaceMastersRequest, System.Threading.Tasks.Task<GetCityPlaceMastersResponse>> f)
-        {
-            if (_client is GeneratedCommon.Api.DummyApiClient dummyClient)
-            {
-                // The key must match the route in GetCityPlaceMastersAsync.
-                dummyClient.AddDummyLogic("GetCityPlaceMasters", arg => f((GetCityPlaceMastersRequest)arg));
-            }
-        }
 
         /// <summary>
         /// Fetches city place master data.
@@ -246,17 +217,6 @@ namespace Belsavio.DataModels
             return _client.SendAsync<Belsavio.DataModels.GetMaterialMastersRequest, Belsavio.DataModels.GetMaterialMastersResponse>("GetMaterialMasters", arg, ct, progress);
         }
 
-        /// <summary>
-        /// Only takes effect with a DummyApiClient.
-        /// </summary>
-        public void RegisterGetSoldierMastersMock(Func<GetSoldierMastersRequest, System.Threading.Tasks.Task<GetSoldierMastersResponse>> f)
-        {
-            if (_client is GeneratedCommon.Api.DummyApiClient dummyClient)
-            {
-                // The key must match the route in GetSoldierMastersAsync.
-                dummyClient.AddDummyLogic("GetSoldierMasters", arg => f((GetSoldierMastersRequest)arg));
-            }
-        }
 
         /// <summary>
         /// Fetches soldier master data.
@@ -266,17 +226,6 @@ namespace Belsavio.DataModels
             return _client.SendAsync<Belsavio.DataModels.GetSoldierMastersRequest, Belsavio.DataModels.GetSoldierMastersResponse>("GetSoldierMasters", arg, ct, progress);
         }
 
-        /// <summary>
-        /// Only takes effect with a DummyApiClient.
-        /// </summary>
-        public void RegisterGetValiantMastersMock(Func<GetValiantMastersRequest, System.Threading.Tasks.Task<GetValiantMastersResponse>> f)
-        {
-            if (_client is GeneratedCommon.Api.DummyApiClient dummyClient)
-            {
-                // The key must match the route in GetValiantMastersAsync.
-                dummyClient.AddDummyLogic("GetValiantMasters", arg => f((GetValiantMastersRequest)arg));
-            }
-        }
 
         /// <summary>
         /// Sends the GetValiantMasters request.
@@ -286,17 +235,6 @@ namespace Belsavio.DataModels
             return _client.SendAsync<Belsavio.DataModels.GetValiantMastersRequest, Belsavio.DataModels.GetValiantMastersResponse>("GetValiantMasters", arg, ct, progress);
         }
 
-        /// <summary>
-        /// Only takes effect with a DummyApiClient.
-        /// </summary>
-        public void RegisterGetFirstSituationMastersMock(Func<GetFirstSituationMastersRequest, System.Threading.Tasks.Task<GetFirstSituationMastersResponse>> f)
-        {
-            if (_client is GeneratedCommon.Api.DummyApiClient dummyClient)
-            {
-                // The key must match the route in GetFirstSituationMastersAsync.
-                dummyClient.AddDummyLogic("GetFirstSituationMasters", arg => f((GetFirstSituationMastersRequest)arg));
-            }
-        }
 
         /// <summary>
         /// Sends the GetFirstSituationMasters request.

@@ -298,21 +298,6 @@ namespace Belsavio.DataModels
                                                       ct,
                                                       progress)).PopMessage( GetValiantTemplateGradeAbilityMastersResponse.Parser );
         }
-        /// <summary>
-        /// The mock for a setter must produce a System.Null. Any other message type does not fit
-        /// this delegate's signature.
-        /// </summary>
-        public void RegisterSetPushNotificationSettingMock( Func<SetPushNotificationSettingRequest, System.Threading.Tasks.Task<System.Null>> f )
-        {
-            var dummyApiClient = _client as GeneratedCommon.Api.DummyApiClient;
-
-            if ( dummyApiClient != null )
-            {
-                dummyApiClient.AddDummyLogic( "SetPushNotificationSetting",
-                                              t => f( SetPushNotificationSettingRequest.Parser.ParseFrom( t ) ).ContinueWith(
-                                                  tt => (IMessage)tt.Result ) );
-            }
-        }
         
         public async System.Threading.Tasks.Task<System.Null> SetPushNotificationSettingAsync( SetPushNotificationSettingRequest arg,
                                                                                                 System.Threading.CancellationToken ct,
@@ -325,21 +310,6 @@ namespace Belsavio.DataModels
                                                       ct,
                                                       progress)).PopMessage( System.Null.Parser );
         }
-        /// <summary>
-        /// This mock reads the request bytes as System.Null. The matching call has no request
-        /// argument and always sends a new Empty message, so f cannot see any data from the caller.
-        /// </summary>
-        public void RegisterGetPushNotificationSettingMock( Func<System.Null, System.Threading.Tasks.Task<GetPushNotificationSettingResponse>> f )
-        {
-            var dummyApiClient = _client as GeneratedCommon.Api.DummyApiClient;
-
-            if ( dummyApiClient != null )
-            {
-                dummyApiClient.AddDummyLogic( "GetPushNotificationSetting",
-                                              t => f( System.Null.Parser.ParseFrom( t ) ).ContinueWith(
-                                                  tt => (IMessage)tt.Result ) );
-            }
-        }
         
         public async System.Threading.Tasks.Task<GetPushNotificationSettingResponse> GetPushNotificationSettingAsync( System.Threading.CancellationToken ct,
                                                                                                                        System.IProgress<float> progress)
@@ -350,21 +320,6 @@ namespace Belsavio.DataModels
                                                       new Google.Protobuf.WellKnownTypes.Empty(),
                                                       ct,
                                                       progress)).PopMessage( GetPushNotificationSettingResponse.Parser );
-        }
-        /// <summary>
-        /// The mock must return a SetDailyBarrierEnabledResponse, because callers read a typed
-        /// reply from this command.
-        /// </summary>
-        public void RegisterSetDailyBarrierEnabledMock( Func<SetDailyBarrierEnabledRequest, System.Threading.Tasks.Task<SetDailyBarrierEnabledResponse>> f )
-        {
-            var dummyApiClient = _client as GeneratedCommon.Api.DummyApiClient;
-
-            if ( dummyApiClient != null )
-            {
-                dummyApiClient.AddDummyLogic( "SetDailyBarrierEnabled",
-                                              t => f( SetDailyBarrierEnabledRequest.Parser.ParseFrom( t ) ).ContinueWith(
-                                                  tt => (IMessage)tt.Result ) );
-            }
         }
         
         public async System.Threading.Tasks.Task<SetDailyBarrierEnabledResponse> SetDailyBarrierEnabledAsync( SetDailyBarrierEnabledRequest arg,
@@ -377,21 +332,6 @@ namespace Belsavio.DataModels
                                                       arg,
                                                       ct,
                                                       progress)).PopMessage( SetDailyBarrierEnabledResponse.Parser );
-        }
-        /// <summary>
-        /// The mock takes effect only on a DummyApiClient. The command name has to match
-        /// UpdateDailyBarrierStartTimeAsync.
-        /// </summary>
-        public void RegisterUpdateDailyBarrierStartTimeMock( Func<UpdateDailyBarrierStartTimeRequest, System.Threading.Tasks.Task<UpdateDailyBarrierStartTimeResponse>> f )
-        {
-            var dummyApiClient = _client as GeneratedCommon.Api.DummyApiClient;
-
-            if ( dummyApiClient != null )
-            {
-                dummyApiClient.AddDummyLogic( "UpdateDailyBarrierStartTime",
-                                              t => f( UpdateDailyBarrierStartTimeRequest.Parser.ParseFrom( t ) ).ContinueWith(
-                                                  tt => (IMessage)tt.Result ) );
-            }
         }
         
         public async System.Threading.Tasks.Task<UpdateDailyBarrierStartTimeResponse> UpdateDailyBarrierStartTimeAsync( UpdateDailyBarrierStartTimeRequest arg,
@@ -456,21 +396,6 @@ namespace Belsavio.DataModels
                                                       ct,
                                                       progress)).PopMessage( GetPlayerConfigResponse.Parser );
         }
-        /// <summary>
-        /// A purchase mock receives the parsed BuySkuItemRequest. Whatever response f returns is
-        /// handed to the caller exactly as a server reply would be.
-        /// </summary>
-        public void RegisterBuySkuItemMock( Func<BuySkuItemRequest, System.Threading.Tasks.Task<BuySkuItemResponse>> f )
-        {
-            var dummyApiClient = _client as GeneratedCommon.Api.DummyApiClient;
-
-            if ( dummyApiClient != null )
-            {
-                dummyApiClient.AddDummyLogic( "BuySkuItem",
-                                              t => f( BuySkuItemRequest.Parser.ParseFrom( t ) ).ContinueWith(
-                                                  tt => (IMessage)tt.Result ) );
-            }
-        }
         
         public async System.Threading.Tasks.Task<BuySkuItemResponse> BuySkuItemAsync( BuySkuItemRequest arg,
                                                                                       System.Threading.CancellationToken ct,
@@ -483,21 +408,6 @@ namespace Belsavio.DataModels
                                                       arg,
                                                       ct,
                                                       progress)).PopMessage( BuySkuItemResponse.Parser );
-        }
-        /// <summary>
-        /// The mock takes effect only on a DummyApiClient. The command name has to match
-        /// GetSkuLineupAsync.
-        /// </summary>
-        public void RegisterGetSkuLineupMock( Func<GetSkuLineupRequest, System.Threading.Tasks.Task<GetSkuLineupResponse>> f )
-        {
-            var dummyApiClient = _client as GeneratedCommon.Api.DummyApiClient;
-
-            if ( dummyApiClient != null )
-            {
-                dummyApiClient.AddDummyLogic( "GetSkuLineup",
-                                              t => f( GetSkuLineupRequest.Parser.ParseFrom( t ) ).ContinueWith(
-                                                  tt => (IMessage)tt.Result ) );
-            }
         }
         
         public async System.Threading.Tasks.Task<GetSkuLineupResponse> GetSkuLineupAsync( GetSkuLineupRequest arg,
@@ -536,20 +446,6 @@ namespace Belsavio.DataModels
                                                       ct,
                                                       progress)).PopMessage( SynchronizeRecommendedLineupResponse.Parser );
         }
-        /// <summary>
-        /// The mock receives no caller data, because the real call sends only an empty message.
-        /// </summary>
-        public void RegisterGetChargeCoinDetailMock( Func<System.Null, System.Threading.Tasks.Task<GetChargeCoinDetailResponse>> f )
-        {
-            var dummyApiClient = _client as GeneratedCommon.Api.DummyApiClient;
-
-            if ( dummyApiClient != null )
-            {
-                dummyApiClient.AddDummyLogic( "GetChargeCoinDetail",
-                                              t => f( System.Null.Parser.ParseFrom( t ) ).ContinueWith(
-                                                  tt => (IMessage)tt.Result ) );
-            }
-        }
         
         public async System.Threading.Tasks.Task<GetChargeCoinDetailResponse> GetChargeCoinDetailAsync( System.Threading.CancellationToken ct,
                                                                                                          System.IProgress<float> progress)
@@ -559,21 +455,6 @@ namespace Belsavio.DataModels
                                                       new Google.Protobuf.WellKnownTypes.Empty(),
                                                       ct,
                                                       progress)).PopMessage( GetChargeCoinDetailResponse.Parser );
-        }
-        /// <summary>
-        /// The mock takes effect only on a DummyApiClient. The command name has to match
-        /// SetBirthDateAsync.
-        /// </summary>
-        public void RegisterSetBirthDateMock( Func<SetBirthDateRequest, System.Threading.Tasks.Task<SetBirthDateResponse>> f )
-        {
-            var dummyApiClient = _client as GeneratedCommon.Api.DummyApiClient;
-
-            if ( dummyApiClient != null )
-            {
-                dummyApiClient.AddDummyLogic( "SetBirthDate",
-                                              t => f( SetBirthDateRequest.Parser.ParseFrom( t ) ).ContinueWith(
-                                                  tt => (IMessage)tt.Result ) );
-            }
         }
         
         public async System.Threading.Tasks.Task<SetBirthDateResponse> SetBirthDateAsync( SetBirthDateRequest arg,

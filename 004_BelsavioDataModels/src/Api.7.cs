@@ -164,11 +164,6 @@ namespace Belsavio.DataModels
 		}
 								
 				
-		public void RegisterRegisterPortableAccountMock(Func<RegisterPortableAccountRequest ,Task<RegisterPortableAccountResponse>> f)
-		{
-			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
-			dummy.AddDummyLogic("RegisterPortableAccount", (json)=> f(GeneratedCommon.Api.Json.Parse<RegisterPortableAccountRequest>(json)));
-		}
 		
 		public async System.Threading.Tasks.Task<RegisterPortableAccountResponse> RegisterPortableAccountAsync(RegisterPortableAccountRequest arg, CancellationToken ct, System.IProgress<float> progress)
 		{
@@ -190,15 +185,6 @@ namespace Belsavio.DataModels
 		}
 								
 				
-		/// <summary>
-		/// Handlers for no-body calls take Null but are given a NullModel, so NullModel must stay
-		/// assignable to Null.
-		/// </summary>
-		public void RegisterGetPortableAccountMock(Func<Null ,Task<GetPortableAccountResponse>> f)
-		{
-			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
-			dummy.AddDummyLogic("GetPortableAccount", (json)=> f(new NullModel()));
-		}
 		
 		public async System.Threading.Tasks.Task<GetPortableAccountResponse> GetPortableAccountAsync(CancellationToken ct, System.IProgress<float> progress)
 		{
@@ -212,11 +198,6 @@ namespace Belsavio.DataModels
 		}
 								
 				
-		public void RegisterChangePortableAccountIdMock(Func<ChangePortableAccountIdRequest ,Task<ChangePortableAccountIdResponse>> f)
-		{
-			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
-			dummy.AddDummyLogic("ChangePortableAccountId", (json)=> f(GeneratedCommon.Api.Json.Parse<ChangePortableAccountIdRequest>(json)));
-		}
 		
 		/// <summary>
 		/// Like the other body-carrying calls, this one queues when batching is active and
@@ -242,11 +223,6 @@ namespace Belsavio.DataModels
 		}
 								
 				
-		public void RegisterChangePortableAccountPasswordMock(Func<ChangePortableAccountPasswordRequest ,Task<ChangePortableAccountPasswordResponse>> f)
-		{
-			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
-			dummy.AddDummyLogic("ChangePortableAccountPassword", (json)=> f(GeneratedCommon.Api.Json.Parse<ChangePortableAccountPasswordRequest>(json)));
-		}
 		
 		/// <summary>
 		/// Inside a batch the password change is only queued, and the default return value carries
@@ -272,11 +248,6 @@ namespace Belsavio.DataModels
 		}
 								
 				
-		public void RegisterUpdateProfileCommentMock(Func<UpdateProfileCommentRequest ,Task<UpdateProfileCommentResponse>> f)
-		{
-			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
-			dummy.AddDummyLogic("UpdateProfileComment", (json)=> f(GeneratedCommon.Api.Json.Parse<UpdateProfileCommentRequest>(json)));
-		}
 		
 		public async System.Threading.Tasks.Task<UpdateProfileCommentResponse> UpdateProfileCommentAsync(UpdateProfileCommentRequest arg, CancellationToken ct, System.IProgress<float> progress)
 		{
@@ -298,11 +269,6 @@ namespace Belsavio.DataModels
 		}
 								
 				
-		public void RegisterGetUserForProfileMock(Func<GetUserForProfileRequest ,Task<GetUserForProfileResponse>> f)
-		{
-			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
-			dummy.AddDummyLogic("GetUserForProfile", (json)=> f(GeneratedCommon.Api.Json.Parse<GetUserForProfileRequest>(json)));
-		}
 		
 		public async System.Threading.Tasks.Task<GetUserForProfileResponse> GetUserForProfileAsync(GetUserForProfileRequest arg, CancellationToken ct, System.IProgress<float> progress)
 		{
@@ -324,11 +290,6 @@ namespace Belsavio.DataModels
 		}
 								
 				
-		public void RegisterGetUserMemorialTitlesMock(Func<GetUserMemorialTitlesRequest ,Task<GetUserMemorialTitlesResponse>> f)
-		{
-			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
-			dummy.AddDummyLogic("GetUserMemorialTitles", (json)=> f(GeneratedCommon.Api.Json.Parse<GetUserMemorialTitlesRequest>(json)));
-		}
 		
 		public async System.Threading.Tasks.Task<GetUserMemorialTitlesResponse> GetUserMemorialTitlesAsync(GetUserMemorialTitlesRequest arg, CancellationToken ct, System.IProgress<float> progress)
 		{
@@ -350,11 +311,6 @@ namespace Belsavio.DataModels
 		}
 								
 				
-		public void RegisterUpdateUserMemorialTitleMock(Func<UpdateUserMemorialTitleRequest ,Task<UpdateUserMemorialTitleResponse>> f)
-		{
-			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
-			dummy.AddDummyLogic("UpdateUserMemorialTitle", (json)=> f(GeneratedCommon.Api.Json.Parse<UpdateUserMemorialTitleRequest>(json)));
-		}
 		
 		public async System.Threading.Tasks.Task<UpdateUserMemorialTitleResponse> UpdateUserMemorialTitleAsync(UpdateUserMemorialTitleRequest arg, CancellationToken ct, System.IProgress<float> progress)
 		{
@@ -376,11 +332,6 @@ namespace Belsavio.DataModels
 		}
 								
 				
-		public void RegisterGetAvailableUserIconsMock(Func<Null ,Task<GetAvailableUserIconsResponse>> f)
-		{
-			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
-			dummy.AddDummyLogic("GetAvailableUserIcons", (json)=> f(new NullModel()));
-		}
 		
 		public async System.Threading.Tasks.Task<GetAvailableUserIconsResponse> GetAvailableUserIconsAsync(CancellationToken ct, System.IProgress<float> progress)
 		{
@@ -394,11 +345,6 @@ namespace Belsavio.DataModels
 		}
 								
 				
-		public void RegisterUpdateUserIconMock(Func<UpdateUserIconRequest ,Task<UpdateUserIconResponse>> f)
-		{
-			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
-			dummy.AddDummyLogic("UpdateUserIcon", (json)=> f(GeneratedCommon.Api.Json.Parse<UpdateUserIconRequest>(json)));
-		}
 		
 		public async System.Threading.Tasks.Task<UpdateUserIconResponse> UpdateUserIconAsync(UpdateUserIconRequest arg, CancellationToken ct, System.IProgress<float> progress)
 		{
@@ -420,11 +366,6 @@ namespace Belsavio.DataModels
 		}
 								
 				
-		public void RegisterGetUserOutlineFromWorldMock(Func<GetUserOutlineFromWorldRequest ,Task<GetUserOutlineFromWorldResponse>> f)
-		{
-			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
-			dummy.AddDummyLogic("GetUserOutlineFromWorld", (json)=> f(GeneratedCommon.Api.Json.Parse<GetUserOutlineFromWorldRequest>(json)));
-		}
 		
 		public async System.Threading.Tasks.Task<GetUserOutlineFromWorldResponse> GetUserOutlineFromWorldAsync(GetUserOutlineFromWorldRequest arg, CancellationToken ct, System.IProgress<float> progress)
 		{
@@ -446,11 +387,6 @@ namespace Belsavio.DataModels
 		}
 								
 				
-		public void RegisterGetUserOutlineFromUniverseMock(Func<GetUserOutlineFromUniverseRequest ,Task<GetUserOutlineFromUniverseResponse>> f)
-		{
-			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
-			dummy.AddDummyLogic("GetUserOutlineFromUniverse", (json)=> f(GeneratedCommon.Api.Json.Parse<GetUserOutlineFromUniverseRequest>(json)));
-		}
 		
 		public async System.Threading.Tasks.Task<GetUserOutlineFromUniverseResponse> GetUserOutlineFromUniverseAsync(GetUserOutlineFromUniverseRequest arg, CancellationToken ct, System.IProgress<float> progress)
 		{
@@ -472,11 +408,6 @@ namespace Belsavio.DataModels
 		}
 								
 				
-		public void RegisterGetCapturedValiantsMock(Func<GetCapturedValiantsRequest ,Task<GetCapturedValiantsResponse>> f)
-		{
-			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
-			dummy.AddDummyLogic("GetCapturedValiants", (json)=> f(GeneratedCommon.Api.Json.Parse<GetCapturedValiantsRequest>(json)));
-		}
 		
 		public async System.Threading.Tasks.Task<GetCapturedValiantsResponse> GetCapturedValiantsAsync(GetCapturedValiantsRequest arg, CancellationToken ct, System.IProgress<float> progress)
 		{
@@ -498,11 +429,6 @@ namespace Belsavio.DataModels
 		}
 								
 				
-		public void RegisterGetQuestsMock(Func<Null ,Task<GetQuestsResponse>> f)
-		{
-			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
-			dummy.AddDummyLogic("GetQuests", (json)=> f(new NullModel()));
-		}
 		
 		public async System.Threading.Tasks.Task<GetQuestsResponse> GetQuestsAsync(CancellationToken ct, System.IProgress<float> progress)
 		{
@@ -516,11 +442,6 @@ namespace Belsavio.DataModels
 		}
 								
 				
-		public void RegisterCollectQuestRewardMock(Func<CollectQuestRewardRequest ,Task<CollectQuestRewardResponse>> f)
-		{
-			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
-			dummy.AddDummyLogic("CollectQuestReward", (json)=> f(GeneratedCommon.Api.Json.Parse<CollectQuestRewardRequest>(json)));
-		}
 		
 		public async System.Threading.Tasks.Task<CollectQuestRewardResponse> CollectQuestRewardAsync(CollectQuestRewardRequest arg, CancellationToken ct, System.IProgress<float> progress)
 		{
@@ -542,11 +463,6 @@ namespace Belsavio.DataModels
 		}
 								
 				
-		public void RegisterReadFirstSituationMock(Func<ReadFirstSituationRequest ,Task<ReadFirstSituationResponse>> f)
-		{
-			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
-			dummy.AddDummyLogic("ReadFirstSituation", (json)=> f(GeneratedCommon.Api.Json.Parse<ReadFirstSituationRequest>(json)));
-		}
 		
 		public async System.Threading.Tasks.Task<ReadFirstSituationResponse> ReadFirstSituationAsync(ReadFirstSituationRequest arg, CancellationToken ct, System.IProgress<float> progress)
 		{
@@ -616,11 +532,6 @@ namespace Belsavio.DataModels
 		}
 								
 				
-		public void RegisterGetRankingOutlinesMock(Func<GetRankingOutlinesRequest ,Task<GetRankingOutlinesResponse>> f)
-		{
-			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
-			dummy.AddDummyLogic("GetRankingOutlines", (json)=> f(GeneratedCommon.Api.Json.Parse<GetRankingOutlinesRequest>(json)));
-		}
 		
 		public async System.Threading.Tasks.Task<GetRankingOutlinesResponse> GetRankingOutlinesAsync(GetRankingOutlinesRequest arg, CancellationToken ct, System.IProgress<float> progress)
 		{

@@ -217,15 +217,6 @@ namespace Belsavio.DataModels
             return res;
         }
 
-        public void RegisterLogUnexpectedExceptionMock(Func<LogUnexpectedExceptionRequest, Task<Null>> f)
-        {
-            var c = _client as GeneratedCommon.Api.DummyApiClient;
-            if( c == null ) return;
-            c.AddDummyLogic(
-                "LogUnexpectedException",
-                (m, a) => f( (LogUnexpectedExceptionRequest)a )
-            );
-        }
         
         // Logging calls pass through the same notifications, so a Responded observer that itself
         // logs exceptions through this method can trigger further events.
@@ -237,15 +228,6 @@ namespace Belsavio.DataModels
             return res;
         }
 
-        public void RegisterForceBuySkuItemMock(Func<ForceBuySkuItemRequest, Task<ForceBuySkuItemResponse>> f)
-        {
-            var c = _client as GeneratedCommon.Api.DummyApiClient;
-            if( c == null ) return;
-            c.AddDummyLogic(
-                "ForceBuySkuItem",
-                (m, a) => f( (ForceBuySkuItemRequest)a )
-            );
-        }
         
         public async Task<ForceBuySkuItemResponse> ForceBuySkuItemAsync(ForceBuySkuItemRequest arg, CancellationToken ct, IProgress<float> progress)
         {
@@ -327,15 +309,6 @@ namespace Belsavio.DataModels
             return res;
         }
 
-        public void RegisterCreateAllianceMock(Func<CreateAllianceRequest, Task<CreateAllianceResponse>> f)
-        {
-            var c = _client as GeneratedCommon.Api.DummyApiClient;
-            if( c == null ) return;
-            c.AddDummyLogic(
-                "CreateAlliance",
-                (m, a) => f( (CreateAllianceRequest)a )
-            );
-        }
         
         public async Task<CreateAllianceResponse> CreateAllianceAsync(CreateAllianceRequest arg, CancellationToken ct, IProgress<float> progress)
         {
@@ -345,15 +318,6 @@ namespace Belsavio.DataModels
             return res;
         }
 
-        public void RegisterLeaveAllianceMock(Func<LeaveAllianceRequest, Task<LeaveAllianceResponse>> f)
-        {
-            var c = _client as GeneratedCommon.Api.DummyApiClient;
-            if( c == null ) return;
-            c.AddDummyLogic(
-                "LeaveAlliance",
-                (m, a) => f( (LeaveAllianceRequest)a )
-            );
-        }
         
         public async Task<LeaveAllianceResponse> LeaveAllianceAsync(LeaveAllianceRequest arg, CancellationToken ct, IProgress<float> progress)
         {
@@ -363,15 +327,6 @@ namespace Belsavio.DataModels
             return res;
         }
 
-        public void RegisterRequestJoinAllianceMock(Func<RequestJoinAllianceRequest, Task<RequestJoinAllianceResponse>> f)
-        {
-            var c = _client as GeneratedCommon.Api.DummyApiClient;
-            if( c == null ) return;
-            c.AddDummyLogic(
-                "RequestJoinAlliance",
-                (m, a) => f( (RequestJoinAllianceRequest)a )
-            );
-        }
         
         public async Task<RequestJoinAllianceResponse> RequestJoinAllianceAsync(RequestJoinAllianceRequest arg, CancellationToken ct, IProgress<float> progress)
         {
@@ -381,15 +336,6 @@ namespace Belsavio.DataModels
             return res;
         }
 
-        public void RegisterCancelAllianceJoinRequestMock(Func<CancelAllianceJoinRequestRequest, Task<Null>> f)
-        {
-            var c = _client as GeneratedCommon.Api.DummyApiClient;
-            if( c == null ) return;
-            c.AddDummyLogic(
-                "CancelAllianceJoinRequest",
-                (m, a) => f( (CancelAllianceJoinRequestRequest)a )
-            );
-        }
         
         public async Task<Null> CancelAllianceJoinRequestAsync(CancelAllianceJoinRequestRequest arg, CancellationToken ct, IProgress<float> progress)
         {
@@ -399,15 +345,6 @@ namespace Belsavio.DataModels
             return res;
         }
 
-        public void RegisterGetAllianceJoinRequestMock(Func<Null, Task<GetAllianceJoinRequestResponse>> f)
-        {
-            var c = _client as GeneratedCommon.Api.DummyApiClient;
-            if( c == null ) return;
-            c.AddDummyLogic(
-                "GetAllianceJoinRequest",
-                (m, a) => f( (Null)a )
-            );
-        }
         
         public async Task<GetAllianceJoinRequestResponse> GetAllianceJoinRequestAsync(CancellationToken ct, IProgress<float> progress)
         {
@@ -417,15 +354,6 @@ namespace Belsavio.DataModels
             return res;
         }
 
-        public void RegisterReceiveAllianceHelpMock(Func<Null, Task<ReceiveAllianceHelpResponse>> f)
-        {
-            var c = _client as GeneratedCommon.Api.DummyApiClient;
-            if( c == null ) return;
-            c.AddDummyLogic(
-                "ReceiveAllianceHelp",
-                (m, a) => f( (Null)a )
-            );
-        }
         
         public async Task<ReceiveAllianceHelpResponse> ReceiveAllianceHelpAsync(CancellationToken ct, IProgress<float> progress)
         {
@@ -435,15 +363,6 @@ namespace Belsavio.DataModels
             return res;
         }
 
-        public void RegisterGetAllianceHelpRequestsMock(Func<Null, Task<GetAllianceHelpRequestsResponse>> f)
-        {
-            var c = _client as GeneratedCommon.Api.DummyApiClient;
-            if( c == null ) return;
-            c.AddDummyLogic(
-                "GetAllianceHelpRequests",
-                (m, a) => f( (Null)a )
-            );
-        }
         
         public async Task<GetAllianceHelpRequestsResponse> GetAllianceHelpRequestsAsync(CancellationToken ct, IProgress<float> progress)
         {
@@ -453,15 +372,6 @@ namespace Belsavio.DataModels
             return res;
         }
 
-        public void RegisterGetFieldBossHelpRequestsMock(Func<Null, Task<GetFieldBossHelpRequestsResponse>> f)
-        {
-            var c = _client as GeneratedCommon.Api.DummyApiClient;
-            if( c == null ) return;
-            c.AddDummyLogic(
-                "GetFieldBossHelpRequests",
-                (m, a) => f( (Null)a )
-            );
-        }
         
         public async Task<GetFieldBossHelpRequestsResponse> GetFieldBossHelpRequestsAsync(CancellationToken ct, IProgress<float> progress)
         {
@@ -471,15 +381,6 @@ namespace Belsavio.DataModels
             return res;
         }
 
-        public void RegisterGetRecommendedAllianceMock(Func<Null, Task<GetRecommendedAllianceResponse>> f)
-        {
-            var c = _client as GeneratedCommon.Api.DummyApiClient;
-            if( c == null ) return;
-            c.AddDummyLogic(
-                "GetRecommendedAlliance",
-                (m, a) => f( (Null)a )
-            );
-        }
         
         public async Task<GetRecommendedAllianceResponse> GetRecommendedAllianceAsync(CancellationToken ct, IProgress<float> progress)
         {
@@ -489,15 +390,6 @@ namespace Belsavio.DataModels
             return res;
         }
 
-        public void RegisterSearchAllianceMock(Func<SearchAllianceRequest, Task<SearchAllianceResponse>> f)
-        {
-            var c = _client as GeneratedCommon.Api.DummyApiClient;
-            if( c == null ) return;
-            c.AddDummyLogic(
-                "SearchAlliance",
-                (m, a) => f( (SearchAllianceRequest)a )
-            );
-        }
         
         public async Task<SearchAllianceResponse> SearchAllianceAsync(SearchAllianceRequest arg, CancellationToken ct, IProgress<float> progress)
         {
@@ -507,14 +399,5 @@ namespace Belsavio.DataModels
             return res;
         }
 
-        public void RegisterGetAllianceDetailMock(Func<GetAllianceDetailRequest, Task<GetAllianceDetailResponse>> f)
-        {
-            var c = _client as GeneratedCommon.Api.DummyApiClient;
-            if( c == null ) return;
-            c.AddDummyLogic(
-                "GetAllianceDetail",
-                (m, a) => f( (GetAllianceDetailRequest)a )
-            );
-        }
     }
 }

@@ -19,31 +19,6 @@ namespace Belsavio.DataModels
             // does no validation of arg itself.
             return await _client.CallAsync<GetAllianceDetailRequest, GetAllianceDetailResponse>(arg, ct, progress);
         }
-        /// <summary>
-        /// ダミー処理を登録する。
-        ///
-        /// コールスタックが深くなることと、
-        /// グローバルの共有リソースを事前に初期化しておかないといけないという
-        /// 構造が強制される手間の方が大きいので
-        /// ISON的な処理を返すような「何かタスクを返すメソッド」にすることを推奨。
-        /// 
-        /// _.GetAllianceAchievementsForAlliancePageAsync(ct, progress)の挙動を変える場合は下を書き換えてください
-        /// </summary>
-        public void RegisterGetAllianceAchievementsForAlliancePageMock(Func<Null, Task<GetAllianceAchievementsForAlliancePageResponse>> f)
-        {
-            // The "as" cast yields null rather than throwing when the client is not a
-            // DummyApiClient, so outside a dummy setup every Register…Mock call returns without
-            // doing anything and the delegate is never stored.
-            var client = this._client as DummyApiClient;
-            // This early return is silent, so a test that registers a mock against a real client
-            // gets no error and still sends the request to the server.
-            if (client == null) return;
-            // The key string is not checked by the compiler. It is spelled as the API method name
-            // without the "Async" suffix, so a typo here leaves this mock unused without any
-            // error. The explicit cast throws InvalidCastException if the dummy client ever passes
-            // an argument of another type.
-            client.AddDummyLogic("GetAllianceAchievementsForAlliancePage", arg => f((Null)arg));
-        }
         ///<summary>
         /// アライアンス実績情報取得API
         ///</summary>
@@ -57,24 +32,6 @@ namespace Belsavio.DataModels
             var arg = new Null();
             return await _client.CallAsync<Null, GetAllianceAchievementsForAlliancePageResponse>(arg, ct, progress);
         }
-        /// <summary>
-        /// ダミー処理を登録する。
-        ///
-        /// コールスタックが深くなることと、
-        /// グローバルの共有リソースを事前に初期化しておかないといけないという
-        /// 構造が強制される手間の方が大きいので
-        /// ISON的な処理を返すような「何かタスクを返すメソッド」にすることを推奨。
-        /// 
-        /// _.GetAllianceAchievementsForAllianceProfilePageAsync(arg, ct, progress)の挙動を変える場合は下を書き換えてください
-        /// </summary>
-        public void RegisterGetAllianceAchievementsForAllianceProfilePageMock(Func<GetAllianceAchievementsForAllianceProfilePageRequest, Task<GetAllianceAchievementsForAllianceProfilePageResponse>> f)
-        {
-            var client = this._client as DummyApiClient;
-            if (client == null) return;
-            // The delegate is wrapped so the dummy client can store it under an untyped argument.
-            // The typed request comes back only through this cast.
-            client.AddDummyLogic("GetAllianceAchievementsForAllianceProfilePage", arg => f((GetAllianceAchievementsForAllianceProfilePageRequest)arg));
-        }
         ///<summary>
         /// アライアンス実績情報取得API
         ///</summary>
@@ -84,24 +41,6 @@ namespace Belsavio.DataModels
         public async Task<GetAllianceAchievementsForAllianceProfilePageResponse> GetAllianceAchievementsForAllianceProfilePageAsync(GetAllianceAchievementsForAllianceProfilePageRequest arg, CancellationToken ct, IProgress<float> progress)
         {
             return await _client.CallAsync<GetAllianceAchievementsForAllianceProfilePageRequest, GetAllianceAchievementsForAllianceProfilePageResponse>(arg, ct, progress);
-        }
-        /// <summary>
-        /// ダミー処理を登録する。
-        ///
-        /// コールスタックが深くなることと、
-        /// グローバルの共有リソースを事前に初期化しておかないといけないという
-        /// 構造が強制される手間の方が大きいので
-        /// ISON的な処理を返すような「何かタスクを返すメソッド」にすることを推奨。
-        /// 
-        /// _.GetApplicantsAsync(ct, progress)の挙動を変える場合は下を書き換えてください
-        /// </summary>
-        public void RegisterGetApplicantsMock(Func<Null, Task<GetApplicantsResponse>> f)
-        {
-            var client = this._client as DummyApiClient;
-            if (client == null) return;
-            // This mock is registered with a Func taking Null because GetApplicantsAsync sends no
-            // request body.
-            client.AddDummyLogic("GetApplicants", arg => f((Null)arg));
         }
         ///<summary>
         /// 加入申請者情報取得API
@@ -115,24 +54,6 @@ namespace Belsavio.DataModels
             var arg = new Null();
             return await _client.CallAsync<Null, GetApplicantsResponse>(arg, ct, progress);
         }
-        /// <summary>
-        /// ダミー処理を登録する。
-        ///
-        /// コールスタックが深くなることと、
-        /// グローバルの共有リソースを事前に初期化しておかないといけないという
-        /// 構造が強制される手間の方が大きいので
-        /// ISON的な処理を返すような「何かタスクを返すメソッド」にすることを推奨。
-        /// 
-        /// _.GetAllianceGiftsAsync(ct, progress)の挙動を変える場合は下を書き換えてください
-        /// </summary>
-        public void RegisterGetAllianceGiftsMock(Func<Null, Task<GetAllianceGiftsResponse>> f)
-        {
-            var client = this._client as DummyApiClient;
-            if (client == null) return;
-            // This uses the same no-argument pattern as GetApplicants. The key must stay
-            // "GetAllianceGifts" to match the method name.
-            client.AddDummyLogic("GetAllianceGifts", arg => f((Null)arg));
-        }
         ///<summary>
         /// アライアンスからの贈り物一覧取得API
         ///</summary>
@@ -142,24 +63,6 @@ namespace Belsavio.DataModels
         {
             var arg = new Null();
             return await _client.CallAsync<Null, GetAllianceGiftsResponse>(arg, ct, progress);
-        }
-        /// <summary>
-        /// ダミー処理を登録する。
-        ///
-        /// コールスタックが深くなることと、
-        /// グローバルの共有リソースを事前に初期化しておかないといけないという
-        /// 構造が強制される手間の方が大きいので
-        /// ISON的な処理を返すような「何かタスクを返すメソッド」にすることを推奨。
-        /// 
-        /// _.OpenAllianceGiftsAsync(arg, ct, progress)の挙動を変える場合は下を書き換えてください
-        /// </summary>
-        public void RegisterOpenAllianceGiftsMock(Func<OpenAllianceGiftsRequest, Task<OpenAllianceGiftsResponse>> f)
-        {
-            var client = this._client as DummyApiClient;
-            if (client == null) return;
-            // The request type here must match the one OpenAllianceGiftsAsync sends, or the cast
-            // fails when the mock runs.
-            client.AddDummyLogic("OpenAllianceGifts", arg => f((OpenAllianceGiftsRequest)arg));
         }
         ///<summary>
         /// アライアンスからの贈り物開封API
@@ -201,23 +104,6 @@ namespace Belsavio.DataModels
             var arg = new Null();
             return await _client.CallAsync<Null, OpenAllAllianceGiftsResponse>(arg, ct, progress);
         }
-        /// <summary>
-        /// ダミー処理を登録する。
-        ///
-        /// コールスタックが深くなることと、
-        /// グローバルの共有リソースを事前に初期化しておかないといけないという
-        /// 構造が強制される手間の方が大きいので
-        /// ISON的な処理を返すような「何かタスクを返すメソッド」にすることを推奨。
-        /// 
-        /// _.GetAllianceMemorialTitlesAsync(arg, ct, progress)の挙動を変える場合は下を書き換えてください
-        /// </summary>
-        public void RegisterGetAllianceMemorialTitlesMock(Func<GetAllianceMemorialTitlesRequest, Task<GetAllianceMemorialTitlesResponse>> f)
-        {
-            var client = this._client as DummyApiClient;
-            if (client == null) return;
-            // The key for this title-list endpoint follows the same naming rule as the others.
-            client.AddDummyLogic("GetAllianceMemorialTitles", arg => f((GetAllianceMemorialTitlesRequest)arg));
-        }
         ///<summary>
         /// アライアンス永続表彰称号一覧取得API
         ///</summary>
@@ -227,24 +113,6 @@ namespace Belsavio.DataModels
         public async Task<GetAllianceMemorialTitlesResponse> GetAllianceMemorialTitlesAsync(GetAllianceMemorialTitlesRequest arg, CancellationToken ct, IProgress<float> progress)
         {
             return await _client.CallAsync<GetAllianceMemorialTitlesRequest, GetAllianceMemorialTitlesResponse>(arg, ct, progress);
-        }
-        /// <summary>
-        /// ダミー処理を登録する。
-        ///
-        /// コールスタックが深くなることと、
-        /// グローバルの共有リソースを事前に初期化しておかないといけないという
-        /// 構造が強制される手間の方が大きいので
-        /// ISON的な処理を返すような「何かタスクを返すメソッド」にすることを推奨。
-        /// 
-        /// _.AdministerAllianceAsync(arg, ct, progress)の挙動を変える場合は下を書き換えてください
-        /// </summary>
-        public void RegisterAdministerAllianceMock(Func<AdministerAllianceRequest, Task<AdministerAllianceResponse>> f)
-        {
-            var client = this._client as DummyApiClient;
-            if (client == null) return;
-            // One endpoint serves several settings and administration actions. Which action runs
-            // depends only on the contents of AdministerAllianceRequest.
-            client.AddDummyLogic("AdministerAlliance", arg => f((AdministerAllianceRequest)arg));
         }
         ///<summary>
         /// アライアンス設定/管理系API
@@ -257,23 +125,6 @@ namespace Belsavio.DataModels
             // The response type is shared by every administration action routed through this call.
             return await _client.CallAsync<AdministerAllianceRequest, AdministerAllianceResponse>(arg, ct, progress);
         }
-        /// <summary>
-        /// ダミー処理を登録する。
-        ///
-        /// コールスタックが深くなることと、
-        /// グローバルの共有リソースを事前に初期化しておかないといけないという
-        /// 構造が強制される手間の方が大きいので
-        /// ISON的な処理を返すような「何かタスクを返すメソッド」にすることを推奨。
-        /// 
-        /// _.GetAvailableAllianceIconsAsync(ct, progress)の挙動を変える場合は下を書き換えてください
-        /// </summary>
-        public void RegisterGetAvailableAllianceIconsMock(Func<Null, Task<GetAvailableAllianceIconsResponse>> f)
-        {
-            var client = this._client as DummyApiClient;
-            if (client == null) return;
-            // The icon list mock takes Null because the endpoint has no request body.
-            client.AddDummyLogic("GetAvailableAllianceIcons", arg => f((Null)arg));
-        }
         ///<summary>
         /// アライアンスアイコンの情報取得API
         ///</summary>
@@ -283,24 +134,6 @@ namespace Belsavio.DataModels
         {
             var arg = new Null();
             return await _client.CallAsync<Null, GetAvailableAllianceIconsResponse>(arg, ct, progress);
-        }
-        /// <summary>
-        /// ダミー処理を登録する。
-        ///
-        /// コールスタックが深くなることと、
-        /// グローバルの共有リソースを事前に初期化しておかないといけないという
-        /// 構造が強制される手間の方が大きいので
-        /// ISON的な処理を返すような「何かタスクを返すメソッド」にすることを推奨。
-        /// 
-        /// _.GetReinforcementInfoAsync(arg, ct, progress)の挙動を変える場合は下を書き換えてください
-        /// </summary>
-        public void RegisterGetReinforcementInfoMock(Func<GetReinforcementInfoRequest, Task<GetReinforcementInfoResponse>> f)
-        {
-            var client = this._client as DummyApiClient;
-            if (client == null) return;
-            // The request carries the parameters for the reinforcement query. The cast type must
-            // match GetReinforcementInfoRequest.
-            client.AddDummyLogic("GetReinforcementInfo", arg => f((GetReinforcementInfoRequest)arg));
         }
         ///<summary>
         /// アライアンス出撃中拠点情報取得API
@@ -312,24 +145,6 @@ namespace Belsavio.DataModels
         {
             return await _client.CallAsync<GetReinforcementInfoRequest, GetReinforcementInfoResponse>(arg, ct, progress);
         }
-        /// <summary>
-        /// ダミー処理を登録する。
-        ///
-        /// コールスタックが深くなることと、
-        /// グローバルの共有リソースを事前に初期化しておかないといけないという
-        /// 構造が強制される手間の方が大きいので
-        /// ISON的な処理を返すような「何かタスクを返すメソッド」にすることを推奨。
-        /// 
-        /// _.GetCrystalCastleReinforcementInfoAsync(ct, progress)の挙動を変える場合は下を書き換えてください
-        /// </summary>
-        public void RegisterGetCrystalCastleReinforcementInfoMock(Func<Null, Task<GetCrystalCastleReinforcementInfoResponse>> f)
-        {
-            var client = this._client as DummyApiClient;
-            if (client == null) return;
-            // This is the crystal-core variant of the reinforcement query. Unlike
-            // GetReinforcementInfo, it takes no request.
-            client.AddDummyLogic("GetCrystalCastleReinforcementInfo", arg => f((Null)arg));
-        }
         ///<summary>
         /// 水晶コア出撃中拠点情報取得API
         ///</summary>
@@ -339,24 +154,6 @@ namespace Belsavio.DataModels
         {
             var arg = new Null();
             return await _client.CallAsync<Null, GetCrystalCastleReinforcementInfoResponse>(arg, ct, progress);
-        }
-        /// <summary>
-        /// ダミー処理を登録する。
-        ///
-        /// コールスタックが深くなることと、
-        /// グローバルの共有リソースを事前に初期化しておかないといけないという
-        /// 構造が強制される手間の方が大きいので
-        /// ISON的な処理を返すような「何かタスクを返すメソッド」にすることを推奨。
-        /// 
-        /// _.GetAllianceMembersAsync(arg, ct, progress)の挙動を変える場合は下を書き換えてください
-        /// </summary>
-        public void RegisterGetAllianceMembersMock(Func<GetAllianceMembersRequest, Task<GetAllianceMembersResponse>> f)
-        {
-            var client = this._client as DummyApiClient;
-            if (client == null) return;
-            // The member list mock receives the typed request, so a test can vary its answer by
-            // the request fields.
-            client.AddDummyLogic("GetAllianceMembers", arg => f((GetAllianceMembersRequest)arg));
         }
         ///<summary>
         /// アライアンスメンバー一覧取得API
@@ -368,23 +165,6 @@ namespace Belsavio.DataModels
         {
             return await _client.CallAsync<GetAllianceMembersRequest, GetAllianceMembersResponse>(arg, ct, progress);
         }
-        /// <summary>
-        /// ダミー処理を登録する。
-        ///
-        /// コールスタックが深くなることと、
-        /// グローバルの共有リソースを事前に初期化しておかないといけないという
-        /// 構造が強制される手間の方が大きいので
-        /// ISON的な処理を返すような「何かタスクを返すメソッド」にすることを推奨。
-        /// 
-        /// _.GetWishesAsync(ct, progress)の挙動を変える場合は下を書き換えてください
-        /// </summary>
-        public void RegisterGetWishesMock(Func<Null, Task<GetWishesResponse>> f)
-        {
-            var client = this._client as DummyApiClient;
-            if (client == null) return;
-            // The pending-approval list mock takes Null because the endpoint sends no body.
-            client.AddDummyLogic("GetWishes", arg => f((Null)arg));
-        }
         ///<summary>
         /// 許可待ち一覧取得API
         ///</summary>
@@ -394,24 +174,6 @@ namespace Belsavio.DataModels
         {
             var arg = new Null();
             return await _client.CallAsync<Null, GetWishesResponse>(arg, ct, progress);
-        }
-        /// <summary>
-        /// ダミー処理を登録する。
-        ///
-        /// コールスタックが深くなることと、
-        /// グローバルの共有リソースを事前に初期化しておかないといけないという
-        /// 構造が強制される手間の方が大きいので
-        /// ISON的な処理を返すような「何かタスクを返すメソッド」にすることを推奨。
-        /// 
-        /// _.DecideWishAsync(arg, ct, progress)の挙動を変える場合は下を書き換えてください
-        /// </summary>
-        public void RegisterDecideWishMock(Func<DecideWishRequest, Task<Null>> f)
-        {
-            var client = this._client as DummyApiClient;
-            if (client == null) return;
-            // DecideWish returns Null, so the mock must still return a completed Task of Null, not
-            // a null Task.
-            client.AddDummyLogic("DecideWish", arg => f((DecideWishRequest)arg));
         }
         ///<summary>
         /// 許可決定API
@@ -454,24 +216,6 @@ namespace Belsavio.DataModels
             // fetched with GetEffectiveTitleHoldersAsync.
             return await _client.CallAsync<GiveEffectiveTitleRequest, Null>(arg, ct, progress);
         }
-        /// <summary>
-        /// ダミー処理を登録する。
-        ///
-        /// コールスタックが深くなることと、
-        /// グローバルの共有リソースを事前に初期化しておかないといけないという
-        /// 構造が強制される手間の方が大きいので
-        /// ISON的な処理を返すような「何かタスクを返すメソッド」にすることを推奨。
-        /// 
-        /// _.GetEffectiveTitleHoldersAsync(arg, ct, progress)の挙動を変える場合は下を書き換えてください
-        /// </summary>
-        public void RegisterGetEffectiveTitleHoldersMock(Func<GetEffectiveTitleHoldersRequest, Task<GetEffectiveTitleHoldersResponse>> f)
-        {
-            var client = this._client as DummyApiClient;
-            if (client == null) return;
-            // The holder query is parameterised, so the mock gets the typed
-            // GetEffectiveTitleHoldersRequest.
-            client.AddDummyLogic("GetEffectiveTitleHolders", arg => f((GetEffectiveTitleHoldersRequest)arg));
-        }
         ///<summary>
         /// 有効期限付き称号所持ユーザー取得API
         ///</summary>
@@ -481,24 +225,6 @@ namespace Belsavio.DataModels
         public async Task<GetEffectiveTitleHoldersResponse> GetEffectiveTitleHoldersAsync(GetEffectiveTitleHoldersRequest arg, CancellationToken ct, IProgress<float> progress)
         {
             return await _client.CallAsync<GetEffectiveTitleHoldersRequest, GetEffectiveTitleHoldersResponse>(arg, ct, progress);
-        }
-        /// <summary>
-        /// ダミー処理を登録する。
-        ///
-        /// コールスタックが深くなることと、
-        /// グローバルの共有リソースを事前に初期化しておかないといけないという
-        /// 構造が強制される手間の方が大きいので
-        /// ISON的な処理を返すような「何かタスクを返すメソッド」にすることを推奨。
-        /// 
-        /// _.AddAllianceBoardItemAsync(arg, ct, progress)の挙動を変える場合は下を書き換えてください
-        /// </summary>
-        public void RegisterAddAllianceBoardItemMock(Func<AddAllianceBoardItemRequest, Task<Null>> f)
-        {
-            var client = this._client as DummyApiClient;
-            if (client == null) return;
-            // The board add, update, remove and notify endpoints all return Null. Their mocks must
-            // return a Task of Null.
-            client.AddDummyLogic("AddAllianceBoardItem", arg => f((AddAllianceBoardItemRequest)arg));
         }
         ///<summary>
         /// アライアンス連絡板アイテム追加API
@@ -512,22 +238,6 @@ namespace Belsavio.DataModels
             // separate GetAllianceBoardItemsAsync call.
             return await _client.CallAsync<AddAllianceBoardItemRequest, Null>(arg, ct, progress);
         }
-        /// <summary>
-        /// ダミー処理を登録する。
-        ///
-        /// コールスタックが深くなることと、
-        /// グローバルの共有リソースを事前に初期化しておかないといけないという
-        /// 構造が強制される手間の方が大きいので
-        /// ISON的な処理を返すような「何かタスクを返すメソッド」にすることを推奨。
-        /// 
-        /// _.UpdateAllianceBoardItemAsync(arg, ct, progress)の挙動を変える場合は下を書き換えてください
-        /// </summary>
-        public void RegisterUpdateAllianceBoardItemMock(Func<UpdateAllianceBoardItemRequest, Task<Null>> f)
-        {
-            var client = this._client as DummyApiClient;
-            if (client == null) return;
-            client.AddDummyLogic("UpdateAllianceBoardItem", arg => f((UpdateAllianceBoardItemRequest)arg));
-        }
         ///<summary>
         /// アライアンス連絡板アイテム更新API
         ///</summary>
@@ -538,22 +248,6 @@ namespace Belsavio.DataModels
         {
             // The update returns no payload, the same as the add.
             return await _client.CallAsync<UpdateAllianceBoardItemRequest, Null>(arg, ct, progress);
-        }
-        /// <summary>
-        /// ダミー処理を登録する。
-        ///
-        /// コールスタックが深くなることと、
-        /// グローバルの共有リソースを事前に初期化しておかないといけないという
-        /// 構造が強制される手間の方が大きいので
-        /// ISON的な処理を返すような「何かタスクを返すメソッド」にすることを推奨。
-        /// 
-        /// _.RemoveAllianceBoardItemAsync(arg, ct, progress)の挙動を変える場合は下を書き換えてください
-        /// </summary>
-        public void RegisterRemoveAllianceBoardItemMock(Func<RemoveAllianceBoardItemRequest, Task<Null>> f)
-        {
-            var client = this._client as DummyApiClient;
-            if (client == null) return;
-            client.AddDummyLogic("RemoveAllianceBoardItem", arg => f((RemoveAllianceBoardItemRequest)arg));
         }
         ///<summary>
         /// アライアンス連絡板アイテム削除API
@@ -566,23 +260,6 @@ namespace Belsavio.DataModels
             // The removal returns no payload either. Success is signalled only by the task
             // completing without an exception.
             return await _client.CallAsync<RemoveAllianceBoardItemRequest, Null>(arg, ct, progress);
-        }
-        /// <summary>
-        /// ダミー処理を登録する。
-        ///
-        /// コールスタックが深くなることと、
-        /// グローバルの共有リソースを事前に初期化しておかないといけないという
-        /// 構造が強制される手間の方が大きいので
-        /// ISON的な処理を返すような「何かタスクを返すメソッド」にすることを推奨。
-        /// 
-        /// _.GetAllianceBoardItemsAsync(ct, progress)の挙動を変える場合は下を書き換えてください
-        /// </summary>
-        public void RegisterGetAllianceBoardItemsMock(Func<Null, Task<GetAllianceBoardItemsResponse>> f)
-        {
-            var client = this._client as DummyApiClient;
-            if (client == null) return;
-            // The board list mock takes Null because the list endpoint has no request body.
-            client.AddDummyLogic("GetAllianceBoardItems", arg => f((Null)arg));
         }
         ///<summary>
         /// アライアンス連絡板アイテム一覧取得API

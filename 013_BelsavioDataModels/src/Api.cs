@@ -12,7 +12,7 @@ namespace Belsavio.DataModels
     /// constructor. When adding an endpoint, copy the neighbour whose exclusive and secure choices
     /// should match, because nothing else enforces them.
     /// </summary>
-    public class Api:
+    public partial class Api:
         global::Belsavio.DataModels.IApi,
         global::Belsavio.DataModels.ILoginApi,
         global::Belsavio.DataModels.IPortableAccountApi,

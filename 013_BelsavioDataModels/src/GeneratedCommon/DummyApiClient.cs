@@ -22,18 +22,8 @@ namespace GeneratedCommon.Api
         /// </summary>
         public T GetDummy<T>(string name) => Invoke<T>(name, null, false).GetAwaiter().GetResult();
 
-        // Calls named by their response type: GetFooResponse answers the call "GetFoo".
-        public override Task<TRes> CallAsync<TReq, TRes>(TReq arg, CancellationToken ct, IProgress<float> progress) =>
-            Invoke<TRes>(CallName(typeof(TRes)), arg, true);
-
-        public override Task<TRes> ExecuteAsync<TRes>(string name, object arg, CancellationToken ct, IProgress<float> progress) =>
-            Invoke<TRes>(name, arg, true);
-
-        public override Task<TRes> ExecuteAsync<TReq, TRes>(string name, TReq arg, CancellationToken ct, IProgress<float> progress) =>
-            Invoke<TRes>(name, arg, true);
-
-        static string CallName(Type response) =>
-            response.Name.EndsWith("Response") ? response.Name.Substring(0, response.Name.Length - "Response".Length) : response.Name;
+        public override Task<TRes> Post<TReq, TRes>(string methodName, string relativeUrl, TReq arg, bool isSecure, CancellationToken ct, IProgress<float> progress) =>
+            Invoke<TRes>(methodName, arg, true);
 
         async Task<T> Invoke<T>(string name, object arg, bool isAsync)
         {
