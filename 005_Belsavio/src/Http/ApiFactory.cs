@@ -19,6 +19,7 @@ namespace Belsavio.Http
     {
         Action<NetworkClient.ErrorEventArgs> _onError;
         readonly ApplicationErrorHandler _errorHandler;
+        readonly AdaptiveInterval _timeout;
 
         /// <summary>
         /// Override this to substitute the HTTP transport; it is used both for the default client
@@ -30,19 +31,19 @@ namespace Belsavio.Http
         }
 
         public HttpClientBase Http { get; }
+        HttpClientBase IApiFactory.HttpClient => Http;
         public ApiClient Client { get; }
-
-        ISerializerFactory FieldRealtimeApiSerializer { get; }
 
         /// <summary>状態更新用のAPIインスタンスを生成する。</summary>
         /// <remarks>
         /// RTSの仕様上アクセスするごとに新しいAPIインスタンスが必要だが、今はApiFactoryを介したシングルトン。
         /// </remarks>
-        public IFieldRealtimeApi CreateFieldApi(string serverUrl, int sessionToken, AdaptiveInterval timeout)
+        public IFieldRealtimeApi CreateFieldApi(string serverUrl, int sessionToken, SerializationMode serialization)
         {
-            // Each call makes its own HTTP client, using the given timeout and the serializer
-            // chosen for the realtime API.
-            var client = new HttpPollingNetworkClient(serverUrl, CreateHttpClient(timeout), FieldRealtimeApiSerializer)
+            // Each call makes its own HTTP client, using the factory's timeout and the serializer
+            // of the given mode (the regular ApiClient always uses JSON).
+            var serializer = serialization == SerializationMode.Json ? JsonSerializerFactory.Instance : (ISerializerFactory)MessagePackSerializerFactory.Instance;
+            var client = new HttpPollingNetworkClient(serverUrl, CreateHttpClient(_timeout), serializer)
             {
                 ErrorHandler = _errorHandler,
                 SessionToken = sessionToken
@@ -88,16 +89,13 @@ namespace Belsavio.Http
             get { return Client; }
         }
 
-        public ApiFactory(string baseUrl, bool isSecure, SerializationMode serialization, Func<ConfirmRetryArg, Task<bool>> confirmRetryAsync, Action<NetworkClient.ErrorEventArgs> onError, HttpClientBase client = null, AdaptiveInterval timeout = null)
+        public ApiFactory(string baseUrl, bool isSecure, Func<ConfirmRetryArg, Task<bool>> confirmRetryAsync, Action<NetworkClient.ErrorEventArgs> onError, HttpClientBase client = null, SemaphoreSlim semaphoreSlim = null, AdaptiveInterval timeout = null)
         {
             // The default timeout is built from 10s, 10s and 60s.
-            var defaultTimeout = timeout ?? new AdaptiveInterval(TimeSpan.FromSeconds(10), TimeSpan.FromSeconds(10), TimeSpan.FromSeconds(60));
+            _timeout = timeout ?? new AdaptiveInterval(TimeSpan.FromSeconds(10), TimeSpan.FromSeconds(10), TimeSpan.FromSeconds(60));
 
-            Http = client ?? CreateHttpClient(defaultTimeout);
+            Http = client ?? CreateHttpClient(_timeout);
             _onError = onError;
-            // Only the realtime API follows the serialization mode; the regular ApiClient always
-            // uses JSON.
-            FieldRealtimeApiSerializer = serialization == SerializationMode.Json ? JsonSerializerFactory.Instance : (ISerializerFactory)MesssagePackSerializerFactory.Instance;
             _errorHandler = ErrorContainerHandler.GetHandler(confirmRetryAsync);
 
             Client = new ApiClient(baseUrl, Http, JsonSerializerFactory.Instance)
@@ -107,7 +105,7 @@ namespace Belsavio.Http
             };
             Client.IsSecure = isSecure;
 
-            Api = new Api(Client);
+            Api = new Api(Client, semaphoreSlim);
         }
     }
 }

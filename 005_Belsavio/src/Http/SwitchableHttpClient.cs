@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon;
 using GeneratedCommon.Api;
+using GeneratedCommon.Rts;
 
 namespace Belsavio.Http {
     public class SwitchableHttpClient : HttpClientBase {

@@ -13,6 +13,7 @@ using SystemAsync;
 using UnityEngine;
 using UnityEngine.Networking;
 using Debug = UnityEngine.Debug;
+using GeneratedCommon.Rts;
 
 namespace Belsavio.Http {
     public class UnityWebRequestHttpClient : HttpClientBase {

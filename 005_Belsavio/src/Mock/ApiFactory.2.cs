@@ -460,8 +460,10 @@ namespace Belsavio.Mock
 
         public DummyApiClient Client { get; private set; }
         ApiClientBase IApiFactory.Client { get { return Client; } }
+        // The mock answers in process; it has no HTTP client.
+        HttpClientBase IApiFactory.HttpClient => null;
 
-        public IFieldRealtimeApi CreateFieldApi(string serverUrl, int sessionToken, AdaptiveInterval timeout)
+        public IFieldRealtimeApi CreateFieldApi(string serverUrl, int sessionToken, SerializationMode serialization)
         {
             return new DummyFieldRealtimeApi(_field, _syncDifferenceBuffer.Repository);
         }

@@ -23,6 +23,7 @@ using GeneratedCommon.UserInterfaces;
 using System.Diagnostics.Contracts;
 using Belsavio.Pages.Field;
 using System.Reactive.Threading.Tasks;
+using GeneratedCommon.Rts;
 
 namespace Belsavio.Models
 {

@@ -85,6 +85,15 @@ namespace Belsavio.Models
 		}
 
 		/// <summary>
+		/// The start's form: login state, history and tracking id kept in one key-value storage; the
+		/// masters in the root storage.
+		/// </summary>
+		public GameModel(GameConfig configModel, ApplicationInfo appInfo, IStorage rootStorage, IKeyValueStorage loginStorage, IApiFactory factory, INetworkReachabilityObserver networkReachabilityObserver, GeneratedCommon.Serialization.ISerializerFactory masterSerialzier)
+			: this(configModel, appInfo, rootStorage, rootStorage, new LoginState(loginStorage), new LoginHistoryModel(loginStorage), new TrackingIdManager(loginStorage), factory, networkReachabilityObserver, masterSerialzier)
+		{
+		}
+
+		/// <summary>
 		/// Wires every dependency before Initialize runs, because Initialize reads ApiFactory,
 		/// AppInfo and the storages through these fields.
 		/// </summary>

@@ -58,6 +58,7 @@ using Belsavio.Pages.Prison;
 using Belsavio.Pages.Rankings;
 using Belsavio.Pages.Research;
 using Belsavio.Pages.Reports;
+using GeneratedCommon.Rts;
 using Belsavio.Pages.Shop;
 using Belsavio.Pages.Smithy;
 using Belsavio.Pages.SmithyCombineEnhancer;
@@ -1188,7 +1189,8 @@ namespace Belsavio.Pages
 
 			client = new WelneLio.Http.WwwHttpClient(retryInterval, cookieContainer);
 
-			ApiFactory apiFactory = new ApiFactory
+			// The "Mock" resource target runs against the program's own in-process server.
+			IApiFactory apiFactory = _config.ResourceTarget == "Mock" ? new Belsavio.Mock.ApiFactory() : (IApiFactory)new ApiFactory
 				(
 					loginServerUrl,
 					retryIfFailed,

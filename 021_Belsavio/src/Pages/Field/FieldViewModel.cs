@@ -15,6 +15,7 @@ using Belsavio.Models;
 using Belsavio.Models.Data;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
+using GeneratedCommon.Rts;
 
 namespace Belsavio.Pages.Field
 {

@@ -70,15 +70,14 @@ namespace Belsavio.Pages.Startup
 
 		public Task AwaitLogin(CancellationToken ct, TaskInteraction.Listener<StartupProgress> manualListener, System.Threading.SynchronizationContext synchronizationContext)
 		{
-			// ignoreSessionError is false, so session errors are passed on to the caller rather
-			// than ignored.
-			return _game.Login.AwaitLogin(ct, synchronizationContext, ignoreSessionError:false, onProgress:manualListener);
+			// stopOnError is false, so after an error the login resumes at its first step.
+			return _game.Login.AwaitLogin(ct, synchronizationContext, manualListener: manualListener, stopOnError: false);
 		}
 
 		internal void Logout()
 		{
 			// Logging out also sends the player back to the title screen.
-			_game.Login.Logout(redirectTitle:true);
+			_game.Login.Logout();
 		}
 
 		public void ClearMasterStorage()
