@@ -65,7 +65,7 @@ namespace Belsavio.Http
                         if (httpClientException != null && httpClientException.CanRetry)
                         {
                             api.UpdateAsync(PositionIndex.Invalid, true, default(CancellationToken), null).FireAndForget();
-                            args.HandlingMethod = NetworkClient.ErrorHandlingMethod.RetryAfterRecoveree;
+                            args.HandlingMethod = NetworkClient.ErrorHandlingMethod.Suspend;
                         }
                         else
                         {

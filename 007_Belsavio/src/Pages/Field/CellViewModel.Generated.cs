@@ -5,13 +5,8 @@ using global::System.Reactive;
 using global::System.Threading;
 using global::System.Threading.Tasks;
 using global::System.Collections.Generic;
-using global::BrateVo.Bcl;
-using global::MinimumAsyncBridge;
-using global::MinimumAsyncBridge.Linq;
-using global::MinimumThreadingBridge;
 
 using global::Belsavio.Pages.Field;
-using global::BrateVo.Bcl;
 using global::WelneLio;
 using global::Belsavio;
 using global::Belsavio;
