@@ -1,6 +1,7 @@
 using System;
 using GeneratedCommon.ApplicationModel;
 using UnityEngine;
+using Application = GeneratedCommon.ApplicationModel.Application;
 
 namespace WelneLio
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using GeneratedCommon.Threading;
 using UnityEngine;
 using Application = GeneratedCommon.ApplicationModel.Application;
 

@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Belsavio.Tests
 {
+    [Collection("Engine")]
     public class BootstrapTests
     {
         [Fact]

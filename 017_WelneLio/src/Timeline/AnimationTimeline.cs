@@ -15,6 +15,9 @@ namespace WelneLio.Timeline
         Stopwatch _watch;
 
         public Duration Duration { get; set; }
+        public bool AutoReverse { get; set; }
+        public RepeatBehavior RepeatBehavior { get; set; }
+        public EasingFunction EasingFunction { get; set; }
         public float Progress { get; private set; }
         public IObservable<float> ProgressChanged => _progressChanged;
         public bool IsDisposed { get; private set; }
@@ -27,10 +30,12 @@ namespace WelneLio.Timeline
 
         public void Update()
         {
-            var length = Duration.TimeSpan.TotalMilliseconds;
-            Progress = length > 0 ? (float)Math.Min(1, _watch.Elapsed.TotalMilliseconds / length) : 1;
+            var length = Duration.TimeSpan.TotalMilliseconds * (AutoReverse ? 2 : 1);
+            var t = length > 0 ? (float)Math.Min(1, _watch.Elapsed.TotalMilliseconds / length) : 1;
+            var p = AutoReverse ? 1 - Math.Abs(2 * t - 1) : t;
+            Progress = EasingFunction?.Ease(p) ?? p;
             _progressChanged.OnNext(Progress);
-            if (Progress >= 1) Dispose();
+            if (t >= 1) Dispose();
         }
 
         public void Dispose() => IsDisposed = true;

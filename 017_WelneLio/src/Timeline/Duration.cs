@@ -12,6 +12,8 @@ namespace WelneLio.Timeline
             TimeSpan = timeSpan;
         }
 
+        public Duration(int milliseconds) : this(TimeSpan.FromMilliseconds(milliseconds)) { }
+
         public TimeSpan TimeSpan { get; }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using GeneratedCommon.Windows.UI;
 
 namespace WelneLio.Timeline
 {

@@ -74,7 +74,7 @@ namespace UIData
             }
             if (items.Any())
             {
-                Insert(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, items.ToArray()));
+                Insert(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, items.ToArray(), 0));
             }
         }
 
@@ -138,8 +138,7 @@ namespace UIData
 
         void Remove(NotifyCollectionChangedEventArgs e)
         {
-            // Reads NewStartingIndex even though this is a Remove.
-            int baseIndex = e.NewStartingIndex;
+            int baseIndex = e.OldStartingIndex;
             int count = e.OldItems.Count;
             if (_begin != null) _begin();
             for (int i = 0; i < count; i++)

@@ -1,3 +1,4 @@
+using GeneratedCommon;
 using WelneLio.Storage;
 using System;
 

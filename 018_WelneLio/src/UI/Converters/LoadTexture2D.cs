@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UI.Converters;
 
 namespace WelneLio.UI.Converters
 {

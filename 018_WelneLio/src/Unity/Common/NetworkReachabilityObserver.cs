@@ -38,9 +38,9 @@ namespace WelneLio.Unity.Common
                 case UnityEngine.NetworkReachability.NotReachable:
                     return NetworkReachability.NotReachable;
                 case UnityEngine.NetworkReachability.ReachableViaCarrierDataNetwork:
-                    return NetworkReachability.ReachableViaCarrierDataNetwork;
+                    return NetworkReachability.Mobile;
                 case UnityEngine.NetworkReachability.ReachableViaLocalAreaNetwork:
-                    return NetworkReachability.ReachableViaLocalAreaNetwork;
+                    return NetworkReachability.Wifi;
                 default:
                     throw new NotSupportedException(Application.internetReachability.ToString());
             }

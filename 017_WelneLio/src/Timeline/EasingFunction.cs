@@ -1,0 +1,30 @@
+using System;
+
+namespace WelneLio.Timeline
+{
+    /// <summary>
+    /// Shapes an animation's progress: the subclass gives the ease-in curve, Mode turns it into
+    /// ease-out (mirrored) or ease-in-out (ease-in for the first half, ease-out for the second).
+    /// </summary>
+    public abstract class EasingFunction
+    {
+        public EasingMode Mode { get; set; }
+
+        public float Ease(float t)
+        {
+            switch (Mode)
+            {
+                case EasingMode.EaseIn: return EaseIn(t);
+                case EasingMode.EaseOut: return 1 - EaseIn(1 - t);
+                default: return t < 0.5f ? EaseIn(t * 2) / 2 : 1 - EaseIn((1 - t) * 2) / 2;
+            }
+        }
+
+        protected abstract float EaseIn(float t);
+    }
+
+    public class SineEase : EasingFunction
+    {
+        protected override float EaseIn(float t) => 1 - (float)Math.Cos(t * Math.PI / 2);
+    }
+}

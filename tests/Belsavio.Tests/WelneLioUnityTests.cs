@@ -1,0 +1,80 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
+using UIData;
+using UnityEngine;
+using WelneLio;
+using WelneLio.Resource.Unity;
+using WelneLio.Storage;
+using WelneLio.Timeline.Unity;
+using Xunit;
+
+namespace Belsavio.Tests
+{
+    /// <summary>The engine's loop and singletons are process-wide: these tests run alone, after the others.</summary>
+    [CollectionDefinition("Engine", DisableParallelization = true)]
+    public class EngineCollection { }
+
+    [Collection("Engine")]
+    public class WelneLioUnityTests
+    {
+        class ItemView : MonoBehaviour { public string Text; }
+
+        static void RunFrames(Task task)
+        {
+            for (var i = 0; i < 1000 && !task.IsCompleted; i++) { PlayerLoop.Frame(); Thread.Sleep(1); }
+        }
+
+        [Fact]
+        public void PlayerPrefsStorageKeepsWhatWasWritten()
+        {
+            var storage = new PlayerPrefsStorage("test").OpenFolder("folder");
+            using (var writer = new StreamWriter(storage.OpenWrite("file"))) writer.Write("kept");
+            using (var reader = new StreamReader(storage.OpenRead("file"))) Assert.Equal("kept", reader.ReadToEnd());
+            storage.Delete("file");
+            Assert.False(storage.Exists("file"));
+        }
+
+        [Fact]
+        public async Task ShippedTextLoadsAsString()
+        {
+            var text = await new StringResourceProvider(new UnityResourcesResourceProvider()).LoadAsync<string>("I2Languages");
+            Assert.StartsWith("Term\t", text);
+        }
+
+        [Fact]
+        public void CoroutineRunsAsTaskOneStepAFrame()
+        {
+            var frames = new List<int>();
+            IEnumerator Steps() { for (var i = 0; i < 3; i++) { frames.Add(Time.frameCount); yield return null; } }
+            var task = TaskHelper.StartCoroutine(Steps());
+            RunFrames(task);
+            Assert.True(task.IsCompletedSuccessfully);
+            Assert.Equal(3, new HashSet<int>(frames).Count);
+        }
+
+        [Fact]
+        public void TweenMovesTheObjectToItsTarget()
+        {
+            var go = new GameObject("tweened");
+            var task = go.TweenPositionAsync(0.05f, new Vector3(10, 0, 0));
+            RunFrames(task);
+            Assert.Equal(10f, go.transform.localPosition.x, 3);
+        }
+
+        [Fact]
+        public void DataBinderFollowsTheList()
+        {
+            var items = new ObservableCollection<string> { "a" };
+            var views = new ItemsHolder<ItemView>();
+            DataBinder.New(items, views, (item, index) => new GameObject().AddComponent<ItemView>(),
+                (oldItem, newItem, index, property, view) => view.Text = newItem);
+            items.Add("b");
+            items.RemoveAt(0);
+            Assert.Equal(new[] { "b" }, System.Linq.Enumerable.Select(views, v => v.Text));
+        }
+    }
+}
