@@ -4,8 +4,6 @@ using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
 using GeneratedCommon.Serialization;
-using Belsavio.DataMasters;
-using OrangeCube.DataClasses;
 
 namespace Belsavio.DataModels
 {

@@ -1,10 +1,8 @@
 using GeneratedCommon;
 using GeneratedCommon.Dependency;
-using GeneratedCommon.DependentServices;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Repository;
-using Belsavio.Network;
-using OrangeCube.Bcl;
+using Serialization = GeneratedCommon.Serialization;
 using System;
 using System.Collections.Generic;
 

@@ -1,10 +1,10 @@
 #pragma warning disable 1591
 #pragma warning disable 108
+using System;
 using System.Threading.Tasks;
 using System.Threading;
 using GeneratedCommon;
 using GeneratedCommon.Serialization;
-using GeneratedCommon.PackedIntegerization;
 
 namespace Belsavio.DataModels
 {

@@ -1,14 +1,10 @@
 using System;
 using Belsavio;
-using OrangeCube.InMemoryRepository;
 using GeneratedCommon;
 using GeneratedCommon.Repository;
-using GeneratedCommon.Record;
-using GeneratedCommon.DataRow;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Reflection;
-using GeneratedCommon.Ddl;
 using System.Collections.Generic;
 
 namespace Belsavio.DataModels

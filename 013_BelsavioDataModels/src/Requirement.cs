@@ -1,5 +1,5 @@
 using GeneratedCommon;
-using WelneLio.DataModels;
+using GeneratedCommon.Dependency;
 using WelneLio.Inventories;
 using System;
 using System.Collections.Generic;

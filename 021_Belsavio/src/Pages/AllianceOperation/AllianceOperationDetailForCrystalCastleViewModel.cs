@@ -10,11 +10,9 @@ using GeneratedCommon.Tasks;
 using WelneLio;
 using Belsavio.DataModels;
 using Belsavio.Pages.Search;
-using GameModel;
 using WelneLio.Inventories;
 using UniRx;
 using Belsavio.Models;
-using OrangeCube.Common;
 using Belsavio.Pages.AllianceOperation;
 
 namespace Belsavio.Pages.AllianceOperation

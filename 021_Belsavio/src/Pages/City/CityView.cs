@@ -51,10 +51,6 @@ using WelneLio.Inventories;
 using WelneLio.Support.Unity;
 using WelneLio.UI;
 using WelneLio.UI.Controls;
-using OcMvvm;
-using OcMvvm.Pages;
-using OrangeCube.MVVM.Extension;
-using OrangeCube.MVVM.View;
 using TaskNavigation;
 using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
@@ -65,8 +61,6 @@ using GeneratedCommon.RtsClient;
 using GeneratedCommon.Generated;
 using TaskStateMachine;
 using TaskInteraction;
-using LazyMixin.V2;
-using MvvmBridge;
 namespace Belsavio.Pages.City
 {
     /// <summary>
