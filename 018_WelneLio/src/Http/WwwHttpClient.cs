@@ -13,12 +13,14 @@ namespace WelneLio.Http
 {
     using UnityEngine;
     using GeneratedCommon.Common;
+    using GeneratedCommon.Rts;
+    using WelneLio.Common;
 
     /// <summary>
     /// Sends GET and POST through WWW coroutines, keeps cookies across requests and maps responses
     /// to HttpClientException.
     /// </summary>
-    public class WwwHttpClient : HttpCookieContainerClientBase
+    public class WwwHttpClient : HttpClientBase
     {
         SynchronizationContext _sync;
 

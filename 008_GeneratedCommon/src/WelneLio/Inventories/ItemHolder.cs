@@ -22,6 +22,11 @@ namespace WelneLio.Inventories
             _checker = distinct ? EqualityComparer<T>.Default : null;
         }
 
+        public ItemHolder(T item, bool distinct) : this(distinct)
+        {
+            _item = item;
+        }
+
         public IObservable<IInventoryItemChangedArg<T>> Changed => _changed;
 
         public T Item
