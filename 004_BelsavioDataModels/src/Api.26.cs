@@ -6,14 +6,14 @@ namespace Belsavio.DataModels
 {
     public partial class Api : IApi, ILoginApi, IPortableAccountApi, ISocialAccountApi, IAdminToolsApi, IStartupApi, ColosseumApi, IAllianceApi, IAnnouncementApi, IApiVip, IBlacklistApi, IBookmarkApi, IChatApi, ICityApi, ICollaborationApi, ITorvatraPaymentApi, IFieldApi, IHeroApi, IInvitationApi, IItemApi, IJobApi, ILoginBonusApi, IMasterApi, IOptionApi, IPaymentApi, IPointShopApi, IProfileApi, IQuestApi, IRankingApi, IRankingEventApi, IReportApi, IResearchApi, ISerialCodeApi, IShopApi, ISoldierApi, IUpdateApi, IWarEventApi, IWorldApi, IDisposable
     {
-        public async Task<Belsavio.GameSystems.ActivateInvitationCodeResponse> ActivateInvitationCode(
-            Belsavio.GameSystems.ActivateInvitationCodeRequest arg, System.Threading.CancellationToken ct,
+        public async Task<Belsavio.DataModels.ActivateInvitationCodeResponse> ActivateInvitationCode(
+            Belsavio.DataModels.ActivateInvitationCodeRequest arg, System.Threading.CancellationToken ct,
             System.IProgress<float> progress = null)
         {
             // The request is reported before waiting on the lock, so the log shows a call as soon
             // as it is made, even while an earlier call still holds the lock.
             OnRequest("ActivateInvitationCode", arg);
-            Belsavio.GameSystems.ActivateInvitationCodeResponse ret = null;
+            Belsavio.DataModels.ActivateInvitationCodeResponse ret = null;
             try
             {
                 // Only one request runs at a time. If ct is cancelled during the wait, the method
@@ -21,7 +21,7 @@ namespace Belsavio.DataModels
                 await _lock.WaitAsync(ct);
                 // Because of ConfigureAwait(false), the code after this await, including the
                 // finally block and OnResponse, may run on a thread other than the caller's.
-                ret = await _client.Post<Belsavio.GameSystems.ActivateInvitationCodeRequest, Belsavio.GameSystems.ActivateInvitationCodeResponse>("ActivateInvitationCode", "/Invitation/activateInvitationCode", arg, false, ct, progress).ConfigureAwait(false);
+                ret = await _client.Post<Belsavio.DataModels.ActivateInvitationCodeRequest, Belsavio.DataModels.ActivateInvitationCodeResponse>("ActivateInvitationCode", "/Invitation/activateInvitationCode", arg, false, ct, progress).ConfigureAwait(false);
                 return ret;
             }
             finally
@@ -36,18 +36,18 @@ namespace Belsavio.DataModels
             }
         }
 
-        public async Task<Belsavio.GameSystems.GetInvitationInfoResponse> GetInvitationInfo(
+        public async Task<Belsavio.DataModels.GetInvitationInfoResponse> GetInvitationInfo(
             System.Threading.CancellationToken ct,
             System.IProgress<float> progress = null)
         {
             // This endpoint takes no request body, so null is reported as the request.
             OnRequest("GetInvitationInfo", null);
-            Belsavio.GameSystems.GetInvitationInfoResponse ret = null;
+            Belsavio.DataModels.GetInvitationInfoResponse ret = null;
             try
             {
                 await _lock.WaitAsync(ct);
                 // System.Null is the request type for calls that have no body.
-                ret = await _client.Post<System.Null, Belsavio.GameSystems.GetInvitationInfoResponse>("GetInvitationInfo", "/Invitation/getInvitationInfo", null, false, ct, progress).ConfigureAwait(false);
+                ret = await _client.Post<System.Null, Belsavio.DataModels.GetInvitationInfoResponse>("GetInvitationInfo", "/Invitation/getInvitationInfo", null, false, ct, progress).ConfigureAwait(false);
                 return ret;
             }
             finally
@@ -57,18 +57,18 @@ namespace Belsavio.DataModels
             }
         }
 
-        public async Task<Belsavio.GameSystems.UseConsumableResponse> UseConsumable(
-            Belsavio.GameSystems.UseConsumableRequest arg, System.Threading.CancellationToken ct,
+        public async Task<Belsavio.DataModels.UseConsumableResponse> UseConsumable(
+            Belsavio.DataModels.UseConsumableRequest arg, System.Threading.CancellationToken ct,
             System.IProgress<float> progress = null)
         {
             OnRequest("UseConsumable", arg);
-            Belsavio.GameSystems.UseConsumableResponse ret = null;
+            Belsavio.DataModels.UseConsumableResponse ret = null;
             try
             {
                 await _lock.WaitAsync(ct);
                 // Same lock, post and reporting steps as ActivateInvitationCode, with the item
                 // endpoint.
-                ret = await _client.Post<Belsavio.GameSystems.UseConsumableRequest, Belsavio.GameSystems.UseConsumableResponse>("UseConsumable", "/Item/useConsumable", arg, false, ct, progress).ConfigureAwait(false);
+                ret = await _client.Post<Belsavio.DataModels.UseConsumableRequest, Belsavio.DataModels.UseConsumableResponse>("UseConsumable", "/Item/useConsumable", arg, false, ct, progress).ConfigureAwait(false);
                 return ret;
             }
             finally
@@ -78,18 +78,18 @@ namespace Belsavio.DataModels
             }
         }
 
-        public async Task<Belsavio.GameSystems.CombineEnhancerResponse> CombineEnhancer(
-            Belsavio.GameSystems.CombineEnhancerRequest arg, System.Threading.CancellationToken ct,
+        public async Task<Belsavio.DataModels.CombineEnhancerResponse> CombineEnhancer(
+            Belsavio.DataModels.CombineEnhancerRequest arg, System.Threading.CancellationToken ct,
             System.IProgress<float> progress = null)
         {
             OnRequest("CombineEnhancer", arg);
-            Belsavio.GameSystems.CombineEnhancerResponse ret = null;
+            Belsavio.DataModels.CombineEnhancerResponse ret = null;
             try
             {
                 await _lock.WaitAsync(ct);
                 // Same lock, post and reporting steps as ActivateInvitationCode, with the item
                 // endpoint.
-                ret = await _client.Post<Belsavio.GameSystems.CombineEnhancerRequest, Belsavio.GameSystems.CombineEnhancerResponse>("CombineEnhancer", "/Item/combineEnhancer", arg, false, ct, progress).ConfigureAwait(false);
+                ret = await _client.Post<Belsavio.DataModels.CombineEnhancerRequest, Belsavio.DataModels.CombineEnhancerResponse>("CombineEnhancer", "/Item/combineEnhancer", arg, false, ct, progress).ConfigureAwait(false);
                 return ret;
             }
             finally
@@ -99,18 +99,18 @@ namespace Belsavio.DataModels
             }
         }
 
-        public async Task<Belsavio.GameSystems.CombineMaterialResponse> CombineMaterial(
-            Belsavio.GameSystems.CombineMaterialRequest arg, System.Threading.CancellationToken ct,
+        public async Task<Belsavio.DataModels.CombineMaterialResponse> CombineMaterial(
+            Belsavio.DataModels.CombineMaterialRequest arg, System.Threading.CancellationToken ct,
             System.IProgress<float> progress = null)
         {
             OnRequest("CombineMaterial", arg);
-            Belsavio.GameSystems.CombineMaterialResponse ret = null;
+            Belsavio.DataModels.CombineMaterialResponse ret = null;
             try
             {
                 await _lock.WaitAsync(ct);
                 // Same lock, post and reporting steps as ActivateInvitationCode, with the item
                 // endpoint.
-                ret = await _client.Post<Belsavio.GameSystems.CombineMaterialRequest, Belsavio.GameSystems.CombineMaterialResponse>("CombineMaterial", "/Item/combineMaterial", arg, false, ct, progress).ConfigureAwait(false);
+                ret = await _client.Post<Belsavio.DataModels.CombineMaterialRequest, Belsavio.DataModels.CombineMaterialResponse>("CombineMaterial", "/Item/combineMaterial", arg, false, ct, progress).ConfigureAwait(false);
                 return ret;
             }
             finally

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using GeneratedCommon.Dependency;
+using JetBrains.Annotations;
 using WelneLio.Inventories;
 
 namespace Belsavio.DataModels

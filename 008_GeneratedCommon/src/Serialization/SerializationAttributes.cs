@@ -18,7 +18,7 @@ namespace GeneratedCommon.Serialization
     {
     }
 
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Property)]
     public class ComplexTypeAttribute : Attribute
     {
         public bool IsPolymorph { get; set; }

@@ -17,6 +17,8 @@ namespace WelneLio
         /// </summary>
         public static readonly Vector Invalid = new Vector(float.NaN, float.NaN);
 
+        public bool IsValid => !float.IsNaN(X) && !float.IsNaN(Y);
+
         public static Vector operator +(Vector p, Vector q) => new Vector(p.X + q.X, p.Y + q.Y);
 
         public static Vector operator -(Vector p, Vector q) => new Vector(p.X - q.X, p.Y - q.Y);

@@ -1,0 +1,9 @@
+namespace Belsavio.DataModels
+{
+	/// <summary>
+	/// お知らせのカテゴリ(値はサーバーが決める)
+	/// </summary>
+	public enum AnnouncementCategoryType
+	{
+	}
+}
