@@ -8,9 +8,9 @@ namespace Belsavio.DataModels
     {
         ApiClientBase _client => Client;
 
-		public void RegisterGetAnnouncementOutlinesMock(Func<GetAnnouncementOutlinesRequest, Task<GetAnnouncementOutlinesResponse>> f)
+		public void RegisterGetAnnouncementOutlinesMock(Func<Null, Task<GetAnnouncementOutlinesResponse>> f)
 		{
-			(_client as DummyApiClient)?.AddDummyLogic("GetAnnouncementOutlines", arg => f((GetAnnouncementOutlinesRequest)arg));
+			(_client as DummyApiClient)?.AddDummyLogic("GetAnnouncementOutlines", arg => f((Null)arg));
 		}
 		public void RegisterGetAnnouncementDetailMock(Func<GetAnnouncementDetailRequest, Task<GetAnnouncementDetailResponse>> f)
 		{

@@ -7,7 +7,7 @@ using WelneLio.Inventories;
 
 namespace Belsavio.DataModels
 {
-    public class CityAbility : IResearchAbilityLearner, IAbilityLearner, IAbilityRepository, IPrimitiveAbilityRepository
+    public partial class CityAbility : IResearchAbilityLearner, IAbilityLearner, IAbilityRepository, IPrimitiveAbilityRepository
     {
         private readonly SyncRepository _parent;
 
@@ -30,6 +30,10 @@ namespace Belsavio.DataModels
             _academyMasterId = Masters.AcademyMasterId;
 
             InitializedAbilityDictionaries();
+
+            // The enhancer slot cache depends on which research nodes are at max grade, so any
+            // research change drops it and the next GetUnlockedEnhancerSlotCount call rebuilds it.
+            Researches.Changed.Subscribe(x => ClearGetUnlockedEnhancerSlotCount());
         }
 
         public BuildingOutline Academy => _parent.BuildingRepository.GetBuilding(_academyMasterId);

@@ -1,14 +1,14 @@
 
 namespace Belsavio.DataModels
 {
-    public static class EquipmentRecipeMasterExtensions
+    public static partial class EquipmentRecipeMasterExtensions
     {
         /// <summary>
         /// Creation recipes need no source equipment, so only the repository is passed.
         /// </summary>
         public static CraftEquipmentInfo ToCreationCraftInfo(
             this EquipmentRecipeMaster creationRecipeMaster,
-            SyncRepository repository) => new CraftEquipmentInfo(repository, creationRecipeMaster);
+            SyncRepository repository) => new CraftEquipmentInfo(repository, creationRecipeMaster, null);
 
         /// <summary>
         /// Upgrade recipes also take the id of the owned equipment being upgraded.

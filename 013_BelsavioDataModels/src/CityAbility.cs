@@ -16,9 +16,6 @@ namespace Belsavio.DataModels
         private LazyIndexedDictionary _abilities;
         private Subject<Null> _AbilityChanged = new Subject<Null>();
 
-        // 部位ごとに解放条件の最小練度をキャッシュしておく
-        private Dictionary<BodyPart, int[]> _unlockedEnhancerSlotMinGrades = null;
-
         // - Builders & Properties -
 
         private AbilityMaster _academyAbility { get { return Masters.GetAcademyAbility(); } }
@@ -63,10 +60,6 @@ namespace Belsavio.DataModels
                                                                     .Concat(GetBoostAbilities())
                                                                     .Concat(GetWorldAbilities())
                                                                     .Concat(GetExpeditionAbilities()), GetActualAbilitySituationType);
-
-            // The enhancer slot cache depends on which research nodes are at max grade, so any
-            // research change drops it and the next GetUnlockedEnhancerSlotCount call rebuilds it.
-            Researches.Changed.Subscribe(x => ClearGetUnlockedEnhancerSlotCount());
         }
 
         // - Methods -
@@ -138,25 +131,9 @@ namespace Belsavio.DataModels
             return (int)(abilityValue * finalGain.GainToRatio());
         }
 
-        public int GetActiveBoost(AbilityCode ac, bool sum = false)
-        {
-            var fixedValue = GetFixedBoostValue(ac);
-            if (fixedValue != null) return fixedValue.Value;
-
-            return Concat(Hero).Get(ac, type: AbilityType.Boost, sum: sum);
-        }
 
         internal int GetActiveValue(ParameterCode pc) => Concat(Hero).Get(pc.Ability(), type: AbilityType.Value, sum: false);
         internal int GetActiveValue(AbilityCode ac, bool sum = false) => Concat(Hero).Get(ac, type: AbilityType.Value, sum: sum);
-
-        internal int? GetFixedBoostValue(AbilityCode ac)
-        {
-            // Only the first matching fixed boost is used; if several are active for the same
-            // parameter, the rest are ignored.
-            var item = _parent.GetAllBoosts().FirstOrDefault(boost => boost.BoostParameter == ac.ParameterCode && boost.ConsumableType == ConsumableType.FixedBoost);
-            if (item == null) return null;
-            return ((ConsumableValueMasterBoost)item.Job.ConsumableMaster.ValueMaster).Percentage.Value;
-        }
 
         internal IEnumerable<IAbilityRepository> Concat(Valiant v)
         {
@@ -464,50 +441,6 @@ namespace Belsavio.DataModels
         }
 
 
-        // ブーストなし
-        // ◆ 解放されたエンハンサースロット数
-        public int GetUnlockedEnhancerSlotCount(BodyPart part, int grade)
-        {
-            // The cache is built on first use after construction or after
-            // ClearGetUnlockedEnhancerSlotCount, and then serves every part and grade until
-            // research changes.
-            if (_unlockedEnhancerSlotMinGrades == null)
-            {
-                // 学習練度が最大である解放条件を抽出する
-                var untilMaxUnlockConditions = Masters.SmallMasterEnhancerSlotSettings
-                                        .EnhancerSlotUnlockConditions.EmptyIfNull()
-                                        .Select(x => new
-                                        {
-                                            x,
-                                            isMaxGrade = _parent.ResearchRepository.IsMaxGrade(x.Condition.TreeId.Value, x.Condition.NodeId)
-                                        })
-                                        .Where(a => a.isMaxGrade)
-                                        .Select(a => a.x)
-                                        .ToArray();
-
-                _unlockedEnhancerSlotMinGrades = new Dictionary<BodyPart, int[]>();
-                // Each concrete body part gets the min grades of the conditions whose part flags
-                // include it, so one condition can unlock a slot on several parts.
-                foreach (BodyPart key in Enum.GetValues(typeof(BodyPart)))
-                {
-                    // Any is a combined flag, not a part a caller asks about, so it gets no entry
-                    // and falls through to the zero result below.
-                    if (key == BodyPart.Any) continue;
-                    _unlockedEnhancerSlotMinGrades[key] = untilMaxUnlockConditions
-                                                            .Where(x => BodyPartExtensions.HasFlag(x.Part, key))
-                                                            .Select(x => x.MinGrade)
-                                                            .ToArray();
-                }
-            }
-
-            // The count is the number of unlocked conditions whose min grade is at or below the
-            // given grade; for example, min grades {1, 3, 5} at grade 4 give 2 slots.
-            int res = _unlockedEnhancerSlotMinGrades.ContainsKey(part)
-                ? _unlockedEnhancerSlotMinGrades[part].Count(x => x <= grade)
-                : 0;
-            return res;
-        }
-        public void ClearGetUnlockedEnhancerSlotCount() => _unlockedEnhancerSlotMinGrades = null;
         #endregion
     }
 }

@@ -12,6 +12,6 @@ namespace Belsavio.DataModels {
 		IEnumerable<AbilityTreeMaster> Trees { get; }
 		INotifyItemChangedInventory<AbilityLearning> Learnings { get; }
 		IEnumerable<IAbilityRepository> Abilities { get; }
-		IObservable<Unit> AbilityChanged { get; }
+		IObservable<Null> AbilityChanged { get; }
 	}
 }
