@@ -13,7 +13,7 @@ namespace Belsavio.DataModels
         /// The record stores the consumable code as its integer index; Code decodes it back from
         /// that integer.
         /// </summary>
-        int IIndexedValue.Index { get { return (int)Index; } }
+        long IIndexedValue.Index { get { return (int)Index; } }
         public ConsumableCode Code { get { return ConsumableCode.Decode((int)Index); } }
         long IIndexedValue.LongValue { get { return Value; } }
         internal ConsumableCode Index { get; set; }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GeneratedCommon;
-using MasterType = MasterPair<int, int>;
 
 namespace Belsavio.DataModels
 {
@@ -80,7 +79,7 @@ namespace Belsavio.DataModels
                             // Enhancers sum only when both MasterId and Grade match; the same id
                             // at two grades stays as two entries.
                             var folded = g.Cast<RewardPlanEnhancer>()
-                                .GroupBy(item => new MasterType(item.MasterId, item.Grade))
+                                .GroupBy(item => new { item.MasterId, item.Grade })
                                 .Select(grp => new RewardPlanEnhancer(grp.Sum(x => x.Quantity), grp.Key.MasterId, grp.Key.Grade).With(masters));
                             foreach (var item in folded)
                                 yield return item;

@@ -66,7 +66,7 @@ namespace Belsavio.DataModels
         /// Ten login fields are forwarded in the order the request constructor takes them;
         /// clientPlatform defaults to Invalid and torvatraViewerId to null.
         /// </summary>
-        public static Task<LoginPortableAccountResponse> LoginPortableAccountAsync(this IPortableAccountApi api, PortableAccount account = null, int? torvatraViewerId = null, string torvatraOnetimeToken = null, string deviceName = null, ClientPlatformType clientPlatform = ClientPlatformType.Invalid, string osVersion = null, string deviceToken = null, string trackingId = null, string languageCode = null, MasterVersion masterVersion = null, CancellationToken ct = default(CancellationToken)) => api.LoginPortableAccountAsync(new LoginPortableAccountRequest(account, torvatraViewerId, torvatraOnetimeToken, deviceName, clientPlatform, osVersion, deviceToken, trackingId, languageCode, masterVersion), ct);
+        public static Task<LoginPortableAccountResponse> LoginPortableAccountAsync(this IPortableAccountApi api, PortableAccount account = null, int? torvatraViewerId = null, string torvatraOnetimeToken = null, string deviceName = null, ClientPlatformType clientPlatform = default(ClientPlatformType), string osVersion = null, string deviceToken = null, string trackingId = null, string languageCode = null, MasterVersion masterVersion = null, CancellationToken ct = default(CancellationToken)) => api.LoginPortableAccountAsync(new LoginPortableAccountRequest(account, torvatraViewerId, torvatraOnetimeToken, deviceName, clientPlatform, osVersion, deviceToken, trackingId, languageCode, masterVersion), ct);
         public static Task<RegisterPortableAccountResponse> RegisterPortableAccountAsync(this IPortableAccountApi api, PortableAccount account = null, CancellationToken ct = default(CancellationToken)) => api.RegisterPortableAccountAsync(new RegisterPortableAccountRequest(account), ct);
         public static Task<AuthenticatePortableAccountResponse> AuthenticatePortableAccountAsync(this IPortableAccountApi api, PortableAccount account = null, CancellationToken ct = default(CancellationToken)) => api.AuthenticatePortableAccountAsync(new AuthenticatePortableAccountRequest(account), ct);
         /// <summary>
@@ -109,11 +109,11 @@ namespace Belsavio.DataModels
         /// <summary>
         /// With no filter given, the request carries QuestFilterType.Invalid.
         /// </summary>
-        public static Task<GetQuestsResponse> GetQuestsAsync(this IQuestApi api, QuestFilterType questFilterType = QuestFilterType.Invalid, CancellationToken ct = default(CancellationToken)) => api.GetQuestsAsync(new GetQuestsRequest(questFilterType), ct);
+        public static Task<GetQuestsResponse> GetQuestsAsync(this IQuestApi api, QuestFilterType questFilterType = default(QuestFilterType), CancellationToken ct = default(CancellationToken)) => api.GetQuestsAsync(new GetQuestsRequest(questFilterType), ct);
         /// <summary>
         /// The quest id defaults to 0 and the filter to Invalid, so both should be given.
         /// </summary>
-        public static Task<CollectQuestRewardResponse> CollectQuestRewardAsync(this IQuestApi api, int id = default(int), QuestFilterType questFilterType = QuestFilterType.Invalid, CancellationToken ct = default(CancellationToken)) => api.CollectQuestRewardAsync(new CollectQuestRewardRequest(id, questFilterType), ct);
+        public static Task<CollectQuestRewardResponse> CollectQuestRewardAsync(this IQuestApi api, int id = default(int), QuestFilterType questFilterType = default(QuestFilterType), CancellationToken ct = default(CancellationToken)) => api.CollectQuestRewardAsync(new CollectQuestRewardRequest(id, questFilterType), ct);
         public static Task<ReadFirstSituationResponse> ReadFirstSituationAsync(this IQuestApi api, int id = default(int), CancellationToken ct = default(CancellationToken)) => api.ReadFirstSituationAsync(new ReadFirstSituationRequest(id), ct);
         public static Task<NextMainQuestResponse> NextMainQuestAsync(this IQuestApi api, int questId = default(int), CancellationToken ct = default(CancellationToken)) => api.NextMainQuestAsync(new NextMainQuestRequest(questId), ct);
     }

@@ -8,7 +8,7 @@ namespace Belsavio.DataModels {
 	/// </summary>
 	public interface ICurrentRepository {
 		RecoverableValueSet GetResources(ParameterCode code);
-		IObservable<Unit> ResourceChanged { get; }
+		IObservable<Null> ResourceChanged { get; }
 		INotifyItemChangedInventory<ParameterIndexedValue> Points { get; }
 		INotifyItemChangedItem<long> VipPoint { get; }
 	}

@@ -1,3 +1,4 @@
+using GeneratedCommon;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,6 +22,15 @@ namespace Belsavio.DataModels
         /// reset it.
         /// </summary>
         public ConsumableMasterIds ConsumableMasterIds => _consumableMasterIds ?? (_consumableMasterIds = new ConsumableMasterIds(this));
+
+        /// <summary>
+        /// Hands a response the masters and the user's repository.
+        /// </summary>
+        public void SetMessage(object msg, SyncRepository inventories)
+        {
+            (msg as IDependent<MasterRepository>)?.SetRepository(this);
+            (msg as IDependent<SyncRepository>)?.SetRepository(inventories);
+        }
 
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(uninitialized field)

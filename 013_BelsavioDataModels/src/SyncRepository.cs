@@ -741,6 +741,20 @@ namespace Belsavio.DataModels
 		}
 		
 		/// <summary>
+		/// Hands a response its repositories, then applies the sync data and differences it carries
+		/// and sends their notifications.
+		/// </summary>
+		public void SetMessage(object msg, MasterRepository masters)
+		{
+			(msg as IDependent<MasterRepository>)?.SetRepository(masters);
+			(msg as IDependent<SyncRepository>)?.SetRepository(this);
+			var notifications = new List<SyncNotification>();
+			if (msg is ISyncDataResponse data) notifications.AddRange(Reset(data.Items));
+			if (msg is ISyncDifferenceResponse diff) notifications.AddRange(Change(diff.Items));
+			foreach (var n in notifications) n.Dispose();
+		}
+
+		/// <summary>
 		/// This is a lazy iterator. No difference is applied until the caller enumerates the
 		/// result, and each one is applied only as far as enumeration gets. Differences that yield
 		/// an empty array produce no notification.

@@ -422,8 +422,8 @@ namespace Belsavio.DataModels
       return api.Responded
         .Subscribe(x =>
         {
-          if (x.State != ApiResponseState.Succeed) return;
-          var msg = x.Response;
+          if (x.ResponseContent == null) return;
+          var msg = x.ResponseContent;
           inventories.SetMessage(msg, masters);
           masters.SetMessage(msg, inventories);
         });

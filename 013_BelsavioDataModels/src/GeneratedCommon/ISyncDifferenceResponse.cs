@@ -25,6 +25,27 @@ namespace GeneratedCommon.Repository
         }
     }
 
+    /// <summary>
+    /// The notifications that applying one property's sync held back; disposing sends them.
+    /// </summary>
+    public class SyncNotification : System.IDisposable
+    {
+        readonly System.IDisposable[] _disposables;
+
+        public string PropertyName { get; }
+
+        public SyncNotification(string propertyName, System.IDisposable[] disposables)
+        {
+            PropertyName = propertyName;
+            _disposables = disposables;
+        }
+
+        public void Dispose()
+        {
+            foreach (var d in _disposables) d.Dispose();
+        }
+    }
+
     public static class SyncDifferenceResponseExtensions
     {
         public static IEnumerable<SyncDifferenceItem> GetSyncDifferenceItems(this ISyncDifferenceResponse response) =>
