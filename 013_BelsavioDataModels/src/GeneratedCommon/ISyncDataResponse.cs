@@ -16,12 +16,12 @@ namespace GeneratedCommon.Repository
     public class SyncDataItem
     {
         public string PropertyName { get; }
-        public object Data { get; }
+        public object Item { get; }
 
-        public SyncDataItem(string propertyName, object data)
+        public SyncDataItem(string propertyName, object item)
         {
             PropertyName = propertyName;
-            Data = data;
+            Item = item;
         }
     }
 

@@ -30,11 +30,11 @@ namespace GeneratedCommon.Repository
     /// </summary>
     public class SyncNotification : System.IDisposable
     {
-        readonly System.IDisposable[] _disposables;
+        readonly GeneratedCommon.Common.ActionDisposable[] _disposables;
 
         public string PropertyName { get; }
 
-        public SyncNotification(string propertyName, System.IDisposable[] disposables)
+        public SyncNotification(string propertyName, GeneratedCommon.Common.ActionDisposable[] disposables)
         {
             PropertyName = propertyName;
             _disposables = disposables;
