@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using UnityEngine;
 using GeneratedCommon.Api;
 using Belsavio.Mock.Alliance;
 using Belsavio.Mock.Blacklist;
@@ -15,11 +17,11 @@ namespace Belsavio.Mock
         /// <summary>
         /// Builds the mock server: its client answers every call in process from the mocks
         /// registered here. The order follows the managers' needs: the user and sync state first,
-        /// then the managers that read them.
+        /// then the managers that read them. The stored responses (masters) ship as Resources/Mock/<call name>.
         /// </summary>
         public ApiFactory()
         {
-            Client = new DummyApiClient();
+            Client = new DummyApiClient(Resources.LoadAll<TextAsset>("Mock").ToDictionary(x => x.name, x => x.text));
             Api = new DataModels.Api(Client);
             MemorialTitleMock = new MemorialTitleMock();
             UserMock = new UserMock(Masters, MemorialTitleMock);

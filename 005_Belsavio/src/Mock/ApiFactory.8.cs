@@ -382,13 +382,19 @@ namespace Belsavio.Mock
                 // Masters are built once from dummy responses on first use and then reused.
                 if (_masters == null)
                 {
-                    _masters = new MasterRepository(
+                    _masters = new CacheMasterRepository(
+                        Client.GetDummy<GetUniversalAllianceMastersResponse>("GetUniversalAllianceMasters").Masters,
+                        Client.GetDummy<GetAllianceMastersResponse>("GetAllianceMasters").Masters,
+                        Client.GetDummy<GetCrystalCastleMastersResponse>("GetCrystalCastleMasters").Masters,
+                        Client.GetDummy<GetSkuItemExchangeMastersResponse>("GetSkuItemExchangeMasters").Masters,
                         Client.GetDummy<GetSmallMastersResponse>("GetSmallMasters").Masters,
+                        Client.GetDummy<GetVipRankMastersResponse>("GetVipRankMasters").Masters,
+                        Client.GetDummy<GetWorldAgeMastersResponse>("GetWorldAgeMasters").Masters,
                         Client.GetDummy<GetBuildingMastersResponse>("GetBuildingMasters").Masters,
                         Client.GetDummy<GetCityPlaceMastersResponse>("GetCityPlaceMasters").Masters,
                         Client.GetDummy<GetConsumableMastersResponse>("GetConsumableMasters").Masters,
-                        Client.GetDummy<GetLoginBonusMastersResponse>("GetLoginBonusMasters").Masters,
                         Client.GetDummy<GetEquipmentMastersResponse>("GetEquipmentMasters").Masters,
+                        Client.GetDummy<GetLoginBonusMastersResponse>("GetLoginBonusMasters").Masters,
                         Client.GetDummy<GetEnhancerMastersResponse>("GetEnhancerMasters").Masters,
                         Client.GetDummy<GetMaterialMastersResponse>("GetMaterialMasters").Masters,
                         Client.GetDummy<GetSoldierMastersResponse>("GetSoldierMasters").Masters,
@@ -401,6 +407,8 @@ namespace Belsavio.Mock
                         Client.GetDummy<GetHelpGroupMastersResponse>("GetHelpGroupMasters").Masters,
                         Client.GetDummy<GetEquipmentRecipeMastersResponse>("GetEquipmentRecipeMasters").Masters,
                         Client.GetDummy<GetEquipmentSeriesMastersResponse>("GetEquipmentSeriesMasters").Masters,
+                        Client.GetDummy<GetInstanceAbilityRedrawRecipeMastersResponse>("GetInstanceAbilityRedrawRecipeMasters").Masters,
+                        Client.GetDummy<GetInstanceAbilityAdditionalRedrawRecipeMastersResponse>("GetInstanceAbilityAdditionalRedrawRecipeMasters").Masters,
                         Client.GetDummy<GetTreasureBoxMastersResponse>("GetTreasureBoxMasters").Masters,
                         Client.GetDummy<GetAllianceGiftMastersResponse>("GetAllianceGiftMasters").Masters,
                         Client.GetDummy<GetFieldBossMastersResponse>("GetFieldBossMasters").Masters,
@@ -409,7 +417,16 @@ namespace Belsavio.Mock
                         Client.GetDummy<GetDramaMastersResponse>("GetDramaMasters").Masters,
                         Client.GetDummy<GetEffectiveTitleMastersResponse>("GetEffectiveTitleMasters").Masters,
                         Client.GetDummy<GetHintMastersResponse>("GetHintMasters").Masters,
-                        null);
+                        Client.GetDummy<GetGalleryMastersResponse>("GetGalleryMasters").Masters,
+                        Client.GetDummy<GetAllianceMissionMastersResponse>("GetAllianceMissionMasters").Masters,
+                        Client.GetDummy<GetTroopsSkinMastersResponse>("GetTroopsSkinMasters").Masters,
+                        Client.GetDummy<GetEquipmentSuiteSymbolMastersResponse>("GetEquipmentSuiteSymbolMasters").Masters,
+                        Client.GetDummy<GetExpeditionAreaGroupMastersResponse>("GetExpeditionAreaGroupMasters").Masters,
+                        Client.GetDummy<GetExpeditionDestinationMastersResponse>("GetExpeditionDestinationMasters").Masters,
+                        Client.GetDummy<GetNpcEmpireDisplayMastersResponse>("GetNpcEmpireDisplayMasters").Masters,
+                        Client.GetDummy<GetValiantSkuGroupMastersResponse>("GetValiantSkuGroupMasters").Masters,
+                        Client.GetDummy<GetValiantCoreAbilityMastersResponse>("GetValiantCoreAbilityMasters").Masters,
+                        Client.GetDummy<GetValiantTemplateGradeAbilityMastersResponse>("GetValiantTemplateGradeAbilityMasters").Masters);
 
                 }
                 return _masters;
