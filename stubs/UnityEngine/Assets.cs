@@ -57,6 +57,11 @@ namespace UnityEngine
             new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture?.name };
     }
 
+    public class Font : Object
+    {
+        public static Font CreateDynamicFontFromOSFont(string fontname, int size) => new Font { name = fontname };
+    }
+
     public class Material : Object { }
     public class Shader : Object { public static Shader Find(string name) => new Shader { name = name }; }
 

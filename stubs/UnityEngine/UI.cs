@@ -50,6 +50,11 @@ namespace UnityEngine.EventSystems
 
     public class UIBehaviour : MonoBehaviour
     {
+        protected virtual void Awake() { }
+        protected virtual void OnEnable() { }
+        protected virtual void Start() { }
+        protected virtual void OnDisable() { }
+        protected virtual void OnDestroy() { }
         public virtual bool IsActive() => isActiveAndEnabled;
     }
 
@@ -70,8 +75,8 @@ namespace UnityEngine.EventSystems
         public static EventSystem current { get; set; }
         public GameObject currentSelectedGameObject { get; private set; }
         public void SetSelectedGameObject(GameObject selected) => currentSelectedGameObject = selected;
-        void OnEnable() => current = current ?? this;
-        void OnDisable() { if (current == this) current = null; }
+        protected override void OnEnable() => current = current ?? this;
+        protected override void OnDisable() { if (current == this) current = null; }
     }
 }
 
@@ -102,8 +107,6 @@ namespace UnityEngine.UI
     public class MaskableGraphic : Graphic
     {
     }
-
-    public class Font : Object { }
 
     public class Text : MaskableGraphic, ILayoutElement
     {
@@ -143,11 +146,55 @@ namespace UnityEngine.UI
         }
     }
 
+    public struct ColorBlock
+    {
+        public Color normalColor { get; set; }
+        public Color highlightedColor { get; set; }
+        public Color pressedColor { get; set; }
+        public Color disabledColor { get; set; }
+        public float colorMultiplier { get; set; }
+        public float fadeDuration { get; set; }
+    }
+
+    public class AnimationTriggers
+    {
+        public string normalTrigger { get; set; } = "Normal";
+        public string highlightedTrigger { get; set; } = "Highlighted";
+        public string pressedTrigger { get; set; } = "Pressed";
+        public string disabledTrigger { get; set; } = "Disabled";
+    }
+
+    /// <summary>No pointer reaches a console run: a selectable is Normal, or Disabled when not interactable.</summary>
     public class Selectable : UIBehaviour
     {
-        public bool interactable { get; set; } = true;
+        public enum Transition { None, ColorTint, SpriteSwap, Animation }
+        protected enum SelectionState { Normal, Highlighted, Pressed, Disabled }
+
+        bool _interactable = true;
+        public bool interactable
+        {
+            get => _interactable;
+            set { _interactable = value; if (isActiveAndEnabled) DoStateTransition(currentSelectionState, false); }
+        }
         public Graphic targetGraphic { get; set; }
+        public Transition transition { get; set; } = Transition.ColorTint;
+        public ColorBlock colors { get; set; } = new ColorBlock { normalColor = Color.white, highlightedColor = Color.white,
+            pressedColor = Color.white, disabledColor = Color.white, colorMultiplier = 1, fadeDuration = 0.1f };
+        public AnimationTriggers animationTriggers { get; set; } = new AnimationTriggers();
+        public Animator animator => GetComponent<Animator>();
+        protected SelectionState currentSelectionState => IsInteractable() ? SelectionState.Normal : SelectionState.Disabled;
         public virtual bool IsInteractable() => interactable;
+
+        protected override void OnEnable() => DoStateTransition(currentSelectionState, true);
+
+        protected virtual void DoStateTransition(SelectionState state, bool instant)
+        {
+            if (transition != Transition.ColorTint || targetGraphic == null) return;
+            var c = colors;
+            var color = state == SelectionState.Disabled ? c.disabledColor : state == SelectionState.Pressed ? c.pressedColor
+                : state == SelectionState.Highlighted ? c.highlightedColor : c.normalColor;
+            targetGraphic.CrossFadeColor(color * c.colorMultiplier, instant ? 0 : c.fadeDuration, true, true);
+        }
     }
 
     public class Button : Selectable, IPointerClickHandler
@@ -173,7 +220,9 @@ namespace UnityEngine.UI
 
     public class Toggle : Selectable, IPointerClickHandler
     {
+        public enum ToggleTransition { None, Fade }
         public class ToggleEvent : UnityEvent<bool> { }
+        public ToggleTransition toggleTransition { get; set; } = ToggleTransition.Fade;
         bool _isOn;
         ToggleGroup _group;
         public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
@@ -282,6 +331,8 @@ namespace UnityEngine.UI
         public float minHeight { get; set; } = -1;
         public float preferredHeight { get; set; } = -1;
     }
+
+    public class RectMask2D : UIBehaviour { }
 
     public class RectOffset
     {

@@ -6,7 +6,6 @@ using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using UnityEngine;
-using UnityEngine.Rendering;
 
 namespace Belsavio.Common.Drama
 {

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using UnityEngine;
-using UnityEngine.Sprites;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using WelneLio;

@@ -11,7 +11,6 @@ using WelneLio.Audio;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
-using UnityEngine.TestTools;
 
 namespace Belsavio.Pages.Announcement
 {

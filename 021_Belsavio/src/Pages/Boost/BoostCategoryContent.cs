@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reactive.Linq;
 using I2.Loc;
 using UnityEngine;
-using UnityEngine.Serialization;
 using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using I2.Loc;
 using UnityEngine;
-using UnityEngine.Serialization;
 using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;

@@ -17,7 +17,6 @@ namespace Belsavio.Pages.Field
 	using Belsavio.ResourceModel;
 	using SystemAsync;
 	using Belsavio.DataModels;
-	using UnityEngine.Rendering;
 	using WelneLio.Unity.Resources;
 	using Belsavio;
 	using WelneLio.Audio;

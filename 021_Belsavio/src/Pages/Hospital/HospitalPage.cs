@@ -7,7 +7,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using TaskNavigation.Behaviours;
 using UnityEngine;
-using UnityEngine.Networking.Types;
 using TaskStateMachine;
 using TaskNavigation.Navigation;
 

@@ -12,7 +12,6 @@ using WelneLio.UI.Controls.BindingTarget;
 using UniRx;
 using TaskInteraction;
 using WelneLio.Mvvm;
-using UnityEngine.Scripting;
 using WelneLio.Reactive;
 using UniRx;
 using WelneLio;
