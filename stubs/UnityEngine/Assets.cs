@@ -217,6 +217,39 @@ namespace UnityEngine
         public void Rebind() => _values.Clear();
     }
 
+    public enum ParticleSystemCurveMode { Constant, Curve, TwoCurves, TwoConstants }
+
+    /// <summary>Emits nothing: its duration is what the waits on it use.</summary>
+    public class ParticleSystem : Component
+    {
+        public struct MinMaxCurve
+        {
+            public ParticleSystemCurveMode mode { get; set; }
+            public float constantMax { get; set; }
+        }
+
+        public struct EmissionModule
+        {
+            public MinMaxCurve rate { get; set; }
+        }
+
+        public float duration { get; set; }
+        public EmissionModule emission { get; } = new EmissionModule();
+    }
+
+    public class Renderer : Component
+    {
+        public bool enabled { get; set; } = true;
+        public Material material { get; set; }
+    }
+
+    public class MeshRenderer : Renderer { }
+
+    public class SpriteRenderer : Renderer
+    {
+        public Sprite sprite { get; set; }
+    }
+
     public class CanvasGroup : Behaviour
     {
         public float alpha { get; set; } = 1f;

@@ -9,7 +9,6 @@ using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using UnityEngine;
 using ToggleModel = System.Tuple<string, System.IDisposable>;
-using UINavigate = UnityEngine.UI.Navigation;
 using UIScrollView = UnityEngine.UI.ScrollRect;
 
 namespace Belsavio.Pages.Event
