@@ -3,6 +3,7 @@ using Xunit;
 
 namespace Belsavio.Tests
 {
+    [Collection("Engine")]
     public class I2LocTests
     {
         [Fact]
