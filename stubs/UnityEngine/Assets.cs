@@ -57,6 +57,11 @@ namespace UnityEngine
             new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture?.name };
     }
 
+    public class Font : Object
+    {
+        public static Font CreateDynamicFontFromOSFont(string fontname, int size) => new Font { name = fontname };
+    }
+
     public class Material : Object { }
     public class Shader : Object { public static Shader Find(string name) => new Shader { name = name }; }
 
@@ -210,6 +215,39 @@ namespace UnityEngine
         public T[] GetBehaviours<T>() where T : StateMachineBehaviour => new T[0];
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { normalizedTime = 1f };
         public void Rebind() => _values.Clear();
+    }
+
+    public enum ParticleSystemCurveMode { Constant, Curve, TwoCurves, TwoConstants }
+
+    /// <summary>Emits nothing: its duration is what the waits on it use.</summary>
+    public class ParticleSystem : Component
+    {
+        public struct MinMaxCurve
+        {
+            public ParticleSystemCurveMode mode { get; set; }
+            public float constantMax { get; set; }
+        }
+
+        public struct EmissionModule
+        {
+            public MinMaxCurve rate { get; set; }
+        }
+
+        public float duration { get; set; }
+        public EmissionModule emission { get; } = new EmissionModule();
+    }
+
+    public class Renderer : Component
+    {
+        public bool enabled { get; set; } = true;
+        public Material material { get; set; }
+    }
+
+    public class MeshRenderer : Renderer { }
+
+    public class SpriteRenderer : Renderer
+    {
+        public Sprite sprite { get; set; }
     }
 
     public class CanvasGroup : Behaviour
