@@ -1,5 +1,4 @@
 using GeneratedCommon.Api;
-using ITicket = Belsavio.Field.DataModels.ITicket;
 using Belsavio.DataModels;
 using SharedApi = Belsavio.DataModels.IApi;
 using FieldApi = Belsavio.Field.DataModels.IFieldRealtimeApi;

@@ -7,9 +7,6 @@ using System.Linq.Expressions;
 using System.Threading.Tasks;
 using WelneLio;
 using Belsavio.DataModels;
-using Event = Belsavio.DataModels.Event;
-using EventArea = Belsavio.DataModels.EventArea;
-using Gachas = Belsavio.DataModels.Gachas;
 
 // ReSharper disable PossibleNullReferenceException
 namespace Belsavio.Mock

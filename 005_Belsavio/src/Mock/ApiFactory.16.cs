@@ -11,7 +11,6 @@ using Belsavio.DataModels.Mock;
 using UniRx;
 
 using WelneLio.Inventories;
-using WelneLio.Timing;
 
 namespace Belsavio.Mock
 {

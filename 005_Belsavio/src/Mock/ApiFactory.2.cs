@@ -10,7 +10,6 @@ using GeneratedCommon.Reflection;
 using GeneratedCommon.Tasks;
 using WelneLio;
 using WelneLio.Inventories;
-using WelneLio.Unity.Collections;
 using GeneratedCommon.Rts;
 
 using Belsavio.DataModels;
@@ -21,9 +20,6 @@ using Belsavio.Mock.Alliance;
 using Belsavio.Mock.Blacklist;
 using Belsavio.Mock.Field;
 using Belsavio.Mock.Item;
-using Belsavio.Mock.Payment;
-using Belsavio.Mock.LoginBonus;
-using Belsavio.Mock.Unit;
 
 namespace Belsavio.Mock
 {

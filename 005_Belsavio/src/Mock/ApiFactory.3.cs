@@ -7,8 +7,6 @@ using GeneratedCommon.Tasks;
 using WelneLio;
 using Belsavio.DataModels;
 using Belsavio.DataModels.Mock;
-using Belsavio.Game;
-using Belsavio.Game.Model;
 using Belsavio.Mock.Alliance;
 using Belsavio.Mock.Item;
 using UnityEngine;

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Matrix4x4 = UnityEngine.Matrix4x4;
 using Canvas = UnityEngine.Canvas;
 using GeneratedCommon.Tasks;
-using Belsavio.Common;
 using Belsavio.DataModels;
 using Belsavio.DataModels.Mock;
 

@@ -387,7 +387,7 @@ namespace Belsavio.Mock
                 JobManager.Cancel(barrier.Id);
         }
 
-        MarchArrivalResult CreateMarchArrivalResult(int parentId, Report report)
+        MarchArrivalResult CreateMarchArrivalResult(int parentId, Belsavio.DataModels.Report report)
         {
             switch (report.Discriminator)
             {

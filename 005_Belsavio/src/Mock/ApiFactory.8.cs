@@ -12,7 +12,7 @@ namespace Belsavio.Mock
 {
     public partial class ApiFactory : IApiFactory
     {
-        static WelneLio.Ratio ExtractRatio(MasterRepository masters, ConsumableMaster m)
+        static GeneratedCommon.CommonTypes.Ratio ExtractRatio(MasterRepository masters, ConsumableMaster m)
         {
             var value = masters.GetConsumableValue(m.Id.Type, (int)m.Id.Variation);
             // Stored ShorteningRatio is in ten-thousandths, so a stored 2500 becomes a ratio of

@@ -7,11 +7,8 @@ using GeneratedCommon.Tasks;
 using WelneLio;
 using Belsavio.DataModels;
 using Belsavio.DataModels.Mock;
-using Belsavio.DataModels.Rts;
 using Belsavio.Mock.Alliance;
 using Belsavio.Mock.Event;
-using Belsavio.Network;
-using Belsavio.Network.RtsClient;
 
 
 namespace Belsavio.Mock

@@ -6,7 +6,6 @@ using GeneratedCommon;
 using GeneratedCommon.RtsClient;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
-using Belsavio.Services;
 using UnityEngine;
 using WelneLio;
 

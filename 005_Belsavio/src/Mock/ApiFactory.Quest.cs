@@ -1,9 +1,9 @@
+using System;
 using System.Threading.Tasks;
 using GeneratedCommon;
 using GeneratedCommon.RtsClient;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
-using Belsavio.Services;
 using UnityEngine;
 using WelneLio;
 

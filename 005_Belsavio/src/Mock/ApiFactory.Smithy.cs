@@ -8,7 +8,6 @@ using GeneratedCommon.RtsClient;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
 using Belsavio.DataModels.Mock;
-using Belsavio.Services;
 using UnityEngine;
 using WelneLio;
 

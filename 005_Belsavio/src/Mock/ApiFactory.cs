@@ -6,13 +6,10 @@ using Belsavio.DataModels;
 using Belsavio.DataModels.Mock;
 using Belsavio.Mock.Alliance;
 using Belsavio.Mock.Field;
-using Belsavio.Mock.Map;
 using Belsavio.Mock.Event;
 using Belsavio.Mock.Report;
 using Belsavio.Mock.Item;
 using Belsavio.Mock.Blacklist;
-using Belsavio.Mock.AllianceField;
-using Belsavio.Storage;
 using WelneLio;
 using UnityEngine;
 

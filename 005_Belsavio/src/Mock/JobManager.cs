@@ -5,7 +5,7 @@ using System.Reactive.Subjects;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.DataModels.Mock;
-using Belsavio.Field.DataModels.MarchSoldier;
+using static Belsavio.Field.DataModels.MarchSoldier;
 using WelneLio.Inventories;
 using GeneratedCommon.Tasks;
 

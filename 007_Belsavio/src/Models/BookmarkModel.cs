@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Threading.Tasks;
 using GeneratedCommon.ApplicationModel;
-using GeneratedCommon.RetryModel;
 using GeneratedCommon.Tasks;
 using WelneLio.Inventories;
 using Belsavio.DataModels;

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Field.DataModels;
 using SystemAsync;
+using IAsyncDisposable = SystemAsync.IAsyncDisposable;
 
 namespace Belsavio.Models
 {

@@ -5,7 +5,6 @@ using Belsavio.Field.DataModels;
 using Belsavio.Models.Children;
 using WelneLio.Storage;
 using WelneLio.Common;
-using WelneLio.Notification;
 using System;
 using System.Linq;
 using System.Net.Http;

@@ -1,7 +1,6 @@
 using GeneratedCommon;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
-using Belsavio.Extensions;
 using Belsavio.Field.DataModels;
 using Belsavio.Models.Login.Progress;
 using System.Reactive;
@@ -16,10 +15,8 @@ using System.Reactive.Threading.Tasks;
 using System.Threading;
 using System.Threading.Tasks;
 using SystemAsync;
-using Belsavio.Models.Login.EventHandlers;
 using TaskInteraction;
 using TaskStateMachine;
-using Belsavio.Models.Login.DataModels;
 
 namespace Belsavio.Models
 {

@@ -1,4 +1,3 @@
-using Belsavio.MastersModels;
 using WelneLio.Timer;
 using SystemAsync;
 using System;

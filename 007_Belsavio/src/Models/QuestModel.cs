@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
-using Belsavio.Defines;
 using Belsavio.DataModels;
 using WelneLio;
 using GeneratedCommon.Tasks;

@@ -1,14 +1,12 @@
 using GeneratedCommon;
-using GeneratedCommon.Extensions;
 using GeneratedCommon.Logging;
-using GeneratedCommon.Net.RtsClient;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Field.DataModels;
-using Belsavio.PlayerController;
 using WelneLio;
 using WelneLio.Inventories;
 using SystemAsync;
+using IAsyncDisposable = SystemAsync.IAsyncDisposable;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -115,10 +113,7 @@ namespace Belsavio.Mock.Field
         }
 
 
-        /// <summary>
-        /// Returns null always; the result only signals completion.
-        /// </summary>
-        public async Task<Null> UpdateAsync(UpdateRequest arg, CancellationToken ct, IProgress<float> progress)
+        public async Task UpdateAsync(UpdateRequest arg, CancellationToken ct)
         {
             //### 位置が変わったかどうか
             var isPositionChanged = !_currentPosition.IsSameBlock(arg.Position);
@@ -132,7 +127,7 @@ namespace Belsavio.Mock.Field
                 // The position (100, 100) always produces the error sync result, whatever IsForced
                 // says.
                 await GetWholeAsync(DummyData.ErrorSyncResult);
-                return null;
+                return;
             }
 
             if (arg.IsForced == true)
@@ -148,8 +143,6 @@ namespace Belsavio.Mock.Field
                     await GetDifferenceAsync(arg.Position, null);
                 }
             }
-
-            return null;
         }
 
         async Task GetWholeAsync(FieldSyncResult sync)
@@ -206,13 +199,13 @@ namespace Belsavio.Mock.Field
             _details.SetItems(GetFieldDetail(removedJobs, isObjectChanged));
         }
 
-        public Action<NotifyWholeRequest> NotifyWholeHandler
+        public Action<NotifyWholeRequest> NotifyWhole
         {
             get { return _notifyWholeHandler; }
             set { _notifyWholeHandler = value; }
         }
 
-        public Action<NotifyDifferenceRequest> NotifyDifferenceHandler
+        public Action<NotifyDifferenceRequest> NotifyDifference
         {
             get { return _notifyDifferenceHandler; }
             set { _notifyDifferenceHandler = value; }

@@ -204,56 +204,56 @@ namespace Belsavio.Mock.Report
 					"ゴールド、少しだけプレゼントしちゃいます！",
 					userOutline,
 					default,
-					ReportboxType.Mail);
+					ReportboxType.ReceivedMail);
 				CreateReportMail(
 					$"{user.Name}さんからのメール7",
 					"課金してしまいました！",
 					"課金パワーすごいです(*'ω'*)",
 					userOutline,
 					default,
-					ReportboxType.Mail);
+					ReportboxType.ReceivedMail);
 				CreateReportMail(
 					$"{user.Name}さんからのメール6",
 					"＞＜",
 					"そもそも兵士が作れませんでした＞＜",
 					userOutline,
 					default,
-					ReportboxType.Mail);
+					ReportboxType.ReceivedMail);
 				CreateReportMail(
 					$"{user.Name}さんからのメール5",
 					"なるほど",
 					"資源地に出兵して資源を増やせるんですね。やってみます！",
 					userOutline,
 					default,
-					ReportboxType.Mail);
+					ReportboxType.ReceivedMail);
 				CreateReportMail(
 					$"{user.Name}さんからのメール4",
 					"大変なことに・・・",
 					"施設作りすぎて資源が足りなくなって何もできません；；",
 					userOutline,
 					default,
-					ReportboxType.Mail);
+					ReportboxType.ReceivedMail);
 				CreateReportMail(
 					$"{user.Name}さんからのメール3",
 					"ありがとうございます！",
 					"言われた通り全種類作ってみました！\n賑やかになってくると楽しいですね^^",
 					userOutline,
 					default,
-					ReportboxType.Mail);
+					ReportboxType.ReceivedMail);
 				CreateReportMail(
 					$"{user.Name}さんからのメール2",
 					"質問です",
 					"施設なんですけどどれから作るのがいいですか？",
 					userOutline,
 					default,
-					ReportboxType.Mail);
+					ReportboxType.ReceivedMail);
 				CreateReportMail(
 					$"{user.Name}さんからのメール1",
 					"こんにちは^^",
 					"さっき始めたばかりの初心者です。\nお隣同士仲良くやりましょうね^^",
 					userOutline,
 					default,
-					ReportboxType.Mail);
+					ReportboxType.ReceivedMail);
 				// The sequence is materialised once, so every mail below shares the same recipient
 				// outlines instead of building new users on each Take.
 				var users = GetReceiveUsers(userMock).ToArray();
@@ -263,70 +263,70 @@ namespace Belsavio.Mock.Report
 					"健康診断に行ったらヤバイものが見つかると思ってる",
 					sendUser.ToOutline(),
 					users.Take(10),
-					ReportboxType.Stacking);
+					ReportboxType.SentMail);
 				CreateReportMail(
 					$"9人にメール送るよー",
 					"そういえば",
 					"妖怪ウォッチバスターズめちゃ楽しみ！",
 					sendUser.ToOutline(),
 					users.Take(9),
-					ReportboxType.Stacking);
+					ReportboxType.SentMail);
 				CreateReportMail(
 					$"8人にメール送るよー",
 					"そういえば",
 					"もうソシャゲに課金するのやめようと思ってるんだ・・・",
 					sendUser.ToOutline(),
 					users.Take(8),
-					ReportboxType.Stacking);
+					ReportboxType.SentMail);
 				CreateReportMail(
 					$"7人にメール送るよー",
 					"そういえば",
 					"3Fから乗ってきた人の谷間すごかった",
 					sendUser.ToOutline(),
 					users.Take(7),
-					ReportboxType.Stacking);
+					ReportboxType.SentMail);
 				CreateReportMail(
 					$"6人にメール送るよー",
 					"そういえば",
 					"一番好きな薔薇様は誰ですか？ボクはロサギガンティア(*'ω'*)",
 					sendUser.ToOutline(),
 					users.Take(6),
-					ReportboxType.Stacking);
+					ReportboxType.SentMail);
 				CreateReportMail(
 					$"5人にメール送るよー",
 					"そういえば",
 					"そろそろ車の免許取ろうと思うんだけどどう思う？",
 					sendUser.ToOutline(),
 					users.Take(5),
-					ReportboxType.Stacking);
+					ReportboxType.SentMail);
 				CreateReportMail(
 					$"4人にメール送るよー",
 					"そういえば",
 					"今日うちの子のうんちゆるかった",
 					sendUser.ToOutline(),
 					users.Take(4),
-					ReportboxType.Stacking);
+					ReportboxType.SentMail);
 				CreateReportMail(
 					$"3人にメール送るよー",
 					"そういえば",
 					"テレホタイムの頃はUOやってたよね！",
 					sendUser.ToOutline(),
 					users.Take(3),
-					ReportboxType.Stacking);
+					ReportboxType.SentMail);
 				CreateReportMail(
 					$"2人にメール送るよー",
 					"そういえば",
 					"ダイヤルQ2って今でもあるのかな？",
 					sendUser.ToOutline(),
 					users.Take(2),
-					ReportboxType.Stacking);
+					ReportboxType.SentMail);
 				CreateReportMail(
 					$"Re.{user.Name}さんからのメール1",
 					"こんにちは",
 					"がんばってください^^",
 					sendUser.ToOutline(),
 					new[] { user.ToOutline() },
-					ReportboxType.Stacking);
+					ReportboxType.SentMail);
 				CreateReportInvitationMail(
 					$"{user.Name}さんからの同盟勧誘メッセージ",
 					"おめでとうございます！",
@@ -354,7 +354,7 @@ namespace Belsavio.Mock.Report
 		int _eventId = 1;
 		void CreateReportEvent(int index)
 		{
-			var reportId = new ReportId(ReportboxType.Battle, _reportId++);
+			var reportId = new ReportId(ReportboxType.Report, _reportId++);
 			// The start lies 48 to 71 hours in the past and the length is 1 to 47 hours, so the
 			// end is always before now. For example, elapsed 60 and length 20 give an end 40 hours
 			// ago.
@@ -503,7 +503,7 @@ namespace Belsavio.Mock.Report
 			BattleReport own,
 			BattleReport opponent)
 		{
-			var reportId = new ReportId(ReportboxType.Battle, _reportId++);
+			var reportId = new ReportId(ReportboxType.Report, _reportId++);
 			return Add(new ReportBattle(reportId, title, subTitle, body, 1, DateTime.Now, default, default, default, new GlobalPosition(_repository.World.Item.Id, position), isVictory, resources, items, own, opponent));
 		}
 		public Report CreateReportCollection(
@@ -514,7 +514,7 @@ namespace Belsavio.Mock.Report
 			IEnumerable<ParameterIndexedValue> resources,
 			IEnumerable<RewardPlan> items)
 		{
-			var reportId = new ReportId(ReportboxType.Battle, _reportId++);
+			var reportId = new ReportId(ReportboxType.Report, _reportId++);
 			return Add(new ReportCollection(reportId, title, subTitle, body, 1, DateTime.Now, default, default, default, new GlobalPosition(_repository.World.Item.Id, position), resources, items));
 		}
 		public Report CreateReportFieldBoss(
@@ -531,7 +531,7 @@ namespace Belsavio.Mock.Report
 			// A boss with no life left gets a fixed maximum of 1000 for display. A living boss
 			// passes null.
 			var opponentMaxLife = opponent.Life <= 0 ? (int?)1000 : null;
-			var reportId = new ReportId(ReportboxType.Battle, _reportId++);
+			var reportId = new ReportId(ReportboxType.Report, _reportId++);
 			// The null-conditional keeps null valiants as null instead of throwing. The damage
 			// shown is derived from the hero id, for example id 5 gives 600. The projection is
 			// lazy and runs again on each enumeration.
@@ -554,7 +554,7 @@ namespace Belsavio.Mock.Report
 			ScoutAbility scoutAbility,
 			UserOutline user)
 		{
-			var reportId = new ReportId(ReportboxType.Battle, _reportId++);
+			var reportId = new ReportId(ReportboxType.Report, _reportId++);
 			return Add(new ReportScout(reportId, title, subTitle, body, 1, DateTime.Now, default, default, default, new GlobalPosition(
 				_repository.World.Item.Id, position), isSuccess, resources, soldiers, reinforceSoldiers, reinforceUsers, valiants, buildings, boostAbilities, scoutAbility, user));
 		}
@@ -564,11 +564,11 @@ namespace Belsavio.Mock.Report
 			string body,
 			UserOutline sentUser,
 			IEnumerable<UserOutline> receiveUsers,
-			ReportboxType type = ReportboxType.Mail)
+			ReportboxType type = ReportboxType.ReceivedMail)
 		{
 			// Only the Stacking box marks a mail as stacking. That flag goes where other report
 			// types pass their read state.
-			var stacking = type == ReportboxType.Stacking;
+			var stacking = type == ReportboxType.SentMail;
 			var reportId = new ReportId(type, _reportId++);
 			return Add(new ReportMail(reportId, title, subTitle, body, 1, DateTime.Now, stacking, default, default, sentUser, receiveUsers));
 		}
@@ -579,7 +579,7 @@ namespace Belsavio.Mock.Report
 			UserOutline sentUser,
 			AllianceOutline alliance)
 		{
-			var reportId = new ReportId(ReportboxType.Mail, _reportId++);
+			var reportId = new ReportId(ReportboxType.ReceivedMail, _reportId++);
 			// Unlike the other creators, the invitation passes default for the value other reports
 			// set to 1.
 			return Add(new ReportInvitationMail(reportId, title, subTitle, body, default, DateTime.Now, false, false, false, sentUser, alliance));
@@ -591,7 +591,7 @@ namespace Belsavio.Mock.Report
 			UserOutline user,
 			ValiantOutline valiant)
 		{
-			var reportId = new ReportId(ReportboxType.Battle, _reportId++);
+			var reportId = new ReportId(ReportboxType.Report, _reportId++);
 			return Add(new ReportOpponentValiantSealed(reportId, title, subTitle, body, 1, DateTime.Now, false, false, false, 999, user, valiant));
 		}
 		public Report CreateReportOwnValiantSealed(
@@ -601,7 +601,7 @@ namespace Belsavio.Mock.Report
 			UserOutline user,
 			ValiantOutline valiant)
 		{
-			var reportId = new ReportId(ReportboxType.Battle, _reportId++);
+			var reportId = new ReportId(ReportboxType.Report, _reportId++);
 			var sealedPoint = new SealedFriendshipPointInfo(1, 200, 100);
 			return Add(new ReportOwnValiantSealed(reportId, title, subTitle, body, 1, DateTime.Now, false, false, false, sealedPoint, valiant, user, default, default));
 		}
@@ -612,7 +612,7 @@ namespace Belsavio.Mock.Report
 			DocumentItemPageButton pageButton)
 		{
 			// Operator notices are filed in the Battle box, the same as the combat reports.
-			var reportId = CreateReportId(ReportboxType.Battle);
+			var reportId = CreateReportId(ReportboxType.Report);
 			return Add(new ReportGeneral(reportId, title, subTitle, body, 1, DateTime.Now, false, false, false, pageButton));
 		}
 		ReportId CreateReportId(ReportboxType type)

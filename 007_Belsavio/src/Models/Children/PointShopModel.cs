@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
-using Belsavio.Models.Notifications.Reservations;
 using Belsavio.Models.Notifications.Requests;
 using WelneLio.Inventories;
 

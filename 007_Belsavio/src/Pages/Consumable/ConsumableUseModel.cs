@@ -1,12 +1,10 @@
 using GraphTool.Layout;
 using Belsavio.DataModels;
 using Belsavio.Models;
-using Belsavio.Models.Api;
 using Belsavio.Models.Notifications.Requests;
 using Belsavio.Pages.City;
 using Belsavio.Pages.Consumable;
 using WelneLio.Inventories;
-using WelneLio.SolidServices;
 using System;
 using System.Collections.Generic;
 using System.Linq;

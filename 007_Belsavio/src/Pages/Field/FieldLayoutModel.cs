@@ -7,12 +7,13 @@ using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Collections;
 using GeneratedCommon.Tasks;
-using GeneratedCommon.Reactive;
 using WelneLio;
 using Belsavio.DataModels;
 using Belsavio.Field.DataModels;
 using Belsavio.Models;
+using FieldObjectSelection = Belsavio.Models.FieldObjectSelection;
 using SystemAsync;
+using IAsyncDisposable = SystemAsync.IAsyncDisposable;
 using GeneratedCommon.ApplicationModel;
 using WelneLio.Inventories;
 
@@ -70,7 +71,7 @@ namespace Belsavio.Pages.Field {
             // The position manager does not raise ModelPositionChanged for its initial position,
             // so the first terrain and object refresh is done here by hand.
             Terrain.UpdateTerrain(Position.ModelPosition.ToIndex(), false);
-            Updater.UpdatePosition(Position.ViewPosition, FieldObjectUpdater.UpdateMode.User);
+            Updater.UpdatePosition(Position.ViewPosition, FieldObjectUpdater.UpdateMode.Difference);
 
             {
                 // One token is shared by every cell subscription; disposing the model cancels any

@@ -2,7 +2,6 @@ using System;
 using System.Reactive.Disposables;
 using Belsavio.DataModels;
 using Belsavio.Field.DataModels;
-using Belsavio.Models.View;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 

@@ -8,12 +8,10 @@ using System.Reactive.Subjects;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using GraphTool;
-using Belsavio.Contents;
 using Belsavio.DataModels;
 using Belsavio.Field.DataModels;
 using Belsavio.Models;
 using Belsavio.Models.FieldObjectSelection;
-using Belsavio.ViewModels;
 using WelneLio;
 using WelneLio.Inventories;
 

@@ -5,6 +5,7 @@ using WelneLio;
 using System.Threading;
 using Belsavio.DataModels;
 using Belsavio.Models;
+using FieldObjectSelection = Belsavio.Models.FieldObjectSelection;
 using Belsavio.Field.DataModels;
 
 namespace Belsavio.Pages.Field {
@@ -15,7 +16,7 @@ namespace Belsavio.Pages.Field {
         public readonly struct PositionChangedArgs {
             public PositionIndex Position { get; }
             public FieldObjectUpdater.UpdateMode UpdateMode { get; }
-            public PositionChangedArgs(PositionIndex position, FieldObjectUpdater.UpdateMode updateMode = FieldObjectUpdater.UpdateMode.User) {
+            public PositionChangedArgs(PositionIndex position, FieldObjectUpdater.UpdateMode updateMode = FieldObjectUpdater.UpdateMode.Difference) {
                 Position = position;
                 UpdateMode = updateMode;
             }
@@ -134,9 +135,9 @@ namespace Belsavio.Pages.Field {
             ViewPosition = dimension.Matrix.Convert(initialModelPosition);
         }
 
-        public void Update(PositionIndex camera, FieldObjectUpdater.UpdateMode updateMode = FieldObjectUpdater.UpdateMode.User) => Update(_dimension.Matrix.Convert(camera), updateMode);
-        public void Update(PositionVector camera, FieldObjectUpdater.UpdateMode updateMode = FieldObjectUpdater.UpdateMode.User) => Update(_dimension.Matrix.Convert(camera), updateMode);
-        public void Update(Vector camera, FieldObjectUpdater.UpdateMode updateMode = FieldObjectUpdater.UpdateMode.User) {
+        public void Update(PositionIndex camera, FieldObjectUpdater.UpdateMode updateMode = FieldObjectUpdater.UpdateMode.Difference) => Update(_dimension.Matrix.Convert(camera), updateMode);
+        public void Update(PositionVector camera, FieldObjectUpdater.UpdateMode updateMode = FieldObjectUpdater.UpdateMode.Difference) => Update(_dimension.Matrix.Convert(camera), updateMode);
+        public void Update(Vector camera, FieldObjectUpdater.UpdateMode updateMode = FieldObjectUpdater.UpdateMode.Difference) {
             camera = ClipPosition(camera);
             ViewPosition = camera;
             var index = _dimension.Matrix.ConvertBack(camera).ToIndex();

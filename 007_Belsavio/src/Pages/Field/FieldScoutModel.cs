@@ -2,7 +2,6 @@ using System;
 using System.Reactive;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
-using Belsavio.Models.View;
 
 namespace Belsavio.Pages.Field
 {

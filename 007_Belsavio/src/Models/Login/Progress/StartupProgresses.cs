@@ -1,5 +1,4 @@
 using System;
-using Belsavio.MastersModels;
 using GeneratedCommon.ApplicationModel;
 using WelneLio;
 using Belsavio.DataModels;

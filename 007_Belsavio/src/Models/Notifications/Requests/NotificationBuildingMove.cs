@@ -1,5 +1,4 @@
 using Belsavio.DataModels;
-using WelneLio.Utils;
 
 namespace Belsavio.Models.Notifications.Requests
 {
