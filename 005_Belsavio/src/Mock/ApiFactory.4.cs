@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Canvas = UnityEngine.Canvas;
 using GeneratedCommon.Tasks;
-using Belsavio.Common;
 using Belsavio.DataModels;
 using Belsavio.DataModels.Mock;
 
