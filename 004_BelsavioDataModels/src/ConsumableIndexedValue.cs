@@ -13,8 +13,8 @@ namespace Belsavio.DataModels
         /// The record stores the consumable code as its integer index; Code decodes it back from
         /// that integer.
         /// </summary>
-        int IIndexedValue.Index { get { return (int)Index; } }
-        public ConsumableCode Code { get { return ConsumableCode.Decode((int)Index); } }
+        long IIndexedValue.Index { get { return (long)Index; } }
+        public ConsumableCode Code { get { return ConsumableCode.Decode((long)Index); } }
         long IIndexedValue.LongValue { get { return Value; } }
         internal ConsumableCode Index { get; set; }
         public int Value { get; set; }

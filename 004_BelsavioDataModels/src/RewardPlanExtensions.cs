@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GeneratedCommon;
-using MasterType = MasterPair<int, int>;
+using MasterType = GeneratedCommon.MasterPair<int, int>;
 
 namespace Belsavio.DataModels
 {

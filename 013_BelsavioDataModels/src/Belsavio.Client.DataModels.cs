@@ -884,6 +884,7 @@ namespace Belsavio.DataModels
         /// QuestType.Gallery.
         /// </summary>
         Others = -1,
+        Invalid = 0,
         Gallery = 7,
     }
 }

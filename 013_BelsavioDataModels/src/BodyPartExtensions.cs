@@ -1,7 +1,5 @@
 namespace Belsavio.DataModels
 {
-    using BodyPart = global::Belsavio.DataModels.BodyPart;
-
     public static class BodyPartExtensions
     {
         /// <summary>

@@ -3,6 +3,7 @@ namespace Belsavio.DataModels {
 	/// Starts at 1, so zero means no platform; later members number implicitly from Ios.
 	/// </summary>
 	public enum ClientPlatformType {
+		Invalid = 0,
 		Ios = 1,
 		Android,
 		WebPlayer,

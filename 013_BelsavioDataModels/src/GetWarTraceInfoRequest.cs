@@ -7,7 +7,7 @@ namespace Belsavio.DataModels
 	{
 		#region Properties
 
-		public Belsavio.PositionIndex Position { get; set; }
+		public Belsavio.DataModels.PositionIndex Position { get; set; }
 
 		#endregion
 
@@ -18,7 +18,7 @@ namespace Belsavio.DataModels
 		}
 
 		public GetWarTraceInfoRequest(
-			Belsavio.PositionIndex position)
+			Belsavio.DataModels.PositionIndex position)
 		{
 			this.Position = position;
 		}
@@ -31,7 +31,7 @@ namespace Belsavio.DataModels
 			// number accessors as an int.
 			TypeRepository.Register(typeof(GetWarTraceInfoRequest), new ComplexTypeInfo(typeof(GetWarTraceInfoRequest), new[]
 			{
-				new RecordFieldInfo(typeof(Belsavio.PositionIndex), "position", 0, true),
+				new RecordFieldInfo(typeof(Belsavio.DataModels.PositionIndex), "position", 0, true),
 			}, 958645904, () => new GetWarTraceInfoRequest(), null));
 		}
 
@@ -61,7 +61,7 @@ namespace Belsavio.DataModels
 		{
 			switch(index)
 			{
-			case 0: this.Position = (Belsavio.PositionIndex)value; break;
+			case 0: this.Position = (Belsavio.DataModels.PositionIndex)value; break;
 			}
 		}
 
@@ -71,7 +71,7 @@ namespace Belsavio.DataModels
 			{
 			// Any int is cast back without a range check, so values outside the defined
 			// PositionIndex members are kept as they are.
-			case 0: this.Position = (Belsavio.PositionIndex)(int)value; break;
+			case 0: this.Position = (Belsavio.DataModels.PositionIndex)(int)value; break;
 			}
 		}
 

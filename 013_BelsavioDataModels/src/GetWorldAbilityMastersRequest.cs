@@ -11,14 +11,14 @@ namespace Belsavio.DataModels
 	{
 		#region Properties
 
-		public Belsavio.Masters.GetMastersOption Option { get; set; }
+		public Belsavio.DataModels.GetMastersOption Option { get; set; }
 
 		#endregion
 
 		#region Constructors
 
 		public GetWorldAbilityMastersRequest(
-			Belsavio.Masters.GetMastersOption option)
+			Belsavio.DataModels.GetMastersOption option)
 		{
 			this.Option = option;
 		}
@@ -30,7 +30,7 @@ namespace Belsavio.DataModels
 			// The option field is not numeric, so both number accessors ignore every index.
 			TypeRepository.Register(typeof(GetWorldAbilityMastersRequest), new ComplexTypeInfo(typeof(GetWorldAbilityMastersRequest), new[]
 			{
-				new RecordFieldInfo(typeof(Belsavio.Masters.GetMastersOption), "option", 0, false),
+				new RecordFieldInfo(typeof(Belsavio.DataModels.GetMastersOption), "option", 0, false),
 			}, 1644270761, () => new GetWorldAbilityMastersRequest(), null));
 		}
 
@@ -59,7 +59,7 @@ namespace Belsavio.DataModels
 			{
 			// Set unboxes the value by casting; a value of any other type throws
 			// InvalidCastException.
-			case 0: this.Option = (Belsavio.Masters.GetMastersOption)value; break;
+			case 0: this.Option = (Belsavio.DataModels.GetMastersOption)value; break;
 			}
 		}
 

@@ -10,14 +10,14 @@ namespace Belsavio.DataModels
 	{
 		#region Properties
 
-		public Belsavio.Masters.GetMastersOption Option { get; set; }
+		public Belsavio.DataModels.GetMastersOption Option { get; set; }
 
 		#endregion
 
 		#region Constructors
 
 		public GetWorldAgeMastersRequest(
-			Belsavio.Masters.GetMastersOption option)
+			Belsavio.DataModels.GetMastersOption option)
 		{
 			this.Option = option;
 		}
@@ -29,7 +29,7 @@ namespace Belsavio.DataModels
 			// The index 0 given here is the one Get and Set switch on; the two must stay in step.
 			TypeRepository.Register(typeof(GetWorldAgeMastersRequest), new ComplexTypeInfo(typeof(GetWorldAgeMastersRequest), new[]
 			{
-				new RecordFieldInfo(typeof(Belsavio.Masters.GetMastersOption), "option", 0, false),
+				new RecordFieldInfo(typeof(Belsavio.DataModels.GetMastersOption), "option", 0, false),
 			}, -830785466, () => new GetWorldAgeMastersRequest(), null));
 		}
 
@@ -56,7 +56,7 @@ namespace Belsavio.DataModels
 		{
 			switch(index)
 			{
-			case 0: this.Option = (Belsavio.Masters.GetMastersOption)value; break;
+			case 0: this.Option = (Belsavio.DataModels.GetMastersOption)value; break;
 			}
 		}
 

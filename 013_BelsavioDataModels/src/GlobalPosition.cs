@@ -13,7 +13,7 @@ namespace Belsavio.DataModels
 
 		public int WorldId { get; set; }
 
-		public Belsavio.PositionIndex Position { get; set; }
+		public Belsavio.DataModels.PositionIndex Position { get; set; }
 
 		#endregion
 
@@ -25,7 +25,7 @@ namespace Belsavio.DataModels
 
 		public GlobalPosition(
 			int worldId,
-			Belsavio.PositionIndex position)
+			Belsavio.DataModels.PositionIndex position)
 		{
 			this.WorldId = worldId;
 			this.Position = position;
@@ -40,7 +40,7 @@ namespace Belsavio.DataModels
 			TypeRepository.Register(typeof(GlobalPosition), new ComplexTypeInfo(typeof(GlobalPosition), new[]
 			{
 				new RecordFieldInfo(typeof(int), "world_id", 0, true),
-				new RecordFieldInfo(typeof(Belsavio.PositionIndex), "position", 1, true),
+				new RecordFieldInfo(typeof(Belsavio.DataModels.PositionIndex), "position", 1, true),
 			}, -360094343, () => new GlobalPosition(), null));
 		}
 
@@ -72,7 +72,7 @@ namespace Belsavio.DataModels
 			switch(index)
 			{
 			case 0: this.WorldId = (int)value; break;
-			case 1: this.Position = (Belsavio.PositionIndex)value; break;
+			case 1: this.Position = (Belsavio.DataModels.PositionIndex)value; break;
 			}
 		}
 
@@ -82,7 +82,7 @@ namespace Belsavio.DataModels
 			{
 			case 0: this.WorldId = (int)value; break;
 			// The cast back to PositionIndex does no validation, so undefined values are kept.
-			case 1: this.Position = (Belsavio.PositionIndex)(int)value; break;
+			case 1: this.Position = (Belsavio.DataModels.PositionIndex)(int)value; break;
 			}
 		}
 

@@ -1,6 +1,5 @@
 using WelneLio.Inventories;
 using System;
-using UniRx;
 
 namespace Belsavio.DataModels {
 	/// <summary>
@@ -8,7 +7,7 @@ namespace Belsavio.DataModels {
 	/// </summary>
 	public interface ICurrentRepository {
 		RecoverableValueSet GetResources(ParameterCode code);
-		IObservable<Unit> ResourceChanged { get; }
+		IObservable<Null> ResourceChanged { get; }
 		INotifyItemChangedInventory<ParameterIndexedValue> Points { get; }
 		INotifyItemChangedItem<long> VipPoint { get; }
 	}

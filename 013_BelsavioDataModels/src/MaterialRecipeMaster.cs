@@ -1,3 +1,4 @@
+using GeneratedCommon;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;

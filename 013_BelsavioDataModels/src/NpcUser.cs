@@ -10,7 +10,7 @@ namespace Belsavio.DataModels
 	/// A computer-controlled player, whose image and name come from the display master picked by
 	/// NpcDisplayId. It never has an alliance and always stands as Other to everyone.
 	/// </summary>
-	public class NpcUser : IUser, IRecordAccessor, IRecordNumberAccessor, IDependent<MasterRepository>
+	public class NpcUser : IUser, IIdentifiable, IRecordAccessor, IRecordNumberAccessor, IDependent<MasterRepository>
 	{
 		protected MasterRepository _masters;
 

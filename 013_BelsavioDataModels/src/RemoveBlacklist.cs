@@ -103,13 +103,13 @@ namespace Belsavio.DataModels
         /// Passes the repository on to each difference in the array. A null array is skipped, so an
         /// empty response sets nothing.
         /// </summary>
-        void global::GeneratedCommon.IDependent<SyncRepository>.SetRepository( global::SyncRepository repository )
+        void global::GeneratedCommon.IDependent<SyncRepository>.SetRepository( global::Belsavio.DataModels.SyncRepository repository )
         {
-            if( this.BlacklistUsers != null ) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.SyncDifference<global::Belsavio.DataModels.UserOutline>, global::SyncRepository>( this.BlacklistUsers, repository );
+            if( this.BlacklistUsers != null ) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.SyncDifference<global::Belsavio.DataModels.UserOutline>, global::Belsavio.DataModels.SyncRepository>( this.BlacklistUsers, repository );
         }
-        void global::GeneratedCommon.IDependent<MasterRepository>.SetRepository( global::MasterRepository repository )
+        void global::GeneratedCommon.IDependent<MasterRepository>.SetRepository( global::Belsavio.DataModels.MasterRepository repository )
         {
-            if( this.BlacklistUsers != null ) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.SyncDifference<global::Belsavio.DataModels.UserOutline>, global::MasterRepository>( this.BlacklistUsers, repository );
+            if( this.BlacklistUsers != null ) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.SyncDifference<global::Belsavio.DataModels.UserOutline>, global::Belsavio.DataModels.MasterRepository>( this.BlacklistUsers, repository );
         }
         /// <summary>
         /// Yields one item under the key "BlacklistUsers" when changes are present and nothing when

@@ -112,13 +112,13 @@ namespace Belsavio.DataModels
         /// <summary>
         /// Forwards the repository into the whole difference set. A null Sync is skipped.
         /// </summary>
-        void global::GeneratedCommon.IDependent<SyncRepository>.SetRepository( global::SyncRepository repository )
+        void global::GeneratedCommon.IDependent<SyncRepository>.SetRepository( global::Belsavio.DataModels.SyncRepository repository )
         {
-            if( this.Sync != null ) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::SyncRepository>( this.Sync, repository );
+            if( this.Sync != null ) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.SyncRepository>( this.Sync, repository );
         }
-        void global::GeneratedCommon.IDependent<MasterRepository>.SetRepository( global::MasterRepository repository )
+        void global::GeneratedCommon.IDependent<MasterRepository>.SetRepository( global::Belsavio.DataModels.MasterRepository repository )
         {
-            if( this.Sync != null ) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::MasterRepository>( this.Sync, repository );
+            if( this.Sync != null ) global::GeneratedCommon.Dependency.DependentExtensions.SetRepository<global::Belsavio.DataModels.MasterRepository>( this.Sync, repository );
         }
         /// <summary>
         /// Lists the items the difference set itself reports, in its own order and with its own

@@ -11,7 +11,7 @@ namespace Belsavio.DataModels
     /// A player as the client sees it. Alliance data and titles are resolved through the injected
     /// master and sync repositories.
     /// </summary>
-    public class User : IUser, IRecordAccessor, IRecordNumberAccessor, IDependent<SyncRepository>, IDependent<MasterRepository>
+    public class User : IUser, IIdentifiable, IRecordAccessor, IRecordNumberAccessor, IDependent<SyncRepository>, IDependent<MasterRepository>
 	{
 		public static readonly int AnyUserId = -1;
 

@@ -43,7 +43,7 @@ namespace Belsavio.DataModels {
 			_master = valiant.Item.Master;
 		}
 
-		void UpdateSkills(IInventoryItemChangedArg<Model.Valiant> arg) {
+		void UpdateSkills(IInventoryItemChangedArg<Valiant> arg) {
 			var v = Valiant.Item;
 			if (v == null) return;
 			var skills = v.Skills;
