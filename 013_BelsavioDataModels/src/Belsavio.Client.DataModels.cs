@@ -884,7 +884,6 @@ namespace Belsavio.DataModels
         /// QuestType.Gallery.
         /// </summary>
         Others = -1,
-        Invalid = 0,
         Gallery = 7,
     }
 }
