@@ -7,10 +7,10 @@ namespace Belsavio.DataModels
     public struct AbilityCode : ITypeAlias<long>, System.IEquatable<AbilityCode>
     {
         /// <summary>
-        /// Gain, Free and Boost codes count as amenities only for Watchtower, Scout and MarchCount.
+        /// Gain and Boost codes count as amenities only for Watchtower, Scout and MarchCount.
         /// Every other ability type always counts as an amenity, whatever its parameter.
         /// </summary>
-        public bool IsAmenity => Type == AbilityType.Gain || Type == AbilityType.Free || Type == AbilityType.Boost
+        public bool IsAmenity => Type == AbilityType.Gain || Type == AbilityType.Boost
                                  ? ParameterCode == ParameterCode.Watchtower || ParameterCode == ParameterCode.Scout ||
                                    ParameterCode == ParameterCode.MarchCount
                                  : true;
@@ -67,6 +67,11 @@ namespace Belsavio.DataModels
         /// 解放アビリティかどうか
         /// </summary>
         public bool IsUnlock => Type == AbilityType.UnlockBuilding || Type == AbilityType.UnlockSoldier;
+
+        /// <summary>
+        /// Whether the ability holds in every situation.
+        /// </summary>
+        public bool IsConstant => GetActualSituationType() == AbilitySituationType.Constant;
 
         /// <summary>
         /// The short cast keeps the 16 bits 4-19 and drops mode, flag, option and situation, which

@@ -11,26 +11,6 @@ namespace Belsavio.DataModels
     public static class AbilityRepositoryExtensions
     {
         /// <summary>
-        /// Gain is in hundredths of a percent: 500 becomes 1.05, -2500 becomes 0.75; rounded to 4
-        /// places to match that resolution.
-        /// </summary>
-        public static double GainToRatio(this int gain)
-        {
-            var l = 1 + gain / 10000d;
-            return Math.Round(l, 4);
-
-        }
-
-        /// <summary>
-        /// Inverse of GainToRatio: 1.05 becomes 500.
-        /// </summary>
-        public static int RatioToGain(this double ratio)
-        {
-            int g = (int)Math.Round(ratio * 10000d) - 10000;
-            return g;
-        }
-
-        /// <summary>
         /// 能力値の一覧(装備中のアイテムなど含む)。能力の付与方法は無視されます。
         /// </summary>
         public static IEnumerable<AbilityIndexedValue> GetAbilities(this IAbilityRepository repository) => repository.Abilities.Items;

@@ -33,5 +33,7 @@ namespace Belsavio.DataModels
         AllianceBoard          = 0x0d,
         /// <summary>VipRankReward</summary>
         VipRankReward          = 0x0e,
+        GalleryQuestCompleted = 0x0f,
+        ExpeditionReport = 0x10,
     }
 }

@@ -5,6 +5,7 @@ namespace Belsavio.DataModels
     /// </summary>
     public enum BuildingMasterType
     {
+        Base = 0,
         Stronghold = 1,
         Wall = 2,
         Storehouse = 3,
@@ -23,5 +24,6 @@ namespace Belsavio.DataModels
         Sanctuary = 16,
         MilitaryOffice = 17,
         Prison = 18,
+        Expedition = 19,
     }
 }

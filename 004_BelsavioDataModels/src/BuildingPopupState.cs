@@ -1,7 +1,7 @@
 namespace Belsavio.DataModels
 {
     /// <summary>
-    /// Codes 0 to 7, not flags.
+    /// Codes 0 to 9, not flags.
     /// </summary>
     public enum BuildingPopupState
     {
@@ -22,5 +22,8 @@ namespace Belsavio.DataModels
         /// </summary>
         CanHealingLightMode = 0x06,
         CanRepairingLightMode = 0x07,
+        /// <summary>Expedition reports to read, and a stronghold evolution to take.</summary>
+        Expedition = 0x08,
+        StrongholdEvolution = 0x09,
     }
 }

@@ -27,7 +27,7 @@ namespace Belsavio.DataModels
         internal CityAbility(SyncRepository parent)
         {
             _parent = parent;
-            _academyMasterId = Masters.AcademyMasterId;
+            _academyMasterId = MasterRepository.AcademyMasterId;
 
             InitializedAbilityDictionaries();
 
@@ -217,7 +217,7 @@ namespace Belsavio.DataModels
         private IEnumerable<AbilityIndexedValue> GetBoostAbilities()
         {
             // 所持しているアイテム・施設段階に応じたアイテム
-            var items = _parent.Jobs.Items.OfType<JobBoost>().Where(x => x.Code.ParameterCode.Type != ParameterType.Boost);
+            var items = _parent.Jobs.Items.OfType<JobBoost>().Where(x => x.Code.ParameterCode.Type != ParameterType.None);
             foreach (var item in items)
             {
                 // A consumable master that is not a boost makes itemBoost null here. A boost with

@@ -10,7 +10,7 @@ namespace Belsavio.DataModels
     /// </summary>
     public class AbilityLearningRepository : IDisposable
     {
-        private Dictionary<int, AbilityLearningTree> _treesMap;
+        private IDictionary<int, AbilityLearningTree> _treesMap;
 
         private IDisposable _subscription;
 

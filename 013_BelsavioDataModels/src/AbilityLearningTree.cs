@@ -13,7 +13,7 @@ namespace Belsavio.DataModels {
 		AbilityLearningRepository _parent;
 		AbilityTreeMaster _master;
 		IAbilityLearner _learner;
-		Dictionary<int, AbilityLearningNode> _nodesMap;
+		IDictionary<int, AbilityLearningNode> _nodesMap;
 		AbilityLearningNode[] _originalNodes;
 		Rectangle? _boundingBox;
 
@@ -140,13 +140,13 @@ namespace Belsavio.DataModels {
 		public static WatchtowerAbility WatchtowerAbility(this IAbilityLearner x) {
 			// Highest watchtower value across all ability repositories of the learner.
 			var wtGrade = x.Abilities.Max(r => r.Abilities.Get(AbilityCode.Watchtower.With(AbilityType.Value)));
-			return Model.WatchtowerExtensions.GetAbility(wtGrade);
+			return WatchtowerExtensions.GetAbility(wtGrade);
 		}
 
 		// 斥候隊
 		public static ScoutAbility ScoutAbility(this IAbilityLearner x) {
 			var scoutGrade = x.Abilities.Max(r => r.Abilities.Get(AbilityCode.Scout.With(AbilityType.Value)));
-			return Model.ScoutAbilityExtensions.GetAbility(scoutGrade);
+			return ScoutAbilityExtensions.GetAbility(scoutGrade);
 		}
 
 		// 研究速度

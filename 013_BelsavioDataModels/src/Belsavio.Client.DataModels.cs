@@ -366,6 +366,7 @@ namespace Belsavio.DataModels
 {
     public enum InstanceAbilityCandidateType
     {
+        Invalid = 0,
         InstanceAbilityRedrawCandidate = 1,
         InstanceAbilityAdditionalRedrawCandidate = 2,
     }
@@ -450,6 +451,7 @@ namespace Belsavio.DataModels
 {
     public enum JobType
     {
+        Undefined = 0,
         /// <summary>
         /// Numbering starts at 1 and skips 3, so 0 and 3 are not valid job types.
         /// </summary>
@@ -488,6 +490,7 @@ namespace Belsavio.DataModels
 {
     public enum LoadingTipsMasterType
     {
+        NOP = 0,
         DramaActor = 1,
         Image = 2,
     }
@@ -1127,6 +1130,8 @@ namespace Belsavio.DataModels
 {
     public enum SmallMasterType
     {
+        CrystalCastle = 12,
+        Alliance = 5,
         Language = 1,
         Cell = 2,
         AbilityDisplay = 3,
@@ -1419,6 +1424,7 @@ namespace Belsavio.DataModels
 {
     public enum ValiantType
     {
+        Valiant = 0,
         Hero = 1,
     }
 }

@@ -25,7 +25,7 @@ namespace Belsavio.DataModels
 		public BuildingPopupState GetPopupState(SyncRepository inventories) =>
 			!inventories.Jobs.Items.Any(x => x.Discriminator == JobType.Research) &&
 			!inventories.RequiredRepository.ResearchesAreAllCompleted
-				? BuildingPopupState.Start
+				? BuildingPopupState.NotResearching
 				: BuildingPopupState.None;
 
 		/// <summary>

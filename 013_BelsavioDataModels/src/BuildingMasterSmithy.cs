@@ -15,7 +15,7 @@ namespace Belsavio.DataModels {
         public BuildingPopupState GetPopupState(SyncRepository inventories) {
             // A missing badge gives a null count, and null > 0 is false in C#, so an absent badge
             // means no marker rather than an exception.
-            return inventories.Badges.GetItem(BadgeType.CraftedEquipment.ToIdentity())?.Count > 0 ? BuildingPopupState.Smithy : BuildingPopupState.None;
+            return inventories.Badges.GetItem(BadgeType.CraftedEquipment.ToIdentity())?.Count > 0 ? BuildingPopupState.CanAcquireCraftedEquipment : BuildingPopupState.None;
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace Belsavio.DataModels
 		/// </summary>
 		public BuildingPopupState GetPopupState(SyncRepository inventories) =>
 			inventories.JobRepository.HasEnemyJob
-				? BuildingPopupState.CanAttack
+				? BuildingPopupState.AlertEnemyMarch
 				: BuildingPopupState.None;
 
 		/// <summary>

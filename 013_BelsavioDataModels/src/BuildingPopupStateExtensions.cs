@@ -21,7 +21,7 @@ namespace Belsavio.DataModels {
 		internal static bool HasHealingPopupState(this HealingType type, SoldierRepositoryBase repository, INotifyItemChangedInventory<Job> relatedJobs) {
 			// A type carrying the LightMode flag counts light-mode wounded; every other type
 			// counts the default list.
-			var target = HealingTypeExtensions.HasFlag(type, HealingType.LightMode) ? WoundedSoldiersAggregationTarget.LightMode : WoundedSoldiersAggregationTarget.Default;
+			var target = HealingTypeExtensions.HasFlag(type, HealingType.LightMode) ? WoundedSoldiersAggregationTarget.LightMode : WoundedSoldiersAggregationTarget.Normal;
 			if(!repository.HasWoundedSoldier(target)) return false;
 			// Null job slots are skipped, and the cast is reached only after the discriminator
 			// confirms a healing job.

@@ -3,6 +3,7 @@ namespace Belsavio.DataModels {
 	/// Numbered from 1, so Other is 5; the trailing comma allows appending.
 	/// </summary>
 	public enum ConsumableGroupType {
+		None = 0,
 		/// <summary>
 		/// 出征強化
 		/// </summary>

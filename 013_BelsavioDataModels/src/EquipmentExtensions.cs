@@ -34,11 +34,6 @@ namespace Belsavio.DataModels
             {
                 BodyPart.Any => equipments,
                 BodyPart.Head => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
-                BodyPart.Trunk => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
-                BodyPart.RightArm => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
-                BodyPart.LeftArm => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
-                BodyPart.RightLeg => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
-                BodyPart.LeftLeg => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
                 _ => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part))
             };
 

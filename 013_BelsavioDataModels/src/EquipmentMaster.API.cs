@@ -17,7 +17,7 @@ namespace Belsavio.DataModels {
 		}
 		public Belsavio.DataModels.ConsumableGroupType GroupType {
 			get {
-				return Belsavio.DataModels.ConsumableGroupType.Default;
+				return Belsavio.DataModels.ConsumableGroupType.None;
 			}
 		}
 		public Belsavio.DataModels.EquipmentGradeMaster GetGradeMaster(

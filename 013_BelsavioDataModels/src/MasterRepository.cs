@@ -493,7 +493,7 @@ namespace Belsavio.DataModels
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(uninitialized field)
         /// </summary>
-        private Dictionary<int, SkuItemExchangeMaster[]> _skuItemExchangeMasters;
+        private IDictionary<int, SkuItemExchangeMaster[]> _skuItemExchangeMasters;
 
         /// <summary>
         ///   SkuグループからSKUアイテム交換所の一覧を取得します。  ※Generate code by HookMasterRepository.cs.tt(Sku group to item exchange)

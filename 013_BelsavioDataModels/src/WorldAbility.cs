@@ -43,7 +43,7 @@ namespace Belsavio.DataModels
 		/// </summary>
 		public bool IsNoWar
 			=> WorldAbilityMaster.Abilities.Any(a => a.Index.Type == AbilityType.Boost &&
-				a.Index.ParameterCode.Type == ParameterType.Constant && (
+				a.Index.ParameterCode.Type == ParameterType.None && (
 				a.Index.ParameterCode.SpecialBoostType == SpecialBoostType.NoWar ||
 				a.Index.ParameterCode.SpecialBoostType == SpecialBoostType.Barrier));
 

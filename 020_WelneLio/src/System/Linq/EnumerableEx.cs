@@ -31,6 +31,11 @@ namespace System.Linq
         /// </summary>
         public static T[]? ArrayConcat<T>(this T[]? items, T newItem) => items.EmptyIfNull().Concat(new[] { newItem }).ToArray();
 
+        /// <summary>
+        /// Pairs the items of both sequences in order, as far as the shorter one goes.
+        /// </summary>
+        public static IEnumerable<TResult> ZipEx<T1, T2, TResult>(this IEnumerable<T1> first, IEnumerable<T2> second, Func<T1, T2, TResult> selector) => first.Zip(second, selector);
+
         [return: NotNullIfNotNull("items")]
         public static IEnumerable<T>? ConcatOrEmpty<T>(this IEnumerable<T>? items, T newItem) => items.EmptyIfNull().Concat(newItem.SingletonOrEmpty()).ToArray();
 
