@@ -4,9 +4,9 @@ using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
-using WelneLio.ComponentModel.Inventories;
 using WelneLio.Inventories;
 using SystemAsync;
+using IAsyncDisposable = SystemAsync.IAsyncDisposable;
 
 namespace Belsavio.Field.DataModels
 {
@@ -36,7 +36,7 @@ namespace Belsavio.Field.DataModels
         {
             BossDetail = bossDetail;
 
-            _handler.UpdateAsync(BossDetail.Position, isWhole: true).FireAndForget();
+            _handler.UpdateAsync(BossDetail.Position, isForced: true).FireAndForget();
         }
 
         void OnDifference(NotifyDifferenceRequest obj)
@@ -175,7 +175,7 @@ namespace Belsavio.Field.DataModels
 
             var cts = new System.Threading.CancellationTokenSource();
             // Disposing the subscriptions cancels the token and stops the update loop.
-            Subscriptions.Add(Disposable.CreateWithState(cts, x => x.Cancel()));
+            Subscriptions.Add(Disposable.Create(cts, x => x.Cancel()));
 
             UpdatePositionProcedureAsync(cts.Token).FireAndForget();
 
@@ -385,7 +385,7 @@ namespace Belsavio.Field.DataModels
                 var playerPosition = _repository.CityPosition.Item;
                 var playerEmpire = details.FirstOrDefault(x =>
                 x.Position == playerPosition
-                && x.Discriminator == FieldDetailType.PlayersCastle);
+                && x.Discriminator == FieldDetailType.Empire);
 
                 if (playerEmpire != null)
                 {

@@ -87,7 +87,7 @@ namespace Belsavio.Field.DataModels
 
             if (oldItem == null)
             {
-                return newItem.Relationship == UserRelationship.My;
+                return newItem.Relationship == UserRelationship.Self;
             }
             // If the old item had no result at all this returns false, so only a dummy-to-real
             // change on a known march is reported.

@@ -1,4 +1,5 @@
 using SystemAsync;
+using IAsyncDisposable = SystemAsync.IAsyncDisposable;
 using System;
 using System.Collections.Generic;
 using System.Reactive.Concurrency;

@@ -32,7 +32,7 @@ namespace Belsavio.Field.DataModels
             Job = job;
             MarchLine?.Invalidate(Job);
 
-            if (Job.MarchStatusType == JobMarchStatusType.Marching)
+            if (Job.MarchStatusType == JobMarchStatusType.Moving)
             {
                 var isGoing = IsGoing;
                 var offsetDirection = GetOffsetDirection();
@@ -86,7 +86,7 @@ namespace Belsavio.Field.DataModels
             return isOrigin ? length : -length;
         }
 
-        private bool IsGoing => Job.MarchType != MarchType.Return;
+        private bool IsGoing => Job.MarchType != MarchType.GoBack;
 
         /// <summary>
         /// Only strictly down-right or up-left routes get a vertical direction; any route with
@@ -114,7 +114,7 @@ namespace Belsavio.Field.DataModels
             }
 
             // 行軍状態じゃない
-            if (Job.MarchStatusType == JobMarchStatusType.Waiting)
+            if (Job.MarchStatusType == JobMarchStatusType.Staying)
             {
                 return FieldObjectChangeMethod.None;
             }
@@ -147,7 +147,7 @@ namespace Belsavio.Field.DataModels
             return FieldObjectChangeMethod.None;
         }
 
-        public bool IsMoving => Job.MarchStatusType == JobMarchStatusType.Marching;
+        public bool IsMoving => Job.MarchStatusType == JobMarchStatusType.Moving;
 
         private bool _isInitialized;
 

@@ -22,7 +22,7 @@ namespace Belsavio.Field.DataModels
 
         public bool IsInRange { get; private set; }
 
-        public bool IsVisible => IsInRange && _job.MarchStatusType == JobMarchStatusType.Marching;
+        public bool IsVisible => IsInRange && _job.MarchStatusType == JobMarchStatusType.Moving;
 
         public Vector VertexToOrigin => _VertexToOrigin;
 
@@ -37,7 +37,7 @@ namespace Belsavio.Field.DataModels
         /// <summary>
         /// The player's own marches always report 0, so they rank nearest.
         /// </summary>
-        public double MinDistance => _job.Relationship != UserRelationship.My ? System.Math.Min(System.Math.Min(DirectionToOrigin.Radius, DirectionToDestination.Radius), DistanceToPosition) : 0;
+        public double MinDistance => _job.Relationship != UserRelationship.Self ? System.Math.Min(System.Math.Min(DirectionToOrigin.Radius, DirectionToDestination.Radius), DistanceToPosition) : 0;
 
         internal MarchLine(JobMarch job, ConvertMatrix convertMatrix, Vector initialPosition)
         {

@@ -83,9 +83,9 @@ namespace Belsavio.Field.DataModels
             {
                 var relationship = _job.Relationship;
                 // Support marches from other players that are not enemies are shown as allies.
-                if (relationship != UserRelationship.Enemy && MarchType == MarchType.Support && !IsPlayers)
+                if (relationship != UserRelationship.Other && MarchType == MarchType.Reinforcement && !IsPlayers)
                 {
-                    relationship = UserRelationship.Ally;
+                    relationship = UserRelationship.Allied;
                 }
                 return relationship;
             }

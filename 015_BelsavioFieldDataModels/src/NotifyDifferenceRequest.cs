@@ -63,7 +63,7 @@ namespace Belsavio.Field.DataModels
 
                     // On a whole change, a cached removed item is flagged and sent as itself so
                     // listeners can still read it; otherwise only its id is sent.
-                    if (Reason == UpdateReason.WholeChanged)
+                    if (Reason == UpdateReason.ObjectChanged)
                     {
                         var removed = inventory.GetItem(id.ToIdentity());
                         if (removed != null)
@@ -87,7 +87,7 @@ namespace Belsavio.Field.DataModels
                     {
                         // On a whole change, items are marked new or updated depending on whether
                         // the cache already holds them.
-                        if (Reason == UpdateReason.WholeChanged)
+                        if (Reason == UpdateReason.ObjectChanged)
                         {
                             if (inventory.GetItem(((IIdentifiable)x).Id) == null)
                             {

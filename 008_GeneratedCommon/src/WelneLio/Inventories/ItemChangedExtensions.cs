@@ -1,0 +1,48 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Reactive.Linq;
+
+namespace WelneLio.Inventories
+{
+    public static class ItemChangedExtensions
+    {
+        public static IObservable<T> ItemAdded<T>(this INotifyItemChanged<T> source) =>
+            source.Changed.Where(x => x.Action == InventoryItemChangedAction.Add).Select(x => x.Item);
+
+        /// <summary>
+        /// Items added or updated, as they now are.
+        /// </summary>
+        public static IObservable<T> ItemUpdated<T>(this INotifyItemChanged<T> source) =>
+            source.Changed.Where(x => x.Action == InventoryItemChangedAction.Add || x.Action == InventoryItemChangedAction.Update).Select(x => x.Item);
+
+        public static IObservable<T> ItemRemoved<T>(this INotifyItemChanged<T> source) =>
+            source.Changed.Where(x => x.Action == InventoryItemChangedAction.Remove).Select(x => x.Item);
+
+        /// <summary>
+        /// Keeps the collection holding the inventory's items until disposed.
+        /// </summary>
+        public static IDisposable Bind<T>(this INotifyItemChangedInventory<T> source, ObservableCollection<T> collection)
+        {
+            Action reset = () =>
+            {
+                collection.Clear();
+                foreach (var item in source.Items) collection.Add(item);
+            };
+            reset();
+            return source.Changed.Subscribe(x =>
+            {
+                switch (x.Action)
+                {
+                    case InventoryItemChangedAction.Add: collection.Add(x.Item); break;
+                    case InventoryItemChangedAction.Update:
+                        var index = x.OldItems == null ? -1 : collection.IndexOf(x.OldItems.FirstOrDefault());
+                        if (index < 0) collection.Add(x.Item); else collection[index] = x.Item;
+                        break;
+                    case InventoryItemChangedAction.Remove: collection.Remove(x.Item); break;
+                    default: reset(); break;
+                }
+            });
+        }
+    }
+}
