@@ -12,9 +12,9 @@ namespace Belsavio.DataModels
     {
         /// <summary>
         /// Gain is in hundredths of a percent: 500 becomes 1.05, -2500 becomes 0.75; rounded to 4
-        /// places to match that resolution.
+        /// places to match that resolution. The extension form is AbilityExtensions'.
         /// </summary>
-        public static double GainToRatio(this int gain)
+        public static double GainToRatio(int gain)
         {
             var l = 1 + gain / 10000d;
             return Math.Round(l, 4);
@@ -24,7 +24,7 @@ namespace Belsavio.DataModels
         /// <summary>
         /// Inverse of GainToRatio: 1.05 becomes 500.
         /// </summary>
-        public static int RatioToGain(this double ratio)
+        public static int RatioToGain(double ratio)
         {
             int g = (int)Math.Round(ratio * 10000d) - 10000;
             return g;

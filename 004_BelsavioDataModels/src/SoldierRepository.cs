@@ -3,6 +3,7 @@ using WelneLio.Inventories;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using GeneratedCommon.Dependency;
 
 namespace Belsavio.DataModels
 {

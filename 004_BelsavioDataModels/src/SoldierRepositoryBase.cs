@@ -3,6 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using GeneratedCommon;
 using WelneLio.Inventories;
+using GeneratedCommon.Dependency;
 
 namespace Belsavio.DataModels {
 	/// <summary>

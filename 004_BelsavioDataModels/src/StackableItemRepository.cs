@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using GeneratedCommon;
 using WelneLio.Inventories;
+using GeneratedCommon.Dependency;
 
 namespace Belsavio.DataModels
 {

@@ -2,6 +2,7 @@ using System.Linq;
 using GeneratedCommon;
 using WelneLio.Inventories;
 using System.Collections.Generic;
+using GeneratedCommon.Dependency;
 
 namespace Belsavio.DataModels
 {

@@ -4,6 +4,7 @@ using GeneratedCommon.Serialization;
 using WelneLio.Inventories;
 using System.Collections.Generic;
 using static Belsavio.DataModels.ConsumableCode;
+using GeneratedCommon.Dependency;
 
 namespace Belsavio.DataModels
 {

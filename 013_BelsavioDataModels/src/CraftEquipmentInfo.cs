@@ -5,6 +5,7 @@ using System.Reactive.Linq;
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using WelneLio.Inventories;
+using GeneratedCommon.Dependency;
 
 namespace Belsavio.DataModels
 {

@@ -4,6 +4,7 @@ using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using WelneLio.Inventories;
 using Serialization = GeneratedCommon.Serialization;
+using GeneratedCommon.Dependency;
 
 namespace Belsavio.DataModels
 {

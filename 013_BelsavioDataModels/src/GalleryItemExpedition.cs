@@ -3,6 +3,7 @@ using GeneratedCommon;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Dependency;
+using WelneLio.Inventories;
 
 namespace Belsavio.DataModels
 {

@@ -2,6 +2,7 @@ using System;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using WelneLio.Inventories;
+using GeneratedCommon.Dependency;
 
 namespace Belsavio.DataModels {
     /// <summary>

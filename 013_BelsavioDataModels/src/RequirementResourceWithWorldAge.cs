@@ -1,4 +1,5 @@
 using GeneratedCommon;
+using GeneratedCommon.Dependency;
 
 namespace Belsavio.DataModels
 {

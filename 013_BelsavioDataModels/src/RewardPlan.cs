@@ -1,6 +1,7 @@
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
+using GeneratedCommon.Dependency;
 
 namespace Belsavio.DataModels
 {

@@ -1,6 +1,7 @@
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using WelneLio.Inventories;
+using GeneratedCommon.Dependency;
 
 namespace Belsavio.DataModels {
     /// <summary>

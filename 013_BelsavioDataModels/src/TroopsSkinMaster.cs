@@ -4,6 +4,7 @@ using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
 using WelneLio;
 using WelneLio.Inventories;
+using GeneratedCommon.Dependency;
 
 namespace Belsavio.DataModels
 {

@@ -1,4 +1,5 @@
 using System.Threading;
+using System.Threading.Tasks;
 
 namespace GeneratedCommon.Tasks
 {
@@ -8,5 +9,10 @@ namespace GeneratedCommon.Tasks
         /// A source cancelled with the token; cancelling the source leaves the token as it is.
         /// </summary>
         public static CancellationTokenSource ToCancellationTokenSourceOneWay(this CancellationToken ct) => CancellationTokenSource.CreateLinkedTokenSource(ct);
+
+        /// <summary>
+        /// A task that ends cancelled when the token is cancelled, and never otherwise.
+        /// </summary>
+        public static Task ToTaskWithCanceled(this CancellationToken ct) => Task.Delay(Timeout.Infinite, ct);
     }
 }

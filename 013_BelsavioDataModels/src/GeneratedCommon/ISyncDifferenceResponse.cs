@@ -46,7 +46,7 @@ namespace GeneratedCommon.Repository
         }
     }
 
-    public static class SyncDifferenceResponseExtensions
+    public static class SyncDifferenceExtensions
     {
         public static IEnumerable<SyncDifferenceItem> GetSyncDifferenceItems(this ISyncDifferenceResponse response) =>
             response.Items;

@@ -25,6 +25,10 @@ namespace WelneLio
 
         public static Vector operator *(float a, Vector p) => new Vector(a * p.X, a * p.Y);
 
+        public static bool operator ==(Vector p, Vector q) => p.X == q.X && p.Y == q.Y;
+
+        public static bool operator !=(Vector p, Vector q) => !(p == q);
+
         public double Length => Math.Sqrt(X * X + Y * Y);
 
         public Vector Normalize()
