@@ -3,29 +3,29 @@ using System;
 namespace GeneratedCommon.Reflection
 {
     /// <summary>
-    /// Copies a record field by field through its registered type info; arrays are copied item by item,
-    /// values, strings and types that are no record are shared.
+    /// Copies registered records field by field and arrays element by element; other values
+    /// (strings, numbers, type aliases) are taken as they are.
     /// </summary>
     public static class ClonerExtensions
     {
-        public static T DeepClone<T>(this T source) => (T)Clone(source);
+        public static T DeepClone<T>(this T value) => (T)Clone(value);
 
-        static object Clone(object source)
+        static object Clone(object value)
         {
-            if (source == null) { return null; }
-            var type = source.GetType();
-            if (source is Array array)
+            if (value == null) return null;
+            var array = value as Array;
+            if (array != null)
             {
-                var copy = Array.CreateInstance(type.GetElementType(), array.Length);
-                for (var i = 0; i < array.Length; i++) { copy.SetValue(Clone(array.GetValue(i)), i); }
+                var copy = (Array)array.Clone();
+                for (var i = 0; i < copy.Length; i++) copy.SetValue(Clone(copy.GetValue(i)), i);
                 return copy;
             }
-            var info = type.IsValueType || type == typeof(string) ? null : TypeRepository.Get(type);
-            if (info == null) { return source; }
-            var clone = info.Factory != null ? info.Factory() : Activator.CreateInstance(type);
-            var from = info.GetAccessor(source);
+            var info = TypeRepository.Get(value.GetType());
+            if (info == null) return value;
+            var clone = info.Factory?.Invoke() ?? Activator.CreateInstance(value.GetType());
+            var from = info.GetAccessor(value);
             var to = info.GetAccessor(clone);
-            foreach (var field in info.Fields) { to.Set(field.Index, Clone(from.Get(field.Index))); }
+            foreach (var field in info.Fields) to.Set(field.Index, Clone(from.Get(field.Index)));
             return clone;
         }
     }
