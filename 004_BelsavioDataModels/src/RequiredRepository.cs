@@ -47,6 +47,13 @@ namespace Belsavio.DataModels
             get { return _parent.Current; }
         }
 
+        public ResearchRepository ResearchRepository => _parent.ResearchRepository;
+
+        /// <summary>
+        /// The world age the home world is in now; null before its info has come.
+        /// </summary>
+        public WorldAgeMaster CurrentWorldAgeMaster => _parent.HomeWorldAgeInfo.Item?.CurrentWorldAgeMaster;
+
         /// <summary>
         /// アイテム
         /// </summary>

@@ -32,7 +32,7 @@ namespace Belsavio.DataModels {
 		/// id; a missing current world age therefore counts as not enough.
 		/// </summary>
 		public RequirementSufficiency IsWorldAgeSufficient => RequiredWorldAgeMaster != null && !(Learner.GetRequiredRepository()?.CurrentWorldAgeMaster?.Id >= RequiredWorldAgeMaster?.Id)
-			? RequirementSufficiency.NotEnough
+			? RequirementSufficiency.Lack
 			: RequirementSufficiency.Enough;
 
 		internal int ResearchSpeedBoostedGain => _learner.ResearchSpeed();		// 研究速度

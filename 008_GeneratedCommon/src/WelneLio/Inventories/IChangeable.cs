@@ -63,3 +63,17 @@ namespace WelneLio.Inventories
         }
     }
 }
+
+namespace WelneLio.Inventories
+{
+    public static class ActionDisposableExtensions
+    {
+        /// <summary>
+        /// Sends the notifications that a delayed change held back.
+        /// </summary>
+        public static void Dispose(this ActionDisposable[] disposables)
+        {
+            foreach (var x in disposables) { x.Dispose(); }
+        }
+    }
+}

@@ -32,6 +32,11 @@ namespace System.Linq
         public static T[]? ArrayConcat<T>(this T[]? items, T newItem) => items.EmptyIfNull().Concat(new[] { newItem }).ToArray();
 
         /// <summary>
+        /// The values of the items that have one.
+        /// </summary>
+        public static IEnumerable<T> Values<T>(this IEnumerable<T?> items) where T : struct => items.Where(x => x.HasValue).Select(x => x.Value);
+
+        /// <summary>
         /// Pairs the items of both sequences in order, as far as the shorter one goes.
         /// </summary>
         public static IEnumerable<TResult> ZipEx<T1, T2, TResult>(this IEnumerable<T1> first, IEnumerable<T2> second, Func<T1, T2, TResult> selector) => first.Zip(second, selector);
