@@ -41,6 +41,12 @@ namespace System.Linq
             dic.TryGetValue(key, out var x) ? x : default;
 
         /// <summary>
+        /// The same for a Dictionary, which the BCL's IReadOnlyDictionary form also takes.
+        /// </summary>
+        public static TValue? GetValueOrDefault<TValue, TKey>(this Dictionary<TKey, TValue> dic, TKey key) =>
+            ((IDictionary<TKey, TValue>)dic).GetValueOrDefault(key);
+
+        /// <summary>
         /// The factory runs only on a miss, and its value is stored before it is returned. If the
         /// factory itself adds key, Add throws.
         /// </summary>

@@ -1,0 +1,95 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reactive.Linq;
+
+namespace WelneLio.Inventories
+{
+    /// <summary>
+    /// Live views: they keep nothing and read their source on each access, so they need no disposing.
+    /// </summary>
+    public static class InventoryViewExtensions
+    {
+        /// <summary>
+        /// The items that match; an update that makes an item match or stop matching is published as
+        /// an Add or a Remove.
+        /// </summary>
+        public static INotifyItemChangedInventory<T> Where<T>(this INotifyItemChangedInventory<T> source, Func<T, bool> predicate) =>
+            new InventoryView<T, T>(source, predicate, x => x);
+
+        public static INotifyItemChangedInventory<TResult> Select<T, TResult>(this INotifyItemChangedInventory<T> source, Func<T, TResult> selector) =>
+            new InventoryView<T, TResult>(source, x => true, selector);
+
+        public static INotifyItemChangedItem<TResult> Select<T, TResult>(this INotifyItemChangedItem<T> source, Func<T, TResult> selector) =>
+            new ItemView<T, TResult>(source, selector);
+    }
+
+    class InventoryView<T, TResult> : INotifyItemChangedInventory<TResult>
+    {
+        readonly INotifyItemChangedInventory<T> _source;
+        readonly Func<T, bool> _predicate;
+        readonly Func<T, TResult> _selector;
+
+        public InventoryView(INotifyItemChangedInventory<T> source, Func<T, bool> predicate, Func<T, TResult> selector)
+        {
+            _source = source;
+            _predicate = predicate;
+            _selector = selector;
+        }
+
+        bool Has(T x) => x != null && _predicate(x);
+        IEnumerable<TResult> Map(IEnumerable<T> items) => items?.Where(Has).Select(_selector).ToArray();
+
+        public int Count => _source.Items.Count(Has);
+        public IEnumerable<TResult> Items => Map(_source.Items);
+        public TResult GetItem(Identity id) => Map(new[] { _source.GetItem(id) }).FirstOrDefault();
+        public IEnumerable<TResult> GetItems(int sort) => Map(_source.GetItems(sort));
+
+        public IObservable<IInventoryItemChangedArg<TResult>> Changed => _source.Changed.Select(Convert).Where(x => x != null);
+
+        IInventoryItemChangedArg<TResult> Convert(IInventoryItemChangedArg<T> x)
+        {
+            var action = x.Action;
+            if (action == InventoryItemChangedAction.Reset)
+            {
+                return new InventoryItemChangedArg<TResult> { Action = action, NewItems = Map(x.NewItems), OldItems = Map(x.OldItems), AllItems = Map(x.AllItems) };
+            }
+            var had = action == InventoryItemChangedAction.Update && x.OldItems != null && x.OldItems.Any(Has);
+            var has = Has(x.Item);
+            if (action == InventoryItemChangedAction.Remove) action = has || x.Item == null ? action : InventoryItemChangedAction.Replace;
+            else if (has && !had) action = InventoryItemChangedAction.Add;
+            else if (!has) action = had ? InventoryItemChangedAction.Remove : InventoryItemChangedAction.Replace;
+            if (action == InventoryItemChangedAction.Replace) return null;
+            var item = action == InventoryItemChangedAction.Remove && !has ? x.OldItems.First(Has) : x.Item;
+            return new InventoryItemChangedArg<TResult>
+            {
+                Action = action,
+                Id = x.Id,
+                Item = item == null ? default(TResult) : _selector(item),
+                NewItems = action == InventoryItemChangedAction.Remove ? null : Map(x.NewItems),
+                OldItems = Map(x.OldItems),
+            };
+        }
+
+        public IEnumerator<TResult> GetEnumerator() => Items.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    class ItemView<T, TResult> : INotifyItemChangedItem<TResult>
+    {
+        readonly INotifyItemChangedItem<T> _source;
+        readonly Func<T, TResult> _selector;
+
+        public ItemView(INotifyItemChangedItem<T> source, Func<T, TResult> selector)
+        {
+            _source = source;
+            _selector = selector;
+        }
+
+        public TResult Item => _selector(_source.Item);
+
+        public IObservable<IInventoryItemChangedArg<TResult>> Changed =>
+            _source.Changed.Select(x => InventoryItemChangedArg.Update(_selector(_source.Item)));
+    }
+}
