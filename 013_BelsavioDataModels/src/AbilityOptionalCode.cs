@@ -30,7 +30,11 @@ namespace Belsavio.DataModels
 		/// <summary>
 		/// other の0でない欄が全てこのコードの欄と一致する(other がこのコードを包む)か。
 		/// </summary>
-		public bool Contains(AbilityOptionalCode other) => Enumerable.Range(0, 3).All(i => other.Field(i) == 0 || other.Field(i) == Field(i));
+		public bool Contains(AbilityOptionalCode other)
+		{
+			var self = this;
+			return Enumerable.Range(0, 3).All(i => other.Field(i) == 0 || other.Field(i) == self.Field(i));
+		}
 
 		/// <summary>
 		/// このコードを包むコード(自身から General まで)。欄を0にした全ての組み合わせ。
@@ -46,6 +50,7 @@ namespace Belsavio.DataModels
 
 		public static explicit operator AbilityOptionalCode(int code) => new AbilityOptionalCode(code);
 		public static explicit operator AbilityOptionalCode(ResourceType type) => new AbilityOptionalCode((int)type);
+		public static explicit operator AbilityOptionalCode(WoundedSoldiersAggregationTarget target) => HealingCapacity(target);
 
 		public static bool operator ==(AbilityOptionalCode x, AbilityOptionalCode y) => x.Code == y.Code;
 		public static bool operator !=(AbilityOptionalCode x, AbilityOptionalCode y) => x.Code != y.Code;

@@ -30,7 +30,7 @@ namespace Belsavio.DataModels
 				case BattleType.RallyMarshal:
 					// The promoter's view gets no cancel type; other views can cancel only their
 					// own marshal march.
-					var job1CancelType = isPromoters ? (JobCancelType?)null : isOwnJob ? JobCancelType.Possible : JobCancelType.Impossible;
+					var job1CancelType = isPromoters ? (JobCancelType?)null : isOwnJob ? JobCancelType.RequiredItem : JobCancelType.Impossible;
 					var promoter = ralyAttackInfo.Promoter.User;
 					// The destination shown for a marshal march is the rally promoter.
 					job = new JobMarch(OriginalId, StartDate, FinishDate, default(DateTimeOffset?), job1CancelType, default(bool?), default(AllianceHelpInfo), PositionIndex.Invalid, PositionIndex.Invalid, UserOutline, ValiantInfo, Soldiers, 0, MarchType.RallyMarshal, default(ParameterIndexedValue[]), default(JobMarchSummary), new FieldDestinationInfoUser(promoter.Name, promoter.AllianceSummary), default(MarchArrivalResult), default(Soldier[]), ralyAttackInfo.Id, false);
@@ -44,7 +44,7 @@ namespace Belsavio.DataModels
 
 				case BattleType.RallyAttack:
 					// Only the promoter's own attack can be cancelled.
-					var job3CancelType = isPromoters && isOwnJob ? JobCancelType.Possible : JobCancelType.Impossible;
+					var job3CancelType = isPromoters && isOwnJob ? JobCancelType.RequiredItem : JobCancelType.Impossible;
 					FieldDestinationInfo destInfo = null;
 					// Only empire and crystal castle targets get a destination; any other target
 					// leaves it null.

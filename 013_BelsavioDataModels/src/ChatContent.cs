@@ -24,7 +24,7 @@ namespace Belsavio.DataModels
             {
                 // Reports use their own layout whoever sent them.
                 if (Discriminator == ChatContentType.Report) return ChatContentLayoutMode.Report;
-                return IsByPlayer ? ChatContentLayoutMode.Mine : ChatContentLayoutMode.Others;
+                return IsByPlayer ? ChatContentLayoutMode.Self : ChatContentLayoutMode.Other;
             }
         }
 

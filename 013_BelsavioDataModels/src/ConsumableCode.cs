@@ -99,7 +99,7 @@ namespace Belsavio.DataModels
 
     public static ConsumableCode MarchCancel()
     {
-      return new ConsumableCode(ConsumableType.Other, new ParameterCode(), (short)OtherConsumableIndex.WorldMarchCancel);
+      return new ConsumableCode(ConsumableType.Other, new ParameterCode(), (short)OtherConsumableIndex.MarchCancel);
     }
 
     public static ConsumableCode RallyMarchCancel()
@@ -146,7 +146,7 @@ namespace Belsavio.DataModels
 
     public static ConsumableCode ValiantMetamorphose()
     {
-      return new ConsumableCode(ConsumableType.Other, new ParameterCode(), (short)OtherConsumableIndex.ValiantMetamorphose);
+      return new ConsumableCode(ConsumableType.Other, new ParameterCode(), (short)OtherConsumableIndex.ValiantMetamorphosing);
     }
 
     public static ConsumableCode ValiantSkillReset()

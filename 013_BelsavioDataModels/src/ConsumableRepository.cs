@@ -25,7 +25,7 @@ namespace Belsavio.DataModels
         {
             switch (extractType)
             {
-                case ConsumableExtractType.UserHolds:
+                case ConsumableExtractType.Inventory:
                 {
                     foreach (var consumable in Consumables.GetItems(0))
                     {
@@ -39,7 +39,7 @@ namespace Belsavio.DataModels
                     }
                     break;
                 }
-                case ConsumableExtractType.ForSale:
+                case ConsumableExtractType.InventoryOrForSale:
                 {
                     // Held consumables are always listed; a master not held gets a zero-count
                     // placeholder only when it is marked for sale.

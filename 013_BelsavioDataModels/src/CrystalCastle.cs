@@ -57,8 +57,8 @@ namespace Belsavio.DataModels
 				{
 					// Protection ends when the job finishes; with no job the end date is null and
 					// progress becomes zero.
-					case DominatingStatus.Protecting: return this.ProtectionJob?.FinishDate;
-					case DominatingStatus.Dominating:
+					case Belsavio.DataModels.DominatingStatus.Protecting: return this.ProtectionJob?.FinishDate;
+					case Belsavio.DataModels.DominatingStatus.Dominating:
 						// Domination is capped at the war event end, e.g. a finish at 20:00 with
 						// an event ending at 18:00 yields 18:00. DominatingFinishDate must be
 						// non-null here or Value throws.
@@ -68,7 +68,7 @@ namespace Belsavio.DataModels
 							: this.DominatingFinishDate.Value;
 					// Freedom is only produced while a war event exists, so WarEvent is non-null
 					// in this branch.
-					case DominatingStatus.Freedom: return this.WarEvent.EndDate;
+					case Belsavio.DataModels.DominatingStatus.Freedom: return this.WarEvent.EndDate;
 				}
 				return null;
 			}
@@ -86,15 +86,15 @@ namespace Belsavio.DataModels
 
 				switch (this.DominatingStatus.Value)
 				{
-					case DominatingStatus.Protecting: return this.ProtectionJob?.StartDate;
-					case DominatingStatus.Dominating:
+					case Belsavio.DataModels.DominatingStatus.Protecting: return this.ProtectionJob?.StartDate;
+					case Belsavio.DataModels.DominatingStatus.Dominating:
 						if (this.WarEvent == null) return null;
 						// Start is derived backwards from the finish: finish 20:00 with a 3600
 						// second timer gives 19:00.
 						var ts = TimeSpan.FromSeconds(this.WarEvent?.DominatingTimerSeconds ?? 0);
 						return this.DominatingFinishDate.Value - ts;
 
-					case DominatingStatus.Freedom: return this.WarEvent.StartDate;
+					case Belsavio.DataModels.DominatingStatus.Freedom: return this.WarEvent.StartDate;
 				}
 				return null;
 			}
@@ -133,14 +133,14 @@ namespace Belsavio.DataModels
 				{
 					case CrystalCastleStatus.Free:
 						return this.IsOpeningCrystalCastleDominationEvent
-							? DominatingStatus.Freedom
-							: DominatingStatus.Protecting;
+							? Belsavio.DataModels.DominatingStatus.Freedom
+							: Belsavio.DataModels.DominatingStatus.Protecting;
 					case CrystalCastleStatus.Dominating:
 						return GetDominatingStatusBy(this.ProtectionJob);
 					case CrystalCastleStatus.Dominated:
-						return DominatingStatus.Protecting;
+						return Belsavio.DataModels.DominatingStatus.Protecting;
 
-					default: return DominatingStatus.Protecting;
+					default: return Belsavio.DataModels.DominatingStatus.Protecting;
 				}
 			}
 		}
@@ -150,17 +150,17 @@ namespace Belsavio.DataModels
 			// A missing or expired protection job means the castle is open to domination; only a
 			// live job keeps it protected.
 			return protectionJob == null
-				? DominatingStatus.Dominating
+				? Belsavio.DataModels.DominatingStatus.Dominating
 				: (protectionJob.IsExpired(this._inventories.Time)
-					? DominatingStatus.Dominating
-					: DominatingStatus.Protecting);
+					? Belsavio.DataModels.DominatingStatus.Dominating
+					: Belsavio.DataModels.DominatingStatus.Protecting);
 		}
 		/// <summary>
 		/// 保護中かどうか。
 		/// </summary>
 		public bool IsProtected
 		{
-			get { return DominatingStatus == DominatingStatus.Protecting; }
+			get { return DominatingStatus == Belsavio.DataModels.DominatingStatus.Protecting; }
 		}
 
 		/// <summary>

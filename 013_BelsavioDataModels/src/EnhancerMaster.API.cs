@@ -8,7 +8,7 @@ namespace Belsavio.DataModels {
 		}
 		public Belsavio.DataModels.ConsumableGroupType GroupType {
 			get {
-				return Belsavio.DataModels.ConsumableGroupType.Default;
+				return default(Belsavio.DataModels.ConsumableGroupType);
 			}
 		}
 		/// <summary>

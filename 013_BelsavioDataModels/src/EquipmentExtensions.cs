@@ -34,11 +34,11 @@ namespace Belsavio.DataModels
             {
                 BodyPart.Any => equipments,
                 BodyPart.Head => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
-                BodyPart.Trunk => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
-                BodyPart.RightArm => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
-                BodyPart.LeftArm => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
-                BodyPart.RightLeg => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
-                BodyPart.LeftLeg => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
+                BodyPart.Body => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
+                BodyPart.RightHand => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
+                BodyPart.LeftHand => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
+                BodyPart.Legs => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
+                BodyPart.Accessory => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
                 _ => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part))
             };
 

@@ -112,8 +112,8 @@ namespace Belsavio.DataModels
         // Only bases whose relationship is Other can be scouted; your own and allied bases are
         // rejected.
         return this.Relationship == UserRelationship.Other
-          ? FieldDetailScoutProperTargetValidation.Valid
-          : FieldDetailScoutProperTargetValidation.Invalid;
+          ? FieldDetailScoutProperTargetValidation.None
+          : FieldDetailScoutProperTargetValidation.SelfOrAllied;
       }
 
       ParameterIndexedValue IFieldScoutable.ScoutCost

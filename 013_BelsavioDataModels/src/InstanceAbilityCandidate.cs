@@ -20,7 +20,7 @@ namespace Belsavio.DataModels
 
         public virtual InstanceAbilityCandidateType Discriminator
         {
-            get { return InstanceAbilityCandidateType.Invalid; }
+            get { return default(InstanceAbilityCandidateType); }
         }
 
         public Int32 Id { get; set; }

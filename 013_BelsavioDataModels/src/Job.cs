@@ -255,7 +255,7 @@ namespace Belsavio.DataModels
             return valiant != null && valiant.Id == valiantId && valiant.OwnerUserId == _inventories.User.Item?.Id;
         }
 
-        public virtual JobType Discriminator { get { return JobType.Undefined; } }
+        public virtual JobType Discriminator { get { return default(JobType); } }
 
         public int OriginalId { get; set; }
 

@@ -17,7 +17,7 @@ namespace Belsavio.DataModels
         public CapturedValiantExecutionType ExecutionType
         {
             // Whether the hero is sealed or killed is derived from CanSeal alone.
-            get { return this.CanSeal ? CapturedValiantExecutionType.Seal : CapturedValiantExecutionType.Kill; }
+            get { return this.CanSeal ? CapturedValiantExecutionType.Seal : CapturedValiantExecutionType.Disappear; }
         }
 
         public override JobType Discriminator { get { return JobType.Captured; } }

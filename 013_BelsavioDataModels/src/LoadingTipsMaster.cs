@@ -39,7 +39,7 @@ namespace Belsavio.DataModels
         /// <summary>
         /// The base reports NOP; only the subclasses report a real kind.
         /// </summary>
-        public virtual LoadingTipsMasterType Discriminator => LoadingTipsMasterType.NOP;
+        public virtual LoadingTipsMasterType Discriminator => default(LoadingTipsMasterType);
 
         
         public Int32 Id { get; set; }

@@ -12,7 +12,7 @@ namespace Belsavio.DataModels
     public class MaterialMaster : IItemMaster, IRecordAccessor, IRecordNumberAccessor, IIdentifiable
     {
         public ItemMasterType ItemType => ItemMasterType.Material;
-        public ConsumableGroupType GroupType => ConsumableGroupType.None;
+        public ConsumableGroupType GroupType => default(ConsumableGroupType);
         /// <summary>
         /// Falls back to Id when no explicit order is stored. For example, order null and id 42
         /// sort as 42, while order 5 sorts as 5 whatever the Id.
