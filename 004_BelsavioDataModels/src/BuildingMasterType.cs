@@ -5,7 +5,6 @@ namespace Belsavio.DataModels
     /// </summary>
     public enum BuildingMasterType
     {
-        Base = 0,
         Stronghold = 1,
         Wall = 2,
         Storehouse = 3,

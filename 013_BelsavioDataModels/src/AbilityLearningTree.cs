@@ -13,7 +13,7 @@ namespace Belsavio.DataModels {
 		AbilityLearningRepository _parent;
 		AbilityTreeMaster _master;
 		IAbilityLearner _learner;
-		IDictionary<int, AbilityLearningNode> _nodesMap;
+		Dictionary<int, AbilityLearningNode> _nodesMap;
 		AbilityLearningNode[] _originalNodes;
 		Rectangle? _boundingBox;
 

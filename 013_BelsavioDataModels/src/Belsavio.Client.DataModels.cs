@@ -366,7 +366,6 @@ namespace Belsavio.DataModels
 {
     public enum InstanceAbilityCandidateType
     {
-        Invalid = 0,
         InstanceAbilityRedrawCandidate = 1,
         InstanceAbilityAdditionalRedrawCandidate = 2,
     }
@@ -451,7 +450,6 @@ namespace Belsavio.DataModels
 {
     public enum JobType
     {
-        Undefined = 0,
         /// <summary>
         /// Numbering starts at 1 and skips 3, so 0 and 3 are not valid job types.
         /// </summary>
@@ -490,7 +488,6 @@ namespace Belsavio.DataModels
 {
     public enum LoadingTipsMasterType
     {
-        NOP = 0,
         DramaActor = 1,
         Image = 2,
     }
@@ -1424,7 +1421,6 @@ namespace Belsavio.DataModels
 {
     public enum ValiantType
     {
-        Valiant = 0,
         Hero = 1,
     }
 }

@@ -34,6 +34,11 @@ namespace Belsavio.DataModels
             {
                 BodyPart.Any => equipments,
                 BodyPart.Head => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
+                BodyPart.Body => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
+                BodyPart.RightHand => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
+                BodyPart.LeftHand => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
+                BodyPart.Legs => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
+                BodyPart.Accessory => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part)),
                 _ => equipments.Where(x => part.HasFlag(x.EquipmentMaster.Part))
             };
 

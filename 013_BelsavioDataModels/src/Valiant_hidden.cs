@@ -509,7 +509,7 @@ namespace Belsavio.DataModels
     {
         public virtual ValiantType Discriminator
         {
-            get { return ValiantType.Valiant; }
+            get { return default(ValiantType); }
         }
     }
     public abstract partial class Valiant
