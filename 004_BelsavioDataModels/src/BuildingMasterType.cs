@@ -23,5 +23,6 @@ namespace Belsavio.DataModels
         Sanctuary = 16,
         MilitaryOffice = 17,
         Prison = 18,
+        Expedition = 19,
     }
 }

@@ -1127,6 +1127,8 @@ namespace Belsavio.DataModels
 {
     public enum SmallMasterType
     {
+        CrystalCastle = 12,
+        Alliance = 5,
         Language = 1,
         Cell = 2,
         AbilityDisplay = 3,

@@ -43,7 +43,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public bool CanDelete => DeletionSeconds != null;
 
-        public virtual BuildingMasterType Discriminator => BuildingMasterType.Base;
+        public virtual BuildingMasterType Discriminator => default(BuildingMasterType);
 
         public int Id { get; set; }
 

@@ -31,6 +31,16 @@ namespace System.Linq
         /// </summary>
         public static T[]? ArrayConcat<T>(this T[]? items, T newItem) => items.EmptyIfNull().Concat(new[] { newItem }).ToArray();
 
+        /// <summary>
+        /// The values of the items that have one.
+        /// </summary>
+        public static IEnumerable<T> Values<T>(this IEnumerable<T?> items) where T : struct => items.Where(x => x.HasValue).Select(x => x.Value);
+
+        /// <summary>
+        /// Pairs the items of both sequences in order, as far as the shorter one goes.
+        /// </summary>
+        public static IEnumerable<TResult> ZipEx<T1, T2, TResult>(this IEnumerable<T1> first, IEnumerable<T2> second, Func<T1, T2, TResult> selector) => first.Zip(second, selector);
+
         [return: NotNullIfNotNull("items")]
         public static IEnumerable<T>? ConcatOrEmpty<T>(this IEnumerable<T>? items, T newItem) => items.EmptyIfNull().Concat(newItem.SingletonOrEmpty()).ToArray();
 
@@ -39,6 +49,12 @@ namespace System.Linq
         /// </summary>
         public static TValue? GetValueOrDefault<TValue, TKey>(this IDictionary<TKey, TValue> dic, TKey key) =>
             dic.TryGetValue(key, out var x) ? x : default;
+
+        /// <summary>
+        /// The same for a Dictionary, which the BCL's IReadOnlyDictionary form also takes.
+        /// </summary>
+        public static TValue? GetValueOrDefault<TValue, TKey>(this Dictionary<TKey, TValue> dic, TKey key) =>
+            ((IDictionary<TKey, TValue>)dic).GetValueOrDefault(key);
 
         /// <summary>
         /// The factory runs only on a miss, and its value is stored before it is returned. If the
