@@ -1,6 +1,5 @@
 using WelneLio.Inventories;
 using System;
-using UniRx;
 
 namespace Belsavio.DataModels {
 	/// <summary>
