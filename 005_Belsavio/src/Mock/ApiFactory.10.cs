@@ -101,7 +101,7 @@ namespace Belsavio.Mock
 		}
 
 
-		class RankingOutlineMock
+		partial class RankingOutlineMock
 		{
 			public int id;
 			public string name;
@@ -149,7 +149,7 @@ namespace Belsavio.Mock
 			return WithDelay(response);
 		}
 
-		Task<ReadValiantLevelUpSummaryResponse> ReadValiantLevelUpSummary(ReadValiantLevelUpSummaryRequest arg)
+		Task<ReadValiantLevelUpSummaryResponse> ReadValiantLevelUpSummary(Null arg)
 		{
 			var syncDiff = GetSyncDifferenceBuffer();
 			// Works on a deep clone so the level read below comes from this copy, not from the
@@ -181,7 +181,7 @@ namespace Belsavio.Mock
 			});
 		}
 
-		Task<GetFriendshipPointStoryUnreadIdsResponse> GetFriendshipPointStoryUnreadIds(GetFriendshipPointStoryUnreadIdsRequest arg)
+		Task<GetFriendshipPointStoryUnreadIdsResponse> GetFriendshipPointStoryUnreadIds(Null arg)
 		{
 			var ids = new[]
 			{
@@ -191,7 +191,7 @@ namespace Belsavio.Mock
 
 			return Delay().Then(_ => new GetFriendshipPointStoryUnreadIdsResponse(ids));
 		}
-		Task<GetUnlockedValiantTemplateIdsResponse> GetUnlockedValiantTemplateIds(GetUnlockedValiantTemplateIdsRequest arg)
+		Task<GetUnlockedValiantTemplateIdsResponse> GetUnlockedValiantTemplateIds(Null arg)
 		{
 			// The query is lazy: _random is drawn again each time ids is enumerated, so two
 			// enumerations can give different sets. Each id from 1 to 6 is kept when Next(100)

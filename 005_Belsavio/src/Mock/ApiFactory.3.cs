@@ -103,7 +103,7 @@ namespace Belsavio.Mock
             // The response is built from the confirmed differences before the delay, so the state
             // change is visible to callers as soon as this method runs.
             T res = responseCreator(sku, dispTitle, syncDiff.ConfirmOnce());
-            return await Delay(res);
+            return await WithDelay(res);
         }
         #endregion
 

@@ -14,7 +14,7 @@ namespace Belsavio.Mock
 	{
 		//-----ランキング----- Start
 		#region モック
-		class RankingOutlineMock
+		partial class RankingOutlineMock
 		{
 			public int Id;
 			public string Name;

@@ -32,7 +32,7 @@ namespace Belsavio.Models
         /// </summary>
         /// <param name="part"></param>
         /// <param name="sort"></param>
-        public IEnumerable<Equipment> GetEquipments(BodyPart part, int sort = (int)ItemSortType.PriorityOrder) => Equipments.GetEquipments(part, sort);
+        public IEnumerable<Equipment> GetEquipments(BodyPart part, int sort = (int)ItemSortType.Recommend) => Equipments.GetEquipments(part, sort);
         /// <summary>
         /// ログイン時に呼ぶ初期化
         /// </summary>
@@ -40,9 +40,9 @@ namespace Belsavio.Models
         {
             // Resets all three list sorts to their defaults on every login, dropping any sort
             // chosen in the previous session.
-            EquipmentSort = new ItemSort(ItemSortType.RankTypeOrder, reverse: true);
-            EnhancerSort = new ItemSort(ItemSortType.PriorityOrder);
-            MaterialSort = new ItemSort(ItemSortType.PriorityOrder);
+            EquipmentSort = new ItemSort(ItemSortType.Grade, isDescending: true);
+            EnhancerSort = new ItemSort(ItemSortType.Recommend, false);
+            MaterialSort = new ItemSort(ItemSortType.Recommend, false);
         }
 
         public InventoryIndexedItemHolder<Equipment> GetIndexedEquipment(int startingEquipmentId, BodyPart part, int sortType, AbilityDisplayMaster[] abilityMasters = null, AbilityAggregationTarget target = AbilityAggregationTarget.All)
@@ -146,11 +146,11 @@ namespace Belsavio.Models
         }
 
         /// <summary>装備画面の装備一覧リストのソート情報を得ます</summary>
-        public ItemSort EquipmentSort { get; set; } = new ItemSort(ItemSortType.RankTypeOrder, reverse: true);
+        public ItemSort EquipmentSort { get; set; } = new ItemSort(ItemSortType.Grade, isDescending: true);
         /// <summary>強化素材画面の強化素材一覧リストのソート情報を得ます</summary>
-        public ItemSort EnhancerSort { get; set; } = new ItemSort(ItemSortType.PriorityOrder, reverse: false);
+        public ItemSort EnhancerSort { get; set; } = new ItemSort(ItemSortType.Recommend, isDescending: false);
         /// <summary>素材画面の素材一覧リストのソート情報を得ます</summary>
-        public ItemSort MaterialSort { get; set; } = new ItemSort(ItemSortType.PriorityOrder, reverse: false);
+        public ItemSort MaterialSort { get; set; } = new ItemSort(ItemSortType.Recommend, isDescending: false);
     }
 
     public static class InventoryModelExtensions

@@ -187,7 +187,7 @@ namespace Belsavio.Pages.Consumable
 		/// The variation filter applies only when matchesOptionalId is set. Otherwise every
 		/// variation of the type and parameter is included.
 		/// </summary>
-		public IEnumerable<ConsumableContentModelBase> GetFilteredItems(ConsumableCode code, bool matchesOptionalId = false, ConsumableExtractType extractType = ConsumableExtractType.Consumable)
+		public IEnumerable<ConsumableContentModelBase> GetFilteredItems(ConsumableCode code, bool matchesOptionalId = false, ConsumableExtractType extractType = ConsumableExtractType.InventoryOrForSale)
 		{
 			return GetItems(
 				extractType,
@@ -201,10 +201,10 @@ namespace Belsavio.Pages.Consumable
 		/// Group browsing uses the no-effect extract type, unlike the code-based and boost lookups.
 		/// </summary>
 		public IEnumerable<ConsumableContentModelBase> GetFilteredItems(ConsumableGroupType? groupType) =>
-			GetItems(ConsumableExtractType.ConsumableNoEffect, groupType);
+			GetItems(ConsumableExtractType.Inventory, groupType);
 
 		public IEnumerable<ConsumableContentModelBase> GetFilteredBoostItems(ParameterCode code, ConsumableType[] targetConsumableTypes) =>
-			GetItems(ConsumableExtractType.Consumable, null, targetConsumableTypes, code);
+			GetItems(ConsumableExtractType.InventoryOrForSale, null, targetConsumableTypes, code);
 
 		public Task<int> UseAsync(
 			ConsumableUseArgs args,
