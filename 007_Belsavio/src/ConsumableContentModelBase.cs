@@ -119,7 +119,7 @@ namespace Belsavio
 			{
 				// False when nothing is held, even if the master is an energy recovery item.
 				return HasItem && ConsumableModel.Master
-					.Match(ConsumableType.Recovery, ParameterCode.Energy)
+					.Match(ConsumableType.Acquisition, ParameterCode.Energy)
 					;
 			}
 		}
@@ -162,7 +162,7 @@ namespace Belsavio
 		public bool ArrivalAllianceLevel
 		{
 			// Only the loyalty-point purchase path is checked for the alliance level requirement.
-			get { return !(ConsumableModel.GetBuyAbility(ParameterCode.Loyalty) == BuyAbility.RequiredAllianceLevelNotArrival); }
+			get { return !(ConsumableModel.GetBuyAbility(ParameterCode.Loyalty) == BuyAbility.LackOfAllianceLevel); }
 		}
 
 		/// <summary>

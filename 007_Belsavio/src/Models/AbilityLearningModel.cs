@@ -52,7 +52,7 @@ namespace Belsavio.Models
             // Returns null in hero mode, where there is no job model.
             return _job != null
                 ? InventoryItemHolder.GetItemHolder(_job.Repository.Jobs,
-                   x => x.Discriminator == JobType.ResearchResearch,
+                   x => x.Discriminator == JobType.Research,
                    j => new JobContentModel(_job, j, false, true))
                 : null;
 
@@ -76,7 +76,7 @@ namespace Belsavio.Models
         /// </summary>
         public long GetResearchInstantlyPrice(long requiredSeconds)
         {
-            return _research == null ? 0 : _research.JobRepository.GetInstantlyPrice(requiredSeconds, JobType.ResearchResearch);
+            return _research == null ? 0 : _research.JobRepository.GetInstantlyPrice(requiredSeconds, JobType.Research);
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace Belsavio.Models
         /// </summary>
         public bool ResearchInstantlyPriceSufficiency(int requiredSeconds)
         {
-            return _research == null ? true : _research.JobRepository.InstantlyPriceSufficiency(requiredSeconds, JobType.ResearchResearch);
+            return _research == null ? true : _research.JobRepository.InstantlyPriceSufficiency(requiredSeconds, JobType.Research);
         }
 
         /// <summary>

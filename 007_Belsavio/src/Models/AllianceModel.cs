@@ -392,7 +392,7 @@ namespace Belsavio.Models
             Jobs.Repository.Jobs.Where(job =>
                 job.Discriminator == JobType.March &&
                 ((JobMarch)job).MarchType == MarchType.Reinforcement &&
-                job.Relationship == UserRelationship.Ally
+                job.Relationship == UserRelationship.Allied
             );
 
         public Task<GetReinforcementInfoResponse> GetReinforcementInfoAsync(int userId, CancellationToken ct) =>

@@ -20,7 +20,7 @@ public class ColosseumRankingEventModel:ChildModelBase
     /// currently holds.
     /// </summary>
     private SmallMasterStaticGameSettings SmallMasterStaticGameSettings => Parent.Masters.SmallMasterStaticGameSettings;
-    private IColosseumRankingEventApi Api => Parent.Api;
+    private IColosseumRankingEventApi Api => (IColosseumRankingEventApi)Parent.Api;
     /// <summary>
     /// Forwards directly to the API; cancellation and errors surface unchanged to the caller.
     /// </summary>

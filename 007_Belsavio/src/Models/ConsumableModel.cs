@@ -172,8 +172,8 @@ namespace Belsavio.Models {
         public bool HasSentReinforcement {
             get {
                 var isJoinedReinforcement = Job.MarchJobs.Items.Any(
-                    x => x.Relationship == UserRelationship.Mine &&
-                          x.MarchType == MarchType.Joining
+                    x => x.Relationship == UserRelationship.Self &&
+                          x.MarchType == MarchType.RallyAttack
                 );
 
                 var isSupportReinforcement = OffenseSoldierRepository.GetReinforcements(ReinforcementType.Codex).Any();
@@ -191,8 +191,8 @@ namespace Belsavio.Models {
             // Alliance boosts and ordinary boosts share a parameter code, so the consumable type
             // keeps them apart.
             var targetConsumableType = isAllianceBoost
-                ? ConsumableType.Alliance
-                : ConsumableType.Normal;
+                ? ConsumableType.AllianceBoost
+                : ConsumableType.Boost;
             return Parent.Repository.GetAllBoosts()
                 .Where(x => x.BoostParameter == code && 
                                x.ConsumableType == targetConsumableType);
@@ -205,7 +205,7 @@ namespace Belsavio.Models {
         public CapacityExtensibility ValidateCapacity() {
             var extension = Master.ValueMaster;
             if (extension.Discriminator != ConsumableValueMasterType.CapacityExtension) {
-                return CapacityExtensibility.FullResource;
+                return CapacityExtensibility.Unable;
             }
 
             return GetInventoryCapacity().Validate((ConsumableValueMasterCapacityExtension)extension);
@@ -283,7 +283,7 @@ namespace Belsavio.Models {
                 // Only Normal and Special boost jobs are compared; alliance boosts never count as
                 // this item's running boost.
                 foreach (var jobBoost in activeJobBoosts.Where(x =>
-                    x.ConsumableType == ConsumableType.Normal || x.ConsumableType == ConsumableType.Special)) {
+                    x.ConsumableType == ConsumableType.Boost || x.ConsumableType == ConsumableType.FixedBoost)) {
                     // With a boost master, any job code in its alternation group matches; with no
                     // master, only the same parameter code matches. The first match wins.
                     if (boost?.AlternationGroup.Contains(jobBoost.Code.ParameterCode.Value) ?? false ||

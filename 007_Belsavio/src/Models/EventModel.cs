@@ -118,7 +118,7 @@ namespace Belsavio.Models
             => Parent.Api;
 
         ITimeAttackEventApi TimeAttackEventApi
-            => Parent.Api;
+            => (ITimeAttackEventApi)Parent.Api;
 
 
         public Task<GetRankingEventDetailResponse> GetRankingEventDetailAsync(int id, CancellationToken ct)
@@ -180,7 +180,7 @@ namespace Belsavio.Models
             // Items and the schedule info may be null; EmptyIfNull makes them contribute nothing
             // instead.
             var outlines = RankingEventOutlines.Items?.Cast<IExpiration>();
-            var schedules = UpdateScheduleInfo.Item?.GetEventUpdateSchedulesBy(UpdateScheduleType.RankingEventOutline)
+            var schedules = UpdateScheduleInfo.Item?.GetEventUpdateSchedulesBy(UpdateScheduleType.RankingEvent)
                 .Cast<IExpiration>();
 
             return outlines.EmptyIfNull()

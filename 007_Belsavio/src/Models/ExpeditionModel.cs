@@ -19,7 +19,7 @@ namespace Belsavio.Models
                 {
                     // The cast relies on the Expedition discriminator always meaning a
                     // JobExpedition. Only the user's own expedition may post result notices.
-                    var hasResultNoticePermission = ((JobExpedition)job).UserOutline.Relationship == UserRelationship.Myself;
+                    var hasResultNoticePermission = ((JobExpedition)job).UserOutline.Relationship == UserRelationship.Self;
                     return new JobContentModel(Parent.Jobs, job, hasResultNoticePermission, true);
                 })
             ;
@@ -53,7 +53,7 @@ namespace Belsavio.Models
 
         #region 派遣
 
-        private IExpeditionApi Api => Parent.Api;
+        private IExpeditionApi Api => (IExpeditionApi)Parent.Api;
 
         public Task<DepartResponse> DepartAsync(int destinationId, int? valiantTemplateMasterId, int? valiantSkinTemplateId, bool instantly)
         {

@@ -46,7 +46,7 @@ namespace Belsavio.Models
 		private CityAbility CityAbility => Repository.CityAbility;
 		private JobModel Jobs => Parent.Jobs;
 		private IEnumerable<JobMarch> JobMarchsWithoutRally => Jobs.Repository.Jobs.Items.OfType<JobMarch>().Where(x => x.UserOutline.Id == Player.Id);
-		private IEnumerable<Job> SelfOrAlliedJobs => Jobs.Repository.Jobs.Items.Where(x => x.Relationship is UserRelationship.Self or UserRelationship.Member);
+		private IEnumerable<Job> SelfOrAlliedJobs => Jobs.Repository.Jobs.Items.Where(x => x.Relationship is UserRelationship.Self or UserRelationship.Allied);
 		public IEnumerable<RallyPreparationDurationMaster> RallyPreparationDurationMasters => Masters.Operation.RallyPreparationDurationMasters;
 		public INotifyItemChangedItem<Valiant> Hero => ValiantRepository.Hero;
 		public IEnumerable<InventoryItemHolder<Soldier>> OffenseSoldiers => OffenseSoldierRepository.Soldiers.GetItemHolders();
@@ -270,7 +270,7 @@ namespace Belsavio.Models
 		/// Picks the first job that was both Added and of March type. Entries that were updated or
 		/// removed are ignored.
 		/// </summary>
-		static JobMarch GetAddedJobMarch(SyncDifference<Job>[] jobs) => GetAddedJobMarch(jobs.FirstOrDefault(x => x.Action == SyncAction.Added && x.Item.Discriminator == JobType.March));
+		static JobMarch GetAddedJobMarch(SyncDifference<Job>[] jobs) => GetAddedJobMarch(jobs.FirstOrDefault(x => x.Action == SyncAction.Add && x.Item.Discriminator == JobType.March));
 		static JobMarch GetAddedJobMarch(SyncDifference<Job> job) => job.Item as JobMarch;
 
 		/// <summary>
@@ -279,7 +279,7 @@ namespace Belsavio.Models
 		/// </summary>
 		public Task<JobMarch> ScoutAsync(PositionIndex destination) => Api.ScoutAsync(destination)
 			.OnSuccess(r => r.Sync.Jobs
-				.Where(x => x.Action != SyncAction.Removed)
+				.Where(x => x.Action != SyncAction.Remove)
 				.Select(x => x.Item)
 				.OfType<JobMarch>()
 				.Where(x => x.MarchType == MarchType.Scout)

@@ -45,7 +45,7 @@ namespace Belsavio.Models
                 Parent.Login.MasterReloaded.Subscribe(_ => _maxGrades = null));
         }
 
-        private IGalleryApi Api => Parent.Api;
+        private IGalleryApi Api => (IGalleryApi)Parent.Api;
 
         public Task<IEnumerable<GalleryItem>> GetGalleryItemsAsync(int? galleryMasterType)
         {

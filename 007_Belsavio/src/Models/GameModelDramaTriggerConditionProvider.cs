@@ -39,7 +39,7 @@ namespace Belsavio.Models
           return GetOrCreate(type, CreateFromCraft);
         case DramaTriggerConditionType.HeroStatusType:
           return GetOrCreate(type, CreateFromHeroStatus);
-        case DramaTriggerConditionType.BadgeExist:
+        case DramaTriggerConditionType.Badge:
           return GetOrCreate(type, CreateFromBadge);
         case DramaTriggerConditionType.EmptyMarchCount:
           return GetOrCreate(type, CreateFromEmptyMarchCount);
@@ -187,7 +187,7 @@ namespace Belsavio.Models
 
     private IEnumerable<DramaTriggerConditionEquipmentDelivered> CreateFromCraft()
     {
-      var count = Parent.Badge.GetBadgesCount(BadgeType.CraftEquip);
+      var count = Parent.Badge.GetBadgesCount(BadgeType.CraftedEquipment);
       if (count > 0)
       {
         yield return new DramaTriggerConditionEquipmentDelivered(true);
@@ -245,7 +245,7 @@ namespace Belsavio.Models
       // list is built.
       foreach (var job in Parent.Repository.Jobs.Items.ToArray())
       {
-        var isSpeedUp = job.ShorteningAbility == JobShorteningAbility.Speedup;
+        var isSpeedUp = job.ShorteningAbility == JobShorteningAbility.UseConsumable;
         // Value and MarchType start as null and are set only for Building, March and Boost jobs.
         // Every other job type keeps both null.
         var item = new DramaTriggerConditionJob(true, (int)job.Discriminator, null, null, isSpeedUp);

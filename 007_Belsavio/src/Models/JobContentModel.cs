@@ -91,7 +91,7 @@ namespace Belsavio.Models
 				_shorteningAbility = value;
                 if (!CanUseShortingItem) // Itemを使用しない場合は、Itemを使用する場合の文字表記から変更する
                 {
-                    if (value == JobShorteningAbility.CanRequestAllianceHelp) _shorteningAbility = JobShorteningAbility.CantUseOrRequestAllianceHelp;
+                    if (value == JobShorteningAbility.RequestAllianceHelp) _shorteningAbility = JobShorteningAbility.None;
                 }
 				OnPropertyChanged(nameof(ShorteningAbility));
 			}
@@ -127,7 +127,7 @@ namespace Belsavio.Models
 			// A null Job falls back to CantUseOrRequestAllianceHelp so the header never reads a
 			// missing job.
 			if(Job != null) ShorteningAbility = Job.ShorteningAbility;
-			else ShorteningAbility = JobShorteningAbility.CantUseOrRequestAllianceHelp;
+			else ShorteningAbility = JobShorteningAbility.None;
 		}
 
         public Task FreeShorteningAsync() => _model.CompleteInstantlyAsync(Job.Id);

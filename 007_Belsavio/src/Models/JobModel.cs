@@ -161,11 +161,11 @@ namespace Belsavio.Models
             get
             {
                 var offense = Parent.Repository.OffenseSoldierRepository
-                    .GetReinforcements(Belsavio.DataModels.ReinforcementType.Attack)
+                    .GetReinforcements(Belsavio.DataModels.ReinforcementType.Sent)
                     .Count();
                 // Only jobs owned by the player count toward marches, on top of the outgoing
                 // attack reinforcements.
-                var scouting = Jobs.Where(x => x.Relationship == UserRelationship.Me).Count();
+                var scouting = Jobs.Where(x => x.Relationship == UserRelationship.Self).Count();
                 return offense + scouting;
             }
         }

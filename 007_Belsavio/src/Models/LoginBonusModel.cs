@@ -23,8 +23,8 @@ namespace Belsavio.Models
         // ログインボーナスは１種類あればいいが、まれに2種類ログインボーナスが存在することがあって2つ返却される。
         public IEnumerable<AcquiredLoginBonus> GetAcquiredDailyBonus() =>
             AcquiredLoginBonuses.Items.Where(
-                x => x.LoginBonusMaster.Discriminator == LoginBonusMasterType.Daily
-                     || x.LoginBonusMaster.Discriminator == LoginBonusMasterType.Day28);
+                x => x.LoginBonusMaster.Discriminator == LoginBonusMasterType.NormalDaily
+                     || x.LoginBonusMaster.Discriminator == LoginBonusMasterType.FirstTimeDaily);
 
         /// <summary>
         /// Limited bonuses are picked by the master's IsLimited test, not by a discriminator value.
@@ -32,8 +32,8 @@ namespace Belsavio.Models
         public IEnumerable<AcquiredLoginBonus> GetAcquiredLimitedBonus() =>
             AcquiredLoginBonuses.Items.Where(x => x.LoginBonusMaster.IsLimited());
         public IEnumerable<AcquiredLoginBonus> GetAcquiredUserReturnedBonus() =>
-            AcquiredLoginBonuses.Items.Where(x => x.LoginBonusMaster.Discriminator == LoginBonusMasterType.Return);
+            AcquiredLoginBonuses.Items.Where(x => x.LoginBonusMaster.Discriminator == LoginBonusMasterType.OnlyOnceAfterLastAccess);
         public IEnumerable<AcquiredLoginBonus> GetAcquiredStampsLimitedBonus() =>
-            AcquiredLoginBonuses.Items.Where(x => x.LoginBonusMaster.Discriminator == LoginBonusMasterType.Stamps);
+            AcquiredLoginBonuses.Items.Where(x => x.LoginBonusMaster.Discriminator == LoginBonusMasterType.StampsLimited);
     }
 }

@@ -471,7 +471,7 @@ namespace Belsavio.Models
 				catch (Belsavio.DataModels.ApplicationException e)
 				{
 					lastException = e;
-					if (e.Type == ApplicationErrorType.NeedReloadMaster)
+					if (e.Type == ApplicationErrorType.UpdateMaster)
 					{
 						await ReloadMastersAsync();
 					}

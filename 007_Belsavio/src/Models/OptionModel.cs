@@ -179,23 +179,23 @@ namespace Belsavio.Models
 				int? send = null;
 				switch (this.Config.MarchLine)
 				{
-					case MarchLineType.MineBerylOnly:
+					case MarchLineType.Lowest:
 						send = 10;
 						break;
 
-					case MarchLineType.SendOnlyGreater:
+					case MarchLineType.Low:
 						send = 30;
 						break;
 
-					case MarchLineType.SendOnlyAlmostAll:
+					case MarchLineType.Middle:
 						send = 60;
 						break;
 
-					case MarchLineType.SendOnlyAll:
+					case MarchLineType.High:
 						send = 90;
 						break;
 
-					case MarchLineType.None: // 非表示
+					case MarchLineType.Undefined: // 非表示
 						send = null;
 						break;
 				}
@@ -244,11 +244,11 @@ namespace Belsavio.Models
 		{
 			get
 			{
-				return this.AllianceGiftQuantity == AllianceGiftQuantityType.All;
+				return this.AllianceGiftQuantity == AllianceGiftQuantityType.High;
 			}
 			set
 			{
-				this.AllianceGiftQuantity = value ? AllianceGiftQuantityType.All : AllianceGiftQuantityType.Normal;
+				this.AllianceGiftQuantity = value ? AllianceGiftQuantityType.High : AllianceGiftQuantityType.Middle;
 			}
 		}
 		public bool IsSuppressedVibration(VibrationType tgt)
@@ -432,11 +432,11 @@ namespace Belsavio.Models
 					1.0,
 					1.0,
 					null,
-					ResolutionType.Normal,
+					ResolutionType.Middle,
 					FpsType.Low,
 					default(MarchLineType),
-					ExtentOfFieldViewType.Normal,
-					AllianceChatType.None,
+					ExtentOfFieldViewType.Middle,
+					AllianceChatType.Undefined,
 					default(AllianceGiftQuantityType),
 					DefaultSuppressedVibrationTypes,
 					true,

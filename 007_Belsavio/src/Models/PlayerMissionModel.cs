@@ -15,7 +15,7 @@ namespace Belsavio.Models
 
         public INotifyItemChangedInventory<Badge> Badges => Parent.Repository.Badges;
 
-        IPlayerMissionApi Api => Parent.Api;
+        IPlayerMissionApi Api => (IPlayerMissionApi)Parent.Api;
 
         public Task<PlayerMissionProgress[]> GetPlayerMissionsAsync()
             => Api.GetPlayerMissionsAsync().OnSuccess(r => r.PlayerMissions);

@@ -71,7 +71,7 @@ namespace Belsavio.Models
                 IntervalUpdater.Start(
                     new IntervalUpdateOptions(
                                 interval: TimeSpan.FromSeconds(DefaultIntervalSeconds),
-                                errorHandlingMethod: ErrorHandlingMethod.Continue),
+                                errorHandlingMethod: ErrorHandlingMethod.Ignore),
                     Update));
 
             if (_timeSynchronizationIntervalBase != TimeSpan.Zero)
@@ -79,7 +79,7 @@ namespace Belsavio.Models
                 // 即時更新しない（ゲーム開始時に行うため）
                 d.Add(
                     IntervalUpdater.Start(
-                        new IntervalUpdateOptions(TimeSynchronizationInterval, ErrorHandlingMethod.Continue),
+                        new IntervalUpdateOptions(TimeSynchronizationInterval, ErrorHandlingMethod.Ignore),
                         SynchronizeTime,
                         true));
             }

@@ -32,9 +32,9 @@ namespace Belsavio.Models
 
         public ItemSort EvolutionEquipmentItemSort { get; set; } = new ItemSort(ItemSortType.Recommend, false);
 
-        public ItemSort CombineEnhancerSort { get; set; } = new ItemSort(ItemSortType.DateAcquired, false);
+        public ItemSort CombineEnhancerSort { get; set; } = new ItemSort(ItemSortType.GetOrder, false);
 
-        public ItemSort CombineMaterialSort { get; set; } = new ItemSort(ItemSortType.DateAcquired, false);
+        public ItemSort CombineMaterialSort { get; set; } = new ItemSort(ItemSortType.GetOrder, false);
 
         private Dictionary<EquipmentRecipeMasterSortType, IComparer<EquipmentRecipeMaster>> _craftEquipmentComparers;
 
@@ -70,8 +70,8 @@ namespace Belsavio.Models
             this.CraftEquipmentSort = new ItemSort(ItemSortType.Recommend, false);
             this.CraftEquipmentSeriesItemSort = new ItemSort(ItemSortType.Recommend, false);
             this.UpgradeEquipmentItemSort = new ItemSort(ItemSortType.Grade, false);
-            this.CombineEnhancerSort = new ItemSort(ItemSortType.DateAcquired, false);
-            this.CombineMaterialSort = new ItemSort(ItemSortType.DateAcquired, false);
+            this.CombineEnhancerSort = new ItemSort(ItemSortType.GetOrder, false);
+            this.CombineMaterialSort = new ItemSort(ItemSortType.GetOrder, false);
         }
 
         public CraftEquipmentInfo CreateCraftEquipmentInfo(

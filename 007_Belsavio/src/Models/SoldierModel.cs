@@ -70,13 +70,13 @@ namespace Belsavio.Models
 
 		public InventoryItemHolder<JobContentModel> RepairingJob => InventoryItemHolder.GetItemHolder(
 				JobRepository.Jobs,
-				x => x.Discriminator == JobType.Healing && ((JobHealing)x).HealingType == HealingType.Metal,
+				x => x.Discriminator == JobType.Healing && ((JobHealing)x).HealingType == HealingType.Normal,
 				j => new JobContentModel(Parent.Jobs, j, true, true)
 			);
 
 		public InventoryItemHolder<JobContentModel> RepairingLightModeJob => InventoryItemHolder.GetItemHolder(
 				JobRepository.Jobs,
-				x => x.Discriminator == JobType.Healing && ((JobHealing)x).HealingType == HealingType.RepairingLightMode,
+				x => x.Discriminator == JobType.Healing && ((JobHealing)x).HealingType == HealingType.LightMode,
 				j => new JobContentModel(Parent.Jobs, j, true, true)
 			);
 
@@ -97,12 +97,12 @@ namespace Belsavio.Models
 		{
 			// Soldier types with any of the low four bits set, and Unknown, read from the offense
 			// repository; types whose low four bits are all zero read from the defense repository.
-			var repository = type != SoldierType.Unknown && ((int)type & 15) == 0 ? DefenseSoldierRepository : OffenseSoldierRepository as SoldierRepositoryBase;
+			var repository = type != SoldierType.Any && ((int)type & 15) == 0 ? DefenseSoldierRepository : OffenseSoldierRepository as SoldierRepositoryBase;
 			var soldiers = repository.GetTotalSoldiers(includeCreationOrWoundedOrHealing);
 
 			// Unknown means no type filter, so every soldier from the offense repository is
 			// returned.
-			var filteredSoldiers = type == SoldierType.Unknown ? soldiers : soldiers.Where(x => x.SoldierMaster.Type == type).ToArray();
+			var filteredSoldiers = type == SoldierType.Any ? soldiers : soldiers.Where(x => x.SoldierMaster.Type == type).ToArray();
 
 			// Result is always ordered by master type, then tier, whether or not a filter was
 			// applied.

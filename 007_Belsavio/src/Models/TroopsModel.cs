@@ -19,7 +19,7 @@ namespace Belsavio.Models
 		public IEnumerable<TroopsSkinMaster> GetReleasedTroopsSkinMasters(int[] unlockedSkinMasterIds)
 			=> TroopsSkinMasters.Where(x => x.IsReleased(Parent.Repository.Time, id => unlockedSkinMasterIds.Contains(id)));
 
-		private ITroopsApi Api => Parent.Api;
+		private ITroopsApi Api => (ITroopsApi)Parent.Api;
 		/// <summary>
 		/// The request is only sent; nothing in this model changes locally.
 		/// </summary>

@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq.Expressions;
+using System.Runtime.CompilerServices;
 
 namespace GeneratedCommon.Data
 {
@@ -25,5 +28,11 @@ namespace GeneratedCommon.Data
             OnPropertyChanged(e);
             return true;
         }
+
+        protected void OnPropertyChanged([CallerMemberName] string propertyName = null) => OnPropertyChanged(new PropertyChangedEventArgs(propertyName));
+
+        protected void OnPropertyChanged<T>(Expression<Func<T>> property) => OnPropertyChanged(((MemberExpression)property.Body).Member.Name);
+
+        protected bool SetProperty<T>(ref T field, T value, [CallerMemberName] string propertyName = null) => SetProperty(ref field, value, new PropertyChangedEventArgs(propertyName));
     }
 }

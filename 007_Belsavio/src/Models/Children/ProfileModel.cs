@@ -102,7 +102,7 @@ namespace Belsavio.Models.Children
 			// other users get a holder from the inventory.
 			switch (Player.Item.GetRelationship(user))
 			{
-				case UserRelationship.MyUser:
+				case UserRelationship.Self:
 					return Player;
 				default:
 					return InventoryItemHolder.GetItemHolder(user);

@@ -22,14 +22,14 @@ namespace Belsavio.Pages.City
         /// only type with two rows: capacity and repair capacity.
         /// </summary>
         private static Dictionary<BuildingMasterType, IEnumerable<AbilityCode>> _abilityCodeTable = new Dictionary<BuildingMasterType, IEnumerable<AbilityCode>>() {
-            { BuildingMasterType.Harvester, EnumerableEx.Singleton(ParameterCode.Food.Ability()) },
-            { BuildingMasterType.WoodcuttersHut, EnumerableEx.Singleton(ParameterCode.Wood.Ability()) },
+            { BuildingMasterType.Farm, EnumerableEx.Singleton(ParameterCode.Food.Ability()) },
+            { BuildingMasterType.LogginCamp, EnumerableEx.Singleton(ParameterCode.Wood.Ability()) },
             { BuildingMasterType.Quarry, EnumerableEx.Singleton(ParameterCode.Stone.Ability()) },
             { BuildingMasterType.Mine, EnumerableEx.Singleton(ParameterCode.Ore.Ability()) },
             { BuildingMasterType.MintingMachine, EnumerableEx.Singleton(ParameterCode.Coin.Ability()) },
-            { BuildingMasterType.SoldierHospital, EnumerableEx.Singleton(ParameterCode.SoldierHealingCapacity.Ability(AbilityType.Default, AbilityOptionalCode.HealingCapacity(WoundedSoldiersAggregationTarget.All))) },
-            { BuildingMasterType.SoldierCamp, EnumerableEx.Singleton(ParameterCode.SoldierCapacity.Ability()) },
-            { BuildingMasterType.SoldierBase, new AbilityCode[] { ParameterCode.DefenseSoldierCapacity.Ability(), ParameterCode.DefenseSoldierRepairingCapacity.Ability(AbilityType.Default, AbilityOptionalCode.HealingCapacity(WoundedSoldiersAggregationTarget.All)) } },
+            { BuildingMasterType.Hospital, EnumerableEx.Singleton(ParameterCode.SoldierHealingCapacity.Ability(AbilityType.Default, AbilityOptionalCode.HealingCapacity(WoundedSoldiersAggregationTarget.Any))) },
+            { BuildingMasterType.Barracks, EnumerableEx.Singleton(ParameterCode.SoldierCapacity.Ability()) },
+            { BuildingMasterType.SoldierBase, new AbilityCode[] { ParameterCode.DefenseSoldierCapacity.Ability(), ParameterCode.DefenseSoldierRepairingCapacity.Ability(AbilityType.Default, AbilityOptionalCode.HealingCapacity(WoundedSoldiersAggregationTarget.Any)) } },
         };
 
         private string _displayValue = string.Empty;
@@ -73,7 +73,7 @@ namespace Belsavio.Pages.City
                 ParameterCode? healingCapacity = null;
                 switch (type)
                 {
-                    case BuildingMasterType.SoldierHospital:
+                    case BuildingMasterType.Hospital:
                         healingCapacity = ParameterCode.SoldierHealingCapacity;
                         break;
                     case BuildingMasterType.SoldierBase:
@@ -83,7 +83,7 @@ namespace Belsavio.Pages.City
 
                 if (healingCapacity != null)
                 {
-                    var option = AbilityOptionalCode.HealingCapacity(WoundedSoldiersAggregationTarget.WithoutInjured);
+                    var option = AbilityOptionalCode.HealingCapacity(WoundedSoldiersAggregationTarget.Normal);
                     // Reassigning the local keeps the shared static table unchanged.
                     originalCodes = originalCodes.ConcatOrEmpty(healingCapacity!.Value.Ability(AbilityType.Default, option));
                 }

@@ -113,7 +113,7 @@ namespace Belsavio.Pages.Consumable
 
 			foreach (var item in grouped)
 			{
-				if (item.Key == ConsumableType.ShorteningItem)
+				if (item.Key == ConsumableType.Shortening)
 				{
 					foreach (var value in ToContentModelsByShortening(item))
 					{

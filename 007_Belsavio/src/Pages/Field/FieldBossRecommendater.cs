@@ -138,7 +138,7 @@ namespace Belsavio.Pages.Field
 					x.Boss.FieldBoss.IsUnique == true ||
 					x.IsHelpRequested == true ||
 					Updater.Jobs.Items
-					.Where(y => y.Job.MarchType == MarchType.FieldBossAttack && y.Job.Relationship != UserRelationship.Mine)
+					.Where(y => y.Job.MarchType == MarchType.GoFieldBoss && y.Job.Relationship != UserRelationship.Self)
 					.All(y => y.Job.Destination != x.Boss.ActualPosition));
 
 			// FirstOrDefault on an empty list yields a default struct with a null Boss, which is

@@ -48,7 +48,7 @@ namespace Belsavio.Pages.Field
 		/// </summary>
 		public bool TrySetRecommendFieldBoss(JobMarch job)
 		{
-			if (job.MarchType != MarchType.FieldBossAttack)
+			if (job.MarchType != MarchType.GoFieldBoss)
 			{
 				return false;
 			}

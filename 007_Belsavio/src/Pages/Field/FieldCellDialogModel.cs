@@ -95,7 +95,7 @@ namespace Belsavio.Pages.Field
 				if (World.IsWatching)
 				{
 					// 通常ワールド以外の覗き見時はワープボタン非表示
-					if (World.WorldType != WorldType.NormalWorld)
+					if (World.WorldType != WorldType.Normal)
 					{
 						return false;
 					}

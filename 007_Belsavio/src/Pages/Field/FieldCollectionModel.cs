@@ -31,7 +31,7 @@ namespace Belsavio.Pages.Field
 		/// <summary>
 		/// When there is no job, Relationship compares as null and this reads true.
 		/// </summary>
-		public Boolean IsSelf { get { return this.Job?.Relationship != UserRelationship.AllianceFriend; } }
+		public Boolean IsSelf { get { return this.Job?.Relationship != UserRelationship.Allied; } }
 		public Boolean IsColosseum;
 	}
 }

@@ -83,10 +83,10 @@ namespace Belsavio.Pages.Field
                 CanGoBack
                     = canAccess
                     && Job.Job.CanCancel
-                    && Job.Job.MarchType != MarchType.Gathering;
+                    && Job.Job.MarchType != MarchType.Collection;
                 CanSpeedUp
                     = canAccess
-                    && Job.Job.ShorteningAbility != JobShorteningAbility.Impossible;
+                    && Job.Job.ShorteningAbility != JobShorteningAbility.None;
             }
             else
                 Job = null;

@@ -183,7 +183,7 @@ namespace Belsavio.Pages.Field
                 if (_prevDetail?.Discriminator == FieldDetailType.FieldBoss && Detail?.Discriminator != FieldDetailType.FieldBoss)
                 {
                     // フィールドボスの出現が終わったら
-                    return _prevDetail.RemainderTime <= TimeSpan.FromSeconds(5) ? UpdateCellType.FieldBossSummoning : UpdateCellType.FieldBossVanishing;
+                    return _prevDetail.RemainderTime <= TimeSpan.FromSeconds(5) ? UpdateCellType.FieldBossSummoning : UpdateCellType.FieldBossLeave;
                 }
 
                 if (_prevDetail?.Discriminator == FieldDetailType.FieldBoss && Detail?.Discriminator == FieldDetailType.FieldBoss)
@@ -225,7 +225,7 @@ namespace Belsavio.Pages.Field
             // The fallback works as follows. No detail means RemoveDetail. No previous detail
             // means AddDetail. The same position and type means Update. Anything else counts as a
             // new object, so it is AddDetail.
-            return Detail == null ? UpdateCellType.RemoveDetail : _prevDetail == null ? UpdateCellType.AddDetail : Detail.Position == (_prevDetail.Position) && Detail.Discriminator == _prevDetail.Discriminator ? UpdateCellType.Update : UpdateCellType.AddDetail;
+            return Detail == null ? UpdateCellType.Remove : _prevDetail == null ? UpdateCellType.Add : Detail.Position == (_prevDetail.Position) && Detail.Discriminator == _prevDetail.Discriminator ? UpdateCellType.Update : UpdateCellType.Add;
         }
 
         internal void UpdateDetail(FieldDetail detail, bool isRemoved, bool byMove = false)

@@ -44,7 +44,7 @@ namespace Belsavio.Pages.Field
                 // raid march type.
                 double averageSpeed = _parent.SmallMasterOperation.ScoutSpeed;
 
-                RequiredTime = OffenseSoldierRepository.GetRequiredTime(from, to, averageSpeed, MarchType.Raid);
+                RequiredTime = OffenseSoldierRepository.GetRequiredTime(from, to, averageSpeed, MarchType.Go);
             }
         }
 
@@ -66,7 +66,7 @@ namespace Belsavio.Pages.Field
         }
 
         public FieldDetailScoutProperTargetValidation ValidateScout()
-            => _field?.Validate() ?? FieldDetailScoutProperTargetValidation.NoError;
+            => _field?.Validate() ?? FieldDetailScoutProperTargetValidation.None;
 
         ///<summary>偵察コストを取得します。</summary>
         public ParameterIndexedValue ScoutCost => _field.ScoutCost;
