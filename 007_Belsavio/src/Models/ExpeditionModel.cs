@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Threading.Tasks;
+using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
 using WelneLio.Inventories;
 

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reactive.Subjects;
 using System.Threading.Tasks;
+using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Field.DataModels;
 using SystemAsync;
