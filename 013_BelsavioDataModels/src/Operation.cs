@@ -103,7 +103,7 @@ namespace Belsavio.DataModels
 		/// A reinforcement operation has no job and so never signals; subscribers get an empty
 		/// sequence.
 		/// </summary>
-		public IObservable<Null> Changed => _job?.Changed.Select(_ => Null.Default) ?? Observable.Empty<Null>();
+		public IObservable<Null> Changed => _job?.Changed.Select(_ => (Null)null) ?? Observable.Empty<Null>();
 		public Reinforcement Reinforcement => _reinforcement;
 	}
 

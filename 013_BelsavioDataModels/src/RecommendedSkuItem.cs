@@ -43,7 +43,7 @@ namespace Belsavio.DataModels
             // cancellation.
             if (SkuGroup.IsEternal())
             {
-                return ct.ToTask();
+                return ct.ToTaskWithCanceled();
             }
         
             return SkuGroup.AwaitExpiredDate(_inventories.Time, ct);

@@ -49,7 +49,7 @@ namespace Belsavio.DataModels
             // No bounds check here; an index outside the current suite's slot array throws.
             return GetEquipments()[index];
         }
-        private ItemHolder<long> _vipPoint = new ItemHolder<long>(isMutable: true);
+        private ItemHolder<long> _vipPoint = new ItemHolder<long>(true);
         public UserRelationship UserRelationship { get { return UserRelationship.Self; } }
         public bool IsOnMarch { get { return _inventories.Jobs.Items.Any(j => j.IsOnMarch(this)); } }
         /// <summary>
@@ -130,7 +130,7 @@ namespace Belsavio.DataModels
             return GetReleasedSkinTemplates(templateId, unlockInfo).Select(x => new VisibleValiantSkinTemplate(x, unlockInfo.IsUnlockedSkin(x.Id))).Where(x => !x.SkinTemplate.HideIfLocked || x.IsUnlocked);
         }
         #region "ICurrentRepository"
-        private DictionaryInventory<ParameterIndexedValue> _points = new DictionaryInventory<ParameterIndexedValue>(isMutable: true);
+        private DictionaryInventory<ParameterIndexedValue> _points = new DictionaryInventory<ParameterIndexedValue>(true);
         INotifyItemChangedInventory<ParameterIndexedValue> ICurrentRepository.Points { get { return _points; } }
         INotifyItemChangedItem<long> ICurrentRepository.VipPoint { get { return _vipPoint; } }
         IObservable<Null> ICurrentRepository.ResourceChanged { get { return Observable.Empty<Null>(); } }

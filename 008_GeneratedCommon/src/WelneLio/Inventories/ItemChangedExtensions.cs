@@ -2,6 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reactive.Linq;
+using GeneratedCommon.Common;
 
 namespace WelneLio.Inventories
 {
@@ -18,6 +19,14 @@ namespace WelneLio.Inventories
 
         public static IObservable<T> ItemRemoved<T>(this INotifyItemChanged<T> source) =>
             source.Changed.Where(x => x.Action == InventoryItemChangedAction.Remove).Select(x => x.Item);
+
+        /// <summary>
+        /// Publishes the notifications a change held back.
+        /// </summary>
+        public static void Dispose(this ActionDisposable[] disposables)
+        {
+            for (var i = 0; i < disposables.Length; i++) disposables[i].Dispose();
+        }
 
         /// <summary>
         /// Keeps the collection holding the inventory's items until disposed.

@@ -156,5 +156,26 @@ namespace System.Linq
                 return max;
             }
         }
+
+        /// <summary>
+        /// Pairs the items in order, as far as the shorter sequence goes.
+        /// </summary>
+        public static IEnumerable<TResult> ZipEx<T1, T2, TResult>(this IEnumerable<T1> first, IEnumerable<T2> second, Func<T1, T2, TResult> selector) =>
+            first.Zip(second, selector);
+
+        /// <summary>
+        /// One item drawn at random; an empty sequence throws.
+        /// </summary>
+        public static T Choose<T>(this IEnumerable<T> items, Random random)
+        {
+            var list = items as IList<T> ?? items.ToArray();
+            return list[random.Next(list.Count)];
+        }
+
+        /// <summary>
+        /// The values that are there.
+        /// </summary>
+        public static IEnumerable<T> Values<T>(this IEnumerable<T?> items) where T : struct =>
+            items.Where(x => x.HasValue).Select(x => x.Value);
     }
 }
