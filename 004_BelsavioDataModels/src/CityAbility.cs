@@ -222,7 +222,7 @@ namespace Belsavio.DataModels
             {
                 // A consumable master that is not a boost makes itemBoost null here. A boost with
                 // no percentage contributes 0.
-                var itemBoost = Masters.GetConsumableValue(item.Code.Type, item.Code.Variation) as ConsumableValueMasterBoost;
+                var itemBoost = Masters.GetConsumableValue(item.Code, item.Code.Variation) as ConsumableValueMasterBoost;
                 var gainType = item.Code.ParameterCode.Ability(AbilityType.Boost);
 
                 // The job's parameter is re-typed as Boost, so the item adds to the boost share

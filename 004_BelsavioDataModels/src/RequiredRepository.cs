@@ -62,6 +62,8 @@ namespace Belsavio.DataModels
             get { return _parent.ConsumableRepository; }
         }
 
+        public INotifyItemChangedInventory<Material> Materials => _parent.Materials;
+
         /// <summary>
         /// 強化案内が必要に変化したのを通知したい時に使う
         ///
@@ -109,5 +111,7 @@ namespace Belsavio.DataModels
             // result.
             return requiredItem.ConsumableMaster.Info.ForSale ? new ShopItem(requiredItem.ConsumableMaster, _parent) : null;
         }
+        internal ShopItem GetShopItem(RewardPlanMaterial requiredItem) =>
+            requiredItem.MaterialMaster.Info.ForSale ? new ShopItem(requiredItem.MaterialMaster, _parent) : null;
     }
 }

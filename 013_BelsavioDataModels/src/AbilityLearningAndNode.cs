@@ -63,7 +63,7 @@ namespace Belsavio.DataModels {
 		/// </summary>
 		private static Position GetCenter(Position ownerPosition, IEnumerable<Position> positions) {
 			var count = positions.Count();
-			var x = count * ownerPosition;
+			var x = count * (PositionIndex)ownerPosition;
 
 			foreach (var position in positions) {
 				x += position;

@@ -68,7 +68,7 @@ namespace Belsavio.DataModels
       return new ConsumableCode(ConsumableType.Acquisition, new ParameterCode(type), 0);
     }
 
-    public static ConsumableCode Boost(ParameterCode pCode, byte boostId, AbilityOptionalCode option)
+    public static ConsumableCode Boost(ParameterCode pCode, byte boostId, AbilityOptionalCode option = default(AbilityOptionalCode))
     {
       return new ConsumableCode(ConsumableType.Boost, pCode, boostId, option);
     }

@@ -96,7 +96,7 @@ namespace Belsavio.DataModels
         void IDependent<MasterRepository>.SetRepository(MasterRepository repository)
         {
             _masters = repository;
-            if (Abilities != null) DependentExtensions.SetRepository<AbilityIndexedValue, MasterRepository>(Abilities, repository);
+            if (Abilities != null) DependentExtensions.SetRepository(Abilities, repository);
         }
     }
 }

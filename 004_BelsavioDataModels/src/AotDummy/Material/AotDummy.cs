@@ -18,7 +18,7 @@ namespace AotDummy.Material
 
         static void Dummy(IIdentifiable x)
         {
-            Dummy(x.Id);
+            Dummy(x.Id.AsInt());
         }
 
         static void Dummy(int x)

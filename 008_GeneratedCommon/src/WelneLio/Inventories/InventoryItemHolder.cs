@@ -41,6 +41,14 @@ namespace WelneLio.Inventories
             return new InventoryItemHolder<TResult>(inventory.Changed, () => inventory.Items.Where(predicate).Select(selector).FirstOrDefault());
         }
 
+        /// <summary>
+        /// A value read from the item, read again on each change of the item.
+        /// </summary>
+        public static InventoryItemHolder<TResult> GetItemHolder<T, TResult>(INotifyItemChangedItem<T> item, Func<TResult> read)
+        {
+            return new InventoryItemHolder<TResult>(item.Changed, read);
+        }
+
         public static IEnumerable<InventoryItemHolder<T>> GetItemHolders<T, TId>(this INotifyItemChangedInventory<T> inventory, IEnumerable<TId> ids)
         {
             return ids.Select(x => inventory.GetItemHolder(new Identity((object)x))).ToArray();

@@ -23,6 +23,15 @@ namespace WelneLio.Inventories
 
         public static INotifyItemChangedItem<TResult> Select<T, TResult>(this INotifyItemChangedItem<T> source, Func<T, TResult> selector) =>
             new ItemView<T, TResult>(source, selector);
+
+        public static InventoryItemHolder<TResult> Select<T, TResult>(this InventoryItemHolder<T> source, Func<T, TResult> selector) =>
+            source.CachedSelect(selector);
+
+        /// <summary>
+        /// The value selected from both items, selected again when either changes.
+        /// </summary>
+        public static InventoryItemHolder<T> Merge<T>(this INotifyItemChangedItem<T> first, INotifyItemChangedItem<T> second, Func<T, T, T> selector) =>
+            new InventoryItemHolder<T>(Observable.Merge<object>(first.Changed, second.Changed), () => selector(first.Item, second.Item));
     }
 
     class InventoryView<T, TResult> : INotifyItemChangedInventory<TResult>
