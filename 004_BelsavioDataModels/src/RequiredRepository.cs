@@ -31,6 +31,12 @@ namespace Belsavio.DataModels
             get { return _parent.Researches; }
         }
 
+        internal SyncRepository Inventories => _parent;
+
+        public ResearchRepository ResearchRepository => _parent.ResearchRepository;
+
+        public WorldAgeMaster CurrentWorldAgeMaster => _parent.HomeWorldAgeInfo.Item?.CurrentWorldAgeMaster;
+
         /// <summary>
         /// 建物
         /// </summary>
@@ -101,6 +107,10 @@ namespace Belsavio.DataModels
             // Returns null when the consumable is not for sale, so callers must handle a null
             // result.
             return requiredItem.ConsumableMaster.Info.ForSale ? new ShopItem(requiredItem.ConsumableMaster, _parent) : null;
+        }
+        internal ShopItem GetShopItem(RewardPlanMaterial requiredItem)
+        {
+            return requiredItem.MaterialMaster.Info.ForSale ? new ShopItem(requiredItem.MaterialMaster, _parent) : null;
         }
     }
 }

@@ -28,11 +28,11 @@ namespace Belsavio.DataModels {
 			}
 		}
 		/// <summary>
-		/// NotEnough only when a world age is required and the current one is absent or has a lower
+		/// Lack only when a world age is required and the current one is absent or has a lower
 		/// id; a missing current world age therefore counts as not enough.
 		/// </summary>
 		public RequirementSufficiency IsWorldAgeSufficient => RequiredWorldAgeMaster != null && !(Learner.GetRequiredRepository()?.CurrentWorldAgeMaster?.Id >= RequiredWorldAgeMaster?.Id)
-			? RequirementSufficiency.NotEnough
+			? RequirementSufficiency.Lack
 			: RequirementSufficiency.Enough;
 
 		internal int ResearchSpeedBoostedGain => _learner.ResearchSpeed();		// 研究速度
@@ -140,13 +140,13 @@ namespace Belsavio.DataModels {
 		public static WatchtowerAbility WatchtowerAbility(this IAbilityLearner x) {
 			// Highest watchtower value across all ability repositories of the learner.
 			var wtGrade = x.Abilities.Max(r => r.Abilities.Get(AbilityCode.Watchtower.With(AbilityType.Value)));
-			return Model.WatchtowerExtensions.GetAbility(wtGrade);
+			return WatchtowerExtensions.GetAbility(wtGrade);
 		}
 
 		// 斥候隊
 		public static ScoutAbility ScoutAbility(this IAbilityLearner x) {
 			var scoutGrade = x.Abilities.Max(r => r.Abilities.Get(AbilityCode.Scout.With(AbilityType.Value)));
-			return Model.ScoutAbilityExtensions.GetAbility(scoutGrade);
+			return ScoutAbilityExtensions.GetAbility(scoutGrade);
 		}
 
 		// 研究速度

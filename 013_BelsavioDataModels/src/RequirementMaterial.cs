@@ -14,7 +14,7 @@ namespace Belsavio.DataModels
         /// <summary>
         /// An item missing from the inventory counts as 0.
         /// </summary>
-        public long CurrentQuantity => _repository?.Inventories.Items[this.Material.MasterId.ToIdentity()]?.AvailableQuantity ?? 0;
+        public long CurrentQuantity => _repository?.Inventories.Materials.GetItem(this.Material.MasterId.ToIdentity())?.AvailableQuantity ?? 0;
         /// <summary>
         /// Never negative; for example, 10 needed with 12 held gives 0.
         /// </summary>
