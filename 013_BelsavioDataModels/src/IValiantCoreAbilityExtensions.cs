@@ -36,7 +36,7 @@ namespace Belsavio.DataModels {
                               .Where(x => x.Value != 0)),
                     pair.IsUnlocked,
                     pair.Next.RequiredCondition,
-                    pair.Current.RequiredFriendshipPointLevelLevel == null ? ValiantCoreAbility.ProviderType.Card : ValiantCoreAbility.ProviderType.FriendshipPoint,
+                    pair.Current.RequiredFriendshipPointLevelLevel == null ? ValiantCoreAbility.ProviderType.Core : ValiantCoreAbility.ProviderType.FriendshipPointLevel,
                     pair.Next.RequiredFriendshipPointLevelLevel,
                     null,
                     null);

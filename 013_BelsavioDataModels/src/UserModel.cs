@@ -90,21 +90,21 @@ namespace Belsavio.DataModels
 			}
 			
 			var authority = AllianceAuthorityType;
-			// A target with no alliance keeps only the Journal authority, and only when both users
+			// A target with no alliance keeps only the Induce authority, and only when both users
 			// are in the same world right now.
 			if (!user.HasAlliance) {
-				return PresentWorldId == user.PresentWorldId ? authority & AllianceAuthorityType.Journal : AllianceAuthorityType.None;
+				return PresentWorldId == user.PresentWorldId ? authority & AllianceAuthorityType.Induce : AllianceAuthorityType.None;
 			}
 
-			// DismissUser applies only to members of strictly lower rank; equal rank loses it too.
+			// KickOut applies only to members of strictly lower rank; equal rank loses it too.
 			var isLowerRank = user.AllianceMembership.Rank < AllianceMembership.Rank;
 			if (!isLowerRank)
-				authority &= ~AllianceAuthorityType.DismissUser;
+				authority &= ~AllianceAuthorityType.KickOut;
 			
-			// The leader, at rank 5, can never be the target of WinApplication or SubAssignment.
+			// The leader, at rank 5, can never be the target of PromoteRank or Assign.
 			if (user.AllianceMembership.Rank == 5) {
-				authority &= ~AllianceAuthorityType.WinApplication;
-				authority &= ~AllianceAuthorityType.SubAssignment;
+				authority &= ~AllianceAuthorityType.PromoteRank;
+				authority &= ~AllianceAuthorityType.Assign;
 			}
 
 			return authority;

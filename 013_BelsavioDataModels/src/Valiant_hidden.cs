@@ -197,14 +197,13 @@ namespace Belsavio.DataModels
 
             switch (coreAbility.AbilityProviderType)
             {
-                case ValiantCoreAbility.ProviderType.FriendshipPoint:
+                case ValiantCoreAbility.ProviderType.FriendshipPointLevel:
                     var requiredTemplateLevel = coreAbility.RequiredTemplateLevel;
                     // A bond ability that is still locked is shown only when its required level is
                     // within the levels reachable at the current grade; a null requirement stays
                     // hidden.
                     return requiredTemplateLevel <= friendshipPointMaxLevel && requiredTemplateLevel.HasValue;
                 case ValiantCoreAbility.ProviderType.Core:
-                case ValiantCoreAbility.ProviderType.Template:
                 case ValiantCoreAbility.ProviderType.TemplateGrade:
                     return false;
             }
@@ -510,7 +509,7 @@ namespace Belsavio.DataModels
     {
         public virtual ValiantType Discriminator
         {
-            get { return ValiantType.Valiant; }
+            get { return default(ValiantType); }
         }
     }
     public abstract partial class Valiant
