@@ -13,7 +13,7 @@ namespace Belsavio.DataModels
 			Jobs = jobs == null ? Enumerable.Empty<JobMarch>() : jobs;
 			HasWatchtowerAbility = hasWatchtowerAbility;
 			// Direct and rally attacks both count as enemy marches; scouts are counted apart.
-			EnemyCount = Jobs.Where(x => x.MarchType == MarchType.Attack || x.MarchType == MarchType.RallyAttack).Count();
+			EnemyCount = Jobs.Where(x => x.MarchType == MarchType.Go || x.MarchType == MarchType.RallyAttack).Count();
 			ScoutCount = Jobs.Where(x => x.MarchType == MarchType.Scout).Count();
 			// Rally attack count comes from the caller, not from Jobs.
 			EnemyRallyAttacksCount = enemyRallyAttaksCount;

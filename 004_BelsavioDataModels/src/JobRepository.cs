@@ -261,7 +261,7 @@ namespace Belsavio.DataModels
         {
             // DefaultIfEmpty makes this 0 when no capture jobs exist, instead of Max throwing on
             // an empty sequence.
-            get { return CapturingJobs.Items.Select(x => x.ValiantInfo.Level).DefaultIfEmpty().Max(); }
+            get { return CapturingJobs.Items.Select(x => x.Valiant.Level).DefaultIfEmpty().Max(); }
         }
 
         /// <summary>

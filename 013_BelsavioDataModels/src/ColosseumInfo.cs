@@ -35,15 +35,15 @@ namespace Belsavio.DataModels
         /// </summary>
         public TimeSpan? RemainingVisitTime => VisitingLimitDate is null || IsExpired ? null : VisitingLimitDate.Value - _inventories.Time.CurrentServerTime;
         /// <summary>
-        /// True for the four waiting and ready states around travel in either direction. Every
+        /// True for the waiting and travelling states in either direction. Every
         /// other state counts as not teleporting.
         /// </summary>
         public bool IsTeleporting => ColosseumStateForUser switch
         {
             ColosseumStateForUser.WaitingForTeleport => true,
-            ColosseumStateForUser.ReadyForTeleport => true,
+            ColosseumStateForUser.Teleporting => true,
             ColosseumStateForUser.WaitingForReturn => true,
-            ColosseumStateForUser.ReadyForReturn => true,
+            ColosseumStateForUser.Returning => true,
             _ => false
         };
 

@@ -31,7 +31,7 @@ namespace Belsavio.DataModels
             {
                 // The id is cached after the first lookup; if the lookup itself returns -1 the
                 // getter retries on every call.
-                if (_barrier == Invalid) _barrier = Find(ConsumableCode.Boost(ParameterCode.Barrier, 0));
+                if (_barrier == Invalid) _barrier = Find(ConsumableCode.Boost(ParameterCode.Barrier, 0, AbilityOptionalCode.General));
                 
                 return _barrier;
             }

@@ -28,7 +28,7 @@ namespace Belsavio.DataModels
             {
                 // Returns 0 when no shield consumable is configured or its value is not a
                 // consumable boost, so the end time equals the start.
-                if (SmallMasterBoost.DailyBarrierConsumableMaster == null || SmallMasterBoost.DailyBarrierConsumableMaster.ValueMaster.Discriminator != ConsumableValueMasterBoostType.Consumable)
+                if (SmallMasterBoost.DailyBarrierConsumableMaster == null || SmallMasterBoost.DailyBarrierConsumableMaster.ValueMaster.Discriminator != ConsumableValueMasterType.Boost)
                     return 0;
 
                 var valueMaster = (ConsumableValueMasterBoost)SmallMasterBoost.DailyBarrierConsumableMaster.ValueMaster;

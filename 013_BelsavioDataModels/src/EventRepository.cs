@@ -66,10 +66,10 @@ namespace Belsavio.DataModels {
                                 endDate: x.EndDate,
                                 isVisible: true,
                                 description: x.Description,
-                                imageUrl: null,
+                                fieldBgmName: null,
                                 imageId: x.ImageId,
-                                slotId: x.SlotId,
-                                eventId: x.EventId);
+                                rankingEventSlotId: x.SlotId,
+                                rankingEventEventId: x.EventId);
 
                             timeAttack.SetRepository(_parent);
                             _warEvents.Add(timeAttack);

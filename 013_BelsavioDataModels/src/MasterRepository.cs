@@ -337,7 +337,7 @@ namespace Belsavio.DataModels
         {
             // Cells are keyed by Code.Code, not by an Id. ToDictionary throws if two cells share a
             // code.
-            _TerrainTable = _TerrainTable ?? Cells.ToDictionary(m => m.Code.Code);
+            _TerrainTable = _TerrainTable ?? Cells.ToDictionary(m => (int)m.Code.Code);
             CellMaster value;
             return _TerrainTable.TryGetValue(code, out value) ? value : null;
         }
