@@ -12,6 +12,9 @@ namespace Belsavio.DataModels {
       X = x;
       Y = y;
     }
+    public static Position operator +(Position p, Position q) => new Position(p.X + q.X, p.Y + q.Y);
+    public static Position operator *(int a, Position p) => new Position(a * p.X, a * p.Y);
+    public static Position operator /(Position p, int a) => new Position(p.X / a, p.Y / a);
     static Position()
     {
       global::GeneratedCommon.Reflection.TypeRepository.Register(typeof(Position), new global::GeneratedCommon.Reflection.ComplexTypeInfo(typeof(Position), new global::GeneratedCommon.Reflection.RecordFieldInfo[] {new global::GeneratedCommon.Reflection.RecordFieldInfo(typeof(int), "x", 0, false), new global::GeneratedCommon.Reflection.RecordFieldInfo(typeof(int), "y", 1, false)}, 0, () => new Position(), null));

@@ -24,12 +24,11 @@ namespace GeneratedCommon.Dependency
         }
 
         public static void SetRepository<TItem, TRepository>(this IEnumerable<TItem> items, TRepository repository)
-            where TItem : IDependent<TRepository>
         {
             if (items == null) { return; }
             foreach (var x in items)
             {
-                if (x != null) { x.SetRepository(repository); }
+                (x as IDependent<TRepository>)?.SetRepository(repository);
             }
         }
     }

@@ -29,6 +29,14 @@ namespace WelneLio.Inventories
         }
 
         /// <summary>
+        /// A value read from the source, read again on each change of it.
+        /// </summary>
+        public static InventoryItemHolder<T> GetItemHolder<TSource, T>(INotifyItemChanged<TSource> source, Func<T> read)
+        {
+            return new InventoryItemHolder<T>(source.Changed, read);
+        }
+
+        /// <summary>
         /// The first item that matches.
         /// </summary>
         public static InventoryItemHolder<T> GetItemHolder<T>(this INotifyItemChangedInventory<T> inventory, Func<T, bool> predicate)

@@ -7,7 +7,8 @@ using System.Reactive.Linq;
 namespace WelneLio.Inventories
 {
     /// <summary>
-    /// Live views: they keep nothing and read their source on each access, so they need no disposing.
+    /// Views of inventories keep nothing and read their source on each access; views of items
+    /// are holders that follow their sources.
     /// </summary>
     public static class InventoryViewExtensions
     {
@@ -21,8 +22,17 @@ namespace WelneLio.Inventories
         public static INotifyItemChangedInventory<TResult> Select<T, TResult>(this INotifyItemChangedInventory<T> source, Func<T, TResult> selector) =>
             new InventoryView<T, TResult>(source, x => true, selector);
 
-        public static INotifyItemChangedItem<TResult> Select<T, TResult>(this INotifyItemChangedItem<T> source, Func<T, TResult> selector) =>
-            new ItemView<T, TResult>(source, selector);
+        /// <summary>
+        /// The selected value of the held item, selected again on each change.
+        /// </summary>
+        public static InventoryItemHolder<TResult> Select<T, TResult>(this INotifyItemChangedItem<T> source, Func<T, TResult> selector) =>
+            new InventoryItemHolder<TResult>(source.Changed, () => selector(source.Item));
+
+        /// <summary>
+        /// The two items combined, combined again when either changes.
+        /// </summary>
+        public static InventoryItemHolder<T> Merge<T>(this INotifyItemChangedItem<T> first, INotifyItemChangedItem<T> second, Func<T, T, T> selector) =>
+            new InventoryItemHolder<T>(first.Changed.Merge(second.Changed), () => selector(first.Item, second.Item));
     }
 
     class InventoryView<T, TResult> : INotifyItemChangedInventory<TResult>
@@ -74,22 +84,5 @@ namespace WelneLio.Inventories
 
         public IEnumerator<TResult> GetEnumerator() => Items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
-    }
-
-    class ItemView<T, TResult> : INotifyItemChangedItem<TResult>
-    {
-        readonly INotifyItemChangedItem<T> _source;
-        readonly Func<T, TResult> _selector;
-
-        public ItemView(INotifyItemChangedItem<T> source, Func<T, TResult> selector)
-        {
-            _source = source;
-            _selector = selector;
-        }
-
-        public TResult Item => _selector(_source.Item);
-
-        public IObservable<IInventoryItemChangedArg<TResult>> Changed =>
-            _source.Changed.Select(x => InventoryItemChangedArg.Update(_selector(_source.Item)));
     }
 }

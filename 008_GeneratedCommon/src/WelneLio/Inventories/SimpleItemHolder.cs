@@ -19,7 +19,7 @@ namespace WelneLio.Inventories
         /// </summary>
         public static InventoryItemHolder<TResult> CachedSelect<T, TResult>(this INotifyItemChangedItem<T> source, Func<T, TResult> selector)
         {
-            return new InventoryItemHolder<TResult>(source.Changed, () => selector(source.Item));
+            return source.Select(selector);
         }
     }
 }
