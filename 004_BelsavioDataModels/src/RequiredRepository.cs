@@ -31,6 +31,12 @@ namespace Belsavio.DataModels
             get { return _parent.Researches; }
         }
 
+        internal SyncRepository Inventories => _parent;
+
+        public ResearchRepository ResearchRepository => _parent.ResearchRepository;
+
+        public WorldAgeMaster CurrentWorldAgeMaster => _parent.HomeWorldAgeInfo.Item?.CurrentWorldAgeMaster;
+
         /// <summary>
         /// 建物
         /// </summary>
@@ -47,13 +53,6 @@ namespace Belsavio.DataModels
             get { return _parent.Current; }
         }
 
-        public ResearchRepository ResearchRepository => _parent.ResearchRepository;
-
-        /// <summary>
-        /// The world age the home world is in now; null before its info has come.
-        /// </summary>
-        public WorldAgeMaster CurrentWorldAgeMaster => _parent.HomeWorldAgeInfo.Item?.CurrentWorldAgeMaster;
-
         /// <summary>
         /// アイテム
         /// </summary>
@@ -61,8 +60,6 @@ namespace Belsavio.DataModels
         {
             get { return _parent.ConsumableRepository; }
         }
-
-        public INotifyItemChangedInventory<Material> Materials => _parent.Materials;
 
         /// <summary>
         /// 強化案内が必要に変化したのを通知したい時に使う
@@ -111,7 +108,9 @@ namespace Belsavio.DataModels
             // result.
             return requiredItem.ConsumableMaster.Info.ForSale ? new ShopItem(requiredItem.ConsumableMaster, _parent) : null;
         }
-        internal ShopItem GetShopItem(RewardPlanMaterial requiredItem) =>
-            requiredItem.MaterialMaster.Info.ForSale ? new ShopItem(requiredItem.MaterialMaster, _parent) : null;
+        internal ShopItem GetShopItem(RewardPlanMaterial requiredItem)
+        {
+            return requiredItem.MaterialMaster.Info.ForSale ? new ShopItem(requiredItem.MaterialMaster, _parent) : null;
+        }
     }
 }

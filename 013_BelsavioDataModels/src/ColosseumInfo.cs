@@ -35,7 +35,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public TimeSpan? RemainingVisitTime => VisitingLimitDate is null || IsExpired ? null : VisitingLimitDate.Value - _inventories.Time.CurrentServerTime;
         /// <summary>
-        /// True for the four waiting and travelling states in either direction. Every
+        /// True for the waiting and travelling states in either direction. Every
         /// other state counts as not teleporting.
         /// </summary>
         public bool IsTeleporting => ColosseumStateForUser switch

@@ -1,11 +1,10 @@
 namespace Belsavio.DataModels
 {
-    public static class MainQuestExtensions
-    {
-        /// <summary>
-        /// True while the quest belongs to the single player tutorial; a quest without main quest settings does not.
-        /// </summary>
-        public static bool IsSinglePlayerTutorial(this MainQuest quest) =>
-            quest?.MainQuestMaster != null && quest.MainQuestMaster.TutorialType == TutorialType.SinglePlayer;
-    }
+	public static class MainQuestExtensions
+	{
+		/// <summary>
+		/// The main quest is in the single player part of the tutorial; false once there is no main quest.
+		/// </summary>
+		public static bool IsSinglePlayerTutorial(this MainQuest quest) => quest?.MainQuestMaster?.TutorialType == TutorialType.SinglePlayer;
+	}
 }

@@ -2,18 +2,18 @@ using System;
 
 namespace Belsavio.DataModels
 {
-    public static class ReleasableExtensions
-    {
-        /// <summary>
-        /// Released once its date has come (or it has none), or before that when the user has unlocked it.
-        /// </summary>
-        public static bool IsReleased(this IReleasable x, SyncTime time, Func<int, bool> isUnlocked) =>
-            x.ReleaseDate == null || x.ReleaseDate <= time.CurrentServerTime || isUnlocked(x.Id);
+	public static class ReleasableExtensions
+	{
+		/// <summary>
+		/// Released when unlocked, when it has no release date, or once the server clock reaches the date.
+		/// </summary>
+		public static bool IsReleased(this IReleasable releasable, SyncTime time, Func<int, bool> isUnlocked)
+			=> isUnlocked(releasable.Id) || !(releasable.ReleaseDate > time.CurrentServerTime);
 
-        /// <summary>
-        /// A skin counts as unlocked when its template's unlock info holds it.
-        /// </summary>
-        public static bool IsReleased(this ValiantSkinTemplate x, SyncTime time, Func<int, bool> isUnlocked, ValiantTemplateUnlockInfo unlockInfo) =>
-            x.IsReleased(time, unlockInfo.IsUnlockedSkin);
-    }
+		/// <summary>
+		/// A skin: unlocked by the template's unlock record.
+		/// </summary>
+		public static bool IsReleased(this IReleasable releasable, SyncTime time, Func<int, bool> isUnlocked, ValiantTemplateUnlockInfo unlockInfo)
+			=> releasable.IsReleased(time, id => unlockInfo.IsUnlockedSkin(id));
+	}
 }

@@ -29,6 +29,14 @@ namespace WelneLio.Inventories
         }
 
         /// <summary>
+        /// A value read from the source, read again on each change of it.
+        /// </summary>
+        public static InventoryItemHolder<T> GetItemHolder<TSource, T>(INotifyItemChanged<TSource> source, Func<T> read)
+        {
+            return new InventoryItemHolder<T>(source.Changed, read);
+        }
+
+        /// <summary>
         /// The first item that matches.
         /// </summary>
         public static InventoryItemHolder<T> GetItemHolder<T>(this INotifyItemChangedInventory<T> inventory, Func<T, bool> predicate)
@@ -39,14 +47,6 @@ namespace WelneLio.Inventories
         public static InventoryItemHolder<TResult> GetItemHolder<T, TResult>(this INotifyItemChangedInventory<T> inventory, Func<T, bool> predicate, Func<T, TResult> selector)
         {
             return new InventoryItemHolder<TResult>(inventory.Changed, () => inventory.Items.Where(predicate).Select(selector).FirstOrDefault());
-        }
-
-        /// <summary>
-        /// A value read from the item, read again on each change of the item.
-        /// </summary>
-        public static InventoryItemHolder<TResult> GetItemHolder<T, TResult>(INotifyItemChangedItem<T> item, Func<TResult> read)
-        {
-            return new InventoryItemHolder<TResult>(item.Changed, read);
         }
 
         public static IEnumerable<InventoryItemHolder<T>> GetItemHolders<T, TId>(this INotifyItemChangedInventory<T> inventory, IEnumerable<TId> ids)
