@@ -28,7 +28,7 @@ namespace Belsavio.DataModels {
 			}
 		}
 		/// <summary>
-		/// NotEnough only when a world age is required and the current one is absent or has a lower
+		/// Lack only when a world age is required and the current one is absent or has a lower
 		/// id; a missing current world age therefore counts as not enough.
 		/// </summary>
 		public RequirementSufficiency IsWorldAgeSufficient => RequiredWorldAgeMaster != null && !(Learner.GetRequiredRepository()?.CurrentWorldAgeMaster?.Id >= RequiredWorldAgeMaster?.Id)

@@ -166,5 +166,14 @@ namespace System.Linq
                 return max;
             }
         }
+
+        /// <summary>
+        /// One item drawn at random; an empty sequence throws.
+        /// </summary>
+        public static T Choose<T>(this IEnumerable<T> items, Random random)
+        {
+            var list = items as IList<T> ?? items.ToArray();
+            return list[random.Next(list.Count)];
+        }
     }
 }
