@@ -4,6 +4,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using GeneratedCommon;
+using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
@@ -23,18 +24,18 @@ namespace Belsavio.Mock
             var speed = 100;
             // The march speed is a fixed 100, scaled by the master's cells per minute, and timed
             // as a scout march.
-            var requiredTime = repo.SoldierRepository.GetRequiredTime(from, to, speed * Masters.Operation.MarchSpeedCellsPerMinutes, DataModels.MarchType.Scout);
+            var requiredTime = repo.OffenseSoldierRepository.GetRequiredTime(from, to, speed * Masters.Operation.MarchSpeedCellsPerMinutes, DataModels.MarchType.Scout);
             var user = repo.User.Item;
             var fieldDetail = _field.GetFieldDetail(to);
 
             // Only crystal and user cells can be scouted. Any other cell type throws before a
             // march job is created.
-            if (fieldDetail.Discriminator != DataModels.FieldDetailType.Crystal && fieldDetail.Discriminator != DataModels.FieldDetailType.User) throw new InvalidOperationException(string.Format("{0}.{1} is not Supported : {2} : {3}", nameof(DataModels.MarchType), nameof(DataModels.MarchType.Scout), nameof(DataModels.FieldDetailType), fieldDetail.Discriminator));
+            if (fieldDetail.Discriminator != DataModels.FieldDetailType.CrystalCastle && fieldDetail.Discriminator != DataModels.FieldDetailType.Empire) throw new InvalidOperationException(string.Format("{0}.{1} is not Supported : {2} : {3}", nameof(DataModels.MarchType), nameof(DataModels.MarchType.Scout), nameof(DataModels.FieldDetailType), fieldDetail.Discriminator));
 
             var fieldDestinationInfo = CreateFieldDestinationInfo(fieldDetail);
             // When the outbound march job completes, a return march is started from the target at
             // the same speed. Errors in that continuation are not passed back to this call.
-            JobManager.AddMarch(requiredTime, from, to, user.ToOutline(), null, null, default(DataModels.JobCancelType), DataModels.MarchType.Scout, null, fieldDetail, fieldDestinationInfo).Task.Then(_ =>
+            JobManager.AddMarch(requiredTime, from, to, user.ToOutline(), null, null, default(DataModels.JobCancelType), DataModels.MarchType.Scout, null, fieldDetail, fieldDestinationInfo, null).Task.Then(_ =>
             {
                 ReturnMarch(to, null, null, user, speed, null);
             }).FireAndForget();
@@ -54,17 +55,16 @@ namespace Belsavio.Mock
             detail.With(Masters);
             switch (detail.Discriminator)
             {
-                case DataModels.FieldDetailType.User:
+                case DataModels.FieldDetailType.Empire:
                     // User cells are assumed to carry a user, while crystal cells may have none,
                     // so only the crystal case uses a null check on User.
-                    return new DataModels.FieldDestinationInfoUser(detail.User.AllianceSummary?.Tag, detail.DisplayName);
-                case DataModels.FieldDetailType.Crystal:
-                    return new DataModels.FieldDestinationInfoCrystalCastle(detail.DisplayName, detail.User?.AllianceSummary?.Tag);
-                case DataModels.FieldDetailType.ResourceArea:
-                    // A missing grade is shown as 0.
-                    return new DataModels.FieldDestinationInfoResourceArea(detail.DisplayName, detail.DisplayGrade ?? 0);
-                case DataModels.FieldDetailType.FieldBossSpot:
-                    return new DataModels.FieldDestinationInfoFieldBoss(detail.DisplayName, detail.DisplayGrade ?? 0);
+                    return new DataModels.FieldDestinationInfoUser(detail.DisplayName, detail.User.AllianceSummary);
+                case DataModels.FieldDetailType.CrystalCastle:
+                    return new DataModels.FieldDestinationInfoCrystalCastle(detail.DisplayName, detail.User?.AllianceSummary);
+                case DataModels.FieldDetailType.Resource:
+                    return new DataModels.FieldDestinationInfoResourceArea(((DataModels.FieldDetailResource)detail).MasterId);
+                case DataModels.FieldDetailType.FieldBoss:
+                    return new DataModels.FieldDestinationInfoFieldBoss(((DataModels.FieldDetailFieldBoss)detail).FieldBoss.MasterId);
                 default:
                     return null;
             }
@@ -76,18 +76,19 @@ namespace Belsavio.Mock
             var syncRepository = buffer.Repository;
             var parameters = new[]
             {
-                new DataModels.ParameterIndexedValue(DataModels.ParameterCode.Troop, 100),
-                new DataModels.ParameterIndexedValue(DataModels.ParameterCode.Cavalry, 100),
-                new DataModels.ParameterIndexedValue(DataModels.ParameterCode.Archer, 100),
-                new DataModels.ParameterIndexedValue(DataModels.ParameterCode.Infantry, 100),
-                new DataModels.ParameterIndexedValue(DataModels.ParameterCode.Valiant, 100),
+                new DataModels.ParameterIndexedValue(DataModels.ParameterCode.Wood, 100),
+                new DataModels.ParameterIndexedValue(DataModels.ParameterCode.Stone, 100),
+                new DataModels.ParameterIndexedValue(DataModels.ParameterCode.Ore, 100),
+                new DataModels.ParameterIndexedValue(DataModels.ParameterCode.Food, 100),
+                new DataModels.ParameterIndexedValue(DataModels.ParameterCode.Coin, 100),
             };
 
             var my = syncRepository.User.Item;
             var first = new DataModels.BattleReport(isAttacker,
                 my.ToOutline(),
+                null,
                 new DataModels.GlobalPosition(syncRepository.World.Item.Id, syncRepository.CityPosition.Item),
-                new DataModels.BattleReportSoldiersItem(1000, 100, 20),
+                new DataModels.BattleReportSoldiersItem(1000, 100, 20, null, null),
                 new DataModels.BattleReportValiantItem(
                     UserMock.CreateHeroOutline(my.Id),
                     new DataModels.BattleLifeInfo(100, 60, 10),
@@ -96,8 +97,9 @@ namespace Belsavio.Mock
             var enemy = UserMock.CreateUser(1000, 1, 1, "おらおら");
             var second = new DataModels.BattleReport(!isAttacker,
                 enemy.ToOutline(),
+                null,
                 new DataModels.GlobalPosition(syncRepository.World.Item.Id, new DataModels.PositionIndex(100, 100)),
-                new DataModels.BattleReportSoldiersItem(100, 50, 50),
+                new DataModels.BattleReportSoldiersItem(100, 50, 50, null, null),
                 new DataModels.BattleReportValiantItem(
                     UserMock.CreateHeroOutline(1000),
                     new DataModels.BattleLifeInfo(100, 100, 99),
@@ -113,7 +115,7 @@ namespace Belsavio.Mock
             var syncRepository = buffer.Repository;
             var parameters = new[]
             {
-                new DataModels.ParameterIndexedValue(DataModels.ParameterCode.Experience, 1000),
+                new DataModels.ParameterIndexedValue(DataModels.ParameterCode.Exp, 1000),
             };
             var battleFieldBossValiants = new[]
                 {
@@ -123,7 +125,7 @@ namespace Belsavio.Mock
             var bossInfo = Masters.FieldBosss.Choose(_random);
             // A win leaves the boss at 0 life. A loss leaves half its max life, and the message
             // reports damage to match: the full max life for a win, half of it for a loss.
-            var battleReportItem = new DataModels.FieldBoss(1, bossInfo.Id.AsInt(), DataModels.FieldBossType.ForCpu,
+            var battleReportItem = new DataModels.FieldBoss(1, DataModels.FieldBossMaster.ToIdentity(bossInfo.ObjectId, bossInfo.Level).AsInt(), DataModels.FieldBossType.Normal,
                 isVictory ? 0 : bossInfo.MaxLife / 2, null);
 
             return _reportManager.CreateReportFieldBoss(
@@ -162,25 +164,25 @@ namespace Belsavio.Mock
             // The player's own rank is always the third entry, so every ranking type must yield at
             // least three rows.
             var myRank = rankings[2];
-            return Delay().Then(_ => new DataModels.GetFieldBossAttackRankingsResponse(rankings, myRank));
+            return Delay().Then(_ => new DataModels.GetFieldBossAttackRankingsResponse(myRank, rankings));
         }
 
         /// <summary>
         /// Fixed ranking rows for each ranking type. Scores fall as the rank rises, and any other
         /// type throws NotSupportedException.
         /// </summary>
-        IEnumerable<DataModels.Ranking> CreateDummyFieldBossAttackRankings(DataModels.RankingType type)
+        IEnumerable<DataModels.Ranking> CreateDummyFieldBossAttackRankings(DataModels.RankingTarget type)
         {
             switch (type)
             {
-                case DataModels.RankingType.Rankings1:
-                    yield return CreateRanking(1, 1290, massage: "初");
+                case DataModels.RankingTarget.User:
+                    yield return CreateRanking(1, 1290);
                     yield return CreateRanking(2, 609);
                     yield return CreateRanking(3, 520);
-                    yield return CreateRanking(4, 500, isFriend: false);
+                    yield return CreateRanking(4, 500);
                     yield return CreateRanking(5, 419);
                     yield return CreateRanking(6, 404);
-                    yield return CreateRanking(7, 300, isFriend: true);
+                    yield return CreateRanking(7, 300);
                     yield return CreateRanking(8, 213);
                     yield return CreateRanking(9, 102);
                     yield return CreateRanking(10, 100);
@@ -197,18 +199,18 @@ namespace Belsavio.Mock
                     yield return CreateRanking(21, 17);
                     yield return CreateRanking(22, 16);
                     break;
-                case DataModels.RankingType.Rankings2:
-                    yield return CreateRanking(1, 50, "ラストアタック");
-                    yield return CreateRanking(2, 20, isFriend: true);
+                case DataModels.RankingTarget.Alliance:
+                    yield return CreateRanking(1, 50);
+                    yield return CreateRanking(2, 20);
                     yield return CreateRanking(3, 20);
                     yield return CreateRanking(4, 20);
                     yield return CreateRanking(5, 10);
                     yield return CreateRanking(6, 1);
                     break;
-                case DataModels.RankingType.Rankings3:
+                case DataModels.RankingTarget.AllianceMember:
                     yield return CreateRanking(1, 120);
                     yield return CreateRanking(2, 110);
-                    yield return CreateRanking(3, 100, isFriend: true);
+                    yield return CreateRanking(3, 100);
                     yield return CreateRanking(4, 80);
                     yield return CreateRanking(5, 70);
                     yield return CreateRanking(6, 60);
@@ -221,12 +223,17 @@ namespace Belsavio.Mock
                     yield return CreateRanking(13, 8);
                     yield return CreateRanking(14, 7);
                     yield return CreateRanking(15, 6);
-                    yield return CreateRanking(16, 5, isFriend: false);
+                    yield return CreateRanking(16, 5);
                     yield return CreateRanking(17, 4);
                     break;
                 default:
                     throw new NotSupportedException();
             }
+        }
+
+        DataModels.Ranking CreateRanking(int rank, int point)
+        {
+            return new DataModels.RankingUser(rank, point.ToString("N0"), UserMock.CreateUser(rank + 999999, rank, 1, rank + "番のユーザー").ToOutline());
         }
 
         void InitializeConsumableMock()
@@ -238,67 +245,62 @@ namespace Belsavio.Mock
         /// <summary>
         /// The list repeats the same codes twice, so each item appears two times.
         /// </summary>
+        DataModels.Consumable CreateConsumable(DataModels.ConsumableCode code)
+        {
+            return new DataModels.Consumable(Masters.GetConsumableMasterIdByCode(code), 1);
+        }
+
         IEnumerable<DataModels.Consumable> CreateConsumables()
         {
-            yield return CreateConsumable(DataModels.ConsumableCode.Boost(DataModels.OtherConsumableIndex.Boost, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Boost(DataModels.OtherConsumableIndex.Shield, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Boost(DataModels.OtherConsumableIndex.MarchSpeedUp, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Boost(DataModels.OtherConsumableIndex.ResourceBreakRate, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Recovery(DataModels.ParameterCode.Wood, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Recovery(DataModels.ParameterCode.Food, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Recovery(DataModels.ParameterCode.Stone, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Recovery(DataModels.ParameterCode.Ore, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Recovery(DataModels.ParameterCode.ActionPoint, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Recovery(DataModels.ParameterCode.Lumber, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Recovery(DataModels.ParameterCode.Provisions, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Shortening(DataModels.OtherConsumableIndex.BuildingShortening, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Shortening(DataModels.OtherConsumableIndex.TrainingShortening, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Shortening(DataModels.OtherConsumableIndex.ResearchShortening, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Shortening(DataModels.OtherConsumableIndex.TrainingShortening, 2));
-            yield return CreateConsumable(DataModels.ConsumableCode.Teleport(DataModels.OtherConsumableIndex.Teleport, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Teleport(DataModels.OtherConsumableIndex.RandomTeleport, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Teleport(DataModels.OtherConsumableIndex.AllianceBaseTeleport, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Gacha(DataModels.OtherConsumableIndex.SelectiveExchange, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Gacha(DataModels.OtherConsumableIndex.HeroExchange, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Gacha(DataModels.OtherConsumableIndex.FriendExchange, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Valiant(DataModels.OtherConsumableIndex.EquipmentExtension, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Valiant(DataModels.OtherConsumableIndex.SkillReset, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Valiant(DataModels.OtherConsumableIndex.Metamorphose, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.User(DataModels.OtherConsumableIndex.SolInvitation, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.User(DataModels.OtherConsumableIndex.ValiantRename, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.User(DataModels.OtherConsumableIndex.PlayerRename, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Job(DataModels.OtherConsumableIndex.MarchCancel, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Job(DataModels.OtherConsumableIndex.MarchShortening10, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Job(DataModels.OtherConsumableIndex.MarchShortening20, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Job(DataModels.OtherConsumableIndex.MarchShortening30, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Boost(DataModels.OtherConsumableIndex.Boost, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Boost(DataModels.OtherConsumableIndex.Shield, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Boost(DataModels.OtherConsumableIndex.MarchSpeedUp, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Boost(DataModels.OtherConsumableIndex.ResourceBreakRate, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Recovery(DataModels.ParameterCode.Wood, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Recovery(DataModels.ParameterCode.Food, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Recovery(DataModels.ParameterCode.Stone, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Recovery(DataModels.ParameterCode.Ore, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Recovery(DataModels.ParameterCode.ActionPoint, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Recovery(DataModels.ParameterCode.Lumber, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Recovery(DataModels.ParameterCode.Provisions, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Shortening(DataModels.OtherConsumableIndex.BuildingShortening, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Shortening(DataModels.OtherConsumableIndex.TrainingShortening, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Shortening(DataModels.OtherConsumableIndex.ResearchShortening, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Shortening(DataModels.OtherConsumableIndex.TrainingShortening, 2));
-            yield return CreateConsumable(DataModels.ConsumableCode.Gacha(DataModels.OtherConsumableIndex.SelectiveExchange, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Gacha(DataModels.OtherConsumableIndex.HeroExchange, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Gacha(DataModels.OtherConsumableIndex.FriendExchange, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Valiant(DataModels.OtherConsumableIndex.EquipmentExtension, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Valiant(DataModels.OtherConsumableIndex.SkillReset, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Valiant(DataModels.OtherConsumableIndex.Metamorphose, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.User(DataModels.OtherConsumableIndex.SolInvitation, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.User(DataModels.OtherConsumableIndex.ValiantRename, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.User(DataModels.OtherConsumableIndex.PlayerRename, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Job(DataModels.OtherConsumableIndex.MarchCancel, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Job(DataModels.OtherConsumableIndex.MarchShortening10, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Job(DataModels.OtherConsumableIndex.MarchShortening20, 1));
-            yield return CreateConsumable(DataModels.ConsumableCode.Job(DataModels.OtherConsumableIndex.MarchShortening30, 1));
+            yield return CreateConsumable(DataModels.ConsumableCode.Boost(DataModels.ParameterCode.Attack, 1, default(DataModels.AbilityOptionalCode)));
+            yield return CreateConsumable(DataModels.ConsumableCode.Boost(DataModels.ParameterCode.Barrier, 1, default(DataModels.AbilityOptionalCode)));
+            yield return CreateConsumable(DataModels.ConsumableCode.Boost(DataModels.ParameterCode.MarchSpeed, 1, default(DataModels.AbilityOptionalCode)));
+            yield return CreateConsumable(DataModels.ConsumableCode.Boost(DataModels.ParameterCode.CollectionSpeed, 1, default(DataModels.AbilityOptionalCode)));
+            yield return CreateConsumable(DataModels.ConsumableCode.Acquisition(DataModels.ParameterCode.Wood, 1));
+            yield return CreateConsumable(DataModels.ConsumableCode.Acquisition(DataModels.ParameterCode.Food, 1));
+            yield return CreateConsumable(DataModels.ConsumableCode.Acquisition(DataModels.ParameterCode.Stone, 1));
+            yield return CreateConsumable(DataModels.ConsumableCode.Acquisition(DataModels.ParameterCode.Ore, 1));
+            yield return CreateConsumable(DataModels.ConsumableCode.Acquisition(DataModels.ParameterCode.Energy, 1));
+            yield return CreateConsumable(DataModels.ConsumableCode.Acquisition(DataModels.ParameterCode.Coin, 1));
+            yield return CreateConsumable(DataModels.ConsumableCode.Acquisition(DataModels.ParameterCode.Life, 1));
+            yield return CreateConsumable(DataModels.ConsumableCode.Shortening(1));
+            yield return CreateConsumable(DataModels.ConsumableCode.Shortening(2));
+            yield return CreateConsumable(DataModels.ConsumableCode.Shortening(3));
+            yield return CreateConsumable(DataModels.ConsumableCode.Shortening(4));
+            yield return CreateConsumable(DataModels.ConsumableCode.Teleporter());
+            yield return CreateConsumable(DataModels.ConsumableCode.Teleporter(DataModels.ConsumableCode.TeleporterType.Random));
+            yield return CreateConsumable(DataModels.ConsumableCode.Teleporter(DataModels.ConsumableCode.TeleporterType.Alliance));
+            yield return CreateConsumable(DataModels.ConsumableCode.EnhancerRemover());
+            yield return CreateConsumable(DataModels.ConsumableCode.ValiantSkillReset());
+            yield return CreateConsumable(DataModels.ConsumableCode.ValiantMetamorphose());
+            yield return CreateConsumable(DataModels.ConsumableCode.UserRenaming());
+            yield return CreateConsumable(DataModels.ConsumableCode.MarchCancel());
+            yield return CreateConsumable(DataModels.ConsumableCode.MarchShortening(1));
+            yield return CreateConsumable(DataModels.ConsumableCode.MarchShortening(2));
+            yield return CreateConsumable(DataModels.ConsumableCode.MarchShortening(3));
+            yield return CreateConsumable(DataModels.ConsumableCode.Boost(DataModels.ParameterCode.Attack, 1, default(DataModels.AbilityOptionalCode)));
+            yield return CreateConsumable(DataModels.ConsumableCode.Boost(DataModels.ParameterCode.Barrier, 1, default(DataModels.AbilityOptionalCode)));
+            yield return CreateConsumable(DataModels.ConsumableCode.Boost(DataModels.ParameterCode.MarchSpeed, 1, default(DataModels.AbilityOptionalCode)));
+            yield return CreateConsumable(DataModels.ConsumableCode.Boost(DataModels.ParameterCode.CollectionSpeed, 1, default(DataModels.AbilityOptionalCode)));
+            yield return CreateConsumable(DataModels.ConsumableCode.Acquisition(DataModels.ParameterCode.Wood, 1));
+            yield return CreateConsumable(DataModels.ConsumableCode.Acquisition(DataModels.ParameterCode.Food, 1));
+            yield return CreateConsumable(DataModels.ConsumableCode.Acquisition(DataModels.ParameterCode.Stone, 1));
+            yield return CreateConsumable(DataModels.ConsumableCode.Acquisition(DataModels.ParameterCode.Ore, 1));
+            yield return CreateConsumable(DataModels.ConsumableCode.Acquisition(DataModels.ParameterCode.Energy, 1));
+            yield return CreateConsumable(DataModels.ConsumableCode.Acquisition(DataModels.ParameterCode.Coin, 1));
+            yield return CreateConsumable(DataModels.ConsumableCode.Acquisition(DataModels.ParameterCode.Life, 1));
+            yield return CreateConsumable(DataModels.ConsumableCode.Shortening(1));
+            yield return CreateConsumable(DataModels.ConsumableCode.Shortening(2));
+            yield return CreateConsumable(DataModels.ConsumableCode.Shortening(3));
+            yield return CreateConsumable(DataModels.ConsumableCode.Shortening(4));
+            yield return CreateConsumable(DataModels.ConsumableCode.EnhancerRemover());
+            yield return CreateConsumable(DataModels.ConsumableCode.ValiantSkillReset());
+            yield return CreateConsumable(DataModels.ConsumableCode.ValiantMetamorphose());
+            yield return CreateConsumable(DataModels.ConsumableCode.UserRenaming());
+            yield return CreateConsumable(DataModels.ConsumableCode.MarchCancel());
+            yield return CreateConsumable(DataModels.ConsumableCode.MarchShortening(1));
+            yield return CreateConsumable(DataModels.ConsumableCode.MarchShortening(2));
+            yield return CreateConsumable(DataModels.ConsumableCode.MarchShortening(3));
         }
 
         /// <summary>
@@ -319,7 +321,7 @@ namespace Belsavio.Mock
                 // check.
                 var chargeCoin = m.Info.SellingInfo?.ChargeCoin ?? 0;
                 if (syncRepository.ChargeCoin < chargeCoin)
-                    throw new DataModels.ApplicationException(DataModels.ApplicationErrorType.Parameter, "ゴールドが足りない");
+                    throw new DataModels.ApplicationException(DataModels.ApplicationErrorType.None, "ゴールドが足りない");
             }
             // The item or currency is spent before the effect is applied. If a handler below
             // throws, for example because the job has already finished, the spend still stays in
@@ -343,16 +345,16 @@ namespace Belsavio.Mock
                        CapacityExtension(arg) ??
                        SkillReset(arg);
 
-            return WithDelay(new DataModels.UseConsumableResponse(diff));
+            return WithDelay(new DataModels.UseConsumableResponse(1, diff, null));
         }
 
         DataModels.SyncDifferences Rename(DataModels.UseConsumableRequest arg)
         {
             var buffer = GetSyncDifferenceBuffer();
-            var code = DataModels.ConsumableCode.Decode(arg.ItemUseOption.ItemMasterId);
-            if (code.Type != DataModels.ConsumableType.User) return null;
+            var code = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId).Code;
+            if (code.Type != DataModels.ConsumableType.Other) return null;
 
-            if (code.OtherIndex == DataModels.OtherConsumableIndex.PlayerRename)
+            if (code.OtherIndex == DataModels.OtherConsumableIndex.UserRenaming)
             {
                 // The option is cast directly, so a use request whose option is not a rename
                 // option throws an invalid cast here.
@@ -361,7 +363,7 @@ namespace Belsavio.Mock
                 u.Name = opt.Name;
                 buffer.Update(DataModels.SyncRepositoryProperties.User, u);
             }
-            else if (code.OtherIndex == DataModels.OtherConsumableIndex.Metamorphose)
+            else if (code.OtherIndex == DataModels.OtherConsumableIndex.ValiantMetamorphosing)
             {
                 var opt = (DataModels.ItemUseOptionValiantMetamorphose)arg.ItemUseOption;
                 // An unknown valiant id changes nothing but still issues an update with a null
@@ -377,7 +379,7 @@ namespace Belsavio.Mock
 
         DataModels.SyncDifferences CapacityExtension(DataModels.UseConsumableRequest arg)
         {
-            var code = DataModels.ConsumableCode.Decode(arg.ItemUseOption.ItemMasterId);
+            var code = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId).Code;
             if (code.Type != DataModels.ConsumableType.CapacityExtension) return null;
 
             var m = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId);
@@ -389,7 +391,7 @@ namespace Belsavio.Mock
             // capacity object is not changed in place.
             var capacity = buffer.Repository.EquipmentCapacity.Item.DeepClone();
             var validate = capacity.Validate(quantity);
-            if (validate == DataModels.CapacityExtensibility.CurrentMaxOver)
+            if (validate == DataModels.CapacityExtensibility.Unable)
             {
                 throw new InvalidOperationException("Cannot Extend Capacity.");
             }
@@ -403,9 +405,9 @@ namespace Belsavio.Mock
 
         DataModels.SyncDifferences SkillReset(DataModels.UseConsumableRequest arg)
         {
-            var code = DataModels.ConsumableCode.Decode(arg.ItemUseOption.ItemMasterId);
-            if (code.Type != DataModels.ConsumableType.User) return null;
-            if (code.OtherIndex != DataModels.OtherConsumableIndex.SkillReset) return null;
+            var code = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId).Code;
+            if (code.Type != DataModels.ConsumableType.Other) return null;
+            if (code.OtherIndex != DataModels.OtherConsumableIndex.ValiantSkillReset) return null;
 
             var opt = (DataModels.ItemUseOptionValiant)arg.ItemUseOption;
             var buffer = GetSyncDifferenceBuffer();
@@ -425,8 +427,8 @@ namespace Belsavio.Mock
 
         DataModels.SyncDifferences MarchShortening(DataModels.UseConsumableRequest arg)
         {
-            var code = DataModels.ConsumableCode.Decode(arg.ItemUseOption.ItemMasterId);
-            if (code.Type != DataModels.ConsumableType.JobPercentageReduction) return null;
+            var code = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId).Code;
+            if (code.Type != DataModels.ConsumableType.MarchShortening) return null;
 
             var opt = (DataModels.ItemUseOptionJob)arg.ItemUseOption;
             var m = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId);
@@ -440,7 +442,7 @@ namespace Belsavio.Mock
             // The reduction is a share of the job's whole duration, not of the time left. A 600
             // second job with a ratio quotient of 0.2 is shortened by 120 seconds, however far
             // along it is.
-            var time = TimeSpan.FromSeconds((job.FinishDate - job.StartDate).TotalSeconds * ratio.Quotient);
+            var time = TimeSpan.FromSeconds((job.FinishDate - job.StartDate).TotalSeconds * ratio.Value);
             var r = JobManager.Shortening(time, opt.JobId, opt.JobDiscriminator);
             // Shortening reports false when the job can no longer be shortened; that is also
             // treated as already finished.
@@ -454,13 +456,13 @@ namespace Belsavio.Mock
         /// </summary>
         static void ThrowAlreadyDone()
         {
-            throw new DataModels.ApplicationException(DataModels.ApplicationErrorType.TimingOut, "すでに完了済みです");
+            throw new DataModels.ApplicationException(DataModels.ApplicationErrorType.None, "すでに完了済みです");
         }
 
         DataModels.SyncDifferences MarchCancel(DataModels.UseConsumableRequest arg)
         {
-            var code = DataModels.ConsumableCode.Decode(arg.ItemUseOption.ItemMasterId);
-            if (code.Type != DataModels.ConsumableType.User || (code.OtherIndex != DataModels.OtherConsumableIndex.MarchCancel)) return null;
+            var code = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId).Code;
+            if (code.Type != DataModels.ConsumableType.Other || (code.OtherIndex != DataModels.OtherConsumableIndex.MarchCancel)) return null;
 
             var opt = arg.ItemUseOption as DataModels.ItemUseOptionJob;
             if (opt != null) JobManager.Cancel(opt.JobId);
@@ -472,8 +474,8 @@ namespace Belsavio.Mock
         {
             var buffer = GetSyncDifferenceBuffer();
             var original = buffer.Repository.CityPosition.Item;
-            var code = DataModels.ConsumableCode.Decode(arg.ItemUseOption.ItemMasterId);
-            if (code.Type != DataModels.ConsumableType.User || code.OtherIndex != DataModels.OtherConsumableIndex.Teleport) return null;
+            var code = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId).Code;
+            if (code.Type != DataModels.ConsumableType.Other || code.OtherIndex != DataModels.OtherConsumableIndex.Teleporter) return null;
 
             var opt = (DataModels.ItemUseOptionPosition)arg.ItemUseOption;
             // The field is moved first, and then the synced city position object is changed in
@@ -489,8 +491,8 @@ namespace Belsavio.Mock
         {
             var buffer = GetSyncDifferenceBuffer();
             var original = buffer.Repository.CityPosition.Item;
-            var code = DataModels.ConsumableCode.Decode(arg.ItemUseOption.ItemMasterId);
-            if (code.Type != DataModels.ConsumableType.User || code.OtherIndex != DataModels.OtherConsumableIndex.RandomTeleport) return null;
+            var code = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId).Code;
+            if (code.Type != DataModels.ConsumableType.Other || code.OtherIndex != DataModels.OtherConsumableIndex.RandomTeleporter) return null;
 
             // Next(1024) gives 0 to 1023 on each axis, so a random teleport never lands on 1024,
             // although the alliance teleport clamp allows it.
@@ -506,8 +508,8 @@ namespace Belsavio.Mock
         {
             var buffer = GetSyncDifferenceBuffer();
             var original = buffer.Repository.CityPosition.Item;
-            var code = DataModels.ConsumableCode.Decode(arg.ItemUseOption.ItemMasterId);
-            if (code.Type != DataModels.ConsumableType.User || code.OtherIndex != DataModels.OtherConsumableIndex.AllianceBaseTeleport) return null;
+            var code = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId).Code;
+            if (code.Type != DataModels.ConsumableType.Other || code.OtherIndex != DataModels.OtherConsumableIndex.AllianceTeleporter) return null;
 
             // The city moves up to 20 cells in each direction: Next(-20, 20) gives -20 to 19. The
             // result is clamped to 0..1024. From X = 5, a roll of -20 gives 0.
@@ -524,15 +526,15 @@ namespace Belsavio.Mock
         DataModels.SyncDifferences Acquire(DataModels.UseConsumableRequest arg)
         {
             var buffer = GetSyncDifferenceBuffer();
-            var code = DataModels.ConsumableCode.Decode(arg.ItemUseOption.ItemMasterId);
-            if (code.Type != DataModels.ConsumableType.Recovery) return null;
+            var code = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId).Code;
+            if (code.Type != DataModels.ConsumableType.Acquisition) return null;
 
             // Resource recovery adds the master quantity to the stored resource amount. The
             // resource entry must already exist, because First throws when it is missing.
             if (code.ParameterCode.IsResource)
             {
                 var resources = buffer.Repository.Resources.Item;
-                var value = resources.Items.First(_ => _.ParameterCode == code.ParameterCode);
+                var value = resources.Items.First(_ => _.Code == code.ParameterCode);
                 var m = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId);
                 var quantity = ExtractValue(Masters, m);
                 value.Value += quantity;
@@ -556,8 +558,8 @@ namespace Belsavio.Mock
 
         DataModels.SyncDifferences Shortening(DataModels.UseConsumableRequest arg)
         {
-            var code = DataModels.ConsumableCode.Decode(arg.ItemUseOption.ItemMasterId);
-            if (code.Type != DataModels.ConsumableType.JobShortening) return null;
+            var code = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId).Code;
+            if (code.Type != DataModels.ConsumableType.Shortening) return null;
 
             var opt = arg.ItemUseOption as DataModels.ItemUseOptionJob;
             var m = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId);
@@ -569,7 +571,7 @@ namespace Belsavio.Mock
             var r = JobManager.Shortening(t, opt.JobId, opt.JobDiscriminator);
             if (!r)
             {
-                throw new DataModels.ApplicationException(DataModels.ApplicationErrorType.TimingOut, "すでに完了済みです");
+                throw new DataModels.ApplicationException(DataModels.ApplicationErrorType.None, "すでに完了済みです");
             }
             var buffer = GetSyncDifferenceBuffer();
             return buffer.Confirm();
@@ -585,7 +587,7 @@ namespace Belsavio.Mock
             var buffer = GetSyncDifferenceBuffer();
             switch (arg.ItemUseType)
             {
-                case DataModels.ItemUseType.Inventory:
+                case DataModels.ItemUseType.None:
                     var item = buffer.Repository.Consumables.GetItem(arg.ItemUseOption.ItemMasterId);
                     item.Quantity--;
                     // A stack that reaches zero is removed rather than kept at zero quantity.
@@ -599,7 +601,7 @@ namespace Belsavio.Mock
                         buffer.Update(DataModels.SyncRepositoryProperties.Consumables, item);
                     }
                     break;
-                case DataModels.ItemUseType.Charge:
+                case DataModels.ItemUseType.ChargeCoin:
                     var m = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId);
                     var chargeCoin = m.Info.SellingInfo?.ChargeCoin ?? 0;
                     // The price is added as a negative point amount, so a price of 50 lowers
@@ -607,7 +609,7 @@ namespace Belsavio.Mock
                     buffer.AddPoint(DataModels.ParameterCode.ChargeCoin, -chargeCoin);
 
                     break;
-                case DataModels.ItemUseType.LoyaltyPoint:
+                case DataModels.ItemUseType.Loyalty:
                     var m2 = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId);
                     var loyaltyPoint = m2.Info.SellingInfo?.LoyaltyPoint ?? 0;
                     buffer.AddPoint(DataModels.ParameterCode.Loyalty, -loyaltyPoint);
@@ -617,8 +619,8 @@ namespace Belsavio.Mock
 
         DataModels.SyncDifferences Boost(DataModels.UseConsumableRequest arg)
         {
-            var code = DataModels.ConsumableCode.Decode(arg.ItemUseOption.ItemMasterId);
-            if (code.Type != DataModels.ConsumableType.BoostTime) return null;
+            var code = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId).Code;
+            if (code.Type != DataModels.ConsumableType.Boost) return null;
 
             var m = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId);
             var t = ExtractTime(Masters, m);
@@ -626,11 +628,11 @@ namespace Belsavio.Mock
             // Only one boost per parameter is kept. An active boost for the same parameter is
             // cancelled, and the new one starts with the full duration from the master, so
             // durations are replaced, not stacked.
-            var oldBoostJob = JobManager.Jobs.OfType<DataModels.JobBoost>().FirstOrDefault(_ => _.Infomation.Parameter == code.ParameterCode);
+            var oldBoostJob = JobManager.Jobs.OfType<DataModels.JobBoost>().FirstOrDefault(_ => Masters.GetConsumable(_.ConsumableMasterId).Code.ParameterCode == code.ParameterCode);
             if (oldBoostJob != null) JobManager.Cancel(oldBoostJob.OriginalId);
             // The boost duration is truncated to whole seconds. ExtractTime only ever builds
             // whole-second values, so nothing is lost.
-            var newBoostJob = JobManager.AddBoost((int)t.TotalSeconds, m.Id.Value).Job;
+            var newBoostJob = JobManager.AddBoost((int)t.TotalSeconds, m.Id).Job;
             // Only a barrier boost is pushed to the field as a visible job, so the field can show
             // it on the map.
             if (code.ParameterCode == DataModels.ParameterCode.Barrier)
@@ -644,14 +646,14 @@ namespace Belsavio.Mock
         DataModels.SyncDifferences EnhancerRemove(DataModels.UseConsumableRequest arg)
         {
             var buffer = GetSyncDifferenceBuffer();
-            var code = DataModels.ConsumableCode.Decode(arg.ItemUseOption.ItemMasterId);
-            if (code.Type != DataModels.ConsumableType.User || code.OtherIndex != DataModels.OtherConsumableIndex.EquipmentExtension)
+            var code = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId).Code;
+            if (code.Type != DataModels.ConsumableType.Other || code.OtherIndex != DataModels.OtherConsumableIndex.EnhancerRemover)
                 return null;
 
             var opt = (DataModels.ItemUseOptionRemoveEnhancer)arg.ItemUseOption;
             // First throws when the equipment id is not in the repository.
             var eq = buffer.Repository.Equipments.Items.First(_ => _.Id == opt.EquipmentId);
-            var slot = eq.EnhancerSlots.FirstOrDefault(_ => _.Index == opt.EnhancerSlotIndex);
+            var slot = eq.EnhancerSlots.FirstOrDefault(_ => _.Id == opt.EnhancerId);
             // Clearing the slot id empties it. A slot index that does not exist is ignored.
             if (slot != null) slot.Id = null;
             // Every valiant's abilities are invalidated, not just the wearer's, because the
@@ -670,7 +672,7 @@ namespace Belsavio.Mock
         /// </summary>
         static long ExtractValue(DataModels.MasterRepository masters, DataModels.ConsumableMaster m)
         {
-            var cvm = masters.GetConsumableValue(m.Id.Type, m.Id.Variation);
+            var cvm = masters.GetConsumableValue(m.Code, m.Code.Variation);
             switch (cvm.Discriminator)
             {
                 case DataModels.ConsumableValueMasterType.Acquisition:
@@ -689,7 +691,7 @@ namespace Belsavio.Mock
         static TimeSpan ExtractTime(DataModels.MasterRepository masters, DataModels.ConsumableMaster m)
         {
             var seconds = 0;
-            var cvm = masters.GetConsumableValue(m.Id.Type, m.Id.Variation);
+            var cvm = masters.GetConsumableValue(m.Code, m.Code.Variation);
             switch (cvm.Discriminator)
             {
                 case DataModels.ConsumableValueMasterType.Boost:
