@@ -44,11 +44,11 @@ namespace Belsavio.Mock.Field
 
             //### Celミッションが終了した時
             {
-                // Only removals of cell assignment jobs count as a mission ending; each one
+                // Only removals of collection and expedition jobs count as a mission ending; each one
                 // triggers a delayed difference update around the current view.
                 var removed = _sync.Jobs.Changed.
                     Where(arg => arg.Action == InventoryItemChangedAction.Remove).
-                    Where(arg => arg.Item.Discriminator == JobType.CellAssignment || arg.Item.Discriminator == JobType.CellWorldAssignment).
+                    Where(arg => arg.Item.Discriminator == JobType.Collection || arg.Item.Discriminator == JobType.Expedition).
                     Select(arg => arg.Item);
                 _disposable.Add(removed.Subscribe(OnJobRemoved));
             }
@@ -93,12 +93,12 @@ namespace Belsavio.Mock.Field
         void OnDifference(IEnumerable<FieldDetail> details, IEnumerable<JobMarch> jobs, IEnumerable<PositionIndex> removedDetails, IEnumerable<int> removedJobs, bool? isObjectChanged)
         {
             var request = new NotifyDifferenceRequest(
-                details,
-                jobs,
-                removedDetails,
-                removedJobs,
-                isObjectChanged == true ? UpdateReason.ObjectChanged : (UpdateReason?)null);
-            // Only true yields ObjectChanged; both null and false send no reason.
+                details.ToArray(),
+                jobs.ToArray(),
+                removedDetails.ToArray(),
+                removedJobs?.ToArray(),
+                isObjectChanged == true ? UpdateReason.ObjectChanged : UpdateReason.ClientMoved);
+            // Only true yields ObjectChanged; both null and false send ClientMoved.
             OnDifference(request);
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GeneratedCommon;
+using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
@@ -58,18 +59,18 @@ namespace Belsavio.Mock.Field
                                 (PositionIndex)sync.CityPosition.Item,
                                 0,
                                 6,
-                                CreateVisibleJobs(_sync.Time.CurrentServerTime, true),
+                                CreateVisibleJobs(_sync.Time.CurrentServerTime, true).ToArray(),
                                 Player.ToOutline(),
                                 50,
-                                true);
+                                true, null, null, null);
             var e = new FieldDetailEmpire(
                 new PositionIndex(506, 507),
                 0,
                 2,
-                CreateVisibleJobs(_sync.Time.CurrentServerTime, true),
+                CreateVisibleJobs(_sync.Time.CurrentServerTime, true).ToArray(),
                 _userMock.CreateUser(987656789, 231, 1, "同盟員",
-                    allianceOutline: Player.Alliance).ToOutline(),
-                1000, _random.Next(100) < 50);
+                    alliance: Player.Alliance).ToOutline(),
+                1000, _random.Next(100) < 50, null, null, null);
 
             // The player's city is stored under its position index so GetOrAddDummyFieldDetails
             // finds it as an existing entry and never rolls that cell.
@@ -77,7 +78,7 @@ namespace Belsavio.Mock.Field
             _details[GetPositionIndex(e.Position)] = e;
 
             {
-                var alliance1 = new AllianceOutline(new AllianceSummary(9912,"MRY",1), "魍魎", "( ﾟДﾟ)", 2, 100, 99999, null, true);
+                var alliance1 = new AllianceOutline(new AllianceSummary(9912, "魍魎", "MRY", 1), 1, "魍魎", "( ﾟДﾟ)", 2, 100, 99999, null, true, null);
                 for (int i = 0; i < 2; i++)
                 {
                     var detail = i == 0 ? new FieldDetailEmpire(
@@ -85,15 +86,15 @@ namespace Belsavio.Mock.Field
                         0,
                         5,
                         null,
-                        _userMock.CreateUser(9916, 9916, 1, "一条敵男", allianceOutline: alliance1).ToOutline(),
-                        1000, _random.Next(100) < 50) :
+                        _userMock.CreateUser(9916, 9916, 1, "一条敵男", alliance: alliance1).ToOutline(),
+                        1000, _random.Next(100) < 50, null, null, null) :
                         new FieldDetailEmpire(
                         new PositionIndex(600, 550),
                         0,
                         5,
-                        null, _userMock.CreateUser(9916, 9916, 1, "戦闘員",allianceOutline: alliance1).ToOutline(),
+                        null, _userMock.CreateUser(9916, 9916, 1, "戦闘員",alliance: alliance1).ToOutline(),
                         1000,
-                        _random.Next(100) < 50);
+                        _random.Next(100) < 50, null, null, null);
                     _details[GetPositionIndex(detail.Position)] = detail;
                 }
             }
@@ -106,11 +107,11 @@ namespace Belsavio.Mock.Field
 
                 var boss = masters.CreateBoss(
                     new PositionIndex(q, w),
-                    isStockpiled: false,
+                    false,
                     _random,
-                    bonus: true,
-                    bossId: bossId.AsInt());
-                boss.FieldBoss.Type = FieldBossType.Owner1;
+                    true,
+                    bossId?.AsInt());
+                boss.FieldBoss.Type = FieldBossType.Unique;
                 _details[GetPositionIndex(boss.Position)] = boss;
 
                 // 邪魔な出方する
@@ -120,14 +121,14 @@ namespace Belsavio.Mock.Field
                     new Position(0, -1)
                 };
                 // Each offset fills a neighbouring cell with a deep clone of the boss marked
-                // Owner2. The boss then spans four cells, with the Owner1 cell at (514,511).
+                // Part. The boss then spans four cells, with the Unique cell at (514,511).
                 foreach (var position in parts)
                 {
                     var p = new PositionIndex(q + position.X, w + position.Y);
                     var sp = boss.DeepClone();
 
                     sp.Position = p;
-                    sp.FieldBoss.Type = FieldBossType.Owner2;
+                    sp.FieldBoss.Type = FieldBossType.Part;
                     _details[GetPositionIndex(sp.Position)] = sp;
                 }
 
@@ -149,7 +150,7 @@ namespace Belsavio.Mock.Field
 
                 var users =
                     _alliance.List.First().Members
-                        .Select(_ => _.User.ToOutline())
+                        .Select(_ => _.User)
                         .ToArray();
 
                 foreach (var userOutline in users)
@@ -159,12 +160,12 @@ namespace Belsavio.Mock.Field
             }
 
             {
-                var obstacle = new FieldDetailObstacle(new PositionIndex(510, 505), 201);
+                var obstacle = new FieldDetailObstacle(new PositionIndex(510, 505), 201, FieldObstacleDisplayType.Object);
                 _details[GetPositionIndex(obstacle.Position)] = obstacle;
             }
         }
 
-        private int GetPositionIndex(PositionIndex p) => p.AsIndex().Index;
+        private int GetPositionIndex(PositionIndex p) => p.Index;
 
 
         // データあるなし関係なくCreateでもOK
@@ -174,7 +175,7 @@ namespace Belsavio.Mock.Field
             // outside the field range.
             if (pos == _playerDetail.Position) return _playerDetail;
 
-            GetOrAddDummyFieldDetails(pos.AsIndex(), 0, out var response, out var updated, out var removed);
+            GetOrAddDummyFieldDetails(pos, 0, out var response, out var updated, out var removed);
             // Size 0 checks only this cell. If the cell is empty or lies outside the field range,
             // response is empty and First throws.
             return response.First();
@@ -182,7 +183,7 @@ namespace Belsavio.Mock.Field
 
         internal FieldDetail[] GetFieldDetails(GetFieldDetailsRequest arg)
         {
-            return GetFieldDetails(arg.Position.AsIndex(), arg.HalfWidth);
+            return GetFieldDetails(arg.Position, arg.HalfWidth);
         }
 
         internal FieldDetail[] GetFieldDetails(PositionIndex position, int size)
@@ -296,7 +297,7 @@ namespace Belsavio.Mock.Field
                             // built from.
                             if (dummy.User != null)
                             {
-                                dummy.User.Id = _dummyUserId;
+                                ((UserOutline)dummy.User).Id = _dummyUserId;
                                 _dummyUserId++;
                             }
 
@@ -312,7 +313,7 @@ namespace Belsavio.Mock.Field
         private UpdateStatus CheckFinished(ref FieldDetail d, int index)
         {
             // Details with an Eternal expiry never change state here.
-            if (d.ExpiredDate == Expiration.Eternal) return UpdateStatus.None;
+            if (d.ExpiredDate == ExpirationExtensions.Eternal) return UpdateStatus.None;
 
             var spn = d.ExpiredDate - Time.CurrentServerTime;
 
@@ -328,7 +329,7 @@ namespace Belsavio.Mock.Field
                     {
                         // 残っているジョブから期限切れジョブを削除してあげる
                         empire.VisibleJobs = empire.VisibleJobs.EmptyIfNull()
-                            .Where(job => (job.ExpiredDate - Time.CurrentServerTime).Ticks > 0).ToArray();
+                            .Where(job => (((IExpiration)job).ExpiredDate - Time.CurrentServerTime).Ticks > 0).ToArray();
                         return UpdateStatus.Updating;
                     }
                     else
@@ -499,7 +500,7 @@ namespace Belsavio.Mock.Field
             return detail.With(_sync);
         }
 
-        private static FieldDetailEmpire CreateEmpire(FieldOutline outline, User user, SyncTime time,
+        private FieldDetailEmpire CreateEmpire(FieldOutline outline, UserOutline user, SyncTime time,
             System.Random rnd)
         {
             return new FieldDetailEmpire(
@@ -507,32 +508,32 @@ namespace Belsavio.Mock.Field
                 outline.AnimationId,
                 // 1 ~ 20
                 outline.Grade,
-                CreateVisibleJobs(time.CurrentServerTime),
-                user.ToOutline(),
-                50, _random.Next(100) < 50);
+                CreateVisibleJobs(time.CurrentServerTime).ToArray(),
+                user,
+                50, _random.Next(100) < 50, null, null, null);
         }
 
 
         /// <summary>
         /// こんな感じって伝えるための表示用ジョブを作るメソッド
         /// </summary>
-        private static IEnumerable<Job> CreateVisibleJobs(DateTime serverTime, bool force = false)
+        private IEnumerable<Job> CreateVisibleJobs(DateTimeOffset serverTime, bool force = false)
         {
             // 郵便配達
             if (force || RandomBool(0.3))
-                yield return new JobPostwar(38888, serverTime, serverTime.AddSeconds(30),
-                    transferToCityHall: RandomBool());
+                yield return new JobPostwar(38888, serverTime, serverTime.AddSeconds(30), null, null, null, null,
+                    RandomBool());
 
             // ブースト時間回復
             if (force || RandomBool(0.3))
-                yield return new JobBoost(38889, serverTime, serverTime.AddSeconds(60),
-                    consumableCode: (int)ConsumableCode.Boost(ParameterCode.Barrier, 0));
+                yield return new JobBoost(38889, serverTime, serverTime.AddSeconds(60), null, null, null, null,
+                    _masters.GetConsumableMasterIdByCode(ConsumableCode.Boost(ParameterCode.Barrier, 0, default(AbilityOptionalCode))), null);
         }
 
         private static bool RandomBool(double probabilityToTrue = 0.5) =>
             _random.NextDouble() < probabilityToTrue;
 
-        private static FieldDetailResource AddJobCollectionRandomly(FieldDetailResource detail, User user,
+        private static FieldDetailResource AddJobCollectionRandomly(FieldDetailResource detail, UserOutline user,
             System.Random random)
         {
             if (detail == null) return null;
@@ -547,8 +548,8 @@ namespace Belsavio.Mock.Field
             // gives a quantity of 500, and a value of 800 gives 0.
             var qty = detail.Resource.Value <= maximumQuantity ? 0 : detail.Resource.Value - maximumQuantity;
 
-            var job = new JobCollection(1, now, end, user: user, position: detail.Position,
-                resource: detail.Resource, quantity: qty, soldiers: new Soldier[0]);
+            var job = new JobCollection(1, now, end, null, null, null, null, user, detail.Position,
+                detail.Resource, qty, null, new Soldier[0]);
             detail.Job = job;
             return detail;
         }
@@ -607,7 +608,7 @@ namespace Belsavio.Mock.Field
 
             internal DateTime ProtectionFinishDate { get; private set; }
 
-            internal DateTime? DominatingFinishDate
+            internal DateTimeOffset? DominatingFinishDate
             {
                 get => _realCrystalCastle.DominatingFinishDate;
                 set => _realCrystalCastle.DominatingFinishDate = value;
@@ -656,17 +657,16 @@ namespace Belsavio.Mock.Field
                 Alliance.Alliance dominatingAlliance)
             {
                 var cASTle = new CrystalCastleActual(
-                    "制覇したいキャッスル",
+                    1,
                     1,
                     CrystalCastleStatus.Dominating,
                     dominatingAlliance.Outline,
-                    dominatingAlliance.Detail.Leader.User.ToOutline(),
+                    dominatingAlliance.Detail.Leader.User,
                     null,
                     null,
                     DateTime.Now + TimeSpan.FromDays(30));
                 return new FieldDetailCrystalCastle(
                     index,
-                    "制覇したいキャッスル",
                     cASTle);
             }
 
@@ -679,7 +679,6 @@ namespace Belsavio.Mock.Field
                         position.Y + crystalCastle.Position.Y);
                     yield return new FieldDetailCrystalCastle(
                         pi,
-                        crystalCastle.Name,
                         new CrystalCastlePart(crystalCastle.Position)
                     );
                 }
@@ -705,7 +704,7 @@ namespace Belsavio.Mock.Field
                     new Soldier(3, _random.Next(1000)),
                 };
                 // Reads the alliance tag, so the user must belong to an alliance.
-                var dest = new FieldDestinationInfoUser(userOutline.AllianceSummary.Tag, userOutline.Name);
+                var dest = new FieldDestinationInfoUser(userOutline.Name, userOutline.AllianceSummary);
                 var sent = new ReinforcementSent(reinforcementId, soldiers,
                     CrystalCastle.Position,
                     dest);
@@ -742,14 +741,14 @@ namespace Belsavio.Mock.Field
 
             internal void Update()
             {
-                // Once the period ends, every call resets the castle to Active and replaces the
+                // Once the period ends, every call resets the castle to Free and replaces the
                 // protection job with a new one lasting a day.
                 if (DominationPeriodFinished)
                 {
                     _realCrystalCastle.DominatingFinishDate = null;
-                    _realCrystalCastle.StatusType = CrystalCastleStatus.Active;
+                    _realCrystalCastle.StatusType = CrystalCastleStatus.Free;
                     _realCrystalCastle.ProtectionJob =
-                        new JobCrystalCastleProtection(0, DateTime.Now, DateTime.Now + TimeSpan.FromDays(1));
+                        new JobCrystalCastleProtection(0, DateTime.Now, DateTime.Now + TimeSpan.FromDays(1), null, null, null, null);
                 }
             }
 
@@ -776,7 +775,7 @@ namespace Belsavio.Mock.Field
 
                     // When the protection task fires, the protection job is cleared. The job is
                     // assigned on the next line, after the callback is registered.
-                    addedJobProtection.Task.Fire(_ => { _realCrystalCastle.ProtectionJob = null; });
+                    addedJobProtection.Task.Then(_ => { _realCrystalCastle.ProtectionJob = null; }).FireAndForget();
                     _realCrystalCastle.ProtectionJob = (JobCrystalCastleProtection)addedJobProtection.Job;
                 }
             }

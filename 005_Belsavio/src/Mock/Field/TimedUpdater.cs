@@ -53,7 +53,7 @@ namespace Belsavio.Mock.Field
             if (time.Ticks < 0)
                 time = TimeSpan.FromMilliseconds(1);
 
-            Task.Delay(time, _cts.Token).Fire(_ => Update());
+            Task.Delay(time, _cts.Token).Then(_ => Update()).FireAndForget();
         }
 
         public void Dispose()
