@@ -4,7 +4,7 @@ namespace Belsavio {
     using Belsavio.DataModels;
 
     /// <summary>
-    /// Builds the overview groups in a fixed order: Combat, City, then Heroes. Each group's entries
+    /// Builds the overview groups in a fixed order: Battle, Economy, then Valiant. Each group's entries
     /// keep the order their iterator yields.
     /// </summary>
     public class AbilityDisplayConstants {
@@ -12,9 +12,9 @@ namespace Belsavio {
             var groups = new List<AbilityDisplayGroup>();
             // ToArray runs each lazy iterator once, here, so the groups hold the values
             // ViewConstants.SoldierTypes has at this call.
-            groups.Add(new AbilityDisplayGroup(AbilityDisplayCategory.Combat, CombatTypes().ToArray()));
-            groups.Add(new AbilityDisplayGroup(AbilityDisplayCategory.City, CityTypes(soldierTiers).ToArray()));
-            groups.Add(new AbilityDisplayGroup(AbilityDisplayCategory.Heroes, ValiantTypes().ToArray()));
+            groups.Add(new AbilityDisplayGroup(AbilityDisplayCategory.Battle, CombatTypes().ToArray()));
+            groups.Add(new AbilityDisplayGroup(AbilityDisplayCategory.Economy, CityTypes(soldierTiers).ToArray()));
+            groups.Add(new AbilityDisplayGroup(AbilityDisplayCategory.Valiant, ValiantTypes().ToArray()));
             return groups;
         }
         /// <summary>

@@ -45,14 +45,14 @@ namespace Belsavio
         {
             ResourceType.Food,
             ResourceType.Wood,
-            ResourceType.Rock,
+            ResourceType.Stone,
             ResourceType.Ore,
-            ResourceType.Mana,
+            ResourceType.Coin,
         };
         public static readonly IEnumerable<SoldierType> SoldierTypes = new[]
         {
             SoldierType.Infantry,
-            SoldierType.Gunner,
+            SoldierType.Ranged,
             SoldierType.Cavalry,
         };
         public static readonly int AllianceSymbolImageCount = 20;

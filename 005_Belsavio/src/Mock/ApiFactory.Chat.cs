@@ -22,28 +22,26 @@ namespace Belsavio.Mock
     {
       var syncDiff = GetSyncDifferenceBuffer();
       var chatGroups = syncDiff.Repository.ChatGroups.Items.ToArray();
-      var chatGroup = chatGroups.First(c => c.Id == arg.GroupId);
+      var chatGroup = chatGroups.First(c => c.Id == arg.ReadId.GroupId);
 
-      // Last throws on a group with no messages. The new id is one more than the id of the latest
-      // sent message.
-      var latestId = chatGroup.Messages.OrderBy(m => m.SentDate).Last().Id;
+      // The new ids continue from the latest message of any group.
+      var latestId = ChatManager.LatestMessageId;
 
       var messages = new List<ChatContent>();
       // Next(2) gives 0 or 1, so at most one filler message, with content "0", comes before and
       // after the sent one.
-      messages.AddRange(Enumerable.Range(0, _random.Next(2)).Select(m => (new ChatContent(content: m.ToString(), userOutline: _myUser.ToOutline()))));
-      var msg = arg.Content;
-      msg.UserOutline = _myUser.ToOutline();
-      msg.Id = ++latestId;
+      messages.AddRange(Enumerable.Range(0, _random.Next(2)).Select(m => (new ChatContentMessage { Id = new ChatId(chatGroup.Id, ++latestId), MessageInternal = m.ToString(), UserOutlineInternal = _myUser.ToOutline() })));
+      var msg = new ChatContentMessage { MessageInternal = arg.Message, Positions = arg.Positions };
+      msg.UserOutlineInternal = _myUser.ToOutline();
+      msg.Id = new ChatId(chatGroup.Id, ++latestId);
       msg.SentDate = DateTime.Now;
       messages.Add(msg);
-      messages.AddRange(Enumerable.Range(0, _random.Next(2)).Select(m => (new ChatContent(content: m.ToString(), userOutline: _myUser.ToOutline()))));
-      // The group's list is replaced by these messages; earlier ones are not kept in it.
-      chatGroup.Messages = messages.ToArray();
-      syncDiff.Update(SyncRepositoryProperties.ChatGroups, chatGroup);
+      messages.AddRange(Enumerable.Range(0, _random.Next(2)).Select(m => (new ChatContentMessage { Id = new ChatId(chatGroup.Id, ++latestId), MessageInternal = m.ToString(), UserOutlineInternal = _myUser.ToOutline() })));
+      ChatManager.LatestMessageId = latestId;
+      syncDiff.AddRange(SyncRepositoryProperties.ChatContents, messages);
 
       // Only the difference for the target group goes into the reply.
-      var diff = syncDiff.ConfirmOnce(null).ChatGroups.First(cgd => cgd.Id == arg.GroupId);
+      var diff = syncDiff.ConfirmOnce(null).ChatContents.Where(cd => cd.Item.Id.GroupId == chatGroup.Id).ToArray();
 
       return WithDelay(new SendChatMessageResponse(diff));
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using GeneratedCommon;
 using GeneratedCommon.RtsClient;
@@ -28,7 +29,7 @@ namespace Belsavio.Mock
     Task<GetQuestsResponse> GetQuests(Null dummy)
     {
       var quests = QuestManager.Quests;
-      var result = WithDelay(new GetQuestsResponse(quests));
+      var result = WithDelay(new GetQuestsResponse(quests.ToArray()));
       return result;
     }
     Task<CollectQuestRewardResponse> CollectQuestReward(CollectQuestRewardRequest arg)
@@ -37,7 +38,7 @@ namespace Belsavio.Mock
       QuestManager.Collect(arg.Id);
       var quests = QuestManager.Quests;
       var syncDiffs = GetSyncDifferenceBuffer();
-      var result = WithDelay(new CollectQuestRewardResponse(quests, syncDiffs.Confirm()));
+      var result = WithDelay(new CollectQuestRewardResponse(quests.ToArray(), syncDiffs.Confirm()));
       return result;
     }
   }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using GeneratedCommon;
+using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.RtsClient;
 using GeneratedCommon.Tasks;

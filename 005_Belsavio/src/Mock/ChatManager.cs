@@ -35,7 +35,7 @@ namespace Belsavio.Mock
             ChatContent[] contents = Enumerable.Range(0, 44)
                 .Select(i =>
                 {
-                    var c = CreateChatContent(i, _random.Next());
+                    var c = CreateChatContent(WorldChatGroupId, (ulong)i, _random.Next());
                     c.SentDate = DateTime.Now.AddSeconds(-_random.Next(365 * 24 * 60 * 60));
                     return c;
                 }).ToArray();
@@ -43,11 +43,11 @@ namespace Belsavio.Mock
                 new ChatGroup()
                 {
                     Name = "全体",
-                    ChatGroupId = WorldChatGroupId,
+                    Id = WorldChatGroupId,
                     Type = ChatType.World,
                     CreatedDate = DateTime.Now,
-                    Messages = contents,
-                }
+                },
+                contents
             );
             // Only the alliance state at construction decides this; later joins need
             // AddAllianceChatGroup to be called.
@@ -55,7 +55,16 @@ namespace Belsavio.Mock
                 AddAllianceChatGroup();
         }
 
-        void AddChatGroup(ChatGroup g) => _syncDifferenceBuffer.Add(SyncRepositoryProperties.ChatGroups, g);
+        void AddChatGroup(ChatGroup g, ChatContent[] contents)
+        {
+            _syncDifferenceBuffer.Add(SyncRepositoryProperties.ChatGroups, g);
+            _syncDifferenceBuffer.AddRange(SyncRepositoryProperties.ChatContents, contents);
+        }
+
+        /// <summary>
+        /// Number of the latest message of any group; each group's 44 seed messages take 0..43.
+        /// </summary>
+        internal ulong LatestMessageId { get; set; } = 43;
 
 
         public void AddAllianceChatGroup()
@@ -63,7 +72,7 @@ namespace Belsavio.Mock
             var contents = Enumerable.Range(0, 44)
                 .Select(i =>
                 {
-                    var c = CreateChatContent(i, _random.Next());
+                    var c = CreateChatContent(AllianceChatGroupId, (ulong)i, _random.Next());
                     c.SentDate = DateTime.Now.AddSeconds(-_random.Next(365 * 24 * 60 * 60));
                     return c;
                 }).ToArray();
@@ -71,11 +80,11 @@ namespace Belsavio.Mock
                 new ChatGroup()
                 {
                     Name = "同盟",
-                    ChatGroupId = AllianceChatGroupId,
+                    Id = AllianceChatGroupId,
                     Type = ChatType.Alliance,
                     CreatedDate = DateTime.Now,
-                    Messages = contents,
-                }
+                },
+                contents
             );
         }
 
@@ -103,25 +112,23 @@ namespace Belsavio.Mock
                 // Next(3) yields 0..2, so a group gets zero to two new messages per tick.
                 if (count > 0)
                 {
-                    // Continues numbering from the last message in the current batch; an empty or
-                    // null list restarts at 1.
-                    var nextId = g.Messages == null || !g.Messages.Any() ? 1 : g.Messages.Last().Id + 1;
+                    // Continues numbering from the latest message.
+                    var nextId = LatestMessageId + 1;
                     var list = new List<ChatContent>();
                     for (int i = 0; i < count; i++)
                     {
-                        var c = CreateChatContent(nextId, _random.Next());
+                        var c = CreateChatContent(g.Id, nextId, _random.Next());
                         c.SentDate = DateTime.Now;
                         list.Add(c);
                         nextId++;
                     }
-                    // Replaces Messages with only the new batch, so the update carries the
-                    // difference rather than the full history.
-                    g.Messages = list.ToArray();
-                    _syncDifferenceBuffer.Update(SyncRepositoryProperties.ChatGroups, g);
+                    // Only the new batch is sent, as the difference rather than the full history.
+                    LatestMessageId = nextId - 1;
+                    _syncDifferenceBuffer.AddRange(SyncRepositoryProperties.ChatContents, list);
                 }
             }
         }
-        internal ChatContent CreateChatContent(int messageId, int randomValue)
+        internal ChatContent CreateChatContent(string groupId, ulong messageId, int randomValue)
         {
             // _otherUsers must be non-empty; randomValue from Next() is non-negative, so the
             // modulo index is valid.
@@ -131,7 +138,7 @@ namespace Belsavio.Mock
             var positions = Enumerable.Range(0, _random.Next(5)).Select(x =>
             {
                 return new GlobalPosition(
-                    user.CurrentWorldId,
+                    user.PresentWorldId,
                     new Position(_random.Next(1, 1023), _random.Next(1, 1023))
                 );
             });
@@ -140,20 +147,18 @@ namespace Belsavio.Mock
             if (randomValue % 8 == 0)
                 return new ChatContentSystemMessage
                 {
-                    Id = messageId,
-                    UserOutline = new UserOutline(id: 0, worldId: null, rank: 0, avatarId: 1, name: "クリユニ運営チーム", alliance: null, allianceMembership: null, isInWar: null),
-                    LanguageMasterId = 0,
-                    Message = $"本日{_random.Next(0, 24)}時よりシステムメンテナンスを予定しています。",
+                    Id = new ChatId(groupId, messageId),
+                    UserOutlineInternal = new UserOutline(homeWorldId: 1, visitingWorldId: null, id: 0, imageId: 1, name: "クリユニ運営チーム", allianceSummary: null, allianceMembership: null, effectiveTitleMasterId: null),
+                    MessageInternal = $"本日{_random.Next(0, 24)}時よりシステムメンテナンスを予定しています。",
                     Positions = positions.ToArray(),
                     SentDate = DateTime.Now,
                 };
 
             var content = new ChatContentMessage
             {
-                Id = messageId,
-                UserOutline = user.ToOutline(),
-                LanguageMasterId = 0,
-                Message = $"{user.Name} の発言！ '{randomValue}'",
+                Id = new ChatId(groupId, messageId),
+                UserOutlineInternal = user.ToOutline(),
+                MessageInternal = $"{user.Name} の発言！ '{randomValue}'",
                 SentDate = DateTime.Now,
             };
 
@@ -162,7 +167,7 @@ namespace Belsavio.Mock
             if (randomValue % 7 == 0)
             {
                 content.Positions = positions.ToArray();
-                foreach (var p in content.Positions) content.Message += $" [w:{p.WorldId}:x{p.Position.X}:y{p.Position.Y}]";
+                foreach (var p in content.Positions) content.MessageInternal += $" [w:{p.WorldId}:x{p.Position.X}:y{p.Position.Y}]";
             }
             return content;
         }

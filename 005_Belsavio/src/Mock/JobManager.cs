@@ -49,10 +49,10 @@ namespace Belsavio.Mock
 
                     if (Job.IsCraftEquipment)
                     {
-                        // Finishing an equipment craft raises a ClearStage badge of 1. This
+                        // Finishing an equipment craft raises a CraftedEquipment badge of 1. This
                         // happens on every Update until Flush removes the job, which follows in
                         // the same Update call.
-                        sync.Update(SyncRepositoryProperties.Badge, new Badge(BadgeType.ClearStage, 1));
+                        sync.Update(SyncRepositoryProperties.Badges, new Badge(BadgeType.CraftedEquipment, 1));
                     }
                 }
             }
@@ -117,14 +117,14 @@ namespace Belsavio.Mock
                     // Subscribers see the job before it leaves the repository.
                     _JobFinishd.OnNext(job.Job);
                     _jobs.Remove(job);
-                    _syncDifferenceBuffer.Remove(SyncRepositoryProperties.Job, job.Job);
+                    _syncDifferenceBuffer.Remove(SyncRepositoryProperties.Jobs, job.Job);
                 }
             }
         }
 
         JobTask Add(Job job)
         {
-            _syncDifferenceBuffer.Add(SyncRepositoryProperties.Job, job);
+            _syncDifferenceBuffer.Add(SyncRepositoryProperties.Jobs, job);
             // Reads the job back from the repository so that the JobTask holds the repository's
             // instance, which Shortening and RequestAllianceHelp later mutate. A job whose
             // OriginalId is not found there makes First throw.
@@ -185,8 +185,7 @@ namespace Belsavio.Mock
                 false,
                 null,
                 null,
-                userOutline,
-                valiantOutline,
+                new CapturedValiantActual(userOutline, valiantOutline.Info),
                 canSeal);
             return Add(job);
         }
@@ -214,9 +213,9 @@ namespace Belsavio.Mock
                 startDate: DateTime.Now,
                 finishDate: DateTime.Now.AddSeconds(seconds),
                 originalFinishDate: null,
-                canCancel: null,
+                cancelTypeInternal: null,
                 canHelpRequest: null,
-                allianceHelpInfo: null,
+                helpInfo: null,
                 soldier: soldier
             );
 
@@ -230,10 +229,11 @@ namespace Belsavio.Mock
                 startDate: DateTime.Now,
                 finishDate: DateTime.Now.AddSeconds(seconds),
                 originalFinishDate: null,
-                canCancel: null,
+                cancelTypeInternal: null,
                 canHelpRequest: null,
-                allianceHelpInfo: null,
-                soldiers: soldiers
+                helpInfo: null,
+                soldiers: soldiers.ToArray(),
+                isLightMode: null
             );
 
             return Add(job);
@@ -246,10 +246,11 @@ namespace Belsavio.Mock
                 startDate: DateTime.Now,
                 finishDate: DateTime.Now.AddSeconds(seconds),
                 originalFinishDate: null,
-                canCancel: null,
+                cancelTypeInternal: null,
                 canHelpRequest: null,
-                allianceHelpInfo: null,
-                consumableCode: consumableCode
+                helpInfo: null,
+                consumableMasterId: consumableCode,
+                userName: null
             );
 
             return Add(job);
@@ -262,9 +263,9 @@ namespace Belsavio.Mock
                 startDate: DateTime.Now,
                 finishDate: DateTime.Now.AddSeconds(seconds),
                 originalFinishDate: null,
-                canCancel: null,
+                cancelTypeInternal: null,
                 canHelpRequest: null,
-                allianceHelpInfo: null,
+                helpInfo: null,
                 treeId: treeId,
                 nodeId: nodeId,
                 grade: grade
@@ -281,9 +282,9 @@ namespace Belsavio.Mock
                         startDate: DateTime.Now,
                         finishDate: DateTime.Now.AddSeconds(seconds),
                         originalFinishDate: null,
-                        canCancel: null,
+                        cancelTypeInternal: null,
                         canHelpRequest: null,
-                        allianceHelpInfo: null,
+                        helpInfo: null,
                         equipmentRecipeMasterId: equipmentRecipeMasterId
                     )
                 : (Job)new JobUpgradeEquipment(
@@ -291,10 +292,10 @@ namespace Belsavio.Mock
                         startDate: DateTime.Now,
                         finishDate: DateTime.Now.AddSeconds(seconds),
                         originalFinishDate: null,
-                        canCancel: null,
+                        cancelTypeInternal: null,
                         canHelpRequest: null,
-                        allianceHelpInfo: null,
-                        requiredEquipmentId: requiredEquipmentId.Value,
+                        helpInfo: null,
+                        equipmentId: requiredEquipmentId.Value,
                         equipmentRecipeMasterId: equipmentRecipeMasterId
                     );
 
@@ -308,9 +309,9 @@ namespace Belsavio.Mock
                 startDate: DateTime.Now,
                 finishDate: DateTime.Now.AddSeconds(seconds),
                 originalFinishDate: null,
-                canCancel: null,
+                cancelTypeInternal: null,
                 canHelpRequest: null,
-                allianceHelpInfo: null,
+                helpInfo: null,
                 isVictory: isVictory
             );
 
@@ -342,7 +343,7 @@ namespace Belsavio.Mock
             // Notifies the PollingManager whenever a job's finish time changes.
             _pollingManager.AddJob(task.Job);
 
-            _syncDifferenceBuffer.Update(SyncRepositoryProperties.Job, task.Job);
+            _syncDifferenceBuffer.Update(SyncRepositoryProperties.Jobs, task.Job);
 
             return true;
         }
@@ -394,14 +395,17 @@ namespace Belsavio.Mock
                 origin,
                 destination,
                 user,
-                valiants,
-                soldiers,
+                valiants?.FirstOrDefault()?.Info,
+                soldiers?.ToArray(),
                 (int)animationId,
                 marchType,
                 null,
-                schedule,
+                null,
                 destinationInfo,
-                arrivalResult);
+                arrivalResult,
+                soldiers?.ToArray(),
+                null,
+                null);
             JobTask jobTask = Add(job);
             jobTask.Destination = destinationDetail;
             // Only the user's own marches take soldiers out of the stock. Marches of other users
@@ -413,48 +417,22 @@ namespace Belsavio.Mock
 
         private static Belsavio.Field.DataModels.MarchSoldier.MarchAnimationType GetMarchAnimationId(MarchType marchType, MarchArrivalResult arrivalResult)
         {
-            MarchAnimationType animationId = MarchAnimationType.Normal;
+            // The animation follows the kind of march; the valiant's own animation is the default.
+            MarchAnimationType animationId = MarchAnimationType.Valiant;
             switch (marchType)
             {
-                case MarchType.Attack:
-                    animationId = MarchAnimationType.Normal;
+                case MarchType.Scout:
+                    animationId = MarchAnimationType.Scout;
                     break;
-                case MarchType.Garrison:
-                    animationId = MarchAnimationType.Marching;
+                case MarchType.Collection:
+                    animationId = MarchAnimationType.Collection;
                     break;
-                case MarchType.Raid:
-                    // A raid without an arrival result uses the recall animation. An arrival type
-                    // other than Conquest or Repel keeps the Normal default.
-                    if (arrivalResult == null)
-                    {
-                        animationId = MarchAnimationType.Recalling;
-                    }
-                    else
-                    {
-                        switch (arrivalResult.Discriminator)
-                        {
-                            case MarchArrivalResultType.Conquest:
-                                animationId = MarchAnimationType.Normal;
-                                break;
-                            case MarchArrivalResultType.Repel:
-                                animationId = MarchAnimationType.Marching;
-                                break;
-                        }
-                    }
+                case MarchType.Transport:
+                    animationId = MarchAnimationType.Transport;
                     break;
-                case MarchType.Construction:
-                    animationId = MarchAnimationType.Normal;
+                case MarchType.RallyAttack:
+                    animationId = MarchAnimationType.Alliance;
                     break;
-                case MarchType.Detection:
-                    animationId = MarchAnimationType.Destroy;
-                    break;
-                case MarchType.Return:
-                    animationId = MarchAnimationType.Recalling;
-                    break;
-                case MarchType.SpecialMarch:
-                    animationId = MarchAnimationType.Start;
-                    break;
-
             }
             return animationId;
         }
@@ -474,15 +452,15 @@ namespace Belsavio.Mock
                 startDate: DateTime.Now,
                 finishDate: DateTime.Now + requiredTime,
                 originalFinishDate: null,
-                canCancel: null,
+                cancelTypeInternal: null,
                 canHelpRequest: null,
-                allianceHelpInfo: null,
-                user: user,
+                helpInfo: null,
+                userOutline: user.ToOutline(),
                 position: position,
-                resource: resource,
+                startResource: resource,
                 quantity: quantity,
-                valiantOutline: valiant,
-                soldiers: soldiers
+                valiantInfo: valiant?.Info,
+                soldiers: soldiers?.ToArray()
             );
             JobTask jobTask = Add(job);
             jobTask.Destination = destinationDetail;
@@ -500,9 +478,9 @@ namespace Belsavio.Mock
                                 startDate: DateTime.Now,
                                 finishDate: DateTime.Now + requiredTime,
                                 originalFinishDate: null,
-                                canCancel: null,
+                                cancelTypeInternal: null,
                                 canHelpRequest: null,
-                                allianceHelpInfo: null
+                                helpInfo: null
                             );
             JobTask jobTask = Add(job);
             jobTask.Destination = destinationDetail;
@@ -518,7 +496,7 @@ namespace Belsavio.Mock
 
             // Sends negated copies so the marching quantities are subtracted from the stock while
             // the job runs, leaving the job's own soldier list unchanged.
-            foreach (var e in job.Soldiers.Select(x => new Soldier(x) { Quantity = -x.Quantity }))
+            foreach (var e in job.Soldiers.Select(x => new Soldier(x.MasterId, -x.Quantity)))
             {
                 _syncDifferenceBuffer.UpdateSoldiers(e);
                 var s = _syncDifferenceBuffer.Repository.Soldiers.GetItem(e.MasterId);
@@ -556,7 +534,7 @@ namespace Belsavio.Mock
                 // the change is pushed to the client.
                 jobTask.Job.CanHelpRequest = null;
 
-                _syncDifferenceBuffer.Update(SyncRepositoryProperties.Job, jobTask.Job);
+                _syncDifferenceBuffer.Update(SyncRepositoryProperties.Jobs, jobTask.Job);
             }
         }
     }

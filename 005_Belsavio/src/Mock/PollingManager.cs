@@ -5,6 +5,7 @@ using System.Linq;
 using System.Collections.Generic;
 using Belsavio.Mock.Alliance;
 using Belsavio.Mock.Field;
+using GeneratedCommon.Reflection;
 
 
 namespace Belsavio.Mock
@@ -42,29 +43,28 @@ namespace Belsavio.Mock
         /// </summary>
         public static IEnumerable<Badge> InitializeBadges()
         {
-            yield return new Badge(BadgeType.Quest, 0);
-            yield return new Badge(BadgeType.AllianceHelp, 0);
+            yield return new Badge(BadgeType.QuestCompleted, 0);
+            yield return new Badge(BadgeType.HelpRequest, 0);
             yield return new Badge(BadgeType.Report, 0);
-            yield return new Badge(BadgeType.ReportMail, 3);
-            yield return new Badge(BadgeType.ReportNotice, 4);
-            yield return new Badge(BadgeType.ReportProtected, 5);
-            yield return new Badge(BadgeType.EventBoss, 1);
+            yield return new Badge(BadgeType.MailReport, 3);
+            yield return new Badge(BadgeType.NoticeReport, 4);
+            yield return new Badge(BadgeType.ProtectedReport, 5);
+            yield return new Badge(BadgeType.FieldBossHelpRequests, 1);
             yield return new Badge(BadgeType.AllianceGift, 0);
             yield return new Badge(BadgeType.SystemGift, 0);
-            yield return new Badge(BadgeType.FriendPointStory, 0);
-            yield return new Badge(BadgeType.UnreadHelp, 1);
+            yield return new Badge(BadgeType.FriendshipPointStory, 0);
         }
 
         internal int QuestCompleted
         {
-            get => GetBadge(BadgeType.Quest).Count;
-            set => UpdateBadge(BadgeType.Quest, value);
+            get => GetBadge(BadgeType.QuestCompleted).Count;
+            set => UpdateBadge(BadgeType.QuestCompleted, value);
         }
 
         internal int HelpRequest
         {
-            get => GetBadge(BadgeType.AllianceHelp).Count;
-            set => UpdateBadge(BadgeType.AllianceHelp, value);
+            get => GetBadge(BadgeType.HelpRequest).Count;
+            set => UpdateBadge(BadgeType.HelpRequest, value);
         }
 
         internal int Report
@@ -75,26 +75,26 @@ namespace Belsavio.Mock
 
         internal int MailReport
         {
-            get => GetBadge(BadgeType.ReportMail).Count;
-            set => UpdateBadge(BadgeType.ReportMail, value);
+            get => GetBadge(BadgeType.MailReport).Count;
+            set => UpdateBadge(BadgeType.MailReport, value);
         }
 
         internal int NoticeReport
         {
-            get => GetBadge(BadgeType.ReportNotice).Count;
-            set => UpdateBadge(BadgeType.ReportNotice, value);
+            get => GetBadge(BadgeType.NoticeReport).Count;
+            set => UpdateBadge(BadgeType.NoticeReport, value);
         }
 
         internal int ProtectedReport
         {
-            get => GetBadge(BadgeType.ReportProtected).Count;
-            set => UpdateBadge(BadgeType.ReportProtected, value);
+            get => GetBadge(BadgeType.ProtectedReport).Count;
+            set => UpdateBadge(BadgeType.ProtectedReport, value);
         }
 
         internal int FieldBossHelp
         {
-            get => GetBadge(BadgeType.EventBoss).Count;
-            set => UpdateBadge(BadgeType.EventBoss, value);
+            get => GetBadge(BadgeType.FieldBossHelpRequests).Count;
+            set => UpdateBadge(BadgeType.FieldBossHelpRequests, value);
         }
 
         internal int AllianceGift
@@ -111,8 +111,8 @@ namespace Belsavio.Mock
 
         internal int FriendshipPointStory
         {
-            get => GetBadge(BadgeType.FriendPointStory).Count;
-            set => UpdateBadge(BadgeType.FriendPointStory, value);
+            get => GetBadge(BadgeType.FriendshipPointStory).Count;
+            set => UpdateBadge(BadgeType.FriendshipPointStory, value);
         }
 
         /// <summary>
@@ -123,7 +123,7 @@ namespace Belsavio.Mock
         {
             var badge = GetBadge(badgeType);
             badge.Count = value;
-            _syncDifferenceBuffer.Update(SyncRepositoryProperties.Badge, badge);
+            _syncDifferenceBuffer.Update(SyncRepositoryProperties.Badges, badge);
         }
 
         int _notificationId = 1;
@@ -183,7 +183,7 @@ namespace Belsavio.Mock
 
             if (_notifications.Any())
             {
-                _syncDifferenceBuffer.UpdateRange(SyncRepositoryProperties.Notification, _notifications);
+                _syncDifferenceBuffer.UpdateRange(SyncRepositoryProperties.Notifications, _notifications);
                 _notifications.Clear();
             }
 
@@ -221,10 +221,10 @@ namespace Belsavio.Mock
             {
                 _crystalCastleRobbedFinishded = true;
                 var user = _syncDifferenceBuffer.Repository.User.Item;
-                user.Alliance.CrystalCastleDominated = null;
+                user.EffectiveTitleMasterId = null;
                 // Sends a copy built from the mutated user rather than the repository instance
                 // itself.
-                _syncDifferenceBuffer.Update(SyncRepositoryProperties.User, new User(user));
+                _syncDifferenceBuffer.Update(SyncRepositoryProperties.User, user.DeepClone());
                 _syncDifferenceBuffer.ConfirmOnce(SyncRepositoryProperties.User);
             }
         }
@@ -248,8 +248,8 @@ namespace Belsavio.Mock
             // with a fixed id.
             if (forceNotificate || _random.Next(100) < 10)
             {
-                var notification = new NotificationAlert(10000, "攻撃されようとしてるテスト", "攻撃される攻撃される攻撃される攻撃される攻撃される攻撃される攻撃される攻撃される攻撃される攻撃される攻撃される攻撃される攻撃される", 9);
-                _syncDifferenceBuffer.Add<Notification>(SyncRepositoryProperties.Notification, notification);
+                var notification = new NotificationAlert(10000, "攻撃されようとしてるテスト", "攻撃される攻撃される攻撃される攻撃される攻撃される攻撃される攻撃される攻撃される攻撃される攻撃される攻撃される攻撃される攻撃される", NotificationSoundType.Alert, 9);
+                _syncDifferenceBuffer.Add<Notification>(SyncRepositoryProperties.Notifications, notification);
             }
         }
 
@@ -287,10 +287,10 @@ namespace Belsavio.Mock
                 AddNotificationWorldNews("クリスタルキャッスル制圧戦は終了しました。");
                 _showCrystalCastleFinished = true;
                 _syncDifferenceBuffer.Update<WarEvent>(
-                    SyncRepositoryProperties.WarEvent,
-                    new WarEventCrystalCastleWishSelecting(DateTime.Now, DateTime.Now + TimeSpan.FromMinutes(2))
+                    SyncRepositoryProperties.WarEvents,
+                    new WarEventCrystalCastleWishSelecting(2, DateTime.Now, DateTime.Now + TimeSpan.FromMinutes(2), true, null, null, 0)
                 );
-                _syncDifferenceBuffer.ConfirmOnce(SyncRepositoryProperties.WarEvent);
+                _syncDifferenceBuffer.ConfirmOnce(SyncRepositoryProperties.WarEvents);
             }
         }
 

@@ -89,7 +89,7 @@ namespace Belsavio.Mock
             
             // 初めてガイドセットする
             _firstSituationInfo = InitializeFirstSituationInfo();
-            _syncDifferenceBuffer.Update(SyncRepositoryProperties.FirstSituationDisplayIds, _firstSituationInfo);            
+            _syncDifferenceBuffer.Update(SyncRepositoryProperties.FirstSituationInfo, _firstSituationInfo);            
             
             SetMainQuest(questMasters.FirstOrDefault(x => x.Id == 5005000));
         }
@@ -130,25 +130,21 @@ namespace Belsavio.Mock
         {
             switch (job.Discriminator)
             {
-                case JobType.ResearchJob: // 研究
-                    Quest researchQuest = Quests.FirstOrDefault(x => x.QuestType == QuestType.ResearchCompletion && x.IsCompleted != true);
+                case JobType.Research: // 研究
+                    Quest researchQuest = Quests.FirstOrDefault(x => x.QuestType == QuestType.Research && x.IsCompleted != true);
                     CompletedQuest(researchQuest);
                     break;
-                case JobType.UnitCreateJob: // 兵士生産
-                    Quest unitCreateQuest = Quests.FirstOrDefault(x => x.QuestType == QuestType.TrainingCompletion && x.IsCompleted != true);
+                case JobType.SoldierCreation: // 兵士生産
+                    Quest unitCreateQuest = Quests.FirstOrDefault(x => x.QuestType == QuestType.Soldier && x.IsCompleted != true);
                     CompletedQuest(unitCreateQuest);
                     break;
-                case JobType.ConsumableCreateJob: // アイテム生産
-                    Quest consumableCreateQuest = Quests.FirstOrDefault(x => x.QuestType == QuestType.ItemCreateCompletion && x.IsCompleted != true);
+                case JobType.CreateEquipment: // アイテム生産
+                    Quest consumableCreateQuest = Quests.FirstOrDefault(x => x.QuestType == QuestType.Craft && x.IsCompleted != true);
                     CompletedQuest(consumableCreateQuest);
                     break;
-                case JobType.BuildingConstructJob: // ビルド建設
-                    Quest buildingCreateQuest = Quests.FirstOrDefault(x => x.QuestType == QuestType.BuildingInstallCompletion && x.IsCompleted != true);
+                case JobType.Building: // ビルド建設
+                    Quest buildingCreateQuest = Quests.FirstOrDefault(x => x.QuestType == QuestType.Building && x.IsCompleted != true);
                     CompletedQuest(buildingCreateQuest);
-                    break;
-                case JobType.BuildingResearchJob: // ビルド研究
-                    Quest buildingResearchQuest = Quests.FirstOrDefault(x => x.QuestType == QuestType.BuildingResearchComplete && x.IsCompleted != true);
-                    CompletedQuest(buildingResearchQuest);
                     break;
             }
         }
@@ -165,11 +161,11 @@ namespace Belsavio.Mock
             TreasureBox treasureBox = _syncDifferenceBuffer.Repository.TreasureBoxes.Items.First();
             List<RewardPlan> rewards = new List<RewardPlan>();
             if (_random.Next(100) < 50)
-                rewards.Add(new RewardPlanConsumable(5, (ConsumableCode) consumable.MasterId));
+                rewards.Add(new RewardPlanConsumable(5, consumable.MasterId));
             else
                 rewards.Add(new RewardPlanFriendshipPoint(_random.Next(10000) + 1));
             if(_random.Next(100) < 30)
-                rewards.Add(new RewardPlanConsumable(5, (ConsumableCode) consumable.MasterId));
+                rewards.Add(new RewardPlanConsumable(5, consumable.MasterId));
             if(_random.Next(100) < 30)
                 rewards.Add(new RewardPlanResource(ParameterCode.Wood.Current(3)));
             if(_random.Next(100) < 30)
@@ -187,7 +183,7 @@ namespace Belsavio.Mock
             // Only quest id 100 is created with the update flag set.
             if (q.Id == 100) IsUpdate = true;
             
-            Quest quest = new Quest(q.Id, q.QuestType, q.Name, q.Outline, q.Description, IsUpdate, rewards);
+            Quest quest = new Quest(q.Id, q.QuestType, q.Name, q.Outline, q.Description, IsUpdate, rewards.ToArray());
             _quests.Add(quest);
             
             return quest;
@@ -274,7 +270,7 @@ namespace Belsavio.Mock
             }
 
             _firstSituationInfo.DisplayIds = _firstSituationInfo.DisplayIds.Where(x => x != id).ToArray();
-            _syncDifferenceBuffer.Update(SyncRepositoryProperties.FirstSituationDisplayIds, _firstSituationInfo);
+            _syncDifferenceBuffer.Update(SyncRepositoryProperties.FirstSituationInfo, _firstSituationInfo);
         }
         
         public void CompletedJoinAlliance()
@@ -289,7 +285,7 @@ namespace Belsavio.Mock
             // MainQuest; both must refer to the same quest.
             var mainQuestMaster = _questMasters.First(x => x.Id == mainQuest.Quest.Id);
             if (mainQuestMaster.CompletionCondition == null
-             || mainQuestMaster.CompletionCondition.Discriminator != QuestCompletionType.AllianceParticipantsCompletion)
+             || mainQuestMaster.CompletionCondition.Discriminator != QuestCompletionType.JoinAlliance)
                 return;
             // Update then pushes the new main quest, because CompletedQuest set RequiredUpdate.
             CompletedQuest(MainQuest.Quest);

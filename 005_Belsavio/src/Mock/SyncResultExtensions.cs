@@ -6,6 +6,7 @@ using Belsavio.DataModels;
 using WelneLio.Inventories;
 using Belsavio.DataModels.Mock;
 using GeneratedCommon;
+using GeneratedCommon.Dependency;
 
 
 namespace Belsavio.Mock
@@ -406,10 +407,10 @@ namespace Belsavio.Mock
 			{
 				// Only heroes that are wounded and at full life change status. Every hero is still
 				// written as an update.
-				if (v.StatusType == HeroStatusType.Wounded &&
+				if (v.StatusType == HeroStatusType.Dead &&
 					v.Life.IsFull)
 				{
-					v.StatusType = HeroStatusType.Rest;
+					v.StatusType = HeroStatusType.Active;
 					var value = v.GetRecoverableValue(ParameterCode.Life);
 					value.Value = v.Life.Current;
 				}
@@ -546,7 +547,7 @@ namespace Belsavio.Mock
 		static RewardPlan CreateRewardPlanAllianceGift(MasterRepository repository, Random random)
 		{
 			var masters = repository.AllianceGifts;
-			var master = ProbabilityTable.Choose(masters, random);
+			var master = EnumerableEx.Choose(masters, random);
 			return new RewardPlanAllianceGift(1, master.Id);
 		}
 
@@ -554,7 +555,7 @@ namespace Belsavio.Mock
 		{
 			// 消耗品のリワードでは数量を限定しない
 			var masters = repository.Consumables;
-			var master = ProbabilityTable.Choose(masters, random);
+			var master = EnumerableEx.Choose(masters, random);
 			return new RewardPlanConsumable(random.Next(10) + 1, master.Id);
 		}
 
@@ -562,7 +563,7 @@ namespace Belsavio.Mock
 		{
 			// 強化素材のリワードでは数量を限定しない(但しグレードがあるので振れるグレードは限定する)
 			var masters = repository.Enhancers;
-			var master = ProbabilityTable.Choose(masters, random);
+			var master = EnumerableEx.Choose(masters, random);
 			// The grade is drawn from 1 up to the master's grade count.
 			return new RewardPlanEnhancer(random.Next(10) + 1, master.Id, random.Next(master.Grades.Length) + 1);
 		}
@@ -571,10 +572,10 @@ namespace Belsavio.Mock
 		{
 			var masters = repository.Equipments;
 			// Only equipment checks for empty masters. The other choosers pass their master list
-			// straight to ProbabilityTable.
+			// straight to EnumerableEx.Choose.
 			if (!masters.Any()) return null;
 			// 装備のリワードでは数量を限定する
-			var master = ProbabilityTable.Choose(masters, random);
+			var master = EnumerableEx.Choose(masters, random);
 			return new RewardPlanEquipment(1, master.Id, 1);
 		}
 
@@ -588,7 +589,7 @@ namespace Belsavio.Mock
 		{
 			// 素材のリワードでは数量を限定しない
 			var masters = repository.Materials;
-			var master = ProbabilityTable.Choose(masters, random);
+			var master = EnumerableEx.Choose(masters, random);
 			return new RewardPlanMaterial(random.Next(10) + 1, master.Id);
 		}
 
@@ -610,7 +611,7 @@ namespace Belsavio.Mock
 		{
 			// 宝箱のリワードでは数量を限定しない
 			var masters = repository.TreasureBoxs;
-			var master = ProbabilityTable.Choose(masters, random);
+			var master = EnumerableEx.Choose(masters, random);
 			return new RewardPlanTreasureBox(random.Next(10) + 1, master.Id);
 		}
 
@@ -637,9 +638,9 @@ namespace Belsavio.Mock
 			long value = origin != null ? origin.Quantity + soldier.Quantity : soldier.Quantity;
 
 			if (value > 0)
-				syncDiff.Update(SyncRepositoryProperties.Soldiers, new Soldier(soldier) { Quantity = value });
+				syncDiff.Update(SyncRepositoryProperties.Soldiers, new Soldier(soldier.MasterId, value));
 			else
-				syncDiff.Remove(SyncRepositoryProperties.Soldiers, new Soldier(soldier) { Quantity = value });
+				syncDiff.Remove(SyncRepositoryProperties.Soldiers, new Soldier(soldier.MasterId, value));
 			// Troop counts drive the hourly food upkeep, so the food decrement is recomputed after
 			// every soldier change.
 			syncDiff.UpdateFoodHourlyDecrement();
@@ -660,9 +661,9 @@ namespace Belsavio.Mock
 			long value = origin != null ? origin.Quantity + soldier.Quantity : soldier.Quantity;
 
 			if (value > 0)
-				syncDiff.Update(SyncRepositoryProperties.WoundedSoldiers, new Soldier(soldier) { Quantity = value });
+				syncDiff.Update(SyncRepositoryProperties.WoundedSoldiers, new Soldier(soldier.MasterId, value));
 			else
-				syncDiff.Remove(SyncRepositoryProperties.WoundedSoldiers, new Soldier(soldier) { Quantity = value });
+				syncDiff.Remove(SyncRepositoryProperties.WoundedSoldiers, new Soldier(soldier.MasterId, value));
 			// Wounded soldiers are recomputed as well, so upkeep follows this collection too.
 			syncDiff.UpdateFoodHourlyDecrement();
 			return;
@@ -676,7 +677,7 @@ namespace Belsavio.Mock
 			var bossId = random.Next(1, 9999);
 			var master = bossMasterId.HasValue 
 				? repository.GetFieldBoss(bossMasterId) 
-				: ProbabilityTable.Choose(repository.FieldBosss.Where(x => (x.IsUniqueBoss ?? false) == isUnique), random);
+				: EnumerableEx.Choose(repository.FieldBosss.Where(x => (x.IsUniqueBoss ?? false) == isUnique), random);
 			// A dead boss has 0 life. Otherwise life is a random fraction of the master's max
 			// life, truncated to an int.
 			var boss = new FieldBoss(bossId, master.Id.AsInt(), 0, isDead ? 0 : (int)(master.MaxLife * random.NextDouble()));
@@ -700,7 +701,7 @@ namespace Belsavio.Mock
 			var array = list.Where(x => isCentral ? (x.ImageId == 103) : (x.ImageId != 103)).ToArray();
 			if (!array.Any())
 				return null;
-			var resource = ProbabilityTable.Choose(array, random);
+			var resource = EnumerableEx.Choose(array, random);
 			return new FieldDetailResource(position, resource.Id.AsInt(), current, null);
 		}
 
@@ -712,7 +713,7 @@ namespace Belsavio.Mock
 			// ChargeCoin nodes use level 3 as the central split and others use 7: central
 			// positions get levels at or above it, outer positions get levels below it.
 			var thresholdLevel = code == ParameterCode.ChargeCoin ? 3 : defaultThresholdLevel;
-			var resource = ProbabilityTable.Choose(
+			var resource = EnumerableEx.Choose(
 				repository.FieldResources
 				.Where(x => !x.IsBossResource && x.ResourceType == code &&
 					(isCentral ? x.Level >= thresholdLevel : x.Level < thresholdLevel)),

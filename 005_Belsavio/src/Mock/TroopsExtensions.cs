@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GeneratedCommon;
+using GeneratedCommon.Dependency;
 using Belsavio.DataModels;
 using WelneLio.Inventories;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using GeneratedCommon;
+using GeneratedCommon.Dependency;
 using Belsavio.DataModels;
 
 namespace Belsavio.Mock {
@@ -41,24 +42,23 @@ namespace Belsavio.Mock {
                 imageId: imageId,
                 name: name,
                 comment: comment,
-                memorialTitleId: null,
-                titleOutline: ccc,
-                cityHpText: null,
+                memorialTitle: ccc,
+                effectiveTitleMasterId: null,
                 alliance: alliance,
                 allianceMembership: null,
                 hero: CreateHeroOutline(id, heroExp, templateId),
-                recommendDegree: recommendDegree,
-                tournamentRank: null
+                homeWorldId: 1,
+                visitingWorldId: null
                 ).With(_masters);
         }
 
         public ValiantOutline ToOutline(Valiant valiant) {
             var info = valiant.Info;
-            return new ValiantOutline(info, null);
+            return new ValiantOutline(info, null, null);
         }
 
         public IEnumerable<ValiantOutline> ToOutlines(IEnumerable<Valiant> valiants) {
-            return valiants?.Select(x => new ValiantOutline(x.Info, null));
+            return valiants?.Select(x => new ValiantOutline(x.Info, null, null));
         }
 
         public ValiantOutline CreateHeroOutline(int ownerId, int? exp = null, int? templateId = null) {
@@ -82,7 +82,7 @@ namespace Belsavio.Mock {
             var equipments = new Equipment[]{
                 new Equipment(1, 1, 1, new[]{new EnhancerSlot(1)}, null)
             };
-            return new ValiantOutline(CreateValiantInfo(id, ownerId, masterId, e, templateId), equipments);
+            return new ValiantOutline(CreateValiantInfo(id, ownerId, masterId, e, templateId), CreateEquipmentSlots(_masters.GetValiant(masterId).Equipments, null).ToArray(), equipments);
         }
 
         public ValiantInfo CreateValiantInfo(
@@ -103,11 +103,11 @@ namespace Belsavio.Mock {
             }
             return new ValiantInfo(
                 id: id,
-                ownerId: ownerId,
+                ownerUserId: ownerId,
                 masterId: masterId,
                 templateId: templateId ?? 1,
-                exp: exp,
-                equipments: es);
+                skinTemplateId: null,
+                exp: exp);
         }
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace Belsavio.Mock {
                 for (var i = 0; i < e.Quantity; i++) {
                     // With no equipment given, Other slots are pre-filled with equipment id 1 and
                     // every other part is left empty.
-                    if (equipments == null && e.Part == BodyPart.Other) {
+                    if (equipments == null && e.Part == BodyPart.Accessory) {
                         yield return new EquipmentSlot(e.Part, 1);
                         continue;
                     }
@@ -152,7 +152,7 @@ namespace Belsavio.Mock {
             // same moment.
             var baseTime = DateTime.Now;
             return new ValiantHero() {
-                StatusType = HeroStatusType.Normal,
+                StatusType = HeroStatusType.Active,
                 Info = CreateValiantInfo(id, ownerId, 1, e),
                 BattleIncrements = new RecoverableValueSet {
                     ServerTime = baseTime,

@@ -23,10 +23,10 @@ namespace Belsavio.Mock
             // within one runtime, because string hash codes may be randomized per process.
             tag = tag ?? new string(ToAlphabeticTag(name.GetHashCode(), 3).ToArray());
             leader.Alliance = new AllianceOutline(
-                new AllianceSummary(id, tag, 1),
-                name, comment ?? "", exp ?? 0, 1, power ?? 10, null, true, null, null);
+                new AllianceSummary(id, name, tag, 1),
+                1, name, comment ?? "", exp ?? 0, 1, power ?? 10, null, true, null);
             // Every alliance made here gets the same fixed membership values.
-            leader.AllianceMembership = new AllianceMembership(5, 1000, null);
+            leader.AllianceMembership = new AllianceMembership(5, null);
 
             return leader;
         }
@@ -53,7 +53,7 @@ namespace Belsavio.Mock
             int totalRank = 0,
             int weeklyRank = 0) => new UserForAlliance
             {
-                User = user,
+                User = user.ToOutline(),
                 Power = new AchievementRanking(null, power.ToSeparateString(), power, totalRank, weeklyRank)
             };
     }

@@ -27,13 +27,13 @@ namespace Belsavio.Mock.Alliance
             _applicants.Clear();
         }
 
-        public Alliance Create(UserForAlliance leader, int id, string name, string tag, string description, int power, int symbolImageId, bool requiresApproval, int? languageMasterId, IEnumerable<UserForAlliance> users, long? exp, MemorialTitleOutline memorialTitleOutline)
+        public Alliance Create(UserForAlliance leader, int id, string name, string tag, string description, int power, int symbolImageId, bool requiresApproval, string languageCode, IEnumerable<UserForAlliance> users, long? exp, MemorialTitleOutline memorialTitleOutline)
         {
             // Seeded by id, but this instance is never used by the rest of the method.
             var random = new System.Random(id);
             var isJoined = true;
             _detail = new AllianceDetail(
-                new AllianceOutline(new AllianceSummary(id, tag, symbolImageId), name, "初心者歓迎", exp ?? 0, users.Count(), power, memorialTitleOutline, requiresApproval, languageMasterId, null),
+                new AllianceOutline(new AllianceSummary(id, name, tag, symbolImageId), 1, name, "初心者歓迎", exp ?? 0, users.Count(), power, memorialTitleOutline, requiresApproval, languageCode),
                 description,
                 leader,
                 isJoined,
@@ -53,35 +53,35 @@ namespace Belsavio.Mock.Alliance
         {
             yield return new AchievementRanking(
                 name: "同盟パワー",
-                value: $"{power.ToSeparateString()}pt",
-                score: power,
-                achievedCount: random.Next(1, 4),
-                retainedCount: random.Next(1, 4));
+                point: $"{power.ToSeparateString()}pt",
+                value: power,
+                totalRank: random.Next(1, 4),
+                weeklyRank: random.Next(1, 4));
 
             // Random.Next excludes its upper bound, so scores fall in 1..999999.
             var score = random.Next(1, 1000000);
             yield return new AchievementRanking(
                 name: "ボス討伐ポイント",
-                value: $"{score.ToSeparateString()}pt",
-                score: score,
-                achievedCount: random.Next(1, 3000),
-                retainedCount: random.Next(1, 2000));
+                point: $"{score.ToSeparateString()}pt",
+                value: score,
+                totalRank: random.Next(1, 3000),
+                weeklyRank: random.Next(1, 2000));
 
             score = random.Next(1, 1000000);
             yield return new AchievementRanking(
                 name: "攻撃で倒した兵士",
-                value: $"{score.ToSeparateString()}pt",
-                score: score,
-                achievedCount: random.Next(1, 30),
-                retainedCount: random.Next(1, 20));
+                point: $"{score.ToSeparateString()}pt",
+                value: score,
+                totalRank: random.Next(1, 30),
+                weeklyRank: random.Next(1, 20));
 
             score = random.Next(1, 1000000);
             yield return new AchievementRanking(
                 name: "防御で倒した兵士",
-                value: $"{score.ToSeparateString()}pt",
-                score: score,
-                achievedCount: random.Next(1, 300),
-                retainedCount: random.Next(1, 200));
+                point: $"{score.ToSeparateString()}pt",
+                value: score,
+                totalRank: random.Next(1, 300),
+                weeklyRank: random.Next(1, 200));
         }
 
         void UpdateOutline()
@@ -113,14 +113,14 @@ namespace Belsavio.Mock.Alliance
             // 適当に役職を割り当てる
             var random = new Random();
             // Rank is drawn from 3 to 5 because the upper bound is exclusive.
-            user.User.AllianceMembership = new AllianceMembership(random.Next(3, 6), 0, default);
+            user.User.AllianceMembership = new AllianceMembership(random.Next(3, 6), default);
 
             _members = _members.ToArray()
                 .ArrayConcat(user);
             // Each join adds a fixed 300 exp to the alliance.
             _detail.Outline.Exp += 300;
             UpdateOutline();
-            user.User.Alliance = Outline;
+            user.User.AllianceSummary = Outline.Summary;
         }
 
         public void Kick(int userId)
@@ -195,12 +195,12 @@ namespace Belsavio.Mock.Alliance
 
         void ClearUserAllianceSetting(UserForAlliance user)
         {
-            user.User.Alliance = null;
+            user.User.AllianceSummary = null;
             user.User.AllianceMembership = null;
         }
 
         /// <summary>
-        /// The target must be a lower-ranked member and the caller needs SwitchAuthority; the new
+        /// The target must be a lower-ranked member and the caller needs PromoteRank; the new
         /// rank must also be strictly below the caller's rank.
         /// </summary>
         public void AdministerPromoteRank(User player, AllianceAdministrationPromoteRank ad)
@@ -233,7 +233,7 @@ namespace Belsavio.Mock.Alliance
         public void AdministerRename(AllianceAdministrationRename ad)
         {
             if (ad.Name != null)
-                Outline.Name = ad.Name;
+                Outline.Summary.Name = ad.Name;
 
             if (ad.Tag != null)
                 Outline.Summary.Tag = ad.Tag;
@@ -246,7 +246,7 @@ namespace Belsavio.Mock.Alliance
 
         public void AdministerChangeMemorialTitle(MemorialTitleMock memorialTitleMock, AllianceAdministrationChangeMemorialTitle ad)
         {
-            var memorialTitleOutline = ad.MemorialTitleId.HasValue ? memorialTitleMock.GetMemorialTitle(ad.MemorialTitleId.Value).Outline : null;
+            var memorialTitleOutline = ad.MemorialTitleId.HasValue ? memorialTitleMock.GetMemorialTitle(ad.MemorialTitleId.Value, false).Outline : null;
             Outline.MemorialTitle = memorialTitleOutline;
         }
 
@@ -314,20 +314,20 @@ namespace Belsavio.Mock.Alliance
         }
 
         /// <summary>
-        /// Without SwitchAuthority nobody is eligible; otherwise only strictly lower-ranked members
+        /// Without PromoteRank nobody is eligible; otherwise only strictly lower-ranked members
         /// are, which excludes the caller.
         /// </summary>
-        IEnumerable<User> GetAvailableRankPromotionMembers(User user)
+        IEnumerable<UserOutline> GetAvailableRankPromotionMembers(User user)
         {
-            if (!user.AllianceAuthorityType.HasFlag(AllianceAuthorityType.SwitchAuthority))
-                return Enumerable.Empty<User>();
+            if (!user.AllianceAuthorityType.HasFlag(AllianceAuthorityType.PromoteRank))
+                return Enumerable.Empty<UserOutline>();
 
             return _members
                 .Where(x => user.AllianceMembership.Rank > x.User.AllianceMembership.Rank)
                 .Select(x => x.User);
         }
 
-        User GetAvailableRankPromotionMember(User user, int targetUserid)
+        UserOutline GetAvailableRankPromotionMember(User user, int targetUserid)
         {
             return GetAvailableRankPromotionMembers(user).FirstOrDefault(x => x.Id == targetUserid);
         }

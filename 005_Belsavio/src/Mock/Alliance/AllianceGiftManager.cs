@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GeneratedCommon;
+using GeneratedCommon.Dependency;
 using Belsavio.DataModels;
 using Random = System.Random;
 
@@ -61,8 +62,7 @@ namespace Belsavio.Mock.Alliance
             return new AllianceGift
             {
                 Id = id + 1,
-                ImageId = imgId,
-                Name = _random.Next(0, 100) > 50 ? $"贈り物その{id + 1}" : $"長い名前の魔獣名その{id + 1}Lv99討伐の贈り物",
+                MasterId = imgId,
                 EndDate = date,
                 Rewards = null,
             };
@@ -77,8 +77,8 @@ namespace Belsavio.Mock.Alliance
             // Next(3) is 0, 1 or 2, so this adds a loyalty reward about one time in three.
             if (_random.Next(3) % 3 == 0)
             {
-                yield return new RewardPlanResource(new ParameterIndexedValue(
-                    ParameterCode.Loyalty.Current(_random.Next(10, 1000))));
+                yield return new RewardPlanResource(
+                    ParameterCode.Loyalty.Current(_random.Next(10, 1000)));
             }
         }
 

@@ -69,14 +69,14 @@ namespace Belsavio.Mock.Alliance
                     // The first member gets null, and later members get memberNumber + 1, e.g.
                     // member index 3 gets 4.
                     var leaderUid = memberNumber == 0 ? null : (int?)memberNumber + 1;
-                    // Only the first member is First and the second is SubFirst; the rest have no
+                    // Only the first member is MilitaryMinister and the second is ForeignMinister; the rest have no
                     // rank.
-                    var rank = memberNumber == 0 ? (AllianceAssignmentType?)AllianceAssignmentType.First : memberNumber == 1 ? (AllianceAssignmentType?)AllianceAssignmentType.SubFirst : null;
-                    var allianceMembership = new AllianceMembership(1, 100, rank);
-                    var vc = new Belsavio.DataModels.ValiantOutline(leader.Hero);
+                    var rank = memberNumber == 0 ? (AllianceAssignmentType?)AllianceAssignmentType.MilitaryMinister : memberNumber == 1 ? (AllianceAssignmentType?)AllianceAssignmentType.ForeignMinister : null;
+                    var allianceMembership = new AllianceMembership(1, rank);
+                    var vc = new Belsavio.DataModels.ValiantOutline(leader.Hero.Info, leader.Hero.EquipmentSlots, leader.Hero.Equipments);
                     const int HeroPhase = 1;
                     var mt = memorialTitleMock.Choice(true, r);
-                    var member = new User(uid, code, heroStatus, name, comment, leaderUid, mt, null, ao, allianceMembership, vc, HeroPhase);
+                    var member = new User(uid, code, heroStatus, name, comment, mt, null, ao, allianceMembership, vc, 1, null);
                     var memberPower = r.Next(1000000);
                     var memberforAlliance = member.ToUserForAlliance(memberPower);
 
@@ -89,7 +89,7 @@ namespace Belsavio.Mock.Alliance
 
                 // The power is the sum of the leader's and all ten members' random powers, and
                 // alliances at even positions get true for the flag after the icon id.
-                var addalliance = alliance.Create(userForAlliance, ao.Id, ao.Name, ao.Tag, description, powers.Sum(), ao.IconImageId, allianceNumber % 2 == 0, ao.LanguageMasterId, members, ao.Exp, title);
+                var addalliance = alliance.Create(userForAlliance, ao.Id, ao.Name, ao.Tag, description, powers.Sum(), ao.IconImageId, allianceNumber % 2 == 0, ao.LanguageCode, members, ao.Exp, title);
 
                 //脱退ボタン表示確認用ダミー
                 //ユーザを作って参加申請出す
@@ -101,31 +101,28 @@ namespace Belsavio.Mock.Alliance
 
                 allianceNumber++;
             }
-
-            //ひとつは城砦付きの所属リストを
-            _list.First().Outline.CrystalCastleDominated = true;
         }
 
         /// <summary>
         /// The alliance is added to the list before Create fills it in, so the list holds the same
         /// instance that Create returns.
         /// </summary>
-        public Belsavio.Mock.Alliance.Alliance Create(UserForAlliance leader, int id, string name, string tag, string description, int power, int symbolImageId, int? languageMasterId)
+        public Belsavio.Mock.Alliance.Alliance Create(UserForAlliance leader, int id, string name, string tag, string description, int power, int symbolImageId, string languageCode)
         {
             //ターゲットではすでに作られている自分のプロフィールから最新の所属情報をとればいい
-            leader.User.AllianceMembership = new AllianceMembership(5, 0);
+            leader.User.AllianceMembership = new AllianceMembership(5, null);
 
             //参加者
-            var am = new AllianceMembership(1, 100);
+            var am = new AllianceMembership(1, null);
             var exceedCount = 1;
-            var u1 = new User(7777, 1, 1, "じゃじゃまるクン", "", null, null, null, null, am, leader.User.Hero, exceedCount);
-            var u2 = new User(7778, 2, 1, "はなまるクン", "", null, null, null, null, am, leader.User.Hero, exceedCount);
+            var u1 = new User(7777, 1, 1, "じゃじゃまるクン", "", null, null, null, am, null, 1, null);
+            var u2 = new User(7778, 2, 1, "はなまるクン", "", null, null, null, am, null, 1, null);
             // The leader comes first, followed by two fixed members with powers 1800 and 1500.
             var members = new[] { leader, u1.ToUserForAlliance(1800), u2.ToUserForAlliance(1500) };
             var alliance = new Belsavio.Mock.Alliance.Alliance();
             _list.Add(alliance);
 
-            var a = alliance.Create(leader, id, name, tag, description, power, symbolImageId, false, languageMasterId, members.AsEnumerable(), null);
+            var a = alliance.Create(leader, id, name, tag, description, power, symbolImageId, false, languageCode, members.AsEnumerable(), null, null);
 
             // The members' Alliance is set only after Create, because the outline does not exist
             // until then.

@@ -306,8 +306,8 @@ namespace Belsavio.Mock.Event
                 var now = DateTime.Now;
                 return new WarEvent[]
                        {
-                           new WarEventCrystalCastleDomination(now + TimeSpan.FromSeconds(100), now + TimeSpan.FromSeconds(80), null, null),
-                           new WarEventCrystalCastleWishSelecting(now + TimeSpan.FromSeconds(40), now + TimeSpan.FromSeconds(60)),
+                           new WarEventCrystalCastleDomination(1, now + TimeSpan.FromSeconds(100), now + TimeSpan.FromSeconds(80), true, null, null, 0, null, null, 0),
+                           new WarEventCrystalCastleWishSelecting(2, now + TimeSpan.FromSeconds(40), now + TimeSpan.FromSeconds(60), true, null, null, 0),
                        };
             }
             

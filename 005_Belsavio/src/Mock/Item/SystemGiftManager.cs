@@ -1,4 +1,5 @@
 using GeneratedCommon;
+using GeneratedCommon.Dependency;
 using Belsavio.DataModels;
 using System;
 using System.Collections.Generic;
