@@ -22,7 +22,7 @@ namespace Belsavio.Mock
         {
             PortableAccount = account;
             // Marks the profile as changed so the next sync sends the new account.
-            _syncDifferenceBuffer.Update(SyncRepositoryProperties.AccountProfile, true);
+            _syncDifferenceBuffer.Update(SyncRepositoryProperties.IsPortableAccountRegistered, true);
         }
     }
 }

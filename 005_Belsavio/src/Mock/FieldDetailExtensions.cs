@@ -9,8 +9,8 @@ namespace Belsavio.Mock {
         /// </summary>
         public static FieldDestinationInfo ToInfo(this FieldDetail detail) {
             switch (detail.Discriminator) {
-            case FieldDetailType.Abandoned:
-                return new FieldDestinationInfoUser(detail.User.AllianceSummary.Tag, detail.User.Name);
+            case FieldDetailType.Empire:
+                return new FieldDestinationInfoUser(detail.User.Name, detail.User.AllianceSummary);
             case FieldDetailType.Resource:
                 var resource = detail as FieldDetailResource;
                 // A missing display grade is shown as grade 1.
@@ -20,7 +20,7 @@ namespace Belsavio.Mock {
                 return new FieldDestinationInfoFieldBoss(boss.DisplayName, boss.DisplayGrade ?? 1);
             case FieldDetailType.CrystalCastle:
                 var castle = detail as FieldDetailCrystalCastle;
-                return new FieldDestinationInfoCrystalCastle(castle.DisplayName, castle?.User.AllianceSummary.Tag);
+                return new FieldDestinationInfoCrystalCastle(castle.DisplayName, castle?.User.AllianceSummary);
             }
             throw new InvalidOperationException();
         }

@@ -55,9 +55,12 @@ namespace Belsavio.Mock
 				var priority = grade;
 				yield return new MemorialTitleDetail(
 				    new MemorialTitleOutline(id, categoryId, priority,
-				        isSettled: isUser ? (bool?)null : true,
-				        name: CreateName(grade - 1, category, isUser)),
-				    description: CreateDescription(grade - 1, category, isUser));
+				        isAlliance: isUser ? (bool?)null : true,
+				        name: CreateName(grade - 1, category, isUser),
+				        gameCenterAchivementId: null,
+				        googlePlayGamesAchivementId: null),
+				    description: CreateDescription(grade - 1, category, isUser),
+				    isNew: null);
 			}
 		}
 

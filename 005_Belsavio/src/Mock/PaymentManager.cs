@@ -25,7 +25,7 @@ namespace Belsavio.Mock
 			get
 			{
 				var recommendGroup = SkuGroups.FirstOrDefault(x => x.IsRecommended == true);
-				return recommendGroup != null ? new RecommendedSkuItem(recommendGroup, 1) : null;
+				return recommendGroup != null ? new RecommendedSkuItem(recommendGroup, 1, null, null) : null;
 			}
 		}
 

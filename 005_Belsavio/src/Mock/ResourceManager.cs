@@ -85,7 +85,7 @@ namespace Belsavio.Mock
         private static IEnumerable<RecoverableValue> CreateResources(IAbilityRepository repository)
         {
             // リソースの収集量
-            var resourceCapacity = repository.Abilities.Get(AbilityCode.ResourceCapacity.With(AbilityType.Current), false);
+            var resourceCapacity = repository.Abilities.Get(AbilityCode.ResourceCapacity.With(AbilityType.Value), false);
 
             var codes = new[]
             {
@@ -99,7 +99,7 @@ namespace Belsavio.Mock
             foreach (var code in codes)
             {
                 var hourlyIncrement = repository.Abilities.Get(
-                    code.Ability().With(AbilityType.Current), false);
+                    code.Ability().With(AbilityType.Value), false);
                 // Every resource starts at 2000 with no hourly decrement, whatever the capacity
                 // is.
                 yield return CreateResourceProduction(code, 2000, resourceCapacity, hourlyIncrement);
@@ -111,7 +111,7 @@ namespace Belsavio.Mock
         {
             return new RecoverableValue
             {
-                Index = (int)code.Value,
+                Code = code,
                 Value = quantity,
                 HourlyIncrement = income,
                 Capacity = capacity,

@@ -22,7 +22,7 @@ namespace Belsavio.Mock
 
 		public SkuGroup ToGroup()
 		{
-			return new SkuGroup(Id, Order, EndDate, MaxPurchaseCount, IsRecommended, BannerImageId, Items);
+			return new SkuGroup(Id, Order, StartDate, EndDate, MaxPurchaseCount, IsRecommended, BannerImageId, Items);
 		}
 	}
 }

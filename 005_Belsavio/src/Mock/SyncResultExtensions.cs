@@ -265,11 +265,11 @@ namespace Belsavio.Mock
 		{
 			var current = syncDiff.Repository.Current;
 			// Merge combines the resource values from all plans before they are split by type.
-			// Codes that are neither Resource nor Point are ignored.
+			// Codes that are neither Increment nor Point are ignored.
 			var resources = rewards.Select(x => x.GetResource()).Merge().ToArray();
 			foreach (var i in resources)
 			{
-				if (i.Code.Type == ParameterType.Resource)
+				if (i.Code.Type == ParameterType.Increment)
                 	syncDiff.UpdateResources(i);
 				else if (i.Code.Type == ParameterType.Point)
                 	syncDiff.UpdatePoints(i);
@@ -282,7 +282,7 @@ namespace Belsavio.Mock
 			var current = syncDiff.Repository.Current;
 			// The stored value is rebuilt from the current amount plus the delta, rather than by
 			// incrementing the set entry.
-			var value = current.GetCurrent(i.Code.ResourceType);
+			var value = current.GetCurrentIncrement(i.Code);
 			var recoverableValueSet = current.GetResources(i.Code);
 			var resource = recoverableValueSet.Items.First(x => x.Code == i.Code);
 			resource.Value = value + i.Value;
@@ -392,7 +392,7 @@ namespace Belsavio.Mock
 			var recoverableValueSet = current.GetResources(ParameterCode.Food);
 			// Food is looked up by resource type, and First throws if the set holds no food entry.
 			var resource = recoverableValueSet.Items.First(x => x.Code.ResourceType == ResourceType.Food);
-			var decrement = syncDiff.Repository.SoldierRepository.GetTotalHourlyOutgo();
+			var decrement = syncDiff.Repository.OffenseSoldierRepository.GetTotalHourlyOutgo();
 			resource.HourlyDecrement = decrement;
 			syncDiff.Update(SyncRepositoryProperties.Resources, recoverableValueSet);
 		}
@@ -402,7 +402,7 @@ namespace Belsavio.Mock
 
 		internal static void UpdateValiantHeroStatus(this SyncDifferenceBuffer syncDiff)
 		{
-			var heroes = syncDiff.Repository.Valiants.GetItems(ValiantInventoryKinds.Hero).OfType<ValiantHero>();
+			var heroes = syncDiff.Repository.Valiants.Items.OfType<ValiantHero>();
 			heroes = heroes.Select(v =>
 			{
 				// Only heroes that are wounded and at full life change status. Every hero is still
@@ -680,9 +680,9 @@ namespace Belsavio.Mock
 				: EnumerableEx.Choose(repository.FieldBosss.Where(x => (x.IsUniqueBoss ?? false) == isUnique), random);
 			// A dead boss has 0 life. Otherwise life is a random fraction of the master's max
 			// life, truncated to an int.
-			var boss = new FieldBoss(bossId, master.Id.AsInt(), 0, isDead ? 0 : (int)(master.MaxLife * random.NextDouble()));
+			var boss = new FieldBoss(bossId, master.ObjectId, 0, isDead ? 0 : (int)(master.MaxLife * random.NextDouble()), null);
 			// Each generated boss entry is given a time five minutes (300 seconds) from now.
-			return new FieldDetailFieldBoss(position, boss, DateTime.Now + TimeSpan.FromSeconds(300));
+			return new FieldDetailFieldBoss(position, boss, DateTime.Now + TimeSpan.FromSeconds(300), null, null);
 		}
 
 		internal static FieldDetailResource CreateBossResouce(
@@ -702,7 +702,7 @@ namespace Belsavio.Mock
 			if (!array.Any())
 				return null;
 			var resource = EnumerableEx.Choose(array, random);
-			return new FieldDetailResource(position, resource.Id.AsInt(), current, null);
+			return new FieldDetailResource(position, resource.ObjectId, current, null);
 		}
 
 		internal static FieldDetailResource CreateResouce(this MasterRepository repository, PositionIndex position, ParameterCode code, MasterRepository masters, Random random)
@@ -718,7 +718,7 @@ namespace Belsavio.Mock
 				.Where(x => !x.IsBossResource && x.ResourceType == code &&
 					(isCentral ? x.Level >= thresholdLevel : x.Level < thresholdLevel)),
 				random);
-			return new FieldDetailResource(position, resource.Id.AsInt(), current, null);
+			return new FieldDetailResource(position, resource.ObjectId, current, null);
 		}
 	}
 }

@@ -41,8 +41,8 @@ namespace Belsavio.Mock {
             soldiers = soldiers.EmptyIfNull()
                                .With(masters)
                                .With(r);
-            // Null valiants are passed on as an empty sequence.
-            var ts = new Troops(soldiers, valiants.EmptyIfNull(), repository);
+            // The first valiant, if any, leads the troops.
+            var ts = new Troops(soldiers, valiants.EmptyIfNull().FirstOrDefault(), repository);
             return ts.GetRequiredTime(origin, destination, type);
         }
     }

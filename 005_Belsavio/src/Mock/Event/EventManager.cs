@@ -25,7 +25,7 @@ namespace Belsavio.Mock.Event
         /// Re-filtered against the current server time on every read, so the result changes as
         /// events open and close.
         /// </summary>
-        public RankingEventOutline[] Outlines => Details.Select(x => x.Outline).AvailableEvents(_sync.Time.CurrentServerTime).ToArray();
+        public RankingEventOutline[] Outlines => Details.Select(x => x.Outline).AvailableEvents(_sync.Time.CurrentServerTime.LocalDateTime).ToArray();
 
         Random _random = new Random();
 
@@ -54,13 +54,13 @@ namespace Belsavio.Mock.Event
             // Only the Seconds component (0-59) of the gap to event 5's end is used, not
             // TotalSeconds, so a gap of 1 min 25 s waits 25 s; a gap already past gives a negative
             // value.
-            Task.Delay(TimeSpan.FromSeconds((targetEvent.Outline.EndDate - DateTime.Now).Seconds)).Fire(_ =>
+            Task.Delay(TimeSpan.FromSeconds((targetEvent.Outline.EndDate - DateTime.Now).Seconds)).Then(_ =>
             {
                 // Event 5 starts with a null Progress; after the delay it gets two point rewards
                 // and the change is pushed to the sync buffer.
                 targetEvent.Outline.Progress = CreateEventProgress(2, _masters, _random);
                 ApplySyncDifference(targetEvent.Outline);
-            });
+            }).FireAndForget();
         }
 
         void ApplySyncDifference(RankingEventOutline outline)
@@ -90,28 +90,28 @@ namespace Belsavio.Mock.Event
             var createRewardPlans = new Func<IEnumerable<RewardPlan>>(() => _masters.CreateRewards(4, _random, true));
             var pointRankingRewards = new[]
                                       {
-                                          new RankingEventPointReward("ポイント報酬", 1000, createRewardPlans()),
-                                          new RankingEventPointReward("ポイント報酬", 700, createRewardPlans()),
-                                          new RankingEventPointReward("ポイント報酬", 500, createRewardPlans()),
-                                          new RankingEventPointReward("ポイント報酬", 100, createRewardPlans()),
+                                          new RankingEventPointReward(1000, createRewardPlans().ToArray()),
+                                          new RankingEventPointReward(700, createRewardPlans().ToArray()),
+                                          new RankingEventPointReward(500, createRewardPlans().ToArray()),
+                                          new RankingEventPointReward(100, createRewardPlans().ToArray()),
                                       };
 
             var rankingRewards = new[]
                                  {
-                                     new RankingEventRankingReward("ランキング報酬", 1, 1, createRewardPlans()),
-                                     new RankingEventRankingReward("ランキング報酬", 2, 2, createRewardPlans()),
-                                     new RankingEventRankingReward("ランキング報酬", 3, 3, createRewardPlans()),
-                                     new RankingEventRankingReward("ランキング報酬", 4, 99, createRewardPlans()),
-                                     new RankingEventRankingReward("ランキング報酬", 100, 1000, createRewardPlans()),
+                                     new RankingEventRankingReward(1, 1, createRewardPlans().ToArray()),
+                                     new RankingEventRankingReward(2, 2, createRewardPlans().ToArray()),
+                                     new RankingEventRankingReward(3, 3, createRewardPlans().ToArray()),
+                                     new RankingEventRankingReward(4, 99, createRewardPlans().ToArray()),
+                                     new RankingEventRankingReward(100, 1000, createRewardPlans().ToArray()),
                                  };
             // Event 3 gets ranks that all share rank 1 with 100000 points; the others get ranks 1
             // to 10.
             var ranks = outline.Id == 3 ? CreateDummyEventRanksType1().ToArray() : CreateDummyEventRanks().ToArray();
-            var info = new RankingEventInfo(1000, pointRankingRewards, rankingRewards, ranks, new RankingEventRank(11, 1000, _sync.User.Item));
+            var info = new RankingEventInfo(pointRankingRewards, rankingRewards, ranks, new RankingEventRank(11, new RankingEventRankRecordPoint(1000), _sync.User.Item.ToOutline()));
             
             var allianceMembers = (RankingEventAllianceMember[])null;
             
-            return new RankingEventDetail(outline, "難易度", pointAcquisitionConditions, allianceMembers, info);
+            return new RankingEventDetail(outline, "難易度", pointAcquisitionConditions, info, null);
         } 
 
         public static IEnumerable<RankingEventOutline> CreateAvailableEventOutlines(MasterRepository masters, DateTime dateTime)
@@ -122,7 +122,7 @@ namespace Belsavio.Mock.Event
             // テスト用ダミー
             {
                 const int id = 1;
-                const EventCategory categoryId = EventCategory.Nice;
+                const EventCategory categoryId = EventCategory.Solo;
                 const int mapId = 1;
                 const string name = "隣人を殺れ！";
                 const string leagueName = "りーぐねーむ";
@@ -131,12 +131,12 @@ namespace Belsavio.Mock.Event
                 var endDate = DateTime.Now.AddSeconds(20);
                 const int startPoint = 1000;
                 const int userRank = 3987;
-                var rankThresholds = new[] { 1000, 10000, 100000 };
-                yield return new RankingEventOutline(id, categoryId, mapId, name, leagueName, description, startDate, endDate, startPoint, userRank, rankThresholds, null);
+                var rankThresholds = new long[] { 1000, 10000, 100000 };
+                yield return new RankingEventOutline(id, id, id, categoryId, null, RankingEventStartType.Immediate, mapId, name, leagueName, description, startDate, endDate, new RankingEventRankRecordPoint(startPoint), userRank, rankThresholds, null);
             }
             {
                 const int id = 2;
-                const EventCategory categoryId = EventCategory.Huge;
+                const EventCategory categoryId = EventCategory.Alliance;
                 const int mapId = 1;
                 const string name = "国を発展させろ！";
                 const string leagueName = "りーぐねーむ";
@@ -145,13 +145,13 @@ namespace Belsavio.Mock.Event
                 var endDate = DateTime.Now.AddDays(6);
                 const int startPoint = 1000;
                 const int userRank = 15;
-                var rankThresholds = new[] { 10000, 50000, 200000, 5000000 };
-                yield return new RankingEventOutline(id, categoryId, mapId, name, leagueName, description, startDate, endDate, startPoint, userRank, rankThresholds, null);
+                var rankThresholds = new long[] { 10000, 50000, 200000, 5000000 };
+                yield return new RankingEventOutline(id, id, id, categoryId, null, RankingEventStartType.Immediate, mapId, name, leagueName, description, startDate, endDate, new RankingEventRankRecordPoint(startPoint), userRank, rankThresholds, null);
             }
 
             {
                 const int id = 3; 
-                const EventCategory categoryId = EventCategory.Huge;
+                const EventCategory categoryId = EventCategory.Alliance;
                 const int mapId = 1;
                 const string name = "食料を奪い取れ！";
                 const string leagueName = "りーぐねーむ";
@@ -160,8 +160,8 @@ namespace Belsavio.Mock.Event
                 var endDate = DateTime.Now.AddMinutes(1);
                 const int startPoint = 13500;
                 const int userRank = 40;
-                var rankThresholds = new[] { 20, 3000, 5000, 40000, 100000, };
-                yield return new RankingEventOutline(id, categoryId, mapId, name, leagueName, description, startDate, endDate, startPoint, userRank, rankThresholds, null);
+                var rankThresholds = new long[] { 20, 3000, 5000, 40000, 100000, };
+                yield return new RankingEventOutline(id, id, id, categoryId, null, RankingEventStartType.Immediate, mapId, name, leagueName, description, startDate, endDate, new RankingEventRankRecordPoint(startPoint), userRank, rankThresholds, null);
             }
 
             for (var i = 0; i < 2; i++)
@@ -170,8 +170,8 @@ namespace Belsavio.Mock.Event
                 // i = 1 they are now+30s, now+40s and now+55s.
                 var startDate = DateTime.Now.AddSeconds(20 * i + 10);
                 var id = 4 + i;
-                // Id 4 is Stupid and id 5 is Nice.
-                var categoryId = id % 2 == 0 ? EventCategory.Stupid : EventCategory.Nice;
+                // Id 4 is SoloHard and id 5 is Solo.
+                var categoryId = id % 2 == 0 ? EventCategory.SoloHard : EventCategory.Solo;
                 const int mapId = 1;
                 var name = $"イベントスケジュール待ち:Id={id}";
                 const string leagueName = "りーぐねーむ";
@@ -180,11 +180,11 @@ namespace Belsavio.Mock.Event
                 var endDate = opentDate.AddSeconds(15);
                 const int startPoint = 13500;
                 const int userRank = 117;
-                var rankThresholds = new[] { 20, 3000, 5000, 40000, 100000 };
+                var rankThresholds = new long[] { 20, 3000, 5000, 40000, 100000 };
                 var progress = (RankingEventProgress)null;
                 // The outline gets opentDate, not startDate, so its StartDate sits 10 seconds
                 // after the schedule time computed here.
-                yield return new RankingEventOutline(id, categoryId, mapId, name, leagueName, description, opentDate, endDate, startPoint, userRank, rankThresholds, progress);
+                yield return new RankingEventOutline(id, id, id, categoryId, null, RankingEventStartType.Immediate, mapId, name, leagueName, description, opentDate, endDate, new RankingEventRankRecordPoint(startPoint), userRank, rankThresholds, progress);
             }
         }
         
@@ -198,7 +198,7 @@ namespace Belsavio.Mock.Event
                 var user = _userMock.CreateUser(1000500 + i, 500 + i, 1, i + "の人", null, null, null, null, null, _random.Next(2));
                 var alliance = user.CreateAlliance(_allianceIds.First(), null,null, null,null, null,null);
                 // Points fall by 10 per rank: rank 1 has 10000, rank 10 has 9910.
-                yield return new RankingEventRank(i, 10000 - (i - 1) * 10, alliance);
+                yield return new RankingEventRank(i, new RankingEventRankRecordPoint(10000 - (i - 1) * 10), alliance.ToOutline());
             }
         }
         
@@ -208,7 +208,7 @@ namespace Belsavio.Mock.Event
             {
                 var user = _userMock.CreateUser(1000500 + i, 500 + i, 1, i + "の人", null, null, null, null, null, _random.Next(2));
                 var alliance = user.CreateAlliance(_allianceIds.First(), null,null, null,null, null,null);
-                yield return new RankingEventRank(1, 100000, alliance);
+                yield return new RankingEventRank(1, new RankingEventRankRecordPoint(100000), alliance.ToOutline());
             }
         }
         
@@ -218,12 +218,12 @@ namespace Belsavio.Mock.Event
         {
             // About half the time (Next(100) returning 51 to 99) a ranking reward is added;
             // otherwise it is null.
-            var rankingReward = random.Next(100) > 50 ? new RankingEventRankingReward("頑張ったで賞", 100, 1000 , masters.CreateRewards(random.Next(1, 10), random, true)) : null;
+            var rankingReward = random.Next(100) > 50 ? new RankingEventRankingReward(100, 1000 , masters.CreateRewards(random.Next(1, 10), random, true).ToArray()) : null;
             var pointRewards = Enumerable.Range(0, pointRewardCount).Select(x =>
                                                                             {
                                                                                 // Thresholds grow tenfold: x = 0 gives 100, x = 1
                                                                                 // gives 1000, x = 2 gives 10000.
-                                                                                return new RankingEventPointReward("name", 100 * (int)Math.Pow(10, x), masters.CreateRewards(random.Next(1, 10), random, true));
+                                                                                return new RankingEventPointReward(100 * (int)Math.Pow(10, x), masters.CreateRewards(random.Next(1, 10), random, true).ToArray());
                                                                             }).ToArray();
 
             return new RankingEventProgress(rankingReward, pointRewards);
@@ -235,7 +235,7 @@ namespace Belsavio.Mock.Event
         public IEnumerable<RankingEventOutline> GetUpdateRankingEvents()
         {
             // syncデータに含まれないイベントを取得する
-            var syncOutlines = _sync.RankingEventOutlines.GetItems();
+            var syncOutlines = _sync.RankingEventOutlines.Items;
             var outlines = Outlines;
             // Matching is by id only, so an outline whose fields changed but keeps its id is not
             // returned.
@@ -248,7 +248,7 @@ namespace Belsavio.Mock.Event
         public IEnumerable<RankingEventOutline> GetRemovingRankingEvents()
         {
             // syncデータに含まれるイベントを取得する
-            var syncOutlines = _sync.RankingEventOutlines.GetItems();
+            var syncOutlines = _sync.RankingEventOutlines.Items;
             var outlines = Outlines;
             return outlines.Intersect(syncOutlines, IdComparer<RankingEventOutline>.Instance).ToArray();
         }
@@ -280,7 +280,7 @@ namespace Belsavio.Mock.Event
 
         public WarEvent GetOpeningWarEventOrDefault()
         {
-            return _warEventManager.GetOpeningWarEventOrDefault(_sync.Time.CurrentServerTime);
+            return _warEventManager.GetOpeningWarEventOrDefault(_sync.Time.CurrentServerTime.LocalDateTime);
         }
 
         /// <summary>

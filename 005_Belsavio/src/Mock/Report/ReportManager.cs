@@ -18,7 +18,7 @@ namespace Belsavio.Mock.Report
 		IEnumerable<UserOutline> GetReceiveUsers(UserMock userMock)
 		{
 			// One alliance instance is reused for all ten recipients.
-			var alliance = new AllianceOutline(new AllianceSummary(1, "RCV", 1), "受信者さん同盟", "常に受け身です", 1000, 10, 173205, null, default, default, default);
+			var alliance = new AllianceOutline(new AllianceSummary(1, "受信者さん同盟", "RCV", 1), 1, "受信者さん同盟", "常に受け身です", 1000, 10, 173205, null, default, default);
 			yield return userMock.CreateUser(200_00, 200_00, 1, "受信者さん１", "今日も受け身", "受け身街１", "受け身勇者１", default, alliance).ToOutline();
 			yield return userMock.CreateUser(200_01, 200_01, 2, "受信者さん２", "今日も受け身", "受け身街２", "受け身勇者２", default, alliance).ToOutline();
 			yield return userMock.CreateUser(200_02, 200_02, 3, "受信者さん３", "今日も受け身", "受け身街３", "受け身勇者３", default, alliance).ToOutline();
@@ -62,7 +62,7 @@ namespace Belsavio.Mock.Report
 				1000);
 			// The fake opponent's level comes from the seeded random number generator, so the
 			// order of that call matters.
-			var user = userMock.CreateAlliance(userMock.CreateUser(1000, 1000, _random.Next(1, 8), "おらおら", "初心者です。強い同盟に入れて下さい！", "みかん箱", null, 31), 40, null, null, "理想郷、かな。");
+			var user = userMock.CreateUser(1000, 1000, _random.Next(1, 8), "おらおら", "初心者です。強い同盟に入れて下さい！", "みかん箱", null, 31).CreateAlliance(40, null, null, "理想郷、かな。");
 			var opponent = new BattleReport(
 				false,
 				user.ToOutline(),
