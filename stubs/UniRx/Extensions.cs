@@ -1,4 +1,4 @@
-// Stand-in for the UniRx library: what it adds to System.Reactive for the engine (AddTo, UI events as observables, frame delays).
+// Stand-in for the UniRx library: what it adds to System.Reactive for the engine (AddTo, UI events as observables, frame delays, AsUnitObservable).
 using System;
 using System.Collections.Generic;
 using System.Reactive;
@@ -42,6 +42,11 @@ namespace UniRx
             unityEvent.AddListener(call);
             return () => unityEvent.RemoveListener(call);
         });
+    }
+
+    public static class ObservableExtensions
+    {
+        public static IObservable<Unit> AsUnitObservable<T>(this IObservable<T> source) => source.Select(_ => Unit.Default);
     }
 
     public static class UnityUIComponentExtensions

@@ -244,7 +244,7 @@ namespace Belsavio.Models
         public INotifyItemChangedItem<Badge> GetBadgeHolder(BadgeType type) =>
             Badges.GetItemHolder(x => x.Type == type);
 
-        readonly ItemHolder<AllianceDetail> _myAllianceDetail = new ItemHolder<AllianceDetail>(isValueType: true);
+        readonly ItemHolder<AllianceDetail> _myAllianceDetail = new ItemHolder<AllianceDetail>(true);
 
         public INotifyItemChangedItem<AllianceDetail> MyAllianceDetail => _myAllianceDetail;
 
@@ -453,11 +453,11 @@ namespace Belsavio.Models
         public LeaveAllianceValidationResultType ValidateAllianceLeaving()
         {
             var result = LeaveAllianceValidationResultType.None;
-            var badge = GetBadgeHolder(BadgeType.WarehouseItemDepositted).Item;
+            var badge = GetBadgeHolder(BadgeType.AllianceGift).Item;
             // The flags are combined with |= so further leave blockers can be added. None means
             // the player may leave.
             if (badge is not null && badge.Count > 0)
-                result |= LeaveAllianceValidationResultType.HasDepositedMaterials;
+                result |= LeaveAllianceValidationResultType.NotReceivedAllianceGift;
 
             return result;
         }

@@ -55,12 +55,12 @@ namespace Belsavio.Models
         /// <summary>
         /// 見張り台のアビリティで依頼所が開放されているかどうか
         /// </summary>
-        public bool ShowAlert => Parent.Repository.CityAbility.WatchtowerAbility.HasFlag(WatchtowerAbility.RequestPlace);
+        public bool ShowAlert => Parent.Repository.CityAbility.WatchtowerAbility.HasFlag(WatchtowerAbility.ShowAlert);
 
 
         protected override void OnLoggedIn(GetLoginDataResponse loginData)
         {
-            // The cache resets on every login. Any TorvatraGift badge then counts as a change until
+            // The cache resets on every login. Any SystemGift badge then counts as a change until
             // UpdateSystemGiftCountCache runs.
             _systemGiftCountCache = 0;
         }
@@ -68,7 +68,7 @@ namespace Belsavio.Models
         /// <summary>
         /// システムギフトのバッジ数が前回の表示時間から増えているかどうか
         /// </summary>
-        public bool IsSystemGiftCountChanged => GetBadgesCount(BadgeType.TorvatraGift) > _systemGiftCountCache;
+        public bool IsSystemGiftCountChanged => GetBadgesCount(BadgeType.SystemGift) > _systemGiftCountCache;
         /// <summary>
         /// 宝箱ボタンにバッジを付けるか判定
         /// </summary>
@@ -91,7 +91,7 @@ namespace Belsavio.Models
         public void UpdateSystemGiftCountCache()
         {
             // Call this once the gift count has been shown, so only later increases are reported.
-            _systemGiftCountCache = GetBadgesCount(BadgeType.TorvatraGift);
+            _systemGiftCountCache = GetBadgesCount(BadgeType.SystemGift);
         }
     }
 }

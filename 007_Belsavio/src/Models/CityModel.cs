@@ -202,7 +202,7 @@ namespace Belsavio.Models
         /// <summary>
         /// 関連する職を取得します。
         /// </summary>
-        public InventoryItemHolder<JobContentModel> RelatedJob => JobRepository.Jobs.GetItemHolder(jobModel => jobModel.Discriminator == JobType.Related, job => new JobContentModel(Parent.Jobs, job, true, true));
+        public InventoryItemHolder<JobContentModel> RelatedJob => JobRepository.Jobs.GetItemHolder(jobModel => jobModel.Discriminator == JobType.Building, job => new JobContentModel(Parent.Jobs, job, true, true));
 
         /// <summary>
         /// 回復対象のパラメータの回復予測情報を提供します。

@@ -23,7 +23,7 @@ namespace Belsavio.Models
         private IEnumerable<CityWalkerMaster> _messengerMasters;
         private IEnumerable<CityWalkerMaster> _citizenMasters;
 
-        private INotifyItemChangedInventory<CityBonusSneakerContentModel> _bonusSneakers = new DictionaryInventory<CityBonusSneakerContentModel>(true);
+        private DictionaryInventory<CityBonusSneakerContentModel> _bonusSneakers = new DictionaryInventory<CityBonusSneakerContentModel>(true);
         private IEnumerable<Node<CityNode>> _terminalNodes;
         private IEnumerable<NodePosition> _bonusNodePositions;
 
@@ -47,8 +47,8 @@ namespace Belsavio.Models
         {
             // In the single-player tutorial only ordinary citizens are chosen.
             var isSinglePlayerTutorial = Parent.Quest.RecommendationQuest.IsSinglePlayerTutorial();
-            // This holds the master ids of the buildings the player owns. Walkers whose start
-            // building is not among them are filtered out.
+            // This holds the master ids of the buildings the player owns. Walkers that appear at
+            // none of them are filtered out.
             var validBuildingMasterIds = new HashSet<int>(_city.GetBuildings().Select(x => x.MasterId).Distinct());
             if (hasMessenger && !isSinglePlayerTutorial)
             {
@@ -102,7 +102,7 @@ namespace Belsavio.Models
         {
             // Probability is in units of 1/10000, so 2500 gives a 25% chance. The query is lazy,
             // so the roll and the filtering happen when the foreach below enumerates it.
-            var models = Parent.Masters.UniqueCityWalkerGroupProbabilities
+            var models = Parent.Masters.CityWalkerOptions.UniqueCityWalkerGroupProbabilityMasters
                 .Where(master => _random.NextDouble() <= master.Probability / 10000d)
                 .Select(master => new
                 {
@@ -146,7 +146,7 @@ namespace Belsavio.Models
         private IEnumerable<ProbabilityItem<CityWalkerMaster>> Filter(IEnumerable<CityWalkerMaster> masters, HashSet<int> validBuildingMasterIds, int? uniqueGroupId = null)
         {
             var result = FilterByCondition(masters, uniqueGroupId)
-                .Where(x => validBuildingMasterIds.Contains(x.Item.StartBuildingMasterId))
+                .Where(x => x.Item.AppearanceBuildingMasterIds.EmptyIfNull().Any(validBuildingMasterIds.Contains))
                 .ToArray();
 
             // Normalize runs only when there are items, so an empty result is never normalized.
@@ -263,7 +263,7 @@ namespace Belsavio.Models
                 .Subscribe(removed => RemoveBonusSneakerContentModel(removed)));
 
             // The list is cleared first and then rebuilt from the repository's current items.
-            BonusSneakers.Reset(new CityBonusSneakerContentModel[0]);
+            _bonusSneakers.Reset(new CityBonusSneakerContentModel[0]);
             foreach (var item in Parent.Repository.CityBonusSneakers.Items)
             {
                 AddBonusSneakerContentModel(item);
@@ -292,13 +292,13 @@ namespace Belsavio.Models
 
             // The position is recorded so that later items avoid it until this item is removed.
             _usingBonusNodePositions[added.Id.ToIdentity()] = model.Position;
-            BonusSneakers.Add(model);
+            _bonusSneakers.Add(model);
         }
 
         private void RemoveBonusSneakerContentModel(IIdentifiable removed)
         {
             _usingBonusNodePositions.Remove(removed.Id);
-            BonusSneakers.Remove(removed.Id);
+            _bonusSneakers.Remove(removed.Id);
         }
 
         double RollDice(ProbabilityItem<CityWalkerMaster> x)

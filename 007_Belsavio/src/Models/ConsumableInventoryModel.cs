@@ -28,7 +28,7 @@ namespace Belsavio.Models
         /// VIP holders look items up in the used-VIP inventory and fall back to the VIP
         /// repository's entry for the master id.
         /// </summary>
-        InventoryItemHolder<Consumable> GetVipConsumableHolder(int masterId) => InventoryItemHolder.GetItemHolder(Parent.Repository.UsedVipConsumables, () => Parent.Repository.VipRepository.GetVipConsumable(masterId));
+        InventoryItemHolder<Consumable> GetVipConsumableHolder(int masterId) => new InventoryItemHolder<Consumable>(Parent.Repository.UsedVipConsumables.Changed, () => Parent.Repository.VipRepository.GetVipConsumable(masterId));
 
         internal ICurrentRepository CurrentRepository => Parent.Repository.Current;
 

@@ -153,7 +153,7 @@ namespace Belsavio.Models {
         }
 
         public bool HasPromotersJob => Job.PromotersJobs.Items.Any();
-        public bool HasEnemyMarch => User.HasEnemyMarchFor(MarchTargetType.Base);
+        public bool HasEnemyMarch => User.HasEnemyMarchFor(MarchTargetType.PlayerEmpire);
 
         /// <summary>
         /// Only a positive soldier count counts as received reinforcement; zero or a negative value
@@ -166,7 +166,7 @@ namespace Belsavio.Models {
         public bool HasCapturingJob => CapturingJobs.Any();
 
         /// <summary>
-        /// True when the player has their own march that joins someone, or Codex-type
+        /// True when the player has their own march that joins someone, or sent
         /// reinforcements are present.
         /// </summary>
         public bool HasSentReinforcement {
@@ -176,7 +176,7 @@ namespace Belsavio.Models {
                           x.MarchType == MarchType.RallyAttack
                 );
 
-                var isSupportReinforcement = OffenseSoldierRepository.GetReinforcements(ReinforcementType.Codex).Any();
+                var isSupportReinforcement = OffenseSoldierRepository.GetReinforcements(ReinforcementType.Sent).Any();
 
                 return isJoinedReinforcement || isSupportReinforcement;
             }
@@ -279,7 +279,7 @@ namespace Belsavio.Models {
                 // needed.
                 if (!activeJobBoosts.Any()) return null;
 
-                var boost = _model.Parent.Masters.GetBoostMaster(Item.ConsumableMaster.Code.ParameterCode);
+                var boost = _model.Parent.Masters.GetBoostMaster(Item.ConsumableMaster.Code.ParameterCode, false);
                 // Only Normal and Special boost jobs are compared; alliance boosts never count as
                 // this item's running boost.
                 foreach (var jobBoost in activeJobBoosts.Where(x =>
@@ -302,8 +302,8 @@ namespace Belsavio.Models {
         /// </summary>
         /// <returns></returns>
         public bool CanUse(ItemUseOption option) {
-            // Only Usable items are checked; all other consumable types always pass.
-            if (this.Master.Code.Type != ConsumableType.Usable) return true;
+            // Only Acquisition items are checked; all other consumable types always pass.
+            if (this.Master.Code.Type != ConsumableType.Acquisition) return true;
 
             var code = this.Master.Code;
 

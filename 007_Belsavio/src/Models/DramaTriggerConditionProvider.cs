@@ -1,5 +1,6 @@
 namespace Belsavio.Models {
     using System.Collections.Generic;
+    using System.Linq;
     using Belsavio.DataModels;
 
     /// <summary>

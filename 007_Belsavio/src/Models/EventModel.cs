@@ -274,7 +274,7 @@ namespace Belsavio.Models
         {
             // Snapshot the IDs before calling the API; success is judged by whether the set of war
             // event instances changed, not by the call returning.
-            var previousWarEventInstanceIds = WarEvents.GetItems().Select(e => e.Id).ToArray();
+            var previousWarEventInstanceIds = WarEvents.GetItems(0).Select(e => e.Id).ToArray();
 
             var retryCounter = 0;
             var retryLimit = 5;
@@ -288,7 +288,7 @@ namespace Belsavio.Models
                 {
                     await WarEventApi.UpdateWarEventAsync(ct);
 
-                    var currentWarEventInstanceIds = WarEvents.GetItems().Select(e => e.Id).ToArray();
+                    var currentWarEventInstanceIds = WarEvents.GetItems(0).Select(e => e.Id).ToArray();
                     // An unchanged ID list means the server has not yet rolled the schedule over,
                     // so the loop retries after a delay.
                     if (IsEventUpdated(previousWarEventInstanceIds, currentWarEventInstanceIds))
@@ -342,7 +342,7 @@ namespace Belsavio.Models
         {
             // フィールドに表示する戦イベント開催情報は1つのみ。
             var warEventOutline = WarEvents
-                .GetItems(WarEvents.DefaultSortOrder)
+                .GetItems(0)
                 .Where(e => e.IsVisible)
                 .FirstOrDefault();
 

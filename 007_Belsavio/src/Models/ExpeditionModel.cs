@@ -129,7 +129,7 @@ namespace Belsavio.Models
         {
             get
             {
-                var hasBadge = Parent.Badge.GetBadgesCount(BadgeType.ExpeditionRoomAdd) > 0;
+                var hasBadge = Parent.Badge.GetBadgesCount(BadgeType.ExpeditionReport) > 0;
                 return _isUnreadArrivalAnimation && hasBadge;
             }
         }

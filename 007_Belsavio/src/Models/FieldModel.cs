@@ -94,7 +94,7 @@ namespace Belsavio.Models
 			{
 				var updater = await _fieldObjectUpdaterTask;
 				var playerPosition = UserRepository.CityPosition.Item.AsVector();
-				updater.UpdatePosition(playerPosition, FieldObjectUpdater.UpdateMode.Immediately);
+				updater.UpdatePosition(playerPosition, FieldObjectUpdater.UpdateMode.ForceDifference);
 			}
 		}
 
@@ -386,7 +386,7 @@ namespace Belsavio.Models
 		{
 			get
 			{
-				var code = ConsumableCode.Teleporter(type: ConsumableCode.TeleporterType.HomeField);
+				var code = ConsumableCode.Teleporter(type: ConsumableCode.TeleporterType.Beginners);
 				var masterId = Masters.GetConsumableMasterIdByCode(code);
 				return Parent.Repository.ConsumableRepository.GetConsumable(masterId) is not null;
 			}
@@ -401,14 +401,14 @@ namespace Belsavio.Models
 			var field = !world.IsHome && !world.IsWatching;
 			var teleportArea = GetTeleportAreaOrDefault(world.TerrainId, position);
 
-			// Crystal castle areas map to the L types, central city areas to the M types, and
-			// anywhere else to the S types. The City or Field variant depends on whether the world
-			// is the home world.
+			// Primary teleport areas map to the Primary types, secondary ones to the Secondary
+			// types, and anywhere else to the plain types. The Colosseum variant depends on whether
+			// the world is the home world.
 			switch (teleportArea?.OtherConsumableIndex)
 			{
-				case OtherConsumableIndex.CrystalCastle: return field ? SummonableAreaType.CityL : SummonableAreaType.FieldL;
-				case OtherConsumableIndex.CentralCity: return field ? SummonableAreaType.CityM : SummonableAreaType.FieldM;
-				default: return field ? SummonableAreaType.CityS : SummonableAreaType.FieldS;
+				case OtherConsumableIndex.PrimaryAreaTeleporter: return field ? SummonableAreaType.ColosseumPrimary : SummonableAreaType.Primary;
+				case OtherConsumableIndex.SecondaryAreaTeleporter: return field ? SummonableAreaType.ColosseumSecondary : SummonableAreaType.Secondary;
+				default: return field ? SummonableAreaType.Colosseum : SummonableAreaType.Ordinary;
 			}
 		}
 		public FieldLayoutModel CreateFieldLayoutModel(byte[] terrainData, IntRange fieldRange, FieldObjectUpdater updater, FieldDimension dimension, World world, PositionVector modelPosition, FieldLayoutDisplayOptionsAfterTransition options = null)

@@ -91,7 +91,7 @@ namespace Belsavio.Models
     
     private IEnumerable<DramaTriggerConditionLanguageCode> CreateFromLanguageCode()
     {
-      yield return new DramaTriggerConditionLanguageCode(isEqualCondition: true, new [] { Parent.AppInfo.LanguageCode() });
+      yield return new DramaTriggerConditionLanguageCode(isPositive: true, new [] { Parent.AppInfo.LanguageCode() });
     }
 
     private IEnumerable<DramaTriggerConditionRankingEvent> CreateFromRankingEvent()
@@ -110,7 +110,7 @@ namespace Belsavio.Models
     {
       var serverTime = Parent.Repository.Time.CurrentServerTime;
       // Start and end are both the current server time, so the period is a single instant.
-      yield return new DramaTriggerConditionPeriod(isEqualCondition: true, serverTime, serverTime);
+      yield return new DramaTriggerConditionPeriod(isPositive: true, serverTime, serverTime);
     }
 
     private IEnumerable<DramaTriggerConditionRecommendedSkuGroupID> CreateFromRecommendedSkuGroup()
@@ -140,12 +140,12 @@ namespace Belsavio.Models
 
     private IEnumerable<DramaTriggerConditionWoundedSoldierCount> CreateFromWoundedSoldiers()
     {
-      yield return new DramaTriggerConditionWoundedSoldierCount(isEqualCondition: true, Parent.Soldier.OffenseSoldierRepository.GetWoundedSoldiers().GetQuantity());
+      yield return new DramaTriggerConditionWoundedSoldierCount(isPositive: true, Parent.Soldier.OffenseSoldierRepository.GetWoundedSoldiers(false, WoundedSoldiersAggregationTarget.Any).GetQuantity());
     }
 
     private IEnumerable<DramaTriggerConditionSoldierCount> CreateFromSoldiers()
     {
-      yield return new DramaTriggerConditionSoldierCount(isEqualCondition: true, Parent.Soldier.OffenseSoldierRepository.Soldiers.Items.GetQuantity());
+      yield return new DramaTriggerConditionSoldierCount(isPositive: true, Parent.Soldier.OffenseSoldierRepository.Soldiers.Items.GetQuantity());
     }
 
     /// <summary>
@@ -276,7 +276,7 @@ namespace Belsavio.Models
       int? templateId = Parent.Repository.Hero.Item?.Info.TemplateId;
       if (templateId.HasValue)
       {
-        yield return new DramaTriggerConditionValiantTemplate(true, templateId.Value);
+        yield return new DramaTriggerConditionValiantTemplate(true, templateId.Value, null);
       }
 
       var firstTemplateId = Parent.Repository.FirstValiantTemplateId.Item;

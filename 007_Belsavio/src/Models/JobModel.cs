@@ -100,7 +100,7 @@ namespace Belsavio.Models
         public async Task CheckJobCompletionOn(Job target, CancellationToken ct)
         {
             // Nothing is asked of the server before the job's expiry time on the repository clock.
-            await Repository.Time.AwaitFor(target.ExpiredDate, ct);
+            await Repository.Time.AwaitFor(((IExpiration)target).ExpiredDate, ct);
             await GetJobCompletionInfoAsync(target, ct);
         }
         
@@ -147,7 +147,7 @@ namespace Belsavio.Models
 
                 if (--limit < 0)
                 {
-                    Parent.SynchronizeAsync(force: false).FireAndForget();
+                    Parent.SynchronizeAsync(stopPolling: false).FireAndForget();
                     break;
                 }
             }

@@ -76,7 +76,7 @@ namespace Belsavio.Models
 
         public void EnqueueStopAutoRepeatAttack(string description)
         {
-            var notification = Notification.New(NotificationType.Alert);
+            var notification = DataModels.Notification.New(NotificationType.Alert);
             notification.Id = AutoRepeatAttackNotificationId;
             // Flagged local because the server did not create this notification.
             notification.IsLocal = true;

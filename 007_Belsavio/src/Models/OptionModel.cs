@@ -274,10 +274,10 @@ namespace Belsavio.Models
 		public bool PlaysNotificationSound { get => this.Config.PlaysNotificationSound ?? true; set => this.Config.PlaysNotificationSound = value; }
 		public bool ShouldPlayNotificationSound(NotificationSoundType notificationSoundType)
 		{
-			// Always ignores the player's sound setting; every other type follows it.
+			// Alert ignores the player's sound setting; every other type follows it.
 			return notificationSoundType switch
 			{
-				NotificationSoundType.Always => true,
+				NotificationSoundType.Alert => true,
 				_ => this.PlaysNotificationSound,
 			};
 		}
@@ -445,11 +445,11 @@ namespace Belsavio.Models
 					false,
 					false,
 					true,
-					EnergyAcquisitionItemUseType.NotUse,
+					EnergyAcquisitionItemUseType.Manual,
 					true,
 					true,
 					true,
-					NotificationPositionType.MiddleRight,
+					default(NotificationPositionType),
 					false
 				);
 			}
@@ -476,20 +476,24 @@ namespace Belsavio.Models
 		}
 		private static readonly PushNotificationCategoryType[] PushNotificationCategoryOrder = new[]
 		{
-			PushNotificationCategoryType.Battle,
-			PushNotificationCategoryType.Training,
+			PushNotificationCategoryType.AttackToPlayer,
+			PushNotificationCategoryType.Boost,
+			PushNotificationCategoryType.Building,
+			PushNotificationCategoryType.Collect,
+			PushNotificationCategoryType.Craft,
+			PushNotificationCategoryType.Mail,
+			PushNotificationCategoryType.RallyAttackPromotion,
+			PushNotificationCategoryType.RallyAttackToAllianceMembers,
+			PushNotificationCategoryType.RallyAttackToPlayer,
+			PushNotificationCategoryType.RankingEvent,
+			PushNotificationCategoryType.Reinforcement,
+			PushNotificationCategoryType.Scout,
+			PushNotificationCategoryType.SoldierCreation,
+			PushNotificationCategoryType.CityBonusSneaker,
+			PushNotificationCategoryType.Administration,
+			PushNotificationCategoryType.AllianceBoost,
 			PushNotificationCategoryType.Expedition,
-			PushNotificationCategoryType.KingdomConquest,
-			PushNotificationCategoryType.Production,
-			PushNotificationCategoryType.Research,
-			PushNotificationCategoryType.StrongholdUpdate,
-			PushNotificationCategoryType.StrongholdDevelopment,
-			PushNotificationCategoryType.StrongholdFacilityDevelopment,
-			PushNotificationCategoryType.EnergyDocking,
-			PushNotificationCategoryType.MissionReward,
-			PushNotificationCategoryType.WorldBoss,
-			PushNotificationCategoryType.Everyday,
-			PushNotificationCategoryType.Other,
+			PushNotificationCategoryType.ReadyExpedition,
 		};
 
 		/// <summary>

@@ -118,6 +118,16 @@ namespace Belsavio.Models
             return ChoosedSkuItemForSideMenu;
         }
 
+        /// <summary>
+        /// A force-pickup item first, else one drawn by lottery weight; null when none is left.
+        /// </summary>
+        RecommendedSkuItem ChooseRecommendedSkuItem()
+        {
+            var items = RecommendedSkuItems.Items.Where(x => !x.SkuGroup.IsExpired).ToArray();
+            var n = _random.Next(items.Sum(x => x.LotteryWeight ?? 0));
+            return items.FirstOrDefault(x => x.IsForcePickup ?? false) ?? items.FirstOrDefault(x => (n -= x.LotteryWeight ?? 0) < 0);
+        }
+
         public async Task AwaitForExpireOrReloadAsync(RecommendedSkuItem item, CancellationToken ct)
         {
             // A null or already expired item can't expire again, so only reload or cancellation
@@ -138,6 +148,9 @@ namespace Belsavio.Models
 
         IEnumerable<BuyableItemId> GetBuyableValiants()
             => Parent.Masters.GetValiantTemplates().SelectMany(FlatMapBuyableValiants);
+
+        static IEnumerable<BuyableItemId> FlatMapBuyableValiants(ValiantTemplateMaster t)
+            => t.SkinTemplates.EmptyIfNull().Select(x => x.RequiredItemId).Prepend(t.RequiredItemId).Where(x => x != null);
 
         public IEnumerable<BuyableItemIdSkuGroup> GetBuyableValiantSkuGroups()
             => GetBuyableValiants().OfType<BuyableItemIdSkuGroup>();

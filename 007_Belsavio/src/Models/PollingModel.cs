@@ -71,7 +71,7 @@ namespace Belsavio.Models
                 IntervalUpdater.Start(
                     new IntervalUpdateOptions(
                                 interval: TimeSpan.FromSeconds(DefaultIntervalSeconds),
-                                errorHandlingMethod: ErrorHandlingMethod.Ignore),
+                                errorHandling: ErrorHandlingMethod.Ignore),
                     Update));
 
             if (_timeSynchronizationIntervalBase != TimeSpan.Zero)

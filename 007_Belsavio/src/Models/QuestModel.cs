@@ -313,8 +313,8 @@ namespace Belsavio.Models
 
         private NotificationRequest CreateNotification(Quest quest, QuestFilterType filterType)
         {
-            // Every filter other than Main uses the gallery reward notification.
-            if (filterType == QuestFilterType.Main)
+            // Every filter other than Others uses the gallery reward notification.
+            if (filterType == QuestFilterType.Others)
             {
                 return new NotificationCollectQuestReward(quest.Rewards);
             }

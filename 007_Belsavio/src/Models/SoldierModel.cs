@@ -170,12 +170,12 @@ namespace Belsavio.Models
 		{
 			// The attack code is specialised to the soldier type and then to the situation before
 			// lookup.
-			var abilityCode = code.Ability(AbilityType.Attack, AbilityOptionalCode.Soldier(type)).GetUntypedCode();
+			var abilityCode = code.Ability(AbilityType.Gain, AbilityOptionalCode.Soldier(type)).GetUntypedCode();
 			abilityCode = abilityCode.With(situationType);
 
 			var abilityRepositories = GetAbilityRepositories(situationType);
-			var attackRatio = abilityRepositories.Get(abilityCode, AbilityType.Attack, sum).GainToRatio();
-			var defenseRatio = abilityRepositories.Get(abilityCode, AbilityType.ValiantHeroAttackChange, sum).GainToRatio();
+			var attackRatio = abilityRepositories.Get(abilityCode, AbilityType.Gain, sum).GainToRatio();
+			var defenseRatio = abilityRepositories.Get(abilityCode, AbilityType.Boost, sum).GainToRatio();
 
 			// Both gains are turned into ratios and multiplied, so they compound rather than add.
 			// Example: ratios 1.2 and 1.1 give 1.32.

@@ -49,7 +49,7 @@ namespace Belsavio.Models
 		/// level 4 and hero level 6.
 		/// </summary>
 		bool IsUnreadLevelupConfirmDialog { get { return Parent.Repository.ReadValiantLevel.Item < Repository.Hero.Item.Level; } }
-		public bool CanShowValiantLevelupConfirmDialog { get { return !Repository.Hero.Item.IsMissing && IsUnreadLevelupConfirmDialog; } }
+		public bool CanShowValiantLevelupConfirmDialog { get { return !(Repository.Hero.Item is ValiantHero { IsMissing: true }) && IsUnreadLevelupConfirmDialog; } }
 
 		public INotifyItemChangedInventory<EquipmentSuite> FilledEquipmentSuites { get { return _filledEquipmentSuites; } }
 		public INotifyItemChangedItem<Valiant> Hero { get { return Repository.Hero; } }
@@ -151,7 +151,7 @@ namespace Belsavio.Models
 
 		public IEnumerable<Enhancer> GetAvailableEnhancers(Equipment eq)
 		{
-			var ens = Stackables.GetAvailableEnhancers(ItemSortHelper.EnhancerSortType.ASC_RARITY);
+			var ens = Stackables.GetAvailableEnhancers(ItemSortHelper.EnhancerSortType.AscendingGrade);
 			if (eq == null) return ens;
 
 			// Empty enhancer slots are skipped; only the master ids already fitted are collected.
@@ -190,7 +190,7 @@ namespace Belsavio.Models
 			}
 
 			var eqMaster = equipment.EquipmentMaster;
-			if (slot.Part == eqMaster.Part || slot.Part == EquipmentSlotPart.Any)
+			if (slot.Part == eqMaster.Part || slot.Part == BodyPart.Any)
 			{
 				await Api.AddEquipmentAsync(valiant.Id, slot.SuiteId, slot.Index, equipment.Id);
 				return;

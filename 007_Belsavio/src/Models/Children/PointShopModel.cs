@@ -57,7 +57,7 @@ namespace Belsavio.Models.Children
 			var result = await Api.BuyPointShopItemsAsync(pointShopItem.MasterId, quantity: quantity);
 			// A sold-out item is removed and re-added rather than updated, so listeners see a
 			// remove and an add instead of an in-place change.
-			if (result.Item.IsSoldOut)
+			if (result.Item.Quantity == 0)
 			{
 				// アイテムを変更する (削除して追加し直す)
 				_items.Remove(result.Item.MasterId.ToIdentity());

@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
+using UniRx;
 using WelneLio.ComponentModel;
 using Belsavio.Models;
 using Belsavio.DataModels;

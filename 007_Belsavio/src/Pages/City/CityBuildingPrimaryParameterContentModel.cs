@@ -18,7 +18,7 @@ namespace Belsavio.Pages.City
     public abstract class CityBuildingPrimaryParameterContentModel : DisposeOnDetachingBindableBase
     {
         /// <summary>
-        /// Building types absent from this table get no primary parameter rows. SoldierBase is the
+        /// Building types absent from this table get no primary parameter rows. Wall is the
         /// only type with two rows: capacity and repair capacity.
         /// </summary>
         private static Dictionary<BuildingMasterType, IEnumerable<AbilityCode>> _abilityCodeTable = new Dictionary<BuildingMasterType, IEnumerable<AbilityCode>>() {
@@ -26,10 +26,10 @@ namespace Belsavio.Pages.City
             { BuildingMasterType.LogginCamp, EnumerableEx.Singleton(ParameterCode.Wood.Ability()) },
             { BuildingMasterType.Quarry, EnumerableEx.Singleton(ParameterCode.Stone.Ability()) },
             { BuildingMasterType.Mine, EnumerableEx.Singleton(ParameterCode.Ore.Ability()) },
-            { BuildingMasterType.MintingMachine, EnumerableEx.Singleton(ParameterCode.Coin.Ability()) },
-            { BuildingMasterType.Hospital, EnumerableEx.Singleton(ParameterCode.SoldierHealingCapacity.Ability(AbilityType.Default, AbilityOptionalCode.HealingCapacity(WoundedSoldiersAggregationTarget.Any))) },
+            { BuildingMasterType.Marketplace, EnumerableEx.Singleton(ParameterCode.Coin.Ability()) },
+            { BuildingMasterType.Hospital, EnumerableEx.Singleton(ParameterCode.SoldierHealingCapacity.Ability(AbilityType.Value, AbilityOptionalCode.HealingCapacity(WoundedSoldiersAggregationTarget.Any))) },
             { BuildingMasterType.Barracks, EnumerableEx.Singleton(ParameterCode.SoldierCapacity.Ability()) },
-            { BuildingMasterType.SoldierBase, new AbilityCode[] { ParameterCode.DefenseSoldierCapacity.Ability(), ParameterCode.DefenseSoldierRepairingCapacity.Ability(AbilityType.Default, AbilityOptionalCode.HealingCapacity(WoundedSoldiersAggregationTarget.Any)) } },
+            { BuildingMasterType.Wall, new AbilityCode[] { ParameterCode.DefenseSoldierCapacity.Ability(), ParameterCode.DefenseSoldierRepairingCapacity.Ability(AbilityType.Value, AbilityOptionalCode.HealingCapacity(WoundedSoldiersAggregationTarget.Any)) } },
         };
 
         private string _displayValue = string.Empty;
@@ -76,7 +76,7 @@ namespace Belsavio.Pages.City
                     case BuildingMasterType.Hospital:
                         healingCapacity = ParameterCode.SoldierHealingCapacity;
                         break;
-                    case BuildingMasterType.SoldierBase:
+                    case BuildingMasterType.Wall:
                         healingCapacity = ParameterCode.DefenseSoldierRepairingCapacity;
                         break;
                 }
@@ -85,7 +85,7 @@ namespace Belsavio.Pages.City
                 {
                     var option = AbilityOptionalCode.HealingCapacity(WoundedSoldiersAggregationTarget.Normal);
                     // Reassigning the local keeps the shared static table unchanged.
-                    originalCodes = originalCodes.ConcatOrEmpty(healingCapacity!.Value.Ability(AbilityType.Default, option));
+                    originalCodes = originalCodes.ConcatOrEmpty(healingCapacity!.Value.Ability(AbilityType.Value, option));
                 }
             }
 

@@ -67,8 +67,8 @@ namespace Belsavio.Pages.Field
 		/// </summary>
 		public bool CanShowDominatingStatus
 		{
-			// Status is shown in every state except Closed.
-			get { return Actual.StatusType != CrystalCastleStatusType.Closed; }
+			// Status is shown in every state except Dominated.
+			get { return Actual.StatusType != CrystalCastleStatus.Dominated; }
 		}
 
 		/// <summary>

@@ -23,13 +23,6 @@ namespace Belsavio.Pages.Field
             {
                 FieldDetail detail = args.DetailHolder.Item;
 
-                // Exit details answer with a march transition at once, without opening a dialog.
-                if (detail.Discriminator == FieldDetailType.Exit)
-                {
-                    args.Response = FieldTransition.March;
-                    return;
-                }
-
                 FieldDetailDialogModel dialog
                     = field.Terrain.GetDetailDialogModel(detail.Position, args.DetailHolder);
                 FieldTransition? response = await dialogView.ShowDetailAsync(dialog, args.CancellationToken);

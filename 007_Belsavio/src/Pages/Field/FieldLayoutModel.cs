@@ -95,16 +95,6 @@ namespace Belsavio.Pages.Field {
             _disposables.Add(_bossRecommendater);
         }
         private static bool IsAutoCancelable(FieldDetailObject o) => o.Detail.Discriminator switch {
-            FieldDetailType.EnemyMarch 
-                => false,
-            FieldDetailType.CrystalCastleMarchType0 
-                => false,
-            FieldDetailType.RoutedAllianceFacility 
-                => false,
-            FieldDetailType.CrystalCastleMarchType1 
-                => false,
-            FieldDetailType.CrystalCastleUnknown 
-                => false,
             _ => true,
         };
         /// <summary>
@@ -114,7 +104,7 @@ namespace Belsavio.Pages.Field {
         private bool IsFocused(FieldDetailObject o) => _focusedDetailPosition is { } p && p.Index == o.Detail.Position.Index;
 
 
-        public void Reload() => Updater.UpdatePosition(Position.ViewPosition, FieldObjectUpdater.UpdateMode.Reload);
+        public void Reload() => Updater.UpdatePosition(Position.ViewPosition, FieldObjectUpdater.UpdateMode.Whole);
 
         /// <summary>マップ上のx,yマスをクリックします。</summary>
         public Task SelectCellAsync(PositionIndex position, CancellationToken ct) => OnCellClickAsync(Terrain.GetCellByPosition(position), ct);
@@ -174,10 +164,10 @@ namespace Belsavio.Pages.Field {
                 case FieldObjectSelection.FieldTransition.Scout:
                 break;
                 case FieldObjectSelection.FieldTransition.RandomTeleport:
-                // Moves the camera to the city position with the City update mode, which forces a
+                // Moves the camera to the city position with the RandomTeleportation update mode, which forces a
                 // refresh even if the cell is unchanged.
                 var v = Terrain.FieldModel.CityPosition;
-                Position.Update(new PositionIndex(v.X, v.Y), FieldObjectUpdater.UpdateMode.City);
+                Position.Update(new PositionIndex(v.X, v.Y), FieldObjectUpdater.UpdateMode.RandomTeleportation);
                 break;
                 case FieldObjectSelection.FieldTransition.WorldTeleported:
                 _result.OnNext(FieldResult.Reload);

@@ -216,11 +216,6 @@ namespace Belsavio.Pages.Field
                 {
                     return UpdateCellType.TeleportOut;
                 }
-
-                if (Detail?.Discriminator == FieldDetailType.Fortress && _prevDetail?.Discriminator == FieldDetailType.CrystalCastle)
-                {
-                    return UpdateCellType.ForceTeleportOut;
-                }
             }
             // The fallback works as follows. No detail means RemoveDetail. No previous detail
             // means AddDetail. The same position and type means Update. Anything else counts as a
@@ -357,7 +352,7 @@ namespace Belsavio.Pages.Field
 
             _subscription.Add(details.Changed.Subscribe(x => OnDetailChanged(x)));
             _subscription.Add(model.NoWarChanged.Subscribe(x => ForceUpdateCell(FieldDetailType.CrystalCastle)));
-            _subscription.Add(model.WarEvents.Changed.Subscribe(x => ForceUpdateCell(FieldDetailType.WarEvent)));
+            _subscription.Add(model.WarEvents.Changed.Subscribe(x => ForceUpdateCell(FieldDetailType.CrystalCastle)));
             _subscription.Add(jobArrived.Subscribe(x => OnJobArrived(x)));
         }
 
@@ -407,7 +402,7 @@ namespace Belsavio.Pages.Field
                     {
                         // The completion signal fires only once the queue is empty. If the budget
                         // runs out first, the remaining changes wait for the next frame.
-                        _updatedFieldDetailObjects.OnNext();
+                        _updatedFieldDetailObjects.OnNext(null);
                         return;
                     }
                     arg = _changeQueue.Dequeue();
