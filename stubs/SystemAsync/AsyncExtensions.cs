@@ -1,4 +1,4 @@
-// Stand-in for the SystemAsync library: racing cancellable tasks.
+// Stand-in for the SystemAsync library: racing cancellable tasks, running them in turn.
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -27,5 +27,13 @@ namespace SystemAsync
 
         public static Task First(CancellationToken ct, params AsyncAction[] actions) =>
             CancellationTokenSource.CreateLinkedTokenSource(ct).First(actions);
+
+        /// <summary>
+        /// Runs the actions one after another with the token; ends when the last has ended.
+        /// </summary>
+        public static async Task SequentialWhenAll(this System.Collections.Generic.IEnumerable<AsyncAction> actions, CancellationToken ct)
+        {
+            foreach (var action in actions) await action(ct);
+        }
     }
 }

@@ -37,7 +37,7 @@ namespace Belsavio.Models
         /// </summary>
         public InventoryItemHolder<JobContentModel> GetExpeditionerRelatedJobs()
         {
-            return InventoryItemHolder.Merge(ExpeditionJob, ExpeditionPreparationJob, GetLater);
+            return InventoryViewExtensions.Merge(ExpeditionJob, ExpeditionPreparationJob, GetLater);
         }
 
         /// <summary>

@@ -101,7 +101,7 @@ namespace Belsavio.Models
 		public async Task<FieldLayoutModel> GetPresentWorldFieldLayoutModelAsync(PositionVector initialModelPosition, CancellationToken ct, FieldLayoutDisplayOptionsAfterTransition options = null)
 		{
 			var settings = FieldLayoutSettings;
-			if (settings is null)
+			if (settings.TerrainLoader is null)
 			{
 				return null;
 			}

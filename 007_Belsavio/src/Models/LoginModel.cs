@@ -408,7 +408,7 @@ namespace Belsavio.Models
 			_loginState = LoginState.LoggingIn;
 
 			var res = await GetLoginDataAsync();
-			if (res.AgreementType != PolicyAgreementType.None)
+			if (res.AgreementType != AgreementType.Agreement)
 			{
 				var agreed = await PolicyAsync(channel, () => { });
 				if (!agreed)

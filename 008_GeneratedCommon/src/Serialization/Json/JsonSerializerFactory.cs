@@ -67,4 +67,9 @@ namespace GeneratedCommon.Serialization.Json
             public void Dispose() { }
         }
     }
+
+    public static class JsonExtensions
+    {
+        public static string ToJson(this object value) => JsonSerializerFactory.Serialize(value);
+    }
 }

@@ -49,6 +49,14 @@ namespace WelneLio.Inventories
             return new InventoryItemHolder<TResult>(inventory.Changed, () => inventory.Items.Where(predicate).Select(selector).FirstOrDefault());
         }
 
+        /// <summary>
+        /// A holder of each item the inventory holds now.
+        /// </summary>
+        public static IEnumerable<InventoryItemHolder<T>> GetItemHolders<T>(this INotifyItemChangedInventory<T> inventory) where T : IIdentifiable
+        {
+            return inventory.Items.Select(x => inventory.GetItemHolder(x.Id)).ToArray();
+        }
+
         public static IEnumerable<InventoryItemHolder<T>> GetItemHolders<T, TId>(this INotifyItemChangedInventory<T> inventory, IEnumerable<TId> ids)
         {
             return ids.Select(x => inventory.GetItemHolder(new Identity((object)x))).ToArray();
