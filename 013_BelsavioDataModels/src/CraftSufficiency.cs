@@ -10,7 +10,7 @@ namespace Belsavio.DataModels
         /// Computes how many results the inventory can produce and snapshots the per-item
         /// sufficiencies into an array, so enumerating them later does not rerun the lazy iterator.
         /// </summary>
-        public CraftSufficiency(IInventory<T> inventory, IEnumerable<T> requiredItems, T baseItem, bool isBaseUnavailable, bool isSplit)
+        public CraftSufficiency(IInventory<T> inventory, IEnumerable<T> requiredItems, T baseItem = null, bool isBaseUnavailable = false, bool isSplit = false)
         {
             ProducibleQuantity = inventory.GetProducibleQuantity(requiredItems, baseItem, isBaseUnavailable);
             ItemSufficiencies = CreateItemSufficiencies(inventory, requiredItems, baseItem, isBaseUnavailable, isSplit).ToArray();
