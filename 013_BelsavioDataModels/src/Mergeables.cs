@@ -61,7 +61,7 @@ namespace Belsavio.DataModels
         // 治療費
         internal IEnumerable<ParameterIndexedValue> GetGainedtHealingCosts(bool isLightMode)
         {
-            var ratio = _repository.CityAbility.GetActiveBoostedGain(AbilityCode.GetSoldierHealingCost(SoldierMaster), isSoldier: true);
+            var ratio = _repository.CityAbility.GetActiveBoostedGain(AbilityCode.GetSoldierHealingCost(SoldierMaster), sum: true);
             // Dividing by the boost ratio lowers the cost as the gain grows: a ratio of 1.25 turns
             // a cost of 100 into 80.
             return GetHealingCosts(isLightMode).Multiply(1.0 / ratio.GainToRatio()); // アビリティの増減を加味したコスト
@@ -91,7 +91,7 @@ namespace Belsavio.DataModels
             // 一人当たりの治療にかかるコスト
             var perOneCosts = GetHealingCostsPerOneSoldier(isLightMode);
 
-            var gain = _repository.CityAbility.GetActiveBoostedGain(AbilityCode.GetSoldierHealingCost(SoldierMaster), isSoldier: true);
+            var gain = _repository.CityAbility.GetActiveBoostedGain(AbilityCode.GetSoldierHealingCost(SoldierMaster), sum: true);
             // Quantity caps the result, so no more can be healed than are wounded even when
             // resources would cover more.
             var ret = resources.GetPayableQuantity(perOneCosts, gain, Quantity);
@@ -105,7 +105,7 @@ namespace Belsavio.DataModels
         // 生産コスト
         internal IEnumerable<ParameterIndexedValue> GetGainedCreationCosts()
         {
-            var ratio = _repository.CityAbility.GetActiveBoostedGain(AbilityCode.GetSoldierCreationCost(SoldierMaster), isSoldier: true);
+            var ratio = _repository.CityAbility.GetActiveBoostedGain(AbilityCode.GetSoldierCreationCost(SoldierMaster), sum: true);
             return GetCreationCosts().Multiply(1.0 / ratio.GainToRatio()); // アビリティの増減を加味したコスト
         }
 
@@ -116,7 +116,7 @@ namespace Belsavio.DataModels
         // 生産時間
         internal int GetGainedCreationSeconds()
         {
-            var gain = _repository.CityAbility.GetActiveBoostedGain(AbilityCode.GetSoldierCreationSpeed(SoldierMaster), isSoldier: true);
+            var gain = _repository.CityAbility.GetActiveBoostedGain(AbilityCode.GetSoldierCreationSpeed(SoldierMaster), sum: true);
             // The truncating cast drops fractions: 10 units at 30 seconds with a 1.5 ratio give
             // 200 seconds; the long total is narrowed to int.
             return (int)(GetCreationSeconds() / gain.GainToRatio());
@@ -125,7 +125,7 @@ namespace Belsavio.DataModels
         public QuantityAndCosts GetPayableCreationQuantity<T>(IEnumerable<T> resources) where T : IIndexedValue
         {
             var costs = SoldierMaster.Costs;
-            var gain = _repository.CityAbility.GetActiveBoostedGain(AbilityCode.GetSoldierCreationCost(SoldierMaster), isSoldier: true);
+            var gain = _repository.CityAbility.GetActiveBoostedGain(AbilityCode.GetSoldierCreationCost(SoldierMaster), sum: true);
             // No cap but long.MaxValue, so only resources limit how many can be created.
             var ret = resources.GetPayableQuantity(costs, gain, long.MaxValue);
             return ret;
