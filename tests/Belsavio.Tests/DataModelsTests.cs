@@ -1,0 +1,65 @@
+using System;
+using System.Linq;
+using Belsavio.DataModels;
+using Belsavio.Field.DataModels;
+using GeneratedCommon.Dependency;
+using WelneLio;
+using Xunit;
+
+namespace Belsavio.Tests
+{
+    public class DataModelsTests
+    {
+        // Masters with one academy (building 14): tree 1 holding node 2 of two grades.
+        static MasterRepository Masters()
+        {
+            var node = new AbilityNodeMaster { Id = 2, Grades = new[] { new AbilityGradeMaster { RequiredSeconds = 60 }, new AbilityGradeMaster { RequiredSeconds = 600 } } };
+            var academy = new BuildingMasterAcademy { Id = MasterRepository.AcademyMasterId, Ability = new AbilityMaster(new[] { new AbilityTreeMaster { Id = 1, Nodes = new[] { node } } }) };
+            var ctor = typeof(CacheMasterRepository).GetConstructors().Single(c => c.GetParameters().Length > 40);
+            var args = ctor.GetParameters().Select(p => p.ParameterType == typeof(BuildingMaster[]) ? new BuildingMaster[] { academy }
+                : p.ParameterType.IsArray ? Array.CreateInstance(p.ParameterType.GetElementType(), 0) : null).ToArray();
+            return (MasterRepository)ctor.Invoke(args);
+        }
+
+        [Fact]
+        public void ResearchJobFindsItsNodeAndGradeInTheMasters()
+        {
+            var masters = Masters();
+            var job = new JobResearch { TreeId = 1, NodeId = 2, Grade = 2 }.With(masters);
+            Assert.Equal(2, job.AbilityNodeMaster.Id);
+            Assert.True(job.AbilityNodeMaster.IsMaxGrade(job.Grade));
+            Assert.Equal(600, masters.GetAcademyAbility().GetGrade(1, 2, job.Grade).RequiredSeconds);
+            Assert.Null(masters.GetAcademyAbility().GetGrade(1, 2, 3));
+        }
+
+        [Fact]
+        public void SyncDifferenceChangesTheUsersMaterials()
+        {
+            var masters = Masters();
+            var sync = new SyncRepository(masters);
+            var add = new SyncDifference<Material>(SyncAction.Add, new Material(7, 3), 7);
+            sync.SetMessage(new RedrawInstanceAbilityResponse(null, add, null, null), masters);
+            Assert.Equal(3, sync.Materials.GetItem(7).Quantity);
+
+            var update = new SyncDifference<Material>(SyncAction.Update, new Material(7, 1), 7);
+            sync.SetMessage(new RedrawInstanceAbilityResponse(null, update, null, null), masters);
+            Assert.Equal(1, sync.Materials.Items.Single().Quantity);
+        }
+
+        [Fact]
+        public void MarchMovesAlongItsLineWithTime()
+        {
+            var start = DateTimeOffset.Now.AddHours(1);
+            var job = new JobMarch { StartDate = start, FinishDate = start.AddHours(1), Origin = new PositionIndex(0, 0), Destination = new PositionIndex(10, 0) };
+            job.With(new SyncRepository(Masters()));
+            var march = new JobObject(job, new ConvertMatrix(new Vector(2, 2)), new RangeChecker(new Vector(100, 100)));
+            Assert.Equal(0, march.Position.X);
+
+            // Half the time to the finish covers half the way to the destination, drawn 0.26 short of it.
+            march.Update(start, start.AddMinutes(30));
+            Assert.Equal(4.87, march.Position.X, 3);
+            Assert.Equal(4.87, march.MarchSoldier.Position.X, 3);
+            Assert.Equal(FieldObjectChangeMethod.Remove, march.Update(start, start.AddHours(2)));
+        }
+    }
+}
