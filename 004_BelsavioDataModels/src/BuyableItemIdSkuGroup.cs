@@ -1,6 +1,5 @@
 using System.Linq;
 using GeneratedCommon.Reflection;
-using UniRx;
 using Belsavio;
 using GeneratedCommon;
 

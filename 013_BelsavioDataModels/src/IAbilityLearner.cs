@@ -1,7 +1,6 @@
 using WelneLio.Inventories;
 using System;
 using System.Collections.Generic;
-using UniRx;
 
 namespace Belsavio.DataModels {
 	/// <summary>
