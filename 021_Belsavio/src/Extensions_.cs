@@ -36,6 +36,6 @@ static class Extensions仮
 	public static Task<T> ToFirstTask<T>(this IObservable<T> source)
 	{
 		// Waits for the first value with no way to cancel.
-		return source.ToFirstTask(CancellationToken.None, false);
+		return GeneratedCommon.Tasks.TaskRxInterop.ToFirstTask(source, CancellationToken.None, false);
 	}
 }
