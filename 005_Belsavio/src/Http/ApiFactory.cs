@@ -49,7 +49,7 @@ namespace Belsavio.Http
                 SessionToken = sessionToken
             };
 
-            var api = new FieldRealtimeApi(client);
+            var api = new PropertyFieldRealtimeApi(client);
 
             // With no onError callback, errors from this client are not subscribed here.
             if (_onError != null)
@@ -64,7 +64,7 @@ namespace Belsavio.Http
                         // Other errors go to onError.
                         if (httpClientException != null && httpClientException.CanRetry)
                         {
-                            api.UpdateAsync(PositionIndex.Invalid, true, default(CancellationToken), null).FireAndForget();
+                            api.UpdateAsync(new UpdateRequest(PositionIndex.Invalid, true), default(CancellationToken)).FireAndForget();
                             args.HandlingMethod = NetworkClient.ErrorHandlingMethod.Suspend;
                         }
                         else

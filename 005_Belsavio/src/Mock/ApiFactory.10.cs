@@ -40,7 +40,7 @@ namespace Belsavio.Mock
 				var id = NewId;
 				// When no dateTime is passed, the announcement is stamped with the local time at
 				// the moment Create runs.
-				var outline = new AnnouncementOutline(id, title, type, dateTime ?? DateTime.Now, order, isImportant, imageId, description);
+				var outline = new AnnouncementOutline(id, title, type, null, dateTime ?? DateTime.Now, order, isImportant, imageId, description, null);
 				var detail = new AnnouncementDetail(announcementItems);
 				return new Announcement(outline, detail);
 			}
@@ -120,27 +120,18 @@ namespace Belsavio.Mock
 			// Next(2) + 1 yields 1 or 2, so each read creates one or two rewards.
 			var rewardPlans = Masters.CreateRewards(_random.Next(2) + 1, _random);
 			var sb = GetSyncDifferenceBuffer();
-			var badge = sb.Repository.Badges.Items.FirstOrDefault(x => x.Type == BadgeType.ValiantStory);
-			// When no ValiantStory badge exists, badge stays null and is still passed to Update
+			var badge = sb.Repository.Badges.Items.FirstOrDefault(x => x.Type == BadgeType.FriendshipPointStory);
+			// When no FriendshipPointStory badge exists, badge stays null and is still passed to Update
 			// below.
 			if (badge != null) badge.Count = 3;
 			sb.Update(SyncRepositoryProperties.Badges, badge);
 
-			var notification = new NotificationEmphasis(0, "ストーリー解放", "クローディアの「エピソード4」を解放！");
+			var notification = new NotificationEmphasis(0, "ストーリー解放", "クローディアの「エピソード4」を解放！", NotificationSoundType.None, 0);
 			sb.Add(SyncRepositoryProperties.Notifications, notification);
 
 			// ConfirmOnce is used here, whereas the other handlers call Confirm.
-			var response = new ReadFriendshipPointStoryResponse(rewardPlans, _storyOutlines, sb.ConfirmOnce());
+			var response = new ReadFriendshipPointStoryResponse(rewardPlans.ToArray(), _storyOutlines, sb.ConfirmOnce());
 			return WithDelay(response);
-		}
-
-		static IEnumerable<DramaLibretto> 親密度ストーリーのドラマ()
-		{
-			var witch = new SpeakerLibretto(1, "クロニカ", "", 1, true);
-			var claudia = new SpeakerLibretto(10006, "クローディア", "", 2);
-			var selection = new SelectionLibretto(new string[] { "いいえ、私たちの世界にも魔法はありませんでした。", "なんと、魔法は無かったのに科学を築き上げたのですね！", "しかし科学によって豊かな幻想風景を生み出したのですね！" });
-			var kurony = new SpeakerLibretto(10, "クロニー", "", 1);
-			yield return new DramaLibretto(false, witch, claudia, selection, kurony);
 		}
 
 		private Task<GetFriendshipPointStorySummaryResponse> GetFriendshipPointStorySummary(GetFriendshipPointStorySummaryRequest arg)
@@ -152,33 +143,11 @@ namespace Belsavio.Mock
 		Task<ReadValiantLevelUpSummaryResponse> ReadValiantLevelUpSummary(Null arg)
 		{
 			var syncDiff = GetSyncDifferenceBuffer();
-			// Works on a deep clone so the level read below comes from this copy, not from the
-			// repository's hero object.
-			var hero = syncDiff.Repository.ValiantRepository.Hero.Item.DeepClone();
-			hero.SetRepository(Masters);
-			// Only the hero's level goes into the sync difference; the rest of the cloned hero is
-			// returned in the response itself.
-			syncDiff.Update(SyncRepositoryProperties.Heros, hero.Level);
+			var hero = syncDiff.Repository.ValiantRepository.Hero.Item;
+			// Only the hero's level goes into the sync difference, and the response carries it.
+			syncDiff.Update(SyncRepositoryProperties.ReadValiantLevel, hero.Level);
 
-			return Delay().Then(_ =>
-			{
-				var rewards = new List<RewardPlan>();
-				// First throws if no equipment master has Id 5.
-				var first = Masters.EquipmentMasters.First(x => x.Id == 5);
-				rewards.Add(new RewardPlan(new RewardMasterDependentEquipment(first), 10, 1));
-
-				var selections = new List<SelectionLibretto>();
-				selections.Add(new SelectionLibretto(new[] { "やった〜〜！！", "すごい、まるで魔法みたい！", "ナニコレ、めーーーっちゃすごい！" }));
-				selections.Add(new SelectionLibretto(new[] { "バレない平和に慣れきってたから効くわ〜", "ふぅ、なんか見られてる気がしたけど", "恥ずかしがってる暇はないわ！" }));
-
-				// The maximum is taken from the player's experience parameter and compared with
-				// the hero's level.
-				var isLevelMax = hero.Level == Masters.ParameterMaster.PlayerMaxExperience.Level;
-
-				var dramas = new DramaLibretto(isLevelMax, 親密度ストーリーのドラマ());
-				var response = new ReadValiantLevelUpSummaryResponse(hero, rewards, selections, dramas, null, syncDiff.Confirm());
-				return response;
-			});
+			return Delay().Then(_ => new ReadValiantLevelUpSummaryResponse(syncDiff.Confirm().ReadValiantLevel));
 		}
 
 		Task<GetFriendshipPointStoryUnreadIdsResponse> GetFriendshipPointStoryUnreadIds(Null arg)
@@ -211,7 +180,7 @@ namespace Belsavio.Mock
 			var v = (vh as ValiantHero);
 			// The cast with as gives null if the item is not a ValiantHero, and the next line then
 			// throws.
-			if (v.StatusType == HeroStatusType.Rest) v.StatusType = HeroStatusType.Idle;
+			if (v.StatusType == HeroStatusType.Dead) v.StatusType = HeroStatusType.Active;
 			sb.Update(SyncRepositoryProperties.Valiants, vh);
 
 			// Only the Valiants part of the confirmed difference goes into the response.
@@ -221,7 +190,7 @@ namespace Belsavio.Mock
 
 		JobMarch CreateReinforcementJob(int b) => CreateReinforcementJob();
 		ReinforcementReceived CreateReinforcementReceived(int b) => CreateReinforcementReceived();
-		AllianceHelpRequest CreateAllianceHelpRequest(UserForAlliance m) => new AllianceHelpRequest(m.User.ToOutline(), CreateJob());
+		AllianceHelpRequest CreateAllianceHelpRequest(UserForAlliance m) => new AllianceHelpRequest(m.User, CreateJob());
 
 		/// <summary>
 		/// x is ignored; the result is a coin flip on _random.
@@ -231,7 +200,7 @@ namespace Belsavio.Mock
 		{
 			// Choose throws or fails if _allianceManager.List is empty, so at least one alliance
 			// must exist.
-			var outline = WelneLio.ProbabilityTable.Choose(_allianceManager.List, _random).Detail.Leader.User.ToOutline();
+			var outline = _random.Choose(_allianceManager.List).Detail.Leader.User;
 			// The id passed in becomes the title master id, not a user id.
 			outline.EffectiveTitleMasterId = id;
 			// Next(1, 1000) gives a value from 1 to 999.
@@ -246,7 +215,7 @@ namespace Belsavio.Mock
 		AddEnhancerResponse AddTmpEnhancer(Task b) => new AddEnhancerResponse(GetSyncDifferenceBuffer().Confirm());
 
 
-		GetSmithyInfoResponse AddDummyHistory(Task b) => new GetSmithyInfoResponse(DeliveredEquipments);
+		GetSmithyInfoResponse AddDummyHistory(Task b) => new GetSmithyInfoResponse(DeliveredEquipments.Select(x => new SmithyInfoCraft(x.AcquiredDate, x.Equipment, x.Enhancer, x.Rewards, x.IsGreatSuccess, x.InstanceAbilityDramaMasterId)).ToArray());
 
 		/// <summary>
 		/// Appends ten new crafted entries to the received list on every call without storing them,

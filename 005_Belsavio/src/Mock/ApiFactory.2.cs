@@ -30,7 +30,7 @@ namespace Belsavio.Mock
         {
             var syncDiff = GetSyncDifferenceBuffer();
             var user = syncDiff.Repository.User.Item;
-            var reqs = _allianceManager.List.Where(a => a.RecruitmentSetting.IsRecommendable(user)).Select(a => a.Detail.Outline);
+            var reqs = _allianceManager.List.Where(a => a.Detail.IsRecommended == true).Select(a => a.Detail.Outline).ToArray();
             int? nextToken;
             // A coin flip decides whether the client sees a further page: null means no more
             // results, 1 asks for another page.
@@ -43,7 +43,7 @@ namespace Belsavio.Mock
 
         Task<SearchAllianceResponse> SearchAllianceMock(SearchAllianceRequest request)
         {
-            var list = _allianceManager.List.Where(a => a.RecruitmentSetting.IsSearched(a, request.CharSeq, request.Type)).Select(a => a.Detail.Outline);
+            var list = _allianceManager.List.Where(a => a.Outline.Name.Contains(request.Word) || a.Outline.Tag.Contains(request.Word)).Select(a => a.Detail.Outline).ToArray();
             return WithDelay(new SearchAllianceResponse(list));
         }
 
@@ -52,8 +52,8 @@ namespace Belsavio.Mock
             var syncDiff = GetSyncDifferenceBuffer();
             var user = syncDiff.Repository.User.Item;
             // Throws if the user belongs to no alliance, because First has no fallback.
-            var alliance = _allianceManager.List.First(a => a.Detail.Members.Any(m => m.User.Id == user.Id));
-            return WithDelay(new GetApplicantsResponse(alliance.Applicants));
+            var alliance = _allianceManager.List.First(a => a.Members.Any(m => m.User.Id == user.Id));
+            return WithDelay(new GetApplicantsResponse(alliance.Applicants.ToArray()));
         }
 
         Task<GetAllianceDetailResponse> GetAllianceDetail(GetAllianceDetailRequest req)
@@ -72,12 +72,12 @@ namespace Belsavio.Mock
 
             // Only when asking for their own alliance is the user added as a member if missing, so
             // the returned detail always lists the requester.
-            if (req.Id == null && alliance != null && !alliance.Detail.Members.Any(m => m.User.Id == user.Id))
+            if (req.Id == null && alliance != null && !alliance.Members.Any(m => m.User.Id == user.Id))
             {
                 alliance.Join(user, 50);
             }
 
-            bool? hasApplication = alliance.Detail.Applicants.Any(a => a.User.Id == user.Id);
+            bool? hasApplication = alliance.Applicants.Any(a => a.User.Id == user.Id);
 
             var response = new GetAllianceDetailResponse(alliance.Detail, hasApplication);
             return WithDelay(response);
@@ -155,7 +155,7 @@ namespace Belsavio.Mock
                     throw new InvalidOperationException();
 
                 _allianceManager.AdministerAlliance(user, a);
-                if (a.Discriminator == AllianceAdministration.Types.Delete)
+                if (a.Discriminator == AllianceAdministrationType.Dissolve)
                     isAllianceDeleted = true;
             }
 
@@ -178,7 +178,7 @@ namespace Belsavio.Mock
 
         Task<GetAllianceMemorialTitlesResponse> GetAllianceMemorialTitles(GetAllianceMemorialTitlesRequest req)
         {
-            var response = new GetAllianceMemorialTitlesResponse(MemorialTitleMock.AllianceMemorialTitles);
+            var response = new GetAllianceMemorialTitlesResponse(MemorialTitleMock.AllianceMemorialTitles.ToArray());
             return WithDelay(response);
         }
 
@@ -193,7 +193,7 @@ namespace Belsavio.Mock
             var members = alliance.Members;
             // Last-login dates are faked only for viewers with this authority; about half fall
             // within the last day and the rest within about two years.
-            if (AllianceAuthorityTypeExtensions.HasFlag(_myUser.AllianceAuthorityType, AllianceAuthorityType.閲覧))
+            if (AllianceAuthorityTypeExtensions.HasFlag(_myUser.AllianceAuthorityType, AllianceAuthorityType.SeeLastLoginDateTime))
             {
                 var mm_wenn_das_so_ist = members.ToList();
                 mm_wenn_das_so_ist.ForEach((x) =>
@@ -216,7 +216,7 @@ namespace Belsavio.Mock
         /// </summary>
         Task<GetWishesResponse> GetWishes(Null dummy)
         {
-            return WithDelay(new GetWishesResponse(GetWishesInternal()));
+            return WithDelay(new GetWishesResponse(GetWishesInternal().ToArray()));
         }
 
         /// <summary>
@@ -249,21 +249,9 @@ namespace Belsavio.Mock
             // holder; for 5 titles that gives ids 2 and 4.
             response.Outlines = Enumerable.Range(1, _masters.EffectiveTitles.Count())
                 .Where(id => id % 2 == 0)
-                .Select(id => new UserOutlineForWorldSearch
-                {
-                    Alliance = new AllianceOutline
-                    {
-                        Emblem = AllianceEmblem.Generate(_random),
-                        Guid = string.Format("{0}", _random.Next()),
-                        Id = id,
-                        Name = "アライアンス名",
-                    },
-                    Guid = string.Format("{0}", _random.Next()),
-                    Id = id,
-                    Name = string.Format("プレイヤー名{0}", id),
-                    PreviousKilledNum = _random.Next(),
-                    TotalKilledNum = _random.Next(),
-                })
+                .Select(id => new UserOutlineForWorldSearch(
+                    new UserOutline(0, null, id, 0, string.Format("プレイヤー名{0}", id), new AllianceSummary(id, "アライアンス名", null, 0), null, id),
+                    _random.Next()))
                 .ToArray();
 
             return WithDelay(response);
@@ -357,7 +345,7 @@ namespace Belsavio.Mock
         {
             var subject = string.Format("記事{0}", id);
             var body = string.Join("", Enumerable.Range(1, 20).Select(k => string.Format("テスト投稿{0}", id)).ToArray());
-            var author = _allianceManager.List.Choose(_random).Detail.Leader.User.ToOutline();
+            var author = _allianceManager.List.Choose(_random).Detail.Leader.User;
             // Sample item i is dated i days ago, so item 0 is the newest.
             var lastUpdatedDate = DateTime.Now.Subtract(TimeSpan.FromDays(id));
 
@@ -407,7 +395,7 @@ namespace Belsavio.Mock
         {
             var syncDiff = GetSyncDifferenceBuffer();
             _giftNum = _systemGiftManager.GiftCount;
-            var response = new GetSystemGiftsResponse(_systemGiftManager.SystemGifts);
+            var response = new GetSystemGiftsResponse(_systemGiftManager.SystemGifts.ToArray());
 
             // Unlike the other handlers, this one answers right away with no delay.
             return Task.FromResult(response);
@@ -445,7 +433,7 @@ namespace Belsavio.Mock
             var acquired = syncDiff.Repository.AcquiredLoginBonuses.GetItem(arg.Id);
             syncDiff.Remove(SyncRepositoryProperties.AcquiredLoginBonuses, acquired);
 
-            return Delay().Then(_ => new ReadLoginBonusResponse(syncDiff.Confirm()));
+            return Delay().Then(_ => new ReadLoginBonusResponse(syncDiff.Confirm().AcquiredLoginBonuses, null));
         }
         #endregion LoginBonus
 
@@ -502,7 +490,7 @@ namespace Belsavio.Mock
         void InitializePaymentMock()
         {
             Api.RegisterBuySkuItemMock(BuySkuItemMock);
-            Api.RegisterGetSkuLineupMock(GetSkuLineupMock);
+            Api.RegisterGetSkuLineupMock(_ => GetSkuLineupMock(null));
             Api.RegisterGetChargeCoinDetailMock(GetChargeCoinDetailMock);
             Api.RegisterSetBirthDateMock(SetBirthDateMock);
             Api.RegisterForceBuySkuItemMock(ForceBuySkuItemMock);
@@ -516,15 +504,15 @@ namespace Belsavio.Mock
 
             var repo = GetSyncDifferenceBuffer();
 
-            // Coin and payment status change only when the receipt names a purchaser; otherwise
+            // Coin and payment status change only when the purchase holds a receipt; otherwise
             // the confirm sends back no purchase change.
-            if (arg.receipt != null && arg.receipt.purchaser != null)
+            if (arg.Purchase != null && arg.Purchase.ExistReceipt)
             {
-                repo.Update(SyncRepositoryProperties.ChargeCoinDetail, new ChargeCoinDetail(10, 10, 10, 10));
-                repo.Update(SyncRepositoryProperties.PaymentDetailStatus, new PaymentDetailStatus(10, 10, 2));
+                _paymentManager.Buy(arg.Purchase.GameSkuId);
+                repo.Update(SyncRepositoryProperties.PaymentInfo, _paymentManager.ToPaymentInfo());
             }
 
-            return new BuySkuItemResponse(repo.Confirm());
+            return new BuySkuItemResponse(null, null, repo.Confirm());
         }
         #endregion Payment
     }

@@ -55,9 +55,9 @@ namespace Belsavio.Mock
 			return new RankingOutline(
 				id + (int)rankingType * 100 + (int)periodType * 10000,
 				name,
-				rankingType,
+				(RankingTarget)rankingType,
 				periodType,
-				rankings.AsEnumerable());
+				rankings);
 		}
 
 		/// <summary>
@@ -67,7 +67,7 @@ namespace Belsavio.Mock
 		IEnumerable<Ranking> CreateRankings(RankingType type, int myRank)
 		{
 			// [1, 2000]を生成し、400件取得
-			var r = Misc.GetRandomNumbers(0, 2000, 400).Select(_ => CreateRanking(type, _, _ + 1 == myRank)).ToArray();
+			var r = Enumerable.Range(0, 2000).OrderBy(_ => _random.Next()).Take(400).Select(_ => CreateRanking(type, _, _ + 1 == myRank)).ToArray();
 
 			// random.Next(1, 2000)以下の場合myRankの要素を上書きする
 			if (myRank <= r.Length && _random.Next(1, 2000) <= myRank) r[myRank - 1] = CreateRanking(type, myRank, true);
@@ -122,7 +122,7 @@ namespace Belsavio.Mock
 		{
 			// A fresh Random is made on every call, so results vary from call to call.
 			var rnd = new Random();
-			var achievements = CreateUserProfileAchievements(rnd).Select(_ => _.ToUserAchievement()).ToArray();
+			var achievements = CreateUserProfileAchievements(rnd).Select(_ => new UserAchievement(_, null, null)).ToArray();
 
 			return WithDelay(new GetUserAchievementsResponse(achievements));
 		}
@@ -131,9 +131,9 @@ namespace Belsavio.Mock
 		#region アライアンスの実績
 		Task<GetAllianceAchievementsResponse> GetAllianceAchievements(GetAllianceAchievementsRequest req)
 		{
-			var alliance = _allianceManager.List.First(_ => _.Id == req.AllianceId);
+			var alliance = _allianceManager.List.First(_ => _.Outline.Id == req.AllianceId);
 
-			return WithDelay(new GetAllianceAchievementsResponse(alliance.CreateAllianceAchievement(_random, 9999)));
+			return WithDelay(new GetAllianceAchievementsResponse(alliance.CreateAllianceAchievement(_random, 9999).ToArray()));
 		}
 		#endregion
 		//----- ランキング End
@@ -151,7 +151,7 @@ namespace Belsavio.Mock
 
 			// 汎用化
 			var currencyType = (ParameterCode)arg.ParameterCode;
-			BuyShopItemResponse res = null;
+			BuyShopItemResponse? res = null;
 
 			switch (arg.ItemMasterType)
 			{
@@ -217,7 +217,7 @@ namespace Belsavio.Mock
 							equipment.Info.SellingInfo?.ChargeCoin);
 
 						// 装備品配布処理
-						syncDiff.AddEquipment(new Equipment(_equipmentId++, equipment.Id, 1));
+						syncDiff.AddEquipment(new Equipment(_equipmentId++, equipment.Id, 1, null, null));
 
 						// SyncDifference取得
 						var diff = syncDiff.ConfirmOnce();
@@ -288,7 +288,7 @@ namespace Belsavio.Mock
 			if (res == null) throw new Exception("BuyShopItemMock: そんなアイテムは存在しないので買えません");
 
 			// The response is built before the delay, and the delay only postpones its delivery.
-			return Delay().Then(_ => res);
+			return Delay().Then(_ => res.Value);
 		}
 
 		void UpdateParameterIndexedValue(
@@ -332,33 +332,22 @@ namespace Belsavio.Mock
 			// ConfirmOnce takes the pending changes. The response needs the entry matching arg.Id,
 			// and First throws if there is none.
 			var diff = _syncDifferenceBuffer.ConfirmOnce().RankingEventOutlines;
-			var res = new ReadRankingEventProgressResponse(diff.First(_ => _.NewValue.Id == arg.Id));
+			var res = new ReadRankingEventProgressResponse(diff.First(_ => _.Item.Id == arg.Id));
 			return WithDelay(res);
 		}
 
 		async Task<GetRankingEventDetailResponse> GetRankingEventDetail(GetRankingEventDetailRequest arg)
 		{
-			var outTime = Ensure.DeliverLimit;
 			var outline = _eventManager.Outlines.First(_ => _.Id == arg.Id);
-			// The delivered check wins over the period check. Both error paths wait the same delay
-			// before throwing, so failures arrive with that same delay.
-			if (outline.IsDelivered || (!outline.Period.Terms(DateTime.Now)))
+			// An event out of its period fails after the usual delay.
+			if (outline.EventStatus != EventStatus.Open)
 			{
-				if (outline.IsDelivered)
-				{
-					await Delay(outTime);
-					throw new ApiException(ApiExceptionCode.AlreadyDelivered, ApiResultCode.UserMessage_RankingEventOutlines_AlreadyDelivered, "ランキングイベントはすでに獲得済みです", outTime);
-				}
-				else
-				{
-					await Delay(outTime);
-					throw new ApiException(ApiExceptionCode.IllegalArgument, ApiResultCode.UserMessage_RankingEventOutlines_NotFoundItem, arg.Id + "はランキングイベントが無いものです。", outTime);
-				}
+				await Delay();
+				throw new DataModels.ApplicationException(ApplicationErrorType.None, arg.Id + "はランキングイベントが無いものです。");
 			}
 			else
 			{
-				var rankingEvent = new RankingEventDetail(Misc.CreateRankings());
-				var detail = new GetRankingEventDetailResponse(new RankingEvent(outline, rankingEvent));
+				var detail = new GetRankingEventDetailResponse(_eventManager.GetRankingEventDetail(arg.Id));
 
 				return await WithDelay(detail);
 			}
@@ -367,11 +356,8 @@ namespace Belsavio.Mock
 		async Task<UpdateRankingEventsResponse> UpdateRankingEvents(Null arg)
 		{
 			var diff = _syncDifferenceBuffer.ConfirmOnce();
-			// Points and resources are cleared on the clone only, so the response leaves them out.
-			diff = diff.Clone();
-			diff.Points.Clear();
-			diff.Resources.Clear();
-			var res = new UpdateRankingEventsResponse(diff);
+			// Only the ranking event outlines go into the response, so points and resources stay out.
+			var res = new UpdateRankingEventsResponse(diff.RankingEventOutlines);
 
 			return await WithDelay(res);
 		}
@@ -379,8 +365,8 @@ namespace Belsavio.Mock
 		async Task<GetRankingEventOutlinesResponse> GetRankingEventOutlines(Null arg)
 		{
 			var res = new GetRankingEventOutlinesResponse(
-				_eventManager.Outlines
-				.ToArray());
+				_eventManager.Outlines.Select(x => SyncDifference.Update(x))
+				.ToArray(), null, null);
 			return await WithDelay(res);
 		}
 
@@ -419,14 +405,14 @@ namespace Belsavio.Mock
 		/// </summary>
 		static IEnumerable<Valiant> RemoveEquipment(RemoveEquipmentRequest arg, SyncRepository reposytory)
 		{
-			foreach (var equip in arg.EquipmentIds)
+			foreach (var equip in new[] { arg.EquipmentId })
 			{
 				var target = reposytory.Valiants.Items.FirstOrDefault(_ => _.Id == equip);
 				if (target == null)
 					continue;
 				// Only Weapon and Shield slots are searched. Equipment in any other slot is left
 				// as it was.
-				var slots = target.GetSlots(DataModels.EquipmentPart.Weapon, DataModels.EquipmentPart.Shield);
+				var slots = target.GetSlots(BodyPart.RightHand | BodyPart.LeftHand);
 				var equipData = slots.FirstOrDefault(s => s.EquipmentId == equip);
 				if (equipData == null)
 					continue;
@@ -490,7 +476,7 @@ namespace Belsavio.Mock
 
 			// A recipe with no required equipment is a new craft. One with required equipment is
 			// an upgrade of that equipment.
-			var type = !requiredEquipmentId.HasValue ? JobType.CraftEquipment : JobType.UpgradeCraftEquipment;
+			var type = !requiredEquipmentId.HasValue ? JobType.CreateEquipment : JobType.UpgradeEquipment;
 
 			// 素材消費と資金消費
 			ConsumeCraftEquipmentCost(syncDiff, info);
@@ -515,7 +501,7 @@ namespace Belsavio.Mock
 				{
 					DeliveredEquipments.Add(CreateCraftedEquipment(syncDiff, recipe, requiredEquipmentId));
 					// The badge count is the number of delivered equipments waiting.
-					syncDiff.Update(SyncRepositoryProperties.Badge, new Badge(BadgeType.CraftEquipment, DeliveredEquipments.Count));
+					syncDiff.Update(SyncRepositoryProperties.Badges, new Badge(BadgeType.CraftedEquipment, DeliveredEquipments.Count));
 				}
 			}).FireAndForget();
 		}
@@ -541,7 +527,7 @@ namespace Belsavio.Mock
 			syncDiff.UpdateMaterials(materials);
 
 			// Gold goes down by the craft cost. For example, a cost of 500 is recorded as -500.
-			syncDiff.UpdateResources(new ParameterIndexedValue(ParameterCode.Gold, -info.Cost));
+			syncDiff.UpdateResources(new ParameterIndexedValue(ParameterCode.Coin, -info.Cost));
 		}
 	}
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using GeneratedCommon;
+using GeneratedCommon.Dependency;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.RtsClient;
 using GeneratedCommon.Tasks;
@@ -23,18 +24,15 @@ namespace Belsavio.Mock
       var syncDiff = GetSyncDifferenceBuffer();
       // First throws when no equipment has the requested id.
       var equip = syncDiff.Repository.Equipments.Items.First(i => i.Id == req.EquipmentId);
-      if (equip.GetStatus() != EquipmentStatus.Idle) { throw new InvalidOperationException("equipment item is equiped."); }
-      if (!equip.SellingPrice.HasValue) { throw new InvalidOperationException("equipmen item cannnot sell."); }
+      if (equip.GetStatus() != Equipment.EquipmentStatus.None) { throw new InvalidOperationException("equipment item is equiped."); }
+      if (!equip.SellingPrices.Any()) { throw new InvalidOperationException("equipmen item cannnot sell."); }
 
-      int price = equip.SellingPrice ?? 0;
-
-      // Enhancers whose category is in CompositionOnly are left out, so only the rest are passed
-      // to UpdateEnhancers multiplied by -1.
-      var enhancers = equip.Enhancers.Select(eh => eh.Item).Where(eh => !CompositionOnly.Contains(eh.EnhancerMaster.Category))
+      // The enhancers are passed to UpdateEnhancers multiplied by -1.
+      var enhancers = equip.Enhancers.Select(eh => eh.Item)
            .ToArray();
       syncDiff.UpdateEnhancers(enhancers.Multiply(-1));
       syncDiff.RemoveEquipment(equip);
-      syncDiff.UpdateResources(new ParameterIndexedValue(ParameterCode.Gold, price));
+      foreach (var price in equip.SellingPrices.ToArray()) syncDiff.UpdateResources(price);
 
       return Delay().Then(d => new SellEquipmentResponse());
     }
@@ -58,12 +56,12 @@ namespace Belsavio.Mock
             ind,
             mids[id % mids.Length],
             id % 7 + 1, Enumerable.Range(0, (id % 5)).Select(slot =>
-              new EnhancerSlot(slot, (
+              new EnhancerSlot(
                 slot == 0
                   ? Choose(tmpEnhancers)
-                  : null))),
+                  : null)).ToArray(),
             (ind % 11 == 0)
-              ? new EquipmentInstanceAbility(Abilities.Attack.WithType(AbilityType.Enhancing), (int)(Time.time) % 10 + 1)
+              ? new EquipmentInstanceAbility(ParameterCode.Attack.Gain(2000), (int)(Time.time) % 10 + 1)
               : null
           ));
 
@@ -90,10 +88,10 @@ namespace Belsavio.Mock
             upId,
             mid,
             grade,
-            new[] { 0, 1, 2 }.Select(id => new EnhancerSlot(id)),
+            new[] { 0, 1, 2 }.Select(id => new EnhancerSlot()).ToArray(),
             (upId % 11 == 0)
               ? new EquipmentInstanceAbility(
-                  Abilities.Attack.WithType(AbilityType.Wielding),
+                  ParameterCode.Attack.NewValue(2000),
                   ((int)(Time.time) + upId) % 7 + 3
                 )
               : null
@@ -146,24 +144,24 @@ namespace Belsavio.Mock
         new[] { null,
           new CraftedEquipment(
             new Equipment(++_newEquipmentId, m.Id, 1,
-              Enumerable.Range(0, m.EnhancerSlot).Select(slotId => new EnhancerSlot(slotId))
+              Enumerable.Range(0, m.EnhancerSlot).Select(slotId => new EnhancerSlot()).ToArray(), null
               ),
-            new Enhancer(enhancerMaster.Id, 1, 1)
+            new Enhancer(enhancerMaster.Id, 1, 1), null, null, null, null
           )
         }.Select(ce =>
           {
-            var rewards = m.EquipmentGradeMaster.CraftRewards.DeepClone();
-            int? dramaId = ce?.Equipment.Instance == null ? null : (int?)331;
+            var rewards = m.GetGradeMaster(gr).CraftRewards.DeepClone();
+            int? dramaId = ce?.Equipment.InstanceAbility == null ? null : (int?)331;
             var drama = Masters.GetDrama(dramaId);
             // Id 331 is dropped when no drama master exists for it.
             if (ce != null && drama == null) { dramaId = null; }
             return new CraftedEquipment(
-              new Equipment(++_newEquipmentId, m.Id, ce?.Equipment.Instance?.Upper ?? gr, Enumerable.Range(0, m.EnhancerSlot).Select(slotId => new EnhancerSlot(slotId)), ce?.Equipment.Instance),
+              new Equipment(++_newEquipmentId, m.Id, ce?.Equipment.InstanceAbility?.Rank ?? gr, Enumerable.Range(0, m.EnhancerSlot).Select(slotId => new EnhancerSlot()).ToArray(), ce?.Equipment.InstanceAbility),
               ce?.Enhancer,
               rewards: rewards,
-              completedAt: DateTime.Now,
-              isNew: (ce != null),
-              dramaMasterId: dramaId).With(Masters);
+              acquiredDate: DateTime.Now,
+              isGreatSuccess: (ce != null),
+              instanceAbilityDramaMasterId: dramaId).With(Masters);
           }
         )
       ));

@@ -252,8 +252,8 @@ namespace Belsavio.Mock
                 new PositionIndex(_random.Next(1023), _random.Next(1023)),
                 new PositionIndex(_random.Next(1023), _random.Next(1023)),
                 CreateUserOutline(), null,
-                new[] { new Soldier(1, _random.Next(1, 1000)), new Soldier(2, _random.Next(1, 1000)), new Soldier(3, _random.Next(1, 1000)), }, 1, MarchType.Transfer, null, null,
-                new FieldDestinationInfoUser("abc", "同盟員"), null);
+                new[] { new Soldier(1, _random.Next(1, 1000)), new Soldier(2, _random.Next(1, 1000)), new Soldier(3, _random.Next(1, 1000)), }, 1, MarchType.Reinforcement, null, null,
+                new FieldDestinationInfoUser("同盟員", new AllianceSummary(0, null, "abc", 0)), null, null, null, null);
 		}
 
 		ReinforcementReceived CreateReinforcementReceived()
@@ -282,13 +282,13 @@ namespace Belsavio.Mock
 			// Needs at least seven entries in _otherUsers, one per boss help; the combo bonuses
 			// give three distinct tiers and four identical low ones.
 			result.FieldBosses = new[] {
-				new FieldBossHelp(_field.CreateFieldBoss(), new FieldBossComboBonus(10000, 2), _otherUsers[0]),
-				new FieldBossHelp(_field.CreateFieldBoss(), new FieldBossComboBonus(20000, 4), _otherUsers[1]),
-				new FieldBossHelp(_field.CreateFieldBoss(), new FieldBossComboBonus(40000, 8), _otherUsers[2]),
-				new FieldBossHelp(_field.CreateFieldBoss(), new FieldBossComboBonus(5000, 1), _otherUsers[3]),
-				new FieldBossHelp(_field.CreateFieldBoss(), new FieldBossComboBonus(5000, 1), _otherUsers[4]),
-				new FieldBossHelp(_field.CreateFieldBoss(), new FieldBossComboBonus(5000, 1), _otherUsers[5]),
-				new FieldBossHelp(_field.CreateFieldBoss(), new FieldBossComboBonus(5000, 1), _otherUsers[6]),
+				new FieldBossHelp(_field.CreateFieldBoss(), new FieldBossComboBonus(10000, 2), _otherUsers[0].ToOutline()),
+				new FieldBossHelp(_field.CreateFieldBoss(), new FieldBossComboBonus(20000, 4), _otherUsers[1].ToOutline()),
+				new FieldBossHelp(_field.CreateFieldBoss(), new FieldBossComboBonus(40000, 8), _otherUsers[2].ToOutline()),
+				new FieldBossHelp(_field.CreateFieldBoss(), new FieldBossComboBonus(5000, 1), _otherUsers[3].ToOutline()),
+				new FieldBossHelp(_field.CreateFieldBoss(), new FieldBossComboBonus(5000, 1), _otherUsers[4].ToOutline()),
+				new FieldBossHelp(_field.CreateFieldBoss(), new FieldBossComboBonus(5000, 1), _otherUsers[5].ToOutline()),
+				new FieldBossHelp(_field.CreateFieldBoss(), new FieldBossComboBonus(5000, 1), _otherUsers[6].ToOutline()),
 			};
 			return WithDelay(result);
 		}
@@ -304,12 +304,12 @@ namespace Belsavio.Mock
 
 			// The alliance is always created with the fixed MyAllianceId, so every created
 			// alliance shares that id.
-			var result = _allianceManager.Create (user, MyAllianceId, req.Name, req.Tag, req.Description, summon, req.IconId, req.LanguageMasterId);
+			var result = _allianceManager.Create (user, MyAllianceId, req.Name, req.Tag, req.Description, summon, req.IconId, req.LanguageCode);
 
 			// The outline is stored on the user before Update and Confirm so the new membership is
 			// included in the sync difference returned to the client.
 			u.Alliance = result.Outline;
-			buffer.Update (SyncRepositoryProperties.NotSync, u);
+			buffer.Update (SyncRepositoryProperties.User, u);
 
 			ChatManager.AddAllianceChatGroup();
 
@@ -328,10 +328,10 @@ namespace Belsavio.Mock
 			// user as belonging to any alliance.
 			me.Alliance = null;
 			me.AllianceMembership = null;
-			buffer.Update (SyncRepositoryProperties.NotSync, me);
+			buffer.Update (SyncRepositoryProperties.User, me);
 			// Help polling is reset so the client stops showing alliance help notifications after
 			// leaving.
-			PollingManager.HelpRequest = AlliancePollingFlag.Empty;
+			PollingManager.HelpRequest = 0;
 
 			ChatManager.RemoveAllianceChatGroup();
 
@@ -352,12 +352,12 @@ namespace Belsavio.Mock
 			{
 				me.Alliance = detail.Outline;
 				ChatManager.AddAllianceChatGroup();
-				PollingManager.HelpRequest = AlliancePollingFlag.HasHelpRequest;
+				PollingManager.HelpRequest = 1;
 			}
 
 			// The user is written back even when the join is not granted and detail is null, so
 			// the response still carries a confirmed buffer.
-			buffer.Update (SyncRepositoryProperties.NotSync, me);
+			buffer.Update (SyncRepositoryProperties.User, me);
 			// クエストの開始は同盟参加申請の後
 			QuestManager.CompletedJoinAlliance ();
 
@@ -383,7 +383,7 @@ namespace Belsavio.Mock
 			var user = buffer.Repository.User.Item;
 			// An alliance counts as requested when the current user appears among its waiting
 			// applicants.
-			var requestedAlliances = _allianceManager.List.Where(a => a.WaitingApplicants.Find(u => u.Id == user.Id) != null).ToArray();
+			var requestedAlliances = _allianceManager.List.Where(a => a.Applicants.Find(u => u.Id == user.Id) != null).ToArray();
 			var result = requestedAlliances.Select(a => a.Outline).ToArray();
 
 			return WithDelay (new GetAllianceJoinRequestResponse(result));
@@ -393,14 +393,14 @@ namespace Belsavio.Mock
 		{
 			// 同盟シンボルIDは何かのテーブルにあるのだろうと推測したので、
 			// そこから使えるアイコンの一覧を取ると仮定する。
-			var result = Enumerable.Range (1, ViewConstants.AllianceSymbolImageCount).Select (i => new Icon (i));
-			return WithDelay (new GetAvailableAllianceIconsResponse(result));
+			var result = Enumerable.Range (1, ViewConstants.AllianceSymbolImageCount).Select (i => new Icon (i, i, null, null));
+			return WithDelay (new GetAvailableAllianceIconsResponse(result.ToArray()));
 		}
 
 		Task<ReceiveAllianceHelpResponse> ReceiveAllianceHelp (Null dummy)
 		{
 			var buffer = GetSyncDifferenceBuffer();
-			PollingManager.HelpRequest = AlliancePollingFlag.Empty;
+			PollingManager.HelpRequest = 0;
 
 			var alliance = GetSmallMasterAlliance ();
 			// Depends on GetAllianceHelpRequests having filled _helpRequests first; this method
@@ -451,17 +451,8 @@ namespace Belsavio.Mock
             // Assumes the user is in an alliance known to the alliance manager; user.Alliance must
             // be non-null and a matching alliance must exist, since the result is dereferenced
             // without a check.
-            var alliance = _allianceManager.List.FirstOrDefault(a => a.AllianceId == user.Alliance.Id);
-			return alliance.Members.Where (x => x.Id != user.Id).Select (x => new AllianceHelpRequest (
-				x.Id,
-                    (JobMaster)bounties[0],
-                    x.Name,
-				DateTime.Now,
-                    user.Alliance.GetIconMaster(),
-                    x.Level,
-                    x.Title,
-                    user.Alliance.Name
-                    ));
+            var alliance = _allianceManager.List.FirstOrDefault(a => a.Outline.Id == user.Alliance.Id);
+			return alliance.Members.Where (x => x.Id != user.Id).Select (CreateAllianceHelpRequest);
 		}
 
 		Job CreateJob()
@@ -478,19 +469,19 @@ namespace Belsavio.Mock
 			switch (_random.Next(3))
 			{
 			case 0:
-				var bt = Masters.Buildings.Select(m => m.BuildingTypeId).Choose(_random);
+				var bt = Masters.Buildings.Select(m => m.Id).Choose(_random);
 				// Random.Next excludes its upper bound, so the maximum building level is never
 				// chosen; level is at least 1.
-				var level = _random.Next(1, Masters.Buildings.Max(m => m.Level));
-				return new JobBuilding(_jobId++, started, completed, null, JobCancelType.Free, null, helpInfo, 1, null, bt, level);
+				var level = _random.Next(1, Masters.Buildings.Max(m => m.Grades.Length));
+				return new JobBuilding(_jobId++, started, completed, null, null, null, helpInfo, 1, null, bt, level);
 			case 1:
 				var tree = Masters.GetAcademyAbility().Trees.Choose(_random);
 				var node = tree.Nodes.Choose(_random);
                 // Grade is drawn from 1 up to one less than the grade count, so a node with a
                 // single grade would make Next(1, 1) return 1.
-                return new JobResearch(_jobId++, started, completed, null, JobCancelType.Free, null, helpInfo, tree.Id, node.Id, _random.Next(1, node.Grades.Count()));
+                return new JobResearch(_jobId++, started, completed, null, null, null, helpInfo, tree.Id, node.Id, _random.Next(1, node.Grades.Count()));
 			case 2:
-				return new JobHealing(_jobId++, started, completed, null, JobCancelType.Free, null, helpInfo, healings);
+				return new JobHealing(_jobId++, started, completed, null, null, null, helpInfo, healings.ToArray(), null);
 			}
 			return null;
 		}
