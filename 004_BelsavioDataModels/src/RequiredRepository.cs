@@ -31,6 +31,12 @@ namespace Belsavio.DataModels
             get { return _parent.Researches; }
         }
 
+        internal SyncRepository Inventories => _parent;
+
+        public ResearchRepository ResearchRepository => _parent.ResearchRepository;
+
+        public WorldAgeMaster CurrentWorldAgeMaster => _parent.HomeWorldAgeInfo.Item?.CurrentWorldAgeMaster;
+
         /// <summary>
         /// 建物
         /// </summary>
@@ -46,13 +52,6 @@ namespace Belsavio.DataModels
         {
             get { return _parent.Current; }
         }
-
-        public ResearchRepository ResearchRepository => _parent.ResearchRepository;
-
-        /// <summary>
-        /// The world age the home world is in now; null before its info has come.
-        /// </summary>
-        public WorldAgeMaster CurrentWorldAgeMaster => _parent.HomeWorldAgeInfo.Item?.CurrentWorldAgeMaster;
 
         /// <summary>
         /// アイテム
@@ -108,6 +107,10 @@ namespace Belsavio.DataModels
             // Returns null when the consumable is not for sale, so callers must handle a null
             // result.
             return requiredItem.ConsumableMaster.Info.ForSale ? new ShopItem(requiredItem.ConsumableMaster, _parent) : null;
+        }
+        internal ShopItem GetShopItem(RewardPlanMaterial requiredItem)
+        {
+            return requiredItem.MaterialMaster.Info.ForSale ? new ShopItem(requiredItem.MaterialMaster, _parent) : null;
         }
     }
 }
