@@ -441,9 +441,9 @@ namespace Belsavio.Mock
 			return WithDelay (result);
 		}
 
-		SmallMasterAlliance GetSmallMasterAlliance ()
+		UniversalAllianceMaster GetSmallMasterAlliance ()
 		{
-            return Masters.Smalls.OfType<SmallMasterAlliance>().First();
+            return Masters.CurrentUniversalAllianceMaster;
 		}
 
 		IEnumerable<AllianceHelpRequest> GetHelpRequiests (User user)
