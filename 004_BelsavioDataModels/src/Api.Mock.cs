@@ -1247,5 +1247,13 @@ namespace Belsavio.DataModels
 		public void RegisterBuyShopItemMock(Func<BuyShopItemRequest,Task<BuyShopItemResponse>> f){
 			(_client as DummyApiClient)?.AddDummyLogic("BuyShopItem",__=>f((BuyShopItemRequest)__));
 		}
+		public void RegisterGetFieldBossComboBonusMock(Func<GetFieldBossComboBonusRequest, Task<GetFieldBossComboBonusResponse>> f)
+		{
+			(_client as DummyApiClient)?.AddDummyLogic("GetFieldBossComboBonus", arg => f((GetFieldBossComboBonusRequest)arg));
+		}
+		public void RegisterSetGameOptionMock(Func<SetGameOptionRequest, Task<SetGameOptionResponse>> f)
+		{
+			(_client as DummyApiClient)?.AddDummyLogic("SetGameOption", arg => f((SetGameOptionRequest)arg));
+		}
     }
 }

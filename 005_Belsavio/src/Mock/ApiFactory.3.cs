@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using GeneratedCommon;
+using GeneratedCommon.Dependency;
 using GeneratedCommon.Tasks;
 using WelneLio;
 using Belsavio.DataModels;
@@ -26,84 +27,33 @@ namespace Belsavio.Mock
             int skuId = 10008;
             return await BuySkuItemAsyncInternal(skuId, 3, delegate (SkuItemMaster sku, string dispTitle, SyncDifferences _)
             {
-                return new ForceBuySkuItemResponse(dispTitle, _.SystemGiftCountSync);
+                return new ForceBuySkuItemResponse(sku, dispTitle, _);
             });
         }
-        /// <summary>
-        /// Grants the SKU's gifts, coins and campaign rewards, then builds the response from the
-        /// confirmed sync differences through responseCreator.
-        /// </summary>
+        /// <summary>Skuの取得</summary>
         async Task<T> BuySkuItemAsyncInternal<T>(int skuId, int groupId, Func<SkuItemMaster, string, SyncDifferences, T> responseCreator)
         {
-            SyncDifferenceBuffer syncDiff = GetSyncDifferenceBuffer();
-            // First throws when no SKU with this id is loaded.
-            SkuItemMaster sku = _paymentManager.SkuItems.First(_ => _.SkuId == skuId);
-            string dispTitle = _paymentManager.ReplaceSkuTitle(sku);
-            int incCoin = sku.GetIncreaseValue(SkuBenefitType.Coin) ?? 0;
-
-            // An existing gift for the group is received instead of new gifts being created, so
-            // the Gift award path runs only when the group has no gift yet.
-            var gift = syncDiff.Repository.SystemGifts.GetItem(groupId);
-            if (gift != null)
+            // The purchase is recorded before the ids are checked, so it happens even for the
+            // error case.
+            _paymentManager.Buy(skuId);
+            var syncDiff = GetSyncDifferenceBuffer();
+            var message = "";
+            SkuItemMaster skuItem = null;
+            // A zero sku or group id yields a null item with an error message instead of a lookup;
+            // a non-zero id absent from every group makes First throw.
+            if (skuId == 0 || groupId == 0)
             {
-                _systemGiftManager.Recieve(gift.Id);
-                syncDiff.Update(_systemGiftManager.ToSystemGift(gift.Id));
+                message = "何を購入したのかわかりません。\nCSにお問い合わせ下さい。";
             }
             else
             {
-                if (sku.AwardType == AwardType.Gift)
-                {
-                    // When the SKU names no gift count, one gift is added.
-                    int awardValue = sku.GetIncreaseValue(SkuBenefitType.SystemGift) ?? 1;
-                    for (int i = 0; i < awardValue; ++i)
-                    {
-                        _systemGiftManager.Add(dispTitle, groupId, null);
-                    }
-                    syncDiff.Update(_systemGiftManager.ToSystemGifts(awardValue));
-                }
+                skuItem = _paymentManager.SkuGroups.SelectMany(x => x.Items).First(x => x.Id == skuId);
             }
 
-            // Coin and user status are updated only for a positive increase; an SKU without a coin
-            // benefit counts as 0 and skips both.
-            if (incCoin > 0)
-            {
-                _paymentManager.IncreaseCoin(incCoin);
-                var payment = _paymentManager.ToPaymentInfo();
-                syncDiff.Update(payment);
-                // The user status carries the total coin value read after the increase, so it
-                // matches the payment info sent in the same sync.
-                var upd = new UpdateUserStatus(payment.GetTotalCoinValue());
-                syncDiff.Update(upd);
-            }
-            // Campaign rewards apply only when a detail row exists for this SKU; without one the
-            // purchase grants gifts and coins alone.
-            SkuGetDetailMaster skuGet = _paymentManager.GetSkuItemDetailMasters.FirstOrDefault(_ => _.SkuItemId == skuId);
-            if (skuGet != null)
-            {
-                CampaignInfo.CampaignSet campaignSet = _paymentManager.CampaignInfo.SkuRelationedCampaignSets.FirstOrDefault();
-                Campaign[] campaigns = campaignSet.GetCampaigns(CampaignCycleType.Permanent);
+            await Delay();
 
-                _systemGiftManager.Recieve(gift.Id);
-
-                Campaign campaign = campaigns.First();
-
-                // Each reward slot is applied only when its value is set, so a detail row may fill
-                // any subset of the three slots.
-                if (skuGet.RewardValue1.HasValue) RewardValue1(syncDiff, skuGet);
-                if (skuGet.RewardValue2.HasValue) RewardValue2(syncDiff, skuGet);
-                if (skuGet.RewardValue3.HasValue) RewardValue3(syncDiff, skuGet);
-              
-                syncDiff.Update(
-                    new RewardCampaignLimit(
-                        campaign.CampaignId,
-                        1,
-                        syncDiff.Repository.RewardCampaignLimit.GetItem(campaign.CampaignId)?.Num + 1 ?? 1));
-            }
-
-            // The response is built from the confirmed differences before the delay, so the state
-            // change is visible to callers as soon as this method runs.
-            T res = responseCreator(sku, dispTitle, syncDiff.ConfirmOnce());
-            return await WithDelay(res);
+            var diff = syncDiff.Confirm();
+            return responseCreator(skuItem, message, diff);
         }
         #endregion
 
@@ -112,7 +62,7 @@ namespace Belsavio.Mock
         {
             var res = new GetSkuLineupResponse
                 {
-                    Groups = _paymentManager.SkuGroups
+                    Items = _paymentManager.SkuGroups.Select(g => new SkuLineupItem(g, null)).ToArray()
                 };
             return Delay().Then((_) => res);
         }
@@ -160,11 +110,11 @@ namespace Belsavio.Mock
             // set, so world 12 would have both but world 9 only the first.
             for (int i = 1; i < 10; i++)
             {
-                worlds.Add(new World(i, "ワールド"+i, "ワールドですよー", i % 3 == 0, i % 4 == 0, new DateTime(2015, 1, 1), 1));
+                worlds.Add(new World(i, "ワールド"+i, "ワールドですよー", null, i % 3 == 0, i % 4 == 0, new WorldAgeInfo(new DateTime(2015, 1, 1), null), 1, null, null, null, null));
             }
             // ワールド移住して初めてプッシュ通知を送れるようにする
             _forceNotification = true;
-            return WithDelay(()=> new GetWorldsResponse(worlds));
+            return WithDelay(()=> new GetWorldsResponse(worlds.ToArray()));
         }
 
         void InitializeSerialCodeMock()
@@ -175,14 +125,14 @@ namespace Belsavio.Mock
         Task<GetSerialCodeCampaignDetailResponse> GetSerialCodeCampaignDetail(GetSerialCodeCampaignDetailRequest arg)
         {
             // Returns a null detail when no campaign matches the serial code.
-            SerialCodeCampaignDetail res = _campaignDetails.FirstOrDefault(_ => _.SerialCode == arg.Serial);
+            SerialCodeCampaignDetail res = _campaignDetails.FirstOrDefault(_ => _.Id == arg.Id);
             return WithDelay(new GetSerialCodeCampaignDetailResponse(res));
         }
         Task<SendSerialCodeResponse> SendSerialCode(SendSerialCodeRequest arg)
         {
             var syncDiff = GetSyncDifferenceBuffer();
             // First throws when the repository holds no badge with this id.
-            Badge badge = syncDiff.Repository.Badges.Items.First(_ => _.Id == 529);
+            Badge badge = syncDiff.Repository.Badges.Items.First(_ => _.Type == BadgeType.SystemGift);
             // The badge count follows the number of system gifts currently held.
             badge.Count = _systemGiftManager.GiftCount;
             syncDiff.Update(SyncRepositoryProperties.Badges, badge);
@@ -199,7 +149,7 @@ namespace Belsavio.Mock
         /// <summary>
         /// Collects the gacha ids of the banners together with the ids of all announcements.
         /// </summary>
-        AnnouncementInfo CreateAnnouncementInfo(IEnumerable<RotationBanner> rotationBanners) => new AnnouncementInfo(rotationBanners.Select(_ => _.GachaId), Announcements.Select(_ => _.Outline.Id));
+        AnnouncementInfo CreateAnnouncementInfo(IEnumerable<RotationBanner> rotationBanners) => new AnnouncementInfo(rotationBanners.Select(_ => _.Id).ToArray(), Announcements.Select(_ => _.Outline.Id).ToArray());
 
         async Task<GetAnnouncementOutlinesResponse> GetAnnouncementOutlines(Null arg)
         {
@@ -215,19 +165,19 @@ namespace Belsavio.Mock
         }
         private static IEnumerable<Announcement> CreateAnnouncement()
         {
-            yield return new Announcement(1, 20200606, "７ステージ目解放記念キャンペーン！",
+            yield return NewAnnouncement(1, 20200606, "７ステージ目解放記念キャンペーン！",
                 "<color=#D0FD3Eff>きょぜん<color=#D0FD3Eff>（略称：きょぜん）</color>，<color=#D0FD3Eff>じしゅ<color=#D0FD3Eff>（略称：じしゅ）</color>，<color=#D0FD3Eff>しんやん<color=#D0FD3Eff>（略称：しんやん）</color>が非常に強いです！"
                 + "さらに兵種適性を使うと<color=#3DCAFFff>しんやん<color=#3DCAFFff>（略称：しんやん）</color>が<color=#D0FD3Eff>きょぜん<color=#D0FD3Eff>（略称：きょぜん）</color>を超えるほど強くなります！</color>"
                 + "\n\n７ステージ目をクリアした記念キャンペーンを開催します！\n");
 
-            yield return new Announcement(2, 20200311, "<color=#3DCAFFff>英雄強化⇒兵種・種別性能強化⇒傷病率低下の法則</color>をご存じでしたか？",
+            yield return NewAnnouncement(2, 20200311, "<color=#3DCAFFff>英雄強化⇒兵種・種別性能強化⇒傷病率低下の法則</color>をご存じでしたか？",
                    "兵種適性と傭兵からうかがえるように、兵種の特性と英雄の個性の組み合わせを賢くするほど兵種・種別が非常に強くなります。"
                    + "\n兵種特性や英雄の個性を含めた兵種・種別性能を強化すれば強化するほど、傷病率が低下し、兵情が下がりにくくなります。"
                    + "\n効率のいい強化を行って<color=#D0FD3Eff>「最終戦争-セカンド-」の上位プレイヤーたちに追い付きましょう。</color>");
 
 
 
-            yield return new Announcement(3, 20200117, "古国参加記念キャンペーン！",
+            yield return NewAnnouncement(3, 20200117, "古国参加記念キャンペーン！",
                 "ゲームリリースからワールド「古国」に参加して100か月目（2020年1月18日0時まで）の皆さんを応援します。"
                 + "\n素材が手に入るチャンスが増えているかもしれません。まずは、「ザコ狩り」のクエストをご覧ください。"
                 + "\nまた、ミカンさんが10万ダイヤ残すのが目標ですが、皆さんも <color=#D0FD3Eff>ミカン</color> さんにデータキャップを積みましょう。"
@@ -235,22 +185,21 @@ namespace Belsavio.Mock
 
 
 
-            yield return new Announcement(4, 20160822, "データキャップ機能追加",
+            yield return NewAnnouncement(4, 20160822, "データキャップ機能追加",
                 "データキャップ機能を追加しました。毎朝、金貨やメモリーキーなどの一定の資源が手に入ります。また、<color=#D0FD3Eff>運営への寄付としてダイヤから資源へ変換されます</color>。（消化不良のダイヤは失効してしまいます）");
              
-            yield return new Announcement(5, 20160819, "データキャップ機能追加予告",
+            yield return NewAnnouncement(5, 20160819, "データキャップ機能追加予告",
                 "<color=#D0FD3Eff>運営への寄付の形としてダイヤを資源に変換するシステム「データキャップ」</color>を8/22に追加予定です。是非、ミカンのデータキャップの積み方を学んでください。");
 
-            yield return new Announcement(6, 20160818, "対乙キャンペーン再度開催予定！",
+            yield return NewAnnouncement(6, 20160818, "対乙キャンペーン再度開催予定！",
                 "参加者にサプライズ報酬！　再度開催される可能性が高いです。が、<color=#D0FD3Eff>sampleplayer</color>が職務放棄とかで逃げ出してしまうかもしれないので100万突入！みたいな肝心の時には応援できないかも。今のうち存分に応援しましょう。ラーは再度開催されるかに限っては週末は忙しくなる仕様です。");
 
-            yield return new Announcement(9, 20160817, "【2周年記念】2章を落とすだけの簡単なクエスト開催決定！",
+            yield return NewAnnouncement(9, 20160817, "【2周年記念】2章を落とすだけの簡単なクエスト開催決定！",
                 " 2章３、４エリアを攻略するだけの簡単なクエスト开催决定！<color=#D0FD3Eff>統率や兵装を変えずに適当に周回しても勝てる！</color>漢字の宿題に出た時にすでにやっておいて、達成した時点で「漢字廃止」！してやりましょう。どうぞよろしく！"
-            )
-            {
-                TargetTime = new DateTime(2017, 11, 1, 10, 16, 12),
-            };
+            , new DateTime(2017, 11, 1, 10, 16, 12));
         }
+        static Announcement NewAnnouncement(int id, int date, string title, string text, DateTime? targetTime = null)
+            => Announcement.Create(AnnouncementType.Normal, title, text, new DocumentItem[] { new DocumentItemText(text) }, dateTime: targetTime ?? new DateTime(date / 10000, date / 100 % 100, date % 100));
 
         /// <summary>
         /// Built once from the announcement list and shared by all instances.
@@ -267,7 +216,7 @@ namespace Belsavio.Mock
         }
         Task<GetPushNotificationSettingResponse> GetPushNotificationSetting(Null dummy) => WithDelay(() =>
         {
-            return new GetPushNotificationSettingResponse(_pushNotificationSettings.AsEnumerable(), _sleepModeOption);
+            return new GetPushNotificationSettingResponse(_pushNotificationSettings, _sleepModeOption, null);
         });
         static string GetStringWithColorTag(string text, Color32 color)
         {
@@ -289,21 +238,17 @@ namespace Belsavio.Mock
             }
             _sleepModeOption = arg.SleepModeOption;
 
-            return WithDelay<Null>(null);
+            return WithDelay((Null)null);
         }
         async Task<SetGameOptionResponse> SetGameOption(SetGameOptionRequest arg)
         {
             SyncDifferenceBuffer syncDiff = GetSyncDifferenceBuffer();
 
-            // The option is cloned before change so the repository item stays untouched until the
-            // sync update is applied.
-            GameOption go = syncDiff.Repository.GameOption.Item.Clone();
-            go.IsCaptureEnabled = arg.GameOption.IsCaptureEnabled;
+            // The repository holds no option, so a new one carries the change.
+            SocialOption go = new SocialOption(arg.Option.IsEnable);
 
-            syncDiff.Update(go);
-
-            var sync = syncDiff.ConfirmOnce(SyncRepositoryProperties.GameOption);
-            SetGameOptionResponse res = new(sync.GameOption);
+            var sync = SyncDifference.Update(go);
+            SetGameOptionResponse res = new(sync);
             return await WithDelay(res);
         }
         async Task<SetDailyBarrierEnabledResponse> SetDailyBarrierEnabled(SetDailyBarrierEnabledRequest arg)
@@ -311,27 +256,30 @@ namespace Belsavio.Mock
             SyncDifferenceBuffer syncDiff = GetSyncDifferenceBuffer();
 
             // The barrier is cloned so the repository item changes only through the sync update.
-            DailyBarrier dailyBarrier = syncDiff.Repository.DailyBarrier.Item.Clone();
-            dailyBarrier.SetEnabled(arg.IsEnabled);
+            DailyBarrierInfo dailyBarrier = CloneDailyBarrier(syncDiff);
+            dailyBarrier.IsEnabled = arg.Enabled;
 
-            syncDiff.Update(dailyBarrier);
+            var sync = syncDiff.Update(SyncRepositoryProperties.DailyBarrierInfo, dailyBarrier);
 
-            var sync = syncDiff.ConfirmOnce(SyncRepositoryProperties.DailyBarrier);
-            SetDailyBarrierEnabledResponse res = new(sync.DailyBarrier);
+            SetDailyBarrierEnabledResponse res = new(sync);
             return await WithDelay(res);
         }
         async Task<UpdateDailyBarrierStartTimeResponse> UpdateDailyBarrierStartTime(UpdateDailyBarrierStartTimeRequest arg)
         {
             SyncDifferenceBuffer syncDiff = GetSyncDifferenceBuffer();
 
-            DailyBarrier dailyBarrier = syncDiff.Repository.DailyBarrier.Item.Clone();
-            dailyBarrier.UpdateStartTime(arg.StartTime);
+            DailyBarrierInfo dailyBarrier = CloneDailyBarrier(syncDiff);
+            dailyBarrier.StartTime = arg.StartTime;
 
-            syncDiff.Update(dailyBarrier);
+            var sync = syncDiff.Update(SyncRepositoryProperties.DailyBarrierInfo, dailyBarrier);
 
-            var sync = syncDiff.ConfirmOnce(SyncRepositoryProperties.DailyBarrier);
-            UpdateDailyBarrierStartTimeResponse res = new(sync.DailyBarrier);
+            UpdateDailyBarrierStartTimeResponse res = new(sync);
             return await WithDelay(res);
+        }
+        static DailyBarrierInfo CloneDailyBarrier(SyncDifferenceBuffer syncDiff)
+        {
+            var item = syncDiff.Repository.DailyBarrierInfo.Item;
+            return new DailyBarrierInfo(item.IsEnabled, item.StartTime);
         }
 
         void InitializeProfileMock()
@@ -394,7 +342,7 @@ namespace Belsavio.Mock
                 foreach (UserForAlliance m in a.Members)
                 {
                     if (m.Id == userId)
-                        return m.User;
+                        return UserMock.CreateUser(userId, userId, m.User.ImageId, m.User.Name);
                 }
             }
             // The generated user matches the one built for the ranking outline, so unknown users
@@ -404,7 +352,7 @@ namespace Belsavio.Mock
 
         Task<GetAvailableUserIconsResponse> GetAvailableUserIcons(Null arg)
         {
-            var res = new GetAvailableUserIconsResponse(_icons.AsEnumerable());
+            var res = new GetAvailableUserIconsResponse(_icons);
             return WithDelay(res);
         }
         Task<UpdateUserIconResponse> UpdateUserIcon(UpdateUserIconRequest arg)
@@ -412,7 +360,7 @@ namespace Belsavio.Mock
             var syncDiff = GetSyncDifferenceBuffer();
             var user = syncDiff.Repository.User.Item;
             // First throws when the requested image id is not among the available icons.
-            var icon = _icons.First(_ => _.ImageId == arg.ImageId);
+            var icon = _icons.First(_ => _.Id == arg.Id);
             user.ImageId = icon.ImageId;
             syncDiff.Update(SyncRepositoryProperties.User, user);
 
@@ -423,18 +371,18 @@ namespace Belsavio.Mock
         {
             // Ranking numbers start at 1 and rise by one per achievement kind, in enum order.
             var ranking = 1;
-            foreach (AchievementRankingKind kind in Enum.GetValues(typeof(AchievementRankingKind)))
+            foreach (var kind in new[] { "Power", "FieldBossKills" })
             {
-                var achievement = new AchievementRanking(kind);
-                achievement.Rank = random.Next(3000);
-                achievement.Ranking = new UserForRanking[] { new UserForRanking(CreateUserProfileMock(random, kind, ranking++)) };
+                var achievement = new AchievementRanking(kind, null, 0, 0, 0);
+                achievement.TotalRank = random.Next(3000);
+                achievement.WeeklyRank = ranking++;
                 yield return achievement;
             }
         }
 
         Task<GetUserMemorialTitlesResponse> GetUserMemorialTitles(GetUserMemorialTitlesRequest req)
         {
-            GetUserMemorialTitlesResponse res = new GetUserMemorialTitlesResponse(MemorialTitleMock.UserMemorialTitles);
+            GetUserMemorialTitlesResponse res = new GetUserMemorialTitlesResponse(MemorialTitleMock.UserMemorialTitles.ToArray());
             return WithDelay(res);
         }
 
@@ -460,7 +408,7 @@ namespace Belsavio.Mock
             {
                 var alliance = _allianceManager.List.Choose(_random);
                 var leader = alliance.Detail.Leader;
-                var outline = leader.User.ToOutline();
+                var outline = leader.User;
                 return outline;
             }).ToArray();
 
@@ -477,7 +425,7 @@ namespace Belsavio.Mock
             {
                 var alliance = _allianceManager.List.Choose(_random);
                 var leader = alliance.Detail.Leader;
-                var outline = leader.User.ToOutline();
+                var outline = leader.User;
                 return new UserOutlineForWorldSearch(outline, _random.Next(1, 1000));
             }).ToArray();
 
@@ -490,13 +438,13 @@ namespace Belsavio.Mock
             // Between 0 and 9 entries are returned, each the leader of a random alliance with that
             // leader's hero.
             var count = _random.Next(0, 10);
-            res.Outlines = Enumerable.Range(1, count).Select(_=>
+            res.Valiants = Enumerable.Range(1, count).Select(_=>
             {
                 var alliance = _allianceManager.List.Choose(_random);
                 var leader = alliance.Detail.Leader;
                 var user = leader.User;
-                var outline = user.ToOutline();
-                return new UserAndValiantOutline(outline, user.Hero);
+                var outline = user;
+                return (CapturedValiant)new CapturedValiantActual(outline, UserMock.CreateHeroOutline(user.Id).Info);
                 
             }).ToArray();
             return WithDelay(res);
@@ -524,7 +472,7 @@ namespace Belsavio.Mock
             syncDiff.Receive(rewards);
             // ConfirmOnce runs inside the continuation, after the delay, so the sync captures both
             // the box decrease and the received rewards.
-            return Delay().Then((_) => new OpenTreasureBoxResponse(syncDiff.ConfirmOnce()));
+            return Delay().Then((_) => new OpenTreasureBoxResponse(rewards, syncDiff.ConfirmOnce()));
         }
 
         IEnumerable<RewardPlan> GetTreasureBoxRewardPlans(int treasureId, long openNum)

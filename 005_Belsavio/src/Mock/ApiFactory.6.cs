@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using GeneratedCommon;
+using GeneratedCommon.Dependency;
+using GeneratedCommon.Reflection;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
 using Belsavio.DataModels.Mock;
@@ -34,14 +36,14 @@ namespace Belsavio.Mock
             // Moves always take zero time, so the awaited job completes without a delay.
             var requiredTime = TimeSpan.Zero;
 
-            var job = JobManager.AddMove(
-                syncDiff.Repository.BuildingOutlines.GetItem(arg.PlaceId).PlaceId,
-                arg.IsSwitch,
-                requiredTime);
+            var b = syncDiff.Repository.BuildingOutlines.GetItem(arg.SourcePlaceId);
+            b.PlaceId = arg.TargetPlaceId;
+            syncDiff.Update(SyncRepositoryProperties.BuildingOutlines, b);
 
-            await job.Task;
+            await Task.Delay(requiredTime);
 
-            return new MoveBuildingResponse(syncDiff.Confirm());
+            var sync = syncDiff.Confirm();
+            return new MoveBuildingResponse(sync.BuildingOutlines, sync);
         }
 
         async Task<CreateBuildingResponse> CreateBuilding(CreateBuildingRequest arg)
@@ -50,7 +52,6 @@ namespace Belsavio.Mock
 
             var repository = syncDiff.Repository;
 
-            var parameterInfo = repository.CreateBuildingParameterInfo.Item;
 
             // Every new building takes this fixed time, whatever its master. The created building
             // always starts at grade 2.
@@ -59,7 +60,7 @@ namespace Belsavio.Mock
             // 建築する
             if (arg.Instantly)
             {
-                ConsumeInstantlyCost(syncDiff, requiredSeconds, JobType.BuildBuilding);
+                ConsumeInstantlyCost(syncDiff, requiredSeconds, JobType.Building);
             }
 
             var job = JobManager.AddBuilding(
@@ -78,18 +79,18 @@ namespace Belsavio.Mock
         {
             var syncDiff = GetSyncDifferenceBuffer();
             var repository = syncDiff.Repository;
-            var b = repository.BuildingOutlines.GetItem(arg.BuildingPlaceId);
+            var b = repository.BuildingOutlines.GetItem(arg.PlaceId);
             var gradeInfo = b.GradeInfo.With(repository.Masters);
 
-            var requiredSeconds = gradeInfo.Master.BuildTime;
+            var requiredSeconds = gradeInfo.RequiredSeconds;
 
             if (arg.Instantly)
             {
-                ConsumeInstantlyCost(syncDiff, requiredSeconds, JobType.BuildBuilding);
+                ConsumeInstantlyCost(syncDiff, requiredSeconds, JobType.Building);
             }
 
             var job = JobManager.AddBuilding(
-                arg.BuildingPlaceId, true,
+                arg.PlaceId, true,
                 arg.Instantly ? 0 : requiredSeconds,
                 b.MasterId,
                 b.Grade + 1);
@@ -123,13 +124,13 @@ namespace Belsavio.Mock
             // once. The price is always computed from the full time, never from zero.
             if (arg.Instantly)
             {
-                ConsumeInstantlyCost(syncDiff, requiredSeconds, JobType.DeleteBuilding);
+                ConsumeInstantlyCost(syncDiff, requiredSeconds, JobType.Building);
                 requiredSeconds = 0;
             }
 
             var job = JobManager.AddBuilding(b.PlaceId, false, requiredSeconds, b.MasterId, b.Grade);
 
-            job.Task.Fire(t =>
+            job.Task.ContinueWith(t =>
             {
                 const SyncRepositoryProperties prop = SyncRepositoryProperties.BuildingOutlines;
 
@@ -163,35 +164,23 @@ namespace Belsavio.Mock
 
         async Task<ReadCityWalkerResponse> ReadCityWalker(ReadCityWalkerRequest arg)
         {
-            await WaitAsync();
-
-            // Recovery of 360 points per day spread over the seconds of a day: 360 / 86400 ≈
-            // 0.004167 per second.
-            const double recoveryPerSecond = 360 / (24 * 60 * 60d);
+            await Delay();
 
             var syncDiff = GetSyncDifferenceBuffer();
-            var repository = syncDiff.Repository;
 
-            var diff = new CityWalkerDifferenceInfo(
-                1,
-                repository.CityWalker.Item.AbilityPointBalance,
-                recoveryPerSecond,
-                repository.User.Item.Level);
+            // Records the walker as read so that Confirm includes it in the response diff.
+            syncDiff.Update(SyncRepositoryProperties.CityWalkerReadInfos, new CityWalkerReadInfo(arg.Id));
 
-            // Records the walker under the requested city id so that Confirm includes it in the
-            // response diff.
-            syncDiff.Update(SyncRepositoryProperties.CityWalkers, arg.CityId, repository.CityWalker.Item);
-
-            return new ReadCityWalkerResponse(syncDiff.Confirm(), diff);
+            return new ReadCityWalkerResponse(syncDiff.Confirm(), null);
         }
 
         async Task<ReadCityBonusSneakerResponse> ReadCityBonusSneaker(ReadCityBonusSneakerRequest arg)
         {
-            await WaitAsync();
+            await Delay();
 
             var syncDiff = GetSyncDifferenceBuffer();
 
-            return new ReadCityBonusSneakerResponse(syncDiff.Confirm(), _field.City.BonusSneakerDifferenceInfo);
+            return new ReadCityBonusSneakerResponse(syncDiff.Confirm());
         }
 
         #endregion
@@ -295,7 +284,7 @@ namespace Belsavio.Mock
         {
             // Between 0 and 4 entries, because Random.Next(5) is exclusive of 5.
             return new ReinforcementInfo(
-                Enumerable.Range(0, _random.Next(5)).Select(jk).ToArray(),
+                Enumerable.Range(0, _random.Next(5)).Select(CreateReinforcementJob2).ToArray(),
                 crystalCastleMock.ReinforcementReceived.ToArray());
         }
 
@@ -326,7 +315,7 @@ namespace Belsavio.Mock
             var valiantOutlines = valiants == null ? null : UserMock.ToOutlines(valiants);
 
             var span = GetRequiredTime(origin, destination, arg.Soldiers, valiants,
-                repository.SoldierRepository, arg.Type);
+                repository.OffenseSoldierRepository, arg.Type);
 
             var user = repository.User.Item;
 
@@ -338,8 +327,8 @@ namespace Belsavio.Mock
             {
                 switch (detail.Discriminator)
                 {
-                    case FieldDetailType.Occupied:
-                    case FieldDetailType.Monster:
+                    case FieldDetailType.Empire:
+                    case FieldDetailType.FieldBoss:
                         break;
                     default:
                         throw new InvalidOperationException($"MarchType.Go is not Supported : {nameof(FieldDetailType)} : {detail.Discriminator}");
@@ -364,7 +353,7 @@ namespace Belsavio.Mock
                 user.ToOutline(),
                 valiantOutlines,
                 arg.Soldiers.AsEnumerable(),
-                JobCancelType.Alive,
+                JobCancelType.RequiredItem,
                 arg.Type,
                 null,
                 detail,
@@ -380,7 +369,7 @@ namespace Belsavio.Mock
         {
             // バリア
             var barrier = JobManager.JobTasks.Select(t => t.Job).OfType<JobBoost>()
-                .Where(t => t.Type == JobBoostType.Barrier)
+                .Where(t => t.Code.ParameterCode == ParameterCode.Barrier)
                 .FirstOrDefault();
 
             if (barrier != null)
@@ -393,12 +382,12 @@ namespace Belsavio.Mock
             {
                 case ReportType.Battle:
                     return new MarchArrivalResultAttackCity(
-                        parentId,
                         ((ReportBattle)report).IsVictory);
-                case ReportType.FieldBossBattle:
+                case ReportType.FieldBoss:
                     return new MarchArrivalResultAttackFieldBoss(
                         parentId,
-                        (FieldBossAttackEffect)_random.Next(8));
+                        0,
+                        new[] { new LifeDamage((FieldBossAttackEffect)_random.Next(8), 0) });
                 default:
                     return null;
             }
@@ -421,18 +410,18 @@ namespace Belsavio.Mock
             // When a speed is given, it alone sets the travel time. Otherwise the time is derived
             // from the troops' composition.
             var span = speed != null
-                ? repository.SoldierRepository.GetRequiredTime(
+                ? repository.OffenseSoldierRepository.GetRequiredTime(
                     origin,
                     destination,
                     speed.Value,
-                    MarchType.ReturnHome)
+                    MarchType.GoBack)
                 : GetRequiredTime(
                     origin,
                     destination,
                     soldiers,
                     valiants,
-                    repository.SoldierRepository,
-                    MarchType.ReturnHome);
+                    repository.OffenseSoldierRepository,
+                    MarchType.GoBack);
 
             var job = JobManager.AddMarch(
                 span,
@@ -441,8 +430,8 @@ namespace Belsavio.Mock
                 user.ToOutline(),
                 UserMock.ToOutlines(valiants),
                 soldiers,
-                JobCancelType.None,
-                MarchType.ReturnHome,
+                null,
+                MarchType.GoBack,
                 null,
                 fieldDetail,
                 null,
@@ -467,7 +456,7 @@ namespace Belsavio.Mock
             canceledJob.With(syncDiff.Repository);
 
             // Keeps the cancelled job's start and finish times as the schedule for the return.
-            var schedule = new JobSchedule(canceledJob.StartDate, canceledJob.FinishDate);
+            var schedule = new JobSchedule(canceledJob.StartDate.LocalDateTime, canceledJob.FinishDate.LocalDateTime);
 
             var destination = repository.CityPosition.Item;
 
@@ -483,8 +472,8 @@ namespace Belsavio.Mock
                 destination,
                 soldiers,
                 valiants,
-                repository.SoldierRepository,
-                MarchType.ReturnHome);
+                repository.OffenseSoldierRepository,
+                MarchType.GoBack);
 
             var job = JobManager.AddMarch(
                 span,
@@ -493,8 +482,8 @@ namespace Belsavio.Mock
                 user.ToOutline(),
                 UserMock.ToOutlines(valiants),
                 soldiers,
-                JobCancelType.None,
-                MarchType.ReturnHome,
+                null,
+                MarchType.GoBack,
                 schedule,
                 fieldDetail,
                 null,
@@ -521,14 +510,14 @@ namespace Belsavio.Mock
                 destination,
                 null,
                 valiants,
-                repository.SoldierRepository,
-                MarchType.Attack);
+                repository.OffenseSoldierRepository,
+                MarchType.GoFieldBoss);
 
             var user = repository.User.Item;
 
             var fieldDetail = Field.GetFieldDetail(destination);
 
-            var fieldBossInfo = new FieldDestinationInfoFieldBoss("バハムート", 50);
+            var fieldBossInfo = new FieldDestinationInfoFieldBoss(((FieldDetailFieldBoss)fieldDetail).FieldBoss.MasterId);
 
             // Assumes the destination is a field boss tile. Any other detail makes the cast yield
             // null and fails on use.
@@ -550,8 +539,8 @@ namespace Belsavio.Mock
                 user.ToOutline(),
                 valiantOutlines,
                 null,
-                JobCancelType.Alive,
-                MarchType.Attack,
+                JobCancelType.RequiredItem,
+                MarchType.GoFieldBoss,
                 null,
                 fieldDetail,
                 fieldBossInfo,
@@ -569,7 +558,7 @@ namespace Belsavio.Mock
             PositionIndex destination,
             IEnumerable<Soldier> soldiers,
             IEnumerable<Valiant> valiants,
-            SoldierRepository repository,
+            SoldierRepositoryBase repository,
             MarchType type)
         {
             var syncDiff = GetSyncDifferenceBuffer();
@@ -580,10 +569,23 @@ namespace Belsavio.Mock
 
             var troops = new Troops(
                 soldiers,
-                valiants.EmptyIfNull(),
+                valiants.EmptyIfNull().FirstOrDefault(),
                 repository);
 
             return troops.GetRequiredTime(origin, destination, type);
+        }
+
+        // On arrival the troops march home.
+        void DoArrivalMarch(MarchRequest arg, FieldDetail detail, Task t)
+        {
+            var repository = GetSyncDifferenceBuffer().Repository;
+            ReturnMarch(arg.Destination, arg.ValiantId.HasValue ? new[] { repository.Valiants.GetItem(arg.ValiantId.Value) } : null, arg.Soldiers, repository.User.Item);
+        }
+
+        void DoArrivalMarch(MarchFieldBossRequest arg, FieldDetail detail, Task t)
+        {
+            var repository = GetSyncDifferenceBuffer().Repository;
+            ReturnMarch(arg.Destination, arg.ValiantIds.Select(id => repository.Valiants.GetItem(id)), null, repository.User.Item);
         }
 
         #endregion

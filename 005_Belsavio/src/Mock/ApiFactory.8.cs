@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using GeneratedCommon.Dependency;
 using Belsavio.DataModels;
 using Belsavio.Mock.Report;
 using WelneLio;

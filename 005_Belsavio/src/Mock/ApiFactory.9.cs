@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Tasks;
 using WelneLio;
+using GeneratedCommon.Dependency;
 using Belsavio.DataModels;
 using Belsavio.DataModels.Mock;
 using Belsavio.Mock.Alliance;
