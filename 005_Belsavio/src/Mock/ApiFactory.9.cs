@@ -65,14 +65,13 @@ namespace Belsavio.Mock
             syncResult.Valiants = CreateValiants(_myUser.Id, repository, syncResult.Equipments).ToArray();
             syncResult.Materials = CreateMaterials().ToArray();
             syncResult.TreasureBoxes = CreateTreasures().ToArray();
-            syncResult.World = new World(1, "ワールド１", "ホームワールド", false, false, new DateTime(2015, 1, 1), 1);
+            syncResult.World = new World(1, "ワールド１", "ホームワールド", null, false, false, new WorldAgeInfo(new DateTime(2015, 1, 1), null), 1, null, null, null, null);
             syncResult.AnnouncementInfo = CreateAnnouncementInfo(RotationBanners);
             syncResult.BlacklistUsers = null;
             syncResult.IsPortableAccountRegistered = false;
             syncResult.Bookmarks = CreateBookmarks(10).ToArray();
             // Current count comes from the bookmarks just made, 10 with a capacity of 20.
             syncResult.BookmarkCapacity = new InventoryCapacity(syncResult.Bookmarks.Count(), 20);
-            syncResult.SocialOption = _socialOption;
             // Relies on the user's hero being set by UserMock.CreateUser; a user without a hero
             // would fail here.
             syncResult.FirstValiantTemplateId = syncResult.User.Hero.Info.TemplateId;
@@ -108,21 +107,21 @@ namespace Belsavio.Mock
                     // Each equipment must be committed to the repository before the next request
                     // is built, because CreateAddEquipmentRequest skips equipment ids already held
                     // by any hero's slots.
-                    AddEquipment(request, repository);
+                    AddEquipment(request.Value, repository);
 
                     // The list takes equipment ids although its name and parameter speak of slot
                     // indexes; CreateAddEquipmentRequest never reads it, and it checks used
                     // equipment through the repository instead.
-                    usedSlotIndexes.Add(request.EquipmentId);
+                    usedSlotIndexes.Add(request.Value.EquipmentId);
                 }
             }
 
             var rankingEventOutlines = EventManager.CreateAvailableEventOutlines(Masters, DateTime.Now).ToArray();
             syncResult.RankingEventOutlines = rankingEventOutlines;
-            syncResult.UpdateScheduleInfo = EventManager.CreateUpdateScheduleInfo(rankingEventOutlines, syncResult.ServerTime);
+            syncResult.UpdateScheduleInfo = EventManager.CreateUpdateScheduleInfo(rankingEventOutlines, syncResult.ServerTime.LocalDateTime);
 
             syncResult.Badges = PollingManager.InitializeBadges().ToArray();
-            syncResult.Resources = ResourceManager.InitializeResources(syncResult.ServerTime, repository.CityAbility);
+            syncResult.Resources = ResourceManager.InitializeResources(syncResult.ServerTime.LocalDateTime, repository.CityAbility);
             syncResult.PaymentInfo = new PaymentInfo(true, null);
             syncResult.CityBonusSneakers = CreateBonusSneakers().ToArray();
             // Needs at least one hero; CreateValiants always yields exactly one.
@@ -137,14 +136,14 @@ namespace Belsavio.Mock
         IEnumerable<CityBonusSneaker> CreateBonusSneakers(int count = 1)
         {
             for (var i = 0; i < count; i++)
-                yield return new CityBonusSneaker(i + 1, 100, DateTime.Now, DateTime.Now.AddDays(1));
+                yield return new CityBonusSneaker(i + 1, 100, 0, null, new string[0], 0, new RewardPlan[0], 0);
         }
 
         private WorldAbility CreateWorldAbility(IEnumerable<WorldAbilityMaster> masters, int id = 1)
         {
             // Looks the master up only to confirm the id exists: First throws when no master has
             // that id, and otherwise the same id is returned.
-            return new WorldAbility(masters.First(master => master.Id == id).Id, DateTime.Now, DateTime.Now.AddSeconds(30));
+            return new WorldAbility(masters.First(master => master.Id == id).Id, DateTime.Now, DateTime.Now.AddSeconds(30), new RankingEventAllianceRank[0]);
         }
 
         void OnSyncResultInitialized(SyncDifferenceBuffer syncDiff)
@@ -164,12 +163,12 @@ namespace Belsavio.Mock
             // Picks the enemy empire nearest the player's city; FirstOrDefault returns null when
             // there are none, and CreateEnemyMarch then fails on detail.User.
             var detail = _field.GetEnemyEmpire()
-                .OrderBy(d => ClonerExtensions.Distance(pos, d.Position))
+                .OrderBy(d => PositionIndex.GetDistance((PositionIndex)pos, d.Position))
                 .FirstOrDefault();
 
             CreateEnemyMarch(syncDiff, soldiers, detail);
             // Needs at least one alliance; Last throws on an empty list.
-            _field.CrystalCastle.Dominate(_allianceManager.List.Last().Detail.Leader.User.ToOutline(), JobManager, false);
+            _field.CrystalCastle.Dominate(_allianceManager.List.Last().Detail.Leader.User, JobManager, false);
 
             foreach (var reinforcement in _field.CrystalCastle.GetReinforcements(_myUser.Id).EmptyIfNull().ToArray())
             {
@@ -179,14 +178,12 @@ namespace Belsavio.Mock
             CreateCapturingJobs(20);
 
             var task = JobManager.AddPostWar(true, 40);
-            // When the post-war job's task completes, the client inventory is refreshed.
-            task.Task.Fire(Api.ForceRefreshInventory);
 
 
             syncDiff.UpdateFoodHourlyDecrement();
-            syncDiff.Update(SyncRepositoryProperties.RecommendedSkuItem, _paymentManager.RecommendedSkuItem);
+            syncDiff.Update(SyncRepositoryProperties.RecommendedSkuItems, _paymentManager.RecommendedSkuItem);
             // Confirms the recommended item once right after updating it.
-            syncDiff.ConfirmOnce(SyncRepositoryProperties.RecommendedSkuItem);
+            syncDiff.ConfirmOnce(SyncRepositoryProperties.RecommendedSkuItems);
 
             // Runs about one time in five, when the roll is 0 to 19.
             if (_random.Next(100) < 20)
@@ -197,32 +194,32 @@ namespace Belsavio.Mock
         {
             // Next(100) gives 0 to 99, so values above 50 make 49 of 100 outcomes an occupation
             // and 51 a reinforcement.
-            var type = (_random.Next(100) > 50) ? MarchType.EnemyOccupation : MarchType.Reinforcement;
+            var type = (_random.Next(100) > 50) ? MarchType.Go : MarchType.Reinforcement;
             // Soldiers are deep-cloned so the march owns its own copy of the shared array.
-            CreateMarch(detail.User, detail, type, detail.Position, (PositionIndex)syncDiff.Repository.CityPosition.Item, soldiers.DeepClone());
+            CreateMarch((UserOutline)detail.User, detail, type, detail.Position, (PositionIndex)syncDiff.Repository.CityPosition.Item, soldiers.DeepClone());
         }
 
         void CreateMarch(UserOutline user, FieldDetail detail, MarchType type, PositionIndex origin, PositionIndex destination, IEnumerable<Soldier> soldiers)
         {
             var syncDiff = GetSyncDifferenceBuffer();
-            var required = GetRequiredTime(origin, destination, soldiers.AsEnumerable(), null, syncDiff.Repository.SoldierRepository, type);
+            var required = GetRequiredTime(origin, destination, soldiers.AsEnumerable(), null, syncDiff.Repository.OffenseSoldierRepository, type);
 
             FieldDestinationInfo destinationInfo = null;
 
             // All other march types get no destination info.
             switch(type){
-                case MarchType.EnemyOccupation:
-                case MarchType.EnemyOccupationLeave:
+                case MarchType.Go:
+                case MarchType.GoBack:
                 case MarchType.Reinforcement:
-                    destinationInfo = new FieldDestinationInfoUser(user.AllianceSummary?.Tag, user.Name);
+                    destinationInfo = new FieldDestinationInfoUser(user.Name, user.AllianceSummary);
                     break;
             }
 
             // Only the player's own marches can be sped up, and return marches from reinforcement
             // never can.
-            var cancel = (user.Id == _myUser.Id && type != MarchType.ReinforcementReturn) ? JobCancelType.SpeedUp : JobCancelType.None;
+            var cancel = (user.Id == _myUser.Id && type != MarchType.GoBack) ? JobCancelType.RequiredItem : (JobCancelType?)null;
             var task = JobManager.AddMarch(required, origin, destination, user, null, soldiers, cancel, type,
-                null, detail, destinationInfo);
+                null, detail, destinationInfo, null);
         }
 
         void CreateCapturingJobs(int count)
@@ -272,7 +269,7 @@ namespace Belsavio.Mock
             return result;
         }
 
-        AddEquipmentRequest CreateAddEquipmentRequest(SyncRepository repository, Valiant valiant, int slotIndex,
+        AddEquipmentRequest? CreateAddEquipmentRequest(SyncRepository repository, Valiant valiant, int slotIndex,
             IEnumerable<int> usedSlotIndexes)
         {
             var slots = valiant.GetSlots().ToArray();
@@ -284,7 +281,7 @@ namespace Belsavio.Mock
             if (!slot.IsEmpty)
                 return null;
 
-            var valiants = repository.Valiants.GetItems();
+            var valiants = repository.Valiants.Items;
             // Gathers equipment already worn by any hero so the same item is never put in two
             // slots.
             var usedEquipmentIds = valiants.SelectMany(v => v.GetSlots().Select(s => s.EquipmentId)).ToArray();
@@ -297,28 +294,23 @@ namespace Belsavio.Mock
 
             var e1 = slotEquipment[_random.Next(0, slotEquipment.Length)];
 
-            return new AddEquipmentRequest(valiant.Id, slotIndex, e1.Id);
+            return new AddEquipmentRequest(valiant.Id, valiant.EquipmentSuiteId, slotIndex, e1.Id);
         }
 
         IEnumerable<Valiant> CreateValiants(int ownerId, SyncRepository repository, Equipment[] equipments)
         {
-            var skills = repository.Skills;
+            var skills = Masters.GetValiant(1).Ability.Trees;
             {
                 const int index = 1;
-                // Uses the second skill entry; the repository needs at least two skills.
+                // Uses the second skill tree; the master needs at least two trees.
                 var skill = skills[index];
 
-                var learning = new AbilityLearningTree(skill.TreeId, 10);
-                {
-                    // Adds three nodes, ids 1 to 3, all sharing this skill's base node, ability
-                    // and max grade.
-                    for (var i = 1; i <= 3; i++)
-                    {
-                        learning.AddNode(new AbilityLearningNode(i, skill.BaseNodeId, skill.AbilityId, skill.MaxGrade));
-                    }
-                }
+                // Learns three nodes, ids 1 to 3, of this tree at grade 1.
+                var learning = Enumerable.Range(1, 3).Select(i => new AbilityLearning(skill.Id, i, 1)).ToArray();
 
-                var valiant = UserMock.CreateValiant(1, ownerId, 1, 1, equipments, learning);
+                var valiant = UserMock.CreateHero(1, ownerId, 1);
+                valiant.Info = UserMock.CreateValiantInfo(1, ownerId, 1, 1, null, equipments);
+                valiant.Skills = learning;
                 yield return valiant;
             }
         }
@@ -333,7 +325,7 @@ namespace Belsavio.Mock
             var syncDiff = GetSyncDifferenceBuffer();
             ChatManager.Update();
             PollingManager.QuestCompleted = QuestManager.CompletedCount();
-            PollingManager.Update(syncDiff.Repository.Time.CurrentServerTime, _forceNotification);
+            PollingManager.Update(syncDiff.Repository.Time.CurrentServerTime.LocalDateTime, _forceNotification);
             // The forced notification is used for a single update and then cleared.
             _forceNotification = false;
             // The second argument, 10, is passed alongside the confirmed differences in every poll
@@ -375,35 +367,32 @@ namespace Belsavio.Mock
 
         IEnumerable<BuildingOutline> CreateDummyBuildingOutlines(SyncRepository repository)
         {
-            // Walks every city position except MinPoint and gives each the master building at that
-            // position's array index, at grade 1.
-            for (var position = Position.MinPoint; position <= Position.MaxPoint; position++)
+            // Walks every city place except the first and gives each the master building at that
+            // place's array index, at grade 1.
+            var places = repository.Masters.CityPlace.Items.ToArray();
+            for (var position = 1; position < places.Length; position++)
             {
-                if (position == Position.MinPoint)
-                    continue;
-
-                yield return new BuildingOutline(repository.MasterRepository.Buildings[position.ToArrayIndex()].Id,
-                    position, 1);
+                yield return new BuildingOutline(repository.Masters.Buildings.ElementAt(position).Id,
+                    places[position].Id, 1);
             }
         }
 
         static IEnumerable<Soldier> CreateDummySoldiers(MasterRepository masters)
         {
-            // Thirteen consecutive soldier ids starting at the master's Max key, 1000 each; the
-            // master must hold entries up to Max plus 12.
-            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value].Id, 1000);
-            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 1].Id, 1000);
-            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 2].Id, 1000);
-            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 3].Id, 1000);
-            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 4].Id, 1000);
-            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 5].Id, 1000);
-            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 6].Id, 1000);
-            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 7].Id, 1000);
-            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 8].Id, 1000);
-            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 9].Id, 1000);
-            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 10].Id, 1000);
-            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 11].Id, 1000);
-            yield return new Soldier(masters.Soldiers[masters.Soldiers.Max.Value + 12].Id, 1000);
+            // The first thirteen soldier masters, 1000 each; the master must hold thirteen entries.
+            yield return new Soldier(masters.Soldiers.ElementAt(0).Id, 1000);
+            yield return new Soldier(masters.Soldiers.ElementAt(1).Id, 1000);
+            yield return new Soldier(masters.Soldiers.ElementAt(2).Id, 1000);
+            yield return new Soldier(masters.Soldiers.ElementAt(3).Id, 1000);
+            yield return new Soldier(masters.Soldiers.ElementAt(4).Id, 1000);
+            yield return new Soldier(masters.Soldiers.ElementAt(5).Id, 1000);
+            yield return new Soldier(masters.Soldiers.ElementAt(6).Id, 1000);
+            yield return new Soldier(masters.Soldiers.ElementAt(7).Id, 1000);
+            yield return new Soldier(masters.Soldiers.ElementAt(8).Id, 1000);
+            yield return new Soldier(masters.Soldiers.ElementAt(9).Id, 1000);
+            yield return new Soldier(masters.Soldiers.ElementAt(10).Id, 1000);
+            yield return new Soldier(masters.Soldiers.ElementAt(11).Id, 1000);
+            yield return new Soldier(masters.Soldiers.ElementAt(12).Id, 1000);
         }
 
         /// <summary>
@@ -470,17 +459,17 @@ namespace Belsavio.Mock
             var valiant = syncDiff.Repository.Valiants.GetItem(arg.ValiantId);
             
             // FirstOrDefault gives null for an unknown tree id, and GetNode then throws.
-            var tree = valiant.GetAbilityLearning().Trees.FirstOrDefault(t => t.Id == arg.TreeId);
-            var node = tree.GetNode(arg.NodeId);
+            var tree = valiant.Info.ValiantMaster.Ability.Trees.FirstOrDefault(t => t.Id == arg.TreeId);
+            var node = tree.Nodes.First(n => n.Id == arg.NodeId);
             // Looks the learning up by node id only, so the same node id in another tree would be
             // graded up instead.
-            var learning = valiant.Learnings.EmptyIfNull().FirstOrDefault(t => t.NodeId == arg.NodeId);
+            var learning = valiant.Skills.EmptyIfNull().FirstOrDefault(t => t.NodeId == arg.NodeId);
             // An existing learning is graded up in place; the first learning of a node starts at
             // grade 1.
             if (learning != null)
                 learning.Grade++;
             else
-                valiant.Skills = valiant.Learnings.EmptyIfNull().Concat(new[]
+                valiant.Skills = valiant.Skills.EmptyIfNull().Concat(new[]
                 {
                     new AbilityLearning(arg.TreeId, arg.NodeId, 1),
                 }).ToArray();
