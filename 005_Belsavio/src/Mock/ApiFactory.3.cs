@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using GeneratedCommon;
-using GeneratedCommon.Dependency;
 using GeneratedCommon.Tasks;
 using WelneLio;
 using Belsavio.DataModels;

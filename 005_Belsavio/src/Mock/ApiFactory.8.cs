@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using GeneratedCommon.CommonTypes;
 using GeneratedCommon.Dependency;
 using Belsavio.DataModels;
 using Belsavio.Mock.Report;
@@ -15,7 +16,7 @@ namespace Belsavio.Mock
     {
         static GeneratedCommon.CommonTypes.Ratio ExtractRatio(MasterRepository masters, ConsumableMaster m)
         {
-            var value = masters.GetConsumableValue(m.Id.Type, (int)m.Id.Variation);
+            var value = masters.GetConsumableValue(m.Code, m.Code.Variation);
             // Stored ShorteningRatio is in ten-thousandths, so a stored 2500 becomes a ratio of
             // 0.25. The cast assumes every consumable passed here carries a march-shortening value
             // and throws otherwise.
@@ -32,7 +33,7 @@ namespace Belsavio.Mock
             Api.RegisterGetJobCompletionInfoMock(GetJobCompletionInfo);
         }
         
-        Task<GetJobCompletionInfoResponse> GetJobCompletionInfo(Null arg)
+        Task<GetJobCompletionInfoResponse> GetJobCompletionInfo(GetJobCompletionInfoRequest arg)
         {
             // Jobs are advanced before the delayed snapshot is taken, so any completions due by
             // now are already in the difference buffer that Confirm reads.
@@ -41,7 +42,7 @@ namespace Belsavio.Mock
             {
                 var diffBuffer = GetSyncDifferenceBuffer();
                 var syncResult = diffBuffer.Confirm();
-                return new GetJobCompletionInfoResponse(syncResult);
+                return new GetJobCompletionInfoResponse(syncResult, null);
             });
         }
 
@@ -94,7 +95,7 @@ namespace Belsavio.Mock
                 isWin, 
                     new []
                     {
-                        new BattleAssistedUser(_myUser.ToOutline(), _random.Next(100000), Enumerable.Range(0, _random.Next(1, 5)).Select(CreateSoldierDetail)),
+                        new BattleAssistedUser(_myUser.ToOutline(), null, _random.Next(100000), Enumerable.Range(0, _random.Next(1, 5)).Select(CreateSoldierDetail).ToArray()),
                     }.Concat(
                         Enumerable.Range(1, _random.Next(1, 10))
                         .Select(i =>
@@ -104,12 +105,13 @@ namespace Belsavio.Mock
                             // differ.
                             var id = _random.Next(int.MaxValue);
                             return new BattleAssistedUser(
-                                UserMock.CreateUser(id, id, _random.Next(1, 8), "英雄" + id, allianceOutline:CreateAllianceOutline())
+                                UserMock.CreateUser(id, id, _random.Next(1, 8), "英雄" + id, alliance:CreateAllianceOutline())
                                 .ToOutline(),
+                                null,
                                 _random.Next(100000),
-                                Enumerable.Range(0, _random.Next(1, 5)).Select(CreateSoldierDetail));
+                                Enumerable.Range(0, _random.Next(1, 5)).Select(CreateSoldierDetail).ToArray());
                         })
-                    )
+                    ).ToArray()
                 );
             var defender = new BattleReportDetailItem(
                 !isWin, 
@@ -118,11 +120,12 @@ namespace Belsavio.Mock
                         {
                             var id = _random.Next(int.MaxValue);
                             return new BattleAssistedUser(
-                                UserMock.CreateUser(id, id, _random.Next(1, 8), "英雄" + id, allianceOutline:CreateAllianceOutline())
+                                UserMock.CreateUser(id, id, _random.Next(1, 8), "英雄" + id, alliance:CreateAllianceOutline())
                                 .ToOutline(),
+                                null,
                                 _random.Next(100000),
-                                Enumerable.Range(0, _random.Next(1, 5)).Select(CreateSoldierDetail));
-                        })
+                                Enumerable.Range(0, _random.Next(1, 5)).Select(CreateSoldierDetail).ToArray());
+                        }).ToArray()
                 );
 
             var response = new BattleReportDetail(attacker, defender);
@@ -138,13 +141,14 @@ namespace Belsavio.Mock
         {
             var id = _random.Next(int.MaxValue);
             var user = UserMock.CreateUser(
-                    id, id, _random.Next(1, 8), "英雄" + id, allianceOutline: alliance
+                    id, id, _random.Next(1, 8), "英雄" + id, alliance: alliance
                 ).ToOutline();
                 
             return new BattleAssistedUser(
                 user,
+                null,
                 _random.Next(100000),
-                Enumerable.Range(0, _random.Next(1, 5)).Select(CreateSoldierDetail));
+                Enumerable.Range(0, _random.Next(1, 5)).Select(CreateSoldierDetail).ToArray());
         }
         
         /// <summary>
@@ -175,10 +179,12 @@ namespace Belsavio.Mock
             // before it.
             var n = _random.Next(100000);
             return new AllianceOutline(
-                new AllianceSummary(id, "enm", 1),
+                new AllianceSummary(id, "敵同盟" + id, "enm", 1),
+                1,
                 "敵同盟" + id,
                 "",
-                _random.Next(100000), n, n * 2 + _random.Next(100000)
+                _random.Next(100000), n, n * 2 + _random.Next(100000),
+                null, null, null
                 );
         }
 
@@ -192,10 +198,10 @@ namespace Belsavio.Mock
         {
             // If the manager returns null, the response is built with a null report list instead
             // of an empty one.
-            IEnumerable<Belsavio.DataModels.Report> reports = null;
+            Belsavio.DataModels.Report[] reports = null;
             var r = _reportManager.GetReports();
             if (r != null)
-                reports = r.Where(report => arg.Ids.Contains(report.Id.Id)).ToArray();
+                reports = r.Where(report => arg.Ids.Select(x => x.Id).Contains(report.ReportId.Id)).ToArray();
             return WithDelay(new GetReportsResponse(reports));
         }
 
@@ -205,7 +211,7 @@ namespace Belsavio.Mock
             // Assumes an unread-report badge exists, because a missing one makes badge null and
             // the next line throws. The count is lowered by the number of ids sent, whether or not
             // those reports were already read, so it can go below zero.
-            var badge = dif.Repository.Badges.Items.FirstOrDefault(b => b.Type == BadgeType.UnreadReport);
+            var badge = dif.Repository.Badges.Items.FirstOrDefault(b => b.Type == BadgeType.Report);
             badge.Count -= arg.Ids.Length;
             _reportManager.Read(arg.Ids);
             // The badge is changed in place and then recorded as a difference, so ConfirmOnce
@@ -217,14 +223,14 @@ namespace Belsavio.Mock
         Task<Null> ProtectReports(ProtectReportsRequest arg)
         {
             _reportManager.Protect(arg.Ids, arg.IsProtect);
-            return WithDelay(Null.Instance);
+            return WithDelay((Null)null);
         }
         
         Task<Null> DeleteReports(DeleteReportsRequest arg)
         {
             foreach (var id in arg.Ids)
                 _reportManager.Delete(id.Id);
-            return WithDelay(Null.Instance);
+            return WithDelay((Null)null);
         }
         
         Task<Null> SendMail(SendMailRequest arg)
@@ -233,7 +239,7 @@ namespace Belsavio.Mock
             // nothing here.
             if(arg.ReplyReportId != null)
                 _reportManager.Replied(arg.ReplyReportId.Id);
-            return WithDelay(Null.Instance);
+            return WithDelay((Null)null);
         }
         
         #endregion
@@ -253,19 +259,8 @@ namespace Belsavio.Mock
             dif.UpdateSoldiers(arg.Soldier);
             
             var confirmed = dif.ConfirmOnce();
-            // Soldiers tagged Awaken also add ten each of three fixed soldier ids to the confirmed
-            // result only. These extras are not written to the buffer.
-            var awakenItems = arg.Soldier.Tags.Contains(SoldierTag.Awaken);
 
-            if (awakenItems)
-            {
-                MergeSoldier(confirmed, new Soldier(){Id = 3300100, Quantity = 10});
-                MergeSoldier(confirmed, new Soldier(){Id = 3300200, Quantity = 10});
-                MergeSoldier(confirmed, new Soldier(){Id = 3300300, Quantity = 10});
-            }
-            
-            return await WithDelay(new CreateSoldierResponse(
-                confirmed.Soldiers.First(d => d.Id == arg.Soldier.Id)));
+            return await WithDelay(new CreateSoldierResponse(confirmed));
         }
 
         /// <summary>
@@ -274,7 +269,7 @@ namespace Belsavio.Mock
         /// </summary>
         static void MergeSoldier(SyncResult sync, Soldier soldier)
         {
-            var sameSoldierGroup = sync.Soldiers.FirstOrDefault(d => d.Id == soldier.Id);
+            var sameSoldierGroup = sync.Soldiers.FirstOrDefault(d => d.MasterId == soldier.MasterId);
             if (sameSoldierGroup != null)
                 sameSoldierGroup.Quantity += soldier.Quantity;
             else
@@ -285,12 +280,12 @@ namespace Belsavio.Mock
         {
 
             var dif = GetSyncDifferenceBuffer();
-            dif.UpdateSoldiers(arg.Soldier);
+            dif.UpdateSoldiers(arg.Soldiers);
             
             var confirmed = dif.ConfirmOnce();
             
 
-            return await WithDelay(new HealSoldierResponse(Null.Instance, confirmed));
+            return await WithDelay(new HealSoldierResponse(confirmed));
         }
         
         Task<DeleteSoldierResponse> DeleteSoldier(DeleteSoldierRequest arg)
@@ -302,7 +297,7 @@ namespace Belsavio.Mock
             soldier.Quantity = -soldier.Quantity;
             dif.UpdateSoldiers(soldier);
             return WithDelay(new DeleteSoldierResponse(
-                dif.Differences.Soldiers.Where(d => d.Id == arg.Soldier.Id).First()
+                dif.Differences.Soldiers.Where(d => d.Item.MasterId == arg.Soldier.MasterId).First(), null
             ));
         }
         
@@ -434,11 +429,11 @@ namespace Belsavio.Mock
             }
         }
 
-        Task<GetBuildingMastersResponse> GetBuildingMasters(GetBuildingMastersRequest arg) => Task.FromResult(new GetBuildingMastersResponse(Masters.Buildings));
-        Task<GetCityPlaceMastersResponse> GetCityPlaceMasters(GetCityPlaceMastersRequest arg) => Task.FromResult(new GetCityPlaceMastersResponse(Masters.CityPlaces));
-        Task<GetSoldierMastersResponse> GetSoldierMasters(GetSoldierMastersRequest arg) => Task.FromResult(new GetSoldierMastersResponse(Masters.Soldiers));
-        Task<GetValiantMastersResponse> GetValiantMasters(GetValiantMastersRequest arg) => Task.FromResult(new GetValiantMastersResponse(Masters.Valiants));
-        Task<GetFirstSituationMastersResponse> GetFirstSituationMasters(GetFirstSituationMastersRequest arg) => Task.FromResult(new GetFirstSituationMastersResponse(Masters.FirstSituations));
+        Task<GetBuildingMastersResponse> GetBuildingMasters(GetBuildingMastersRequest arg) => Task.FromResult(new GetBuildingMastersResponse(Masters.Buildings.ToArray()));
+        Task<GetCityPlaceMastersResponse> GetCityPlaceMasters(GetCityPlaceMastersRequest arg) => Task.FromResult(new GetCityPlaceMastersResponse(Masters.CityPlaces.ToArray()));
+        Task<GetSoldierMastersResponse> GetSoldierMasters(GetSoldierMastersRequest arg) => Task.FromResult(new GetSoldierMastersResponse(Masters.Soldiers.ToArray()));
+        Task<GetValiantMastersResponse> GetValiantMasters(GetValiantMastersRequest arg) => Task.FromResult(new GetValiantMastersResponse(Masters.Valiants.ToArray()));
+        Task<GetFirstSituationMastersResponse> GetFirstSituationMasters(GetFirstSituationMastersRequest arg) => Task.FromResult(new GetFirstSituationMastersResponse(Masters.FirstSituations.ToArray()));
 
         Task<RegisterUserResponse> RegisterUser(RegisterUserRequest arg)
         {
@@ -450,20 +445,8 @@ namespace Belsavio.Mock
         async Task<LoginResponse> Login(LoginRequest arg)
         {
             var response = await WithDelay(new LoginResponse(
-                "dummy token",
-                new PlayerInformation(
-                    oneTimeToken: "dummy one time token",
-                    loginToken: "dummy login token 2",
-                    information: new MailAddressPlayerInformation()
-                    {
-                        Email = "dummy mail address",
-                        Password = "dummy password",
-                        RecoveryMailAddress = "dummy recovery mail address"
-                    }),
-                Null.Instance,
-                false,
-                new Dictionary<DateTime, int>(),
-                1,
+                "",
+                GetResoucesUpdateTime(_getGameSettingCount),
                 0));
             return response;
         }
@@ -489,11 +472,11 @@ namespace Belsavio.Mock
             var syncResult = dif.Repository.ToSyncResult();
             dif.ClearDifferences();
 
-            var data = new GetLoginDataResponse(AgreementType.None, syncResult);
+            var data = new GetLoginDataResponse(AgreementType.Agreement, 0, syncResult);
             return WithDelay(data);
         }
         
-        Task<Null> AcceptUserPolicy(Null dummy) => Task.FromResult(Null.Instance);
+        Task<Null> AcceptUserPolicy(Null dummy) => Task.FromResult((Null)null);
 
         Task<InitializeHeroResponse> InitializeHero(InitializeHeroRequest arg)
         {
@@ -505,12 +488,13 @@ namespace Belsavio.Mock
             _isNewComer = false;
             
             // 英雄テンプレートをセット
-            _syncDifferenceBuffer.Add(SyncRepositoryProperties.HeroTemplateId, arg.HeroTemplateId);
+            var templateId = _syncDifferenceBuffer.Add(SyncRepositoryProperties.FirstValiantTemplateId, arg.HeroTemplateId);
             
-            return WithDelay(new InitializeHeroResponse(dif.Confirm()));
+            var sync = dif.Confirm();
+            return WithDelay(new InitializeHeroResponse(templateId, sync.Valiants, sync.User));
         }
         
-        Task<Null> LogUnexpectedException(LogUnexpectedExceptionRequest arg) => WithDelay(Null.Instance);
+        Task<Null> LogUnexpectedException(LogUnexpectedExceptionRequest arg) => WithDelay((Null)null);
 
         #endregion
     }
