@@ -243,8 +243,8 @@ namespace Belsavio.Mock
         {
             SyncDifferenceBuffer syncDiff = GetSyncDifferenceBuffer();
 
-            // The repository holds no option, so a new one carries the change.
-            SocialOption go = new SocialOption(arg.Option.IsEnable);
+            // The repository holds no option; the mock keeps it in _socialOption.
+            SocialOption go = _socialOption = new SocialOption(arg.Option.IsEnable);
 
             var sync = SyncDifference.Update(go);
             SetGameOptionResponse res = new(sync);
