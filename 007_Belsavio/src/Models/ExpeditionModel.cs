@@ -37,7 +37,7 @@ namespace Belsavio.Models
         /// </summary>
         public InventoryItemHolder<JobContentModel> GetExpeditionerRelatedJobs()
         {
-            return InventoryItemHolder.Merge(ExpeditionJob, ExpeditionPreparationJob, GetLater);
+            return InventoryViewExtensions.Merge(ExpeditionJob, ExpeditionPreparationJob, GetLater);
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace Belsavio.Models
         {
             get
             {
-                var hasBadge = Parent.Badge.GetBadgesCount(BadgeType.ExpeditionRoomAdd) > 0;
+                var hasBadge = Parent.Badge.GetBadgesCount(BadgeType.ExpeditionReport) > 0;
                 return _isUnreadArrivalAnimation && hasBadge;
             }
         }

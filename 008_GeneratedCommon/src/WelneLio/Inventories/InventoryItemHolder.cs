@@ -29,6 +29,14 @@ namespace WelneLio.Inventories
         }
 
         /// <summary>
+        /// A value read from the source, read again on each change of it.
+        /// </summary>
+        public static InventoryItemHolder<T> GetItemHolder<TSource, T>(INotifyItemChanged<TSource> source, Func<T> read)
+        {
+            return new InventoryItemHolder<T>(source.Changed, read);
+        }
+
+        /// <summary>
         /// The first item that matches.
         /// </summary>
         public static InventoryItemHolder<T> GetItemHolder<T>(this INotifyItemChangedInventory<T> inventory, Func<T, bool> predicate)
@@ -39,6 +47,14 @@ namespace WelneLio.Inventories
         public static InventoryItemHolder<TResult> GetItemHolder<T, TResult>(this INotifyItemChangedInventory<T> inventory, Func<T, bool> predicate, Func<T, TResult> selector)
         {
             return new InventoryItemHolder<TResult>(inventory.Changed, () => inventory.Items.Where(predicate).Select(selector).FirstOrDefault());
+        }
+
+        /// <summary>
+        /// A holder of each item the inventory holds now.
+        /// </summary>
+        public static IEnumerable<InventoryItemHolder<T>> GetItemHolders<T>(this INotifyItemChangedInventory<T> inventory) where T : IIdentifiable
+        {
+            return inventory.Items.Select(x => inventory.GetItemHolder(x.Id)).ToArray();
         }
 
         public static IEnumerable<InventoryItemHolder<T>> GetItemHolders<T, TId>(this INotifyItemChangedInventory<T> inventory, IEnumerable<TId> ids)
