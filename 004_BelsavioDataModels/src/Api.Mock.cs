@@ -319,6 +319,14 @@ namespace Belsavio.DataModels
 			if (dummyApiClient == null) return;
 			dummyApiClient.AddDummyLogic(rpcId15, arg => f((Null)arg));
 		}
+		public void RegisterAcquireSmithyInfoCraftedMock(Func<AcquireSmithyInfoCraftedRequest, Task<AcquireSmithyInfoCraftedResponse>> f)
+		{
+			(_client as DummyApiClient)?.AddDummyLogic("AcquireSmithyInfoCrafted", arg => f((AcquireSmithyInfoCraftedRequest)arg));
+		}
+		public void RegisterGetSmithyInfosCraftHistoryMock(Func<Null, Task<GetSmithyInfosCraftHistoryResponse>> f)
+		{
+			(_client as DummyApiClient)?.AddDummyLogic("GetSmithyInfosCraftHistory", arg => f((Null)arg));
+		}
 		public void RegisterOpenTreasureBoxMock(Func<OpenTreasureBoxRequest, Task<OpenTreasureBoxResponse>> f)
 		{
 			var rpcId27 = "OpenTreasureBox";

@@ -44,7 +44,7 @@ namespace Belsavio
                 // gap is 70 and the difference is 60.
                 if (Math.Abs(count - date) > _gapThresholdSeconds)
                 {
-                    _gapThresholdExceeded.OnNext();
+                    _gapThresholdExceeded.OnNext(null);
                     // Both baselines are reset together so that a single clock change signals only
                     // once.
                     _realtimeSinceStartupOnSynchronized = Time.realtimeSinceStartup;

@@ -27,9 +27,9 @@ namespace Belsavio.Mock
       var repo = syncDiff.Repository;
 
       var ab = repo.CityAbility;
-      var tree = ab.GetAbilityLearning().Trees.FirstOrDefault(t => t.Id == arg.TreeId);
+      var tree = ab.GetAbilityLearning().Trees.FirstOrDefault(t => t.TreeId == arg.TreeId);
       var node = tree.GetNode(arg.NodeId);
-      this.ResourceManager.Consume(node.GetRequirements().OfType<RequirementResource>().Select(r => new ParameterIndexedValue(r.ParameterCode, r.Quantity)));
+      this.ResourceManager.Consume(node.GetRequirements().OfType<RequirementResource>().Select(r => new ParameterIndexedValue(r.Code, r.Value)));
 
       if (arg.Instantly)
       {
@@ -39,7 +39,7 @@ namespace Belsavio.Mock
       {
         int requiredSeconds = node.GetAbilityUpgradeInfo().RequiredSeconds;
         // The job is queued with the grade this upgrade reaches.
-        this.JobManager.AddResearch(requiredSeconds, arg.TreeId, arg.NodeId, node.Info.Grade + 1).Task
+        this.JobManager.AddResearch(requiredSeconds, arg.TreeId, arg.NodeId, node.Info.Grade.Item + 1).Task
           .Then(t => UpgradeResearchInternal(syncDiff, arg.TreeId, arg.NodeId)).FireAndForget();
       }
 

@@ -23,8 +23,8 @@ namespace Belsavio.Mock
       Api.RegisterCombineEnhancerMock(CombineEnhancer);
       Api.RegisterCombineMaterialMock(CombineMaterial);
       Api.RegisterGetSmithyInfoMock(GetSmithyInfo);
-      Api.RegisterAcquireCraftedEquipmentMock(AcquireCraftedEquipment);
-      Api.RegisterGetCraftedEquipmentHistoryMock(GetCraftedEquipmentHistory);
+      Api.RegisterAcquireSmithyInfoCraftedMock(AcquireCraftedEquipment);
+      Api.RegisterGetSmithyInfosCraftHistoryMock(GetCraftedEquipmentHistory);
     }
 
     Task<CreateEquipmentResponse> CreateEquipment(CreateEquipmentRequest arg)
@@ -64,14 +64,14 @@ namespace Belsavio.Mock
       {
         var equipments = syncDiff.Repository.Equipments;
         equip = equipments.Items.First(e => e.Id == arg.EquipmentId);
-        // The slot is found by comparing slot Id with the enhancer's category. When none matches,
+        // The slot holding the base enhancer gets the combined one. When none matches,
         // the equipment is still sent as updated, unchanged.
-        var slot = equip.EnhancerSlots.FirstOrDefault(e => e.Id == info.Enhancer.EnhancerMaster.Category);
+        var slot = equip.EnhancerSlots.FirstOrDefault(e => e.Id == info.BaseItem.Id);
         if (slot != null) { slot.Id = info.CombinedItem.Id; }
         syncDiff.Update(SyncRepositoryProperties.Equipments, equip);
       }
 
-      var allDiffs = equip == null ? null : SyncDifference.Update(new[] { equip }).ToArray();
+      var allDiffs = equip == null ? null : new[] { SyncDifference.Update(equip) };
       return Delay().Then(d => new CombineEnhancerResponse());
     }
 
@@ -108,19 +108,19 @@ namespace Belsavio.Mock
     {
       return Delay().Then(i =>
       {
-        return new GetSmithyInfoResponse() { StockedEquipments = DeliveredEquipments.ToArray() };
+        return new GetSmithyInfoResponse(DeliveredEquipments.Select(x => new SmithyInfoCraft(x.AcquiredDate, x.Equipment, x.Enhancer, x.Rewards, x.IsGreatSuccess, x.InstanceAbilityDramaMasterId)).ToArray());
       });
     }
 
-    Task<AcquireCraftedEquipmentResponse> AcquireCraftedEquipment(AcquireCraftedEquipmentRequest arg)
+    Task<AcquireSmithyInfoCraftedResponse> AcquireCraftedEquipment(AcquireSmithyInfoCraftedRequest arg)
     {
       var syncDiff = GetSyncDifferenceBuffer();
 
       // The badge is only refreshed when one exists. Its count is the delivered total before this
       // item is taken out, and a zero count removes it.
-      if (syncDiff.Repository.Badges.Items.Any(b => b.Type == BadgeType.Smithy))
+      if (syncDiff.Repository.Badges.Items.Any(b => b.Type == BadgeType.CraftedEquipment))
       {
-        var badge = new Badge(BadgeType.Smithy, DeliveredEquipments.Count);
+        var badge = new Badge(BadgeType.CraftedEquipment, DeliveredEquipments.Count);
         if (badge.Count == 0) { syncDiff.Remove(SyncRepositoryProperties.Badges, badge); }
         else { syncDiff.Update(SyncRepositoryProperties.Badges, badge); }
       }
@@ -135,7 +135,7 @@ namespace Belsavio.Mock
       {
         // When the player already owns this equipment, only its filled enhancer slots carry over
         // to the crafted item.
-        ce.Equipment.EnhancerSlots = before.EnhancerSlots.Where(es => es.Item != null).ToArray();
+        ce.Equipment.EnhancerSlots = before.EnhancerSlots.Where(es => !es.IsEmpty).ToArray();
         syncDiff.UpdateEquipment(ce.Equipment);
       }
       else
@@ -146,7 +146,7 @@ namespace Belsavio.Mock
       syncDiff.Receive(ce.Rewards);
       if (ce.Enhancer != null) syncDiff.UpdateEnhancers(ce.Enhancer);
 
-      var res = new AcquireCraftedEquipmentResponse(syncDiff.Confirm());
+      var res = new AcquireSmithyInfoCraftedResponse(syncDiff.Confirm());
       return Delay().Then(d => res);
     }
 
@@ -166,7 +166,7 @@ namespace Belsavio.Mock
       if (isInstance)
       {
         // Next(1, 10) gives 1-9.
-        instance = new EquipmentInstanceAbility(new AbilityIndexedValue(AbilityCode.Attack.With(AbilityType.Enhancing), 2000), _random.Next(1, 10));
+        instance = new EquipmentInstanceAbility(new AbilityIndexedValue(AbilityCode.Attack.With(AbilityType.Gain), 2000), _random.Next(1, 10));
         var eh = _masters.Enhancers.First();
         instanceEnhancer = new Enhancer(eh.Id, 1, 1);
       }
@@ -179,12 +179,12 @@ namespace Belsavio.Mock
       var drama = _masters.GetDrama(dramaId);
       // Id 331 is dropped when no drama master exists for it.
       if (isInstance && drama == null) { dramaId = null; }
-      var ce = new CraftedEquipment(equip, instanceEnhancer, rewards: rewards, completedAt: DateTime.Now, isNew: isInstance, dramaMasterId: dramaId);
+      var ce = new CraftedEquipment(equip, instanceEnhancer, rewards: rewards, acquiredDate: DateTime.Now, isGreatSuccess: isInstance, instanceAbilityDramaMasterId: dramaId);
       ce.With(Masters);
       ce.With(syncDiff.Repository);
       return ce;
     }
-    Task<GetCraftedEquipmentHistoryResponse> GetCraftedEquipmentHistory(Null arg)
-    => Delay().Then(i => new GetCraftedEquipmentHistoryResponse());
+    Task<GetSmithyInfosCraftHistoryResponse> GetCraftedEquipmentHistory(Null arg)
+    => Delay().Then(i => new GetSmithyInfosCraftHistoryResponse());
   }
 }

@@ -39,19 +39,19 @@ namespace Belsavio.Mock.Item
         {
             // Ids run from 9 down to 1 with shrinking lifetimes, so the lowest id expires first;
             // the newest, id 1, expires ten seconds after construction.
-            yield return new SystemGift(9, "ログインボーナス９", repository.CreateRewards(RewardPlanType.BamisoriCoin, 1).First(), DateTime.Now.AddHours(72));
-            yield return new SystemGift(8, "ログインボーナス８", repository.CreateRewards(RewardPlanType.Card, 1).First(), DateTime.Now.AddHours(48));
-            yield return new SystemGift(7, "ログインボーナス７", repository.CreateRewards(RewardPlanType.VirtualGoods, 1).First(), DateTime.Now.AddHours(24));
+            yield return new SystemGift(9, "ログインボーナス９", repository.CreateRewards(RewardPlanType.Resource, 1).First(), DateTime.Now.AddHours(72));
+            yield return new SystemGift(8, "ログインボーナス８", repository.CreateRewards(RewardPlanType.Enhancer, 1).First(), DateTime.Now.AddHours(48));
+            yield return new SystemGift(7, "ログインボーナス７", repository.CreateRewards(RewardPlanType.Material, 1).First(), DateTime.Now.AddHours(24));
             // Only this reward may be missing; the other plans call First and throw if the
             // repository returns no reward.
-            var commons = repository.CreateRewards(RewardPlanType.NameCardSkill, 1).FirstOrDefault();
+            var commons = repository.CreateRewards(RewardPlanType.Equipment, 1).FirstOrDefault();
             if (null != commons)
                 yield return new SystemGift(6, "ログインボーナス６", commons, DateTime.Now.AddHours(12));
-            yield return new SystemGift(5, "ログインボーナス５", repository.CreateRewards(RewardPlanType.PremiumCoin, 1).First(), DateTime.Now.AddHours(3));
-            yield return new SystemGift(4, "ログインボーナス４", repository.CreateRewards(RewardPlanType.FreeCoin, 1).First(), DateTime.Now.AddHours(1));
-            yield return new SystemGift(3, "ログインボーナス３", repository.CreateRewards(RewardPlanType.SecondMoney, 1).First(), DateTime.Now.AddMinutes(10));
-            yield return new SystemGift(2, "ログインボーナス２", repository.CreateRewards(RewardPlanType.Omamori, 1).First(), DateTime.Now.AddMinutes(1));
-            yield return new SystemGift(1, "ログインボーナス１", repository.CreateRewards(RewardPlanType.BronzeEgg, 1).First(), DateTime.Now.AddSeconds(10));
+            yield return new SystemGift(5, "ログインボーナス５", repository.CreateRewards(RewardPlanType.Resource, 1).First(), DateTime.Now.AddHours(3));
+            yield return new SystemGift(4, "ログインボーナス４", repository.CreateRewards(RewardPlanType.Resource, 1).First(), DateTime.Now.AddHours(1));
+            yield return new SystemGift(3, "ログインボーナス３", repository.CreateRewards(RewardPlanType.Resource, 1).First(), DateTime.Now.AddMinutes(10));
+            yield return new SystemGift(2, "ログインボーナス２", repository.CreateRewards(RewardPlanType.Consumable, 1).First(), DateTime.Now.AddMinutes(1));
+            yield return new SystemGift(1, "ログインボーナス１", repository.CreateRewards(RewardPlanType.TreasureBox, 1).First(), DateTime.Now.AddSeconds(10));
         }
 
         /// <summary>

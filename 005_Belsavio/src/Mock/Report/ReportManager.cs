@@ -56,8 +56,9 @@ namespace Belsavio.Mock.Report
 			var own = new BattleReport(
 				true,
 				repository.User.Item.ToOutline(),
+				default,
 				new GlobalPosition(_repository.World.Item.Id, (PositionIndex)repository.CityPosition.Item),
-				new BattleReportSoldiersItem(1000, 10, 50),
+				new BattleReportSoldiersItem(1000, 10, 50, default, default),
 				new BattleReportValiantItem(valiant, new BattleLifeInfo(100, 100, 60), 2000),
 				1000);
 			// The fake opponent's level comes from the seeded random number generator, so the
@@ -66,8 +67,9 @@ namespace Belsavio.Mock.Report
 			var opponent = new BattleReport(
 				false,
 				user.ToOutline(),
+				default,
 				new GlobalPosition(_repository.World.Item.Id, new PositionIndex(100, 100)),
-				new BattleReportSoldiersItem(300, 200, 100),
+				new BattleReportSoldiersItem(300, 200, 100, default, default),
 				new BattleReportValiantItem(valiant, new BattleLifeInfo(100, 70, 30), 100),
 				10000);
 			{
@@ -165,7 +167,7 @@ namespace Belsavio.Mock.Report
 					"勇者さんはモンスターさんを攻撃した。",
 					position,
 					false,
-					new[] { new ParameterIndexedValue(ParameterCode.Stamina, 2039) },
+					new[] { new ParameterIndexedValue(ParameterCode.Energy, 2039) },
 					_masters.CreateRewards(_random.Next(5), _random, false).ToArray(),
 					new[] { userMock.CreateHeroOutline(repository.User.Item.Id) },
 					_masters.CreateBoss(position, false, _random, false).FieldBoss);
@@ -174,7 +176,7 @@ namespace Belsavio.Mock.Report
 					"勇者さんはモンスターさんにトドメを刺した。",
 					position,
 					true,
-					new[] { new ParameterIndexedValue(ParameterCode.Stamina, 2039) },
+					new[] { new ParameterIndexedValue(ParameterCode.Energy, 2039) },
 					_masters.CreateRewards(_random.Next(10) + 5, _random, false).ToArray(),
 					new[] { userMock.CreateHeroOutline(repository.User.Item.Id) },
 					_masters.CreateBoss(position, true, _random, false).FieldBoss);
@@ -337,7 +339,7 @@ namespace Belsavio.Mock.Report
 					"運営からのメッセージ",
 					"めんごめんご",
 					"その他ページに飛ばしちゃうぞー",
-					new DocumentItemPageButton(nameof(PageTypes.Others), "その他"));
+					new DocumentItemPageButton("Others", "その他"));
 			}
 		}
 
@@ -362,20 +364,21 @@ namespace Belsavio.Mock.Report
 			var currentTime = _random.Next(1, 48);
 			var started = DateTime.Now.AddHours(-elapsedTime);
 			var ended = started.AddHours(currentTime);
+			var eventId = _eventId++;
 			var eventOutline = new RankingEventOutline(
-				_eventId++,
-				EventCategory.SoloRanking,
+				eventId, eventId, eventId,
+				EventCategory.Solo, null, RankingEventStartType.Immediate,
 				1,
 				"",
 				"ウルトラバイオレットリーグ",
 				"１人で参加するソロのイベントです。\r\n指定されたアクションを行いポイントを獲得して、\r\nランキングを競います。",
 				started,
 				ended,
+				new RankingEventRankRecordPoint(_random.Next(999_999)),
 				_random.Next(999_999),
-				_random.Next(999_999),
-				new[] { 1_000, 10_000, 100_000 },
+				new long[] { 1_000, 10_000, 100_000 },
 				Event.EventManager.CreateEventProgress(index, _masters, _random));
-			var report = new ReportRankingEvent(reportId,
+			var report = new ReportRankingEvent(reportId, _repository.User.Item.Id,
 				"魔石採集イベントレポート",
 				"終了",
 				"魔石採集イベントが終了しました。" + (eventOutline.MyRank.Value <= 1_000 ? "上位入賞おめでとうございます！" : ""),
@@ -391,6 +394,7 @@ namespace Belsavio.Mock.Report
 			var opponentLayer = new BattleReport(
 				false,
 				opponentUser.ToOutline(),
+				default,
 				new GlobalPosition(_repository.World.Item.Id, new PositionIndex(_random.Next(1_000), _random.Next(1_000))),
 				default,
 				default,
@@ -399,16 +403,18 @@ namespace Belsavio.Mock.Report
 			var defenseLayer1 = new BattleReport(
 				true,
 				repository.User.Item.ToOutline(),
+				default,
 				new GlobalPosition(_repository.World.Item.Id, (PositionIndex)repository.CityPosition.Item),
-				new BattleReportSoldiersItem(1000, 500, 500),
+				new BattleReportSoldiersItem(1000, 500, 500, default, default),
 				new BattleReportValiantItem(valiant, new BattleLifeInfo(100, 100, 50), 2000),
 				1000
 			);
 			var defenseLayer2 = new BattleReport(
 				true,
 				repository.User.Item.ToOutline(),
+				default,
 				new GlobalPosition(_repository.World.Item.Id, (PositionIndex)repository.CityPosition.Item),
-				new BattleReportSoldiersItem(1000, 0, 1000),
+				new BattleReportSoldiersItem(1000, 0, 1000, default, default),
 				new BattleReportValiantItem(valiant, new BattleLifeInfo(100, 50, 0), 2000),
 				1000
 			);
@@ -438,6 +444,7 @@ namespace Belsavio.Mock.Report
 			var opponentLayer2 = new BattleReport(
 				true,
 				opponentUser.ToOutline(),
+				default,
 				new GlobalPosition(_repository.World.Item.Id, new PositionIndex(_random.Next(1_000), _random.Next(1_000))),
 				default,
 				default,
@@ -446,16 +453,18 @@ namespace Belsavio.Mock.Report
 			var defenseLayer1_2 = new BattleReport(
 				false,
 				repository.User.Item.ToOutline(),
+				default,
 				new GlobalPosition(_repository.World.Item.Id, (PositionIndex)repository.CityPosition.Item),
-				new BattleReportSoldiersItem(1000, 500, 500),
+				new BattleReportSoldiersItem(1000, 500, 500, default, default),
 				new BattleReportValiantItem(valiant, new BattleLifeInfo(100, 80, 30), 2000),
 				1000
 			);
 			var defenseLayer2_2 = new BattleReport(
 				false,
 				repository.User.Item.ToOutline(),
+				default,
 				new GlobalPosition(_repository.World.Item.Id, (PositionIndex)repository.CityPosition.Item),
-				new BattleReportSoldiersItem(1000, 0, 1000),
+				new BattleReportSoldiersItem(1000, 0, 1000, default, default),
 				new BattleReportValiantItem(valiant, new BattleLifeInfo(100, 30, 0), 2000),
 				1000
 			);
@@ -504,7 +513,7 @@ namespace Belsavio.Mock.Report
 			BattleReport opponent)
 		{
 			var reportId = new ReportId(ReportboxType.Report, _reportId++);
-			return Add(new ReportBattle(reportId, title, subTitle, body, 1, DateTime.Now, default, default, default, new GlobalPosition(_repository.World.Item.Id, position), isVictory, resources, items, own, opponent));
+			return Add(new ReportBattle(reportId, _repository.User.Item.Id, title, subTitle, body, 1, DateTime.Now, default, default, default, new GlobalPosition(_repository.World.Item.Id, position), isVictory, resources?.ToArray(), items?.ToArray(), own, opponent, default));
 		}
 		public Report CreateReportCollection(
 			string title,
@@ -515,7 +524,7 @@ namespace Belsavio.Mock.Report
 			IEnumerable<RewardPlan> items)
 		{
 			var reportId = new ReportId(ReportboxType.Report, _reportId++);
-			return Add(new ReportCollection(reportId, title, subTitle, body, 1, DateTime.Now, default, default, default, new GlobalPosition(_repository.World.Item.Id, position), resources, items));
+			return Add(new ReportCollection(reportId, _repository.User.Item.Id, title, subTitle, body, 1, DateTime.Now, default, default, default, new GlobalPosition(_repository.World.Item.Id, position), resources?.ToArray(), items?.ToArray()));
 		}
 		public Report CreateReportFieldBoss(
 			string title,
@@ -536,7 +545,7 @@ namespace Belsavio.Mock.Report
 			// shown is derived from the hero id, for example id 5 gives 600. The projection is
 			// lazy and runs again on each enumeration.
 			var valiantItems = valiants?.Select(x => new BattleReportValiantItem(x, default, x.Id * 120));
-			return Add(new ReportFieldBoss(reportId, title, subTitle, body, 1, DateTime.Now, default, default, default, new GlobalPosition(_repository.World.Item.Id, position), isVictory, resources, items, opponentMaxLife, valiantItems, opponent, default));
+			return Add(new ReportFieldBoss(reportId, _repository.User.Item.Id, title, subTitle, body, 1, DateTime.Now, default, default, default, new GlobalPosition(_repository.World.Item.Id, position), isVictory, resources?.ToArray(), items?.ToArray(), opponentMaxLife, valiantItems?.ToArray(), opponent, default));
 		}
 		public Report CreateReportScout(
 			string title,
@@ -555,8 +564,8 @@ namespace Belsavio.Mock.Report
 			UserOutline user)
 		{
 			var reportId = new ReportId(ReportboxType.Report, _reportId++);
-			return Add(new ReportScout(reportId, title, subTitle, body, 1, DateTime.Now, default, default, default, new GlobalPosition(
-				_repository.World.Item.Id, position), isSuccess, resources, soldiers, reinforceSoldiers, reinforceUsers, valiants, buildings, boostAbilities, scoutAbility, user));
+			return Add(new ReportScout(reportId, _repository.User.Item.Id, title, subTitle, body, 1, DateTime.Now, default, default, default, new GlobalPosition(
+				_repository.World.Item.Id, position), isSuccess, resources?.ToArray(), soldiers?.ToArray(), reinforceSoldiers?.ToArray(), reinforceUsers?.ToArray(), default, valiants?.ToArray(), default, buildings?.ToArray(), boostAbilities?.ToArray(), scoutAbility, user));
 		}
 		public Report CreateReportMail(
 			string title,
@@ -570,7 +579,7 @@ namespace Belsavio.Mock.Report
 			// types pass their read state.
 			var stacking = type == ReportboxType.SentMail;
 			var reportId = new ReportId(type, _reportId++);
-			return Add(new ReportMail(reportId, title, subTitle, body, 1, DateTime.Now, stacking, default, default, sentUser, receiveUsers));
+			return Add(new ReportMail(reportId, _repository.User.Item.Id, title, subTitle, body, 1, DateTime.Now, stacking, default, default, sentUser, receiveUsers?.ToArray(), default));
 		}
 		public Report CreateReportInvitationMail(
 			string title,
@@ -582,7 +591,7 @@ namespace Belsavio.Mock.Report
 			var reportId = new ReportId(ReportboxType.ReceivedMail, _reportId++);
 			// Unlike the other creators, the invitation passes default for the value other reports
 			// set to 1.
-			return Add(new ReportInvitationMail(reportId, title, subTitle, body, default, DateTime.Now, false, false, false, sentUser, alliance));
+			return Add(new ReportInvitationMail(reportId, _repository.User.Item.Id, title, subTitle, body, default, DateTime.Now, false, false, false, sentUser, alliance, default));
 		}
 		public Report CreateReportOpponentValiantSealed(
 			string title,
@@ -592,7 +601,7 @@ namespace Belsavio.Mock.Report
 			ValiantOutline valiant)
 		{
 			var reportId = new ReportId(ReportboxType.Report, _reportId++);
-			return Add(new ReportOpponentValiantSealed(reportId, title, subTitle, body, 1, DateTime.Now, false, false, false, 999, user, valiant));
+			return Add(new ReportOpponentValiantSealed(reportId, _repository.User.Item.Id, title, subTitle, body, 1, DateTime.Now, false, false, false, 999, user, default, valiant));
 		}
 		public Report CreateReportOwnValiantSealed(
 			string title,
@@ -603,7 +612,7 @@ namespace Belsavio.Mock.Report
 		{
 			var reportId = new ReportId(ReportboxType.Report, _reportId++);
 			var sealedPoint = new SealedFriendshipPointInfo(1, 200, 100);
-			return Add(new ReportOwnValiantSealed(reportId, title, subTitle, body, 1, DateTime.Now, false, false, false, sealedPoint, valiant, user, default, default));
+			return Add(new ReportOwnValiantSealed(reportId, _repository.User.Item.Id, title, subTitle, body, 1, DateTime.Now, false, false, false, sealedPoint, valiant, default, user, default, default, default));
 		}
 		public Report CreateReportGeneral(
 			string title,
@@ -613,7 +622,7 @@ namespace Belsavio.Mock.Report
 		{
 			// Operator notices are filed in the Battle box, the same as the combat reports.
 			var reportId = CreateReportId(ReportboxType.Report);
-			return Add(new ReportGeneral(reportId, title, subTitle, body, 1, DateTime.Now, false, false, false, pageButton));
+			return Add(new ReportGeneral(reportId, _repository.User.Item.Id, title, subTitle, body, 1, DateTime.Now, false, false, false, pageButton));
 		}
 		ReportId CreateReportId(ReportboxType type)
 			=> new ReportId(type, _reportId++);
