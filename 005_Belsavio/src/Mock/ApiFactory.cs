@@ -72,7 +72,7 @@ namespace Belsavio.Mock
 
 		int getAnnouncementOutlinesCount = 0;
 
-		static RotationBanner[] RotationBanners = null;
+		static RotationBanner[] RotationBanners = new RotationBanner[0];
 
 		SocialOption _socialOption = null;
 
