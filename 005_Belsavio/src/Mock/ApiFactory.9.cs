@@ -80,11 +80,9 @@ namespace Belsavio.Mock
 
             var equipmentIds = syncResult.Equipments.Select(e => e.Id).ToArray();
             var enhancerIds = syncResult.Enhancers.Select(e => e.Id).ToArray();
-            foreach (var equipment in syncResult.Equipments)
+            foreach (var equipment in syncResult.Equipments.Where(e => e.EnhancerSlots?.Length > 0))
             {
-                // With no enhancer slots the upper bound is 0, and Random.Next(0) returns 0, so
-                // slot index 0 is still requested for such equipment.
-                var slotIndex = _random.Next(equipment.EnhancerSlots?.Length ?? 0);
+                var slotIndex = _random.Next(equipment.EnhancerSlots.Length);
                 // Picks from every enhancer without excluding ones already placed, so the same
                 // enhancer id can be offered to more than one equipment; this throws if the
                 // enhancer list is empty.
