@@ -51,7 +51,7 @@ namespace Belsavio.Tests
             return game;
         }
 
-        [Fact(Skip = "the mock equips its hero through Valiant.GetSlots before any EquipmentSuite exists (ApiFactory.9 InitializeSyncResult)")]
+        [Fact(Skip = "mock ctor: BuildingGradeInfo.GetCurrentAbilities NRE (013 BuildingGradeInfo.cs:115) via ResourceManager.UpdateResources from InitializeFieldMock")]
         public async Task RegistersLogsInAndPicksTheFirstHero()
         {
             var game = await LogInAsync();

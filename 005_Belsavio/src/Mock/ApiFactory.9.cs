@@ -62,7 +62,8 @@ namespace Belsavio.Mock
             syncResult.Enhancers = CreateEnhancers().ToArray();
             syncResult.Equipments = CreateEquipments(100, syncResult.Enhancers).ToArray();
             syncResult.EquipmentCapacity = new InventoryCapacity(120, 150);
-            syncResult.Valiants = CreateValiants(_myUser.Id, repository, syncResult.Equipments).ToArray();
+            syncResult.Valiants = CreateValiants(_myUser.Id, repository, syncResult.Equipments).With(Masters).ToArray();
+            syncResult.EquipmentSuites = new[] { new EquipmentSuite(1, UserMock.CreateEquipmentSlots(Masters.GetValiant(1).Equipments, null).ToArray(), null) };
             syncResult.Materials = CreateMaterials().ToArray();
             syncResult.TreasureBoxes = CreateTreasures().ToArray();
             syncResult.World = new World(1, "ワールド１", "ホームワールド", null, false, false, new WorldAgeInfo(new DateTime(2015, 1, 1), null), 1, null, null, null, null);
@@ -90,6 +91,22 @@ namespace Belsavio.Mock
                 AddEnhancer(new AddEnhancerRequest(equipment.Id, slotIndex, enhancerId), syncResult.Equipments, syncResult.Valiants);
             }
 
+            var rankingEventOutlines = EventManager.CreateAvailableEventOutlines(Masters, DateTime.Now).ToArray();
+            syncResult.RankingEventOutlines = rankingEventOutlines;
+            syncResult.UpdateScheduleInfo = EventManager.CreateUpdateScheduleInfo(rankingEventOutlines, syncResult.ServerTime.LocalDateTime);
+
+            syncResult.Badges = PollingManager.InitializeBadges().ToArray();
+            syncResult.Resources = ResourceManager.InitializeResources(syncResult.ServerTime.LocalDateTime, repository.CityAbility);
+            syncResult.PaymentInfo = new PaymentInfo(true, null);
+            syncResult.CityBonusSneakers = CreateBonusSneakers().ToArray();
+            // Needs at least one hero; CreateValiants always yields exactly one.
+            syncResult.ReadValiantLevel = syncResult.Valiants.First().Level;
+
+            // Reset runs after every field is filled; the heroes are equipped after it, since
+            // their slots are read from the suites through the repository.
+            repository.Reset(syncResult);
+            syncResult.With(repository).With(Masters);
+
             foreach (var valiant in syncResult.Valiants)
             {
                 // Tries four distinct slot positions out of 0..7 in shuffled order; positions past
@@ -113,22 +130,6 @@ namespace Belsavio.Mock
                     usedSlotIndexes.Add(request.Value.EquipmentId);
                 }
             }
-
-            var rankingEventOutlines = EventManager.CreateAvailableEventOutlines(Masters, DateTime.Now).ToArray();
-            syncResult.RankingEventOutlines = rankingEventOutlines;
-            syncResult.UpdateScheduleInfo = EventManager.CreateUpdateScheduleInfo(rankingEventOutlines, syncResult.ServerTime.LocalDateTime);
-
-            syncResult.Badges = PollingManager.InitializeBadges().ToArray();
-            syncResult.Resources = ResourceManager.InitializeResources(syncResult.ServerTime.LocalDateTime, repository.CityAbility);
-            syncResult.PaymentInfo = new PaymentInfo(true, null);
-            syncResult.CityBonusSneakers = CreateBonusSneakers().ToArray();
-            // Needs at least one hero; CreateValiants always yields exactly one.
-            syncResult.ReadValiantLevel = syncResult.Valiants.First().Level;
-
-            // Reset must run after every field of the result is filled, including the equipment
-            // and enhancer placement above, so the repository starts from the finished state.
-            repository.Reset(syncResult);
-            syncResult.With(repository).With(Masters);
         }
 
         IEnumerable<CityBonusSneaker> CreateBonusSneakers(int count = 1)
@@ -309,6 +310,7 @@ namespace Belsavio.Mock
                 var valiant = UserMock.CreateHero(1, ownerId, 1);
                 valiant.Info = UserMock.CreateValiantInfo(1, ownerId, 1, 1, null, equipments);
                 valiant.Skills = learning;
+                valiant.EquipmentSuiteId = 1;
                 yield return valiant;
             }
         }

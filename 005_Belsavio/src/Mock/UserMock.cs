@@ -115,7 +115,7 @@ namespace Belsavio.Mock {
         /// rebuilds the working list, so every pass yields the same slots. Each availability entry
         /// yields Quantity slots of its part, in master order.
         /// </summary>
-        IEnumerable<EquipmentSlot> CreateEquipmentSlots(IEnumerable<EquipmentAvailability> equipmentAvailabilities, Equipment[] equipments) {
+        internal IEnumerable<EquipmentSlot> CreateEquipmentSlots(IEnumerable<EquipmentAvailability> equipmentAvailabilities, Equipment[] equipments) {
             var lstEquipments = equipments.EmptyIfNull().With(_masters).ToList();
             foreach (var e in equipmentAvailabilities) {
                 for (var i = 0; i < e.Quantity; i++) {
