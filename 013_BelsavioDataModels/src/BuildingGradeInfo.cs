@@ -131,7 +131,7 @@ namespace Belsavio.DataModels
         {
             var building = Master as BuildingMasterPrison;
             var maxPrisonerLevel = _inventories.JobRepository.MaxPrisonerLevel;
-            return building?.Abilities.Select(ability => ability.ToAbilityIndexValue(Grade, maxPrisonerLevel))
+            return (building?.Abilities.Select(ability => ability.ToAbilityIndexValue(Grade, maxPrisonerLevel)))
                 .EmptyIfNull();
         }
     }
