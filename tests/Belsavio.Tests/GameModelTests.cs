@@ -51,7 +51,7 @@ namespace Belsavio.Tests
             return game;
         }
 
-        [Fact(Skip = "mock ctor: Valiant.GetFriendshipPointLevelIndexInternal (013 Valiant_hidden.cs:408) Where over null, via ResourceManager.UpdateResources from InitializeFieldMock")]
+        [Fact(Skip = "mock ctor: NRE in SyncResultExtensions.CreateBossResouce (005 Mock/SyncResultExtensions.cs:697) from FieldMock.CreateDummyDetail")]
         public async Task RegistersLogsInAndPicksTheFirstHero()
         {
             var game = await LogInAsync();

@@ -154,6 +154,7 @@ namespace Belsavio.Mock {
             return new ValiantHero() {
                 StatusType = HeroStatusType.Active,
                 Info = CreateValiantInfo(id, ownerId, 1, e),
+                FriendshipPoints = _masters.GetValiant(1).TemplateMasters.Zip(CreateFriendshipPoint(1), (t, p) => new ValiantFriendshipPoint(t.Id, p, 0)).ToArray(),
                 BattleIncrements = new RecoverableValueSet {
                     ServerTime = baseTime,
                     Items = new[] {
