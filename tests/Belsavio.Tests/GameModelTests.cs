@@ -51,7 +51,7 @@ namespace Belsavio.Tests
             return game;
         }
 
-        [Fact(Skip = "mock ctor: NRE in SyncResultExtensions.CreateBossResouce (005 Mock/SyncResultExtensions.cs:697) from FieldMock.CreateDummyDetail")]
+        [Fact(Skip = "mock ctor: SyncResultExtensions.CreateBoss (005 Mock/SyncResultExtensions.cs:678) chooses from no field boss masters (EnumerableEx.Choose out of range), from FieldMock.CreateDummyDetail")]
         public async Task RegistersLogsInAndPicksTheFirstHero()
         {
             var game = await LogInAsync();
