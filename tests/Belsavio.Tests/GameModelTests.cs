@@ -51,7 +51,7 @@ namespace Belsavio.Tests
             return game;
         }
 
-        [Fact(Skip = "mock ctor: SyncResultExtensions.CreateBoss (005 Mock/SyncResultExtensions.cs:678) chooses from no field boss masters (EnumerableEx.Choose out of range), from FieldMock.CreateDummyDetail")]
+        [Fact(Skip = "login: the mock answers no SynchronizeTime (DummyApiClient \"no dummy logic for SynchronizeTime\", from LoginModel.GetLoginDataAsync)")]
         public async Task RegistersLogsInAndPicksTheFirstHero()
         {
             var game = await LogInAsync();
