@@ -718,6 +718,11 @@ namespace Belsavio.DataModels
             if(d==null)return;
             d.AddDummyLogic("Synchronize",req => f((Null)req));
         }
+        public void RegisterSynchronizeTimeMock(Func<Null, Task<SynchronizeTimeResponse>> f) {
+            var d = _client as DummyApiClient;
+            if(d==null)return;
+            d.AddDummyLogic("SynchronizeTime",req => f((Null)req));
+        }
         public void RegisterUpdateWarEventMock(Func<Null, Task<UpdateWarEventResponse>> f) {
             var d = _client as DummyApiClient;
             if(d==null)return;

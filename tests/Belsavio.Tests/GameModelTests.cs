@@ -51,7 +51,7 @@ namespace Belsavio.Tests
             return game;
         }
 
-        [Fact(Skip = "login: the mock answers no SynchronizeTime (DummyApiClient \"no dummy logic for SynchronizeTime\", from LoginModel.GetLoginDataAsync)")]
+        [Fact(Skip = "login: NRE in LoginModel.OnLoggedIn (007 Models/LoginModel.cs:454)")]
         public async Task RegistersLogsInAndPicksTheFirstHero()
         {
             var game = await LogInAsync();

@@ -19,6 +19,7 @@ namespace Belsavio.Mock
         void InitializeSyncResult()
         {
             Api.RegisterSynchronizeMock(Synchronize);
+            Api.RegisterSynchronizeTimeMock(_ => WithDelay(new SynchronizeTimeResponse(new SyncDifference<DateTimeOffset>(SyncAction.Update, DateTimeOffset.Now, null))));
             Api.RegisterPollMock(Polling);
 
             const int characterMaxCount = 8;
