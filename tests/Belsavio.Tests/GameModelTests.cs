@@ -51,7 +51,7 @@ namespace Belsavio.Tests
             return game;
         }
 
-        [Fact(Skip = "login: NRE in LoginModel.OnLoggedIn (007 Models/LoginModel.cs:454)")]
+        [Fact(Skip = "logs in over the mock, but Repository.FirstValiantTemplateId is 0 afterwards (expected the first initial template, 1)")]
         public async Task RegistersLogsInAndPicksTheFirstHero()
         {
             var game = await LogInAsync();
