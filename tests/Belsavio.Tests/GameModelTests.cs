@@ -51,7 +51,7 @@ namespace Belsavio.Tests
             return game;
         }
 
-        [Fact(Skip = "logs in over the mock, but Repository.FirstValiantTemplateId is 0 afterwards (expected the first initial template, 1)")]
+        [Fact(Skip = "logs in over the mock, but Repository.FirstValiantTemplateId is 0 afterwards (expected 1); the mock's login data carries template 1, so InitializeHero is never asked")]
         public async Task RegistersLogsInAndPicksTheFirstHero()
         {
             var game = await LogInAsync();
