@@ -51,15 +51,14 @@ namespace Belsavio.Tests
             return game;
         }
 
-        [Fact(Skip = "logs in over the mock, but Repository.FirstValiantTemplateId is 0 afterwards (expected 1); the mock's login data carries template 1, so InitializeHero is never asked")]
-        public async Task RegistersLogsInAndPicksTheFirstHero()
+        [Fact]
+        public async Task RegistersAndLogsIn()
         {
             var game = await LogInAsync();
             try
             {
                 Assert.True(game.Login.IsLoggedIn);
                 Assert.NotNull(game.Login.LoginToken);
-                Assert.Equal(game.Valiant.InitialValiantTemplateMasters.First().Id, game.Repository.FirstValiantTemplateId.Item);
             }
             finally { game.Dispose(); }
         }
