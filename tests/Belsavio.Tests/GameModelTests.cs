@@ -52,13 +52,14 @@ namespace Belsavio.Tests
         }
 
         [Fact]
-        public async Task RegistersAndLogsIn()
+        public async Task RegistersLogsInAndPicksTheFirstHero()
         {
             var game = await LogInAsync();
             try
             {
                 Assert.True(game.Login.IsLoggedIn);
                 Assert.NotNull(game.Login.LoginToken);
+                Assert.Equal(game.Valiant.InitialValiantTemplateMasters.First().Id, game.Repository.FirstValiantTemplateId.Item);
             }
             finally { game.Dispose(); }
         }

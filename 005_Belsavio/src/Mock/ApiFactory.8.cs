@@ -457,13 +457,14 @@ namespace Belsavio.Mock
             var dif = GetSyncDifferenceBuffer();
             var user = dif.Repository.User.Item;
             _valiant = dif.Repository.Valiants.Items.FirstOrDefault();
-            // A newcomer's first valiant is taken out and the user's alliance is cleared. This
-            // gives the client a fresh-start state.
+            // A newcomer's first valiant is taken out, no hero is chosen yet and the user's alliance
+            // is cleared. This gives the client a fresh-start state.
             if (_isNewComer && _valiant != null)
             {
                 dif.Remove(SyncRepositoryProperties.Valiants, _valiant);
                 user.Alliance = null;
                 dif.Update(SyncRepositoryProperties.User, user);
+                dif.Update(SyncRepositoryProperties.FirstValiantTemplateId, 0);
             }
             
 
