@@ -38,7 +38,7 @@ namespace Belsavio.Tests
         }
 
         // Registers, logs in and picks the first hero, as the startup navigator answers the login's progress.
-        static async Task<GameModel> LogInAsync()
+        internal static async Task<GameModel> LogInAsync()
         {
             var game = CreateGameModel();
             Exception error = null;
