@@ -521,7 +521,7 @@ namespace Belsavio.Mock
 
             // Assumes the destination is a field boss tile. Any other detail makes the cast yield
             // null and fails on use.
-            var detail = (fieldDetail as FieldDetailFieldBoss).With(Masters);
+            var detail = (fieldDetail as FieldDetailFieldBoss).With(Masters).With(repository);
 
             foreach (var valiant in valiants)
             {

@@ -680,7 +680,7 @@ namespace Belsavio.Mock
 				: EnumerableEx.Choose(repository.FieldBosss.Where(x => (x.IsUniqueBoss ?? false) == isUnique), random);
 			// A dead boss has 0 life. Otherwise life is a random fraction of the master's max
 			// life, truncated to an int.
-			var boss = new FieldBoss(bossId, master.ObjectId, 0, isDead ? 0 : (int)(master.MaxLife * random.NextDouble()), null);
+			var boss = new FieldBoss(bossId, FieldBossMaster.ToIdentity(master.ObjectId, master.Level).AsInt(), 0, isDead ? 0 : (int)(master.MaxLife * random.NextDouble()), null);
 			// Each generated boss entry is given a time five minutes (300 seconds) from now.
 			return new FieldDetailFieldBoss(position, boss, DateTime.Now + TimeSpan.FromSeconds(300), null, null);
 		}
