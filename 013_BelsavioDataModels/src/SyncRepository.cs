@@ -741,14 +741,15 @@ namespace Belsavio.DataModels
 		}
 		
 		/// <summary>
-		/// Hands a response its repositories, then applies the sync data and differences it carries
-		/// and sends their notifications.
+		/// Hands a response its repositories, then applies the whole sync result, the sync data and
+		/// the differences it carries and sends their notifications.
 		/// </summary>
 		public void SetMessage(object msg, MasterRepository masters)
 		{
 			(msg as IDependent<MasterRepository>)?.SetRepository(masters);
 			(msg as IDependent<SyncRepository>)?.SetRepository(this);
 			var notifications = new List<SyncNotification>();
+			if (msg is ISyncResultResponse<SyncResult> result && result.SyncResult != null) Reset(result.SyncResult);
 			if (msg is ISyncDataResponse data) notifications.AddRange(Reset(data.Items));
 			if (msg is ISyncDifferenceResponse diff) notifications.AddRange(Change(diff.Items));
 			foreach (var n in notifications) n.Dispose();
