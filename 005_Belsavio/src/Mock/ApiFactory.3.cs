@@ -152,7 +152,7 @@ namespace Belsavio.Mock
 
         async Task<GetAnnouncementOutlinesResponse> GetAnnouncementOutlines(Null arg)
         {
-            var res = new GetAnnouncementOutlinesResponse();
+            var res = new GetAnnouncementOutlinesResponse(RotationBanners, Announcements.Select(_ => _.Outline).ToArray(), null);
             var syncDiff = GetSyncDifferenceBuffer();
             return res;
         }
@@ -160,7 +160,8 @@ namespace Belsavio.Mock
         Task<GetAnnouncementDetailResponse> GetAnnouncementDetail(GetAnnouncementDetailRequest arg)
         {
             var syncDiff = GetSyncDifferenceBuffer();
-            return WithDelay(() => new GetAnnouncementDetailResponse());
+            var announcement = Announcements.First(_ => _.Id == arg.Id);
+            return WithDelay(() => new GetAnnouncementDetailResponse(announcement.Outline, announcement.Detail));
         }
         private static IEnumerable<Announcement> CreateAnnouncement()
         {
