@@ -78,6 +78,7 @@ namespace Belsavio.Tests
             var title = (await profile.GetMemorialTitlesAsync(world, null)).Last().Outline;
             await profile.UpdateMemorialTitleAsync(title.Id);
             Assert.Equal(title.Id, game.Repository.User.Item.MemorialTitle.Id);
+            Assert.True(game.Blacklist.CanAddUser);
             await game.Blacklist.AddBlacklistAsync(12);
             Assert.True(game.Blacklist.IsBlacklisted(12));
             await game.Blacklist.RemoveBlacklist(12);
