@@ -741,8 +741,8 @@ namespace Belsavio.DataModels
 		}
 		
 		/// <summary>
-		/// Hands a response its repositories, then applies the sync data and differences it carries
-		/// and sends their notifications.
+		/// Hands a response its repositories, then applies the whole sync result, the sync data and
+		/// the differences it carries and sends their notifications.
 		/// </summary>
 		public void SetMessage(object msg, MasterRepository masters)
 		{
