@@ -68,6 +68,7 @@ namespace Belsavio.Mock
             syncResult.Materials = CreateMaterials().ToArray();
             syncResult.TreasureBoxes = CreateTreasures().ToArray();
             syncResult.World = new World(1, "ワールド１", "ホームワールド", null, false, false, new WorldAgeInfo(new DateTime(2015, 1, 1), null), 1, null, null, null, null);
+            syncResult.HomeWorldAgeInfo = syncResult.World.WorldAgeInfo;
             syncResult.AnnouncementInfo = CreateAnnouncementInfo(RotationBanners);
             syncResult.BlacklistUsers = null;
             syncResult.IsPortableAccountRegistered = false;

@@ -309,6 +309,7 @@ namespace Belsavio.Mock
 			// The outline is stored on the user before Update and Confirm so the new membership is
 			// included in the sync difference returned to the client.
 			u.Alliance = result.Outline;
+			u.AllianceMembership = user.User.AllianceMembership;
 			buffer.Update (SyncRepositoryProperties.User, u);
 
 			ChatManager.AddAllianceChatGroup();

@@ -150,6 +150,7 @@ namespace Belsavio.Mock.Alliance
             else
             {
                 Join(applicant);
+                user.AllianceMembership = applicant.User.AllianceMembership;
                 return Detail; // 加入後 UI 更新
             }
         }
