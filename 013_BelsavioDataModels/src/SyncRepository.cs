@@ -749,6 +749,7 @@ namespace Belsavio.DataModels
 			(msg as IDependent<MasterRepository>)?.SetRepository(masters);
 			(msg as IDependent<SyncRepository>)?.SetRepository(this);
 			var notifications = new List<SyncNotification>();
+			if (msg is ISyncResultResponse<SyncResult> result && result.SyncResult != null) Reset(result.SyncResult);
 			if (msg is ISyncDataResponse data) notifications.AddRange(Reset(data.Items));
 			if (msg is ISyncDifferenceResponse diff) notifications.AddRange(Change(diff.Items));
 			foreach (var n in notifications) n.Dispose();
