@@ -617,10 +617,10 @@ namespace Belsavio.DataModels
 			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
 			dummy.AddDummyLogic("GetCapturedValiants", (json)=> f((GetCapturedValiantsRequest)json));
 		}
-		public void RegisterGetQuestsMock(Func<Null ,Task<GetQuestsResponse>> f)
+		public void RegisterGetQuestsMock(Func<GetQuestsRequest ,Task<GetQuestsResponse>> f)
 		{
 			if (!(_client is GeneratedCommon.Api.DummyApiClient dummy)) return;
-			dummy.AddDummyLogic("GetQuests", (json)=> f((Null)json));
+			dummy.AddDummyLogic("GetQuests", (json)=> f((GetQuestsRequest)json));
 		}
 		public void RegisterCollectQuestRewardMock(Func<CollectQuestRewardRequest ,Task<CollectQuestRewardResponse>> f)
 		{

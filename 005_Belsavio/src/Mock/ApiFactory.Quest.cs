@@ -26,7 +26,7 @@ namespace Belsavio.Mock
 
       return WithDelay(new ReadFirstSituationResponse(QuestManager.GetDifferences()));
     }
-    Task<GetQuestsResponse> GetQuests(Null dummy)
+    Task<GetQuestsResponse> GetQuests(GetQuestsRequest arg)
     {
       var quests = QuestManager.Quests;
       var result = WithDelay(new GetQuestsResponse(quests.ToArray()));
