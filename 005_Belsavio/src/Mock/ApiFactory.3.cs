@@ -467,7 +467,7 @@ namespace Belsavio.Mock
             // The quantity is passed negated, so this entry records a decrease of openNum boxes
             // rather than a new stock level.
             syncDiff.UpdateTreasureBoxes(new TreasureBox(arg.TreasureId, -openNum));
-            var rewards = GetTreasureBoxRewardPlans(arg.TreasureId, openNum);
+            var rewards = GetTreasureBoxRewardPlans(arg.TreasureId, openNum).ToArray();
             syncDiff.Receive(rewards);
             // ConfirmOnce runs inside the continuation, after the delay, so the sync captures both
             // the box decrease and the received rewards.
