@@ -39,7 +39,7 @@ namespace Belsavio.Mock
             _reportManager = new ReportManager(repository, UserMock, Masters, _allianceManager);
             _eventManager = new EventManager(repository, Masters, UserMock, _allianceManager, _syncDifferenceBuffer);
             _systemGiftManager = new SystemGiftManager(Masters);
-            _paymentManager = new PaymentManager();
+            _paymentManager = new PaymentManager(_syncDifferenceBuffer, new SkuGroupMaster[0]);
             _blacklistManager = new BlacklistManager(UserMock);
             _accountManager = new AccountManager(_syncDifferenceBuffer);
 

@@ -11,6 +11,12 @@ namespace Belsavio.Mock
 		private readonly SyncDifferenceBuffer _syncDifferenceBuffer;
 
 		private SkuGroupMaster[] SkuGroupMasters { get; }
+
+		public PaymentManager(SyncDifferenceBuffer syncDifferenceBuffer, SkuGroupMaster[] skuGroupMasters)
+		{
+			_syncDifferenceBuffer = syncDifferenceBuffer;
+			SkuGroupMasters = skuGroupMasters;
+		}
 		/// <summary>
 		/// Groups whose purchase limit has reached zero are hidden, and groups with no limit always
 		/// show.
