@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
+using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization.Json;
 
 namespace GeneratedCommon.Api
@@ -34,9 +35,10 @@ namespace GeneratedCommon.Api
         {
             if (!_logics.TryGetValue(name, out var logic))
                 return _jsons.ContainsKey(name) ? GetDummy<T>(name) : throw new InvalidOperationException($"no dummy logic for {name}");
-            var task = logic(arg, isAsync);
+            // As over the wire, the caller and the logic never share a record: each gets its own copy.
+            var task = logic(arg.DeepClone(), isAsync);
             await task;
-            return ((Task<T>)task).Result;
+            return ((Task<T>)task).Result.DeepClone();
         }
     }
 }
