@@ -741,8 +741,8 @@ namespace Belsavio.DataModels
 		}
 		
 		/// <summary>
-		/// Hands a response its repositories, then applies the sync data and differences it carries
-		/// and sends their notifications.
+		/// Hands a response its repositories, then applies the sync data, whole sync result and
+		/// differences it carries and sends their notifications.
 		/// </summary>
 		public void SetMessage(object msg, MasterRepository masters)
 		{
@@ -750,6 +750,7 @@ namespace Belsavio.DataModels
 			(msg as IDependent<SyncRepository>)?.SetRepository(this);
 			var notifications = new List<SyncNotification>();
 			if (msg is ISyncDataResponse data) notifications.AddRange(Reset(data.Items));
+			if (msg is ISyncResultResponse<SyncResult> whole && whole.SyncResult != null) Reset(whole.SyncResult);
 			if (msg is ISyncDifferenceResponse diff) notifications.AddRange(Change(diff.Items));
 			foreach (var n in notifications) n.Dispose();
 		}
