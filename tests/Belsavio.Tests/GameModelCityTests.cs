@@ -1,0 +1,57 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Belsavio.DataModels;
+using Belsavio.Models;
+using Xunit;
+
+namespace Belsavio.Tests
+{
+    [Collection("GameModel")]
+    public class GameModelCityTests
+    {
+        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
+
+        static async Task WithGame(Func<GameModel, Task> job)
+        {
+            var game = await GameModelTests.LogInAsync();
+            try { await job(game).WaitAsync(Timeout); }
+            finally { game.Dispose(); }
+        }
+
+        // Building and upgrading get no test: the mock's handlers await their job, which only a
+        // later call can advance, while the call holds the client's exclusive line.
+        [Fact]
+        public Task MovesAndDemolishesABuilding() => WithGame(async game =>
+        {
+            var city = game.City;
+            // The mock leaves place 1 empty and puts building 2 on place 2, 3 on 3 ...
+            await city.MoveBuildingAsync(3, 1);
+            Assert.Equal(3, city.GetBuildingAt(1).Item.MasterId);
+            await city.DeleteBuildingAsync(4, true);
+            // The removal lands when the job model asks for the demolition job's completion.
+            while (city.GetBuildingAt(4).Item != null) await Task.Delay(200);
+        });
+
+        [Fact]
+        public Task TrainsAndDismissesSoldiers() => WithGame(async game =>
+        {
+            var id = game.Masters.Soldiers.First().Id;
+            long Count() => game.Repository.Soldiers.GetItem(id).Quantity;
+            var before = Count();
+            await game.Soldier.CreateSoldier(new Soldier(id, 5), false);
+            Assert.Equal(before + 5, Count());
+            await game.Soldier.DeleteSoldier(new Soldier(id, 2));
+            Assert.Equal(before + 3, Count());
+        });
+
+        [Fact]
+        public Task HealsInTheHospital() => WithGame(async game =>
+        {
+            var id = game.Masters.Soldiers.First().Id;
+            var before = game.City.Hospital.OffenseSoldierRepository.Soldiers.GetItem(id).Quantity;
+            await game.Soldier.HealSoldierAsync(new[] { new Soldier(id, 4) }, false, false);
+            Assert.Equal(before + 4, game.City.Hospital.OffenseSoldierRepository.Soldiers.GetItem(id).Quantity);
+        });
+    }
+}
