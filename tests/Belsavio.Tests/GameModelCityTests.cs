@@ -34,6 +34,15 @@ namespace Belsavio.Tests
         });
 
         [Fact]
+        public Task CancelsATimer() => WithGame(async game =>
+        {
+            await game.City.DeleteBuildingAsync(5, false);
+            var job = Assert.Single(game.Jobs.Jobs);
+            await game.Jobs.CancelJobAsync(job.Id, job.Discriminator);
+            Assert.Empty(game.Jobs.Jobs);
+        });
+
+        [Fact]
         public Task TrainsAndDismissesSoldiers() => WithGame(async game =>
         {
             var id = game.Masters.Soldiers.First().Id;
