@@ -748,6 +748,7 @@ namespace Belsavio.DataModels
 		{
 			(msg as IDependent<MasterRepository>)?.SetRepository(masters);
 			(msg as IDependent<SyncRepository>)?.SetRepository(this);
+			if (msg is ISyncResultResponse<SyncResult> result && result.SyncResult != null) Reset(result.SyncResult);
 			var notifications = new List<SyncNotification>();
 			if (msg is ISyncDataResponse data) notifications.AddRange(Reset(data.Items));
 			if (msg is ISyncDifferenceResponse diff) notifications.AddRange(Change(diff.Items));

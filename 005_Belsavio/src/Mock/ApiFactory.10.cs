@@ -127,7 +127,7 @@ namespace Belsavio.Mock
 			sb.Update(SyncRepositoryProperties.Badges, badge);
 
 			var notification = new NotificationEmphasis(0, "ストーリー解放", "クローディアの「エピソード4」を解放！", NotificationSoundType.None, 0);
-			sb.Add(SyncRepositoryProperties.Notifications, notification);
+			sb.Add<Notification>(SyncRepositoryProperties.Notifications, notification);
 
 			// ConfirmOnce is used here, whereas the other handlers call Confirm.
 			var response = new ReadFriendshipPointStoryResponse(rewardPlans.ToArray(), _storyOutlines, sb.ConfirmOnce());

@@ -418,7 +418,7 @@ namespace Belsavio.Mock
 			}).ToArray();
 
 			foreach (var hero in heroes)
-				syncDiff.Update(SyncRepositoryProperties.Valiants, hero);
+				syncDiff.Update<Valiant>(SyncRepositoryProperties.Valiants, hero);
 		}
 
 		#endregion

@@ -1,0 +1,78 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Belsavio.DataModels;
+using Belsavio.Models;
+using TaskInteraction;
+using Xunit;
+
+namespace Belsavio.Tests
+{
+    [Collection("GameModel")]
+    public class GameModelHeroTests
+    {
+        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
+
+        static async Task Run(Func<GameModel, Task> job)
+        {
+            var game = await GameModelTests.LogInAsync();
+            try { await job(game).WaitAsync(Timeout); }
+            finally { game.Dispose(); }
+        }
+
+        [Fact]
+        public Task ListsAUsersCapturedHeroes() => Run(async game =>
+        {
+            var user = game.Repository.User.Item;
+            var captured = (await game.Profile.GetCapturedValiantsAsync(user.PresentWorldId, user.Id)).ToArray();
+            Assert.All(captured, x => Assert.NotNull(((CapturedValiantActual)x).User));
+        });
+
+        [Fact]
+        public Task UpgradesAHeroSkill() => Run(async game =>
+        {
+            var model = new AbilityLearningModel(game.Valiant);
+            await model.Upgrade(2, 1, false);
+            await game.SynchronizeAsync();
+            Assert.Contains(game.Valiant.Hero.Item.Skills, x => x.TreeId == 2 && x.NodeId == 1 && x.Grade == 2);
+        });
+
+        [Fact]
+        public Task UnequipsAndEquipsTheHero() => Run(async game =>
+        {
+            var slot = game.Valiant.Hero.Item.GetSlots(BodyPart.Body).First();
+            await game.Valiant.RemoveEquipmentFromAsync(slot);
+            await game.SynchronizeAsync();
+            slot = game.Valiant.Hero.Item.GetSlots(BodyPart.Body).First();
+            Assert.Null(slot.EquipmentId);
+            var equipment = game.Valiant.EquipmentRepository.Equipments.Items.Last(x => x.EquipmentMaster.Part == slot.Part && x.GetStatus() == Equipment.EquipmentStatus.None);
+            await game.Valiant.EquipAsync(slot, equipment);
+            await game.SynchronizeAsync();
+            Assert.Equal(equipment.Id, game.Valiant.Hero.Item.GetSlots(BodyPart.Body).First().EquipmentId);
+        });
+
+        [Fact]
+        public Task ChangesTheHero() => Run(async game =>
+        {
+            var template = game.Valiant.ValiantTemplateMasters.First(x => x.Id != game.Valiant.Hero.Item.Info.TemplateId);
+            await game.Valiant.ChangeHeroAsync(template.Id);
+            Assert.Equal(template.Id, game.Valiant.Hero.Item.Info.TemplateId);
+        });
+
+        [Fact]
+        public Task ReadsAFriendshipStory() => Run(async game =>
+        {
+            RewardPlan[] rewards = null;
+            var updated = false;
+            var channel = game.Valiant.GetFriendshipPointStoryChannel(1, 1);
+            var listener = new Listener<FriendFriendshipPointStoryProgress>();
+            listener.SetHandler<ShowFriendFriendshipPointStoryReward>(x => rewards = x.Rewards);
+            listener.SetHandler<UpdateFriendFriendshipPointStoryOutlines>(x => updated = true);
+            channel.AddManualListener(listener);
+            await channel.ExecuteAsync(CancellationToken.None);
+            Assert.NotEmpty(rewards);
+            Assert.True(updated);
+        });
+    }
+}
