@@ -74,5 +74,48 @@ namespace Belsavio.Tests
             Assert.NotEmpty(rewards);
             Assert.True(updated);
         });
+
+        [Fact]
+        public Task EnhancesAnEquipment() => Run(async game =>
+        {
+            var equipment = game.Valiant.EquipmentRepository.Equipments.Items.Last();
+            var enhancer = game.Valiant.EnhancerRepository.Enhancers.Items.First();
+            await game.Valiant.AddEnhancerAsync(enhancer, equipment.Id, 0);
+            await game.SynchronizeAsync();
+            Assert.Equal(enhancer.Id, game.Valiant.EquipmentRepository.GetEquipment(equipment.Id).AvailableEnhancerSlots[0].Id);
+        });
+
+        [Fact]
+        public Task SellsAnEquipment() => Run(async game =>
+        {
+            var equipment = game.Inventory.Equipments.Equipments.Items.First(x => x.Grade == 1 && x.CanSell && !x.HasEnhancer);
+            await game.Inventory.SellEquipmentAsync(equipment.Id);
+            await game.SynchronizeAsync();
+            Assert.Null(game.Inventory.Equipments.GetEquipment(equipment.Id));
+        });
+
+        [Fact]
+        public Task RefusesToSellAnEquippedEquipment() => Run(async game =>
+        {
+            var equipment = game.Inventory.Equipments.Equipments.Items.Last(x => x.Grade == 1 && x.CanSell && !x.HasEnhancer);
+            await game.Valiant.EquipAsync(game.Valiant.Hero.Item.GetSlots(BodyPart.Body).First(), equipment);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Inventory.SellEquipmentAsync(equipment.Id));
+            Assert.NotNull(game.Inventory.Equipments.GetEquipment(equipment.Id));
+        });
+
+        [Fact]
+        public Task CraftsAndUpgradesAnEquipment() => Run(async game =>
+        {
+            await game.Smithy.CreateEquipmentAsync(1, true);
+            await game.SynchronizeAsync();
+            var crafted = (SmithyInfoCraft)(await game.Smithy.GetSmithyInfoAsync()).SmithyInfos.Single();
+            await game.Smithy.AcquireCraftedEquipmentAsync(crafted.Equipment.Id, crafted.Equipment.MasterId, crafted.Equipment.Grade);
+            Assert.NotNull(game.Smithy.Equipments.GetEquipment(crafted.Equipment.Id));
+            await game.Smithy.UpgradeEquipmentAsync(crafted.Equipment.Id, 2, true);
+            await game.SynchronizeAsync();
+            var upgraded = (SmithyInfoCraft)(await game.Smithy.GetSmithyInfoAsync()).SmithyInfos.Single();
+            await game.Smithy.AcquireCraftedEquipmentAsync(upgraded.Equipment.Id, upgraded.Equipment.MasterId, upgraded.Equipment.Grade);
+            Assert.True(game.Smithy.Equipments.GetEquipment(crafted.Equipment.Id).Grade >= 2);
+        });
     }
 }

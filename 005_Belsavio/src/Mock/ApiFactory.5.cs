@@ -28,7 +28,7 @@ namespace Belsavio.Mock
       if (!equip.SellingPrices.Any()) { throw new InvalidOperationException("equipmen item cannnot sell."); }
 
       // The enhancers are passed to UpdateEnhancers multiplied by -1.
-      var enhancers = equip.Enhancers.Select(eh => eh.Item)
+      var enhancers = equip.Enhancers.Where(eh => eh.Item != null).Select(eh => eh.Item)
            .ToArray();
       syncDiff.UpdateEnhancers(enhancers.Multiply(-1));
       syncDiff.RemoveEquipment(equip);
