@@ -26,7 +26,7 @@ namespace Belsavio.Tests
         {
             var user = game.Repository.User.Item;
             var captured = (await game.Profile.GetCapturedValiantsAsync(user.PresentWorldId, user.Id)).ToArray();
-            Assert.All(captured, x => Assert.NotNull(((CapturedValiantActual)x).User));
+            Assert.All(captured, x => { Assert.NotNull(x.User); Assert.NotNull(x.ValiantInfo); });
         });
 
         [Fact]
