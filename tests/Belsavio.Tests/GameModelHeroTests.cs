@@ -1,0 +1,121 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Belsavio.DataModels;
+using Belsavio.Models;
+using TaskInteraction;
+using Xunit;
+
+namespace Belsavio.Tests
+{
+    [Collection("GameModel")]
+    public class GameModelHeroTests
+    {
+        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
+
+        static async Task Run(Func<GameModel, Task> job)
+        {
+            var game = await GameModelTests.LogInAsync();
+            try { await job(game).WaitAsync(Timeout); }
+            finally { game.Dispose(); }
+        }
+
+        [Fact]
+        public Task ListsAUsersCapturedHeroes() => Run(async game =>
+        {
+            var user = game.Repository.User.Item;
+            var captured = (await game.Profile.GetCapturedValiantsAsync(user.PresentWorldId, user.Id)).ToArray();
+            Assert.All(captured, x => { Assert.NotNull(x.User); Assert.NotNull(x.ValiantInfo); });
+        });
+
+        [Fact]
+        public Task UpgradesAHeroSkill() => Run(async game =>
+        {
+            var model = new AbilityLearningModel(game.Valiant);
+            await model.Upgrade(2, 1, false);
+            await game.SynchronizeAsync();
+            Assert.Contains(game.Valiant.Hero.Item.Skills, x => x.TreeId == 2 && x.NodeId == 1 && x.Grade == 2);
+        });
+
+        [Fact]
+        public Task UnequipsAndEquipsTheHero() => Run(async game =>
+        {
+            var slot = game.Valiant.Hero.Item.GetSlots(BodyPart.Body).First();
+            await game.Valiant.RemoveEquipmentFromAsync(slot);
+            await game.SynchronizeAsync();
+            slot = game.Valiant.Hero.Item.GetSlots(BodyPart.Body).First();
+            Assert.Null(slot.EquipmentId);
+            var equipment = game.Valiant.EquipmentRepository.Equipments.Items.Last(x => x.EquipmentMaster.Part == slot.Part && x.GetStatus() == Equipment.EquipmentStatus.None);
+            await game.Valiant.EquipAsync(slot, equipment);
+            await game.SynchronizeAsync();
+            Assert.Equal(equipment.Id, game.Valiant.Hero.Item.GetSlots(BodyPart.Body).First().EquipmentId);
+        });
+
+        [Fact]
+        public Task ChangesTheHero() => Run(async game =>
+        {
+            var template = game.Valiant.ValiantTemplateMasters.First(x => x.Id != game.Valiant.Hero.Item.Info.TemplateId);
+            await game.Valiant.ChangeHeroAsync(template.Id);
+            Assert.Equal(template.Id, game.Valiant.Hero.Item.Info.TemplateId);
+        });
+
+        [Fact]
+        public Task ReadsAFriendshipStory() => Run(async game =>
+        {
+            RewardPlan[] rewards = null;
+            var updated = false;
+            var channel = game.Valiant.GetFriendshipPointStoryChannel(1, 1);
+            var listener = new Listener<FriendFriendshipPointStoryProgress>();
+            listener.SetHandler<ShowFriendFriendshipPointStoryReward>(x => rewards = x.Rewards);
+            listener.SetHandler<UpdateFriendFriendshipPointStoryOutlines>(x => updated = true);
+            channel.AddManualListener(listener);
+            await channel.ExecuteAsync(CancellationToken.None);
+            Assert.NotEmpty(rewards);
+            Assert.True(updated);
+        });
+
+        [Fact]
+        public Task EnhancesAnEquipment() => Run(async game =>
+        {
+            var equipment = game.Valiant.EquipmentRepository.Equipments.Items.Last();
+            var enhancer = game.Valiant.EnhancerRepository.Enhancers.Items.First();
+            await game.Valiant.AddEnhancerAsync(enhancer, equipment.Id, 0);
+            await game.SynchronizeAsync();
+            Assert.Equal(enhancer.Id, game.Valiant.EquipmentRepository.GetEquipment(equipment.Id).AvailableEnhancerSlots[0].Id);
+        });
+
+        [Fact]
+        public Task SellsAnEquipment() => Run(async game =>
+        {
+            var equipment = game.Inventory.Equipments.Equipments.Items.First(x => x.Grade == 1 && x.CanSell && !x.HasEnhancer);
+            await game.Inventory.SellEquipmentAsync(equipment.Id);
+            await game.SynchronizeAsync();
+            Assert.Null(game.Inventory.Equipments.GetEquipment(equipment.Id));
+        });
+
+        [Fact]
+        public Task RefusesToSellAnEquippedEquipment() => Run(async game =>
+        {
+            var equipment = game.Inventory.Equipments.Equipments.Items.Last(x => x.Grade == 1 && x.CanSell && !x.HasEnhancer);
+            await game.Valiant.EquipAsync(game.Valiant.Hero.Item.GetSlots(BodyPart.Body).First(), equipment);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Inventory.SellEquipmentAsync(equipment.Id));
+            Assert.NotNull(game.Inventory.Equipments.GetEquipment(equipment.Id));
+        });
+
+        [Fact]
+        public Task CraftsAndUpgradesAnEquipment() => Run(async game =>
+        {
+            await game.Smithy.CreateEquipmentAsync(1, true);
+            await game.SynchronizeAsync();
+            var crafted = (SmithyInfoCraft)(await game.Smithy.GetSmithyInfoAsync()).SmithyInfos.Single();
+            await game.Smithy.AcquireCraftedEquipmentAsync(crafted.Equipment.Id, crafted.Equipment.MasterId, crafted.Equipment.Grade);
+            Assert.NotNull(game.Smithy.Equipments.GetEquipment(crafted.Equipment.Id));
+            await game.Smithy.UpgradeEquipmentAsync(crafted.Equipment.Id, 2, true);
+            await game.SynchronizeAsync();
+            var upgraded = (SmithyInfoCraft)(await game.Smithy.GetSmithyInfoAsync()).SmithyInfos.Single();
+            await game.Smithy.AcquireCraftedEquipmentAsync(upgraded.Equipment.Id, upgraded.Equipment.MasterId, upgraded.Equipment.Grade);
+            Assert.True(game.Smithy.Equipments.GetEquipment(crafted.Equipment.Id).Grade >= 2);
+        });
+    }
+}
