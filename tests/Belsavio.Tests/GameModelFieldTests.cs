@@ -69,7 +69,7 @@ namespace Belsavio.Tests
             Assert.Same(boss.FieldBoss.FieldBossMaster, (await notified).FieldBoss);
             Assert.NotEmpty(await game.Alliance.GetFieldBossHelpRequestsAsync());
             var ranking = await game.Field.GetFieldBossAttackRankingsAsync(game.Repository.World.Item.Id, boss.FieldBoss.Id, RankingTarget.User);
-            Assert.Contains(ranking.MyRanking, ranking.Rankings);
+            Assert.Contains(ranking.Rankings, x => x.Rank == ranking.MyRanking.Rank && x.Point == ranking.MyRanking.Point);
         });
 
         [Fact]

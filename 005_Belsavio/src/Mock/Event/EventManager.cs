@@ -70,7 +70,7 @@ namespace Belsavio.Mock.Event
         
         void Initialize()
         {
-            var outlines = CreateEventOutlines(_masters);
+            var outlines = GeneratedCommon.Dependency.DependentExtensions.With(CreateEventOutlines(_masters), _sync);
             // ToList materializes the outlines once; CreateEventOutlines reads DateTime.Now on
             // each enumeration, so re-enumerating would shift every date.
             Details = outlines.Select(x => CreateEventDetail(x)).ToList();
