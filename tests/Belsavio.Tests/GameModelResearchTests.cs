@@ -1,0 +1,42 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Belsavio.DataModels;
+using Belsavio.Models;
+using Xunit;
+
+namespace Belsavio.Tests
+{
+    [Collection("GameModel")]
+    public class GameModelResearchTests
+    {
+        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
+
+        static async Task WithGame(Func<GameModel, Task> job)
+        {
+            var game = await GameModelTests.LogInAsync();
+            try { await job(game).WaitAsync(Timeout); }
+            finally { game.Dispose(); }
+        }
+
+        // As the research tree page builds it and the upgrade dialog's two buttons call it.
+        static AbilityLearningModel Research(GameModel game) => new AbilityLearningModel(game.Research, game.Jobs, game.Repository.Resources);
+
+        [Fact]
+        public Task ResearchesANodeInstantly() => WithGame(async game =>
+        {
+            var model = Research(game);
+            await model.Upgrade(model.DefaultTreeId, 1, true);
+            Assert.Equal(1, model.Repository.GetTree(model.DefaultTreeId).GetNode(1).Info.Grade.Item);
+        });
+
+        [Fact]
+        public Task QueuesAResearchJob() => WithGame(async game =>
+        {
+            var model = Research(game);
+            await model.Upgrade(model.DefaultTreeId, 1, false);
+            var job = Assert.IsType<JobResearch>(game.Research.ResearchJob.Item.Job);
+            Assert.Equal((model.DefaultTreeId, 1, 1), (job.TreeId, job.NodeId, job.Grade));
+        });
+    }
+}
