@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Models;
+using UnityEngine;
 using Xunit;
 
 namespace Belsavio.Tests
@@ -12,9 +13,9 @@ namespace Belsavio.Tests
     {
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
 
-        static async Task WithGame(Func<GameModel, Task> job)
+        static async Task WithGame(Func<GameModel, Task> job, Action<GameModel> beforeLogin = null)
         {
-            var game = await GameModelTests.LogInAsync();
+            var game = await GameModelTests.LogInAsync(beforeLogin);
             try { await job(game).WaitAsync(Timeout); }
             finally { game.Dispose(); }
         }
@@ -38,5 +39,24 @@ namespace Belsavio.Tests
             var job = Assert.IsType<JobResearch>(game.Research.ResearchJob.Item.Job);
             Assert.Equal((model.DefaultTreeId, 1, 1), (job.TreeId, job.NodeId, job.Grade));
         });
+
+        // As the city page picks its walkers and a tap on one reads it.
+        [Fact]
+        public Task ReadsACityWalker() => WithGame(async game =>
+        {
+            var walker = Assert.Single(game.City.CityNpc.ChooseCityWalkerModels(0, true));
+            Assert.False(await walker.ReadAsync());
+            Assert.True(walker.IsRead);
+        });
+
+        // MainScene loads the city's nodes before login; the city page shows the login's sneaker on a bonus node.
+        [Fact]
+        public Task PlacesTheBonusSneakerOnABonusNode() => WithGame(game =>
+        {
+            var sneaker = Assert.Single(game.City.CityNpc.BonusSneakers.Items);
+            Assert.Equal(1, sneaker.Position.Y);
+            return Task.CompletedTask;
+        }, game => game.City.CityNpc.InitializeNodes(
+            Resources.Load<TextAsset>("City/Nodes/WalkerNodes").text, Resources.Load<TextAsset>("City/Nodes/BonusNodes").text));
     }
 }

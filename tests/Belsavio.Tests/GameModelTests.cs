@@ -38,9 +38,10 @@ namespace Belsavio.Tests
         }
 
         // Registers, logs in and picks the first hero, as the startup navigator answers the login's progress.
-        internal static async Task<GameModel> LogInAsync()
+        internal static async Task<GameModel> LogInAsync(Action<GameModel> beforeLogin = null)
         {
             var game = CreateGameModel();
+            beforeLogin?.Invoke(game);
             Exception error = null;
             var listener = new Listener<StartupProgress>();
             listener.SetHandler<UserPolicyConfirm>(x => x.Response = true);
