@@ -36,6 +36,7 @@ namespace Belsavio.Tests
             await model.Upgrade(2, 1, false);
             await game.SynchronizeAsync();
             Assert.Contains(game.Valiant.Hero.Item.Skills, x => x.TreeId == 2 && x.NodeId == 1 && x.Grade == 2);
+            Assert.Equal(2, model.Repository.GetNode(2, 1).Info.Grade.Item);
         });
 
         [Fact]
