@@ -118,5 +118,17 @@ namespace Belsavio.Tests
             await game.Smithy.AcquireCraftedEquipmentAsync(upgraded.Equipment.Id, upgraded.Equipment.MasterId, upgraded.Equipment.Grade);
             Assert.True(game.Smithy.Equipments.GetEquipment(crafted.Equipment.Id).Grade >= 2);
         });
+
+        [Fact]
+        public Task CombinesAnEnhancer() => Run(async game =>
+        {
+            var info = game.Smithy.Stackables.GetEnhancerOrDummy(Enhancer.ToIdentity(1, 1).AsInt()).GetCombineInfo(false);
+            Assert.True(info.IsEnough);
+            var before = info.BaseItem.Quantity;
+            await game.Smithy.CombineEnhancerAsync(info.BaseItem.Create(1), null);
+            await game.SynchronizeAsync();
+            Assert.Equal(1, game.Smithy.Stackables.GetEnhancerOrDummy(info.CombinedItem.Id).Quantity);
+            Assert.Equal(before - 2, game.Smithy.Stackables.GetEnhancerOrDummy(info.BaseItem.Id).Quantity);
+        });
     }
 }

@@ -116,20 +116,20 @@ namespace Belsavio.Mock
 
     /// <summary>
     /// Needs at least three enhancer masters, or the indexing throws IndexOutOfRangeException when
-    /// enumerated. The second Select keeps the id, sets the quantity to the id and the last value
-    /// to position + 1. With 20 masters this yields items 0-2 at maximum quantity, item 3, then
+    /// enumerated. The second Select keeps the id (master, grade 1) and sets the quantity to
+    /// position + 1. With 20 masters this yields items 0-2 at maximum quantity, item 3, then
     /// item 6.
     /// </summary>
     IEnumerable<Enhancer> CreateEnhancers()
     {
       var items = Masters.Enhancers.Select(master => new Enhancer(master.Id, 1, 2))
-        .Select((e, ind) => new Enhancer(e.Id, e.Id, ind + 1))
+        .Select((e, ind) => new Enhancer(e.Id, ind + 1))
         .ToArray();
-      yield return new Enhancer(items[0].Id, Int32.MaxValue, 20);
-      yield return new Enhancer(items[1].Id, Int32.MaxValue, 20);
-      yield return new Enhancer(items[2].Id, Int32.MaxValue, 20);
+      yield return new Enhancer(items[0].Id, Int32.MaxValue);
+      yield return new Enhancer(items[1].Id, Int32.MaxValue);
+      yield return new Enhancer(items[2].Id, Int32.MaxValue);
       for (int i = 3; i < (items.Length / 5); i++) { yield return items[i]; }
-      yield return new Enhancer(items[(items.Length / 5) + 2].Id, Int32.MaxValue, 20);
+      yield return new Enhancer(items[(items.Length / 5) + 2].Id, Int32.MaxValue);
     }
 
     /// <summary>
