@@ -19,8 +19,38 @@ namespace Belsavio.Tests
             finally { game.Dispose(); }
         }
 
-        // Building and upgrading get no test: the mock's handlers await their job, which only a
-        // later call can advance, while the call holds the client's exclusive line.
+        // Jobs land when the job model asks for their completion, after the job's finish.
+        static async Task Until(Func<bool> done) { while (!done()) await Task.Delay(200); }
+
+        [Fact]
+        public Task BuildsABuilding() => WithGame(async game =>
+        {
+            var master = game.City.GetCreatableBuildings(1).First().MasterId;
+            await game.City.CreateBuildingAsync(1, master, false);
+            Assert.Null(Assert.IsType<JobBuilding>(Assert.Single(game.Jobs.Jobs)).IsDeleting);
+            await Until(() => game.City.GetBuildingAt(1).Item?.MasterId == master);
+        });
+
+        [Fact]
+        public Task UpgradesABuildingInstantly() => WithGame(async game =>
+        {
+            var grade = game.City.GetBuildingAt(2).Item.Grade;
+            await game.City.UpgradeBuildingAsync(2, true);
+            await Until(() => game.City.GetBuildingAt(2).Item.Grade == grade + 1);
+        });
+
+        [Fact]
+        public Task FinishesATimerForFree() => WithGame(async game =>
+        {
+            var grade = game.City.GetBuildingAt(3).Item.Grade;
+            await game.City.UpgradeBuildingAsync(3, false);
+            // As JobContentModel.FreeShorteningAsync does (its ShorteningAbility can fail on the
+            // mock's enhancers, whose master ids exist nowhere).
+            await game.Jobs.CompleteInstantlyAsync(Assert.Single(game.Jobs.Jobs).Id);
+            await Until(() => !game.Jobs.Jobs.Any());
+            Assert.Equal(grade + 1, game.City.GetBuildingAt(3).Item.Grade);
+        });
+
         [Fact]
         public Task MovesAndDemolishesABuilding() => WithGame(async game =>
         {

@@ -65,12 +65,12 @@ namespace Belsavio.Mock
 
             var job = JobManager.AddBuilding(
                 arg.PlaceId,
-                false,
+                true,
                 arg.Instantly ? 0 : requiredSeconds,
                 arg.MasterId,
                 2);
 
-            await job.Task;
+            job.Task.OnSuccess(() => syncDiff.Add(SyncRepositoryProperties.BuildingOutlines, new BuildingOutline(arg.MasterId, arg.PlaceId, 2))).FireAndForget();
 
             return new CreateBuildingResponse(syncDiff.Confirm());
         }
@@ -95,7 +95,7 @@ namespace Belsavio.Mock
                 b.MasterId,
                 b.Grade + 1);
 
-            await job.Task;
+            job.Task.OnSuccess(() => UpgradeBuilding(syncDiff, b, gradeInfo)).FireAndForget();
 
             return new UpgradeBuildingResponse(syncDiff.Confirm());
         }

@@ -66,8 +66,8 @@ namespace Belsavio.Mock
 
         async Task<CompleteJobInstantlyResponse> CompleteInstantly(CompleteJobInstantlyRequest arg)
         {
-            // No job is touched here, so the response carries whatever differences are already
-            // pending in the buffer.
+            // The job's finish moves to now; it completes on the next job update.
+            JobManager.CompleteInstantly(arg.Id);
             return await WithDelay(new CompleteJobInstantlyResponse(GetSyncDifferenceBuffer().Confirm()));
         }
 
