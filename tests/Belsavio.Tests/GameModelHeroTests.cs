@@ -36,6 +36,7 @@ namespace Belsavio.Tests
             await model.Upgrade(2, 1, false);
             await game.SynchronizeAsync();
             Assert.Contains(game.Valiant.Hero.Item.Skills, x => x.TreeId == 2 && x.NodeId == 1 && x.Grade == 2);
+            Assert.Equal(2, model.Repository.GetNode(2, 1).Info.Grade.Item);
         });
 
         [Fact]
@@ -116,6 +117,18 @@ namespace Belsavio.Tests
             var upgraded = (SmithyInfoCraft)(await game.Smithy.GetSmithyInfoAsync()).SmithyInfos.Single();
             await game.Smithy.AcquireCraftedEquipmentAsync(upgraded.Equipment.Id, upgraded.Equipment.MasterId, upgraded.Equipment.Grade);
             Assert.True(game.Smithy.Equipments.GetEquipment(crafted.Equipment.Id).Grade >= 2);
+        });
+
+        [Fact]
+        public Task CombinesAnEnhancer() => Run(async game =>
+        {
+            var info = game.Smithy.Stackables.GetEnhancerOrDummy(Enhancer.ToIdentity(1, 1).AsInt()).GetCombineInfo(false);
+            Assert.True(info.IsEnough);
+            var before = info.BaseItem.Quantity;
+            await game.Smithy.CombineEnhancerAsync(info.BaseItem.Create(1), null);
+            await game.SynchronizeAsync();
+            Assert.Equal(1, game.Smithy.Stackables.GetEnhancerOrDummy(info.CombinedItem.Id).Quantity);
+            Assert.Equal(before - 2, game.Smithy.Stackables.GetEnhancerOrDummy(info.BaseItem.Id).Quantity);
         });
     }
 }
