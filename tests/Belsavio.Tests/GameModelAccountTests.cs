@@ -14,15 +14,8 @@ namespace Belsavio.Tests
     [Collection("GameModel")]
     public class GameModelAccountTests
     {
-        static async Task Run(Func<GameModel, Task> job)
-        {
-            var game = await GameModelTests.LogInAsync();
-            try { await job(game).WaitAsync(TimeSpan.FromSeconds(30)); }
-            finally { game.Dispose(); }
-        }
-
         [Fact]
-        public Task RegistersAndChangesThePortableAccount() => Run(async game =>
+        public Task RegistersAndChangesThePortableAccount() => GameModelTests.Run(async game =>
         {
             var account = game.PortableAccount;
             Assert.False(account.IsPortableAccountRegistered);
@@ -37,7 +30,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task PollsAndSynchronizes() => Run(async game =>
+        public Task PollsAndSynchronizes() => GameModelTests.Run(async game =>
         {
             await game.Polling.Polled.FirstAsync();
             await game.SynchronizeAsync(true);
@@ -46,7 +39,7 @@ namespace Belsavio.Tests
 
         // Opening an announcement marks it read and recounts the unread ones from the announcement info.
         [Fact]
-        public Task ReadsAnAnnouncement() => Run(async game =>
+        public Task ReadsAnAnnouncement() => GameModelTests.Run(async game =>
         {
             var announcement = game.Announcement;
             var outlines = (await announcement.GetAnnouncementOutlinesAsync(CancellationToken.None)).Outlines;
@@ -58,7 +51,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task SetsTheDailyBarrier() => Run(async game =>
+        public Task SetsTheDailyBarrier() => GameModelTests.Run(async game =>
         {
             var barrier = game.Repository.DailyBarrierInfo;
             var enabled = !barrier.Item.IsEnabled;
@@ -68,7 +61,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task EditsTheProfileTitleAndBlacklist() => Run(async game =>
+        public Task EditsTheProfileTitleAndBlacklist() => GameModelTests.Run(async game =>
         {
             var profile = game.Profile;
             var world = game.Repository.User.Item.HomeWorldId;
@@ -87,7 +80,7 @@ namespace Belsavio.Tests
 
         // No page builds the serial code model: it is joined to the game as GameModel joins its children.
         [Fact]
-        public Task SendsASerialCode() => Run(async game =>
+        public Task SendsASerialCode() => GameModelTests.Run(async game =>
         {
             var serialCode = new SerialCodeModel();
             ChildModelBase.Initialize(game, serialCode);

@@ -12,20 +12,11 @@ namespace Belsavio.Tests
     [Collection("GameModel")]
     public class GameModelAllianceTests
     {
-        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
-
-        static async Task WithGame(Func<GameModel, Task> job)
-        {
-            var game = await GameModelTests.LogInAsync();
-            try { await job(game).WaitAsync(Timeout); }
-            finally { game.Dispose(); }
-        }
-
         static Task CreateAsync(GameModel game) =>
             game.Alliance.CreateAllianceAsync("Knights", "KN", "welcome", 1, "en", null);
 
         [Fact]
-        public Task CreatesAnAllianceAndAdministersIt() => WithGame(async game =>
+        public Task CreatesAnAllianceAndAdministersIt() => GameModelTests.Run(async game =>
         {
             var alliance = game.Alliance;
             await CreateAsync(game);
@@ -43,7 +34,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task TheLeaderIsRefusedLeavingAndKeepsTheAlliance() => WithGame(async game =>
+        public Task TheLeaderIsRefusedLeavingAndKeepsTheAlliance() => GameModelTests.Run(async game =>
         {
             await CreateAsync(game);
             var detail = game.Alliance.MyAllianceDetail.Item;
@@ -54,7 +45,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task AJoinRequestAwaitingApprovalJoinsNothingUntilCancelled() => WithGame(async game =>
+        public Task AJoinRequestAwaitingApprovalJoinsNothingUntilCancelled() => GameModelTests.Run(async game =>
         {
             var alliance = game.Alliance;
             var closed = (await alliance.SearchAllianceAsync("")).Outlines.First(x => x.RequiresApproval == true);
@@ -69,7 +60,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task SearchesJoinsAndLeavesAnAlliance() => WithGame(async game =>
+        public Task SearchesJoinsAndLeavesAnAlliance() => GameModelTests.Run(async game =>
         {
             var alliance = game.Alliance;
             var found = (await alliance.SearchAllianceAsync("いの人")).Outlines;
@@ -85,7 +76,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task ReceivesAllianceHelp() => WithGame(async game =>
+        public Task ReceivesAllianceHelp() => GameModelTests.Run(async game =>
         {
             await CreateAsync(game);
             var requests = await game.Alliance.GetAllianceHelpRequestsAsync(CancellationToken.None);
@@ -96,7 +87,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task OpensAllianceGifts() => WithGame(async game =>
+        public Task OpensAllianceGifts() => GameModelTests.Run(async game =>
         {
             await CreateAsync(game);
             var gifts = await game.Alliance.GetAllianceGiftsAsync();
@@ -107,7 +98,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task PostsEditsAndRemovesABoardItem() => WithGame(async game =>
+        public Task PostsEditsAndRemovesABoardItem() => GameModelTests.Run(async game =>
         {
             var alliance = game.Alliance;
             await CreateAsync(game);
@@ -122,7 +113,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task ChangesTheMemorialTitleAndReadsAchievements() => WithGame(async game =>
+        public Task ChangesTheMemorialTitleAndReadsAchievements() => GameModelTests.Run(async game =>
         {
             var alliance = game.Alliance;
             await CreateAsync(game);
@@ -137,7 +128,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task SendsAChatMessageToTheAllianceGroup() => WithGame(async game =>
+        public Task SendsAChatMessageToTheAllianceGroup() => GameModelTests.Run(async game =>
         {
             await CreateAsync(game);
             var group = game.Chat.Groups.Single(x => x.Group.Type == ChatType.Alliance);

@@ -10,20 +10,11 @@ namespace Belsavio.Tests
     [Collection("GameModel")]
     public class GameModelCityTests
     {
-        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
-
-        static async Task WithGame(Func<GameModel, Task> job)
-        {
-            var game = await GameModelTests.LogInAsync();
-            try { await job(game).WaitAsync(Timeout); }
-            finally { game.Dispose(); }
-        }
-
         // Jobs land when the job model asks for their completion, after the job's finish.
         static async Task Until(Func<bool> done) { while (!done()) await Task.Delay(200); }
 
         [Fact]
-        public Task BuildsABuilding() => WithGame(async game =>
+        public Task BuildsABuilding() => GameModelTests.Run(async game =>
         {
             var master = game.City.GetCreatableBuildings(1).First().MasterId;
             await game.City.CreateBuildingAsync(1, master, false);
@@ -32,7 +23,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task UpgradesABuildingInstantly() => WithGame(async game =>
+        public Task UpgradesABuildingInstantly() => GameModelTests.Run(async game =>
         {
             var grade = game.City.GetBuildingAt(2).Item.Grade;
             await game.City.UpgradeBuildingAsync(2, true);
@@ -40,7 +31,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task FinishesATimerForFree() => WithGame(async game =>
+        public Task FinishesATimerForFree() => GameModelTests.Run(async game =>
         {
             var grade = game.City.GetBuildingAt(3).Item.Grade;
             await game.City.UpgradeBuildingAsync(3, false);
@@ -52,7 +43,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task MovesAndDemolishesABuilding() => WithGame(async game =>
+        public Task MovesAndDemolishesABuilding() => GameModelTests.Run(async game =>
         {
             var city = game.City;
             // The mock leaves place 1 empty and puts building 2 on place 2, 3 on 3 ...
@@ -64,7 +55,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task CancelsATimer() => WithGame(async game =>
+        public Task CancelsATimer() => GameModelTests.Run(async game =>
         {
             await game.City.DeleteBuildingAsync(5, false);
             var job = Assert.Single(game.Jobs.Jobs);
@@ -73,7 +64,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task TrainsAndDismissesSoldiers() => WithGame(async game =>
+        public Task TrainsAndDismissesSoldiers() => GameModelTests.Run(async game =>
         {
             var id = game.Masters.Soldiers.First().Id;
             long Count() => game.Repository.Soldiers.GetItem(id).Quantity;
@@ -85,7 +76,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task HealsInTheHospital() => WithGame(async game =>
+        public Task HealsInTheHospital() => GameModelTests.Run(async game =>
         {
             var id = game.Masters.Soldiers.First().Id;
             var before = game.City.Hospital.OffenseSoldierRepository.Soldiers.GetItem(id).Quantity;

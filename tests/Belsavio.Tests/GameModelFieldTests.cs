@@ -18,15 +18,8 @@ namespace Belsavio.Tests
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
         static readonly CancellationToken None = CancellationToken.None;
 
-        static async Task Run(Func<GameModel, Task> job)
-        {
-            var game = await GameModelTests.LogInAsync();
-            try { await job(game).WaitAsync(Timeout); }
-            finally { game.Dispose(); }
-        }
-
         [Fact]
-        public Task ShowsTheWorldsAndTheCellsAroundTheCity() => Run(async game =>
+        public Task ShowsTheWorldsAndTheCellsAroundTheCity() => GameModelTests.Run(async game =>
         {
             var worlds = await game.Field.GetWorldAsync(None);
             Assert.Contains(worlds, x => x.Id == game.Repository.World.Item.Id);
@@ -36,7 +29,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task MarchesScoutsAndRecalls() => Run(async game =>
+        public Task MarchesScoutsAndRecalls() => GameModelTests.Run(async game =>
         {
             var city = (PositionIndex)game.Field.CityPosition;
             var enemy = (await game.Field.GetFieldDetailsAsync(city, 5, None))
@@ -56,7 +49,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task AttacksAFieldBossAndAsksForHelp() => Run(async game =>
+        public Task AttacksAFieldBossAndAsksForHelp() => GameModelTests.Run(async game =>
         {
             var boss = (await game.Field.GetFieldDetailsAsync(new PositionIndex(514, 511), 0, None)).OfType<FieldDetailFieldBoss>().Single();
             var hero = game.Field.Hero.Item;
@@ -73,7 +66,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task ShowsTheCrystalCastle() => Run(async game =>
+        public Task ShowsTheCrystalCastle() => GameModelTests.Run(async game =>
         {
             var world = game.Repository.World.Item;
             var castle = await game.Field.GetFieldDetailCrystalCastleAsync(world, None);
@@ -84,7 +77,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task ShowsRankingEvents() => Run(async game =>
+        public Task ShowsRankingEvents() => GameModelTests.Run(async game =>
         {
             var outlines = (await game.Event.GetRankingEventOutlinesAsync(None)).RankingEventOutlines.Select(x => x.Item).ToArray();
             var open = outlines.First(x => x.EventStatus == EventStatus.Open);

@@ -12,17 +12,8 @@ namespace Belsavio.Tests
     [Collection("GameModel")]
     public class GameModelHeroTests
     {
-        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
-
-        static async Task Run(Func<GameModel, Task> job)
-        {
-            var game = await GameModelTests.LogInAsync();
-            try { await job(game).WaitAsync(Timeout); }
-            finally { game.Dispose(); }
-        }
-
         [Fact]
-        public Task ListsAUsersCapturedHeroes() => Run(async game =>
+        public Task ListsAUsersCapturedHeroes() => GameModelTests.Run(async game =>
         {
             var user = game.Repository.User.Item;
             var captured = (await game.Profile.GetCapturedValiantsAsync(user.PresentWorldId, user.Id)).ToArray();
@@ -30,7 +21,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task UpgradesAHeroSkill() => Run(async game =>
+        public Task UpgradesAHeroSkill() => GameModelTests.Run(async game =>
         {
             var model = new AbilityLearningModel(game.Valiant);
             await model.Upgrade(2, 1, false);
@@ -40,7 +31,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task UnequipsAndEquipsTheHero() => Run(async game =>
+        public Task UnequipsAndEquipsTheHero() => GameModelTests.Run(async game =>
         {
             var slot = game.Valiant.Hero.Item.GetSlots(BodyPart.Body).First();
             await game.Valiant.RemoveEquipmentFromAsync(slot);
@@ -54,7 +45,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task ChangesTheHero() => Run(async game =>
+        public Task ChangesTheHero() => GameModelTests.Run(async game =>
         {
             var template = game.Valiant.ValiantTemplateMasters.First(x => x.Id != game.Valiant.Hero.Item.Info.TemplateId);
             await game.Valiant.ChangeHeroAsync(template.Id);
@@ -62,7 +53,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task ReadsAFriendshipStory() => Run(async game =>
+        public Task ReadsAFriendshipStory() => GameModelTests.Run(async game =>
         {
             RewardPlan[] rewards = null;
             var updated = false;
@@ -77,7 +68,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task EnhancesAnEquipment() => Run(async game =>
+        public Task EnhancesAnEquipment() => GameModelTests.Run(async game =>
         {
             var equipment = game.Valiant.EquipmentRepository.Equipments.Items.Last();
             var enhancer = game.Valiant.EnhancerRepository.Enhancers.Items.First();
@@ -87,7 +78,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task SellsAnEquipment() => Run(async game =>
+        public Task SellsAnEquipment() => GameModelTests.Run(async game =>
         {
             var equipment = game.Inventory.Equipments.Equipments.Items.First(x => x.Grade == 1 && x.CanSell && !x.HasEnhancer);
             await game.Inventory.SellEquipmentAsync(equipment.Id);
@@ -96,7 +87,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task RefusesToSellAnEquippedEquipment() => Run(async game =>
+        public Task RefusesToSellAnEquippedEquipment() => GameModelTests.Run(async game =>
         {
             var equipment = game.Inventory.Equipments.Equipments.Items.Last(x => x.Grade == 1 && x.CanSell && !x.HasEnhancer);
             await game.Valiant.EquipAsync(game.Valiant.Hero.Item.GetSlots(BodyPart.Body).First(), equipment);
@@ -105,7 +96,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task CraftsAndUpgradesAnEquipment() => Run(async game =>
+        public Task CraftsAndUpgradesAnEquipment() => GameModelTests.Run(async game =>
         {
             await game.Smithy.CreateEquipmentAsync(1, true);
             await game.SynchronizeAsync();
@@ -120,7 +111,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task CombinesAnEnhancer() => Run(async game =>
+        public Task CombinesAnEnhancer() => GameModelTests.Run(async game =>
         {
             var info = game.Smithy.Stackables.GetEnhancerOrDummy(Enhancer.ToIdentity(1, 1).AsInt()).GetCombineInfo(false);
             Assert.True(info.IsEnough);

@@ -16,15 +16,8 @@ namespace Belsavio.Tests
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
         static readonly CancellationToken None = CancellationToken.None;
 
-        static async Task Run(Func<GameModel, Task> job)
-        {
-            var game = await GameModelTests.LogInAsync();
-            try { await job(game); }
-            finally { game.Dispose(); }
-        }
-
         [Fact]
-        public Task CollectsACompletedQuestsReward() => Run(async game =>
+        public Task CollectsACompletedQuestsReward() => GameModelTests.Run(async game =>
         {
             var quests = await game.Quest.GetQuestsAsync(QuestFilterType.Others).WaitAsync(Timeout);
             var done = quests.First(x => x.IsCompleted == true);
@@ -33,7 +26,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task ShowsARankingsDetail() => Run(async game =>
+        public Task ShowsARankingsDetail() => GameModelTests.Run(async game =>
         {
             // The outline id packs period * 10000 + type * 100 + index, as the mock's outlines carry it.
             var detail = await game.Ranking.GetRankingDetail(10000 * (int)PeriodType.Weekly + 100 * (int)RankingType.User + 1).WaitAsync(Timeout);
@@ -42,7 +35,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task ReadsRepliesToAndDeletesAReport() => Run(async game =>
+        public Task ReadsRepliesToAndDeletesAReport() => GameModelTests.Run(async game =>
         {
             var outline = (await game.Report.GetReportOutlinesAsync(ReportboxType.ReceivedMail, null, None).WaitAsync(Timeout)).Outlines.First();
             var ids = new[] { outline.ReportId };
@@ -55,7 +48,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task UsesAResourceConsumable() => Run(async game =>
+        public Task UsesAResourceConsumable() => GameModelTests.Run(async game =>
         {
             var use = new ConsumableUseModel(game.Consumable);
             var wood = use.GetFilteredItems(null).First(x => x.Item.ConsumableMaster.Code == ConsumableCode.Acquisition(ParameterCode.Wood, 1));
@@ -66,7 +59,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task OpensSystemGiftsAndATreasureBox() => Run(async game =>
+        public Task OpensSystemGiftsAndATreasureBox() => GameModelTests.Run(async game =>
         {
             var gifts = (await game.Inventory.GetSystemGiftsAsync().WaitAsync(Timeout)).ToArray();
             var rewards = await game.Inventory.OpenSystemGiftsAsync(gifts.Select(x => x.Id).ToArray()).WaitAsync(Timeout);
@@ -82,7 +75,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task BuysAShopItemWithGold() => Run(async game =>
+        public Task BuysAShopItemWithGold() => GameModelTests.Run(async game =>
         {
             var item = game.Shop.ConsumableShopItems.First(x => x.ForSaleBy(ParameterCode.ChargeCoin));
             var (gold, held) = (game.Repository.ChargeCoin, game.Repository.Consumables.GetItem(item.Id)?.Quantity ?? 0);
@@ -92,7 +85,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task CoinShopGivesNoCoinsWithoutAPurchase() => Run(async game =>
+        public Task CoinShopGivesNoCoinsWithoutAPurchase() => GameModelTests.Run(async game =>
         {
             await game.Payment.GetSkuLineupAsync().WaitAsync(Timeout);
             var coins = game.Repository.ChargeCoin;

@@ -11,20 +11,11 @@ namespace Belsavio.Tests
     [Collection("GameModel")]
     public class GameModelResearchTests
     {
-        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
-
-        static async Task WithGame(Func<GameModel, Task> job, Action<GameModel> beforeLogin = null)
-        {
-            var game = await GameModelTests.LogInAsync(beforeLogin);
-            try { await job(game).WaitAsync(Timeout); }
-            finally { game.Dispose(); }
-        }
-
         // As the research tree page builds it and the upgrade dialog's two buttons call it.
         static AbilityLearningModel Research(GameModel game) => new AbilityLearningModel(game.Research, game.Jobs, game.Repository.Resources);
 
         [Fact]
-        public Task ResearchesANodeInstantly() => WithGame(async game =>
+        public Task ResearchesANodeInstantly() => GameModelTests.Run(async game =>
         {
             var model = Research(game);
             await model.Upgrade(model.DefaultTreeId, 1, true);
@@ -32,7 +23,7 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task QueuesAResearchJob() => WithGame(async game =>
+        public Task QueuesAResearchJob() => GameModelTests.Run(async game =>
         {
             var model = Research(game);
             await model.Upgrade(model.DefaultTreeId, 1, false);
@@ -42,7 +33,7 @@ namespace Belsavio.Tests
 
         // As the city page picks its walkers and a tap on one reads it.
         [Fact]
-        public Task ReadsACityWalker() => WithGame(async game =>
+        public Task ReadsACityWalker() => GameModelTests.Run(async game =>
         {
             var walker = Assert.Single(game.City.CityNpc.ChooseCityWalkerModels(0, true));
             Assert.False(await walker.ReadAsync());
@@ -51,7 +42,7 @@ namespace Belsavio.Tests
 
         // MainScene loads the city's nodes before login; the city page shows the login's sneaker on a bonus node.
         [Fact]
-        public Task PlacesTheBonusSneakerOnABonusNode() => WithGame(game =>
+        public Task PlacesTheBonusSneakerOnABonusNode() => GameModelTests.Run(game =>
         {
             var sneaker = Assert.Single(game.City.CityNpc.BonusSneakers.Items);
             Assert.Equal(1, sneaker.Position.Y);

@@ -52,6 +52,14 @@ namespace Belsavio.Tests
             return game;
         }
 
+        // Runs one job on a logged-in game, then disposes it.
+        internal static async Task Run(Func<GameModel, Task> job, Action<GameModel> beforeLogin = null)
+        {
+            var game = await LogInAsync(beforeLogin);
+            try { await job(game).WaitAsync(Timeout); }
+            finally { game.Dispose(); }
+        }
+
         [Fact]
         public async Task RegistersLogsInAndPicksTheFirstHero()
         {
