@@ -1,14 +1,15 @@
+using WelneLio.DataModels;
 
 namespace Belsavio.DataModels
 {
-    public static partial class EquipmentRecipeMasterExtensions
+    public static class EquipmentRecipeMasterExtensions
     {
         /// <summary>
         /// Creation recipes need no source equipment, so only the repository is passed.
         /// </summary>
         public static CraftEquipmentInfo ToCreationCraftInfo(
             this EquipmentRecipeMaster creationRecipeMaster,
-            SyncRepository repository) => new CraftEquipmentInfo(repository, creationRecipeMaster, null);
+            SyncRepository repository) => new CraftEquipmentInfo(repository, creationRecipeMaster);
 
         /// <summary>
         /// Upgrade recipes also take the id of the owned equipment being upgraded.

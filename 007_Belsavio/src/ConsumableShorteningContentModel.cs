@@ -103,8 +103,7 @@ namespace Belsavio
 			{
 				// Once a smaller item would already cover the remaining time, this item is
 				// reported as unavailable.
-				if (RelatedJob?.Item?.ShorteningAbility == JobShorteningAbility.None
-					|| RelatedJob?.Item?.ShorteningAbility == JobShorteningAbility.None)
+				if (RelatedJob?.Item?.ShorteningAbility == JobShorteningAbility.None)
 					return false;
 				else if (_nextShorterShorteningSeconds == null)
 					return true;

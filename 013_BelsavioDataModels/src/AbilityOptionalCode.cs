@@ -48,7 +48,6 @@ namespace Belsavio.DataModels
 			}
 		}
 
-		public static explicit operator AbilityOptionalCode(int code) => new AbilityOptionalCode(code);
 		public static explicit operator AbilityOptionalCode(ResourceType type) => new AbilityOptionalCode((int)type);
 		public static explicit operator AbilityOptionalCode(WoundedSoldiersAggregationTarget target) => HealingCapacity(target);
 

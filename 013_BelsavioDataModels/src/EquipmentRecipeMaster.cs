@@ -173,7 +173,7 @@ namespace Belsavio.DataModels {
     /// Both builders go through the same CraftEquipmentInfo constructor. Crafting never passes
     /// abilities, and evolution always passes false for the gallery flag.
     /// </summary>
-    public static partial class EquipmentRecipeMasterExtensions {
+    public static class EquipmentRecipeMasterExtensions {
         /// <summary>
         /// レシピ情報から作成情報を作る
         /// </summary>

@@ -34,7 +34,6 @@ namespace Belsavio.DataModels
             return new PositionVector((float)(X / len), (float)(Y / len));
         }
 
-        public static double GetDistance(PositionVector origin, PositionVector destination) => (destination - origin).Length;
 
         public bool Equals(PositionVector other) => X == other.X && Y == other.Y;
 

@@ -746,8 +746,7 @@ namespace Belsavio.DataModels
 		/// </summary>
 		public void SetMessage(object msg, MasterRepository masters)
 		{
-			(msg as IDependent<MasterRepository>)?.SetRepository(masters);
-			(msg as IDependent<SyncRepository>)?.SetRepository(this);
+			masters.SetMessage(msg, this);
 			var notifications = new List<SyncNotification>();
 			if (msg is ISyncResultResponse<SyncResult> result && result.SyncResult != null) Reset(result.SyncResult);
 			if (msg is ISyncDataResponse data) notifications.AddRange(Reset(data.Items));

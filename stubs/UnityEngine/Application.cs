@@ -30,9 +30,7 @@ namespace UnityEngine
         public static RuntimePlatform platform => OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer
             : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
         public static int targetFrameRate { get; set; } = -1;
-        public static string version => "1.0";
         public static string bundleIdentifier => "Belsavio";
-        public static string identifier => bundleIdentifier;
         public static SystemLanguage systemLanguage => SystemLanguage.Japanese;
         public static NetworkReachability internetReachability => NetworkInterface.GetIsNetworkAvailable()
             ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;

@@ -185,13 +185,10 @@ namespace UnityEngine
         bool _done;
         public bool isDone => _done;
         public float progress => _done ? 1f : 0f;
-        public int priority { get; set; }
-        public event Action<AsyncOperation> completed;
 
         internal void Complete()
         {
             _done = true;
-            completed?.Invoke(this);
         }
     }
 }

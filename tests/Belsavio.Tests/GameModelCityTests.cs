@@ -51,7 +51,7 @@ namespace Belsavio.Tests
             Assert.Equal(3, city.GetBuildingAt(1).Item.MasterId);
             await city.DeleteBuildingAsync(4, true);
             // The removal lands when the job model asks for the demolition job's completion.
-            while (city.GetBuildingAt(4).Item != null) await Task.Delay(200);
+            await Until(() => city.GetBuildingAt(4).Item == null);
         });
 
         [Fact]

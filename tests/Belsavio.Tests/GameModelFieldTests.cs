@@ -15,7 +15,6 @@ namespace Belsavio.Tests
     [Collection("GameModel")]
     public class GameModelFieldTests
     {
-        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
         static readonly CancellationToken None = CancellationToken.None;
 
         [Fact]
@@ -72,7 +71,7 @@ namespace Belsavio.Tests
             var castle = await game.Field.GetFieldDetailCrystalCastleAsync(world, None);
             Assert.NotNull(castle.GetCrystalCastleActual().DominationAlliance);
             var updater = await game.Field.CreateFieldCrystalCastleUpdaterAsync(castle, world.Id, None);
-            try { Assert.Equal(castle.Position, (await updater.Changed.FirstAsync().ToTask().WaitAsync(Timeout)).Position); }
+            try { Assert.Equal(castle.Position, (await updater.Changed.FirstAsync().ToTask()).Position); }
             finally { await updater.DisposeAsync(); }
         });
 

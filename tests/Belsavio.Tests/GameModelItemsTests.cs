@@ -13,15 +13,14 @@ namespace Belsavio.Tests
     [Collection("GameModel")]
     public class GameModelItemsTests
     {
-        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
         static readonly CancellationToken None = CancellationToken.None;
 
         [Fact]
         public Task CollectsACompletedQuestsReward() => GameModelTests.Run(async game =>
         {
-            var quests = await game.Quest.GetQuestsAsync(QuestFilterType.Others).WaitAsync(Timeout);
+            var quests = await game.Quest.GetQuestsAsync(QuestFilterType.Others);
             var done = quests.First(x => x.IsCompleted == true);
-            var left = await game.Quest.CollectQuestReward(done, QuestFilterType.Others).WaitAsync(Timeout);
+            var left = await game.Quest.CollectQuestReward(done, QuestFilterType.Others);
             Assert.DoesNotContain(left, x => x.Id == done.Id);
         });
 
@@ -29,7 +28,7 @@ namespace Belsavio.Tests
         public Task ShowsARankingsDetail() => GameModelTests.Run(async game =>
         {
             // The outline id packs period * 10000 + type * 100 + index, as the mock's outlines carry it.
-            var detail = await game.Ranking.GetRankingDetail(10000 * (int)PeriodType.Weekly + 100 * (int)RankingType.User + 1).WaitAsync(Timeout);
+            var detail = await game.Ranking.GetRankingDetail(10000 * (int)PeriodType.Weekly + 100 * (int)RankingType.User + 1);
             Assert.NotNull(detail.Period);
             Assert.Equal(Enumerable.Range(1, detail.Rankings.Length), detail.Rankings.Select(x => x.Rank));
         });
@@ -37,14 +36,14 @@ namespace Belsavio.Tests
         [Fact]
         public Task ReadsRepliesToAndDeletesAReport() => GameModelTests.Run(async game =>
         {
-            var outline = (await game.Report.GetReportOutlinesAsync(ReportboxType.ReceivedMail, null, None).WaitAsync(Timeout)).Outlines.First();
+            var outline = (await game.Report.GetReportOutlinesAsync(ReportboxType.ReceivedMail, null, None)).Outlines.First();
             var ids = new[] { outline.ReportId };
-            await game.Report.ReadReportsAsync(ids, None).WaitAsync(Timeout);
-            await game.Report.SendMailAsync(new[] { outline.UserId }, "Re", "body", outline.ReportId, None).WaitAsync(Timeout);
-            var report = (await game.Report.GetReportsAsync(ids, None).WaitAsync(Timeout)).Reports.Single();
+            await game.Report.ReadReportsAsync(ids, None);
+            await game.Report.SendMailAsync(new[] { outline.UserId }, "Re", "body", outline.ReportId, None);
+            var report = (await game.Report.GetReportsAsync(ids, None)).Reports.Single();
             Assert.True(report.IsRead == true && report.IsReplied == true);
-            await game.Report.DeleteReportsAsync(ids, None).WaitAsync(Timeout);
-            Assert.Empty((await game.Report.GetReportsAsync(ids, None).WaitAsync(Timeout)).Reports);
+            await game.Report.DeleteReportsAsync(ids, None);
+            Assert.Empty((await game.Report.GetReportsAsync(ids, None)).Reports);
         });
 
         [Fact]
@@ -53,7 +52,7 @@ namespace Belsavio.Tests
             var use = new ConsumableUseModel(game.Consumable);
             var wood = use.GetFilteredItems(null).First(x => x.Item.ConsumableMaster.Code == ConsumableCode.Acquisition(ParameterCode.Wood, 1));
             var (held, before) = (wood.Quantity, game.Repository.Current.GetCurrentIncrement(ParameterCode.Wood));
-            Assert.Equal(1, await use.UseAsync(new ConsumableUseArgs(wood.ConsumableModel, ItemUseType.None), null, 1).WaitAsync(Timeout));
+            Assert.Equal(1, await use.UseAsync(new ConsumableUseArgs(wood.ConsumableModel, ItemUseType.None), null, 1));
             Assert.Equal(held - 1, wood.Quantity);
             Assert.True(game.Repository.Current.GetCurrentIncrement(ParameterCode.Wood) > before);
         });
@@ -61,14 +60,14 @@ namespace Belsavio.Tests
         [Fact]
         public Task OpensSystemGiftsAndATreasureBox() => GameModelTests.Run(async game =>
         {
-            var gifts = (await game.Inventory.GetSystemGiftsAsync().WaitAsync(Timeout)).ToArray();
-            var rewards = await game.Inventory.OpenSystemGiftsAsync(gifts.Select(x => x.Id).ToArray()).WaitAsync(Timeout);
+            var gifts = (await game.Inventory.GetSystemGiftsAsync()).ToArray();
+            var rewards = await game.Inventory.OpenSystemGiftsAsync(gifts.Select(x => x.Id).ToArray());
             Assert.Equal(gifts.Length, rewards.Count());
-            Assert.Empty(await game.Inventory.GetSystemGiftsAsync().WaitAsync(Timeout));
+            Assert.Empty(await game.Inventory.GetSystemGiftsAsync());
 
             var box = game.Repository.TreasureBoxes.Items.First();
             var held = box.Quantity;
-            var found = await game.Inventory.OpenTreasureBoxAsync(box.MasterId).WaitAsync(Timeout);
+            var found = await game.Inventory.OpenTreasureBoxAsync(box.MasterId);
             // At most 20 open at once; the rewards may hold boxes of the same kind again.
             var again = found.OfType<RewardPlanTreasureBox>().Where(x => x.MasterId == box.MasterId).Sum(x => x.Quantity);
             Assert.Equal(held - Math.Min(20, held) + again, game.Repository.TreasureBoxes.GetItem(box.MasterId)?.Quantity ?? 0);
@@ -79,7 +78,7 @@ namespace Belsavio.Tests
         {
             var item = game.Shop.ConsumableShopItems.First(x => x.ForSaleBy(ParameterCode.ChargeCoin));
             var (gold, held) = (game.Repository.ChargeCoin, game.Repository.Consumables.GetItem(item.Id)?.Quantity ?? 0);
-            await game.Shop.BuyShopItemAsync(item.Id, item.ItemType, ParameterCode.ChargeCoin, 1).WaitAsync(Timeout);
+            await game.Shop.BuyShopItemAsync(item.Id, item.ItemType, ParameterCode.ChargeCoin, 1);
             Assert.Equal(gold - item.GetPrice(ParameterCode.ChargeCoin), game.Repository.ChargeCoin);
             Assert.Equal(held + 1, game.Repository.Consumables.GetItem(item.Id).Quantity);
         });
@@ -87,10 +86,10 @@ namespace Belsavio.Tests
         [Fact]
         public Task CoinShopGivesNoCoinsWithoutAPurchase() => GameModelTests.Run(async game =>
         {
-            await game.Payment.GetSkuLineupAsync().WaitAsync(Timeout);
+            await game.Payment.GetSkuLineupAsync();
             var coins = game.Repository.ChargeCoin;
             // The billing stand-in never pays, so no purchase carries a receipt.
-            await game.Payment.BuySkuItemAsync(new PurchaseAndroid { GameSkuId = 1, SkuGroupId = 1, UserId = game.Payment.UserId }).WaitAsync(Timeout);
+            await game.Payment.BuySkuItemAsync(new PurchaseAndroid { GameSkuId = 1, SkuGroupId = 1, UserId = game.Payment.UserId });
             Assert.Equal(coins, game.Repository.ChargeCoin);
         });
     }

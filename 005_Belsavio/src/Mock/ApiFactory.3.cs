@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using GeneratedCommon;
+using GeneratedCommon.Reflection;
 using GeneratedCommon.Tasks;
 using WelneLio;
 using Belsavio.DataModels;
@@ -256,7 +257,7 @@ namespace Belsavio.Mock
             SyncDifferenceBuffer syncDiff = GetSyncDifferenceBuffer();
 
             // The barrier is cloned so the repository item changes only through the sync update.
-            DailyBarrierInfo dailyBarrier = CloneDailyBarrier(syncDiff);
+            DailyBarrierInfo dailyBarrier = syncDiff.Repository.DailyBarrierInfo.Item.DeepClone();
             dailyBarrier.IsEnabled = arg.Enabled;
 
             var sync = syncDiff.Update(SyncRepositoryProperties.DailyBarrierInfo, dailyBarrier);
@@ -268,18 +269,13 @@ namespace Belsavio.Mock
         {
             SyncDifferenceBuffer syncDiff = GetSyncDifferenceBuffer();
 
-            DailyBarrierInfo dailyBarrier = CloneDailyBarrier(syncDiff);
+            DailyBarrierInfo dailyBarrier = syncDiff.Repository.DailyBarrierInfo.Item.DeepClone();
             dailyBarrier.StartTime = arg.StartTime;
 
             var sync = syncDiff.Update(SyncRepositoryProperties.DailyBarrierInfo, dailyBarrier);
 
             UpdateDailyBarrierStartTimeResponse res = new(sync);
             return await WithDelay(res);
-        }
-        static DailyBarrierInfo CloneDailyBarrier(SyncDifferenceBuffer syncDiff)
-        {
-            var item = syncDiff.Repository.DailyBarrierInfo.Item;
-            return new DailyBarrierInfo(item.IsEnabled, item.StartTime);
         }
 
         void InitializeProfileMock()

@@ -471,8 +471,8 @@ namespace Belsavio.Mock
 		{
 			var recipe = _masters.GetEquipmentRecipe(equipmentRecipeMasterId);
 			var info = !requiredEquipmentId.HasValue ?
-				recipe.ToCreationCraftInfo(syncDiff.Repository) :
-				recipe.ToUpgradeCraftInfo(syncDiff.Repository, requiredEquipmentId.Value);
+				recipe.ToCraftInfo(syncDiff.Repository) :
+				recipe.ToCraftInfo(syncDiff.Repository, requiredEquipmentId.Value);
 
 			// A recipe with no required equipment is a new craft. One with required equipment is
 			// an upgrade of that equipment.
