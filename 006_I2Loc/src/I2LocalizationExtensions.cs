@@ -14,7 +14,7 @@ namespace I2.Loc
 		public static IEnumerable<string> GetLanguageCodes() { return LocalizationManager.GetAllLanguagesCode(); }
 
 		/// <summary>The language's own name for itself, e.g. "日本語" for "ja".</summary>
-		public static string FormatFromLanguageCode( string languageCode )
+		public static string FormatFromLanguageCode( this string languageCode )
 		{
 			try { return CultureInfo.GetCultureInfo( languageCode ).NativeName; }
 			catch( CultureNotFoundException ) { return languageCode; }

@@ -21,8 +21,6 @@ namespace GeneratedCommon.Serialization
         public static readonly Number Zero = 0;
 
         public bool HasValue => _kind != Kind.None;
-        public bool IsFloat => _kind == Kind.Float;
-        public bool IsBoolean => _kind == Kind.Boolean;
 
         long Integer => _kind == Kind.Float ? (long)_float : _integer;
         double Float => _kind == Kind.Float ? _float : _integer;

@@ -1,4 +1,3 @@
-using GeneratedCommon;
 using WelneLio.Storage;
 using System;
 
