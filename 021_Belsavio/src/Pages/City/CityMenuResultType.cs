@@ -1,0 +1,30 @@
+namespace Belsavio.Pages.City
+{
+    public enum CityMenuResultType
+    {
+        None,
+        Upgrade,
+        UpgradeInstantly,
+        Delete,
+        Focus,
+        Move,
+        OffenseSoldierCreation,
+        OffenseSoldierHealing,
+        OffenseSoldierHealingLight,
+        DefenseSoldierCreation,
+        DefenseSoldierRepairing,
+        DefenseSoldierRepairingLight,
+        Research,
+        Smithy,
+        Reinforcement,
+        AllianceAttack,
+        AllianceDefense,
+        Troops,
+        Watchtower,
+        CitySummary,
+        Gallery,
+        GalleryQuest,
+        Prison,
+        Expedition
+    }
+}

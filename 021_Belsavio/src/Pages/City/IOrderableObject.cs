@@ -1,0 +1,7 @@
+namespace Belsavio.Pages.City
+{
+    public interface IOrderableObject
+    {
+        float Order { get; }
+    }
+}
