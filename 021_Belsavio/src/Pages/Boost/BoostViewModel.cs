@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using GeneratedCommon.Data;
 using Belsavio.DataModels;
 using Belsavio.Models;
-using Belsavio.Helpers;
 using I2.Loc;
 
 

@@ -7,18 +7,16 @@ using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
-using GeneratedCommon.Generated;
-using GeneratedCommon.Support.Bcl;
-using GeneratedCommon.Support.Unity;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
-using Belsavio.DataModels.CityPlace;
+using static Belsavio.DataModels.CityPlace;
 using Belsavio.Models;
 using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.UI.Controls;
 using UnityEngine;
 using UnityEngine.UI;
+using Color = UnityEngine.Color;
 
 namespace Belsavio.Pages.City
 {

@@ -13,7 +13,6 @@ using Belsavio.DataModels;
 using Belsavio.Models;
 using TaskStateMachine;
 using UnityEngine;
-using Belsavio.Pages.Components;
 using UnityEngine.UI;
 using WelneLio.Inventories;
 

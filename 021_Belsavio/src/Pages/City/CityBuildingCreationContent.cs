@@ -6,27 +6,14 @@ using TaskNavigation.Navigatables;
 using GeneratedCommon.Tasks;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.Helper;
 using WelneLio.Inventories;
-using WelneLio.Math;
 using Belsavio;
 using Belsavio.Dialog;
 using Belsavio.ResourceModel;
 using Belsavio.DataModels;
-using Belsavio.Helper.Extensions;
 using Belsavio.Models;
-using Belsavio.Navigations.UnityPages;
-using Belsavio.Services.UI;
-using Belsavio.Support.LightShader;
-using Belsavio.UI.Components;
-using Belsavio.Scripts.Pages.Units;
 using UniRx;
 using UnityEngine.UI;
-using Belsavio.Timers;
-using WelneLio.Services;
-using WelneLio.Timers;
-using Belsavio.Scripts.Pages.City;
-using Belsavio.Support;
 using UnityEngine.EventSystems;
 
 namespace Belsavio.Pages.City

@@ -5,22 +5,11 @@ using GeneratedCommon.Data;
 using I2.Loc;
 using WelneLio;
 using WelneLio.ComponentModel;
-using WelneLio.Helper;
 using WelneLio.Inventories;
-using LibMrs.Data;
-using Belsavio.Bcl;
-using Belsavio.Bcl.Data;
-using GeneratedCommon.Protocols;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
-using Belsavio.Helper;
-using Belsavio.Helper.Extensions;
 using Belsavio.ResourceModel;
-using Belsavio.Services;
 using Belsavio.Models;
-using Belsavio.Services.UI;
-using Belsavio.Services.Navigation;
-using Belsavio.Transaction;
 
 namespace Belsavio.Pages.City
 {

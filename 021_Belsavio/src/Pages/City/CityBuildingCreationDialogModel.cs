@@ -3,13 +3,9 @@ using System.Linq;
 using WelneLio.ComponentModel;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
-using Belsavio.Pages.ActionMenus.SimpleSquares;
 using Belsavio.Models;
 using WelneLio;
-using WelneLio.Collections.Generic;
-using WelneLio.Data;
 using WelneLio.Inventories;
-using Belsavio.Pages.ActionMenus.Buildings.City;
 using I2.Loc;
 
 namespace Belsavio.Pages.City

@@ -7,14 +7,8 @@ using WelneLio;
 using GeneratedCommon;
 using WelneLio.Inventories;
 using WelneLio.UI.Controls;
-using GeneratedCommon.ComponentModel;
 using Belsavio.Models;
 using Belsavio.DataModels;
-using Belsavio.AI;
-using Belsavio.Bcl;
-using Belsavio.Bcl.Data;
-using Belsavio.Helper;
-using Belsavio.Helper.Extensions;
 
 namespace Belsavio.Pages.City
 {

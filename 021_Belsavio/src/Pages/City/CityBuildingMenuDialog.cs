@@ -10,7 +10,6 @@ using I2.Loc;
 
 using Belsavio.Dialog;
 using Belsavio.Models;
-using Belsavio.UI.Controls;
 
 using WelneLio;
 using WelneLio.UI.Controls;

@@ -12,6 +12,7 @@ using WelneLio.Inventories;
 using SystemAsync;
 using UnityEngine;
 using GeneratedCommon.Tasks;
+using OperationType = Belsavio.Pages.AllianceOperation.OperationType;
 
 namespace Belsavio.Pages.City
 {
@@ -78,7 +79,7 @@ namespace Belsavio.Pages.City
             }
         }
 
-        public IObservable<Valiant> ValiantLevelChanged
+        public IObservable<DataModels.Valiant> ValiantLevelChanged
         {
             get
             {

@@ -8,7 +8,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using WelneLio;
-using WelneLio.Data;
 using WelneLio.UI.Controls;
 using GeneratedCommon.Tasks;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ namespace Belsavio.Pages.CitySummary
     using System.Threading;
     using System.Threading.Tasks;
     using GeneratedCommon.Data;
-    using Belsavio.Coordinates;
     using Belsavio.DataModels;
     using Belsavio.Pages.City;
     using Belsavio.ResourceModel;

@@ -4,7 +4,6 @@ namespace Belsavio.Pages.CitySummary
     using System.Threading;
     using System.Threading.Tasks;
     using GeneratedCommon.Data;
-    using Belsavio.Coordinates;
     using WelneLio.UI.Controls;
     using TaskNavigation.Behaviours;
     using TaskNavigation.Coordinates;

@@ -2,12 +2,10 @@ using Belsavio.DataModels;
 using Belsavio.Platforms;
 using WelneLio;
 using WelneLio.UI.Controls;
-using Belsavio.UI.Controls;
 using System;
 using I2.Loc;
 using WelneLio.ComponentModel;
 using UniRx;
-using WelneLio.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -157,7 +157,7 @@ namespace Belsavio.Pages.CitySummary
 
 	public class CitySummarySoldierItemizationContentModel : IIndexedContentModel
 	{
-		private Soldier _soldier;
+		private DataModels.Soldier _soldier;
 
 		int IIndexedContentModel.Index
 		{
@@ -171,7 +171,7 @@ namespace Belsavio.Pages.CitySummary
 		/// Only the soldier is kept. Every displayed value is read from it each time a property is
 		/// accessed, so the row reflects the soldier's state at the time of that read.
 		/// </summary>
-		public CitySummarySoldierItemizationContentModel(SoldierModel model, Soldier soldier, bool showHourlyOutgo = true)
+		public CitySummarySoldierItemizationContentModel(SoldierModel model, DataModels.Soldier soldier, bool showHourlyOutgo = true)
 		{
 			_soldier = soldier;
 		}

@@ -3,10 +3,8 @@ using System.Linq;
 using GeneratedCommon.Data;
 using I2.Loc;
 using WelneLio;
-using WelneLio.Misc;
 using Belsavio.DataModels;
 using Belsavio.Models;
-using Belsavio.Pages.CitySummarySoldierView;
 
 namespace Belsavio.Pages.CitySummary
 {

@@ -1,7 +1,5 @@
-using GeneratedCommon.Data.LinqToObject;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
-using Belsavio.UI.Components;
 using WelneLio;
 using WelneLio.Support.Unity;
 using WelneLio.UI.Controls;
@@ -133,7 +131,7 @@ namespace Belsavio.Pages.Hospital
 		/// Rows with no wounded units are deactivated, and the rest of the setup is skipped for
 		/// them.
 		/// </summary>
-		private void SetWoundedSoldier(Soldier value)
+		private void SetWoundedSoldier(DataModels.Soldier value)
 		{
 			var quantity = value.Quantity;
 			this.gameObject.SetActive(quantity != 0);

@@ -13,7 +13,7 @@ namespace Belsavio.Pages.Hospital
 		private long _selectedQuantity;
 		private Subject<Null> _quantityUpdated = new Subject<Null>();
 
-		public HospitalContentModel(Soldier woundedSoldier)
+		public HospitalContentModel(DataModels.Soldier woundedSoldier)
 		{
 			this.WoundedSoldier = woundedSoldier;
 			// Heavy automated units are repaired instead of healed, so their row shows the
@@ -22,7 +22,7 @@ namespace Belsavio.Pages.Hospital
 		}
 
 		private static readonly PropertyChangedEventArgs WoundedSoldierProperty = new PropertyChangedEventArgs(nameof(WoundedSoldier));
-		public Soldier WoundedSoldier
+		public DataModels.Soldier WoundedSoldier
 		{
 			get { return this._value.WoundedSoldier; }
 			set { this.SetProperty(ref this._value.WoundedSoldier, value, WoundedSoldierProperty); }
@@ -47,11 +47,11 @@ namespace Belsavio.Pages.Hospital
 		public SoldierMaster Master { get { return WoundedSoldier.SoldierMaster; } }
 
 
-		public Soldier GetApplicants()
+		public DataModels.Soldier GetApplicants()
 		{
 			// Builds a new Soldier holding only the id and selected count, leaving the wounded
 			// soldier unchanged.
-			return new Soldier(this.Master.Id, this.SelectedQuantity);
+			return new DataModels.Soldier(this.Master.Id, this.SelectedQuantity);
 		}
 
 		/// <summary>
@@ -66,7 +66,7 @@ namespace Belsavio.Pages.Hospital
 
 		private struct NotifyRecord
 		{
-			public Soldier WoundedSoldier;
+			public DataModels.Soldier WoundedSoldier;
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using WelneLio;
 using WelneLio.Collections;
-using WelneLio.ValueChanged;
 using WelneLio.UI.Behaviours;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.Modals;

@@ -1,14 +1,9 @@
 using GeneratedCommon.Data;
-using GeneratedCommon.Generated;
 using GeneratedCommon.Tasks;
 using WelneLio.Collections;
-using WelneLio.ValueChanged;
 using Belsavio.DataModels;
-using Belsavio.Field.DataModels.Terminal.Logs;
 using Belsavio.Models;
-using Belsavio.Models.Events;
 using Belsavio.Pages;
-using Belsavio.Pages.Quest;
 using System;
 using UniRx;
 using UnityEngine.Events;

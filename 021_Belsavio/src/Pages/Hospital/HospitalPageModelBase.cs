@@ -1,6 +1,5 @@
 using Belsavio.DataModels;
 using Belsavio.Models;
-using Belsavio.Pages.Common;
 using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.Common;

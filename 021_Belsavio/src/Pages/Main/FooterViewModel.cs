@@ -304,7 +304,7 @@ namespace Belsavio.Pages.Main
             AllianceBadge = new AllianceBadgeInfo(sysGiftCount, JobRepository.HasAllianceBoost);
         }
 
-        private void OnValiantChanged(Valiant valiant)
+        private void OnValiantChanged(DataModels.Valiant valiant)
         {
             // A missing hero never shows the skill point badge, whatever CanUseSkillPoint returns.
             IsActiveValiantBadge = ((ValiantHero)valiant).IsMissing ? false : valiant.CanUseSkillPoint();

@@ -13,7 +13,6 @@ using UnityEngine.SceneManagement;
 using Belsavio.Dialog;
 using Belsavio.ResourceModel;
 using System;
-using Belsavio.Pages.Config;
 using Belsavio.Pages.Chat;
 using System.Linq;
 using WelneLio;

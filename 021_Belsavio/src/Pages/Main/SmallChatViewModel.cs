@@ -9,7 +9,6 @@ using WelneLio.Inventories;
 using Belsavio.Common.Chat;
 using Belsavio.DataModels;
 using Belsavio.Models;
-using Belsavio.Views.Chat;
 
 namespace Belsavio.Pages.Main
 {

@@ -1,6 +1,5 @@
 using GeneratedCommon.Tasks;
 using WelneLio;
-using WelneLio.Networks;
 using WelneLio.UI;
 using WelneLio.UI.Controls;
 using Belsavio.Platforms;
@@ -11,7 +10,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
-using Belsavio.Utils;
 using Belsavio.Dialog;
 using I2.Loc;
 

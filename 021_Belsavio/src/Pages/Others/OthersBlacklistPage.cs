@@ -4,26 +4,17 @@ using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Data;
 using GeneratedCommon.RtsClient;
-using LibMrs.HttpClient;
 using Belsavio.Dialog;
-using Belsavio.Fluids;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.Scrollers;
 using Belsavio.Dialog.DataModels;
-using Belsavio.EnumDef;
-using WelneLio.Extentions.Coroutine;
-using WelneLio.Sql;
 using Belsavio.Dialog.ViewModels;
 using Belsavio.ResourceModel;
 using Belsavio.ResourceModel.CommonProgressIndicator;
 using Belsavio.ResourceModel.CommonProgressIndicator.Indicators;
 using TaskNavigation.Behaviours;
-using WelneLio.Extentions.Task;
-using Belsavio.Platforms.PostProcess;
 using Belsavio.Platforms;
-using Belsavio.Platforms.PostProcess.UltraRez;
 using Belsavio.ResourceModel.Audio;
-using Belsavio.Platforms.Coroutines;
 
 namespace Belsavio.Pages.Others
 {

@@ -8,7 +8,6 @@ using UnityEngine.UI;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
-using GeneratedCommon.Generated;
 using GeneratedCommon.Tasks;
 using TaskNavigation.Navigatables;
 

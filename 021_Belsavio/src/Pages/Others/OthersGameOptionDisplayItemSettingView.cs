@@ -9,7 +9,6 @@ using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using GeneratedCommon.Generated;
 using GeneratedCommon.Tasks;
 using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;

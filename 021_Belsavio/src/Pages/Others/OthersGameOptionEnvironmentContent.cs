@@ -7,7 +7,6 @@ using GeneratedCommon.Tasks;
 using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
-using Belsavio.Field.DataModels.Terminal;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;

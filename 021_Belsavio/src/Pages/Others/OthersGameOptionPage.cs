@@ -7,39 +7,25 @@ using GeneratedCommon.Data;
 using GeneratedCommon.RtsClient;
 using Belsavio.Dialog;
 using Belsavio.Dialog.ViewModels;
-using Belsavio.Fluids;
 using WelneLio;
 using WelneLio.UI.Controls;
-using Belsavio.UI.Controls.Picker;
 
-using WelneLio.DataModels;
 using Belsavio.Dialog.DataModels;
-using Belsavio.EnumDef;
-using Belsavio.List.ItemModel;
-using WelneLio.Extentions;
 using UniRx;
 using UnityEngine;
-using Belsavio.Effects;
-using WelneLio.Extentions.Coroutine;
 using Belsavio.ResourceModel;
 using Belsavio.ResourceModel.Audio;
-using WelneLio.Sql;
 using WelneLio.UI.Controls.Scrollers;
 using TaskNavigation.Behaviours;
 using UnityEngine.UI;
-using WelneLio.Extentions.Task;
-using Belsavio.Platforms.Attributes;
-using Belsavio.Platforms.PostProcess.UltraRez;
 using Belsavio.Platforms;
-using Belsavio.Platforms.Coroutines;
-using Belsavio.Platforms.PostProcess;
 using GeneratedCommon.Tasks;
 using SystemAsync;
 
 namespace Belsavio.Pages.Others
 {
     public class OthersGameOptionPage : PageViewBase<MainScene>,
-        IAsyncDisposable
+        SystemAsync.IAsyncDisposable
     {
         [SerializeField]
         OthersGameOptionView _othersGameOptionView;

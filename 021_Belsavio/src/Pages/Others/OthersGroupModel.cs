@@ -1,11 +1,8 @@
 using Belsavio.DataModels;
-using Belsavio.Field.Views;
 using Belsavio.Models;
 using Belsavio.Pages.Announcement;
-using Belsavio.Pages.Enhancement;
 using Belsavio.Pages.Field;
 using Belsavio.Pages.Help;
-using Belsavio.Utils;
 using WelneLio;
 using WelneLio.Inventories;
 using System.Linq;

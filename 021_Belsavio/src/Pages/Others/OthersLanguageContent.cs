@@ -5,14 +5,10 @@ using GeneratedCommon.Tasks;
 using System;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
-using Belsavio.Field.UI.Controls;
-using Belsavio.UI.Controls;
-using Belsavio.Pages.PlayerInfo;
 using Belsavio.Models;
 using UnityEngine;
 using UnityEngine.UI;
 using I2.Loc;
-using Belsavio.App;
 
 namespace Belsavio.Pages.Others
 {

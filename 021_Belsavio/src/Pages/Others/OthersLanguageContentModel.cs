@@ -3,7 +3,6 @@ using Belsavio.DataModels;
 using Belsavio.Models;
 using GeneratedCommon.Data;
 using I2.Loc;
-using Belsavio.Utility;
 
 using TimeSpan = System.TimeSpan;
 

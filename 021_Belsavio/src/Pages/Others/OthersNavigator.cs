@@ -3,26 +3,19 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.Dialog;
-using Belsavio.Foundation.Dialog;
 using WelneLio;
-using WelneLio.Extentions;
 using WelneLio.UI.Controls;
 using TaskNavigation.Behaviours;
 using TaskNavigation.Navigation;
 using TaskStateMachine;
 using UniRx;
 using UnityEngine;
-using WelneLio.Extentions.Coroutine;
 using Belsavio.Models;
 using Belsavio.ResourceModel;
-using Belsavio.Platforms.PostProcess.UltraRez;
 using Belsavio.ResourceModel.Audio;
-using WelneLio.Extentions.Task;
 using Belsavio.Dialog.DataModels;
-using WelneLio.Sql;
 using Belsavio.Dialog.ViewModels;
 using Belsavio.Platforms;
-using Belsavio.Fluids;
 
 namespace Belsavio.Pages.Others
 {

@@ -5,35 +5,20 @@ using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Data;
 using GeneratedCommon.RtsClient;
-using GeneratedCommon.Storage;
 using GeneratedCommon.Tasks;
 using LibMrs;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
-using Belsavio.Fluids;
 using WelneLio;
 using WelneLio.UI.Controls;
 
-using LibMrs.FileSystems;
-using WelneLio.DataModels;
 using Belsavio.Dialog.DataModels;
-using Belsavio.DataModels.Extensions;
-using Belsavio.EnumDef;
-using Belsavio.Extensions;
-using Belsavio.List.ItemModel;
 using UniRx;
 using UnityEngine;
-using WelneLio.Extentions.Coroutine;
-using WelneLio.Sql;
 using Belsavio.ResourceModel;
 using Belsavio.ResourceModel.Audio;
 using TaskNavigation.Behaviours;
-using WelneLio.Extentions.Task;
-using Belsavio.Platforms.Attributes;
-using Belsavio.Platforms.PostProcess.UltraRez;
 using Belsavio.Platforms;
-using Belsavio.Platforms.Coroutines;
-using Belsavio.Platforms.PostProcess;
 
 namespace Belsavio.Pages.Others
 {

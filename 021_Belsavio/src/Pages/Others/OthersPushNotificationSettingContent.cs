@@ -5,16 +5,12 @@ using System;
 using System.Collections.Generic;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
-using Belsavio.Field.UI.Controls;
-using Belsavio.UI.Controls;
-using Belsavio.Pages.PlayerInfo;
 using Belsavio.Models;
 using System.ComponentModel;
 using UnityEngine;
 using UnityEngine.UI;
 using I2.Loc;
 using Belsavio.DataModels;
-using Belsavio.Utility;
 
 namespace Belsavio.Pages.Others
 {

@@ -7,11 +7,10 @@ using WelneLio.UI.Controls;
 using SystemAsync;
 using TaskNavigation.Behaviours;
 using UnityEngine;
-using Belsavio.Settings;
 
 namespace Belsavio.Pages.Others
 {
-    public class OthersPushNotificationSettingPage : PageViewBase<MainScene>, IAsyncDisposable
+    public class OthersPushNotificationSettingPage : PageViewBase<MainScene>, SystemAsync.IAsyncDisposable
     {
         [SerializeField]
         private OthersPushNotificationSettingView _othersPushNotificationSettingView;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using WelneLio.ComponentModel;
-using Belsavio.Allies;
 using Belsavio.Models;
 using Belsavio.DataModels;
 

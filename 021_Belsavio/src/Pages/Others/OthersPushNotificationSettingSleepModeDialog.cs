@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
 using System.Threading.Tasks;
-using GeneratedCommon.Extensions;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.UI;

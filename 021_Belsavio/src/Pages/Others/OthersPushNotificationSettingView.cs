@@ -9,8 +9,6 @@ using Belsavio.Dialog;
 using UnityEngine;
 using UnityEngine.UI;
 using Belsavio.DataModels;
-using WelneLio.Dialog;
-using WelneLio.Win32Def;
 
 namespace Belsavio.Pages.Others
 {

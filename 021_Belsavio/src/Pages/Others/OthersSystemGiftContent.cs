@@ -4,9 +4,6 @@ using GeneratedCommon.Tasks;
 using System;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
-using Belsavio.Field.UI.Controls;
-using Belsavio.UI.Controls;
-using Belsavio.Pages.PlayerInfo;
 using Belsavio.Models;
 using System.Threading;
 using System.ComponentModel;
@@ -14,7 +11,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using I2.Loc;
 using Belsavio.DataModels;
-using Belsavio.Utility;
 
 namespace Belsavio.Pages.Others
 {

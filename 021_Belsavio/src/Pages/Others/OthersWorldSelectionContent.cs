@@ -6,12 +6,10 @@ using UnityEngine.UI;
 
 using I2.Loc;
 using WelneLio;
-using WelneLio.Rx;
 using WelneLio.UI;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.DataTemplates;
 using Belsavio.DataModels;
-using Belsavio.Field.DataModels.Terminal;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using WelneLio.Timer;

@@ -4,7 +4,6 @@ using System.Reactive.Linq;
 using I2.Loc;
 using WelneLio;
 using WelneLio.ComponentModel;
-using WelneLio.Logs;
 using WelneLio.Timer;
 using Belsavio.DataModels;
 using WelneLio.Inventories;

@@ -6,7 +6,6 @@ using WelneLio;
 using Belsavio.ResourceModel;
 using Belsavio.UI;
 using WelneLio.UI;
-using Belsavio.UI.Options;
 using UniRx;
 
 namespace Belsavio.Pages.Quests

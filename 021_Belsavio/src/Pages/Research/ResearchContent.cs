@@ -3,7 +3,6 @@ using WelneLio.UI.Controls;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using WelneLio.Extensions;
 
 namespace Belsavio.Pages.Research
 {

@@ -6,7 +6,6 @@ using TaskNavigation.Navigation;
 
 using TaskStateMachine;
 
-using GeneratedCommon.Extensions;
 using GeneratedCommon.Tasks;
 
 namespace Belsavio.Pages.Research

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Threading;
 using System.Threading.Tasks;
 
-using GeneratedCommon.Extensions;
 using GeneratedCommon.Tasks;
 
 using WelneLio.UI.Controls;

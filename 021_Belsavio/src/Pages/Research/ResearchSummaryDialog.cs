@@ -5,7 +5,6 @@ using System;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.UI;
-using WelneLio.Extensions;
 
 namespace Belsavio.Pages.Research
 {

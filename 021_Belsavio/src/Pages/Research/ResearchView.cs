@@ -17,10 +17,8 @@ using Belsavio.Dialog;
 using TaskNavigation.Navigatables.Dialogs;
 using Belsavio.DataModels;
 
-using GeneratedCommon.Extensions;
 using GeneratedCommon.Tasks;
 
-using WelneLio.Extensions;
 
 namespace Belsavio.Pages.Research
 {

@@ -7,12 +7,11 @@ using System.ComponentModel;
 using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
-using Belsavio.DataModels.Options;
 using Belsavio.UI;
-using Belsavio.UI.Options;
 using WelneLio.UI.Focusing;
 using UniRx;
 using Belsavio.ResourceModel;
+using Color = UnityEngine.Color;
 
 namespace Belsavio.Pages.Soldier
 {

@@ -7,7 +7,6 @@ using Belsavio.Dialog;
 using WelneLio;
 using WelneLio.Common;
 using WelneLio.ComponentModel;
-using WelneLio.DataObjects;
 using WelneLio.Inventories;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;

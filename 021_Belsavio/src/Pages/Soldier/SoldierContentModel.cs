@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
-using WelneLio.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using I2.Loc;

@@ -17,7 +17,6 @@ using Belsavio.Dialog;
 using Belsavio.ResourceModel;
 using UnityEngine;
 using UnityEngine.UI;
-using Belsavio.Logs;
 using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
 using UniRx;

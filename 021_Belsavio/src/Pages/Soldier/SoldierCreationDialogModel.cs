@@ -7,7 +7,6 @@ using I2.Loc;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
-using Belsavio.Contents;
 using Belsavio.DataModels;
 using Belsavio.Models;
 

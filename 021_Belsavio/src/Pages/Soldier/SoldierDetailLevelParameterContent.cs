@@ -4,7 +4,6 @@ using WelneLio;
 using WelneLio.Common;
 using WelneLio.UI.Controls;
 using WelneLio.Unity;
-using WelneLio.Unity.UI;
 using Belsavio.UI;
 using Belsavio.Models;
 using Belsavio.DataModels;

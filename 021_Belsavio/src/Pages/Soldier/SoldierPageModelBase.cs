@@ -6,14 +6,11 @@ using WelneLio.Inventories;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Misc;
 using WelneLio.Unity;
-using WelneLio.Unity.UI;
 using Belsavio.Common;
 using Belsavio.Models;
 using TaskNavigation;
 using System.Linq;
-using WelneLio.Unity.UI.Common;
 using Belsavio.DataModels;
-using Belsavio.DataModels.LookupTables;
 using UniRx;
 
 namespace Belsavio.Pages.Soldier

@@ -1,6 +1,5 @@
 using GeneratedCommon.Data;
 using GeneratedCommon.Tasks;
-using GeneratedCommon.UnityExtensions;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using Belsavio.ResourceModel.Unity;
@@ -22,7 +21,7 @@ namespace Belsavio.Pages.Startup
         [SerializeField]
         private GameObject _actorContainer;
         [SerializeField]
-        private Material _solidColorMaterial;
+        private UnityEngine.Material _solidColorMaterial;
 
         Type IDataContextType.DataContextType
         {
@@ -77,7 +76,7 @@ namespace Belsavio.Pages.Startup
 
         private void CreateHeroShadow(GameObject prefab)
         {
-            var material = new Material(_solidColorMaterial);
+            var material = new UnityEngine.Material(_solidColorMaterial);
             var prefabClone = prefab.Create(_actorContainer);
             foreach (var img in prefabClone.GetComponentsInChildren<UnityEngine.UI.Image>())
             {

@@ -1,4 +1,3 @@
-using Belsavio.Pages.Conversion;
 
 namespace Belsavio.Pages.Startup
 {

@@ -3,7 +3,6 @@ using UniRx;
 using Belsavio.DataModels;
 using Belsavio.Pages;
 using WelneLio.UI.WidgetModels;
-using Belsavio.Pages.SceneParameters;
 
 
 namespace Belsavio.Pages.Startup

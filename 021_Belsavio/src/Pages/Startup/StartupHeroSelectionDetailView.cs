@@ -5,21 +5,16 @@ using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon;
 using GeneratedCommon.Tasks;
-using GeneratedCommon.UnityExtensions;
 using I2.Loc;
 using WelneLio;
-using WelneLio.Data;
-using WelneLio.Tasks;
 using WelneLio.Timeline;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using WelneLio.UI.Controls.Unity;
 using WelneLio.Support.Unity;
 using Belsavio.DataModels;
-using Belsavio.Field.DataModels.Terminal;
 using Belsavio.ResourceModel;
 using Belsavio.ResourceModel.Unity;
-using Belsavio.Pages.Generic;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
@@ -55,7 +50,7 @@ namespace Belsavio.Pages.Startup
         [SerializeField]
         private CommonButton _returnButton;
         [SerializeField]
-        private Material _solidColorMaterial;
+        private UnityEngine.Material _solidColorMaterial;
         /// <summary>
         /// Shadow colour per hero image id; ids missing from this table fall back to white in
         /// GetHeroColor.
@@ -200,7 +195,7 @@ namespace Belsavio.Pages.Startup
         {
             // Each shadow gets its own material instance, so changing one does not affect the
             // shared source material.
-            var material = new Material(_solidColorMaterial);
+            var material = new UnityEngine.Material(_solidColorMaterial);
             var prefabClone = prefab.Create(_heroContainer);
             foreach (var img in prefabClone.GetComponentsInChildren<Image>())
             {

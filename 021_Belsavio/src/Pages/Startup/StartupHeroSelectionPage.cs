@@ -10,7 +10,7 @@ using UnityEngine;
 using TaskStateMachine;
 using UniRx;
 using Belsavio.DataModels;
-using Belsavio.Models.OpeningProgress;
+using static Belsavio.Models.OpeningProgress;
 using Belsavio.Models.Login.Progress;
 using UnityEngine.UI;
 using Belsavio.Dialog;

@@ -7,24 +7,18 @@ using System.Threading.Tasks;
 using System.Reactive.Linq;
 using GeneratedCommon;
 using GeneratedCommon.Tasks;
-using GeneratedCommon.UnityExtensions;
-using GeneratedCommon.UnityExtensions.Uma;
 using I2.Loc;
 using Belsavio.Dialog;
 using Belsavio.ResourceModel;
 using Belsavio.ResourceModel.Unity;
-using Belsavio.SharedData;
 using WelneLio;
 using WelneLio.Audio;
-using WelneLio.Data;
-using WelneLio.Tasks;
 using WelneLio.Timeline;
 using WelneLio.Timeline.Unity;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using WelneLio.UI.Controls.Unity;
 using WelneLio.Support.Unity;
-using Belsavio.Pages.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -50,7 +44,7 @@ namespace Belsavio.Pages.Startup
         [SerializeField]
         private StartupHeroSelectionDetailView _detailView;
 
-        public const SoundEffectNames HeroSelectionSe = SoundEffectNames.GameWinFirstFarmSe2;
+        public const SoundEffectNames HeroSelectionSe = SoundEffectNames.HeroSelection;
 
         Type IDataContextType.DataContextType
         {

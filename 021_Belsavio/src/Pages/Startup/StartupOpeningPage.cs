@@ -11,7 +11,7 @@ using Belsavio.ResourceModel;
 using TaskNavigation.Behaviours;
 using Belsavio.DataModels;
 using Belsavio.Models;
-using Belsavio.Models.OpeningProgress;
+using static Belsavio.Models.OpeningProgress;
 
 namespace Belsavio.Pages.Startup
 {

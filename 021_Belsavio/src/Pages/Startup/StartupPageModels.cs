@@ -5,11 +5,8 @@ using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.Models;
 using Belsavio.Models.Login.Progress;
-using Belsavio.Models.NoticePromotion;
 using UniRx;
 using WelneLio.ComponentModel;
-using Belsavio.Models.Networks;
-using TaskInteraction.Canary;
 
 namespace Belsavio.Pages.Startup
 {

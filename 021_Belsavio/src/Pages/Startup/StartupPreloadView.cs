@@ -7,7 +7,6 @@ namespace Belsavio.Pages.Startup
     using System.Threading;
     using System.Threading.Tasks;
     using Belsavio.DataModels;
-    using Belsavio.Pages.Battle;
     using Belsavio.Pages.Main;
     using Belsavio.ResourceModel;
     using WelneLio;
