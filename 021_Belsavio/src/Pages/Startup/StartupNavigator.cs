@@ -277,7 +277,7 @@ namespace Belsavio.Pages.Startup
         IEnumerator OnPreloadStarted(Preload arg)
         {
             var assetManager = _startupResourcesManager.AssetManager;
-            var resourceInfos = arg.Type == Preload.PreloadType.All
+            var resourceInfos = arg.Type == Preload.PreloadType.AllGame
                 ? _startupResourcesManager.GetGameResources()
                 : _startupResourcesManager.GetOpeningDramaResources();
             // If everything is already cached, the preload page is skipped entirely.
