@@ -45,7 +45,7 @@ namespace Belsavio.Pages.SuspensionManagement
             {
                 // Both reloads are fire-and-forget, so OnResume does not wait for them and they
                 // may finish in any order.
-                _game.SynchronizeAsync(isResume: true).FireAndForget();
+                _game.SynchronizeAsync(stopPolling: true).FireAndForget();
                 _game.Field.ReloadPresentWorldFieldObjectAsync().FireAndForget();
             }
         }
