@@ -1,9 +1,10 @@
 using System;
 using System.ComponentModel;
-using System.Reactive;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
+using System.Threading;
+using System.Threading.Tasks;
 using UnityEngine;
 
 namespace WelneLio.UI.Controls
@@ -13,11 +14,31 @@ namespace WelneLio.UI.Controls
     /// and ends the disposables of the previous one; property changes of the context are raised as
     /// SourcePropertyChangedEvent and SourcePropertyChanged.
     /// </summary>
-    public class CommonView : MonoBehaviour
+    public class CommonView : MonoBehaviour, BindingTarget.IBindingTarget
     {
         object _dataContext;
         readonly Subject<object> _dataContextChanged = new Subject<object>();
-        readonly Subject<EventPattern<PropertyChangedEventArgs>> _sourcePropertyChanged = new Subject<EventPattern<PropertyChangedEventArgs>>();
+        readonly Subject<BindingTarget.EventPattern<PropertyChangedEventArgs>> _sourcePropertyChanged = new Subject<BindingTarget.EventPattern<PropertyChangedEventArgs>>();
+        readonly CancellationTokenSource _destroyed = new CancellationTokenSource();
+        CancellationTokenSource _unsubscribed = new CancellationTokenSource();
+
+        /// <summary>Raised by the view (its button, its item) with the view as sender.</summary>
+        protected readonly Subject<ViewEventPattern> _Click = new Subject<ViewEventPattern>();
+
+        public IObservable<ViewEventPattern> Click => _Click;
+
+        /// <summary>Cancelled when the view is destroyed.</summary>
+        public CancellationToken CancelOnDestroy => _destroyed.Token;
+
+        /// <summary>Cancelled when the data context changes or the view is destroyed.</summary>
+        public CancellationToken CancelOnUnsubscribed => _unsubscribed.Token;
+
+        /// <summary>Whether the view's game object is active.</summary>
+        public virtual bool IsVisible
+        {
+            get { return gameObject.activeSelf; }
+            set { gameObject.SetActive(value); }
+        }
 
         /// <summary>Ends with the view.</summary>
         public CompositeDisposable Disposables { get; } = new CompositeDisposable();
@@ -29,7 +50,7 @@ namespace WelneLio.UI.Controls
 
         public IObservable<object> DataContextChanged => _dataContextChanged;
 
-        public IObservable<EventPattern<PropertyChangedEventArgs>> SourcePropertyChangedEvent => _sourcePropertyChanged;
+        public IObservable<BindingTarget.EventPattern<PropertyChangedEventArgs>> SourcePropertyChangedEvent => _sourcePropertyChanged;
 
         public object ViewModel => DataContext;
 
@@ -41,27 +62,37 @@ namespace WelneLio.UI.Controls
                 if (ReferenceEquals(_dataContext, value))
                     return;
                 if (_dataContext is INotifyPropertyChanged old)
-                    old.PropertyChanged -= OnSourcePropertyChanged;
+                    old.PropertyChanged -= OnPropertyChanged;
                 DataContextDisposables.Dispose();
                 DataContextDisposables = new CompositeDisposable();
+                _unsubscribed.Cancel();
+                _unsubscribed = new CancellationTokenSource();
                 _dataContext = value;
                 if (value is INotifyPropertyChanged source)
-                    source.PropertyChanged += OnSourcePropertyChanged;
+                    source.PropertyChanged += OnPropertyChanged;
                 SetData(value);
                 OnDataContextChanged();
+                OnDataContextChangedAsync(CancelOnUnsubscribed);
                 _dataContextChanged.OnNext(value);
             }
         }
 
-        void OnSourcePropertyChanged(object sender, PropertyChangedEventArgs e)
+        /// <summary>A property of the data context changed: raises SourcePropertyChanged and SourcePropertyChangedEvent.</summary>
+        protected virtual void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             SourcePropertyChanged(sender, e);
-            _sourcePropertyChanged.OnNext(new EventPattern<PropertyChangedEventArgs>(sender, e));
+            _sourcePropertyChanged.OnNext(new BindingTarget.EventPattern<PropertyChangedEventArgs>(sender, e));
         }
 
         protected virtual void SetData(object source) { }
 
         protected virtual void OnDataContextChanged() { }
+
+        /// <summary>Runs on each new data context; the token is cancelled by the next one.</summary>
+        protected virtual Task OnDataContextChangedAsync(CancellationToken ct) => Task.CompletedTask;
+
+        /// <summary>Runs once when the view starts, before StartInternal; the token is cancelled when it is destroyed.</summary>
+        protected virtual void OnInitialized(CancellationToken ct) { }
 
         protected virtual void SourcePropertyChanged(object sender, PropertyChangedEventArgs e) { }
 
@@ -80,6 +111,7 @@ namespace WelneLio.UI.Controls
         protected void Start()
         {
             IsStarted = true;
+            OnInitialized(CancelOnDestroy);
             StartInternal();
         }
 
@@ -91,6 +123,8 @@ namespace WelneLio.UI.Controls
         {
             OnDestroyInternal();
             DataContext = null;
+            _destroyed.Cancel();
+            _unsubscribed.Cancel();
             DataContextDisposables.Dispose();
             Disposables.Dispose();
         }

@@ -1,0 +1,92 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reactive.Disposables;
+using System.Reactive.Linq;
+using System.Reactive.Subjects;
+using UnityEngine;
+
+namespace WelneLio.UI.Controls
+{
+    /// <summary>
+    /// Makes one item view from its template for each item of its source (its data context), with the item as
+    /// the view's data context; an item view's click is raised as ItemClicked and as its own click.
+    /// </summary>
+    public class ItemsControl : CommonView
+    {
+        [SerializeField]
+        GameObject _itemTemplate;
+
+        [SerializeField]
+        Transform _itemsContainer;
+
+        IEnumerable _itemsSource;
+        readonly List<GameObject> _itemViews = new List<GameObject>();
+        readonly SerialDisposable _itemSubscriptions = new SerialDisposable();
+        readonly Subject<ItemEventPattern> _itemClicked = new Subject<ItemEventPattern>();
+
+        public Transform ItemsContainer => _itemsContainer != null ? _itemsContainer : transform;
+
+        public IObservable<ItemEventPattern> ItemClicked => _itemClicked;
+
+        public IEnumerable ItemsSource
+        {
+            get { return _itemsSource; }
+            set
+            {
+                _itemsSource = value;
+                foreach (var view in _itemViews)
+                    Destroy(view);
+                _itemViews.Clear();
+                var subscriptions = new CompositeDisposable();
+                _itemSubscriptions.Disposable = subscriptions;
+                if (value == null || _itemTemplate == null)
+                    return;
+                foreach (var item in value)
+                {
+                    var gameObject = Instantiate(_itemTemplate, ItemsContainer);
+                    gameObject.SetActive(true);
+                    _itemViews.Add(gameObject);
+                    var view = gameObject.GetComponent<CommonView>();
+                    if (view == null)
+                        continue;
+                    view.DataContext = item;
+                    var clicked = item;
+                    subscriptions.Add(view.Click.Subscribe(x =>
+                    {
+                        OnItemClicked(new ItemEventPattern(x.Sender, clicked));
+                        _Click.OnNext(x);
+                    }));
+                }
+            }
+        }
+
+        protected virtual void OnItemClicked(ItemEventPattern e) => _itemClicked.OnNext(e);
+
+        protected override void SetData(object source)
+        {
+            base.SetData(source);
+            ItemsSource = source as IEnumerable;
+        }
+
+        protected override void OnDestroyInternal()
+        {
+            _itemSubscriptions.Dispose();
+            base.OnDestroyInternal();
+        }
+    }
+
+    /// <summary>
+    /// An items control whose last clicked item is its selected item.
+    /// </summary>
+    public class ListView : ItemsControl
+    {
+        public object SelectedItem { get; set; }
+
+        protected override void OnItemClicked(ItemEventPattern e)
+        {
+            SelectedItem = e.EventArgs.Item;
+            base.OnItemClicked(e);
+        }
+    }
+}
