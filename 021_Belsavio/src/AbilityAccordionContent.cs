@@ -4,7 +4,6 @@ using WelneLio.UI.Controls;
 using UnityEngine;
 using WelneLio.UI.Controls.BindingTarget;
 using WelneLio.ComponentModel;
-using WelneLio.Data;
 using WelneLio.Support.Unity;
 using I2.Loc;
 using UnityEngine.UI;

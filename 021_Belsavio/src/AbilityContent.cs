@@ -3,7 +3,6 @@ using WelneLio.UI.Controls;
 using WelneLio.Support.Unity;
 using WelneLio;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.Data;
 using UnityEngine;
 using UnityEngine.UI;
 using Belsavio.ResourceModel;

@@ -3,7 +3,6 @@ using System.Linq;
 using UniRx;
 using GeneratedCommon.OrangeCube;
 using WelneLio.ComponentModel;
-using WelneLio.Data;
 using Belsavio.DataModels;
 
 namespace Belsavio

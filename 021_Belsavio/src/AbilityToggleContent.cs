@@ -1,6 +1,5 @@
 using System;
 using GeneratedCommon.Tasks;
-using WelneLio.Extensions;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;

@@ -1,5 +1,4 @@
 using System;
-using WelneLio.Extensions;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using UnityEngine;

@@ -5,7 +5,6 @@ using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using GeneratedCommon.Tasks;
 using WelneLio;
-using WelneLio.Extensions;
 using WelneLio.Inventories;
 using Belsavio.DataModels;
 using Belsavio.Extensions;

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Reactive;
 using WelneLio;
-using WelneLio.Extensions;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using Belsavio.UI;

@@ -10,7 +10,6 @@ using System.Reactive.Linq;
 using GeneratedCommon.Data;
 using WelneLio;
 using WelneLio.ComponentModel;
-using WelneLio.Extensions;
 
 namespace Belsavio
 {

@@ -1,7 +1,6 @@
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using Belsavio.DataModels;
-using WelneLio.Models;
 
 namespace Belsavio
 {

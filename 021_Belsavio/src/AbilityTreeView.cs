@@ -1,5 +1,4 @@
 using WelneLio;
-using WelneLio.MVVM;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using WelneLio.ComponentModel;
@@ -12,13 +11,10 @@ using Object = UnityEngine.Object;
 using Belsavio.Pages;
 using UniRx;
 using System.Reactive.Subjects;
-using WelneLio.UI.Sounds;
 using Belsavio.Models;
 using Belsavio.DataModels;
 using I2.Loc;
 using Belsavio.Dialog;
-using static WelneLio.UI.Controls.UnityStateHolder;
-using WelneLio.Presentation;
 using GeneratedCommon;
 using static System.Linq.Expressions.Expression;
 

@@ -8,8 +8,6 @@ using System.Threading.Tasks;
 using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.UI.Controls.Input;
-using WelneLio.UI.Data.ValueFormatters;
 using Belsavio.DataModels;
 using Belsavio.Pages;
 using Belsavio.Pages.ChargeCoinShop;
@@ -17,7 +15,6 @@ using Belsavio.Platforms.Payment;
 using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
-using WelneLio.Transitions;
 using UniRx;
 using GeneratedCommon.Tasks;
 

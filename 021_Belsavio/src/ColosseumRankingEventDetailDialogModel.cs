@@ -12,7 +12,6 @@ using Belsavio.Common.Help;
 using Belsavio.DataModels;
 using UniRx;
 using UnityEngine;
-using WelneLio.Networks;
 using Belsavio.Common;
 using Belsavio.Common.Sns;
 using Belsavio.Controls;

@@ -1,10 +1,8 @@
 using System;
 using WelneLio;
 using WelneLio.ComponentModel;
-using WelneLio.UI.Controls.PropertyChange;
 using UniRx;
 using UnityEngine;
-using WelneLio.MasterData;
 using Belsavio.DataModels;
 using Object = UnityEngine.Object;
 

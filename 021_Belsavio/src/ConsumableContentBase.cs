@@ -1,7 +1,6 @@
 using WelneLio;
 using WelneLio.UI;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Resources;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.ResourceModel;

@@ -6,12 +6,10 @@ namespace Belsavio
     using Belsavio.Utility;
     using WelneLio;
     using WelneLio.ComponentModel;
-    using WelneLio.Extensions;
     using WelneLio.Inventories;
     using System;
     using System.ComponentModel;
     using System.Linq;
-    using WelneLio.Tasks;
     using System.Reactive.Linq;
 
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WelneLio;
-using WelneLio.Extensions;
 using WelneLio.Inventories;
 using Belsavio.Common.Thumbnail;
 using Belsavio.Controls;

@@ -1,17 +1,14 @@
 using System;
 using WelneLio;
-using WelneLio.Extensions;
 using WelneLio.UI.Controls;
 using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Pages.Consumable;
 using SystemAsync;
-using WelneLio.UI.Loading.RuleModel;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Threading;
 using I2.Loc;
-using WelneLio.DataModel;
 
 
 namespace Belsavio {

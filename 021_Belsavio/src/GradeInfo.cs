@@ -11,8 +11,6 @@ using Belsavio.Pages;
 using Belsavio.ResourceModel;
 using System.Reactive.Subjects;
 using WelneLio.Inventories;
-using WelneLio.Models;
-using WelneLio.MVVM;
 using WelneLio.UI.Controls;
 using Object = UnityEngine.Object;
 using GeneratedCommon;

@@ -1,9 +1,6 @@
 using I2.Loc;
 using WelneLio;
-using WelneLio.UI.CodeSnippets.Helpers;
-using WelneLio.UI.CodeSnippets.Mvvm.ValueConverters;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Texts;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using System.Collections.Generic;

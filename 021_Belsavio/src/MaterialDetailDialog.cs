@@ -2,7 +2,6 @@ using GeneratedCommon;
 using GeneratedCommon.Tasks;
 using I2.Loc;
 using WelneLio;
-using WelneLio.CompilerServices;
 using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
 using Belsavio.Models;

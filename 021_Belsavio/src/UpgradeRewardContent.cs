@@ -1,7 +1,6 @@
 using GeneratedCommon.Tasks;
 using WelneLio;
 using WelneLio.ComponentModel;
-using WelneLio.Expressions;
 using WelneLio.UI.Controls;
 using System;
 using UnityEngine;

@@ -7,7 +7,6 @@ using UnityEngine.UI;
 using UniRx;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Controls.Compositions;
 using TaskNavigation;
 using TaskNavigation.Navigatables.Dialogs;
 using GeneratedCommon.Animations;

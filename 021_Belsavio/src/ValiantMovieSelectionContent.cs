@@ -6,7 +6,6 @@ using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.UI.Controls.Rpc;
 using Belsavio.Controls;
 using Belsavio.Dialog;
 using Belsavio.Models;

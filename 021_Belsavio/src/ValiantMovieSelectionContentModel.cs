@@ -3,7 +3,6 @@ using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.UI.Controls.Rpc;
 
 namespace Belsavio
 {

@@ -10,7 +10,6 @@ using Belsavio.Pages.Startup;
 using Belsavio.ResourceModel;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.UI.Controls.Rpc;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.UI;

@@ -8,7 +8,6 @@ using GeneratedCommon;
 using Belsavio.DataModels;
 using Belsavio.Domain;
 using WelneLio.ComponentModel;
-using WelneLio.CodeAnalysis;
 using UnityEngine;
 using WelneLio.UI.Controls;
 

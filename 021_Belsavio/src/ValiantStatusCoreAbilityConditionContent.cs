@@ -1,12 +1,10 @@
 using WelneLio;
-using WelneLio.MVVM;
 using UnityEngine.UI;
 using WelneLio.UI.Controls;
 using WelneLio.ComponentModel;
 using UnityEngine;
 using GeneratedCommon;
 using System;
-using static WelneLio.UI.Controls.UnityStateHolder;
 using I2.Loc;
 using Belsavio.DataModels;
 using Belsavio.Dialog;

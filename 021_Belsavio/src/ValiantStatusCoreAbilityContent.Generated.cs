@@ -4,15 +4,11 @@ using System.Reactive.Linq;
 using WelneLio.UI.Controls;
 using GeneratedCommon.Resources;
 using GeneratedCommon.Tasks;
-using WelneLio.Resources;
 using WelneLio;
 using UnityEngine;
 using UnityEngine.UI;
 using Belsavio.ResourceModel;
-using WelneLio.Animation;
 using WelneLio.Audio;
-using WelneLio.UI.Controls.State;
-using WelneLio.UI.Controls.EventExtension;
 using GeneratedCommon.Data;
 
 namespace Belsavio

@@ -7,7 +7,6 @@ using I2.Loc;
 
 using Belsavio.DataModels;
 using TaskNavigation.Navigatables.Dialogs;
-using WelneLio.UI.Transition;
 
 
 namespace Belsavio.Common

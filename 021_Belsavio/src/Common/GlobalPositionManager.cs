@@ -20,9 +20,6 @@ using Belsavio.Pages.Field;
 using I2.Loc;
 using TaskStateMachine;
 using TaskNavigation.Navigatables.Dialogs;
-using VectorInt = WelneLio.Mathx.Generics.Int2;
-using VectorFloat = WelneLio.Mathx.Generics.Float2;
-using VectorDouble = WelneLio.Mathx.Generics.Double2;
 
 namespace Belsavio.Common
 {

@@ -2,7 +2,6 @@ using Belsavio.DataModels;
 using I2.Loc;
 using Belsavio.Models;
 using WelneLio;
-using WelneLio.Unity.UI;
 using WelneLio.UI.Controls;
 using TaskInteraction;
 using UnityEngine;

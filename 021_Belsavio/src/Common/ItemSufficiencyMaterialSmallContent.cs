@@ -2,7 +2,6 @@ using System;
 
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Controls.Unity;
 
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;

@@ -4,14 +4,12 @@ using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using WelneLio;
-using WelneLio.DataModels;
 using Belsavio.Common.Bookmark;
 using Belsavio.DataModels;
 using Belsavio.Field.Model;
 using Belsavio.Models;
 using Belsavio.Pages;
 using Belsavio.Trainings.DataModels;
-using WelneLio.Unity.Dialogs.Popups.Standard;
 using UnityEngine;
 
 namespace Belsavio.Controls

@@ -1,4 +1,3 @@
-using WelneLio.Unity.Dialogs.Popups.Standard;
 using Belsavio.Models;
 using Belsavio.Pages;
 using Belsavio.Localizables;

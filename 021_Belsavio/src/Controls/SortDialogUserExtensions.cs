@@ -1,6 +1,5 @@
 namespace Belsavio.Controls {
 	using System.Collections.Generic;
-	using WelneLio.Support.Threading;
 	using Belsavio.Common;
 	using Belsavio.DataModels;
 	using Belsavio.Pages;

@@ -4,7 +4,6 @@ using Belsavio.DataModels;
 using Belsavio.Pages;
 using Belsavio.Pages.Alliance;
 using WelneLio;
-using WelneLio.Support.Threading;
 using WelneLio.UI.Controls;
 using System.Threading;
 using System.Threading.Tasks;

@@ -12,7 +12,6 @@ using WelneLio.Audio;
 using WelneLio.Loader;
 using WelneLio.Loader.Unity;
 using WelneLio.Resource;
-using WelneLio.Resource.Cri;
 using WelneLio.Resource.Unity;
 using WelneLio.Storage;
 using Belsavio.Models;

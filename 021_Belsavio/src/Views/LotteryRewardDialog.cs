@@ -3,7 +3,6 @@ using System.Linq;
 using I2.Loc;
 using Belsavio.Models;
 using WelneLio;
-using WelneLio.Extensions;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using TaskNavigation.Navigatables.Dialogs;

@@ -10,7 +10,6 @@ namespace Belsavio.Common.Boost
     using GeneratedCommon.Reflection;
     using WelneLio;
     using WelneLio.ComponentModel;
-    using WelneLio.ConverterFramework;
     using Belsavio.DataModels;
     using UnityEngine;
 

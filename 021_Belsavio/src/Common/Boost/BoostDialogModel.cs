@@ -7,7 +7,6 @@ namespace Belsavio.Common.Boost
     using System.Reactive.Linq;
     using WelneLio;
     using WelneLio.ComponentModel;
-    using WelneLio.ConverterFramework;
     using UnityEngine;
     using Belsavio.Models;
     using Belsavio.DataModels;

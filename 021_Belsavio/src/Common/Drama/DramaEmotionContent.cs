@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.Unity;
-using WelneLio.Unity.UI;
 using Belsavio;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;

@@ -8,7 +8,6 @@ namespace Belsavio.Common.Event
 	using TaskNavigation.Navigatables.Dialogs;
 	using WelneLio.UI.Controls;
 	using Belsavio.ResourceModel;
-	using WelneLio.UI.Controls.Renderers;
 	using UnityEngine;
 	using UnityEngine.UI;
 	

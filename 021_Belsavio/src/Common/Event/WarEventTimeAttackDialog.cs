@@ -14,7 +14,6 @@ using Belsavio.ResourceModel;
 using Belsavio.Views.Ranking;
 using WelneLio;
 using WelneLio.Common;
-using WelneLio.Rx;
 using WelneLio.UI.Controls;
 using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;

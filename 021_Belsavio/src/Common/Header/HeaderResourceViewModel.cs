@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using WelneLio.ComponentModel;
-using WelneLio.ObservableProperties;
 using Belsavio.DataModels;
 
 

@@ -6,7 +6,6 @@ using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.Common;
-using WelneLio.Serialization.MessagePack;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using TaskNavigation.Navigatables.Dialogs;

@@ -2,7 +2,6 @@ using System;
 using Belsavio.DataModels;
 using WelneLio;
 using WelneLio.Common;
-using WelneLio.Serialization.MessagePack;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using UnityEngine;

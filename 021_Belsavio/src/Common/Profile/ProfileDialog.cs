@@ -13,7 +13,6 @@ using Belsavio.Views.Hero;
 using Belsavio.Views.User;
 using TaskNavigation.Navigatables.Dialogs;
 using System.Collections.Generic;
-using WelneLio.UI.Controls.Events;
 using UnityEngine;
 using UnityEngine.UI;
 

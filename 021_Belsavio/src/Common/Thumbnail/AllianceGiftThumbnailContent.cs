@@ -4,9 +4,7 @@ namespace Belsavio.Common.Thumbnail
     using UnityEngine;
     using UnityEngine.UI;
     using WelneLio;
-    using WelneLio.Kvs;
     using WelneLio.UI.Controls;
-    using WelneLio.UI.Data;
     using Belsavio.DataModels;
     using Belsavio.Inputs;
 

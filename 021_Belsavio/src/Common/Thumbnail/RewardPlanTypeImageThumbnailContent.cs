@@ -3,7 +3,6 @@ using System;
 using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.UI.Controls.Unity;
 
 namespace Belsavio.Common.Thumbnail
 {

@@ -1,15 +1,11 @@
-using BindableCollection = WelneLio.Data.BindableCollection;
-using BindableList = WelneLio.Data.BindableList;
 
 using System;
 using WelneLio;
-using WelneLio.Data;
 using WelneLio.UI.Controls;
 using UniRx;
 using UnityEngine;
 using Belsavio.DataModels;
 using WelneLio.Timeline;
-using WelneLio.UI.Screens;
 
 namespace Belsavio.Common.Thumbnail
 {

@@ -1,4 +1,3 @@
-using WelneLio.Data;
 
 using UnityEngine;
 using Belsavio.DataModels;

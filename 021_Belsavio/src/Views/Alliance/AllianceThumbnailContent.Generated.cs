@@ -3,7 +3,6 @@ using System.Reactive.Linq;
 using WelneLio.Audio;
 using GeneratedCommon.Resources;
 using GeneratedCommon.Tasks;
-using WelneLio.Resources;
 using WelneLio;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,8 +10,6 @@ using WelneLio.UI.Controls;
 using Belsavio.ResourceModel;
 using Belsavio.Dialog;
 using Belsavio.Pages.Alliance;
-using WelneLio.UI.Controls.State;
-using WelneLio.UI.Controls.EventExtension;
 
 namespace Belsavio.Views.Alliance
 {

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using GeneratedCommon.Data;
 using GeneratedCommon.Resources;
 using System.Reactive.Linq;
-using WelneLio.UI.Extensions;
 using WelneLio.UI.Controls;
 using UniRx;
 using WelneLio;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using WelneLio;
-using WelneLio.LifeCycle;
 using WelneLio.UI.Controls;
 using TaskNavigation;
 using UnityEngine;

@@ -4,7 +4,6 @@ using System.Linq;
 using GeneratedCommon.Data;
 using I2.Loc;
 using WelneLio;
-using WelneLio.Extensions;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using TaskNavigation.Navigatables.Dialogs;

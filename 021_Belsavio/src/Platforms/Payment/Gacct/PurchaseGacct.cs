@@ -9,7 +9,6 @@ using gu3.Payment;
 using GeneratedCommon.Tasks;
 using WelneLio;
 using WelneLio.Storage;
-using WelneLio.Threading;
 using Belsavio;
 using Belsavio.DataModels;
 using Belsavio.Models;
