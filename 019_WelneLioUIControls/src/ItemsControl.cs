@@ -79,7 +79,7 @@ namespace WelneLio.UI.Controls
     /// <summary>
     /// An items control whose last clicked item is its selected item.
     /// </summary>
-    public class ListView : ItemsControl
+    public class Selector : ItemsControl
     {
         public object SelectedItem { get; set; }
 
@@ -88,5 +88,17 @@ namespace WelneLio.UI.Controls
             SelectedItem = e.EventArgs.Item;
             base.OnItemClicked(e);
         }
+    }
+
+    public class ListView : Selector
+    {
+    }
+
+    public class VirtualizingGridListView : ListView
+    {
+    }
+
+    public class VirtualizingVerticalListView : ListView
+    {
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using GeneratedCommon.Tasks;
+using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;

@@ -1,4 +1,5 @@
 using System;
+using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using UnityEngine;

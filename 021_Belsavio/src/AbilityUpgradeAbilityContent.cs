@@ -1,6 +1,7 @@
 using Belsavio.Database;
 using System;
 using WelneLio;
+using WelneLio.UI.Controls;
 using UnityEngine;
 using System.Reactive.Linq;
 using UnityEngine.UI;

@@ -13,7 +13,7 @@ namespace Belsavio
 	/// ドラマログ表示view
 	/// </summary>
 	[DataContextType(typeof(DramaLogContentModel))]
-	public class DramaLogContent : CommonView , IComposite , IAssetConsumer , IAudioConsumer
+	public class DramaLogContent : CommonView , IComposite , IAssetConsumer , IAudioConsumer, IDataContextType
 	{
 		[SerializeField] Button _voiceButton = null;
 		[SerializeField] Text _nameText = null;

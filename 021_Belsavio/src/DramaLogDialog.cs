@@ -14,7 +14,7 @@ namespace Belsavio
 	/// ドラマログダイアログ
 	/// </summary>
 	[DataContextType(typeof(DramaLogDialogModel))]
-	public class DramaLogDialog : DialogBase, IComposite, IAssetConsumer , IAudioConsumer
+	public class DramaLogDialog : DialogBase, IComposite, IAssetConsumer , IAudioConsumer, IDataContextType
 	{
 		[SerializeField] CommonButton _closeButton = null;
 		[SerializeField] ListView _contentListView = null;

@@ -25,7 +25,8 @@ namespace Belsavio
         DialogBase,
         IComposite,
         IAssetConsumer,
-        IAudioConsumer
+        IAudioConsumer,
+        IDataContextType
     {
         /// <summary>
         /// ダイアログのタイトル文字列

@@ -11,7 +11,8 @@ namespace Belsavio
     public class LoginBonusDailyRewardContent :
         CommonView,
         IComposite,
-        IAssetConsumer
+        IAssetConsumer,
+        IDataContextType
     {
         /// <summary>
         /// 報酬表示テンプレート

@@ -26,7 +26,7 @@ namespace Belsavio.Common
             [global::UnityEngine.SerializeField]
             global::UnityEngine.UI.Text _headerText;
             [global::UnityEngine.SerializeField]
-            global::VirtualizingGridListView _contentListView;
+            global::Belsavio.VirtualizingGridListView _contentListView;
             [global::UnityEngine.SerializeField]
             global::UnityEngine.UI.Text _contentListText;
             [global::UnityEngine.SerializeField]
@@ -170,9 +170,9 @@ namespace Belsavio.Common
           , global::Belsavio.Dialog.IDialogUser, global::WelneLio.UI.Controls.IViewResult<global::Belsavio.Pages.Prison.CapturedValiantContentResult>
         {
             [global::UnityEngine.SerializeField]
-            global::ContentControl _heroThumbnailContentControl;
+            global::Belsavio.ContentControl _heroThumbnailContentControl;
             [global::UnityEngine.SerializeField]
-            global::ContentControl _userThumbnailContentControl;
+            global::Belsavio.ContentControl _userThumbnailContentControl;
             [global::UnityEngine.SerializeField]
             global::UnityEngine.UI.Text _nameText;
             [global::UnityEngine.SerializeField]

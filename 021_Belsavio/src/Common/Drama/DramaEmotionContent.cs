@@ -18,7 +18,7 @@ namespace Belsavio.Common.Drama
 	/// コンテンツのドラマ対象につける.表情フレーム
 	/// </summary>
 	[DataContextType(typeof(DramaEmotionContentModel))]
-	public class DramaEmotionContent : CommonView, IComposite, IAssetConsumer
+	public class DramaEmotionContent : CommonView, IComposite, IAssetConsumer, IDataContextType
 	{
 
 		[SerializeField] RectTransform _emotionContainer = null;

@@ -10,6 +10,7 @@ using WelneLio.UI.Controls;
 using WelneLio.Inventories;
 using WelneLio.ComponentModel;
 using GeneratedCommon;
+using GeneratedCommon.Data;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;

@@ -18,7 +18,7 @@ using System.Threading;
 namespace Belsavio.Common.Job
 {
     [DataContextType(typeof (JobLayoutViewModel))]
-    public class JobLayoutControl : UI.CommonView, global::WelneLio.IDataContextType, IDramaFocusUI
+    public class JobLayoutControl : CommonView, global::WelneLio.IDataContextType, IDramaFocusUI
     {
         [SerializeField]
         private VerticalLayoutGroup _layoutGroup;
