@@ -1,6 +1,6 @@
 using System;
 using GeneratedCommon.Tasks;
-using WelneLio.Extensions;
+using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;

@@ -1,5 +1,5 @@
 using System;
-using WelneLio.Extensions;
+using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using UnityEngine;

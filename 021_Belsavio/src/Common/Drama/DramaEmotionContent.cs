@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.Unity;
-using WelneLio.Unity.UI;
 using Belsavio;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
@@ -19,7 +18,7 @@ namespace Belsavio.Common.Drama
 	/// コンテンツのドラマ対象につける.表情フレーム
 	/// </summary>
 	[DataContextType(typeof(DramaEmotionContentModel))]
-	public class DramaEmotionContent : CommonView, IComposite, IAssetConsumer
+	public class DramaEmotionContent : CommonView, IComposite, IAssetConsumer, IDataContextType
 	{
 
 		[SerializeField] RectTransform _emotionContainer = null;

@@ -7,12 +7,9 @@ using Belsavio.DataModels;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Expansion;
 using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
-using WelneLio.Extension;
-using WelneLio.DateTimeEx;
 using Belsavio.Infrastructure;
 using Belsavio.Controls;
 using UI = WelneLio.UI.Controls;
@@ -21,7 +18,7 @@ using System.Threading;
 namespace Belsavio.Common.Job
 {
     [DataContextType(typeof (JobLayoutViewModel))]
-    public class JobLayoutControl : UI.CommonView, global::WelneLio.IDataContextType, IDramaFocusUI
+    public class JobLayoutControl : CommonView, global::WelneLio.IDataContextType, IDramaFocusUI
     {
         [SerializeField]
         private VerticalLayoutGroup _layoutGroup;
