@@ -12,7 +12,6 @@ using Belsavio.DataModels;
 using Belsavio.Models;
 using WelneLio.Inventories;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Controls.Markups;
 using TaskNavigation.AssetFlow;
 using UnityEngine;
 using UnityEngine.UI;

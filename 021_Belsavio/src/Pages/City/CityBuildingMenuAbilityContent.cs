@@ -4,7 +4,6 @@ using I2.Loc;
 using WelneLio;
 using Belsavio.DataModels;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Controls.Markups;
 using Belsavio.ResourceModel;
 using UnityEngine;
 using UnityEngine.UI;

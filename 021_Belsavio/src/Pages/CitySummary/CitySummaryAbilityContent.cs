@@ -1,5 +1,4 @@
 using WelneLio;
-using WelneLio.UI.Binding;
 using WelneLio.UI.Controls;
 using Belsavio.ResourceModel;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using UniRx;
 using WelneLio;
-using WelneLio.UI.Binding;
 using WelneLio.UI.Controls;
 
 using Belsavio.Models;

@@ -1,8 +1,6 @@
 using WelneLio;
 using WelneLio.Collections;
-using WelneLio.UI.Behaviours;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Controls.Modals;
 using Belsavio.Controls;
 using Belsavio.Models;
 using System;

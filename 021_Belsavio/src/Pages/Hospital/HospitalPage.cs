@@ -1,5 +1,4 @@
 using WelneLio;
-using WelneLio.UI.Behaviours;
 using WelneLio.UI.Controls;
 using System.Collections;
 using System.Collections.Generic;

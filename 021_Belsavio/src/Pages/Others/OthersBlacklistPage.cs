@@ -6,15 +6,10 @@ using GeneratedCommon.Data;
 using GeneratedCommon.RtsClient;
 using Belsavio.Dialog;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Controls.Scrollers;
-using Belsavio.Dialog.DataModels;
-using Belsavio.Dialog.ViewModels;
+using UnityEngine;
 using Belsavio.ResourceModel;
-using Belsavio.ResourceModel.CommonProgressIndicator;
-using Belsavio.ResourceModel.CommonProgressIndicator.Indicators;
 using TaskNavigation.Behaviours;
 using Belsavio.Platforms;
-using Belsavio.ResourceModel.Audio;
 
 namespace Belsavio.Pages.Others
 {

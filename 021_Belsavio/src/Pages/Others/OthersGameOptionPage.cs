@@ -6,16 +6,12 @@ using System.Threading.Tasks;
 using GeneratedCommon.Data;
 using GeneratedCommon.RtsClient;
 using Belsavio.Dialog;
-using Belsavio.Dialog.ViewModels;
 using WelneLio;
 using WelneLio.UI.Controls;
 
-using Belsavio.Dialog.DataModels;
 using UniRx;
 using UnityEngine;
 using Belsavio.ResourceModel;
-using Belsavio.ResourceModel.Audio;
-using WelneLio.UI.Controls.Scrollers;
 using TaskNavigation.Behaviours;
 using UnityEngine.UI;
 using Belsavio.Platforms;

@@ -12,9 +12,6 @@ using UniRx;
 using UnityEngine;
 using Belsavio.Models;
 using Belsavio.ResourceModel;
-using Belsavio.ResourceModel.Audio;
-using Belsavio.Dialog.DataModels;
-using Belsavio.Dialog.ViewModels;
 using Belsavio.Platforms;
 
 namespace Belsavio.Pages.Others

@@ -12,11 +12,9 @@ using Belsavio.Dialog;
 using WelneLio;
 using WelneLio.UI.Controls;
 
-using Belsavio.Dialog.DataModels;
 using UniRx;
 using UnityEngine;
 using Belsavio.ResourceModel;
-using Belsavio.ResourceModel.Audio;
 using TaskNavigation.Behaviours;
 using Belsavio.Platforms;
 

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Views;
 using Belsavio.Dialog;
 using UnityEngine;
 using UnityEngine.UI;

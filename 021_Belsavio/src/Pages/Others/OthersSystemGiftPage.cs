@@ -9,14 +9,10 @@ using Belsavio.Dialog;
 using WelneLio;
 using WelneLio.UI.Controls;
 
-using Belsavio.Dialog.DataModels;
 using UniRx;
 using UnityEngine;
 using Belsavio.ResourceModel;
-using Belsavio.ResourceModel.Audio;
 using TaskNavigation.Behaviours;
-using Belsavio.ResourceModel.CommonProgressIndicator;
-using Belsavio.ResourceModel.CommonProgressIndicator.Indicators;
 using Belsavio.Platforms;
 
 namespace Belsavio.Pages.Others

@@ -8,7 +8,6 @@ using I2.Loc;
 using WelneLio;
 using WelneLio.UI;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Controls.DataTemplates;
 using Belsavio.DataModels;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;

@@ -8,7 +8,6 @@ using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using Belsavio.UI;
-using WelneLio.UI.Focusing;
 using UniRx;
 using Belsavio.ResourceModel;
 using Color = UnityEngine.Color;

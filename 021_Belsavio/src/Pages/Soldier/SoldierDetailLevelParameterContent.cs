@@ -8,8 +8,6 @@ using Belsavio.UI;
 using Belsavio.Models;
 using Belsavio.DataModels;
 using Belsavio.Common;
-using WelneLio.UI.Misc;
-using WelneLio.UI.Models;
 using UniRx;
 using TaskNavigation;
 using TaskNavigation.UI.Controls;

@@ -4,7 +4,6 @@ using WelneLio.Common;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Misc;
 using WelneLio.Unity;
 using Belsavio.Common;
 using Belsavio.Models;

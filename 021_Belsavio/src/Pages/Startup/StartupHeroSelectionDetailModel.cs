@@ -2,7 +2,6 @@ using WelneLio.ComponentModel;
 using UniRx;
 using Belsavio.DataModels;
 using Belsavio.Pages;
-using WelneLio.UI.WidgetModels;
 
 
 namespace Belsavio.Pages.Startup

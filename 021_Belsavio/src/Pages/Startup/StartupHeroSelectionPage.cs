@@ -1,6 +1,7 @@
 using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
+using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.Loader;
 using Belsavio.Common;

@@ -3,6 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using WelneLio;
 using WelneLio.UI.Controls;
+using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Models.Login.Progress;
 using UniRx;

@@ -11,8 +11,6 @@ using WelneLio.Support.Unity;
 using WelneLio.Timeline;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.UI.Navigatables;
-using WelneLio.UI.Views;
 using Belsavio.Common;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;

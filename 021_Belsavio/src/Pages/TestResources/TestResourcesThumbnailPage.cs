@@ -6,7 +6,6 @@ using JetBrains.Annotations;
 using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.UI.Views;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 

@@ -4,7 +4,6 @@ using UniRx;
 using Belsavio.DataModels;
 using Belsavio.Common.Thumbnail;
 using UnityEngine;
-using WelneLio.UI.Controls.TaskUnityExtensions;
 
 namespace Belsavio.Pages.Trade
 {

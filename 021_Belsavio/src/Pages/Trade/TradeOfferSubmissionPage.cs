@@ -1,3 +1,4 @@
+using WelneLio;
 using WelneLio.UI.Controls;
 using System.Threading;
 using System.Threading.Tasks;
