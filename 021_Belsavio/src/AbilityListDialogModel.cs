@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using UniRx;
-using GeneratedCommon.OrangeCube;
 using WelneLio.ComponentModel;
 using WelneLio.Data;
 using Belsavio.DataModels;

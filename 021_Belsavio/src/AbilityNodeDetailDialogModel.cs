@@ -7,7 +7,6 @@ using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.Dialogs;
 using UnityEngine;
 using UniRx;
-using GeneratedCommon.OrangeCube;
 using System.ComponentModel;
 using Belsavio.DataModels;
 

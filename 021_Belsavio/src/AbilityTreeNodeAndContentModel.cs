@@ -8,8 +8,6 @@ using WelneLio;
 using WelneLio.Extensions;
 using WelneLio.Inventories;
 using Belsavio.DataModels;
-using Belsavio.Extensions;
-using Belsavio.Managers;
 using Belsavio.Models;
 using Belsavio.ResourceModel;
 using GeneratedCommon.Data;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Collections.Specialized;
 using System.Linq;
-using Belsavio.Database;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using WelneLio;

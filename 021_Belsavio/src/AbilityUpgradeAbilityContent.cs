@@ -1,4 +1,3 @@
-using Belsavio.Database;
 using System;
 using WelneLio;
 using UnityEngine;

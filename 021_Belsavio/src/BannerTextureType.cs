@@ -1,9 +1,6 @@
 using UnityEngine;
 using GeneratedCommon.RtsClient;
-using GeneratedCommon.DataModels;
-using Belsavio.Converters.Client;
 using Belsavio.DataModels;
-using Belsavio.DataModels.Global;
 using Belsavio.ResourceModel;
 
 namespace Belsavio

@@ -1,12 +1,9 @@
 using System;
 using System.ComponentModel;
 using GeneratedCommon;
-using GeneratedCommon.Generated;
 using GeneratedCommon.RtsClient;
 using I2.Loc;
-using Belsavio.Components;
 using Belsavio.DataModels;
-using Belsavio.DataModelServices;
 using WelneLio.ComponentModel;
 using UnityEngine;
 

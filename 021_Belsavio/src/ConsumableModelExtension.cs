@@ -10,7 +10,6 @@ using Belsavio.Controls;
 using TaskNavigation;
 using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
-using Belsavio.Common.Constants;
 
 namespace Belsavio
 {

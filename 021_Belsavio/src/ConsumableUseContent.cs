@@ -5,7 +5,6 @@ using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.Controls;
 using Belsavio.DataModels;
-using Belsavio.Extensions;
 using Belsavio.Models;
 using Belsavio.Pages.Consumable;
 using UnityEngine;

@@ -6,7 +6,6 @@ using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Pages.Consumable;
-using Belsavio.Pages.Page.Quest;
 using System;
 using System.ComponentModel;
 using System.Linq;

@@ -1,9 +1,7 @@
 namespace Belsavio
 {
-    using Belsavio.Comm;
     using Belsavio.DataModels;
     using Belsavio.Pages.Consumable;
-    using Belsavio.Utility;
     using WelneLio;
     using WelneLio.ComponentModel;
     using WelneLio.Extensions;

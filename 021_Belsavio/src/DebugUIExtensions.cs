@@ -11,11 +11,9 @@ using TaskNavigation;
 using TaskNavigation.Navigatables.Dialogs;
 using TaskNavigation.GroupNavigation;
 using Belsavio.Pages;
-using Belsavio.ResourceModel.GroupedResources;
 using Belsavio.ResourceModel;
 using I2.Loc;
 using Belsavio.DataModels;
-using Belsavio.ViewModels;
 
 namespace Belsavio
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Belsavio.NoUnityEngine;
 
 using Belsavio;
 using Belsavio.Platforms;

@@ -1,29 +1,10 @@
 using System.Collections.Generic;
-using EventMasterType = Belsavio.DataModels.EventMasterType;
-using GalleryCategoryType = Belsavio.DataModels.GalleryCategoryType;
-using MissionRankMasterType = Belsavio.DataModels.MissionRankMasterType;
-using MissionState = Belsavio.DataModels.MissionState;
 using Belsavio.Models;
-using Belsavio.Models.Data;
 using WelneLio;
 using Belsavio.DataModels;
-using Belsavio.Models.TutorialState;
-using BattleResultColosseumState = Belsavio.DataModels.BattleResultColosseumState;
-using GroupItemFeatureName = Belsavio.DataModels.GroupItemFeatureName;
-using BuildingMenuId = Belsavio.DataModels.BuildingMenuId;
-using CaptialBuildingMenuId = Belsavio.DataModels.CaptialBuildingMenuId;
-using SlotIndex = Belsavio.DataModels.SlotIndex;
-using Belsavio.Data.PlayerStatus;
-using Belsavio.Data.PurchaseFromOutside;
-using Belsavio.DataModels.Data.MailReceiver;
 using System;
-using Belsavio.DataModels.Data.Gacha;
-using Belsavio.Data.Key.TermLocalization;
-using RidgeVersionPrefix = Belsavio.DataModels.RidgeVersionPrefix;
 using I2.Loc;
 using Belsavio.Common.Job;
-using LabelType = Belsavio.Common.Job.LabelType;
-using CorporationMasterType = Belsavio.DataModels.CorporationMasterType;
 
 
 

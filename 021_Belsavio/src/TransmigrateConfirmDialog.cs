@@ -2,7 +2,6 @@ using GeneratedCommon.Tasks;
 using I2.Loc;
 using WelneLio;
 using WelneLio.UI.Controls;
-using Belsavio.Components;
 using Belsavio.Controls;
 using Belsavio.Dialog;
 using System;

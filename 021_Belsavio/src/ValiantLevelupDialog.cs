@@ -10,7 +10,6 @@ using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.Compositions;
 using TaskNavigation;
 using TaskNavigation.Navigatables.Dialogs;
-using GeneratedCommon.Animations;
 using GeneratedCommon.Data;
 using TaskInteraction;
 using Belsavio.ResourceModel;

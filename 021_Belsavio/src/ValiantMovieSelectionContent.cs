@@ -10,8 +10,6 @@ using WelneLio.UI.Controls.Rpc;
 using Belsavio.Controls;
 using Belsavio.Dialog;
 using Belsavio.Models;
-using Belsavio.Pages.PurchaseProcess;
-using Belsavio.Resource;
 using Belsavio.ResourceModel;
 using UnityEngine;
 using UnityEngine.UI;

@@ -5,7 +5,6 @@ using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
 using GraphTool;
 using Belsavio.Models;
-using Belsavio.Resource;
 using Belsavio.ResourceModel;
 namespace Belsavio
 {

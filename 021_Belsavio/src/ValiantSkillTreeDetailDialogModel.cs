@@ -6,7 +6,6 @@ using System.Reactive.Disposables;
 using System.Threading.Tasks;
 using GeneratedCommon;
 using Belsavio.DataModels;
-using Belsavio.Domain;
 using WelneLio.ComponentModel;
 using WelneLio.CodeAnalysis;
 using UnityEngine;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Reactive.Linq;
 using WelneLio.UI.Controls;
-using GeneratedCommon.Resources;
 using GeneratedCommon.Tasks;
 using WelneLio.Resources;
 using WelneLio;

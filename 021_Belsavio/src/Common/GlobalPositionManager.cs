@@ -11,7 +11,6 @@ using WelneLio.Unity;
 using GeneratedCommon.Tasks;
 using SystemAsync = System.Threading.Tasks;
 using Belsavio.Common;
-using Belsavio.Common.PopupWindowManagement;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Dialog;

@@ -9,8 +9,6 @@ using UnityEngine;
 using WelneLio;
 using GeneratedCommon.Tasks;
 using Belsavio.Common;
-using Belsavio.Common.Admob;
-using Belsavio.Common.PopupWindowManagement;
 using Belsavio.Controls;
 using Belsavio.Models;
 using Belsavio.Pages;

@@ -6,7 +6,6 @@ using Belsavio.Models;
 using Belsavio.Pages;
 using Belsavio.Pages.Field;
 using Belsavio.Pages.Watchtower;
-using Belsavio.Views.Watchtower;
 using GeneratedCommon.Tasks;
 
 namespace Belsavio.Common

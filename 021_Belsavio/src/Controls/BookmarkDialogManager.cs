@@ -7,10 +7,8 @@ using WelneLio;
 using WelneLio.DataModels;
 using Belsavio.Common.Bookmark;
 using Belsavio.DataModels;
-using Belsavio.Field.Model;
 using Belsavio.Models;
 using Belsavio.Pages;
-using Belsavio.Trainings.DataModels;
 using WelneLio.Unity.Dialogs.Popups.Standard;
 using UnityEngine;
 

@@ -4,11 +4,8 @@ using System.Threading.Tasks;
 using WelneLio;
 using WelneLio.Unity.Dialogs.Popups.Standard;
 using Belsavio.DataModels;
-using Belsavio.Boost.DataModels;
-using Belsavio.Controls.DataModels;
 using Belsavio.Models;
 using Belsavio.Pages;
-using Belsavio.Field.Model;
 using WelneLio.ServerModel.Boost.DataModels;
 
 namespace Belsavio.Controls

@@ -1,7 +1,6 @@
 using WelneLio.Unity.Dialogs.Popups.Standard;
 using Belsavio.Models;
 using Belsavio.Pages;
-using Belsavio.Localizables;
 
 namespace Belsavio.Controls
 {

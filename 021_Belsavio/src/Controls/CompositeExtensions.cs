@@ -1,7 +1,6 @@
 using System.Threading;
 using UnityEngine.UI;
 using Belsavio.Pages;
-using Belsavio.Views.Tooltip;
 using WelneLio.UI.Controls;
 using Belsavio.Dialog;
 using TaskNavigation.GroupNavigation;

@@ -12,7 +12,6 @@ using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Dialog;
 using Belsavio.Common;
-using Belsavio.Common.PopupWindowManagement;
 using Belsavio.Pages;
 using Belsavio.Pages.Field;
 using I2.Loc;

@@ -4,7 +4,6 @@ namespace Belsavio.Controls {
 	using Belsavio.Common;
 	using Belsavio.DataModels;
 	using Belsavio.Pages;
-	using Belsavio.Tasks;
 
 	/// <summary>
 	/// ソートダイアログ表示拡張。

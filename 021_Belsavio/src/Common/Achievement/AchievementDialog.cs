@@ -6,7 +6,6 @@ using WelneLio.UI.Controls;
 using Belsavio.Platforms;
 using TaskNavigation.Navigatables.Dialogs;
 using Belsavio.Dialog;
-using Belsavio.UI.Dialog;
 using UnityEngine;
 using UnityEngine.UI;
 using Belsavio.Pages.Alliance;

@@ -4,8 +4,6 @@ using System.Threading;
 using UnityEngine;
 using TaskNavigation.Navigatables.Dialogs;
 using Belsavio.Dialog;
-using Belsavio.UI.Dialog;
-using GeneratedGameApi = Belsavio.V2.Rts.GeneratedGameApi;
 using I2.Loc;
 using Belsavio.Pages.Alliance;
 

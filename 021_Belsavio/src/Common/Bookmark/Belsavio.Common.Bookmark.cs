@@ -13,7 +13,6 @@ namespace Belsavio.Common.Bookmark
     using Belsavio.Controls;
     using Belsavio.Dialog;
     using Belsavio.ResourceModel;
-    using Belsavio.ViewControllers;
     using Belsavio.Models;
     using Belsavio.DataModels;
     using System.Linq;

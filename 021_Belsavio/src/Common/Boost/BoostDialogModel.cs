@@ -11,7 +11,6 @@ namespace Belsavio.Common.Boost
     using UnityEngine;
     using Belsavio.Models;
     using Belsavio.DataModels;
-    using Belsavio.DataModels.Extensions;
 
     /// <summary>
     /// Builds the list of boost categories. When specific category types are requested, only those

@@ -1,7 +1,6 @@
 using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.UI.Controls;
-using Belsavio.Components;
 using UnityEngine;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;

@@ -1,7 +1,5 @@
 using WelneLio;
 using Belsavio.Common.Drama;
-using Belsavio.Common.ImageLoader;
-using Belsavio.Common.MessageWindow;
 using Belsavio.ResourceModel;
 using WelneLio.UI.Controls;
 using GeneratedCommon.Tasks;

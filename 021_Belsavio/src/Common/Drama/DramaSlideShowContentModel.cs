@@ -1,9 +1,7 @@
 using WelneLio;
 using WelneLio.ComponentModel;
 using UnityEngine.UI;
-using GeneratedCommon.Drama.Model;
 using System.IO;
-using Belsavio.RtsClientModel;
 using WelneLio.Timeline;
 using Belsavio.ResourceModel;
 using Belsavio.DataModels;

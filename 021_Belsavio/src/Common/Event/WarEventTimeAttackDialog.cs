@@ -7,8 +7,6 @@ using GeneratedCommon.Tasks;
 using I2.Loc;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
-using Belsavio.Extensions;
-using Belsavio.Navigatables;
 using Belsavio.Pages.Field;
 using Belsavio.ResourceModel;
 using Belsavio.Views.Ranking;

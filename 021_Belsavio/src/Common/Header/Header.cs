@@ -8,12 +8,10 @@ using WelneLio.Timeline;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
-using Belsavio.Dialog.TransitioalDialog;
 using Belsavio.Models;
 using Belsavio.Common.Profile;
 using Belsavio.ResourceModel;
 using Belsavio.Pages.SuspensionManagement;
-using Belsavio.Repository;
 using UnityEngine;
 using UnityEngine.UI;
 

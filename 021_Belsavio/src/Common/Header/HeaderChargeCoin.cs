@@ -7,7 +7,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
-using Belsavio.Repository;
 
 namespace Belsavio.Common.Header
 {

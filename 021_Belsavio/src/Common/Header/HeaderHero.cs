@@ -5,7 +5,6 @@ using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using UnityEngine;
 using UnityEngine.UI;
-using Belsavio.Utils;
 
 namespace Belsavio.Common.Header
 {

@@ -2,7 +2,6 @@
 
 using Assets.Scripts.Pages.Main.Header;
 using Assets.Scripts.Pages.Main.Header.HeaderResource;
-using GeneratedCommon.Structures;
 using I2.Loc;
 using WelneLio;
 using WelneLio.UI.Controls;

@@ -1,7 +1,6 @@
 #nullable enable
 
 using Assets.Scripts.Pages.Main.Header.HeaderResource;
-using GeneratedCommon.Structures;
 using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;

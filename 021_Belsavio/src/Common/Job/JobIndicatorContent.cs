@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using LibMrs;
-using LibMrs.Inventories;
 using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
@@ -20,22 +19,12 @@ using WelneLio.UI.Controls;
 using WelneLio.ComponentModel;
 using WelneLio.UI.Binders;
 using WelneLio.UI.Expansion;
-using Belsavio.Controls.Field;
 using GeneratedCommon.Tasks;
 using I2.Loc;
-using Belsavio.Field.DataModels.Event;
-using Belsavio.Field.DataModels.Object;
-using Belsavio.Field.DataModels.Terminal;
-using Belsavio.Field.Native;
-using Belsavio.Field.Operation;
-using Belsavio.Field.View;
-using Belsavio.Controls.Collection;
-using Belsavio.DataModels.Target;
 using Belsavio.ResourceModel;
 using TaskNavigation.Unity;
 using UniRx;
 using UI = WelneLio.UI.Controls;
-using Belsavio.Field.EventState;
     
 namespace Belsavio.Common.Job
 {

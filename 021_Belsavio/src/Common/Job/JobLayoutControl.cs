@@ -13,7 +13,6 @@ using UnityEngine.UI;
 using UniRx;
 using WelneLio.Extension;
 using WelneLio.DateTimeEx;
-using Belsavio.Infrastructure;
 using Belsavio.Controls;
 using UI = WelneLio.UI.Controls;
 using System.Threading;

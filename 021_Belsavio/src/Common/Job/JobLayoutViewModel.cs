@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Reactive.Disposables;
 using System.Linq;
-using LibMrs.Inventories;
 using WelneLio;
 using WelneLio.ComponentModel;
 using Belsavio.Models;

@@ -18,13 +18,9 @@ using Belsavio;
 using Belsavio.DataModels;
 using Belsavio.Common;
 using Belsavio.Models;
-using Belsavio.Services;
 using Belsavio.Pages;
-using Belsavio.Common.Dialog.UnitSelection;
 using Belsavio.Views.Thumbnail;
 using Belsavio.Views.Hero;
-using Belsavio.Views.Soldier;
-using Belsavio.Views.BuildingToolTip;
 using Belsavio.ResourceModel;
 
 namespace Belsavio.Common.Operation

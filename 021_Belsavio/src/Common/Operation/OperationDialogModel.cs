@@ -7,7 +7,6 @@ using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using Belsavio.DataModels;
-using Belsavio.Games;
 using Belsavio.Models;
 using Belsavio.Common;
 

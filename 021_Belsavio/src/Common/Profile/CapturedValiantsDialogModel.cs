@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System;
-using Belsavio.Libraries.Instruction;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using WelneLio.Inventories;

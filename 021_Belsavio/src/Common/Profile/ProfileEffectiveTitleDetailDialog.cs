@@ -9,7 +9,6 @@ using TaskNavigation.Navigatables.Dialogs;
 
 namespace Belsavio.Common.Profile
 {
-	using Belsavio.Pages.Common;
 	using Belsavio.ResourceModel;
 	using UnityEngine;
 	using UnityEngine.UI;

@@ -10,7 +10,6 @@ namespace Belsavio.Common.Thumbnail
     using WelneLio.UI.Controls;
     using WelneLio.UI.Data;
     using Belsavio.DataModels;
-    using Belsavio.Inputs;
 
     [DataContextType(typeof(AllianceIconThumbnailContentModel))]
     public class AllianceIconThumbnailContent : ThumbnailBase, IDataContextType

@@ -8,7 +8,6 @@ namespace Belsavio.Common.Thumbnail
     using WelneLio.UI.Controls;
     using WelneLio.UI.Data;
     using Belsavio.DataModels;
-    using Belsavio.Inputs;
 
     [DataContextType(typeof(ConsumableThumbnailContentModel))]
     public class ConsumableThumbnailContent : ThumbnailBase, IDataContextType

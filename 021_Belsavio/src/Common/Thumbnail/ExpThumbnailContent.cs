@@ -8,7 +8,6 @@ using UnityEngine.UI;
 namespace Belsavio.Common.Thumbnail
 {
 	using System.Reactive.Linq;
-	using Belsavio.FieldModels;
 
 	/// <summary>
 	/// Thumbnail showing an experience amount as a quantity.

@@ -10,7 +10,6 @@ using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using Belsavio.Pages.Watchtower;
 using Belsavio.ResourceModel;
-using Belsavio.Data.Contract.Job;
 using Belsavio.Pages.Field;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,7 +2,6 @@ using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Pages;
 using Belsavio.Pages.ChargeCoinShop;
-using Belsavio.Platforms.Torvatra;
 using Belsavio.Platforms.Payment.Gacct;
 using System;
 using System.Collections;

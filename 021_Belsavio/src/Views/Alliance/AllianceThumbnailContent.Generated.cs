@@ -1,7 +1,6 @@
 using System;
 using System.Reactive.Linq;
 using WelneLio.Audio;
-using GeneratedCommon.Resources;
 using GeneratedCommon.Tasks;
 using WelneLio.Resources;
 using WelneLio;

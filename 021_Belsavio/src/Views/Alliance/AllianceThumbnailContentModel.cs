@@ -2,7 +2,6 @@ using System.ComponentModel;
 using UnityEngine;
 using UnityEngine.UI;
 using GeneratedCommon.Data;
-using GeneratedCommon.Resources;
 using System.Reactive.Linq;
 using WelneLio.UI.Extensions;
 using WelneLio.UI.Controls;

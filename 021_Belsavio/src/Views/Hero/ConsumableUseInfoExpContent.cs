@@ -1,7 +1,6 @@
 namespace Belsavio.Views.Hero
 {
     using GeneratedCommon.Tasks;
-    using Belsavio.Comm;
     using Belsavio.DataModels;
     using Belsavio.Pages.Consumable;
     using Belsavio.ResourceModel;

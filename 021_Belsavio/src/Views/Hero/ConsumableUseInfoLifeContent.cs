@@ -1,6 +1,5 @@
 namespace Belsavio.Views.Hero
 {
-    using Belsavio.Comm;
     using Belsavio.DataModels;
     using Belsavio.Pages.Consumable;
     using Belsavio.ResourceModel;

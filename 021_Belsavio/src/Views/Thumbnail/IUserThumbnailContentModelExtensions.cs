@@ -1,6 +1,5 @@
 using GeneratedCommon;
 using GeneratedCommon.Data;
-using GeneratedCommon.Messenger;
 using Belsavio.Common.Thumbnail;
 using Belsavio.DataModels;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GeneratedCommon;
 using GeneratedCommon.Data;
-using GeneratedCommon.Messenger;
 using Belsavio.Common.Profile;
 using Belsavio.Common.Thumbnail;
 using Belsavio.DataModels;
