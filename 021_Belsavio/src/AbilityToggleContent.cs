@@ -8,6 +8,7 @@ using Belsavio.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
+using WelneLio;
 
 namespace Belsavio
 {

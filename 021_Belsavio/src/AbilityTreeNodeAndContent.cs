@@ -4,6 +4,7 @@ using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using UnityEngine;
 using UnityEngine.UI;
+using WelneLio;
 
 namespace Belsavio
 {

@@ -8,6 +8,7 @@ using System.ComponentModel;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using WelneLio.Inventories;
+using WelneLio.UI.Controls;
 
 namespace Belsavio
 {

@@ -183,7 +183,11 @@ namespace UnityEngine
         public void Sample() { }
     }
 
-    public class StateMachineBehaviour : Object { }
+    public class StateMachineBehaviour : Object
+    {
+        public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+        public virtual void OnStateMachineEnter(Animator animator, int stateMachinePathHash) { }
+    }
 
     public class AnimatorControllerParameter
     {

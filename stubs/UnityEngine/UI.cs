@@ -5,6 +5,11 @@ using System.Linq;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
+namespace UnityEngine
+{
+    public enum TouchScreenKeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
+}
+
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
@@ -254,6 +259,7 @@ namespace UnityEngine.UI
         public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
         public enum LineType { SingleLine, MultiLineSubmit, MultiLineNewline }
         public enum CharacterValidation { None, Integer, Decimal, Alphanumeric, Name, EmailAddress }
+        public enum InputType { Standard, AutoCorrect, Password }
         public class OnChangeEvent : UnityEvent<string> { }
         public class SubmitEvent : UnityEvent<string> { }
 
@@ -266,6 +272,8 @@ namespace UnityEngine.UI
         public LineType lineType { get; set; }
         public CharacterValidation characterValidation { get; set; }
         public int characterLimit { get; set; }
+        public TouchScreenKeyboardType keyboardType { get; set; }
+        public InputType inputType { get; set; }
         public string text
         {
             get => _text;

@@ -1,0 +1,9 @@
+namespace Belsavio.Common
+{
+    /// <summary>
+    /// Display model of one announcement document entry.
+    /// </summary>
+    public interface IDocumentItemContentModel
+    {
+    }
+}

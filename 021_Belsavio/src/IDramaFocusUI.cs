@@ -1,0 +1,7 @@
+/// <summary>
+/// A view that a drama's arrow can point at, found by its name.
+/// </summary>
+public interface IDramaFocusUI
+{
+    string Name { get; }
+}
