@@ -1,4 +1,3 @@
-using Belsavio.Database;
 using System;
 using WelneLio;
 using WelneLio.UI.Controls;
@@ -10,6 +9,7 @@ using System.ComponentModel;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using WelneLio.Inventories;
+using WelneLio.UI.Controls;
 
 namespace Belsavio
 {

@@ -9,7 +9,6 @@ using WelneLio;
 using WelneLio.UI.Controls;
 using TaskNavigation;
 using TaskNavigation.Navigatables.Dialogs;
-using GeneratedCommon.Animations;
 using GeneratedCommon.Data;
 using TaskInteraction;
 using Belsavio.ResourceModel;

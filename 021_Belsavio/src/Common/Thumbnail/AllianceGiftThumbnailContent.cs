@@ -6,7 +6,6 @@ namespace Belsavio.Common.Thumbnail
     using WelneLio;
     using WelneLio.UI.Controls;
     using Belsavio.DataModels;
-    using Belsavio.Inputs;
 
     [DataContextType(typeof(AllianceGiftThumbnailContentModel))]
     public class AllianceGiftThumbnailContent : ThumbnailBase, IDataContextType

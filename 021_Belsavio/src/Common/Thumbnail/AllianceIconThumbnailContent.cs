@@ -8,7 +8,6 @@ namespace Belsavio.Common.Thumbnail
     using WelneLio;
     using WelneLio.UI.Controls;
     using Belsavio.DataModels;
-    using Belsavio.Inputs;
 
     [DataContextType(typeof(AllianceIconThumbnailContentModel))]
     public class AllianceIconThumbnailContent : ThumbnailBase, IDataContextType
