@@ -71,6 +71,10 @@ namespace Belsavio.Mock
             InitializeOptionMock();
             InitializeProfileMock();
             InitializeBlacklistMock();
+            InitializeLoginMock();
+            InitializePlayerConfigMock();
+            InitializeSynchronizeMock();
+            InitializeTranslationMock();
         }
     }
 }

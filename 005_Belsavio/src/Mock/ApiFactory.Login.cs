@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Belsavio.DataModels;
+using Belsavio.DataModels.Mock;
+
+namespace Belsavio.Mock
+{
+    public partial class ApiFactory
+    {
+        const string LoginToken = "dummy login token";
+
+        /// <summary>
+        /// The social accounts associated with the mock's user: the account's type and id (its access token).
+        /// </summary>
+        readonly Dictionary<SocialType, string> _socialAccounts = new Dictionary<SocialType, string>();
+
+        PlayerConfig _playerConfig = new PlayerConfig();
+
+        void InitializeLoginMock()
+        {
+            Api.RegisterGetForceLoginUserMock(GetForceLoginUser);
+            Api.RegisterForceLoginMock(ForceLogin);
+            Api.RegisterLoginPortableAccountMock(LoginPortableAccount);
+            Api.RegisterAuthenticatePortableAccountMock(arg => WithDelay(new AuthenticatePortableAccountResponse(IsPortableAccount(arg.Account))));
+            Api.RegisterRegisterSocialAccountMock(RegisterSocialAccount);
+            Api.RegisterGetSocialAccountExistsMock(arg => WithDelay(new GetSocialAccountExistsResponse(_socialAccounts.ContainsKey(arg.Type))));
+            Api.RegisterGetSocialAccountOtherAssociationMock(GetSocialAccountOtherAssociation);
+            Api.RegisterLoginSocialAccountMock(LoginSocialAccount);
+        }
+
+        void InitializePlayerConfigMock()
+        {
+            Api.RegisterGetPlayerConfigMock(_ => WithDelay(new GetPlayerConfigResponse(_playerConfig)));
+            Api.RegisterSetPlayerConfigMock(arg =>
+            {
+                _playerConfig = arg.Config;
+                return WithDelay((Null)null);
+            });
+        }
+
+        void InitializeSynchronizeMock()
+        {
+            // The malware name comes encrypted and is kept as it came: the answer is the state's differences.
+            Api.RegisterSynchronizeStatusMock(arg =>
+            {
+                JobManager.Update();
+                return WithDelay(() => new SynchronizeStatusResponse(GetSyncDifferenceBuffer().Confirm()));
+            });
+            Api.RegisterSynchronizeJobCompletionMock(SynchronizeJobCompletion);
+        }
+
+        void InitializeTranslationMock()
+        {
+            // No translation engine serves any language: each request is refused as for a language without one.
+            Api.RegisterTranslateChatMessageMock(arg => Task.FromException<TranslateChatMessageResponse>(NoTranslation(arg.LanguageCode)));
+            Api.RegisterTranslateMailMock(arg => Task.FromException<TranslateMailResponse>(NoTranslation(arg.LanguageCode)));
+        }
+
+        static Exception NoTranslation(string languageCode) => new DataModels.ApplicationException(ApplicationErrorType.None, $"no translation into {languageCode}");
+
+        IEnumerable<User> Users => new[] { _syncDifferenceBuffer.Repository.User.Item }.Concat(_otherUsers);
+
+        Task<GetForceLoginUserResponse> GetForceLoginUser(GetForceLoginUserRequest arg)
+        {
+            var users = Users.Where(x => (arg.UserId == null || x.Id == arg.UserId) && (string.IsNullOrEmpty(arg.UserName) || x.Name.Contains(arg.UserName)));
+            return WithDelay(new GetForceLoginUserResponse(users.ToArray()));
+        }
+
+        Task<ForceLoginResponse> ForceLogin(ForceLoginRequest arg)
+        {
+            if (Users.All(x => x.Id != arg.UserId))
+                throw new DataModels.ApplicationException(ApplicationErrorType.None, "no such user");
+            return WithDelay(new ForceLoginResponse("", GetResoucesUpdateTime(_getGameSettingCount)));
+        }
+
+        bool IsPortableAccount(PortableAccount account)
+        {
+            var registered = _accountManager.PortableAccount;
+            return registered != null && account != null && registered.AccountId == account.AccountId && registered.Password == account.Password;
+        }
+
+        Task<LoginPortableAccountResponse> LoginPortableAccount(LoginPortableAccountRequest arg)
+        {
+            if (!IsPortableAccount(arg.Account))
+                throw new DataModels.ApplicationException(ApplicationErrorType.None, "wrong account id or password");
+            return WithDelay(new LoginPortableAccountResponse("", LoginToken, 0));
+        }
+
+        Task<RegisterSocialAccountResponse> RegisterSocialAccount(RegisterSocialAccountRequest arg)
+        {
+            _socialAccounts[arg.Account.Type] = arg.Account.AccessToken;
+            return WithDelay(new RegisterSocialAccountResponse(LoginToken));
+        }
+
+        bool IsSocialAccount(SocialAccount account) => _socialAccounts.TryGetValue(account.Type, out var id) && id == account.AccessToken;
+
+        /// <summary>
+        /// The user that the account is associated with, or nulls for an account that no user holds.
+        /// </summary>
+        Task<GetSocialAccountOtherAssociationResponse> GetSocialAccountOtherAssociation(GetSocialAccountOtherAssociationRequest arg)
+        {
+            var associated = IsSocialAccount(arg.Account);
+            return WithDelay(new GetSocialAccountOtherAssociationResponse(
+                associated ? _syncDifferenceBuffer.Repository.User.Item.Name : null,
+                associated ? _accountManager.PortableAccount?.AccountId : null));
+        }
+
+        Task<LoginSocialAccountResponse> LoginSocialAccount(LoginSocialAccountRequest arg)
+        {
+            if (!IsSocialAccount(arg.Account))
+                throw new DataModels.ApplicationException(ApplicationErrorType.None, "no user holds this social account");
+            return WithDelay(new LoginSocialAccountResponse("", LoginToken, 0));
+        }
+
+        Task<SynchronizeJobCompletionResponse> SynchronizeJobCompletion(Null arg)
+        {
+            JobManager.Update();
+            return WithDelay(() =>
+            {
+                var repository = GetSyncDifferenceBuffer().Repository;
+                return new SynchronizeJobCompletionResponse(null,
+                    new SyncData<Job>(repository.Jobs.Items.ToArray()),
+                    new SyncData<Soldier>(repository.Soldiers.Items.ToArray()),
+                    null, null,
+                    new SyncData<Valiant>(repository.Valiants.Items.ToArray()),
+                    new SyncData<Consumable>(repository.Consumables.Items.ToArray()),
+                    new SyncData<Material>(repository.Materials.Items.ToArray()),
+                    new SyncData<Enhancer>(repository.Enhancers.Items.ToArray()),
+                    new SyncData<TreasureBox>(repository.TreasureBoxes.Items.ToArray()),
+                    null, null, null, null, null);
+            });
+        }
+    }
+}

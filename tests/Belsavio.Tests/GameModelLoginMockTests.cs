@@ -1,0 +1,88 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Belsavio.DataModels;
+using Belsavio.Models;
+using Belsavio.Models.Login.Progress;
+using TaskInteraction;
+using Xunit;
+
+namespace Belsavio.Tests
+{
+    // Login paths, options and translation, as the title page and the option page call them over the mock server.
+    [Collection("GameModel")]
+    public class GameModelLoginMockTests
+    {
+        // Logs out and logs in again the way the title page's Start answer names; a refused login throws.
+        static Task LogInAgainAsync(GameModel game, LoginOption option)
+        {
+            game.Login.Logout();
+            var listener = new Listener<StartupProgress>();
+            listener.SetHandler<Start>(x => x.Response = option);
+            listener.SetHandler<UserPolicyConfirm>(x => x.Response = true);
+            return game.Login.AwaitLogin(CancellationToken.None, new SynchronizationContext(), listener, true);
+        }
+
+        // A transfer code registered on one device logs in where no login token is kept.
+        [Fact]
+        public Task LogsInWithATransferCode() => GameModelTests.Run(async game =>
+        {
+            var account = new PortableAccount("hero01", "secret");
+            await game.PortableAccount.RegisterPortableAccountAsync(account);
+            Assert.True(await game.PortableAccount.AuthenticatePortableAccountAsync(account));
+            game.Login.DeleteLoginToken();
+            await LogInAgainAsync(game, new LoginOption(account, null));
+            Assert.True(game.Login.IsLoggedIn);
+            Assert.NotNull(game.Login.LoginToken);
+        });
+
+        [Fact]
+        public Task RefusesAWrongPassword() => GameModelTests.Run(async game =>
+        {
+            await game.PortableAccount.RegisterPortableAccountAsync(new PortableAccount("hero01", "secret"));
+            var wrong = new PortableAccount("hero01", "wrong");
+            Assert.False(await game.PortableAccount.AuthenticatePortableAccountAsync(wrong));
+            await Assert.ThrowsAsync<DataModels.ApplicationException>(() => LogInAgainAsync(game, new LoginOption(wrong, null)));
+            Assert.False(game.Login.IsLoggedIn);
+        });
+
+        [Fact]
+        public Task AssociatesAndLogsInWithASocialAccount() => GameModelTests.Run(async game =>
+        {
+            var account = new SocialAccount(SocialType.Facebook, "fb-1");
+            Assert.False(await game.Login.GetSocialAccountExistsAsync(SocialType.Facebook, CancellationToken.None));
+            Assert.Null((await game.Login.GetSocialAccountOtherAssociationAsync(account, CancellationToken.None)).UserName);
+            await game.Login.RegisterSocialAccountAsync(account, CancellationToken.None);
+            Assert.True(await game.Login.GetSocialAccountExistsAsync(SocialType.Facebook, CancellationToken.None));
+            Assert.Equal(game.Repository.User.Item.Name, (await game.Login.GetSocialAccountOtherAssociationAsync(account, CancellationToken.None)).UserName);
+            await LogInAgainAsync(game, new LoginOption(account));
+            await Assert.ThrowsAsync<DataModels.ApplicationException>(() => LogInAgainAsync(game, new LoginOption(new SocialAccount(SocialType.Facebook, "fb-2"))));
+        });
+
+        [Fact]
+        public Task ForceLogsInAsAFoundUser() => GameModelTests.Run(async game =>
+        {
+            var user = (await game.Login.GetForceLoginUser(null, "他人３")).Single();
+            await LogInAgainAsync(game, new LoginOption(user.Id));
+            await Assert.ThrowsAsync<DataModels.ApplicationException>(() => LogInAgainAsync(game, new LoginOption(999)));
+        });
+
+        [Fact]
+        public Task SavesAndLoadsThePlayerConfig() => GameModelTests.Run(async game =>
+        {
+            await game.Option.LoadServerSettingsAsync(true, CancellationToken.None);
+            Assert.Equal(VipRankDisplayMode.Open, game.Option.PlayerConfig.VipRankDisplayMode);
+            game.Option.PlayerConfig.VipRankDisplayMode = VipRankDisplayMode.Hide;
+            await game.Option.SaveServerSettingsAsync(true, CancellationToken.None);
+            await game.Option.LoadServerSettingsAsync(true, CancellationToken.None);
+            Assert.Equal(VipRankDisplayMode.Hide, game.Option.PlayerConfig.VipRankDisplayMode);
+        });
+
+        [Fact]
+        public Task RefusesTranslation() => GameModelTests.Run(async game =>
+        {
+            await Assert.ThrowsAsync<DataModels.ApplicationException>(() => game.Chat.TranslateChatMessageAsync(new ChatId("#lobby", 1), null, "en", CancellationToken.None));
+        });
+    }
+}
