@@ -68,6 +68,18 @@ namespace Belsavio.Tests
             await Assert.ThrowsAsync<DataModels.ApplicationException>(() => LogInAgainAsync(game, new LoginOption(999)));
         });
 
+        // The first login of a day acquires the daily bonus's next day; reading it drops it, and a later login that day acquires none.
+        [Fact]
+        public Task AcquiresTheDailyLoginBonusOncePerDay() => GameModelTests.Run(async game =>
+        {
+            var bonus = game.LoginBonus.GetAcquiredDailyBonus().Single();
+            Assert.Equal((1, 0), (bonus.MasterId, bonus.Index));
+            await game.LoginBonus.ReadLoginBonusAsync(bonus.MasterId);
+            Assert.Empty(game.LoginBonus.AcquiredLoginBonuses.Items);
+            await LogInAgainAsync(game, null);
+            Assert.Empty(game.LoginBonus.AcquiredLoginBonuses.Items);
+        });
+
         [Fact]
         public Task SavesAndLoadsThePlayerConfig() => GameModelTests.Run(async game =>
         {

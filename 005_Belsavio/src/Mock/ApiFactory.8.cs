@@ -444,6 +444,7 @@ namespace Belsavio.Mock
 
         async Task<LoginResponse> Login(LoginRequest arg)
         {
+            AcquireLoginBonus();
             var response = await WithDelay(new LoginResponse(
                 "",
                 GetResoucesUpdateTime(_getGameSettingCount),

@@ -18,6 +18,10 @@ namespace Belsavio.Mock
 
         PlayerConfig _playerConfig = new PlayerConfig();
 
+        DateTime? _loginBonusDate;
+
+        int _loginBonusDays;
+
         void InitializeLoginMock()
         {
             Api.RegisterGetForceLoginUserMock(GetForceLoginUser);
@@ -112,6 +116,24 @@ namespace Belsavio.Mock
             if (!IsSocialAccount(arg.Account))
                 throw new DataModels.ApplicationException(ApplicationErrorType.None, "no user holds this social account");
             return WithDelay(new LoginSocialAccountResponse("", LoginToken, 0));
+        }
+
+        /// <summary>
+        /// A login on a new day acquires the next day of each daily login bonus, and receives its reward.
+        /// </summary>
+        void AcquireLoginBonus()
+        {
+            var syncDiff = GetSyncDifferenceBuffer();
+            var today = syncDiff.Repository.Time.CurrentServerTime.Date;
+            if (_loginBonusDate == today) return;
+            _loginBonusDate = today;
+            foreach (var master in Masters.LoginBonuss.OfType<LoginBonusMasterNormalDaily>().Where(x => x.IsEnable))
+            {
+                var index = _loginBonusDays % master.DailyRewards.Length;
+                syncDiff.Receive(new[] { master.DailyRewards[index].Reward });
+                syncDiff.Add(SyncRepositoryProperties.AcquiredLoginBonuses, new AcquiredLoginBonus(master.Id, index, today.ToString("yyyy-MM-dd")));
+            }
+            _loginBonusDays++;
         }
 
         Task<SynchronizeJobCompletionResponse> SynchronizeJobCompletion(Null arg)
