@@ -82,5 +82,17 @@ namespace Belsavio.DataModels
 		{
 			(_client as DummyApiClient)?.AddDummyLogic("SynchronizeRecommendedLineup", arg => f((Null)arg));
 		}
+		public void RegisterValidateCollaborationCodeMock(Func<ValidateCollaborationCodeRequest, Task<ValidateCollaborationCodeResponse>> f)
+		{
+			(_client as DummyApiClient)?.AddDummyLogic("ValidateCollaborationCode", arg => f((ValidateCollaborationCodeRequest)arg));
+		}
+		public void RegisterActivateCollaborationCodeMock(Func<ActivateCollaborationCodeRequest, Task<ActivateCollaborationCodeResponse>> f)
+		{
+			(_client as DummyApiClient)?.AddDummyLogic("ActivateCollaborationCode", arg => f((ActivateCollaborationCodeRequest)arg));
+		}
+		public void RegisterIncrementCollaborationCounterMock(Func<IncrementCollaborationCounterRequest, Task<Null>> f)
+		{
+			(_client as DummyApiClient)?.AddDummyLogic("IncrementCollaborationCounter", arg => f((IncrementCollaborationCounterRequest)arg));
+		}
     }
 }

@@ -80,6 +80,19 @@ namespace Belsavio.Tests
             Assert.Empty(game.LoginBonus.AcquiredLoginBonuses.Items);
         });
 
+        // A collaboration code names a collaboration login bonus: activating it acquires that bonus, once.
+        [Fact]
+        public Task ActivatesACollaborationCodeOnce() => GameModelTests.Run(async game =>
+        {
+            var code = new CollaborationCode(2, "COLLAB");
+            var validation = (await game.Collaboration.ValidateCollaborationCodeAsync(code)).Value;
+            Assert.Equal((true, "Collaboration bonus"), (validation.IsValid, validation.CollaborationTitle));
+            Assert.Equal(2, (await game.Collaboration.ActivateCollaborationCodeAsync(code)).Value.AcquiredLoginBonus.MasterId);
+            Assert.Contains(game.LoginBonus.AcquiredLoginBonuses.Items, x => x.MasterId == 2);
+            Assert.False((await game.Collaboration.ValidateCollaborationCodeAsync(code)).Value.IsValid);
+            await Assert.ThrowsAsync<DataModels.ApplicationException>(() => game.Collaboration.ActivateCollaborationCodeAsync(code));
+        });
+
         [Fact]
         public Task SavesAndLoadsThePlayerConfig() => GameModelTests.Run(async game =>
         {

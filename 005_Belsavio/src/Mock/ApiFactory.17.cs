@@ -75,6 +75,7 @@ namespace Belsavio.Mock
             InitializePlayerConfigMock();
             InitializeSynchronizeMock();
             InitializeTranslationMock();
+            InitializeCollaborationMock();
         }
     }
 }

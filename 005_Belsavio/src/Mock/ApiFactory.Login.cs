@@ -22,6 +22,13 @@ namespace Belsavio.Mock
 
         int _loginBonusDays;
 
+        /// <summary>
+        /// The collaborations whose code this user has activated, by collaboration login bonus id.
+        /// </summary>
+        readonly HashSet<int> _activatedCollaborations = new HashSet<int>();
+
+        readonly Dictionary<int, int> _collaborationCounters = new Dictionary<int, int>();
+
         void InitializeLoginMock()
         {
             Api.RegisterGetForceLoginUserMock(GetForceLoginUser);
@@ -63,6 +70,40 @@ namespace Belsavio.Mock
         }
 
         static Exception NoTranslation(string languageCode) => new DataModels.ApplicationException(ApplicationErrorType.None, $"no translation into {languageCode}");
+
+        void InitializeCollaborationMock()
+        {
+            Api.RegisterValidateCollaborationCodeMock(arg =>
+            {
+                var master = GetCollaboration(arg.Code);
+                return WithDelay(new ValidateCollaborationCodeResponse(master != null, master?.Name, master == null ? "invalid or used code" : null));
+            });
+            Api.RegisterActivateCollaborationCodeMock(ActivateCollaborationCode);
+            Api.RegisterIncrementCollaborationCounterMock(arg =>
+            {
+                _collaborationCounters[arg.Id] = _collaborationCounters.TryGetValue(arg.Id, out var count) ? count + 1 : 1;
+                return WithDelay((Null)null);
+            });
+        }
+
+        /// <summary>
+        /// The enabled collaboration login bonus that the code's id names, unless its code was activated already.
+        /// </summary>
+        LoginBonusMasterCollaboration GetCollaboration(CollaborationCode code) =>
+            Masters.LoginBonuss.OfType<LoginBonusMasterCollaboration>().FirstOrDefault(x => x.Id == code.Id && x.IsEnable && !_activatedCollaborations.Contains(x.Id));
+
+        Task<ActivateCollaborationCodeResponse> ActivateCollaborationCode(ActivateCollaborationCodeRequest arg)
+        {
+            var master = GetCollaboration(arg.Code)
+                ?? throw new DataModels.ApplicationException(ApplicationErrorType.None, "invalid or used code");
+            _activatedCollaborations.Add(master.Id);
+            var syncDiff = GetSyncDifferenceBuffer();
+            syncDiff.Receive(master.FixedRewards.Rewards);
+            var acquired = new AcquiredLoginBonus(master.Id, 0, syncDiff.Repository.Time.CurrentServerTime.ToString("yyyy-MM-dd"));
+            syncDiff.Add(SyncRepositoryProperties.AcquiredLoginBonuses, acquired);
+            var sync = syncDiff.Confirm();
+            return WithDelay(new ActivateCollaborationCodeResponse(acquired, sync.Points, sync.Consumables, sync.Equipments, sync.Enhancers, sync.Materials, sync.TreasureBoxes, sync));
+        }
 
         IEnumerable<User> Users => new[] { _syncDifferenceBuffer.Repository.User.Item }.Concat(_otherUsers);
 
