@@ -5,7 +5,6 @@ using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
 using UnityEngine;
 using UniRx;
-using GeneratedCommon.OrangeCube;
 using System.ComponentModel;
 using Belsavio.DataModels;
 

@@ -3,11 +3,8 @@ using System.Reactive.Linq;
 using System.Threading.Tasks;
 using WelneLio;
 using Belsavio.DataModels;
-using Belsavio.Boost.DataModels;
-using Belsavio.Controls.DataModels;
 using Belsavio.Models;
 using Belsavio.Pages;
-using Belsavio.Field.Model;
 
 namespace Belsavio.Controls
 {

@@ -1,6 +1,5 @@
 using Belsavio.Models;
 using Belsavio.Pages;
-using Belsavio.Localizables;
 
 namespace Belsavio.Controls
 {

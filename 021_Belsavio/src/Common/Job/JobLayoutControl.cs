@@ -10,7 +10,6 @@ using WelneLio.UI.Controls;
 using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
-using Belsavio.Infrastructure;
 using Belsavio.Controls;
 using UI = WelneLio.UI.Controls;
 using System.Threading;
