@@ -8,6 +8,7 @@ using GeneratedCommon.Tasks;
 
 using I2.Loc;
 
+using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.Models;
 

@@ -7,6 +7,7 @@ using GeneratedCommon.Tasks;
 using I2.Loc;
 using Belsavio.DataModels;
 using WelneLio;
+using WelneLio.UI.Controls;
 using UnityEngine;
 using UnityEngine.UI;
 

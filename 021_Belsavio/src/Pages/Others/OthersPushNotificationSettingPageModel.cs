@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
+using GeneratedCommon.Data;
 using WelneLio.ComponentModel;
 using Belsavio.Models;
 using Belsavio.DataModels;

@@ -11,7 +11,6 @@ using Belsavio.Common;
 using UniRx;
 using TaskNavigation;
 using TaskNavigation.UI.Controls;
-using MessageResources = WelneLio.Common.MessageResources;
 
 namespace Belsavio.Pages.Soldier
 {
