@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
+using System.Reflection;
 using System.Text;
 using UnityEngine.SceneManagement;
 
@@ -120,10 +121,42 @@ namespace UnityEngine
         public static Object Load(string path, Type type)
         {
             var dir = Path.Combine(Root, Path.GetDirectoryName(path) ?? "");
-            if (!Directory.Exists(dir)) return null;
             var name = Path.GetFileName(path);
-            return Directory.GetFiles(dir).Where(f => Path.GetFileNameWithoutExtension(f) == name && !f.EndsWith(".meta"))
+            var asset = !Directory.Exists(dir) ? null : Directory.GetFiles(dir).Where(f => Path.GetFileNameWithoutExtension(f) == name && !f.EndsWith(".meta"))
                 .Select(f => FromFile(f, type)).FirstOrDefault(a => a != null);
+            return asset ?? (typeof(Component).IsAssignableFrom(type) ? Placeholder(type, name) : null);
+        }
+
+        /// <summary>A prefab that is not shipped: the requested component on an inactive GameObject, its serialized
+        /// GameObject and component fields holding blank children named after the fields, lists and arrays empty.</summary>
+        static Component Placeholder(Type type, string name)
+        {
+            var go = new GameObject(name);
+            go.SetActive(false);
+            var component = go.AddComponent(type);
+            FillBlank(component, 3);
+            return component;
+        }
+
+        static void FillBlank(Component component, int depth)
+        {
+            for (var t = component.GetType(); t != typeof(Component); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.GetValue(component) != null) continue;
+                    var ft = f.FieldType;
+                    if (ft.IsArray) f.SetValue(component, Array.CreateInstance(ft.GetElementType(), 0));
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(component, Activator.CreateInstance(ft));
+                    else if (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract)
+                    {
+                        var child = new GameObject(f.Name);
+                        child.transform.SetParent(component.transform);
+                        if (ft == typeof(GameObject)) { f.SetValue(component, child); continue; }
+                        var blank = child.AddComponent(ft);
+                        f.SetValue(component, blank);
+                        if (depth > 0) FillBlank(blank, depth - 1);
+                    }
+                }
         }
 
         public static Object[] LoadAll(string path, Type type)

@@ -168,21 +168,36 @@ namespace UnityEngine
 
         internal GameObject Clone(Transform parent)
         {
+            var clones = new Dictionary<Object, Object>();
+            var copy = Clone(parent, clones);
+            // As the engine does, a field of a clone that pointed into the original's hierarchy points into the copy.
+            foreach (var c in clones.Values.OfType<Component>())
+                for (var t = c.GetType(); t != typeof(Component); t = t.BaseType)
+                    foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        if (f.GetValue(c) is Object o && !ReferenceEquals(o, null) && clones.TryGetValue(o, out var clone)) f.SetValue(c, clone);
+            if (parent == null && copy.activeInHierarchy)
+                copy.ActiveChanged(true);
+            return copy;
+        }
+
+        GameObject Clone(Transform parent, Dictionary<Object, Object> clones)
+        {
             var copy = new GameObject(name) { layer = layer, tag = tag, _active = _active };
+            clones[this] = copy;
             copy.transform.SetParent(parent);
             var rt = transform as RectTransform;
             if (rt != null) copy.AddComponent<RectTransform>();
             copy.transform.CopyFrom(transform);
+            clones[transform] = copy.transform;
             foreach (var c in components.Skip(1))
             {
                 var cc = (Component)c.CloneComponent();
                 cc.gameObject = copy;
                 cc.destroyed = false;
                 copy.components.Add(cc);
+                clones[c] = cc;
             }
-            foreach (var child in transform.children.ToArray()) child.gameObject.Clone(copy.transform);
-            if (parent == null && copy.activeInHierarchy)
-                copy.ActiveChanged(true);
+            foreach (var child in transform.children.ToArray()) child.gameObject.Clone(copy.transform, clones);
             return copy;
         }
 

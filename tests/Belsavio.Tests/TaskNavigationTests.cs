@@ -5,14 +5,93 @@ using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
 using SystemAsync;
+using TaskNavigation.Behaviours;
 using TaskNavigation.GroupNavigation;
+using TaskNavigation.Navigatables.Dialogs;
 using TaskNavigation.Navigation;
+using TaskStateMachine;
+using UnityEngine;
+using WelneLio;
 using Xunit;
 
 namespace Belsavio.Tests
 {
+    [Collection("Engine")]
     public class TaskNavigationTests
     {
+        // Continuations run on the engine's main thread, as in the game.
+        static void RunFrames(Func<bool> done)
+        {
+            for (var i = 0; i < 1000 && !done(); i++) { PlayerLoop.Frame(); Thread.Sleep(1); }
+        }
+
+        public class PickModel { }
+
+        [DataContextType(typeof(PickModel))]
+        public class PickDialog : ResultDialogBase<int> { }
+
+        [Fact]
+        public void ModalResultDialogsShowOneAtATimeAndCompleteWithTheirResult()
+        {
+            SynchronizationContext.SetSynchronizationContext(PlayerLoop.MainThread);
+            var shown = new List<PickDialog>();
+            var group = new DialogGroup();
+            group.DialogShowing.Subscribe(d => shown.Add((PickDialog)d));
+            var first = group.ShowModalResultDialogAsync<int>(new PickModel());
+            var second = group.ShowModalResultDialogAsync<int>(new PickModel());
+            Assert.Single(shown);
+
+            shown[0].Close(7);
+            RunFrames(() => shown.Count == 2);
+            Assert.Equal(7, first.Result);
+            Assert.True(shown[0] == null);
+
+            shown[1].Close();
+            RunFrames(() => second.IsCompleted);
+            Assert.Equal(0, second.Result);
+        }
+
+        public class StepPage : PageViewBase
+        {
+            public void Go(TransitionKey key) => NavigateTo(key);
+        }
+
+        class Steps : GroupModelStateMachinePageNavigatorBase<string>
+        {
+            public Steps(string model) : base(model) { }
+
+            protected override void Initialize()
+            {
+                AddState(1, ct => RunAsync<StepPage>(GroupModel + 1, p => new Transition { Transition.Item(c => p.AwaitNavigatedTo(c)) }, ct));
+                AddState(2, ct => RunAsync<StepPage>(GroupModel + 2, p => new Transition { Transition.Item(c => p.AwaitNavigatedTo(c), () => 0) }, ct));
+            }
+        }
+
+        [Fact]
+        public void AGroupGoesFromPageStateToPageStateAndEndsAtItsCloseState()
+        {
+            SynchronizationContext.SetSynchronizationContext(PlayerLoop.MainThread);
+            var navigator = new PageGroupNavigator();
+            navigator.Add(PageGroupItem.Item("Home", () => "h", m => new Steps(m)), PageGroupItem.Item("G", () => "g", m => new Steps(m)));
+            var loaded = new List<object>();
+            var steps = new List<Steps>();
+            navigator.PageLoaded.Subscribe(e => loaded.Add(e.DataContext));
+            navigator.PageNavigatorCreated.Subscribe(n => steps.Add((Steps)n));
+            navigator.Start();
+            RunFrames(() => loaded.Count == 1);
+            navigator.NavigateAsync("G");
+            RunFrames(() => loaded.Count == 2);
+
+            ((StepPage)navigator.CurrentPage).Go(2);
+            RunFrames(() => loaded.Count == 3);
+            Assert.Equal(new[] { 1, 2 }, steps[1].StateStack);
+
+            ((StepPage)navigator.CurrentPage).Go(TransitionKey.None);
+            RunFrames(() => loaded.Count == 4);
+            Assert.Equal("Home", navigator.CurrentGroupKey);
+            Assert.Equal(new object[] { "h1", "g1", "g2", "h1" }, loaded);
+        }
+
         // A group flow that runs until it is stopped; it reports state stack 7, and fails on stop if asked.
         private class Flow : IPageNavigatorBase
         {

@@ -1,0 +1,40 @@
+using System.Threading;
+using System.Threading.Tasks;
+using TaskNavigation.Navigatables;
+using TaskStateMachine;
+using UnityEngine;
+
+namespace TaskNavigation.Behaviours
+{
+    /// <summary>
+    /// The view of one navigator state; NavigateTo leaves it for a key of its own choosing.
+    /// </summary>
+    public abstract class PageViewBase : NavigatableBase
+    {
+        readonly TaskCompletionSource<TransitionKey> _navigated = new TaskCompletionSource<TransitionKey>();
+
+        /// <summary>
+        /// Leaves the page for the key; AwaitNavigatedTo completes with it.
+        /// </summary>
+        protected void NavigateTo(TransitionKey key) => _navigated.TrySetResult(key);
+
+        public Task<TransitionKey> AwaitNavigatedTo(CancellationToken ct) => _navigated.Task.WaitAsync(ct);
+    }
+
+    /// <summary>
+    /// A page of the scene whose behaviour is TScene.
+    /// </summary>
+    public abstract class PageViewBase<TScene> : PageViewBase where TScene : Object
+    {
+        TScene _mainScene;
+
+        public TScene MainScene
+        {
+            get
+            {
+                if (_mainScene == null) _mainScene = FindObjectOfType<TScene>();
+                return _mainScene;
+            }
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Reactive.Subjects;
+
+namespace TaskNavigation.Navigatables.Dialogs
+{
+    /// <summary>
+    /// A dialog shown in a DialogGroup; Close ends it, and Closed then gives its result (none for a plain dialog).
+    /// </summary>
+    public abstract class DialogBase : NavigatableBase
+    {
+        readonly AsyncSubject<object> _closed = new AsyncSubject<object>();
+
+        public bool IsClosed { get; private set; }
+
+        public IObservable<object> Closed => _closed;
+
+        public void Close() => CloseWith(null);
+
+        protected void CloseWith(object result)
+        {
+            if (IsClosed) return;
+            IsClosed = true;
+            _closed.OnNext(result);
+            _closed.OnCompleted();
+        }
+    }
+
+    /// <summary>
+    /// A dialog that closes with a result of type T (default(T) when closed without one).
+    /// </summary>
+    public abstract class ResultDialogBase<T> : DialogBase
+    {
+        public T Result { get; private set; }
+
+        public void Close(T result)
+        {
+            if (IsClosed) return;
+            Result = result;
+            CloseWith(result);
+        }
+    }
+}

@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Reactive.Linq;
+using System.Reactive.Subjects;
+using System.Reactive.Threading.Tasks;
+using System.Threading;
+using System.Threading.Tasks;
+using UnityEngine;
+using WelneLio;
+using Object = UnityEngine.Object;
+
+namespace TaskNavigation.Navigatables.Dialogs
+{
+    /// <summary>
+    /// The dialog about to receive its data context.
+    /// </summary>
+    public class DialogDataContextChangingEventArgs : EventArgs
+    {
+        public DialogDataContextChangingEventArgs(DialogBase dialog, object dataContext)
+        {
+            Dialog = dialog;
+            DataContext = dataContext;
+        }
+
+        public DialogBase Dialog { get; }
+        public object DataContext { get; }
+    }
+
+    /// <summary>
+    /// Shows dialogs for models on a panel. The view of a model is the dialog type whose DataContextType names the
+    /// model's type (or a base of it), made from the prefab named after that type. Modal dialogs of a group are shown
+    /// one at a time; every dialog ends when the group's token is cancelled.
+    /// </summary>
+    public class DialogGroup
+    {
+        static readonly ConcurrentDictionary<Type, Type> ViewTypes = new ConcurrentDictionary<Type, Type>();
+
+        readonly Transform _panel;
+        readonly CancellationToken _ct;
+        readonly SemaphoreSlim _modal = new SemaphoreSlim(1);
+        readonly Subject<DialogBase> _dialogShowing = new Subject<DialogBase>();
+        readonly Subject<DialogBase> _dialogClosed = new Subject<DialogBase>();
+        readonly Subject<DialogDataContextChangingEventArgs> _dialogDataContextChanging = new Subject<DialogDataContextChangingEventArgs>();
+
+        public DialogGroup() : this(null, CancellationToken.None) { }
+
+        public DialogGroup(GameObject panel, CancellationToken ct)
+        {
+            _panel = panel == null ? null : panel.transform;
+            _ct = ct;
+        }
+
+        public IObservable<DialogBase> DialogShowing => _dialogShowing;
+        public IObservable<DialogBase> DialogClosed => _dialogClosed;
+        public IObservable<DialogDataContextChangingEventArgs> DialogDataContextChanging => _dialogDataContextChanging;
+
+        public async Task<T> ShowModalResultDialogAsync<T>(object model, CancellationToken ct = default(CancellationToken))
+        {
+            return ((ResultDialogBase<T>)await ShowModalAsync(model, ct)).Result;
+        }
+
+        public Task ShowModalDialogAsync(object model, CancellationToken ct = default(CancellationToken)) => ShowModalAsync(model, ct);
+
+        /// <summary>
+        /// The result the dialog closed with, when it is text.
+        /// </summary>
+        public async Task<string> ShowModalDialogWithCloseResult(object model, CancellationToken ct)
+        {
+            return await (await ShowModalAsync(model, ct)).Closed.ToTask() as string;
+        }
+
+        /// <summary>
+        /// Shown at once, beside any modal dialog; completes with the result it closed with, when it is text.
+        /// </summary>
+        public async Task<string> ShowDialogAsync(object model, CancellationToken ct = default(CancellationToken))
+        {
+            return await (await ShowAsync(model, ct)).Closed.ToTask() as string;
+        }
+
+        async Task<DialogBase> ShowModalAsync(object model, CancellationToken ct)
+        {
+            await _modal.WaitAsync(ct);
+            try { return await ShowAsync(model, ct); }
+            finally { _modal.Release(); }
+        }
+
+        /// <summary>
+        /// Shows the dialog of the model until it is closed; cancelling ct or the group's token closes it and cancels.
+        /// </summary>
+        async Task<DialogBase> ShowAsync(object model, CancellationToken ct)
+        {
+            using (var cts = CancellationTokenSource.CreateLinkedTokenSource(ct, _ct))
+            {
+                var dialog = (DialogBase)NavigatableBase.Create(GetViewType(model.GetType()), _panel, cts.Token);
+                try
+                {
+                    _dialogDataContextChanging.OnNext(new DialogDataContextChangingEventArgs(dialog, model));
+                    dialog.DataContext = model;
+                    _dialogShowing.OnNext(dialog);
+                    await dialog.InitializeAsync(cts.Token);
+                    await dialog.Closed.ToTask(cts.Token);
+                    return dialog;
+                }
+                finally
+                {
+                    cts.Cancel();
+                    Object.Destroy(dialog.gameObject);
+                    _dialogClosed.OnNext(dialog);
+                }
+            }
+        }
+
+        static Type GetViewType(Type modelType) => ViewTypes.GetOrAdd(modelType, t =>
+        {
+            for (var m = t; m != null; m = m.BaseType)
+            {
+                var view = m.Assembly.GetTypes().FirstOrDefault(v => typeof(DialogBase).IsAssignableFrom(v)
+                    && v.GetCustomAttributes(typeof(DataContextTypeAttribute), false).Cast<DataContextTypeAttribute>().Any(a => a.SourceType == m));
+                if (view != null) return view;
+            }
+            throw new InvalidOperationException("no dialog shows " + t.FullName);
+        });
+    }
+}

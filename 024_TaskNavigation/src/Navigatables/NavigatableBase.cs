@@ -1,0 +1,49 @@
+using System;
+using System.Collections;
+using System.Threading;
+using System.Threading.Tasks;
+using UnityEngine;
+using WelneLio;
+using WelneLio.UI.Controls;
+using Object = UnityEngine.Object;
+
+namespace TaskNavigation.Navigatables
+{
+    /// <summary>
+    /// A page or dialog: made from the prefab named after its type, given the token of its stay (NavigationToken,
+    /// cancelled when it is left) and its data context, then initialised by InitializeIterator and OnInitialized.
+    /// </summary>
+    public abstract class NavigatableBase : CommonView
+    {
+        public CancellationToken NavigationToken { get; internal set; }
+
+        /// <summary>
+        /// Whether it fades in as soon as it is shown, before its data context is set.
+        /// </summary>
+        public virtual bool HasFadeIn => true;
+
+        protected virtual IEnumerator InitializeIterator(CancellationToken ct)
+        {
+            yield break;
+        }
+
+        protected virtual void OnInitialized(CancellationToken ct) { }
+
+        internal async Task InitializeAsync(CancellationToken ct)
+        {
+            await TaskHelper.StartCoroutine(InitializeIterator(ct), ct);
+            OnInitialized(ct);
+        }
+
+        /// <summary>
+        /// An active instance of the prefab of viewType under parent, with its token.
+        /// </summary>
+        internal static NavigatableBase Create(Type viewType, Transform parent, CancellationToken navigationToken)
+        {
+            var view = (NavigatableBase)Object.Instantiate((Component)Resources.Load(viewType.Name, viewType), parent);
+            view.NavigationToken = navigationToken;
+            view.gameObject.SetActive(true);
+            return view;
+        }
+    }
+}

@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reactive.Subjects;
+using System.Threading;
+using System.Threading.Tasks;
+using SystemAsync;
+using TaskNavigation.Behaviours;
+using TaskNavigation.GroupNavigation;
+using TaskNavigation.Navigatables;
+using TaskStateMachine;
+using Object = UnityEngine.Object;
+
+namespace TaskNavigation.Navigation
+{
+    /// <summary>
+    /// A page group as a state machine: each state (AddState) shows a page and names the next key. A state key
+    /// goes on to that state, PageBack to the state before, None runs the state again; a state with no step (Close),
+    /// GroupBack or PageBack from the first state ends the group going back, a group key ends it going to that group.
+    /// </summary>
+    public abstract class StateMachinePageNavigatorBase : IPageNavigatorBase
+    {
+        readonly Dictionary<int, Func<CancellationToken, Task<TransitionKey>>> _states = new Dictionary<int, Func<CancellationToken, Task<TransitionKey>>>();
+        readonly List<int> _stack = new List<int>();
+        readonly AsyncHandlerList<NavigationEventArgs> _navigatedFrom = new AsyncHandlerList<NavigationEventArgs>();
+        readonly AsyncHandlerList<NavigationEventArgs> _dataContextChanged = new AsyncHandlerList<NavigationEventArgs>();
+        readonly AsyncHandlerList<NavigationEventArgs> _loaded = new AsyncHandlerList<NavigationEventArgs>();
+        readonly AsyncHandlerList<NavigationEventArgs> _disposing = new AsyncHandlerList<NavigationEventArgs>();
+        readonly AsyncHandlerList<NavigationEventArgs> _navigatingTo = new AsyncHandlerList<NavigationEventArgs>();
+        readonly AsyncHandlerList<NavigationEventArgs> _destroying = new AsyncHandlerList<NavigationEventArgs>();
+        readonly Subject<NavigationErrorArg> _error = new Subject<NavigationErrorArg>();
+        bool _initialized;
+
+        /// <summary>
+        /// The states entered and not gone back from, the current one last.
+        /// </summary>
+        public IEnumerable<int> StateStack => _stack.ToArray();
+
+        public object CurrentPage { get; private set; }
+
+        public IAsyncEvent<NavigationEventArgs> NavigatedFrom => _navigatedFrom;
+        public IAsyncEvent<NavigationEventArgs> DataContextChanged => _dataContextChanged;
+        public IAsyncEvent<NavigationEventArgs> Loaded => _loaded;
+        public IAsyncEvent<NavigationEventArgs> Disposing => _disposing;
+        public IAsyncEvent<NavigationEventArgs> NavigatingTo => _navigatingTo;
+        public IAsyncEvent<NavigationEventArgs> Destroying => _destroying;
+        public IObservable<NavigationErrorArg> Error => _error;
+
+        /// <summary>
+        /// Adds the states; called once, before the first run.
+        /// </summary>
+        protected abstract void Initialize();
+
+        /// <summary>
+        /// Transition items every page of the group waits on beside its own.
+        /// </summary>
+        protected virtual Transition GetCommonTransition(object dataContext, StateMachinePageNavigatorBase pageNavigator) => null;
+
+        /// <summary>
+        /// The state stack to start from; null starts at the first state added.
+        /// </summary>
+        protected virtual IEnumerable<int> GetInitialState(IEnumerable<int> stateStack) => stateStack;
+
+        protected void AddState(int state, Func<CancellationToken, Task<TransitionKey>> run) => _states.Add(state, run);
+
+        public async Task<GroupTransition> RunAsync(IEnumerable<int> stateStack, CancellationToken ct)
+        {
+            if (!_initialized)
+            {
+                _initialized = true;
+                Initialize();
+            }
+            _stack.Clear();
+            _stack.AddRange(GetInitialState(stateStack) ?? new[] { _states.Keys.First() });
+            try
+            {
+                while (_states.TryGetValue(_stack.Last(), out var run))
+                {
+                    var key = await run(ct);
+                    if (key.IsState) _stack.Add(key.State);
+                    else if (key.IsPageBack && _stack.Count > 1) _stack.RemoveAt(_stack.Count - 1);
+                    else if (key.IsGroup) return new GroupTransition(key.GroupKey, key.ViewModel);
+                    else if (!key.IsNone) break;
+                }
+                return null;
+            }
+            catch (Exception e) when (!(e is OperationCanceledException))
+            {
+                _error.OnNext(new NavigationErrorArg(e, null));
+                throw;
+            }
+        }
+
+        protected Task<TransitionKey> RunAsync<TPage>(Func<TPage, Transition> transition, CancellationToken ct) where TPage : PageViewBase =>
+            RunAsync(null, transition, ct);
+
+        /// <summary>
+        /// Shows the page with its data context and initialises it, then completes with the key of the first of its
+        /// transition items (and the group's common ones) to complete; the page is left and destroyed after.
+        /// </summary>
+        protected async Task<TransitionKey> RunAsync<TPage>(object dataContext, Func<TPage, Transition> transition, CancellationToken ct) where TPage : PageViewBase
+        {
+            using (var cts = CancellationTokenSource.CreateLinkedTokenSource(ct))
+            {
+                var page = (TPage)NavigatableBase.Create(typeof(TPage), null, cts.Token);
+                page.name = "Page";
+                CurrentPage = page;
+                var args = new NavigationEventArgs(page, dataContext, null, null);
+                try
+                {
+                    await _navigatedFrom.InvokeAsync(this, args);
+                    page.DataContext = dataContext;
+                    await _dataContextChanged.InvokeAsync(this, args);
+                    await page.InitializeAsync(cts.Token);
+                    await _loaded.InvokeAsync(this, args);
+                    var items = transition(page);
+                    foreach (var item in GetCommonTransition(dataContext, this) ?? Enumerable.Empty<Func<CancellationToken, Task<TransitionKey>>>())
+                        items.Add(item);
+                    return await items.WaitAsync(cts.Token);
+                }
+                finally
+                {
+                    await _navigatingTo.InvokeAsync(this, args);
+                    await _disposing.InvokeAsync(this, args);
+                    cts.Cancel();
+                    Object.Destroy(page.gameObject);
+                    CurrentPage = null;
+                    await _destroying.InvokeAsync(this, args);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// A navigator over the model of its page group.
+    /// </summary>
+    public abstract class GroupModelStateMachinePageNavigatorBase<TGroupModel> : StateMachinePageNavigatorBase
+    {
+        protected GroupModelStateMachinePageNavigatorBase(TGroupModel groupModel)
+        {
+            GroupModel = groupModel;
+        }
+
+        public TGroupModel GroupModel { get; }
+    }
+}
