@@ -283,10 +283,21 @@ namespace UnityEngine
 
         internal override object CloneComponent()
         {
-            var b = (Behaviour)MemberwiseClone();
+            // A script's copy is a new instance (its own initial state) with its serialized fields copied, as the engine makes it.
+            var b = this is MonoBehaviour ? CopySerializedFields() : (Behaviour)MemberwiseClone();
+            b._enabled = _enabled;
             b.awoken = b.started = b.enabledCalled = false;
-            if (b is MonoBehaviour mb) mb.coroutines = new List<Coroutine>();
             return b;
+        }
+
+        Behaviour CopySerializedFields()
+        {
+            var copy = (Behaviour)Activator.CreateInstance(GetType(), true);
+            for (var t = GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (!f.IsInitOnly && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)))
+                        f.SetValue(copy, f.GetValue(this));
+            return copy;
         }
 
         static readonly Dictionary<(Type, string), MethodInfo> Methods = new Dictionary<(Type, string), MethodInfo>();

@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Reflection;
+using System.Reactive.Disposables;
+using GeneratedCommon.Data;
+using UnityEngine;
+using WelneLio.UI.Controls;
+using Xunit;
+
+namespace Belsavio.Tests
+{
+    [Collection("Engine")]
+    public class WelneLioUIControlsTests
+    {
+        class ResultView : CommonTangibleView, IViewResult<string>
+        {
+            public string Result => "result of " + DataContext;
+        }
+
+        class Composite : MonoBehaviour, IComposite { }
+
+        class Model : BindableBase
+        {
+            string _name;
+            public string Name { get => _name; set => SetProperty(ref _name, value); }
+        }
+
+        /// <summary>Sets a serialized field, as loading the view's prefab does.</summary>
+        static T Serialized<T>(T control, Type declaring, string field, object value)
+        {
+            declaring.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(control, value);
+            return control;
+        }
+
+        [Fact]
+        public void ListMakesAViewPerItemAndAClickedItemGivesItsResult()
+        {
+            var template = new GameObject("item", typeof(ResultView));
+            var list = Serialized(new GameObject("list").AddComponent<ListView>(), typeof(ItemsControl), "_itemTemplate", template);
+            var results = new List<string>();
+            list.ViewResultAsObservable<string>().Subscribe(results.Add);
+
+            list.DataContext = new[] { "a", "b" };
+            var views = list.ItemsContainer.GetComponentsInChildren<ResultView>();
+            Assert.Equal(new object[] { "a", "b" }, Array.ConvertAll(views, v => v.DataContext));
+
+            views[1].OnPointerClick(null);
+            Assert.Equal("b", list.SelectedItem);
+            Assert.Equal(new[] { "result of b" }, results);
+        }
+
+        [Fact]
+        public void ContentControlHandsItsContextToItsContent()
+        {
+            var content = new GameObject("content").AddComponent<ResultView>();
+            var control = Serialized(new GameObject("control").AddComponent<ContentControl>(), typeof(ContentControl), "_content", content);
+            var senders = new List<object>();
+            control.Click.Subscribe(x => senders.Add(x.Sender));
+
+            control.DataContext = "c";
+            content.OnPointerClick(null);
+            Assert.Equal("c", content.DataContext);
+            Assert.Equal(new object[] { content }, senders);
+        }
+
+        [Fact]
+        public void DataBagValueIsFoundThroughTheCompositeParentUntilRemoved()
+        {
+            var parent = new GameObject("parent").AddComponent<Composite>();
+            var child = new GameObject("child").AddComponent<Composite>();
+            child.transform.SetParent(parent.transform);
+
+            var set = parent.SetDataBagValue("kept");
+            Assert.Equal("kept", child.GetDataBagValue<string>());
+            set.Dispose();
+            Assert.Null(child.GetDataBagValue<string>());
+        }
+
+        [Fact]
+        public void NewDataContextEndsWhatTheOldOneStarted()
+        {
+            var view = new GameObject("view").AddComponent<ContentControl>();
+            var old = new Model();
+            var changed = new List<string>();
+            view.SourcePropertyChangedEvent.Subscribe(x => changed.Add(x.EventArgs.PropertyName));
+            view.DataContext = old;
+            var token = view.CancelOnUnsubscribed;
+            var disposed = false;
+            view.DataContextDisposables.Add(Disposable.Create(() => disposed = true));
+
+            old.Name = "before";
+            view.DataContext = new Model();
+            old.Name = "after";
+            Assert.Equal(new[] { "Name" }, changed);
+            Assert.True(token.IsCancellationRequested && disposed);
+        }
+    }
+}
