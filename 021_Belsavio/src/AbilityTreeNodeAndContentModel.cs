@@ -7,8 +7,6 @@ using GeneratedCommon.Tasks;
 using WelneLio;
 using WelneLio.Inventories;
 using Belsavio.DataModels;
-using Belsavio.Extensions;
-using Belsavio.Managers;
 using Belsavio.Models;
 using Belsavio.ResourceModel;
 using GeneratedCommon.Data;

@@ -6,10 +6,8 @@ using System.Threading.Tasks;
 using WelneLio;
 using Belsavio.Common.Bookmark;
 using Belsavio.DataModels;
-using Belsavio.Field.Model;
 using Belsavio.Models;
 using Belsavio.Pages;
-using Belsavio.Trainings.DataModels;
 using UnityEngine;
 
 namespace Belsavio.Controls
