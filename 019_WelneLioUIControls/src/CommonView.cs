@@ -6,13 +6,14 @@ using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
+using WelneLio.ComponentModel;
 
 namespace WelneLio.UI.Controls
 {
     /// <summary>
     /// A view behaviour bound to a data context. A new context raises DataContextChanged, calls SetData
     /// and ends the disposables of the previous one; property changes of the context are raised as
-    /// SourcePropertyChangedEvent and SourcePropertyChanged.
+    /// SourcePropertyChangedEvent and SourcePropertyChanged. An attachable context is attached while it is the view's.
     /// </summary>
     public class CommonView : MonoBehaviour, BindingTarget.IBindingTarget
     {
@@ -26,6 +27,11 @@ namespace WelneLio.UI.Controls
         protected readonly Subject<ViewEventPattern> _Click = new Subject<ViewEventPattern>();
 
         public IObservable<ViewEventPattern> Click => _Click;
+
+        /// <summary>Raised when a pointer goes down (pressed) and up again on the view.</summary>
+        protected readonly Subject<PressEventPattern> _Press = new Subject<PressEventPattern>();
+
+        public IObservable<PressEventPattern> Press => _Press;
 
         /// <summary>Cancelled when the view is destroyed.</summary>
         public CancellationToken CancelOnDestroy => _destroyed.Token;
@@ -67,7 +73,9 @@ namespace WelneLio.UI.Controls
                 DataContextDisposables = new CompositeDisposable();
                 _unsubscribed.Cancel();
                 _unsubscribed = new CancellationTokenSource();
+                (_dataContext as IAttachable)?.OnDetaching();
                 _dataContext = value;
+                (value as IAttachable)?.OnAttaching();
                 if (value is INotifyPropertyChanged source)
                     source.PropertyChanged += OnPropertyChanged;
                 SetData(value);

@@ -39,6 +39,24 @@ namespace WelneLio.UI.Controls
         public ItemEventPattern(object sender, object item) : base(sender, new ItemEventArgs(item)) { }
     }
 
+    public class PressEventArgs : EventArgs
+    {
+        public PressEventArgs(bool isPressed)
+        {
+            IsPressed = isPressed;
+        }
+
+        public bool IsPressed { get; }
+    }
+
+    /// <summary>
+    /// A pointer going down (pressed) or up on a view.
+    /// </summary>
+    public class PressEventPattern : BindingTarget.EventPattern<PressEventArgs>
+    {
+        public PressEventPattern(object sender, bool isPressed) : base(sender, new PressEventArgs(isPressed)) { }
+    }
+
     /// <summary>
     /// A view that hands a result to whoever listens to its click.
     /// </summary>
@@ -53,6 +71,11 @@ namespace WelneLio.UI.Controls
         public static void OnNext(this IObserver<ViewEventPattern> observer, object sender)
         {
             observer.OnNext(new ViewEventPattern(sender));
+        }
+
+        public static void OnNext(this IObserver<PressEventPattern> observer, object sender, bool isPressed)
+        {
+            observer.OnNext(new PressEventPattern(sender, isPressed));
         }
 
         /// <summary>

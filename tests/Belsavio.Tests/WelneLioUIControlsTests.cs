@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
 using System.Reactive.Disposables;
-using GeneratedCommon.Data;
 using UnityEngine;
+using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
 using Xunit;
 
@@ -20,10 +20,13 @@ namespace Belsavio.Tests
 
         class Composite : MonoBehaviour, IComposite { }
 
-        class Model : BindableBase
+        class Model : AttachableBase
         {
             string _name;
             public string Name { get => _name; set => SetProperty(ref _name, value); }
+            public bool Attached;
+            protected override void OnFirstAttaching() => Attached = true;
+            protected override void OnLastDetaching() => Attached = false;
         }
 
         /// <summary>Sets a serialized field, as loading the view's prefab does.</summary>
@@ -90,10 +93,13 @@ namespace Belsavio.Tests
             view.DataContextDisposables.Add(Disposable.Create(() => disposed = true));
 
             old.Name = "before";
-            view.DataContext = new Model();
+            Assert.True(old.Attached);
+            var next = new Model();
+            view.DataContext = next;
             old.Name = "after";
             Assert.Equal(new[] { "Name" }, changed);
             Assert.True(token.IsCancellationRequested && disposed);
+            Assert.True(next.Attached && !old.Attached);
         }
     }
 }

@@ -30,9 +30,9 @@ namespace Belsavio.Common
             [global::UnityEngine.SerializeField]
             global::UnityEngine.UI.Text _contentListText;
             [global::UnityEngine.SerializeField]
-            global::CommonButton _closeButton;
+            global::Belsavio.CommonButton _closeButton;
             [global::UnityEngine.SerializeField]
-            global::CommonButton _captureDummyValiantButton;
+            global::Belsavio.CommonButton _captureDummyValiantButton;
 
             protected override void StartInternal()
             {
@@ -182,7 +182,7 @@ namespace Belsavio.Common
             [global::UnityEngine.SerializeField]
             global::UnityEngine.UI.Text _progressSliderText;
             [global::UnityEngine.SerializeField]
-            global::CommonButton _releaseButton;
+            global::Belsavio.CommonButton _releaseButton;
 
             /// <summary>
             /// OnStart runs after the base start, and the release label is set after OnStart.
