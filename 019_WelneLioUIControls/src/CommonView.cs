@@ -54,6 +54,11 @@ namespace WelneLio.UI.Controls
 
         public bool IsStarted { get; private set; }
 
+        readonly TaskCompletionSource<bool> _initialized = new TaskCompletionSource<bool>();
+
+        /// <summary>Completes once the view has run OnInitialized.</summary>
+        public Task InitializedTask => _initialized.Task;
+
         public IObservable<object> DataContextChanged => _dataContextChanged;
 
         public IObservable<BindingTarget.EventPattern<PropertyChangedEventArgs>> SourcePropertyChangedEvent => _sourcePropertyChanged;
@@ -120,6 +125,7 @@ namespace WelneLio.UI.Controls
         {
             IsStarted = true;
             OnInitialized(CancelOnDestroy);
+            _initialized.TrySetResult(true);
             StartInternal();
         }
 

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -9,6 +10,9 @@ namespace WelneLio.UI.Controls
     /// </summary>
     public class CommonTangibleView : CommonView, IPointerClickHandler
     {
+        /// <summary>The clicks; no hold is told apart from a click here, so each is short.</summary>
+        public IObservable<ViewEventPattern> ShortClick => Click;
+
         public virtual void OnPointerClick(PointerEventData eventData)
         {
             _Click.OnNext(this);

@@ -29,6 +29,9 @@ namespace WelneLio.UI.Controls
 
         public IObservable<ItemEventPattern> ItemClicked => _itemClicked;
 
+        /// <summary>The item views, in the order of their items.</summary>
+        public IEnumerable<GameObject> Items => _itemViews;
+
         public IEnumerable ItemsSource
         {
             get { return _itemsSource; }

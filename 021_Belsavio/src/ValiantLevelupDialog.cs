@@ -70,7 +70,7 @@ namespace Belsavio
                     intro.name = introPrefab.name;
                     // The portrait and name are set only after the image download finishes, since
                     // the effect's components read the texture by id.
-                    var cacheTask = StaticCache.DownloadAsync(vm.ConfirmDialogModel.ValiantImageId).CancelWith(this.GetCancellationTokenOnDestroy()).ContinueWith(_ =>
+                    var cacheTask = StaticCache.DownloadAsync(vm.ConfirmDialogModel.ValiantImageId).CancelWith(this.CancelOnDestroy).ContinueWith(_ =>
                     {
                         var rawImageMet = intro.GetComponentInChildren<RawImageMetaDataComponent>();
                         if (rawImageMet != null)
@@ -104,7 +104,7 @@ namespace Belsavio
 
             // Fades the content in over 0.3 seconds before waiting for the effect to load.
             yield return Tween.Tween(pos => _contentCanvasGroup.alpha = (float)pos, 0f, 1f, TimeSpan.FromSeconds(0.3f))
-                .CancelWith(this.GetCancellationTokenOnDestroy())
+                .CancelWith(this.CancelOnDestroy)
                 .ToTask();
 
             yield return StartCoroutine(TaskHelper.WrapYieldInstruction(levelupIntroTask));
@@ -112,7 +112,7 @@ namespace Belsavio
             var param = new[] { vm.ConfirmDialogModel.CurrentLevel };
             // Shows the level message with the new level, then holds one second before the result
             // is produced.
-            var msgLevelupTask = ShowWindowAsync<string>("levelup:message", param, null, this.GetCancellationTokenOnDestroy()).Then(Delay(TimeSpan.FromMilliseconds(1000)));
+            var msgLevelupTask = ShowWindowAsync<string>("levelup:message", param, null, this.CancelOnDestroy).Then(Delay(TimeSpan.FromMilliseconds(1000)));
             yield return StartCoroutine(TaskHelper.WrapYieldInstruction(msgLevelupTask));
             yield return StartCoroutine(GenerateResultType<string>());
         }
