@@ -85,9 +85,18 @@ namespace WelneLio.UI.Controls
                     source.PropertyChanged += OnPropertyChanged;
                 SetData(value);
                 OnDataContextChanged();
-                OnDataContextChangedAsync(CancelOnUnsubscribed);
+                _dataContextChangedTask = OnDataContextChangedAsync(CancelOnUnsubscribed);
                 _dataContextChanged.OnNext(value);
             }
+        }
+
+        Task _dataContextChangedTask = Task.CompletedTask;
+
+        /// <summary>Sets the data context; the task is the work its change started (OnDataContextChangedAsync).</summary>
+        public Task SetDataContextAsync(object value)
+        {
+            DataContext = value;
+            return _dataContextChangedTask;
         }
 
         /// <summary>A property of the data context changed: raises SourcePropertyChanged and SourcePropertyChangedEvent.</summary>

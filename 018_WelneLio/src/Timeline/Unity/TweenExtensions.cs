@@ -17,12 +17,36 @@ namespace WelneLio.Timeline.Unity
         public static Task TweenPositionAsync(this GameObject go, float duration, Vector3 from, Vector3 to)
             => TweenPositionAsync(go, duration, from, to, null);
 
+        public static Task TweenPositionAsync(this GameObject go, float duration, Vector3 from, Vector3 to, EasingMode? mode)
+        {
+            var anim = Animation(duration, from, to, mode);
+            return anim.StartAsync(() =>
+            {
+                // The read is overwritten at once; the whole position comes from the animation.
+                var pos = go.transform.localPosition;
+                pos = anim.Value;
+                go.transform.localPosition = pos;
+            });
+        }
+
+        /// <summary>
+        /// Captures the start position when called.
+        /// </summary>
+        public static Task TweenAnchoredPositionAsync(this RectTransform t, float duration, Vector2 to)
+            => TweenAnchoredPositionAsync(t, duration, t.anchoredPosition, to, null);
+
+        public static Task TweenAnchoredPositionAsync(this RectTransform t, float duration, Vector2 from, Vector2 to, EasingMode? mode)
+        {
+            var anim = Animation(duration, from, to, mode);
+            return anim.StartAsync(() => t.anchoredPosition = anim.Value);
+        }
+
         /// <summary>
         /// Seconds become whole milliseconds; 1.5 gives 1500. A null mode means no easing.
         /// </summary>
-        public static Task TweenPositionAsync(this GameObject go, float duration, Vector3 from, Vector3 to, EasingMode? mode)
+        static Vector3Animation Animation(float duration, Vector3 from, Vector3 to, EasingMode? mode)
         {
-            var anim = new Vector3Animation
+            return new Vector3Animation
             {
                 Duration = new Duration((int)(duration * 1000)),
                 From = from,
@@ -33,13 +57,6 @@ namespace WelneLio.Timeline.Unity
                     ? null
                     : new SineEase { Mode = mode.Value },
             };
-            return anim.StartAsync(() =>
-            {
-                // The read is overwritten at once; the whole position comes from the animation.
-                var pos = go.transform.localPosition;
-                pos = anim.Value;
-                go.transform.localPosition = pos;
-            });
         }
     }
 }

@@ -5,6 +5,7 @@ using UnityEngine;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
 using WelneLio.Timeline;
+using WelneLio.Timeline.Unity;
 using Belsavio.Pages;
 using System.Threading.Tasks;
 
