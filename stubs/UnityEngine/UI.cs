@@ -289,6 +289,9 @@ namespace UnityEngine.UI
         }
     }
 
+    /// <summary>The input field of the engine's UI extension that the game's input fields derive from.</summary>
+    public class OcInputField : InputField { }
+
     public class Slider : Selectable
     {
         public class SliderEvent : UnityEvent<float> { }
