@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UniRx;
 using WelneLio.ComponentModel;
-using WelneLio.Data;
 using Belsavio.DataModels;
 
 namespace Belsavio

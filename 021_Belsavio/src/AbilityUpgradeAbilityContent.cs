@@ -1,5 +1,6 @@
 using System;
 using WelneLio;
+using WelneLio.UI.Controls;
 using UnityEngine;
 using System.Reactive.Linq;
 using UnityEngine.UI;

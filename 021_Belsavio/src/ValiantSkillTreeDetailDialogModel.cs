@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using GeneratedCommon;
 using Belsavio.DataModels;
 using WelneLio.ComponentModel;
-using WelneLio.CodeAnalysis;
 using UnityEngine;
 using WelneLio.UI.Controls;
 

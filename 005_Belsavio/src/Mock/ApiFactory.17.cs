@@ -71,6 +71,11 @@ namespace Belsavio.Mock
             InitializeOptionMock();
             InitializeProfileMock();
             InitializeBlacklistMock();
+            InitializeLoginMock();
+            InitializePlayerConfigMock();
+            InitializeSynchronizeMock();
+            InitializeTranslationMock();
+            InitializeCollaborationMock();
         }
     }
 }

@@ -4,12 +4,10 @@ using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using WelneLio;
-using WelneLio.DataModels;
 using Belsavio.Common.Bookmark;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Pages;
-using WelneLio.Unity.Dialogs.Popups.Standard;
 using UnityEngine;
 
 namespace Belsavio.Controls

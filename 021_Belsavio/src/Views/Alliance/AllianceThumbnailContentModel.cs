@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using GeneratedCommon.Data;
 using System.Reactive.Linq;
-using WelneLio.UI.Extensions;
 using WelneLio.UI.Controls;
 using UniRx;
 using WelneLio;
