@@ -62,7 +62,11 @@ namespace UnityEngine
         public static Font CreateDynamicFontFromOSFont(string fontname, int size) => new Font { name = fontname };
     }
 
-    public class Material : Object { }
+    public class Material : Object
+    {
+        public Material() { }
+        public Material(Material source) { name = source.name; }
+    }
     public class Shader : Object { public static Shader Find(string name) => new Shader { name = name }; }
 
     public class AudioClip : Object
@@ -274,5 +278,6 @@ namespace UnityEngine
         public float orthographicSize { get; set; } = 5f;
         public Color backgroundColor { get; set; }
         public Vector3 ScreenToWorldPoint(Vector3 p) => p;
+        public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
     }
 }

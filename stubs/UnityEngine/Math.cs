@@ -177,4 +177,10 @@ namespace UnityEngine
         public static float Repeat(float t, float length) => Clamp(t - Floor(t / length) * length, 0, length);
         public static float Sign(float f) => f >= 0 ? 1 : -1;
     }
+
+    public static class Random
+    {
+        static readonly System.Random _random = new System.Random();
+        public static float value => (float)_random.NextDouble();
+    }
 }
