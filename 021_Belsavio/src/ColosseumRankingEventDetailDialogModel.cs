@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Linq;
-using Extensions仮;
 using I2.Loc;
 using WelneLio;
 using WelneLio.ComponentModel;

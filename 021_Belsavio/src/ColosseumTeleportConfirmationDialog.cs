@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Extensions仮;
 using I2.Loc;
 using WelneLio;
 using WelneLio.UI.Controls;

@@ -19,6 +19,7 @@ namespace UnityEngine
             get => _parent == null ? localPosition : _parent.position + Vector3.Scale(_parent.lossyScale, localPosition);
             set => localPosition = _parent == null ? value : Vector3.Scale(value - _parent.position, Inverse(_parent.lossyScale));
         }
+        public Vector3 InverseTransformPoint(Vector3 p) => Vector3.Scale(p - position, Inverse(lossyScale));
         public Vector3 lossyScale => _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale);
         public Quaternion rotation { get => localRotation; set => localRotation = value; }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }

@@ -344,6 +344,10 @@ namespace UnityEngine.UI
     }
 
     public class RectMask2D : UIBehaviour { }
+    public class Mask : UIBehaviour
+    {
+        public RectTransform rectTransform => transform as RectTransform ?? gameObject.AddComponent<RectTransform>();
+    }
 
     public class RectOffset
     {

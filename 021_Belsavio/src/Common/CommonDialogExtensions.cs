@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 using Belsavio.Common;
 using TaskNavigation.Navigatables.Dialogs;
-using Extensions仮;
 using UnityEngine;
 using UniRx;
 using System;
