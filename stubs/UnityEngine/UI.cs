@@ -289,6 +289,9 @@ namespace UnityEngine.UI
         }
     }
 
+    /// <summary>The input field of the engine's UI extension that the game's input fields derive from.</summary>
+    public class OcInputField : InputField { }
+
     public class Slider : Selectable
     {
         public class SliderEvent : UnityEvent<float> { }
@@ -341,6 +344,10 @@ namespace UnityEngine.UI
     }
 
     public class RectMask2D : UIBehaviour { }
+    public class Mask : UIBehaviour
+    {
+        public RectTransform rectTransform => transform as RectTransform ?? gameObject.AddComponent<RectTransform>();
+    }
 
     public class RectOffset
     {
