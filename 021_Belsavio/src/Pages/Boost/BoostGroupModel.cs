@@ -5,7 +5,6 @@ using WelneLio;
 using WelneLio.UI.Controls;
 using System.Threading;
 using TaskNavigation.Navigatables.Dialogs;
-using TaskNavigation.Navigatables.Dialogs.Head;
 using Belsavio.DataModels;
 using I2.Loc;
 using UnityEngine.UI;

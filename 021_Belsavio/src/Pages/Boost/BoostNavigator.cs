@@ -9,8 +9,6 @@ using System.Threading.Tasks;
 using System.Threading;
 using TaskNavigation.Navigation;
 
-using TaskNavigation.Playback.Pages;
-using TaskNavigation.Playback.PageGroups;
 
 using Transition = TaskStateMachine.Transition;
 namespace Belsavio.Pages.Boost

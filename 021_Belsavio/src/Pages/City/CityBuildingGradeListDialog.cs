@@ -12,7 +12,6 @@ using Belsavio.DataModels;
 using Belsavio.Models;
 using WelneLio.Inventories;
 using WelneLio.UI.Controls;
-using TaskNavigation.AssetFlow;
 using UnityEngine;
 using UnityEngine.UI;
 using Belsavio.ResourceModel;

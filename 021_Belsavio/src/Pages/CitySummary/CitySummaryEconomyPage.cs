@@ -3,7 +3,6 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using TaskNavigation;
-using TaskNavigation.UI;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 using GeneratedCommon.Tasks;

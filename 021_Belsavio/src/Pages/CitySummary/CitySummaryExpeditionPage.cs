@@ -5,7 +5,6 @@ namespace Belsavio.Pages.CitySummary
     using WelneLio;
     using WelneLio.UI.Controls;
     using TaskNavigation.Behaviours;
-    using TaskNavigation.Coordinates;
     using UnityEngine;
     using UnityEngine.UI;
     using System.Threading;

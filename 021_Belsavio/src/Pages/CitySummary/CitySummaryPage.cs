@@ -11,7 +11,6 @@ namespace Belsavio.Pages.CitySummary
     using WelneLio.UI.Controls;
     using WelneLio.UI.Controls.BindingTarget;
     using TaskNavigation.Behaviours;
-    using TaskNavigation.Coordinates;
     using UnityEngine;
     using UnityEngine.UI;
 

@@ -6,7 +6,6 @@ namespace Belsavio.Pages.CitySummary
     using GeneratedCommon.Data;
     using WelneLio.UI.Controls;
     using TaskNavigation.Behaviours;
-    using TaskNavigation.Coordinates;
     using UnityEngine;
     using UnityEngine.UI;
 

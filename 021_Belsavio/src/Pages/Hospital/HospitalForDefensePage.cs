@@ -6,8 +6,6 @@ using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using TaskNavigation;
 using TaskNavigation.Behaviours;
-using TaskNavigation.Navigator;
-using TaskNavigation.Navigator.Schemes;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;

@@ -12,7 +12,6 @@ using GeneratedCommon.Tasks;
 using WelneLio;
 using WelneLio.UI;
 using WelneLio.UI.Controls;
-using TaskNavigation.Unity.SceneContainer.Resources;
 using Belsavio.Dialog;
 using TaskNavigation.Navigatables;
 using Belsavio.DataModels;

@@ -9,7 +9,6 @@ using Belsavio.Common;
 using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Models;
-using TaskNavigation.Navigatables.DialogWindows;
 using WelneLio.Support.Unity;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
@@ -25,7 +24,7 @@ using GeneratedCommon.Tasks;
 namespace Belsavio.Pages.Soldier
 {
 	[DataContextType(typeof(SoldierCreationDialogModel))]
-	public partial class SoldierCreationDialog : ResultDialogBase<SoldierCreationDialogModel.SoldierCreateResult>, IComposite, ICommonSuppressibleDialogUser, IGoldConsumptionDialogUser
+	public partial class SoldierCreationDialog : ResultDialogBase<SoldierCreationDialogModel.SoldierCreateResult>, IComposite, IDataContextType, ICommonSuppressibleDialogUser, IGoldConsumptionDialogUser
 	{
 		#region variable
 

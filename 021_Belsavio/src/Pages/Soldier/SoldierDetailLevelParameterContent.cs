@@ -10,7 +10,6 @@ using Belsavio.DataModels;
 using Belsavio.Common;
 using UniRx;
 using TaskNavigation;
-using TaskNavigation.UI.Controls;
 
 namespace Belsavio.Pages.Soldier
 {
