@@ -1,0 +1,9 @@
+namespace Belsavio.Pages.Equipment
+{
+    /// <summary>
+    /// An enhancer slot of the equipment detail page, empty or filled.
+    /// </summary>
+    public interface IEquipmentDetailEnhancerContentModel
+    {
+    }
+}
