@@ -81,7 +81,7 @@ namespace Belsavio.Pages.Valiant
         
         public IValiantSelectionPageModel GetValiantSelection()
         {
-            return new ValiantHeroSelectionPageModel(this);
+            return new ValiantSelectionPageModel(this);
         }
 
         public ValiantOthersPageModel GetValiantOthers()

@@ -113,7 +113,7 @@ namespace Belsavio.Pages.Valiant
         /// transition, so a tap leads on to state 6 or state 7.
         /// </summary>
         private Task<TransitionKey> RunValiantStorySelection(CancellationToken ct)
-            => RunAsync(new ValiantStorySelectionPageModel(GroupModel), ValiantSelectionTransition, ct);
+            => RunAsync(new ValiantSelectionPageModel(GroupModel), ValiantSelectionTransition, ct);
 
         /// <summary>
         /// A new page model is created each time. It reuses the skin selection transition, so the

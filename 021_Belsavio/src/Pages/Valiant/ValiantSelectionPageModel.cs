@@ -13,7 +13,7 @@ namespace Belsavio.Pages.Valiant
 	/// Lists heroes either for changing the current hero or for choosing a story to read, depending
 	/// on the group's selection mode.
 	/// </summary>
-	public class ValiantSelectionPageModel : DisposeOnDetachingBindableBase
+	public class ValiantSelectionPageModel : DisposeOnDetachingBindableBase, IValiantSelectionPageModel
 	{
 		/// <summary>
 		/// Keeps the bound values in one struct so SetProperty can take their fields by reference.
