@@ -1,6 +1,5 @@
 using Belsavio.DataModels;
 using WelneLio;
-using GeneratedCommon.UI.Controls;
 using WelneLio.UI.Controls;
 using System;
 using System.ComponentModel;

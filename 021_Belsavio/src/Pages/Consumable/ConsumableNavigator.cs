@@ -1,6 +1,5 @@
 using GeneratedCommon.Collections;
 using GeneratedCommon.Tasks;
-using GeneratedCommon.UI.Controls;
 using WelneLio;
 using System;
 using System.Threading;

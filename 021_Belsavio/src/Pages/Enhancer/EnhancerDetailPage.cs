@@ -3,7 +3,6 @@ namespace Belsavio.Pages.Enhancer
 	using GeneratedCommon.Tasks;
 	using I2.Loc;
 	using Belsavio.Controls;
-	using Belsavio.Controls.Helper;
 	using Belsavio.Dialog;
 	using Belsavio.ResourceModel;
 	using WelneLio;

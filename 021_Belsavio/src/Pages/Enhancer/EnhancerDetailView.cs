@@ -12,7 +12,6 @@ using I2.Loc;
 using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.Common.Thumbnail;
-using Belsavio.ComponentModel;
 using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Dialog;

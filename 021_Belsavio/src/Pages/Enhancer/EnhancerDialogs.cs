@@ -6,17 +6,8 @@ using System.Threading.Tasks;
 using GeneratedCommon;
 using GeneratedCommon.Tasks;
 using Belsavio.Common;
-using Belsavio.Communication;
 using Belsavio.DataModels;
-using Belsavio.Extensions.ActualTransactions;
-using Belsavio.Offer;
-using Belsavio.OfferExecutors;
-using Belsavio.Shop;
-using Belsavio.Sortie;
-using Belsavio.Text;
 using WelneLio;
-using WelneLio.Logger;
-using WelneLio.Serialization;
 using SystemAsync;
 using TaskNavigation;
 using TaskNavigation.Extensions;
@@ -24,8 +15,6 @@ using TaskNavigation.Navigation;
 using TaskNavigation.Navigatables.Dialogs;
 using TaskStateMachine;
 using UniRx;
-using Belsavio.Common.Dialogs;
-using Belsavio.Pages.SmithyMenu;
 
 namespace Belsavio.Pages.Enhancer
 {

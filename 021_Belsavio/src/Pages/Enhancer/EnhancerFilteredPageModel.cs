@@ -9,7 +9,6 @@ using Belsavio.DataModels;
 using Belsavio.Models;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
-using WelneLio.Reactive;
 
 namespace Belsavio.Pages.Enhancer
 {

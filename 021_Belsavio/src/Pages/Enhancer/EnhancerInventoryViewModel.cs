@@ -4,8 +4,6 @@ using GeneratedCommon.Data;
 using Belsavio.Common.Thumbnail;
 using Belsavio.DataModels;
 using Belsavio.Models;
-using Belsavio.Models.Databases;
-using Belsavio.Models.Server;
 
 namespace Belsavio.Pages.Enhancer
 {

@@ -1,4 +1,3 @@
-using GeneratedCommon.Extensions;
 using WelneLio.UI.Controls;
 using System;
 using System.Collections.Generic;
@@ -10,7 +9,6 @@ using Belsavio.DataModels;
 using System.Threading;
 using WelneLio;
 using GeneratedCommon.Tasks;
-using WelneLio.UI.Commands;
 using System.Linq;
 
 namespace Belsavio.Pages.Equipment

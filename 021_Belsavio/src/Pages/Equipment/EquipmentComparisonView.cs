@@ -1,4 +1,3 @@
-using GeneratedCommon.Extensions;
 using WelneLio.UI.Controls;
 using System;
 using System.Linq.Expressions;
@@ -10,16 +9,12 @@ using System.Threading.Tasks;
 using System.Threading;
 using WelneLio;
 using GeneratedCommon.Tasks;
-using WelneLio.UI.Commands;
 using System.Collections.Generic;
-using WelneLio.UI.ScreenControl;
-using Belsavio.Common.Input;
 using Belsavio.DataModels;
 using Belsavio.Pages.Equipment;
 using WelneLio;
 using WelneLio.Collections;
 using WelneLio.UI.Controls;
-using WelneLio.UI.InputSystem;
 using System;
 using System.Collections.Generic;
 using System.Reactive.Linq;
@@ -28,7 +23,6 @@ using System.Threading.Tasks;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
-using GeneratedCommon.Extensions;
 
 namespace Belsavio.Pages.Equipment
 {

@@ -1,4 +1,3 @@
-using GeneratedCommon.Extensions;
 using Belsavio.Common.Thumbnail;
 using Belsavio.DataModels;
 using WelneLio;

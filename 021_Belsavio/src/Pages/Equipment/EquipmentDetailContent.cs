@@ -1,6 +1,5 @@
 using System;
 using WelneLio;
-using WelneLio.IO;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using Belsavio.Pages.Enhancer;

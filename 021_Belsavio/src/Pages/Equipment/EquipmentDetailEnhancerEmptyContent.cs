@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using WelneLio;
-using WelneLio.IO;
 using WelneLio.UI.Controls;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using System;
-using WelneLio.Assets;
 using Belsavio.Common;
 using Belsavio.DataModels;
 using Belsavio.Models;
@@ -8,7 +7,6 @@ using GeneratedCommon.Data;
 using GeneratedCommon.Tasks;
 using Belsavio.Common.Thumbnail;
 using Object = UnityEngine.Object;
-using Belsavio.Messages;
 
 namespace Belsavio.Pages.Equipment
 {

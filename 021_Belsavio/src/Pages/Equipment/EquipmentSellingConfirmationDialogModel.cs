@@ -6,7 +6,6 @@ using GeneratedCommon.Tasks;
 using I2.Loc;
 using Belsavio.Common.Thumbnail;
 using Belsavio.DataModels;
-using Belsavio.Messages;
 using Belsavio.Models;
 using TaskNavigation.Navigatables.Dialogs;
 

@@ -8,7 +8,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
 using WelneLio;
-using WelneLio.UI.Controls.GenericList;
 
 namespace Belsavio.Pages.Equipment
 {

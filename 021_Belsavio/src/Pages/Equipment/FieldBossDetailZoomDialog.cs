@@ -3,7 +3,6 @@ using WelneLio;
 using WelneLio.Audio;
 using WelneLio.UI;
 using WelneLio.UI.Controls;
-using Belsavio.Rtm.Client.Model.Field;
 using Belsavio.ResourceModel;
 using TaskNavigation.Navigatables.Dialogs;
 using UniRx;

@@ -1,7 +1,6 @@
 using System.Linq;
 using Belsavio.DataModels;
 using WelneLio.Inventories;
-using Belsavio.InsightsServices;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
 using Belsavio.ResourceModel;

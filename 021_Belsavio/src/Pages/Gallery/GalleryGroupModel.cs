@@ -5,10 +5,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Models;
-using Belsavio.Pages.Common;
 using Belsavio.Pages.Materials;
 using Belsavio.Pages.Smithy;
-using Belsavio.Services;
 using WelneLio;
 using WelneLio.Inventories;
 

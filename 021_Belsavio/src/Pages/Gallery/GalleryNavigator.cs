@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using TaskNavigation;
 using TaskNavigation.Navigation;
 using WelneLio;
-using WelneLio.Mvvm;
 using TaskStateMachine;
 using GalleryMasterType = Belsavio.DataModels.GalleryMasterType;
 

@@ -1,8 +1,6 @@
 using GeneratedCommon.Tasks;
 using WelneLio.UI.Controls;
-using Belsavio.OptionSetting.ResouceAssetDownload;
 using Belsavio.ResourceModel;
-using Belsavio.Schedulers;
 using System.Collections;
 using System.Threading;
 using System.Threading.Tasks;

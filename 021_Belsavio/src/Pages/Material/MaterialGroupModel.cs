@@ -1,7 +1,6 @@
 namespace Belsavio.Pages.Material
 {
 	using WelneLio.Inventories;
-	using WelneLio.ItemProperties;
 	using Belsavio.DataModels;
 	using Belsavio.Models;
 	using Belsavio.Pages.SmithyCombineMaterial;

@@ -6,7 +6,6 @@ namespace Belsavio.Pages.Material
 	using System.Threading;
 	using System.Threading.Tasks;
 	using GeneratedCommon.Tasks;
-	using WelneLio.Generic;
 	using WelneLio.UI.Controls;
 	using UniRx;
 	using Belsavio.DataModels;

@@ -7,11 +7,9 @@ namespace Belsavio.Pages.Material
 	using System.Threading.Tasks;
 	using GeneratedCommon;
 	using GeneratedCommon.Tasks;
-	using Belsavio.Inventories;
 	using Belsavio.DataModels;
 	using Belsavio.Models;
 	using Belsavio.Pages.SmithyCombineMaterial;
-	using WelneLio.ItemProperties;
 	using SystemAsync;
 	using TaskNavigation.Navigation;
 	using TaskStateMachine;

@@ -13,7 +13,6 @@ using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.UI.PropertyBinder;
 using TaskNavigation.Navigatables;
 using UnityEngine;
 using UnityEngine.UI;

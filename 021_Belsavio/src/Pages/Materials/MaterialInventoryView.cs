@@ -12,7 +12,6 @@ using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.Audio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.PropertyBinder;
 using TaskNavigation.Navigatables;
 using UnityEngine;
 using UnityEngine.UI;

@@ -6,7 +6,6 @@ namespace Belsavio.Pages.PointShop
     using WelneLio.Inventories;
     using System;
     using System.ComponentModel;
-    using TaskInteraction.Inventories;
     using WelneLio.Common;
     using System.Collections.Generic;
     using System.Linq;

@@ -14,7 +14,6 @@ namespace Belsavio.Pages.PointShop
     using GeneratedCommon.Tasks;
     using WelneLio.ComponentModel;
     using WelneLio.Inventories;
-    using WelneLio.State;
 
     /// <summary>
     /// Keeps the full item list in _items and shows only the current category through

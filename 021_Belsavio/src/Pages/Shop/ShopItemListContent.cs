@@ -11,7 +11,6 @@ using UnityEngine.UI;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Unity.Controls;
 using Belsavio.Models;
 using Belsavio.ResourceModel;
 using UniRx;

@@ -7,7 +7,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Unity.Controls;
 using GeneratedCommon.Tasks;
 
 namespace Belsavio.Pages.Shop

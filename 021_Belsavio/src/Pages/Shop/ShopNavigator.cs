@@ -6,7 +6,6 @@ namespace Belsavio.Pages.Shop
     using TaskNavigation.Navigatables.Pages;
     using TaskNavigation.Navigation;
     using Belsavio.DataModels;
-    using Belsavio.Pages.Debug;
     using TaskStateMachine;
     using WelneLio.UI;
 

@@ -8,8 +8,6 @@ using UnityEngine.UI;
 using WelneLio;
 using WelneLio.Timeline;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Unity.Controls;
-using WelneLio.Unity.UI;
 using Belsavio.Dialog;
 using Belsavio.ResourceModel;
 using TaskStateMachine;

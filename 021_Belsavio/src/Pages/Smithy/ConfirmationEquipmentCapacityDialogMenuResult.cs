@@ -1,18 +1,13 @@
 using GeneratedCommon;
 using GeneratedCommon.Tasks;
 using WelneLio;
-using WelneLio.Components;
 using WelneLio.UI;
 using WelneLio.UI.Controls;
 using TaskStateMachine;
 using Belsavio.Common;
-using Belsavio.Common.Dialog;
 using Belsavio.Models;
-using Belsavio.Servers;
 using Belsavio.Terms;
 using Belsavio.DataModels;
-using Belsavio.DataModels.Client;
-using Belsavio.Controllers.Client;
 using Belsavio.ResourceModel;
 
 namespace Belsavio.Pages.Smithy

@@ -14,7 +14,6 @@ using WelneLio.UI.Controls.BindingTarget;
 using Belsavio.Dialog;
 using System.Threading;
 using System.Collections;
-using Belsavio.Dialog.FilterAbilitiesDialog;
 
 namespace Belsavio.Pages.Smithy
 {

@@ -8,7 +8,6 @@ using Belsavio.Dialog;
 using WelneLio;
 using Belsavio.Common.Thumbnail;
 using System;
-using Belsavio.AudioModel;
 namespace Belsavio.Pages.Smithy
 {
     [DataContextType(typeof(SmithyCraftEquipmentHistoryContentModel))]

@@ -9,13 +9,10 @@ using Belsavio.Dialog;
 using Belsavio.ResourceModel;
 using Belsavio.Common;
 using Belsavio.Common.Thumbnail;
-using Belsavio.CommonButton;
 using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Pages.Equipment;
-using Belsavio.Pages.EquipmentInfo;
 using GeneratedCommon.Tasks;
-using GeneratedCommon.Tasks.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 

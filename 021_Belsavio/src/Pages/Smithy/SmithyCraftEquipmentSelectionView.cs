@@ -16,7 +16,6 @@ using UnityEngine.UI;
 using System.Collections;
 using System.Threading;
 using System.Threading.Tasks;
-using Belsavio.Field.DataModels.Terminal;
 using GeneratedCommon.Tasks;
 
 namespace Belsavio.Pages.Smithy

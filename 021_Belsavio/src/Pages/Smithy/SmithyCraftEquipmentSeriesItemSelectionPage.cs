@@ -5,7 +5,6 @@ using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using WelneLio;
-using WelneLio.Extensions.System.ComponentModel;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using TaskNavigation.Behaviours;

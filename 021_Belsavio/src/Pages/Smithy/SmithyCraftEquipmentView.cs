@@ -8,13 +8,11 @@ using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using I2.Loc;
 using WelneLio;
-using WelneLio.Reactive.Disposables;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using Belsavio.Common;
 using Belsavio.Common.Thumbnail;
 using Belsavio.Controls;
-using Belsavio.Data;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.Pages.Equipment;
@@ -22,7 +20,6 @@ using Belsavio.ResourceModel;
 using UnityEngine;
 using UnityEngine.UI;
 using WelneLio.Audio;
-using WelneLio.UnityExtensions;
 
 namespace Belsavio.Pages.Smithy
 {

@@ -11,7 +11,6 @@ using GeneratedCommon.Tasks;
 using I2.Loc;
 using Belsavio.Controls;
 using Belsavio.Dialog;
-using Belsavio.Pages.Controls;
 using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;

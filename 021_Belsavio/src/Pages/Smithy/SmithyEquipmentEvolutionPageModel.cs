@@ -1,6 +1,5 @@
 using Belsavio.Common.Thumbnail;
 using Belsavio.DataModels;
-using Belsavio.Extensions;
 using Belsavio.Pages.Equipment;
 using WelneLio;
 using WelneLio.ComponentModel;

@@ -14,10 +14,8 @@ using TaskNavigation.Behaviours;
 using UnityEngine;
 using UnityEngine.UI;
 using GeneratedCommon.Tasks;
-using Belsavio.Text;
 using I2.Loc;
 using System.Collections;
-using Belsavio.Dialog.FilterAbilitiesDialog;
 
 namespace Belsavio.Pages.Smithy
 {

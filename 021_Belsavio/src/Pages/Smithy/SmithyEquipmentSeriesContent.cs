@@ -3,7 +3,6 @@ using GeneratedCommon.Tasks;
 using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
-using Belsavio.Pages.Common;
 using Belsavio.ResourceModel;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using GeneratedCommon.Data;
-using Belsavio.Pages.Button;
 using System.ComponentModel;
 
 

@@ -8,8 +8,6 @@ using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.ResourceModel;
 using WelneLio;
-using WelneLio.Extensions.System.ComponentModel;
-using WelneLio.Extensions.System.Linq;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using TaskNavigation.Behaviours;

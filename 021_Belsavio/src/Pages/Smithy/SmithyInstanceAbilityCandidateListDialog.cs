@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Threading;
 using WelneLio;
-using WelneLio.Communication.StatusCode;
-using WelneLio.DataTypes.MasterId;
 using WelneLio.UI.Controls;
 using TaskNavigation.Navigatables.Dialogs;
 using UniRx;

@@ -3,10 +3,8 @@ using System.Linq;
 using WelneLio.ComponentModel;
 using Belsavio.Common;
 using Belsavio.DataModels;
-using Belsavio.Gateways;
 using Belsavio.Models;
 using Belsavio.Pages.Equipment;
-using WelneLio.Reactive;
 using UniRx;
 namespace Belsavio.Pages.Smithy
 {

@@ -2,10 +2,8 @@ using System.ComponentModel;
 using System.Linq;
 using WelneLio.ComponentModel;
 using Belsavio.DataModels;
-using Belsavio.Gateways;
 using Belsavio.Models;
 using Belsavio.Pages.Equipment;
-using WelneLio.Reactive;
 using UniRx;
 namespace Belsavio.Pages.Smithy
 {

@@ -16,7 +16,6 @@ using Belsavio.Common;
 using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
-using Belsavio.Extensions;
 using Belsavio.Models;
 using Belsavio.ResourceModel;
 using TaskNavigation.Behaviours;

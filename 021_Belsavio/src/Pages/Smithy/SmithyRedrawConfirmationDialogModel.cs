@@ -2,10 +2,6 @@ using Belsavio.Common.Thumbnail;
 using Belsavio.DataModels;
 using Belsavio.Pages.Equipment;
 using WelneLio.ComponentModel;
-using WelneLio.DataTypes.Entities;
-using WelneLio.DataTypes.StatusEffect;
-using WelneLio.DataTypes.Values;
-using WelneLio.DataTypes.ViewState;
 
 namespace Belsavio.Pages.Smithy
 {

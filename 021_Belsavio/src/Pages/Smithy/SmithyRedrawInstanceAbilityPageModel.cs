@@ -2,13 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using WelneLio.ComponentModel;
-using WelneLio.Reactive;
 using Belsavio.Common;
 using Belsavio.DataModels;
-using Belsavio.Gateways;
 using Belsavio.Models;
-using Belsavio.Pages.Dialogs;
-using Belsavio.Pages.Validiant;
 using Belsavio.Pages.Equipment;
 
 using UniRx;

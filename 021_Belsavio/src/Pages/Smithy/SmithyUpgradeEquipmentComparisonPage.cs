@@ -10,7 +10,6 @@ using Belsavio.Dialog;
 using Belsavio.Pages.Equipment;
 using Belsavio.ResourceModel;
 using WelneLio;
-using WelneLio.Extensions.System.ComponentModel;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using TaskNavigation.Behaviours;

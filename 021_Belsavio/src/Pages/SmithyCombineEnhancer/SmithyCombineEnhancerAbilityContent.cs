@@ -1,4 +1,3 @@
-using Belsavio.UGUI.AxlyView;
 using WelneLio;
 using WelneLio.UI;
 using WelneLio.UI.Controls;

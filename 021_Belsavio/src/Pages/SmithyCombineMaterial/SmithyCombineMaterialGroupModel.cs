@@ -3,7 +3,6 @@ using WelneLio.Inventories;
 using Belsavio.Common;
 using Belsavio.Common.Thumbnail;
 using Belsavio.DataModels;
-using Belsavio.Messages;
 using Belsavio.Models;
 using Belsavio.Pages.Materials;
 using WelneLio.UI.Controls;

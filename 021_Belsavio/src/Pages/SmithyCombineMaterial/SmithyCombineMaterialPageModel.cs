@@ -3,7 +3,6 @@ using Belsavio.Common;
 using Belsavio.DataModels;
 using WelneLio;
 using WelneLio.Inventories;
-using WelneLio.Unity.Collections;
 using GeneratedCommon.Data;
 
 namespace Belsavio.Pages.SmithyCombineMaterial

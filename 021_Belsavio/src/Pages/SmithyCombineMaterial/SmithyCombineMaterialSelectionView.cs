@@ -14,7 +14,6 @@ using TaskNavigation.Navigatables.DialogWindows;
 using UnityEngine;
 using UnityEngine.UI;
 using GeneratedCommon.Tasks;
-using GeneratedCommon.Threading;
 using I2.Loc;
 using Belsavio.Controls;
 using Belsavio.DataModels;

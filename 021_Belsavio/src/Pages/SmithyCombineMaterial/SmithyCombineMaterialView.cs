@@ -14,11 +14,8 @@ using Belsavio.Common;
 using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
-using Belsavio.Functions;
-using WelneLio.Unity.Translation;
 using UnityEngine.EventSystems;
 using Belsavio;
-using Belsavio.UIData;
 
 namespace Belsavio.Pages.SmithyCombineMaterial
 {

@@ -1,6 +1,5 @@
 using Belsavio.DataModels;
 using Belsavio.Models;
-using WelneLio.UI.ViewModels;
 using System.Threading.Tasks;
 using Belsavio.Common.Thumbnail;
 using Belsavio.Dialog;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.Dialog;
-using Belsavio.Utilities;
 using UnityEngine;
 
 namespace Belsavio.Pages.TreasureBox

@@ -4,7 +4,6 @@ using System.Linq;
 using UnityEngine;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Controls.TaskUnityExtensions;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using Belsavio.DataModels;

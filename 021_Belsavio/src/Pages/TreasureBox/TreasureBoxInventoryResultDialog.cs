@@ -1,8 +1,6 @@
 using WelneLio;
 using WelneLio.Inventories;
-using WelneLio.Threading;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Controls.TaskUnityExtensions;
 using WelneLio.ComponentModel;
 using System;
 using System.Collections.Generic;

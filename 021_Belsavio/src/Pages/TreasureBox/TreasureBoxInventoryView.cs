@@ -21,7 +21,6 @@ using Belsavio.ResourceModel;
 using Belsavio.Common.Thumbnail;
 
 using TaskNavigation.Transitions;
-using Belsavio.Pages.NotEnoughItem;
 
 namespace Belsavio.Pages.TreasureBox
 {

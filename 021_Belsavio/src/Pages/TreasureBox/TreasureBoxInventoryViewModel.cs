@@ -1,16 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GeneratedCommon.Models;
-using WelneLio.Data;
 using WelneLio.Inventories;
 using Belsavio.Common.Thumbnail;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.Models;
-using Belsavio.Resources;
 using WelneLio.ComponentModel;
-using Belsavio.Utilities;
 using UniRx;
 
 namespace Belsavio.Pages.TreasureBox

@@ -1,4 +1,3 @@
-using GeneratedCommon.Bancho;
 using TaskNavigation.Navigatables.Dialogs;
 
 namespace Belsavio.Pages.Valiant

@@ -4,7 +4,6 @@ namespace Belsavio.Pages.Valiant
     using System.ComponentModel;
 
     using WelneLio.ComponentModel;
-    using WelneLio.ComponentModel.ReactiveProperty;
 
     /// <summary>
     /// バリアントのスワップ画面のコンテントのプレゼンテーションロジック

@@ -9,7 +9,6 @@ using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using WelneLio.UI.Converters;
 using Belsavio.DataModels;
-using Belsavio.Masters;
 using Belsavio.ResourceModel;
 using TaskNavigation.Behaviours;
 using UniRx;

@@ -3,7 +3,6 @@ namespace Belsavio.Pages.Valiant
     using Belsavio.DataModels;
 
     using WelneLio.ComponentModel;
-    using WelneLio.ComponentModel.ReactiveProperty;
 
     /// <summary>
     /// バリアントの装備セットシンボル画面のコンテントのプレゼンテーションロジック

@@ -7,7 +7,6 @@ namespace Belsavio.Pages.Valiant
 	using System.Linq;
     using WelneLio;
     using WelneLio.UI.Controls;
-    using WelneLio.UI.Controls.Internal;
     
     using Belsavio.DataModels;
     using Belsavio.ResourceModel;

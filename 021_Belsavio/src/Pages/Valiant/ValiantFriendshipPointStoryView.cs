@@ -9,12 +9,10 @@ using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.ResourceModel;
-using Belsavio.ViewModels.Pages.Valiant;
 using UnityEngine.EventSystems;
 using Belsavio.Common;
 using System.Threading;
 using System.Threading.Tasks;
-using Belsavio.DataModels.Composers;
 using SystemAsync;
 using TaskNavigation.Navigatables;
 

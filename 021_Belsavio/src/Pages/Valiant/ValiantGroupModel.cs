@@ -1,6 +1,5 @@
 using GeneratedCommon;
 using Belsavio.DataModels;
-using Belsavio.Masters;
 using Belsavio.Models;
 using Belsavio.Pages.ChargeCoinShop;
 using Belsavio.Pages.Equipment;

@@ -6,7 +6,6 @@ using I2.Loc;
 using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using Belsavio.Common.Item;
 using Belsavio.Common.Profile;
 using Belsavio.ResourceModel;
 using Belsavio.Dialog;
@@ -22,8 +21,6 @@ using GeneratedCommon.Rts;
 using Belsavio.Common;
 using Belsavio.Controls;
 using Belsavio.Pages;
-using Belsavio.Pages.Cash;
-using Belsavio.Pages.Common;
 using Belsavio.Views.User;
 
 namespace Belsavio.Pages.Valiant

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using UnityEngine;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Cache;
 using TaskNavigation;
 using TaskNavigation.Navigatables.Dialogs;
 using TaskNavigation.Navigator;
@@ -13,13 +12,11 @@ using TaskNavigation.Navigator.Schemes;
 using UniRx;
 using UnityEngine.UI;
 using WelneLio.UI;
-using WelneLio.Apis.Action;
 using GeneratedCommon.Tasks;
 using Belsavio.Controls;
 using Belsavio.ResourceModel;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
-using Belsavio.Repositories;
 using Belsavio.Views.User;
 
 namespace Belsavio.Pages.Valiant

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Linq;
 using Belsavio.Common;
 using GeneratedCommon.Tasks;
-using Belsavio.Drama;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using System.Reactive.Linq;

@@ -1,5 +1,4 @@
 using System.Linq;
-using GeneratedCommon.MasterData;
 using I2.Loc;
 using Belsavio.DataModels;
 using WelneLio.Common;

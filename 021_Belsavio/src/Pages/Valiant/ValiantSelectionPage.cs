@@ -14,7 +14,6 @@ using Belsavio.DataModels;
 using Belsavio.Common.Drama;
 using GeneratedCommon.Tasks;
 using GeneratedCommon.Rts;
-using Belsavio.Field.DataModels.Terminal;
 using Belsavio.Pages;
 using Belsavio.Controls;
 using Belsavio.Common;
@@ -23,8 +22,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Reactive.Subjects;
 using UnityEngine.UI;
-using Belsavio.Pages.Common;
-using Belsavio.Pages.Cash;
 
 namespace Belsavio.Pages.Valiant
 {

@@ -3,7 +3,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using WelneLio;
 using WelneLio.Audio;
-using WelneLio.Unity.UI;
 using WelneLio.UI.Controls;
 using Belsavio.ResourceModel;
 using Belsavio.Dialog;
@@ -18,8 +17,6 @@ using GeneratedCommon.Rts;
 using Belsavio.Common;
 using Belsavio.Controls;
 using Belsavio.Pages;
-using Belsavio.Pages.Cash;
-using Belsavio.Pages.Common;
 namespace Belsavio.Pages.Valiant
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using GeneratedCommon.Data;
 using Belsavio.DataModels;
-using Belsavio.Models.Unit;
 using WelneLio.Inventories;
 using System;
 using System.Collections.Generic;

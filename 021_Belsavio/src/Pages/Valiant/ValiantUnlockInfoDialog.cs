@@ -3,7 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Threading;
 using System.Threading.Tasks;
-using GeneratedCommon.Rx;
 using GeneratedCommon.Tasks;
 using I2.Loc;
 using WelneLio;

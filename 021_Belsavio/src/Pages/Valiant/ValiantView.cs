@@ -18,7 +18,6 @@ using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.ResourceModel;
-using Belsavio.ViewModels.Pages.Valiant;
 using UniRx;
 using UniRx.Triggers;
 using UnityEngine;

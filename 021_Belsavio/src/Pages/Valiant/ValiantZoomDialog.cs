@@ -1,11 +1,9 @@
 using System;
 using GeneratedCommon;
-using GeneratedCommon.Rx;
 using WelneLio;
 using WelneLio.Audio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.UI.Controls.Services;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using Belsavio.Dialog;

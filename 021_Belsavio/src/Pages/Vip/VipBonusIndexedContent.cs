@@ -5,7 +5,6 @@ using UnityEngine.UI;
 
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.RxExtensions;
 
 using GeneratedCommon.Tasks;
 

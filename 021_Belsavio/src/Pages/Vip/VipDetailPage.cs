@@ -9,14 +9,12 @@ using UnityEngine.EventSystems;
 
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.RxExtensions;
 
 using GeneratedCommon.Tasks;
 
 using TaskNavigation.Behaviours;
 
 using Belsavio.ResourceModel;
-using WelneLio.Collections.Linq;
 
 namespace Belsavio.Pages.Vip
 {

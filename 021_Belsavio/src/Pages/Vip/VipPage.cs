@@ -9,7 +9,6 @@ using UnityEngine.EventSystems;
 
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.RxExtensions;
 
 using GeneratedCommon.Tasks;
 
@@ -19,7 +18,6 @@ using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.ResourceModel;
-using WelneLio.Collections.Linq;
 
 namespace Belsavio.Pages.Vip
 {

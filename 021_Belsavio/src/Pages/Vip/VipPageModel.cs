@@ -6,7 +6,6 @@ using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using System.Linq;
-using Belsavio.DataModels.Internal;
 
 namespace Belsavio.Pages.Vip
 {

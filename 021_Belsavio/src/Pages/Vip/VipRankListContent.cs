@@ -6,7 +6,6 @@ using UnityEngine.EventSystems;
 
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.RxExtensions;
 
 using GeneratedCommon.Tasks;
 

@@ -14,7 +14,6 @@ using WelneLio.UI.Controls;
 using GeneratedCommon.Tasks;
 
 using TaskNavigation.Behaviours;
-using WelneLio.RxExtensions;
 
 namespace Belsavio.Pages.Vip
 {

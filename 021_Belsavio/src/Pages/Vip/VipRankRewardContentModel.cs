@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using WelneLio;
 using WelneLio.ComponentModel;
-using GeneratedCommon.Json;
 using Belsavio.DataModels;
 
 namespace Belsavio.Pages.Vip

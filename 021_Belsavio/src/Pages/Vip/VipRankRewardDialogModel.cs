@@ -1,10 +1,8 @@
 using System.ComponentModel;
 using System.Collections;
-using GeneratedCommon.Json;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
-using Belsavio.DataModels.Internal;
 using Belsavio.DataModels;
 
 namespace Belsavio.Pages.Vip

@@ -1,4 +1,3 @@
-using GeneratedCommon.MasterData;
 using Belsavio.DataModels;
 using WelneLio.ComponentModel;
 
