@@ -119,7 +119,7 @@ namespace Belsavio.Pages.ChargeCoinShop
 		/// <summary>
 		/// Needs a non-null cost, because both the name and the thumbnail read through it.
 		/// </summary>
-		private void SetExchangeCost(Consumable value)
+		private void SetExchangeCost(DataModels.Consumable value)
 		{
 			this._requiredItemNameText.text = value.ConsumableMaster.Info.Name;
 			this._consumableThumbnailContentControl.DataContext = new ConsumableThumbnailContentModel(value, QuantityDisplayMode.WithSeparator);

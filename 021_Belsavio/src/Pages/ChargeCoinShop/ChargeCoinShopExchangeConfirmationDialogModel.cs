@@ -28,7 +28,7 @@ namespace Belsavio.Pages.ChargeCoinShop
 
 
 
-		public Consumable ExchangeCost { get; private set; }
+		public DataModels.Consumable ExchangeCost { get; private set; }
 
 
 

@@ -157,7 +157,7 @@ namespace Belsavio.Pages.Consumable
             }
 
         }
-        void SetItem(Consumable value)
+        void SetItem(DataModels.Consumable value)
         {
             Item = value;
         }

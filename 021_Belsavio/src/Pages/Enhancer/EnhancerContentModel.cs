@@ -11,7 +11,7 @@ namespace Belsavio.Pages.Enhancer
     /// </summary>
     public class EnhancerContentModel
     {
-        public EnhancerContentModel(Belsavio.DataModels.Enhancer enhancer, QuantityDisplayMode displayMode = QuantityDisplayMode.None)
+        public EnhancerContentModel(Belsavio.DataModels.Enhancer enhancer, QuantityDisplayMode displayMode = QuantityDisplayMode.Hidden)
         {
             Enhancer = enhancer;
             DisplayMode = displayMode;
@@ -28,7 +28,7 @@ namespace Belsavio.Pages.Enhancer
         /// again on each pass unless materialised.
         /// </summary>
         public static IEnumerable<EnhancerThumbnailContentModel> ToContentModels(
-            this IEnumerable<Belsavio.DataModels.Enhancer> enhancers, QuantityDisplayMode displayMode = QuantityDisplayMode.None, bool navigatedFromEmptySlot = false, bool isAlwaysShowQuantity = false)
+            this IEnumerable<Belsavio.DataModels.Enhancer> enhancers, QuantityDisplayMode displayMode = QuantityDisplayMode.Hidden, bool navigatedFromEmptySlot = false, bool isAlwaysShowQuantity = false)
         {
             return enhancers.Select(x => new EnhancerThumbnailContentModel(x, displayMode, navigatedFromEmptySlot, isAlwaysShowQuantity));
         }

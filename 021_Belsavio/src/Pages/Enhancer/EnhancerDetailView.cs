@@ -65,7 +65,7 @@ namespace Belsavio.Pages.Enhancer
 
         [SerializeField] private CommonButton _returnButton;
 
-        Enhancer _enhancer;
+        DataModels.Enhancer _enhancer;
 
         readonly Subject<Null> _addClicked = new Subject<Null>();
         readonly Subject<Null> _removeClicked = new Subject<Null>();
@@ -121,7 +121,7 @@ namespace Belsavio.Pages.Enhancer
         }
 
         [BindingProperty("Enhancer")]
-        public Enhancer Enhancer
+        public DataModels.Enhancer Enhancer
         {
             // Setting this fills title, thumbnail, grade, quantity and description at once; a null
             // enhancer throws on the first read.

@@ -80,7 +80,7 @@ namespace Belsavio.Pages.Enhancer
             OnPropertyChanged("ContentListText");
         }
 
-        public AbilityDisplayMaster[] GetAllAbilities(BodyPart bodyPart = BodyPart.All)
+        public AbilityDisplayMaster[] GetAllAbilities(BodyPart bodyPart = BodyPart.Any)
         {
             var enhancers = _inventoryModel.Stackables.GetEnhancers((int) CurrentSort.EnhancerSortType);
             return AbilityFilter.GetAbilityDisplayMasters(enhancers, x => x.GetAbilities());

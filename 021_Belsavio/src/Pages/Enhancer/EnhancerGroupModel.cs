@@ -78,7 +78,7 @@ namespace Belsavio.Pages.Enhancer
             return new EnhancerFilteredPageModel(this, isAlwaysShowQuantity);
         }
 
-        public Equipment Equipment { get; private set; }
+        public DataModels.Equipment Equipment { get; private set; }
 
         public int Slot { get; private set; }
 

@@ -68,7 +68,7 @@ namespace Belsavio.Pages.Enhancer
             set { _group.SelectedEnhancerCondition = value; }
         }
 
-        public AbilityDisplayMaster[] GetAllAbilities(BodyPart bodyPart = BodyPart.All)
+        public AbilityDisplayMaster[] GetAllAbilities(BodyPart bodyPart = BodyPart.Any)
         {
             var enhancers = _model.Stackables.GetEnhancers((int) CurrentSort.EnhancerSortType);
             return AbilityFilter.GetAbilityDisplayMasters(enhancers, x => x.GetAbilities());

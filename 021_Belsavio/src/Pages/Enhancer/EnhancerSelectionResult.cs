@@ -10,7 +10,7 @@ namespace Belsavio.Pages.Enhancer
     {
         public EnhancerSelectionResult() { }
         public EnhancerSelectionResult(
-            Equipment equipment,
+            DataModels.Equipment equipment,
             int slot,
             DataModels.Enhancer enhancer)
         {
@@ -19,7 +19,7 @@ namespace Belsavio.Pages.Enhancer
             this.Enhancer = enhancer;
         }
 
-        public Equipment Equipment { get; private set; }
+        public DataModels.Equipment Equipment { get; private set; }
 
         public int Slot { get; private set; }
 

@@ -144,7 +144,7 @@ namespace Belsavio.Pages.Equipment
             get { return CurrentValiant != null ? Equipment.CanEquip(CurrentValiant) : (bool?)null; }
         }
 
-        private Valiant CurrentValiant { get; set; }
+        private DataModels.Valiant CurrentValiant { get; set; }
 
         public void MoveNext()
         {

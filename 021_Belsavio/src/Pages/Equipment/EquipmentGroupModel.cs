@@ -102,7 +102,7 @@ namespace Belsavio.Pages.Equipment
         /// <summary>
         /// バレアントのインスタンスを取得します。
         /// </summary>
-        public INotifyItemChangedItem<Valiant> CurrentValiant { get; private set; }
+        public INotifyItemChangedItem<DataModels.Valiant> CurrentValiant { get; private set; }
 
         /// <summary>
         /// 現在の装備交換対象スロットを取得します。

@@ -136,7 +136,7 @@ namespace Belsavio.Pages.Equipment
             OnStart();
             // This also runs before InitializeToggles subscribes the tabs, so ChangeTab is not yet
             // hooked up when the All tab is switched on.
-            GetBodyTab(BodyPart.All).IsOn = true;
+            GetBodyTab(BodyPart.Any).IsOn = true;
             InitializeToggles();
         }
 

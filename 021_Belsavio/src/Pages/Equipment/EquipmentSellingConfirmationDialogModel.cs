@@ -43,7 +43,7 @@ namespace Belsavio.Pages.Equipment
 
             // Quantity 1 with disabled colour transition, so the thumbnail reads as a fixed
             // picture of the item being sold.
-            Thumbnail = new EquipmentThumbnailContentModel(equipment, QuantityDisplayMode.None, 1)
+            Thumbnail = new EquipmentThumbnailContentModel(equipment, QuantityDisplayMode.Hidden, 1)
             {
                 ColorTransition = ThumbnailContentModelBase.ColorTransitionType.Disabled
             };

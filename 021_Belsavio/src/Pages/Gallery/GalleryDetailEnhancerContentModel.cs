@@ -29,7 +29,7 @@ namespace Belsavio.Pages.Gallery
         private static readonly PropertyChangedEventArgs EnhancerThumbnailModelProperty = new PropertyChangedEventArgs("EnhancerThumbnailModel");
         private static readonly PropertyChangedEventArgs AbilityContentModelsProperty = new PropertyChangedEventArgs("AbilityContentModels");
 
-        public Enhancer Enhancer
+        public DataModels.Enhancer Enhancer
         {
             get { return _value.Enhancer; }
             set { this.SetProperty(ref _value.Enhancer, value, EnhancerProperty); }
@@ -77,7 +77,7 @@ namespace Belsavio.Pages.Gallery
 
         private struct NotifyRecord
         {
-            public Enhancer Enhancer;
+            public DataModels.Enhancer Enhancer;
             public EnhancerThumbnailContentModel EnhancerThumbnailModel;
             public GalleryDetailAbilityListContentModel[] AbilityContentModels;
         }

@@ -41,7 +41,7 @@ namespace Belsavio.Pages.Material
 			return _materialInventoryView.AwaitReturn(ct);
 		}
 
-		public Task<Material> AwaitItemClick(CancellationToken ct)
+		public Task<DataModels.Material> AwaitItemClick(CancellationToken ct)
 		{
 			return _materialInventoryView.AwaitItemClick(ct);
 		}

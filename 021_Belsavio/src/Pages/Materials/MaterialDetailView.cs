@@ -172,7 +172,7 @@ namespace Belsavio.Pages.Materials
         /// <summary>
         /// Value must not be null; every field is read without a check.
         /// </summary>
-        void SetMaterial(Material value)
+        void SetMaterial(DataModels.Material value)
         {
             _titleText.text = value.Name;
             _thumbnailContent.DataContext =

@@ -24,7 +24,7 @@ namespace Belsavio.Pages.Materials
             = new PropertyChangedEventArgs(
                 nameof(MaterialDetailViewModel.Material));
 
-        public Material Material
+        public DataModels.Material Material
         {
             get { return _value.Material; }
             set { base.SetProperty(ref _value.Material, value, MaterialProperty); }
@@ -85,14 +85,14 @@ namespace Belsavio.Pages.Materials
         /// Order matters only for notifications: Material is raised first, then the candidates and
         /// series derived from it.
         /// </summary>
-        private void Invalidate(Material material)
+        private void Invalidate(DataModels.Material material)
         {
             Material = material;
             CraftCandidates = _smithyModel.CreateCraftEquipmentInfos(material).ToEquipmentSelectionContentModels().ToArray();
             EquipmentSeriesMaster = _smithyModel.GetEquipmentSeriesMaster(material);
         }
 
-        private InventoryIndexedItemHolder<Material> MaterialHolder { get; set; }
+        private InventoryIndexedItemHolder<DataModels.Material> MaterialHolder { get; set; }
 
         public void MoveNext()
         {
@@ -104,12 +104,12 @@ namespace Belsavio.Pages.Materials
             MaterialHolder.MovePrevious();
         }
 
-        public Material NextItem
+        public DataModels.Material NextItem
         {
             get { return MaterialHolder.NextItem; }
         }
 
-        public Material PreviousItem
+        public DataModels.Material PreviousItem
         {
             get { return MaterialHolder.PreviousItem; }
         }
@@ -120,7 +120,7 @@ namespace Belsavio.Pages.Materials
         struct NotifyRecord
         {
             // ReSharper disable once NotAccessedField.Local
-            public Material Material;
+            public DataModels.Material Material;
 
             // ReSharper disable once NotAccessedField.Local
             public SmithyCraftEquipmentSelectionContentModel[] CraftCandidates;

@@ -27,7 +27,7 @@ namespace Belsavio.Pages.Materials
 
         private InventoryModel InventoryModel { get { return _game.Inventory; } }
 
-        public INotifyItemChangedInventory<Material> MaterialsInventory { get { return InventoryModel.Stackables.Materials; } }
+        public INotifyItemChangedInventory<DataModels.Material> MaterialsInventory { get { return InventoryModel.Stackables.Materials; } }
 
         public int? SelectedMaterialId { get; set; }
 
@@ -46,7 +46,7 @@ namespace Belsavio.Pages.Materials
         /// <summary>
         /// マテリアル錬成ページ用のグループモデルを作成する
         /// </summary>
-        public SmithyCombineMaterialGroupModel CreateSmithyCombineMaterialGroupModel(Material material)
+        public SmithyCombineMaterialGroupModel CreateSmithyCombineMaterialGroupModel(DataModels.Material material)
         {
             return new SmithyCombineMaterialGroupModel(_game, material.Id);
         }

@@ -40,7 +40,7 @@ namespace Belsavio.Pages.Materials
             return _materialInventoryView.AwaitReturn(ct);
         }
 
-        public Task<Material> AwaitItemClick(CancellationToken ct)
+        public Task<DataModels.Material> AwaitItemClick(CancellationToken ct)
         {
             return _materialInventoryView.AwaitItemClick(ct);
         }

@@ -93,7 +93,7 @@ namespace Belsavio.Pages.Materials
             set { _scrollManager.SetVerticalNormalizedPosition(value); }
         }
 
-        public Task<Material> AwaitItemClick(CancellationToken ct)
+        public Task<DataModels.Material> AwaitItemClick(CancellationToken ct)
         {
             return _contentListView.ItemClicked
                 .Select(x =>

@@ -16,10 +16,10 @@ namespace Belsavio.Pages.Materials
     {
         private readonly MaterialGroupModel _group;
         IEnumerable<MaterialThumbnailContentModel> _materialContents;
-        INotifyItemChangedInventory<Material> _materialInventory;
+        INotifyItemChangedInventory<DataModels.Material> _materialInventory;
 
         public MaterialInventoryViewModel(MaterialGroupModel group,
-            INotifyItemChangedInventory<Material> inventory)
+            INotifyItemChangedInventory<DataModels.Material> inventory)
         {
             _group = group;
             _materialInventory = inventory;

@@ -148,7 +148,7 @@ namespace Belsavio.Pages.Smithy
 		/// <summary>
 		/// Throws on a null equipment; callers have to supply one whenever a view model exists.
 		/// </summary>
-		private void SetEquipment(Equipment value)
+		private void SetEquipment(DataModels.Equipment value)
 		{
 			_equipmentNameText.text = value.Name;
 			_grade.Value.text = value.Grade.FormatGrade();

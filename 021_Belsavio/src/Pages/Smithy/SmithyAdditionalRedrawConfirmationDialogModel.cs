@@ -10,7 +10,7 @@ namespace Belsavio.Pages.Smithy
 		/// Every value is computed once here; no property raises change notifications, so the
 		/// dialog shows a fixed snapshot.
 		/// </summary>
-		public SmithyAdditionalRedrawConfirmationDialogModel(Equipment equipment, int cost, SyncRepository repository, ValiantModel valiantModel, AbilityContentModel[] additionalRedrawAbilityCandidates)
+		public SmithyAdditionalRedrawConfirmationDialogModel(DataModels.Equipment equipment, int cost, SyncRepository repository, ValiantModel valiantModel, AbilityContentModel[] additionalRedrawAbilityCandidates)
 		{
 			var currentCoin = repository.Current.GetCurrentIncrement((ParameterCode)ResourceType.Gold);
 			var valiant = valiantModel.GetIndexedValiant().Item;
@@ -27,7 +27,7 @@ namespace Belsavio.Pages.Smithy
 			AdditionalRedrawAbilityCandidates = additionalRedrawAbilityCandidates;
 		}
 
-		public Equipment Equipment { get; private set; }
+		public DataModels.Equipment Equipment { get; private set; }
 		public long CurrentCoin { get; private set; }
 		public long ResultCoin { get; private set; }
 		/// <summary>

@@ -206,7 +206,7 @@ namespace Belsavio.Pages.Smithy
 			_costText.text = value.ToSeparateString();
 		}
 
-		private void SetItemSufficiencies(ItemSufficiencyContentModel<Material>[] value)
+		private void SetItemSufficiencies(ItemSufficiencyContentModel<DataModels.Material>[] value)
 		{
 			_requirementContentListView.DataContext = value;
 		}

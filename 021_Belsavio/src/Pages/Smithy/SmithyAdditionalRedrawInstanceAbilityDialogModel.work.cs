@@ -29,7 +29,7 @@ namespace Belsavio.Pages.Smithy
 
 		private AbilityCode[] _currentAndRedrawAbilities;
 
-		public SmithyAdditionalRedrawInstanceAbilityDialogModel(SmithyModel smithyModel, Equipment equipment, SmithyRedrawInstanceAbilityCandidateContentModel[] abilityCandidateContentModels)
+		public SmithyAdditionalRedrawInstanceAbilityDialogModel(SmithyModel smithyModel, DataModels.Equipment equipment, SmithyRedrawInstanceAbilityCandidateContentModel[] abilityCandidateContentModels)
 		{
 			_smithyModel = smithyModel;
 			// Lookup keyed on whether a CandidateId exists; a missing key yields an empty
@@ -61,7 +61,7 @@ namespace Belsavio.Pages.Smithy
 				.ToIndexedArray();
 		}
 
-		public Equipment Equipment
+		public DataModels.Equipment Equipment
 		{
 			get { return _value.Equipment; }
 			set { SetProperty(ref _value.Equipment, value, EquipmentProperty); }
@@ -82,7 +82,7 @@ namespace Belsavio.Pages.Smithy
 		}
 		private static readonly PropertyChangedEventArgs AdditionalRedrawAbilityCandidatesProperty = new PropertyChangedEventArgs("AdditionalRedrawAbilityCandidates");
 
-		public ItemSufficiencyContentModel<Material>[] ItemSufficiencies
+		public ItemSufficiencyContentModel<DataModels.Material>[] ItemSufficiencies
 		{
 			get { return _value.ItemSufficiencies; }
 			set { SetProperty(ref _value.ItemSufficiencies, value, ItemSufficienciesProperty); }
@@ -104,10 +104,10 @@ namespace Belsavio.Pages.Smithy
 		/// </summary>
 		private struct NotifyRecord
 		{
-			public Equipment Equipment;
+			public DataModels.Equipment Equipment;
 			public RedrawInstanceAbilityInfo RedrawInstanceAbilityInfo;
 			public AbilityContentModel[] AdditionalRedrawAbilityCandidates;
-			public ItemSufficiencyContentModel<Material>[] ItemSufficiencies;
+			public ItemSufficiencyContentModel<DataModels.Material>[] ItemSufficiencies;
 			public int Cost;
 		}
 
@@ -130,7 +130,7 @@ namespace Belsavio.Pages.Smithy
 				}));
 		}
 
-		public SmithyAdditionalRedrawMaterialInfoDialogModel CreateMaterialInfoDialogModel(Material material)
+		public SmithyAdditionalRedrawMaterialInfoDialogModel CreateMaterialInfoDialogModel(DataModels.Material material)
 		{
 			var stockedMaterial = _smithyModel.Stackables.GetMaterialOrDummy(material.MaterialMaster.Id);
 			return new SmithyAdditionalRedrawMaterialInfoDialogModel(stockedMaterial);

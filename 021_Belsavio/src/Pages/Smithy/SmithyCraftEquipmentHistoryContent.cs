@@ -64,7 +64,7 @@ namespace Belsavio.Pages.Smithy
             DataContextDisposables.Add(this.Click.Subscribe(_ => TaskHelper.StartCoroutine(ShowDialogIterator(value)).FireAndForget()));
         }
 
-        private void SetEquipment(Equipment value)
+        private void SetEquipment(DataModels.Equipment value)
         {
             // AlwaysZero is used here as the quantity display mode for the history thumbnail, and
             // color transitions are disabled so the thumbnail does not change color.

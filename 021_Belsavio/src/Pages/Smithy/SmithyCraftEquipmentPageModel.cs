@@ -122,7 +122,7 @@ namespace Belsavio.Pages.Smithy
 
 			CraftEquipmentInfo = _groupModel.Model.CreateCraftEquipmentInfo(recipe, requiredEquipmentId);
 			RecipeType = recipe.RecipeType;
-			SmithyEquipment = new SmithyEquipmentModel(CraftEquipmentInfo, QuantityDisplayMode.Slash, baseEquipment, false);
+			SmithyEquipment = new SmithyEquipmentModel(CraftEquipmentInfo, QuantityDisplayMode.AvailableQuantity, baseEquipment, false);
 			EquipmentThumbnail = SmithyEquipment.CreateEquipmentContentModel(_groupModel.CurrentValiantId);
 			EquipmentAbilities = SmithyEquipment.BaseAbilities.ToIndexedArray();
 			InstanceAbilities = SmithyEquipment.InstanceAbilities.ToIndexedArray();

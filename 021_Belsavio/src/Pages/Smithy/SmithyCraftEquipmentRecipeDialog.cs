@@ -292,7 +292,7 @@ namespace Belsavio.Pages.Smithy
             }
         }
 
-        void SetItemSufficiencies(ItemSufficiencyContentModel<Material>[] value)
+        void SetItemSufficiencies(ItemSufficiencyContentModel<DataModels.Material>[] value)
         {
             _requirementMaterialContentListView.DataContext = value;
         }

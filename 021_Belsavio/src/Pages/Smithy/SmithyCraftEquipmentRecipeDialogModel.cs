@@ -55,7 +55,7 @@ namespace Belsavio.Pages.Smithy
 			set { SetProperty(ref _value.EquipmentSufficiency, value, EquipmentSufficiencyProperty); }
 		}
 
-		public ItemSufficiencyContentModel<Material>[] ItemSufficiencies
+		public ItemSufficiencyContentModel<DataModels.Material>[] ItemSufficiencies
 		{
 			get { return _value.ItemSufficiencies; }
 			set { SetProperty(ref _value.ItemSufficiencies, value, ItemSufficienciesProperty); }
@@ -166,7 +166,7 @@ namespace Belsavio.Pages.Smithy
 			public EquipmentContentModel EquipmentThumbnail;
 			public SmithyEquipmentModel SmithyEquipment;
 			public IItemSufficiency<Equipment> EquipmentSufficiency;
-			public ItemSufficiencyContentModel<Material>[] ItemSufficiencies;
+			public ItemSufficiencyContentModel<DataModels.Material>[] ItemSufficiencies;
 			public CraftEquipmentInfo CraftEquipmentInfo;
 			public AbilityContentModel[] EquipmentAbilities;
 		}

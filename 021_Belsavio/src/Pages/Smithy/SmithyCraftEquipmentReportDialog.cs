@@ -260,7 +260,7 @@ namespace Belsavio.Pages.Smithy
 			}
 		}
 
-		private void SetEnhancer(Enhancer enhancer)
+		private void SetEnhancer(DataModels.Enhancer enhancer)
 		{
 			// With no card found the group stays in whatever state the prefab gave it.
 			if (enhancer != null)
@@ -342,7 +342,7 @@ namespace Belsavio.Pages.Smithy
 		private IEnumerator ShowEnhancerAnimationIterator(
 			DramaManager dramaManager,
 			DramaMaster master,
-			Enhancer enhancer,
+			DataModels.Enhancer enhancer,
 			CancellationToken ct)
 		{
 			if (enhancer != null)

@@ -15,7 +15,7 @@ namespace Belsavio.Pages.Smithy
 	{
 		public Equipment Equipment { get; private set; }
 
-		public Enhancer Enhancer { get; private set; }
+		public DataModels.Enhancer Enhancer { get; private set; }
 
 		public AbilityContentModel[] InstanceAbilityContentModel { get; private set; }
 

@@ -59,7 +59,7 @@ namespace Belsavio.Pages.Smithy
 			public int RequiredLevel;
 			public IEnumerable<AbilityContentModel> BaseAbilities;
 			public IItemSufficiency<Belsavio.DataModels.Equipment> EquipmentSufficiency;
-			public ItemSufficiencyContentModel<Material>[] ItemSufficiencies;
+			public ItemSufficiencyContentModel<DataModels.Material>[] ItemSufficiencies;
             public bool IsGalleryQuestCompleted;
 		}
         NotifyRecord _value;
@@ -70,7 +70,7 @@ namespace Belsavio.Pages.Smithy
 		public int RequiredLevel { get { return _value.RequiredLevel; } set { SetProperty(ref _value.RequiredLevel, value, RequiredLevelProperty); } }
 		public IEnumerable<AbilityContentModel> BaseAbilities { get { return _value.BaseAbilities; } set { SetProperty(ref _value.BaseAbilities, value, BaseAbilitiesProperty); } }
 		public IItemSufficiency<Belsavio.DataModels.Equipment> EquipmentSufficiency { get { return _value.EquipmentSufficiency; } set { SetProperty(ref _value.EquipmentSufficiency, value, EquipmentSufficiencyProperty); } }
-		public ItemSufficiencyContentModel<Material>[] ItemSufficiencies { get { return _value.ItemSufficiencies; } set { SetProperty(ref _value.ItemSufficiencies, value, ItemSufficienciesProperty); } }
+		public ItemSufficiencyContentModel<DataModels.Material>[] ItemSufficiencies { get { return _value.ItemSufficiencies; } set { SetProperty(ref _value.ItemSufficiencies, value, ItemSufficienciesProperty); } }
 		public bool IsGalleryQuestCompleted { get { return _value.IsGalleryQuestCompleted; } set { SetProperty(ref _value.IsGalleryQuestCompleted, value, IsGalleryQuestCompletedProperty); } }
 		/// <summary>
 		/// Equipment does not notify. It is set only in the constructor.

@@ -408,7 +408,7 @@ namespace Belsavio.Pages.Smithy
             _thumbnailContent.DataContext = value;
         }
 
-        private void SetItemSufficiencies(ItemSufficiencyContentModel<Material>[] value)
+        private void SetItemSufficiencies(ItemSufficiencyContentModel<DataModels.Material>[] value)
         {
             _requirementContentListView.DataContext = value;
         }

@@ -359,7 +359,7 @@ namespace Belsavio.Pages.Smithy
 			}
 		}
 
-		private void SetItemSufficiencies(ItemSufficiencyContentModel<Material>[] value)
+		private void SetItemSufficiencies(ItemSufficiencyContentModel<DataModels.Material>[] value)
 		{
 			_requirementMaterialContentListView.DataContext = value;
 		}

@@ -41,7 +41,7 @@ namespace Belsavio.Pages.Smithy
 			public SmithyEquipmentModel SmithyEquipment;
 			public Belsavio.DataModels.Equipment BaseEquipment;
 			public IItemSufficiency<Belsavio.DataModels.Equipment> EquipmentSufficiency;
-			public ItemSufficiencyContentModel<Material>[] ItemSufficiencies;
+			public ItemSufficiencyContentModel<DataModels.Material>[] ItemSufficiencies;
 			public long InstantlyPrice;
 			public Belsavio.DataModels.CraftEquipmentInfo CraftEquipmentInfo;
 			public AbilityContentModel[] EquipmentAbilities;
@@ -123,7 +123,7 @@ namespace Belsavio.Pages.Smithy
 		/// <summary>
 		/// Gets the material item sufficiencies.
 		/// </summary>
-		public ItemSufficiencyContentModel<Material>[] ItemSufficiencies
+		public ItemSufficiencyContentModel<DataModels.Material>[] ItemSufficiencies
 		{
 			get
 			{
@@ -251,7 +251,7 @@ namespace Belsavio.Pages.Smithy
 
 			// Everything below reads from CraftEquipmentInfo, so both branches must have set it
 			// first.
-			this.SmithyEquipment = new SmithyEquipmentModel(this.CraftEquipmentInfo, QuantityDisplayMode.Slash, targetEquipment, false);
+			this.SmithyEquipment = new SmithyEquipmentModel(this.CraftEquipmentInfo, QuantityDisplayMode.AvailableQuantity, targetEquipment, false);
 			this.EquipmentThumbnail = this.SmithyEquipment.CreateEquipmentContentModel(this._groupModel.CurrentValiantId);
 			this.EquipmentAbilities = this.SmithyEquipment.BaseAbilities.ToIndexedArray();
 			this.InstanceAbilities = this.SmithyEquipment.InstanceAbilities.ToIndexedArray();
@@ -264,7 +264,7 @@ namespace Belsavio.Pages.Smithy
 			this.InstantlyPrice = this.CraftEquipmentInfo.InstantlyPrice;
 			this.EquipmentSufficiency = this.CraftEquipmentInfo.EquipmentSufficiency;
 			this.ItemSufficiencies = this.CraftEquipmentInfo.CraftSufficiency.ItemSufficiencies
-				.ToItemSufficiencyContentModel(QuantityDisplayMode.Slash).ToIndexedArray();
+				.ToItemSufficiencyContentModel(QuantityDisplayMode.AvailableQuantity).ToIndexedArray();
 		}
 
 		protected override void OnFirstAttaching()

@@ -31,7 +31,7 @@ namespace Belsavio.Pages.Smithy
 
 		public CraftEquipmentInfo Info { get; private set; }
 		
-		public ItemSufficiencyContentModel<Material>[] ItemSufficiencies { get; private set; }
+		public ItemSufficiencyContentModel<DataModels.Material>[] ItemSufficiencies { get; private set; }
 
 		public Belsavio.DataModels.Equipment Equipment { get; private set; }
 

@@ -20,7 +20,7 @@ namespace Belsavio.Pages.Smithy
 	{
 		private readonly GameModel _game;
 
-		private BodyPart _upgradeEquipmentViewBodyPart = BodyPart.Weapon;
+		private BodyPart _upgradeEquipmentViewBodyPart = BodyPart.RightHand;
 		
 		/// <summary>
 		/// A null recipe leaves IsCraftEquipment and IsEvolutionEquipment false.
@@ -28,7 +28,7 @@ namespace Belsavio.Pages.Smithy
 		public SmithyGroupModel(GameModel game, EquipmentRecipeMaster equipmentRecipeMaster)
 		{
 			this._game = game;
-			this.SelectedCraftEquipmentSelectionTab = BodyPart.Weapon;
+			this.SelectedCraftEquipmentSelectionTab = BodyPart.RightHand;
 			this.SelectedEquipmentRecipeMaster = equipmentRecipeMaster;
 
 			if (this.SelectedEquipmentRecipeMaster != null)

@@ -33,7 +33,7 @@ namespace Belsavio.Pages.Smithy
         /// Subject-backed so that AwaitEquipmentClick can wait for the next selection; a click with
         /// no waiting caller is dropped.
         /// </summary>
-        ISubject<Equipment> _selected = new Subject<Equipment>();
+        ISubject<DataModels.Equipment> _selected = new Subject<Equipment>();
         ISubject<AbilityFilterCondition> _search = new Subject<AbilityFilterCondition>();
         Type IDataContextType.DataContextType { get { return typeof(SmithyInventoryEquipmentSelectionPageModel); } }
 
@@ -294,7 +294,7 @@ namespace Belsavio.Pages.Smithy
             return _returnButton.Click.ToFirstTask(ct);
         }
 
-        public Task<Equipment> AwaitEquipmentClick(CancellationToken ct)
+        public Task<DataModels.Equipment> AwaitEquipmentClick(CancellationToken ct)
         {
             return _selected.ToFirstTask(ct);
         }

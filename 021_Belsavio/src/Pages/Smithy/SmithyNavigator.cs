@@ -212,7 +212,7 @@ namespace Belsavio.Pages.Smithy
 			// so the list never reopens where an earlier visit left it.
 			transition.Add(Transition.Item(c => page.AwaitCraftEquipmentSelect(c), () =>
 			{
-				base.GroupModel.SelectedCraftEquipmentSelectionTab = BodyPart.Weapon;
+				base.GroupModel.SelectedCraftEquipmentSelectionTab = BodyPart.RightHand;
 				base.GroupModel.SmithyCraftEquipmentSelectionViewPosition = null;
 				return SmithyNavigator.SmithyStates.SmithyCraftEquipmentSelection;
 			}));
@@ -228,7 +228,7 @@ namespace Belsavio.Pages.Smithy
 			// fresh start.
 			transition.Add(Transition.Item(c => page.AwaitEquipmentEvolutionSelect(c), () =>
 			{
-				base.GroupModel.SelectedEquipmentEvolutionSelectionPart = BodyPart.Weapon;
+				base.GroupModel.SelectedEquipmentEvolutionSelectionPart = BodyPart.RightHand;
 				base.GroupModel.SmithyEquipmentEvolutionFilteredSelectionViewPosition = null;
 				return SmithyNavigator.SmithyStates.SmithyEquipmentEvolutionSelection;
 			}));
@@ -427,7 +427,7 @@ namespace Belsavio.Pages.Smithy
 		/// empty list never reaches First. The sequence is enumerated twice, once by Count and once
 		/// by First.
 		/// </summary>
-		int GetCraftTransitionState(Equipment equipment)
+		int GetCraftTransitionState(DataModels.Equipment equipment)
 		{
 			IEnumerable<EquipmentRecipeMaster> requiredRecipes = equipment.GetRequiredRecipes();
 			if (requiredRecipes.Count<EquipmentRecipeMaster>() == 1)

@@ -217,7 +217,7 @@ namespace Belsavio.Pages.Smithy
                         this._thumbnailContent.DataContext = value;
                 }
 
-                private void SetItemSufficiencies(ItemSufficiencyContentModel<Material>[] value)
+                private void SetItemSufficiencies(ItemSufficiencyContentModel<DataModels.Material>[] value)
                 {
                         this._requirementContentListView.DataContext = value;
                 }

@@ -44,9 +44,9 @@ namespace Belsavio.Pages.Smithy
         struct NotifyRecord
         {
             public RedrawInstanceAbilityInfo RedrawInstanceAbilityInfo;
-            public Equipment Equipment;
+            public DataModels.Equipment Equipment;
             public EquipmentContentModel EquipmentThumbnail;
-            public ItemSufficiencyContentModel<Material>[] ItemSufficiencies;
+            public ItemSufficiencyContentModel<DataModels.Material>[] ItemSufficiencies;
             public int Cost;
             public SmithyEquipmentModel SmithyEquipment;
             public AbilityContentModel[] EquipmentAbilities;
@@ -64,7 +64,7 @@ namespace Belsavio.Pages.Smithy
             set { SetProperty(ref _value.RedrawInstanceAbilityInfo, value, RedrawInstanceAbilityInfoProperty); }
         }
         static readonly PropertyChangedEventArgs EquipmentProperty = new PropertyChangedEventArgs("Equipment");
-        public Equipment Equipment
+        public DataModels.Equipment Equipment
         {
             get { return _value.Equipment; }
             set { SetProperty(ref _value.Equipment, value, EquipmentProperty); }
@@ -76,7 +76,7 @@ namespace Belsavio.Pages.Smithy
             set { SetProperty(ref _value.EquipmentThumbnail, value, EquipmentThumbnailProperty); }
         }
         static readonly PropertyChangedEventArgs ItemSufficienciesProperty = new PropertyChangedEventArgs("ItemSufficiencies");
-        public ItemSufficiencyContentModel<Material>[] ItemSufficiencies
+        public ItemSufficiencyContentModel<DataModels.Material>[] ItemSufficiencies
         {
             get { return _value.ItemSufficiencies; }
             set { SetProperty(ref _value.ItemSufficiencies, value, ItemSufficienciesProperty); }

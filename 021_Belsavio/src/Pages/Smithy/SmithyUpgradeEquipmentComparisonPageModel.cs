@@ -24,7 +24,7 @@ namespace Belsavio.Pages.Smithy
 			BaseEquipment = _groupModel.Model.Equipments.Equipments.GetItem(equipmentId.ToIdentity());
 
 			CraftInfo = _groupModel.Model.CreateCraftEquipmentInfo(recipe, equipmentId);
-			SmithyEquipmentModel = new SmithyEquipmentModel(CraftInfo, QuantityDisplayMode.Slash, BaseEquipment, false);
+			SmithyEquipmentModel = new SmithyEquipmentModel(CraftInfo, QuantityDisplayMode.AvailableQuantity, BaseEquipment, false);
 			ComparisonContentModels = EquipmentComparisonContentModel.CreateTwoComparisonModels(
 					BaseEquipment, CraftInfo.CraftedEquipment, _groupModel.CurrentValiantId,
 					isEvolution ? ComparisonType.Evolution : ComparisonType.Upgrade)

@@ -88,7 +88,7 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
         /// The bodyPart argument is not read; the stats come from every available item under the
         /// current sort.
         /// </summary>
-        public AbilityDisplayMaster[] GetAllAbilities(BodyPart bodyPart = BodyPart.Invalid)
+        public AbilityDisplayMaster[] GetAllAbilities(BodyPart bodyPart = BodyPart.Any)
         {
             var list = _group.Smithy.Stackables.GetAvailableEnhancers(CurrentSort.EnhancerSortType);
             var enhancers = list.ToArray();

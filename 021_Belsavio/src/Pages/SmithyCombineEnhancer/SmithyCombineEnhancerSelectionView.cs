@@ -172,7 +172,7 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
             return _returnButton.Click.ToFirstTask(ct);
         }
 
-        public Task<Enhancer> AwaitEnhancerClick(CancellationToken ct)
+        public Task<DataModels.Enhancer> AwaitEnhancerClick(CancellationToken ct)
         {
             return _contentListView.ItemClicked.ToFirstTask(ct).OnSuccess(x =>
             {

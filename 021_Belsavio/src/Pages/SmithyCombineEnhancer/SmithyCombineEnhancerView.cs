@@ -185,7 +185,7 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
             MultipleCombineButton.Interactable = value.CanCombine && value.AvailableQuantity > 1;
         }
 
-        void SetRequiredContentModels(ItemSufficiencyContentModel<Enhancer>[] value)
+        void SetRequiredContentModels(ItemSufficiencyContentModel<DataModels.Enhancer>[] value)
         {
             // Copies the array before binding; a null value throws here.
             _requirementContentListView.DataContext = value.ToArray();
@@ -271,7 +271,7 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
             }
         }
 
-        public Task<Enhancer> AwaitEnhancerSelect(CancellationToken ct)
+        public Task<DataModels.Enhancer> AwaitEnhancerSelect(CancellationToken ct)
         {
             return _requirementContentListView.ItemClicked.ToFirstTask(ct)
                 .OnSuccess(x => ((ItemSufficiencyContentModel<Enhancer>)x.EventArgs.Item).Info.Item);

@@ -18,13 +18,13 @@ namespace Belsavio.Pages.SmithyCombineMaterial
     /// </summary>
     public class SmithyCombineMaterialContentModel
     {
-        public SmithyCombineMaterialContentModel(Material material, bool isBaseItem)
+        public SmithyCombineMaterialContentModel(DataModels.Material material, bool isBaseItem)
         {
             Material = material;
             IsBaseItem = isBaseItem;
         }
 
-        public Material Material { get; private set; }
+        public DataModels.Material Material { get; private set; }
         public bool IsBaseItem { get; private set; }
     }
 

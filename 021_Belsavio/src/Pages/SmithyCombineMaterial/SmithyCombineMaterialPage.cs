@@ -51,7 +51,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
         /// <summary>
         /// Completes with the material behind the first held item in the required list.
         /// </summary>
-        public Task<Material> AwaitDetail(CancellationToken ct)
+        public Task<DataModels.Material> AwaitDetail(CancellationToken ct)
         {
             return _materialsComparisonView.AwaitMaterialSelected(ct);
         }

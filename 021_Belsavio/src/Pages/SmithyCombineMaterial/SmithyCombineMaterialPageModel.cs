@@ -14,7 +14,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
     public class SmithyCombineMaterialPageModel : BindableBase
     {
         private NotifyRecord _value;
-        private readonly INotifyItemChangedItem<Material> _iMaterial;
+        private readonly INotifyItemChangedItem<DataModels.Material> _iMaterial;
 
         /// <summary>
         /// Built by the group model for the page; only GroupModel is set, and both lists stay null.
@@ -27,7 +27,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
         /// <summary>
         /// Built for the view from a material holder; GroupModel stays null on this path.
         /// </summary>
-        public SmithyCombineMaterialPageModel(INotifyItemChangedItem<Material> iMaterial)
+        public SmithyCombineMaterialPageModel(INotifyItemChangedItem<DataModels.Material> iMaterial)
         {
             _iMaterial = iMaterial;
             Invalidate(_iMaterial);
@@ -42,7 +42,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
             set { SetProperty(ref _value.ContentModels, value, ContentModelsProperty); }
         }
 
-        public ItemSufficiencyContentModel<Material>[] RequiredContents
+        public ItemSufficiencyContentModel<DataModels.Material>[] RequiredContents
         {
             get { return _value.RequiredContents; }
             set { SetProperty(ref _value.RequiredContents, value, RequiredContentsProperty); }
@@ -54,14 +54,14 @@ namespace Belsavio.Pages.SmithyCombineMaterial
         /// Called once from the holder constructor and does nothing, so ContentModels and
         /// RequiredContents stay null on this path too.
         /// </summary>
-        public void Invalidate(INotifyItemChangedItem<Material> iMaterial)
+        public void Invalidate(INotifyItemChangedItem<DataModels.Material> iMaterial)
         {
         }
 
         private struct NotifyRecord
         {
             public SmithyCombineMaterialContentModel[] ContentModels;
-            public ItemSufficiencyContentModel<Material>[] RequiredContents;
+            public ItemSufficiencyContentModel<DataModels.Material>[] RequiredContents;
         }
     }
 }

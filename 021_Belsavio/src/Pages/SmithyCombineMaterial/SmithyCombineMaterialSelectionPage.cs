@@ -32,7 +32,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
         /// Completes with the material the player tapped; the navigator turns it into the selected
         /// id.
         /// </summary>
-        public Task<Material> AwaitItemClicked(CancellationToken ct)
+        public Task<DataModels.Material> AwaitItemClicked(CancellationToken ct)
         {
             return _materialsSelectionView.AwaitItemClick(ct);
         }

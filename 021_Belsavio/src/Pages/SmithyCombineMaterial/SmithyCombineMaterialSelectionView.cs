@@ -136,7 +136,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
 		/// Completes with the first clicked item's material, playing the small OK sound before
 		/// resolving; the list items must be MaterialThumbnailContentModel or the cast throws.
 		/// </summary>
-		public Task<Material> AwaitItemClick(CancellationToken ct)
+		public Task<DataModels.Material> AwaitItemClick(CancellationToken ct)
 		{
 			return _contentListView.ItemClicked.Select(x =>
 			{

@@ -144,7 +144,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
             _contentListView.DataContext = value;
         }
 
-        private void SetRequiredContents(IList<ItemSufficiencyContentModel<Material>> value)
+        private void SetRequiredContents(IList<ItemSufficiencyContentModel<DataModels.Material>> value)
         {
             _requiredContentListView.DataContext = value;
         }
@@ -158,7 +158,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
         /// The held item is cast to ItemSufficiencyContentModel&lt;Material&gt;, so the required
         /// list must only hold that type.
         /// </summary>
-        public Task<Material> AwaitMaterialSelected(CancellationToken ct)
+        public Task<DataModels.Material> AwaitMaterialSelected(CancellationToken ct)
         {
             return _requiredContentListView.ItemHeld.ToFirstTask(ct)
                 .OnSuccess(x => ((ItemSufficiencyContentModel<Material>)x.EventArgs.Item).Info.Item);

@@ -11,7 +11,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
 	/// </summary>
 	public class SmithyCombineMaterialViewModel : BindableBase
 	{
-		private readonly INotifyItemChangedItem<Material> _iMaterial;
+		private readonly INotifyItemChangedItem<DataModels.Material> _iMaterial;
 
 		private IList<SmithyCombineMaterialContentModel> _contentModels;
 		public IList<SmithyCombineMaterialContentModel> ContentModels {
@@ -19,14 +19,14 @@ namespace Belsavio.Pages.SmithyCombineMaterial
 			private set { this.SetProperty(ref _contentModels, value); }
 		}
 
-		private IList<ItemSufficiencyContentModel<Material>> _requiredContents;
+		private IList<ItemSufficiencyContentModel<DataModels.Material>> _requiredContents;
 
-		public IList<ItemSufficiencyContentModel<Material>> RequiredContents {
+		public IList<ItemSufficiencyContentModel<DataModels.Material>> RequiredContents {
 			get { return _requiredContents; }
 			private set { this.SetProperty(ref _requiredContents, value); }
 		}
 
-		public SmithyCombineMaterialViewModel(INotifyItemChangedItem<Material> iMaterial)
+		public SmithyCombineMaterialViewModel(INotifyItemChangedItem<DataModels.Material> iMaterial)
 		{
 			_iMaterial = iMaterial;
 			// Invalidate currently leaves ContentModels and RequiredContents unset, so both stay
@@ -34,7 +34,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
 			Invalidate(_iMaterial);
 		}
 
-		public void Invalidate(INotifyItemChangedItem<Material> iMaterial)
+		public void Invalidate(INotifyItemChangedItem<DataModels.Material> iMaterial)
 		{
 		}
 	}
