@@ -1,17 +1,13 @@
 namespace Belsavio
 {
-    using Belsavio.Comm;
     using Belsavio.DataModels;
     using Belsavio.Pages.Consumable;
-    using Belsavio.Utility;
     using WelneLio;
     using WelneLio.ComponentModel;
-    using WelneLio.Extensions;
     using WelneLio.Inventories;
     using System;
     using System.ComponentModel;
     using System.Linq;
-    using WelneLio.Tasks;
     using System.Reactive.Linq;
 
     /// <summary>

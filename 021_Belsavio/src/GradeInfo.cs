@@ -1,4 +1,3 @@
-using Belsavio.Database;
 using System;
 using WelneLio;
 using UnityEngine;
@@ -11,8 +10,6 @@ using Belsavio.Pages;
 using Belsavio.ResourceModel;
 using System.Reactive.Subjects;
 using WelneLio.Inventories;
-using WelneLio.Models;
-using WelneLio.MVVM;
 using WelneLio.UI.Controls;
 using Object = UnityEngine.Object;
 using GeneratedCommon;

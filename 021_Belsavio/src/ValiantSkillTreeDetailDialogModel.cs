@@ -6,9 +6,7 @@ using System.Reactive.Disposables;
 using System.Threading.Tasks;
 using GeneratedCommon;
 using Belsavio.DataModels;
-using Belsavio.Domain;
 using WelneLio.ComponentModel;
-using WelneLio.CodeAnalysis;
 using UnityEngine;
 using WelneLio.UI.Controls;
 
