@@ -17,7 +17,6 @@ using TaskNavigation.Behaviours;
 using TaskNavigation.Navigatables;
 using UnityEngine;
 using UnityEngine.UI;
-using ObservableExtensions = ExtraUniRx.ObservableExtensions;
 
 namespace Belsavio.Pages.ChargeCoinShop
 {

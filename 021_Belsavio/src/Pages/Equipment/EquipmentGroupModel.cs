@@ -136,7 +136,7 @@ namespace Belsavio.Pages.Equipment
             this.NewEquipment = InventoryItemHolder.GetItemHolder(this.Repository.Equipments, eq.Id);
         }
 
-        public void SetSelectedEquipment(DataModels.Equipment eq, AbilityFilterCondition condition = null)
+        public void SetSelectedEquipment(DataModels.Equipment eq, AbilityFilterCondition condition = default)
         {
             SelectedEquipment = InventoryItemHolder.GetItemHolder(Repository.Equipments, eq.Id);
             SelectedEquipmentCondition = condition;

@@ -32,17 +32,17 @@ namespace Belsavio.Pages.Equipment
 		[global::UnityEngine.SerializeField]
 		private global::UnityEngine.UI.Text _titleText;
 		[global::UnityEngine.SerializeField]
-		private global::Belsavio.Controls.CommonButton _sortButton;
+		private global::Belsavio.CommonButton _sortButton;
 		[global::UnityEngine.SerializeField]
-		private global::Belsavio.Controls.CommonButton _searchButton;
+		private global::Belsavio.CommonButton _searchButton;
 		[global::UnityEngine.SerializeField]
-		private global::Belsavio.Pages.Equipment.ScrollRectManager _scrollRectManager;
+		private global::WelneLio.UI.Controls.ScrollRectManager _scrollRectManager;
 		[global::UnityEngine.SerializeField]
 		private global::UnityEngine.UI.Text _contentListText;
 		[global::UnityEngine.SerializeField]
 		private global::WelneLio.UI.Controls.VirtualizingGridListView _contentListView;
 		[global::UnityEngine.SerializeField]
-		private global::Belsavio.Controls.CommonButton _returnButton;
+		private global::Belsavio.CommonButton _returnButton;
 
 		private ISubject<Belsavio.DataModels.Equipment> _selected = new Subject<Belsavio.DataModels.Equipment>();
 		private ISubject<AbilityFilterCondition> _search = new Subject<AbilityFilterCondition>();

@@ -2,7 +2,6 @@ using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using Belsavio.DataModels;
-using ZString = Cysharp.Text.ZString;
 
 
 namespace Belsavio.Pages.Gallery

@@ -22,7 +22,7 @@ namespace Belsavio.Pages.Gallery
     /// totals.
     /// </summary>
     [DataContextType(typeof(GalleryDetailFieldBossContentModel))]
-    public class GalleryDetailFieldBossContent : CommonView, IComposite, IAssetConsumer, IDialogUser
+    public class GalleryDetailFieldBossContent : CommonView, IDataContextType, IComposite, IAssetConsumer, IDialogUser
     {
         [SerializeField]
         CommonButton _bossButton;

@@ -15,14 +15,13 @@ using TaskNavigation.Behaviours;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using BindingMode = WelneLio.UI.Controls.BindingMode;
 using ComponentModel = WelneLio.ComponentModel;
 
 
 namespace Belsavio.Pages.Gallery
 {
 	[WelneLio.DataContextType(typeof(Belsavio.Pages.Gallery.GalleryDetailPageModel))]
-	public partial class GalleryDetailPage : PageViewBase<Belsavio.MainScene>, IAssetConsumer
+	public partial class GalleryDetailPage : PageViewBase<MainScene>, IAssetConsumer
 	{
 		#pragma warning disable 649
 		[SerializeField] private Text _titleText;

@@ -20,15 +20,13 @@ using TaskNavigation.Behaviours;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using BindingMode = WelneLio.UI.Controls.BindingMode;
 using ComponentModel = WelneLio.ComponentModel;
-using ItemSelector = WelneLio.UI.Controls.ItemSelector;
 using MonoBehaviourExtensions = TaskNavigation.Behaviours.MonoBehaviourExtensions;
 
 namespace Belsavio.Pages.Gallery
 {
 	[WelneLio.DataContextType(typeof(Belsavio.Pages.Gallery.GalleryPageModel))]
-	public partial class GalleryPage : PageViewBase<Belsavio.MainScene>, IAssetConsumer, Belsavio.Dialog.IDialogUser
+	public partial class GalleryPage : PageViewBase<MainScene>, IAssetConsumer, Belsavio.Dialog.IDialogUser
 	{
 		#pragma warning disable 649
 		[SerializeField] private Text _titleText;

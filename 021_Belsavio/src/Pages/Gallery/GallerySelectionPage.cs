@@ -21,13 +21,12 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using ComponentModel = WelneLio.ComponentModel;
-using ItemSelector = WelneLio.UI.Controls.ItemSelector;
 using MonoBehaviourExtensions = TaskNavigation.Behaviours.MonoBehaviourExtensions;
 
 namespace Belsavio.Pages.Gallery
 {
 	[WelneLio.DataContextType(typeof(Belsavio.Pages.Gallery.GallerySelectionPageModel))]
-	public partial class GallerySelectionPage : PageViewBase<Belsavio.MainScene>, IDisposable, Belsavio.Dialog.IDialogUser
+	public partial class GallerySelectionPage : PageViewBase<MainScene>, IDisposable, Belsavio.Dialog.IDialogUser
 	{
 		#pragma warning disable 649
 		[SerializeField] private Text _titleText;

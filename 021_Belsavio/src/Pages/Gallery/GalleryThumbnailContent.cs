@@ -10,7 +10,7 @@ namespace Belsavio.Pages.Gallery
     /// ContentControl.
     /// </summary>
     [DataContextType(typeof(GalleryThumbnailContentModel))]
-    public class GalleryThumbnailContent : CommonView
+    public class GalleryThumbnailContent : CommonView, IDataContextType
     {
         [SerializeField]
         ContentControl _contentControl;

@@ -200,7 +200,7 @@ namespace Belsavio.Pages.PointShop
         /// Null means no purchase limit. Otherwise Top is what is left and Bottom the limit, e.g.
         /// 0/3 shows "0/3" and the sold-out overlay.
         /// </summary>
-        private void SetQuantity(Common.Fraction<long> value)
+        private void SetQuantity(WelneLio.Common.Fraction<long> value)
         {
             if (value != null)
             {

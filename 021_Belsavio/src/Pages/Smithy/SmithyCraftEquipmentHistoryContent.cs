@@ -6,6 +6,7 @@ using Belsavio.Common;
 using System.Collections;
 using Belsavio.Dialog;
 using WelneLio;
+using WelneLio.UI.Controls;
 using Belsavio.Common.Thumbnail;
 using System;
 namespace Belsavio.Pages.Smithy

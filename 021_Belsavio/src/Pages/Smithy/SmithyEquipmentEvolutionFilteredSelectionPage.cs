@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using I2.Loc;
 using Belsavio.Controls;
+using Belsavio.DataModels;
 using Belsavio.Dialog;
 using WelneLio;
 using WelneLio.UI.Controls;

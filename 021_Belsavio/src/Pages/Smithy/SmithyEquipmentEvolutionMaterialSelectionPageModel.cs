@@ -2,6 +2,7 @@ using GeneratedCommon.Data;
 using Belsavio.DataModels;
 using Belsavio.Pages.Equipment;
 using WelneLio;
+using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using System.ComponentModel;
 using System.Linq;

@@ -1,3 +1,4 @@
+using Belsavio.Common;
 using Belsavio.Common.Thumbnail;
 using Belsavio.DataModels;
 using Belsavio.Pages.Equipment;

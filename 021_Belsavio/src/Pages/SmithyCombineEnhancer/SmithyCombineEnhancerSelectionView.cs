@@ -24,7 +24,7 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
     /// nothing matches.
     /// </summary>
     [DataContextType(typeof(SmithyCombineEnhancerSelectionPageModel))]
-    public class SmithyCombineEnhancerSelectionView : CommonView, IAssetConsumer, IAudioConsumer, IDialogUser, IHelpDialogUser, ISortDialogUser
+    public class SmithyCombineEnhancerSelectionView : CommonView, IDataContextType, IAssetConsumer, IAudioConsumer, IDialogUser, IHelpDialogUser, ISortDialogUser
     {
         [SerializeField] Text _titleText = null;
         [SerializeField] CommonButton _sortButton = null;

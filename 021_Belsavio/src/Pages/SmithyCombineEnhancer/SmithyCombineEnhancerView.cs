@@ -30,7 +30,7 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
     /// repeated enhancement followed by the combine animation.
     /// </summary>
     [DataContextType(typeof(SmithyCombineEnhancerPageModel))]
-    public class SmithyCombineEnhancerView : CommonView, IAssetConsumer, IAudioConsumer, IDialogUser, IHelpDialogUser
+    public class SmithyCombineEnhancerView : CommonView, IDataContextType, IAssetConsumer, IAudioConsumer, IDialogUser, IHelpDialogUser
     {
         [SerializeField] Text _titleText = null;
         [SerializeField] Selector _contentListView = null;

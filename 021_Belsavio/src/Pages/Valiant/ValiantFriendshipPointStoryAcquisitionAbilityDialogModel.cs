@@ -7,6 +7,7 @@ using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using Belsavio;
+using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using GeneratedCommon;
 using GeneratedCommon.RtsClient;
