@@ -26,7 +26,7 @@ namespace Belsavio.Models
 
 		public IEnumerable<ValiantTemplateMaster> InitialValiantTemplateMasters { get { return Parent.Masters.HeroMaster.InitialTemplateMasters; } }
 		public IEnumerable<ValiantTemplateMaster> ValiantTemplateMasters { get { return Parent.Masters.HeroMaster.TemplateMasters; } }
-		IEnumerable<ValiantTemplateMaster> ReleasedValiantTemplateMasters { get { return ValiantTemplateMasters.Where(x => x.IsReleased(Parent.Repository.Time, Repository.IsUnlocked)); } }
+		public IEnumerable<ValiantTemplateMaster> ReleasedValiantTemplateMasters { get { return ValiantTemplateMasters.Where(x => x.IsReleased(Parent.Repository.Time, Repository.IsUnlocked)); } }
 
 		public IEnumerable<VisibleValiantTemplateMaster> GetVisibleValiantTemplateMasters(bool includeDummyValiant)
 		{

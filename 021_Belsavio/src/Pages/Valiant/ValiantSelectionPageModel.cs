@@ -96,9 +96,9 @@ namespace Belsavio.Pages.Valiant
 		private IEnumerator LoadIterator()
 		{
 			int[] unreadIds = null;
-			var t1 = _model.GetUnlockedValiantTemplateIdsAsync();
+			var t1 = Task.FromResult(_model.UnlockInformations.Items.Select(x => x.TemplateMasterId).ToArray());
 			if (GroupModel.SelectionMode == ValiantSelectionMode.Story) {
-				var t2 = _model.GetFriendshipPointStoryUnreadIds();
+				var t2 = _model.GetFriendshipPointStoryUnreadIdsAsync();
 				yield return Task.WhenAll(t1, t2);
 				unreadIds = t2.Result;
 			} else {
@@ -126,7 +126,8 @@ namespace Belsavio.Pages.Valiant
 					|| unlockedTemplateIds.Contains(master.Id);
 				if (!isUnlocked && (master.HideIfLocked ?? false)) continue;
 				var hasUnread = unreadIds.Contains(master.Id);
-				yield return new ValiantSelectionContentModel(valiant, master, isUnlocked, hasUnread, mode);
+				yield return new ValiantSelectionContentModel(valiant, master, isUnlocked, hasUnread, mode,
+					valiant.GetValiantCoreAbilities(master.Id, null).Count(x => x.IsUnlocked));
 			}
 		}
 
