@@ -6,13 +6,9 @@ using Belsavio.Common;
 using Belsavio.Common.Thumbnail;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
-using Belsavio.Trophy.Common;
 using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.Unity.Collections;
-using Belsavio.Tutorial;
-using Belsavio.Tutorial.Functions;
 using TaskNavigation.Behaviours;
 using TaskNavigation.Unity;
 using UnityEngine;
@@ -55,7 +51,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
         /// <summary>
         /// Completes with the material behind the first held item in the required list.
         /// </summary>
-        public Task<Material> AwaitDetail(CancellationToken ct)
+        public Task<DataModels.Material> AwaitDetail(CancellationToken ct)
         {
             return _materialsComparisonView.AwaitMaterialSelected(ct);
         }

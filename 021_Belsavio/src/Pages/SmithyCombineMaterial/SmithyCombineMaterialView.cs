@@ -14,11 +14,8 @@ using Belsavio.Common;
 using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
-using Belsavio.Functions;
-using WelneLio.Unity.Translation;
 using UnityEngine.EventSystems;
 using Belsavio;
-using Belsavio.UIData;
 
 namespace Belsavio.Pages.SmithyCombineMaterial
 {
@@ -147,7 +144,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
             _contentListView.DataContext = value;
         }
 
-        private void SetRequiredContents(IList<ItemSufficiencyContentModel<Material>> value)
+        private void SetRequiredContents(IList<ItemSufficiencyContentModel<DataModels.Material>> value)
         {
             _requiredContentListView.DataContext = value;
         }
@@ -161,7 +158,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
         /// The held item is cast to ItemSufficiencyContentModel&lt;Material&gt;, so the required
         /// list must only hold that type.
         /// </summary>
-        public Task<Material> AwaitMaterialSelected(CancellationToken ct)
+        public Task<DataModels.Material> AwaitMaterialSelected(CancellationToken ct)
         {
             return _requiredContentListView.ItemHeld.ToFirstTask(ct)
                 .OnSuccess(x => ((ItemSufficiencyContentModel<Material>)x.EventArgs.Item).Info.Item);
