@@ -14,6 +14,15 @@ namespace Belsavio.Tests
     [Collection("GameModel")]
     public class GameModelLoginMockTests
     {
+        // The link that opened the game, holding one query value.
+        class UrlScheme : IUrlSchemeReceiver
+        {
+            readonly string _code;
+            public UrlScheme(string code) { _code = code; }
+            public string GetUrlScheme(string key) => key == InvitationModel.InvitationCodeKey ? _code : null;
+            public void RemoveUrlScheme(string key) { }
+        }
+
         // Logs out and logs in again the way the title page's Start answer names; a refused login throws.
         static Task LogInAgainAsync(GameModel game, LoginOption option)
         {
@@ -91,6 +100,18 @@ namespace Belsavio.Tests
             Assert.Contains(game.LoginBonus.AcquiredLoginBonuses.Items, x => x.MasterId == 2);
             Assert.False((await game.Collaboration.ValidateCollaborationCodeAsync(code)).Value.IsValid);
             await Assert.ThrowsAsync<DataModels.ApplicationException>(() => game.Collaboration.ActivateCollaborationCodeAsync(code));
+        });
+
+        // Each user's code is its id; a player activates one other user's code, once.
+        [Fact]
+        public Task ActivatesAnotherUsersInvitationCodeOnce() => GameModelTests.Run(async game =>
+        {
+            var info = await game.Invitation.GetInvitationInfoAsync();
+            Assert.Equal(game.Repository.User.Item.Id.ToString("D8"), info.InvitationCode);
+            Assert.True(game.Invitation.Activate(new UrlScheme("00000012")));
+            Assert.True((await game.Invitation.ActivateInvitationCodeAsync()).Value.IsSuccess);
+            game.Invitation.Activate(new UrlScheme("00000013"));
+            Assert.False((await game.Invitation.ActivateInvitationCodeAsync()).Value.IsSuccess);
         });
 
         [Fact]

@@ -76,6 +76,7 @@ namespace Belsavio.Mock
             InitializeSynchronizeMock();
             InitializeTranslationMock();
             InitializeCollaborationMock();
+            InitializeInvitationMock();
         }
     }
 }

@@ -29,6 +29,13 @@ namespace Belsavio.Mock
 
         readonly Dictionary<int, int> _collaborationCounters = new Dictionary<int, int>();
 
+        /// <summary>
+        /// How many players activated each user's invitation code, by user id.
+        /// </summary>
+        readonly Dictionary<int, int> _invitationCounts = new Dictionary<int, int>();
+
+        bool _isInvitationCodeActivated;
+
         void InitializeLoginMock()
         {
             Api.RegisterGetForceLoginUserMock(GetForceLoginUser);
@@ -103,6 +110,36 @@ namespace Belsavio.Mock
             syncDiff.Add(SyncRepositoryProperties.AcquiredLoginBonuses, acquired);
             var sync = syncDiff.Confirm();
             return WithDelay(new ActivateCollaborationCodeResponse(acquired, sync.Points, sync.Consumables, sync.Equipments, sync.Enhancers, sync.Materials, sync.TreasureBoxes, sync));
+        }
+
+        void InitializeInvitationMock()
+        {
+            Api.RegisterGetInvitationInfoMock(_ =>
+            {
+                var user = _syncDifferenceBuffer.Repository.User.Item;
+                _invitationCounts.TryGetValue(user.Id, out var count);
+                return WithDelay(new GetInvitationInfoResponse(new InvitationInfo("", InvitationCode(user), count)));
+            });
+            Api.RegisterActivateInvitationCodeMock(ActivateInvitationCode);
+        }
+
+        static string InvitationCode(User user) => user.Id.ToString("D8");
+
+        /// <summary>
+        /// A player activates one other user's code, once; a refusal answers its reason, unsuccessful.
+        /// </summary>
+        Task<ActivateInvitationCodeResponse> ActivateInvitationCode(ActivateInvitationCodeRequest arg)
+        {
+            var inviter = _otherUsers.FirstOrDefault(x => InvitationCode(x) == arg.Code);
+            var refusal = _isInvitationCodeActivated ? "an invitation code is activated already" : inviter == null ? "no other user has this code" : null;
+            if (refusal == null)
+            {
+                _isInvitationCodeActivated = true;
+                _invitationCounts.TryGetValue(inviter.Id, out var count);
+                _invitationCounts[inviter.Id] = count + 1;
+            }
+            var sync = GetSyncDifferenceBuffer().Confirm();
+            return WithDelay(new ActivateInvitationCodeResponse(refusal ?? "invitation code activated", refusal == null, sync.Points, sync.Consumables, sync.Equipments, sync.Enhancers, sync.Materials, sync.TreasureBoxes, sync));
         }
 
         IEnumerable<User> Users => new[] { _syncDifferenceBuffer.Repository.User.Item }.Concat(_otherUsers);
