@@ -94,5 +94,9 @@ namespace Belsavio.DataModels
 		{
 			(_client as DummyApiClient)?.AddDummyLogic("IncrementCollaborationCounter", arg => f((IncrementCollaborationCounterRequest)arg));
 		}
+		public void RegisterReviewApplicationMock(Func<Null, Task<ReviewApplicationResponse>> f)
+		{
+			(_client as DummyApiClient)?.AddDummyLogic("ReviewApplication", arg => f((Null)arg));
+		}
     }
 }

@@ -114,6 +114,16 @@ namespace Belsavio.Tests
             Assert.False((await game.Invitation.ActivateInvitationCodeAsync()).Value.IsSuccess);
         });
 
+        // Reviewing the application receives the review's first situation rewards (one item 1), once.
+        [Fact]
+        public Task ReviewsTheApplicationOnce() => GameModelTests.Run(async game =>
+        {
+            var held = game.Repository.Consumables.GetItem(1)?.Quantity ?? 0;
+            await game.Quest.ReviewApplicationAsync();
+            Assert.Equal(held + 1, game.Repository.Consumables.GetItem(1).Quantity);
+            await Assert.ThrowsAsync<DataModels.ApplicationException>(() => game.Quest.ReviewApplicationAsync());
+        });
+
         [Fact]
         public Task SavesAndLoadsThePlayerConfig() => GameModelTests.Run(async game =>
         {

@@ -77,6 +77,7 @@ namespace Belsavio.Mock
             InitializeTranslationMock();
             InitializeCollaborationMock();
             InitializeInvitationMock();
+            InitializeQuestProgressMock();
         }
     }
 }

@@ -36,6 +36,8 @@ namespace Belsavio.Mock
 
         bool _isInvitationCodeActivated;
 
+        bool _isApplicationReviewed;
+
         void InitializeLoginMock()
         {
             Api.RegisterGetForceLoginUserMock(GetForceLoginUser);
@@ -140,6 +142,30 @@ namespace Belsavio.Mock
             }
             var sync = GetSyncDifferenceBuffer().Confirm();
             return WithDelay(new ActivateInvitationCodeResponse(refusal ?? "invitation code activated", refusal == null, sync.Points, sync.Consumables, sync.Equipments, sync.Enhancers, sync.Materials, sync.TreasureBoxes, sync));
+        }
+
+        void InitializeQuestProgressMock()
+        {
+            Api.RegisterNextMainQuestMock(arg =>
+            {
+                QuestManager.NextMainQuest(arg.QuestId);
+                return WithDelay(new NextMainQuestResponse(GetSyncDifferenceBuffer().ConfirmOnce(SyncRepositoryProperties.MainQuest).MainQuest));
+            });
+            Api.RegisterReviewApplicationMock(ReviewApplication);
+        }
+
+        /// <summary>
+        /// The first review receives the rewards of the first situations shown while the application is not yet reviewed.
+        /// </summary>
+        Task<ReviewApplicationResponse> ReviewApplication(Null arg)
+        {
+            if (_isApplicationReviewed)
+                throw new DataModels.ApplicationException(ApplicationErrorType.None, "the application is reviewed already");
+            _isApplicationReviewed = true;
+            var syncDiff = GetSyncDifferenceBuffer();
+            syncDiff.Receive(Masters.FirstSituations.Where(x => x.Trigger == FirstSituationTrigger.ApplicationIsNotYetReviewed).SelectMany(x => x.Rewards ?? new RewardPlan[0]));
+            var sync = syncDiff.Confirm();
+            return WithDelay(new ReviewApplicationResponse(sync.Points, sync.Consumables, sync.Equipments, sync.Enhancers, sync.Materials, sync.TreasureBoxes, sync));
         }
 
         IEnumerable<User> Users => new[] { _syncDifferenceBuffer.Repository.User.Item }.Concat(_otherUsers);

@@ -247,6 +247,17 @@ namespace Belsavio.Mock
             SetMainQuest(minQuestMaster);
         }
 
+        /// <summary>
+        /// Moves on from the completed main quest of that id; any other quest is refused.
+        /// </summary>
+        public void NextMainQuest(int questId)
+        {
+            if (MainQuest?.Quest.Id != questId || MainQuest.Quest.IsCompleted != true)
+                throw new DataModels.ApplicationException(ApplicationErrorType.None, "the main quest is not completed");
+            NextMainQuest(_questMasters.First(x => x.Id == questId));
+            _syncDifferenceBuffer.Update(SyncRepositoryProperties.MainQuest, MainQuest);
+        }
+
         private void RemoveQuest(Quest q)
         {
             if (q != null) _quests.Remove(q);
