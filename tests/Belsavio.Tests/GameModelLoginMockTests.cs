@@ -135,6 +135,11 @@ namespace Belsavio.Tests
             Assert.Equal(VipRankDisplayMode.Hide, game.Option.PlayerConfig.VipRankDisplayMode);
         });
 
+        // The store stand-in answers unpaid, so no payment has a fulfilled item.
+        [Fact]
+        public Task RefusesAnUnpaidFulfillment() => GameModelTests.Run(game =>
+            Assert.ThrowsAsync<DataModels.ApplicationException>(() => game.Payment.GetSkuMasterAsync("payment-1")));
+
         [Fact]
         public Task RefusesTranslation() => GameModelTests.Run(async game =>
         {

@@ -78,6 +78,7 @@ namespace Belsavio.Mock
             InitializeCollaborationMock();
             InitializeInvitationMock();
             InitializeQuestProgressMock();
+            InitializeStoreSyncMock();
         }
     }
 }

@@ -168,6 +168,18 @@ namespace Belsavio.Mock
             return WithDelay(new ReviewApplicationResponse(sync.Points, sync.Consumables, sync.Equipments, sync.Enhancers, sync.Materials, sync.TreasureBoxes, sync));
         }
 
+        void InitializeStoreSyncMock()
+        {
+            Api.RegisterSynchronizeRecommendedLineupMock(_ =>
+            {
+                var recommended = _paymentManager.RecommendedSkuItem;
+                return WithDelay(new SynchronizeRecommendedLineupResponse(new SyncData<RecommendedSkuItem>(recommended == null ? new RecommendedSkuItem[0] : new[] { recommended })));
+            });
+            // The store answers unpaid, so no payment is ever fulfilled.
+            Api.RegisterGetFulfillResultMock(arg => Task.FromException<GetFulfillResultResponse>(
+                new DataModels.ApplicationException(ApplicationErrorType.None, $"no paid purchase {arg.PaymentId}")));
+        }
+
         IEnumerable<User> Users => new[] { _syncDifferenceBuffer.Repository.User.Item }.Concat(_otherUsers);
 
         Task<GetForceLoginUserResponse> GetForceLoginUser(GetForceLoginUserRequest arg)
