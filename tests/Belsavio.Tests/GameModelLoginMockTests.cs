@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Models;
+using Belsavio.Models.Children;
 using Belsavio.Models.Login.Progress;
 using TaskInteraction;
 using Xunit;
@@ -139,6 +140,23 @@ namespace Belsavio.Tests
         [Fact]
         public Task RefusesAnUnpaidFulfillment() => GameModelTests.Run(game =>
             Assert.ThrowsAsync<DataModels.ApplicationException>(() => game.Payment.GetSkuMasterAsync("payment-1")));
+
+        [Fact]
+        public Task ChangesTheUserIcon() => GameModelTests.Run(async game =>
+        {
+            var icon = (await game.Profile.GetAvailableUserIconsAsync()).Last();
+            await game.Profile.UpdateUserIconAsync(icon.Id);
+            Assert.Equal(icon.ImageId, game.Repository.User.Item.ImageId);
+        });
+
+        [Fact]
+        public Task ReadsASerialCodeCampaign() => GameModelTests.Run(async game =>
+        {
+            var serialCode = new SerialCodeModel();
+            ChildModelBase.Initialize(game, serialCode);
+            Assert.Equal("ABCD1234", (await serialCode.GetSerialCodeCampaignDetailAsync(1, CancellationToken.None)).Missions.Single().SerialCode);
+            Assert.Null(await serialCode.GetSerialCodeCampaignDetailAsync(2, CancellationToken.None));
+        });
 
         [Fact]
         public Task RefusesTranslation() => GameModelTests.Run(async game =>

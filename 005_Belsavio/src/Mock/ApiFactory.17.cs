@@ -79,6 +79,7 @@ namespace Belsavio.Mock
             InitializeInvitationMock();
             InitializeQuestProgressMock();
             InitializeStoreSyncMock();
+            InitializeIconAndCampaignMock();
         }
     }
 }

@@ -50,6 +50,15 @@ namespace Belsavio.Mock
             Api.RegisterLoginSocialAccountMock(LoginSocialAccount);
         }
 
+        /// <summary>
+        /// The icons and the serial-code campaigns ship as the stored responses that list them.
+        /// </summary>
+        void InitializeIconAndCampaignMock()
+        {
+            _icons = Client.GetDummy<GetAvailableUserIconsResponse>("GetAvailableUserIcons").Icons;
+            _campaignDetails = new[] { Client.GetDummy<GetSerialCodeCampaignDetailResponse>("GetSerialCodeCampaignDetail").Detail };
+        }
+
         void InitializePlayerConfigMock()
         {
             Api.RegisterGetPlayerConfigMock(_ => WithDelay(new GetPlayerConfigResponse(_playerConfig)));
