@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Models;
+using Belsavio.Models.Children;
 using Belsavio.Models.Login.Progress;
 using TaskInteraction;
 using Xunit;
@@ -14,6 +15,15 @@ namespace Belsavio.Tests
     [Collection("GameModel")]
     public class GameModelLoginMockTests
     {
+        // The link that opened the game, holding one query value.
+        class UrlScheme : IUrlSchemeReceiver
+        {
+            readonly string _code;
+            public UrlScheme(string code) { _code = code; }
+            public string GetUrlScheme(string key) => key == InvitationModel.InvitationCodeKey ? _code : null;
+            public void RemoveUrlScheme(string key) { }
+        }
+
         // Logs out and logs in again the way the title page's Start answer names; a refused login throws.
         static Task LogInAgainAsync(GameModel game, LoginOption option)
         {
@@ -93,6 +103,28 @@ namespace Belsavio.Tests
             await Assert.ThrowsAsync<DataModels.ApplicationException>(() => game.Collaboration.ActivateCollaborationCodeAsync(code));
         });
 
+        // Each user's code is its id; a player activates one other user's code, once.
+        [Fact]
+        public Task ActivatesAnotherUsersInvitationCodeOnce() => GameModelTests.Run(async game =>
+        {
+            var info = await game.Invitation.GetInvitationInfoAsync();
+            Assert.Equal(game.Repository.User.Item.Id.ToString("D8"), info.InvitationCode);
+            Assert.True(game.Invitation.Activate(new UrlScheme("00000012")));
+            Assert.True((await game.Invitation.ActivateInvitationCodeAsync()).Value.IsSuccess);
+            game.Invitation.Activate(new UrlScheme("00000013"));
+            Assert.False((await game.Invitation.ActivateInvitationCodeAsync()).Value.IsSuccess);
+        });
+
+        // Reviewing the application receives the review's first situation rewards (one item 1), once.
+        [Fact]
+        public Task ReviewsTheApplicationOnce() => GameModelTests.Run(async game =>
+        {
+            var held = game.Repository.Consumables.GetItem(1)?.Quantity ?? 0;
+            await game.Quest.ReviewApplicationAsync();
+            Assert.Equal(held + 1, game.Repository.Consumables.GetItem(1).Quantity);
+            await Assert.ThrowsAsync<DataModels.ApplicationException>(() => game.Quest.ReviewApplicationAsync());
+        });
+
         [Fact]
         public Task SavesAndLoadsThePlayerConfig() => GameModelTests.Run(async game =>
         {
@@ -102,6 +134,28 @@ namespace Belsavio.Tests
             await game.Option.SaveServerSettingsAsync(true, CancellationToken.None);
             await game.Option.LoadServerSettingsAsync(true, CancellationToken.None);
             Assert.Equal(VipRankDisplayMode.Hide, game.Option.PlayerConfig.VipRankDisplayMode);
+        });
+
+        // The store stand-in answers unpaid, so no payment has a fulfilled item.
+        [Fact]
+        public Task RefusesAnUnpaidFulfillment() => GameModelTests.Run(game =>
+            Assert.ThrowsAsync<DataModels.ApplicationException>(() => game.Payment.GetSkuMasterAsync("payment-1")));
+
+        [Fact]
+        public Task ChangesTheUserIcon() => GameModelTests.Run(async game =>
+        {
+            var icon = (await game.Profile.GetAvailableUserIconsAsync()).Last();
+            await game.Profile.UpdateUserIconAsync(icon.Id);
+            Assert.Equal(icon.ImageId, game.Repository.User.Item.ImageId);
+        });
+
+        [Fact]
+        public Task ReadsASerialCodeCampaign() => GameModelTests.Run(async game =>
+        {
+            var serialCode = new SerialCodeModel();
+            ChildModelBase.Initialize(game, serialCode);
+            Assert.Equal("ABCD1234", (await serialCode.GetSerialCodeCampaignDetailAsync(1, CancellationToken.None)).Missions.Single().SerialCode);
+            Assert.Null(await serialCode.GetSerialCodeCampaignDetailAsync(2, CancellationToken.None));
         });
 
         [Fact]

@@ -76,6 +76,10 @@ namespace Belsavio.Mock
             InitializeSynchronizeMock();
             InitializeTranslationMock();
             InitializeCollaborationMock();
+            InitializeInvitationMock();
+            InitializeQuestProgressMock();
+            InitializeStoreSyncMock();
+            InitializeIconAndCampaignMock();
         }
     }
 }

@@ -29,6 +29,15 @@ namespace Belsavio.Mock
 
         readonly Dictionary<int, int> _collaborationCounters = new Dictionary<int, int>();
 
+        /// <summary>
+        /// How many players activated each user's invitation code, by user id.
+        /// </summary>
+        readonly Dictionary<int, int> _invitationCounts = new Dictionary<int, int>();
+
+        bool _isInvitationCodeActivated;
+
+        bool _isApplicationReviewed;
+
         void InitializeLoginMock()
         {
             Api.RegisterGetForceLoginUserMock(GetForceLoginUser);
@@ -39,6 +48,15 @@ namespace Belsavio.Mock
             Api.RegisterGetSocialAccountExistsMock(arg => WithDelay(new GetSocialAccountExistsResponse(_socialAccounts.ContainsKey(arg.Type))));
             Api.RegisterGetSocialAccountOtherAssociationMock(GetSocialAccountOtherAssociation);
             Api.RegisterLoginSocialAccountMock(LoginSocialAccount);
+        }
+
+        /// <summary>
+        /// The icons and the serial-code campaigns ship as the stored responses that list them.
+        /// </summary>
+        void InitializeIconAndCampaignMock()
+        {
+            _icons = Client.GetDummy<GetAvailableUserIconsResponse>("GetAvailableUserIcons").Icons;
+            _campaignDetails = new[] { Client.GetDummy<GetSerialCodeCampaignDetailResponse>("GetSerialCodeCampaignDetail").Detail };
         }
 
         void InitializePlayerConfigMock()
@@ -103,6 +121,72 @@ namespace Belsavio.Mock
             syncDiff.Add(SyncRepositoryProperties.AcquiredLoginBonuses, acquired);
             var sync = syncDiff.Confirm();
             return WithDelay(new ActivateCollaborationCodeResponse(acquired, sync.Points, sync.Consumables, sync.Equipments, sync.Enhancers, sync.Materials, sync.TreasureBoxes, sync));
+        }
+
+        void InitializeInvitationMock()
+        {
+            Api.RegisterGetInvitationInfoMock(_ =>
+            {
+                var user = _syncDifferenceBuffer.Repository.User.Item;
+                _invitationCounts.TryGetValue(user.Id, out var count);
+                return WithDelay(new GetInvitationInfoResponse(new InvitationInfo("", InvitationCode(user), count)));
+            });
+            Api.RegisterActivateInvitationCodeMock(ActivateInvitationCode);
+        }
+
+        static string InvitationCode(User user) => user.Id.ToString("D8");
+
+        /// <summary>
+        /// A player activates one other user's code, once; a refusal answers its reason, unsuccessful.
+        /// </summary>
+        Task<ActivateInvitationCodeResponse> ActivateInvitationCode(ActivateInvitationCodeRequest arg)
+        {
+            var inviter = _otherUsers.FirstOrDefault(x => InvitationCode(x) == arg.Code);
+            var refusal = _isInvitationCodeActivated ? "an invitation code is activated already" : inviter == null ? "no other user has this code" : null;
+            if (refusal == null)
+            {
+                _isInvitationCodeActivated = true;
+                _invitationCounts.TryGetValue(inviter.Id, out var count);
+                _invitationCounts[inviter.Id] = count + 1;
+            }
+            var sync = GetSyncDifferenceBuffer().Confirm();
+            return WithDelay(new ActivateInvitationCodeResponse(refusal ?? "invitation code activated", refusal == null, sync.Points, sync.Consumables, sync.Equipments, sync.Enhancers, sync.Materials, sync.TreasureBoxes, sync));
+        }
+
+        void InitializeQuestProgressMock()
+        {
+            Api.RegisterNextMainQuestMock(arg =>
+            {
+                QuestManager.NextMainQuest(arg.QuestId);
+                return WithDelay(new NextMainQuestResponse(GetSyncDifferenceBuffer().ConfirmOnce(SyncRepositoryProperties.MainQuest).MainQuest));
+            });
+            Api.RegisterReviewApplicationMock(ReviewApplication);
+        }
+
+        /// <summary>
+        /// The first review receives the rewards of the first situations shown while the application is not yet reviewed.
+        /// </summary>
+        Task<ReviewApplicationResponse> ReviewApplication(Null arg)
+        {
+            if (_isApplicationReviewed)
+                throw new DataModels.ApplicationException(ApplicationErrorType.None, "the application is reviewed already");
+            _isApplicationReviewed = true;
+            var syncDiff = GetSyncDifferenceBuffer();
+            syncDiff.Receive(Masters.FirstSituations.Where(x => x.Trigger == FirstSituationTrigger.ApplicationIsNotYetReviewed).SelectMany(x => x.Rewards ?? new RewardPlan[0]));
+            var sync = syncDiff.Confirm();
+            return WithDelay(new ReviewApplicationResponse(sync.Points, sync.Consumables, sync.Equipments, sync.Enhancers, sync.Materials, sync.TreasureBoxes, sync));
+        }
+
+        void InitializeStoreSyncMock()
+        {
+            Api.RegisterSynchronizeRecommendedLineupMock(_ =>
+            {
+                var recommended = _paymentManager.RecommendedSkuItem;
+                return WithDelay(new SynchronizeRecommendedLineupResponse(new SyncData<RecommendedSkuItem>(recommended == null ? new RecommendedSkuItem[0] : new[] { recommended })));
+            });
+            // The store answers unpaid, so no payment is ever fulfilled.
+            Api.RegisterGetFulfillResultMock(arg => Task.FromException<GetFulfillResultResponse>(
+                new DataModels.ApplicationException(ApplicationErrorType.None, $"no paid purchase {arg.PaymentId}")));
         }
 
         IEnumerable<User> Users => new[] { _syncDifferenceBuffer.Repository.User.Item }.Concat(_otherUsers);
