@@ -18,7 +18,7 @@ namespace Belsavio.Tests
         {
             var master = game.City.GetCreatableBuildings(1).First().MasterId;
             await game.City.CreateBuildingAsync(1, master, false);
-            Assert.Null(Assert.IsType<JobBuilding>(Assert.Single(game.Jobs.Jobs)).IsDeleting);
+            Assert.Null(Assert.IsType<JobBuilding>(Assert.Single(game.Jobs.Jobs, x => x.Discriminator == JobType.Building)).IsDeleting);
             await Until(() => game.City.GetBuildingAt(1).Item?.MasterId == master);
         });
 
@@ -37,8 +37,8 @@ namespace Belsavio.Tests
             await game.City.UpgradeBuildingAsync(3, false);
             // As JobContentModel.FreeShorteningAsync does (its ShorteningAbility can fail on the
             // mock's enhancers, whose master ids exist nowhere).
-            await game.Jobs.CompleteInstantlyAsync(Assert.Single(game.Jobs.Jobs).Id);
-            await Until(() => !game.Jobs.Jobs.Any());
+            await game.Jobs.CompleteInstantlyAsync(Assert.Single(game.Jobs.Jobs, x => x.Discriminator == JobType.Building).Id);
+            await Until(() => !game.Jobs.Jobs.Any(x => x.Discriminator == JobType.Building));
             Assert.Equal(grade + 1, game.City.GetBuildingAt(3).Item.Grade);
         });
 
@@ -58,9 +58,9 @@ namespace Belsavio.Tests
         public Task CancelsATimer() => GameModelTests.Run(async game =>
         {
             await game.City.DeleteBuildingAsync(5, false);
-            var job = Assert.Single(game.Jobs.Jobs);
+            var job = Assert.Single(game.Jobs.Jobs, x => x.Discriminator == JobType.Building);
             await game.Jobs.CancelJobAsync(job.Id, job.Discriminator);
-            Assert.Empty(game.Jobs.Jobs);
+            Assert.DoesNotContain(game.Jobs.Jobs, x => x.Id == job.Id);
         });
 
         [Fact]

@@ -153,6 +153,8 @@ namespace Belsavio.DataModels.Mock
                     break;
                 case SyncRepositoryProperties.Jobs:
                     return new SyncDifferences { Jobs = PopByArray(Differences.Jobs, x => Differences.Jobs = x) };
+                case SyncRepositoryProperties.ExpeditionCollectionStatuses:
+                    return new SyncDifferences { ExpeditionCollectionStatuses = PopByArray(Differences.ExpeditionCollectionStatuses, x => Differences.ExpeditionCollectionStatuses = x) };
                 case SyncRepositoryProperties.Resources:
                 case SyncRepositoryProperties.BuildingOutlines:
                 case SyncRepositoryProperties.Researches:
@@ -196,12 +198,15 @@ namespace Belsavio.DataModels.Mock
                 case SyncRepositoryProperties.ReadValiantLevel:
                     break;
                 case SyncRepositoryProperties.Bookmarks:
+                    return new SyncDifferences { Bookmarks = PopByArray(Differences.Bookmarks, x => Differences.Bookmarks = x) };
                 case SyncRepositoryProperties.BookmarkCapacity:
                     break;
                 case SyncRepositoryProperties.AcquiredLoginBonuses:
                     break;
                 case SyncRepositoryProperties.PaymentInfo:
                     return new SyncDifferences { PaymentInfo = Return(Differences.PaymentInfo, () => Differences.PaymentInfo = null) };
+                case SyncRepositoryProperties.ColosseumInfo:
+                    return new SyncDifferences { ColosseumInfo = Return(Differences.ColosseumInfo, () => Differences.ColosseumInfo = null) };
             }
             return null;
         }

@@ -103,12 +103,10 @@ namespace Belsavio.Mock
 
 		partial class RankingOutlineMock
 		{
-			public int id;
-			public string name;
 			public RankingOutlineMock(int id, string name)
 			{
-				this.id = id;
-				this.name = name;
+				Id = id;
+				Name = name;
 			}
 		}
 

@@ -71,6 +71,11 @@ namespace Belsavio.Mock
             InitializeOptionMock();
             InitializeProfileMock();
             InitializeBlacklistMock();
+            InitializeBookmarkMock();
+            InitializeColosseumTeleportMock();
+            InitializeFieldInfoMock();
+            InitializeExpeditionMock();
+            OnSyncResultInitialized(_syncDifferenceBuffer);
         }
     }
 }

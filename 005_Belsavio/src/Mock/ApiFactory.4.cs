@@ -28,11 +28,19 @@ namespace Belsavio.Mock
 			Api.RegisterGetRankingDetailMock(GetRankingDetail);
 			Api.RegisterGetUserAchievementsMock(GetUserAchievements);
 			Api.RegisterGetAllianceAchievementsMock(GetAllianceAchievements);
+			// One outline a ranking type and period, each ranking its own users or alliances.
+			_outlines = new[] { RankingType.User, RankingType.Alliance }
+				.SelectMany(type => new[] { PeriodType.Total, PeriodType.Weekly }.Select(period =>
+					new RankingOutlineMock(1, type == RankingType.User ? "パワーランキング" : "同盟パワーランキング") { RankingType = type, PeriodType = period }))
+				.ToArray();
 		}
 
 		Task<GetRankingOutlinesResponse> GetRankingOutlines(GetRankingOutlinesRequest req)
 		{
-			var outlines = _outlines.Select(_ => CreateRankingOutline(_.Id, _.Name, _.RankingType, _.PeriodType)).ToArray();
+			// The client leaves the filtering by target and period to the server.
+			var outlines = _outlines
+				.Where(_ => (req.RankingType == null || (int)req.RankingType == (int)_.RankingType) && (req.PeriodType == null || req.PeriodType == _.PeriodType))
+				.Select(_ => CreateRankingOutline(_.Id, _.Name, _.RankingType, _.PeriodType)).ToArray();
 			return WithDelay(new GetRankingOutlinesResponse(outlines));
 		}
 
@@ -84,16 +92,16 @@ namespace Belsavio.Mock
 
 		/// <summary>
 		/// Each entry carries id + 1, so the raw ids drawn in CreateRankings show one higher.
-		/// Generated users get a user id offset by 999999.
+		/// The entries take the mock's other users and alliances in turn.
 		/// </summary>
 		Ranking CreateRanking(RankingType type, int id, bool myRnak)
 		{
 			var value = _random.Next(10000).ToString("N0");
 
-			var user = myRnak ? _myUser : UserMock.CreateUser(id + 999999, id, 1, id + "番のユーザー");
+			var user = myRnak ? _myUser : _otherUsers[id % _otherUsers.Length];
 
-			// First throws if the alliance list is empty, even for user rankings.
-			var alliance = _allianceManager.List.First().Outline;
+			// Throws if the alliance list is empty, even for user rankings.
+			var alliance = _allianceManager.List.ElementAt(id % _allianceManager.List.Count()).Outline;
 			return type != RankingType.Alliance ?
 				new RankingUser(id + 1, value, user.ToOutline()) :
 				new RankingAlliance(id + 1, value, alliance);

@@ -73,8 +73,8 @@ namespace Belsavio.Mock
             syncResult.BlacklistUsers = null;
             syncResult.IsPortableAccountRegistered = false;
             syncResult.Bookmarks = CreateBookmarks(10).ToArray();
-            // Current count comes from the bookmarks just made, 10 with a capacity of 20.
-            syncResult.BookmarkCapacity = new InventoryCapacity(syncResult.Bookmarks.Count(), 20);
+            // Room for 20 bookmarks (the value is the capacity, as BookmarkModel reads it), 10 of them used.
+            syncResult.BookmarkCapacity = new InventoryCapacity(20, 20);
             // Relies on the user's hero being set by UserMock.CreateUser; a user without a hero
             // would fail here.
             syncResult.FirstValiantTemplateId = syncResult.User.Hero.Info.TemplateId;
@@ -182,9 +182,13 @@ namespace Belsavio.Mock
 
 
             syncDiff.UpdateFoodHourlyDecrement();
-            syncDiff.Update(SyncRepositoryProperties.RecommendedSkuItems, _paymentManager.RecommendedSkuItem);
-            // Confirms the recommended item once right after updating it.
-            syncDiff.ConfirmOnce(SyncRepositoryProperties.RecommendedSkuItems);
+            // Confirms the recommended item once right after updating it; a store with no
+            // recommended group has none to update.
+            if (_paymentManager.RecommendedSkuItem != null)
+            {
+                syncDiff.Update(SyncRepositoryProperties.RecommendedSkuItems, _paymentManager.RecommendedSkuItem);
+                syncDiff.ConfirmOnce(SyncRepositoryProperties.RecommendedSkuItems);
+            }
 
             // Runs about one time in five, when the roll is 0 to 19.
             if (_random.Next(100) < 20)

@@ -468,6 +468,12 @@ namespace Belsavio.Mock
             return jobTask;
         }
 
+        internal JobTask AddExpedition(TimeSpan requiredTime, int destinationMasterId, UserOutline user)
+        {
+            var job = new JobExpedition(_jobId++, DateTime.Now, DateTime.Now + requiredTime, null, null, null, null, destinationMasterId, user);
+            return Add(job);
+        }
+
         internal JobTask AddCrystalCastleProtection(
             TimeSpan requiredTime,
             Position position,

@@ -201,6 +201,10 @@ namespace Belsavio.Mock.Field
 
         internal FieldDetailCrystalCastle GetFieldDetailCrystalCastle() => CrystalCastle.CrystalCastle;
 
+        // The cells of one field boss: a boss spans its own cell and its parts.
+        internal FieldDetailFieldBoss[] GetFieldBossCells(int id) =>
+            _details.Values.OfType<FieldDetailFieldBoss>().Where(x => x.FieldBoss.Id == id).ToArray();
+
         internal void Teleport(PositionIndex newPos)
         {
             var oldIndex = GetPositionIndex(_playerDetail.Position);
