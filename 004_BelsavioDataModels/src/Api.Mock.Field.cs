@@ -51,5 +51,13 @@ namespace Belsavio.DataModels
 		{
 			(_client as DummyApiClient)?.AddDummyLogic("ReturnFromColosseum", arg => f((Null)arg));
 		}
+		public void RegisterGetTransmigrateWorldMock(Func<GetTransmigrateWorldRequest, Task<GetTransmigrateWorldResponse>> f)
+		{
+			(_client as DummyApiClient)?.AddDummyLogic("GetTransmigrateWorld", arg => f((GetTransmigrateWorldRequest)arg));
+		}
+		public void RegisterGetRankingEventPlanMock(Func<GetRankingEventPlanRequest, Task<GetRankingEventPlanResponse>> f)
+		{
+			(_client as DummyApiClient)?.AddDummyLogic("GetRankingEventPlan", arg => f((GetRankingEventPlanRequest)arg));
+		}
     }
 }

@@ -98,5 +98,20 @@ namespace Belsavio.Tests
             Assert.NotNull(expedition.ExpeditionJob.Item);
             Assert.Null((await expedition.GetExpeditionStatusAsync()).Result);
         });
+        [Fact]
+        public Task ShowsTheWorldATransmigrationLeadsTo() => GameModelTests.Run(async game =>
+        {
+            var world = await game.Consumable.GetWorldAsync(None);
+            Assert.NotEqual(game.Repository.World.Item.Id, world.Id);
+            Assert.Contains(await game.Field.GetWorldAsync(None), x => x.Id == world.Id && !x.IsMax && !x.IsMaintenance);
+        });
+        [Fact]
+        public Task ShowsARankingEventsPlan() => GameModelTests.Run(async game =>
+        {
+            var outline = game.Repository.RankingEventOutlines.Items.First();
+            var plan = await game.Event.GetRankingEventPlanAsync(outline.SlotId, outline.EventId, 1, None);
+            Assert.Equal(outline.Name, plan.Name);
+            await Assert.ThrowsAnyAsync<Exception>(() => game.Event.GetRankingEventPlanAsync(-1, -1, 1, None));
+        });
     }
 }

@@ -75,6 +75,8 @@ namespace Belsavio.Mock
             InitializeColosseumTeleportMock();
             InitializeFieldInfoMock();
             InitializeExpeditionMock();
+            InitializeTransmigrateWorldMock();
+            InitializeRankingEventPlanMock();
             OnSyncResultInitialized(_syncDifferenceBuffer);
         }
     }

@@ -105,6 +105,14 @@ namespace Belsavio.Mock
 
         Task<GetWorldsResponse> GetWorlds(Null arg)
         {
+            var worlds = CreateWorlds();
+            // ワールド移住して初めてプッシュ通知を送れるようにする
+            _forceNotification = true;
+            return WithDelay(()=> new GetWorldsResponse(worlds.ToArray()));
+        }
+
+        static List<World> CreateWorlds()
+        {
             var worlds = new List<World>();
             // Builds worlds 1 to 9; every third world and every fourth world get the two flags
             // set, so world 12 would have both but world 9 only the first.
@@ -112,9 +120,7 @@ namespace Belsavio.Mock
             {
                 worlds.Add(new World(i, "ワールド"+i, "ワールドですよー", null, i % 3 == 0, i % 4 == 0, new WorldAgeInfo(new DateTime(2015, 1, 1), null), 1, null, null, null, null));
             }
-            // ワールド移住して初めてプッシュ通知を送れるようにする
-            _forceNotification = true;
-            return WithDelay(()=> new GetWorldsResponse(worlds.ToArray()));
+            return worlds;
         }
 
         void InitializeSerialCodeMock()

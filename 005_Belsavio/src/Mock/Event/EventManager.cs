@@ -214,6 +214,8 @@ namespace Belsavio.Mock.Event
         
         public RankingEventDetail GetRankingEventDetail(int id) => Details.First(x => x.Outline.Id == id);
 
+        public RankingEventDetail GetRankingEventDetail(int slotId, int eventId) => Details.FirstOrDefault(x => x.Outline.SlotId == slotId && x.Outline.EventId == eventId);
+
         public static RankingEventProgress CreateEventProgress(int pointRewardCount, MasterRepository masters, Random random)
         {
             // About half the time (Next(100) returning 51 to 99) a ranking reward is added;
