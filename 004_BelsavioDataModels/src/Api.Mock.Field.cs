@@ -59,5 +59,17 @@ namespace Belsavio.DataModels
 		{
 			(_client as DummyApiClient)?.AddDummyLogic("GetRankingEventPlan", arg => f((GetRankingEventPlanRequest)arg));
 		}
+		public void RegisterPromoteRallyAttackMock(Func<PromoteRallyAttackRequest, Task<PromoteRallyAttackResponse>> f)
+		{
+			(_client as DummyApiClient)?.AddDummyLogic("PromoteRallyAttack", arg => f((PromoteRallyAttackRequest)arg));
+		}
+		public void RegisterJoinRallyAttackMock(Func<JoinRallyAttackRequest, Task<JoinRallyAttackResponse>> f)
+		{
+			(_client as DummyApiClient)?.AddDummyLogic("JoinRallyAttack", arg => f((JoinRallyAttackRequest)arg));
+		}
+		public void RegisterGetSentRallyAttackDetailMock(Func<GetSentRallyAttackDetailRequest, Task<GetSentRallyAttackDetailResponse>> f)
+		{
+			(_client as DummyApiClient)?.AddDummyLogic("GetSentRallyAttackDetail", arg => f((GetSentRallyAttackDetailRequest)arg));
+		}
     }
 }

@@ -113,5 +113,25 @@ namespace Belsavio.Tests
             Assert.Equal(outline.Name, plan.Name);
             await Assert.ThrowsAnyAsync<Exception>(() => game.Event.GetRankingEventPlanAsync(-1, -1, 1, None));
         });
+        [Fact]
+        public Task PromotesARallyThatMarchesWhenGathered() => GameModelTests.Run(async game =>
+        {
+            var city = (PositionIndex)game.Field.CityPosition;
+            var enemy = (await game.Field.GetFieldDetailsAsync(city, 5, None))
+                .First(x => x.Discriminator == FieldDetailType.Empire && x.User.Id != game.Repository.User.Item.Id).Position;
+            var soldiers = new[] { new Soldier(game.Repository.Soldiers.Items.First().MasterId, 10) };
+            // Only an alliance member can promote a rally.
+            await Assert.ThrowsAnyAsync<Exception>(() => game.Field.PromoteRallyAttackAsync(game.Field.Hero.Item.Id, soldiers, 1, enemy));
+            await game.Alliance.CreateAllianceAsync("Knights", "KN", "welcome", 1, "en", null);
+            var preparation = (JobRallyPreparation)await game.Field.PromoteRallyAttackAsync(game.Field.Hero.Item.Id, soldiers, 1, enemy);
+            var rally = game.Repository.RallyAttacks.Items.Single(x => x.Id == preparation.RallyAttackId);
+            Assert.True(rally.IsPromoters && rally.IsMarshaling);
+            Assert.Equal(BattleType.RallyPreparation, Assert.Single(await game.Field.GetSentRallyAttackDetailAsync(rally.Id, None)).Type);
+            // The promoter is in the rally already.
+            await Assert.ThrowsAnyAsync<Exception>(() => game.Field.JoinRallyAttackAsync(rally.Id, soldiers));
+            await game.Jobs.CompleteInstantlyAsync(preparation.Id);
+            while (!game.Repository.Jobs.Items.OfType<JobMarch>().Any(x => x.MarchType == MarchType.RallyAttack)) await Task.Delay(200);
+            Assert.Equal(BattleType.RallyAttack, Assert.Single(await game.Field.GetSentRallyAttackDetailAsync(rally.Id, None)).Type);
+        });
     }
 }

@@ -183,6 +183,8 @@ namespace Belsavio.DataModels.Mock
                     return new SyncDifferences { RecommendedSkuItems = PopByArray(Differences.RecommendedSkuItems, x => Differences.RecommendedSkuItems = x) };
                 case SyncRepositoryProperties.Reinforcements:
                     break;
+                case SyncRepositoryProperties.RallyAttacks:
+                    return new SyncDifferences { RallyAttacks = PopByArray(Differences.RallyAttacks, x => Differences.RallyAttacks = x) };
                 case SyncRepositoryProperties.Notifications:
                     break;
                 case SyncRepositoryProperties.Badges:

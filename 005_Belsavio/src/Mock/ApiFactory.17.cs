@@ -77,6 +77,7 @@ namespace Belsavio.Mock
             InitializeExpeditionMock();
             InitializeTransmigrateWorldMock();
             InitializeRankingEventPlanMock();
+            InitializeRallyAttackMock();
             OnSyncResultInitialized(_syncDifferenceBuffer);
         }
     }

@@ -474,6 +474,14 @@ namespace Belsavio.Mock
             return Add(job);
         }
 
+        internal JobTask AddRallyPreparation(TimeSpan duration, int rallyAttackId, UserOutline user, ValiantInfo valiant, IEnumerable<Soldier> soldiers)
+        {
+            var job = new JobRallyPreparation(_jobId++, DateTime.Now, DateTime.Now + duration, null, null, null, null, rallyAttackId, user, valiant, soldiers?.ToArray());
+            JobTask jobTask = Add(job);
+            StackSoldierOn(job, jobTask);
+            return jobTask;
+        }
+
         internal JobTask AddCrystalCastleProtection(
             TimeSpan requiredTime,
             Position position,
