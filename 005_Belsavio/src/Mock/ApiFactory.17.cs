@@ -80,6 +80,14 @@ namespace Belsavio.Mock
             InitializeQuestProgressMock();
             InitializeStoreSyncMock();
             InitializeIconAndCampaignMock();
+            InitializeBookmarkMock();
+            InitializeColosseumTeleportMock();
+            InitializeFieldInfoMock();
+            InitializeExpeditionMock();
+            InitializeTransmigrateWorldMock();
+            InitializeRankingEventPlanMock();
+            InitializeRallyAttackMock();
+            OnSyncResultInitialized(_syncDifferenceBuffer);
         }
     }
 }
