@@ -71,6 +71,7 @@ namespace Belsavio.Mock
             InitializeOptionMock();
             InitializeProfileMock();
             InitializeBlacklistMock();
+            InitializeInstanceAbilityRedrawMock();
         }
     }
 }

@@ -27,6 +27,14 @@ namespace Belsavio.Mock
       Api.RegisterGetSmithyInfosCraftHistoryMock(GetCraftedEquipmentHistory);
     }
 
+    void InitializeInstanceAbilityRedrawMock()
+    {
+      Api.RegisterGetInstanceAbilityCandidatesMock(GetInstanceAbilityCandidates);
+      Api.RegisterRedrawInstanceAbilityMock(RedrawInstanceAbility);
+      Api.RegisterAdditionalRedrawInstanceAbilityMock(AdditionalRedrawInstanceAbility);
+      Api.RegisterAcquireSmithyInfoInstanceAbilityRedrawMock(AcquireInstanceAbilityRedraw);
+    }
+
     Task<CreateEquipmentResponse> CreateEquipment(CreateEquipmentRequest arg)
     {
       var syncDiff = GetSyncDifferenceBuffer();
@@ -108,7 +116,7 @@ namespace Belsavio.Mock
     {
       return Delay().Then(i =>
       {
-        return new GetSmithyInfoResponse(DeliveredEquipments.Select(x => new SmithyInfoCraft(x.AcquiredDate, x.Equipment, x.Enhancer, x.Rewards, x.IsGreatSuccess, x.InstanceAbilityDramaMasterId)).ToArray());
+        return new GetSmithyInfoResponse(DeliveredEquipments.Select(x => (SmithyInfo)new SmithyInfoCraft(x.AcquiredDate, x.Equipment, x.Enhancer, x.Rewards, x.IsGreatSuccess, x.InstanceAbilityDramaMasterId)).Concat(InstanceAbilityRedraws.Values).ToArray());
       });
     }
 
@@ -166,7 +174,7 @@ namespace Belsavio.Mock
       if (isInstance)
       {
         // Next(1, 10) gives 1-9.
-        instance = new EquipmentInstanceAbility(new AbilityIndexedValue(AbilityCode.Attack.With(AbilityType.Gain), 2000), _random.Next(1, 10));
+        instance = CreateInstanceAbility(_random.Next(1, 10));
         var eh = _masters.Enhancers.First();
         instanceEnhancer = new Enhancer(eh.Id, 1, 1);
       }
@@ -184,6 +192,86 @@ namespace Belsavio.Mock
       ce.With(syncDiff.Repository);
       return ce;
     }
+    /// <summary>
+    /// An instance ability as crafting and redrawing roll it: attack gain at a rank from 1 to 9.
+    /// </summary>
+    static EquipmentInstanceAbility CreateInstanceAbility(int rank) => new EquipmentInstanceAbility(new AbilityIndexedValue(AbilityCode.Attack.With(AbilityType.Gain), 2000), rank);
+
+    /// <summary>
+    /// A redraw waits here, by equipment id, until its result is acquired.
+    /// </summary>
+    Dictionary<int, SmithyInfoInstanceAbilityRedraw> InstanceAbilityRedraws { get; } = new Dictionary<int, SmithyInfoInstanceAbilityRedraw>();
+
+    /// <summary>
+    /// Every rank a roll can give, for an equipment master that exists.
+    /// </summary>
+    Task<GetInstanceAbilityCandidatesResponse> GetInstanceAbilityCandidates(GetInstanceAbilityCandidatesRequest arg)
+    {
+      if (_masters.GetEquipment(arg.EquipmentMasterId) == null) { throw new InvalidOperationException("no such equipment master."); }
+      return Delay().Then(d => new GetInstanceAbilityCandidatesResponse(Enumerable.Range(1, 9).Select(CreateInstanceAbility).ToArray()));
+    }
+
+    /// <summary>
+    /// Pays the equipment's redraw recipe and rolls one candidate. Only an equipment with an instance
+    /// ability and a redraw recipe is redrawn, and not while its last redraw waits.
+    /// </summary>
+    Task<RedrawInstanceAbilityResponse> RedrawInstanceAbility(RedrawInstanceAbilityRequest arg)
+    {
+      var syncDiff = GetSyncDifferenceBuffer();
+      var equipment = syncDiff.Repository.Equipments.GetItem(arg.EquipmentId);
+      var recipe = equipment?.InstanceAbility == null ? null : equipment.EquipmentMaster.InstanceAbilityRedrawRecipeMaster;
+      if (recipe == null || InstanceAbilityRedraws.ContainsKey(equipment.Id)) { throw new InvalidOperationException("equipment cannot be redrawn."); }
+      ConsumeRedrawCost(syncDiff, recipe.ToRedrawInstanceAbilityInfo(syncDiff.Repository));
+      var candidates = new InstanceAbilityCandidate[] { new InstanceAbilityRedrawCandidate(1, CreateInstanceAbility(_random.Next(1, 10))) };
+      InstanceAbilityRedraws[equipment.Id] = new SmithyInfoInstanceAbilityRedraw(DateTime.Now, equipment, candidates, 0, null);
+      var res = new RedrawInstanceAbilityResponse(null, null, null, syncDiff.Confirm());
+      return Delay().Then(d => res);
+    }
+
+    /// <summary>
+    /// The request names no equipment: the first waiting redraw gets one more candidate, paid by its
+    /// additional recipe. First throws when no redraw waits.
+    /// </summary>
+    Task<AdditionalRedrawInstanceAbilityResponse> AdditionalRedrawInstanceAbility(Null arg)
+    {
+      var syncDiff = GetSyncDifferenceBuffer();
+      var redraw = InstanceAbilityRedraws.Values.First();
+      ConsumeRedrawCost(syncDiff, redraw.Equipment.EquipmentMaster.InstanceAbilityAdditionalRedrawRecipeMaster.ToRedrawInstanceAbilityInfo(syncDiff.Repository));
+      var candidate = new InstanceAbilityAdditionalRedrawCandidate(redraw.InstanceAbilityCandidates.Length + 1, CreateInstanceAbility(_random.Next(1, 10)));
+      redraw.InstanceAbilityCandidates = redraw.InstanceAbilityCandidates.Concat(new[] { candidate }).ToArray();
+      var res = new AdditionalRedrawInstanceAbilityResponse(null, null, null, syncDiff.Confirm());
+      return Delay().Then(d => res);
+    }
+
+    /// <summary>
+    /// Takes the chosen candidate's ability into the equipment; no candidate keeps the one it has.
+    /// Refused when no redraw of the equipment waits or the candidate is not one of its own.
+    /// </summary>
+    Task<AcquireSmithyInfoInstanceAbilityRedrawResponse> AcquireInstanceAbilityRedraw(AcquireSmithyInfoInstanceAbilityRedrawRequest arg)
+    {
+      var syncDiff = GetSyncDifferenceBuffer();
+      var redraw = InstanceAbilityRedraws[arg.EquipmentId];
+      if (arg.InstanceAbilityCandidateId.HasValue)
+      {
+        var equipment = syncDiff.Repository.Equipments.GetItem(arg.EquipmentId);
+        equipment.InstanceAbility = redraw.InstanceAbilityCandidates.First(x => x.Id == arg.InstanceAbilityCandidateId.Value).Ability;
+        syncDiff.UpdateEquipment(equipment);
+      }
+      InstanceAbilityRedraws.Remove(arg.EquipmentId);
+      var res = new AcquireSmithyInfoInstanceAbilityRedrawResponse(null, null, null, syncDiff.Confirm());
+      return Delay().Then(d => res);
+    }
+
+    /// <summary>
+    /// Refused when the player lacks the recipe's materials or coin, as the client's own check tells.
+    /// </summary>
+    void ConsumeRedrawCost(SyncDifferenceBuffer syncDiff, RedrawInstanceAbilityInfo info)
+    {
+      if (!info.CanRedraw) { throw new DataModels.ApplicationException(ApplicationErrorType.None, "materials or coin are short."); }
+      syncDiff.UpdateMaterials(info.RecipeMaster.RequiredMaterials.Select(x => new DataModels.Material(x.Id, -x.Quantity)));
+      syncDiff.UpdateResources(new ParameterIndexedValue(ParameterCode.Coin, -info.Cost));
+    }
+
     Task<GetSmithyInfosCraftHistoryResponse> GetCraftedEquipmentHistory(Null arg)
     => Delay().Then(i => new GetSmithyInfosCraftHistoryResponse());
   }
