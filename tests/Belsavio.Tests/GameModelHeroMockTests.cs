@@ -41,5 +41,40 @@ namespace Belsavio.Tests
             await game.Smithy.RedrawInstanceAbilityAsync(equipment.Id);
             await Assert.ThrowsAsync<InvalidOperationException>(() => game.Smithy.RedrawInstanceAbilityAsync(equipment.Id));
         });
+
+        [Fact]
+        public Task ChangesMarksAndSwapsEquipmentSuites() => GameModelTests.Run(async game =>
+        {
+            var hero = game.Valiant.Hero.Item;
+            var worn = hero.CurrentSuite.Equipments.Select(x => x.EquipmentId).ToArray();
+            await game.Valiant.ChangeEquipmentSuiteSymbolAsync(1, 1);
+            await game.Valiant.ChangeEquipmentSuiteAsync(hero.Id, 2);
+            await game.SynchronizeAsync();
+            Assert.Equal(2, game.Valiant.Hero.Item.EquipmentSuiteId);
+            await game.Valiant.SwapEquipmentSuiteAsync(1, 2);
+            await game.SynchronizeAsync();
+            hero = game.Valiant.Hero.Item;
+            Assert.Equal(1, hero.EquipmentSuiteId);
+            Assert.Equal(1, game.Repository.EquipmentSuites.Items.Single(x => x.Id == 2).EquipmentSuiteSymbolMasterId);
+            Assert.Null(hero.CurrentSuite.EquipmentSuiteSymbolMasterId);
+        });
+
+        [Fact]
+        public Task RefusesALockedSuiteAndAnUnknownSymbol() => GameModelTests.Run(async game =>
+        {
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Valiant.ChangeEquipmentSuiteAsync(game.Valiant.Hero.Item.Id, 3));
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Valiant.ChangeEquipmentSuiteSymbolAsync(1, 99));
+        });
+
+        [Fact]
+        public Task ChangesTheHerosSkinAndTellsItsUnreadStories() => GameModelTests.Run(async game =>
+        {
+            var templateId = game.Valiant.Hero.Item.Info.TemplateId;
+            var unread = await game.Valiant.GetFriendshipPointStoryUnreadSkinTemplateIdsAsync(templateId);
+            Assert.True(unread.IsDefaultSkinStoriesUnread);
+            await game.Valiant.ChangeSkinAsync(unread.SkinTemplateIds.Single());
+            Assert.Equal(1, game.Valiant.Hero.Item.Info.SkinTemplateId);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Valiant.ChangeSkinAsync(99));
+        });
     }
 }

@@ -72,6 +72,7 @@ namespace Belsavio.Mock
             InitializeProfileMock();
             InitializeBlacklistMock();
             InitializeInstanceAbilityRedrawMock();
+            InitializeValiantExtrasMock();
         }
     }
 }

@@ -64,7 +64,7 @@ namespace Belsavio.Mock
             syncResult.Equipments = CreateEquipments(100, syncResult.Enhancers).ToArray();
             syncResult.EquipmentCapacity = new InventoryCapacity(120, 150);
             syncResult.Valiants = CreateValiants(_myUser.Id, repository, syncResult.Equipments).With(Masters).ToArray();
-            syncResult.EquipmentSuites = new[] { new EquipmentSuite(1, UserMock.CreateEquipmentSlots(Masters.GetValiant(1).Equipments, null).ToArray(), null) };
+            syncResult.EquipmentSuites = Enumerable.Range(1, 2).Select(id => new EquipmentSuite(id, UserMock.CreateEquipmentSlots(Masters.GetValiant(1).Equipments, null).ToArray(), null)).ToArray();
             syncResult.Materials = CreateMaterials().ToArray();
             syncResult.TreasureBoxes = CreateTreasures().ToArray();
             syncResult.World = new World(1, "ワールド１", "ホームワールド", null, false, false, new WorldAgeInfo(new DateTime(2015, 1, 1), null), 1, null, null, null, null);
@@ -79,6 +79,8 @@ namespace Belsavio.Mock
             // would fail here.
             syncResult.FirstValiantTemplateId = syncResult.User.Hero.Info.TemplateId;
             syncResult.DailyBarrierInfo = CreateDailyBarrierInfo();
+            _storyOutlines = Enumerable.Range(1, 3).Select(i => new ValiantFriendshipPointStoryOutline(i, "エピソード" + i, ValiantFriendshipPointStoryType.Normal, i, ValiantFriendshipPointStoryStatus.Unread, i, new ValiantFriendshipPointStoryCondition[0])).ToArray();
+            _storyDrama = new Drama("エピソード", "story", null, GetLibrettos().ToArray(), null, true);
 
 
             var equipmentIds = syncResult.Equipments.Select(e => e.Id).ToArray();
