@@ -87,6 +87,8 @@ namespace Belsavio.Mock
             InitializeTransmigrateWorldMock();
             InitializeRankingEventPlanMock();
             InitializeRallyAttackMock();
+            InitializeInstanceAbilityRedrawMock();
+            InitializeValiantExtrasMock();
             OnSyncResultInitialized(_syncDifferenceBuffer);
         }
     }

@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Belsavio.DataModels;
+using Belsavio.Models;
+using Xunit;
+
+namespace Belsavio.Tests
+{
+    [Collection("GameModel")]
+    public class GameModelHeroMockTests
+    {
+        static Equipment RedrawableEquipment(GameModel game) =>
+            game.Smithy.Equipments.Equipments.Items.First(x => x.InstanceAbility != null && x.EquipmentMaster.InstanceAbilityRedrawRecipeMasterId.HasValue);
+
+        [Fact]
+        public Task RedrawsAnInstanceAbility() => GameModelTests.Run(async game =>
+        {
+            var equipment = RedrawableEquipment(game);
+            Assert.Equal(9, (await game.Smithy.GetInstanceAbilityCandidatesAsync(equipment.MasterId)).Count());
+            await game.Smithy.RedrawInstanceAbilityAsync(equipment.Id);
+            await game.Smithy.AdditionalRedrawInstanceAbilityAsync();
+            var redraw = (await game.Smithy.GetSmithyInfoAsync()).SmithyInfos.OfType<SmithyInfoInstanceAbilityRedraw>().Single();
+            var chosen = redraw.InstanceAbilityCandidates.Last();
+            Assert.Equal(2, chosen.Id);
+            await game.Smithy.AcquireSmithyInfoInstanceAbilityRedrawAsync(equipment.Id, chosen.Id);
+            await game.SynchronizeAsync();
+            Assert.Equal(chosen.Ability.Rank, game.Smithy.Equipments.GetEquipment(equipment.Id).InstanceAbility.Rank);
+            Assert.Empty((await game.Smithy.GetSmithyInfoAsync()).SmithyInfos);
+        });
+
+        [Fact]
+        public Task RefusesARedrawWithoutAnInstanceAbilityOrTwiceOrWithNoneWaiting() => GameModelTests.Run(async game =>
+        {
+            var plain = game.Smithy.Equipments.Equipments.Items.First(x => x.InstanceAbility == null);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Smithy.RedrawInstanceAbilityAsync(plain.Id));
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Smithy.AdditionalRedrawInstanceAbilityAsync());
+            var equipment = RedrawableEquipment(game);
+            await game.Smithy.RedrawInstanceAbilityAsync(equipment.Id);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Smithy.RedrawInstanceAbilityAsync(equipment.Id));
+        });
+
+        [Fact]
+        public Task ChangesMarksAndSwapsEquipmentSuites() => GameModelTests.Run(async game =>
+        {
+            var hero = game.Valiant.Hero.Item;
+            var worn = hero.CurrentSuite.Equipments.Select(x => x.EquipmentId).ToArray();
+            await game.Valiant.ChangeEquipmentSuiteSymbolAsync(1, 1);
+            await game.Valiant.ChangeEquipmentSuiteAsync(hero.Id, 2);
+            await game.SynchronizeAsync();
+            Assert.Equal(2, game.Valiant.Hero.Item.EquipmentSuiteId);
+            await game.Valiant.SwapEquipmentSuiteAsync(1, 2);
+            await game.SynchronizeAsync();
+            hero = game.Valiant.Hero.Item;
+            Assert.Equal(1, hero.EquipmentSuiteId);
+            Assert.Equal(1, game.Repository.EquipmentSuites.Items.Single(x => x.Id == 2).EquipmentSuiteSymbolMasterId);
+            Assert.Null(hero.CurrentSuite.EquipmentSuiteSymbolMasterId);
+        });
+
+        [Fact]
+        public Task RefusesALockedSuiteAndAnUnknownSymbol() => GameModelTests.Run(async game =>
+        {
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Valiant.ChangeEquipmentSuiteAsync(game.Valiant.Hero.Item.Id, 3));
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Valiant.ChangeEquipmentSuiteSymbolAsync(1, 99));
+        });
+
+        [Fact]
+        public Task ChangesTheHerosSkinAndTellsItsUnreadStories() => GameModelTests.Run(async game =>
+        {
+            var templateId = game.Valiant.Hero.Item.Info.TemplateId;
+            var unread = await game.Valiant.GetFriendshipPointStoryUnreadSkinTemplateIdsAsync(templateId);
+            Assert.True(unread.IsDefaultSkinStoriesUnread);
+            await game.Valiant.ChangeSkinAsync(unread.SkinTemplateIds.Single());
+            Assert.Equal(1, game.Valiant.Hero.Item.Info.SkinTemplateId);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Valiant.ChangeSkinAsync(99));
+        });
+    }
+}
