@@ -1,8 +1,10 @@
+using System.Collections;
 using System.Threading;
 using System.Threading.Tasks;
 using TaskNavigation.Navigatables;
 using TaskStateMachine;
 using UnityEngine;
+using WelneLio;
 
 namespace TaskNavigation.Behaviours
 {
@@ -12,6 +14,17 @@ namespace TaskNavigation.Behaviours
     public abstract class PageViewBase : NavigatableBase
     {
         readonly TaskCompletionSource<TransitionKey> _navigated = new TaskCompletionSource<TransitionKey>();
+
+        /// <summary>
+        /// Run once the page is loaded, before its transitions are awaited; null runs nothing.
+        /// </summary>
+        protected virtual IEnumerator LoadedIterator => null;
+
+        internal Task LoadedAsync(CancellationToken ct)
+        {
+            var loaded = LoadedIterator;
+            return loaded == null ? Task.CompletedTask : TaskHelper.StartCoroutine(loaded, ct);
+        }
 
         /// <summary>
         /// Leaves the page for the key; AwaitNavigatedTo completes with it.

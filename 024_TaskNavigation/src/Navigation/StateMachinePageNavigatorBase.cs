@@ -113,6 +113,7 @@ namespace TaskNavigation.Navigation
                     await _dataContextChanged.InvokeAsync(this, args);
                     await page.InitializeAsync(cts.Token);
                     await _loaded.InvokeAsync(this, args);
+                    await page.LoadedAsync(cts.Token);
                     var items = transition(page);
                     foreach (var item in GetCommonTransition(dataContext, this) ?? Enumerable.Empty<Func<CancellationToken, Task<TransitionKey>>>())
                         items.Add(item);
