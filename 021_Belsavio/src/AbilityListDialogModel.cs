@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UniRx;
-using GeneratedCommon.OrangeCube;
 using WelneLio.ComponentModel;
-using WelneLio.Data;
 using Belsavio.DataModels;
 
 namespace Belsavio

@@ -2,12 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using GeneratedCommon.Data;
 using WelneLio.ComponentModel;
-using WelneLio.Data;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Controls.Dialogs;
 using UnityEngine;
 using UniRx;
-using GeneratedCommon.OrangeCube;
 using System.ComponentModel;
 using Belsavio.DataModels;
 

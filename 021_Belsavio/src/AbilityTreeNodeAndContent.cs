@@ -1,9 +1,10 @@
 using System;
-using WelneLio.Extensions;
+using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using UnityEngine;
 using UnityEngine.UI;
+using WelneLio;
 
 namespace Belsavio
 {

@@ -1,6 +1,6 @@
-using Belsavio.Database;
 using System;
 using WelneLio;
+using WelneLio.UI.Controls;
 using UnityEngine;
 using System.Reactive.Linq;
 using UnityEngine.UI;
@@ -9,6 +9,7 @@ using System.ComponentModel;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using WelneLio.Inventories;
+using WelneLio.UI.Controls;
 
 namespace Belsavio
 {

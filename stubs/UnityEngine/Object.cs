@@ -8,11 +8,13 @@ using System.Reflection;
 namespace UnityEngine
 {
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } public RequireComponent(Type t, Type u) { } }
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } public RequireComponent(Type t, Type u) { } }
     [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Method)] public class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
     [AttributeUsage(AttributeTargets.Class)] public class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
     [AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
+    [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
 
     public class Object
     {
@@ -298,10 +300,21 @@ namespace UnityEngine
 
         internal override object CloneComponent()
         {
-            var b = (Behaviour)MemberwiseClone();
+            // A script's copy is a new instance (its own initial state) with its serialized fields copied, as the engine makes it.
+            var b = this is MonoBehaviour ? CopySerializedFields() : (Behaviour)MemberwiseClone();
+            b._enabled = _enabled;
             b.awoken = b.started = b.enabledCalled = false;
-            if (b is MonoBehaviour mb) mb.coroutines = new List<Coroutine>();
             return b;
+        }
+
+        Behaviour CopySerializedFields()
+        {
+            var copy = (Behaviour)Activator.CreateInstance(GetType(), true);
+            for (var t = GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (!f.IsInitOnly && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)))
+                        f.SetValue(copy, f.GetValue(this));
+            return copy;
         }
 
         static readonly Dictionary<(Type, string), MethodInfo> Methods = new Dictionary<(Type, string), MethodInfo>();

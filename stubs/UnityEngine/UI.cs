@@ -5,6 +5,11 @@ using System.Linq;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
+namespace UnityEngine
+{
+    public enum TouchScreenKeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
+}
+
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
@@ -254,6 +259,7 @@ namespace UnityEngine.UI
         public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
         public enum LineType { SingleLine, MultiLineSubmit, MultiLineNewline }
         public enum CharacterValidation { None, Integer, Decimal, Alphanumeric, Name, EmailAddress }
+        public enum InputType { Standard, AutoCorrect, Password }
         public class OnChangeEvent : UnityEvent<string> { }
         public class SubmitEvent : UnityEvent<string> { }
 
@@ -266,6 +272,8 @@ namespace UnityEngine.UI
         public LineType lineType { get; set; }
         public CharacterValidation characterValidation { get; set; }
         public int characterLimit { get; set; }
+        public TouchScreenKeyboardType keyboardType { get; set; }
+        public InputType inputType { get; set; }
         public string text
         {
             get => _text;
@@ -280,6 +288,9 @@ namespace UnityEngine.UI
             }
         }
     }
+
+    /// <summary>The input field of the engine's UI extension that the game's input fields derive from.</summary>
+    public class OcInputField : InputField { }
 
     public class Slider : Selectable
     {
@@ -333,6 +344,10 @@ namespace UnityEngine.UI
     }
 
     public class RectMask2D : UIBehaviour { }
+    public class Mask : UIBehaviour
+    {
+        public RectTransform rectTransform => transform as RectTransform ?? gameObject.AddComponent<RectTransform>();
+    }
 
     public class RectOffset
     {

@@ -71,6 +71,23 @@ namespace Belsavio.Mock
             InitializeOptionMock();
             InitializeProfileMock();
             InitializeBlacklistMock();
+            InitializeLoginMock();
+            InitializePlayerConfigMock();
+            InitializeSynchronizeMock();
+            InitializeTranslationMock();
+            InitializeCollaborationMock();
+            InitializeInvitationMock();
+            InitializeQuestProgressMock();
+            InitializeStoreSyncMock();
+            InitializeIconAndCampaignMock();
+            InitializeBookmarkMock();
+            InitializeColosseumTeleportMock();
+            InitializeFieldInfoMock();
+            InitializeExpeditionMock();
+            InitializeTransmigrateWorldMock();
+            InitializeRankingEventPlanMock();
+            InitializeRallyAttackMock();
+            OnSyncResultInitialized(_syncDifferenceBuffer);
         }
     }
 }

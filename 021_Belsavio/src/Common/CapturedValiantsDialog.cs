@@ -26,13 +26,13 @@ namespace Belsavio.Common
             [global::UnityEngine.SerializeField]
             global::UnityEngine.UI.Text _headerText;
             [global::UnityEngine.SerializeField]
-            global::VirtualizingGridListView _contentListView;
+            global::Belsavio.VirtualizingGridListView _contentListView;
             [global::UnityEngine.SerializeField]
             global::UnityEngine.UI.Text _contentListText;
             [global::UnityEngine.SerializeField]
-            global::CommonButton _closeButton;
+            global::Belsavio.CommonButton _closeButton;
             [global::UnityEngine.SerializeField]
-            global::CommonButton _captureDummyValiantButton;
+            global::Belsavio.CommonButton _captureDummyValiantButton;
 
             protected override void StartInternal()
             {
@@ -170,9 +170,9 @@ namespace Belsavio.Common
           , global::Belsavio.Dialog.IDialogUser, global::WelneLio.UI.Controls.IViewResult<global::Belsavio.Pages.Prison.CapturedValiantContentResult>
         {
             [global::UnityEngine.SerializeField]
-            global::ContentControl _heroThumbnailContentControl;
+            global::Belsavio.ContentControl _heroThumbnailContentControl;
             [global::UnityEngine.SerializeField]
-            global::ContentControl _userThumbnailContentControl;
+            global::Belsavio.ContentControl _userThumbnailContentControl;
             [global::UnityEngine.SerializeField]
             global::UnityEngine.UI.Text _nameText;
             [global::UnityEngine.SerializeField]
@@ -182,7 +182,7 @@ namespace Belsavio.Common
             [global::UnityEngine.SerializeField]
             global::UnityEngine.UI.Text _progressSliderText;
             [global::UnityEngine.SerializeField]
-            global::CommonButton _releaseButton;
+            global::Belsavio.CommonButton _releaseButton;
 
             /// <summary>
             /// OnStart runs after the base start, and the release label is set after OnStart.

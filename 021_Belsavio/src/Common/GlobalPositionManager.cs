@@ -11,7 +11,6 @@ using WelneLio.Unity;
 using GeneratedCommon.Tasks;
 using SystemAsync = System.Threading.Tasks;
 using Belsavio.Common;
-using Belsavio.Common.PopupWindowManagement;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Dialog;
@@ -20,9 +19,6 @@ using Belsavio.Pages.Field;
 using I2.Loc;
 using TaskStateMachine;
 using TaskNavigation.Navigatables.Dialogs;
-using VectorInt = WelneLio.Mathx.Generics.Int2;
-using VectorFloat = WelneLio.Mathx.Generics.Float2;
-using VectorDouble = WelneLio.Mathx.Generics.Double2;
 
 namespace Belsavio.Common
 {

@@ -1,10 +1,8 @@
 namespace Belsavio.Controls {
 	using System.Collections.Generic;
-	using WelneLio.Support.Threading;
 	using Belsavio.Common;
 	using Belsavio.DataModels;
 	using Belsavio.Pages;
-	using Belsavio.Tasks;
 
 	/// <summary>
 	/// ソートダイアログ表示拡張。

@@ -7,11 +7,9 @@ namespace Belsavio.Common.Boost
     using System.Reactive.Linq;
     using WelneLio;
     using WelneLio.ComponentModel;
-    using WelneLio.ConverterFramework;
     using UnityEngine;
     using Belsavio.Models;
     using Belsavio.DataModels;
-    using Belsavio.DataModels.Extensions;
 
     /// <summary>
     /// Builds the list of boost categories. When specific category types are requested, only those

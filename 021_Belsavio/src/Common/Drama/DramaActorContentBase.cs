@@ -1,11 +1,11 @@
 using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.UI.Controls;
-using Belsavio.Components;
 using UnityEngine;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
 using WelneLio.Timeline;
+using WelneLio.Timeline.Unity;
 using Belsavio.Pages;
 using System.Threading.Tasks;
 

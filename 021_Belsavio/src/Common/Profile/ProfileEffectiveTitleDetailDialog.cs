@@ -1,6 +1,5 @@
 using I2.Loc;
 using WelneLio;
-using WelneLio.Events;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using System;
@@ -9,7 +8,6 @@ using TaskNavigation.Navigatables.Dialogs;
 
 namespace Belsavio.Common.Profile
 {
-	using Belsavio.Pages.Common;
 	using Belsavio.ResourceModel;
 	using UnityEngine;
 	using UnityEngine.UI;

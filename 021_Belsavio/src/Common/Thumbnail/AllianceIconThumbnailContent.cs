@@ -6,11 +6,8 @@ namespace Belsavio.Common.Thumbnail
     using UnityEngine;
     using UnityEngine.UI;
     using WelneLio;
-    using WelneLio.Kvs;
     using WelneLio.UI.Controls;
-    using WelneLio.UI.Data;
     using Belsavio.DataModels;
-    using Belsavio.Inputs;
 
     [DataContextType(typeof(AllianceIconThumbnailContentModel))]
     public class AllianceIconThumbnailContent : ThumbnailBase, IDataContextType

@@ -9,7 +9,6 @@ using Belsavio.DataModels;
 using Belsavio.Models;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
-using WelneLio.Reactive;
 
 namespace Belsavio.Pages.Enhancer
 {
@@ -81,7 +80,7 @@ namespace Belsavio.Pages.Enhancer
             OnPropertyChanged("ContentListText");
         }
 
-        public AbilityDisplayMaster[] GetAllAbilities(BodyPart bodyPart = BodyPart.All)
+        public AbilityDisplayMaster[] GetAllAbilities(BodyPart bodyPart = BodyPart.Any)
         {
             var enhancers = _inventoryModel.Stackables.GetEnhancers((int) CurrentSort.EnhancerSortType);
             return AbilityFilter.GetAbilityDisplayMasters(enhancers, x => x.GetAbilities());

@@ -6,7 +6,6 @@ using GeneratedCommon.Tasks;
 using I2.Loc;
 using Belsavio.Common.Thumbnail;
 using Belsavio.DataModels;
-using Belsavio.Messages;
 using Belsavio.Models;
 using TaskNavigation.Navigatables.Dialogs;
 
@@ -44,7 +43,7 @@ namespace Belsavio.Pages.Equipment
 
             // Quantity 1 with disabled colour transition, so the thumbnail reads as a fixed
             // picture of the item being sold.
-            Thumbnail = new EquipmentThumbnailContentModel(equipment, QuantityDisplayMode.None, 1)
+            Thumbnail = new EquipmentThumbnailContentModel(equipment, QuantityDisplayMode.Hidden, 1)
             {
                 ColorTransition = ThumbnailContentModelBase.ColorTransitionType.Disabled
             };

@@ -11,11 +11,7 @@ using GeneratedCommon.Tasks;
 using I2.Loc;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
-using Belsavio.Pages.Common;
-using Belsavio.Pages.Party;
 using Belsavio.ResourceModel;
-using Belsavio.Services;
-using Belsavio.Taskification.UnityUI;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
@@ -24,15 +20,13 @@ using TaskNavigation.Behaviours;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using BindingMode = WelneLio.UI.Controls.BindingMode;
 using ComponentModel = WelneLio.ComponentModel;
-using ItemSelector = WelneLio.UI.Controls.ItemSelector;
 using MonoBehaviourExtensions = TaskNavigation.Behaviours.MonoBehaviourExtensions;
 
 namespace Belsavio.Pages.Gallery
 {
 	[WelneLio.DataContextType(typeof(Belsavio.Pages.Gallery.GalleryPageModel))]
-	public partial class GalleryPage : PageViewBase<Belsavio.MainScene>, IAssetConsumer, Belsavio.Dialog.IDialogUser
+	public partial class GalleryPage : PageViewBase<MainScene>, IAssetConsumer, Belsavio.Dialog.IDialogUser
 	{
 		#pragma warning disable 649
 		[SerializeField] private Text _titleText;

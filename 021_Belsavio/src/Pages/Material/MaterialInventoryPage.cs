@@ -6,7 +6,6 @@ namespace Belsavio.Pages.Material
 	using System.Threading;
 	using System.Threading.Tasks;
 	using GeneratedCommon.Tasks;
-	using WelneLio.Generic;
 	using WelneLio.UI.Controls;
 	using UniRx;
 	using Belsavio.DataModels;
@@ -42,7 +41,7 @@ namespace Belsavio.Pages.Material
 			return _materialInventoryView.AwaitReturn(ct);
 		}
 
-		public Task<Material> AwaitItemClick(CancellationToken ct)
+		public Task<DataModels.Material> AwaitItemClick(CancellationToken ct)
 		{
 			return _materialInventoryView.AwaitItemClick(ct);
 		}

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
+using GeneratedCommon.Data;
 using WelneLio.ComponentModel;
-using Belsavio.Allies;
 using Belsavio.Models;
 using Belsavio.DataModels;
 

@@ -4,13 +4,10 @@ using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Views;
 using Belsavio.Dialog;
 using UnityEngine;
 using UnityEngine.UI;
 using Belsavio.DataModels;
-using WelneLio.Dialog;
-using WelneLio.Win32Def;
 
 namespace Belsavio.Pages.Others
 {

@@ -14,7 +14,6 @@ using TaskNavigation.Navigatables.DialogWindows;
 using UnityEngine;
 using UnityEngine.UI;
 using GeneratedCommon.Tasks;
-using GeneratedCommon.Threading;
 using I2.Loc;
 using Belsavio.Controls;
 using Belsavio.DataModels;
@@ -27,7 +26,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
 	/// all follow the page model's MaterialContents and CurrentSort.
 	/// </summary>
 	[DataContextType(typeof(SmithyCombineMaterialSelectionPageModel))]
-	public class SmithyCombineMaterialSelectionView : CommonView , IComposite, ISortDialogUser
+	public class SmithyCombineMaterialSelectionView : CommonView, IDataContextType, IComposite, ISortDialogUser
 	{
 		[SerializeField] Text _titleText;
 		[SerializeField] CommonButton _sortButton;
@@ -137,7 +136,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
 		/// Completes with the first clicked item's material, playing the small OK sound before
 		/// resolving; the list items must be MaterialThumbnailContentModel or the cast throws.
 		/// </summary>
-		public Task<Material> AwaitItemClick(CancellationToken ct)
+		public Task<DataModels.Material> AwaitItemClick(CancellationToken ct)
 		{
 			return _contentListView.ItemClicked.Select(x =>
 			{

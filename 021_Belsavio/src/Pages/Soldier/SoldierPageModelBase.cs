@@ -4,16 +4,12 @@ using WelneLio.Common;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Misc;
 using WelneLio.Unity;
-using WelneLio.Unity.UI;
 using Belsavio.Common;
 using Belsavio.Models;
 using TaskNavigation;
 using System.Linq;
-using WelneLio.Unity.UI.Common;
 using Belsavio.DataModels;
-using Belsavio.DataModels.LookupTables;
 using UniRx;
 
 namespace Belsavio.Pages.Soldier
