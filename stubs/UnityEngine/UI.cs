@@ -8,6 +8,7 @@ using UnityEngine.EventSystems;
 namespace UnityEngine
 {
     public enum TouchScreenKeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
+    public enum TextAlignment { Left, Center, Right }
 }
 
 namespace UnityEngine.Events

@@ -11,7 +11,7 @@ namespace TaskNavigation.Navigatables
 {
     /// <summary>
     /// A page or dialog: made from the prefab named after its type, given the token of its stay (NavigationToken,
-    /// cancelled when it is left) and its data context, then initialised by InitializeIterator and OnInitialized.
+    /// cancelled when it is left) and its data context, then initialised by InitializeIterator.
     /// </summary>
     public abstract class NavigatableBase : CommonView
     {
@@ -27,13 +27,7 @@ namespace TaskNavigation.Navigatables
             yield break;
         }
 
-        protected virtual void OnInitialized(CancellationToken ct) { }
-
-        internal async Task InitializeAsync(CancellationToken ct)
-        {
-            await TaskHelper.StartCoroutine(InitializeIterator(ct), ct);
-            OnInitialized(ct);
-        }
+        internal Task InitializeAsync(CancellationToken ct) => TaskHelper.StartCoroutine(InitializeIterator(ct), ct);
 
         /// <summary>
         /// An active instance of the prefab of viewType under parent, with its token.

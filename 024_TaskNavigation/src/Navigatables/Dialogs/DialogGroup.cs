@@ -55,9 +55,14 @@ namespace TaskNavigation.Navigatables.Dialogs
         public IObservable<DialogBase> DialogClosed => _dialogClosed;
         public IObservable<DialogDataContextChangingEventArgs> DialogDataContextChanging => _dialogDataContextChanging;
 
-        public async Task<T> ShowModalResultDialogAsync<T>(object model, CancellationToken ct = default(CancellationToken))
+        public Task<T> ShowModalResultDialogAsync<T>(object model, CancellationToken ct = default(CancellationToken)) => ShowModalResultDialogAsync<T>(model, ct, null);
+
+        /// <summary>
+        /// Shown under parent, else on the group's panel.
+        /// </summary>
+        internal async Task<T> ShowModalResultDialogAsync<T>(object model, CancellationToken ct, GameObject parent)
         {
-            return ((ResultDialogBase<T>)await ShowModalAsync(model, ct)).Result;
+            return ((ResultDialogBase<T>)await ShowModalAsync(model, ct, parent)).Result;
         }
 
         public Task ShowModalDialogAsync(object model, CancellationToken ct = default(CancellationToken)) => ShowModalAsync(model, ct);
@@ -78,21 +83,21 @@ namespace TaskNavigation.Navigatables.Dialogs
             return await (await ShowAsync(model, ct)).Closed.ToTask() as string;
         }
 
-        async Task<DialogBase> ShowModalAsync(object model, CancellationToken ct)
+        async Task<DialogBase> ShowModalAsync(object model, CancellationToken ct, GameObject parent = null)
         {
             await _modal.WaitAsync(ct);
-            try { return await ShowAsync(model, ct); }
+            try { return await ShowAsync(model, ct, parent); }
             finally { _modal.Release(); }
         }
 
         /// <summary>
         /// Shows the dialog of the model until it is closed; cancelling ct or the group's token closes it and cancels.
         /// </summary>
-        async Task<DialogBase> ShowAsync(object model, CancellationToken ct)
+        async Task<DialogBase> ShowAsync(object model, CancellationToken ct, GameObject parent = null)
         {
             using (var cts = CancellationTokenSource.CreateLinkedTokenSource(ct, _ct))
             {
-                var dialog = (DialogBase)NavigatableBase.Create(GetViewType(model.GetType()), _panel, cts.Token);
+                var dialog = (DialogBase)NavigatableBase.Create(GetViewType(model.GetType()), parent == null ? _panel : parent.transform, cts.Token);
                 try
                 {
                     _dialogDataContextChanging.OnNext(new DialogDataContextChangingEventArgs(dialog, model));

@@ -11,7 +11,7 @@ namespace TaskNavigation.Navigatables.Dialogs
     /// Shortcut overloads that always pass left-aligned text to the fuller overloads, which take a
     /// TextAlignment and are declared elsewhere in this partial class.
     /// </summary>
-    public static class DialogGroupExtensions
+    public static partial class DialogGroupExtensions
     {
         public static Task<bool> ShowWarningMessageAsync(this DialogGroup group, string description, CommonDialogMode mode = CommonDialogMode.Semimodal, DialogCreationOptions? options = null, IEnumerable<string> buttonLabels = null)
         {
