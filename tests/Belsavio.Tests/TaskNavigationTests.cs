@@ -31,7 +31,7 @@ namespace Belsavio.Tests
         public class PickDialog : ResultDialogBase<int> { }
 
         [Fact]
-        public void ModalResultDialogsShowOneAtATimeAndCompleteWithTheirResult()
+        public void ModalResultDialogsShowOneAtATimeCompleteWithTheirResultAndEndWithTheirGroup()
         {
             SynchronizationContext.SetSynchronizationContext(PlayerLoop.MainThread);
             var shown = new List<PickDialog>();
@@ -49,6 +49,12 @@ namespace Belsavio.Tests
             shown[1].Close();
             RunFrames(() => second.IsCompleted);
             Assert.Equal(0, second.Result);
+
+            var navigation = new CancellationTokenSource();
+            var left = new DialogGroup(null, navigation.Token).ShowModalResultDialogAsync<int>(new PickModel());
+            navigation.Cancel();
+            RunFrames(() => left.IsCompleted);
+            Assert.True(left.IsCanceled);
         }
 
         public class StepPage : PageViewBase
