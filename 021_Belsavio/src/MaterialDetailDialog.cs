@@ -107,7 +107,7 @@ namespace Belsavio {
                 .Subscribe(x => {
                     var navigator = this.GetNavigator();
                     // The forge opens on the clicked entry's recipe through the "Smithy" route.
-                    navigator.NavigateAsync("Smithy", this.GetDataBagValue<GroupModelFactory>().CreateSmithy(x.Info.Recipe)).FireAndForget();
+                    navigator.NavigateAsync("Smithy", this.GetDataBagValue<GroupModelFactory>().CreateSmithy(((SmithyCraftEquipmentSelectionContentModel)x.EventArgs.Item).Info.Recipe)).FireAndForget();
                 }));
         }
 

@@ -83,8 +83,9 @@ namespace Belsavio
 
 			// Each rebind adds a fresh subscription to DataContextDisposables, so one click plays
 			// once per binding still alive.
-			DataContextDisposables.Add(_contentListView.ItemClicked.Subscribe(item =>
+			DataContextDisposables.Add(_contentListView.ItemClicked.Subscribe(x =>
 			{
+				var item = (ValiantMovieSelectionContentModel)x.EventArgs.Item;
 				// Volume is read at click time, so a change made in the quest model after opening
 				// still applies.
 				TaskHelper.StartCoroutine(PlayMovieIterator(item.MovieName, value.MovieVolume, item.IsHorizontal), null).FireAndForget();
