@@ -468,6 +468,20 @@ namespace Belsavio.Mock
             return jobTask;
         }
 
+        internal JobTask AddExpedition(TimeSpan requiredTime, int destinationMasterId, UserOutline user)
+        {
+            var job = new JobExpedition(_jobId++, DateTime.Now, DateTime.Now + requiredTime, null, null, null, null, destinationMasterId, user);
+            return Add(job);
+        }
+
+        internal JobTask AddRallyPreparation(TimeSpan duration, int rallyAttackId, UserOutline user, ValiantInfo valiant, IEnumerable<Soldier> soldiers)
+        {
+            var job = new JobRallyPreparation(_jobId++, DateTime.Now, DateTime.Now + duration, null, null, null, null, rallyAttackId, user, valiant, soldiers?.ToArray());
+            JobTask jobTask = Add(job);
+            StackSoldierOn(job, jobTask);
+            return jobTask;
+        }
+
         internal JobTask AddCrystalCastleProtection(
             TimeSpan requiredTime,
             Position position,

@@ -4,7 +4,6 @@ namespace Belsavio.Pages.CitySummary
     using System.Threading;
     using System.Threading.Tasks;
     using GeneratedCommon.Data;
-    using Belsavio.Coordinates;
     using Belsavio.DataModels;
     using Belsavio.Pages.City;
     using Belsavio.ResourceModel;
@@ -12,7 +11,6 @@ namespace Belsavio.Pages.CitySummary
     using WelneLio.UI.Controls;
     using WelneLio.UI.Controls.BindingTarget;
     using TaskNavigation.Behaviours;
-    using TaskNavigation.Coordinates;
     using UnityEngine;
     using UnityEngine.UI;
 

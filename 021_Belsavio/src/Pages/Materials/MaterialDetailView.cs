@@ -13,7 +13,6 @@ using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.UI.PropertyBinder;
 using TaskNavigation.Navigatables;
 using UnityEngine;
 using UnityEngine.UI;
@@ -173,7 +172,7 @@ namespace Belsavio.Pages.Materials
         /// <summary>
         /// Value must not be null; every field is read without a check.
         /// </summary>
-        void SetMaterial(Material value)
+        void SetMaterial(DataModels.Material value)
         {
             _titleText.text = value.Name;
             _thumbnailContent.DataContext =

@@ -17,9 +17,6 @@ using Belsavio.ResourceModel;
 using Belsavio.Pages;
 using Belsavio.Pages.Equipment;
 using I2.Loc;
-using Belsavio.Smithy.Tutorial;
-using Belsavio.Pages.Sortie;
-using Belsavio.Pages.Home;
 using UnityEngine;
 using UnityEngine.UI;
 using TaskNavigation.Behaviours;
@@ -220,7 +217,7 @@ namespace Belsavio.Pages.Smithy
                         this._thumbnailContent.DataContext = value;
                 }
 
-                private void SetItemSufficiencies(ItemSufficiencyContentModel<Material>[] value)
+                private void SetItemSufficiencies(ItemSufficiencyContentModel<DataModels.Material>[] value)
                 {
                         this._requirementContentListView.DataContext = value;
                 }

@@ -4,17 +4,12 @@ using WelneLio;
 using WelneLio.Common;
 using WelneLio.UI.Controls;
 using WelneLio.Unity;
-using WelneLio.Unity.UI;
 using Belsavio.UI;
 using Belsavio.Models;
 using Belsavio.DataModels;
 using Belsavio.Common;
-using WelneLio.UI.Misc;
-using WelneLio.UI.Models;
 using UniRx;
 using TaskNavigation;
-using TaskNavigation.UI.Controls;
-using MessageResources = WelneLio.Common.MessageResources;
 
 namespace Belsavio.Pages.Soldier
 {

@@ -1,6 +1,7 @@
 using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
+using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.Loader;
 using Belsavio.Common;
@@ -10,7 +11,7 @@ using UnityEngine;
 using TaskStateMachine;
 using UniRx;
 using Belsavio.DataModels;
-using Belsavio.Models.OpeningProgress;
+using static Belsavio.Models.OpeningProgress;
 using Belsavio.Models.Login.Progress;
 using UnityEngine.UI;
 using Belsavio.Dialog;

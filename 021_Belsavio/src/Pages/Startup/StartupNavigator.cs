@@ -10,11 +10,9 @@ using I2.Loc;
 using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.Dialog;
-using Belsavio.Login;
 using Belsavio.Models.Login;
 using Belsavio.Models.Login.Progress;
 using Belsavio.Pages.Announcement;
-using Belsavio.Pages.Splash;
 using Belsavio.ResourceModel;
 using SystemAsync;
 using TaskInteraction;
@@ -279,7 +277,7 @@ namespace Belsavio.Pages.Startup
         IEnumerator OnPreloadStarted(Preload arg)
         {
             var assetManager = _startupResourcesManager.AssetManager;
-            var resourceInfos = arg.Type == Preload.PreloadType.All
+            var resourceInfos = arg.Type == Preload.PreloadType.AllGame
                 ? _startupResourcesManager.GetGameResources()
                 : _startupResourcesManager.GetOpeningDramaResources();
             // If everything is already cached, the preload page is skipped entirely.

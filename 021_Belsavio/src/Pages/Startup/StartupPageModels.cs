@@ -3,13 +3,11 @@ using System.Threading;
 using System.Threading.Tasks;
 using WelneLio;
 using WelneLio.UI.Controls;
+using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Models.Login.Progress;
-using Belsavio.Models.NoticePromotion;
 using UniRx;
 using WelneLio.ComponentModel;
-using Belsavio.Models.Networks;
-using TaskInteraction.Canary;
 
 namespace Belsavio.Pages.Startup
 {

@@ -13,7 +13,7 @@ namespace Belsavio.Pages.Valiant
 	/// Lists heroes either for changing the current hero or for choosing a story to read, depending
 	/// on the group's selection mode.
 	/// </summary>
-	public class ValiantSelectionPageModel : DisposeOnDetachingBindableBase
+	public class ValiantSelectionPageModel : DisposeOnDetachingBindableBase, IValiantSelectionPageModel
 	{
 		/// <summary>
 		/// Keeps the bound values in one struct so SetProperty can take their fields by reference.
@@ -96,9 +96,9 @@ namespace Belsavio.Pages.Valiant
 		private IEnumerator LoadIterator()
 		{
 			int[] unreadIds = null;
-			var t1 = _model.GetUnlockedValiantTemplateIdsAsync();
+			var t1 = Task.FromResult(_model.UnlockInformations.Items.Select(x => x.TemplateMasterId).ToArray());
 			if (GroupModel.SelectionMode == ValiantSelectionMode.Story) {
-				var t2 = _model.GetFriendshipPointStoryUnreadIds();
+				var t2 = _model.GetFriendshipPointStoryUnreadIdsAsync();
 				yield return Task.WhenAll(t1, t2);
 				unreadIds = t2.Result;
 			} else {
@@ -126,7 +126,8 @@ namespace Belsavio.Pages.Valiant
 					|| unlockedTemplateIds.Contains(master.Id);
 				if (!isUnlocked && (master.HideIfLocked ?? false)) continue;
 				var hasUnread = unreadIds.Contains(master.Id);
-				yield return new ValiantSelectionContentModel(valiant, master, isUnlocked, hasUnread, mode);
+				yield return new ValiantSelectionContentModel(valiant, master, isUnlocked, hasUnread, mode,
+					valiant.GetValiantCoreAbilities(master.Id, null).Count(x => x.IsUnlocked));
 			}
 		}
 
