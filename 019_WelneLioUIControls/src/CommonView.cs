@@ -28,6 +28,11 @@ namespace WelneLio.UI.Controls
 
         public IObservable<ViewEventPattern> Click => _Click;
 
+        /// <summary>Raised by the view when it is held (a long press) with the view as sender.</summary>
+        protected readonly Subject<ViewEventPattern> _Hold = new Subject<ViewEventPattern>();
+
+        public IObservable<ViewEventPattern> Hold => _Hold;
+
         /// <summary>Raised when a pointer goes down (pressed) and up again on the view.</summary>
         protected readonly Subject<PressEventPattern> _Press = new Subject<PressEventPattern>();
 

@@ -1,17 +1,18 @@
 using System;
+using System.Reactive.Disposables;
 using UnityEngine;
 
 namespace WelneLio.UI.Controls
 {
     /// <summary>
-    /// Holds one content view: its data context goes to the content, and the content's clicks are its clicks.
+    /// Holds one content view: its data context goes to the content, and the content's clicks and holds are its own.
     /// </summary>
     public class ContentControl : CommonView
     {
         [SerializeField]
         CommonView _content;
 
-        IDisposable _contentClick;
+        IDisposable _contentEvents;
 
         public CommonView Content => _content;
 
@@ -20,8 +21,8 @@ namespace WelneLio.UI.Controls
             base.SetData(source);
             if (_content == null)
                 return;
-            if (_contentClick == null)
-                Disposables.Add(_contentClick = _content.Click.Subscribe(_Click));
+            if (_contentEvents == null)
+                Disposables.Add(_contentEvents = new CompositeDisposable(_content.Click.Subscribe(_Click), _content.Hold.Subscribe(_Hold)));
             _content.DataContext = source;
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Reactive.Subjects;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -6,16 +7,37 @@ using UnityEngine.UI;
 namespace WelneLio.UI.Controls
 {
     /// <summary>
-    /// A view that is clicked by a pointer click on it.
+    /// A view that is clicked by a pointer click on it, and held by a press that lasts HoldSeconds or more.
     /// </summary>
-    public class CommonTangibleView : CommonView, IPointerClickHandler
+    public class CommonTangibleView : CommonView, IPointerDownHandler, IPointerUpHandler, IPointerClickHandler
     {
-        /// <summary>The clicks; no hold is told apart from a click here, so each is short.</summary>
-        public IObservable<ViewEventPattern> ShortClick => Click;
+        const float HoldSeconds = 0.5f;
+
+        float _pressedAt;
+        bool _held;
+        readonly Subject<ViewEventPattern> _shortClick = new Subject<ViewEventPattern>();
+
+        /// <summary>The clicks whose press was not a hold.</summary>
+        public IObservable<ViewEventPattern> ShortClick => _shortClick;
+
+        public virtual void OnPointerDown(PointerEventData eventData)
+        {
+            _pressedAt = Time.unscaledTime;
+            _held = false;
+        }
+
+        public virtual void OnPointerUp(PointerEventData eventData)
+        {
+            _held = Time.unscaledTime - _pressedAt >= HoldSeconds;
+            if (_held)
+                _Hold.OnNext(this);
+        }
 
         public virtual void OnPointerClick(PointerEventData eventData)
         {
             _Click.OnNext(this);
+            if (!_held)
+                _shortClick.OnNext(this);
         }
     }
 

@@ -10,7 +10,7 @@ namespace WelneLio.UI.Controls
 {
     /// <summary>
     /// Makes one item view from its template for each item of its source (its data context), with the item as
-    /// the view's data context; an item view's click is raised as ItemClicked and as its own click.
+    /// the view's data context; an item view's click is raised as ItemClicked and as its own click, its hold as ItemHeld.
     /// </summary>
     public class ItemsControl : CommonView
     {
@@ -24,10 +24,13 @@ namespace WelneLio.UI.Controls
         readonly List<GameObject> _itemViews = new List<GameObject>();
         readonly SerialDisposable _itemSubscriptions = new SerialDisposable();
         readonly Subject<ItemEventPattern> _itemClicked = new Subject<ItemEventPattern>();
+        readonly Subject<ItemEventPattern> _itemHeld = new Subject<ItemEventPattern>();
 
         public Transform ItemsContainer => _itemsContainer != null ? _itemsContainer : transform;
 
         public IObservable<ItemEventPattern> ItemClicked => _itemClicked;
+
+        public IObservable<ItemEventPattern> ItemHeld => _itemHeld;
 
         /// <summary>The item views, in the order of their items.</summary>
         public IEnumerable<GameObject> Items => _itemViews;
@@ -60,6 +63,7 @@ namespace WelneLio.UI.Controls
                         OnItemClicked(new ItemEventPattern(x.Sender, clicked));
                         _Click.OnNext(x);
                     }));
+                    subscriptions.Add(view.Hold.Subscribe(x => _itemHeld.OnNext(new ItemEventPattern(x.Sender, clicked))));
                 }
             }
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
+using System.Threading;
 using System.Reactive.Disposables;
 using UnityEngine;
 using WelneLio.ComponentModel;
@@ -65,6 +66,27 @@ namespace Belsavio.Tests
             content.OnPointerClick(null);
             Assert.Equal("c", content.DataContext);
             Assert.Equal(new object[] { content }, senders);
+        }
+
+        [Fact]
+        public void ALongPressIsAHoldAndNoShortClick()
+        {
+            var view = new GameObject("tangible").AddComponent<CommonTangibleView>();
+            var events = new List<string>();
+            view.Hold.Subscribe(_ => events.Add("hold"));
+            view.ShortClick.Subscribe(_ => events.Add("short"));
+            void Press(int milliseconds)
+            {
+                view.OnPointerDown(null);
+                Thread.Sleep(milliseconds);
+                PlayerLoop.Frame();
+                view.OnPointerUp(null);
+                view.OnPointerClick(null);
+            }
+
+            Press(0);
+            Press(600);
+            Assert.Equal(new[] { "short", "hold" }, events);
         }
 
         [Fact]
