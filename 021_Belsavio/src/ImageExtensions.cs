@@ -564,7 +564,7 @@ namespace Belsavio
 			});
 		}
 
-		public static Task SetFieldGroundAsync(this Image image, AssetManager assetManager, string assetName, CancellationToken ct, WorldType type = WorldType.None)
+		public static Task SetFieldGroundAsync(this Image image, AssetManager assetManager, string assetName, CancellationToken ct, WorldType type = WorldType.Normal)
 		{
 			return assetManager.GetFieldGroundsAsync(type).OnSuccess(sprites =>
 			{
