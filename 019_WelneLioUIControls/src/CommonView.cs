@@ -6,13 +6,14 @@ using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
+using WelneLio.ComponentModel;
 
 namespace WelneLio.UI.Controls
 {
     /// <summary>
     /// A view behaviour bound to a data context. A new context raises DataContextChanged, calls SetData
     /// and ends the disposables of the previous one; property changes of the context are raised as
-    /// SourcePropertyChangedEvent and SourcePropertyChanged.
+    /// SourcePropertyChangedEvent and SourcePropertyChanged. An attachable context is attached while it is the view's.
     /// </summary>
     public class CommonView : MonoBehaviour, BindingTarget.IBindingTarget
     {
@@ -26,6 +27,11 @@ namespace WelneLio.UI.Controls
         protected readonly Subject<ViewEventPattern> _Click = new Subject<ViewEventPattern>();
 
         public IObservable<ViewEventPattern> Click => _Click;
+
+        /// <summary>Raised when a pointer goes down (pressed) and up again on the view.</summary>
+        protected readonly Subject<PressEventPattern> _Press = new Subject<PressEventPattern>();
+
+        public IObservable<PressEventPattern> Press => _Press;
 
         /// <summary>Cancelled when the view is destroyed.</summary>
         public CancellationToken CancelOnDestroy => _destroyed.Token;
@@ -48,6 +54,11 @@ namespace WelneLio.UI.Controls
 
         public bool IsStarted { get; private set; }
 
+        readonly TaskCompletionSource<bool> _initialized = new TaskCompletionSource<bool>();
+
+        /// <summary>Completes once the view has run OnInitialized.</summary>
+        public Task InitializedTask => _initialized.Task;
+
         public IObservable<object> DataContextChanged => _dataContextChanged;
 
         public IObservable<BindingTarget.EventPattern<PropertyChangedEventArgs>> SourcePropertyChangedEvent => _sourcePropertyChanged;
@@ -67,14 +78,25 @@ namespace WelneLio.UI.Controls
                 DataContextDisposables = new CompositeDisposable();
                 _unsubscribed.Cancel();
                 _unsubscribed = new CancellationTokenSource();
+                (_dataContext as IAttachable)?.OnDetaching();
                 _dataContext = value;
+                (value as IAttachable)?.OnAttaching();
                 if (value is INotifyPropertyChanged source)
                     source.PropertyChanged += OnPropertyChanged;
                 SetData(value);
                 OnDataContextChanged();
-                OnDataContextChangedAsync(CancelOnUnsubscribed);
+                _dataContextChangedTask = OnDataContextChangedAsync(CancelOnUnsubscribed);
                 _dataContextChanged.OnNext(value);
             }
+        }
+
+        Task _dataContextChangedTask = Task.CompletedTask;
+
+        /// <summary>Sets the data context; the task is the work its change started (OnDataContextChangedAsync).</summary>
+        public Task SetDataContextAsync(object value)
+        {
+            DataContext = value;
+            return _dataContextChangedTask;
         }
 
         /// <summary>A property of the data context changed: raises SourcePropertyChanged and SourcePropertyChangedEvent.</summary>
@@ -112,6 +134,7 @@ namespace WelneLio.UI.Controls
         {
             IsStarted = true;
             OnInitialized(CancelOnDestroy);
+            _initialized.TrySetResult(true);
             StartInternal();
         }
 
