@@ -98,5 +98,9 @@ namespace Belsavio.DataModels
 		{
 			(_client as DummyApiClient)?.AddDummyLogic("ReviewApplication", arg => f((Null)arg));
 		}
+		public void RegisterRequestTokenMock(Func<Null, Task<RequestTokenResponse>> f)
+		{
+			(_client as DummyApiClient)?.AddDummyLogic("RequestToken", arg => f((Null)arg));
+		}
     }
 }

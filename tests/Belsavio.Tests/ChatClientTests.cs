@@ -19,7 +19,7 @@ namespace Belsavio.Tests
         static readonly string[] Lobby = { "#lobby" };
         static readonly Dictionary<string, string[]> Tokens = new() { ["alice"] = Lobby, ["bob"] = Lobby };
 
-        static ushort FreePort()
+        internal static ushort FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

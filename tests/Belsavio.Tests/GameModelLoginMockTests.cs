@@ -1,4 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Reactive.Linq;
+using System.Reactive.Threading.Tasks;
+using Belsavio.Chat.DataModels;
+using ChatServerStub;
+using GeneratedCommon.Serialization.Json;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -157,6 +164,40 @@ namespace Belsavio.Tests
             Assert.Equal("ABCD1234", (await serialCode.GetSerialCodeCampaignDetailAsync(1, CancellationToken.None)).Missions.Single().SerialCode);
             Assert.Null(await serialCode.GetSerialCodeCampaignDetailAsync(2, CancellationToken.None));
         });
+
+        // The chat polls while nothing serves the setting's address, and goes realtime over the chat server there:
+        // a message posted to the world group reaches the repository. The mock's user 1 holds the token "user1".
+        [Fact]
+        public async Task ChatsInRealtimeWhileTheChatServerRuns()
+        {
+            var port = ChatClientTests.FreePort();
+            Environment.SetEnvironmentVariable("BELSAVIO_CHAT_SERVER", $"{IPAddress.Loopback}:{port}");
+            try
+            {
+                await GameModelTests.Run(game =>
+                {
+                    Assert.Equal(ChatSynchronizationMode.Polling, game.Repository.ChatSynchronizationMode.Item);
+                    return Task.CompletedTask;
+                });
+                var world = new[] { "1_world" };
+                using var server = await ChatServer.StartAsync(port, new Dictionary<string, string[]> { ["user1"] = world, ["user12"] = world });
+                await GameModelTests.Run(async game =>
+                {
+                    Assert.Equal(ChatSynchronizationMode.Realtime, game.Repository.ChatSynchronizationMode.Item);
+                    var received = game.Repository.ChatContents.Changed.FirstAsync().ToTask();
+                    var meta = new ChatContentMessage(new ChatId("1_world", 100), null, null, "hello", "en", DateTimeOffset.Now, null);
+                    var message = new ReceivedChatMessage("1_world", "12", "other", "hello", meta, 0, 100).ToJson();
+                    // Posted again until the game's client has joined.
+                    while (!received.IsCompleted)
+                    {
+                        await ChatServer.PostAsync(port, "user12", "1_world", message);
+                        await Task.WhenAny(received, Task.Delay(200));
+                    }
+                    Assert.Equal("hello", (await received).Item.Message);
+                });
+            }
+            finally { Environment.SetEnvironmentVariable("BELSAVIO_CHAT_SERVER", null); }
+        }
 
         [Fact]
         public Task RefusesTranslation() => GameModelTests.Run(async game =>

@@ -445,6 +445,7 @@ namespace Belsavio.Mock
         async Task<LoginResponse> Login(LoginRequest arg)
         {
             AcquireLoginBonus();
+            UpdateChatSynchronizationMode();
             var response = await WithDelay(new LoginResponse(
                 "",
                 GetResoucesUpdateTime(_getGameSettingCount),

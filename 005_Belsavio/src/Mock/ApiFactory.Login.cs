@@ -48,6 +48,7 @@ namespace Belsavio.Mock
             Api.RegisterGetSocialAccountExistsMock(arg => WithDelay(new GetSocialAccountExistsResponse(_socialAccounts.ContainsKey(arg.Type))));
             Api.RegisterGetSocialAccountOtherAssociationMock(GetSocialAccountOtherAssociation);
             Api.RegisterLoginSocialAccountMock(LoginSocialAccount);
+            Api.RegisterRequestTokenMock(RequestToken);
         }
 
         /// <summary>
@@ -187,6 +188,40 @@ namespace Belsavio.Mock
             // The store answers unpaid, so no payment is ever fulfilled.
             Api.RegisterGetFulfillResultMock(arg => Task.FromException<GetFulfillResultResponse>(
                 new DataModels.ApplicationException(ApplicationErrorType.None, $"no paid purchase {arg.PaymentId}")));
+        }
+
+        /// <summary>
+        /// The chat server's address on this machine, "host:port", from the setting BELSAVIO_CHAT_SERVER; null without one.
+        /// </summary>
+        static string[] ChatServerAddress => Environment.GetEnvironmentVariable("BELSAVIO_CHAT_SERVER")?.Split(':');
+
+        /// <summary>
+        /// The chat goes realtime while the chat server takes connections at its address, and polls otherwise.
+        /// </summary>
+        void UpdateChatSynchronizationMode()
+        {
+            var address = ChatServerAddress;
+            var isRunning = false;
+            if (address != null)
+            {
+                using (var probe = new System.Net.Sockets.TcpClient())
+                {
+                    var connect = probe.ConnectAsync(address[0], int.Parse(address[1]));
+                    isRunning = Task.WhenAny(connect, Task.Delay(TimeSpan.FromSeconds(1))).Result == connect && connect.Status == TaskStatus.RanToCompletion;
+                }
+            }
+            GetSyncDifferenceBuffer().Update(SyncRepositoryProperties.ChatSynchronizationMode, isRunning ? ChatSynchronizationMode.Realtime : ChatSynchronizationMode.Polling);
+        }
+
+        /// <summary>
+        /// The user's chat token, "user" and its id, which the chat server is started with, and the server's address.
+        /// </summary>
+        Task<RequestTokenResponse> RequestToken(Null arg)
+        {
+            var address = ChatServerAddress
+                ?? throw new DataModels.ApplicationException(ApplicationErrorType.None, "no chat server");
+            var token = "user" + _syncDifferenceBuffer.Repository.User.Item.Id;
+            return WithDelay(new RequestTokenResponse(new FrontendInfo(token, (int)ChatService.Shared.FrontendSocketConnectionType.TCP, new AddressPort(address[0], ushort.Parse(address[1])), null)));
         }
 
         IEnumerable<User> Users => new[] { _syncDifferenceBuffer.Repository.User.Item }.Concat(_otherUsers);
