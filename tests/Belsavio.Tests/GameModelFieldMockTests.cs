@@ -7,7 +7,8 @@ using Xunit;
 
 namespace Belsavio.Tests
 {
-    // The mock's answers for bookmarks, rankings, the colosseum, the field, expeditions and reports, through GameModel.
+    // The mock's answers for bookmarks, rankings, its opening scene, the colosseum, field bosses, expeditions, worlds,
+    // ranking event plans and rallies, through GameModel.
     [Collection("GameModel")]
     public class GameModelFieldMockTests
     {
@@ -57,6 +58,7 @@ namespace Belsavio.Tests
             Assert.Contains(jobs, x => x.Discriminator == JobType.Postwar);
             return Task.CompletedTask;
         });
+
         [Fact]
         public Task TeleportsToTheColosseumAndReturns() => GameModelTests.Run(async game =>
         {
@@ -81,6 +83,7 @@ namespace Belsavio.Tests
             Assert.Equal(1, (await game.Field.GetFieldBossAdditionalInfoAsync(boss.FieldBoss.Id)).ComboBonus.AttackerCount);
             await Assert.ThrowsAnyAsync<Exception>(() => game.Field.GetFieldBossAdditionalInfoAsync(-1));
         });
+
         [Fact]
         public Task SendsAnExpeditionAndReceivesItsRewards() => GameModelTests.Run(async game =>
         {
@@ -98,6 +101,7 @@ namespace Belsavio.Tests
             Assert.NotNull(expedition.ExpeditionJob.Item);
             Assert.Null((await expedition.GetExpeditionStatusAsync()).Result);
         });
+
         [Fact]
         public Task ShowsTheWorldATransmigrationLeadsTo() => GameModelTests.Run(async game =>
         {
@@ -105,6 +109,7 @@ namespace Belsavio.Tests
             Assert.NotEqual(game.Repository.World.Item.Id, world.Id);
             Assert.Contains(await game.Field.GetWorldAsync(None), x => x.Id == world.Id && !x.IsMax && !x.IsMaintenance);
         });
+
         [Fact]
         public Task ShowsARankingEventsPlan() => GameModelTests.Run(async game =>
         {
@@ -113,6 +118,7 @@ namespace Belsavio.Tests
             Assert.Equal(outline.Name, plan.Name);
             await Assert.ThrowsAnyAsync<Exception>(() => game.Event.GetRankingEventPlanAsync(-1, -1, 1, None));
         });
+
         [Fact]
         public Task PromotesARallyThatMarchesWhenGathered() => GameModelTests.Run(async game =>
         {
