@@ -76,5 +76,51 @@ namespace Belsavio.Tests
             Assert.Equal(1, game.Valiant.Hero.Item.Info.SkinTemplateId);
             await Assert.ThrowsAsync<InvalidOperationException>(() => game.Valiant.ChangeSkinAsync(99));
         });
+
+        [Fact]
+        public Task ChangesATroopsSkin() => GameModelTests.Run(async game =>
+        {
+            await game.Troops.ChangeTroopsSkinAsync(1);
+            await game.Troops.ChangeTroopsSkinAsync(2);
+            var skins = await game.Troops.GetAvailableTroopsSkinsAsync();
+            Assert.Equal(new[] { 2 }, skins.SelectedSkinMasterIds);
+            Assert.Equal(new[] { 1, 2 }, skins.UnlockedSkinMasterIds);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Troops.ChangeTroopsSkinAsync(3));
+        });
+
+        [Fact]
+        public Task ReceivesAVipRankRewardOnce() => GameModelTests.Run(async game =>
+        {
+            var held = game.Repository.Consumables.GetItem(1)?.Quantity ?? 0;
+            Assert.Equal(new[] { 1 }, await game.VipModel.GetRewardDeliveredRanksAsync(CancellationToken.None));
+            Assert.Empty(await game.VipModel.ReceiveRankRewardsAsync(1, CancellationToken.None));
+            Assert.Equal(held + 1, game.Repository.Consumables.GetItem(1).Quantity);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.VipModel.ReceiveRankRewardsAsync(1, CancellationToken.None));
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.VipModel.ReceiveRankRewardsAsync(2, CancellationToken.None));
+        });
+
+        [Fact]
+        public Task CollectsACompletedPlayerMission() => GameModelTests.Run(async game =>
+        {
+            var missions = await game.PlayerMission.GetPlayerMissionsAsync();
+            var held = game.Repository.Consumables.GetItem(1)?.Quantity ?? 0;
+            var after = await game.PlayerMission.CollectPlayerMissionRewardAsync(missions.Take(1), false, CancellationToken.None);
+            Assert.True(after.First().IsCollected);
+            Assert.Equal(held + 1, game.Repository.Consumables.GetItem(1).Quantity);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.PlayerMission.CollectPlayerMissionRewardAsync(missions.Skip(1), false, CancellationToken.None));
+        });
+
+        [Fact]
+        public Task BuysAPointShopItem() => GameModelTests.Run(async game =>
+        {
+            await game.PointShop.InitializeAsync(CancellationToken.None);
+            var item = game.PointShop.Items.Items.Single();
+            var (loyalty, held) = (game.Repository.Current.GetCurrentPoint(ParameterCode.Loyalty), game.Repository.Consumables.GetItem(1)?.Quantity ?? 0);
+            await game.PointShop.BuyPointShopItemsAsync(item, 2);
+            Assert.Equal(1, game.PointShop.Items.Items.Single().Quantity);
+            Assert.Equal(loyalty - 2000, game.Repository.Current.GetCurrentPoint(ParameterCode.Loyalty));
+            Assert.Equal(held + 2, game.Repository.Consumables.GetItem(1).Quantity);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.PointShop.BuyPointShopItemsAsync(item, 2));
+        });
     }
 }

@@ -73,6 +73,7 @@ namespace Belsavio.Mock
             InitializeBlacklistMock();
             InitializeInstanceAbilityRedrawMock();
             InitializeValiantExtrasMock();
+            InitializePlayerExtrasMock();
         }
     }
 }
