@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
@@ -121,6 +122,50 @@ namespace Belsavio.Tests
             Assert.Equal(loyalty - 2000, game.Repository.Current.GetCurrentPoint(ParameterCode.Loyalty));
             Assert.Equal(held + 2, game.Repository.Consumables.GetItem(1).Quantity);
             await Assert.ThrowsAsync<InvalidOperationException>(() => game.PointShop.BuyPointShopItemsAsync(item, 2));
+        });
+
+        [Fact]
+        public Task ListsAllianceMissionsAndReadsAResult() => GameModelTests.Run(async game =>
+        {
+            Assert.Equal(2, (await game.Alliance.GetAllianceMissionsAsync()).Single().MasterId);
+            Assert.Equal(1, (await game.Alliance.GetAllianceMissionHistoriesAsync()).Single().MasterId);
+            var result = game.Repository.AllianceMissionResults.Items.Single();
+            await game.Alliance.ReadAllianceMissionResultAsync(new[] { result.Id });
+            Assert.Empty(game.Repository.AllianceMissionResults.Items);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Alliance.ReadAllianceMissionResultAsync(new[] { result.Id }));
+        });
+
+        [Fact]
+        public Task GivesAnEffectiveTitle() => GameModelTests.Run(async game =>
+        {
+            var me = game.Repository.User.Item.Id;
+            await game.Alliance.GiveEffectiveTitleAsync(me, 1);
+            await game.SynchronizeAsync();
+            Assert.Equal(1, game.Repository.User.Item.EffectiveTitleMasterId);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Alliance.GiveEffectiveTitleAsync(me, 99));
+        });
+
+        [Fact]
+        public Task NotifiesABoardItem() => GameModelTests.Run(async game =>
+        {
+            var item = (await game.Alliance.GetAllianceBoardItemsAsync()).First();
+            var titles = new List<string>();
+            using (game.Repository.Notifications.Changed.Subscribe(x => titles.Add(x.Item?.Title)))
+            {
+                await game.Alliance.NotifyAllianceBoardItemAsync(item.Id);
+                await game.Polling.Polled.FirstAsync();
+            }
+            Assert.Contains(item.Subject, titles);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Alliance.NotifyAllianceBoardItemAsync(-1));
+        });
+
+        [Fact]
+        public Task OpensAllAllianceGifts() => GameModelTests.Run(async game =>
+        {
+            Assert.Contains((await game.Alliance.GetAllianceGiftsAsync()).Items, x => !x.IsExpired);
+            var response = await game.Alliance.OpenAllAllianceGiftsAsync(CancellationToken.None);
+            Assert.NotEmpty(response.Rewards);
+            Assert.DoesNotContain((await game.Alliance.GetAllianceGiftsAsync()).Items, x => !x.IsExpired);
         });
     }
 }

@@ -74,6 +74,7 @@ namespace Belsavio.Mock
             InitializeInstanceAbilityRedrawMock();
             InitializeValiantExtrasMock();
             InitializePlayerExtrasMock();
+            InitializeAllianceExtrasMock();
         }
     }
 }

@@ -84,17 +84,14 @@ namespace Belsavio.Mock.Alliance
 
         public IEnumerable<RewardPlan> AcquireGiftRewards(IEnumerable<int> Ids)
         {
-            // Deferred query: it re-reads the Items getter each time it is enumerated, and each
-            // getter call runs FilterWithExpired again.
-            var query = AllianceGiftCollection.Items.Where(x => Ids.Contains(x.Id));
+            // Taken once, so the gifts rewarded here are the ones invalidated and returned below.
+            var query = AllianceGiftCollection.Items.Where(x => Ids.Contains(x.Id)).ToArray();
             foreach (var gift in query)
             {
                 var rewards = CreateRandomRewardPlans().ToArray();
                 gift.Rewards = rewards;
             }
             Invalidate(query);
-            // Collects rewards from the query's later enumeration; Invalidate has already moved
-            // these gifts out of Items, so only rewards of gifts still matched there are returned.
             return query.SelectMany(x => x.Rewards).ToArray();
         }
 
