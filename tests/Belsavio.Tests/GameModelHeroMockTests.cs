@@ -167,5 +167,17 @@ namespace Belsavio.Tests
             Assert.NotEmpty(response.Rewards);
             Assert.DoesNotContain((await game.Alliance.GetAllianceGiftsAsync()).Items, x => !x.IsExpired);
         });
+
+        [Fact]
+        public Task ListsTheGalleryAndCountsItsGrades() => GameModelTests.Run(async game =>
+        {
+            var items = (await game.Gallery.GetGalleryItemsAsync((int)GalleryMasterType.Equipment)).Cast<GalleryItemEquipment>();
+            var held = game.Repository.Equipments.Items.Where(x => x.MasterId == 21000006).Select(x => x.Grade).Distinct();
+            Assert.Equal(held.OrderBy(x => x), items.Single(x => x.MasterId == 1).AcquiredGrades);
+            var counts = await game.Gallery.GetEachGradeGalleryItemsCountsAsync(new[] { 1, 2, 3 });
+            Assert.Empty(counts[0].Counts);
+            Assert.Equal(2, counts[1].Counts[0]);
+            Assert.Equal(1, counts[2].Counts[0]);
+        });
     }
 }

@@ -40,6 +40,39 @@ namespace Belsavio.Mock
             Api.RegisterGetPointShopItemsMock(_ => WithDelay(new GetPointShopItemsResponse(_pointShopItems)));
             Api.RegisterGetPointShopRotationBannersMock(_ => WithDelay(new GetPointShopRotationBannersResponse(RotationBanners)));
             Api.RegisterBuyPointShopItemsMock(BuyPointShopItems);
+            Api.RegisterGetGalleryItemsMock(arg => WithDelay(new GetGalleryItemsResponse(GetGalleryItems(GetSyncDifferenceBuffer().Repository, arg.GalleryMasterType).ToArray())));
+            Api.RegisterGetEachGradeGalleryItemsCountsMock(GetEachGradeGalleryItemsCounts);
+        }
+
+        /// <summary>
+        /// A gallery entry is filled once the player holds an equipment or enhancer of its master, with
+        /// the grades held. The mock keeps no record of beaten field bosses or expeditions, so theirs stay empty.
+        /// </summary>
+        IEnumerable<GalleryItem> GetGalleryItems(SyncRepository repository, int? galleryMasterType)
+        {
+            foreach (var master in Masters.Gallerys.Where(x => galleryMasterType == null || (int)x.Discriminator == galleryMasterType))
+            {
+                var grades = master is GalleryMasterEquipment equipment ? repository.Equipments.Items.Where(x => x.MasterId == equipment.MasterId).Select(x => x.Grade)
+                    : master is GalleryMasterEnhancer enhancer ? repository.Enhancers.Items.Where(x => x.MasterId == enhancer.MasterId).Select(x => x.Grade)
+                    : Enumerable.Empty<int>();
+                var acquired = grades.Distinct().OrderBy(x => x).ToArray();
+                if (acquired.Length == 0) continue;
+                yield return master is GalleryMasterEquipment ? (GalleryItem)new GalleryItemEquipment(master.Id, acquired) : new GalleryItemEnhancer(master.Id, acquired);
+            }
+        }
+
+        /// <summary>
+        /// For each type asked, how many entries hold each grade: counts[0] for grade 1, up to the highest held.
+        /// </summary>
+        Task<GetEachGradeGalleryItemsCountsResponse> GetEachGradeGalleryItemsCounts(GetEachGradeGalleryItemsCountsRequest arg)
+        {
+            var repository = GetSyncDifferenceBuffer().Repository;
+            var counts = arg.GalleryMasterTypes.Select(type =>
+            {
+                var grades = GetGalleryItems(repository, type).SelectMany(x => x is GalleryItemEquipment e ? e.AcquiredGrades : ((GalleryItemEnhancer)x).AcquiredGrades).ToArray();
+                return new GalleryGradeSummaryCount(Enumerable.Range(1, grades.DefaultIfEmpty().Max()).Select(g => grades.Count(x => x == g)).ToArray());
+            });
+            return WithDelay(new GetEachGradeGalleryItemsCountsResponse(counts.ToArray()));
         }
 
         /// <summary>
