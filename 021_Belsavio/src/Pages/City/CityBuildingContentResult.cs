@@ -27,23 +27,22 @@ namespace Belsavio.Pages.City
             {
                 switch (PopupState)
                 {
-                    case BuildingPopupState.Watchtower:
+                    case BuildingPopupState.AlertEnemyMarch:
                         return CityMenuResultType.Watchtower;
-                    case BuildingPopupState.OffenseSoldierHealing:
+                    case BuildingPopupState.CanHealing:
                         return CityMenuResultType.OffenseSoldierHealing;
-                    case BuildingPopupState.Research:
+                    case BuildingPopupState.NotResearching:
                         return CityMenuResultType.Research;
-                    case BuildingPopupState.Smithy:
+                    case BuildingPopupState.CanAcquireCraftedEquipment:
                         return CityMenuResultType.Smithy;
-                    case BuildingPopupState.DefenseSoldierRepairing:
+                    case BuildingPopupState.CanRepairing:
                         return CityMenuResultType.DefenseSoldierRepairing;
-                    case BuildingPopupState.OffenseSoldierHealingLight:
+                    case BuildingPopupState.CanHealingLightMode:
                         return CityMenuResultType.OffenseSoldierHealingLight;
-                    case BuildingPopupState.DefenseSoldierRepairingLight:
+                    case BuildingPopupState.CanRepairingLightMode:
                         return CityMenuResultType.DefenseSoldierRepairingLight;
-                    // The quest notification alert opens the gallery quest menu rather than a menu
-                    // of the same name.
-                    case BuildingPopupState.QuestNotification:
+                    // The stronghold's completed gallery quest alert opens the gallery quest menu.
+                    case BuildingPopupState.StrongholdEvolution:
                         return CityMenuResultType.GalleryQuest;
                     case BuildingPopupState.Expedition:
                         return CityMenuResultType.Expedition;

@@ -28,12 +28,11 @@ namespace Belsavio.Pages.City
         {
             switch (masterType)
             {
-                // Hospital maps to offense soldier creation; the healing entries belong to
-                // Hospital2.
-                case BuildingMasterType.Hospital:
+                // Barracks train offense soldiers; the healing entries belong to the hospital.
+                case BuildingMasterType.Barracks:
                     yield return CityMenuResultType.OffenseSoldierCreation;
                     break;
-                case BuildingMasterType.Hospital2:
+                case BuildingMasterType.Hospital:
                     yield return CityMenuResultType.OffenseSoldierHealing;
                     // The light variants appear only in war event light mode, always after the
                     // regular entries.
@@ -42,13 +41,13 @@ namespace Belsavio.Pages.City
                         yield return CityMenuResultType.OffenseSoldierHealingLight;
                     }
                     break;
-                case BuildingMasterType.Laboratory:
+                case BuildingMasterType.Academy:
                     yield return CityMenuResultType.Research;
                     break;
                 case BuildingMasterType.Smithy:
                     yield return CityMenuResultType.Smithy;
                     break;
-                case BuildingMasterType.Watchtower2:
+                case BuildingMasterType.MilitaryOffice:
                     yield return CityMenuResultType.Reinforcement;
                     yield return CityMenuResultType.AllianceAttack;
                     yield return CityMenuResultType.Troops;
@@ -57,14 +56,14 @@ namespace Belsavio.Pages.City
                     yield return CityMenuResultType.Watchtower;
                     yield return CityMenuResultType.AllianceDefense;
                     break;
-                case BuildingMasterType.Gate:
+                case BuildingMasterType.Stronghold:
                     yield return CityMenuResultType.CitySummary;
                     yield return CityMenuResultType.Gallery;
                     break;
                 case BuildingMasterType.Prison:
                     yield return CityMenuResultType.Prison;
                     break;
-                case BuildingMasterType.Cannon:
+                case BuildingMasterType.Wall:
                     // Repairing is listed before creation for this building.
                     yield return CityMenuResultType.DefenseSoldierRepairing;
                     yield return CityMenuResultType.DefenseSoldierCreation;

@@ -225,9 +225,9 @@ namespace Belsavio.Pages.Startup
 
         IEnumerator OnUserPolicyConfirm(UserPolicyConfirm arg)
         {
-            var termsOfServiceDataModel = arg.TermsOfService;
-            var termsOfServiceDialogModel = new TermsOfServiceDialogModel(termsOfServiceDataModel, _groupCt);
-            var t = termsOfServiceDialogModel.OpenAsync(this);
+            var termsOfServiceDataModel = arg.Policy;
+            var termsOfServiceDialogModel = new TermsOfServiceDialogModel(termsOfServiceDataModel, GroupModel.Game.Config.TermsOfServiceUrl);
+            var t = DialogGroup.ShowModalResultDialogAsync<bool>(termsOfServiceDialogModel, _groupCt);
             yield return t;
             arg.Response = t.Result;
         }
