@@ -5,7 +5,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using TaskNavigation.Behaviours;
-using TaskNavigation.Data;
 using TaskNavigation.Navigation;
 using TaskStateMachine;
 

@@ -4,7 +4,6 @@ using Belsavio.Common;
 using Belsavio.ResourceModel;
 using TaskNavigation;
 using TaskNavigation.Navigatables.Dialogs;
-using TaskNavigation.Extensions;
 using WelneLio.Audio;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -10,7 +10,6 @@ using Belsavio.DataModels;
 using WelneLio;
 using SystemAsync;
 using TaskNavigation;
-using TaskNavigation.Extensions;
 using TaskNavigation.Navigation;
 using TaskNavigation.Navigatables.Dialogs;
 using TaskStateMachine;

@@ -13,7 +13,6 @@ namespace Belsavio.Pages.Gallery
     using Dialog;
     using Equipment;
     using ResourceModel;
-    using TaskNavigation.Behaviours.Dialogs;
     using TaskNavigation.Navigatables.Dialogs;
     using static I2.Loc.ScriptLocalization;
 

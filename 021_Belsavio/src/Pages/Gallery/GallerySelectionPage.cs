@@ -21,7 +21,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using ComponentModel = WelneLio.ComponentModel;
-using MonoBehaviourExtensions = TaskNavigation.Behaviours.MonoBehaviourExtensions;
 
 namespace Belsavio.Pages.Gallery
 {

@@ -3,7 +3,6 @@ namespace Belsavio.Pages.Shop
     using System;
 
     using TaskNavigation;
-    using TaskNavigation.Navigatables.Pages;
     using TaskNavigation.Navigation;
     using Belsavio.DataModels;
     using TaskStateMachine;

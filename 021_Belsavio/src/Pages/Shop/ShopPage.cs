@@ -2,7 +2,6 @@ namespace Belsavio.Pages.Shop
 {
     using System.Collections;
 
-    using TaskNavigation.Navigatables.Pages;
     using UnityEngine;
 
     using WelneLio.UI.Controls;

@@ -7,9 +7,7 @@ using GeneratedCommon.Tasks;
 using WelneLio;
 using Belsavio.DataModels;
 using Belsavio.Pages.Materials;
-using TaskNavigation.Exceptions;
 using TaskNavigation.Navigation;
-using TaskNavigation.Unity;
 using TaskStateMachine;
 
 namespace Belsavio.Pages.SmithyCombineMaterial

@@ -10,7 +10,6 @@ using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using TaskNavigation.Behaviours;
-using TaskNavigation.Unity;
 using UnityEngine;
 using GeneratedCommon.Tasks;
 using TaskInteraction;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Belsavio.DataModels;
 using WelneLio.UI.Controls;
 using TaskNavigation.Behaviours;
-using TaskNavigation.Unity;
 using UnityEngine;
 
 namespace Belsavio.Pages.SmithyCombineMaterial

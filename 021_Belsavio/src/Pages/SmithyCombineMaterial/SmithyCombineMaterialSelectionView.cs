@@ -10,7 +10,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
-using TaskNavigation.Navigatables.DialogWindows;
 using UnityEngine;
 using UnityEngine.UI;
 using GeneratedCommon.Tasks;

@@ -21,7 +21,6 @@ using Belsavio.Models;
 using Belsavio.ResourceModel;
 using Belsavio.Common.Thumbnail;
 
-using TaskNavigation.Transitions;
 
 namespace Belsavio.Pages.TreasureBox
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using TaskStateMachine;
-using TaskNavigation.Tasks;
 using TaskNavigation.Navigation;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;

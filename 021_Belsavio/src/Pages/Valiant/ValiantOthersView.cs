@@ -7,8 +7,6 @@ using WelneLio;
 using WelneLio.UI.Controls;
 using TaskNavigation;
 using TaskNavigation.Navigatables.Dialogs;
-using TaskNavigation.Navigator;
-using TaskNavigation.Navigator.Schemes;
 using UniRx;
 using UnityEngine.UI;
 using WelneLio.UI;

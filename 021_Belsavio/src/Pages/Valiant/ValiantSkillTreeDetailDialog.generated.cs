@@ -15,7 +15,6 @@ using GeneratedCommon.Data;
 using TaskNavigation;
 using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
-using TaskNavigation.Navigatables.Pages;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
