@@ -199,6 +199,10 @@ namespace Belsavio.Tests
             finally { Environment.SetEnvironmentVariable("BELSAVIO_CHAT_SERVER", null); }
         }
 
+        // The malware name goes encrypted with the status synchronization.
+        [Fact]
+        public Task ReportsMalware() => GameModelTests.Run(game => game.Polling.ReportMalware(CancellationToken.None, "cheat-tool"));
+
         [Fact]
         public Task RefusesTranslation() => GameModelTests.Run(async game =>
         {

@@ -27,6 +27,9 @@ namespace Belsavio.Mock
         /// </summary>
         readonly HashSet<int> _activatedCollaborations = new HashSet<int>();
 
+        /// <summary>
+        /// How often each collaboration announcement was opened, by announcement id.
+        /// </summary>
         readonly Dictionary<int, int> _collaborationCounters = new Dictionary<int, int>();
 
         /// <summary>
@@ -72,7 +75,7 @@ namespace Belsavio.Mock
 
         void InitializeSynchronizeMock()
         {
-            // The malware name comes encrypted and is kept as it came: the answer is the state's differences.
+            // The malware name comes encrypted and is not read: the answer is the state's differences.
             Api.RegisterSynchronizeStatusMock(arg =>
             {
                 JobManager.Update();
@@ -232,6 +235,9 @@ namespace Belsavio.Mock
             return WithDelay(new GetForceLoginUserResponse(users.ToArray()));
         }
 
+        /// <summary>
+        /// Any known user may be logged in; the mock keeps one state, so the login data stay its own user's.
+        /// </summary>
         Task<ForceLoginResponse> ForceLogin(ForceLoginRequest arg)
         {
             if (Users.All(x => x.Id != arg.UserId))
