@@ -43,10 +43,6 @@ namespace Belsavio.DataModels
 		{
 			(_client as DummyApiClient)?.AddDummyLogic("GetFriendshipPointStoryUnreadSkinTemplateIds", arg => f((GetFriendshipPointStoryUnreadSkinTemplateIdsRequest)arg));
 		}
-		public void RegisterGetNpcEmpireValiantEquipmentsMock(Func<GetNpcEmpireValiantEquipmentsRequest, Task<GetNpcEmpireValiantEquipmentsResponse>> f)
-		{
-			(_client as DummyApiClient)?.AddDummyLogic("GetNpcEmpireValiantEquipments", arg => f((GetNpcEmpireValiantEquipmentsRequest)arg));
-		}
 		public void RegisterGetAvailableTroopsSkinsMock(Func<Null, Task<GetAvailableTroopsSkinsResponse>> f)
 		{
 			(_client as DummyApiClient)?.AddDummyLogic("GetAvailableTroopsSkins", arg => f((Null)arg));

@@ -203,11 +203,10 @@ namespace Belsavio.Mock
     Dictionary<int, SmithyInfoInstanceAbilityRedraw> InstanceAbilityRedraws { get; } = new Dictionary<int, SmithyInfoInstanceAbilityRedraw>();
 
     /// <summary>
-    /// Every rank a roll can give, for an equipment master that exists.
+    /// Every rank a roll can give.
     /// </summary>
     Task<GetInstanceAbilityCandidatesResponse> GetInstanceAbilityCandidates(GetInstanceAbilityCandidatesRequest arg)
     {
-      if (_masters.GetEquipment(arg.EquipmentMasterId) == null) { throw new InvalidOperationException("no such equipment master."); }
       return Delay().Then(d => new GetInstanceAbilityCandidatesResponse(Enumerable.Range(1, 9).Select(CreateInstanceAbility).ToArray()));
     }
 
