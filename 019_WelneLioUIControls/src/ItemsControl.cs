@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reactive.Disposables;
-using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using UnityEngine;
 
@@ -50,10 +49,10 @@ namespace WelneLio.UI.Controls
                     return;
                 foreach (var item in value)
                 {
-                    var gameObject = Instantiate(_itemTemplate, ItemsContainer);
-                    gameObject.SetActive(true);
-                    _itemViews.Add(gameObject);
-                    var view = gameObject.GetComponent<CommonView>();
+                    var itemView = Instantiate(_itemTemplate, ItemsContainer);
+                    itemView.SetActive(true);
+                    _itemViews.Add(itemView);
+                    var view = itemView.GetComponent<CommonView>();
                     if (view == null)
                         continue;
                     view.DataContext = item;
