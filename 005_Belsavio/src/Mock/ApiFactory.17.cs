@@ -89,6 +89,8 @@ namespace Belsavio.Mock
             InitializeRallyAttackMock();
             InitializeInstanceAbilityRedrawMock();
             InitializeValiantExtrasMock();
+            InitializePlayerExtrasMock();
+            InitializeAllianceExtrasMock();
             OnSyncResultInitialized(_syncDifferenceBuffer);
         }
     }
