@@ -69,12 +69,12 @@ namespace Belsavio.Tests
             protected override void Initialize()
             {
                 AddState(1, ct => RunAsync<StepPage>(GroupModel + 1, p => new Transition { Transition.Item(c => p.AwaitNavigatedTo(c)) }, ct));
-                AddState(2, ct => RunAsync<StepPage>(GroupModel + 2, p => new Transition { Transition.Item(c => p.AwaitNavigatedTo(c), () => 0) }, ct));
+                AddState(2, ct => RunInPageAsync<StepPage>(GroupModel + 2, p => new Transition { Transition.Item(c => p.AwaitNavigatedTo(c), () => 0) }, ct));
             }
         }
 
         [Fact]
-        public void AGroupGoesFromPageStateToPageStateAndEndsAtItsCloseState()
+        public void AGroupGoesFromStateToStateInItsPageAndEndsAtItsCloseState()
         {
             SynchronizationContext.SetSynchronizationContext(PlayerLoop.MainThread);
             var navigator = new PageGroupNavigator();
@@ -88,14 +88,16 @@ namespace Belsavio.Tests
             navigator.NavigateAsync("G");
             RunFrames(() => loaded.Count == 2);
 
-            ((StepPage)navigator.CurrentPage).Go(2);
-            RunFrames(() => loaded.Count == 3);
-            Assert.Equal(new[] { 1, 2 }, steps[1].StateStack);
+            var page = (StepPage)navigator.CurrentPage;
+            page.Go(2);
+            RunFrames(() => steps[1].StateStack.Count() == 2);
+            Assert.Same(page, navigator.CurrentPage);
+            Assert.Equal("g2", page.DataContext);
 
-            ((StepPage)navigator.CurrentPage).Go(TransitionKey.None);
-            RunFrames(() => loaded.Count == 4);
+            page.Go(TransitionKey.None);
+            RunFrames(() => loaded.Count == 3);
             Assert.Equal("Home", navigator.CurrentGroupKey);
-            Assert.Equal(new object[] { "h1", "g1", "g2", "h1" }, loaded);
+            Assert.Equal(new object[] { "h1", "g1", "h1" }, loaded);
         }
 
         // A group flow that runs until it is stopped; it reports state stack 7, and fails on stop if asked.

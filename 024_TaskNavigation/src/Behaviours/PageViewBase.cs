@@ -13,7 +13,7 @@ namespace TaskNavigation.Behaviours
     /// </summary>
     public abstract class PageViewBase : NavigatableBase
     {
-        readonly TaskCompletionSource<TransitionKey> _navigated = new TaskCompletionSource<TransitionKey>();
+        TaskCompletionSource<TransitionKey> _navigated = new TaskCompletionSource<TransitionKey>();
 
         /// <summary>
         /// Run once the page is loaded, before its transitions are awaited; null runs nothing.
@@ -31,7 +31,16 @@ namespace TaskNavigation.Behaviours
         /// </summary>
         protected void NavigateTo(TransitionKey key) => _navigated.TrySetResult(key);
 
-        public Task<TransitionKey> AwaitNavigatedTo(CancellationToken ct) => _navigated.Task.WaitAsync(ct);
+        /// <summary>
+        /// Completes with the key of the next NavigateTo, or of one that nothing has awaited yet.
+        /// </summary>
+        public async Task<TransitionKey> AwaitNavigatedTo(CancellationToken ct)
+        {
+            var navigated = _navigated;
+            var key = await navigated.Task.WaitAsync(ct);
+            if (_navigated == navigated) _navigated = new TaskCompletionSource<TransitionKey>();
+            return key;
+        }
     }
 
     /// <summary>

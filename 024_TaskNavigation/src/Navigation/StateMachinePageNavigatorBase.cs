@@ -30,6 +30,7 @@ namespace TaskNavigation.Navigation
         readonly AsyncHandlerList<NavigationEventArgs> _destroying = new AsyncHandlerList<NavigationEventArgs>();
         readonly Subject<NavigationErrorArg> _error = new Subject<NavigationErrorArg>();
         bool _initialized;
+        CancellationTokenSource _pageCancel;
 
         /// <summary>
         /// The states entered and not gone back from, the current one last.
@@ -79,7 +80,11 @@ namespace TaskNavigation.Navigation
                     var key = await run(ct);
                     if (key.IsState) _stack.Add(key.State);
                     else if (key.IsPageBack && _stack.Count > 1) _stack.RemoveAt(_stack.Count - 1);
-                    else if (key.IsGroup) return new GroupTransition(key.GroupKey, key.ViewModel);
+                    else if (key.IsGroup)
+                    {
+                        await LeavePageAsync(key.GroupKey);
+                        return new GroupTransition(key.GroupKey, key.ViewModel);
+                    }
                     else if (!key.IsNone) break;
                 }
                 return null;
@@ -89,6 +94,10 @@ namespace TaskNavigation.Navigation
                 _error.OnNext(new NavigationErrorArg(e, null));
                 throw;
             }
+            finally
+            {
+                await LeavePageAsync(null);
+            }
         }
 
         protected Task<TransitionKey> RunAsync<TPage>(Func<TPage, Transition> transition, CancellationToken ct) where TPage : PageViewBase =>
@@ -96,39 +105,62 @@ namespace TaskNavigation.Navigation
 
         /// <summary>
         /// Shows the page with its data context and initialises it, then completes with the key of the first of its
-        /// transition items (and the group's common ones) to complete; the page is left and destroyed after.
+        /// transition items (and the group's common ones) to complete. The page stays until the next state shows one or
+        /// the group ends.
         /// </summary>
         protected async Task<TransitionKey> RunAsync<TPage>(object dataContext, Func<TPage, Transition> transition, CancellationToken ct) where TPage : PageViewBase
         {
-            using (var cts = CancellationTokenSource.CreateLinkedTokenSource(ct))
-            {
-                var page = (TPage)NavigatableBase.Create(typeof(TPage), null, cts.Token);
-                page.name = "Page";
-                CurrentPage = page;
-                var args = new NavigationEventArgs(page, dataContext, null, null);
-                try
-                {
-                    await _navigatedFrom.InvokeAsync(this, args);
-                    page.DataContext = dataContext;
-                    await _dataContextChanged.InvokeAsync(this, args);
-                    await page.InitializeAsync(cts.Token);
-                    await _loaded.InvokeAsync(this, args);
-                    await page.LoadedAsync(cts.Token);
-                    var items = transition(page);
-                    foreach (var item in GetCommonTransition(dataContext, this) ?? Enumerable.Empty<Func<CancellationToken, Task<TransitionKey>>>())
-                        items.Add(item);
-                    return await items.WaitAsync(cts.Token);
-                }
-                finally
-                {
-                    await _navigatingTo.InvokeAsync(this, args);
-                    await _disposing.InvokeAsync(this, args);
-                    cts.Cancel();
-                    Object.Destroy(page.gameObject);
-                    CurrentPage = null;
-                    await _destroying.InvokeAsync(this, args);
-                }
-            }
+            await LeavePageAsync(null);
+            _pageCancel = CancellationTokenSource.CreateLinkedTokenSource(ct);
+            var page = (TPage)NavigatableBase.Create(typeof(TPage), null, _pageCancel.Token);
+            page.name = "Page";
+            CurrentPage = page;
+            var args = new NavigationEventArgs(page, dataContext, null, null);
+            await _navigatedFrom.InvokeAsync(this, args);
+            page.DataContext = dataContext;
+            await _dataContextChanged.InvokeAsync(this, args);
+            await page.InitializeAsync(page.NavigationToken);
+            await _loaded.InvokeAsync(this, args);
+            await page.LoadedAsync(page.NavigationToken);
+            return await WaitAsync(page, dataContext, transition);
+        }
+
+        /// <summary>
+        /// Runs the state in the page shown, when it is a TPage, with the data context given; else as RunAsync.
+        /// </summary>
+        protected Task<TransitionKey> RunInPageAsync<TPage>(object dataContext, Func<TPage, Transition> transition, CancellationToken ct) where TPage : PageViewBase
+        {
+            if (!(CurrentPage is TPage page)) return RunAsync(dataContext, transition, ct);
+            page.DataContext = dataContext;
+            return WaitAsync(page, dataContext, transition);
+        }
+
+        protected Task<TransitionKey> RunInPageAsync<TPage>(object dataContext, Func<CancellationToken, Task<TransitionKey>> run, CancellationToken ct) where TPage : PageViewBase =>
+            RunInPageAsync<TPage>(dataContext, page => new Transition { run }, ct);
+
+        Task<TransitionKey> WaitAsync<TPage>(TPage page, object dataContext, Func<TPage, Transition> transition) where TPage : PageViewBase
+        {
+            var items = transition(page);
+            foreach (var item in GetCommonTransition(dataContext, this) ?? Enumerable.Empty<Func<CancellationToken, Task<TransitionKey>>>())
+                items.Add(item);
+            return items.WaitAsync(page.NavigationToken);
+        }
+
+        /// <summary>
+        /// Leaves and destroys the page shown, if any; its events name nextGroupKey when the group is left for it.
+        /// </summary>
+        async Task LeavePageAsync(string nextGroupKey)
+        {
+            var page = (PageViewBase)CurrentPage;
+            if (ReferenceEquals(page, null)) return;
+            CurrentPage = null;
+            var args = new NavigationEventArgs(page, page.DataContext, null, nextGroupKey);
+            await _navigatingTo.InvokeAsync(this, args);
+            await _disposing.InvokeAsync(this, args);
+            _pageCancel.Cancel();
+            _pageCancel.Dispose();
+            Object.Destroy(page.gameObject);
+            await _destroying.InvokeAsync(this, args);
         }
     }
 
