@@ -11,7 +11,6 @@ using UniRx;
 using Belsavio.DataModels;
 using Belsavio.Pages.Chat;
 using Assets.Scripts.Support.UI;
-using TaskNavigation.Navigatables.Dialogs.Input;
 using WelneLio.Common;
 using System.Collections;
 using System.Collections.Generic;

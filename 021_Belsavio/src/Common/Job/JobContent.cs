@@ -18,7 +18,6 @@ using I2.Loc;
 using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.ResourceModel;
-using TaskNavigation.Unity;
 using UniRx;
 using UI = WelneLio.UI.Controls;
     

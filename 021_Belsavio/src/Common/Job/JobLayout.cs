@@ -18,7 +18,6 @@ using WelneLio.ComponentModel;
 using GeneratedCommon.Tasks;
 using I2.Loc;
 using Belsavio.ResourceModel;
-using TaskNavigation.Unity;
 using UniRx;
 using UI = WelneLio.UI.Controls;
     

@@ -11,7 +11,6 @@ using Belsavio.Views.Thumbnail;
 using GeneratedCommon;
 using Belsavio.Pages;
 using TaskNavigation.Navigatables;
-using TaskNavigation.Navigatables.Extensions;
 using Belsavio.ResourceModel;
 using System.Collections.Generic;
 using UniRx;
