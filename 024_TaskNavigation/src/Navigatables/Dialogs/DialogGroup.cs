@@ -28,8 +28,8 @@ namespace TaskNavigation.Navigatables.Dialogs
     }
 
     /// <summary>
-    /// Shows dialogs for models on a panel. The view of a model is the dialog type whose DataContextType names the
-    /// model's type (or a base of it), made from the prefab named after that type. Modal dialogs of a group are shown
+    /// Shows dialogs for models on a panel. The view of a model is the dialog type whose DataContextType, its own or
+    /// inherited, names the model's type (or a base of it), made from the prefab named after that type. Modal dialogs of a group are shown
     /// one at a time; every dialog ends when the group's token is cancelled.
     /// </summary>
     public class DialogGroup
@@ -120,8 +120,8 @@ namespace TaskNavigation.Navigatables.Dialogs
         {
             for (var m = t; m != null; m = m.BaseType)
             {
-                var view = m.Assembly.GetTypes().FirstOrDefault(v => typeof(DialogBase).IsAssignableFrom(v)
-                    && v.GetCustomAttributes(typeof(DataContextTypeAttribute), false).Cast<DataContextTypeAttribute>().Any(a => a.SourceType == m));
+                var view = m.Assembly.GetTypes().FirstOrDefault(v => typeof(DialogBase).IsAssignableFrom(v) && !v.IsAbstract
+                    && v.GetCustomAttributes(typeof(DataContextTypeAttribute), true).Cast<DataContextTypeAttribute>().Any(a => a.SourceType == m));
                 if (view != null) return view;
             }
             throw new InvalidOperationException("no dialog shows " + t.FullName);
