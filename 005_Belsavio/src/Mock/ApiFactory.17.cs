@@ -87,6 +87,10 @@ namespace Belsavio.Mock
             InitializeTransmigrateWorldMock();
             InitializeRankingEventPlanMock();
             InitializeRallyAttackMock();
+            InitializeInstanceAbilityRedrawMock();
+            InitializeValiantExtrasMock();
+            InitializePlayerExtrasMock();
+            InitializeAllianceExtrasMock();
             OnSyncResultInitialized(_syncDifferenceBuffer);
         }
     }
