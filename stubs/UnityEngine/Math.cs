@@ -79,6 +79,11 @@ namespace UnityEngine
         public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
         public static Vector4 zero => new Vector4(0, 0, 0, 0);
         public static Vector4 one => new Vector4(1, 1, 1, 1);
+        public static Vector4 operator +(Vector4 a, Vector4 b) => new Vector4(a.x + b.x, a.y + b.y, a.z + b.z, a.w + b.w);
+        public static bool operator ==(Vector4 a, Vector4 b) => a.x == b.x && a.y == b.y && a.z == b.z && a.w == b.w;
+        public static bool operator !=(Vector4 a, Vector4 b) => !(a == b);
+        public override bool Equals(object o) => o is Vector4 v && this == v;
+        public override int GetHashCode() => (x, y, z, w).GetHashCode();
     }
 
     public struct Quaternion
@@ -182,5 +187,6 @@ namespace UnityEngine
     {
         static readonly System.Random _random = new System.Random();
         public static float value => (float)_random.NextDouble();
+        public static int Range(int min, int max) => _random.Next(min, max);
     }
 }

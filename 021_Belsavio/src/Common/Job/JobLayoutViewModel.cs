@@ -20,6 +20,7 @@ using WelneLio.UI.Controls;
     
 namespace Belsavio.Common.Job
 {
+    using Job = Belsavio.DataModels.Job;
     /// <summary>
     /// This model keeps every matching job; Jobs returns the filtered, sorted and capped view of
     /// them.

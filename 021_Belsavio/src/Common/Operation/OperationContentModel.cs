@@ -10,6 +10,7 @@ using WelneLio.ComponentModel;
 
 namespace Belsavio.Common.Operation
 {
+    using Job = Belsavio.DataModels.Job;
     /// <summary>
     /// Row model for a marching squad: its countdown, progress, label, and whether it can be
     /// cancelled or sped up, refreshed every second once it is attached.

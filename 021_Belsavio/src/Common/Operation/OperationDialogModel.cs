@@ -12,6 +12,7 @@ using Belsavio.Common;
 
 namespace Belsavio.Common.Operation
 {
+    using Job = Belsavio.DataModels.Job;
     /// <summary>
     /// The list of the player's own operations, newest first, kept up to date from the job and
     /// reinforcement inventories while attached.
