@@ -38,6 +38,11 @@ namespace Belsavio
         public static int InducementMessageLimit = 72;
         public static int ChatMessageCharacterLimit = 100;
         public static int BookmarkNameCharacterLimit = 22;
+        public static readonly int PortableAccountIdCharacterLowerLimit = 4;
+        public static readonly int PortableAccountIdCharacterUpperLimit = 16;
+        public static readonly int PortableAccountPasswordCharacterLowerLimit = 8;
+        public static readonly int PortableAccountPasswordCharacterUpperLimit = 16;
+        public static readonly int PortableAccountHistoryDisplayMax = 10;
         /// <summary>
         /// Display order for resources; ToViewResources follows this order.
         /// </summary>

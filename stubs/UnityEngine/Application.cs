@@ -204,6 +204,21 @@ namespace UnityEngine
         }
     }
 
+    public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
+    public enum FullScreenMovieScalingMode { None, AspectFit, AspectFill, Fill }
+
+    /// <summary>A console has no vibrator and plays no movie: a started movie has ended at once.</summary>
+    public static class Handheld
+    {
+        public static void Vibrate() { }
+        public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode, FullScreenMovieScalingMode scalingMode) => false;
+    }
+
+    public static class SystemInfo
+    {
+        public static bool supportsVibration => false;
+    }
+
     public static class Screen
     {
         public static int width { get; private set; } = 640;

@@ -237,11 +237,11 @@ namespace Belsavio.Pages.City
 
             switch (type)
             {
-                case SoldierType.OffenseSoldier:
+                case SoldierType.Offense:
                     setting = SoldierGroupSetting.ToOffenseSoldier();
                     break;
 
-                case SoldierType.DefenseSoldier:
+                case SoldierType.Defense:
                     setting = SoldierGroupSetting.ToDefenseSoldier();
                     break;
 

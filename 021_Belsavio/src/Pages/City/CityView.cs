@@ -915,7 +915,7 @@ namespace Belsavio.Pages.City
                 }
                 case CityMenuResultType.OffenseSoldierCreation:
                 {
-                    this._navigateToSoldierCreation.OnNext(Belsavio.DataModels.SoldierType.OffenseSoldier);
+                    this._navigateToSoldierCreation.OnNext(Belsavio.DataModels.SoldierType.Offense);
                     break;
                 }
                 case CityMenuResultType.OffenseSoldierHealing:
@@ -980,7 +980,7 @@ namespace Belsavio.Pages.City
                 }
                 case CityMenuResultType.DefenseSoldierCreation:
                 {
-                    this._navigateToSoldierCreation.OnNext(Belsavio.DataModels.SoldierType.DefenseSoldier);
+                    this._navigateToSoldierCreation.OnNext(Belsavio.DataModels.SoldierType.Defense);
                     break;
                 }
                 case CityMenuResultType.DefenseSoldierRepairing:

@@ -36,7 +36,7 @@ namespace Belsavio.Pages.CitySummary
         {
             get
             {
-                return SoldierModel.DefenseSoldierRepository.GetWoundedSoldiers().GetQuantity();
+                return SoldierModel.DefenseSoldierRepository.GetWoundedSoldiers(true, WoundedSoldiersAggregationTarget.Any).GetQuantity();
             }
         }
 

@@ -69,7 +69,7 @@ namespace Belsavio.Pages.CitySummary
             {
                 // Counts only wounded soldiers aggregated as the city's own, not those of other
                 // targets.
-                return this.SoldierModel.OffenseSoldierRepository.GetWoundedSoldiers(true,WoundedSoldiersAggregationTarget.Mine).GetQuantity();
+                return this.SoldierModel.OffenseSoldierRepository.GetWoundedSoldiers(true,WoundedSoldiersAggregationTarget.Any).GetQuantity();
             }
         }
 

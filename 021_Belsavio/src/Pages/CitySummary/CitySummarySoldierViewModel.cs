@@ -39,7 +39,7 @@ namespace Belsavio.Pages.CitySummary
             _masters = cityAbility.MasterRepository;
             // Any mode other than Offense opens on the defense list. Invalidate runs here so that
             // every bound property already holds a value before the first binding reads it.
-            InitialType = mode == SoldierPageMode.Offense ? SoldierType.OffenseSoldier : SoldierType.DefenseSoldier;
+            InitialType = mode == SoldierPageMode.Offense ? SoldierType.Offense : SoldierType.Defense;
             Invalidate(InitialType);
         }
 
@@ -159,12 +159,12 @@ namespace Belsavio.Pages.CitySummary
         {
             // Anything other than DefenseSoldier gets the skill lists built, and defense gets null
             // for all four of them.
-            var isOffense = soldierType != SoldierType.DefenseSoldier;
+            var isOffense = soldierType != SoldierType.Defense;
 
             // 基本能力値
             BasicAbilityContentModels =
-                soldierType == SoldierType.OffenseSoldier ? ToBasicAbilityContentModels(_model, _cityAbility).ToIndexedArray() :
-                soldierType == SoldierType.DefenseSoldier ? ToDefenseBasicAbilityContentModels(_model, _cityAbility).ToIndexedArray() :
+                soldierType == SoldierType.Offense ? ToBasicAbilityContentModels(_model, _cityAbility).ToIndexedArray() :
+                soldierType == SoldierType.Defense ? ToDefenseBasicAbilityContentModels(_model, _cityAbility).ToIndexedArray() :
                 null;
 
             // Lists are sorted by type and then tier, so rows keep a stable order between
@@ -184,7 +184,7 @@ namespace Belsavio.Pages.CitySummary
             // Defending troops are only listed for the offense type. For defense the list is null,
             // and its total becomes 0 through EmptyIfNull.
             SoldierInNormalDefenseItemizationContentModel =
-                soldierType == SoldierType.OffenseSoldier ? _model.GetSoldiersInDefense(BattleAggregationTarget.Normal)
+                soldierType == SoldierType.Offense ? _model.GetSoldiersInDefense(BattleAggregationTarget.Normal)
                     .OrderByTypeThenByTier()
                     .Select(x => new CitySummarySoldierItemizationContentModel(_model, x, false))
                     .ToIndexedArray() : null;
@@ -196,7 +196,7 @@ namespace Belsavio.Pages.CitySummary
                     .Sum();
 
             SoldierInRallyDefenseItemizationContentModel =
-                soldierType == SoldierType.OffenseSoldier ? _model.GetSoldiersInDefense(BattleAggregationTarget.WithRally)
+                soldierType == SoldierType.Offense ? _model.GetSoldiersInDefense(BattleAggregationTarget.WithRally)
                     .OrderByTypeThenByTier()
                     .Select(x => new CitySummarySoldierItemizationContentModel(_model, x, false))
                     .ToIndexedArray() : null;

@@ -16,9 +16,9 @@ namespace Belsavio.Pages.Hospital
 		public HospitalContentModel(DataModels.Soldier woundedSoldier)
 		{
 			this.WoundedSoldier = woundedSoldier;
-			// Heavy automated units are repaired instead of healed, so their row shows the
-			// repairing capacity icon.
-			this.QuantityParameterCode = woundedSoldier.SoldierMaster.Type == SoldierType.HeavyAutomatedUnit ? ParameterCode.DefenseSoldierRepairingCapacity : ParameterCode.SoldierHealingCapacity;
+			// Defense soldiers are repaired instead of healed, so their row shows the repairing
+			// capacity icon.
+			this.QuantityParameterCode = woundedSoldier.SoldierMaster.Type == SoldierType.Defense ? ParameterCode.DefenseSoldierRepairingCapacity : ParameterCode.SoldierHealingCapacity;
 		}
 
 		private static readonly PropertyChangedEventArgs WoundedSoldierProperty = new PropertyChangedEventArgs(nameof(WoundedSoldier));

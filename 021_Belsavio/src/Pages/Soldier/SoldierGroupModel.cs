@@ -38,12 +38,12 @@ namespace Belsavio.Pages.Soldier
 
 		public static SoldierGroupSetting ToOffenseSoldier()
 		{
-			return new SoldierGroupSetting(SoldierType.OffenseSoldier);
+			return new SoldierGroupSetting(SoldierType.Offense);
 		}
 
 		public static SoldierGroupSetting ToDefenseSoldier()
 		{
-			return new SoldierGroupSetting(SoldierType.DefenseSoldier);
+			return new SoldierGroupSetting(SoldierType.Defense);
 		}
 	}
 }

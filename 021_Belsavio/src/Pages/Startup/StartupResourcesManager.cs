@@ -39,14 +39,14 @@ namespace Belsavio.Pages.Startup
             var templateIds = new List<DramaTriggerCondition>();
             if (templateId.HasValue)
             {
-                templateIds.Add(new DramaTriggerConditionValiantTemplate(true, templateId.Value));
+                templateIds.Add(new DramaTriggerConditionValiantTemplate(true, templateId.Value, true));
             }
             else
             {
                 var valiantTemplateMasters = this._game.Masters.GetValiantTemplates();
                 foreach (var value in valiantTemplateMasters)
                 {
-                    templateIds.Add(new DramaTriggerConditionValiantTemplate(true, value.Id));
+                    templateIds.Add(new DramaTriggerConditionValiantTemplate(true, value.Id, true));
                 }
             }
 
