@@ -94,5 +94,13 @@ namespace Belsavio.DataModels
 		{
 			(_client as DummyApiClient)?.AddDummyLogic("IncrementCollaborationCounter", arg => f((IncrementCollaborationCounterRequest)arg));
 		}
+		public void RegisterReviewApplicationMock(Func<Null, Task<ReviewApplicationResponse>> f)
+		{
+			(_client as DummyApiClient)?.AddDummyLogic("ReviewApplication", arg => f((Null)arg));
+		}
+		public void RegisterRequestTokenMock(Func<Null, Task<RequestTokenResponse>> f)
+		{
+			(_client as DummyApiClient)?.AddDummyLogic("RequestToken", arg => f((Null)arg));
+		}
     }
 }

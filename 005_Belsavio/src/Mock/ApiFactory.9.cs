@@ -64,7 +64,7 @@ namespace Belsavio.Mock
             syncResult.Equipments = CreateEquipments(100, syncResult.Enhancers).ToArray();
             syncResult.EquipmentCapacity = new InventoryCapacity(120, 150);
             syncResult.Valiants = CreateValiants(_myUser.Id, repository, syncResult.Equipments).With(Masters).ToArray();
-            syncResult.EquipmentSuites = new[] { new EquipmentSuite(1, UserMock.CreateEquipmentSlots(Masters.GetValiant(1).Equipments, null).ToArray(), null) };
+            syncResult.EquipmentSuites = Enumerable.Range(1, 2).Select(id => new EquipmentSuite(id, UserMock.CreateEquipmentSlots(Masters.GetValiant(1).Equipments, null).ToArray(), null)).ToArray();
             syncResult.Materials = CreateMaterials().ToArray();
             syncResult.TreasureBoxes = CreateTreasures().ToArray();
             syncResult.World = new World(1, "ワールド１", "ホームワールド", null, false, false, new WorldAgeInfo(new DateTime(2015, 1, 1), null), 1, null, null, null, null);
@@ -73,12 +73,14 @@ namespace Belsavio.Mock
             syncResult.BlacklistUsers = null;
             syncResult.IsPortableAccountRegistered = false;
             syncResult.Bookmarks = CreateBookmarks(10).ToArray();
-            // Current count comes from the bookmarks just made, 10 with a capacity of 20.
-            syncResult.BookmarkCapacity = new InventoryCapacity(syncResult.Bookmarks.Count(), 20);
+            // Room for 20 bookmarks (the value is the capacity, as BookmarkModel reads it), 10 of them used.
+            syncResult.BookmarkCapacity = new InventoryCapacity(20, 20);
             // Relies on the user's hero being set by UserMock.CreateUser; a user without a hero
             // would fail here.
             syncResult.FirstValiantTemplateId = syncResult.User.Hero.Info.TemplateId;
             syncResult.DailyBarrierInfo = CreateDailyBarrierInfo();
+            _storyOutlines = Enumerable.Range(1, 3).Select(i => new ValiantFriendshipPointStoryOutline(i, "エピソード" + i, ValiantFriendshipPointStoryType.Normal, i, ValiantFriendshipPointStoryStatus.Unread, i, new ValiantFriendshipPointStoryCondition[0])).ToArray();
+            _storyDrama = new Drama("エピソード", "story", null, GetLibrettos().ToArray(), null, true);
 
 
             var equipmentIds = syncResult.Equipments.Select(e => e.Id).ToArray();
@@ -182,9 +184,13 @@ namespace Belsavio.Mock
 
 
             syncDiff.UpdateFoodHourlyDecrement();
-            syncDiff.Update(SyncRepositoryProperties.RecommendedSkuItems, _paymentManager.RecommendedSkuItem);
-            // Confirms the recommended item once right after updating it.
-            syncDiff.ConfirmOnce(SyncRepositoryProperties.RecommendedSkuItems);
+            // Confirms the recommended item once right after updating it; a store with no
+            // recommended group has none to update.
+            if (_paymentManager.RecommendedSkuItem != null)
+            {
+                syncDiff.Update(SyncRepositoryProperties.RecommendedSkuItems, _paymentManager.RecommendedSkuItem);
+                syncDiff.ConfirmOnce(SyncRepositoryProperties.RecommendedSkuItems);
+            }
 
             // Runs about one time in five, when the roll is 0 to 19.
             if (_random.Next(100) < 20)

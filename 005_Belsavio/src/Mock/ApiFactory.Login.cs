@@ -29,6 +29,15 @@ namespace Belsavio.Mock
 
         readonly Dictionary<int, int> _collaborationCounters = new Dictionary<int, int>();
 
+        /// <summary>
+        /// How many players activated each user's invitation code, by user id.
+        /// </summary>
+        readonly Dictionary<int, int> _invitationCounts = new Dictionary<int, int>();
+
+        bool _isInvitationCodeActivated;
+
+        bool _isApplicationReviewed;
+
         void InitializeLoginMock()
         {
             Api.RegisterGetForceLoginUserMock(GetForceLoginUser);
@@ -39,6 +48,16 @@ namespace Belsavio.Mock
             Api.RegisterGetSocialAccountExistsMock(arg => WithDelay(new GetSocialAccountExistsResponse(_socialAccounts.ContainsKey(arg.Type))));
             Api.RegisterGetSocialAccountOtherAssociationMock(GetSocialAccountOtherAssociation);
             Api.RegisterLoginSocialAccountMock(LoginSocialAccount);
+            Api.RegisterRequestTokenMock(RequestToken);
+        }
+
+        /// <summary>
+        /// The icons and the serial-code campaigns ship as the stored responses that list them.
+        /// </summary>
+        void InitializeIconAndCampaignMock()
+        {
+            _icons = Client.GetDummy<GetAvailableUserIconsResponse>("GetAvailableUserIcons").Icons;
+            _campaignDetails = new[] { Client.GetDummy<GetSerialCodeCampaignDetailResponse>("GetSerialCodeCampaignDetail").Detail };
         }
 
         void InitializePlayerConfigMock()
@@ -103,6 +122,106 @@ namespace Belsavio.Mock
             syncDiff.Add(SyncRepositoryProperties.AcquiredLoginBonuses, acquired);
             var sync = syncDiff.Confirm();
             return WithDelay(new ActivateCollaborationCodeResponse(acquired, sync.Points, sync.Consumables, sync.Equipments, sync.Enhancers, sync.Materials, sync.TreasureBoxes, sync));
+        }
+
+        void InitializeInvitationMock()
+        {
+            Api.RegisterGetInvitationInfoMock(_ =>
+            {
+                var user = _syncDifferenceBuffer.Repository.User.Item;
+                _invitationCounts.TryGetValue(user.Id, out var count);
+                return WithDelay(new GetInvitationInfoResponse(new InvitationInfo("", InvitationCode(user), count)));
+            });
+            Api.RegisterActivateInvitationCodeMock(ActivateInvitationCode);
+        }
+
+        static string InvitationCode(User user) => user.Id.ToString("D8");
+
+        /// <summary>
+        /// A player activates one other user's code, once; a refusal answers its reason, unsuccessful.
+        /// </summary>
+        Task<ActivateInvitationCodeResponse> ActivateInvitationCode(ActivateInvitationCodeRequest arg)
+        {
+            var inviter = _otherUsers.FirstOrDefault(x => InvitationCode(x) == arg.Code);
+            var refusal = _isInvitationCodeActivated ? "an invitation code is activated already" : inviter == null ? "no other user has this code" : null;
+            if (refusal == null)
+            {
+                _isInvitationCodeActivated = true;
+                _invitationCounts.TryGetValue(inviter.Id, out var count);
+                _invitationCounts[inviter.Id] = count + 1;
+            }
+            var sync = GetSyncDifferenceBuffer().Confirm();
+            return WithDelay(new ActivateInvitationCodeResponse(refusal ?? "invitation code activated", refusal == null, sync.Points, sync.Consumables, sync.Equipments, sync.Enhancers, sync.Materials, sync.TreasureBoxes, sync));
+        }
+
+        void InitializeQuestProgressMock()
+        {
+            Api.RegisterNextMainQuestMock(arg =>
+            {
+                QuestManager.NextMainQuest(arg.QuestId);
+                return WithDelay(new NextMainQuestResponse(GetSyncDifferenceBuffer().ConfirmOnce(SyncRepositoryProperties.MainQuest).MainQuest));
+            });
+            Api.RegisterReviewApplicationMock(ReviewApplication);
+        }
+
+        /// <summary>
+        /// The first review receives the rewards of the first situations shown while the application is not yet reviewed.
+        /// </summary>
+        Task<ReviewApplicationResponse> ReviewApplication(Null arg)
+        {
+            if (_isApplicationReviewed)
+                throw new DataModels.ApplicationException(ApplicationErrorType.None, "the application is reviewed already");
+            _isApplicationReviewed = true;
+            var syncDiff = GetSyncDifferenceBuffer();
+            syncDiff.Receive(Masters.FirstSituations.Where(x => x.Trigger == FirstSituationTrigger.ApplicationIsNotYetReviewed).SelectMany(x => x.Rewards ?? new RewardPlan[0]));
+            var sync = syncDiff.Confirm();
+            return WithDelay(new ReviewApplicationResponse(sync.Points, sync.Consumables, sync.Equipments, sync.Enhancers, sync.Materials, sync.TreasureBoxes, sync));
+        }
+
+        void InitializeStoreSyncMock()
+        {
+            Api.RegisterSynchronizeRecommendedLineupMock(_ =>
+            {
+                var recommended = _paymentManager.RecommendedSkuItem;
+                return WithDelay(new SynchronizeRecommendedLineupResponse(new SyncData<RecommendedSkuItem>(recommended == null ? new RecommendedSkuItem[0] : new[] { recommended })));
+            });
+            // The store answers unpaid, so no payment is ever fulfilled.
+            Api.RegisterGetFulfillResultMock(arg => Task.FromException<GetFulfillResultResponse>(
+                new DataModels.ApplicationException(ApplicationErrorType.None, $"no paid purchase {arg.PaymentId}")));
+        }
+
+        /// <summary>
+        /// The chat server's address on this machine, "host:port", from the setting BELSAVIO_CHAT_SERVER; null without one.
+        /// </summary>
+        static string[] ChatServerAddress => Environment.GetEnvironmentVariable("BELSAVIO_CHAT_SERVER")?.Split(':');
+
+        /// <summary>
+        /// The chat goes realtime while the chat server takes connections at its address, and polls otherwise.
+        /// </summary>
+        void UpdateChatSynchronizationMode()
+        {
+            var address = ChatServerAddress;
+            var isRunning = false;
+            if (address != null)
+            {
+                using (var probe = new System.Net.Sockets.TcpClient())
+                {
+                    var connect = probe.ConnectAsync(address[0], int.Parse(address[1]));
+                    isRunning = Task.WhenAny(connect, Task.Delay(TimeSpan.FromSeconds(1))).Result == connect && connect.Status == TaskStatus.RanToCompletion;
+                }
+            }
+            GetSyncDifferenceBuffer().Update(SyncRepositoryProperties.ChatSynchronizationMode, isRunning ? ChatSynchronizationMode.Realtime : ChatSynchronizationMode.Polling);
+        }
+
+        /// <summary>
+        /// The user's chat token, "user" and its id, which the chat server is started with, and the server's address.
+        /// </summary>
+        Task<RequestTokenResponse> RequestToken(Null arg)
+        {
+            var address = ChatServerAddress
+                ?? throw new DataModels.ApplicationException(ApplicationErrorType.None, "no chat server");
+            var token = "user" + _syncDifferenceBuffer.Repository.User.Item.Id;
+            return WithDelay(new RequestTokenResponse(new FrontendInfo(token, (int)ChatService.Shared.FrontendSocketConnectionType.TCP, new AddressPort(address[0], ushort.Parse(address[1])), null)));
         }
 
         IEnumerable<User> Users => new[] { _syncDifferenceBuffer.Repository.User.Item }.Concat(_otherUsers);

@@ -1,6 +1,5 @@
 using Belsavio.DataModels;
 using WelneLio;
-using GeneratedCommon.UI.Controls;
 using WelneLio.UI.Controls;
 using System;
 using System.ComponentModel;
@@ -158,7 +157,7 @@ namespace Belsavio.Pages.Consumable
             }
 
         }
-        void SetItem(Consumable value)
+        void SetItem(DataModels.Consumable value)
         {
             Item = value;
         }

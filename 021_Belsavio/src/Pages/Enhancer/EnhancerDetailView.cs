@@ -12,7 +12,6 @@ using I2.Loc;
 using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.Common.Thumbnail;
-using Belsavio.ComponentModel;
 using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
@@ -30,7 +29,7 @@ namespace Belsavio.Pages.Enhancer
     /// into a task for the page flow to await.
     /// </summary>
     [DataContextType(typeof(EnhancerDetailViewModel))]
-    public class EnhancerDetailView : CommonView, IComposite, ICommonSuppressibleDialogUser
+    public class EnhancerDetailView : CommonView, IDataContextType, IComposite, ICommonSuppressibleDialogUser
     {
         [SerializeField] private Text _titleText;
 
@@ -66,7 +65,7 @@ namespace Belsavio.Pages.Enhancer
 
         [SerializeField] private CommonButton _returnButton;
 
-        Enhancer _enhancer;
+        DataModels.Enhancer _enhancer;
 
         readonly Subject<Null> _addClicked = new Subject<Null>();
         readonly Subject<Null> _removeClicked = new Subject<Null>();
@@ -122,7 +121,7 @@ namespace Belsavio.Pages.Enhancer
         }
 
         [BindingProperty("Enhancer")]
-        public Enhancer Enhancer
+        public DataModels.Enhancer Enhancer
         {
             // Setting this fills title, thumbnail, grade, quantity and description at once; a null
             // enhancer throws on the first read.

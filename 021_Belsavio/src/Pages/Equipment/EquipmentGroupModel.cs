@@ -102,7 +102,7 @@ namespace Belsavio.Pages.Equipment
         /// <summary>
         /// バレアントのインスタンスを取得します。
         /// </summary>
-        public INotifyItemChangedItem<Valiant> CurrentValiant { get; private set; }
+        public INotifyItemChangedItem<DataModels.Valiant> CurrentValiant { get; private set; }
 
         /// <summary>
         /// 現在の装備交換対象スロットを取得します。
@@ -136,7 +136,7 @@ namespace Belsavio.Pages.Equipment
             this.NewEquipment = InventoryItemHolder.GetItemHolder(this.Repository.Equipments, eq.Id);
         }
 
-        public void SetSelectedEquipment(DataModels.Equipment eq, AbilityFilterCondition condition = null)
+        public void SetSelectedEquipment(DataModels.Equipment eq, AbilityFilterCondition condition = default)
         {
             SelectedEquipment = InventoryItemHolder.GetItemHolder(Repository.Equipments, eq.Id);
             SelectedEquipmentCondition = condition;

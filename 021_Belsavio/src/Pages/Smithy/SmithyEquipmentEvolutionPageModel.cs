@@ -1,6 +1,6 @@
+using Belsavio.Common;
 using Belsavio.Common.Thumbnail;
 using Belsavio.DataModels;
-using Belsavio.Extensions;
 using Belsavio.Pages.Equipment;
 using WelneLio;
 using WelneLio.ComponentModel;
@@ -42,7 +42,7 @@ namespace Belsavio.Pages.Smithy
 			public SmithyEquipmentModel SmithyEquipment;
 			public Belsavio.DataModels.Equipment BaseEquipment;
 			public IItemSufficiency<Belsavio.DataModels.Equipment> EquipmentSufficiency;
-			public ItemSufficiencyContentModel<Material>[] ItemSufficiencies;
+			public ItemSufficiencyContentModel<DataModels.Material>[] ItemSufficiencies;
 			public long InstantlyPrice;
 			public Belsavio.DataModels.CraftEquipmentInfo CraftEquipmentInfo;
 			public AbilityContentModel[] EquipmentAbilities;
@@ -124,7 +124,7 @@ namespace Belsavio.Pages.Smithy
 		/// <summary>
 		/// Gets the material item sufficiencies.
 		/// </summary>
-		public ItemSufficiencyContentModel<Material>[] ItemSufficiencies
+		public ItemSufficiencyContentModel<DataModels.Material>[] ItemSufficiencies
 		{
 			get
 			{
@@ -252,7 +252,7 @@ namespace Belsavio.Pages.Smithy
 
 			// Everything below reads from CraftEquipmentInfo, so both branches must have set it
 			// first.
-			this.SmithyEquipment = new SmithyEquipmentModel(this.CraftEquipmentInfo, QuantityDisplayMode.Slash, targetEquipment, false);
+			this.SmithyEquipment = new SmithyEquipmentModel(this.CraftEquipmentInfo, QuantityDisplayMode.AvailableQuantity, targetEquipment, false);
 			this.EquipmentThumbnail = this.SmithyEquipment.CreateEquipmentContentModel(this._groupModel.CurrentValiantId);
 			this.EquipmentAbilities = this.SmithyEquipment.BaseAbilities.ToIndexedArray();
 			this.InstanceAbilities = this.SmithyEquipment.InstanceAbilities.ToIndexedArray();
@@ -265,7 +265,7 @@ namespace Belsavio.Pages.Smithy
 			this.InstantlyPrice = this.CraftEquipmentInfo.InstantlyPrice;
 			this.EquipmentSufficiency = this.CraftEquipmentInfo.EquipmentSufficiency;
 			this.ItemSufficiencies = this.CraftEquipmentInfo.CraftSufficiency.ItemSufficiencies
-				.ToItemSufficiencyContentModel(QuantityDisplayMode.Slash).ToIndexedArray();
+				.ToItemSufficiencyContentModel(QuantityDisplayMode.AvailableQuantity).ToIndexedArray();
 		}
 
 		protected override void OnFirstAttaching()

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Belsavio.DataModels;
 using WelneLio.UI.Controls;
 using TaskNavigation.Behaviours;
-using TaskNavigation.Unity;
 using UnityEngine;
 
 namespace Belsavio.Pages.SmithyCombineMaterial
@@ -32,7 +31,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
         /// Completes with the material the player tapped; the navigator turns it into the selected
         /// id.
         /// </summary>
-        public Task<Material> AwaitItemClicked(CancellationToken ct)
+        public Task<DataModels.Material> AwaitItemClicked(CancellationToken ct)
         {
             return _materialsSelectionView.AwaitItemClick(ct);
         }
