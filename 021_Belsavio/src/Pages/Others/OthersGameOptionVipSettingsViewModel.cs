@@ -23,11 +23,11 @@ namespace Belsavio.Pages.Others
             get
             {
                 return _model.PlayerConfig != null
-                       && _model.PlayerConfig.VipRankDisplayMode == VipRankDisplayMode.Hidden;
+                       && _model.PlayerConfig.VipRankDisplayMode == VipRankDisplayMode.Hide;
             }
             set
             {
-                var mode = value ? VipRankDisplayMode.Hidden : VipRankDisplayMode.Shown;
+                var mode = value ? VipRankDisplayMode.Hide : VipRankDisplayMode.Open;
 
                 // Saves only when the mode actually changes, so setting the same value again sends
                 // no request.

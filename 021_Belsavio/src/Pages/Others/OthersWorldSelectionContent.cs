@@ -77,7 +77,7 @@ namespace Belsavio.Pages.Others
 				SetElapsedTime(ViewModel?.ElapsedTime);
 				SetCurrentWorldAgeMaster(ViewModel?.CurrentWorldAgeMaster);
 				SetDescription(ViewModel?.Description);
-				SetWorldType(ViewModel?.WorldType ?? Belsavio.DataModels.WorldType.None);
+				SetWorldType(ViewModel?.WorldType ?? Belsavio.DataModels.WorldType.Normal);
 				SetWorldName(ViewModel?.WorldName);
 				SetIsNew(ViewModel?.IsNew ?? false);
 			});
@@ -109,7 +109,7 @@ namespace Belsavio.Pages.Others
 					}
 
 					case nameof(ViewModel.WorldType):
-					{ SetWorldType(ViewModel?.WorldType ?? Belsavio.DataModels.WorldType.None); break; }
+					{ SetWorldType(ViewModel?.WorldType ?? Belsavio.DataModels.WorldType.Normal); break; }
 
 					case nameof(ViewModel.WorldName):
 					{ SetWorldName(ViewModel?.WorldName); break; }
@@ -129,7 +129,7 @@ namespace Belsavio.Pages.Others
 				SetElapsedTime(ViewModel?.ElapsedTime);
 				SetCurrentWorldAgeMaster(ViewModel?.CurrentWorldAgeMaster);
 				SetDescription(ViewModel?.Description);
-				SetWorldType(ViewModel?.WorldType ?? Belsavio.DataModels.WorldType.None);
+				SetWorldType(ViewModel?.WorldType ?? Belsavio.DataModels.WorldType.Normal);
 				SetWorldName(ViewModel?.WorldName);
 				SetIsNew(ViewModel?.IsNew ?? false);
 			}

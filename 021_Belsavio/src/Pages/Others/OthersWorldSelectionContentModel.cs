@@ -122,7 +122,7 @@ namespace Belsavio.Pages.Others
 					CurrentWorldAgeMaster = GetWorldAge(World);
 					Update(World, _colosseumInfo);
 				}),
-				IntervalUpdater.Start(() => Update(World, _colosseumInfo), TimeSpan.FromSeconds(1), ErrorHandlingMethod.Dispose));
+				IntervalUpdater.Start(() => Update(World, _colosseumInfo), TimeSpan.FromSeconds(1), ErrorHandlingMethod.End));
 
 			Update(World, _colosseumInfo);
 		}

@@ -104,7 +104,7 @@ namespace Belsavio.Pages.Research
 			_chargeCoinButton.Label = ScriptLocalization.TermDefinition_Common.Buy;
 			_loyaltyPointButton.Label = ScriptLocalization.TermDefinition_Common.Buy;
 			_postItemLabelText.text = ScriptLocalization.TermDefinition_RequirementConsumableContent.QuantityOfLack;
-			var color = (value.Sufficiency == RequirementSufficiency.Sufficient
+			var color = (value.Sufficiency == RequirementSufficiency.Enough
 				? ThumbnailContentModelBase.ColorTransitionType.WhiteToWhite
 				: ThumbnailContentModelBase.ColorTransitionType.WhiteToRed);
 			_consumableThumbnailContentControl.DataContext = new ConsumableThumbnailContentModel(value.Consumable.GetConsumable(), QuantityDisplayMode.Current)
@@ -112,7 +112,7 @@ namespace Belsavio.Pages.Research
 				ColorTransition = color
 			};
 			_nameText.text = value.Name;
-			var isLack = value.Sufficiency != RequirementSufficiency.Sufficient;
+			var isLack = value.Sufficiency != RequirementSufficiency.Enough;
 			_lackIconImage.gameObject.SetActive(isLack);
 			_preItemValueText.text = value.CurrentQuantity.ToSeparateString();
 			// Mathf.Abs gives the gap either way: 3 held of 10 needed shows 7, and 12 held of 10
@@ -159,8 +159,8 @@ namespace Belsavio.Pages.Research
 			// Buy buttons appear only for a plain Insufficient state that the item's info lists
 			// for sale in that currency; any other non-sufficient state shows the lack icon but no
 			// button.
-			var chargeCoin = (value == RequirementSufficiency.Insufficient && info.ForSaleBy(ParameterCode.ChargeCoin));
-			var loyaltyPoint = (value == RequirementSufficiency.Insufficient && info.ForSaleBy(ParameterCode.Loyalty));
+			var chargeCoin = (value == RequirementSufficiency.Lack && info.ForSaleBy(ParameterCode.ChargeCoin));
+			var loyaltyPoint = (value == RequirementSufficiency.Lack && info.ForSaleBy(ParameterCode.Loyalty));
 			_chargeCoinButton.gameObject.SetActive(chargeCoin);
 			_loyaltyPointButton.gameObject.SetActive(loyaltyPoint);
 			if (chargeCoin)

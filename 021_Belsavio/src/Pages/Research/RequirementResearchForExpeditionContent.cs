@@ -52,12 +52,12 @@ namespace Belsavio.Pages.Research
 					return;
 				}
 				SetName(ViewModel == null ? null : ViewModel.Name);
-				SetSufficiency(ViewModel == null ? RequirementSufficiency.Sufficient : ViewModel.Sufficiency);
+				SetSufficiency(ViewModel == null ? RequirementSufficiency.Enough : ViewModel.Sufficiency);
 			});
 			if (ViewModel != null)
 			{
 				SetName(ViewModel == null ? null : ViewModel.Name);
-				SetSufficiency(ViewModel == null ? RequirementSufficiency.Sufficient : ViewModel.Sufficiency);
+				SetSufficiency(ViewModel == null ? RequirementSufficiency.Enough : ViewModel.Sufficiency);
 			}
 		}
 
@@ -76,7 +76,7 @@ namespace Belsavio.Pages.Research
 		void SetSufficiency(RequirementSufficiency value)
 		{
 			// Check and cross are always set opposite, so exactly one is on.
-			var isOn = (value == RequirementSufficiency.Sufficient);
+			var isOn = (value == RequirementSufficiency.Enough);
 			_checkToggle.isOn = isOn;
 			_crossToggle.isOn = !isOn;
 		}

@@ -46,12 +46,12 @@ namespace Belsavio.Pages.Research
 					return;
 				}
 				SetBindingThis(ViewModel);
-				SetSufficiency(ViewModel == null ? RequirementSufficiency.Sufficient : ViewModel.Sufficiency);
+				SetSufficiency(ViewModel == null ? RequirementSufficiency.Enough : ViewModel.Sufficiency);
 			});
 			if (ViewModel != null)
 			{
 				SetBindingThis(ViewModel);
-				SetSufficiency(ViewModel == null ? RequirementSufficiency.Sufficient : ViewModel.Sufficiency);
+				SetSufficiency(ViewModel == null ? RequirementSufficiency.Enough : ViewModel.Sufficiency);
 			}
 		}
 
@@ -69,7 +69,7 @@ namespace Belsavio.Pages.Research
 		void SetSufficiency(RequirementSufficiency value)
 		{
 			// Only Sufficient turns the tick on; every other state shows the cross.
-			var isOn = (value == RequirementSufficiency.Sufficient);
+			var isOn = (value == RequirementSufficiency.Enough);
 			_checkToggle.isOn = isOn;
 			_crossToggle.isOn = !isOn;
 		}

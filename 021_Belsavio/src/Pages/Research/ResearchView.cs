@@ -71,9 +71,8 @@ namespace Belsavio.Pages.Research
 			{
 				var tree = ((ResearchContentModel)t.EventArgs.Item).Tree;
 
-				// Only InsufficientUntilRecovery asks for confirmation; every other sufficiency
-				// opens the tree directly.
-				if (tree.IsWorldAgeSufficient == RequirementSufficiency.InsufficientUntilRecovery)
+				// Only a lacking world age asks for confirmation; otherwise the tree opens directly.
+				if (tree.IsWorldAgeSufficient == RequirementSufficiency.Lack)
 				{
 					string message = string.Format(ScriptLocalization.TermDefinition_ResearchView.LackOfWorldAgeForResearchFormat, tree.RequiredWorldAgeMaster.Name);
 
