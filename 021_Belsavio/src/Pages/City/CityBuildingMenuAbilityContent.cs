@@ -44,11 +44,11 @@ namespace Belsavio.Pages.City
         private static string GetLabelText(CityBuildingPrimaryParameterContentModel data)
         {
             var parameterCode = data.Code.ParameterCode;
-            // The Event target selects the event-specific wording for the healing and repairing
-            // capacities.
+            // The war event's light-mode target selects the event-specific wording for the
+            // healing and repairing capacities.
             var isWoundedSoldierAggregationTargetEvent =
                 data.Code.Option.WoundedSoldiersAggregationTarget ==
-                WoundedSoldiersAggregationTarget.Event;
+                WoundedSoldiersAggregationTarget.LightMode;
 
             if (parameterCode == ParameterCode.SoldierCapacity)
                 return ScriptLocalization.TermDefinition_Common.TotalSoldierCount;

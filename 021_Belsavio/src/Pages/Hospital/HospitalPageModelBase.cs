@@ -65,7 +65,7 @@ namespace Belsavio.Pages.Hospital
 
 		public bool IsOffense { get { return GroupModel.IsOffense; } }
 
-		private WoundedSoldiersAggregationTarget Target => this.IsLightMode ? WoundedSoldiersAggregationTarget.Light : WoundedSoldiersAggregationTarget.Heavy;
+		private WoundedSoldiersAggregationTarget Target => this.IsLightMode ? WoundedSoldiersAggregationTarget.LightMode : WoundedSoldiersAggregationTarget.Normal;
 
 
 		protected override void OnFirstAttaching()
