@@ -136,7 +136,7 @@ namespace Belsavio.Pages.Others
 
 			switch (world.WorldType)
 			{
-				case WorldType.None:
+				case WorldType.Normal:
 					ElapsedTime = world.ElapsedFromReleaseDate;
 
 					// That event runs Update again, so the timer text comes back when the age
@@ -215,7 +215,7 @@ namespace Belsavio.Pages.Others
 		/// <summary>
 		/// Only normal worlds have ages; colosseums always get null, which hides the age text.
 		/// </summary>
-		private static WorldAgeMaster GetWorldAge(World world) => world.WorldType == WorldType.None ? world.WorldAgeInfo.CurrentWorldAgeMaster : null;
+		private static WorldAgeMaster GetWorldAge(World world) => world.WorldType == WorldType.Normal ? world.WorldAgeInfo.CurrentWorldAgeMaster : null;
 
 		#endregion
 	}
