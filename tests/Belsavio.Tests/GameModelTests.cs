@@ -24,10 +24,10 @@ namespace Belsavio.Tests
     [Collection("GameModel")]
     public class GameModelTests
     {
-        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
+        internal static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
 
         // As MainScene and GameModelCreator build it, over the mock server the shipped Config names.
-        static GameModel CreateGameModel()
+        internal static GameModel CreateGameModel()
         {
             var config = new JsonSerializerFactory().DeserializeFromString<GameConfig>(Resources.Load<TextAsset>("Config/Config").text);
             Assert.Equal("Mock", config.ResourceTarget);

@@ -1,0 +1,54 @@
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Belsavio.DataModels;
+using Belsavio.Models.Login.Progress;
+using Belsavio.Pages.City;
+using Belsavio.Pages.Startup;
+using TaskInteraction;
+using Xunit;
+
+namespace Belsavio.Tests
+{
+    // The city-side pages' models over the mock server.
+    [Collection("GameModel")]
+    public class CityPagesTests
+    {
+        // The start as the startup navigator answers the login: the hero selection lists the first heroes in their
+        // display order, and the one chosen becomes the player's first hero.
+        [Fact]
+        public async Task StartsWithTheChosenHero()
+        {
+            var game = GameModelTests.CreateGameModel();
+            try
+            {
+                StartupHeroSelectionContentModel[] heroes = null;
+                var listener = new Listener<StartupProgress>();
+                listener.SetHandler<UserPolicyConfirm>(x => x.Response = true);
+                listener.SetAsyncHandler<InitializeHero>(x =>
+                {
+                    heroes = new StartupHeroSelectionViewModel(game.Valiant.InitialValiantTemplateMasters, game.Option).ContentModels;
+                    return game.Login.InitializeHeroAsync(heroes[1].Result.TemplateId);
+                });
+                await game.Login.AwaitLogin(CancellationToken.None, new SynchronizationContext(), listener, true).WaitAsync(GameModelTests.Timeout);
+                Assert.Equal(new[] { 0, 1 }, heroes.Select(h => h.Index));
+                Assert.Equal(heroes[1].Result.TemplateId, game.Repository.FirstValiantTemplateId.Item);
+            }
+            finally { game.Dispose(); }
+        }
+
+        // A building's menu offers the actions of its kind, as the building menu dialog asks of the building on a place
+        // (the mock puts building 7, the hospital, on place 7 ...); a farm has none.
+        [Fact]
+        public Task OffersTheMenusOfTheBuildingKind() => GameModelTests.Run(game =>
+        {
+            CityMenuResultType[] Menus(int place) => game.City.GetBuildingAt(place).Item.BuildingMaster.Discriminator
+                .GetMenuTypes(game.City.IsWarEventLightMode).ToArray();
+            Assert.Equal(new[] { CityMenuResultType.OffenseSoldierHealing }, Menus((int)BuildingMasterType.Hospital));
+            Assert.Equal(new[] { CityMenuResultType.Watchtower, CityMenuResultType.AllianceDefense }, Menus((int)BuildingMasterType.Watchtower));
+            Assert.Equal(new[] { CityMenuResultType.Smithy }, Menus((int)BuildingMasterType.Smithy));
+            Assert.Empty(Menus((int)BuildingMasterType.Farm));
+            return Task.CompletedTask;
+        });
+    }
+}
