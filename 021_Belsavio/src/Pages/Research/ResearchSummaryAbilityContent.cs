@@ -5,6 +5,7 @@ using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using UnityEngine;
 using UnityEngine.UI;
+using Color = UnityEngine.Color;
 
 namespace Belsavio.Pages.Research {
   /// <summary>
