@@ -60,8 +60,8 @@ namespace Belsavio.Pages.City
                         yield return new CityBuildingStrongholdContentModel(place, buildingJob);
                         yield break;
                     case BuildingMasterType.Wall:
-                        yield return new CityBuildingWallContentModel(place, buildingJob, front: true);
-                        yield return new CityBuildingWallContentModel(place, buildingJob, front: false);
+                        yield return new CityBuildingWallContentModel(place, buildingJob, isFront: true);
+                        yield return new CityBuildingWallContentModel(place, buildingJob, isFront: false);
                         yield break;
                     case BuildingMasterType.FlyingShip:
                         yield return new CityBuildingFlyingShipContentModel(place, buildingJob, expeditionModel);

@@ -47,7 +47,7 @@ namespace Belsavio.Pages.City
                     return;
                 }
 
-                this.SetType(this.ViewModel == null ? DataModels.JobType.Invalid : this.ViewModel.Type);
+                this.SetType(this.ViewModel == null ? default(DataModels.JobType) : this.ViewModel.Type);
                 this.SetRemainderTime(this.ViewModel == null ? 0 : this.ViewModel.RemainderTime);
                 this.SetProgress(this.ViewModel == null ? 0f : this.ViewModel.Progress);
             });
@@ -68,7 +68,7 @@ namespace Belsavio.Pages.City
 
                     case "Type":
                         {
-                            this.SetType(this.ViewModel == null ? DataModels.JobType.Invalid : this.ViewModel.Type);
+                            this.SetType(this.ViewModel == null ? default(DataModels.JobType) : this.ViewModel.Type);
                             break;
                         }
 
@@ -94,7 +94,7 @@ namespace Belsavio.Pages.City
             // Covers a model assigned before Start, when DataContextChanged had already fired.
             if (this.ViewModel != null)
             {                
-                this.SetType(this.ViewModel == null ? DataModels.JobType.Invalid : this.ViewModel.Type);
+                this.SetType(this.ViewModel == null ? default(DataModels.JobType) : this.ViewModel.Type);
                 this.SetRemainderTime(this.ViewModel == null ? 0 : this.ViewModel.RemainderTime);
                 this.SetProgress(this.ViewModel == null ? 0f : this.ViewModel.Progress);
             }
