@@ -61,7 +61,7 @@ namespace Belsavio.Pages.Smithy
             private set;
         }
 
-        public Belsavio.Pages.Smithy.AbilityContentModel SelectedInstanceAbilityCandidate
+        public Belsavio.AbilityContentModel SelectedInstanceAbilityCandidate
         {
             get;
             private set;
