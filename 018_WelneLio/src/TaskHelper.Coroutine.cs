@@ -10,7 +10,7 @@ namespace WelneLio
 {
 	public static partial class TaskHelper
 	{
-		public static Task StartCoroutine(IEnumerator coroutine, GameObject checkObject = null)
+		public static Task StartCoroutine(this IEnumerator coroutine, GameObject checkObject = null)
 		{
 			return StartCoroutine(coroutine, CancellationToken.None, checkObject);
 		}

@@ -1,4 +1,6 @@
+using System.Threading.Tasks;
 using Belsavio.DataModels;
+using Belsavio.Platforms.Payment;
 
 namespace Belsavio.Pages.ChargeCoinShop
 {
@@ -12,5 +14,9 @@ namespace Belsavio.Pages.ChargeCoinShop
         bool IsExpired { get; }
 
         string ValiantDependencyUnsolvedMessage { get; }
+
+        Task BuySkuItemAsync(PaymentController payment, bool waitResultDialog);
+
+        Task ExchangeSkuItemAsync(SkuItemMaster exchangeResult, PaymentController payment, bool waitResultDialog);
     }
 }
