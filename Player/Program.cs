@@ -1,9 +1,12 @@
 // The start: what the engine does for the game on a console. It registers what the scenes hold,
 // adds BootstrapPage to a GameObject (as the first scene does), and runs frames until the game
 // quits or nothing is left to run. An optional first argument caps the number of frames.
+// Input: a line typed on standard input that names an active GameObject sends it a pointer click, as a tap would.
+using System.Collections.Concurrent;
 using System.Threading;
 using Belsavio;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 
 static class Program
@@ -13,12 +16,28 @@ static class Program
         var maxFrames = args.Length > 0 ? int.Parse(args[0]) : int.MaxValue;
         SceneManager.Register("_Base", BaseScene);
         new GameObject("BootstrapPage").AddComponent<BootstrapPage>();
+        var lines = new ConcurrentQueue<string>();
+        new Thread(() => { for (string line; (line = System.Console.ReadLine()) != null;) lines.Enqueue(line.Trim()); }) { IsBackground = true }.Start();
         for (var frame = 0; frame < maxFrames && !PlayerLoop.QuitRequested && !(frame > 0 && PlayerLoop.IsIdle); frame++)
         {
+            while (lines.TryDequeue(out var name))
+                Click(name);
             PlayerLoop.Frame();
             Thread.Sleep(16);
         }
         return 0;
+    }
+
+    static void Click(string name)
+    {
+        var target = GameObject.Find(name);
+        if (target == null)
+        {
+            Debug.Log("No active GameObject named " + name);
+            return;
+        }
+        foreach (var handler in target.GetComponents<IPointerClickHandler>())
+            handler.OnPointerClick(new PointerEventData());
     }
 
     /// <summary>What the scene "_Base" holds: a GameObject with MainScene, once MainScene is in the build.</summary>
