@@ -5,6 +5,7 @@ using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
+using GeneratedCommon.Tasks;
 using UnityEngine;
 using WelneLio.ComponentModel;
 
@@ -61,7 +62,7 @@ namespace WelneLio.UI.Controls
 
         readonly TaskCompletionSource<bool> _initialized = new TaskCompletionSource<bool>();
 
-        /// <summary>Completes once the view has run OnInitialized.</summary>
+        /// <summary>Completes once the view has run OnInitialized and its StartAsync has ended.</summary>
         public Task InitializedTask => _initialized.Task;
 
         public IObservable<object> DataContextChanged => _dataContextChanged;
@@ -121,7 +122,13 @@ namespace WelneLio.UI.Controls
         /// <summary>Runs once when the view starts, before StartInternal; the token is cancelled when it is destroyed.</summary>
         protected virtual void OnInitialized(CancellationToken ct) { }
 
+        /// <summary>Runs once when the view starts, after OnInitialized; InitializedTask waits for it.</summary>
+        protected virtual Task StartAsync(CancellationToken ct) => Task.CompletedTask;
+
         protected virtual void SourcePropertyChanged(object sender, PropertyChangedEventArgs e) { }
+
+        /// <summary>Runs when the view awakes, before AwakeInternal; the token is cancelled when it is destroyed.</summary>
+        protected virtual Task AwakeAsync(CancellationToken ct) => Task.CompletedTask;
 
         protected virtual void AwakeInternal() { }
 
@@ -133,13 +140,17 @@ namespace WelneLio.UI.Controls
 
         protected virtual void OnDestroyInternal() { }
 
-        protected void Awake() => AwakeInternal();
+        protected void Awake()
+        {
+            AwakeAsync(CancelOnDestroy).FireAndForget();
+            AwakeInternal();
+        }
 
         protected void Start()
         {
             IsStarted = true;
             OnInitialized(CancelOnDestroy);
-            _initialized.TrySetResult(true);
+            StartAsync(CancelOnDestroy).ContinueWith(_ => _initialized.TrySetResult(true), TaskContinuationOptions.ExecuteSynchronously);
             StartInternal();
         }
 

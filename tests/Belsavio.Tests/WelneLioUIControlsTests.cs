@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Reactive.Disposables;
 using UnityEngine;
 using WelneLio.ComponentModel;
@@ -28,6 +29,12 @@ namespace Belsavio.Tests
             public bool Attached;
             protected override void OnFirstAttaching() => Attached = true;
             protected override void OnLastDetaching() => Attached = false;
+        }
+
+        class StartingView : CommonView
+        {
+            public readonly TaskCompletionSource<bool> Loaded = new TaskCompletionSource<bool>();
+            protected override Task StartAsync(CancellationToken ct) => Loaded.Task;
         }
 
         /// <summary>Sets a serialized field, as loading the view's prefab does.</summary>
@@ -87,6 +94,18 @@ namespace Belsavio.Tests
             Press(0);
             Press(600);
             Assert.Equal(new[] { "short", "hold" }, events);
+        }
+
+        [Fact]
+        public void AViewIsInitializedOnceItsStartHasEnded()
+        {
+            var view = new GameObject("starting").AddComponent<StartingView>();
+            PlayerLoop.Frame();
+            Assert.True(view.IsStarted);
+            Assert.False(view.InitializedTask.IsCompleted);
+
+            view.Loaded.SetResult(true);
+            Assert.True(view.InitializedTask.IsCompleted);
         }
 
         [Fact]
