@@ -16,7 +16,7 @@ namespace WelneLio.UI.Controls
     /// and ends the disposables of the previous one; property changes of the context are raised as
     /// SourcePropertyChangedEvent and SourcePropertyChanged. An attachable context is attached while it is the view's.
     /// </summary>
-    public class CommonView : MonoBehaviour, BindingTarget.IBindingTarget
+    public class CommonView : AsyncFrameworkElement, BindingTarget.IBindingTarget
     {
         object _dataContext;
         readonly Subject<object> _dataContextChanged = new Subject<object>();
@@ -71,7 +71,7 @@ namespace WelneLio.UI.Controls
 
         public object ViewModel => DataContext;
 
-        public object DataContext
+        public override object DataContext
         {
             get { return _dataContext; }
             set

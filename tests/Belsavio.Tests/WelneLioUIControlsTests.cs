@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using System.Reactive.Disposables;
 using UnityEngine;
 using WelneLio.ComponentModel;
+using WelneLio.UI.Cache;
 using WelneLio.UI.Controls;
 using Xunit;
 
@@ -106,6 +107,23 @@ namespace Belsavio.Tests
 
             view.Loaded.SetResult(true);
             Assert.True(view.InitializedTask.IsCompleted);
+        }
+
+        [Fact]
+        public void AReleasedContentIsHandedOutAgainForItsKeyOnly()
+        {
+            var loads = new List<int>();
+            var prefab = new GameObject("prefab").transform;
+            var cache = new ContentCacheMap<int, Transform>((key, ct) => { loads.Add(key); return Task.FromResult(prefab); }, new GameObject("cache").transform);
+            var parent = new GameObject("parent");
+
+            var first = cache.GetContentAsync(1, parent, default).Result;
+            cache.ReleaseContent(1, first);
+            Assert.False(first.gameObject.activeSelf);
+            Assert.NotSame(first, cache.GetContentAsync(2, parent, default).Result);
+            Assert.Same(first, cache.GetContentAsync(1, parent, default).Result);
+            Assert.Equal(new[] { 1, 2 }, loads);
+            Assert.Same(parent.transform, first.parent);
         }
 
         [Fact]

@@ -152,15 +152,17 @@ public class AudioPlayer
         return targets;
     }
 
-    private static bool IsReplaceMode(EnsembleMode mode) => mode is EnsembleMode.Replace or EnsembleMode.ReplaceInCategory;
+    private static bool IsReplaceMode(EnsembleMode mode) => mode is EnsembleMode.Replace or EnsembleMode.ReplaceInCategory or EnsembleMode.Central or EnsembleMode.Interrupt or EnsembleMode.Override;
 
     private static bool IsIgnoreMode(EnsembleMode mode) =>
-        mode is EnsembleMode.Ignore or EnsembleMode.IgnoreInCategory;
+        mode is EnsembleMode.Ignore or EnsembleMode.IgnoreInCategory or EnsembleMode.OnlyOnce;
 
     private static bool IsTargetCategory(EnsembleMode mode) =>
-        mode is EnsembleMode.IgnoreInCategory or EnsembleMode.ReplaceInCategory or EnsembleMode.IgnoreOrReplaceInCategory;
+        mode is EnsembleMode.IgnoreInCategory or EnsembleMode.ReplaceInCategory or EnsembleMode.IgnoreOrReplaceInCategory
+            or EnsembleMode.Central or EnsembleMode.Interrupt;
 
-    private static bool IsTargetPlayList(EnsembleMode mode) => mode is EnsembleMode.Ignore or EnsembleMode.Replace;
+    private static bool IsTargetPlayList(EnsembleMode mode) =>
+        mode is EnsembleMode.Ignore or EnsembleMode.Replace or EnsembleMode.OnlyOnce or EnsembleMode.Override;
 
     private void FadeOut(IEnumerable<AudioSequencer> sequencers, TimeSpan fadeDuration, CancellationToken ct)
     {

@@ -35,5 +35,35 @@ namespace WelneLio.Audio
         /// カテゴリ時、優先順位で無視か置き換え
         /// </summary>
         IgnoreOrReplaceInCategory,
+
+        /// <summary>
+        /// Plays beside what is playing, as None.
+        /// </summary>
+        Additional,
+
+        /// <summary>
+        /// Plays over what is playing, as None.
+        /// </summary>
+        Overlap,
+
+        /// <summary>
+        /// The one sound of its category (music): replaces what plays in the category.
+        /// </summary>
+        Central,
+
+        /// <summary>
+        /// Cuts what plays in its category, as ReplaceInCategory.
+        /// </summary>
+        Interrupt,
+
+        /// <summary>
+        /// Not played while the same sound plays, as Ignore.
+        /// </summary>
+        OnlyOnce,
+
+        /// <summary>
+        /// Restarts the same sound, as Replace.
+        /// </summary>
+        Override,
     }
 }
