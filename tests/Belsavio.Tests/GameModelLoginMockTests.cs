@@ -1,9 +1,17 @@
 using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Reactive.Linq;
+using System.Reactive.Threading.Tasks;
+using Belsavio.Chat.DataModels;
+using ChatServerStub;
+using GeneratedCommon.Serialization.Json;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Models;
+using Belsavio.Models.Children;
 using Belsavio.Models.Login.Progress;
 using TaskInteraction;
 using Xunit;
@@ -14,6 +22,15 @@ namespace Belsavio.Tests
     [Collection("GameModel")]
     public class GameModelLoginMockTests
     {
+        // The link that opened the game, holding one query value.
+        class UrlScheme : IUrlSchemeReceiver
+        {
+            readonly string _code;
+            public UrlScheme(string code) { _code = code; }
+            public string GetUrlScheme(string key) => key == InvitationModel.InvitationCodeKey ? _code : null;
+            public void RemoveUrlScheme(string key) { }
+        }
+
         // Logs out and logs in again the way the title page's Start answer names; a refused login throws.
         static Task LogInAgainAsync(GameModel game, LoginOption option)
         {
@@ -93,6 +110,28 @@ namespace Belsavio.Tests
             await Assert.ThrowsAsync<DataModels.ApplicationException>(() => game.Collaboration.ActivateCollaborationCodeAsync(code));
         });
 
+        // Each user's code is its id; a player activates one other user's code, once.
+        [Fact]
+        public Task ActivatesAnotherUsersInvitationCodeOnce() => GameModelTests.Run(async game =>
+        {
+            var info = await game.Invitation.GetInvitationInfoAsync();
+            Assert.Equal(game.Repository.User.Item.Id.ToString("D8"), info.InvitationCode);
+            Assert.True(game.Invitation.Activate(new UrlScheme("00000012")));
+            Assert.True((await game.Invitation.ActivateInvitationCodeAsync()).Value.IsSuccess);
+            game.Invitation.Activate(new UrlScheme("00000013"));
+            Assert.False((await game.Invitation.ActivateInvitationCodeAsync()).Value.IsSuccess);
+        });
+
+        // Reviewing the application receives the review's first situation rewards (one item 1), once.
+        [Fact]
+        public Task ReviewsTheApplicationOnce() => GameModelTests.Run(async game =>
+        {
+            var held = game.Repository.Consumables.GetItem(1)?.Quantity ?? 0;
+            await game.Quest.ReviewApplicationAsync();
+            Assert.Equal(held + 1, game.Repository.Consumables.GetItem(1).Quantity);
+            await Assert.ThrowsAsync<DataModels.ApplicationException>(() => game.Quest.ReviewApplicationAsync());
+        });
+
         [Fact]
         public Task SavesAndLoadsThePlayerConfig() => GameModelTests.Run(async game =>
         {
@@ -103,6 +142,62 @@ namespace Belsavio.Tests
             await game.Option.LoadServerSettingsAsync(true, CancellationToken.None);
             Assert.Equal(VipRankDisplayMode.Hide, game.Option.PlayerConfig.VipRankDisplayMode);
         });
+
+        // The store stand-in answers unpaid, so no payment has a fulfilled item.
+        [Fact]
+        public Task RefusesAnUnpaidFulfillment() => GameModelTests.Run(game =>
+            Assert.ThrowsAsync<DataModels.ApplicationException>(() => game.Payment.GetSkuMasterAsync("payment-1")));
+
+        [Fact]
+        public Task ChangesTheUserIcon() => GameModelTests.Run(async game =>
+        {
+            var icon = (await game.Profile.GetAvailableUserIconsAsync()).Last();
+            await game.Profile.UpdateUserIconAsync(icon.Id);
+            Assert.Equal(icon.ImageId, game.Repository.User.Item.ImageId);
+        });
+
+        [Fact]
+        public Task ReadsASerialCodeCampaign() => GameModelTests.Run(async game =>
+        {
+            var serialCode = new SerialCodeModel();
+            ChildModelBase.Initialize(game, serialCode);
+            Assert.Equal("ABCD1234", (await serialCode.GetSerialCodeCampaignDetailAsync(1, CancellationToken.None)).Missions.Single().SerialCode);
+            Assert.Null(await serialCode.GetSerialCodeCampaignDetailAsync(2, CancellationToken.None));
+        });
+
+        // The chat polls while nothing serves the setting's address, and goes realtime over the chat server there:
+        // a message posted to the world group reaches the repository. The mock's user 1 holds the token "user1".
+        [Fact]
+        public async Task ChatsInRealtimeWhileTheChatServerRuns()
+        {
+            var port = ChatClientTests.FreePort();
+            Environment.SetEnvironmentVariable("BELSAVIO_CHAT_SERVER", $"{IPAddress.Loopback}:{port}");
+            try
+            {
+                await GameModelTests.Run(game =>
+                {
+                    Assert.Equal(ChatSynchronizationMode.Polling, game.Repository.ChatSynchronizationMode.Item);
+                    return Task.CompletedTask;
+                });
+                var world = new[] { "1_world" };
+                using var server = await ChatServer.StartAsync(port, new Dictionary<string, string[]> { ["user1"] = world, ["user12"] = world });
+                await GameModelTests.Run(async game =>
+                {
+                    Assert.Equal(ChatSynchronizationMode.Realtime, game.Repository.ChatSynchronizationMode.Item);
+                    var received = game.Repository.ChatContents.Changed.FirstAsync().ToTask();
+                    var meta = new ChatContentMessage(new ChatId("1_world", 100), null, null, "hello", "en", DateTimeOffset.Now, null);
+                    var message = new ReceivedChatMessage("1_world", "12", "other", "hello", meta, 0, 100).ToJson();
+                    // Posted again until the game's client has joined.
+                    while (!received.IsCompleted)
+                    {
+                        await ChatServer.PostAsync(port, "user12", "1_world", message);
+                        await Task.WhenAny(received, Task.Delay(200));
+                    }
+                    Assert.Equal("hello", (await received).Item.Message);
+                });
+            }
+            finally { Environment.SetEnvironmentVariable("BELSAVIO_CHAT_SERVER", null); }
+        }
 
         [Fact]
         public Task RefusesTranslation() => GameModelTests.Run(async game =>

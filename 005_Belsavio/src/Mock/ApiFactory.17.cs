@@ -76,6 +76,22 @@ namespace Belsavio.Mock
             InitializeSynchronizeMock();
             InitializeTranslationMock();
             InitializeCollaborationMock();
+            InitializeInvitationMock();
+            InitializeQuestProgressMock();
+            InitializeStoreSyncMock();
+            InitializeIconAndCampaignMock();
+            InitializeBookmarkMock();
+            InitializeColosseumTeleportMock();
+            InitializeFieldInfoMock();
+            InitializeExpeditionMock();
+            InitializeTransmigrateWorldMock();
+            InitializeRankingEventPlanMock();
+            InitializeRallyAttackMock();
+            InitializeInstanceAbilityRedrawMock();
+            InitializeValiantExtrasMock();
+            InitializePlayerExtrasMock();
+            InitializeAllianceExtrasMock();
+            OnSyncResultInitialized(_syncDifferenceBuffer);
         }
     }
 }

@@ -8,9 +8,9 @@ using GeneratedCommon.Tasks;
 
 using I2.Loc;
 
+using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.Models;
-using Belsavio.UI.Controls;
 
 using WelneLio;
 using WelneLio.UI.Controls;

@@ -1,12 +1,10 @@
 using GeneratedCommon.Collections;
 using GeneratedCommon.Tasks;
-using GeneratedCommon.UI.Controls;
 using WelneLio;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
 using TaskNavigation.Behaviours;
-using TaskNavigation.Data;
 using TaskNavigation.Navigation;
 using TaskStateMachine;
 

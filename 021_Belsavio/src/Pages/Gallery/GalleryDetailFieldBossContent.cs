@@ -13,7 +13,6 @@ namespace Belsavio.Pages.Gallery
     using Dialog;
     using Equipment;
     using ResourceModel;
-    using TaskNavigation.Behaviours.Dialogs;
     using TaskNavigation.Navigatables.Dialogs;
     using static I2.Loc.ScriptLocalization;
 
@@ -22,7 +21,7 @@ namespace Belsavio.Pages.Gallery
     /// totals.
     /// </summary>
     [DataContextType(typeof(GalleryDetailFieldBossContentModel))]
-    public class GalleryDetailFieldBossContent : CommonView, IComposite, IAssetConsumer, IDialogUser
+    public class GalleryDetailFieldBossContent : CommonView, IDataContextType, IComposite, IAssetConsumer, IDialogUser
     {
         [SerializeField]
         CommonButton _bossButton;

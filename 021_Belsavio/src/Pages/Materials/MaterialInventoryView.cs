@@ -12,7 +12,6 @@ using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.Audio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.PropertyBinder;
 using TaskNavigation.Navigatables;
 using UnityEngine;
 using UnityEngine.UI;
@@ -94,7 +93,7 @@ namespace Belsavio.Pages.Materials
             set { _scrollManager.SetVerticalNormalizedPosition(value); }
         }
 
-        public Task<Material> AwaitItemClick(CancellationToken ct)
+        public Task<DataModels.Material> AwaitItemClick(CancellationToken ct)
         {
             return _contentListView.ItemClicked
                 .Select(x =>

@@ -6,12 +6,10 @@ using System.Reactive.Linq;
 using I2.Loc;
 using Belsavio.DataModels;
 using Belsavio.Models;
-using Belsavio.Models.Messages;
 using Belsavio.ResourceModel;
 using Belsavio.Views.Thumbnail;
 using WelneLio;
 using WelneLio.ComponentModel;
-using WelneLio.Resources.FilterNames;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using UnityEngine;
@@ -202,7 +200,7 @@ namespace Belsavio.Pages.PointShop
         /// Null means no purchase limit. Otherwise Top is what is left and Bottom the limit, e.g.
         /// 0/3 shows "0/3" and the sold-out overlay.
         /// </summary>
-        private void SetQuantity(Common.Fraction<long> value)
+        private void SetQuantity(WelneLio.Common.Fraction<long> value)
         {
             if (value != null)
             {

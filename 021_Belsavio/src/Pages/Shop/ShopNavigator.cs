@@ -3,10 +3,8 @@ namespace Belsavio.Pages.Shop
     using System;
 
     using TaskNavigation;
-    using TaskNavigation.Navigatables.Pages;
     using TaskNavigation.Navigation;
     using Belsavio.DataModels;
-    using Belsavio.Pages.Debug;
     using TaskStateMachine;
     using WelneLio.UI;
 

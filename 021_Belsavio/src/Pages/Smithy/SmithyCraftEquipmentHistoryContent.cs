@@ -6,9 +6,9 @@ using Belsavio.Common;
 using System.Collections;
 using Belsavio.Dialog;
 using WelneLio;
+using WelneLio.UI.Controls;
 using Belsavio.Common.Thumbnail;
 using System;
-using Belsavio.AudioModel;
 namespace Belsavio.Pages.Smithy
 {
     [DataContextType(typeof(SmithyCraftEquipmentHistoryContentModel))]
@@ -65,7 +65,7 @@ namespace Belsavio.Pages.Smithy
             DataContextDisposables.Add(this.Click.Subscribe(_ => TaskHelper.StartCoroutine(ShowDialogIterator(value)).FireAndForget()));
         }
 
-        private void SetEquipment(Equipment value)
+        private void SetEquipment(DataModels.Equipment value)
         {
             // AlwaysZero is used here as the quantity display mode for the history thumbnail, and
             // color transitions are disabled so the thumbnail does not change color.

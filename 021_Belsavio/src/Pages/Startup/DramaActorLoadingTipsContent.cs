@@ -1,12 +1,9 @@
 using GeneratedCommon.Data;
 using GeneratedCommon.Tasks;
-using GeneratedCommon.UnityExtensions;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
-using Belsavio.ResourceModel.Unity;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Controls.Unity;
 using WelneLio.Support.Unity;
 using System;
 using UnityEngine;
@@ -22,7 +19,7 @@ namespace Belsavio.Pages.Startup
         [SerializeField]
         private GameObject _actorContainer;
         [SerializeField]
-        private Material _solidColorMaterial;
+        private UnityEngine.Material _solidColorMaterial;
 
         Type IDataContextType.DataContextType
         {
@@ -77,7 +74,7 @@ namespace Belsavio.Pages.Startup
 
         private void CreateHeroShadow(GameObject prefab)
         {
-            var material = new Material(_solidColorMaterial);
+            var material = new UnityEngine.Material(_solidColorMaterial);
             var prefabClone = prefab.Create(_actorContainer);
             foreach (var img in prefabClone.GetComponentsInChildren<UnityEngine.UI.Image>())
             {

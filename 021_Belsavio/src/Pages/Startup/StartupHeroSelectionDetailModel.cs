@@ -2,8 +2,6 @@ using WelneLio.ComponentModel;
 using UniRx;
 using Belsavio.DataModels;
 using Belsavio.Pages;
-using WelneLio.UI.WidgetModels;
-using Belsavio.Pages.SceneParameters;
 
 
 namespace Belsavio.Pages.Startup

@@ -10,11 +10,9 @@ using I2.Loc;
 using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.Dialog;
-using Belsavio.Login;
 using Belsavio.Models.Login;
 using Belsavio.Models.Login.Progress;
 using Belsavio.Pages.Announcement;
-using Belsavio.Pages.Splash;
 using Belsavio.ResourceModel;
 using SystemAsync;
 using TaskInteraction;
@@ -227,9 +225,9 @@ namespace Belsavio.Pages.Startup
 
         IEnumerator OnUserPolicyConfirm(UserPolicyConfirm arg)
         {
-            var termsOfServiceDataModel = arg.TermsOfService;
-            var termsOfServiceDialogModel = new TermsOfServiceDialogModel(termsOfServiceDataModel, _groupCt);
-            var t = termsOfServiceDialogModel.OpenAsync(this);
+            var termsOfServiceDataModel = arg.Policy;
+            var termsOfServiceDialogModel = new TermsOfServiceDialogModel(termsOfServiceDataModel, GroupModel.Game.Config.TermsOfServiceUrl);
+            var t = DialogGroup.ShowModalResultDialogAsync<bool>(termsOfServiceDialogModel, _groupCt);
             yield return t;
             arg.Response = t.Result;
         }
@@ -279,7 +277,7 @@ namespace Belsavio.Pages.Startup
         IEnumerator OnPreloadStarted(Preload arg)
         {
             var assetManager = _startupResourcesManager.AssetManager;
-            var resourceInfos = arg.Type == Preload.PreloadType.All
+            var resourceInfos = arg.Type == Preload.PreloadType.AllGame
                 ? _startupResourcesManager.GetGameResources()
                 : _startupResourcesManager.GetOpeningDramaResources();
             // If everything is already cached, the preload page is skipped entirely.

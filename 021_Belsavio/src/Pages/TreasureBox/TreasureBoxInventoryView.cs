@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
@@ -20,8 +21,6 @@ using Belsavio.Models;
 using Belsavio.ResourceModel;
 using Belsavio.Common.Thumbnail;
 
-using TaskNavigation.Transitions;
-using Belsavio.Pages.NotEnoughItem;
 
 namespace Belsavio.Pages.TreasureBox
 {

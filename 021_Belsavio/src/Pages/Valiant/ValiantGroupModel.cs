@@ -1,6 +1,5 @@
 using GeneratedCommon;
 using Belsavio.DataModels;
-using Belsavio.Masters;
 using Belsavio.Models;
 using Belsavio.Pages.ChargeCoinShop;
 using Belsavio.Pages.Equipment;
@@ -81,7 +80,7 @@ namespace Belsavio.Pages.Valiant
         
         public IValiantSelectionPageModel GetValiantSelection()
         {
-            return new ValiantHeroSelectionPageModel(this);
+            return new ValiantSelectionPageModel(this);
         }
 
         public ValiantOthersPageModel GetValiantOthers()
