@@ -1,5 +1,6 @@
 using Belsavio;
 using WelneLio;
+using Belsavio.DataModels;
 using Belsavio.Models;
 using System.Collections;
 using System.Threading;

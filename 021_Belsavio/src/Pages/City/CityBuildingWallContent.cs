@@ -73,7 +73,7 @@ namespace Belsavio.Pages.City
                 .Where(x => x.ViewModel != null).FirstOrDefault(x => !x.ViewModel.IsFront);
             if (partner != null)
             {
-                partner.SetTransitionColor(arg.EventArgs.IsPressed, animated: false);
+                partner.SetTransitionColor(arg.EventArgs.IsPressed, instant: true);
             }
         }
 

@@ -196,7 +196,7 @@ namespace Belsavio.Pages.CitySummary
                     .Sum();
 
             SoldierInRallyDefenseItemizationContentModel =
-                soldierType == SoldierType.Offense ? _model.GetSoldiersInDefense(BattleAggregationTarget.WithRally)
+                soldierType == SoldierType.Offense ? _model.GetSoldiersInDefense(BattleAggregationTarget.Rally)
                     .OrderByTypeThenByTier()
                     .Select(x => new CitySummarySoldierItemizationContentModel(_model, x, false))
                     .ToIndexedArray() : null;
@@ -293,7 +293,7 @@ namespace Belsavio.Pages.CitySummary
                                                            _masters));
 
             // 攻撃兵-決戦時防衛可能兵数
-            var soldierCapacityInDefenseWithRally = ParameterCode.SoldierCapacityInDefense.Ability(AbilityOptionalCode.Battle(BattleAggregationTarget.WithRally));
+            var soldierCapacityInDefenseWithRally = ParameterCode.SoldierCapacityInDefense.Ability(AbilityOptionalCode.Battle(BattleAggregationTarget.Rally));
             // Same as above, but using the rally-battle aggregation target.
             yield return
                 new AbilityContentModel(new AbilityDisplay(soldierCapacityInDefenseWithRally,
