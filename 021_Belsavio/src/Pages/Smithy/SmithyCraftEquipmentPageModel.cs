@@ -1,6 +1,4 @@
-using System.Collections;
 using System.ComponentModel;
-using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.Common;
 using Belsavio.DataModels;
@@ -14,7 +12,7 @@ namespace Belsavio.Pages.Smithy
 	/// <summary>
 	/// One craft of the chosen recipe: a creation, or an upgrade of the chosen owned equipment.
 	/// </summary>
-	public class SmithyCraftEquipmentPageModel : DisposeOnDetachingBindableBase, IAsyncInitializable
+	public class SmithyCraftEquipmentPageModel : DisposeOnDetachingBindableBase
 	{
 		private readonly SmithyGroupModel _groupModel;
 
@@ -46,6 +44,21 @@ namespace Belsavio.Pages.Smithy
 		public SmithyCraftEquipmentPageModel(SmithyGroupModel groupModel)
 		{
 			_groupModel = groupModel;
+			var recipe = _groupModel.SelectedEquipmentRecipeMaster;
+			// A creation takes no equipment; an upgrade takes the owned equipment chosen before.
+			int? requiredEquipmentId = recipe.IsCreation ? default(int?) : _groupModel.SelectedEquipmentId;
+			Belsavio.DataModels.Equipment baseEquipment = requiredEquipmentId == null ? null
+				: _groupModel.Model.Equipments.Equipments.GetItem(requiredEquipmentId.Value.ToIdentity());
+
+			CraftEquipmentInfo = _groupModel.Model.CreateCraftEquipmentInfo(recipe, requiredEquipmentId);
+			RecipeType = recipe.RecipeType;
+			SmithyEquipment = new SmithyEquipmentModel(CraftEquipmentInfo, QuantityDisplayMode.AvailableQuantity, baseEquipment, false);
+			EquipmentThumbnail = SmithyEquipment.CreateEquipmentContentModel(_groupModel.CurrentValiantId);
+			EquipmentAbilities = SmithyEquipment.BaseAbilities.ToIndexedArray();
+			InstanceAbilities = SmithyEquipment.InstanceAbilities.ToIndexedArray();
+			EnhancerAbilities = SmithyEquipment.EnhancerAbilities.ToIndexedArray();
+			InstantlyPrice = CraftEquipmentInfo.InstantlyPrice;
+			ItemSufficiencies = SmithyEquipment.ItemSufficiencies;
 		}
 
 		public EquipmentContentModel EquipmentThumbnail
@@ -110,26 +123,6 @@ namespace Belsavio.Pages.Smithy
 		public bool IsCapacityLack
 		{
 			get { return CraftEquipmentInfo.LacksCapacity(); }
-		}
-
-		public Task InitializeAsync(CancellationToken ct)
-		{
-			var recipe = _groupModel.SelectedEquipmentRecipeMaster;
-			// A creation takes no equipment; an upgrade takes the owned equipment chosen before.
-			int? requiredEquipmentId = recipe.IsCreation ? default(int?) : _groupModel.SelectedEquipmentId;
-			Belsavio.DataModels.Equipment baseEquipment = requiredEquipmentId == null ? null
-				: _groupModel.Model.Equipments.Equipments.GetItem(requiredEquipmentId.Value.ToIdentity());
-
-			CraftEquipmentInfo = _groupModel.Model.CreateCraftEquipmentInfo(recipe, requiredEquipmentId);
-			RecipeType = recipe.RecipeType;
-			SmithyEquipment = new SmithyEquipmentModel(CraftEquipmentInfo, QuantityDisplayMode.AvailableQuantity, baseEquipment, false);
-			EquipmentThumbnail = SmithyEquipment.CreateEquipmentContentModel(_groupModel.CurrentValiantId);
-			EquipmentAbilities = SmithyEquipment.BaseAbilities.ToIndexedArray();
-			InstanceAbilities = SmithyEquipment.InstanceAbilities.ToIndexedArray();
-			EnhancerAbilities = SmithyEquipment.EnhancerAbilities.ToIndexedArray();
-			InstantlyPrice = CraftEquipmentInfo.InstantlyPrice;
-			ItemSufficiencies = SmithyEquipment.ItemSufficiencies;
-			return Task.CompletedTask;
 		}
 
 		public SmithyCraftConfirmationDialogModel CreateConfirmationDialogModel(SmithyEquipmentModel model, CraftEquipmentActionType type)
