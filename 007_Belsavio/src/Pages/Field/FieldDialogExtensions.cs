@@ -10,7 +10,7 @@ namespace Belsavio.Pages.Field
     ///<summary>
     /// フィールドダイアログの拡張メソッドを定義します。
     ///</summary>
-    public static class FieldDialogExtensions
+    public static partial class FieldDialogExtensions
     {
         /// <summary>
         /// フィールドに合わせて各ダイアログを表示します。

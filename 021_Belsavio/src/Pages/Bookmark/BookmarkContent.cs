@@ -6,7 +6,6 @@ using UniRx;
 using GeneratedCommon.Tasks;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Controls.Async;
 using Belsavio.Dialog;
 using Belsavio.DataModels;
 

@@ -14,7 +14,6 @@ using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.ResourceModel;
-using WelneLio.Unity.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using TaskNavigation.Navigatables.Dialogs;

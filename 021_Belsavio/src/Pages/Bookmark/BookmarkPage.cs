@@ -7,7 +7,6 @@ using GeneratedCommon.Tasks;
 using I2.Loc;
 using WelneLio.Common;
 using WelneLio.UI.Controls;
-using WelneLio.Unity.UI;
 using WelneLio;
 using Belsavio.Controls;
 using Belsavio.DataModels;

@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using UniRx;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Controls.Async;
 using Belsavio.DataModels;
 
 namespace Belsavio.Pages.Bookmark

@@ -10,7 +10,6 @@ using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
-using Belsavio.Pages.EffectiveTitle;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 using UnityEngine.UI;

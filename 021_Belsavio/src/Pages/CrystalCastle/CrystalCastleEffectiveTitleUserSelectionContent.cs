@@ -1,13 +1,10 @@
 using System;
 using GeneratedCommon;
 using I2.Loc;
-using Belsavio.CommonActions;
 using Belsavio.ResourceModel;
 using Belsavio.Views.User;
 using WelneLio;
-using WelneLio.Extensions;
 using WelneLio.UI.Controls;
-using WelneLio.Utility;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;

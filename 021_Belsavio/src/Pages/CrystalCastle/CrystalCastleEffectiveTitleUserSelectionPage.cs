@@ -9,12 +9,10 @@ using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using WelneLio;
 using WelneLio.ComponentModel;
-using WelneLio.Text;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
-using Belsavio.MetaAI;
 using Belsavio.Models;
 using Belsavio.Models.Children;
 using Belsavio.Pages.AllianceOperation;
@@ -26,7 +24,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using G = Belsavio.Pages.CrystalCastle;
 using I2.Loc;
-using Belsavio.Outlooks;
 
 
 // @formatter:off

@@ -23,7 +23,7 @@ namespace Belsavio.Pages.CrystalCastle
 	/// </summary>
 	[DataContextType(typeof(CrystalCastlePageModel))]
 	public class CrystalCastlePage
-		: PageViewBase<MainScene>, IComposite, IAsyncDisposable, IDataContextType, IAssetConsumer
+		: PageViewBase<MainScene>, IComposite, SystemAsync.IAsyncDisposable, IDataContextType, IAssetConsumer
 	{
 		#region Unity Objects
 

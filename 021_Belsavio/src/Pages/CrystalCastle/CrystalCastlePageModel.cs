@@ -20,7 +20,7 @@ namespace Belsavio.Pages.CrystalCastle
     /// Page model for the castle screen. Every bound value lives in one NotifyRecord, and each
     /// setter raises a change only through SetProperty.
     /// </summary>
-    public class CrystalCastlePageModel : DisposeOnDetachingBindableBase, IAsyncDisposable, IBackgroundName
+    public class CrystalCastlePageModel : DisposeOnDetachingBindableBase, SystemAsync.IAsyncDisposable, IBackgroundName
     {
         private NotifyRecord _value;
 

@@ -1,7 +1,5 @@
 using Belsavio.Common;
 using Belsavio.ResourceModel;
-using Belsavio.Text;
-using Belsavio.Text.ViewModels;
 using WelneLio;
 using WelneLio.Audio;
 using UniRx;
@@ -10,8 +8,6 @@ using UnityEngine.UI;
 using WelneLio.UI.Controls;
 using System;
 using GeneratedCommon.Tasks;
-using WelneLio.Imaging;
-using WelneLio.Logger;
 
 namespace Belsavio.Pages.CrystalCastle
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using WelneLio;
-using WelneLio.ServiceClient;
 using WelneLio.UI;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;

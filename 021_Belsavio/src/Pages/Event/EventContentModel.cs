@@ -6,13 +6,9 @@ using System.Threading.Tasks;
 using GeneratedCommon.Data;
 using GeneratedCommon.Tasks;
 using I2.Loc;
-using WelneLio.Ex;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.UI.Controls.BindingTarget.NotifyProperty;
-using WelneLio.UI.Extension;
 using Belsavio.DataModels;
 using Belsavio.Models;
-using Belsavio.UI.Ui.Event;
 using Belsavio.Views.Ranking;
 
 namespace Belsavio.Pages.Event

@@ -5,7 +5,6 @@ using WelneLio.UI.Controls;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 using Belsavio.Dialog;
-using WelneLio.Unity.UI;
 
 namespace Belsavio.Pages.Event
 {

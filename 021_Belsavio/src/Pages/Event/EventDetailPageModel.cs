@@ -7,9 +7,7 @@ using System.Threading.Tasks;
 using GeneratedCommon.Data;
 using GeneratedCommon.Tasks;
 using WelneLio;
-using WelneLio.Ex;
 using Belsavio.DataModels;
-using Belsavio.UI.Ui.Event;
 
 namespace Belsavio.Pages.Event
 {

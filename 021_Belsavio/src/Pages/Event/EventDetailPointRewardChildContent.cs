@@ -22,7 +22,7 @@ namespace Belsavio.Pages.Event
         private Text _headerText = default(Text);
 
         [SerializeField]
-        private Belsavio.Pages.Event.ListView _contentListView = default(Belsavio.Pages.Event.ListView);
+        private Belsavio.ListView _contentListView = default(Belsavio.ListView);
         #endregion
 
         Type IDataContextType.DataContextType

@@ -7,16 +7,12 @@ using I2.Loc;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
-using WelneLio.UI.XamlConverters;
 using Belsavio.DataModels;
 using Belsavio.Pages.Event;
-using Belsavio.UI.XamlConverters;
-using Belsavio.Views.AssemblyResourcesEx;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.UI;
-using MainScene = TaskNavigation.Behaviours.MainScene;
 
 namespace Belsavio.Pages.Event
 {

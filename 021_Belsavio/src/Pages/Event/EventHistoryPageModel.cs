@@ -1,8 +1,6 @@
 using System.Linq;
 using WelneLio;
 using WelneLio.ComponentModel;
-using WelneLio.Ex;
-using WelneLio.UI.Controls.BindingTarget.NotifyProperty;
 using Belsavio.DataModels;
 using Belsavio.Models;
 

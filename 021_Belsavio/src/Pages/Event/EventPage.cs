@@ -13,7 +13,6 @@ using System.Threading.Tasks;
 using WelneLio;
 using WelneLio.UI.Controls;
 using GeneratedCommon.Tasks;
-using WelneLio.Unity.UI;
 using TaskNavigation.Behaviours;
 using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;

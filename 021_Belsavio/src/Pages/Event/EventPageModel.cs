@@ -7,11 +7,9 @@ using GeneratedCommon.Tasks;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
-using WelneLio.UI.Controls.BindingTarget.NotifyProperty;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Pages.Announcement;
-using Belsavio.UI.Ui.Event;
 
 namespace Belsavio.Pages.Event
 {

@@ -1,6 +1,6 @@
 namespace Belsavio.Pages.Event
 {
-    public class EventRankingContentModel : WelneLio.ComponentModel.BindableBase
+    public class EventRankingContentModel : GeneratedCommon.Data.BindableBase
     {
         struct NotifyRecord
         {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Belsavio.Pages.Event
 {
-    public class EventRankingDialogModel : WelneLio.ComponentModel.BindableBase
+    public class EventRankingDialogModel : GeneratedCommon.Data.BindableBase
     {
         /// <summary>
         /// ranks must not be null, because it is enumerated directly. A null myRank leaves MyRank

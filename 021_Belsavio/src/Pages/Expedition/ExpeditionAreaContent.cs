@@ -1,4 +1,5 @@
 using System;
+using WelneLio.ComponentModel;
 using System.Linq;
 using WelneLio;
 using UnityEngine;

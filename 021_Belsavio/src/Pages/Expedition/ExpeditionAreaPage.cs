@@ -4,6 +4,8 @@ using WelneLio;
 using WelneLio.Support.Unity;
 using WelneLio.Timeline;
 using WelneLio.UI.Controls;
+using Belsavio.Dialog;
+using Belsavio.ResourceModel;
 using System;
 using System.Collections;
 using System.Collections.Generic;

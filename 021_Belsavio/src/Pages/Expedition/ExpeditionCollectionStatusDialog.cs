@@ -6,7 +6,6 @@ using WelneLio.ComponentModel;
 using WelneLio.Input;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.UI.Layout;
 using TaskNavigation.Navigatables.Dialogs;
 using UniRx;
 using UnityEngine;

@@ -1,4 +1,5 @@
 using System;
+using WelneLio.ComponentModel;
 using System.Linq;
 using WelneLio;
 using UnityEngine;
@@ -9,7 +10,6 @@ using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using WelneLio.UI.Controls;
 using WelneLio.Inventories;
-using WelneLio.Bindings;
 
 namespace Belsavio.Pages.Expedition
 {

@@ -10,7 +10,6 @@ using WelneLio.ComponentModel;
 using WelneLio.Input;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.UI.Layout;
 using Belsavio.Common.Job;
 using Belsavio.Controls;
 using Belsavio.DataModels;

@@ -1,4 +1,3 @@
-using GeneratedCommon.Extensions;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Models;

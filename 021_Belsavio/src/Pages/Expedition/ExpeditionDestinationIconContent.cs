@@ -5,7 +5,6 @@ using WelneLio.Support.Unity;
 using Belsavio.ResourceModel;
 using UnityEngine;
 using UnityEngine.UI;
-using WelneLio.Bindings;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 

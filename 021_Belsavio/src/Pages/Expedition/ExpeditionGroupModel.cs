@@ -13,11 +13,9 @@ using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using WelneLio.Inventories;
 using WelneLio.ComponentModel;
-using WelneLio.Factories;
 using GeneratedCommon.Common;
 using GeneratedCommon.Tasks;
 using Belsavio;
-using Belsavio.File;
 using Belsavio.Models;
 using Belsavio.DataModels;
 

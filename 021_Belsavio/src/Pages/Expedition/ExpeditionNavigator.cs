@@ -1,17 +1,8 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using GeneratedCommon.Messaging;
-using GeneratedCommon.Services;
 using I2.Loc;
-using Belsavio.Field.Core;
-using Belsavio.Field.Core.ViewModels;
-using Belsavio.Messages;
 using Belsavio.Models;
-using Belsavio.Pages.Character;
-using Belsavio.ResourceModel.ResourceRequests;
-using Belsavio.Typography;
-using Belsavio.WebApiRequest;
 using TaskNavigation.Navigatables.Dialogs;
 using TaskNavigation.Navigation;
 using TaskStateMachine;

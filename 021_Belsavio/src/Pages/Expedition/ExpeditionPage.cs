@@ -9,7 +9,6 @@ using Belsavio.Dialog;
 using Belsavio.Models;
 using Belsavio.ResourceModel;
 using WelneLio;
-using WelneLio.Extensions.Collections;
 using WelneLio.Support.Unity;
 using WelneLio.Timeline;
 using WelneLio.UI.Controls;

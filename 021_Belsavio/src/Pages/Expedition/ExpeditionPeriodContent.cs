@@ -1,4 +1,5 @@
 using System;
+using WelneLio.ComponentModel;
 using System.ComponentModel;
 using System.Reactive.Linq;
 using WelneLio;
@@ -9,7 +10,6 @@ using UnityEngine.UI;
 using WelneLio.ComponentModel.Inventories;
 using System.Reactive.Disposables;
 using Belsavio.DataModels;
-using WelneLio.Bindings;
 using UniRx.Triggers;
 using WelneLio.UI.Controls;
 

@@ -17,7 +17,7 @@ using TaskNavigation.Navigatables.Dialogs;
 using UniRx.Triggers;
 using UnityEngine;
 using UnityEngine.UI;
-using ObservableExtensions = WelneLio.ObservableExtensions;
+using ObservableExtensions = WelneLio.ObservableActionExtensions;
 
 namespace Belsavio.Pages.Expedition
 {

@@ -5,7 +5,6 @@ using GeneratedCommon.Data;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using WelneLio;
-using IEnumerableExtensions = WelneLio.IEnumerableExtensions;
 
 namespace Belsavio.Pages.Expedition
 {

@@ -1,5 +1,4 @@
 using System;
-using Belsavio.Configuration.SerializedField;
 using WelneLio;
 using WelneLio.UI.Controls;
 using UnityEngine;

@@ -78,7 +78,7 @@ namespace Belsavio.Pages.Field
         [SerializeField]
         Text _bossTimeText;
         [SerializeField]
-        Material _bossMaterial;
+        UnityEngine.Material _bossMaterial;
 
         /// <summary>
         /// job progress

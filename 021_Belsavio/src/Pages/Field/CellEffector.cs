@@ -14,23 +14,27 @@ namespace Belsavio.Pages.Field
     {
         Identity IIdentifiable.Id { get { return Id; } }
         public int Id { get { return 1; } }
+        public const int UniqueId = 1;
     }
 
     class SmokeEffectContentModel : ICellEffectContentModel
     {
         Identity IIdentifiable.Id { get { return Id; } }
         public int Id { get { return 2; } }
+        public const int UniqueId = 2;
     }
 
     class BarrierEffectContentModel : ICellEffectContentModel
     {
         Identity IIdentifiable.Id { get { return Id; } }
         public int Id { get { return 3; } }
+        public const int UniqueId = 3;
     }
 
     class HeroCapturingEffectContentModel : ICellEffectContentModel
     {
         Identity IIdentifiable.Id { get { return Id; } }
         public int Id { get { return 4; } }
+        public const int UniqueId = 4;
     }
 }

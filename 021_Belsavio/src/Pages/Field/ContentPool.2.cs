@@ -3,12 +3,9 @@ using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using WelneLio;
-using WelneLio.UI.Cache;
 using WelneLio.UI.Controls;
 using SystemAsync;
 using TaskNavigation;
-using TaskNavigation.Navigator;
-using TaskNavigation.Navigator.Schemes;
 using GeneratedCommon.Tasks;
 
 namespace Belsavio.Pages.Field

@@ -2,7 +2,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using Belsavio.ResourceModel;
-using WelneLio.UI.Cache;
 using SystemAsync;
 using UnityEngine;
 

@@ -11,8 +11,6 @@ using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
 using WelneLio;
-using Belsavio.Generated.Resource;
-using Belsavio.WorldMap.Resource;
 using UnityEngine;
 using WeakReference = System.WeakReference;
 

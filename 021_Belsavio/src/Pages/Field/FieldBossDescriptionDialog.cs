@@ -4,8 +4,6 @@ using WelneLio;
 using WelneLio.UI.Controls;
 using TaskNavigation;
 using TaskNavigation.Navigatables.Dialogs;
-using TaskNavigation.Navigator;
-using TaskNavigation.Navigator.Schemes;
 using UnityEngine;
 using UnityEngine.UI;
 

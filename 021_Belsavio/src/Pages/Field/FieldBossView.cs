@@ -19,7 +19,7 @@ namespace Belsavio.Pages.Field
         GameObject _bossInfoGroup;
         Slider _bossLifeSlider;
         Text _bossTimeText;
-        Material _bossMaterial;
+        UnityEngine.Material _bossMaterial;
         Transform _objectGroup;
         AssetManager _assetManager;
 	    FieldDetailGradeView _grade;
@@ -30,7 +30,7 @@ namespace Belsavio.Pages.Field
         int _fieldBossImageId = 0;
         GameObject _fieldBossCache;
 
-        public FieldBossView(GameObject bossInfoGroup, Slider bossLifeSlider, Text bossTimeText, Material bossMaterial, Transform objectGroup, AssetManager assetManager, FieldDetailGradeView grade)
+        public FieldBossView(GameObject bossInfoGroup, Slider bossLifeSlider, Text bossTimeText, UnityEngine.Material bossMaterial, Transform objectGroup, AssetManager assetManager, FieldDetailGradeView grade)
         {
             _bossInfoGroup = bossInfoGroup;
             _bossLifeSlider = bossLifeSlider;

@@ -19,7 +19,7 @@ namespace Belsavio.Pages.Field
     {
         [SerializeField] private Animator _damageAnimator = default (Animator);
         [SerializeField] private Text _damageText = default (Text);
-        [SerializeField] private Material[] _fontMaterials = default (Material[]);
+        [SerializeField] private UnityEngine.Material[] _fontMaterials = default (UnityEngine.Material[]);
 
         public FieldCellBossDamageContent ()
         {
@@ -49,11 +49,11 @@ namespace Belsavio.Pages.Field
         /// Index 0 is the normal style and index 1 the critical one, so _fontMaterials needs at
         /// least two entries.
         /// </summary>
-        Material NormalDamageMaterial {
+        UnityEngine.Material NormalDamageMaterial {
             get { return _fontMaterials[0]; }
         }
 
-        Material CritialDamageMaterial {
+        UnityEngine.Material CritialDamageMaterial {
             get { return _fontMaterials[1]; }
         }
 

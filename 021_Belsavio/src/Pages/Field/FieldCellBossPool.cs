@@ -1,5 +1,4 @@
 using System;
-using WelneLio.UI.Tables;
 using SystemAsync;
 using Belsavio.DataModels;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using System;
-using WelneLio.UI.Cache;
 using Belsavio.DataModels;
 using System.Threading;
 using WelneLio.UI.Controls;

@@ -8,13 +8,9 @@ namespace Belsavio.Pages.Field
 	using WelneLio.Audio;
 	using WelneLio.Support.Unity;
 	using WelneLio.Timeline;
-	using WelneLio.Unity.UI;
 	using WelneLio.UI.Controls;
 	using WelneLio.Unity;
-	using WelneLio.Unity.Resources;
-	using Belsavio.Pages.Field.CrystalCastle;
-	using Belsavio.Pages.Field.Obstacle;
-	using Belsavio.Pages.Field.Mapping;
+	using Belsavio.DataModels;
 	using Belsavio.Dialog;
 	using Belsavio.ResourceModel;
 	using TaskNavigation.GroupNavigation;

@@ -3,7 +3,6 @@ using GeneratedCommon.Tasks;
 using Belsavio.Field;
 using Belsavio.ResourceModel;
 using WelneLio;
-using WelneLio.UI.Controls.Bindings;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,15 +18,10 @@ using WelneLio.UI.Controls.BindingTarget;
 using Belsavio;
 using Belsavio.Controls;
 using Belsavio.DataModels;
-using Belsavio.DataModels.ConsumableCode;
+using static Belsavio.DataModels.ConsumableCode;
 using Belsavio.Dialog;
-using Belsavio.Managers;
 using Belsavio.Models.Field;
 using Belsavio.Models.FieldObjectSelection;
-using Belsavio.Models.GameData;
-using Belsavio.Sound;
-using Belsavio.Task;
-using Belsavio.UI.Icon;
 
 namespace Belsavio.Pages.Field
 {

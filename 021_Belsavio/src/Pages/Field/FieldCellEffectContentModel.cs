@@ -1,6 +1,4 @@
 using Belsavio.DataModels;
-using Belsavio.ViewModels;
-using TaskNavigation.Model;
 
 namespace Belsavio.Pages.Field
 {

@@ -6,11 +6,9 @@ using System.Reactive.Linq;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
-using Belsavio.WorldMap.Resource;
 using UnityEngine;
 using SystemAsync;
 using WelneLio.Support.Unity;
-using WelneLio.Support.Unity.ObservableExtensions;
 using WelneLio.Timeline;
 using UniRx;
 namespace Belsavio.Pages.Field
@@ -19,7 +17,7 @@ namespace Belsavio.Pages.Field
     /// Owns one view for each terrain cell. It keeps the merged background mesh and the sibling
     /// order of the object images in step with terrain updates.
     /// </summary>
-    class FieldCellPool : IDisposable, IAsyncDisposable
+    class FieldCellPool : IDisposable, SystemAsync.IAsyncDisposable
     {
         Vector3 _prevPosition = Vector3.zero;
 

@@ -6,15 +6,12 @@ using I2.Loc;
 using WelneLio;
 using Belsavio.Common;
 using Belsavio.DataModels;
-using Belsavio.DataModels.ConsumableCode;
+using static Belsavio.DataModels.ConsumableCode;
 using Belsavio.Models;
-using Belsavio.Modules.Field;
 using Belsavio.Pages;
 using Belsavio.Pages.Field;
-using Belsavio.Pages.World;
 using SystemAsync;
 using TaskNavigation.Behaviours;
-using TaskNavigation.Extensions;
 using TaskNavigation.Navigatables.Dialogs;
 using TaskStateMachine;
 
@@ -24,7 +21,7 @@ namespace Belsavio.Pages.Field
     /// Field-map dialog flows written as coroutines and exposed as tasks through
     /// TaskHelper.StartCoroutine.
     /// </summary>
-    public static class FieldDialogExtensions
+    public static partial class FieldDialogExtensions
     {
         /// <summary>
         /// Runs the march flow. The task completes with the transition key returned by the args'

@@ -6,7 +6,6 @@ using GeneratedCommon.Tasks;
 using WelneLio.ComponentModel;
 using Belsavio.DataModels;
 using Belsavio.Models;
-using Belsavio.Modules.Ranking;
 using Belsavio.Views.Ranking;
 
 namespace Belsavio.Pages.Field

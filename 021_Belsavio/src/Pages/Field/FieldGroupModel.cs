@@ -11,14 +11,11 @@ using WelneLio.Inventories;
 using WelneLio.Unity;
 using Belsavio.DataModels;
 using Belsavio.Field.DataModels;
-using Belsavio.Field.DataModels.Terminal;
 using Belsavio.Models;
 using Belsavio.Pages.Alliance;
 using Belsavio.Pages.AllianceOperation;
 using Belsavio.Pages.CrystalCastle;
 using Belsavio.ResourceModel;
-using Belsavio.Terminal.Errors;
-using Belsavio.Unity;
 using Object = UnityEngine.Object;
 
 namespace Belsavio.Pages.Field
@@ -227,7 +224,7 @@ namespace Belsavio.Pages.Field
             return new AllianceOperationGroupModel(_game, info);
         }
 
-        public AllianceOperationGroupModel CreateAllianceOperationGroupModel(OperationType type)
+        public AllianceOperationGroupModel CreateAllianceOperationGroupModel(AllianceOperation.OperationType type)
         {
             return new AllianceOperationGroupModel(_game, type);
         }

@@ -11,13 +11,11 @@ namespace Belsavio.Pages.Field
 	using UnityEngine;
 	using UnityEngine.UI;
 	using GeneratedCommon.Tasks;
-	using WelneLio.Unity.UI;
 	using WelneLio.Support.Unity;
 	using WelneLio;
 	using Belsavio.ResourceModel;
 	using SystemAsync;
 	using Belsavio.DataModels;
-	using WelneLio.Unity.Resources;
 	using Belsavio;
 	using WelneLio.Audio;
 

@@ -12,7 +12,6 @@ using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.Pages.TroopsSuitePage;
 using Belsavio.ResourceModel;
-using Belsavio.Route;
 using WelneLio;
 using WelneLio.Audio;
 using WelneLio.Common;
@@ -20,6 +19,7 @@ using WelneLio.UI.Controls;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.UI;
+using Belsavio.Pages.March;
 
 namespace Belsavio.Pages.Field
 {

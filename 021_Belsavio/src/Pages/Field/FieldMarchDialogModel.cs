@@ -12,6 +12,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using UniRx;
+using Belsavio.Pages.March;
 
 namespace Belsavio.Pages.Field
 {
@@ -238,13 +239,13 @@ namespace Belsavio.Pages.Field
         /// Highest tier first, then by master id, so the list order is stable. SetQuantityMax and
         /// OptimizeQuantity fill in this order.
         /// </summary>
-        public static IEnumerable<InventoryItemHolder<Soldier>> Sort(IEnumerable<InventoryItemHolder<Soldier>> soldiers)
+        public static IEnumerable<InventoryItemHolder<DataModels.Soldier>> Sort(IEnumerable<InventoryItemHolder<DataModels.Soldier>> soldiers)
         {
             return soldiers
                 .OrderByDescending(x => x.Item.SoldierMaster.Tier)
                 .ThenBy(x => x.Item.SoldierMaster.Id);
         }
-        public IEnumerable<FieldMarchSoldierContentModel> ToContentModel(IEnumerable<InventoryItemHolder<Soldier>> soldiers, Dictionary<int, long> dic)
+        public IEnumerable<FieldMarchSoldierContentModel> ToContentModel(IEnumerable<InventoryItemHolder<DataModels.Soldier>> soldiers, Dictionary<int, long> dic)
         {
             // Soldier types with no saved quantity start at 0.
             return Sort(soldiers).Select(x => new FieldMarchSoldierContentModel(x, this, dic.GetValueOrDefault(x.Item.MasterId)));

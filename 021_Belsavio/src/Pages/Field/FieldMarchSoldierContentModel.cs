@@ -21,9 +21,9 @@ namespace Belsavio.Pages.Field
 
 		private long _initializeSelectedQuantity;
 
-		private InventoryItemHolder<Soldier> _item;
+		private InventoryItemHolder<DataModels.Soldier> _item;
 
-		public FieldMarchSoldierContentModel(InventoryItemHolder<Soldier> soldier, ITroopsViewModel viewModel, long selectedQuantity = 0)
+		public FieldMarchSoldierContentModel(InventoryItemHolder<DataModels.Soldier> soldier, ITroopsViewModel viewModel, long selectedQuantity = 0)
 		{
 			_item = soldier;
 			_viewModel = viewModel;
@@ -44,7 +44,7 @@ namespace Belsavio.Pages.Field
 
 		#region Instance
 
-		public Soldier Instance
+		public DataModels.Soldier Instance
 		{
 			get;
 			private set;
@@ -120,13 +120,13 @@ namespace Belsavio.Pages.Field
 
 		#region メソッド(パブリック)
 
-		public Soldier SelectedSoldier()
+		public DataModels.Soldier SelectedSoldier()
 		{
 			if (SelectedQuantity == 0) { return null; }
 			return Instance.New(SelectedQuantity);
 		}
 
-		private void Update(Soldier soldier)
+		private void Update(DataModels.Soldier soldier)
 		{
 			Instance = soldier;
 

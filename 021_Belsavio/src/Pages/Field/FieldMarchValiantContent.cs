@@ -7,7 +7,6 @@ using Belsavio.Views.Hero;
 
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Utility;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;

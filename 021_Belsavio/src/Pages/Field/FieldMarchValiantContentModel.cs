@@ -6,7 +6,8 @@ using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Utility;
+using Belsavio.Views.Hero;
+using Belsavio.Pages.March;
 
 namespace Belsavio.Pages.Field
 {
@@ -16,7 +17,7 @@ namespace Belsavio.Pages.Field
 	/// </summary>
 	public class FieldMarchValiantContentModel : DisposeOnDetachingBindableBase
 	{
-		public FieldMarchValiantContentModel(INotifyItemChangedItem<Valiant> valiant, bool cannotMarshall, bool isSelected = false)
+		public FieldMarchValiantContentModel(INotifyItemChangedItem<DataModels.Valiant> valiant, bool cannotMarshall, bool isSelected = false)
 		{
 			_cannotMarshall = cannotMarshall;
 			IsSelected = isSelected;
@@ -37,7 +38,7 @@ namespace Belsavio.Pages.Field
 		/// </summary>
 		internal void Update() { Update(_valiant.Item); }
 
-		private void Update(Valiant valiant)
+		private void Update(DataModels.Valiant valiant)
 		{
 			Instance = valiant;
 			HeroThumbnail = new HeroThumbnailContentModel(valiant.Info, null, false, true);
@@ -98,7 +99,7 @@ namespace Belsavio.Pages.Field
 		#endregion
 
 
-		public Valiant Instance
+		public DataModels.Valiant Instance
 		{
 			get; private set;
 		}
@@ -147,7 +148,7 @@ namespace Belsavio.Pages.Field
 			return ValiantAvailability.Available;
 		}
 
-		private readonly INotifyItemChangedItem<Valiant> _valiant;
+		private readonly INotifyItemChangedItem<DataModels.Valiant> _valiant;
 
 		private bool _cannotMarshall;
 

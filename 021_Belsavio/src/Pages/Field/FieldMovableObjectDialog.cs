@@ -5,7 +5,6 @@ using GeneratedCommon.Tasks;
 using Belsavio.Common.Profile;
 using Belsavio.Controls;
 using Belsavio.DataModels;
-using Belsavio.DataModels.Extensions;
 using Belsavio.Dialog;
 using Belsavio.Field.DataModels;
 using Belsavio.Platforms;

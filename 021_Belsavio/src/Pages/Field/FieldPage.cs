@@ -8,17 +8,12 @@ using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Layers;
-using WelneLio.UI.Layouts;
-using WelneLio.Unity.UI;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.Field.DataModels;
 using Belsavio.Models;
 using Belsavio.Pages.AllianceOperation;
 using Belsavio.ResourceModel;
-using Belsavio.Unity;
-using Belsavio.Unity.Resources;
 using SystemAsync;
 using UnityEngine;
 using UnityEngine.UI;
@@ -53,7 +48,7 @@ namespace Belsavio.Pages.Field
         /// Result.Result.
         /// </summary>
         private Task<Task<bool>> _firstLoad;
-        private IAsyncDisposable _asyncDisposable;
+        private SystemAsync.IAsyncDisposable _asyncDisposable;
 
         void TaskNavigation.Behaviours.ICacheablePage.OnCaching()
         {
@@ -264,7 +259,7 @@ namespace Belsavio.Pages.Field
             {
                 var updater = vm.LayoutModel.Updater;
                 updater.Resession();
-                updater.UpdatePosition(vm.LayoutModel.Position.ModelPosition, FieldObjectUpdater.UpdateMode.Force);
+                updater.UpdatePosition(vm.LayoutModel.Position.ModelPosition, FieldObjectUpdater.UpdateMode.ForceDifference);
             };
         }
 
@@ -353,7 +348,7 @@ namespace Belsavio.Pages.Field
         /// </summary>
         public Task DisposeAsync()
         {
-            var tasks = new[] { _asyncDisposable, (IAsyncDisposable)_fieldView }
+            var tasks = new[] { _asyncDisposable, (SystemAsync.IAsyncDisposable)_fieldView }
                 .Where(x => !(x == null))
                 .Select(x => x.DisposeAsync());
 

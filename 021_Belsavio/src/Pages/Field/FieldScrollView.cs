@@ -100,7 +100,7 @@ namespace Belsavio.Pages.Field
                 })
                .AddTo(_disposables);
 
-            UpdatePosition(_layout.Position.ViewPosition, FieldObjectUpdater.UpdateMode.Force);
+            UpdatePosition(_layout.Position.ViewPosition, FieldObjectUpdater.UpdateMode.ForceDifference);
             UpdateAngle();
         }
 
@@ -138,7 +138,7 @@ namespace Belsavio.Pages.Field
             var viewPosition = CameraPosition;
             // During a scroll with updateOnCompletion the lighter Instant mode is used, and a
             // single Heavy update follows at the end.
-            var position = _onForcedScroll ? FieldObjectUpdater.UpdateMode.Instant : FieldObjectUpdater.UpdateMode.Force;
+            var position = _onForcedScroll ? FieldObjectUpdater.UpdateMode.Difference : FieldObjectUpdater.UpdateMode.ForceDifference;
             UpdatePosition(viewPosition, position);
 
             UpdateAngle();
@@ -184,12 +184,12 @@ namespace Belsavio.Pages.Field
         /// フィールドを指定座標へ移動させる
         /// </summary>
         /// <param name="pos">フィールド座標</param>
-        public void UpdatePosition(PositionIndex pos, FieldObjectUpdater.UpdateMode updateMode = FieldObjectUpdater.UpdateMode.Force)
+        public void UpdatePosition(PositionIndex pos, FieldObjectUpdater.UpdateMode updateMode = FieldObjectUpdater.UpdateMode.ForceDifference)
         {
             _layout.Position.Update(pos, updateMode);
         }
 
-        private void UpdatePosition(WelneLio.Vector pos, FieldObjectUpdater.UpdateMode updateMode = FieldObjectUpdater.UpdateMode.Force)
+        private void UpdatePosition(WelneLio.Vector pos, FieldObjectUpdater.UpdateMode updateMode = FieldObjectUpdater.UpdateMode.ForceDifference)
         {
             _layout.Position.Update(pos, updateMode);
         }
@@ -257,7 +257,7 @@ namespace Belsavio.Pages.Field
                 // The flag is cleared when the task finishes in any way, but the Heavy update runs
                 // only on success.
                 task.Then(_ => _onForcedScroll = false).FireAndForget();
-                return task.OnSuccess(() => UpdatePosition(CameraPosition, FieldObjectUpdater.UpdateMode.Heavy), _scrollRect);
+                return task.OnSuccess(() => UpdatePosition(CameraPosition, FieldObjectUpdater.UpdateMode.Whole), _scrollRect);
             }
 
             return task;
@@ -288,7 +288,7 @@ namespace Belsavio.Pages.Field
             // Runs once per frame until cancelled or until the job item becomes null.
             while (!ct.IsCancellationRequested && job.Item != null)
             {
-                UpdatePosition(job.Item.ViewPosition, FieldObjectUpdater.UpdateMode.Force);
+                UpdatePosition(job.Item.ViewPosition, FieldObjectUpdater.UpdateMode.ForceDifference);
                 yield return null;
             }
         }

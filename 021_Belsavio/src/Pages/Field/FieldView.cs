@@ -1,20 +1,13 @@
-using GeneratedCommon.Rx;
 using GeneratedCommon.Tasks;
 using I2.Loc;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.Field.DataModels;
 using Belsavio.Models.FieldObjectSelection;
-using Belsavio.Models.Movement;
 using Belsavio.ResourceModel;
-using Belsavio.UseCases.MovableObjectSelection;
 using WelneLio;
-using WelneLio.Data.Document;
 using WelneLio.Inventories;
-using WelneLio.LazyMixin.Tasks;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Controls.Data;
-using WelneLio.Work;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -29,10 +22,8 @@ using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
 using Belsavio.Controls;
 using SystemAsync;
-using Belsavio.Field.DataModels.Terminal;
 using UnityEngine;
 using UnityEngine.UI;
-using Belsavio.Pages.RequestHandling;
 
 namespace Belsavio.Pages.Field
 {

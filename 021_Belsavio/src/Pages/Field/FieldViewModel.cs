@@ -12,7 +12,6 @@ using Belsavio.Common.Job;
 using Belsavio.DataModels;
 using Belsavio.Field.DataModels;
 using Belsavio.Models;
-using Belsavio.Models.Data;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using GeneratedCommon.Rts;
@@ -59,7 +58,7 @@ namespace Belsavio.Pages.Field
 			}
 		}
 
-		public GeneratedCommon.AdaptiveInterval ConnectionTimeout { get { return this._game.Field.ConnectionTimeout; } }
+		public GeneratedCommon.Rts.AdaptiveInterval ConnectionTimeout { get { return this._game.Field.ConnectionTimeout; } }
 
 		public SmallMasterOperation SmallMasterOperation { get { return this._game.Masters.Operation; } }
 		public SmallMasterConstantPotisions SmallMasterConstantPotisions { get { return this._game.Masters.SmallMasterConstantPotisions; } }

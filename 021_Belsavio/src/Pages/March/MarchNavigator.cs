@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.Pages.Field;
-using Belsavio.Pages.Tile;
 using TaskNavigation.Navigation;
 using TaskStateMachine;
 

@@ -10,14 +10,14 @@ namespace Belsavio.Pages.March {
   /// item reports an update.
   /// </summary>
   public class MarchValiantContentModel : DisposeOnDetachingBindableBase {
-    private readonly INotifyItemChangedItem<Valiant> _valiant;
+    private readonly INotifyItemChangedItem<DataModels.Valiant> _valiant;
     private int _requiredEnergy;
     private bool _isSameAlliance;
 
     private bool _isSelected;
     private ValiantAvailability _availability;
 
-    public MarchValiantContentModel(INotifyItemChangedItem<Valiant> valiant, int requiredEnergy, bool isSameAlliance, bool isSelected = false) {
+    public MarchValiantContentModel(INotifyItemChangedItem<DataModels.Valiant> valiant, int requiredEnergy, bool isSameAlliance, bool isSelected = false) {
       _requiredEnergy = requiredEnergy;
       _isSameAlliance = isSameAlliance;
       IsSelected = isSelected;
@@ -32,7 +32,7 @@ namespace Belsavio.Pages.March {
       Disposables.Add(_valiant.ItemUpdated().Subscribe(x => { Update(x); }));
     }
 
-    private void Update(Valiant valiant) {
+    private void Update(DataModels.Valiant valiant) {
       Instance = valiant;
       HeroThumbnail = new HeroThumbnailContentModel(valiant, is_check: true);
       Life = valiant.Life.Current;
@@ -54,7 +54,7 @@ namespace Belsavio.Pages.March {
       set { SetProperty(ref _isSelected, value); }
     }
 
-    public Valiant Instance { get; private set; }
+    public DataModels.Valiant Instance { get; private set; }
 
     public int Id {
       get { return Instance.Id; }

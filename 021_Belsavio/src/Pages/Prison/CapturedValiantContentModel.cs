@@ -3,9 +3,7 @@ using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using Belsavio.Views.Hero;
 using Belsavio.Views.Thumbnail;
-using WelneLio.DataModels;
 using WelneLio.Inventories;
-using OrangeCube;
 
 namespace Belsavio.Pages.Prison
 {

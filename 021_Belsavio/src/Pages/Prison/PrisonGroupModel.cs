@@ -2,18 +2,14 @@ using WelneLio;
 using WelneLio.Inventories;
 using System.Reactive;
 using System.Xml.Serialization;
-using WelneLio.Serialization;
-using WelneLio.Utility;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.Models;
 using UniRx;
-using Belsavio.Pages.TrainHero;
 using Belsavio.ResourceModel;
 using Belsavio.Views.Hero;
 using Belsavio.Views.Thumbnail;
 using System.Threading.Tasks;
-using WelneLio.DataModels;
 using WelneLio.ComponentModel;
 
 namespace Belsavio.Pages.Prison

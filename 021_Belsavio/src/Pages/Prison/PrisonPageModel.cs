@@ -6,15 +6,12 @@ using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using System.Reactive.Linq;
-using WelneLio.Serialization;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.Models;
 using Belsavio.ResourceModel;
 using Belsavio.Views.Hero;
-using WelneLio.Utility;
 using Belsavio.Views.Thumbnail;
-using WelneLio.DataModels;
 using System.Threading.Tasks;
 using Belsavio.Pages.Prison;
 

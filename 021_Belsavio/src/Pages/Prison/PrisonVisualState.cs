@@ -1,6 +1,5 @@
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.UI.GameButtonBar;
 
 namespace Belsavio.Pages.Prison
 {

@@ -5,7 +5,6 @@ using Belsavio.Views.Alliance;
 using Belsavio.Views.User;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Views;
 using Belsavio.ResourceModel;
 using UnityEngine;
 using UnityEngine.UI;

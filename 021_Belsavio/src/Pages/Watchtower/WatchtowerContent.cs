@@ -5,7 +5,6 @@ using WelneLio;
 using WelneLio.Inventories;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.UI.Controls.Rpc;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using WelneLio.Navigation;
 using System;
 using System.Threading;
 using System.Threading.Tasks;

@@ -1,0 +1,12 @@
+namespace Belsavio.Pages.Field
+{
+    /// <summary>
+    /// How the march dialog was closed.
+    /// </summary>
+    public enum FieldMarchDialogResultType
+    {
+        Cancel,
+        March,
+        PromoteRallyAttack,
+    }
+}
