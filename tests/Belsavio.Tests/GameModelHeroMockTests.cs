@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
@@ -75,6 +76,108 @@ namespace Belsavio.Tests
             await game.Valiant.ChangeSkinAsync(unread.SkinTemplateIds.Single());
             Assert.Equal(1, game.Valiant.Hero.Item.Info.SkinTemplateId);
             await Assert.ThrowsAsync<InvalidOperationException>(() => game.Valiant.ChangeSkinAsync(99));
+        });
+
+        [Fact]
+        public Task ChangesATroopsSkin() => GameModelTests.Run(async game =>
+        {
+            await game.Troops.ChangeTroopsSkinAsync(1);
+            await game.Troops.ChangeTroopsSkinAsync(2);
+            var skins = await game.Troops.GetAvailableTroopsSkinsAsync();
+            Assert.Equal(new[] { 2 }, skins.SelectedSkinMasterIds);
+            Assert.Equal(new[] { 1, 2 }, skins.UnlockedSkinMasterIds);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Troops.ChangeTroopsSkinAsync(3));
+        });
+
+        [Fact]
+        public Task ReceivesAVipRankRewardOnce() => GameModelTests.Run(async game =>
+        {
+            var held = game.Repository.Consumables.GetItem(1)?.Quantity ?? 0;
+            Assert.Equal(new[] { 1 }, await game.VipModel.GetRewardDeliveredRanksAsync(CancellationToken.None));
+            Assert.Empty(await game.VipModel.ReceiveRankRewardsAsync(1, CancellationToken.None));
+            Assert.Equal(held + 1, game.Repository.Consumables.GetItem(1).Quantity);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.VipModel.ReceiveRankRewardsAsync(1, CancellationToken.None));
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.VipModel.ReceiveRankRewardsAsync(2, CancellationToken.None));
+        });
+
+        [Fact]
+        public Task CollectsACompletedPlayerMission() => GameModelTests.Run(async game =>
+        {
+            var missions = await game.PlayerMission.GetPlayerMissionsAsync();
+            var held = game.Repository.Consumables.GetItem(1)?.Quantity ?? 0;
+            var after = await game.PlayerMission.CollectPlayerMissionRewardAsync(missions.Take(1), false, CancellationToken.None);
+            Assert.True(after.First().IsCollected);
+            Assert.Equal(held + 1, game.Repository.Consumables.GetItem(1).Quantity);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.PlayerMission.CollectPlayerMissionRewardAsync(missions.Skip(1), false, CancellationToken.None));
+        });
+
+        [Fact]
+        public Task BuysAPointShopItem() => GameModelTests.Run(async game =>
+        {
+            await game.PointShop.InitializeAsync(CancellationToken.None);
+            var item = game.PointShop.Items.Items.Single();
+            var (loyalty, held) = (game.Repository.Current.GetCurrentPoint(ParameterCode.Loyalty), game.Repository.Consumables.GetItem(1)?.Quantity ?? 0);
+            await game.PointShop.BuyPointShopItemsAsync(item, 2);
+            Assert.Equal(1, game.PointShop.Items.Items.Single().Quantity);
+            Assert.Equal(loyalty - 2000, game.Repository.Current.GetCurrentPoint(ParameterCode.Loyalty));
+            Assert.Equal(held + 2, game.Repository.Consumables.GetItem(1).Quantity);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.PointShop.BuyPointShopItemsAsync(item, 2));
+        });
+
+        [Fact]
+        public Task ListsAllianceMissionsAndReadsAResult() => GameModelTests.Run(async game =>
+        {
+            Assert.Equal(2, (await game.Alliance.GetAllianceMissionsAsync()).Single().MasterId);
+            Assert.Equal(1, (await game.Alliance.GetAllianceMissionHistoriesAsync()).Single().MasterId);
+            var result = game.Repository.AllianceMissionResults.Items.Single();
+            await game.Alliance.ReadAllianceMissionResultAsync(new[] { result.Id });
+            Assert.Empty(game.Repository.AllianceMissionResults.Items);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Alliance.ReadAllianceMissionResultAsync(new[] { result.Id }));
+        });
+
+        [Fact]
+        public Task GivesAnEffectiveTitle() => GameModelTests.Run(async game =>
+        {
+            var me = game.Repository.User.Item.Id;
+            await game.Alliance.GiveEffectiveTitleAsync(me, 1);
+            await game.SynchronizeAsync();
+            Assert.Equal(1, game.Repository.User.Item.EffectiveTitleMasterId);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Alliance.GiveEffectiveTitleAsync(me, 99));
+        });
+
+        [Fact]
+        public Task NotifiesABoardItem() => GameModelTests.Run(async game =>
+        {
+            var item = (await game.Alliance.GetAllianceBoardItemsAsync()).First();
+            var titles = new List<string>();
+            using (game.Repository.Notifications.Changed.Subscribe(x => titles.Add(x.Item?.Title)))
+            {
+                await game.Alliance.NotifyAllianceBoardItemAsync(item.Id);
+                await game.Polling.Polled.FirstAsync();
+            }
+            Assert.Contains(item.Subject, titles);
+            await Assert.ThrowsAsync<InvalidOperationException>(() => game.Alliance.NotifyAllianceBoardItemAsync(-1));
+        });
+
+        [Fact]
+        public Task OpensAllAllianceGifts() => GameModelTests.Run(async game =>
+        {
+            Assert.Contains((await game.Alliance.GetAllianceGiftsAsync()).Items, x => !x.IsExpired);
+            var response = await game.Alliance.OpenAllAllianceGiftsAsync(CancellationToken.None);
+            Assert.NotEmpty(response.Rewards);
+            Assert.DoesNotContain((await game.Alliance.GetAllianceGiftsAsync()).Items, x => !x.IsExpired);
+        });
+
+        [Fact]
+        public Task ListsTheGalleryAndCountsItsGrades() => GameModelTests.Run(async game =>
+        {
+            var items = (await game.Gallery.GetGalleryItemsAsync((int)GalleryMasterType.Equipment)).Cast<GalleryItemEquipment>();
+            var held = game.Repository.Equipments.Items.Where(x => x.MasterId == 21000006).Select(x => x.Grade).Distinct();
+            Assert.Equal(held.OrderBy(x => x), items.Single(x => x.MasterId == 1).AcquiredGrades);
+            var counts = await game.Gallery.GetEachGradeGalleryItemsCountsAsync(new[] { 1, 2, 3 });
+            Assert.Empty(counts[0].Counts);
+            Assert.Equal(2, counts[1].Counts[0]);
+            Assert.Equal(1, counts[2].Counts[0]);
         });
     }
 }
