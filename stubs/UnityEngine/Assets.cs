@@ -60,6 +60,7 @@ namespace UnityEngine
     public class Font : Object
     {
         public static Font CreateDynamicFontFromOSFont(string fontname, int size) => new Font { name = fontname };
+        public Material material { get; set; }
     }
 
     public class Material : Object

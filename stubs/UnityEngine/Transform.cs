@@ -29,6 +29,7 @@ namespace UnityEngine
         public Transform parent { get => _parent; set => SetParent(value, true); }
         public Transform root => _parent == null ? this : _parent.root;
         public Transform GetChild(int index) => children[index];
+        public void DetachChildren() { foreach (var child in children.ToArray()) child.SetParent(null); }
         public void SetAsFirstSibling() => SetSiblingIndex(0);
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
         void SetSiblingIndex(int index)

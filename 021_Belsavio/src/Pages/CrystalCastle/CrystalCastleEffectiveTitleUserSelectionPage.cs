@@ -276,7 +276,7 @@ namespace Belsavio.Pages.CrystalCastle
 				var actual = CrystalCastle.GetCrystalCastleActual();
 				return actual.DominationAlliance != null &&
 					   actual.DominationAllianceLeader.GetRelationship(this._game.Repository.User.Item) ==
-					   UserRelationship.Me &&
+					   UserRelationship.Self &&
 					   World.Id == this.AllianceModel.Player.Item.PresentWorldId;
 			}
 		}

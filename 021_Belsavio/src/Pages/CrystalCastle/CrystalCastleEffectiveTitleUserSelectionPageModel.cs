@@ -73,7 +73,7 @@ namespace Belsavio.Pages.CrystalCastle
         {
             return users
                 .EmptyIfNull()
-                .Where(x => x.Outline.Relationship != UserRelationship.Me)
+                .Where(x => x.Outline.Relationship != UserRelationship.Self)
                 .Select(user =>
                 {
                     return new CrystalCastleEffectiveTitleUserSelectionContentModel(user, false);

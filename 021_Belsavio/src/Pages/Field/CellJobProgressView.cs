@@ -36,7 +36,7 @@ namespace Belsavio.Pages.Field
                     return;
                 }
 
-				if (value.Relationship == UserRelationship.Mine)
+				if (value.Relationship == UserRelationship.Self)
 				{
                     this._jobInfoGroup.SetActive(true);
                     if (this._timerSubscription != null)

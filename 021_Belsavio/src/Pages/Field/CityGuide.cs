@@ -37,7 +37,7 @@ namespace Belsavio.Pages.Field
             // The check area is the scroll view height minus the top and bottom padding. For
             // example, 1334 high gives 1334 - 140 - 214 = 980.
             var checkRange = new Vector(mapSize.size.x, mapSize.size.y - TopPadding - BottomPadding);
-            _checker = new RangeChecker(new Range(new Vector(0f, 0f), checkRange));
+            _checker = new RangeChecker(new WelneLio.Range(new Vector(0f, 0f), checkRange));
         }
 
         public IObservable<ViewEventPattern> HomeButtonClick { get { return _homeButton.Click; } }

@@ -76,7 +76,7 @@ namespace Belsavio.Pages.Field
                 var hasAutoRepeatAttackAbilityForSummonedBoss =
                     Game.Masters.Vip.RequiredRankForAutoRepeatAttackSummonedFieldBoss > 0 &&
                     BossDetail.IsSummoned &&
-                    BossDetail.SummonerInfo.Summoner.GetRelationship(game.Repository.User.Item) == UserRelationship.Own;
+                    BossDetail.SummonerInfo.Summoner.GetRelationship(game.Repository.User.Item) == UserRelationship.Self;
                 var hasAutoRepeatAttackAbilityForUniqueBoss =
                     Game.Masters.Vip.RequiredRankForAutoRepeatAttackUniqueFieldBoss > 0 &&
                     BossDetail.FieldBoss.FieldBossMaster.IsUniqueBoss.HasValue ?
@@ -439,8 +439,8 @@ namespace Belsavio.Pages.Field
                     var relationship = BossDetail.TimeAttackInfo.GetRelationship();
                     switch (relationship)
                     {
-                        case UserRelationship.Own: // 自分が対象の時間制討伐
-                        case UserRelationship.AllianceMember: // 同盟メンバーが対象の時間制討伐
+                        case UserRelationship.Self: // 自分が対象の時間制討伐
+                        case UserRelationship.Allied: // 同盟メンバーが対象の時間制討伐
                             ButtonInfo = MarchButtonInfo.CreateProtection(BossDetail.TimeAttackInfo.RemainderProtectionTime);
                             break;
 

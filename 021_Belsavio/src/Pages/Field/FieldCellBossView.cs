@@ -139,7 +139,7 @@ namespace Belsavio.Pages.Field
                 return boss.SummonerInfo.IsProtected;
             } else if (boss.IsTimeAttackTarget) {
                 var ur = boss.TimeAttackInfo.GetRelationship();
-                if (ur == UserRelationship.Friend || ur == UserRelationship.SupportFriend) {
+                if (ur == UserRelationship.Allied) {
                     return boss.TimeAttackInfo.IsProtected;
                 } else {
                     return true;

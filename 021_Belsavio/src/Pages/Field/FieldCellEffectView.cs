@@ -275,7 +275,7 @@ namespace Belsavio.Pages.Field
 			var relationship = timeAttackInfo.GetRelationship();
 			// Because && binds tighter than ||, this reads as: protected, or the owner is neither
 			// the user nor a friend.
-			if( timeAttackInfo.IsProtected || relationship != UserRelationship.Myself && relationship != UserRelationship.Friend ) {
+			if( timeAttackInfo.IsProtected || relationship != UserRelationship.Self && relationship != UserRelationship.Allied ) {
 				isUpdate = this.SetEffect( true,  FieldCellEffectType.SummonedProtected, FieldCellEffectSummonedProtectedContentModel.Instance );
 				isUpdate |= this.SetEffect( false, FieldCellEffectType.Summoned );
 			} else {

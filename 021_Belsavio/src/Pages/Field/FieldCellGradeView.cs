@@ -44,10 +44,10 @@ namespace Belsavio.Pages.Field
 			// these with 0.
 			var index = 1;
 			switch( r ) {
-				case UserRelationship.Myself:
+				case UserRelationship.Self:
 					index = 1;
 					break;
-				case UserRelationship.Friend:
+				case UserRelationship.Allied:
 					index = 2;
 					break;
 				default:

@@ -61,7 +61,7 @@ namespace Belsavio.Pages.Field
 					var imageId   = ( int )value.Relationship;
 					this.SetCollectionJobImage( ( int )job.Discriminator, imageId, job );
 					// The progress timer is shown only for the user's own job.
-					if( job.Relationship == UserRelationship.Myself ) {
+					if( job.Relationship == UserRelationship.Self ) {
 						this._jobInfoContentControl.DataContext = new FieldCellJobInfoContentModel( job );
 					} else {
 						this._jobInfoContentControl.DataContext = null;

@@ -47,7 +47,7 @@ namespace Belsavio.Pages.Field
             // The visible area used for range checks is the scroll rect minus the top and bottom
             // UI padding.
             var size = new Vector(rect.size.x, rect.size.y - (TopPadding + BottomPadding));            
-            _checker = new RangeChecker(new Range(new Vector(0, 0), size));
+            _checker = new RangeChecker(new WelneLio.Range(new Vector(0, 0), size));
             _isWatching = isWatching;
 
             if (_isWatching)

@@ -36,13 +36,13 @@ namespace Belsavio.Pages.Field
             var imageId = 1;
 			switch(r)
 			{
-				case UserRelationship.Mine:
+				case UserRelationship.Self:
 				    imageId = 1;
 					break;
-				case UserRelationship.Normal:
+				case UserRelationship.Other:
 					imageId = 2;
 					break;
-				case UserRelationship.Team:
+				case UserRelationship.Allied:
 				default:
 					imageId = 3;
 					break;

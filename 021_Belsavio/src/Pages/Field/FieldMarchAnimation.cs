@@ -250,7 +250,7 @@ namespace Belsavio.Pages.Field
 
 		private void PlaySe(IMarchSoldier march)
 		{
-			if (march.Relationship == UserRelationship.Own
+			if (march.Relationship == UserRelationship.Self
 				|| march.IsEnemy
 				|| march.MarchType == MarchType.CessationMarch)
 			{
@@ -314,13 +314,13 @@ namespace Belsavio.Pages.Field
 		{
 			switch (r)
 			{
-				case UserRelationship.Own:
+				case UserRelationship.Self:
 					return new Color32(81, 183, 255, 255);
 
-				case UserRelationship.Ally:
+				case UserRelationship.Allied:
 					return new Color32(70, 255, 64, 255);
 
-				case UserRelationship.Enemy:
+				case UserRelationship.Other:
 					if (isEnemy)
 					{
 						return new Color32(253, 111, 113, 255);

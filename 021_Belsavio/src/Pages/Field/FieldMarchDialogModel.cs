@@ -157,10 +157,10 @@ namespace Belsavio.Pages.Field
                 case OperationCreationType.March:
                     switch (_destinationDetail.Discriminator)
                     {
-                        case FieldDetailType.Monster: Type = _relationship == Belsavio.DataModels.UserRelationship.My ? MarchType.Reinforce : MarchType.Attack; break;
+                        case FieldDetailType.Monster: Type = _relationship == Belsavio.DataModels.UserRelationship.Self ? MarchType.Reinforce : MarchType.Attack; break;
                         case FieldDetailType.MonsterCastle: Type = MarchType.Barrier; break;
                         case FieldDetailType.FarmLand: Type = MarchType.Harvest; break;
-                        case FieldDetailType.CrystalCastle: Type = _relationship == Belsavio.DataModels.UserRelationship.My || _relationship == Belsavio.DataModels.UserRelationship.Ally ? MarchType.Reinforce : MarchType.Attack; break;
+                        case FieldDetailType.CrystalCastle: Type = _relationship == Belsavio.DataModels.UserRelationship.Self || _relationship == Belsavio.DataModels.UserRelationship.Allied ? MarchType.Reinforce : MarchType.Attack; break;
                     }
                     // Reinforcements march without the hero. The flag is passed to the hero
                     // content model as its opposite.

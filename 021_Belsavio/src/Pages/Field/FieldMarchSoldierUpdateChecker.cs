@@ -70,7 +70,7 @@ namespace Belsavio.Pages.Field
                         return false;
                     }
                     break;
-                case MarchArrivalResultType.AttackBoss:
+                case MarchArrivalResultType.AttackFieldBoss:
                 case MarchArrivalResultType.AttackField:
                     // Two field attacks always count as equal, whatever they contain.
                     if (a.Discriminator == MarchArrivalResultType.AttackField &&

@@ -244,7 +244,7 @@ namespace Belsavio.Pages.Field
             // Each relationship value picks one column, starting from value 1 at the left edge; a
             // non-enemy associate moves one column further right.
             var left = (float)(relationship - 1) * _uvOffset.x;
-            if (!_isEnemy && relationship == UserRelationship.Associate)
+            if (!_isEnemy && relationship == UserRelationship.Allied)
             {
                 left += _uvOffset.x;
             }

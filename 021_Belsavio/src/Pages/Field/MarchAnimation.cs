@@ -311,9 +311,9 @@ namespace Belsavio.Pages.Field
             {
                 case UserRelationship.Self:
                     return new Color32(81, 183, 255, 255);
-                case UserRelationship.Friend:
+                case UserRelationship.Allied:
                     return new Color32(70, 255, 64, 255);
-                case UserRelationship.Stranger:
+                case UserRelationship.Other:
                     // 敵対勢力には赤色の行軍アイコンを使用する
                     if (isEnemy)
                     {

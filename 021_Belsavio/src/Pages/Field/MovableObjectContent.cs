@@ -200,7 +200,7 @@ namespace Belsavio.Pages.Field
             // The texture holds one quarter-width column per relationship, starting at
             // relationship 1; a non-enemy Stranger uses the next column over.
             float x = ((int)relationship - 1) * _uvOffset.x;
-            if (!_isEnemy && relationship == UserRelationship.Stranger)
+            if (!_isEnemy && relationship == UserRelationship.Other)
             {
                 x += _uvOffset.x;
             }

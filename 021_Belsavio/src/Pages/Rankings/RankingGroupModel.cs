@@ -15,8 +15,8 @@ namespace Belsavio.Pages.Rankings
         /// </summary>
         public RankingGroupModel(
             GameModel game,
-            RankingTarget rankingType = RankingTarget.Max,
-            PeriodType periodType = PeriodType.Now)
+            RankingTarget rankingType = RankingTarget.User,
+            PeriodType periodType = PeriodType.Weekly)
         {
             _game = game;
             SelectedRankingTarget = rankingType;

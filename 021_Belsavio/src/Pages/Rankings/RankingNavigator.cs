@@ -69,7 +69,7 @@ namespace Belsavio.Pages.Rankings
                 c => page.AwaitSwitchRankingTarget(ct: c),
                 type =>
                 {
-                    var model = page.MainScene.GroupModelFactory.CreateRanking(type, PeriodType.Now);
+                    var model = page.MainScene.GroupModelFactory.CreateRanking(type, PeriodType.Weekly);
                     return new TransitionKey("Ranking", model);
                 }
             ));

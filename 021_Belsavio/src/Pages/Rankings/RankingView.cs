@@ -84,23 +84,23 @@ namespace Belsavio.Pages.Rankings
                 case RankingTarget.Alliance:
                     _titleText.text = ScriptLocalization.TermDefinition_Common.Ranking;
                     InitializeTab(UserWeeklyTab, RankingTarget.User, PeriodType.Weekly);
-                    InitializeTab(UserTotalTab, RankingTarget.User, PeriodType.Overall);
+                    InitializeTab(UserTotalTab, RankingTarget.User, PeriodType.Total);
                     InitializeTab(AllianceWeeklyTab, RankingTarget.Alliance, PeriodType.Weekly);
-                    InitializeTab(AllianceTotalTab, RankingTarget.Alliance, PeriodType.Overall);
+                    InitializeTab(AllianceTotalTab, RankingTarget.Alliance, PeriodType.Total);
                     AllianceWeeklyTab.gameObject.SetActive(true);
                     AllianceTotalTab.gameObject.SetActive(true);
                     break;
                 // The within-alliance ranking reuses the two user tabs with short labels and hides
                 // the alliance tabs.
-                case RankingTarget.AllianceInternal:
+                case RankingTarget.AllianceMember:
                     _titleText.text = ScriptLocalization.TermDefinition_RankingView.RankingWithinAlliance;
-                    InitializeTab(UserWeeklyTab, RankingTarget.AllianceInternal, PeriodType.Weekly);
-                    InitializeTab(UserTotalTab, RankingTarget.AllianceInternal, PeriodType.Overall);
+                    InitializeTab(UserWeeklyTab, RankingTarget.AllianceMember, PeriodType.Weekly);
+                    InitializeTab(UserTotalTab, RankingTarget.AllianceMember, PeriodType.Total);
                     AllianceWeeklyTab.gameObject.SetActive(false);
                     AllianceTotalTab.gameObject.SetActive(false);
                     break;
             }
-            _switchButton.Label = (data.SelectedRankingTarget == RankingTarget.AllianceInternal)
+            _switchButton.Label = (data.SelectedRankingTarget == RankingTarget.AllianceMember)
                 ? ScriptLocalization.TermDefinition_RankingView.All
                 : ScriptLocalization.TermDefinition_RankingView.WithinAlliance;
             // Without an alliance there is nothing to switch to, so the button is hidden.
@@ -114,9 +114,9 @@ namespace Belsavio.Pages.Rankings
                 {
                     case RankingTarget.User:
                     case RankingTarget.Alliance:
-                        _switchRankingTargetClicked.OnNext(RankingTarget.AllianceInternal);
+                        _switchRankingTargetClicked.OnNext(RankingTarget.AllianceMember);
                         break;
-                    case RankingTarget.AllianceInternal:
+                    case RankingTarget.AllianceMember:
                         _switchRankingTargetClicked.OnNext(RankingTarget.User);
                         break;
                 }
@@ -130,12 +130,12 @@ namespace Belsavio.Pages.Rankings
                 case RankingTarget.User:
                 case RankingTarget.Alliance:
                     var d1 = (rankingType == RankingTarget.User) ? ScriptLocalization.TermDefinition_RankingView.Indivisual : ScriptLocalization.TermDefinition_Common.Alliance;
-                    var d2 = (periodType == PeriodType.Overall) ? ScriptLocalization.TermDefinition_RankingView.OverallWithBrackets : ScriptLocalization.TermDefinition_RankingView.WeeklyWithBrackets;
+                    var d2 = (periodType == PeriodType.Total) ? ScriptLocalization.TermDefinition_RankingView.OverallWithBrackets : ScriptLocalization.TermDefinition_RankingView.WeeklyWithBrackets;
                     var label = string.Format(ScriptLocalization.TermDefinition_RankingView.RankingFormat, d1, d2);
                     toggle.Label = label;
                     break;
-                case RankingTarget.AllianceInternal:
-                    toggle.Label = periodType == PeriodType.Overall
+                case RankingTarget.AllianceMember:
+                    toggle.Label = periodType == PeriodType.Total
                         ? ScriptLocalization.TermDefinition_RankingView.Overall
                         : ScriptLocalization.TermDefinition_RankingView.Weekly;
                     break;
@@ -162,15 +162,15 @@ namespace Belsavio.Pages.Rankings
             switch (rankingType)
             {
                 case RankingTarget.Alliance:
-                    return periodType == PeriodType.Overall ? AllianceTotalTab : AllianceWeeklyTab;
+                    return periodType == PeriodType.Total ? AllianceTotalTab : AllianceWeeklyTab;
                 case RankingTarget.User:
                 // Any unlisted target falls back to the user tabs.
                 default:
-                    return periodType == PeriodType.Overall ? UserTotalTab : UserWeeklyTab;
+                    return periodType == PeriodType.Total ? UserTotalTab : UserWeeklyTab;
                 // Shares the user tabs, matching how OnDataInitialized labels them for this
                 // target.
-                case RankingTarget.AllianceInternal:
-                    return periodType == PeriodType.Overall ? UserTotalTab : UserWeeklyTab;
+                case RankingTarget.AllianceMember:
+                    return periodType == PeriodType.Total ? UserTotalTab : UserWeeklyTab;
             }
         }
 

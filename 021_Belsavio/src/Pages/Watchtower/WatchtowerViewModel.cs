@@ -26,7 +26,7 @@ namespace Belsavio.Pages.Watchtower
             // removed job id and drops any entry with that id.
             this.Disposables.Add(jobModel.Repository.Jobs
                 .ItemAdded()
-                .Where(x => x.Discriminator == DataModels.JobType.March && x.Relationship == DataModels.UserRelationship.Enemy)
+                .Where(x => x.Discriminator == DataModels.JobType.March && x.Relationship == DataModels.UserRelationship.Other)
                 .Subscribe(job => AddToContentModel((DataModels.JobMarch)job)));
 
             this.Disposables.Add(jobModel.Repository.Jobs
