@@ -141,38 +141,38 @@ namespace Belsavio.Pages.ColosseumTeleport
         {
             switch (value)
             {
-                case ColosseumStateForUser.NotParticipating:
+                case ColosseumStateForUser.None:
                     _statusGroup.SetActive(false);
                     break;
 
-                case ColosseumStateForUser.WaitingTeleportInGroup:
+                case ColosseumStateForUser.WaitingForTeleport:
                     _statusHeadetText.text = I2.Loc.ScriptLocalization.TermDefinition_ColosseumTeleportPage.WaitingForTeleport;
                     _statusLabelText.text = I2.Loc.ScriptLocalization.TermDefinition_ColosseumTeleportPage.WaitingPrefixForTeleport;
                     _statusGroup.SetActive(true);
                     break;
 
-                case ColosseumStateForUser.TeleportingInGroupServer:
+                case ColosseumStateForUser.Teleporting:
                     _statusHeadetText.text = I2.Loc.ScriptLocalization.TermDefinition_ColosseumTeleportPage.Teleporting;
                     _statusGroup.SetActive(false);
                     break;
 
-                case ColosseumStateForUser.TeleportedInGroupServer:
+                case ColosseumStateForUser.Joining:
                     _statusHeadetText.text = I2.Loc.ScriptLocalization.TermDefinition_ColosseumTeleportPage.Teleporting;
                     _statusGroup.SetActive(false);
                     break;
 
-                case ColosseumStateForUser.WaitingPlazaForReturning:
+                case ColosseumStateForUser.WaitingForReturn:
                     _statusHeadetText.text = I2.Loc.ScriptLocalization.TermDefinition_ColosseumTeleportPage.WaitingForReturn;
                     _statusLabelText.text = I2.Loc.ScriptLocalization.TermDefinition_ColosseumTeleportPage.WaitingPrefixForReturn;
                     _statusGroup.SetActive(true);
                     break;
 
-                case ColosseumStateForUser.StartedReturnInGroupServer:
+                case ColosseumStateForUser.Returning:
                     _statusHeadetText.text = I2.Loc.ScriptLocalization.TermDefinition_ColosseumTeleportPage.Returning;
                     _statusGroup.SetActive(false);
                     break;
 
-                case ColosseumStateForUser.ReturnedInGroupServer:
+                case ColosseumStateForUser.Returned:
                     _statusHeadetText.text = I2.Loc.ScriptLocalization.TermDefinition_ColosseumTeleportPage.Returning;
                     _statusGroup.SetActive(false);
                     break;

@@ -166,8 +166,8 @@ namespace Belsavio.Pages.ColosseumTeleport
                 UpdateView(info);
 
                 // API通信で遷移できる状態だったら。
-                if (info.ColosseumStateForUser == ColosseumStateForUser.TeleportedInGroupServer
-                    || info.ColosseumStateForUser == ColosseumStateForUser.ReturnedInGroupServer)
+                if (info.ColosseumStateForUser == ColosseumStateForUser.Joining
+                    || info.ColosseumStateForUser == ColosseumStateForUser.Returned)
                 {
                     // FinishedTeleport fires only once FinalizeAsync succeeds; if it fails,
                     // nothing is raised and polling has already ended.

@@ -54,7 +54,7 @@ namespace Belsavio.Pages.Field
 	                            _jobProgressSlider.value = value.Progress;
 	                            _jobTimeText.text = value.RemainderTime.Format();
 							}
-						}, TimeSpan.FromSeconds(1), ErrorHandlingMethod.Break, true);
+						}, TimeSpan.FromSeconds(1), ErrorHandlingMethod.End, true);
 				}
                 else
                 {

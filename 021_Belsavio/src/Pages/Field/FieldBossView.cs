@@ -84,7 +84,7 @@ namespace Belsavio.Pages.Field
                         {
                             _bossTimeText.text = value.RemainderTime.Format();
                         }
-                    }, TimeSpan.FromSeconds(1), ErrorHandlingMethod.Break, true));
+                    }, TimeSpan.FromSeconds(1), ErrorHandlingMethod.End, true));
                     // When the token is cancelled, the per-second timer is disposed together with
                     // it.
                     disposable.Add(this._updateCts.Token.Register(() =>

@@ -34,7 +34,7 @@ namespace Belsavio.Pages.Field
             }
 
             // This per-prefab serialized flag chooses which world's assets are loaded.
-            var worldType = _isColosseumWorld ? WorldType.Colosseum : WorldType.Field;
+            var worldType = _isColosseumWorld ? WorldType.Colosseum : WorldType.Normal;
 
             // The load is tied to CancelOnDestroy. The prefab reference is stored only after the
             // load succeeds.

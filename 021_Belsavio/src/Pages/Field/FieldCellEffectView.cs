@@ -65,7 +65,7 @@ namespace Belsavio.Pages.Field
 		{
 			// Only the forced warp-out loads a prefab for this view's world type; every other
 			// effect uses the NowWorld variant.
-			var worldType = type == FieldCellEffectorType.ForceWarpOut ? this._worldType : WorldType.NowWorld;
+			var worldType = type == FieldCellEffectorType.ForceWarpOut ? this._worldType : WorldType.Normal;
 			var loadTask = this._effectGroup.CreateFieldCellPrefabAsync( this._assetManager, type.ToString(), worldType, ct );
 			yield return loadTask;
 			var prefab = loadTask.Result;

@@ -104,7 +104,7 @@ namespace Belsavio.Pages.Field
 				// smallest limit wins.
 				if (_viewModel.IsCollection)
 				{
-					limit = limit.Concat(_viewModel.GetOptimizedQuantity(this)).ToArray();
+					limit = limit.Concat(new[] { _viewModel.GetOptimizedQuantity(this) }).ToArray();
 				}
 
 				// A negative minimum is raised to 0, so the clamp range is never inverted.
