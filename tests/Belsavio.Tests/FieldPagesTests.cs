@@ -26,11 +26,8 @@ namespace Belsavio.Tests
             Assert.NotEmpty(enemies);
             Assert.All(watchtower.ContentModels, x => Assert.NotEqual(game.Repository.User.Item.Id, x.User.Id));
             // A march of the player's own is no threat.
-            var city = (PositionIndex)game.Field.CityPosition;
-            var target = (await game.Field.GetFieldDetailsAsync(city, 5, None))
-                .First(x => x.Discriminator == FieldDetailType.Empire && x.User.Id != game.Repository.User.Item.Id).Position;
-            var soldiers = game.Repository.Soldiers.Items.First();
-            await game.Field.MarchAsync(game.Field.Hero.Item.Id, new[] { new Soldier(soldiers.MasterId, 10) }, target, MarchType.Go);
+            var boss = (await game.Field.GetFieldDetailsAsync(new PositionIndex(514, 511), 0, None)).OfType<FieldDetailFieldBoss>().Single();
+            await game.Field.MarchFieldBossAsync(new[] { game.Field.Hero.Item.Id }, boss.Position, false);
             Assert.Equal(enemies, watchtower.ContentModels.Select(x => x.JobId));
         });
 
