@@ -36,7 +36,7 @@ namespace Belsavio.Pages.Field
                     return;
                 }
 
-				if (value.Relationship == UserRelationship.Mine)
+				if (value.Relationship == UserRelationship.Self)
 				{
                     this._jobInfoGroup.SetActive(true);
                     if (this._timerSubscription != null)
@@ -54,7 +54,7 @@ namespace Belsavio.Pages.Field
 	                            _jobProgressSlider.value = value.Progress;
 	                            _jobTimeText.text = value.RemainderTime.Format();
 							}
-						}, TimeSpan.FromSeconds(1), ErrorHandlingMethod.Break, true);
+						}, TimeSpan.FromSeconds(1), ErrorHandlingMethod.End, true);
 				}
                 else
                 {
