@@ -7,7 +7,6 @@ namespace Belsavio.Pages.Alliance
     using I2.Loc;
     using Belsavio.Common.Profile;
     using Belsavio.DataModels;
-    using Belsavio.Dialog.Common;
     using WelneLio;
     using WelneLio.UI.Controls;
     using Belsavio.ResourceModel;

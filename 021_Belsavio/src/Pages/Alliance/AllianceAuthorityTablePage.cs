@@ -1,9 +1,7 @@
 using System.Collections;
 using System.Threading;
 using System.Threading.Tasks;
-using Belsavio.Pages.MainScene;
 using WelneLio.UI.Controls;
-using WelneLio.UI.ViewUtil;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 
@@ -12,7 +10,7 @@ namespace Belsavio.Pages.Alliance
 	/// <summary>
 	/// Permission table page. It is display only, with return as its single exit.
 	/// </summary>
-	public class AllianceAuthorityTablePage : PageViewBase<MainScenePresenter>
+	public class AllianceAuthorityTablePage : PageViewBase<MainScene>
 	{
 		[SerializeField]
 		private AllianceAuthorityTableView _allianceAuthorityTableView;

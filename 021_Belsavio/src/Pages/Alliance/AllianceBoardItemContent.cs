@@ -12,7 +12,6 @@ using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using Belsavio.Dialog;
-using Belsavio.Views.Notify;
 
 namespace Belsavio.Pages.Alliance
 {

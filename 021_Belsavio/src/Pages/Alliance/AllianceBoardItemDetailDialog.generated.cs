@@ -2,20 +2,14 @@ using System;
 using GeneratedCommon.Tasks;
 using WelneLio;
 using WelneLio.UI;
-using WelneLio.Unity.UI;
 using WelneLio.UI.Controls;
-using WelneLio.UI.ViewModels;
 using Belsavio.ResourceModel;
 using Belsavio.DataModels;
 using TaskNavigation.Navigatables.Dialogs;
-using TaskNavigation.Unity;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
 using Belsavio;
-using WelneLio.UI.Bindings;
-using WelneLio.Unity.UI.Bindings;
-using WelneLio.Unity.UI.ReactiveObject;
 using UniRx.Triggers;
 
 namespace Belsavio.Pages.Alliance

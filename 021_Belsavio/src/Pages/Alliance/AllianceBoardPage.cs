@@ -14,7 +14,6 @@ using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 
-using TaskNavigation.Extensions;
 using TaskNavigation.Behaviours;
 
 using UniRx;

@@ -2,9 +2,7 @@ using System.Collections;
 using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
-using Belsavio.Pages.MainScene;
 using WelneLio.UI.Controls;
-using WelneLio.UI.ViewUtil;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 
@@ -13,7 +11,7 @@ namespace Belsavio.Pages.Alliance
 	/// <summary>
 	/// Page for creating an alliance. Its Await* methods forward to the view's events.
 	/// </summary>
-	public class AllianceCreationPage : PageViewBase<MainScenePresenter>
+	public class AllianceCreationPage : PageViewBase<MainScene>
 	{
 		[SerializeField]
 		private AllianceCreationView _view;

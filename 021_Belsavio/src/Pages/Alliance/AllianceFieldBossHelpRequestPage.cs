@@ -3,10 +3,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using Belsavio.Pages.Field;
-using Belsavio.Pages.MainScene;
 using Belsavio.ResourceModel;
 using WelneLio.UI.Controls;
-using WelneLio.UI.ViewUtil;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 using UnityEngine.UI;
@@ -17,7 +15,7 @@ namespace Belsavio.Pages.Alliance
 	/// Field boss help request page. ViewModel exposes the view's model to callers in the same
 	/// assembly.
 	/// </summary>
-	public class AllianceFieldBossHelpRequestPage : PageViewBase<MainScenePresenter>, IComposite, IAssetConsumer
+	public class AllianceFieldBossHelpRequestPage : PageViewBase<MainScene>, IComposite, IAssetConsumer
 	{
 		[SerializeField]
 		private AllianceFieldBossHelpRequestView _allianceFieldBossHelpRequestView;

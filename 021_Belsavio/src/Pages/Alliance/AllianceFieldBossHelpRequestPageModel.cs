@@ -1,5 +1,4 @@
 using WelneLio.ComponentModel;
-using WelneLio.UI.Services;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Models;

@@ -8,8 +8,6 @@ using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
 using TaskNavigation;
 using TaskNavigation.Navigatables.Dialogs;
-using TaskNavigation.Navigator;
-using TaskNavigation.Navigator.Schemes;
 using UniRx;
 using UnityEngine.UI;
 

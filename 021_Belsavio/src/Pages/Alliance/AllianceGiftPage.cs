@@ -1,9 +1,7 @@
 using System.Collections;
 using System.Threading;
 using System.Threading.Tasks;
-using Belsavio.Pages.MainScene;
 using WelneLio.UI.Controls;
-using WelneLio.UI.ViewUtil;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 
@@ -12,7 +10,7 @@ namespace Belsavio.Pages.Alliance
 	/// <summary>
 	/// Alliance gift page. It loads the model, then binds the view.
 	/// </summary>
-	public class AllianceGiftPage : PageViewBase<MainScenePresenter>
+	public class AllianceGiftPage : PageViewBase<MainScene>
 	{
 		[SerializeField]
 		private AllianceGiftView _allianceGiftView;

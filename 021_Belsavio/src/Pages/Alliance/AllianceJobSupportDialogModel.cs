@@ -6,10 +6,8 @@ using GeneratedCommon.Data;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Models;
-using Belsavio.ViewModels;
 using WelneLio.Common;
 using WelneLio.UI.Controls;
-using WelneLio.UI.ViewModels;
 using TaskNavigation.Navigatables.Dialogs;
 namespace Belsavio.Pages.Alliance
 {

@@ -4,9 +4,7 @@ using System;
 using I2.Loc;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Layouts;
 using Belsavio.DataModels;
-using WelneLio.UI.Primitives;
 using Belsavio.Dialog;
 
 namespace Belsavio.Pages.Alliance

@@ -5,11 +5,9 @@ using System.Collections.Generic;
 using I2.Loc;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Layouts;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.Models;
-using WelneLio.UI.Primitives;
 using UniRx;
 using TaskNavigation.Navigatables.Dialogs;
 

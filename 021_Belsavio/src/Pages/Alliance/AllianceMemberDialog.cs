@@ -7,7 +7,6 @@ using Belsavio.Dialog;
 using Belsavio.Models;
 using WelneLio;
 using WelneLio.ComponentModel;
-using WelneLio.Fields.DataModels;
 using WelneLio.UI.Controls;
 using System;
 using System.Collections;

@@ -5,7 +5,6 @@ using WelneLio.ComponentModel;
 using System.Threading.Tasks;
 using UnityEngine;
 using WelneLio.Common;
-using WelneLio.Rx;
 
 namespace Belsavio.Pages.Alliance
 {

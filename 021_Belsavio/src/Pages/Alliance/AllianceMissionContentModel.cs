@@ -1,4 +1,3 @@
-using WelneLio.Collection;
 using WelneLio.Common;
 using Belsavio.DataModels;
 using System;

@@ -1,6 +1,4 @@
-using WelneLio.Collection;
 using WelneLio.Common;
-using WelneLio.Value;
 using Belsavio.DataModels;
 
 namespace Belsavio.Pages.Alliance

@@ -14,7 +14,6 @@ using WelneLio;
 using WelneLio.Collections;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.UI.Utilities;
 
 
 using TaskInteraction;

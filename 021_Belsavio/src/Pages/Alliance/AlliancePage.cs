@@ -10,12 +10,9 @@ using GeneratedCommon.Tasks;
 using I2.Loc;
 using Belsavio.Common.Achievement;
 using Belsavio.Dialog;
-using Belsavio.Pages.MainScene;
 using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Models;
-using WelneLio.UI.ViewUtil;
 using TaskNavigation.Behaviours;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
@@ -27,7 +24,7 @@ namespace Belsavio.Pages.Alliance
 	/// Alliance main page. It routes menu taps from the view to dialogs and exposes Await* methods
 	/// that complete on a specific menu choice or when the player leaves.
 	/// </summary>
-	public class AlliancePage : PageViewBase<MainScenePresenter>, IComposite, IAssetConsumer, IAudioConsumer, IDialogUser
+	public class AlliancePage : PageViewBase<MainScene>, IComposite, IAssetConsumer, IAudioConsumer, IDialogUser
 	{
 		[SerializeField]
 		private AllianceView _allianceView;

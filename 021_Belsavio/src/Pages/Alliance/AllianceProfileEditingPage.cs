@@ -2,7 +2,6 @@ using System.Collections;
 using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.Pages.Alliance;
-using Belsavio.Pages.MainScene;
 using WelneLio.UI.Controls;
 using TaskNavigation.Behaviours;
 using UnityEngine;
@@ -13,7 +12,7 @@ namespace Belsavio.Pages.Alliance
 	/// Alliance profile editing page. Its Await* methods forward the view's return, icon and
 	/// memorial title events.
 	/// </summary>
-	public class AllianceProfileEditingPage : PageViewBase<MainScenePresenter>
+	public class AllianceProfileEditingPage : PageViewBase<MainScene>
 	{
 		[SerializeField]
 		private AllianceProfileEditingView _allianceProfileEditingView;

@@ -7,10 +7,8 @@ using Belsavio.Common;
 using Belsavio.Common.Achievement;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
-using Belsavio.Pages.MainScene;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.ViewUtil;
 using TaskNavigation.Behaviours;
 using TaskNavigation.Navigatables.Dialogs;
 using I2.Loc;
@@ -22,7 +20,7 @@ namespace Belsavio.Pages.Alliance
 	/// <summary>
 	/// Profile page for an alliance. It shows members and achievements and sends join requests.
 	/// </summary>
-	public class AllianceProfilePage : PageViewBase<MainScenePresenter>, IComposite, IDialogUser
+	public class AllianceProfilePage : PageViewBase<MainScene>, IComposite, IDialogUser
 	{
 		[SerializeField]
 		private AllianceProfileView _allianceProfileView;

@@ -2,9 +2,7 @@ using System.Collections;
 using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.Dialog;
-using Belsavio.Pages.MainScene;
 using WelneLio.UI.Controls;
-using WelneLio.UI.ViewUtil;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 
@@ -14,7 +12,7 @@ namespace Belsavio.Pages.Alliance
 	/// Alliance recommendation list. It sets up a dialog group and binds the view without loading
 	/// anything first.
 	/// </summary>
-	public class AllianceRecommendationPage : PageViewBase<MainScenePresenter>
+	public class AllianceRecommendationPage : PageViewBase<MainScene>
 	{
 		[SerializeField]
 		private AllianceRecommendationView _view;

@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Threading;
 using System.Threading.Tasks;
-using Belsavio.Pages.MainScene;
-using WelneLio.UI.ViewUtil;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 
@@ -12,7 +10,7 @@ namespace Belsavio.Pages.Alliance
 	/// Recruitment page. It binds the view at once, with no load step, and finishes when the player
 	/// returns.
 	/// </summary>
-	public class AllianceRecruitmentPage : PageViewBase<MainScenePresenter>
+	public class AllianceRecruitmentPage : PageViewBase<MainScene>
 	{
 		[SerializeField]
 		private AllianceRecruitmentView _allianceRecruitmentView;

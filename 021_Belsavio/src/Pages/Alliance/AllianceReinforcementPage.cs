@@ -2,9 +2,7 @@ using System.Collections;
 using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
-using Belsavio.Pages.MainScene;
 using WelneLio.UI.Controls;
-using WelneLio.UI.ViewUtil;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 
@@ -13,7 +11,7 @@ namespace Belsavio.Pages.Alliance
 	/// <summary>
 	/// Shows reinforcements. It has no exit event of its own.
 	/// </summary>
-	public class AllianceReinforcementPage : PageViewBase<MainScenePresenter>
+	public class AllianceReinforcementPage : PageViewBase<MainScene>
 	{
 		[SerializeField]
 		private AllianceReinforcementView _allianceReinforcementView;

@@ -2,8 +2,6 @@ using UniRx;
 using UnityEngine;
 using WelneLio.ComponentModel;
 using Belsavio.DataModels;
-using Belsavio.Banner;
-using Belsavio.Illustrations;
 
 namespace Belsavio.Pages.Alliance
 {

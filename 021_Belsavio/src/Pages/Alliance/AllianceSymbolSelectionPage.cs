@@ -2,9 +2,7 @@ using System.Collections;
 using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
-using Belsavio.Pages.MainScene;
 using WelneLio.UI.Controls;
-using WelneLio.UI.ViewUtil;
 using TaskNavigation.Behaviours;
 using UnityEngine;
 using UnityEngine.UI;
@@ -14,7 +12,7 @@ namespace Belsavio.Pages.Alliance
 	/// <summary>
 	/// Emblem selection page. It loads the model before binding the view.
 	/// </summary>
-	public class AllianceSymbolSelectionPage : PageViewBase<MainScenePresenter>
+	public class AllianceSymbolSelectionPage : PageViewBase<MainScene>
 	{
 		[SerializeField]
 		private AllianceSymbolSelectionView _allianceSymbolSelectionView;

@@ -9,7 +9,6 @@ using GeneratedCommon;
 using GeneratedCommon.Tasks;
 using WelneLio;
 using Belsavio.DataModels;
-using Belsavio.Pages.Search;
 using WelneLio.Inventories;
 using UniRx;
 using Belsavio.Models;

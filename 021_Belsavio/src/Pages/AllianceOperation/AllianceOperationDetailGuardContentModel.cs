@@ -6,23 +6,15 @@ using GeneratedCommon.Tasks;
 using I2.Loc;
 using WelneLio;
 using WelneLio.ComponentModel;
-using WelneLio.Extensions;
 using WelneLio.Inventories;
-using WelneLio.Linq;
 using Belsavio.Common;
 using Belsavio.DataModels;
-using Belsavio.Models.Modules.Locations.Strongholds;
-using Belsavio.Services;
-using Belsavio.Services.StaticMasters;
 using Belsavio.Views.Hero;
 using Belsavio.Views.Thumbnail;
 using UniRx;
 using UnityEngine;
 using Belsavio.Common.Profile;
 using Belsavio.Dialog;
-using Belsavio.Defines.StaticMasterData.Items.PeaceObservationItems;
-using Belsavio.Dialog.Facility.Letter;
-using Belsavio.Extensions;
 using Belsavio.Views;
 
 namespace Belsavio.Pages.AllianceOperation

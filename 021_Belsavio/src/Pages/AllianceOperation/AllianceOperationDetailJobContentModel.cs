@@ -12,8 +12,6 @@ using Belsavio.Common;
 using Belsavio.Common.Profile;
 using Belsavio.DataModels;
 using Belsavio.Models;
-using Belsavio.Models.Datas;
-using Belsavio.Models.Modules;
 using UniRx;
 using UnityEngine;
 

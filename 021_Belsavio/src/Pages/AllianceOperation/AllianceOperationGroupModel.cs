@@ -10,7 +10,6 @@ namespace Belsavio.Pages.AllianceOperation
 	using Belsavio.DataModels;
 	using Belsavio.Models;
 	using Belsavio.Pages.Field;
-	using Belsavio.Repositories;
 	using System.Threading.Tasks;
 	using Job = Belsavio.DataModels.Job;
 

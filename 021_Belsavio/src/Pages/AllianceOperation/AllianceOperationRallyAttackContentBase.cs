@@ -1,14 +1,11 @@
 using WelneLio;
 using WelneLio.UI.Controls;
-using Belsavio.DataContext;
 using Belsavio.DataModels;
-using Belsavio.Pages.AlliancePage;
 using Belsavio.ResourceModel;
 using GeneratedCommon.Tasks;
 using WelneLio.Common;
 using I2.Loc;
 using System.Collections.Generic;
-using TaskNavigation.Extensions;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -3,9 +3,7 @@ using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using WelneLio.Inventories;
-using WelneLio.ObjectModel;
 using Belsavio.Models;
-using Belsavio.Page;
 using Belsavio.Views;
 using Belsavio.Views.Thumbnail;
 

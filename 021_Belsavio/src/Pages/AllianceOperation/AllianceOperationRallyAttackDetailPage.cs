@@ -24,14 +24,9 @@ namespace Belsavio.Pages.AllianceOperation
 	using TaskInteraction;
 	using Belsavio.Controls;
 	using Belsavio.DataModels;
-	using Belsavio.Utils;
 	using Belsavio.Dialog;
 	using Belsavio.ResourceModel;
-	using Belsavio.ResourceModel.Controllers;
-	using Belsavio.UI.Presenters;
-	using Belsavio.UI.Views;
 	using Belsavio.Controls;
-	using WelneLio.UI.ValueControls;
 	using Belsavio.Pages.Field;
 
     [DataContextType(typeof(AllianceOperationRallyAttackDetailPageModel))]

@@ -9,14 +9,12 @@ using GeneratedCommon.Tasks;
 using Belsavio.Common.Profile;
 using Belsavio.DataModels;
 using Belsavio.Models;
-using Belsavio.Page;
 using Belsavio.ResourceModel;
 using Belsavio.Views;
 using Belsavio.Views.Thumbnail;
 using Belsavio.Views.User;
 using WelneLio;
 using WelneLio.Inventories;
-using WelneLio.ObjectModel;
 using WelneLio.ComponentModel;
 
 namespace Belsavio.Pages.AllianceOperation

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
-using WelneLio.ObjectModel;
 using WelneLio.ComponentModel;
 
 namespace Belsavio.Pages.AllianceOperation

@@ -3,7 +3,6 @@ using I2.Loc;
 using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.Controls;
-using Belsavio.DataContext;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.ResourceModel;

@@ -18,7 +18,6 @@ namespace Belsavio.Pages.AllianceOperation
 	using UniRx.Triggers;
 	using TaskInteraction;
 	using Belsavio.Controls;
-	using WelneLio.UI.ValueControls;
 	using System.Collections.ObjectModel;
 	using UniRx;
 	using Belsavio.DataModels;

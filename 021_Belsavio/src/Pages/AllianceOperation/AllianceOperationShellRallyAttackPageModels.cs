@@ -3,7 +3,6 @@ using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using Belsavio.Views.Thumbnail;
 using Belsavio.Views.User;
-using WelneLio.ObjectModel;
 using WelneLio.ComponentModel;
 
 namespace Belsavio.Pages.AllianceOperation

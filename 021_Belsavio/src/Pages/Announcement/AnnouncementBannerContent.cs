@@ -1,6 +1,5 @@
 using GeneratedCommon.Data;
 using Belsavio.DataModels;
-using Belsavio.Resources;
 using WelneLio;
 using WelneLio.Audio;
 using WelneLio.UI;

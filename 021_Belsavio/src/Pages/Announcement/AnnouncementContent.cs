@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
-using Belsavio.Resources;
 using Belsavio.ResourceModel;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;

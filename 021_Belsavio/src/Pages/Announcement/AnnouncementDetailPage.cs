@@ -1,5 +1,3 @@
-using Belsavio.Contents.Base;
-using Belsavio.Resources;
 using Belsavio.Pages.ChargeCoinShop;
 using Belsavio.ResourceModel;
 using WelneLio;

@@ -6,12 +6,9 @@ using System.Threading.Tasks;
 using UnityEngine;
 using WelneLio;
 using WelneLio.Inventories;
-using WelneLio.Clients;
 using Belsavio.Models;
 using Belsavio.Common;
 using Belsavio.DataModels;
-using Belsavio.DataModels.OwnGs;
-using Belsavio.Gs.Clients;
 
 namespace Belsavio.Pages.Announcement
 {

@@ -4,7 +4,6 @@ namespace Belsavio.Pages.Help
     using System.Threading;
     using System.Threading.Tasks;
     using Belsavio.DataModels;
-    using Belsavio.Pages.Inn;
     using WelneLio;
     using GeneratedCommon.Tasks;
     using TransitionRunSelector = System.Func<System.Threading.CancellationToken, System.Threading.Tasks.Task>;

@@ -13,7 +13,6 @@ namespace Belsavio.Pages.Help
     using Belsavio.DataModels;
     using SystemAsync;
     using TaskNavigation.Behaviours;
-    using TaskNavigation.Behaviours.Dialogs;
     using TaskNavigation.Navigatables.Dialogs;
     using System.Collections.Generic;
     using GeneratedCommon.Tasks;

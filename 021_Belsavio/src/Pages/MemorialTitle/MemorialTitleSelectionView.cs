@@ -12,7 +12,6 @@ using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
 using System.Linq;
 using Belsavio.Platforms;
-using WelneLio.UI.Server;
 
 namespace Belsavio.Pages.MemorialTitle
 {

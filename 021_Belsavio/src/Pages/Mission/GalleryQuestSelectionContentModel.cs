@@ -9,24 +9,10 @@ using GeneratedCommon.Tasks;
 using Belsavio.Dialog;
 using WelneLio.ComponentModel;
 using Belsavio.ResourceModel;
-using WelneLio.ServerCommunications.Http;
-using Belsavio.Handlers;
 using GeneratedCommon;
 using I2.Loc;
 using Belsavio.DataModels;
-using Belsavio.UserCommunication;
-using Belsavio.Models.Internal;
-using Belsavio.Terminal;
-using Belsavio.Terminal.DataModels;
-using Belsavio.Terminal.Models;
-using Belsavio.QuestInfo;
-using Belsavio.Net.GameServer;
 using Belsavio.Models;
-using Belsavio.Pages.Tips;
-using GeneratedCommon.Generated.Grpc;
-using GeneratedCommon.Instructions;
-using TaskNavigation.Background;
-using Belsavio.Pages.Common;
 
 namespace Belsavio.Pages.Mission
 {

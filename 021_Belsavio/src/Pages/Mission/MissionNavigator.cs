@@ -5,16 +5,11 @@ using WelneLio;
 using UnityEngine;
 using System.Reactive.Linq;
 using I2.Loc;
-using Belsavio.Background;
 using TaskStateMachine;
 using GeneratedCommon.Tasks;
 using TaskNavigation.Navigation;
-using GeneratedCommon.Generated.Grpc;
 using Belsavio.Models;
 using Belsavio.DataModels;
-using Belsavio.PlayerCommunication;
-using Belsavio.Terminal.DataModels;
-using Belsavio.Net.NetBase;
 using GeneratedCommon;
 
 namespace Belsavio.Pages.Mission

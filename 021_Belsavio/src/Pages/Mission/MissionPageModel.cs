@@ -8,11 +8,8 @@ using Belsavio.ResourceModel;
 using Belsavio.Dialog;
 using Belsavio.Models;
 using WelneLio.ComponentModel;
-using Belsavio.Models.Internal;
 using WelneLio.Inventories;
 using I2.Loc;
-using Belsavio.Terminal.DataModels;
-using Belsavio.Terminal;
 
 namespace Belsavio.Pages.Mission
 {

@@ -10,10 +10,8 @@ using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using Belsavio.Models;
 using Belsavio.Dialog;
-using Belsavio.Handlers;
 using Belsavio.DataModels;
 using GeneratedCommon.Tasks;
-using Belsavio.Models.Internal;
 using Belsavio;
 
 namespace Belsavio.Pages.Mission{

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.Unity.UI.Controls;
 using UnityEngine;
 using UnityEngine.UI;
 using UniRx;

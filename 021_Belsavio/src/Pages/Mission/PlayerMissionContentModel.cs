@@ -1,8 +1,6 @@
 using GeneratedCommon.Tasks;
-using Belsavio.APIs;
 using WelneLio;
 using WelneLio.ComponentModel;
-using WelneLio.Threading;
 using System;
 using System.Linq;
 using System.Reactive.Linq;

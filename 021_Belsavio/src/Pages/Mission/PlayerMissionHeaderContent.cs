@@ -5,8 +5,6 @@ using System.Threading.Tasks;
 using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.Unity.UI.Controls;
-using WelneLio.Unity.UI.Controls.BindingTarget;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;

@@ -3,8 +3,6 @@ using System.Linq;
 using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.Unity.UI.Controls;
-using WelneLio.Unity.UI.Controls.BindingTarget;
 using UnityEngine;
 using UnityEngine.UI;
 using UniRx;

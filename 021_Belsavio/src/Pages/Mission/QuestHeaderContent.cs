@@ -1,7 +1,6 @@
 using System;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.Unity.UI.Controls;
 using UnityEngine;
 using UnityEngine.UI;
 using UniRx;

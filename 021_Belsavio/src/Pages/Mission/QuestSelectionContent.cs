@@ -4,8 +4,6 @@ using System.Collections;
 using WelneLio;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
-using WelneLio.Unity.UI.Controls;
-using WelneLio.Unity.UI.Controls.BindingTarget;
 using UnityEngine;
 using UnityEngine.UI;
 using UniRx;

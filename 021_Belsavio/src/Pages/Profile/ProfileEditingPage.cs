@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Threading;
 using UnityEngine;
-using Belsavio.Pages.Common;
 using Belsavio.Dialog;
 using TaskStateMachine;
 using WelneLio.UI.Controls;
-using Belsavio.Expression;
-using Belsavio.Platform.Social;
 
-using Belsavio.ErrorHandling;
 using Belsavio.Models.Children;
 
 namespace Belsavio.Pages.Profile

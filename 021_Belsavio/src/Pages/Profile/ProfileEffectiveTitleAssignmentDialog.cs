@@ -1,6 +1,5 @@
 using I2.Loc;
 using WelneLio;
-using WelneLio.Events;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using System;

@@ -7,7 +7,6 @@ using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Models.Children;
 using Belsavio.Pages.MemorialTitle;
-using WelneLio.Jobs;
 
 namespace Belsavio.Pages.Profile
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Belsavio.Expression;
-using Belsavio.Pages.Common.Navigation;
 using TaskNavigation.Navigation;
 using TaskStateMachine;
 

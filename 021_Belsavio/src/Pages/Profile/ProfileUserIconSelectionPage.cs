@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
-using Belsavio.Pages.Common;
 using Belsavio.DataModels;
 
 namespace Belsavio.Pages.Profile

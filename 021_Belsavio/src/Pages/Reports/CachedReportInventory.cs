@@ -9,7 +9,6 @@ using Belsavio.DataModels;
 using Belsavio.Models;
 using System;
 using GeneratedCommon.Tasks;
-using Belsavio.Pages.Groups;
 
 namespace Belsavio.Pages.Reports
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using WelneLio;
-using WelneLio.Reactive;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using UniRx;
@@ -13,7 +12,6 @@ using System.Threading.Tasks;
 using WelneLio.UI.Controls.BindingTarget;
 using UniRx;
 using TaskInteraction;
-using WelneLio.Mvvm;
 
 namespace Belsavio.Pages.Reports
 {

@@ -1,5 +1,4 @@
 using GeneratedCommon.Data;
-using WelneLio.Reactive;
 using Belsavio.DataModels;
 
 namespace Belsavio.Pages.Reports

@@ -1,6 +1,5 @@
 using System;
 using WelneLio;
-using WelneLio.Reactive;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using UniRx;

@@ -1,6 +1,4 @@
 using System.Linq;
-using WelneLio.Data;
-using WelneLio.Reactive;
 using Belsavio.DataModels;
 using Belsavio.Views.Ranking;
 

@@ -1,6 +1,5 @@
 using System;
 using WelneLio;
-using WelneLio.Reactive;
 using WelneLio.UI.Controls;
 using UniRx;
 using UnityEngine;
@@ -11,12 +10,8 @@ using Belsavio.DataModels;
 using WelneLio.UI.Controls.BindingTarget;
 using UniRx;
 using TaskInteraction;
-using WelneLio.Mvvm;
-using WelneLio.Reactive;
 using UniRx;
 using WelneLio;
-using GeneratedCommon.Models;
-using GeneratedCommon.Generated;
 
 namespace Belsavio.Pages.Reports
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using WelneLio;
-using WelneLio.Reactive;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using UniRx;

@@ -1,9 +1,7 @@
 using System;
-using Belsavio.API.MyPage;
 using Belsavio.DataModels;
 using Belsavio.Models;
 
-using Belsavio.Pages.Territory;
 
 namespace Belsavio.Pages.Reports
 {

@@ -1,7 +1,6 @@
 using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Mvvm;
 using System;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;

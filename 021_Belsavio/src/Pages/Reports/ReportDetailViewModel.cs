@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 
 using UnityEngine;
 
-using GeneratedCommon.Fbs;
 
 using WelneLio.ComponentModel;
 using Belsavio.DataModels;

@@ -4,7 +4,6 @@ using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 
-using GeneratedCommon.Fbs;
 using GeneratedCommon.Api;
 using WelneLio.ComponentModel;
 using Belsavio.DataModels;

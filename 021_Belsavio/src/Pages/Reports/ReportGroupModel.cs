@@ -10,7 +10,6 @@ using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using WelneLio;
 using Belsavio.DataModels;
-using Belsavio.Extensions;
 using Belsavio.Models;
 using Belsavio.Pages.Alliance;
 using TaskNavigation.Navigatables;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Belsavio.Commands;
 using Belsavio.DataModels;
 using GeneratedCommon;
 using GeneratedCommon.Data;

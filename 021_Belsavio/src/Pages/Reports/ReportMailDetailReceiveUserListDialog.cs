@@ -1,6 +1,5 @@
 using System;
 using WelneLio.UI.Controls;
-using WelneLio.Unity.UI;
 using TaskNavigation;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine.UI;

@@ -6,8 +6,6 @@ using TaskNavigation.Navigation;
 using TaskStateMachine;
 using Belsavio.Pages.Alliance;
 using Belsavio.DataModels;
-using Belsavio.ChatModel;
-using Belsavio.Navigation;
 using Belsavio.Pages.Reports;
 
 

@@ -6,11 +6,6 @@ using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using TaskNavigation.Navigation;
 using UnityEngine;
-using Belsavio.Navigation;
-using Belsavio.Pages.Manual;
-using Belsavio.Pages.Common;
-using Belsavio.Pages.BattleReport;
-using Belsavio.Pages.Mail;
 using WelneLio.UI.Controls;
 using Belsavio.Pages.Reports;
 

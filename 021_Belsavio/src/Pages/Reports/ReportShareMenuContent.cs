@@ -2,7 +2,6 @@ using System;
 using I2.Loc;
 using UnityEngine;
 using UnityEngine.UI;
-using Belsavio.Resource;
 using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.UI.Controls;

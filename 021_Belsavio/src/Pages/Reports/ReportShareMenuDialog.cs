@@ -3,7 +3,6 @@ using I2.Loc;
 using Belsavio.Dialog;
 using WelneLio;
 using WelneLio.UI.Controls;
-using Belsavio.Resource;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
