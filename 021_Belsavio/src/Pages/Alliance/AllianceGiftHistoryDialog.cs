@@ -1,3 +1,4 @@
+using GeneratedCommon.Data;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

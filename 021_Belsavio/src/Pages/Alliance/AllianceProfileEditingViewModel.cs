@@ -1,3 +1,4 @@
+using GeneratedCommon.Data;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;

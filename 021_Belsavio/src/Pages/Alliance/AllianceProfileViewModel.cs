@@ -9,7 +9,7 @@ namespace Belsavio.Pages.Alliance
     /// <summary>
     /// Profile of any alliance, whether the player's own or another one.
     /// </summary>
-    public class AllianceProfileViewModel : WelneLio.ComponentModel.BindableBase
+    public class AllianceProfileViewModel : GeneratedCommon.Data.BindableBase
     {
         private readonly AllianceGroupModel _groupModel;
 

@@ -30,7 +30,7 @@ namespace Belsavio.Pages.AllianceOperation
 	/// </summary>
 	public static class AllianceOperationDetailContentModelBaseExtensions
 	{
-		public static IEnumerable<Soldier> GetMarshaledSoldiers(this IEnumerable<AllianceOperationDetailContentModelBase> items)
+		public static IEnumerable<DataModels.Soldier> GetMarshaledSoldiers(this IEnumerable<AllianceOperationDetailContentModelBase> items)
 		{
 			return items.Where(x => !x.IsMarshaling).SelectMany(x => x.Soldiers).Merge();
 		}
@@ -44,7 +44,7 @@ namespace Belsavio.Pages.AllianceOperation
 		/// </summary>
 		protected Subject<Null> _canceled = new Subject<Null>();
 
-		protected AllianceOperationDetailContentModelBase(bool isPromoter, IUser user, ValiantInfo valiant, Soldier[] soldiers, bool canCancel, bool isGuard)
+		protected AllianceOperationDetailContentModelBase(bool isPromoter, IUser user, ValiantInfo valiant, DataModels.Soldier[] soldiers, bool canCancel, bool isGuard)
 		{
 			User = user;
 			Valiant = valiant;
@@ -65,7 +65,7 @@ namespace Belsavio.Pages.AllianceOperation
 		public abstract int Id { get; }
 		
 		public ValiantInfo Valiant { get; private set; }
-		public Soldier[] Soldiers { get; private set; }
+		public DataModels.Soldier[] Soldiers { get; private set; }
 
 		public bool IsPromoter { get; private set; }
 		public bool IsGuard { get; private set; }

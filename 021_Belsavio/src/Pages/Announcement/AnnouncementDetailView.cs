@@ -11,6 +11,7 @@ using UnityEngine.EventSystems;
 using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.Common;
+using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using Belsavio.Pages.ChargeCoinShop;
 using GeneratedCommon.Tasks;

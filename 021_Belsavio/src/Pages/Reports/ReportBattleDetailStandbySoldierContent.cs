@@ -1,3 +1,4 @@
+using GeneratedCommon.Data;
 using System;
 using System.Linq;
 using GeneratedCommon.Tasks;
@@ -140,14 +141,14 @@ namespace Belsavio.Pages.Reports
 
 	public class ReportBattleDetailStandbySoldierContentModel : BindableBase, IIndexedContentModel
 	{
-		public ReportBattleDetailStandbySoldierContentModel(Soldier soldier)
+		public ReportBattleDetailStandbySoldierContentModel(DataModels.Soldier soldier)
 		{
 			_soldier = soldier;
 		}
 
 		//静的データ
 		#region field
-		private Soldier _soldier;
+		private DataModels.Soldier _soldier;
 		#endregion
 
 		#region property

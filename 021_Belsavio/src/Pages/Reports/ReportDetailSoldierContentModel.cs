@@ -10,7 +10,7 @@ namespace Belsavio.Pages.Reports
     /// </summary>
     public class ReportDetailSoldierContentModel : IIndexedContentModel
     {
-        public ReportDetailSoldierContentModel(Soldier soldier)
+        public ReportDetailSoldierContentModel(DataModels.Soldier soldier)
         {
             var master = soldier.SoldierMaster;
             Type = master.Type;

@@ -45,7 +45,7 @@ namespace Belsavio.Pages.Reports
         private RawImage _bannerImage = null;
 
         [SerializeField]
-        private Material _grayoutMaterial = null;
+        private UnityEngine.Material _grayoutMaterial = null;
 
         [SerializeField]
         private Text _dateText = null;
