@@ -4,6 +4,7 @@ using WelneLio.UI.Controls;
 using UnityEngine;
 using UnityEngine.UI;
 using Belsavio.ResourceModel;
+using WelneLio;
 
 namespace Belsavio.Pages.Alliance
 {

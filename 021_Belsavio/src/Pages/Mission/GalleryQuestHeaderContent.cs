@@ -11,7 +11,7 @@ using System.Collections;
 namespace Belsavio.Pages.Mission
 {
 	[DataContextType(typeof(GalleryQuestSelectionContentModel))]
-	public class GalleryQuestHeaderContent : CommonView, IDialogUser
+	public class GalleryQuestHeaderContent : CommonView, IDialogUser, IDataContextType
 	{
 		#region Members
 

@@ -11,7 +11,7 @@ using UnityEngine.UI;
 namespace Belsavio.Pages.Mission
 {
 	[DataContextType(typeof(PlayerMissionProgress))]
-	public class PlayerMissionCompletionContent : CommonView, IAssetConsumer
+	public class PlayerMissionCompletionContent : CommonView, IAssetConsumer, IDataContextType
 	{
 		#region Members
 

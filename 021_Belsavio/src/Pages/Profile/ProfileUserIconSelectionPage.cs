@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
 using Belsavio.DataModels;
+using WelneLio.UI.Controls;
 
 namespace Belsavio.Pages.Profile
 {
