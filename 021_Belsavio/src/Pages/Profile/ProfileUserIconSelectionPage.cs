@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
-using Belsavio.Pages.Common;
 using Belsavio.DataModels;
+using WelneLio.UI.Controls;
 
 namespace Belsavio.Pages.Profile
 {
