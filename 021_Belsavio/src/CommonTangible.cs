@@ -1,4 +1,5 @@
 using UnityEngine;
+using WelneLio.UI.Controls;
 
 namespace Belsavio
 {

@@ -28,7 +28,10 @@ namespace Belsavio.Tests
         public class PickModel { }
 
         [DataContextType(typeof(PickModel))]
-        public class PickDialog : ResultDialogBase<int> { }
+        public class PickDialog : ResultDialogBase<int>
+        {
+            public void Pick(int value) { Result = value; Close(); }
+        }
 
         [Fact]
         public void ModalResultDialogsShowOneAtATimeCompleteWithTheirResultAndEndWithTheirGroup()
@@ -46,9 +49,9 @@ namespace Belsavio.Tests
             Assert.Equal(7, first.Result);
             Assert.True(shown[0] == null);
 
-            shown[1].Close();
+            shown[1].Pick(3);
             RunFrames(() => second.IsCompleted);
-            Assert.Equal(0, second.Result);
+            Assert.Equal(3, second.Result);
 
             var navigation = new CancellationTokenSource();
             var left = new DialogGroup(null, navigation.Token).ShowModalResultDialogAsync<int>(new PickModel());

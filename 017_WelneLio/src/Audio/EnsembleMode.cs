@@ -47,6 +47,11 @@ namespace WelneLio.Audio
         Overlap,
 
         /// <summary>
+        /// A short sound played once beside what is playing, as None.
+        /// </summary>
+        OneShot,
+
+        /// <summary>
         /// The one sound of its category (music): replaces what plays in the category.
         /// </summary>
         Central,

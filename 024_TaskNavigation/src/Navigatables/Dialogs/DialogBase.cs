@@ -14,7 +14,7 @@ namespace TaskNavigation.Navigatables.Dialogs
 
         public IObservable<object> Closed => _closed;
 
-        public void Close() => CloseWith(null);
+        public virtual void Close() => CloseWith(null);
 
         protected void CloseWith(object result)
         {
@@ -26,11 +26,13 @@ namespace TaskNavigation.Navigatables.Dialogs
     }
 
     /// <summary>
-    /// A dialog that closes with a result of type T (default(T) when closed without one).
+    /// A dialog that closes with a result of type T: the one given to Close, or else the Result it has set (default(T) if none).
     /// </summary>
     public abstract class ResultDialogBase<T> : DialogBase
     {
-        public T Result { get; private set; }
+        public T Result { get; protected set; }
+
+        public override void Close() => Close(Result);
 
         public void Close(T result)
         {
