@@ -91,7 +91,7 @@ namespace Belsavio.Pages.Field
         void SetIsTimeAttack(bool value)
         {
             _timeAttackIconImage.gameObject.SetActive(value);
-            _bossTimeText.color = value ? Color.yellow : Color.white;
+            _bossTimeText.color = value ? UnityEngine.Color.yellow : UnityEngine.Color.white;
         }
 
         void SetRemainderTime(TimeSpan value)

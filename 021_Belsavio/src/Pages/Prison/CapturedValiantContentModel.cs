@@ -27,7 +27,7 @@ namespace Belsavio.Pages.Prison
             // 架空以外
             if (!IsDummy)
             {
-                CapturedValiantThumbnail = new HeroThumbnailContentModel(value.ValiantInfo, value.User);
+                CapturedValiantThumbnail = new HeroThumbnailContentModel(value.ValiantInfo, value.User, false, true);
                 Name = value.User.GetDisplayName();
                 User = value.User;
             }
