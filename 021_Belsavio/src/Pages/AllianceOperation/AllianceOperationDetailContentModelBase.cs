@@ -7,17 +7,11 @@ using System.Threading.Tasks;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
-using WelneLio.Oce.Core;
-using WelneLio.Threading;
 using Belsavio.Common;
 using Belsavio.Common.Profile;
 using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Models;
-using Belsavio.Models.Alliance;
-using Belsavio.Models.Alliances;
-using Belsavio.Models.Datas;
-using Belsavio.Services;
 using Belsavio.Views.Hero;
 using Belsavio.Views.Thumbnail;
 using Belsavio.Views.User;
@@ -25,7 +19,6 @@ using SystemAsync;
 using I2.Loc;
 using Belsavio.Dialog;
 using Belsavio.ResourceModel;
-using WelneLio.Services;
 using UnityEngine;
 using GeneratedCommon.Tasks;
 
@@ -37,7 +30,7 @@ namespace Belsavio.Pages.AllianceOperation
 	/// </summary>
 	public static class AllianceOperationDetailContentModelBaseExtensions
 	{
-		public static IEnumerable<Soldier> GetMarshaledSoldiers(this IEnumerable<AllianceOperationDetailContentModelBase> items)
+		public static IEnumerable<DataModels.Soldier> GetMarshaledSoldiers(this IEnumerable<AllianceOperationDetailContentModelBase> items)
 		{
 			return items.Where(x => !x.IsMarshaling).SelectMany(x => x.Soldiers).Merge();
 		}
@@ -51,7 +44,7 @@ namespace Belsavio.Pages.AllianceOperation
 		/// </summary>
 		protected Subject<Null> _canceled = new Subject<Null>();
 
-		protected AllianceOperationDetailContentModelBase(bool isPromoter, IUser user, ValiantInfo valiant, Soldier[] soldiers, bool canCancel, bool isGuard)
+		protected AllianceOperationDetailContentModelBase(bool isPromoter, IUser user, ValiantInfo valiant, DataModels.Soldier[] soldiers, bool canCancel, bool isGuard)
 		{
 			User = user;
 			Valiant = valiant;
@@ -72,7 +65,7 @@ namespace Belsavio.Pages.AllianceOperation
 		public abstract int Id { get; }
 		
 		public ValiantInfo Valiant { get; private set; }
-		public Soldier[] Soldiers { get; private set; }
+		public DataModels.Soldier[] Soldiers { get; private set; }
 
 		public bool IsPromoter { get; private set; }
 		public bool IsGuard { get; private set; }
