@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using WelneLio;
+using WelneLio.UI.Cache;
 using WelneLio.UI.Controls;
 using SystemAsync;
 using TaskNavigation;

@@ -2,6 +2,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using Belsavio.ResourceModel;
+using WelneLio.UI.Cache;
 using SystemAsync;
 using UnityEngine;
 

@@ -1,4 +1,5 @@
 using System;
+using WelneLio.UI.Cache;
 using Belsavio.DataModels;
 using System.Threading;
 using WelneLio.UI.Controls;
