@@ -1,3 +1,4 @@
+using System;
 using WelneLio.UI.Controls;
 using GeneratedCommon.Tasks;
 using Belsavio.Common;
