@@ -1,0 +1,39 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Belsavio.DataModels;
+using Belsavio.Pages.Alliance;
+using Xunit;
+using Mode = Belsavio.Pages.Alliance.AllianceRecommendationModel.AllianceLoadingMode;
+
+namespace Belsavio.Tests
+{
+    // The alliance-side pages' models over the mock server.
+    [Collection("GameModel")]
+    public class AlliancePagesTests
+    {
+        // A join request awaiting approval moves the alliance from the found ones to the applied list; a cancel moves it
+        // to the recommended list, which is then shown from what the model holds.
+        [Fact]
+        public Task AJoinRequestMovesTheAllianceBetweenTheLists() => GameModelTests.Run(async game =>
+        {
+            var model = new AllianceRecommendationModel(game.Alliance);
+            AllianceRecommendationModel.LoadingResult last = null;
+            model.Changed.Subscribe(x => last = x);
+
+            await model.SearchAllianceAsync("");
+            Assert.Equal(Mode.Search, last.Mode);
+            var closed = last.Outlines.First(x => x.RequiresApproval == true);
+
+            Assert.Null(await model.RequestJoinAllianceAsync(closed.Id));
+            Assert.DoesNotContain(last.Outlines, x => x.Id == closed.Id);
+            await model.GetAllianceJoinRequestAsync();
+            Assert.Equal((Mode.Applied, closed), (last.Mode, Assert.Single(last.Outlines)));
+
+            await model.CancelAllianceJoinRequestAsync(closed.Id);
+            Assert.Empty(last.Outlines);
+            await model.GetRecommendedAllianceAsync();
+            Assert.Equal((Mode.Recommended, closed), (last.Mode, Assert.Single(last.Outlines)));
+        });
+    }
+}
