@@ -65,7 +65,7 @@ namespace Belsavio.Pages.Field
 		{
 			// Only the forced warp-out loads a prefab for this view's world type; every other
 			// effect uses the NowWorld variant.
-			var worldType = type == FieldCellEffectorType.ForceWarpOut ? this._worldType : WorldType.NowWorld;
+			var worldType = type == FieldCellEffectorType.ForceWarpOut ? this._worldType : WorldType.Normal;
 			var loadTask = this._effectGroup.CreateFieldCellPrefabAsync( this._assetManager, type.ToString(), worldType, ct );
 			yield return loadTask;
 			var prefab = loadTask.Result;
@@ -275,7 +275,7 @@ namespace Belsavio.Pages.Field
 			var relationship = timeAttackInfo.GetRelationship();
 			// Because && binds tighter than ||, this reads as: protected, or the owner is neither
 			// the user nor a friend.
-			if( timeAttackInfo.IsProtected || relationship != UserRelationship.Myself && relationship != UserRelationship.Friend ) {
+			if( timeAttackInfo.IsProtected || relationship != UserRelationship.Self && relationship != UserRelationship.Allied ) {
 				isUpdate = this.SetEffect( true,  FieldCellEffectType.SummonedProtected, FieldCellEffectSummonedProtectedContentModel.Instance );
 				isUpdate |= this.SetEffect( false, FieldCellEffectType.Summoned );
 			} else {
