@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using WelneLio.Unity.Ui.Binding;
-using WelneLio.Unity.Ui.Binding.UnityEvents;
 using TaskNavigation;
 using TaskNavigation.Behaviours;
 using TaskNavigation.GroupNavigation;

@@ -21,9 +21,9 @@ using WelneLio.Input.Unity;
 using WelneLio.Resource;
 using WelneLio.Storage;
 using WelneLio.Support.Unity;
+using WelneLio.Timeline;
 using WelneLio.Timeline.Unity;
 using WelneLio.Unity.Common;
-using WelneLio.Unity.UI.Controls;
 using Belsavio.Controls;
 using Belsavio.Dialog;
 using Belsavio.Http;
@@ -85,7 +85,6 @@ using Belsavio.DataModels;
 using Belsavio.Views.Notifications;
 using I2.Loc;
 using GeneratedCommon.Api;
-using GeneratedCommon.Rts.NetworkClient;
 using GeneratedCommon.Serialization;
 using GeneratedCommon.Serialization.Json;
 using GeneratedCommon.Tasks;
@@ -95,7 +94,7 @@ namespace Belsavio.Pages
 	public class MainScene
 		: CachedPageMainSceneBase
 		, IComposite
-		, TaskNavigation.Navigation.IPageNavigationTokenGetter
+		, IPageNavigationTokenGetter
 		, ISuspend
 		, IDialogManagerInfo
 		, IAssetConsumer
@@ -258,7 +257,7 @@ namespace Belsavio.Pages
 		/// Navigation is cancelled through the current page's token; when the page is not a
 		/// PageViewBase, the returned token can never be cancelled.
 		/// </summary>
-		System.Threading.CancellationToken TaskNavigation.Navigation.IPageNavigationTokenGetter.GetPageNavigationToken()
+		System.Threading.CancellationToken IPageNavigationTokenGetter.GetPageNavigationToken()
 		{
 			var currentPage = this.GroupNavigator.CurrentPage as PageViewBase;
 			return currentPage == null ? CancellationToken.None : currentPage.NavigationToken;

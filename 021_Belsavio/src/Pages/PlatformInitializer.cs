@@ -7,11 +7,9 @@ using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Models.Notifications.Requests;
 using Belsavio.Platforms;
-using Belsavio.Platforms.Torvatra;
 using Belsavio.Platforms.Payment;
 using Belsavio.Views.Notifications;
 using System.Threading;
-using Belsavio.Logging;
 
 namespace Belsavio.Pages
 {

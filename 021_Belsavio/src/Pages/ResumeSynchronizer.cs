@@ -1,9 +1,7 @@
 using System;
 using WelneLio.UI.Controls;
-using WelneLio.UI.Views;
 using Belsavio.Models;
 using GeneratedCommon.Tasks;
-using Belsavio.Settings;
 
 namespace Belsavio.Pages
 {

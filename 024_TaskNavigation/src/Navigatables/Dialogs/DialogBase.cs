@@ -14,6 +14,11 @@ namespace TaskNavigation.Navigatables.Dialogs
 
         public IObservable<object> Closed => _closed;
 
+        /// <summary>
+        /// Whether the scene may close it from outside (the device's back key).
+        /// </summary>
+        public bool CanCloseExternally { get; protected set; } = true;
+
         public void Close() => CloseWith(null);
 
         protected void CloseWith(object result)

@@ -1,0 +1,60 @@
+using System;
+using System.Threading.Tasks;
+using GeneratedCommon.Tasks;
+using I2.Loc;
+using TaskNavigation.GroupNavigation;
+using TaskNavigation.Navigatables.Dialogs;
+using UnityEngine;
+using Belsavio.DataModels;
+using Belsavio.Models;
+
+namespace Belsavio.Pages
+{
+    /// <summary>
+    /// The program's error handling: an error is written to the console and told to the player in a warning
+    /// dialog of the scene; an unexpected one is written to the console and sent to the server's log.
+    /// </summary>
+    public class ExceptionHandler
+    {
+        readonly PageGroupNavigator _navigator;
+        readonly Func<GameModel> _game;
+        readonly string _deviceModel;
+        readonly DialogGroup _dialogGroup;
+
+        public ExceptionHandler(PageGroupNavigator navigator, Func<GameModel> game, GameConfig config, string deviceModel, DialogGroup dialogGroup, ApplicationQuitConfirmer quitConfirmer, GameObject overlay)
+        {
+            _navigator = navigator;
+            _game = game;
+            _deviceModel = deviceModel;
+            _dialogGroup = dialogGroup;
+        }
+
+        /// <summary>
+        /// Completes when the player has closed the dialog.
+        /// </summary>
+        public Task Handle(Exception ex)
+        {
+            Debug.LogException(ex);
+            return _dialogGroup.ShowWarningMessageAsync(ScriptLocalization.TermDefinition_ExceptionHandler.ErrorMessage);
+        }
+
+        public void SendUnexpectedExceptionLog(Exception ex)
+        {
+            Debug.LogException(ex);
+            var game = _game();
+            if (game == null) return;
+            var log = new UnexpectedExceptionLog { DeviceName = _deviceModel };
+            var zone = TimeZoneInfo.Local;
+            log.TryAddException(UnexpectedExceptionLog.CreateLogItem(ex, DateTimeOffset.Now, zone.StandardName,
+                zone.BaseUtcOffset.TotalMinutes, new[] { _navigator.CurrentGroupKey }, LocalizationManager.CurrentLanguageCode));
+            game.LogUnexpectedException(log).FireAndForget();
+        }
+
+        /// <summary>
+        /// The crash reporter keeps nothing back to send.
+        /// </summary>
+        public void FlushCrashReport()
+        {
+        }
+    }
+}

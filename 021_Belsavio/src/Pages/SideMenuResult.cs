@@ -1,0 +1,39 @@
+using Belsavio.DataModels;
+using Belsavio.Pages.Field;
+
+namespace Belsavio.Pages
+{
+    /// <summary>
+    /// Where a side menu choice leads: the group to go to, and for the field the position and job to show.
+    /// </summary>
+    public class SideMenuResult
+    {
+        public enum NextState
+        {
+            GoToField,
+            FieldBossHelp,
+            SentRallyAttack,
+            ReceivedRallyAttack,
+            AllianceMission,
+        }
+
+        /// <summary>
+        /// Tracking a position (the watchtower) goes to the field there.
+        /// </summary>
+        public SideMenuResult(TrakingInfo tracking)
+        {
+            State = NextState.GoToField;
+            NextGroup = PageGroupNames.FieldKey;
+            Position = tracking.Position;
+            JobId = tracking.JobId;
+        }
+
+        public NextState State { get; private set; }
+
+        public string NextGroup { get; private set; }
+
+        public Position Position { get; private set; }
+
+        public int? JobId { get; private set; }
+    }
+}
