@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Reactive.Disposables;
 using UnityEngine;
 using WelneLio.ComponentModel;
+using WelneLio.UI.Cache;
 using WelneLio.UI.Controls;
 using Xunit;
 
@@ -28,6 +30,12 @@ namespace Belsavio.Tests
             public bool Attached;
             protected override void OnFirstAttaching() => Attached = true;
             protected override void OnLastDetaching() => Attached = false;
+        }
+
+        class StartingView : CommonView
+        {
+            public readonly TaskCompletionSource<bool> Loaded = new TaskCompletionSource<bool>();
+            protected override Task StartAsync(CancellationToken ct) => Loaded.Task;
         }
 
         /// <summary>Sets a serialized field, as loading the view's prefab does.</summary>
@@ -87,6 +95,35 @@ namespace Belsavio.Tests
             Press(0);
             Press(600);
             Assert.Equal(new[] { "short", "hold" }, events);
+        }
+
+        [Fact]
+        public void AViewIsInitializedOnceItsStartHasEnded()
+        {
+            var view = new GameObject("starting").AddComponent<StartingView>();
+            PlayerLoop.Frame();
+            Assert.True(view.IsStarted);
+            Assert.False(view.InitializedTask.IsCompleted);
+
+            view.Loaded.SetResult(true);
+            Assert.True(view.InitializedTask.IsCompleted);
+        }
+
+        [Fact]
+        public void AReleasedContentIsHandedOutAgainForItsKeyOnly()
+        {
+            var loads = new List<int>();
+            var prefab = new GameObject("prefab").transform;
+            var cache = new ContentCacheMap<int, Transform>((key, ct) => { loads.Add(key); return Task.FromResult(prefab); }, new GameObject("cache").transform);
+            var parent = new GameObject("parent");
+
+            var first = cache.GetContentAsync(1, parent, default).Result;
+            cache.ReleaseContent(1, first);
+            Assert.False(first.gameObject.activeSelf);
+            Assert.NotSame(first, cache.GetContentAsync(2, parent, default).Result);
+            Assert.Same(first, cache.GetContentAsync(1, parent, default).Result);
+            Assert.Equal(new[] { 1, 2 }, loads);
+            Assert.Same(parent.transform, first.parent);
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using GeneratedCommon.Data;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -8,8 +9,6 @@ using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
 using TaskNavigation;
 using TaskNavigation.Navigatables.Dialogs;
-using TaskNavigation.Navigator;
-using TaskNavigation.Navigator.Schemes;
 using UniRx;
 using UnityEngine.UI;
 

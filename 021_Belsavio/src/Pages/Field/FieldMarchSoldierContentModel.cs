@@ -21,9 +21,9 @@ namespace Belsavio.Pages.Field
 
 		private long _initializeSelectedQuantity;
 
-		private InventoryItemHolder<Soldier> _item;
+		private InventoryItemHolder<DataModels.Soldier> _item;
 
-		public FieldMarchSoldierContentModel(InventoryItemHolder<Soldier> soldier, ITroopsViewModel viewModel, long selectedQuantity = 0)
+		public FieldMarchSoldierContentModel(InventoryItemHolder<DataModels.Soldier> soldier, ITroopsViewModel viewModel, long selectedQuantity = 0)
 		{
 			_item = soldier;
 			_viewModel = viewModel;
@@ -44,7 +44,7 @@ namespace Belsavio.Pages.Field
 
 		#region Instance
 
-		public Soldier Instance
+		public DataModels.Soldier Instance
 		{
 			get;
 			private set;
@@ -104,7 +104,7 @@ namespace Belsavio.Pages.Field
 				// smallest limit wins.
 				if (_viewModel.IsCollection)
 				{
-					limit = limit.Concat(_viewModel.GetOptimizedQuantity(this)).ToArray();
+					limit = limit.Concat(new[] { _viewModel.GetOptimizedQuantity(this) }).ToArray();
 				}
 
 				// A negative minimum is raised to 0, so the clamp range is never inverted.
@@ -120,13 +120,13 @@ namespace Belsavio.Pages.Field
 
 		#region メソッド(パブリック)
 
-		public Soldier SelectedSoldier()
+		public DataModels.Soldier SelectedSoldier()
 		{
 			if (SelectedQuantity == 0) { return null; }
 			return Instance.New(SelectedQuantity);
 		}
 
-		private void Update(Soldier soldier)
+		private void Update(DataModels.Soldier soldier)
 		{
 			Instance = soldier;
 

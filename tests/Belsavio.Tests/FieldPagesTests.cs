@@ -1,0 +1,51 @@
+using System;
+using System.Linq;
+using System.Reactive.Linq;
+using System.Reactive.Threading.Tasks;
+using System.Threading;
+using System.Threading.Tasks;
+using Belsavio.DataModels;
+using Belsavio.Pages.ColosseumTeleport;
+using Belsavio.Pages.Watchtower;
+using WelneLio.Timer;
+using Xunit;
+
+namespace Belsavio.Tests
+{
+    // The field-side page models' own rules, over GameModel and the mock.
+    [Collection("GameModel")]
+    public class FieldPagesTests
+    {
+        static readonly CancellationToken None = CancellationToken.None;
+
+        [Fact]
+        public Task WatchtowerListsOnlyEnemyMarches() => GameModelTests.Run(async game =>
+        {
+            var watchtower = new WatchtowerViewModel(game.Jobs, game.Repository.BuildingRepository);
+            var enemies = watchtower.ContentModels.Select(x => x.JobId).ToArray();
+            Assert.NotEmpty(enemies);
+            Assert.All(watchtower.ContentModels, x => Assert.NotEqual(game.Repository.User.Item.Id, x.User.Id));
+            // A march of the player's own is no threat.
+            var boss = (await game.Field.GetFieldDetailsAsync(new PositionIndex(514, 511), 0, None)).OfType<FieldDetailFieldBoss>().Single();
+            await game.Field.MarchFieldBossAsync(new[] { game.Field.Hero.Item.Id }, boss.Position, false);
+            Assert.Equal(enemies, watchtower.ContentModels.Select(x => x.JobId));
+        });
+
+        [Fact]
+        public Task ColosseumTeleportFinishesOnceTheMockJoins() => GameModelTests.Run(async game =>
+        {
+            var page = new ColosseumTeleportGroupModel(game).GetColosseumTeleport();
+            var finished = page.FinishedTeleport.FirstAsync().ToTask();
+            var context = new SynchronizationContext();
+            // Polling goes on while the player waits or is on the way, and the wait can be cancelled only before leaving.
+            Assert.Null(await page.PollingAsync(None, context));
+            Assert.Equal(ColosseumStateForUser.WaitingForTeleport, page.State);
+            Assert.True(page.CanCancel);
+            Assert.Null(await page.PollingAsync(None, context));
+            Assert.False(page.CanCancel);
+            Assert.Same(IntervalUpdateOptions.Finished, await page.PollingAsync(None, context));
+            Assert.Equal(ColosseumStateForUser.Joining, page.State);
+            await finished;
+        });
+    }
+}
