@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 
 namespace WelneLio
 {
@@ -8,5 +9,15 @@ namespace WelneLio
         /// Runs the action on each item, whatever its value.
         /// </summary>
         public static IDisposable Subscribe<T>(this IObservable<T> source, Action onNext) => source.Subscribe(_ => onNext());
+
+        /// <summary>
+        /// Runs the action on each item until ct is cancelled.
+        /// </summary>
+        public static IDisposable SubscribeUntil<T>(this IObservable<T> source, CancellationToken ct, Action onNext)
+        {
+            var subscription = source.Subscribe(onNext);
+            ct.Register(subscription.Dispose);
+            return subscription;
+        }
     }
 }

@@ -217,6 +217,7 @@ namespace UnityEngine
     public static class SystemInfo
     {
         public static bool supportsVibration => false;
+        public static string operatingSystem => Environment.OSVersion.ToString();
     }
 
     public static class Screen

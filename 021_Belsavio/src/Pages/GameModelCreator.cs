@@ -48,7 +48,7 @@ namespace Belsavio.Pages
 
         /// <summary>
         /// Maps the Unity runtime to the client platform type; the editor and desktop players map
-        /// to None.
+        /// to Editor.
         /// </summary>
         private static ClientPlatformType GetPlatformType()
         {
@@ -61,10 +61,10 @@ namespace Belsavio.Pages
                     return ClientPlatformType.Ios;
 
                 case RuntimePlatform.WebGLPlayer:
-                    return ClientPlatformType.WebGL;
+                    return ClientPlatformType.WebPlayer;
 
                 default:
-                    return ClientPlatformType.None;
+                    return ClientPlatformType.Editor;
             }
         }
     }

@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Reactive.Subjects;
+using System.Threading;
+using Belsavio.Pages;
+using TaskNavigation.Navigatables.Dialogs;
+using UnityEngine;
+using WelneLio;
+using Xunit;
+
+namespace Belsavio.Tests
+{
+    [Collection("Engine")]
+    public class PagesRootTests
+    {
+        public class NoticeModel { }
+
+        [DataContextType(typeof(NoticeModel))]
+        public class NoticeDialog : DialogBase { }
+
+        public class BusyModel { }
+
+        [DataContextType(typeof(BusyModel))]
+        public class BusyDialog : DialogBase
+        {
+            public bool Closable { set { CanCloseExternally = value; } }
+        }
+
+        [Fact]
+        public void TheBackKeyClosesTheFrontDialogOfTheScenesGroupsOnlyWhenItAllows()
+        {
+            SynchronizationContext.SetSynchronizationContext(PlayerLoop.MainThread);
+            var backKey = new Subject<Null>();
+            var manager = new DialogManager(backKey, null);
+            var shown = new List<DialogBase>();
+            var page = manager.Create(null, null, CancellationToken.None, 1);
+            var scene = manager.Create(null, null, CancellationToken.None, 10);
+            page.DialogShowing.Subscribe(shown.Add);
+            scene.DialogShowing.Subscribe(shown.Add);
+            Assert.False(manager.IsShowing);
+
+            var busy = scene.ShowModalDialogAsync(new BusyModel());
+            var notice = page.ShowModalDialogAsync(new NoticeModel());
+            ((BusyDialog)shown[0]).Closable = false;
+            backKey.OnNext(null);
+            Assert.False(manager.CanCloseExternally);
+            Assert.False(shown[0].IsClosed || shown[1].IsClosed);
+
+            ((BusyDialog)shown[0]).Closable = true;
+            backKey.OnNext(null);
+            Assert.True(shown[0].IsClosed);
+            Assert.False(shown[1].IsClosed);
+            for (var i = 0; i < 1000 && !busy.IsCompleted; i++) { PlayerLoop.Frame(); Thread.Sleep(1); }
+
+            backKey.OnNext(null);
+            for (var i = 0; i < 1000 && !notice.IsCompleted; i++) { PlayerLoop.Frame(); Thread.Sleep(1); }
+            Assert.False(manager.IsShowing);
+        }
+    }
+}
