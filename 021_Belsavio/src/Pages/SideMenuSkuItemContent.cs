@@ -5,14 +5,18 @@ using WelneLio.UI.Controls;
 namespace Belsavio.Pages
 {
     /// <summary>
-    /// An entry of the side menu over a SideMenuSkuItemContentModel; a tap on it is its Click.
+    /// An entry of the side menu over its content model; a tap on it is its Click.
     /// </summary>
-    [DataContextType(typeof(SideMenuSkuItemContentModel))]
-    public class SideMenuSkuItemContent : CommonView, IPointerClickHandler
+    public abstract class SideMenuContentBase : CommonView, IPointerClickHandler
     {
         void IPointerClickHandler.OnPointerClick(PointerEventData eventData)
         {
             _Click.OnNext(this);
         }
+    }
+
+    [DataContextType(typeof(SideMenuSkuItemContentModel))]
+    public class SideMenuSkuItemContent : SideMenuContentBase
+    {
     }
 }
