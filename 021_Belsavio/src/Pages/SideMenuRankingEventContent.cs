@@ -1,0 +1,9 @@
+using WelneLio;
+
+namespace Belsavio.Pages
+{
+    [DataContextType(typeof(SideMenuRankingEventContentModel))]
+    public class SideMenuRankingEventContent : SideMenuContentBase
+    {
+    }
+}
