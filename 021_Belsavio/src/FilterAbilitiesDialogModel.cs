@@ -38,7 +38,7 @@ namespace Belsavio
             new System.ComponentModel.PropertyChangedEventArgs(nameof(AbilityModels));
 
         /// <summary>
-        /// Order here is the order the body part toggles are shown in. All is included as its own
+        /// Order here is the order the body part toggles are shown in. Any is included as its own
         /// toggle alongside the individual parts.
         /// </summary>
         private static readonly BodyPart[] BodyParts =
@@ -46,10 +46,10 @@ namespace Belsavio
             {
                 BodyPart.Head,
                 BodyPart.Body,
-                BodyPart.ArmL,
-                BodyPart.ArmR,
-                BodyPart.Leg,
-                BodyPart.All,
+                BodyPart.LeftHand,
+                BodyPart.RightHand,
+                BodyPart.Legs,
+                BodyPart.Any,
             };
 
         private readonly Func<BodyPart, AbilityDisplayMaster[]> _getAbilities;
@@ -175,7 +175,7 @@ namespace Belsavio
         /// </summary>
         private AbilityToggleContentModel[] CreateAbilityToggleContentModels()
         {
-            return _getAbilities(BodyPart.All)
+            return _getAbilities(BodyPart.Any)
                 .Select((a, index) => new AbilityToggleContentModel(a, IsSelectedAbility(a, _selectedAbilities))
                 {
                     Index = index,
@@ -227,7 +227,7 @@ namespace Belsavio
         /// </summary>
         private static bool IsSelectedPart(BodyPart p, BodyPart selectedPart)
         {
-            return selectedPart == BodyPart.All
+            return selectedPart == BodyPart.Any
                 ? selectedPart == p
                 : BodyPartExtensions.HasFlag(selectedPart, p);
         }

@@ -5,7 +5,7 @@ namespace Belsavio.Common.Thumbnail
         /// <summary>
         /// Quantity is hidden by default and counts as 1 unless a caller passes another value.
         /// </summary>
-        public EquipmentThumbnailContentModel(DataModels.Equipment equipment, DataModels.QuantityDisplayMode displayMode = DataModels.QuantityDisplayMode.Hide, long quantity = 1)
+        public EquipmentThumbnailContentModel(DataModels.Equipment equipment, DataModels.QuantityDisplayMode displayMode = DataModels.QuantityDisplayMode.Hidden, long quantity = 1)
             : base(displayMode, quantity)
         {
             Equipment = equipment;

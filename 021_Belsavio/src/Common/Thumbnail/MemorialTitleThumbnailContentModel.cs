@@ -11,7 +11,7 @@ namespace Belsavio.Common.Thumbnail
         /// Initializes a new instance of the <see cref="MemorialTitleThumbnailContentModel"/> class.
         /// </summary>
         /// <param name="outline">Target Outline.</param>
-        public MemorialTitleThumbnailContentModel(MemorialTitleOutline outline) : base(QuantityDisplayMode.NotDisplayed, 1)
+        public MemorialTitleThumbnailContentModel(MemorialTitleOutline outline) : base(QuantityDisplayMode.Hidden, 1)
         {
             // Quantity is fixed at 1 and hidden with NotDisplayed, since a title is a single item.
             Outline = outline;

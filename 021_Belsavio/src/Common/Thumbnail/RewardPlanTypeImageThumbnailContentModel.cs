@@ -14,7 +14,7 @@ namespace Belsavio.Common.Thumbnail
         /// </summary>
         /// <param name="type">Target RewardPlanType.</param>
         /// <param name="mode">DisplayMode of quantity.</param>
-        public RewardPlanTypeImageThumbnailContentModel(RewardPlanType type, QuantityDisplayMode mode = QuantityDisplayMode.NotDisplayed)
+        public RewardPlanTypeImageThumbnailContentModel(RewardPlanType type, QuantityDisplayMode mode = QuantityDisplayMode.Hidden)
             : base(mode, 1)
         {
             // Quantity is fixed at 1 and, by default, not displayed.

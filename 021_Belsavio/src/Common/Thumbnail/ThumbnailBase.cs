@@ -343,7 +343,7 @@ namespace Belsavio.Common.Thumbnail
         /// <param name="material"></param>
         /// <param name="mode"></param>
         /// <param name="isAlwaysShowQuantity"></param>
-        public void SetThumbnail(Material material, QuantityDisplayMode mode, bool isAlwaysShowQuantity = false)
+        public void SetThumbnail(DataModels.Material material, QuantityDisplayMode mode, bool isAlwaysShowQuantity = false)
         {
             var ct = CreateSetThumbnailCt();
             var imageId = material.MaterialMaster.Info.ImageId;
@@ -373,7 +373,7 @@ namespace Belsavio.Common.Thumbnail
         /// </summary>
         /// <param name="parameter"></param>
         /// <param name="mode"></param>
-        public void SetThumbnail(ParameterIndexedValue parameter, QuantityDisplayMode mode = QuantityDisplayMode.DisplayAbsolute)
+        public void SetThumbnail(ParameterIndexedValue parameter, QuantityDisplayMode mode = QuantityDisplayMode.Quantity)
         {
             // With a non-Image graphic nothing is set, not even the quantity.
             if (this._thumbnailImage.GetType() == typeof(UnityEngine.UI.Image))
@@ -655,7 +655,7 @@ namespace Belsavio.Common.Thumbnail
                 
                 switch (mode)
                 {
-                    case QuantityDisplayMode.DisplayAbsolute:
+                    case QuantityDisplayMode.Quantity:
                         {
                             var quantity = stackable.Quantity;
                             if (quantity > 1 || isAlwaysShowQuantity)
@@ -665,7 +665,7 @@ namespace Belsavio.Common.Thumbnail
                             break;
                         }
 
-                    case QuantityDisplayMode.Current:
+                    case QuantityDisplayMode.AvailableQuantity:
                         {
                             var quantity = stackable.AvailableQuantity;
                             if (quantity > 1 || isAlwaysShowQuantity)
@@ -675,7 +675,7 @@ namespace Belsavio.Common.Thumbnail
                             break;
                         }
 
-                    case QuantityDisplayMode.ParQuantity:
+                    case QuantityDisplayMode.AvailableQuantity | QuantityDisplayMode.Quantity:
                         {
                             var availableQuantity = stackable.AvailableQuantity;
                             // The 1-or-less rule looks at the available quantity, not the total; 1

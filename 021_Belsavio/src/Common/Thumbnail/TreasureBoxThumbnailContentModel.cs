@@ -10,7 +10,7 @@ namespace Belsavio.Common.Thumbnail
         /// The quantity is taken from the owned treasure box. Use the master-only overload for a
         /// preview with a hidden quantity.
         /// </summary>
-        public TreasureBoxThumbnailContentModel(TreasureBox treasureBox, QuantityDisplayMode displayMode = QuantityDisplayMode.DisplayAbsolute)
+        public TreasureBoxThumbnailContentModel(TreasureBox treasureBox, QuantityDisplayMode displayMode = QuantityDisplayMode.Quantity)
             : base(displayMode, treasureBox.Quantity)
         {
             TreasureBox = treasureBox.TreasureBoxMaster;

@@ -75,7 +75,7 @@ namespace Belsavio.Views.Thumbnail
         /// Initializes a new instance of the <see cref="SystemThumbnailContentModel" /> class.
         /// </summary>
         /// <param name="imageId">Image ID</param>
-        public SystemThumbnailContentModel(int imageId) : base(DataModels.QuantityDisplayMode.NotDisplayed, 1)
+        public SystemThumbnailContentModel(int imageId) : base(DataModels.QuantityDisplayMode.Hidden, 1)
         {
             ImageId = imageId;
         }
