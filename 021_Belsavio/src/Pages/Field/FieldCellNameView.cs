@@ -28,7 +28,7 @@ namespace Belsavio.Pages.Field
 			{
 				// The name is shown for NPC empires, and for users except in recording mode,
 				// despite the variable's name.
-				var isNpc = value != null && ( value.Discriminator == FieldDetailType.NpcEmpire || ( value.Discriminator == FieldDetailType.User && this._isRecordingMode == false ) );
+				var isNpc = value != null && ( value.Discriminator == FieldDetailType.NpcEmpire || ( value.Discriminator == FieldDetailType.Empire && this._isRecordingMode == false ) );
 				if( isNpc ) {
 					if( this._nameGroup.gameObject.activeSelf == false ) {
 						this._nameGroup.gameObject.SetActive( true );

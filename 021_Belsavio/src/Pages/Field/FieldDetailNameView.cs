@@ -21,7 +21,7 @@ namespace Belsavio.Pages.Field
             set
             {
                 // Only user-owned cells show a name; a null detail or any other type hides it.
-                if (value != null && value.Discriminator == FieldDetailType.User)
+                if (value != null && value.Discriminator == FieldDetailType.Empire)
                 {
                     _nameGroup.gameObject.SetActive(true);
                     _nameText.text = value.User.GetDisplayName();
