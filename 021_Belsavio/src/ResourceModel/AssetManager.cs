@@ -13,6 +13,7 @@ using WelneLio.Loader;
 using WelneLio.Loader.Unity;
 using WelneLio.Resource;
 using WelneLio.Resource.Unity;
+using WelneLio.Resource.Cri;
 using WelneLio.Storage;
 using Belsavio.Models;
 using UnityEngine;
