@@ -12,6 +12,7 @@ namespace Belsavio.Common.Boost
     using UnityEngine;
     using UnityEngine.UI;
     using Belsavio.DataModels;
+    using GeneratedCommon.Tasks;
     
     
     [DataContextTypeAttribute(typeof(BoostDailyBarrierSettingDialogModel))]

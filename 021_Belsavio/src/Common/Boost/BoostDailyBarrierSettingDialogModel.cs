@@ -12,6 +12,7 @@ namespace Belsavio.Common.Boost
     using WelneLio.ComponentModel;
     using Belsavio.DataModels;
     using UnityEngine;
+    using GeneratedCommon.Tasks;
 
     /// <summary>
     /// View model for the daily barrier time picker. It holds the chosen start time and the end
