@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using WelneLio.Audio;
 using WelneLio.Loader;
 using WelneLio.Resource;
+using WelneLio.Resource.Cri;
 using WelneLio.Storage;
 using WelneLio.Timer;
 using Xunit;
@@ -63,6 +64,21 @@ namespace Belsavio.Tests
             kv.Delete("greeting");
             Assert.Null(kv.Read("greeting"));
             Directory.Delete(root, true);
+        }
+
+        [Fact]
+        public async Task CueSheetFoundThroughFinderIsKeptUnderTheRootPath()
+        {
+            var loads = 0;
+            var cueSheets = new CriCueSheetResourceProvider("Voice/");
+            var finder = new ResourceFinder(cueSheets, cueSheets, name => Task.FromResult<IResourcePackage>(
+                new CriCueSheetResourcePackage("/data", new DelegateResourceLoader<string>(_ => Task.FromResult(++loads + ".acb")), name)));
+
+            Assert.Equal("/data/1.acb", await finder.LoadAsync<string>("a01"));
+            await Task.Delay(10);
+            Assert.Equal("/data/1.acb", await finder.LoadAsync<string>("a01"));
+            Assert.Equal(1, loads);
+            Assert.Null(cueSheets.LoadAsync<string>("a02"));
         }
 
         [Fact]
