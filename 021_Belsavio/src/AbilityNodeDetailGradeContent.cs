@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using WelneLio.UI.Controls.BindingTarget;
 using System.Linq;
+using Belsavio.DataModels;
 
 namespace Belsavio
 {

@@ -18,7 +18,7 @@ namespace Belsavio
 {
     class ExceptionDialogManager
     {
-        private IEnumerable<ApplicationException> _exceptions = new List<ApplicationException>();
+        private IEnumerable<Belsavio.DataModels.ApplicationException> _exceptions = new List<Belsavio.DataModels.ApplicationException>();
         /// <summary>
         /// Levels run from 0 to 9 and a smaller number wins; InvalidUserData and MiddlewareFailure
         /// share 4, so whichever arrives first is kept.
@@ -72,7 +72,7 @@ namespace Belsavio
             }
         }
 
-        public void Enqueue(IEnumerable<ApplicationException> exceptions)
+        public void Enqueue(IEnumerable<Belsavio.DataModels.ApplicationException> exceptions)
         {
             // Nothing is copied here; the sequence passed in is read again every time the queue is
             // walked.
@@ -86,7 +86,7 @@ namespace Belsavio
         public Task ShowAsync(
             Action<ApplicationErrorType> errorDialogShowingCallback, 
             Action<ExceptionDialogResult> errorDialogClosedCallback, 
-            Action<ApplicationException> reactionToHighestPriority)
+            Action<Belsavio.DataModels.ApplicationException> reactionToHighestPriority)
         {
             return ShowIterator(errorDialogShowingCallback, errorDialogClosedCallback, reactionToHighestPriority).StartCoroutine();
         }
@@ -94,9 +94,9 @@ namespace Belsavio
         private IEnumerator ShowIterator(
             Action<ApplicationErrorType> errorDialogShowingCallback,
             Action<ExceptionDialogResult> errorDialogClosedCallback,
-            Action<ApplicationException> reactionToHighestPriority)
+            Action<Belsavio.DataModels.ApplicationException> reactionToHighestPriority)
         {
-            ApplicationException highestLevel = null;
+            Belsavio.DataModels.ApplicationException highestLevel = null;
             var lastMessage = (string)null;
             // The queue is a lazy Concat/Skip chain, so every Any() and First() re-walks it;
             // Enqueue during a dialog extends it and the loop picks the new items up.
@@ -192,7 +192,7 @@ namespace Belsavio
                 }
                 catch (Exception ex)
                 {
-                    _exceptions = new List<ApplicationException>();
+                    _exceptions = new List<Belsavio.DataModels.ApplicationException>();
                     continue;
                 }
 
@@ -205,7 +205,7 @@ namespace Belsavio
                 // with a missing result.
                 if (t.IsFaulted)
                 {
-                    _exceptions = new List<ApplicationException>();
+                    _exceptions = new List<Belsavio.DataModels.ApplicationException>();
                     continue;
                 }
                 errorDialogClosedCallback(t.Result);

@@ -1995,31 +1995,31 @@ namespace Belsavio
         /// </summary>
         /// <param name="type">英雄の利用可能状態</param>
         /// <returns>文字列化した英雄の利用可能状態</returns>
-        public static string Format(this Pages.Field.ValiantAvailability type)
+        public static string Format(this Pages.March.ValiantAvailability type)
         {
             switch (type)
             {
-                case Pages.Field.ValiantAvailability.Available:
+                case Pages.March.ValiantAvailability.Available:
                     return ScriptLocalization.TermDefinition_TermExtensions.ValiantAvailabilityAvailable;
-                case Pages.Field.ValiantAvailability.CannotMarshall:
+                case Pages.March.ValiantAvailability.CannotMarshall:
                     return ScriptLocalization.TermDefinition_TermExtensions.ValiantAvailabilityCannotMarshall;
-                case Pages.Field.ValiantAvailability.Captured:
+                case Pages.March.ValiantAvailability.Captured:
                     return ScriptLocalization.TermDefinition_TermExtensions.ValiantAvailabilityCaptured;
-                case Pages.Field.ValiantAvailability.Sealed:
+                case Pages.March.ValiantAvailability.Sealed:
                     return ScriptLocalization.TermDefinition_TermExtensions.ValiantAvailabilitySealed;
-                case Pages.Field.ValiantAvailability.Dead:
+                case Pages.March.ValiantAvailability.Dead:
                     return ScriptLocalization.TermDefinition_TermExtensions.ValiantAvailabilityDead;
-                case Pages.Field.ValiantAvailability.LackEnergy:
+                case Pages.March.ValiantAvailability.LackEnergy:
                     return ScriptLocalization.TermDefinition_TermExtensions.ValiantAvailabilityLackEnergy;
-                case Pages.Field.ValiantAvailability.LackMaxEnergy:
+                case Pages.March.ValiantAvailability.LackMaxEnergy:
                     return ScriptLocalization.TermDefinition_TermExtensions.ValiantAvailabilityLackMaxEnergy;
-                case Pages.Field.ValiantAvailability.OnMarch:
+                case Pages.March.ValiantAvailability.OnMarch:
                     return ScriptLocalization.TermDefinition_TermExtensions.ValiantAvailabilityOnMarch;
-                case Pages.Field.ValiantAvailability.GoBack:
+                case Pages.March.ValiantAvailability.GoBack:
                     return ScriptLocalization.TermDefinition_TermExtensions.ValiantAvailabilityGoBack;
-                case Pages.Field.ValiantAvailability.OnCollection:
+                case Pages.March.ValiantAvailability.OnCollection:
                     return ScriptLocalization.TermDefinition_TermExtensions.ValiantAvailabilityOnCollection;
-                case Pages.Field.ValiantAvailability.RallyPreparation:
+                case Pages.March.ValiantAvailability.RallyPreparation:
                     return ScriptLocalization.TermDefinition_TermExtensions.ValiantAvailabilityRallyPreparation;
                 default:
                     return string.Empty;
@@ -2031,21 +2031,21 @@ namespace Belsavio
         /// </summary>
         /// <param name="type">英雄の利用可能状態</param>
         /// <returns>文字列化した部隊準備不足の情報</returns>
-        public static string FormatForMarchFieldBossMessage(this Pages.Field.ValiantAvailability type)
+        public static string FormatForMarchFieldBossMessage(this Pages.March.ValiantAvailability type)
         {
             switch (type)
             {
-                case Pages.Field.ValiantAvailability.OnMarch:
-                case Pages.Field.ValiantAvailability.Dead:
-                case Pages.Field.ValiantAvailability.Captured:
-                case Pages.Field.ValiantAvailability.Sealed:
-                case Pages.Field.ValiantAvailability.LackEnergy:
-                case Pages.Field.ValiantAvailability.CannotMarshall:
-                case Pages.Field.ValiantAvailability.GoBack:
-                case Pages.Field.ValiantAvailability.OnCollection:
-                case Pages.Field.ValiantAvailability.RallyPreparation:
+                case Pages.March.ValiantAvailability.OnMarch:
+                case Pages.March.ValiantAvailability.Dead:
+                case Pages.March.ValiantAvailability.Captured:
+                case Pages.March.ValiantAvailability.Sealed:
+                case Pages.March.ValiantAvailability.LackEnergy:
+                case Pages.March.ValiantAvailability.CannotMarshall:
+                case Pages.March.ValiantAvailability.GoBack:
+                case Pages.March.ValiantAvailability.OnCollection:
+                case Pages.March.ValiantAvailability.RallyPreparation:
                     return string.Format(ScriptLocalization.TermDefinition_TermExtensions.BossMessageValiantAvailabilityCannotMarshall, Format(type));
-                case Pages.Field.ValiantAvailability.LackMaxEnergy:
+                case Pages.March.ValiantAvailability.LackMaxEnergy:
                     return ScriptLocalization.TermDefinition_TermExtensions.BossMessageValiantAvailabilityLackMaxEnergy;
                 default:
                     return string.Empty;

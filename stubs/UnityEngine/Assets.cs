@@ -67,6 +67,7 @@ namespace UnityEngine
     {
         public Material() { }
         public Material(Material source) { name = source.name; }
+        public Material(Shader shader) { name = shader?.name; }
     }
     public class Shader : Object { public static Shader Find(string name) => new Shader { name = name }; }
 

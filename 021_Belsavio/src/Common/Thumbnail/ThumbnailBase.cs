@@ -32,7 +32,8 @@ namespace Belsavio.Common.Thumbnail
             /// <summary>強化素材の32x32サイズ</summary>
             EnhancerLarge,
             /// <summary>強化素材のミニサイズ</summary>
-            EnhancerSmall
+            EnhancerSmall,
+            Picture
         }
 
         /// <summary>

@@ -15,5 +15,9 @@ namespace Belsavio.Pages.March {
 
     LackMaxEnergy,
     CannotReinforcement,
+    CannotMarshall,
+    GoBack,
+    OnCollection,
+    RallyPreparation,
   }
 }

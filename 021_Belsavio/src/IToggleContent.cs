@@ -1,0 +1,10 @@
+namespace Belsavio
+{
+    /// <summary>
+    /// オンオフを持つトグルのコンテンツ
+    /// </summary>
+    public interface IToggleContent
+    {
+        bool IsOn { get; set; }
+    }
+}
