@@ -884,7 +884,7 @@ namespace Belsavio
 			});
 		}
 
-		public static Task SetThumbnailGradeSpriteAsync(this Image image, AssetManager assetManager, int grade, CancellationToken ct, ThumbnailBase.GradeSpriteType type = ThumbnailBase.GradeSpriteType.Picture)
+		public static Task SetThumbnailGradeSpriteAsync(this Image image, AssetManager assetManager, int grade, CancellationToken ct, ThumbnailBase.GradeSpriteType type = ThumbnailBase.GradeSpriteType.Common)
 		{
 			return assetManager.GetThumbnailGradeSpriteAsync(grade, type).OnSuccess(gradeSprite =>
 			{
@@ -893,7 +893,7 @@ namespace Belsavio
 			});
 		}
 
-		public static Task SetThumbnailLevelSpriteAsync(this Image image, AssetManager assetManager, int level, CancellationToken ct, ThumbnailBase.GradeSpriteType type = ThumbnailBase.GradeSpriteType.Picture)
+		public static Task SetThumbnailLevelSpriteAsync(this Image image, AssetManager assetManager, int level, CancellationToken ct, ThumbnailBase.GradeSpriteType type = ThumbnailBase.GradeSpriteType.Common)
 		{
 			return assetManager.GetThumbnailLevelSpriteAsync(level, type).OnSuccess(levelSprite =>
 			{

@@ -6,7 +6,6 @@ using Belsavio.Pages;
 using Belsavio.Pages.Reports;
 using WelneLio;
 using GeneratedCommon.Tasks;
-using TaskNavigation.Extensions;
 
 namespace Belsavio.Common
 {

@@ -1078,9 +1078,9 @@ namespace Belsavio.Pages
             return new ValiantMovieSelectionDialogModel(this.QuestModel);
         }
 
-        public WatchtowerDialogModel CreateWatchtower(JobModel jobModel, BuildingRepository repo)
+        public WatchtowerViewModel CreateWatchtower(JobModel jobModel, BuildingRepository repo)
         {
-            return new WatchtowerDialogModel(jobModel, repo);
+            return new WatchtowerViewModel(jobModel, repo);
         }
     }
 }

@@ -4,6 +4,7 @@ using WelneLio.UI.Controls;
 using UnityEngine;
 using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
+using Color = UnityEngine.Color;
 using WelneLio.Timeline;
 using WelneLio.Timeline.Unity;
 using Belsavio.Pages;

@@ -4,6 +4,7 @@ namespace Belsavio.Common.Drama
     using UnityEngine.UI;
     using Belsavio.DataModels;
     using System.Linq;
+    using Material = UnityEngine.Material;
 
     /// <summary>
     /// Static helpers that show a face on an actor, either through the face shader or through an

@@ -9,6 +9,7 @@ using System.Collections;
 using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
+using Position = Belsavio.DataModels.Position;
 
 namespace Belsavio.Common.Drama
 {

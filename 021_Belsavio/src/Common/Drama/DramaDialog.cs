@@ -28,6 +28,8 @@ using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.UI;
 using Text = UnityEngine.UI.Text;
+using Color = UnityEngine.Color;
+using Material = UnityEngine.Material;
 
 namespace Belsavio.Common.Drama
 {

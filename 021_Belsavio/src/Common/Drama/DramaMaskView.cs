@@ -14,6 +14,8 @@ using TaskNavigation;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.UI;
+using Color = UnityEngine.Color;
+using Material = UnityEngine.Material;
 
 namespace Belsavio.Common.Drama
 {

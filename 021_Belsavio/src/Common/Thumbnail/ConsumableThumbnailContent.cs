@@ -57,7 +57,7 @@ namespace Belsavio.Common.Thumbnail
         /// The quantity is taken from the consumable at construction and does not follow later
         /// changes to it.
         /// </summary>
-        public ConsumableThumbnailContentModel(Consumable consumable, QuantityDisplayMode displayMode = QuantityDisplayMode.InternalDefined)
+        public ConsumableThumbnailContentModel(Consumable consumable, QuantityDisplayMode displayMode = QuantityDisplayMode.Quantity)
             : base(
             displayMode, 
             consumable.Quantity)

@@ -9,7 +9,7 @@ namespace Belsavio.Common.Thumbnail
 		/// Quantity always comes from the enhancer itself, so callers cannot pass a separate count;
 		/// displayMode defaults to Auto and decides how that quantity is shown.
 		/// </summary>
-		public EnhancerThumbnailContentModel(DataModels.Enhancer enhancer, DataModels.QuantityDisplayMode displayMode = DataModels.QuantityDisplayMode.Auto, 
+		public EnhancerThumbnailContentModel(DataModels.Enhancer enhancer, DataModels.QuantityDisplayMode displayMode = DataModels.QuantityDisplayMode.Quantity, 
 			bool navigatedFromEmptySlot = false, bool isAlwaysShowQuantity = false)
 			: base(displayMode, enhancer.Quantity)
 		{

@@ -16,7 +16,7 @@ namespace Belsavio.Common.Thumbnail
         /// <param name="material">Target material.</param>
         /// <param name="displayMode">DisplayMode of quantity</param>
         /// <param name="isAlwaysShowQuantity">quantity display (default false)</param>
-        public MaterialThumbnailContentModel(Material material, QuantityDisplayMode displayMode = QuantityDisplayMode.Error, bool isAlwaysShowQuantity = false)
+        public MaterialThumbnailContentModel(Material material, QuantityDisplayMode displayMode = QuantityDisplayMode.Quantity, bool isAlwaysShowQuantity = false)
             : base(displayMode, material.Quantity)
         {
             // The quantity shown is fixed at construction from material.Quantity via the base;

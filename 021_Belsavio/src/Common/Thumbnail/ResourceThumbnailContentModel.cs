@@ -11,7 +11,7 @@ namespace Belsavio.Common.Thumbnail
         /// </summary>
         /// <param name="resource">Target resource.</param>
         /// <param name="displayMode">DisplayMode of quantity.</param>
-        public ResourceThumbnailContentModel(ParameterIndexedValue resource, QuantityDisplayMode displayMode = QuantityDisplayMode.Error)
+        public ResourceThumbnailContentModel(ParameterIndexedValue resource, QuantityDisplayMode displayMode = QuantityDisplayMode.Quantity)
             : base(displayMode, resource.Value)
         {
             // The quantity passed to the base is resource.Value at construction time; later value

@@ -16,7 +16,7 @@ using UnityEngine.UI;
 
 namespace Belsavio.Common.Watchtower
 {
-    [DataContextType(typeof(WatchtowerDialogModel))]
+    [DataContextType(typeof(WatchtowerViewModel))]
     public class WatchtowerDialog : ResultDialogBase<TrakingInfo>, IComposite, IDataContextType, IAssetConsumer
     {
         [SerializeField] private Text _titleText;
@@ -25,9 +25,9 @@ namespace Belsavio.Common.Watchtower
         [SerializeField] private ListView _contentlistView;
         [SerializeField] private CommonButton _returnButton;
 
-        Type IDataContextType.DataContextType => typeof(WatchtowerDialogModel);
+        Type IDataContextType.DataContextType => typeof(WatchtowerViewModel);
 
-        public WatchtowerDialogModel ViewModel => (WatchtowerDialogModel)DataContext;
+        public WatchtowerViewModel ViewModel => (WatchtowerViewModel)DataContext;
 
         #region MonoBehaviour
 
@@ -82,7 +82,7 @@ namespace Belsavio.Common.Watchtower
             _backgroundRawImage.SetPageBackgroundTextureAsync(this.GetAssetManager(), 6).FireAndForget();
         }
 
-        private void SetBindingThis(WatchtowerDialogModel value)
+        private void SetBindingThis(WatchtowerViewModel value)
         {
             // Both subscriptions go into DataContextDisposables so they are tied to the current
             // data context and not held by the dialog.
