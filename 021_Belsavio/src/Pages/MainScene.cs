@@ -51,7 +51,6 @@ using Belsavio.Pages.Inventory;
 using Belsavio.Pages.Main;
 using Belsavio.Pages.Mission;
 using Belsavio.Pages.Others;
-using Belsavio.Pages.Others.Genres;
 using Belsavio.Pages.PointShop;
 using Belsavio.Pages.Profile;
 using Belsavio.Pages.Prison;
@@ -73,7 +72,6 @@ using Belsavio.Pages.TroopsSkinSelection;
 using Belsavio.Pages.TroopsSuiteConfig;
 using Belsavio.Pages.Valiant;
 using Belsavio.Pages.Vip;
-using Belsavio.Pages.VoiceController;
 using Belsavio.Platforms;
 using Belsavio.Platforms.Payment;
 using Belsavio.ResourceModel;
@@ -116,21 +114,21 @@ namespace Belsavio.Pages
 		private DialogManager _dialogManager;
 		private UpdatableCollection _updatables = new UpdatableCollection();
 
-		[SerializeField]
+		[UnityEngine.SerializeField]
 		Canvas[] _canvases;
 
-		[SerializeField]
+		[UnityEngine.SerializeField]
 		Camera _wallpaperCamera;
 
 		ScreenSetting _screenSetting;
 
-		[SerializeField]
+		[UnityEngine.SerializeField]
 		Transform _lowerPanel;
 
-		[SerializeField]
+		[UnityEngine.SerializeField]
 		RectTransform _upperPanel;
 
-		[SerializeField]
+		[UnityEngine.SerializeField]
 		Belsavio.Platforms.RuntimePermissionsDispatcher _runtimePermissionsDispatcher;
 
 		ApplicationQuitConfirmer _applicationQuitConfirmer;
@@ -145,21 +143,21 @@ namespace Belsavio.Pages
 		// ヘッダーとフッターとページコンテキストール
 
 		/// <summary>ヘッダー</summary>
-		[SerializeField]
+		[UnityEngine.SerializeField]
 		Belsavio.Common.Header.Header _headerView;
 
 		/// <summary>フッター</summary>
-		[SerializeField]
+		[UnityEngine.SerializeField]
 		Belsavio.Pages.Main.Footer _footerView;
 
 		/// <summary>通知</summary>
-		[SerializeField]
+		[UnityEngine.SerializeField]
 		Belsavio.Views.Notifications.NotificationView _notificationView;
 
 		// ----------------------------------------------
 		// ローディング・インジケータ
 
-		[SerializeField]
+		[UnityEngine.SerializeField]
 		List<Animator> _loadingAnimators;
 
 		LoadingIndicator _loading;
@@ -170,10 +168,10 @@ namespace Belsavio.Pages
 		// ----------------------------------------------
 		// GameArea
 
-		[SerializeField]
+		[UnityEngine.SerializeField]
 		ReturnGestureHandler _returnGestureHandler;
 
-		[SerializeField]
+		[UnityEngine.SerializeField]
 		GameObject _soundManager;
 
 		AudioPlayer _audioPlayer;
