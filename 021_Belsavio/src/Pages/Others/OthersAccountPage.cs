@@ -10,6 +10,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
+using TaskNavigation.Behaviours;
 using Belsavio.Dialog;
 using I2.Loc;
 
