@@ -67,6 +67,7 @@ namespace UnityEngine
     {
         public Material() { }
         public Material(Material source) { name = source.name; }
+        public Texture mainTexture { get; set; }
     }
     public class Shader : Object { public static Shader Find(string name) => new Shader { name = name }; }
 

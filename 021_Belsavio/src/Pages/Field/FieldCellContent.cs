@@ -19,7 +19,7 @@ namespace Belsavio.Pages.Field
 	using UnityEngine.UI;
 
 	[DataContextType(typeof(CellContentModel))]
-	public class FieldCellContent : FrameworkElement, IComposite
+	public class FieldCellContent : CommonView, IComposite
 		, IAssetConsumer
 		, IAudioConsumer
 		, IProfileNavigatorUser

@@ -324,16 +324,54 @@ namespace Belsavio.Pages.Field
 		public IObservable<SideMenuResult> SideMenuResult => _sideMenuResult;
 
 
+		public Task<FieldTransition?> ShowDetailAsync(FieldDetailDialogModel vm, CancellationTokenBundle<CancelReason> ct)
+		{
+			return ShowFieldDialogAsync<FieldTransition?>(vm, ct);
+		}
+
+		public Task<FieldTransition?> ShowCellInfoAsync(FieldCellDialogModel vm, CancellationTokenBundle<CancelReason> ct)
+		{
+			return ShowFieldDialogAsync<FieldTransition?>(vm, ct);
+		}
+
+		private IEnumerator ShowMovableObjectIterator(FieldMovableObjectDialogModel vm, CancellationTokenBundle<CancelReason> ct)
+		{
+			var t = ShowFieldDialogAsync<PositionIndex?>(vm, ct);
+			yield return t;
+
+			// The dialog closes with the march's destination when the user asks to go there.
+			if (t.Result.HasValue)
+			{
+				FocusAsync(t.Result.Value).FireAndForget();
+			}
+		}
+
+		/// <summary>
+		/// Shows the dialog of a map selection; a selection cancelled by another tap or a move of the map
+		/// closes it with no result.
+		/// </summary>
+		private async Task<T> ShowFieldDialogAsync<T>(object vm, CancellationTokenBundle<CancelReason> ct)
+		{
+			try
+			{
+				return await DialogExtensions.GetDialogGroup(this).ShowModalResultDialogAsync<T>(vm, ct.Token);
+			}
+			catch (OperationCanceledException)
+			{
+				return default(T);
+			}
+		}
+
 		private static DialogCloseMode ToCloseMode(CancelReason reason)
 		{
 			switch (reason)
 			{
-				case CancelReason.Cancel:
-				// Any reason other than Close, including Cancel, closes the dialog in Cancel mode.
+				case CancelReason.OtherTapped:
+				// Any reason other than a move of the map, including another tap, closes the dialog in Cancel mode.
 				default:
 					return DialogCloseMode.Cancel;
 
-				case CancelReason.Close:
+				case CancelReason.PositionChanged:
 					return DialogCloseMode.Close;
 			}
 		}

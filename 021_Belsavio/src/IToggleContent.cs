@@ -1,0 +1,10 @@
+namespace Belsavio
+{
+    /// <summary>
+    /// A content that is switched on and off like a toggle.
+    /// </summary>
+    public interface IToggleContent
+    {
+        bool IsOn { get; set; }
+    }
+}
