@@ -189,5 +189,17 @@ namespace Belsavio.Pages.Equipment
             public IEquipmentDetailEnhancerContentModel[] Enhancers;
             public IEnumerable<AbilityContentModel> TotalAbilityContentModels, InstanceAbilityContentModels, EnhancerAbilityContentModels;
         }
+
+        /// <summary>
+        /// The navigator state the detail page was opened from; each value is that state's id.
+        /// </summary>
+        public enum State
+        {
+            Default = 2,
+            AddEquipment = 201,
+            MultipleEquipment = 202,
+            SellEquipment = 203,
+            EquippingEquipment = 204,
+        }
     }
 }

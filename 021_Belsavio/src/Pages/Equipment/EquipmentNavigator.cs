@@ -178,7 +178,7 @@ namespace Belsavio.Pages.Equipment
         {
             // The page adapts its buttons to the state it was opened from, taken as the last entry
             // of the state stack.
-            page.SetState(StateStack.LastOrDefault());
+            page.SetState((EquipmentDetailPageModel.State)StateStack.LastOrDefault());
 
             var result = new Transition();
 
@@ -190,7 +190,7 @@ namespace Belsavio.Pages.Equipment
 
         Transition EquipmentDetailFromEmptySlotTransition(EquipmentDetailPage page)
         {
-            page.SetState(StateStack.LastOrDefault());
+            page.SetState((EquipmentDetailPageModel.State)StateStack.LastOrDefault());
 
             var result = new Transition();
 
@@ -204,7 +204,7 @@ namespace Belsavio.Pages.Equipment
 
         Transition EquipmentDetailFromSlotTransition(EquipmentDetailPage page)
         {
-            page.SetState(StateStack.LastOrDefault());
+            page.SetState((EquipmentDetailPageModel.State)StateStack.LastOrDefault());
 
             var result = new Transition();
 
@@ -221,7 +221,7 @@ namespace Belsavio.Pages.Equipment
 
         Transition EquipmentDetailFromInventoryTransition(EquipmentDetailPage page)
         {
-            page.SetState(StateStack.LastOrDefault());
+            page.SetState((EquipmentDetailPageModel.State)StateStack.LastOrDefault());
             // Only detail opened from the inventory lets the player step to neighbouring items.
             page.AllowMoveEquipmentIndex();
 
@@ -238,7 +238,7 @@ namespace Belsavio.Pages.Equipment
 
         Transition EquipedEquipmentDetailTransition(EquipmentDetailPage page)
         {
-            page.SetState(StateStack.LastOrDefault());
+            page.SetState((EquipmentDetailPageModel.State)StateStack.LastOrDefault());
 
             var result = new Transition();
 

@@ -21,7 +21,7 @@ namespace Belsavio.Pages.Smithy
     /// 画面：ITEM001：アイテムリスト表示
     /// Belsavio.Pages.Smithy / SmithyUpgradeEquipmentSelectionPage
     /// </summary>
-    [DataContextType(typeof(SmithyUpgradeEquipmentSelectionPageModel))]
+    [DataContextType(typeof(SmithyInventoryEquipmentSelectionPageModel))]
     public partial class SmithyUpgradeEquipmentSelectionPage : PageViewBase<MainScene>, IDisposable, IComposite, IDataContextType, IDialogUser, ISortDialogUser
     {
         #region Fields
@@ -54,9 +54,9 @@ namespace Belsavio.Pages.Smithy
         #endregion Fields
 
         #region Properties
-        Type IDataContextType.DataContextType => typeof(SmithyUpgradeEquipmentSelectionPageModel);
+        Type IDataContextType.DataContextType => typeof(SmithyInventoryEquipmentSelectionPageModel);
 
-        public SmithyUpgradeEquipmentSelectionPageModel ViewModel => (SmithyUpgradeEquipmentSelectionPageModel)DataContext;
+        public SmithyInventoryEquipmentSelectionPageModel ViewModel => (SmithyInventoryEquipmentSelectionPageModel)DataContext;
         #endregion Properties
 
         #region Methods
@@ -83,13 +83,13 @@ namespace Belsavio.Pages.Smithy
                 // 念のため同一プロパティかを確認(基本的にNotifyPropertyChange()で更新を判定しているため不要)
                 switch (value.EventArgs.PropertyName)
                 {
-                    case nameof(SmithyUpgradeEquipmentSelectionPageModel.ContentModels):
+                    case nameof(SmithyInventoryEquipmentSelectionPageModel.ContentModels):
                         SetContentModels(ViewModel?.ContentModels);
                         break;
-                    case nameof(SmithyUpgradeEquipmentSelectionPageModel.Part):
+                    case nameof(SmithyInventoryEquipmentSelectionPageModel.Part):
                         SetPart(ViewModel?.Part ?? default(BodyPart));
                         break;
-                    case nameof(SmithyUpgradeEquipmentSelectionPageModel.ViewPosition):
+                    case nameof(SmithyInventoryEquipmentSelectionPageModel.ViewPosition):
                         SetViewPosition(ViewModel?.ViewPosition);
                         break;
                     default:
@@ -125,7 +125,7 @@ namespace Belsavio.Pages.Smithy
             _sortButton.Label = "並べ替え";
         }
 
-        private void SetBindingThis(SmithyUpgradeEquipmentSelectionPageModel value)
+        private void SetBindingThis(SmithyInventoryEquipmentSelectionPageModel value)
         {
             // Each call adds a subscription to DataContextDisposables, so bindings are tied to the
             // current model and released with it.
@@ -156,7 +156,7 @@ namespace Belsavio.Pages.Smithy
         /// タブを「有効」にできるかで初期化
         /// </summary>
         /// <param name="part"></param>
-        private void InitializeTab(BodyPart part, SmithyUpgradeEquipmentSelectionPageModel value)
+        private void InitializeTab(BodyPart part, SmithyInventoryEquipmentSelectionPageModel value)
         {
             // 該当するタイプのタブ
             var tabText = TermExtensions.Format(part);
@@ -198,7 +198,7 @@ namespace Belsavio.Pages.Smithy
         /// </summary>
         /// <param name="type"></param>
         /// <param name="isOn"></param>
-        private void ChangeTab(BodyPart type, bool isOn, SmithyUpgradeEquipmentSelectionPageModel vm)
+        private void ChangeTab(BodyPart type, bool isOn, SmithyInventoryEquipmentSelectionPageModel vm)
         {
             if (isOn)
             {
