@@ -68,6 +68,7 @@ namespace UnityEngine
         public Material() { }
         public Material(Material source) { name = source.name; }
         public Material(Shader shader) { name = shader?.name; }
+        public Texture mainTexture { get; set; }
     }
     public class Shader : Object { public static Shader Find(string name) => new Shader { name = name }; }
 
