@@ -10,5 +10,8 @@ namespace Belsavio.DataModels
         UnlockSoldier  = 0x02,
         UnlockBuilding = 0x03,
         Boost          = 0x04,
+        ActiveBoost,
+        ActiveBoostedGain,
+        ActiveBoostedGainedValue,
     }
 }

@@ -27,5 +27,15 @@ namespace Belsavio.DataModels
         UpdateMaster,
         /// <summary>ゲーム終了</summary>
         Quit,
+        ApiTokenChanged,
+        ConditionFailure,
+        DecryptFailure,
+        InvalidApplicationState,
+        InvalidUserData,
+        MiddlewareFailure,
+        StorageAuthenticationFailed,
+        TimeLimitReached,
+        UnsupportedTable,
+        WebQueryHeader,
     }
 }

@@ -409,6 +409,8 @@ namespace Belsavio.DataModels
         Valiant = 7,
         ValiantMetamorphose = 8,
         PlatformInfo = 10,
+        RemoteShop,
+        VIPActivation,
     }
 }
 namespace Belsavio.DataModels
@@ -418,6 +420,7 @@ namespace Belsavio.DataModels
         None = 0,
         ChargeCoin = 1,
         Loyalty = 2,
+        ThroughCoin,
     }
 }
 namespace Belsavio.DataModels
@@ -444,6 +447,7 @@ namespace Belsavio.DataModels
         RequestAllianceHelp = 1,
         UseConsumable = 2,
         None = 3,
+        ShortenWithPoint,
     }
 }
 namespace Belsavio.DataModels
@@ -469,6 +473,7 @@ namespace Belsavio.DataModels
         RallyPreparation = 15,
         Expedition = 16,
         ExpeditionPreparation = 17,
+        DragonPoint,
     }
 }
 namespace Belsavio.DataModels
@@ -503,6 +508,9 @@ namespace Belsavio.DataModels
         OnlyOnceAfterLastAccess = 6,
         Collaboration = 7,
         StampsLimited = 8,
+        AnniversaryDaily,
+        AnniversaryHolder,
+        AnniversaryWeekly,
     }
 }
 namespace Belsavio.DataModels
@@ -669,6 +677,15 @@ namespace Belsavio.DataModels
         RallyMarshal = 7,
         RallyPreparation = 53,
         RallyAttack = 8,
+        Church,
+        Crafting,
+        EquipmentEnhance,
+        Expedition,
+        FastCrafting,
+        MissingUnion,
+        MobileFortress,
+        Resource,
+        Union,
     }
 }
 namespace Belsavio.DataModels
@@ -690,6 +707,21 @@ namespace Belsavio.DataModels
         RallyMarchCancel = 15,
         TransmigrateTeleporter = 16,
         JobExpeditionPreparationForceFinish = 17,
+        AreaTeleportConsumable,
+        ChangeVipBoostEnhanceType,
+        ColosseumTeleportConsumable,
+        Flight,
+        HeroSkillReset,
+        PurchaseExtensionTicket,
+        RandomTeleportConsumable,
+        RemoveCard,
+        RenameCharaAvatarConsumable,
+        RenamePlayerNameConsumable,
+        RetireConsumable,
+        RetireConsumableForJapan,
+        SingleUseTeleportConsumable,
+        TeleportConsumable,
+        VipBurger,
     }
 }
 namespace Belsavio.DataModels
@@ -706,6 +738,8 @@ namespace Belsavio.DataModels
         Point = 6,
         Gain = 2,
         Grade = 1,
+        SpecialBoost,
+        Usually,
     }
 }
 namespace Belsavio.DataModels
@@ -782,6 +816,7 @@ namespace Belsavio.DataModels
         Consumable = 2,
         Material = 3,
         Other = 4,
+        Equipment,
     }
 }
 namespace Belsavio.DataModels
@@ -1067,6 +1102,11 @@ namespace Belsavio.DataModels
         ValiantSkinUnlock = 14,
         TroopsSkinUnlock = 15,
         ValiantCoreAbilityUnlock = 16,
+        FriendshipGradeCapIncreaser,
+        MasterMergedEquipment,
+        MasterSimpleEquipment,
+        MergedEquipment,
+        SimpleEquipment,
     }
 }
 namespace Belsavio.DataModels
@@ -1189,6 +1229,7 @@ namespace Belsavio.DataModels
         /// the separate bit 16 and is outside Offense.
         /// </summary>
         Offense = 15,
+        DefenseForceAoE = 32,
     }
 }
 namespace Belsavio.DataModels
@@ -1337,6 +1378,7 @@ namespace Belsavio.DataModels
         Scout = 1,
         Collection = 2,
         RallyAttack = 3,
+        ReinforcementAndAll,
     }
 }
 namespace Belsavio.DataModels
@@ -1385,6 +1427,7 @@ namespace Belsavio.DataModels
         First = 1,
         Second = 2,
         Special = 3,
+        Other,
     }
 }
 namespace Belsavio.DataModels

@@ -190,6 +190,7 @@ namespace Belsavio.DataModels
 		/// 軽装種別
 		/// </summary>
 		LightMode = 2,
+		BarbarianCylind,
 	}
 }
 #pragma warning restore 1591

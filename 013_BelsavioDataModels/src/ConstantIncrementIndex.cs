@@ -4,6 +4,8 @@ namespace Belsavio.DataModels {
 	/// </summary>
 	public enum ConstantIncrementIndex {
 		Energy,
-		Life
+		Life,
+		DeathRate,
+		MaxLife,
 	}
 }

@@ -239,6 +239,7 @@ namespace Belsavio.DataModels
       Alliance,
       Colosseum,
       Transmigrate,
+      RemoteShop,
     }
   }
 }

@@ -13,6 +13,15 @@ namespace Belsavio.DataModels {
 		Artifact,
 		CaptureDummyValiant,
 		AllianceBoost,
-		FixedBoost
+		FixedBoost,
+		Alliance,
+		AssetBox,
+		FixedNpc,
+		MarchSpeed,
+		RemoteShopLimit,
+		Ticket,
+		Value_Acquisition,
+		Value_Rate,
+		Value_Shortening,
 	}
 }

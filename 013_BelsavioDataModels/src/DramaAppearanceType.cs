@@ -7,6 +7,7 @@ namespace Belsavio.DataModels {
 		Fade,
 		Side,
 		Below,
-		Jump
+		Jump,
+		Appear,
 	}
 }

@@ -10,5 +10,7 @@ namespace Belsavio.DataModels {
 		RareMedal = 5,
 		VipPoint = 6,
 		SuperRareMedal = 7,
+		Money,
+		GuildScore,
 	}
 }

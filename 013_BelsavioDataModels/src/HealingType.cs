@@ -17,6 +17,10 @@ namespace Belsavio.DataModels {
 		OffenseSoldier = Offense | Normal,
 		DefenseSoldier = Defense | Normal,
 		OffenseSoldierLightMode = Offense | LightMode,
-		DefenseSoldierLightMode = Defense | LightMode
+		DefenseSoldierLightMode = Defense | LightMode,
+		HealForAll,
+		HealForDamagedSoldierAll,
+		HealForHpAll,
+		InjureForHpAll,
 	}
 }

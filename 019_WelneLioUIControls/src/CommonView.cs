@@ -167,5 +167,11 @@ namespace WelneLio.UI.Controls
             DataContextDisposables.Dispose();
             Disposables.Dispose();
         }
+
+        /// <summary>Runs the update every interval (the first at once when isUpdatingFirst) while the current data context stays.</summary>
+        public void AddIntervalUpdateForDataContext(Action update, TimeSpan interval, bool isUpdatingFirst)
+        {
+            DataContextDisposables.Add(WelneLio.Timer.IntervalUpdater.Start(update, interval, WelneLio.Timer.ErrorHandlingMethod.Ignore, isUpdatingFirst));
+        }
     }
 }

@@ -119,13 +119,13 @@ SourcePropertyChangedEvent.Subscribe(value => {
 
             switch (value)
             {
-                case NodeActivity.Deactivated:
+                case NodeActivity.Inactive:
                     {
                         _lineSlider.value = 0;
                         _lineGlowAnimator.gameObject.SetActive(false);
                         break;
                     }
-                case NodeActivity.Activating:
+                case NodeActivity.NewlyActive:
                     {
                         // The linked source is kept so that CancelPrevious or a later state can
                         // stop this fill without cancelling the outer token.
@@ -138,7 +138,7 @@ SourcePropertyChangedEvent.Subscribe(value => {
                             .FireAndForget();
                         break;
                     }
-                case NodeActivity.Activated:
+                case NodeActivity.Active:
                     {
                         _lineSlider.value = 1;
                         _lineGlowAnimator.gameObject.SetActive(true);

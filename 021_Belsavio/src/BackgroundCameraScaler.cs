@@ -185,7 +185,7 @@ namespace Belsavio {
 		public void SetMinScale(ExtentOfFieldViewType type)
 		{
 			switch (type) {
-				case ExtentOfFieldViewType.Large:
+				case ExtentOfFieldViewType.Broad:
 				MinScale = _scaleRange.min;
 				break;
 				case ExtentOfFieldViewType.Middle:

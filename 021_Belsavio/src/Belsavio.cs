@@ -7,6 +7,7 @@ namespace Belsavio
     {
         Research,
         Valiant,
+        Skill,
     }
 
     /// <summary>
@@ -40,6 +41,7 @@ namespace Belsavio
         DeleteLoginToken,
         SendSupportEmail,
         Logout,
+        SendSupportEmailAndDeleteLoginToken,
     }
 
     /// <summary>

@@ -197,7 +197,7 @@ namespace Belsavio
             DataContextDisposables.Add(
                 _useButton.Click.Subscribe(_ =>
                 {
-                    this.Clicked(value.ConsumableModel, ItemUseType.Normal);
+                    this.Clicked(value.ConsumableModel, ItemUseType.None);
                 }));
             DataContextDisposables.Add(
                 _maxUseButton.Click.Subscribe(_ =>
@@ -207,12 +207,12 @@ namespace Belsavio
             DataContextDisposables.Add(
                 _chargeCoinButton.Click.Subscribe(_ =>
                 {
-                    this.Clicked(value.ConsumableModel, ItemUseType.PurchaseAndUseByChargeCoin);
+                    this.Clicked(value.ConsumableModel, ItemUseType.ChargeCoin);
                 }));
             DataContextDisposables.Add(
                 _loyaltyPointButton.Click.Subscribe(_ =>
                 {
-                    this.Clicked(value.ConsumableModel, ItemUseType.PurchaseAndUseByLoyaltyPoint);
+                    this.Clicked(value.ConsumableModel, ItemUseType.Loyalty);
                 }));
         }
 
@@ -329,7 +329,7 @@ namespace Belsavio
         /// </summary>
         void MaxUseClicked(ConsumableModel item)
         {
-            Result = new ConsumableUseArgs(item, ItemUseType.Normal, true);
+            Result = new ConsumableUseArgs(item, ItemUseType.None, true);
             _Click.OnNext(this);
         }
 

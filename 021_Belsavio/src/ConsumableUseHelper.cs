@@ -144,7 +144,7 @@ namespace Belsavio
             {
                 // Also closes when the required resource has run out, because staying open would
                 // only offer uses that fail.
-                isClose |= _useModel.RequirementResource.Sufficiency == RequirementSufficiency.NotSufficient;
+                isClose |= _useModel.RequirementResource.Sufficiency == RequirementSufficiency.Lack;
             }
 
             if (isClose)

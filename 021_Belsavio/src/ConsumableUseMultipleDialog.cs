@@ -136,7 +136,7 @@ namespace Belsavio
 		{
 			this.SetName(data.Consumable.ConsumableMaster.Info.Name);
 			this.SetMaxQuantity(data.UsableCount);
-			this.SetThumbnail(new Common.Thumbnail.ConsumableThumbnailContentModel(data.Consumable, DataModels.QuantityDisplayMode.Off));
+			this.SetThumbnail(new Common.Thumbnail.ConsumableThumbnailContentModel(data.Consumable, DataModels.QuantityDisplayMode.Hidden));
 
 
 			// Validation runs asynchronously; the dialog closes only when the validator reports

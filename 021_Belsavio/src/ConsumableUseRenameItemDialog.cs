@@ -141,9 +141,9 @@ namespace Belsavio
         {
             // Each button click becomes an ItemUseType, so one merged stream tells the helper
             // which payment path was chosen.
-            var useClick = UseButton.Click.Select(x => ItemUseType.Normal);
+            var useClick = UseButton.Click.Select(x => ItemUseType.None);
             var ccClick = CC.Button.Click.Select(x => ItemUseType.ChargeCoin);
-            var lpClick = LP.Button.Click.Select(x => ItemUseType.LoyaltyPoint);
+            var lpClick = LP.Button.Click.Select(x => ItemUseType.Loyalty);
 
             var args = (new[]
                 {

@@ -293,8 +293,8 @@ namespace Belsavio {
     /// performs the action and reports when it closes.
     /// </summary>
     void OnDataInitialized(ConsumableUseSingleItemDialogModel data) {
-      var useSources = UseButton.Click.Select(x => ItemUseType.Use).Merge(CC.Button.Click.Select(x => ItemUseType.ChargeCoin),
-                                                                          LP.Button.Click.Select(x => ItemUseType.LoyaltyPoint));
+      var useSources = UseButton.Click.Select(x => ItemUseType.None).Merge(CC.Button.Click.Select(x => ItemUseType.ChargeCoin),
+                                                                          LP.Button.Click.Select(x => ItemUseType.Loyalty));
       var clickedEvents = useSources.Select(x => new ConsumableUseArgs(data.ConsumableModel,
                                                                        x));
       // Cancel is the default result, so closing the dialog without a helper result reports a

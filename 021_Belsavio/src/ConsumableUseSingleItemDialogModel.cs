@@ -37,7 +37,7 @@ namespace Belsavio {
     /// OnFirstAttaching makes the view pick up the current quantity.
     /// </summary>
     public ConsumableThumbnailContentModel Thumbnail {
-      get { return new ConsumableThumbnailContentModel(this.Item, QuantityDisplayMode.ShowOwned) { ColorTransition = ConsumableThumbnailContentModel.ColorTransitionType.Disabled }; }
+      get { return new ConsumableThumbnailContentModel(this.Item, QuantityDisplayMode.Quantity) { ColorTransition = ConsumableThumbnailContentModel.ColorTransitionType.Disabled }; }
     }
     public string Title { get; private set; }
     public string SingleUseDescription { get; private set; }

@@ -158,7 +158,7 @@ namespace Belsavio {
     void SetBindingThis(ConsumableUseVipContentModel value) {
       var ct = DataContextDisposables.ToCancellationToken();
       DataContextDisposables.Add(_useButton.Click.Subscribe(_ => {
-        this.Clicked(value, ItemUseType.Use, ct);
+        this.Clicked(value, ItemUseType.None, ct);
       }));
       DataContextDisposables.Add(_maxUseButton.Click.Subscribe(_ => {
         this.MaxUseClicked(value, ct);
@@ -208,7 +208,7 @@ namespace Belsavio {
     /// </summary>
     void MaxUseClicked(ConsumableUseVipContentModel vm, CancellationToken ct) {
       this.Result = new ConsumableUseArgs(vm.ConsumableModel,
-                                          ItemUseType.Use, true);
+                                          ItemUseType.None, true);
       this._Click.OnNext(this);
     }
     #endregion

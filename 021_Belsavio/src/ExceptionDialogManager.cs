@@ -31,7 +31,7 @@ namespace Belsavio
             {(int)ApplicationErrorType.InvalidApplicationState, 3},
             {(int)ApplicationErrorType.InvalidUserData, 4},
             {(int)ApplicationErrorType.MiddlewareFailure, 4},
-            {(int)ApplicationErrorType.CustomerSupport, 5},
+            {(int)ApplicationErrorType.ContactCustomerSupport, 5},
             {(int)ApplicationErrorType.TimeLimitReached, 6},
             {(int)ApplicationErrorType.ApiTokenChanged, 7},
             {(int)ApplicationErrorType.ConditionFailure, 8},
@@ -148,7 +148,7 @@ namespace Belsavio
                             : // Dynamoにアクセスするトークンの有効期限切れ。新規プレイ開始やログインといった、Dynamoデータ変更操作以外のものをさせないように強要。
                             t = ShowMustInitializeErrorDialog(message);
                             break;
-                        case ApplicationErrorType.CustomerSupport:
+                        case ApplicationErrorType.ContactCustomerSupport:
                             t = ShowContactCustomerSupportErrorDialog(message);
                             break;
                         default:

@@ -182,7 +182,7 @@ namespace Belsavio
 					var boost = ((JobBoost)job).Code;
 					parameterCodeOrNil = boost.ParameterCode;
 					break;
-				case JobType.Soldier:
+				case JobType.SoldierCreation:
 					isDefenseSoldierOrNil = job.IsDefenseSoldierJob();
 					break;
 				case JobType.Healing:
@@ -227,7 +227,7 @@ namespace Belsavio
 			var id = (int)type;
 			switch(type)
 			{
-				case JobType.Crafting:
+				case JobType.CreateEquipment:
 					id = 7;
 					break;
 			}
@@ -999,7 +999,7 @@ namespace Belsavio
 					return image.SetParameterCodeIconAsync(assetManager, ParameterCode.Exp);
 				case RewardPlanType.Resource:
 					return image.SetParameterCodeIconAsync(assetManager, ((RewardPlanResource)reward).ParameterCode);
-				case RewardPlanType.FriendShip:
+				case RewardPlanType.FriendshipPoint:
 					return image.SetParameterCodeIconAsync(assetManager, ParameterCode.FriendshipPoint);
 				default:
 				{

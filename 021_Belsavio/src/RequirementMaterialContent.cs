@@ -73,15 +73,15 @@ namespace Belsavio
 		void SetBindingThis(RequirementMaterial value)
 		{
 			_postItemLabelText.text = ScriptLocalization.TermDefinition_RequirementMaterialContent.QuantityOfLack;
-			var color = (value.Sufficiency == RequirementSufficiency.Sufficient
+			var color = (value.Sufficiency == RequirementSufficiency.Enough
 				? ThumbnailContentModelBase.ColorTransitionType.WhiteToWhite
 				: ThumbnailContentModelBase.ColorTransitionType.WhiteToRed);
-			_thumbnailContentControl.DataContext = new MaterialThumbnailContentModel(value.Material.GetMaterial(), QuantityDisplayMode.Current, false)
+			_thumbnailContentControl.DataContext = new MaterialThumbnailContentModel(value.Material.GetMaterial(), QuantityDisplayMode.AvailableQuantity, false)
 			{
 				ColorTransition = color
 			};
 			_nameText.text = value.Name;
-			var isLack = value.Sufficiency != RequirementSufficiency.Sufficient;
+			var isLack = value.Sufficiency != RequirementSufficiency.Enough;
 			_lackIconImage.gameObject.SetActive(isLack);
 			_preItemValueText.text = value.CurrentQuantity.ToSeparateString();
 			// Absolute difference, so a surplus shows as a positive number too; the label is

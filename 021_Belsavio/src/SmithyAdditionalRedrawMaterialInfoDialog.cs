@@ -108,7 +108,7 @@ namespace Belsavio
 		{
 			var material = value.Material;
 			_titleText.text = material.Name;
-			_thumbnailContent.DataContext = new MaterialThumbnailContentModel(material, QuantityDisplayMode.Normal, false);
+			_thumbnailContent.DataContext = new MaterialThumbnailContentModel(material, QuantityDisplayMode.Quantity, false);
 			_gradeText.text = material.DisplayGrade.FormatGrade();
 			_quantityText.text = material.Quantity.ToSeparateString();
 			_descriptionText.text = material.Description;

@@ -124,7 +124,7 @@ namespace Belsavio
                         return ScriptLocalization.TermDefinition_Common.Gold;
                     case FreePointIndex.GuildScore:
                         return ScriptLocalization.TermDefinition_TermExtensions.AlliancePoint;
-                    case FreePointIndex.Darkcrystal:
+                    case FreePointIndex.DarkCrystal:
                         return ScriptLocalization.TermDefinition_TermExtensions.DarkCrystal;
                     case FreePointIndex.CommonMedal:
                         return ScriptLocalization.TermDefinition_TermExtensions.CommonMedal;
@@ -159,7 +159,7 @@ namespace Belsavio
                     case PartyPointIndex.Exp:
                         // This label is a fixed string and does not go through localization.
                         return "Exp";
-                    case PartyPointIndex.Friendship:
+                    case PartyPointIndex.FriendshipPoint:
                         return ScriptLocalization.TermDefinition_Common.Friendship;
                 }
             }
@@ -269,32 +269,32 @@ namespace Belsavio
             // The checks run from the most detailed flag down, and only the first flag that
             // matches is described, so a value with several flags set shows one line. Reordering
             // the checks changes which text is shown.
-            if (WatchtowerExtensions.HasFlag(ability, WatchtowerAbility.SoldierDetail))
+            if (WatchtowerExtensions.HasFlag(ability, WatchtowerAbility.ShowEnemyDetail))
             {
                 return ScriptLocalization.TermDefinition_TermExtensions.ThisWillTellAttackingEnemySoldiersCompositionAndHeroLevel;
             }
 
-            if (WatchtowerExtensions.HasFlag(ability, WatchtowerAbility.HeroDetail))
+            if (WatchtowerExtensions.HasFlag(ability, WatchtowerAbility.ShowValiant))
             {
                 return ScriptLocalization.TermDefinition_TermExtensions.ThisWillTellIfAttackingEnemyIsWithHero;
             }
 
-            if (WatchtowerExtensions.HasFlag(ability, WatchtowerAbility.SoldierCount))
+            if (WatchtowerExtensions.HasFlag(ability, WatchtowerAbility.ShowEnemyQuantity))
             {
                 return ScriptLocalization.TermDefinition_TermExtensions.ThisWillTellAttackingEnemySoldiersCount;
             }
 
-            if (WatchtowerExtensions.HasFlag(ability, WatchtowerAbility.OpponentIdentity))
+            if (WatchtowerExtensions.HasFlag(ability, WatchtowerAbility.ShowUserNameAndPosition))
             {
                 return ScriptLocalization.TermDefinition_TermExtensions.ThisWillTellAttackingEnemysPlayerNameAndCoordinate;
             }
 
-            if (WatchtowerExtensions.HasFlag(ability, WatchtowerAbility.ArrivalTime))
+            if (WatchtowerExtensions.HasFlag(ability, WatchtowerAbility.ShowRemainderTime))
             {
                 return ScriptLocalization.TermDefinition_TermExtensions.ThisWillTellAttackingEnemysEstimatedTimeOfArrival;
             }
 
-            if (WatchtowerExtensions.HasFlag(ability, WatchtowerAbility.DetectingReinforcement))
+            if (WatchtowerExtensions.HasFlag(ability, WatchtowerAbility.ShowAlert))
             {
                 return ScriptLocalization.TermDefinition_TermExtensions.ThisWillSenseEnemyAttack;
             }
@@ -312,37 +312,37 @@ namespace Belsavio
         {
             // Same rule as the watchtower version: the first matching flag in this order wins and
             // only its description is returned.
-            if (ScoutAbilityExtensions.HasFlag(ability, ScoutAbility.BoostUsageState))
+            if (ScoutAbilityExtensions.HasFlag(ability, ScoutAbility.Boost))
             {
                 return ScriptLocalization.TermDefinition_TermExtensions.ThisWillTellUsageStatusOfBoostItems;
             }
 
-            if (ScoutAbilityExtensions.HasFlag(ability, ScoutAbility.BuildingList))
+            if (ScoutAbilityExtensions.HasFlag(ability, ScoutAbility.Building))
             {
                 return ScriptLocalization.TermDefinition_TermExtensions.ThisWillTellWhatBuildingsAreContructed;
             }
 
-            if (ScoutAbilityExtensions.HasFlag(ability, ScoutAbility.OfferInformation))
+            if (ScoutAbilityExtensions.HasFlag(ability, ScoutAbility.ReinforcementUser))
             {
                 return ScriptLocalization.TermDefinition_TermExtensions.ThisWillTellPlayerNameOfWhoSendedTheReinforcement;
             }
 
-            if (ScoutAbilityExtensions.HasFlag(ability, ScoutAbility.ReinforcementDetailedInformation))
+            if (ScoutAbilityExtensions.HasFlag(ability, ScoutAbility.Reinforcement))
             {
                 return ScriptLocalization.TermDefinition_TermExtensions.ThisWillTellSoldierCountAndTypesOfReinforcementSquad;
             }
 
-            if (ScoutAbilityExtensions.HasFlag(ability, ScoutAbility.DefendingHeroInformation))
+            if (ScoutAbilityExtensions.HasFlag(ability, ScoutAbility.Valiant))
             {
                 return ScriptLocalization.TermDefinition_TermExtensions.ThisWillTellDefendingHero;
             }
 
-            if (ScoutAbilityExtensions.HasFlag(ability, ScoutAbility.DefendingSquadDetailInformation))
+            if (ScoutAbilityExtensions.HasFlag(ability, ScoutAbility.SoldierDetail))
             {
                 return ScriptLocalization.TermDefinition_TermExtensions.ThisWillTellDefendingSquadDetail;
             }
 
-            if (ScoutAbilityExtensions.HasFlag(ability, ScoutAbility.DefendingSquadCount))
+            if (ScoutAbilityExtensions.HasFlag(ability, ScoutAbility.SoldierQuantity))
             {
                 return ScriptLocalization.TermDefinition_TermExtensions.ThisWillTellDefendingSquadCount;
             }
@@ -1204,9 +1204,9 @@ namespace Belsavio
         {
             switch (group)
             {
-                case ValiantFriendshipPointStoryGroupType.FirstChapter:
+                case ValiantFriendshipPointStoryGroupType.First:
                     return ScriptLocalization.TermDefinition_Common.FirstChapterStories;
-                case ValiantFriendshipPointStoryGroupType.SecondChapter:
+                case ValiantFriendshipPointStoryGroupType.Second:
                     return ScriptLocalization.TermDefinition_Common.SecondChapterStories;
                 case ValiantFriendshipPointStoryGroupType.Other:
                     return ScriptLocalization.TermDefinition_Common.OtherStories;
@@ -1453,7 +1453,7 @@ namespace Belsavio
         public static string GetTooltipText(this RewardPlan rewardPlan)
         {
             // When the quantity is hidden, the name is returned as it is, whatever the plan type.
-            if (rewardPlan.QuantityDisplayMode == QuantityDisplayMode.DoesNotDisplay)
+            if (rewardPlan.QuantityDisplayMode == QuantityDisplayMode.Hidden)
             {
                 return rewardPlan.GetTooltipDisplayName();
             }
@@ -1658,7 +1658,7 @@ namespace Belsavio
                     }
 
                     break;
-                case JobType.Creation:
+                case JobType.SoldierCreation:
                     // Only the first soldier entry is described, with its own quantity.
                     soldier = job.Troops.Soldiers.First();
                     jobTypeCreation = soldier.SoldierMaster.Type.FormatCreationJobName();
@@ -1678,7 +1678,7 @@ namespace Belsavio
                         jobCollection.GetCollectedResource().ToSeparateString(),
                         jobCollection.Quantity.ToSeparateString());
                     break;
-                case JobType.HealSoldier:
+                case JobType.Healing:
                     jobHealing = (JobHealing)job;
                     eventText = jobHealing.IsLightMode is true ? ScriptLocalization.TermDefinition_TermExtensions.Event : string.Empty;
                     // The type comes from the first soldier, but the quantity is the total of all
@@ -1701,7 +1701,7 @@ namespace Belsavio
                     jobCreateEquipment = (JobCreateEquipment)job;
                     taskType = ScriptLocalization.TermDefinition_TermExtensions.JobTypeCreateEquipment + jobCreateEquipment.Format();
                     break;
-                case JobType.UpdateEquipment:
+                case JobType.UpgradeEquipment:
                     jobUpgradeEquipment = (JobUpgradeEquipment)job;
                     jobTypeEquipment = jobUpgradeEquipment.EquipmentRecipeMaster.IsEvolution
                         ? ScriptLocalization.TermDefinition_TermExtensions.JobTypeEvolutionEquipment
@@ -1753,13 +1753,13 @@ namespace Belsavio
         {
             switch (mode)
             {
-                case PushNotificationEnabledMode.All:
+                case PushNotificationEnabledMode.AnyTime:
                     return ScriptLocalization.TermDefinition_TermExtensions.PushNotificationEnabledModeAnyTime;
 
-                case PushNotificationEnabledMode.Daytime:
+                case PushNotificationEnabledMode.DayTime:
                     return ScriptLocalization.TermDefinition_TermExtensions.PushNotificationEnabledModeAnyDayTime;
 
-                case PushNotificationEnabledMode.OffALl:
+                case PushNotificationEnabledMode.Off:
                     return ScriptLocalization.TermDefinition_TermExtensions.PushNotificationEnabledModeAnyOff;
 
                 default:
@@ -1938,27 +1938,27 @@ namespace Belsavio
                     return ScriptLocalization.TermDefinition_TermExtensions.FieldDetailActionCity;
                 case Pages.Field.FieldDetailAction.Reward:
                     return ScriptLocalization.TermDefinition_TermExtensions.FieldDetailActionReward;
-                case Pages.Field.FieldDetailAction.Border:
+                case Pages.Field.FieldDetailAction.Barrier:
                     return ScriptLocalization.TermDefinition_TermExtensions.FieldDetailActionCrystalBarrier;
                 case Pages.Field.FieldDetailAction.CrystalCastle:
                     return ScriptLocalization.TermDefinition_TermExtensions.CrystalCastle;
                 case Pages.Field.FieldDetailAction.Prison:
                     return ScriptLocalization.TermDefinition_TermExtensions.FieldDetailActionPrison;
-                case Pages.Field.FieldDetailAction.RandomTeleport:
+                case Pages.Field.FieldDetailAction.TeleportRandom:
                     return ScriptLocalization.TermDefinition_TermExtensions.FieldDetailActionTeleportRandom;
                 case Pages.Field.FieldDetailAction.Colosseum:
                     return ScriptLocalization.TermDefinition_TermExtensions.Colosseum;
                 case Pages.Field.FieldDetailAction.Teleport:
                     return ScriptLocalization.TermDefinition_FieldCellDialog.Teleport;
-                case Pages.Field.FieldDetailAction.SpawnFieldBoss:
+                case Pages.Field.FieldDetailAction.FieldBossSummon:
                     return ScriptLocalization.TermDefinition_FieldCellDialog.SummonFieldBoss;
-                case Pages.Field.FieldDetailAction.Report:
+                case Pages.Field.FieldDetailAction.WarTrace:
                     return ScriptLocalization.TermDefinition_TermExtensions.WarResult;
-                case Pages.Field.FieldDetailAction.AllianceAllianceAttack:
+                case Pages.Field.FieldDetailAction.AllianceAttackDetail:
                     return ScriptLocalization.TermDefinition_TermExtensions.FieldDetailActionAllianceAllianceAttackDetail;
-                case Pages.Field.FieldDetailAction.MigratoryFieldBossDetail:
+                case Pages.Field.FieldDetailAction.DriftingFieldBossTrace:
                     return ScriptLocalization.TermDefinition_TermExtensions.FieldDetailActionDriftingFieldBossTrace;
-                case Pages.Field.FieldDetailAction.Ranking:
+                case Pages.Field.FieldDetailAction.RankingAttackNpcEmpire:
                     return ScriptLocalization.TermDefinition_Common.Ranking;
                 default:
                     return string.Empty;
@@ -2083,7 +2083,7 @@ namespace Belsavio
             {
                 case BookmarkType.Favorite:
                     return ScriptLocalization.TermDefinition_TermExtensions.BookmarkTypeFavorite;
-                case BookmarkType.Unfavorable:
+                case BookmarkType.Hostile:
                     return ScriptLocalization.TermDefinition_TermExtensions.BookmarkTypeHostile;
                 case BookmarkType.Friendly:
                     return ScriptLocalization.TermDefinition_TermExtensions.BookmarkTypeFriendly;
@@ -2104,7 +2104,7 @@ namespace Belsavio
                 case EquipmentRecipeType.Creation:
                     return ScriptLocalization.TermDefinition_TermExtensions.EquipmentRecipeTypeCreation;
 
-                case EquipmentRecipeType.Enhancement:
+                case EquipmentRecipeType.Upgrade:
                     return ScriptLocalization.TermDefinition_TermExtensions.EquipmentRecipeTypeUpgrade;
 
                 case EquipmentRecipeType.Evolution:
@@ -2129,8 +2129,8 @@ namespace Belsavio
 
             switch (detail.Discriminator)
             {
-                case FieldDetailType.User:
-                case FieldDetailType.NPC:
+                case FieldDetailType.Empire:
+                case FieldDetailType.NpcEmpire:
                     return detail.User.GetDisplayName();
 
                 case FieldDetailType.FieldBoss:
@@ -2140,16 +2140,16 @@ namespace Belsavio
                     FieldDetailCrystalCastle castle = (FieldDetailCrystalCastle)detail;
                     return castle.PresentWorld.GetCrystalCastleName();
 
-                case FieldDetailType.ResourceArea:
+                case FieldDetailType.Resource:
                     return string.Format(ScriptLocalization.TermDefinition_TermExtensions.FieldDetailTypeFormat, detail.DisplayName, detail.DisplayGrade);
 
-                case FieldDetailType.EndlessObstacle:
+                case FieldDetailType.Obstacle:
                     return ScriptLocalization.TermDefinition_TermExtensions.FieldDetailTypeObstacle;
 
-                case FieldDetailType.WarTraceDetail:
+                case FieldDetailType.WarTrace:
                     return ScriptLocalization.TermDefinition_TermExtensions.FieldDetailTypeWarTrace;
 
-                case FieldDetailType.DriftingFieldBossTraceDetail:
+                case FieldDetailType.DriftingFieldBossTrace:
                     return ScriptLocalization.TermDefinition_TermExtensions.FieldDetailTypeDriftingFieldBossTrace;
 
                 default:
@@ -2251,7 +2251,7 @@ namespace Belsavio
                     return ScriptLocalization.TermDefinition_TermExtensions.ItemSortTypeGetOrder;
                 case ItemSortType.Level:
                     return ScriptLocalization.TermDefinition_TermExtensions.ItemSortTypeLevel;
-                case ItemSortType.NumberOfPossessed:
+                case ItemSortType.NumberOfPossesion:
                     return ScriptLocalization.TermDefinition_TermExtensions.ItemSortTypeNumberOfPossesion;
                 case ItemSortType.Recommend:
                     return ScriptLocalization.TermDefinition_TermExtensions.ItemSortTypeRecommend;
@@ -2315,12 +2315,12 @@ namespace Belsavio
         {
             switch (state)
             {
-                case ColosseumStateForUser.GoingColosseumProposal:
-                case ColosseumStateForUser.GoingColosseum:
+                case ColosseumStateForUser.WaitingForTeleport:
+                case ColosseumStateForUser.Teleporting:
                     return ScriptLocalization.TermDefinition_TermExtensions.MoveToWaitingTeleportPageWhenTeleporting;
-                case ColosseumStateForUser.ReturningCrystalCastleProposal:
-                case ColosseumStateForUser.ReturningCrystalCastle:
-                case ColosseumStateForUser.Colosseum:
+                case ColosseumStateForUser.WaitingForReturn:
+                case ColosseumStateForUser.Returning:
+                case ColosseumStateForUser.Joining:
                     return ScriptLocalization.TermDefinition_TermExtensions.MoveToWaitingTeleportPageWhenReturning;
                 default:
                     // Only the teleport and colosseum states listed here are valid; any other
@@ -2362,7 +2362,7 @@ namespace Belsavio
         {
             // Only Colosseum1 counts as a colosseum; every other world type gets the crystal
             // castle name.
-            return world.WorldType == WorldType.Colosseum1 ? ScriptLocalization.TermDefinition_TermExtensions.Colosseum : ScriptLocalization.TermDefinition_TermExtensions.CrystalCastle;
+            return world.WorldType == WorldType.Colosseum ? ScriptLocalization.TermDefinition_TermExtensions.Colosseum : ScriptLocalization.TermDefinition_TermExtensions.CrystalCastle;
         }
 
         /// <summary>
@@ -2384,11 +2384,11 @@ namespace Belsavio
         {
             switch (value)
             {
-                case CapturedValiantExecutionType.ExecuteUntilRelease:
+                case CapturedValiantExecutionType.Relase:
                     return ScriptLocalization.TermDefinition_TermExtensions.UntilReleaseFormat;
-                case CapturedValiantExecutionType.ExecuteUntilSeal:
+                case CapturedValiantExecutionType.Seal:
                     return ScriptLocalization.TermDefinition_TermExtensions.UntilSealFormat;
-                case CapturedValiantExecutionType.ExecuteUntilDisappear:
+                case CapturedValiantExecutionType.Disappear:
                 // Unknown values are treated as ExecuteUntilDisappear.
                 default:
                     return ScriptLocalization.TermDefinition_TermExtensions.UntilDisappearFormat;
@@ -2404,11 +2404,11 @@ namespace Belsavio
         {
             switch (value)
             {
-                case CapturedValiantExecutionType.ExecuteUntilRelease:
+                case CapturedValiantExecutionType.Relase:
                     return ScriptLocalization.TermDefinition_CapturedValiantContent.UntilRelease;
-                case CapturedValiantExecutionType.ExecuteUntilSeal:
+                case CapturedValiantExecutionType.Seal:
                     return ScriptLocalization.TermDefinition_CapturedValiantContent.UntilSealing;
-                case CapturedValiantExecutionType.ExecuteUntilDisappear:
+                case CapturedValiantExecutionType.Disappear:
                 default:
                     return ScriptLocalization.TermDefinition_CapturedValiantContent.UntilDisappear;
             }
@@ -2423,9 +2423,9 @@ namespace Belsavio
         {
             switch (value)
             {
-                case CapturedValiantExecutionType.ExecuteUntilRelease:
+                case CapturedValiantExecutionType.Relase:
                     return ScriptLocalization.TermDefinition_ValiantCapturedPage.ToRelease;
-                case CapturedValiantExecutionType.ExecuteUntilSeal:
+                case CapturedValiantExecutionType.Seal:
                 // This helper has no text of its own for disappearing, so that value and unknown
                 // values use the seal text.
                 default:

@@ -70,5 +70,8 @@ namespace WelneLio.Audio
         /// Restarts the same sound, as Replace.
         /// </summary>
         Override,
+        All,
+        Exclusive,
+        Solo,
     }
 }

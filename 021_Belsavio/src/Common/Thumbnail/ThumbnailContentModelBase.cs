@@ -16,6 +16,8 @@ namespace Belsavio.Common.Thumbnail
             Disabled,
             GrayoutEnabled, //背景を暗くした上でEnabled扱いにするが、操作はできない表示
             GrayoutDisabled, //背景を暗くした上でDisabled扱いにするが、操作はできない表示
+            WhiteToRed,
+            WhiteToWhite,
         }
 
         public ThumbnailContentModelBase(QuantityDisplayMode displayMode, long quantity)
