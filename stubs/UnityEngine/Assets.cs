@@ -55,6 +55,8 @@ namespace UnityEngine
         public Vector2 pivot { get; private set; }
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) =>
             new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture?.name };
+        public Rect textureRect => rect;
+        public Vector4 border => Vector4.zero;
     }
 
     public class Font : Object
@@ -67,6 +69,15 @@ namespace UnityEngine
     {
         public Material() { }
         public Material(Material source) { name = source.name; }
+        public Material(Shader shader) { this.shader = shader; name = shader?.name; }
+        public Shader shader { get; set; }
+        readonly System.Collections.Generic.Dictionary<string, object> _properties = new System.Collections.Generic.Dictionary<string, object>();
+        public void SetFloat(string name, float value) => _properties[name] = value;
+        public void SetInt(string name, int value) => _properties[name] = value;
+        public void SetColor(string name, Color value) => _properties[name] = value;
+        public void SetVector(string name, Vector4 value) => _properties[name] = value;
+        public Vector4 GetVector(string name) => _properties.TryGetValue(name, out var v) && v is Vector4 x ? x : Vector4.zero;
+        public void SetTextureOffset(string name, Vector2 value) => _properties[name + "_Offset"] = value;
     }
     public class Shader : Object { public static Shader Find(string name) => new Shader { name = name }; }
 
@@ -250,6 +261,8 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public Material material { get; set; }
+        public string sortingLayerName { get; set; } = "Default";
+        public int sortingOrder { get; set; }
     }
 
     public class MeshRenderer : Renderer { }
@@ -271,6 +284,7 @@ namespace UnityEngine
     {
         public int sortingOrder { get; set; }
         public bool overrideSorting { get; set; }
+        public string sortingLayerName { get; set; } = "Default";
     }
 
     public class Camera : Behaviour

@@ -102,6 +102,14 @@ namespace UnityEngine
                 { _e = new Vector3(Mathf.Repeat(ex, 360), Mathf.Repeat(ey, 360), Mathf.Repeat(ez, 360)) };
         }
         public static Quaternion AngleAxis(float angle, Vector3 axis) => Euler(axis.normalized * angle);
+        public static Vector3 operator *(Quaternion q, Vector3 v)
+        {
+            float x = q.x * 2, y = q.y * 2, z = q.z * 2;
+            float xx = q.x * x, yy = q.y * y, zz = q.z * z, xy = q.x * y, xz = q.x * z, yz = q.y * z, wx = q.w * x, wy = q.w * y, wz = q.w * z;
+            return new Vector3((1 - (yy + zz)) * v.x + (xy - wz) * v.y + (xz + wy) * v.z,
+                (xy + wz) * v.x + (1 - (xx + zz)) * v.y + (yz - wx) * v.z,
+                (xz - wy) * v.x + (yz + wx) * v.y + (1 - (xx + yy)) * v.z);
+        }
     }
 
     public struct Color

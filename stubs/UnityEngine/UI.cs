@@ -112,6 +112,7 @@ namespace UnityEngine.UI
 
     public class MaskableGraphic : Graphic
     {
+        public virtual Material GetModifiedMaterial(Material baseMaterial) => baseMaterial;
     }
 
     public class Text : MaskableGraphic, ILayoutElement
@@ -370,6 +371,7 @@ namespace UnityEngine.UI
     {
         public Vector2 cellSize { get; set; } = new Vector2(100, 100);
         public Vector2 spacing { get; set; }
+        public int constraintCount { get; set; } = 2;
     }
 
 }

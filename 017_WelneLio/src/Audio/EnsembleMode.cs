@@ -70,5 +70,15 @@ namespace WelneLio.Audio
         /// Restarts the same sound, as Replace.
         /// </summary>
         Override,
+
+        /// <summary>
+        /// Plays over everything that is playing, as None.
+        /// </summary>
+        DuckingOfAll,
+
+        /// <summary>
+        /// Plays beside what is playing, keeping it, as None.
+        /// </summary>
+        Keep,
     }
 }

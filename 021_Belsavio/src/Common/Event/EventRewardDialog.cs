@@ -218,7 +218,7 @@ namespace Belsavio.Common.Event
 			this._titleText.text = value.Title;
 			this.SetType(value);
 			// Plays on every binding, so each new data context replays the reward sound.
-			this.Play(SoundEffectNames.EventReward, WelneLio.Audio.EnsembleMode.AllowPlural).FireAndForget();
+			this.Play(SoundEffectNames.EventReward, WelneLio.Audio.EnsembleMode.Additional).FireAndForget();
 		}
 		
 		/// <summary>

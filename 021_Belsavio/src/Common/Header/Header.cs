@@ -229,10 +229,19 @@ namespace Belsavio.Common.Header
 		{
 			this.Play(SoundEffectNames.Notice2, EnsembleMode.DuckingOfAll);
 
-			if (this.GetDataBagValue<VibrationManager>().IsVibration(VibrationType.AlertAttackedByEnemy))
+			if (this.GetDataBagValue<VibrationManager>().IsVibration(VibrationType.AttackFromOther))
 			{
 				VibrationManager.Vibrate();
 			}
+		}
+
+		/// <summary>
+		/// Shows the breakdown of the player's resources.
+		/// </summary>
+		private System.Threading.Tasks.Task ShowHeaderInformationDialogAsync(HeaderViewModel value)
+		{
+			var model = this.GetDataBagValue<Belsavio.Pages.DialogModelFactory>().CreateHeaderInformation(value.Current);
+			return this.GetDialogGroup().ShowDialogAsync(model);
 		}
 	}
 }

@@ -50,7 +50,7 @@ namespace Belsavio.Common.Header
 
 				SetThumbnailImageId(ViewModel == null ? 0 : ViewModel.ThumbnailImageId);
 				SetHeroLevelParameter(ViewModel == null ? null : ViewModel.HeroLevelParameter);
-				SetHeroStatusType(ViewModel == null ? HeroStatusType.Normal : ViewModel.HeroStatusType);
+				SetHeroStatusType(ViewModel == null ? HeroStatusType.Active : ViewModel.HeroStatusType);
 			});
 
 			SourcePropertyChangedEvent.Subscribe(value =>
@@ -66,7 +66,7 @@ namespace Belsavio.Common.Header
 					case "HeroFriendshipPointLevelParameter":
 						break;
 					case "HeroStatusType":
-						SetHeroStatusType(ViewModel == null ? HeroStatusType.Normal : ViewModel.HeroStatusType);
+						SetHeroStatusType(ViewModel == null ? HeroStatusType.Active : ViewModel.HeroStatusType);
 						break;
 					case "HasAlertEnemy":
 						break;
@@ -77,7 +77,7 @@ namespace Belsavio.Common.Header
 			{
 				SetThumbnailImageId(ViewModel == null ? 0 : ViewModel.ThumbnailImageId);
 				SetHeroLevelParameter(ViewModel == null ? null : ViewModel.HeroLevelParameter);
-				SetHeroStatusType(ViewModel == null ? HeroStatusType.Normal : ViewModel.HeroStatusType);
+				SetHeroStatusType(ViewModel == null ? HeroStatusType.Active : ViewModel.HeroStatusType);
 			}
 		}
 
@@ -116,7 +116,7 @@ namespace Belsavio.Common.Header
 					case HeroStatusType.Dead:
 						this.PlayVoice(VoiceType.Dead);
 						break;
-					case HeroStatusType.Injuried:
+					case HeroStatusType.Inactive:
 						break;
 				}
 			}
@@ -129,7 +129,7 @@ namespace Belsavio.Common.Header
 					break;
 				// A missing hero hides the whole portrait group. A captured hero keeps the
 				// portrait and shows the captured image over it.
-				case HeroStatusType.Mia:
+				case HeroStatusType.Sealed:
 					_heroGroup.SetActive(false);
 					_capturedImage.gameObject.SetActive(false);
 					break;

@@ -80,7 +80,7 @@ namespace Belsavio.Common.Header
                     case nameof(ViewModel.IconName):
                         SetIconName(ViewModel?.IconName);
                         break;
-                    case nameof(ViewModel.RecoverableValue):
+                    case "RecoverableValue":
                         break;
                     case nameof(ViewModel.Type):
                         break;

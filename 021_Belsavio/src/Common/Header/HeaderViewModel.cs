@@ -171,8 +171,10 @@ namespace Belsavio.Common.Header
             else
             {
                 var missing = (_repository.Hero.Item != null) ? _repository.Hero.Item.IsMissing : false;
-                HeaderType = missing ? HeaderStatusType.Missing : HeaderStatusType.Normal;
+                HeaderType = missing ? HeaderStatusType.IsMissing : HeaderStatusType.Normal;
             }
         }
+
+        public ICurrentRepository Current { get { return _current; } }
 	}
 }

@@ -57,11 +57,11 @@ namespace Belsavio.Common.Thumbnail
     public class AllianceGiftThumbnailContentModel : ThumbnailContentModelBase
     {
         /// <summary>
-        /// Quantity uses Infinity display mode no matter what quantity is passed.
+        /// Quantity uses Quantity display mode no matter what quantity is passed.
         /// </summary>
         public AllianceGiftThumbnailContentModel(AllianceGiftMaster master, long quantity)
             : base(
-            QuantityDisplayMode.Infinity, 
+            QuantityDisplayMode.Quantity,
             quantity)
         {
             this.Master = master;

@@ -66,11 +66,11 @@ namespace Belsavio.Common.Thumbnail
         : ThumbnailContentModelBase
     {
         /// <summary>
-        /// An icon always has quantity 1 in Infinity mode.
+        /// An icon always has quantity 1 in Quantity mode.
         /// </summary>
         public AllianceIconThumbnailContentModel(int imageId)
             : base(
-            QuantityDisplayMode.Infinity, 
+            QuantityDisplayMode.Quantity,
             1)
         {
             ImageId = imageId;

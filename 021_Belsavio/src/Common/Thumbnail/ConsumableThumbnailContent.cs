@@ -66,11 +66,11 @@ namespace Belsavio.Common.Thumbnail
         }
 
         /// <summary>
-        /// The master-only overload displays a single unit in Infinity mode.
+        /// The master-only overload displays a single unit in Quantity mode.
         /// </summary>
         public ConsumableThumbnailContentModel(ConsumableMaster consumable)
             : base(
-            QuantityDisplayMode.Infinity,
+            QuantityDisplayMode.Quantity,
             1)
         {
             this.Consumable = consumable;

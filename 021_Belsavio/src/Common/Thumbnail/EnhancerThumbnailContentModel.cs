@@ -32,7 +32,7 @@ namespace Belsavio.Common.Thumbnail
 			{
 				return QuestDisplayMode.AddEquipment;
 			}
-			var combineInfo = enhancer.GetCombineInfo(isMax: false);
+			var combineInfo = enhancer.GetCombineInfo(isEquiped: false);
 			// A null combine info counts as not enough, so the mode falls back to None.
 			var isEnough = combineInfo?.IsEnough ?? false;
 			if (isEnough)

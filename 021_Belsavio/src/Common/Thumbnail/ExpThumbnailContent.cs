@@ -42,8 +42,7 @@ namespace Belsavio.Common.Thumbnail
 		{
 			if (value != null)
 			{
-				// autoShorting lets the base shorten large amounts for display.
-				SetQuantity(value.Quantity, autoShorting: true);
+				SetQuantity(value.Quantity);
 				SetColorTransition(value.ColorTransition);
 			}
 		}
@@ -54,6 +53,6 @@ namespace Belsavio.Common.Thumbnail
 		/// <summary>
 		/// exp is passed through as the quantity shown.
 		/// </summary>
-		public ExpThumbnailContentModel(long exp) : base(ThumbnailBase.QuantityDisplayMode.Quantity, exp) { }
+		public ExpThumbnailContentModel(long exp) : base(QuantityDisplayMode.Quantity, exp) { }
 	}
 }

@@ -6,7 +6,7 @@ namespace Belsavio.Common.Thumbnail
         /// The item's gallery master must be a GalleryMasterExpedition, otherwise the cast throws.
         /// </summary>
         public ExpeditionDestinationThumbnailContentModel(DataModels.GalleryItemExpedition item)
-            : base(DataModels.QuantityDisplayMode.Hidden)
+            : base(DataModels.QuantityDisplayMode.Hidden, 1)
         {
             Master = ((DataModels.GalleryMasterExpedition)item.GalleryMaster).ExpeditionDestinationMaster;
             // A missing collection status counts as not completed.

@@ -6,7 +6,7 @@ namespace Belsavio.Common.Thumbnail
         /// Only an image id is stored; quantity display is fixed to Hide.
         /// </summary>
         public FieldBossThumbnailContentModel(int imageId)
-            : base(DataModels.QuantityDisplayMode.Hidden) // コレクションのサイズ上、個数の表示はありえない
+            : base(DataModels.QuantityDisplayMode.Hidden, 1) // コレクションのサイズ上、個数の表示はありえない
         {
             ImageId = imageId;
         }

@@ -42,8 +42,7 @@ namespace Belsavio.Common.Thumbnail
 		{
 			if (value != null)
 			{
-				// autoShorting lets the base shorten large amounts for display.
-				SetQuantity(value.Quantity, autoShorting: true);
+				SetQuantity(value.Quantity);
 				SetColorTransition(value.ColorTransition);
 			}
 		}
@@ -54,6 +53,6 @@ namespace Belsavio.Common.Thumbnail
 		/// <summary>
 		/// The int point value becomes the displayed quantity.
 		/// </summary>
-		public FriendshipPointThumbnailContentModel(int friendshipPoint) : base(ThumbnailBase.QuantityDisplayMode.Quantity, friendshipPoint) { }
+		public FriendshipPointThumbnailContentModel(int friendshipPoint) : base(QuantityDisplayMode.Quantity, friendshipPoint) { }
 	}
 }

@@ -75,7 +75,7 @@ namespace Belsavio.Common.Thumbnail
                     var master = (GalleryMasterEquipment)Master;
                     var equipment = master.GetDummyEquipment(grade);
 
-                    return new EquipmentThumbnailContentModel(equipment, quantityDisplayMode: QuantityDisplayMode.NotDisplay);
+                    return new EquipmentThumbnailContentModel(equipment, displayMode: QuantityDisplayMode.Hidden);
                 }
                 case GalleryMasterType.Enhancer:
                 {

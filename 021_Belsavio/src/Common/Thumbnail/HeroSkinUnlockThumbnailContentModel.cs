@@ -6,7 +6,7 @@ namespace Belsavio.Common.Thumbnail
         /// Quantity display is fixed to Hide; master is stored as given.
         /// </summary>
         public HeroSkinUnlockThumbnailContentModel( DataModels.IValiantTemplate master )
-            : base(DataModels.QuantityDisplayMode.Hidden) // コレクションのサイズ上、個数の表示はありえない
+            : base(DataModels.QuantityDisplayMode.Hidden, 1) // コレクションのサイズ上、個数の表示はありえない
         {
                 Master = master;
         }

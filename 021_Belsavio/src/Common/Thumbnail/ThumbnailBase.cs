@@ -8,6 +8,7 @@ using UnityEngine.UI;
 using Belsavio.DataModels;
 using WelneLio.Timeline;
 using Term = I2.Loc.ScriptLocalization;
+using Color = UnityEngine.Color;
 
 namespace Belsavio.Common.Thumbnail
 {
@@ -187,9 +188,9 @@ namespace Belsavio.Common.Thumbnail
                             // below.
                             var durationStr = TimeSpan.FromSeconds(boost.EffectSeconds).FormatConsumable();
 
-                            // Powerup arena consumables show only the duration, even when a
+                            // Fixed boosts show only the duration, even when a
                             // percentage is set.
-                            if (consumableMaster.Code.Type == ConsumableType.PowerupArenaConsumable)
+                            if (consumableMaster.Code.Type == ConsumableType.FixedBoost)
                             {
                                 variationText = durationStr;
                             }
@@ -204,7 +205,7 @@ namespace Belsavio.Common.Thumbnail
                             break;
                         }
 
-                    case ConsumableValueMasterType.RemainingMarchShortening:
+                    case ConsumableValueMasterType.MarchShortening:
                         {
                             var shortening = (ConsumableValueMasterMarchShortening)value;
                             // Shows the gain as a percentage above 1; for example, a ratio of 1.25
