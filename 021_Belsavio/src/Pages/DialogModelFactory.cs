@@ -10,8 +10,6 @@ namespace Belsavio.Pages
     using Belsavio.Common.Help;
     using Belsavio.Common.Operation;
     using Belsavio.Common.Profile;
-    using Belsavio.Common.Rally;
-    using Belsavio.Common.TraceFromCview;
     using Belsavio.DataModels;
     using Belsavio.Development;
     using Belsavio.Field.DataModels;
@@ -505,7 +503,7 @@ namespace Belsavio.Pages
         /// <summary>
         /// durationMasterId is nullable and forwarded without a default.
         /// </summary>
-        public FieldRallyAttackPromotionDialogModel CreateFieldRallyAttackPromotion(FieldDetail destination, RallyAttackPromoterInfo promoterInfo, ICurrentRepository current, int? durationMasterId)
+        public FieldRallyAttackPromotionDialogModel CreateFieldRallyAttackPromotion(FieldDetail destination, Field.RallyAttackPromoterInfo promoterInfo, ICurrentRepository current, int? durationMasterId)
         {
             return new FieldRallyAttackPromotionDialogModel(destination, promoterInfo, current, durationMasterId);
         }

@@ -1,8 +1,5 @@
 using Belsavio.DataModels;
-using Belsavio.Events.Rx;
-using Belsavio.Filters;
 using Belsavio.Models;
-using Belsavio.Parameters;
 using Belsavio.Pages.Alliance;
 using Belsavio.Pages.AllianceOperation;
 using Belsavio.Pages.AllianceResearch;
@@ -10,8 +7,6 @@ using Belsavio.Pages.Announcement;
 using Belsavio.Pages.ChargeCoinShop;
 using Belsavio.Pages.City;
 using Belsavio.Pages.CitySummary;
-using Belsavio.Pages.Colosseum;
-using Belsavio.Pages.ColosseumResult;
 using Belsavio.Pages.ColosseumTeleport;
 using Belsavio.Pages.Consumable;
 using Belsavio.Pages.CrystalCastle;
@@ -89,7 +84,7 @@ namespace Belsavio.Pages
 			return new Alliance.AllianceGroupModel(oldGroupModel);
 		}
 
-		public AllianceOperation.AllianceOperationGroupModel CreateAllianceOperation(OperationType type)
+		public AllianceOperation.AllianceOperationGroupModel CreateAllianceOperation(AllianceOperation.OperationType type)
 		{
 			return new AllianceOperation.AllianceOperationGroupModel(Game, type);
 		}
