@@ -40,8 +40,16 @@ static class Program
             handler.OnPointerClick(new PointerEventData());
     }
 
-    /// <summary>What the scene "_Base" holds: a GameObject with MainScene, once MainScene is in the build.</summary>
+    /// <summary>What the scene "_Base" holds: a GameObject with MainScene, its serialized fields holding blank objects
+    /// (the scene's own objects are not shipped). The scene names its script, as here, so a build without it still runs.</summary>
     static void BaseScene()
     {
+        var mainScene = typeof(BootstrapPage).Assembly.GetType("Belsavio.Pages.MainScene");
+        if (mainScene == null)
+        {
+            Debug.Log("The scene _Base holds MainScene, which is not in the build");
+            return;
+        }
+        ((Component)Resources.Load("_Base", mainScene)).gameObject.SetActive(true);
     }
 }

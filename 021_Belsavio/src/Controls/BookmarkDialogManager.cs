@@ -41,7 +41,7 @@ namespace Belsavio.Controls
         /// The result is only set when the player confirms and the save finishes; on Error or any
         /// other result it is never set.
         /// </summary>
-        private IEnumerator ShowBookmarkEditDialogIterator(Action<Bookmark> setResult, int? id, string name, int worldId, PositionIndex position, CancellationToken ct, BookmarkType type = BookmarkType.Normal)
+        private IEnumerator ShowBookmarkEditDialogIterator(Action<Bookmark> setResult, int? id, string name, int worldId, PositionIndex position, CancellationToken ct, BookmarkType type = BookmarkType.Favorite)
         {
             var model = new BookmarkEditDialogModel(id, name, worldId, position, type);
             yield return _main.ShowDialog(model);

@@ -12,7 +12,6 @@ using Belsavio.Pages.Profile;
 using System.Collections;
 using System.Collections.Generic;
 using System.Threading;
-using TaskNavigation.Extensions;
 
 namespace Belsavio.Controls
 {

@@ -8,7 +8,6 @@ using Belsavio.Pages;
 using System;
 using UnityEngine;
 using GeneratedCommon.Tasks;
-using TaskNavigation.Extensions;
 using Belsavio.Controls;
 
 namespace Belsavio.Dialog

@@ -5,6 +5,7 @@ using WelneLio;
 using WelneLio.Inventories;
 using Belsavio.Pages.Consumable;
 using Belsavio.Pages.Field;
+using Belsavio.Pages.March;
 using Belsavio.Views.Hero;
 using System;
 using System.Collections;
@@ -70,7 +71,7 @@ namespace Belsavio.Pages {
 
 		public HeroMarchInfoModel HeroMarchInfoModel { get; private set; }
 
-		Valiant Hero { get { return HeroMarchInfoModel.Valiant; } }
+		DataModels.Valiant Hero { get { return HeroMarchInfoModel.Valiant; } }
 
 		/// <summary>
 		/// Energy for the whole batch; for example, 10 per attack times an AttackCount of 3 needs

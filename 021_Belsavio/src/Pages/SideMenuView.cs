@@ -15,7 +15,6 @@ namespace Belsavio.Pages
     using GeneratedCommon.Tasks;
     using I2.Loc;
     using Belsavio.Common.Event;
-    using Belsavio.Common.Ui;
     using Belsavio.Controls;
     using Belsavio.DataModels;
     using Belsavio.Dialog;
@@ -26,9 +25,7 @@ namespace Belsavio.Pages
     using Belsavio.Pages.CrystalCastle;
     using Belsavio.ResourceModel;
     using UnityEngine;
-    using Belsavio.Common.Model.TypeConverter;
     using UnityEngine.UI;
-    using Button = WelneLio.UI.Controls.Button;
     using Image = UnityEngine.UI.Image;
 
     [DataContextType(typeof(SideMenuViewModel))]

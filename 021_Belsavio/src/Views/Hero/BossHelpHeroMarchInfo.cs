@@ -8,6 +8,7 @@ using UnityEngine.UI;
 using GeneratedCommon.Tasks;
 using Belsavio.ResourceModel;
 using Belsavio.Pages.Field;
+using Belsavio.Pages.March;
 
 namespace Belsavio.Views.Hero
 {

@@ -58,7 +58,7 @@ namespace Belsavio.Views.Hero
                 SetHeroThumbnail(ViewModel == null ? null : ViewModel.HeroThumbnail);
                 SetEnergyDegree(ViewModel == null ? 0 : ViewModel.EnergyDegree);
                 SetEnergyDegreeText(ViewModel == null ? null : ViewModel.EnergyDegreeText);
-                SetAvailability(ViewModel == null ? Pages.Field.ValiantAvailability.Available : ViewModel.Availability);
+                SetAvailability(ViewModel == null ? Pages.March.ValiantAvailability.Available : ViewModel.Availability);
                 SetReminderTime(ViewModel == null ? null : ViewModel.ReminderTime);
             });
             SourcePropertyChangedEvent.Subscribe(value =>
@@ -79,7 +79,7 @@ namespace Belsavio.Views.Hero
                         SetEnergyDegreeText(ViewModel == null ? null : ViewModel.EnergyDegreeText);
                         break;
                     case "Availability":
-                        SetAvailability(ViewModel == null ? Pages.Field.ValiantAvailability.Available : ViewModel.Availability);
+                        SetAvailability(ViewModel == null ? Pages.March.ValiantAvailability.Available : ViewModel.Availability);
                         break;
                     case "ReminderTime":
                         SetReminderTime(ViewModel == null ? null : ViewModel.ReminderTime);
@@ -98,7 +98,7 @@ namespace Belsavio.Views.Hero
                 SetHeroThumbnail(ViewModel == null ? null : ViewModel.HeroThumbnail);
                 SetEnergyDegree(ViewModel == null ? 0 : ViewModel.EnergyDegree);
                 SetEnergyDegreeText(ViewModel == null ? null : ViewModel.EnergyDegreeText);
-                SetAvailability(ViewModel == null ? Pages.Field.ValiantAvailability.Available : ViewModel.Availability);
+                SetAvailability(ViewModel == null ? Pages.March.ValiantAvailability.Available : ViewModel.Availability);
                 SetReminderTime(ViewModel == null ? null : ViewModel.ReminderTime);
             }
         }
@@ -126,7 +126,7 @@ namespace Belsavio.Views.Hero
             _energySliderText.text = value;
         }
 
-        private void SetAvailability(Pages.Field.ValiantAvailability value)
+        private void SetAvailability(Pages.March.ValiantAvailability value)
         {
             _availabilityText.text = value.Format();
         }
@@ -153,7 +153,7 @@ namespace Belsavio.Views.Hero
             public string EnergyTotalRecoveryTime;
             public float EnergyDegree;
             public string EnergyDegreeText;
-            public Pages.Field.ValiantAvailability Availability;
+            public Pages.March.ValiantAvailability Availability;
             public TimeSpan? ReminderTime;
         }
 
@@ -185,7 +185,7 @@ namespace Belsavio.Views.Hero
         }
         private static readonly PropertyChangedEventArgs EnergyDegreeTextProperty = new PropertyChangedEventArgs("EnergyDegreeText");
 
-        public Pages.Field.ValiantAvailability Availability
+        public Pages.March.ValiantAvailability Availability
         {
             get { return _value.Availability; }
             set { SetProperty(ref _value.Availability, value, AvailabilityProperty); }
@@ -208,7 +208,7 @@ namespace Belsavio.Views.Hero
         private WelneLio.Inventories.INotifyItemChangedItem<Valiant> _heroInventory;
         private Func<int?> _requiredEnergy;
 
-        public HeroMarchInfoModel(WelneLio.Inventories.INotifyItemChangedItem<Valiant> hero, User user, Func<int?> requiredEnergy = null)
+        public HeroMarchInfoModel(WelneLio.Inventories.INotifyItemChangedItem<Valiant> hero, DataModels.User user, Func<int?> requiredEnergy = null)
         {
             _heroInventory = hero;
             _requiredEnergy = requiredEnergy;
@@ -254,17 +254,17 @@ namespace Belsavio.Views.Hero
         /// A running job takes precedence over the hero's own state. Capture, seal, death and
         /// energy are checked only when the hero is idle.
         /// </summary>
-        private Belsavio.Pages.Field.ValiantAvailability GetAvailability(Valiant hero, IOperationalJob operationalJob)
+        private Belsavio.Pages.March.ValiantAvailability GetAvailability(Valiant hero, IOperationalJob operationalJob)
         {
             var availability = GetAvailabilityJob(operationalJob);
-            if(availability != Pages.Field.ValiantAvailability.Available)
+            if(availability != Pages.March.ValiantAvailability.Available)
             {
                 return availability;
             }
             return GetAvailabilityValiant(hero);
         }
 
-        private Pages.Field.ValiantAvailability GetAvailabilityJob(IOperationalJob operationalJob)
+        private Pages.March.ValiantAvailability GetAvailabilityJob(IOperationalJob operationalJob)
         {
             if(operationalJob != null)
             {
@@ -272,23 +272,23 @@ namespace Belsavio.Views.Hero
                 // OnMarch.
                 if(operationalJob.OperationType == OperationType.SrpcParameterGain)
                 {
-                    return Belsavio.Pages.Field.ValiantAvailability.GoBack;
+                    return Belsavio.Pages.March.ValiantAvailability.GoBack;
                 }
                 else if(operationalJob.OperationType == OperationType.CollectAbilityItem)
                 {
-                    return Pages.Field.ValiantAvailability.OnCollection;
+                    return Pages.March.ValiantAvailability.OnCollection;
                 }
                 else if(operationalJob.OperationType == OperationType.Rally)
                 {
-                    return Pages.Field.ValiantAvailability.RallyPreparation;
+                    return Pages.March.ValiantAvailability.RallyPreparation;
                 }
-                return Pages.Field.ValiantAvailability.OnMarch;
+                return Pages.March.ValiantAvailability.OnMarch;
             }
 
-            return Belsavio.Pages.Field.ValiantAvailability.Available;
+            return Belsavio.Pages.March.ValiantAvailability.Available;
         }
 
-        private Pages.Field.ValiantAvailability GetAvailabilityValiant(Valiant hero)
+        private Pages.March.ValiantAvailability GetAvailabilityValiant(Valiant hero)
         {
             // Only heroes have a status type. Other valiant kinds go straight to the energy
             // checks.
@@ -297,15 +297,15 @@ namespace Belsavio.Views.Hero
                 var realHero = (ValiantHero)hero;
                 if(realHero.StatusType == DataModels.HeroStatusType.Captured)
                 {
-                    return Pages.Field.ValiantAvailability.Captured;
+                    return Pages.March.ValiantAvailability.Captured;
                 }
                 else if(realHero.StatusType == DataModels.HeroStatusType.Sealed)
                 {
-                    return Pages.Field.ValiantAvailability.Sealed;
+                    return Pages.March.ValiantAvailability.Sealed;
                 }
                 else if(realHero.StatusType == DataModels.HeroStatusType.Death)
                 {
-                    return Pages.Field.ValiantAvailability.Dead;
+                    return Pages.March.ValiantAvailability.Dead;
                 }
             }
 
@@ -314,22 +314,22 @@ namespace Belsavio.Views.Hero
             if(_requiredEnergy != null)
             {
                 var maxRequiredEnergy = _requiredEnergy();
-                if (maxRequiredEnergy != null && hero.Energy.Capacity < maxRequiredEnergy) return Pages.Field.ValiantAvailability.LackMaxEnergy;
+                if (maxRequiredEnergy != null && hero.Energy.Capacity < maxRequiredEnergy) return Pages.March.ValiantAvailability.LackMaxEnergy;
                 var requiredEnergy = _requiredEnergy();
-                if (requiredEnergy != null && hero.Energy.Current < requiredEnergy) return Pages.Field.ValiantAvailability.LackEnergy;
+                if (requiredEnergy != null && hero.Energy.Current < requiredEnergy) return Pages.March.ValiantAvailability.LackEnergy;
             }
-            return Belsavio.Pages.Field.ValiantAvailability.Available;
+            return Belsavio.Pages.March.ValiantAvailability.Available;
         }
 
         /// <summary>
         /// The reverse of GetAvailability: here capture, seal, death or lack of energy wins over a
         /// running job.
         /// </summary>
-        public Belsavio.Pages.Field.ValiantAvailability GetAvailabilityForFieldBossMarch()
+        public Belsavio.Pages.March.ValiantAvailability GetAvailabilityForFieldBossMarch()
         {
             var hero = _heroInventory.Item;
             var availabilityValiant = GetAvailabilityValiant(hero);
-            if (availabilityValiant != Pages.Field.ValiantAvailability.Available)
+            if (availabilityValiant != Pages.March.ValiantAvailability.Available)
             {
                 return availabilityValiant;
             }
