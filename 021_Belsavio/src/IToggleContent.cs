@@ -1,7 +1,7 @@
 namespace Belsavio
 {
     /// <summary>
-    /// A content that is switched on and off like a toggle.
+    /// オンオフを持つトグルのコンテンツ
     /// </summary>
     public interface IToggleContent
     {
