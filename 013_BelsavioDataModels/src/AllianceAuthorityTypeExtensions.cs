@@ -1,3 +1,4 @@
+using System.Linq;
 namespace Belsavio.DataModels
 {
     /// <summary>
@@ -31,5 +32,12 @@ namespace Belsavio.DataModels
         /// <param name="self">AllianceAuthorityType</param>
         public static bool CanOperateAllianceBoard(this AllianceAuthorityType self)
             => self.HasFlag(AllianceAuthorityType.UpdateAllianceBoard);
+
+        /// <summary>
+        /// Every authority flag, None left out, in the enum's order.
+        /// </summary>
+        public static readonly AllianceAuthorityType[] AllianceAuthorityTypes =
+            ((AllianceAuthorityType[])System.Enum.GetValues(typeof(AllianceAuthorityType)))
+            .Where(x => x != AllianceAuthorityType.None).ToArray();
     }
 }

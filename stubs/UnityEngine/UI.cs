@@ -291,7 +291,30 @@ namespace UnityEngine.UI
     }
 
     /// <summary>The input field of the engine's UI extension that the game's input fields derive from.</summary>
-    public class OcInputField : InputField { }
+    public class OcInputField : InputField
+    {
+        /// <summary>The text each time an edit ends.</summary>
+        public IObservable<string> Submitted => new EndEditObservable(onEndEdit);
+
+        sealed class EndEditObservable : IObservable<string>
+        {
+            readonly SubmitEvent _event;
+            public EndEditObservable(SubmitEvent e) { _event = e; }
+            public IDisposable Subscribe(IObserver<string> observer)
+            {
+                UnityAction<string> call = observer.OnNext;
+                _event.AddListener(call);
+                return new Listener(() => _event.RemoveListener(call));
+            }
+        }
+
+        sealed class Listener : IDisposable
+        {
+            Action _remove;
+            public Listener(Action remove) { _remove = remove; }
+            public void Dispose() { _remove?.Invoke(); _remove = null; }
+        }
+    }
 
     public class Slider : Selectable
     {

@@ -44,5 +44,38 @@ namespace WelneLio.Inventories
                 }
             });
         }
+
+        /// <summary>
+        /// Keeps the collection holding what select makes of the inventory's items, in their order,
+        /// until disposed.
+        /// </summary>
+        public static IDisposable Bind<TSource, TTarget>(this INotifyItemChangedInventory<TSource> source, ObservableCollection<TTarget> collection, Func<TSource, TTarget> select)
+        {
+            var sources = new System.Collections.Generic.List<TSource>();
+            Action reset = () =>
+            {
+                collection.Clear();
+                sources.Clear();
+                foreach (var item in source.Items) { sources.Add(item); collection.Add(select(item)); }
+            };
+            reset();
+            return source.Changed.Subscribe(x =>
+            {
+                switch (x.Action)
+                {
+                    case InventoryItemChangedAction.Add: sources.Add(x.Item); collection.Add(select(x.Item)); break;
+                    case InventoryItemChangedAction.Update:
+                        var index = x.OldItems == null ? -1 : sources.IndexOf(x.OldItems.FirstOrDefault());
+                        if (index < 0) { sources.Add(x.Item); collection.Add(select(x.Item)); }
+                        else { sources[index] = x.Item; collection[index] = select(x.Item); }
+                        break;
+                    case InventoryItemChangedAction.Remove:
+                        var removed = sources.IndexOf(x.Item);
+                        if (removed >= 0) { sources.RemoveAt(removed); collection.RemoveAt(removed); }
+                        break;
+                    default: reset(); break;
+                }
+            });
+        }
     }
 }

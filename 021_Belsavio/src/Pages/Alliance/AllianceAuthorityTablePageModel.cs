@@ -26,14 +26,14 @@ namespace Belsavio.Pages.Alliance
 		IEnumerable<AllianceAuthorityTableContentModel> ToAllianceAuthorityTableContentModels(IEnumerable<AllianceAuthorityMaster> masters)
 		{
 			// One row per authority type, in the order given by AllianceAuthorityTypes.
+			int index = 0;
 			foreach (var type in AllianceAuthorityTypeExtensions.AllianceAuthorityTypes)
 			{
-				string title = AllianceHelper.GetAllianceAuthorityName(type);
 				// Each flag is one master, sorted by ascending rank, so flags[0] is the lowest
 				// rank. The masters are re-sorted for every row.
 				bool[] flags = masters.OrderBy(m => m.Rank).Select(m => AllianceAuthorityTypeExtensions.HasFlag(m.Authority, type)).ToArray();
 				AllianceAuthorityTableContentModel model = new AllianceAuthorityTableContentModel(
-					title,
+					index++, type,
 					flags);
 				yield return model;
 			}

@@ -26,8 +26,9 @@ namespace Belsavio.Pages.Alliance
             {
                 AllianceAuthorityType type = master.Authority;
                 yield return new AllianceAuthorityTableContentModel(
+                    master.Rank, type,
                     masters
-                        .Where(m => AllianceAuthorityTypeExtensions.HasFlag(m.Authority, type))
+                        .Select(m => AllianceAuthorityTypeExtensions.HasFlag(m.Authority, type))
                         .ToArray());
             }
         }

@@ -107,7 +107,7 @@ namespace Belsavio.Pages.Alliance
         private IEnumerator ShowDetailDialogIterator(AllianceBoardItem item) 
         { 
             var model = new AllianceBoardItemDetailDialogModel(item);
-            yield return this.ShowDialogAsync( model, DialogParameters.Empty);
+            yield return this.GetDialogGroup().ShowDialogAsync(model);
         }
 
         private void SetSubject(string value) { _subjectText.text = value; }

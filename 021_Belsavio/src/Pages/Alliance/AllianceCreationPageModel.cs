@@ -169,11 +169,11 @@ namespace Belsavio.Pages.Alliance
         /// </summary>
         public string GetAllianceCreationValidationMessage()
         {
-            if (Name.IsNullOrWhiteSpace())
+            if (string.IsNullOrWhiteSpace(Name))
             {
                 return ScriptLocalization.TermDefinition_AllianceCreationPageModel.EnterAllianceName;
             }
-            if (Tag.IsNullOrWhiteSpace())
+            if (string.IsNullOrWhiteSpace(Tag))
             {
                 return ScriptLocalization.TermDefinition_AllianceCreationPageModel.EnterAllianceTag;
             }

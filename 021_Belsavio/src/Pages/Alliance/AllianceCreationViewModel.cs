@@ -64,12 +64,12 @@ namespace Belsavio.Pages.Alliance
         /// </summary>
         public string GetAllianceCreationValidationMessage()
         {
-            if (Name.IsNullOrWhiteSpace())
+            if (string.IsNullOrWhiteSpace(Name))
             {
                 return TermDefinition.Instance.PromptToInputAllianceName;
             }
 
-            if (Tag.IsNullOrWhiteSpace())
+            if (string.IsNullOrWhiteSpace(Tag))
             {
                 return TermDefinition.Instance.PromptToInputAllianceAbbreviatedName;
             }

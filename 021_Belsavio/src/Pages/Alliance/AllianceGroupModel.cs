@@ -56,11 +56,11 @@ namespace Belsavio.Pages.Alliance
         /// property twice.
         /// </summary>
         public AllianceOperationGroupModel SentRallyAttackGroupModel =>
-            new AllianceOperationGroupModel(_game, OperationType.SentRallyAttack);
+            new AllianceOperationGroupModel(_game, Belsavio.Pages.AllianceOperation.OperationType.SentRallyAttack);
         public AllianceOperationGroupModel ReceivedRallyAttackGroupModel =>
-            new AllianceOperationGroupModel(_game, OperationType.ReceivedRallyAttack);
+            new AllianceOperationGroupModel(_game, Belsavio.Pages.AllianceOperation.OperationType.ReceivedRallyAttack);
         public RankingGroupModel RankingGroupModelForAllianceMember =>
-            new RankingGroupModel(_game, RankingTarget.Alliance, PeriodType.OneWeek);
+            new RankingGroupModel(_game, RankingTarget.Alliance, PeriodType.Weekly);
 
         public bool HasSentRallyAttack =>
             AllianceModel.GetRallyAttacks(true).Items.Any();

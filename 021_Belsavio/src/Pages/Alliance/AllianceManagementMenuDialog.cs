@@ -158,8 +158,8 @@ namespace Belsavio.Pages.Alliance
         {
             // Recruitment and dissolve need their own authority flags; with authority 0 both
             // buttons are hidden.
-            this.RecruitButton.gameObject.SetActive(AllianceAuthorityTypeExtensions.HasFlag(value, AllianceAuthorityType.MemberRecruitment));
-            this.DissolveButton.gameObject.SetActive(AllianceAuthorityTypeExtensions.HasFlag(value, AllianceAuthorityType.DissolveAlliance));
+            this.RecruitButton.gameObject.SetActive(AllianceAuthorityTypeExtensions.HasFlag(value, AllianceAuthorityType.Recruit));
+            this.DissolveButton.gameObject.SetActive(AllianceAuthorityTypeExtensions.HasFlag(value, AllianceAuthorityType.Dissolve));
         }
 
         /// <summary>

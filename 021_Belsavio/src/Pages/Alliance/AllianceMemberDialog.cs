@@ -180,7 +180,7 @@ namespace Belsavio.Pages.Alliance
             this.Members = members.Select(x =>
             {
                 var relationship = this._model.Player.Item.GetRelationship(x.User);
-                var mode = (relationship == UserRelationship.Me) ? AllianceMemberContentModel.MenuDisplayMode.Hidden : this._mode;
+                var mode = (relationship == UserRelationship.Self) ? AllianceMemberContentModel.MenuDisplayMode.Hidden : this._mode;
                 return new AllianceMemberContentModel(x, mode);
             }).ToArray();
 

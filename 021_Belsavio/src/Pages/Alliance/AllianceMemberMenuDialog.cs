@@ -55,19 +55,19 @@ namespace Belsavio.Pages.Alliance
             this._menuTable = new Dictionary<int, string>
             {
                 {
-                    (int)AllianceAuthorityType.Entry,
+                    (int)AllianceAuthorityType.PromoteRank,
                     ScriptLocalization.TermDefinition.ChangeRank
                 },
                 {
-                    (int)AllianceAuthorityType.PostHanding,
+                    (int)AllianceAuthorityType.Assign,
                     ScriptLocalization.TermDefinition.AssignOrUnassign
                 },
                 {
-                    (int)AllianceAuthorityType.WithdrawalFromPost,
+                    (int)AllianceAuthorityType.SwitchLeader,
                     ScriptLocalization.TermDefinition.SwitchLeader
                 },
                 {
-                    (int)AllianceAuthorityType.Withdrawal,
+                    (int)AllianceAuthorityType.KickOut,
                     ScriptLocalization.TermDefinition.KickOutFromAlliance
                 }
             };
@@ -126,13 +126,13 @@ namespace Belsavio.Pages.Alliance
         {
             switch (type)
             {
-                case AllianceAuthorityType.Entry:
+                case AllianceAuthorityType.PromoteRank:
                     return this.RankPromotionButton;
-                case AllianceAuthorityType.PostHanding:
+                case AllianceAuthorityType.Assign:
                     return this.AssignmentButton;
-                case AllianceAuthorityType.WithdrawalFromPost:
+                case AllianceAuthorityType.SwitchLeader:
                     return this.ChangeInLeadershipButton;
-                case AllianceAuthorityType.Withdrawal:
+                case AllianceAuthorityType.KickOut:
                     return this.KickButton;
                 default:
                     throw new InvalidOperationException();

@@ -205,7 +205,7 @@ namespace Belsavio.Pages.Alliance
 		public bool CanApproveApplicants
 		{
 			get {
-				if (!_player.AllianceAuthorityType.HasFlag(AllianceAuthorityType.ApproveMembers)) return false;
+				if (!_player.AllianceAuthorityType.HasFlag(AllianceAuthorityType.ApproveApplicants)) return false;
 				// A missing applicant count counts the same as zero, so there is nothing to
 				// approve.
 				if (!Detail.ApplicantsCount.HasValue || Detail.ApplicantsCount.Value == 0) return false;
@@ -223,7 +223,7 @@ namespace Belsavio.Pages.Alliance
 			LeaveAllianceValidationResultType validate = GroupModel.ValidateAllianceLeaving();
 			// Yields one message per blocking reason; an empty sequence means nothing was found
 			// that blocks leaving.
-			if (validate.HasFlag(LeaveAllianceValidationResultType.HasPresentOfNonReceipt))
+			if (validate.HasFlag(LeaveAllianceValidationResultType.NotReceivedAllianceGift))
 			{
 				yield return ScriptLocalization.TermDefinition.PresentOfNonReceipt;
 			}

@@ -184,12 +184,12 @@ namespace Belsavio.Pages.Alliance
     /// </summary>
     private void SetAuthorityType(AllianceAuthorityType value)
     {
-      this._symbolChangeButton.gameObject.SetActive(Belsavio.DataModels.AllianceAuthorityTypeExtensions.HasFlag(value, AllianceAuthorityType.ChangeSymbol));
+      this._symbolChangeButton.gameObject.SetActive(Belsavio.DataModels.AllianceAuthorityTypeExtensions.HasFlag(value, AllianceAuthorityType.UpdateAllianceIcon));
       this._memorialTitleChangeButton.gameObject.SetActive(Belsavio.DataModels.AllianceAuthorityTypeExtensions.HasFlag(value, AllianceAuthorityType.ChangeMemorialTitle));
-      this._tagChangeButton.gameObject.SetActive(Belsavio.DataModels.AllianceAuthorityTypeExtensions.HasFlag(value, AllianceAuthorityType.ChangeProfileForeground));
-      this._nameChangeButton.gameObject.SetActive(Belsavio.DataModels.AllianceAuthorityTypeExtensions.HasFlag(value, AllianceAuthorityType.ChangeProfileForeground));
-      this._descriptionChangeButton.gameObject.SetActive(Belsavio.DataModels.AllianceAuthorityTypeExtensions.HasFlag(value, AllianceAuthorityType.ChangeDescription));
-      this._languageChangeButton.gameObject.SetActive(Belsavio.DataModels.AllianceAuthorityTypeExtensions.HasFlag(value, AllianceAuthorityType.ChangeLanguage));
+      this._tagChangeButton.gameObject.SetActive(Belsavio.DataModels.AllianceAuthorityTypeExtensions.HasFlag(value, AllianceAuthorityType.Rename));
+      this._nameChangeButton.gameObject.SetActive(Belsavio.DataModels.AllianceAuthorityTypeExtensions.HasFlag(value, AllianceAuthorityType.Rename));
+      this._descriptionChangeButton.gameObject.SetActive(Belsavio.DataModels.AllianceAuthorityTypeExtensions.HasFlag(value, AllianceAuthorityType.EditDescription));
+      this._languageChangeButton.gameObject.SetActive(Belsavio.DataModels.AllianceAuthorityTypeExtensions.HasFlag(value, AllianceAuthorityType.ChangeLanguageCode));
     }
 
     private void SetMemorialTitle(MemorialTitleOutline value)

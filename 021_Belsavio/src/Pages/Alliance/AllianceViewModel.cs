@@ -128,7 +128,7 @@ namespace Belsavio.Pages.Alliance
         {
             get
             {
-                if (!AllianceAuthorityTypeExtensions.HasFlag(_player.AllianceAuthorityType, AllianceAuthorityType.DisclosesAndApprovesApplicants))
+                if (!AllianceAuthorityTypeExtensions.HasFlag(_player.AllianceAuthorityType, AllianceAuthorityType.ApproveApplicants))
                     return false;
 
                 if (!Detail.ApplicantsCount.HasValue || Detail.ApplicantsCount.Value == 0)
@@ -184,7 +184,7 @@ namespace Belsavio.Pages.Alliance
         {
             var validate = _groupModel.ValidateAllianceLeaving();
 
-            if (LeaveAllianceValidationTypeExtensions.HasFlag(validate, LeaveAllianceValidationResultType.UnacquiredGift))
+            if (LeaveAllianceValidationTypeExtensions.HasFlag(validate, LeaveAllianceValidationResultType.NotReceivedAllianceGift))
                 yield return "未受け取りの贈り物があります\n同盟を脱退すると、未受け取りの贈り物は開ける事ができなくなりますがよろしいですか？";
         }
 

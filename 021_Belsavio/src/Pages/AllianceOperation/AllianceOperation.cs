@@ -12,6 +12,7 @@ namespace Belsavio.Pages.AllianceOperation
     {
         ErrorOccurred,
         CrystalCastleRobbed,
+        None,
     }
 
     public interface IAllianceOperationDetailViewModel
@@ -75,6 +76,9 @@ namespace Belsavio.Pages.AllianceOperation
         /// CancelingSortie(キャンセル中), Attacking(突撃中), Returning(帰還中)
         /// </summary>
         RallyAttackDetail,
+        Player,
+        AllianceMember,
+        AutonomousCastle,
     }
     
     /// <summary>

@@ -255,7 +255,7 @@ namespace Belsavio.Pages.AllianceOperation
 			var jobMarch = value as Belsavio.DataModels.JobMarch;
 			if (jobMarch == null) return;
 			
-			if (jobMarch.MarchType == Belsavio.DataModels.MarchType.StrongholdShip)
+			if (jobMarch.MarchType == Belsavio.DataModels.MarchType.RallyMarshal)
 				_jobText.text = ScriptLocalization.TermDefinition_Common.EstimatedTimeOfArrival;
 			else
 				_jobText.text = jobMarch.DestinationInfo.Format();

@@ -78,7 +78,7 @@ namespace Belsavio.Pages.AllianceOperation
 		{
 			// A StrongholdShipReturn march counts as not marshaling, so it shows the status row
 			// and is counted by GetMarshaledSoldiers.
-			get { return this.Job.Discriminator == JobType.March && ((JobMarch)this.Job).MarchType != MarchType.StrongholdShipReturn; }
+			get { return this.Job.Discriminator == JobType.March && ((JobMarch)this.Job).MarchType != MarchType.GoBack; }
 		}
 
 		public override float? Progress

@@ -40,7 +40,7 @@ namespace Belsavio.Pages.AllianceOperation
             _user = user;
             // The alliance-member type is chosen only when the relationship is Alliance; any other
             // relationship shows the player view.
-            Type = Player.GetRelationship(_user) == UserRelationship.Alliance ? OperationType.AllianceMember : OperationType.Player;
+            Type = Player.GetRelationship(_user) == UserRelationship.Allied ? OperationType.AllianceMember : OperationType.Player;
         }
 
         /// <summary>
@@ -106,12 +106,12 @@ namespace Belsavio.Pages.AllianceOperation
 	        // For an enemy-promoted rally the destination's owner becomes the target, and
 	        // autonomous castles take precedence over relationship. Other rallies open the rally
 	        // detail view.
-	        if (info.Promoter.Relationship == UserRelationship.Enemy)
+	        if (info.Promoter.Relationship == UserRelationship.Other)
 	        {
 		        _user = info.Destination.User;
-		        Type = info.Destination.Discriminator == FieldDetailType.AutonomousCastle
+		        Type = info.Destination.Discriminator == FieldDetailType.NpcEmpire
 			        ? OperationType.AutonomousCastle
-			        : (_user.Relationship == UserRelationship.Alliance ? OperationType.AllianceMember : OperationType.Player);
+			        : (_user.Relationship == UserRelationship.Allied ? OperationType.AllianceMember : OperationType.Player);
 	        }
 	        else
 	        {
@@ -132,7 +132,7 @@ namespace Belsavio.Pages.AllianceOperation
                 // type besides CrystalCastel and AllianceMember falls to the last branch, which
                 // needs _user to be set.
                 return new AllianceOperationDetailForPlayerViewModel(ReinforcementSlotCapacity, ReinforcementSoldierCapacity, Field.MaxMarchDistance,
-                    Reinforcements.Where(reinforcement => reinforcement.Discriminator == ReinforcementType.Enforcement),
+                    Reinforcements.Where(reinforcement => reinforcement.Discriminator == ReinforcementType.Received),
                     Alliance.GetReinforcementForPlayerJobs().Select(x => (JobMarch)x), Soldier);
             }
 

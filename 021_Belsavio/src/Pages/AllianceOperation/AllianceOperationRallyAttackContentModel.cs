@@ -27,7 +27,7 @@ namespace Belsavio.Pages.AllianceOperation
 
             // RelatedJob is looked up only for sent attacks in Default mode; for received attacks
             // or other modes it stays null, so readers must check it.
-            if (!isSent || mode != RallyAttackContentMode.Default) return;
+            if (!isSent || mode != RallyAttackContentMode.Top) return;
             RelatedJob = groupModel.RallyJobs.GetItemHolder(j =>
             {
                 // The job is matched from the player's point of view, and only where the player is

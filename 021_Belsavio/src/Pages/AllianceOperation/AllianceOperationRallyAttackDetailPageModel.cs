@@ -138,7 +138,7 @@ namespace Belsavio.Pages.AllianceOperation
             if (job.Discriminator != JobType.March || !isPlayers) return false;
             if (isPromoters) return true;
 
-            return ((JobMarch)job).MarchType == MarchType.Attack;
+            return ((JobMarch)job).MarchType == MarchType.Go;
         }
 
         protected override void OnFirstAttaching()

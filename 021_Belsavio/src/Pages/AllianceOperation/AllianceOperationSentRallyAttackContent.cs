@@ -103,7 +103,7 @@ namespace Belsavio.Pages.AllianceOperation
 
             // Only the user who promoted the rally gets cancel. Speed-up shows only while the
             // troops are not marshaling, but its click handler is wired either way.
-            if (value.Promoter.User.Relationship == UserRelationship.Own)
+            if (value.Promoter.User.Relationship == UserRelationship.Self)
             {
                 if (!value.IsMarshaling)
                     ShorteningButton.gameObject.SetActive(true);

@@ -26,7 +26,7 @@ namespace Belsavio.Pages.AllianceOperation
                 var actual = crystalCastleDetail.GetCrystalCastleActual();
                 // A neutral castle has no owning user, so it returns before fieldDetail.User is
                 // read.
-                if (actual.StatusType == CrystalCastleStatus.Neutral)
+                if (actual.StatusType == CrystalCastleStatus.Free)
                 {
                     UserName = TermExtensions.GetCrystalCastleName(crystalCastleDetail.PresentWorld);
                     Position = crystalCastleDetail.GetGlobalPosition();

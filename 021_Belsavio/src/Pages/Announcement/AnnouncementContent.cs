@@ -64,7 +64,7 @@ namespace Belsavio.Pages.Announcement
 					return;
 				}
 				SetTitle(ViewModel?.Title);
-				SetType(ViewModel?.Type ?? AnnouncementType.Information);
+				SetType(ViewModel?.Type ?? AnnouncementType.Normal);
 				SetDescription(ViewModel?.Description);
 				SetIsNew(ViewModel?.IsNew ?? false);
 				SetIsImportant(ViewModel?.IsImportant ?? false);
@@ -82,7 +82,7 @@ namespace Belsavio.Pages.Announcement
 						SetTitle(ViewModel?.Title);
 						break;
 					case nameof(AnnouncementContentModel.Type):
-						SetType(ViewModel?.Type ?? AnnouncementType.Information);
+						SetType(ViewModel?.Type ?? AnnouncementType.Normal);
 						break;
 					case nameof(AnnouncementContentModel.Date):
 						break;
@@ -103,7 +103,7 @@ namespace Belsavio.Pages.Announcement
 			if (ViewModel != null)
 			{
 				SetTitle(ViewModel?.Title);
-				SetType(ViewModel?.Type ?? AnnouncementType.Information);
+				SetType(ViewModel?.Type ?? AnnouncementType.Normal);
 				SetDescription(ViewModel?.Description);
 				SetIsNew(ViewModel?.IsNew ?? false);
 				SetIsImportant(ViewModel?.IsImportant ?? false);

@@ -113,7 +113,7 @@ namespace Belsavio.Pages.Help
                     EventSystem.current.SetSelectedGameObject(null);
                     yield return this.GetDialogGroup().ShowWarningMessageAsync(
                                                                         TermDefinition_HelpPage.HelpNotFound,
-                                                                        ct: ct0);
+                                                                        ct0);
                     continue;
                 }
 

@@ -71,7 +71,7 @@ namespace Belsavio.Pages.MemorialTitle
                     return User.HasAlliance
                            && User.Alliance.Id ==
                            Alliance.Id
-                           && AllianceAuthorityTypeExtensions.HasFlag(User.AllianceAuthorityType, AllianceAuthorityType.MemorialTitle);
+                           && AllianceAuthorityTypeExtensions.HasFlag(User.AllianceAuthorityType, AllianceAuthorityType.ChangeMemorialTitle);
                 }
 
                 // A player's title can be changed only by that player.

@@ -163,7 +163,7 @@ namespace Belsavio.Pages.MemorialTitle
             {
                 var social = this.GetDataBagValue<SocialController>();
                 // On iOS the icon group is only ever switched on; this setter never hides it.
-                if (social.ClientPlatform == ClientPlatformType.iOS)
+                if (social.ClientPlatform == ClientPlatformType.Ios)
                 {
                     _achievementsIconGroup.SetActive(true);
                 }
