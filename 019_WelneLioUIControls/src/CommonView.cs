@@ -167,5 +167,13 @@ namespace WelneLio.UI.Controls
             DataContextDisposables.Dispose();
             Disposables.Dispose();
         }
+
+        /// <summary>
+        /// Runs update every interval, errors ignored, until the data context changes.
+        /// </summary>
+        protected void AddIntervalUpdateForDataContext(Action update, TimeSpan interval, bool isUpdatingFirst)
+        {
+            DataContextDisposables.Add(WelneLio.Timer.IntervalUpdater.Start(update, interval, WelneLio.Timer.ErrorHandlingMethod.Ignore, isUpdatingFirst));
+        }
     }
 }

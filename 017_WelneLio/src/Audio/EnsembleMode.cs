@@ -70,5 +70,10 @@ namespace WelneLio.Audio
         /// Restarts the same sound, as Replace.
         /// </summary>
         Override,
+
+        /// <summary>
+        /// Plays beside what is playing, as None.
+        /// </summary>
+        Stack,
     }
 }

@@ -154,10 +154,10 @@ namespace Belsavio.Pages.Alliance
                     // Waits for the next open-state change so the count does not move under the
                     // open animation; the count then takes the latest badge value.
                     _onOpenChanged.ToFirstTask(cts.Token)
-                        .Fire(_ =>
+                        .Then(_ =>
                         {
                             GiftCount = b.Item.Count;
-                        });
+                        }).FireAndForget();
                 })
             );
 

@@ -72,7 +72,7 @@ namespace Belsavio.Pages.Alliance
                             // Waits for the next signal on _onOpenChanged, which OpenIterator
                             // sends when it finishes. Detaching cancels the wait.
                             _onOpenChanged.ToFirstTask(cts.Token)
-                            .Fire(_ => GiftCount = b.Item.Count);
+                            .Then(_ => GiftCount = b.Item.Count).FireAndForget();
                         }
                     }));
         }

@@ -192,7 +192,16 @@ namespace Belsavio.Pages.Alliance
 		private void SupportAllianceHelp(AllianceJobSupportDialogModel vm, CancellationToken ct)
 		{
 			vm.SupportAllianceHelpAsync(ct)
-				.Fire(OnSupportAllianceHelpCompleted);
+				.OnSuccess(OnSupportAllianceHelpCompleted).FireAndForget();
+		}
+
+		/// <summary>
+		/// Tells the reward that the support gave.
+		/// </summary>
+		private void OnSupportAllianceHelpCompleted(RewardPlan reward)
+		{
+			if (reward == null) return;
+			this.GetDialogGroup().ShowConfirmationMessageAsync(reward.GetDisplayName()).FireAndForget();
 		}
 
 

@@ -75,10 +75,10 @@ namespace Belsavio.Pages.Alliance
 			// task's outcome.
 			this.Disposables.Add(this._closeButton.Click.Subscribe(delegate ()
 			{
-				this.ViewModel.ReadAllianceMissionResultAsync(this.ViewModel.Ids, base.CancelOnDestroy).Fire(delegate (Task _)
+				this.ViewModel.ReadAllianceMissionResultAsync(this.ViewModel.Ids, base.CancelOnDestroy).Then(delegate (Task _)
 				{
 					base.Close();
-				});
+				}).FireAndForget();
 			}));
 		}
 

@@ -147,7 +147,7 @@ namespace Belsavio.Pages.Announcement
 			{
 				_bannerImage.SetBannerTextureAsync(
 					this.GetAssetManager(), value.Value,
-					WWWBannerTextureType.Announcement).Fire(_ =>
+					WWWBannerTextureType.Announcement).Then(_ =>
 					{
 						// The layout size is set only after the texture arrives, because the size
 						// comes from the loaded texture.
@@ -164,7 +164,7 @@ namespace Belsavio.Pages.Announcement
 						}
 						le.minWidth = width;
 						le.minHeight = height;
-					});
+					}).FireAndForget();
 			}
 			else
 			{

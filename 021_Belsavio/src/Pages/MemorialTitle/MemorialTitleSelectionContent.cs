@@ -47,7 +47,7 @@ namespace Belsavio.Pages.MemorialTitle
                 // The "none" cell has no title, and its Name would throw, so only real titles get
                 // a tooltip.
                 if (data.MemorialTitle != null)
-                    _tooltip.Show(_thumbnailContentControl.Content, data.Name, true);
+                    _tooltip.Show(_thumbnailContentControl.Content.gameObject, data.Name, true);
                 _Click.OnNext(this);
             }));
 

@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using WelneLio;
 using WelneLio.UI.Controls;
+using Belsavio.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using UniRx;
 using UnityEngine;

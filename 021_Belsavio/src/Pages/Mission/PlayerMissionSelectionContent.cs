@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using WelneLio;
 using WelneLio.UI.Controls;
+using Belsavio.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using UnityEngine;
 using UnityEngine.UI;

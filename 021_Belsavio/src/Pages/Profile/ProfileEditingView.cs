@@ -9,6 +9,8 @@ using WelneLio;
 using WelneLio.UI.Controls;
 using UniRx;
 using Belsavio.Dialog;
+using Belsavio.Common;
+using TaskNavigation.Navigatables.Dialogs;
 using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
@@ -22,7 +24,7 @@ namespace Belsavio.Pages.Profile
 	/// ユーザー情報変更のView。
 	/// </summary>
 	[DataContextType(typeof(ProfileEditingViewModel))]
-	public class ProfileEditingView : CommonView, IGoldConsumptionDialogUser
+	public class ProfileEditingView : CommonView, IConsumableDialogUser, IAssetConsumer
 	{
 		[SerializeField]
 		private Text _titleText;
@@ -132,8 +134,8 @@ namespace Belsavio.Pages.Profile
 		private IEnumerator UpdateCommentIterator(ProfileEditingViewModel model)
 		{
 			// A null Result means the input was cancelled, so the comment stays as it is. The
-			// completion dialog appears only when ChangeCommentAsync emits.
-			var t = ViewUtility.InputAsync("あいさつの変更", "７０字以内でご記入ください（３０文字以上入力すると文字数ボーナスが発生します！）", model.Comment, CharacterValidation.None);
+			// completion dialog appears only when the comment changed.
+			var t = this.ShowUserProfileCommentUpdateDialogAsync(model.Comment);
 			yield return t;
 			
 			if (t.Result == null)
@@ -141,8 +143,8 @@ namespace Belsavio.Pages.Profile
 				yield break;
 			}
 
-			model.ChangeCommentAsync(t.Result)
-				.Subscribe(_ => this.ShowCommonDialogAsync("", "データを更新しました").FireAndForget());
+			model.UpdateProfileCommentAsync(t.Result)
+				.OnSuccess(changed => { if (changed) this.GetDialogGroup().ShowConfirmationMessageAsync(I2.Loc.ScriptLocalization.TermDefinition_ProfileEditingView.CommentHasBeenUpdated).FireAndForget(); }).FireAndForget();
 		}
 
 		public Task AwaitProfileIconClick(CancellationToken ct)

@@ -54,9 +54,9 @@ namespace Belsavio.Pages.Profile
             // The image load is cancelled when the cell is destroyed, so a recycled or closed cell
             // does not receive a late image.
             _thumbnailImage.SetUserThumbnailAsync(
-                assetLoader: GetAssetManager(),
+                assetManager: this.GetAssetManager(),
                 imageId: data.UserIcon.ImageId,
-                cancellationToken: CancelOnDestroy).FireAndForget();
+                ct: CancelOnDestroy).FireAndForget();
 
             // IsNew is nullable; null is treated as not new.
             _newImage.gameObject.SetActive(data.UserIcon.IsNew ?? false);

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using System.Collections.Generic;
 using GeneratedCommon.Tasks;
 using Belsavio.ResourceModel;
+using Belsavio.Controls;
 using WelneLio;
 using WelneLio.UI.Controls;
 using TaskNavigation.Navigatables;
@@ -17,7 +18,7 @@ namespace Belsavio.Pages.Profile
     /// Icon picker page; lists icons and equips the selected one.
     /// </summary>
     [WelneLio.DataContextType(typeof(ProfileUserIconSelectionViewModel))]
-    public class ProfileUserIconSelectionView : CommonView, IDataContextType
+    public class ProfileUserIconSelectionView : CommonView, IComposite, IDataContextType
     {
         [SerializeField] private Text _titleText;
         [SerializeField] private Text _contentListText;
@@ -43,7 +44,7 @@ namespace Belsavio.Pages.Profile
         {
             // The page completes only after the equip task finishes, so leaving waits on the
             // server update.
-            DataContextDisposables.Add(SelectButton.Click.Subscribe(_ => data.EquipAsync(this.GetNavigationToken()).Fire(_2 => _tcs.TrySetResult(null))));
+            DataContextDisposables.Add(SelectButton.Click.Subscribe(_ => data.EquipAsync(this.GetNavigationToken()).Then(_2 => _tcs.TrySetResult(null)).FireAndForget()));
             // Grid clicks go to the view model, which keeps a single selection.
             DataContextDisposables.Add(_contentListView.ItemClicked.Subscribe<ProfileUserIconSelectionContentModel>(m => data.Select(m)));
         }
