@@ -35,5 +35,6 @@ namespace Belsavio.DataModels
         VipRankReward          = 0x0e,
         GalleryQuestCompleted = 0x0f,
         ExpeditionReport = 0x10,
+        PlayerMissionCompleted = 0x11,
     }
 }

@@ -47,7 +47,7 @@ namespace Belsavio.Pages.Alliance
         public AllianceGiftViewModel(AllianceModel model)
         {
             _model = model;
-            var giftHolder = _model.GetBadgeHolder(BadgeType.Gift_Alliance);
+            var giftHolder = _model.GetBadgeHolder(BadgeType.AllianceGift);
             // A missing badge item means zero gifts.
             GiftCount = giftHolder.Item != null ? giftHolder.Item.Count : 0;
             LoyaltyPoint = GetLoyaltyPoint();

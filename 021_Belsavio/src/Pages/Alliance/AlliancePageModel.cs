@@ -128,16 +128,16 @@ namespace Belsavio.Pages.Alliance
 		{
 			switch (badge.Type)
 			{
-				case BadgeType.AllianceHelp:
+				case BadgeType.HelpRequest:
 					HelpRequestCount = badge.Count;
 					break;
-				case BadgeType.AllianceFieldBossHelp:
+				case BadgeType.FieldBossHelpRequests:
 					FieldBossHelpRequestCount = badge.Count;
 					break;
-				case BadgeType.AllianceReceiveGift:
+				case BadgeType.AllianceGift:
 					GiftCount = badge.Count;
 					break;
-				case BadgeType.ActiveAllianceBoard:
+				case BadgeType.AllianceBoard:
 					// The board badge is shown as a flag, so any count above zero becomes true.
 					IsActiveAllianceBoardBadge = (badge.Count > 0);
 					break;

@@ -79,13 +79,13 @@ namespace Belsavio.Pages.Alliance
         {
             switch (badge.Type)
             {
-                case BadgeType.New_HelpRequestForAlliance:
+                case BadgeType.HelpRequest:
                     HelpRequestCount = badge.Count;
                     break;
-                case BadgeType.New_HelpRequestForFieldBoss:
+                case BadgeType.FieldBossHelpRequests:
                     FieldBossHelpRequestCount = badge.Count;
                     break;
-                case BadgeType.Gift_Alliance:
+                case BadgeType.AllianceGift:
                     GiftCount = badge.Count;
                     break;
             }

@@ -85,12 +85,12 @@ namespace Belsavio.Pages.Mission
 
 		IEnumerator ShowGalleryRegistrationCountDialogIterator()
 		{
-			var dialogModel = new Belsavio.Pages.Gallery.GallerySummaryDialogModel();
+			var dialogModel = this.GetDataBagValue<DialogModelFactory>().CreateGallerySummary();
 			// Waits one frame before loading, so the dialog opens after the button's click
 			// handling has finished.
 			yield return null;
-			yield return dialogModel.LoadIterator();
-			dialogModel.ShowDialog();
+			yield return dialogModel.LoadAsync();
+			this.GetDialogGroup().ShowDialogAsync(dialogModel).FireAndForget();
 		}
 
 		#endregion // private method

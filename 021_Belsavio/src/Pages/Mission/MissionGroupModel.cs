@@ -27,7 +27,7 @@ namespace Belsavio.Pages.Mission
             set
             {
                 this._selectedMissionType = value;
-                this.FilterType = this._selectedMissionType == MissionType.GallaryQuest ? QuestFilterType.Special : QuestFilterType.Invalid;
+                this.FilterType = this._selectedMissionType == MissionType.GallaryQuest ? QuestFilterType.Gallery : QuestFilterType.Others;
             }
         }
 

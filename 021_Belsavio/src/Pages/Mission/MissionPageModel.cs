@@ -119,13 +119,13 @@ namespace Belsavio.Pages.Mission
         {
             switch (b.Type)
             {
-                case BadgeType.PlayerMissionCount:
+                case Belsavio.DataModels.BadgeType.PlayerMissionCompleted:
                     this.PlayerMissionCompletedCount = b.Count;
                     break;
-                case BadgeType.QuestCount:
+                case Belsavio.DataModels.BadgeType.QuestCompleted:
                     this.QuestCompletedCount = b.Count;
                     break;
-                case BadgeType.SpecialQuestCount:
+                case Belsavio.DataModels.BadgeType.GalleryQuestCompleted:
                     this.GalleryQuestCompletedCount = b.Count;
                     break;
             }

@@ -10,6 +10,7 @@ using Belsavio.Common;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using Belsavio.Dialog;
+using TaskNavigation.Navigatables.Dialogs;
 
 namespace Belsavio.Pages.Mission
 {
@@ -138,7 +139,7 @@ namespace Belsavio.Pages.Mission
             var progress = Math.Min(value.Point, value.RequiredPoint);
             _progressSlider.maxValue = value.RequiredPoint;
             _progressSlider.value = progress;
-            _progressValueText.text = progress.FormatFraction(value.RequiredPoint);
+            _progressValueText.text = TermExtensions.FormatFraction(progress, value.RequiredPoint);
             // Refreshes the remaining time every second for as long as this model is bound.
             AddIntervalUpdateForDataContext(() => UpdateRemainderTime(value), TimeSpan.FromSeconds(1), true);
         }
@@ -191,6 +192,14 @@ namespace Belsavio.Pages.Mission
             _remainderTimeText.text = data.IsCollected
                 ? I2.Loc.ScriptLocalization.TermDefinition.InvalidTime
                 : data.RemainderTime.FormatShortTimeDays();
+        }
+
+        /// <summary>
+        /// The mission's detail: what it asks for.
+        /// </summary>
+        private System.Collections.IEnumerator MissionSelectIterator(PlayerMissionContentModel value)
+        {
+            yield return this.GetDialogGroup().ShowConfirmationMessageAsync(value.Description);
         }
     }
 }

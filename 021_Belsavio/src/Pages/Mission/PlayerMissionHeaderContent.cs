@@ -111,7 +111,15 @@ namespace Belsavio.Pages.Mission
         private Task ReceiveAllAsync(PlayerMissionSelectionContentModel value, CancellationToken ct)
         {
             return value.CollectAllPlayerMissionRewardAsync(ct)
-                .OnSuccessWithTask(missions => missions.Select(mission => ShowContentGetDialogAsync(mission, ct)).WhenAll());
+                .OnSuccessWithTask(missions => Task.WhenAll(missions.Select(mission => ShowContentGetDialogAsync(mission, ct))));
+        }
+
+        /// <summary>
+        /// The completion dialog of one collected mission.
+        /// </summary>
+        private Task ShowContentGetDialogAsync(Belsavio.DataModels.PlayerMissionProgress mission, CancellationToken ct)
+        {
+            return this.GetDialogGroup().ShowDialogAsync(new PlayerMissionCompletionDialogModel(new[] { mission }), ct);
         }
     }
 }

@@ -123,5 +123,13 @@ namespace Belsavio.Pages.Mission
                 _Click.OnNext(this);
             }
         }
+
+        /// <summary>
+        /// The quest's detail dialog, as its content model makes it.
+        /// </summary>
+        private System.Threading.Tasks.Task ShowDetailDialog(QuestContentModel value)
+        {
+            return this.GetDialogGroup().ShowDialogAsync(value.CreateQuestDetailDialogModel());
+        }
     }
 }

@@ -30,16 +30,14 @@ namespace Belsavio.Pages.Mission
 		public IndexedRewardContentModel[] SmallRewards { get; private set; }
 
 		/// <summary>
-		/// Currency, master resources and vigour are small rewards. Every other reward type,
-		/// including any added later, counts as large.
+		/// Resources are small rewards. Every other reward type, including any added later, counts
+		/// as large.
 		/// </summary>
 		private bool IsLarge(RewardPlan r)
 		{
 			switch (r.Discriminator)
 			{
-				case RewardPlanType.Currency:
-				case RewardPlanType.MasterResource:
-				case RewardPlanType.Vigour:
+				case RewardPlanType.Resource:
 					return false;
 				default:
 					return true;

@@ -115,8 +115,9 @@ namespace Belsavio.Pages.Mission
 
         private IEnumerator ShoweGalleryRegistrationCountDialog()
         {
-            var data = new GallerySummaryDialogModel();
-            yield return this.ShowContentGetDialogWithRewardPlanAsync(data);
+            var data = this.GetDataBagValue<DialogModelFactory>().CreateGallerySummary();
+            yield return data.LoadAsync();
+            yield return this.GetDialogGroup().ShowDialogAsync(data);
         }
 
         private void SetRecommendationQuest(QuestContentModel value)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
@@ -90,6 +91,14 @@ namespace Belsavio.Pages.Mission
 		{
 			public QuestContentModel RecommendationQuest;
 			public QuestContentModel[] ContentModels;
+		}
+
+		/// <summary>
+		/// One row per quest, in the order the quest model gives.
+		/// </summary>
+		IEnumerable<QuestContentModel> ToContentModels(Quest[] quests)
+		{
+			return quests.Select(quest => new QuestContentModel(quest, false));
 		}
 	}
 }
