@@ -80,5 +80,8 @@ namespace WelneLio.Audio
         /// Plays beside what is playing, keeping it, as None.
         /// </summary>
         Keep,
+        /// Plays beside what is playing, as None.
+        /// </summary>
+        Stack,
     }
 }

@@ -64,7 +64,7 @@ namespace Belsavio.Pages.Announcement
 					return;
 				}
 				SetTitle(ViewModel?.Title);
-				SetType(ViewModel?.Type ?? AnnouncementType.Information);
+				SetType(ViewModel?.Type ?? AnnouncementType.Normal);
 				SetDescription(ViewModel?.Description);
 				SetIsNew(ViewModel?.IsNew ?? false);
 				SetIsImportant(ViewModel?.IsImportant ?? false);
@@ -82,7 +82,7 @@ namespace Belsavio.Pages.Announcement
 						SetTitle(ViewModel?.Title);
 						break;
 					case nameof(AnnouncementContentModel.Type):
-						SetType(ViewModel?.Type ?? AnnouncementType.Information);
+						SetType(ViewModel?.Type ?? AnnouncementType.Normal);
 						break;
 					case nameof(AnnouncementContentModel.Date):
 						break;
@@ -103,7 +103,7 @@ namespace Belsavio.Pages.Announcement
 			if (ViewModel != null)
 			{
 				SetTitle(ViewModel?.Title);
-				SetType(ViewModel?.Type ?? AnnouncementType.Information);
+				SetType(ViewModel?.Type ?? AnnouncementType.Normal);
 				SetDescription(ViewModel?.Description);
 				SetIsNew(ViewModel?.IsNew ?? false);
 				SetIsImportant(ViewModel?.IsImportant ?? false);
@@ -147,7 +147,7 @@ namespace Belsavio.Pages.Announcement
 			{
 				_bannerImage.SetBannerTextureAsync(
 					this.GetAssetManager(), value.Value,
-					WWWBannerTextureType.Announcement).Fire(_ =>
+					WWWBannerTextureType.Announcement).Then(_ =>
 					{
 						// The layout size is set only after the texture arrives, because the size
 						// comes from the loaded texture.
@@ -164,7 +164,7 @@ namespace Belsavio.Pages.Announcement
 						}
 						le.minWidth = width;
 						le.minHeight = height;
-					});
+					}).FireAndForget();
 			}
 			else
 			{
