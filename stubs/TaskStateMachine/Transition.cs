@@ -52,7 +52,7 @@ namespace TaskStateMachine
     {
         readonly List<Func<CancellationToken, Task<TransitionKey>>> _items = new List<Func<CancellationToken, Task<TransitionKey>>>();
 
-        public void Add(Func<CancellationToken, Task<TransitionKey>> item) => _items.Add(item);
+        public void Add(Func<CancellationToken, Task<TransitionKey>> pair) => _items.Add(pair);
 
         public static Func<CancellationToken, Task<TransitionKey>> Item(Func<CancellationToken, Task<TransitionKey>> wait) => wait;
 
@@ -62,14 +62,14 @@ namespace TaskStateMachine
         public static Func<CancellationToken, Task<TransitionKey>> Item(Func<CancellationToken, Task> wait, TransitionKey next) =>
             Item(wait, () => next);
 
-        public static Func<CancellationToken, Task<TransitionKey>> Item(Func<CancellationToken, Task> wait, Action action, TransitionKey next) =>
-            Item(wait, () => { action(); return next; });
+        public static Func<CancellationToken, Task<TransitionKey>> Item(Func<CancellationToken, Task> wait, Action action, TransitionKey to) =>
+            Item(wait, () => { action(); return to; });
 
         public static Func<CancellationToken, Task<TransitionKey>> Item<T>(Func<CancellationToken, Task<T>> wait, Func<T, TransitionKey> next) =>
             async ct => next(await wait(ct));
 
-        public static Func<CancellationToken, Task<TransitionKey>> Item<T>(Func<CancellationToken, Task<T>> wait, Action<T> action, TransitionKey next) =>
-            Item(wait, x => { action(x); return next; });
+        public static Func<CancellationToken, Task<TransitionKey>> Item<T>(Func<CancellationToken, Task<T>> wait, Action<T> onExecute, TransitionKey nextState) =>
+            Item(wait, x => { onExecute(x); return nextState; });
 
         /// <summary>
         /// Starts every item and completes with the key of the first that completes; the others are cancelled.
@@ -100,5 +100,8 @@ namespace TaskStateMachine
         public IEnumerator<Func<CancellationToken, Task<TransitionKey>>> GetEnumerator() => _items.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+
+        public static Func<CancellationToken, Task<TransitionKey>> Item(Func<CancellationToken, Task> wait, Func<CancellationToken, Task> action, TransitionKey to) =>
+            async ct => { await wait(ct); await action(ct); return to; };
     }
 }

@@ -74,22 +74,22 @@ namespace Belsavio.Pages.Enhancer
 
         private Task<TransitionKey> RunEnhancerSelection(CancellationToken ct)
         {
-            return RunAsync(GroupModel.GetEnhancerSelection(), EnhancerSelectionTransition, ct);
+            return RunAsync<EnhancerSelectionPage>(GroupModel.GetEnhancerSelection(), EnhancerSelectionTransition, ct);
         }
 
         private Task<TransitionKey> RunEnhancerDetail(CancellationToken ct)
         {
-            return RunAsync(GroupModel.GetEnhancerDetail(), EnhancerDetailTransition, ct);
+            return RunAsync<EnhancerDetailPage>(GroupModel.GetEnhancerDetail(), EnhancerDetailTransition, ct);
         }
 
         private Task<TransitionKey> RunEnhancerInventory(CancellationToken ct)
         {
-            return RunAsync(GroupModel.GetEnhancerInventory(), EnhancerInventoryTransition, ct);
+            return RunAsync<EnhancerInventoryPage>(GroupModel.GetEnhancerInventory(), EnhancerInventoryTransition, ct);
         }
 
         private Task<TransitionKey> RunEnhancerFiltered(CancellationToken ct)
         {
-            return RunAsync(GroupModel.GetEnhancerFiltered(), EnhancerFilteredTransition, ct);
+            return RunAsync<EnhancerFilteredPage>(GroupModel.GetEnhancerFiltered(), EnhancerFilteredTransition, ct);
         }
 
         /// <summary>
@@ -141,34 +141,34 @@ namespace Belsavio.Pages.Enhancer
 
         private Task<TransitionKey> RunEnhancerDetailFromEmptySlot(CancellationToken ct)
         {
-            return RunAsync(GroupModel.GetEnhancerDetailPageModel(), EnhancerDetailFromEmptySlotTransition, ct);
+            return RunAsync<EnhancerDetailPage>(GroupModel.GetEnhancerDetailPageModel(), EnhancerDetailFromEmptySlotTransition, ct);
         }
 
         private Task<TransitionKey> RunEnhancerDetailFromSlot(CancellationToken ct)
         {
-            return RunAsync(GroupModel.GetEnhancerDetailPageModel(), EnhancerDetailFromSlotTransition, ct);
+            return RunAsync<EnhancerDetailPage>(GroupModel.GetEnhancerDetailPageModel(), EnhancerDetailFromSlotTransition, ct);
         }
 
         private Task<TransitionKey> RunEnhancerDetailFromInventory(CancellationToken ct)
         {
-            return RunAsync(GroupModel.GetEnhancerDetailPageModel(), EnhancerDetailFromInventoryTransition, ct);
+            return RunAsync<EnhancerDetailPage>(GroupModel.GetEnhancerDetailPageModel(), EnhancerDetailFromInventoryTransition, ct);
         }
 
         private Task<TransitionKey> RunEnhancerFilteredFromEmptySlot(CancellationToken ct)
         {
             // The flag passed to GetEnhancerFiltered is true only when the filtered list is opened
             // from the inventory.
-            return RunAsync(GroupModel.GetEnhancerFiltered(false), EnhancerFilteredSelectionTransition, ct);
+            return RunAsync<EnhancerFilteredPage>(GroupModel.GetEnhancerFiltered(false), EnhancerFilteredSelectionTransition, ct);
         }
 
         private Task<TransitionKey> RunEnhancerFilteredFromInventory(CancellationToken ct)
         {
-            return RunAsync(GroupModel.GetEnhancerFiltered(true), EnhancerFilteredTransition, ct);
+            return RunAsync<EnhancerFilteredPage>(GroupModel.GetEnhancerFiltered(true), EnhancerFilteredTransition, ct);
         }
 
         private Task<TransitionKey> RunEnhancerFilteredFromCombine(CancellationToken ct)
         {
-            return RunAsync(GroupModel.GetEnhancerFiltered(false), EnhancerFilteredCombineTransition, ct);
+            return RunAsync<EnhancerFilteredPage>(GroupModel.GetEnhancerFiltered(false), EnhancerFilteredCombineTransition, ct);
         }
 
         private Transition EnhancerSelectionTransition(EnhancerSelectionPage page)

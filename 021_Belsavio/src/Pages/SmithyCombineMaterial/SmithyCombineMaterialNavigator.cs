@@ -51,14 +51,14 @@ namespace Belsavio.Pages.SmithyCombineMaterial
 
         private Task<TransitionKey> RunSmithyCombineMaterialSelection(CancellationToken ct)
         {
-            return RunAsync(GroupModel.GetSmithyCombineMaterialSelection(),
+            return RunAsync<SmithyCombineMaterialSelectionPage>(GroupModel.GetSmithyCombineMaterialSelection(),
                 SmithyCombineMaterialSelectionTransition,
                 ct);
         }
 
         private Task<TransitionKey> RunSmithyCombineMaterial(CancellationToken ct)
         {
-            return RunAsync(GroupModel.GetSmithyCombineMaterial(),
+            return RunAsync<SmithyCombineMaterialPage>(GroupModel.GetSmithyCombineMaterial(),
                 SmithyCombineMaterialTransition,
                 ct);
         }

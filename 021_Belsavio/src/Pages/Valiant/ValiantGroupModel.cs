@@ -173,7 +173,7 @@ namespace Belsavio.Pages.Valiant
             SelectedStoryGroupType = ValiantFriendshipPointStoryGroupType.Uncleared;
         }
 
-        public TransitionKey CreateEquipmentTransitionKey(DataModels.EquipmentSlot slot, bool requiredChanging)
+        public TransitionKey CreateEquipmentTransitionKey(DataModels.EquipmentSlot slot, bool requiredChanging = false)
         {
             var model = new EquipmentGroupModel(_game, slot, requiredChanging);
             return new TransitionKey("Equipment", model);

@@ -58,43 +58,43 @@ namespace Belsavio.Pages.Valiant
         /// The shared GroupModel carries the selection mode, tab, skin and suite id between states.
         /// </summary>
         private Task<TransitionKey> RunValiant(CancellationToken ct)
-            => RunAsync(GroupModel.GetValiant(), ValiantTransition, ct);
+            => RunAsync<ValiantPage>(GroupModel.GetValiant(), ValiantTransition, ct);
 
         private Task<TransitionKey> RunValiantSkillTree(CancellationToken ct)
-            => RunAsync(GroupModel.GetValiantSkillTree(), ValiantSkillTreeTransition, ct);
+            => RunAsync<ValiantSkillTreePage>(GroupModel.GetValiantSkillTree(), ValiantSkillTreeTransition, ct);
 
         private Task<TransitionKey> RunValiantSelection(CancellationToken ct)
-            => RunAsync(GroupModel.GetValiantSelection(), ValiantSelectionTransition, ct);
+            => RunAsync<ValiantSelectionPage>(GroupModel.GetValiantSelection(), ValiantSelectionTransition, ct);
 
         private Task<TransitionKey> RunValiantOthers(CancellationToken ct)
-            => RunAsync(GroupModel.GetValiantOthers(), ValiantOthersTransition, ct);
+            => RunAsync<ValiantOthersPage>(GroupModel.GetValiantOthers(), ValiantOthersTransition, ct);
 
         private Task<TransitionKey> RunValiantStatus(CancellationToken ct)
-            => RunAsync(GroupModel.GetValiantStatus(), ValiantStatusTransition, ct);
+            => RunAsync<ValiantStatusPage>(GroupModel.GetValiantStatus(), ValiantStatusTransition, ct);
 
         private Task<TransitionKey> RunValiantFriendshipPointStory(CancellationToken ct)
-            => RunAsync(GroupModel.GetValiantFriendshipPointStory(), ValiantFriendshipPointStoryTransition, ct);
+            => RunAsync<ValiantFriendshipPointStoryPage>(GroupModel.GetValiantFriendshipPointStory(), ValiantFriendshipPointStoryTransition, ct);
 
         private Task<TransitionKey> RunValiantConfirmation(CancellationToken ct)
-            => RunAsync(GroupModel.GetValiantConfirmation(), ValiantConfirmationTransition, ct);
+            => RunAsync<ValiantConfirmationPage>(GroupModel.GetValiantConfirmation(), ValiantConfirmationTransition, ct);
 
         private Task<TransitionKey> RunValiantSummon(CancellationToken ct)
-            => RunAsync(GroupModel.GetValiantSummon(), ValiantSummonTransition, ct);
+            => RunAsync<ValiantSummonPage>(GroupModel.GetValiantSummon(), ValiantSummonTransition, ct);
 
         private Task<TransitionKey> RunValiantSealed(CancellationToken ct)
-            => RunAsync(GroupModel.GetValiantSealed(), ValiantSealedTransition, ct);
+            => RunAsync<ValiantSealedPage>(GroupModel.GetValiantSealed(), ValiantSealedTransition, ct);
 
         private Task<TransitionKey> RunValiantCaptured(CancellationToken ct)
-            => RunAsync(GroupModel.GetValiantCaptured(), ValiantCapturedTransition, ct);
+            => RunAsync<ValiantCapturedPage>(GroupModel.GetValiantCaptured(), ValiantCapturedTransition, ct);
 
         private Task<TransitionKey> RunValiantSkinSelection(CancellationToken ct)
-            => RunAsync(GroupModel.GetValiantSkinSelection(), ValiantSkinSelectionTransition, ct);
+            => RunAsync<ValiantSkinSelectionPage>(GroupModel.GetValiantSkinSelection(), ValiantSkinSelectionTransition, ct);
 
         private Task<TransitionKey> RunValiantEquipmentSuiteSymbolSelection(CancellationToken ct)
-            => RunAsync(GroupModel.GetValiantEquipmentSuiteSymbolSelection(), ValiantEquipmentSuiteSymbolSelectionTransition, ct);
+            => RunAsync<ValiantEquipmentSuiteSymbolSelectionPage>(GroupModel.GetValiantEquipmentSuiteSymbolSelection(), ValiantEquipmentSuiteSymbolSelectionTransition, ct);
 
         private Task<TransitionKey> RunValiantEquipmentSuiteSwap(CancellationToken ct)
-            => RunAsync(GroupModel.GetValiantEquipmentSuiteSwap(), ValiantEquipmentSuiteSwapTransition, ct);
+            => RunAsync<ValiantEquipmentSuiteSwapPage>(GroupModel.GetValiantEquipmentSuiteSwap(), ValiantEquipmentSuiteSwapTransition, ct);
 
         /// <summary>
         /// This is called at the end of Initialize, after states 1 to 13 are registered. Inventory
@@ -112,14 +112,14 @@ namespace Belsavio.Pages.Valiant
         /// transition, so a tap leads on to state 6 or state 7.
         /// </summary>
         private Task<TransitionKey> RunValiantStorySelection(CancellationToken ct)
-            => RunAsync(new ValiantSelectionPageModel(GroupModel), ValiantSelectionTransition, ct);
+            => RunAsync<ValiantSelectionPage>(new ValiantSelectionPageModel(GroupModel), ValiantSelectionTransition, ct);
 
         /// <summary>
         /// A new page model is created each time. It reuses the skin selection transition, so the
         /// chosen skin is stored and the flow goes back a page.
         /// </summary>
         private Task<TransitionKey> RunValiantSkinStorySelection(CancellationToken ct)
-            => RunAsync(new ValiantSkinStorySelectionPageModel(GroupModel), ValiantSkinSelectionTransition, ct);
+            => RunAsync<ValiantSkinSelectionPage>(new ValiantSkinStorySelectionPageModel(GroupModel), ValiantSkinSelectionTransition, ct);
         
         /// <summary>
         /// The opening screen is chosen only when no state stack is passed in. Checks run in
@@ -202,9 +202,9 @@ namespace Belsavio.Pages.Valiant
             tran.Add(Transition.Item(page.AwaitEquipmentSuiteSymbolSelection, (ValiantEquipmentSuiteMenuResult result) =>
             {
                 GroupModel.SelectedEquipmentSuiteId = result.SuiteId;
-                // Only SelectEffect and Swap open a page. Any other result type returns None. The
+                // Only Symbol and Swap open a page. Any other result type returns None. The
                 // suite id is stored first so that states 12 and 13 can read it.
-                if (result.Type == ValiantEquipmentSuiteMenuResult.ResultType.SelectEffect) return new TransitionKey(12);
+                if (result.Type == ValiantEquipmentSuiteMenuResult.ResultType.Symbol) return new TransitionKey(12);
                 if (result.Type == ValiantEquipmentSuiteMenuResult.ResultType.Swap) return new TransitionKey(13);
                 return TransitionKey.None;
             }));
