@@ -69,7 +69,6 @@ namespace UnityEngine
     {
         public Material() { }
         public Material(Material source) { name = source.name; }
-        public Material(Shader shader) { name = shader?.name; }
         public Material(Shader shader) { this.shader = shader; name = shader?.name; }
         public Shader shader { get; set; }
         readonly System.Collections.Generic.Dictionary<string, object> _properties = new System.Collections.Generic.Dictionary<string, object>();
