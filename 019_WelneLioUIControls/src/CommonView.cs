@@ -170,6 +170,10 @@ namespace WelneLio.UI.Controls
 
         /// <summary>Runs the update every interval (the first at once when isUpdatingFirst) while the current data context stays.</summary>
         public void AddIntervalUpdateForDataContext(Action update, TimeSpan interval, bool isUpdatingFirst)
+        /// <summary>
+        /// Runs update every interval, errors ignored, until the data context changes.
+        /// </summary>
+        protected void AddIntervalUpdateForDataContext(Action update, TimeSpan interval, bool isUpdatingFirst)
         {
             DataContextDisposables.Add(WelneLio.Timer.IntervalUpdater.Start(update, interval, WelneLio.Timer.ErrorHandlingMethod.Ignore, isUpdatingFirst));
         }

@@ -1,11 +1,29 @@
 // Stand-in for the game engine: render textures and mesh effects of the UI.
 // Nothing is drawn: a render texture is a blank placeholder; a vertex helper keeps its vertex stream.
+// Stand-in for the game engine: meshes, render textures and mesh effects of the UI.
+// Nothing is drawn: a mesh and a render texture are blank placeholders; a vertex helper keeps its vertex stream.
 using System;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine
 {
+    public class Mesh : Object
+    {
+        public Vector3[] vertices { get; set; } = Array.Empty<Vector3>();
+        public Vector2[] uv { get; set; } = Array.Empty<Vector2>();
+
+        public void Clear()
+        {
+            vertices = Array.Empty<Vector3>();
+            uv = Array.Empty<Vector2>();
+        }
+
+        public void SetIndices(int[] indices, MeshTopology topology, int submesh) { }
+
+        public void RecalculateBounds() { }
+    }
+
     public class RenderTexture : Texture
     {
         public int width { get; }

@@ -73,5 +73,18 @@ namespace WelneLio.Audio
         All,
         Exclusive,
         Solo,
+
+        /// <summary>
+        /// Plays over everything that is playing, as None.
+        /// </summary>
+        DuckingOfAll,
+
+        /// <summary>
+        /// Plays beside what is playing, keeping it, as None.
+        /// </summary>
+        Keep,
+        /// Plays beside what is playing, as None.
+        /// </summary>
+        Stack,
     }
 }

@@ -128,16 +128,16 @@ namespace Belsavio.Pages.Alliance
 		{
 			switch (badge.Type)
 			{
-				case BadgeType.AllianceHelp:
+				case BadgeType.HelpRequest:
 					HelpRequestCount = badge.Count;
 					break;
-				case BadgeType.AllianceFieldBossHelp:
+				case BadgeType.FieldBossHelpRequests:
 					FieldBossHelpRequestCount = badge.Count;
 					break;
-				case BadgeType.AllianceReceiveGift:
+				case BadgeType.AllianceGift:
 					GiftCount = badge.Count;
 					break;
-				case BadgeType.ActiveAllianceBoard:
+				case BadgeType.AllianceBoard:
 					// The board badge is shown as a flag, so any count above zero becomes true.
 					IsActiveAllianceBoardBadge = (badge.Count > 0);
 					break;
@@ -205,7 +205,7 @@ namespace Belsavio.Pages.Alliance
 		public bool CanApproveApplicants
 		{
 			get {
-				if (!_player.AllianceAuthorityType.HasFlag(AllianceAuthorityType.ApproveMembers)) return false;
+				if (!_player.AllianceAuthorityType.HasFlag(AllianceAuthorityType.ApproveApplicants)) return false;
 				// A missing applicant count counts the same as zero, so there is nothing to
 				// approve.
 				if (!Detail.ApplicantsCount.HasValue || Detail.ApplicantsCount.Value == 0) return false;
@@ -223,7 +223,7 @@ namespace Belsavio.Pages.Alliance
 			LeaveAllianceValidationResultType validate = GroupModel.ValidateAllianceLeaving();
 			// Yields one message per blocking reason; an empty sequence means nothing was found
 			// that blocks leaving.
-			if (validate.HasFlag(LeaveAllianceValidationResultType.HasPresentOfNonReceipt))
+			if (validate.HasFlag(LeaveAllianceValidationResultType.NotReceivedAllianceGift))
 			{
 				yield return ScriptLocalization.TermDefinition.PresentOfNonReceipt;
 			}
