@@ -168,8 +168,6 @@ namespace WelneLio.UI.Controls
             Disposables.Dispose();
         }
 
-        /// <summary>Runs the update every interval (the first at once when isUpdatingFirst) while the current data context stays.</summary>
-        public void AddIntervalUpdateForDataContext(Action update, TimeSpan interval, bool isUpdatingFirst)
         /// <summary>
         /// Runs update every interval, errors ignored, until the data context changes.
         /// </summary>
