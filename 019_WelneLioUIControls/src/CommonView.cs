@@ -167,5 +167,16 @@ namespace WelneLio.UI.Controls
             DataContextDisposables.Dispose();
             Disposables.Dispose();
         }
+
+        /// <summary>
+        /// Raises the source view's clicks, holds and presses as the target's own until disposed.
+        /// </summary>
+        public static IDisposable Subscribe(CommonView source, CommonView target)
+        {
+            return new CompositeDisposable(
+                source.Click.Subscribe(target._Click.OnNext),
+                source.Hold.Subscribe(target._Hold.OnNext),
+                source.Press.Subscribe(target._Press.OnNext));
+        }
     }
 }

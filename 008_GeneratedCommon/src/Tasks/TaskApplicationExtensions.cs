@@ -23,5 +23,12 @@ namespace GeneratedCommon.Tasks
         {
             try { await task.Then(continuation); } catch { }
         }
+
+        /// <summary>
+        /// Runs the continuation once the task ends; what it throws goes to the application.
+        /// </summary>
+        public static void Fire(this Task task, Action<Task> continuation) => task.Then(continuation).FireAndForget();
+
+        public static void Fire<T>(this Task<T> task, Action<Task<T>> continuation) => task.Then(continuation).FireAndForget();
     }
 }

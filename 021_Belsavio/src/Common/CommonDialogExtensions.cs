@@ -117,7 +117,7 @@ namespace Belsavio.Common
             var t = manager.ShowModalResultDialogAsync<ConfirmationEquipmentCapacityDialogMenuResult>(model);
             // Reading t.Result assumes the wait finished with a result; the code does not handle
             // cancellation before it is read.
-            yield return t.WaitWrap(ct);
+            yield return t.WaitAsync(ct);
 
             setResult(t.Result);
         }

@@ -150,7 +150,7 @@ namespace Belsavio.Common
 		public string Validate(string str)
 		{
 			// null、空文字か多段改行でエラー
-			if (str.IsNullOrWhiteSpace() || String.IsNullOrEmpty(str.Replace("\n", string.Empty)))
+			if (string.IsNullOrWhiteSpace(str) || String.IsNullOrEmpty(str.Replace("\n", string.Empty)))
 				return I2.Loc.ScriptLocalization.TermDefinition_CommonTextInputDialog.PleaseEnterCharacter;
 
 			// Length is counted in UTF-16 chars, so a RequiredCount of 3 rejects "ab".

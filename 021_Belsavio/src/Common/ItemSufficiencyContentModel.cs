@@ -57,8 +57,8 @@ namespace Belsavio.Common
             {
                 return Enumerable.Empty<ItemSufficiencyContentModel<DataModels.Enhancer>>();
             }
-            // Requirement cells always show quantities as Value.
-            return info.RequiredItemsInfo.ItemSufficiencies.ToItemSufficiencyContentModel(DataModels.QuantityDisplayMode.Value, showToolTip);
+            // Requirement cells always show quantities as Quantity.
+            return info.RequiredItemsInfo.ItemSufficiencies.ToItemSufficiencyContentModel(DataModels.QuantityDisplayMode.Quantity, showToolTip);
         }
         #endregion
 

@@ -33,9 +33,9 @@ namespace Belsavio.Common
 		{
 			set { 
 				// The thumbnail quantity is always hidden here; items that are not enough get
-				// LackOfMaterial tinting and the lack overlay.
-				_thumbnailContent.DataContext = new EnhancerThumbnailContentModel (value.Item, QuantityDisplayMode.Hide) {
-					ColorTransition = value.IsEnough ? ThumbnailContentModelBase.ColorTransitionType.None : ThumbnailContentModelBase.ColorTransitionType.LackOfMaterial
+				// Disabled tinting and the lack overlay.
+				_thumbnailContent.DataContext = new EnhancerThumbnailContentModel (value.Item, QuantityDisplayMode.Hidden) {
+					ColorTransition = value.IsEnough ? ThumbnailContentModelBase.ColorTransitionType.Enabled : ThumbnailContentModelBase.ColorTransitionType.Disabled
 				};
 
 				_lackImage.gameObject.SetActive (!value.IsEnough);

@@ -98,7 +98,7 @@ namespace Belsavio.Common
 
 		static Thumbnail.ThumbnailContentModelBase.ColorTransitionType GetColorTransitionType(DataModels.IItemSufficiency<DataModels.Equipment> value)
 		{
-			return value.IsEnough ? Thumbnail.ThumbnailContentModelBase.ColorTransitionType.None : Thumbnail.ThumbnailContentModelBase.ColorTransitionType.LackOfMaterial;
+			return value.IsEnough ? Thumbnail.ThumbnailContentModelBase.ColorTransitionType.Enabled : Thumbnail.ThumbnailContentModelBase.ColorTransitionType.Disabled;
 		}
 	}
 }

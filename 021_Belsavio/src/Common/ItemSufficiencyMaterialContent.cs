@@ -64,16 +64,16 @@ namespace Belsavio.Common
         {
             set
             {
-                // A fresh thumbnail model is built on every assignment; Reverse colouring marks an
-                // item the player lacks, Normal one they have enough of.
+                // A fresh thumbnail model is built on every assignment; Disabled colouring marks an
+                // item the player lacks, Enabled one they have enough of.
                 _thumbnailContent.DataContext =
                     new Thumbnail.MaterialThumbnailContentModel(value.Item, _mode, _isAlwaysShowQuantity)
                     {
                         ColorTransition = value.IsEnough
-                            ? Thumbnail.ThumbnailContentModelBase.ColorTransitionType.Normal
-                            : Thumbnail.ThumbnailContentModelBase.ColorTransitionType.Reverse
+                            ? Thumbnail.ThumbnailContentModelBase.ColorTransitionType.Enabled
+                            : Thumbnail.ThumbnailContentModelBase.ColorTransitionType.Disabled
                     };
-                // The lack sign is shown exactly when IsEnough is false, matching the Reverse
+                // The lack sign is shown exactly when IsEnough is false, matching the Disabled
                 // colour transition above.
                 _lackImage.gameObject.SetActive(!value.IsEnough);
             }

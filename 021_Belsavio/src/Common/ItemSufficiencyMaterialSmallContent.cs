@@ -109,8 +109,8 @@ namespace Belsavio.Common
         private static Thumbnail.MaterialThumbnailContentModel.ColorTransitionType GetColorTransitionType(IItemSufficiency<Material> value)
         {
             return value.IsEnough
-                ? Thumbnail.ThumbnailContentModelBase.ColorTransitionType.Normal
-                : Thumbnail.ThumbnailContentModelBase.ColorTransitionType.Reverse;
+                ? Thumbnail.ThumbnailContentModelBase.ColorTransitionType.Enabled
+                : Thumbnail.ThumbnailContentModelBase.ColorTransitionType.Disabled;
         }
 
         /// <summary>
@@ -131,7 +131,7 @@ namespace Belsavio.Common
                 return false;
             }
 
-            // Example: same MasterId, old model Normal, new sufficiency not enough gives Reverse,
+            // Example: same MasterId, old model Enabled, new sufficiency not enough gives Disabled,
             // so the result is false and the thumbnail is rebuilt.
             return model.ColorTransition == GetColorTransitionType(sufficiency);
         }

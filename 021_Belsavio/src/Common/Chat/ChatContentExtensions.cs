@@ -13,7 +13,7 @@ namespace Belsavio.Common.Chat
                 case ChatContentType.FieldBossHelp:
                     return ChatContentBackgroundType.FieldBossHelp;
 
-                case ChatContentType.System:
+                case ChatContentType.SystemMessage:
                     return ChatContentBackgroundType.System;
 
                 case ChatContentType.Report:

@@ -250,7 +250,7 @@ namespace Belsavio.Common.Chat
                 // Only user messages show a profile thumbnail and a title icon. Reports show no
                 // thumbnail. Every other type shows a system image taken from UserOutline.ImageId,
                 // so UserOutline must not be null there.
-                case Belsavio.DataModels.ChatContentType.User:
+                case Belsavio.DataModels.ChatContentType.Message:
                     {
                         _thumbnailGroup.SetActive(true);
                         var data = new Belsavio.Views.User.UserThumbnailContentModel(value.UserOutline, true, Belsavio.Common.Profile.ProfileDialogModel.MenuMode.VisibleAllianceButton);

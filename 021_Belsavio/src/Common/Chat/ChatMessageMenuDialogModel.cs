@@ -52,7 +52,7 @@ namespace Belsavio.Common.Chat
         {
             switch (ChatContent.Discriminator)
             {
-                case ChatContentType.ChatContentMessage:
+                case ChatContentType.Message:
                 // Unknown discriminators are handled like a plain message, cast to
                 // ChatContentMessage.
                 default:
@@ -68,7 +68,7 @@ namespace Belsavio.Common.Chat
                     }
                     break;
 
-                case ChatContentType.ChatContentSystemMessage:
+                case ChatContentType.SystemMessage:
                     var systemContent = (ChatContentSystemMessage)ChatContent;
                     if (systemContent.Positions != null)
                     {
@@ -80,7 +80,7 @@ namespace Belsavio.Common.Chat
                     break;
 
                 // Field boss help offers only the report entry and no position jumps.
-                case ChatContentType.ChatContentFieldBossHelp:
+                case ChatContentType.FieldBossHelp:
                     yield return new ChatMessageMenuContentModel(ScriptLocalization.TermDefinition_ChatMessageMenuDialog.ShowReport,
                                                                  ChatMessageMenuContentResult.ButtonType.ShowReport);
                     break;

@@ -111,7 +111,7 @@ namespace Belsavio.Common.Drama
 
         protected void SetEmotionPosition(GameObject actorObject)
         {
-            var faceObjectRectTransform = actorObject.GetFaceObject();
+            var faceObjectRectTransform = DramaActorExtensions.GetFaceObject(actorObject);
 
             if (faceObjectRectTransform != null)
             {
@@ -136,7 +136,7 @@ namespace Belsavio.Common.Drama
 
             switch (this._viewModel.AppearanceType)
             {
-                case DataModels.DramaAppearanceType.HideToLeft:
+                case DataModels.DramaAppearanceType.Side:
                     // The fade runs almost at once so the slide-in from off screen carries the
                     // appearance.
                     this._rootCanvasGroup.FadeAsync(1, 0.01f).FireAndForget();
@@ -154,7 +154,7 @@ namespace Belsavio.Common.Drama
                     this._rootCanvasGroup.FadeAsync(1, this._viewModel.ShowDuration).FireAndForget();
                     break;
 
-                case DataModels.DramaAppearanceType.Direct:
+                case DataModels.DramaAppearanceType.None:
                     this._rootCanvasGroup.alpha = 1;
                     break;
             }
@@ -180,7 +180,7 @@ namespace Belsavio.Common.Drama
 
             switch (action.AppearanceType.Value)
             {
-                case DataModels.DramaAppearanceType.HideToLeft:
+                case DataModels.DramaAppearanceType.Side:
                     // Sliding out leaves alpha at 1; the actor only moves off screen.
                     this._rootRectTransform.TweenAnchoredPositionAsync(duration, new Vector2(distanceX, 0))
                         .FireAndForget();
@@ -191,7 +191,7 @@ namespace Belsavio.Common.Drama
                     this._rootCanvasGroup.FadeAsync(0, duration).FireAndForget();
                     break;
 
-                case DataModels.DramaAppearanceType.Direct:
+                case DataModels.DramaAppearanceType.None:
                     _rootCanvasGroup.alpha = 0;
                     break;
             }
@@ -205,10 +205,10 @@ namespace Belsavio.Common.Drama
             switch (_viewModel.Position)
             {
                 case DramaAlignment.Left:
-                case DramaAlignment.FarLeft:
-                case DramaAlignment.NearLeft:
-                case DramaAlignment.FarNearLeft:
-                case DramaAlignment.NearFarLeft:
+                case DramaAlignment.LeftOutside:
+                case DramaAlignment.TopLeftStage:
+                case DramaAlignment.BottomLeftStage:
+                case DramaAlignment.MiddleLeftStage:
                     distanceX = -distanceX;
                     break;
             }

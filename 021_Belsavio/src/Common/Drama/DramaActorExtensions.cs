@@ -4,6 +4,7 @@ namespace Belsavio.Common.Drama
     using UnityEngine.UI;
     using Belsavio.DataModels;
     using System.Linq;
+    using WelneLio;
     using Material = UnityEngine.Material;
 
     /// <summary>

@@ -264,8 +264,8 @@ namespace Belsavio.Common.Drama
             {
                 default: break;
                 case DramaAlignment.Right:
-                case DramaAlignment.UpperRight:
-                case DramaAlignment.LowerRight:
+                case DramaAlignment.TopRightStage:
+                case DramaAlignment.BottomRightStage:
                 {
                     return true;
                 }

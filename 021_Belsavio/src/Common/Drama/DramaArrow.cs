@@ -50,9 +50,9 @@ namespace Belsavio.Common.Drama
                     }
                 });
 
-                // Direction none still creates the arrow but keeps it inactive, so callers always
+                // Direction Hide still creates the arrow but keeps it inactive, so callers always
                 // get a GuideArrow back.
-                if (dir == ArrowDirection.none)
+                if (dir == ArrowDirection.Hide)
                 {
                     arrow.gameObject.SetActive(false);
                 }
@@ -259,7 +259,7 @@ namespace Belsavio.Common.Drama
         {
             // A missing direction falls back to left, and a missing focus offset falls back to
             // zero.
-            var direction = showArrow.Direction ?? ArrowDirection.left;
+            var direction = showArrow.Direction ?? ArrowDirection.Left;
             var offset = (showArrow.Focus.Offset ?? new Position(0, 0)).ToVector2();
 
             var ct = navigationToken;

@@ -227,7 +227,7 @@ namespace Belsavio.Common.Drama
                 if (!string.IsNullOrEmpty(message.Message)) {
                     _dramaLog.Add(new DramaLogContentModel(dramaTalk.Name, message.Message, message.VoiceName));
 
-                    SetMessageSize(message.FontSize ?? FontSizeType.Middle);
+                    SetMessageSize(message.FontSize ?? FontSizeType.Normal);
 
                     var waitMs = (int)((message.WaitSeconds ?? 0.05) * 1000);
                     yield return SetMessage(dramaTalk.Alignment, message.Message, waitMs, ct);
@@ -323,7 +323,7 @@ namespace Belsavio.Common.Drama
                 text.alignment = TextAnchor.UpperLeft;
                 break;
 
-            case FontSizeType.Middle:
+            case FontSizeType.Normal:
                 text.fontSize = 32;
                 text.alignment = TextAnchor.UpperLeft;
                 break;
@@ -333,7 +333,7 @@ namespace Belsavio.Common.Drama
                 text.alignment = TextAnchor.UpperLeft;
                 break;
 
-            case FontSizeType.XLarge:
+            case FontSizeType.ExtraLarge:
                 text.fontSize = 64;
                 text.alignment = TextAnchor.MiddleCenter;
                 break;
@@ -421,7 +421,7 @@ namespace Belsavio.Common.Drama
 
             yield return task;
 
-            if (this != null && ViewModel.GetActorCount(Belsavio.DataModels.DramaAlignmentType.Character) == 0 && !_backgroundImageId.HasValue) {
+            if (this != null && ViewModel.GetActorCount(Belsavio.DataModels.DramaAlignmentType.Wholebody) == 0 && !_backgroundImageId.HasValue) {
                 HideGraduationGroup();
             }
 
@@ -447,8 +447,8 @@ namespace Belsavio.Common.Drama
             if (IsTutorial(position)) {
                 var content = tutorialPrefab.Create<DramaActorTutorialContent>(GetActorContainer(added.Position));
                 yield return content.SetDataContextAsync(added);
-            } else if (position.GetAlignmentType() == DramaAlignmentType.CutIn) {
-                GameObject cutInPrefab = position == DramaAlignment.CutInRight ? cutInRightPrefab : cutInLeftPrefab;
+            } else if (position.GetAlignmentType() == DramaAlignmentType.Cutin) {
+                GameObject cutInPrefab = position == DramaAlignment.RightOutside ? cutInRightPrefab : cutInLeftPrefab;
                 var content = cutInPrefab.Create<DramaActorCutInContent>(GetActorContainer(added.Position));
                 yield return content.SetDataContextAsync(added);
             } else {

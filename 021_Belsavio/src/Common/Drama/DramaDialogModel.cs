@@ -105,7 +105,7 @@ namespace Belsavio.Common.Drama
 				showActor.EmotionType,
 				showActor.AppearanceType != null
 					? showActor.AppearanceType.Value
-					: DramaAppearanceType.Default
+					: DramaAppearanceType.None
 			);
 
 			_actorContents.Add(added);

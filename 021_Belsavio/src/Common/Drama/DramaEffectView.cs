@@ -40,7 +40,7 @@ namespace Belsavio.Common.Drama
 			switch (effect.DramaEffectType)
 			{
 				// throughは遷移開始と終了が非同期に実行される
-				case DramaEffectType.Through:
+				case DramaEffectType.Flash:
 					return TaskHelper.StartCoroutine(FlashIterator(effect, ct), null);
 				case DramaEffectType.Shake:
 					var direction = EffectShake.Direction.HorizontalAndVertical;
@@ -57,7 +57,7 @@ namespace Belsavio.Common.Drama
 				case DramaEffectType.Blink:
 					return TaskHelper.StartCoroutine(BlinkIterator(effect, ct), null);
 				// 間隔を空ける
-				case DramaEffectType.Sleep:
+				case DramaEffectType.None:
 					return DramaDialog.AwaitDuration(effect, ct);
 				default:
 					return Task.CompletedTask;

@@ -10,6 +10,7 @@ using Belsavio.ResourceModel;
 using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
+using GeneratedCommon.Tasks;
 
 
 namespace Belsavio.Common.Drama

@@ -6,6 +6,7 @@ using I2.Loc;
 using WelneLio;
 using WelneLio.Audio;
 using WelneLio.Timeline;
+using WelneLio.Timeline.Unity;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
@@ -156,7 +157,7 @@ namespace Belsavio.Common.Drama
                 {
                     var targetButton = target.GetComponent<CommonButton>();
                     var buttonSound = targetButton != null ? targetButton.Sound : SoundEffectNames.Nil;
-                    var dir = showArrow.Direction ?? ArrowDirection.TopLeft;
+                    var dir = showArrow.Direction ?? ArrowDirection.Left;
                     var offset = (showArrow.Focus.Offset ?? new Position(0, 0)).ToVector3();
 
                     // The handle is disposed on the first click, so the link between the tap
@@ -196,7 +197,7 @@ namespace Belsavio.Common.Drama
 
         private Task PlacedBetweenListView(DramaFocus focus, Transform target)
         {
-            if(focus.Discriminator == DramaFocusType.Member)
+            if(focus.Discriminator == DramaFocusType.Item)
             {
                 var list = target.parent.GetComponent<ListView>();
                 if(list != null)
@@ -229,7 +230,7 @@ namespace Belsavio.Common.Drama
                             if (pos.y < 0) pos.y = 0;
                             if (pos.y > maxY) pos.y = maxY;
                         }
-                        return content.TweenAnchoredPositionAsync(0.4f, pos, WelneLio.Timeline.EasingMode.Ease);
+                        return content.TweenAnchoredPositionAsync(0.4f, content.anchoredPosition, pos, WelneLio.Timeline.EasingMode.EaseInOut);
                     }
                 }
             }

@@ -105,7 +105,7 @@ namespace Belsavio.Common.Drama
 
         private void SetBindingThis(DramaSelectionContentModel value)
         {
-            _selectionButton.IsEnabled = true;
+            _selectionButton.Interactable = true;
 
             _selectionAnimator.SetTrigger("Start");
 
@@ -124,9 +124,9 @@ namespace Belsavio.Common.Drama
             // binding.
             _selectionButton.Click.ToFirstTask(_cts.Token).Fire(_ =>
             {
-                this.Play(SoundEffectNames.Ok, EnsembleMode.Automatic);
+                this.Play(SoundEffectNames.Ok, EnsembleMode.None);
 
-                _selectionButton.IsEnabled = false;
+                _selectionButton.Interactable = false;
 
                 _Click.OnNext(this);
             });
@@ -172,7 +172,7 @@ namespace Belsavio.Common.Drama
         /// </summary>
         private void DisableButton()
         {
-            _selectionButton.IsEnabled = false;
+            _selectionButton.Interactable = false;
             if (_cts != null)
             {
                 _cts.Cancel();

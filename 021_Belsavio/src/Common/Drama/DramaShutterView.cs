@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using WelneLio;
+using WelneLio.Timeline.Unity;
 using Belsavio.DataModels;
 
 namespace Belsavio.Common.Drama
@@ -45,10 +46,10 @@ namespace Belsavio.Common.Drama
 
             switch (action.ShutterType)
             {
-                case ShutterType.iris:
+                case ShutterType.Blink:
                     // The list is indexed by the ShutterType value, so the shutters list must hold
                     // entries in enum order.
-                    var irisTransform = _shutters[(int)ShutterType.iris];
+                    var irisTransform = _shutters[(int)ShutterType.Blink];
                     irisTransform.gameObject.SetActive(true);
                     irisTransform.localPosition = new Vector3(0, 0, 0f);
                     if (action.Color != null)
@@ -59,9 +60,9 @@ namespace Belsavio.Common.Drama
                     // duration.
                     this._canvasGroup.alpha = 0;
                     return this._canvasGroup.FadeAsync(1f, DramaDialogModel.GetDuration(action));
-                case ShutterType.slide:
+                case ShutterType.Wipe:
                     // The slide case also takes the entry at the iris index.
-                    var slideTransform = _shutters[(int)ShutterType.iris];
+                    var slideTransform = _shutters[(int)ShutterType.Blink];
                     slideTransform.gameObject.SetActive(true);
                     // Starts one 1920-unit width to the left and tweens to 0, sliding the shutter
                     // in from the left.
@@ -73,9 +74,9 @@ namespace Belsavio.Common.Drama
                     // The canvas must be fully visible for the slide, since it moves instead of
                     // fading.
                     this._canvasGroup.alpha = 1;
-                    return slideTransform.TweenAnchoredPositionAsync(DramaDialogModel.GetDuration(action), new Vector2(0, 0), null, null);
+                    return slideTransform.TweenAnchoredPositionAsync(DramaDialogModel.GetDuration(action), new Vector2(0, 0));
                 // No shutter type: completes at once with no visual change.
-                case ShutterType.none:
+                case ShutterType.Fade:
                     return Task.CompletedTask;
             }
             return Task.CompletedTask;
@@ -95,8 +96,8 @@ namespace Belsavio.Common.Drama
 
             switch (action.ShutterType)
             {
-                case ShutterType.iris:
-                    var irisTransform = _shutters[(int)ShutterType.iris];
+                case ShutterType.Blink:
+                    var irisTransform = _shutters[(int)ShutterType.Blink];
                     irisTransform.gameObject.SetActive(true);
                     irisTransform.localPosition = new Vector3(0, 0, 0f);
                     if (action.Color != null)
@@ -111,8 +112,8 @@ namespace Belsavio.Common.Drama
                         {
                             irisTransform.gameObject.SetActive(false);
                         }, this.gameObject);
-                case ShutterType.slide:
-                    var slideTransform = _shutters[(int)ShutterType.iris];
+                case ShutterType.Wipe:
+                    var slideTransform = _shutters[(int)ShutterType.Blink];
                     slideTransform.gameObject.SetActive(true);
                     // Slides from 0 to 1920, moving the shutter out to the right before it is
                     // deactivated.
@@ -122,12 +123,12 @@ namespace Belsavio.Common.Drama
                         this.SetColor(action.Color, slideTransform);
                     }
                     this._canvasGroup.alpha = 1;
-                    return slideTransform.TweenAnchoredPositionAsync(DramaDialogModel.GetDuration(action), new Vector2(1920, 0), null, null)
+                    return slideTransform.TweenAnchoredPositionAsync(DramaDialogModel.GetDuration(action), new Vector2(1920, 0))
                         .OnSuccess(() =>
                         {
                             slideTransform.gameObject.SetActive(false);
                         }, this.gameObject);
-                case ShutterType.none:
+                case ShutterType.Fade:
                     return Task.CompletedTask;
             }
             return Task.CompletedTask;

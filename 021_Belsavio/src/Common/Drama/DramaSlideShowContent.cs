@@ -9,6 +9,7 @@ using UniRx;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using System.Threading;
+using GeneratedCommon.Tasks;
 
 namespace Belsavio.Common.Drama
 {

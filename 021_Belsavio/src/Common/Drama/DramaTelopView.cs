@@ -11,6 +11,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UniRx.Triggers;
 using UniRx;
+using System.Reactive.Linq;
 
 namespace Belsavio.Common.Drama
 {

@@ -39,9 +39,9 @@ namespace Belsavio.Common.Event
 			}
 			this.PointMarkers = eventOutline.RequiredPoints.ZipEx(eventOutline.RequiredProgressValue, (point, progress) => new { point, progress }).Select((item) => new global::Belsavio.Pages.Event.EventPointMarkerViewModel(item.point, item.progress)).ToArray();
 			this.RewardContents = this.ToRewardContents(eventOutline).ToArray();
-			// Only the Rankings status counts as closed; it selects the final-points wording in
+			// Only the Closed status counts as closed; it selects the final-points wording in
 			// the dialog.
-			this.IsClosed = eventOutline.EventStatus == global::Belsavio.DataModels.EventStatus.Rankings;
+			this.IsClosed = eventOutline.EventStatus == global::Belsavio.DataModels.EventStatus.Closed;
 			this.Note = this.GetNotes(eventOutline);
 		}
 		
