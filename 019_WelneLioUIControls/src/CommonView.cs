@@ -177,6 +177,11 @@ namespace WelneLio.UI.Controls
                 source.Click.Subscribe(target._Click.OnNext),
                 source.Hold.Subscribe(target._Hold.OnNext),
                 source.Press.Subscribe(target._Press.OnNext));
+        /// Runs update every interval, errors ignored, until the data context changes.
+        /// </summary>
+        protected void AddIntervalUpdateForDataContext(Action update, TimeSpan interval, bool isUpdatingFirst)
+        {
+            DataContextDisposables.Add(WelneLio.Timer.IntervalUpdater.Start(update, interval, WelneLio.Timer.ErrorHandlingMethod.Ignore, isUpdatingFirst));
         }
     }
 }
