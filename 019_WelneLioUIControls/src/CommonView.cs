@@ -177,6 +177,9 @@ namespace WelneLio.UI.Controls
                 source.Click.Subscribe(target._Click.OnNext),
                 source.Hold.Subscribe(target._Hold.OnNext),
                 source.Press.Subscribe(target._Press.OnNext));
+        }
+
+        /// <summary>
         /// Runs update every interval, errors ignored, until the data context changes.
         /// </summary>
         protected void AddIntervalUpdateForDataContext(Action update, TimeSpan interval, bool isUpdatingFirst)
