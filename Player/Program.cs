@@ -3,6 +3,8 @@
 // quits or nothing is left to run. An optional first argument caps the number of frames.
 // Input: a line typed on standard input that names an active GameObject sends it a pointer click, as a tap would.
 using System.Collections.Concurrent;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Belsavio;
 using UnityEngine;
@@ -50,6 +52,10 @@ static class Program
             Debug.Log("The scene _Base holds MainScene, which is not in the build");
             return;
         }
-        ((Component)Resources.Load("_Base", mainScene)).gameObject.SetActive(true);
+        var scene = (Component)Resources.Load("_Base", mainScene);
+        // The scene's four canvases: background, pages, dialogs, overlay.
+        mainScene.GetField("_canvases", BindingFlags.Instance | BindingFlags.NonPublic)
+            .SetValue(scene, Enumerable.Range(0, 4).Select(i => new GameObject("Canvas" + i).AddComponent<Canvas>()).ToArray());
+        scene.gameObject.SetActive(true);
     }
 }

@@ -12,7 +12,7 @@ using Belsavio.Pages.Chat;
 namespace Belsavio.Pages.Main {
 	
 	[DataContextType (typeof(ChatModelGroup))]
-	public class SmallChatContent : CommonView, IComposite, IDialogUser {
+	public class SmallChatContent : CommonView, IComposite, IDataContextType, IDialogUser {
 		
 		[SerializeField] Text[] _texts;
 		bool _isRecordingMode;

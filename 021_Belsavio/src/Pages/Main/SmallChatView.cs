@@ -21,7 +21,7 @@ using GeneratedCommon.Tasks;
 
 namespace Belsavio.Pages.Main {
 	[DataContextType(typeof(ChatViewModel))]
-	partial class SmallChatView : CommonView, IComposite, IAssetConsumer, IAudioConsumer, IDialogUser {
+	partial class SmallChatView : CommonView, IComposite, IDataContextType, IAssetConsumer, IAudioConsumer, IDialogUser {
 		[SerializeField] ScrollRect _scrollRect;
 		[SerializeField] ObservableEventTrigger _eventTrigger;
 		[SerializeField] ItemsControl _togglesControl;
