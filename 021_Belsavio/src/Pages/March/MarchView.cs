@@ -94,7 +94,7 @@ namespace Belsavio.Pages.March {
     private IEnumerator OnAllSoldiersButtonIterator(MarchPageModel data) {
       // For a spy march that already has soldiers, the button tunes the quantity instead of
       // filling it.
-      if (data.Type == MarchType.Spy && data.HasSoldier) {
+      if (data.Type == MarchType.Scout && data.HasSoldier) {
         data.OptimizeQuantity();
         yield break;
       }
