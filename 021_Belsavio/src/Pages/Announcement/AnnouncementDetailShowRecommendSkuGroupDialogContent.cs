@@ -72,5 +72,17 @@ namespace Belsavio.Pages.Announcement
 		{
 			return TaskHelper.StartCoroutine(OnClickIterator(vm, ct), ct, null);
 		}
+
+		/// <summary>
+		/// The recommended item dialog of the document's sku group, once its lineup is set up.
+		/// </summary>
+		private System.Collections.IEnumerator OnClickIterator(DocumentItemShowRecommendSkuGroupDialogContentModel vm, CancellationToken ct)
+		{
+			var dm = this.GetDataBagValue<DialogModelFactory>().CreateChargeCoinShopRecommendItem(true);
+			var setup = dm.SetupAsync(this.GetDataBagValue<PaymentController>(), vm.SkuGroupMasterId, ct);
+			yield return setup;
+			if (setup.IsFaulted || setup.IsCanceled) yield break;
+			yield return this.GetDialogGroup().ShowDialogAsync(dm, ct);
+		}
 	}
 }

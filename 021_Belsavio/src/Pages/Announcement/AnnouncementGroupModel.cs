@@ -95,5 +95,20 @@ namespace Belsavio.Pages.Announcement
 			return GetAnnouncementOutlinesResponseCache =
 				Model.GetAnnouncementOutlinesAsync(ct);
 		}
+
+		public ClientPlatformType ClientPlatformType
+		{
+			get { return _game.AppInfo.ClientPlatform; }
+		}
+
+		public Task<InvitationInfo> GetInvitationInfoAsync()
+		{
+			return _game.Invitation.GetInvitationInfoAsync();
+		}
+
+		public Task IncrementCollaborationCounterAsync(int masterId, CancellationToken ct)
+		{
+			return Model.IncrementCollaborationCounterAsync(masterId, ct);
+		}
 	}
 }

@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Belsavio.Common;
 using Belsavio.DataModels;
@@ -125,11 +126,11 @@ namespace Belsavio.Pages.Announcement
             // page group.
             switch (transitionAction.Discriminator)
             {
-                case TransitionActionType.TransitionActionAnnouncementDetail:
+                case TransitionActionType.AnnouncementDetail:
                     var transitionActionAnnouncementDetail = (TransitionActionAnnouncementDetail)transitionAction;
                     groupModel.SelectedOutlineId = transitionActionAnnouncementDetail.AnnouncementId;
                     return new TransitionKey(AnnouncementVisualState.AnnouncementDetail);
-                case TransitionActionType.TransitionActionPage:
+                case TransitionActionType.Page:
                     var p = (TransitionActionPage)transitionAction;
                     return new TransitionKey(p.PageGroupName);
             }

@@ -15,6 +15,7 @@ using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.UI;
+using UniRx.Triggers;
 
 namespace Belsavio.Pages.Announcement
 {
@@ -110,7 +111,7 @@ namespace Belsavio.Pages.Announcement
 					{
 						// Help and OpenUrl are handled in place and do not complete the page.
 						// Every other action ends the banner wait.
-						var action = t.Banner.TransitionAction;
+						var action = ((AnnouncementBannerContentModel)t.EventArgs.Item).Banner.TransitionAction;
 						switch (action.Discriminator)
 						{
 							case TransitionActionType.Help:
@@ -150,9 +151,9 @@ namespace Belsavio.Pages.Announcement
 			InitializeRotationBanner(value);
 
 			// 一部上にあるオブジェクトの縦サイズに依存しているため1フレーム後に設定する
-			_contentListView.ScrollRectContentSizeChanged
-				.ToFirstTask(CancelOnUnsubscribed, cancelOnUnsubscribed: false)
-				.Fire(_ => { ViewPosition = value.ViewPosition; });
+			_contentListView.OnRectTransformDimensionsChangeAsObservable()
+				.ToFirstTask(CancelOnUnsubscribed)
+				.Then(_ => { ViewPosition = value.ViewPosition; }).FireAndForget();
 		}
 
 		/// <summary>
@@ -196,8 +197,8 @@ namespace Belsavio.Pages.Announcement
 		public Task<int> AwaitItemClick(CancellationToken ct)
         {
             return _contentListView.ItemClicked
-                .ToFirstTask(ct, cancelOnUnsubscribed: false)
-                .OnSuccess(t => ((AnnouncementContentModel)t.EventArgs.Item).Id, this);
+                .ToFirstTask(ct)
+                .OnSuccess(t => ((AnnouncementContentModel)t.EventArgs.Item).Id);
         }
 
 		/// <summary>
@@ -216,7 +217,7 @@ namespace Belsavio.Pages.Announcement
         /// </summary>
         public Task AwaitReturn(CancellationToken ct)
         {
-            return _closeButton.Click.ToFirstTask(ct, cancelOnUnsubscribed: false);
+            return _closeButton.Click.ToFirstTask(ct);
         }
 	}
 }
