@@ -72,6 +72,14 @@ namespace WelneLio.Audio
         Override,
 
         /// <summary>
+        /// Plays over everything that is playing, as None.
+        /// </summary>
+        DuckingOfAll,
+
+        /// <summary>
+        /// Plays beside what is playing, keeping it, as None.
+        /// </summary>
+        Keep,
         /// Plays beside what is playing, as None.
         /// </summary>
         Stack,
