@@ -10,5 +10,7 @@ namespace Belsavio.DataModels
         Tactics    = 0x02,
         Troops     = 0x03,
         Valiant    = 0x04,
+        Time       = 0x05,
+        March      = 0x06,
     }
 }

@@ -6,6 +6,8 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
+using Belsavio.Dialog;
+using Belsavio.Views.Thumbnail;
 using I2.Loc;
 using WelneLio;
 using WelneLio.ComponentModel;
@@ -324,6 +326,16 @@ namespace Belsavio.Pages.AllianceOperation
 					CancelButton.Interactable = true;
 				return t;
 			});
+		}
+
+		/// <summary>
+		/// The hero and troops of the current row.
+		/// </summary>
+		private void ShowDetail()
+		{
+			var vm = ViewModel;
+			if (vm == null) return;
+			this.GetDialogGroup().ShowDialogAsync(new Belsavio.Common.Operation.OperationDetailDialogModel(vm.Valiant, vm.Soldiers, null, vm.User)).FireAndForget();
 		}
 	}
 }

@@ -40,7 +40,7 @@ namespace Belsavio.Pages.AllianceOperation
 		{
 			return this._goBackReinforcementAsync(this.Id, ct).OnSuccess(() =>
 			{
-				this._canceled.OnNext();
+				this._canceled.OnNext((Null)null);
 			});
 		}
 

@@ -107,7 +107,7 @@ namespace Belsavio.Pages.AllianceOperation
 		private HeroThumbnailContentModel ToHeroContentModel(ValiantInfo valiant, IUser user)
 		{
 			if (valiant == null) return HeroThumbnail = null;
-			return HeroThumbnail = new HeroThumbnailContentModel(valiant, user);
+			return HeroThumbnail = new HeroThumbnailContentModel(valiant, user, true, true);
 		}
 	}
 }

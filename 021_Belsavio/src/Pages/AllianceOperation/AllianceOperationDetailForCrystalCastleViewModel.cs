@@ -55,7 +55,7 @@ namespace Belsavio.Pages.AllianceOperation
                 ? string.Empty
                 : I2.Loc.ScriptLocalization.TermDefinition.NoReinforcement;
             SendReinforcementButtonState =
-                actual != null ? SendReinforcementButtonState.Visible : SendReinforcementButtonState.Invisible;
+                actual != null ? SendReinforcementButtonState.Enable : SendReinforcementButtonState.Invisible;
             // The parameter is handed back before the ownership check, so the last known state is
             // still shown when the page is forced back.
             callBack(p);

@@ -7,6 +7,7 @@ using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
+using ChatService.Shared;
 using GeneratedCommon;
 using GeneratedCommon.Api;
 using GeneratedCommon.Tasks;
@@ -159,7 +160,7 @@ namespace Belsavio.Pages.AllianceOperation
             _contentModels = reinforcementInfo.Reinforcements.OrderBy(x => x.Id).Select(reinforcement =>
                     (AllianceOperationDetailContentModelBase)new AllianceOperationDetailContentModel(reinforcement,
                         parameter.CanGoBack || Player.Id == reinforcement.UserOutline.Id,
-                        goBack: new AsyncAction<int>((int id, CancellationToken ct) => GoBackReinforcementAsync(id)))
+                        goBackReinforcementAsync: new AsyncAction<int>((int id, CancellationToken ct) => GoBackReinforcementAsync(id)))
                 )
                 .ToArray();
             // This must run after both model arrays are rebuilt, because it subscribes to the new

@@ -65,7 +65,7 @@ namespace Belsavio.Pages.AllianceOperation
         {
             // The recall delegate does nothing here; recall is handled in SubscribeOnCancel
             // through SoldierModel.
-            return reinforcements.Select(reinforcement => (AllianceOperationDetailContentModelBase)new AllianceOperationDetailContentModel((ReinforcementReceived)reinforcement, true, goBack: new AsyncAction<int>((_, __) => Task.CompletedTask)));
+            return reinforcements.Select(reinforcement => (AllianceOperationDetailContentModelBase)new AllianceOperationDetailContentModel((ReinforcementReceived)reinforcement, true, goBackReinforcementAsync: new AsyncAction<int>((_, __) => Task.CompletedTask)));
         }
 
         protected override void OnFirstAttaching()
@@ -82,10 +82,10 @@ namespace Belsavio.Pages.AllianceOperation
 
         private void Invalidate()
         {
-            var current = _contentModels.GetItems().ToArray();
+            var current = _contentModels.Items.ToArray();
             // Slot and troop totals use only received reinforcements; marching jobs are listed but
             // not counted.
-            var receivingReinforcements = current.Concat(_jobContentModels.GetItems()).ToArray();
+            var receivingReinforcements = current.Concat(_jobContentModels.Items).ToArray();
             ReceivingReinforcements = receivingReinforcements;
             _slotCount = current.Length;
             _soldierQuantity = current.Sum(content => content.Quantity);

@@ -98,7 +98,7 @@ namespace Belsavio.Pages.AllianceOperation
 		/// </summary>
 		public override Task CancelAsync(CancellationToken ct)
 		{
-			this._canceled.OnNext();
+			this._canceled.OnNext((Null)null);
 			return Task.CompletedTask;
 		}
 

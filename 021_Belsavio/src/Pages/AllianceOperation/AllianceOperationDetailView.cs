@@ -170,8 +170,8 @@ namespace Belsavio.Pages.AllianceOperation
 						}
 						else
 						{
-							this.GetDialogGroup().ShowConfirmationMessageAsync( reason.Format(), CommonDialogMode.Information )
-								.Fire( _ => _forcePageBackChanged.OnNext( null ) );
+							this.GetDialogGroup().ShowConfirmationMessageAsync( reason.Format(), CommonDialogMode.Ok )
+								.Then( _ => _forcePageBackChanged.OnNext( null ) ).FireAndForget();
 						}
 					}
 				)
@@ -421,5 +421,12 @@ namespace Belsavio.Pages.AllianceOperation
 
 		#endregion CommonView_Implementations
 
+		/// <summary>
+		/// The troops of the reinforcements that have arrived.
+		/// </summary>
+		private Task ShowSoldierDetailDialogAsync(IAllianceOperationDetailViewModel data)
+		{
+			return this.GetDialogGroup().ShowDialogAsync(new Belsavio.Common.Operation.OperationDetailDialogModel(null, data.ReceivingReinforcements.GetMarshaledSoldiers().ToArray(), null));
+		}
 	}
 }

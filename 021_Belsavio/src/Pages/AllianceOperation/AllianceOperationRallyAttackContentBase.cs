@@ -62,7 +62,7 @@ namespace Belsavio.Pages.AllianceOperation
 		{
 			_headerText.text = value ? ScriptLocalization.TermDefinition_AllianceOperationRallyAttackContentBase.Rallying : ScriptLocalization.TermDefinition_AllianceOperationRallyAttackContentBase.Marching;
 			_headerImage.sprite = value ? _headerSprites[0] : _headerSprites[1];
-			_backgroundImage.color = value ? new Color(0.4f, 0.4f, 0.4f, 1.0f) : Color.white;
+			_backgroundImage.color = value ? new UnityEngine.Color(0.4f, 0.4f, 0.4f, 1.0f) : UnityEngine.Color.white;
 			_backgroundEffectGroup.SetActive(!value);
 		}
 

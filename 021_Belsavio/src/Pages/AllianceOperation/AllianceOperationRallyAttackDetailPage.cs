@@ -276,5 +276,13 @@ namespace Belsavio.Pages.AllianceOperation
             // Yields the model current at click time, not the one bound when waiting began.
             return JoinButton.Click.ToFirstTask(ct).OnSuccess(x => ViewModel);
         }
+
+        /// <summary>
+        /// The troops of the attendees that have gathered.
+        /// </summary>
+        private Task ShowSoldierDetailDialogAsync(AllianceOperationRallyAttackDetailPageModel value)
+        {
+            return this.GetDialogGroup().ShowDialogAsync(new Belsavio.Common.Operation.OperationDetailDialogModel(null, value.Attendees.GetMarshaledSoldiers().ToArray(), null));
+        }
 	}
 }

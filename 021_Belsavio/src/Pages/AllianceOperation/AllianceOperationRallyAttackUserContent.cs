@@ -226,7 +226,7 @@ namespace Belsavio.Pages.AllianceOperation
 			{
 				yield break;
 			}
-			yield return this.NavigateToFieldPositionAsync( t.Result, this.GetNavigationToken(), isWorldVisit: true );
+			yield return this.NavigateToFieldPositionAsync( t.Result, this.GetNavigationToken() );
 		}
 
 		#endregion

@@ -214,7 +214,9 @@ namespace Belsavio.Pages.AllianceOperation
 
 		private System.Threading.Tasks.Task ShowOperationDetailAsync(AllianceOperationRallyAttackContentModel value)
 		{
-			return value.GetReceivedRallyAttackDetailAsync().OnSuccess( cqd );
+			// The attendee's hero and troops, as far as the watchtower reveals them.
+			return value.GetReceivedRallyAttackDetailAsync().OnSuccessWithTask( r => this.GetDialogGroup().ShowDialogAsync(
+				new Belsavio.Common.Operation.OperationDetailDialogModel( r.Attendee.ValiantInfo, r.Attendee.Soldiers, r.Watchtower, r.Attendee.UserOutline ) ) );
 		}
 
 		private void SetIsMarshaling( bool value )

@@ -150,7 +150,7 @@ namespace Belsavio.Pages.AllianceOperation
                 AddIntervalUpdateForDataContext(() =>
                 {
                     // 到着予定時刻
-                    var include = job != null && job.Discriminator == JobType.JobMarch && ((JobMarch)job).MarchType == MarchType.RallyAttack;
+                    var include = job != null && job.Discriminator == JobType.March && ((JobMarch)job).MarchType == MarchType.RallyAttack;
                     // The arrival countdown is shown only for a rally-attack march. Any other job,
                     // or no job, shows the rally-complete label with the slider hidden.
                     if (include)
