@@ -103,5 +103,8 @@ namespace TaskStateMachine
 
         public static Func<CancellationToken, Task<TransitionKey>> Item(Func<CancellationToken, Task> wait, Func<CancellationToken, Task> action, TransitionKey to) =>
             async ct => { await wait(ct); await action(ct); return to; };
+
+        public static Func<CancellationToken, Task<TransitionKey>> Item<T>(Func<CancellationToken, Task<T>> wait, Func<T, CancellationToken, Task> action, TransitionKey to) =>
+            async ct => { var x = await wait(ct); await action(x, ct); return to; };
     }
 }

@@ -209,7 +209,7 @@ namespace Belsavio.Pages.Alliance
 			
 			// A MainModal confirmation that tells the player they have left the alliance.
 			yield return this.GetDialogGroup()
-				.ShowConfirmationMessageAsync(ScriptLocalization.TermDefinition_AlliancePage.LeftAlliance, ct, creationOptions: DialogCreationOptions.MainModal);
+				.ShowConfirmationMessageAsync(ScriptLocalization.TermDefinition_AlliancePage.LeftAlliance, ct, options: DialogCreationOptions.MainModal);
 		}
 
 		public Task<AllianceManagementMenuResult> AwaitManagementMenu(CancellationToken ct)

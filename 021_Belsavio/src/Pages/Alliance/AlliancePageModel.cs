@@ -29,8 +29,8 @@ namespace Belsavio.Pages.Alliance
 		public AlliancePageModel(AllianceGroupModel groupModel)
 		{
 			GroupModel = groupModel;
-			_allianceAttack = GroupModel.AllianceModel.GetRallyAttacks(isAlliance: true);
-			_allianceDefense = GroupModel.AllianceModel.GetRallyAttacks(isAlliance: false);
+			_allianceAttack = GroupModel.AllianceModel.GetRallyAttacks(isSent: true);
+			_allianceDefense = GroupModel.AllianceModel.GetRallyAttacks(isSent: false);
 		}
 
 		internal AllianceGroupModel GroupModel { get; private set; }
@@ -49,7 +49,7 @@ namespace Belsavio.Pages.Alliance
 		{
 			// Detail and the player must be set before anything reads Outline, IsLeader or
 			// CanApproveApplicants, since those dereference both without null checks.
-			var t = GroupModel.GetAllianceDetailAsync();
+			var t = GroupModel.GetAllianceDetailAsync(false);
 			yield return t;
 			Detail = t.Result.Detail;
 			_player = GroupModel.Player.Item;

@@ -1,3 +1,6 @@
+using WelneLio;
+using I2.Loc;
+using Belsavio.DataModels;
 namespace Belsavio.Pages.Alliance
 {
     /// <summary>
@@ -14,6 +17,29 @@ namespace Belsavio.Pages.Alliance
             Name = name;
             Value = value;
             Index = index;
+        }
+    }
+
+    public static class AchievementRankingExtensions
+    {
+        /// <summary>
+        /// The achievement's name and points.
+        /// </summary>
+        public static AllianceProfileAchievementContentModel ToAchievementPointContent(this AchievementRanking achievement, int index)
+        {
+            return new AllianceProfileAchievementContentModel(achievement.Name, achievement.Point, index);
+        }
+
+        /// <summary>
+        /// The achievement's ranking: its name with the ranking label and its total rank with the
+        /// numbering, the unranked term for rank 0.
+        /// </summary>
+        public static AllianceProfileAchievementContentModel ToAchievementRankContent(this AchievementRanking achievement, string rankingName, string numberingName, int index)
+        {
+            var rank = achievement.TotalRank != 0
+                ? achievement.TotalRank.ToSeparateString() + numberingName
+                : ScriptLocalization.TermDefinition.Unranked;
+            return new AllianceProfileAchievementContentModel(achievement.Name + rankingName, rank, index);
         }
     }
 }

@@ -106,7 +106,7 @@ namespace Belsavio.Pages.Alliance
 			{
 				// The dialog is not awaited, so the method returns right after showing it.
 				this.GetDialogGroup()
-					.ShowConfirmationMessageAsync(ScriptLocalization.TermDefinition_AllianceProfilePage.CannotJoinAllianceInOtherWorld, creationOptions: DialogCreationOptions.MainModalWithCanNotClose)
+					.ShowConfirmationMessageAsync(ScriptLocalization.TermDefinition_AllianceProfilePage.CannotJoinAllianceInOtherWorld, options: DialogCreationOptions.MainModalWithCanNotClose)
 					.FireAndForget();
 				setResult(false);
 				yield break;

@@ -33,7 +33,7 @@ namespace Belsavio.Pages.Alliance
 
 		private IEnumerator LoadIterator()
 		{
-			var t = GroupModel.GetAllianceDetailAsync(useCache: true);
+			var t = GroupModel.GetAllianceDetailAsync(force: false);
 			yield return t;
 
 			var allianceDetail = t.Result.Detail;

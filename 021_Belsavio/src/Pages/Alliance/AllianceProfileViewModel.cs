@@ -64,7 +64,7 @@ namespace Belsavio.Pages.Alliance
 
         public MemorialTitleOutline MemorialTitle => Outline.MemorialTitle;
 
-        public User Leader => Detail.Leader.User;
+        public IUser Leader => Detail.Leader.User;
 
         /// <summary>
         /// Shown as current over maximum, for example "12/30".
