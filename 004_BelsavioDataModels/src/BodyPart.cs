@@ -15,5 +15,6 @@ namespace Belsavio.DataModels
         LeftHand  = 0x10,
         Accessory = 0x20,
         Any       = ~0x00,
+        None      = 0x00,
     }
 }

@@ -7,6 +7,9 @@ namespace Belsavio.DataModels {
 		Active = 1,
 		Dead = 2,
 		Captured = 3,
-		Sealed = 4
+		Sealed = 4,
+		// Client-side states the hero pages name; the server sends none of them.
+		InPeriodTask = 5,
+		Selling = 6
 	}
 }

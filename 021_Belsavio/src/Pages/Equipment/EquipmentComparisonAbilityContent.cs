@@ -150,7 +150,7 @@ namespace Belsavio.Pages.Equipment
                     _valueText.color = ColorConstants.Black;
                     // With no change, the up or down arrow stays active but fully transparent,
                     // which keeps the layout identical to the signed cases.
-                    _updownArrowImage.color = new Color(1, 1, 1, 0f);
+                    _updownArrowImage.color = new UnityEngine.Color(1, 1, 1, 0f);
                 }
                 // The right inset is -26 while the arrows are shown, to leave room for them, and
                 // -10 when they are hidden.

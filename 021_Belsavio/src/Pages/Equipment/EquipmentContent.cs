@@ -130,11 +130,11 @@ namespace Belsavio.Pages.Equipment
                 case Belsavio.DataModels.Equipment.EquipmentStatus.Equipped:
                     // White marks an item equipped here and gray marks one equipped elsewhere; any
                     // unknown status leaves the icon as it was.
-                    _equipedIconImage.color = Color.white;
+                    _equipedIconImage.color = UnityEngine.Color.white;
                     _equipedIconImage.gameObject.SetActive(true);
                     break;
                 case Belsavio.DataModels.Equipment.EquipmentStatus.OtherEquipped:
-                    _equipedIconImage.color = Color.gray;
+                    _equipedIconImage.color = UnityEngine.Color.gray;
                     _equipedIconImage.gameObject.SetActive(true);
                     break;
                 default:

@@ -20,7 +20,7 @@ namespace Belsavio.Pages.Equipment
 
         int _currentEquipmentSlotIndex;
 
-        BodyPart _inventoryViewBodyPart = BodyPart.Arms;
+        BodyPart _inventoryViewBodyPart = BodyPart.RightHand;
 
         /// <summary>
         /// バレアント別の装備画面情報のインスタンスを初期化します。

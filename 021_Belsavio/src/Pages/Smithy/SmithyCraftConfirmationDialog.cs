@@ -130,8 +130,8 @@ namespace Belsavio.Pages.Smithy
             // place.
             switch (data.RecipeType)
             {
-                case EquipmentRecipeType.Craft:
-                case EquipmentRecipeType.Enhance:
+                case EquipmentRecipeType.Creation:
+                case EquipmentRecipeType.Upgrade:
                     _descriptionText.text = string.Format(ScriptLocalization
                         .TermDefinition_SmithyCraftConfirmationDialog
                         .WouldYouLikeToThisEquipmentFormat, data.RecipeType.Format());

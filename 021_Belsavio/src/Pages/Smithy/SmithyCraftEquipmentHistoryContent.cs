@@ -88,9 +88,9 @@ namespace Belsavio.Pages.Smithy
         IEnumerator ShowDialogIterator(SmithyCraftEquipmentHistoryContentModel value)
         {
             SmithyReportDialogModelBase dialog;
-            // Only Crafting entries get the forging report; every other type gets the strengthen
+            // Only Creation entries get the forging report; every other type gets the strengthen
             // report, which lists the equipment as a single item.
-            if (value.CraftType == EquipmentRecipeType.Crafting)
+            if (value.CraftType == EquipmentRecipeType.Creation)
             {
                 dialog = new SmithyForgingReportDialogModel(
                     value.Equipment,

@@ -179,7 +179,7 @@ namespace Belsavio.Pages.Smithy
                     // The cast assumes every row in the material list is an
                     // ItemSufficiencyContentModel of Material, matching what SetItemSufficiencies
                     // assigns.
-                    var id = ((Belsavio.Common.ItemSufficiencyContentModel<Material>)x.EventArgs.Item).Info.Item.Id;
+                    var id = ((Belsavio.Common.ItemSufficiencyContentModel<DataModels.Material>)x.EventArgs.Item).Info.Item.Id;
                     Close(id);
                 });
         }

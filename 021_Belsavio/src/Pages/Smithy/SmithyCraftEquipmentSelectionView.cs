@@ -50,7 +50,7 @@ namespace Belsavio.Pages.Smithy
 		/// </summary>
 		static readonly List<BodyPart> _bodyTabIndex = new List<BodyPart>
 		{
-			BodyPart.Hand,
+			BodyPart.RightHand,
 			BodyPart.Head,
 			BodyPart.Body,
 			BodyPart.Legs,
@@ -74,7 +74,7 @@ namespace Belsavio.Pages.Smithy
 					// the empty notice is written first.
 					SetBindingThis(ViewModel);
 					SetContentModels(ViewModel?.ContentModels);
-					SetSelectedTab(ViewModel?.SelectedTab ?? BodyPart.Hand);
+					SetSelectedTab(ViewModel?.SelectedTab ?? BodyPart.RightHand);
 					SetViewPosition(ViewModel?.ViewPosition);
 				});
 
@@ -87,7 +87,7 @@ namespace Belsavio.Pages.Smithy
 							SetContentModels(ViewModel?.ContentModels);
 							break;
 						case nameof(SmithyCraftEquipmentSelectionPageModel.SelectedTab):
-							SetSelectedTab(ViewModel?.SelectedTab ?? BodyPart.Hand);
+							SetSelectedTab(ViewModel?.SelectedTab ?? BodyPart.RightHand);
 							break;
 						// Sort changes need no view update here, presumably because the ViewModel
 						// republishes ContentModels.
@@ -103,7 +103,7 @@ namespace Belsavio.Pages.Smithy
 			{
 				SetBindingThis(ViewModel);
 				SetContentModels(ViewModel?.ContentModels);
-				SetSelectedTab(ViewModel?.SelectedTab ?? BodyPart.Hand);
+				SetSelectedTab(ViewModel?.SelectedTab ?? BodyPart.RightHand);
 				SetViewPosition(ViewModel?.ViewPosition);
 			}
 		}
@@ -207,7 +207,7 @@ namespace Belsavio.Pages.Smithy
 		CommonToggle GetTab(BodyPart part) =>
 			part switch
 			{
-				BodyPart.Hand => HandTab,
+				BodyPart.RightHand => HandTab,
 				BodyPart.Head => HeadTab,
 				BodyPart.Body => BodyTab,
 				BodyPart.Legs => LegsTab,

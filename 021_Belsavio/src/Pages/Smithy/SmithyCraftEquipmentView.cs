@@ -142,7 +142,7 @@ namespace Belsavio.Pages.Smithy
         {
             // The cast assumes every requirement list item is an ItemSufficiencyContentModel of
             // Material, as set by SetItemSufficiencies; any other item type throws here.
-            var t1 = _requirementContentListView.ItemClicked.ToFirstTask(ct).OnSuccess(x => ((ItemSufficiencyContentModel<Material>)x.EventArgs.Item).Info.Item.Id);
+            var t1 = _requirementContentListView.ItemClicked.ToFirstTask(ct).OnSuccess(x => ((ItemSufficiencyContentModel<DataModels.Material>)x.EventArgs.Item).Info.Item.Id);
             var t2 = _awaitSelectMaterial.ToFirstTask(ct);
             // Whichever source finishes first wins; the other task stays pending until the token
             // cancels it.
@@ -170,9 +170,9 @@ namespace Belsavio.Pages.Smithy
             {
                 // The recipe change must finish before the confirmation dialog opens.
                 yield return this.StartCoroutine(value.GetSmithyCraftEquipmentRecipeChangedAsync(), this.gameObject);
-                // The label names the new mode: a Crafting recipe reports "Upgrading", any other
+                // The label names the new mode: a Creation recipe reports "Upgrading", any other
                 // type reports "Refining".
-                yield return ShowDialogAsync(new SmithyCraftEquipmentRecipeChangedDialogModel(equipmentRecipe, equipmentRecipe.EquipmentRecipeType == EquipmentRecipeType.Crafting ? "Upgrading" : "Refining"));
+                yield return ShowDialogAsync(new SmithyCraftEquipmentRecipeChangedDialogModel(equipmentRecipe, equipmentRecipe.EquipmentRecipeType == EquipmentRecipeType.Creation ? "Upgrading" : "Refining"));
             }
         }
 
@@ -460,11 +460,11 @@ namespace Belsavio.Pages.Smithy
         }
 
         /// <summary>
-        /// Every type other than Crafting is treated as enhancing.
+        /// Every type other than Creation is treated as enhancing.
         /// </summary>
         private void SetRecipeType(EquipmentRecipeType value)
         {
-            if (value == EquipmentRecipeType.Crafting)
+            if (value == EquipmentRecipeType.Creation)
             {
                 CreationButton.gameObject.SetActive(true);
                 UpgradeButton.gameObject.SetActive(false);

@@ -258,7 +258,7 @@ namespace Belsavio.Pages.Smithy
 			// each one serves a single data context.
 			this.DataContextDisposables.Add(
 				_recipeButton.Click.Subscribe(a => ShowSmithyCraftEquipmentRecipeDialogIterator(value).FireAndForget("SM-12-03-06"))
-			  , _requirementMaterialContentListView.ItemClicked.Subscribe(x => _selectMaterial.OnNext(((ItemSufficiencyContentModel<Material>)x.EventArgs.Item).Info.Item.Id))
+			  , _requirementMaterialContentListView.ItemClicked.Subscribe(x => _selectMaterial.OnNext(((ItemSufficiencyContentModel<DataModels.Material>)x.EventArgs.Item).Info.Item.Id))
 			  , _acquisitionButton.Click.Subscribe(a => this.GetConsumableDialogManager().ShowResourceAsync(value.CraftEquipmentInfo.GetRequirementCost()).FireAndForget())
 			  , ComparisonButton.Click.Subscribe(a => CompareEquipmentsIterator(value).FireAndForget("SM-12-03-07"))
 			  , EvolveButton.Click.Subscribe(a => EvolveEquipmentIterator(value, CraftEquipmentActionType.Normal, this.NavigationToken).FireAndForget("SM-12-03-08"))
@@ -303,7 +303,7 @@ namespace Belsavio.Pages.Smithy
 					// With equal values the arrow is hidden and the text goes back to black; the
 					// arrow colour is left unchanged because it cannot be seen.
 					_comparisonAbilityArrowGroup.SetActive(false);
-					_comparisonAbilityAfterValueText.color = Color.black;
+					_comparisonAbilityAfterValueText.color = UnityEngine.Color.black;
 				}
 				_comparisonAbilityGroup.SetActive(true);
 			}

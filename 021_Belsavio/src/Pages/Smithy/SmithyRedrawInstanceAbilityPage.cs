@@ -263,7 +263,7 @@ namespace Belsavio.Pages.Smithy
                         // Completes on the first material row that is clicked and returns that
                         // material's item id. The cast assumes every row in the list is an
                         // ItemSufficiencyContentModel<Material>.
-                        return this._requirementContentListView.ItemClicked.ToFirstTask(ct, false).OnSuccess((ItemEventPattern x) => ((ItemSufficiencyContentModel<Material>) x.EventArgs.Item).Info.Item.Id);
+                        return this._requirementContentListView.ItemClicked.ToFirstTask(ct, false).OnSuccess((ItemEventPattern x) => ((ItemSufficiencyContentModel<DataModels.Material>) x.EventArgs.Item).Info.Item.Id);
                 }
 
                 public Task AwaitReturn(CancellationToken ct)

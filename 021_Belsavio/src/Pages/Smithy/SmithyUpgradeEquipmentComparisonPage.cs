@@ -131,11 +131,11 @@ namespace Belsavio.Pages.Smithy
         {
             switch (value.RecipeType)
             {
-                case EquipmentRecipeType.Normal:
+                case EquipmentRecipeType.Upgrade:
                     UpgradeButton.gameObject.SetActive(true);
                 UpgradeButton.Interactable = value.CanCraft;
                     break;
-                case EquipmentRecipeType.Evolve:
+                case EquipmentRecipeType.Evolution:
                     EvolveButton.gameObject.SetActive(true);
                     EvolveButton.Interactable = value.CanCraft;
                     break;

@@ -161,7 +161,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
         public Task<DataModels.Material> AwaitMaterialSelected(CancellationToken ct)
         {
             return _requiredContentListView.ItemHeld.ToFirstTask(ct)
-                .OnSuccess(x => ((ItemSufficiencyContentModel<Material>)x.EventArgs.Item).Info.Item);
+                .OnSuccess(x => ((ItemSufficiencyContentModel<DataModels.Material>)x.EventArgs.Item).Info.Item);
         }
 
         /// <summary>

@@ -81,11 +81,11 @@ namespace Belsavio.Pages.Valiant
 
 					SetBindingThis(ViewModel);
 					SetValiantHeaderContentModel(ViewModel?.ValiantHeaderContentModel);
-					// Fallbacks used when the view model is absent: Prisoner status, image id 0
-					// (which loads nothing), WillExecute and zero remaining time.
-					SetHeroStatus(ViewModel?.HeroStatus ?? HeroStatusType.Prisoner);
+					// Fallbacks used when the view model is absent: Captured status, image id 0
+					// (which loads nothing), Seal and zero remaining time.
+					SetHeroStatus(ViewModel?.HeroStatus ?? HeroStatusType.Captured);
 					SetValiantImageId(ViewModel?.ValiantImageId ?? 0);
-					SetExecutionType(ViewModel?.ExecutionType ?? CapturedValiantExecutionType.WillExecute);
+					SetExecutionType(ViewModel?.ExecutionType ?? CapturedValiantExecutionType.Seal);
 					SetRemainderTime(ViewModel?.RemainderTime ?? TimeSpan.Zero);
 					SetCaptorOutline(ViewModel?.CaptorOutline);
 					SetCaptorPosition(ViewModel?.CaptorPosition);
@@ -103,13 +103,13 @@ namespace Belsavio.Pages.Valiant
 							SetValiantHeaderContentModel(ViewModel?.ValiantHeaderContentModel);
 							break;
 						case nameof(ViewModel.HeroStatus):
-							SetHeroStatus(ViewModel?.HeroStatus ?? HeroStatusType.Prisoner);
+							SetHeroStatus(ViewModel?.HeroStatus ?? HeroStatusType.Captured);
 							break;
 						case nameof(ViewModel.ValiantImageId):
 							SetValiantImageId(ViewModel?.ValiantImageId ?? 0);
 							break;
 						case nameof(ViewModel.ExecutionType):
-							SetExecutionType(ViewModel?.ExecutionType ?? CapturedValiantExecutionType.WillExecute);
+							SetExecutionType(ViewModel?.ExecutionType ?? CapturedValiantExecutionType.Seal);
 							break;
 						case nameof(ViewModel.RemainderTime):
 							SetRemainderTime(ViewModel?.RemainderTime ?? TimeSpan.Zero);
@@ -132,9 +132,9 @@ namespace Belsavio.Pages.Valiant
 			{
 				SetBindingThis(ViewModel);
 				SetValiantHeaderContentModel(ViewModel?.ValiantHeaderContentModel);
-				SetHeroStatus(ViewModel?.HeroStatus ?? HeroStatusType.Prisoner);
+				SetHeroStatus(ViewModel?.HeroStatus ?? HeroStatusType.Captured);
 				SetValiantImageId(ViewModel?.ValiantImageId ?? 0);
-				SetExecutionType(ViewModel?.ExecutionType ?? CapturedValiantExecutionType.WillExecute);
+				SetExecutionType(ViewModel?.ExecutionType ?? CapturedValiantExecutionType.Seal);
 				SetRemainderTime(ViewModel?.RemainderTime ?? TimeSpan.Zero);
 				SetCaptorOutline(ViewModel?.CaptorOutline);
 				SetCaptorPosition(ViewModel?.CaptorPosition);
@@ -218,9 +218,9 @@ namespace Belsavio.Pages.Valiant
 
 		private void SetHeroStatus(HeroStatusType value)
 		{
-			// Every status except FreeAgent fires the signal, including repeated equal values.
+			// Every status except Captured fires the signal, including repeated equal values.
 			// Only the first firing completes the task from AwaitHeroStatusChanged.
-			if (value != HeroStatusType.FreeAgent)
+			if (value != HeroStatusType.Captured)
 			{
 				_heroStatusChanged.OnNext(null);
 			}

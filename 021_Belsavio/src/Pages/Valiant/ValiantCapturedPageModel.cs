@@ -83,7 +83,7 @@ namespace Belsavio.Pages.Valiant
             Disposables.Add(GroupModel.CurrentValiant.SubscribeItemChanged(v =>
             {
                 ValiantHeaderContentModel = new ValiantHeaderContentModel(GroupModel.CurrentValiant.Item);
-                HeroStatus = v.StatusType;
+                HeroStatus = ((ValiantHero)v).StatusType;
                 ValiantImageId = v.ImageId;
             }));
 

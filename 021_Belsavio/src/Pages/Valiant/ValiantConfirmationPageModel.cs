@@ -89,7 +89,7 @@ namespace Belsavio.Pages.Valiant
 
             HeroName = template.DefaultName;
             HeroDescription = template.Description;
-            HeroImageId = template.ImageId;
+            HeroImageId = template.ImageId.Value;
             LevelParameter = valiant.CreateFriendshipPointLevelParameter(templateId);
             var abilityMaster = valiant.GetCurrentFriendshipPointLevelMaster(templateId);
             // The level master may be null, and then AbilityName is null.
@@ -101,7 +101,7 @@ namespace Belsavio.Pages.Valiant
 
             // A missing hero can always change; otherwise a change is allowed only to a template
             // other than the one already in use.
-            CanChange = valiant.IsMissing ? true : valiant.Info.TemplateId != TemplateId;
+            CanChange = ((ValiantHero)valiant).IsMissing ? true : valiant.Info.TemplateId != TemplateId;
         }
 
         public int TemplateId { get; private set; }

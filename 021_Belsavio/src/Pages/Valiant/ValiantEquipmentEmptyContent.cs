@@ -7,6 +7,7 @@ namespace Belsavio.Pages.Valiant
 	using System.ComponentModel;
     using Belsavio.DataModels;
     using WelneLio;
+    using WelneLio.UI.Controls.BindingTarget;
 
     /// <summary>
     /// View for an equipment slot with nothing equipped: shows the body part icon and, when

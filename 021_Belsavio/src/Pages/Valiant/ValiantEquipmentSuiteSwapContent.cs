@@ -6,6 +6,7 @@ namespace Belsavio.Pages.Valiant
 	using System.Collections.Generic;
 	using System.ComponentModel;
     using WelneLio;
+    using WelneLio.UI.Controls.BindingTarget;
     using WelneLio.UI.Controls;
 
     using Belsavio.ResourceModel;

@@ -42,7 +42,7 @@ namespace Belsavio.Pages.Valiant
             return gameObject.CreateText(string.Empty).OnSuccess(r =>
             {
                 _storyNameText = r;
-                _storyNameText.color = Color.white;
+                _storyNameText.color = UnityEngine.Color.white;
             });
         }
 

@@ -32,7 +32,7 @@ namespace Belsavio.Pages.Valiant
             CurrentValiant = ValiantModel.Hero;
 
             // 自分を呼び出した場合はOtherUserは不要
-            var isNotMe = othersUser != null && othersUser.Relationship != DataModels.UserRelationship.Myself;
+            var isNotMe = othersUser != null && othersUser.Relationship != DataModels.UserRelationship.Self;
             if (isNotMe)
             {
                 OtherUser = othersUser;

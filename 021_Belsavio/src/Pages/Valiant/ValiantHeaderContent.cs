@@ -229,7 +229,7 @@ namespace Belsavio.Pages.Valiant
             FriendshipPointLevelParameter = valiant.CreateFriendshipPointLevelParameter();
             // Only hero valiants carry a status; other valiants use Default, which never blocks
             // the header from updating.
-            HeroStatusType = valiant.IsHero ? ((ValiantHero)valiant).StatusType : HeroStatusType.Default;
+            HeroStatusType = valiant.IsHero ? ((ValiantHero)valiant).StatusType : default(HeroStatusType);
         }
         public Valiant Valiant { get; private set; }
 		public string Name { get; private set; }
