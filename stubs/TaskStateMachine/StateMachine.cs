@@ -61,5 +61,11 @@ namespace TaskStateMachine
             }, null);
             return started.Task.Unwrap();
         }
+
+        /// <summary>
+        /// The step's result names the next state by its key.
+        /// </summary>
+        public void Add(int state, Func<CancellationToken, Task<TransitionKey>> step) =>
+            Add(state, async ct => (await step(ct)).State);
     }
 }

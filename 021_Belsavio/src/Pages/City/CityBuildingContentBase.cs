@@ -408,8 +408,8 @@ namespace Belsavio.Pages.City
 		{
 			set
 			{
-				if (value == JobShorteningAbility.Enabled
-				    || value == JobShorteningAbility.HelpReady)
+				if (value == JobShorteningAbility.CompleteInstantly
+				    || value == JobShorteningAbility.RequestAllianceHelp)
 				{
 					_jobShorteningAbilityContent.DataContext = new CityBuildingJobShorteningAbilityContentModel(value);
 				}
@@ -527,12 +527,12 @@ namespace Belsavio.Pages.City
 
 		private static string GetPostWarEffectPath(WarAnimationState warState, PostWarEffectSize size)
 		{
-			// Victory always shows smoke regardless of size; otherwise Large shows a big fire and
+			// Victory always shows smoke regardless of size; otherwise Big shows a big fire and
 			// any other size a normal fire.
 			if (warState == WarAnimationState.Victory) {
 				return "Smoke";
 			}
-			if (size == PostWarEffectSize.Large) {
+			if (size == PostWarEffectSize.Big) {
 				return "BigFire";
 			}
 			return "Fire";

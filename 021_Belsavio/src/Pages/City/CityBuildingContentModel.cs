@@ -291,7 +291,7 @@ namespace Belsavio.Pages.City
                 return false;
             }
 
-            var isHeroPlace = (outline.BuildingMaster.Discriminator == BuildingMasterType.HeroBuilding);
+            var isHeroPlace = (outline.BuildingMaster.Discriminator == BuildingMasterType.Prison);
             return hasCapturingJob && isHeroPlace;
         }
 
@@ -306,10 +306,10 @@ namespace Belsavio.Pages.City
             // Any other shortening ability does nothing.
             switch (job.ShorteningAbility)
             {
-                case JobShorteningAbility.FreeShortening:
+                case JobShorteningAbility.CompleteInstantly:
                     job.FreeShorteningAsync().FireAndForget();
                     break;
-                case JobShorteningAbility.AllianceRequest:
+                case JobShorteningAbility.RequestAllianceHelp:
                     job.RequestAllianceHelpAsync().FireAndForget();
                     break;
             }
@@ -318,7 +318,7 @@ namespace Belsavio.Pages.City
         #region UI Data
         public int PlaceId { get { return CityPlace.PlaceId; } }
         public bool IsInside { get { return CityPlace.CityPlaceMaster.IsInside ?? false; } }
-        public bool CanMoveBuilding { get { return CityPlace.Movability == BuildingMovability.Enabled; } }
+        public bool CanMoveBuilding { get { return CityPlace.Movability == BuildingMovability.Movable; } }
         /// <summary>
         /// This throws KeyNotFoundException for a place id outside 1 to 49.
         /// </summary>
@@ -345,7 +345,7 @@ namespace Belsavio.Pages.City
                 var job = _relatedJob.Item;
                 // A job held for a different place is hidden, so the view never shows another
                 // slot's job here.
-                if (job != null && job.Job.PlaceId != CityPlace.PlaceId)
+                if (job != null && job.Job is IJobBuilding && ((IJobBuilding)job.Job).PlaceId != CityPlace.PlaceId)
                 {
                     return null;
                 }
@@ -497,7 +497,7 @@ namespace Belsavio.Pages.City
 
         private Task<TransitionKey> RunBuildingState(Transition transition, CancellationToken ct)
         {
-            return transition.Transit(ct);
+            return transition.WaitAsync(ct);
         }
 
         private Transition UndefinedTransition()
@@ -666,16 +666,16 @@ namespace Belsavio.Pages.City
                 Grade = newOutline.Grade;
                 switch (newOutline.BuildingMaster.Discriminator)
                 {
-                    case BuildingMasterType.Government:
+                    case BuildingMasterType.Stronghold:
                         layoutType = ConstructionLayoutType.Stronghold;
                         break;
-                    case BuildingMasterType.Library:
+                    case BuildingMasterType.Academy:
                         layoutType = ConstructionLayoutType.Academy;
                         break;
-                    case BuildingMasterType.SurroundingsWall:
+                    case BuildingMasterType.Wall:
                         layoutType = ConstructionLayoutType.Wall;
                         break;
-                    case BuildingMasterType.MonzenConstruction:
+                    case BuildingMasterType.Expedition:
                         layoutType = ConstructionLayoutType.FlyingShipLow;
                         break;
                     default:
@@ -690,7 +690,7 @@ namespace Belsavio.Pages.City
                 {
                     // Flying ship buildings keep their own high variant instead of the generic
                     // High layout.
-                    if (newOutline.BuildingMaster.Discriminator == BuildingMasterType.MonzenConstruction)
+                    if (newOutline.BuildingMaster.Discriminator == BuildingMasterType.Expedition)
                     {
                         layoutType = ConstructionLayoutType.FlyingShipHigh;
                     }

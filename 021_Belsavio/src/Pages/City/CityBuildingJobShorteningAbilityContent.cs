@@ -72,13 +72,13 @@ namespace Belsavio.Pages.City
                 _shorteningButton.Label = value.Format();
                 switch (value)
                 {
-                    case DataModels.JobShorteningAbility.Speedup:
+                    case DataModels.JobShorteningAbility.CompleteInstantly:
                         // The sprite list must have speed-up at index 0 and help at index 1, or
                         // this throws or shows the wrong image.
                         _buttonImage.sprite = _buttonSprites[0];
                         _shorteningButton.Sound = SoundEffectNames.CompleteJobInstantly;
                         break;
-                    case DataModels.JobShorteningAbility.Help:
+                    case DataModels.JobShorteningAbility.RequestAllianceHelp:
                         _buttonImage.sprite = _buttonSprites[1];
                         _shorteningButton.Sound = SoundEffectNames.RequestAllianceHelp;
                         break;

@@ -295,10 +295,10 @@ namespace Belsavio.Pages.City
 			// is treated as movable.
 			switch (model.Movability)
 			{
-				case Belsavio.DataModels.BuildingMovability.Forbidden:
+				case Belsavio.DataModels.BuildingMovability.Immovable:
 					yield return this.Group.ShowWarningMessageAsync(ScriptLocalization.TermDefinition_CityBuildingMenuDialog.ThisBuildingCannotBeMoved);
 					yield break;
-				case Belsavio.DataModels.BuildingMovability.NonMovableDuringLevelup:
+				case Belsavio.DataModels.BuildingMovability.HasJob:
 					yield return this.Group.ShowWarningMessageAsync(ScriptLocalization.TermDefinition_CityBuildingMenuDialog.UnableToMoveDuringBuildingOrLevelingUpInProgress);
 					yield break;
 				case Belsavio.DataModels.BuildingMovability.Movable:

@@ -403,25 +403,25 @@ namespace Belsavio.Pages.City
 
         private IEnumerator ShowDetailIterator(CityBuildingUpgradeDialogModel viewModel)
         {
-            var dialogViewModel = new CityBuildingGradeListDialogModel(viewModel.Master);
+            var dialogViewModel = viewModel.GetGradeListDialogModel();
             // The detail dialog opens independently of this one, and the coroutine ends when that
             // dialog closes.
-            var dialogTask = Dialog.ShowIndependentAsync<CityBuildingGradeListDialog, CityBuildingGradeListDialogModel, CityBuildingGradeListDialogModel.MenuType>(dialogViewModel);
+            var dialogTask = this.Group.ShowResultDialogAsync<CityBuildingGradeListDialogModel.MenuType>(dialogViewModel);
             yield return dialogTask.ToCoroutine();
         }
 
         private Task<bool> CheckUpgrade(CityBuildingUpgradeDialogModel viewModel)
         {
-            // Only CannotTeleport asks the player to confirm. Every other validation result goes
+            // Only GetFamiliar asks the player to confirm. Every other validation result goes
             // ahead at once. Whether the buttons can be pressed at all depends on CanUpgrade and
             // CanUpgradeInstantly.
             switch (viewModel.Outline.ValidateUpgrading())
             {
-                case Belsavio.DataModels.BuildingOutline.BuildingUpgradeVariationType.CannotTeleport:
+                case Belsavio.DataModels.BuildingOutline.BuildingUpgradeVariationType.GetFamiliar:
                     var message1 = ScriptLocalization.TermDefinition_CityBuildingUpgradeDialog.BeginnersTeleportCannotBeUsedAfterLevelingUpThisBuilding;
-                    // The OkAndCancel confirmation result becomes the task's boolean: OK continues
+                    // The confirmation result becomes the task's boolean: OK continues
                     // and Cancel stops.
-                    return this.Group.ShowConfirmationMessageAsync(message1, CommonDialogMode.OkAndCancel);
+                    return this.Group.ShowConfirmationMessageAsync(message1, CommonDialogMode.Confirmation);
                 default:
                     return Task.FromResult(true);
             }

@@ -63,7 +63,7 @@ namespace Belsavio.Pages.City
                         yield return new CityBuildingWallContentModel(place, buildingJob, isFront: true);
                         yield return new CityBuildingWallContentModel(place, buildingJob, isFront: false);
                         yield break;
-                    case BuildingMasterType.FlyingShip:
+                    case BuildingMasterType.Expedition:
                         yield return new CityBuildingFlyingShipContentModel(place, buildingJob, expeditionModel);
                         yield break;
                 }
@@ -125,10 +125,10 @@ namespace Belsavio.Pages.City
                         return this.Get(new BuildingTarget(x.BuildingMasterId, null));
                     }
 
-                case QuestCompletionType.CityExpedition:
+                case QuestCompletionType.CreateSoldier:
                     return this.Get(BuildingMasterType.Barracks);
 
-                case QuestCompletionType.BuildingCraft:
+                case QuestCompletionType.CraftEquipment:
                     return this.Get(BuildingMasterType.Smithy);
 
                 default:
@@ -175,10 +175,10 @@ namespace Belsavio.Pages.City
                 // Reference comparison so the source is matched by identity, not by any equality
                 // override.
                 item.Mode = (object)source == (object)item
-                    ? CityBuildingContentModel.SelectionMode.Source
+                    ? CityBuildingContentModel.SelectionMode.MoveSource
                     : CanMove(source, item)
-                        ? CityBuildingContentModel.SelectionMode.Destination
-                        : CityBuildingContentModel.SelectionMode.Unselected;
+                        ? CityBuildingContentModel.SelectionMode.MoveEnabled
+                        : CityBuildingContentModel.SelectionMode.MoveDisabled;
             }
 
             return Disposable.Create(() =>

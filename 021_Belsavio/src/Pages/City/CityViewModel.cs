@@ -151,9 +151,9 @@ namespace Belsavio.Pages.City
 		/// </summary>
 		private static readonly HashSet<BadgeType> _missionBadgeTypes = new HashSet<BadgeType>
 		{
-			BadgeType.ExpeditionCount,
-			BadgeType.MissionSecretaryCount,
-			BadgeType.MaxDefaultMission
+			BadgeType.PlayerMissionCompleted,
+			BadgeType.QuestCompleted,
+			BadgeType.GalleryQuestCompleted
 		};
 
 		public INotifyItemChangedInventory<JobBuilding> BuildingJobs => _game.Jobs.Repository.BuildingJobs;
@@ -175,7 +175,7 @@ namespace Belsavio.Pages.City
 			BonusSneakers = CityModel.CityNpc.BonusSneakers.Items;
 			// The BonusSneakers reference stays the same, so only a change notification is raised
 			// to make bindings re-read the items.
-			base.Disposables.Add(CityModel.CityNpc.BonusSneakers.Changed.Subscribe(delegate
+			base.Disposables.Add(CityModel.CityNpc.BonusSneakers.Changed.Subscribe(_ =>
 			{
 				OnPropertyChanged("BonusSneakers");
 			}));
@@ -218,7 +218,7 @@ namespace Belsavio.Pages.City
 			{
 				// ToArray fixes the selection at attach time rather than re-running it on each
 				// enumeration.
-				Walkers = CityModel.CityNpc.ChooseCityWalkerModels(0, enableDiaryNpc: true).ToArray();
+				Walkers = CityModel.CityNpc.ChooseCityWalkerModels(0, hasMessenger: true).ToArray();
 			}
 		}
 
@@ -232,7 +232,7 @@ namespace Belsavio.Pages.City
 
 		private void OnBadgeChanged(Badge badge)
 		{
-			if (badge.Type == BadgeType.ExpeditionCount)
+			if (badge.Type == BadgeType.PlayerMissionCompleted)
 			{
 				PlayerMissionCompletedCount = badge.Count;
 			}

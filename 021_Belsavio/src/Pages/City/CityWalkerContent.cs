@@ -232,8 +232,8 @@ namespace Belsavio.Pages.City
 			{
 				// One vertical and one horizontal trigger are chosen. Each fires only when it
 				// differs from the last one set, because re-firing would restart the animation.
-				AnimationTriggerType value = ((!(dir.y > 0f)) ? AnimationTriggerType.WalkingM : AnimationTriggerType.WalkingB);
-				AnimationTriggerType value2 = ((!(dir.x < 0f)) ? AnimationTriggerType.WalkingR : AnimationTriggerType.WalkingL);
+				AnimationTriggerType value = ((!(dir.y > 0f)) ? AnimationTriggerType.Down : AnimationTriggerType.Up);
+				AnimationTriggerType value2 = ((!(dir.x < 0f)) ? AnimationTriggerType.Right : AnimationTriggerType.Left);
 				AnimationTriggerType? verticalTrigger = _verticalTrigger;
 				if (verticalTrigger != value || !_verticalTrigger.HasValue)
 				{

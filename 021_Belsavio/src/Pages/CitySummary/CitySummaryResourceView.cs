@@ -121,8 +121,8 @@ namespace Belsavio.Pages.CitySummary
 			InitializeTab(value, ResourceType.Food);
 			InitializeTab(value, ResourceType.Stone);
 			InitializeTab(value, ResourceType.Wood);
-			InitializeTab(value, ResourceType.Population);
-			InitializeTab(value, ResourceType.Iron);
+			InitializeTab(value, ResourceType.Coin);
+			InitializeTab(value, ResourceType.Ore);
 		}
 
 		private void SetBasicAbilityContentModels(IEnumerable<AbilityContentModel> value)

@@ -80,12 +80,12 @@ namespace Belsavio.Pages.CitySummary
 			var currentName = type.FormatCurrent();
 			var currentValue = rep.GetCurrentIncrement((ParameterCode)type);
 			yield return new AbilityContentModel(pCode, currentName, currentValue, value => value.ToSeparateString());
-			yield return new AbilityContentModel(new AbilityDisplay(pCode.Ability(AbilityType.Basic), hourlyIncrement, masters));
+			yield return new AbilityContentModel(new AbilityDisplay(pCode.Ability(AbilityType.Value), hourlyIncrement, masters));
 			#endregion
 
 			#region 維持リソース
 			var code = resource.Code;
-			if (code.ResourceType == ResourceType.Population)
+			if (code.ResourceType == ResourceType.Food)
 			{
 				var hourlyDecrement = resource.HourlyDecrement ?? 0;
 				// Upkeep is flagged negative only when it exceeds production. For example, 120 per
@@ -97,16 +97,16 @@ namespace Belsavio.Pages.CitySummary
 			#endregion
 
 			#region 保管可能量
-			var capacity = _cityAbility.CreateAbilityDisplayForBoostedGainedValue(ParameterCode.ResourceCapacity.Ability(AbilityType.Basic, (AbilityOptionalCode)type), true);
+			var capacity = _cityAbility.CreateAbilityDisplayForBoostedGainedValue(ParameterCode.ResourceCapacity.Ability(AbilityType.Value, (AbilityOptionalCode)type), true);
 			yield return new AbilityContentModel(capacity);
 			#endregion
 
 			#region 略奪保護
-			// Iron has its own protection entry. Every other resource uses one shared code whose
-			// optional code combines Food, Stone, Wood and Population.
-			var protectionCode = resource.Code.ResourceType == ResourceType.Iron ?
-				ParameterCode.ResourceProtection.Ability(AbilityType.Basic, (AbilityOptionalCode)ResourceType.Iron) :
-				ParameterCode.ResourceProtection.Ability(AbilityType.Basic, (AbilityOptionalCode)(ResourceType.Food | ResourceType.Stone | ResourceType.Wood | ResourceType.Population));
+			// Ore has its own protection entry. Every other resource uses one shared code whose
+			// optional code combines Food, Stone, Wood and Coin.
+			var protectionCode = resource.Code.ResourceType == ResourceType.Ore ?
+				ParameterCode.ResourceProtection.Ability(AbilityType.Value, (AbilityOptionalCode)ResourceType.Ore) :
+				ParameterCode.ResourceProtection.Ability(AbilityType.Value, (AbilityOptionalCode)(ResourceType.Food | ResourceType.Stone | ResourceType.Wood | ResourceType.Coin));
 			var protection = _cityAbility.CreateAbilityDisplayForBoostedGainedValue(protectionCode, true);
 			yield return new AbilityContentModel(protection);
 			#endregion

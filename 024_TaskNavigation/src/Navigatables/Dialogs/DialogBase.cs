@@ -28,6 +28,11 @@ namespace TaskNavigation.Navigatables.Dialogs
             _closed.OnNext(result);
             _closed.OnCompleted();
         }
+
+        /// <summary>
+        /// The group it is shown in.
+        /// </summary>
+        public DialogGroup Group { get; internal set; }
     }
 
     /// <summary>
@@ -45,5 +50,7 @@ namespace TaskNavigation.Navigatables.Dialogs
             Result = result;
             CloseWith(result);
         }
+
+        public void CloseImmediately(T result) => Close(result);
     }
 }

@@ -98,6 +98,7 @@ namespace TaskNavigation.Navigatables.Dialogs
             using (var cts = CancellationTokenSource.CreateLinkedTokenSource(ct, _ct))
             {
                 var dialog = (DialogBase)NavigatableBase.Create(GetViewType(model.GetType()), parent == null ? _panel : parent.transform, cts.Token);
+                dialog.Group = this;
                 try
                 {
                     _dialogDataContextChanging.OnNext(new DialogDataContextChangingEventArgs(dialog, model));
@@ -114,6 +115,14 @@ namespace TaskNavigation.Navigatables.Dialogs
                     _dialogClosed.OnNext(dialog);
                 }
             }
+        }
+
+        /// <summary>
+        /// Shown at once, beside any modal dialog; completes with its result.
+        /// </summary>
+        public async Task<T> ShowResultDialogAsync<T>(object model, CancellationToken ct = default(CancellationToken))
+        {
+            return ((ResultDialogBase<T>)await ShowAsync(model, ct)).Result;
         }
 
         static Type GetViewType(Type modelType) => ViewTypes.GetOrAdd(modelType, t =>
