@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reactive.Disposables;
 using System.Linq;
 using GeneratedCommon.Data;
 using WelneLio.ComponentModel;

@@ -11,9 +11,9 @@ namespace Belsavio
     {
         public EquipmentBodyPartToggleContentModel(BodyPart bodyPart, bool isSelected = false, bool isEnabled = true)
         {
-            // BodyPart.Null means no filter and shows the localized "any equipment" label instead
+            // BodyPart.Any means no filter and shows the localized "any equipment" label instead
             // of a part name.
-            DisplayName = bodyPart == BodyPart.Null
+            DisplayName = bodyPart == BodyPart.Any
                 ? I2.Loc.ScriptLocalization.TermDefinition_EquipmentBodyPartToggleContent.AnyEquipments
                 : bodyPart.Format();
             this.BodyPart = bodyPart;

@@ -64,7 +64,7 @@ namespace Belsavio
                             task.OnSuccess(b =>
                                 b.Click.ToFirstTask(args.Dialog.NavigationToken).OnSuccess(() =>
                                 {
-                                    var clipboardController = args.Dialog.GetDataBagValue<IClipboardController>();
+                                    var clipboardController = ((IComposite)args.Dialog).GetDataBagValue<IClipboardController>();
                                     clipboardController.CopyToClipboard(
                                         ((ICommonDialogModelBase) args.DataContext).Description);
                                 }));
@@ -167,7 +167,7 @@ namespace Belsavio
                                         message,
                                         CommonDialogMode.Positive,
                                         options: new DialogCreationOptions(_errorDialogParent),
-                                        additionalMessages: new[]
+                                        buttonLabels: new[]
                                         {
                                             ScriptLocalization.TermDefinition_ExceptionHandler.ToTitle,
                                             ScriptLocalization.TermDefinition_ExceptionHandler.Continue
@@ -227,7 +227,7 @@ namespace Belsavio
                     CancellationToken.None,
                     CommonDialogMode.Positive,
                     options: new DialogCreationOptions(_errorDialogParent, false, false),
-                    additionalMessages:new []
+                    buttonLabels:new []
                     {
                         ScriptLocalization.TermDefinition_Common.Inquiry,
                         ScriptLocalization.TermDefinition_ExceptionDialogManager.PlayNew
@@ -245,7 +245,7 @@ namespace Belsavio
                     CancellationToken.None,
                     default(CommonDialogMode),
                     options: new DialogCreationOptions(_errorDialogParent, false, false),
-                    additionalMessages: new[]
+                    buttonLabels: new[]
                     {
                         ScriptLocalization.TermDefinition_Common.Close,
                     })
@@ -263,7 +263,7 @@ namespace Belsavio
                     CancellationToken.None,
                     default(CommonDialogMode),
                     options: new DialogCreationOptions(_errorDialogParent, false, false),
-                    additionalMessages: new[] { 
+                    buttonLabels: new[] { 
                         ScriptLocalization.TermDefinition_Common.Inquiry,
                     })
                 .ContinueWith(_ => ExceptionDialogResult.SendSupportEmail);

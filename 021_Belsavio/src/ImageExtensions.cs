@@ -176,7 +176,7 @@ namespace Belsavio
 			{
 				case JobType.March:
 					var jobMarch = (JobMarch)job;
-					operationTypeOrNil = jobMarch.MarchType;
+					operationTypeOrNil = (OperationType)System.Enum.Parse(typeof(OperationType), jobMarch.MarchType.ToString());
 					break;
 				case JobType.Boost:
 					var boost = ((JobBoost)job).Code;

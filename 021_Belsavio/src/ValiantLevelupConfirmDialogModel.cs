@@ -107,7 +107,7 @@ namespace Belsavio
         /// Read through the repository on each access, so a swapped learner changes which hero is
         /// read.
         /// </summary>
-        IValiantAbilityLearner Learner => _abilityLearning.Learner;
+        IValiantAbilityLearner Learner => (IValiantAbilityLearner)_abilityLearning.Learner;
         
         INotifyItemChangedItem<Valiant> Valiant => Learner.Valiant;
 

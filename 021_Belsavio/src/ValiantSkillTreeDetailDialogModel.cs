@@ -103,7 +103,7 @@ namespace Belsavio
             var treeId = NodeContentModel.TreeId;
             var nodeId = NodeContentModel.NodeId;
 
-            return NodeContentModel.Model.Upgrade(treeId, nodeId);
+            return NodeContentModel.Model.Upgrade(treeId, nodeId, false);
         }
 
         private void OnNodeChanged(object sender, PropertyChangedEventArgs e)

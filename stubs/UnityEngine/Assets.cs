@@ -79,6 +79,7 @@ namespace UnityEngine
         public Vector4 GetVector(string name) => _properties.TryGetValue(name, out var v) && v is Vector4 x ? x : Vector4.zero;
         public void SetTextureOffset(string name, Vector2 value) => _properties[name + "_Offset"] = value;
         public Texture mainTexture { get; set; }
+        public bool HasProperty(string name) => _properties.ContainsKey(name);
     }
     public class Shader : Object { public static Shader Find(string name) => new Shader { name = name }; }
 

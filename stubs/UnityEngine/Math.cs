@@ -110,6 +110,16 @@ namespace UnityEngine
                 (xy + wz) * v.x + (1 - (xx + zz)) * v.y + (yz - wx) * v.z,
                 (xz - wy) * v.x + (yz + wx) * v.y + (1 - (xx + yy)) * v.z);
         }
+        /// <summary>The rotation that turns the direction from into the direction to.</summary>
+        public static Quaternion FromToRotation(Vector3 from, Vector3 to)
+        {
+            Vector3 a = from.normalized, b = to.normalized;
+            float d = a.x * b.x + a.y * b.y + a.z * b.z;
+            var q = new Quaternion(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x, 1 + d);
+            if (q.w < 1e-6f) return AngleAxis(180, Mathf.Abs(a.x) > 0.9f ? new Vector3(0, 1, 0) : new Vector3(1, 0, 0));
+            var n = Mathf.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
+            return new Quaternion(q.x / n, q.y / n, q.z / n, q.w / n);
+        }
     }
 
     public struct Color

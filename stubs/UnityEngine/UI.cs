@@ -128,6 +128,9 @@ namespace UnityEngine.UI
         public float preferredHeight => (text ?? "").Split('\n').Length * fontSize * lineSpacing;
         public float minWidth => 0;
         public float minHeight => 0;
+        public TextGenerator cachedTextGeneratorForLayout { get; } = new TextGenerator();
+        public TextGenerationSettings GetGenerationSettings(Vector2 extents) =>
+            new TextGenerationSettings { fontSize = fontSize, lineSpacing = lineSpacing, generationExtents = extents, generateOutOfBounds = verticalOverflow == VerticalWrapMode.Overflow };
     }
 
     public class Image : MaskableGraphic
@@ -358,6 +361,7 @@ namespace UnityEngine.UI
         }
         public float horizontalNormalizedPosition { get => _normalized.x; set => normalizedPosition = new Vector2(value, _normalized.y); }
         public float verticalNormalizedPosition { get => _normalized.y; set => normalizedPosition = new Vector2(_normalized.x, value); }
+        public Scrollbar horizontalScrollbar { get; set; }
     }
 
     public class LayoutElement : UIBehaviour, ILayoutElement

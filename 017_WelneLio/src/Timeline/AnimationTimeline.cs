@@ -48,6 +48,13 @@ namespace WelneLio.Timeline
         public float Value => From + (To - From) * Progress;
     }
 
+    public class IntegerAnimation : AnimationTimeline
+    {
+        public int From { get; set; }
+        public int To { get; set; }
+        public int Value => (int)Math.Round(From + (To - From) * Progress);
+    }
+
     public static class Timeline
     {
         /// <summary>

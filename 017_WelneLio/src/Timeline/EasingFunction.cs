@@ -27,4 +27,24 @@ namespace WelneLio.Timeline
     {
         protected override float EaseIn(float t) => 1 - (float)Math.Cos(t * Math.PI / 2);
     }
+
+    public class QuadraticEase : EasingFunction
+    {
+        protected override float EaseIn(float t) => t * t;
+    }
+
+    public class CubicEase : EasingFunction
+    {
+        protected override float EaseIn(float t) => t * t * t;
+    }
+
+    /// <summary>
+    /// Pulls back by Amplitude before going on: t^3 - t * Amplitude * sin(t * pi).
+    /// </summary>
+    public class BackEase : EasingFunction
+    {
+        public float Amplitude { get; set; } = 1f;
+
+        protected override float EaseIn(float t) => t * t * t - t * Amplitude * (float)Math.Sin(t * Math.PI);
+    }
 }
