@@ -23,7 +23,7 @@ namespace Belsavio.Common
 		{
 			if (data.ShowToolTip) {
 				DataContextDisposables.Add(_thumbnailContent.Click.Subscribe (() => {
-					_tooltip.Show(_thumbnailContent.Content, data.Info.Item.Name);
+					_tooltip.Show(_thumbnailContent.Content.gameObject, data.Info.Item.Name);
 				}));
 			}
 		}

@@ -76,7 +76,7 @@ namespace Belsavio.Common
 				.Subscribe(() =>
 				{
 					this.Play(SoundEffectNames.OkSmall);
-					_tooltip.Show(_thumbnailContent.Content, value.Info.Item.Name);
+					_tooltip.Show(_thumbnailContent.Content.gameObject, value.Info.Item.Name);
 				}));
 		}
 

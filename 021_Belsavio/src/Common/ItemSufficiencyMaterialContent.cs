@@ -49,7 +49,7 @@ namespace Belsavio.Common
                 // The handler reads data.Info at click time, so the tooltip shows the name of the
                 // item captured in this context, not one set later through SourcePropertyChanged.
                 DataContextDisposables.Add(_thumbnailContent.Click.Subscribe(() =>
-                    _tooltip.Show(_thumbnailContent.Content, data.Info.Item.Name)
+                    _tooltip.Show(_thumbnailContent.Content.gameObject, data.Info.Item.Name)
                     ));
             }
         }

@@ -110,11 +110,9 @@ namespace Belsavio.Common.Thumbnail
             // handler instead of stacking them.
             DataContextDisposables.Add(Click.Subscribe(() =>
             {
-                // The sound is started without awaiting so the tooltip appears immediately.
+                // The sound is started without awaiting so the dialog opens immediately.
                 this.Play(SoundEffectNames.OkSmall).FireAndForget();
-                // isPress marks the tooltip as opened by a tap; if no thumbnail child exists, the
-                // anchor passed is null.
-                _tooltip.Show(ThumbnailObject, getDialogModel().GetTooltipText(), isPress: true);
+                this.GetDialogGroup().ShowDialogAsync(getDialogModel()).FireAndForget();
             }));
         }
 
@@ -170,6 +168,51 @@ namespace Belsavio.Common.Thumbnail
             if (viewModel == null)
             {
                 return;
+            }
+        }
+
+        /// <summary>
+        /// Puts the thumbnail of the reward's kind under the content control. A material or a
+        /// troops skin opens its detail when tapped; the other rewards show their tooltip, when
+        /// the plan allows one.
+        /// </summary>
+        private void OnDataInitialized(RewardPlan data)
+        {
+            _contentControl.DataContext = CreateThumbnailModel(data);
+
+            var material = data as RewardPlanMaterial;
+            var troopsSkin = data as RewardPlanTroopsSkinUnlock;
+            if (material != null)
+                ShowDialogIfClick(material.Name, material.GetMaterial());
+            else if (troopsSkin != null)
+                ShowDialogIfClick(troopsSkin.TroopsSkinMaster);
+            else if (data.ShowTooltip)
+                DataContextDisposables.Add(Click.Subscribe(() =>
+                {
+                    this.Play(SoundEffectNames.OkSmall).FireAndForget();
+                    // Shown over the parent canvas, anchored on the thumbnail (null when there is none).
+                    _tooltip.Show(ThumbnailObject, data.GetTooltipText(), true);
+                }));
+        }
+
+        private static ThumbnailContentModelBase CreateThumbnailModel(RewardPlan data)
+        {
+            var mode = data.QuantityDisplayMode;
+            switch (data)
+            {
+                case RewardPlanConsumable x: return new ConsumableThumbnailContentModel(x.GetConsumable(), mode);
+                case RewardPlanEquipment x: return new EquipmentThumbnailContentModel(x.GetEquipment(0), mode, x.Quantity);
+                case RewardPlanMaterial x: return new MaterialThumbnailContentModel(x.GetMaterial(), mode);
+                case RewardPlanEnhancer x: return new EnhancerThumbnailContentModel(x.GetEnhancer(), mode);
+                case RewardPlanTreasureBox x: return new TreasureBoxThumbnailContentModel(x.GetTreasureBox(), mode);
+                case RewardPlanResource x: return new ResourceThumbnailContentModel(x.GetResource(), mode);
+                case RewardPlanAllianceGift x: return new AllianceGiftThumbnailContentModel(x.AllianceGiftMaster, x.Quantity);
+                case RewardPlanUserIcon x: return new UserIconThumbnailContentModel(x.Icon.ImageId);
+                case RewardPlanValiantUnlock x: return new HeroUnlockThumbnailContentModel(x.ValiantTemplateMaster);
+                case RewardPlanValiantSkinUnlock x: return new HeroSkinUnlockThumbnailContentModel(x);
+                case RewardPlanExp x: return new ExpThumbnailContentModel(x.Quantity);
+                case RewardPlanFriendshipPoint x: return new FriendshipPointThumbnailContentModel((int)x.Quantity);
+                default: return new RewardPlanTypeImageThumbnailContentModel(data.Discriminator, mode);
             }
         }
     }
