@@ -233,13 +233,13 @@ namespace Belsavio.Pages.Event
 			_eventStatus = value;
 			switch (value)
 			{
-				case EventStatus.PrepareForStart:
+				case EventStatus.Preinitiation:
 					_statusText.text = Loc.TermDefinition_EventContent.InPreparation;
 					break;
-				case EventStatus.Active:
+				case EventStatus.Open:
 					_statusText.text = Loc.TermDefinition_EventContent.InProgress;
 					break;
-				case EventStatus.FinishedForRank:
+				case EventStatus.Closed:
 					_statusText.text = Loc.TermDefinition_EventContent.Finished;
 					break;
 				// Unlisted statuses keep the previous status text.
@@ -274,7 +274,7 @@ namespace Belsavio.Pages.Event
 		/// </summary>
 		private void UpdateRemainderTime(RankingEventOutline outline)
 		{
-			if (outline.EventStatus != EventStatus.FinishedForRank)
+			if (outline.EventStatus != EventStatus.Closed)
 				_reminderText.text = string.Format(Loc.TermDefinition_EventContent.EventStatusFormat, outline.EventStatus.Format(), outline.GetAvailableRemainderTime().Format());
 			if (_eventStatus != outline.EventStatus)
 				SetStatus(outline.EventStatus);

@@ -173,7 +173,7 @@ namespace Belsavio.Pages.Event
         {
             RankingEventOutline outline = model.Detail.Outline;
 
-            if (outline.EventStatus != EventStatus.Finished)
+            if (outline.EventStatus != EventStatus.Closed)
             {
                 _progressValueText.text = outline.GetAvailableRemainderTime().Format();
             }
@@ -196,24 +196,24 @@ namespace Belsavio.Pages.Event
 
                 // The progress group (label and countdown) is shown only while the event has not
                 // finished.
-                _progressGroup.SetActive(eventStatus != EventStatus.Finished);
+                _progressGroup.SetActive(eventStatus != EventStatus.Closed);
 
                 switch (eventStatus)
                 {
-                    case EventStatus.Coming:
+                    case EventStatus.Preinitiation:
                         _headerText.text = ScriptLocalization.TermDefinition_EventDetailView.EventInPreparation;
                         _headerImage.sprite = BlueHeaderSprite;
                         _progressLabelText.text = eventStatus.Format();
                         break;
 
-                    case EventStatus.OnGoing:
+                    case EventStatus.Open:
                         _headerText.text = ScriptLocalization.TermDefinition_EventDetailView.EventInProgress;
                         _headerImage.sprite = RedHeaderSprite;
                         _progressLabelText.text = eventStatus.Format();
                         break;
 
                     // No progress label is set here, since the group holding it was just hidden.
-                    case EventStatus.Finished:
+                    case EventStatus.Closed:
                         _headerText.text = ScriptLocalization.TermDefinition_EventDetailView.EventEnded;
                         _headerImage.sprite = BlueHeaderSprite;
                         break;

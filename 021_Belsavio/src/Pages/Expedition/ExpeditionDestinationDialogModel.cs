@@ -179,7 +179,7 @@ namespace Belsavio.Pages.Expedition
 			bool partyTaken=RelatedJob!=null;
 			// An empty requirement list counts as sufficient, because All over an empty sequence
 			// would also be true; the Any check only makes that explicit.
-			bool sufficiency=_info.Requirements.Any()?_info.Requirements.All(x=>x.Sufficiency==RequirementSufficiency.Sufficience):true;
+			bool sufficiency=_info.Requirements.Any()?_info.Requirements.All(x=>x.Sufficiency==RequirementSufficiency.Enough):true;
 			bool outOfRange=false;
 			var period=_info.GetPeriod();
 			if(period!=null)

@@ -82,9 +82,9 @@ namespace Belsavio.Pages.Watchtower
 					return;
 				}
 
-				// Sender identity is shown only if the watchtower level grants the User ability;
+				// Sender identity is shown only if the watchtower level grants the user-name ability;
 				// otherwise a placeholder name and icon.
-				if (WatchtowerExtensions.HasFlag(_ability, WatchtowerAbility.User))
+				if (WatchtowerExtensions.HasFlag(_ability, WatchtowerAbility.ShowUserNameAndPosition))
 				{
 					_unknownUserGroup.SetActive(false);
 					_userThumbnailContent.DataContext = new UserThumbnailContentModel(value, true);
@@ -132,9 +132,9 @@ namespace Belsavio.Pages.Watchtower
 		{
 			set
 			{
-				// Without the Time ability the slider is pinned at zero instead of showing real
+				// Without the remainder-time ability the slider is pinned at zero instead of showing real
 				// progress.
-				if (WatchtowerExtensions.HasFlag(_ability, WatchtowerAbility.Time))
+				if (WatchtowerExtensions.HasFlag(_ability, WatchtowerAbility.ShowRemainderTime))
 				{
 					_timeSlider.value = value;
 				}
@@ -150,7 +150,7 @@ namespace Belsavio.Pages.Watchtower
 		{
 			set
 			{
-				if (WatchtowerExtensions.HasFlag(_ability, WatchtowerAbility.Time))
+				if (WatchtowerExtensions.HasFlag(_ability, WatchtowerAbility.ShowRemainderTime))
 				{
 					// Seconds until arrival, e.g. 125 formats as a 2-minute-5-second span.
 					_timeSliderText.text = TimeSpan.FromSeconds(value).Format();
@@ -208,7 +208,7 @@ namespace Belsavio.Pages.Watchtower
 		private void OnTrackButton(WatchtowerContentModel data)
 		{
 			// Tracking needs the same ability as seeing the sender.
-			var requestTracking = WatchtowerAbility.User;
+			var requestTracking = WatchtowerAbility.ShowUserNameAndPosition;
 			if (WatchtowerExtensions.HasFlag(_ability, requestTracking))
 			{
 				SetResult(new TrakingInfo(data.Position.ToIndex(), data.JobId));
