@@ -171,7 +171,7 @@ namespace WelneLio.UI.Controls
         /// <summary>
         /// Runs update every interval, errors ignored, until the data context changes.
         /// </summary>
-        protected void AddIntervalUpdateForDataContext(Action update, TimeSpan interval, bool isUpdatingFirst)
+        protected void AddIntervalUpdateForDataContext(Action update, TimeSpan interval, bool isUpdatingFirst = true)
         {
             DataContextDisposables.Add(WelneLio.Timer.IntervalUpdater.Start(update, interval, WelneLio.Timer.ErrorHandlingMethod.Ignore, isUpdatingFirst));
         }

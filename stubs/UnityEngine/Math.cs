@@ -196,5 +196,6 @@ namespace UnityEngine
         static readonly System.Random _random = new System.Random();
         public static float value => (float)_random.NextDouble();
         public static int Range(int min, int max) => _random.Next(min, max);
+        public static float Range(float min, float max) => min + (float)_random.NextDouble() * (max - min);
     }
 }

@@ -152,7 +152,7 @@ namespace Belsavio.Pages.Alliance
             if (value != null)
             {
                 string lastLoginText = string.Empty;
-                Color LastLoginTextColor = this._lastLoginDateText.color;
+                UnityEngine.Color LastLoginTextColor = this._lastLoginDateText.color;
                 if (value.Value.TotalDays < 1)
                 {
                     lastLoginText = string.Format(I2.Loc.ScriptLocalization.TermDefinition_AllianceMemberContent.WithinHoursFormat, Math.Ceiling(value.Value.TotalHours));

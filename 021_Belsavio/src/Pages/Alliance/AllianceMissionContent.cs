@@ -10,6 +10,7 @@ using WelneLio;
 using WelneLio.Common;
 using WelneLio.UI.Controls;
 using Belsavio.Dialog;
+using GeneratedCommon.Tasks;
 using Belsavio.ResourceModel;
 
 namespace Belsavio.Pages.Alliance
@@ -119,7 +120,7 @@ namespace Belsavio.Pages.Alliance
 		#region Private Methods
 		private void SetBindingThis(AllianceMissionContentModel value)
 		{
-			DataContextDisposables.Add(this.Click.Subscribe(clb));
+			DataContextDisposables.Add(this.Click.Subscribe(_ => this.GetDialogGroup().ShowDialogAsync(new AllianceMissionDialogModel(value.AllianceMission, value.SyncTime)).FireAndForget()));
 		}
 
 		private void SetTitle(string value)

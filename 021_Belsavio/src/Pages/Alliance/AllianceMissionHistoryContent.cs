@@ -1,6 +1,7 @@
 using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.Dialog;
+using GeneratedCommon.Tasks;
 using WelneLio.Common;
 using System;
 using UnityEngine.UI;
@@ -52,7 +53,7 @@ namespace Belsavio.Pages.Alliance
 		#region Private Methods
 		private void SetBindingThis(AllianceMissionHistoryContentModel value)
 		{
-			DataContextDisposables.Add(this.Click.Subscribe(cld));
+			DataContextDisposables.Add(this.Click.Subscribe(_ => this.GetDialogGroup().ShowDialogAsync(new AllianceMissionDialogModel(value.AllianceMission, value.SyncTime)).FireAndForget()));
 		}
 
 		private void SetTitle(string value)

@@ -138,6 +138,18 @@ namespace Belsavio.Pages.Alliance
             yield return _allianceMissionView.AwaitReturn(ct).OnSuccessWithTask(() => FadeForegroundAsync(false));
         }
 
+        [SerializeField]
+        private CanvasGroup _foregroundCanvasGroup;
+
+        /// <summary>
+        /// Shows or hides the page's foreground at once.
+        /// </summary>
+        private Task FadeForegroundAsync(bool visible)
+        {
+            _foregroundCanvasGroup.alpha = visible ? 1f : 0f;
+            return Task.CompletedTask;
+        }
+
         #endregion Private Methods
     }
 }

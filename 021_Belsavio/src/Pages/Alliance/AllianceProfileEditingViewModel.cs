@@ -25,7 +25,7 @@ namespace Belsavio.Pages.Alliance
             AuthorityType = _model.Player.Item.AllianceAuthorityType;
             // Needs the player's alliance detail to be loaded already; a null item makes the next
             // line throw.
-            Detail = _model.AllianceDetail.Item;
+            Detail = _model.MyAllianceDetail.Item;
             MemorialTitle = Detail.Outline.MemorialTitle;
             SymbolImageId = Detail.Outline.IconImageId;
             Tag = Detail.Tag;

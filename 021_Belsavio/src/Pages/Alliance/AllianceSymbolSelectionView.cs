@@ -50,7 +50,7 @@ namespace Belsavio.Pages.Alliance
 		void OnDataInitialized(AllianceSymbolSelectionPageModel data)
 		{
 			// リストアイテムクリック
-			DataContextDisposables.Add(_contentListView.ItemClicked.Subscribe(m => data.Select(m)));
+			DataContextDisposables.Add(_contentListView.ItemClicked.Subscribe<AllianceSymbolSelectionContentModel>(m => data.Select(m)));
 		}
 
 		[BindingProperty("ContentModels")]

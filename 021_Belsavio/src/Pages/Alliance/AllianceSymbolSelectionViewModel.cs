@@ -10,7 +10,7 @@ namespace Belsavio.Pages.Alliance
 
         public AllianceSymbolSelectionViewModel(AllianceGroupModel data)
         {
-            var detail = data.AllianceDetail.Item;
+            var detail = data.MyAllianceDetail.Item;
             // An existing alliance's detail wins over the creation info, so the current emblem is
             // preselected; otherwise the creation info's icon id is used and may be null.
             var currentIconImageId = detail != null ? (int?)detail.Outline.IconImageId : data.CreationInfo.GetIconImageId();
