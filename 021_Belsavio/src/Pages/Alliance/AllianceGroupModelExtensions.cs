@@ -38,10 +38,10 @@ namespace Belsavio.Pages.Alliance
             Action<User> callback,
             CancellationToken ct)
         {
-            var resultTask = dialogGroup.ShowExclusiveDialogAsync<AllianceMemberDialog, User>(model);
+            var resultTask = dialogGroup.ShowModalResultDialogAsync<User>(model, ct);
             // Waiting on the task as a coroutine keeps the caller paused until the dialog returns,
             // and exceptions are logged rather than rethrown.
-            yield return resultTask.ToCoroutine(Debug.LogException);
+            yield return resultTask.ContinueWith(t => { if (t.IsFaulted) Debug.LogException(t.Exception); });
 
             if (callback != null)
             {

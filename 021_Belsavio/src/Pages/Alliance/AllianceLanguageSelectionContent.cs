@@ -73,7 +73,7 @@ namespace Belsavio.Pages.Alliance
             {
                 if (isOn)
                 {
-                    ObservableUIExtensions.OnNext(this._Click, this);
+                    this._Click.OnNext(this);
                 }
             }));
         }

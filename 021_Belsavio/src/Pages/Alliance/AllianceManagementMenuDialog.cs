@@ -167,17 +167,15 @@ namespace Belsavio.Pages.Alliance
         /// </summary>
         private IEnumerator DissolveIterator(AllianceManagementMenuDialogModel value)
         {
-            var result = this.Dialog.ShowMessage(
-                message: I2.Loc.ScriptLocalization.Message.DissolutionAllianceConfirm, 
-                title: I2.Loc.ScriptLocalization.TermDefinition.DissolveAlliance,
-                SoundEffectNames.Warning,
-                DialogButtonPattern.OKCancel);
+            var result = this.GetDialogGroup().ShowWarningMessageAsync(
+                I2.Loc.ScriptLocalization.TermDefinition.FinalConfirmationDissolving,
+                CommonDialogMode.YesNo);
 
             yield return result;
 
-            // Anything other than OK, including closing the prompt, cancels without contacting the
-            // model.
-            if (result.Result != DialogResult.OK)
+            // Anything other than yes, including closing the prompt, cancels without contacting
+            // the model.
+            if (result.Status != System.Threading.Tasks.TaskStatus.RanToCompletion || !result.Result)
             {
                 yield break;
             }
@@ -188,20 +186,16 @@ namespace Belsavio.Pages.Alliance
             // finishes at once causes no flicker.
             if (!dissolve.IsCompleted)
             {
-                this.Dialog.ShowLoading(I2.Loc.ScriptLocalization.TermDefinition.ProcessBusy);
-                yield return dissolve;
-                this.Dialog.HideLoading();
+                yield return this.GetDataBagValue<Belsavio.Pages.ILoading>().LoadingOn(new SystemAsync.AsyncAction(_ => dissolve), this.CancelOnDestroy);
             }
 
             // On failure the menu stays open after the error message so the player can retry or
             // close.
             if (dissolve.IsFaulted)
             {
-                this.Dialog.ShowMessage(
-                    message: I2.Loc.ScriptLocalization.Error.Message.AllianceDissolveFailed, 
-                    title: I2.Loc.ScriptLocalization.TermDefinition.DissolveAlliance, 
-                    cueName: SoundEffectNames.GameStop, 
-                    buttons: DialogButtonPattern.OK);
+                yield return this.GetDialogGroup().ShowWarningMessageAsync(
+                    I2.Loc.ScriptLocalization.TermDefinition.DissolveAlliance,
+                    CommonDialogMode.Ok);
                 yield break;
             }
 

@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 using GeneratedCommon.Tasks;
+using System.Threading.Tasks;
 using I2.Loc;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
@@ -70,6 +71,14 @@ namespace Belsavio.Pages.Alliance
         public AllianceMemberContentModel[] Members
         {
             set { this._contentListView.DataContext = value; }
+        }
+
+        /// <summary>
+        /// The action menu for one member.
+        /// </summary>
+        private Task ShowAllianceMemberMenuDialog(Belsavio.DataModels.IUser user)
+        {
+            return this.GetDialogGroup().ShowDialogAsync(this.ViewModel.CreateAllianceMemberMenuDialogModel(user));
         }
 
         public AllianceMemberDialogModel ViewModel
@@ -159,14 +168,14 @@ namespace Belsavio.Pages.Alliance
             this._model = model;
             this._mode = mode;
             // Rows are built at once so Members is set before any binding reads it.
-            this.Invalidate(model.MemberRepository.GetItems(DataModels.AllianceUserFilter.SortByRank));
+            this.Invalidate(model.MemberRepository.Items);
 
             if (myAlliance)
             {
                 // 同盟メンバーの変更時に通知
                 this.Disposables.Add(this._model.MemberRepository.Changed.Subscribe(_ =>
                 {
-                    this.Invalidate(model.MemberRepository.GetItems(DataModels.AllianceUserFilter.SortByRank));
+                    this.Invalidate(model.MemberRepository.Items);
                 }));
             }
         }

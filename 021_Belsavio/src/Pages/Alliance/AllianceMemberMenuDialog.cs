@@ -11,13 +11,14 @@ namespace Belsavio.Pages.Alliance
     using Belsavio.DataModels;
     using I2.Loc;
     using GeneratedCommon.Tasks;
+    using Belsavio.Dialog;
 
     /// <summary>
     /// Dialog listing the actions the player may take on one alliance member; each button is shown
     /// only when the player's authority over that member includes its flag.
     /// </summary>
     [DataContextType(typeof(AllianceMemberMenuDialogModel))]
-    public class AllianceMemberMenuDialog : DialogBase, IDataContextType
+    public class AllianceMemberMenuDialog : DialogBase, IDataContextType, Belsavio.Dialog.IDialogUser
     {
         [SerializeField]
         private Text _titleText;
@@ -110,11 +111,11 @@ namespace Belsavio.Pages.Alliance
             }));
             this.DataContextDisposables.Add(this.RankPromotionButton.Click.Subscribe(delegate (WelneLio.UI.Controls.ViewEventPattern _)
             {
-                this.Navigator.Push<AllianceRankPromotionDialog>(data.CreateAllianceRankPromotionDialogModel());
+                this.GetDialogGroup().ShowDialogAsync(data.CreateAllianceRankPromotionDialogModel()).FireAndForget();
             }));
             this.DataContextDisposables.Add(this.AssignmentButton.Click.Subscribe(delegate (WelneLio.UI.Controls.ViewEventPattern _)
             {
-                this.Navigator.Push<AllianceAssignmentDialog>(data.CreateAllianceAssignmentDialogModel());
+                this.GetDialogGroup().ShowDialogAsync(data.CreateAllianceAssignmentDialogModel()).FireAndForget();
             }));
         }
 
@@ -182,13 +183,11 @@ namespace Belsavio.Pages.Alliance
                 ScriptLocalization.TermDefinition.Yes,
                 ScriptLocalization.TermDefinition.No
             };
-            Task<bool> task = DialogHelper.ShowSelectableDialogAsync(this.Navigator, text, messages, delegate(int index)
-            {
-                return selections[index];
-            }, this.CancelOnDestroy, Facades.Sources);
+            Task<bool> task = this.GetDialogGroup().ShowConfirmationMessageAsync(messages, CommonDialogMode.YesNo, buttonLabels: selections);
             yield return task;
-            if (task.GetResultOrDefault(false))
+            if (task.Status == TaskStatus.RanToCompletion && task.Result)
             {
+                yield return this.ViewModel.SwitchLeaderAsync();
                 base.Close();
             }
         }
@@ -205,13 +204,11 @@ namespace Belsavio.Pages.Alliance
                 ScriptLocalization.TermDefinition.Yes,
                 ScriptLocalization.TermDefinition.No
             };
-            Task<bool> task = DialogHelper.ShowSelectableDialogAsync(this.Navigator, text, messages, delegate(int index)
-            {
-                return selections[index];
-            }, this.CancelOnDestroy, Facades.Sources);
+            Task<bool> task = this.GetDialogGroup().ShowConfirmationMessageAsync(messages, CommonDialogMode.YesNo, buttonLabels: selections);
             yield return task;
-            if (task.GetResultOrDefault(false))
+            if (task.Status == TaskStatus.RanToCompletion && task.Result)
             {
+                yield return this.ViewModel.KickOut();
                 base.Close();
             }
         }
