@@ -280,7 +280,7 @@ namespace Belsavio.Pages.Enhancer
 			{
 				if (ok)
 				{
-					this.Play(SoundEffectNames.ChangeEquipmentSlot, EnsembleMode.Exclude_SE);
+					this.Play(SoundEffectNames.ChangeEquipmentSlot, EnsembleMode.IgnoreInCategory);
 					_addClicked.OnNext(null);
 				}
 			}).FireAndForget();
@@ -322,7 +322,7 @@ namespace Belsavio.Pages.Enhancer
 
 			_titleText.text = Enhancer.Name;
 
-			_thumbnailContentControl.DataContext = new EnhancerThumbnailContentModel(Enhancer, Belsavio.DataModels.QuantityDisplayMode.IncludeConsumableQuantityOnly);
+			_thumbnailContentControl.DataContext = new EnhancerThumbnailContentModel(Enhancer, Belsavio.DataModels.QuantityDisplayMode.Quantity);
 
 			_gradeText.text = this.Enhancer.Grade.FormatGrade();
 			// Shown as available over total. For example, 2 free out of 5 owned reads "2/5".

@@ -130,7 +130,7 @@ namespace Belsavio.Pages.Enhancer
             {
                 _enhancer = value;
                 _titleText.text = _enhancer.Name;
-                _thumbnailContentControl.DataContext = new EnhancerThumbnailContentModel(_enhancer, QuantityDisplayMode.Default, false);
+                _thumbnailContentControl.DataContext = new EnhancerThumbnailContentModel(_enhancer, QuantityDisplayMode.Quantity, false);
                 _gradeText.text = _enhancer.Grade.FormatGrade();
                 // Shown as available over total, for example 2 of 5 held gives "2/5".
                 _quantityText.text = _enhancer.AvailableQuantity + "/" + _enhancer.Quantity;

@@ -74,7 +74,7 @@ namespace Belsavio.Pages.Enhancer
             bool isAlwaysShowQuantity = _isAlwaysShowQuantity;
             // Filtering comes before the sort so only matching enhancers are ordered; an empty
             // result leaves an empty array, not null.
-            Enhancers = enhancers.Filter(Condition.SelectedAbilities).ToContentModels(QuantityDisplayMode.HideWhileNotNavigateFromEmptySlot, isAlwaysShowQuantity: isAlwaysShowQuantity).OrderBy(e => e.Enhancer, comparer).ToArray();
+            Enhancers = enhancers.Filter(Condition.SelectedAbilities).ToContentModels(QuantityDisplayMode.Hidden, isAlwaysShowQuantity: isAlwaysShowQuantity).OrderBy(e => e.Enhancer, comparer).ToArray();
             // ContentListText depends on Enhancers, so the view is told to re-read it after each
             // rebuild.
             OnPropertyChanged("ContentListText");

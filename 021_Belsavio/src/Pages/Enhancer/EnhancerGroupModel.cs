@@ -144,7 +144,7 @@ namespace Belsavio.Pages.Enhancer
         {
             return ValiantModel
               .GetAvailableEnhancers(this.Equipment)
-              .ToContentModels(QuantityDisplayMode.EquippedOnly, this.NavigatedFromEmptySlot, false);
+              .ToContentModels(QuantityDisplayMode.Quantity, this.NavigatedFromEmptySlot, false);
         }
 
         /// <summary>

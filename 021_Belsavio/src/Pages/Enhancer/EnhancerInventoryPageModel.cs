@@ -48,7 +48,7 @@ namespace Belsavio.Pages.Enhancer
             // GetEnhancers already applies the sort, so no comparer is used here; stacks with zero
             // quantity are dropped.
             var enhancers = _model.Stackables.GetEnhancers((int) CurrentSort.EnhancerSortType).Where(x => x.Quantity > 0);
-            Enhancers = enhancers.ToContentModels(QuantityDisplayMode.Damage, isAlwaysShowQuantity: true).ToArray();
+            Enhancers = enhancers.ToContentModels(QuantityDisplayMode.Quantity, isAlwaysShowQuantity: true).ToArray();
         }
 
         public ItemSort CurrentSort

@@ -39,7 +39,7 @@ namespace Belsavio.Pages.Enhancer
             var enhancers = _model.Stackables.GetAvailableEnhancers(CurrentSort.EnhancerSortType);
             // Quantities are shown in available-and-need mode, unlike the detail thumbnail's
             // default mode.
-            Enhancers = enhancers.ToContentModels(QuantityDisplayMode.AvailableNeed, false).ToArray();
+            Enhancers = enhancers.ToContentModels(QuantityDisplayMode.AvailableQuantity, false).ToArray();
         }
 
         public ItemSort CurrentSort

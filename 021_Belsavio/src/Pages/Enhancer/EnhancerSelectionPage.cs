@@ -140,7 +140,7 @@ namespace Belsavio.Pages.Enhancer
 		{
 			return _contentListView.ItemClicked.Select(x =>
 			{
-				this.Play(SoundEffectNames.OkSmall, EnsembleMode.Exclude_SE);
+				this.Play(SoundEffectNames.OkSmall, EnsembleMode.IgnoreInCategory);
 				var content = x.EventArgs.Item as Belsavio.Common.Thumbnail.EnhancerThumbnailContentModel;
 				return content.Enhancer;
 			}).ToFirstTask(ct);

@@ -24,7 +24,7 @@ namespace Belsavio.Pages.Enhancer
             // Materialized once, so re-sorting never queries the available enhancers again.
             _enhancersSource = valiantModel
                 .GetAvailableEnhancers(eq)
-                .ToContentModels(QuantityDisplayMode.ValidValue, navigatedFromEmptySlot)
+                .ToContentModels(QuantityDisplayMode.AvailableQuantity, navigatedFromEmptySlot)
                 .ToArray();
 
             // Set before Invalidate so the first Enhancers change is raised with the restored

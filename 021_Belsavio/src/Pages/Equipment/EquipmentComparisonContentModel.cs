@@ -21,7 +21,7 @@ namespace Belsavio.Pages.Equipment
             Status = new EquipmentComparisonStatus(type, anotherEq == null);
             AbilityContentModels = CreateAbilityContentModels(viewEquipmentAbilityCodes, eq, anotherEq, AbilityAggregationTarget.Equipment);
             EnhancerContentModels = CreateAbilityContentModels(viewEnhancerAbilityCodes, eq, anotherEq, AbilityAggregationTarget.Enhancer);
-            InstanceAbilityContentModels = CreateAbilityContentModels(viewInstanceAbilityCodes, eq, anotherEq, AbilityAggregationTarget.Instance);
+            InstanceAbilityContentModels = CreateAbilityContentModels(viewInstanceAbilityCodes, eq, anotherEq, AbilityAggregationTarget.InstanceAbility);
         }
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace Belsavio.Pages.Equipment
         {
             Equipment = new EquipmentContentModel(eq, eq.GetStatus(currentValiantId)) { ColorTransition = Common.Thumbnail.ThumbnailContentModelBase.ColorTransitionType.Disabled };
             Status = new EquipmentComparisonStatus(type, anotherEq == null);
-            AbilityContentModels = CreateAbilityContentModels(viewTotalAbilityCodes, eq, anotherEq, AbilityAggregationTarget.Total);
+            AbilityContentModels = CreateAbilityContentModels(viewTotalAbilityCodes, eq, anotherEq, AbilityAggregationTarget.All);
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace Belsavio.Pages.Equipment
                 case ComparisonType.Evolution:
                     var equipmentAbilityCodes = GetAbilityCode(baseEq, anotherEq, AbilityAggregationTarget.Equipment);
                     var enhancerAbilityCodes = GetAbilityCode(baseEq, anotherEq, AbilityAggregationTarget.Enhancer);
-                    var instanceAbilityCodes = GetAbilityCode(baseEq, anotherEq, AbilityAggregationTarget.Instance);
+                    var instanceAbilityCodes = GetAbilityCode(baseEq, anotherEq, AbilityAggregationTarget.InstanceAbility);
                     // The base card gets a null counterpart, so its status marks it as the
                     // reference side.
                     yield return new EquipmentComparisonContentModel(baseEq, null, equipmentAbilityCodes, enhancerAbilityCodes, instanceAbilityCodes, currentValiantId, type);
@@ -58,7 +58,7 @@ namespace Belsavio.Pages.Equipment
                 case ComparisonType.Changing:
                     // Changing compares only total abilities, so one code list serves the whole
                     // card.
-                    var totalAbilityCodes = GetAbilityCode(baseEq, anotherEq, AbilityAggregationTarget.Total);
+                    var totalAbilityCodes = GetAbilityCode(baseEq, anotherEq, AbilityAggregationTarget.All);
                     yield return new EquipmentComparisonContentModel(baseEq, null, totalAbilityCodes, currentValiantId, type);
                     yield return new EquipmentComparisonContentModel(anotherEq, baseEq, totalAbilityCodes, currentValiantId, type);
                     break;

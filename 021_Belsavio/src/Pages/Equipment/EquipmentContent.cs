@@ -50,7 +50,7 @@ namespace Belsavio.Pages.Equipment
                 SetEnhancers(ViewModel?.Enhancers);
                 // A missing status is treated as NotEquipped and a missing upgrade flag as false,
                 // so the icons hide by default.
-                SetEquipmentStatus(ViewModel?.EquipmentStatus ?? Belsavio.DataModels.Equipment.EquipmentStatus.NotEquipped);
+                SetEquipmentStatus(ViewModel?.EquipmentStatus ?? Belsavio.DataModels.Equipment.EquipmentStatus.None);
                 SetIsUpgrading(ViewModel?.IsUpgrading ?? false);
                 SetCanEquip(ViewModel?.CanEquip);
             });
@@ -66,7 +66,7 @@ namespace Belsavio.Pages.Equipment
                         SetEnhancers(ViewModel?.Enhancers);
                         break;
                     case "EquipmentStatus":
-                        SetEquipmentStatus(ViewModel?.EquipmentStatus ?? Belsavio.DataModels.Equipment.EquipmentStatus.NotEquipped);
+                        SetEquipmentStatus(ViewModel?.EquipmentStatus ?? Belsavio.DataModels.Equipment.EquipmentStatus.None);
                         break;
                     case "CanUpgrade":
                         break;
@@ -92,7 +92,7 @@ namespace Belsavio.Pages.Equipment
                 SetBindingThis(ViewModel);
                 SetEquipment(ViewModel?.Equipment);
                 SetEnhancers(ViewModel?.Enhancers);
-                SetEquipmentStatus(ViewModel?.EquipmentStatus ?? Belsavio.DataModels.Equipment.EquipmentStatus.NotEquipped);
+                SetEquipmentStatus(ViewModel?.EquipmentStatus ?? Belsavio.DataModels.Equipment.EquipmentStatus.None);
                 SetIsUpgrading(ViewModel?.IsUpgrading ?? false);
                 SetCanEquip(ViewModel?.CanEquip);
             }
@@ -124,16 +124,16 @@ namespace Belsavio.Pages.Equipment
         {
             switch (value)
             {
-                case Belsavio.DataModels.Equipment.EquipmentStatus.NotEquipped:
+                case Belsavio.DataModels.Equipment.EquipmentStatus.None:
                     _equipedIconImage.gameObject.SetActive(false);
                     break;
-                case Belsavio.DataModels.Equipment.EquipmentStatus.Equipped:
+                case Belsavio.DataModels.Equipment.EquipmentStatus.Current:
                     // White marks an item equipped here and gray marks one equipped elsewhere; any
                     // unknown status leaves the icon as it was.
                     _equipedIconImage.color = UnityEngine.Color.white;
                     _equipedIconImage.gameObject.SetActive(true);
                     break;
-                case Belsavio.DataModels.Equipment.EquipmentStatus.OtherEquipped:
+                case Belsavio.DataModels.Equipment.EquipmentStatus.Other:
                     _equipedIconImage.color = UnityEngine.Color.gray;
                     _equipedIconImage.gameObject.SetActive(true);
                     break;

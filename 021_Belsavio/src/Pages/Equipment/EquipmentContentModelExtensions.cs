@@ -21,7 +21,7 @@ namespace Belsavio.Pages.Equipment
             {
                 ColorTransition = showColorTransition && (x.IsUpgrading || !x.CanUpgrade)
                     ? ThumbnailContentModelBase.ColorTransitionType.Disabled
-                    : ThumbnailContentModelBase.ColorTransitionType.Normal
+                    : ThumbnailContentModelBase.ColorTransitionType.Enabled
             });
         }
     }

@@ -67,17 +67,17 @@ namespace Belsavio.Pages.Equipment
 		}
 
 		/// <summary>
-		/// Shows the equipped mark only for Equipped; None and Inventory hide it.
+		/// Shows the equipped mark only for Current; None and Other hide it.
 		/// </summary>
 		private void SetStatus (Belsavio.DataModels.Equipment.EquipmentStatus value)
 		{
 			// Any status outside these three cases leaves the equipped mark as it was.
 			switch (value) {
 				case DataModels.Equipment.EquipmentStatus.None:
-				case DataModels.Equipment.EquipmentStatus.Inventory:
+				case DataModels.Equipment.EquipmentStatus.Other:
 					_equipedImage.gameObject.SetActive (false);
 					break;
-				case DataModels.Equipment.EquipmentStatus.Equipped:
+				case DataModels.Equipment.EquipmentStatus.Current:
 					_equipedImage.gameObject.SetActive (true);
 					break;
 			}

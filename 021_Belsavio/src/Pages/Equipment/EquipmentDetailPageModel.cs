@@ -79,8 +79,8 @@ namespace Belsavio.Pages.Equipment
                 : Equipment.GetStatus();
             EquipmentThumbnailModel = new EquipmentDetailContentModel(equipment, status);
             Enhancers = ToContentModels(equipment.AvailableEnhancerSlots).ToArray();
-            TotalAbilityContentModels = this.Equipment.CreateAbilityContentModels(AbilityAggregationTarget.Total);
-            InstanceAbilityContentModels = this.Equipment.CreateAbilityContentModels(AbilityAggregationTarget.Instance);
+            TotalAbilityContentModels = this.Equipment.CreateAbilityContentModels(AbilityAggregationTarget.All);
+            InstanceAbilityContentModels = this.Equipment.CreateAbilityContentModels(AbilityAggregationTarget.InstanceAbility);
             EnhancerAbilityContentModels = this.Equipment.CreateAbilityContentModels(AbilityAggregationTarget.Enhancer);
             // CanSell is computed, so its change is raised by hand whenever Equipment changes.
             OnPropertyChanged("CanSell");

@@ -50,7 +50,7 @@ namespace Belsavio.Pages.Equipment
 				{
 					// Plays the cancel sound before closing so it starts while the dialog is still
 					// active.
-					this.Play(SoundEffectNames.Cancel, EnsembleMode.OnlyMe);
+					this.Play(SoundEffectNames.Cancel, EnsembleMode.Ignore);
 					Close();
 				});
 		}

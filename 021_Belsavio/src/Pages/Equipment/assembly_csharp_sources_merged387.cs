@@ -370,7 +370,7 @@ namespace Belsavio.Pages.Equipment {
         /// warning and emits nothing.
         /// </summary>
         private Task OnEnhancerClickedAsync(IEquipmentDetailEnhancerContentModel item, EquipmentDetailPageModel pageModel) {
-            this.Play(SoundEffectNames.OkSmall, EnsembleMode.Parallel).FireAndForget();
+            this.Play(SoundEffectNames.OkSmall, EnsembleMode.Overlap).FireAndForget();
 
             var detailItem = item as EquipmentDetailEnhancerContentModel;
             if (pageModel.Equipment.IsUpgrading && detailItem == null) {

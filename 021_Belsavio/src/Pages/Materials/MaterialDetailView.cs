@@ -176,7 +176,7 @@ namespace Belsavio.Pages.Materials
         {
             _titleText.text = value.Name;
             _thumbnailContent.DataContext =
-                new MaterialThumbnailContentModel(value, QuantityDisplayMode.Nothing);
+                new MaterialThumbnailContentModel(value, QuantityDisplayMode.Hidden);
             _gradeText.text = value.DisplayGrade.FormatGrade();
             _quantityText.text = value.Quantity.ToSeparateString();
 

@@ -42,7 +42,7 @@ namespace Belsavio.Pages.Materials
         private IEnumerable<MaterialThumbnailContentModel> ToContentModels()
         {
             return _materialInventory.GetItems((int)CurrentSort.MaterialSortType)
-                .Select(x => new MaterialThumbnailContentModel(x, QuantityDisplayMode.IfOverOne))
+                .Select(x => new MaterialThumbnailContentModel(x, QuantityDisplayMode.Quantity))
                 .ToArray();
         }
 

@@ -12,7 +12,7 @@ namespace Belsavio.Pages.Smithy
 		/// </summary>
 		public SmithyAdditionalRedrawConfirmationDialogModel(DataModels.Equipment equipment, int cost, SyncRepository repository, ValiantModel valiantModel, AbilityContentModel[] additionalRedrawAbilityCandidates)
 		{
-			var currentCoin = repository.Current.GetCurrentIncrement((ParameterCode)ResourceType.Gold);
+			var currentCoin = repository.Current.GetCurrentIncrement((ParameterCode)ResourceType.Coin);
 			var valiant = valiantModel.GetIndexedValiant().Item;
 			var level = valiant.Level;
 

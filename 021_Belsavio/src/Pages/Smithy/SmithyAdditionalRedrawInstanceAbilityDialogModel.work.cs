@@ -57,7 +57,7 @@ namespace Belsavio.Pages.Smithy
 			Cost = RedrawInstanceAbilityInfo.Cost;
 			// Materials are shown as totals and indexed for the list view.
 			ItemSufficiencies = RedrawInstanceAbilityInfo.GetRedrawSufficiency().ItemSufficiencies
-				.ToItemSufficiencyContentModel(QuantityDisplayMode.Total, true)
+				.ToItemSufficiencyContentModel(QuantityDisplayMode.Quantity, true)
 				.ToIndexedArray();
 		}
 

@@ -112,7 +112,7 @@ namespace Belsavio.Pages.Smithy
 		{
 			var equipments = this._groupModel.CraftEquipments
 				.Filter(part)
-				.GetAbilityDisplayMasters(x => x.GetAbilities(AbilityAggregationTarget.Equipments));
+				.GetAbilityDisplayMasters(x => x.GetAbilities(AbilityAggregationTarget.Equipment));
 
 			return equipments;
 		}

@@ -69,7 +69,7 @@ namespace Belsavio.Pages.Smithy
         {
             // AlwaysZero is used here as the quantity display mode for the history thumbnail, and
             // color transitions are disabled so the thumbnail does not change color.
-            _thumbnailContent.DataContext = new EquipmentThumbnailContentModel(value, QuantityDisplayMode.AlwaysZero)
+            _thumbnailContent.DataContext = new EquipmentThumbnailContentModel(value, QuantityDisplayMode.Hidden)
             {
                 ColorTransition = ThumbnailContentModelBase.ColorTransitionType.Disabled
             };

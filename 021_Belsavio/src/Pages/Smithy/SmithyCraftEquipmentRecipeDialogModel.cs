@@ -140,12 +140,12 @@ namespace Belsavio.Pages.Smithy
 			// Falls back to the sufficiency entry when it is itself an Equipment; otherwise the
 			// as-cast yields null.
 			var requiredEquipment = CraftEquipmentInfo.RequiredEquipment ?? CraftEquipmentInfo.EquipmentSufficiency as Equipment;
-			SmithyEquipment = new SmithyEquipmentModel(CraftEquipmentInfo, DataModels.QuantityDisplayMode.Everything, requiredEquipment);
+			SmithyEquipment = new SmithyEquipmentModel(CraftEquipmentInfo, DataModels.QuantityDisplayMode.Quantity, requiredEquipment);
 			EquipmentThumbnail = SmithyEquipment.CreateEquipmentContentModel(_game.Valiant.Hero.Item.Id);
 			EquipmentAbilities = SmithyEquipment.BaseAbilities.ToIndexedArray();
 
 			EquipmentSufficiency = CraftEquipmentInfo.EquipmentSufficiency;
-			ItemSufficiencies = CraftEquipmentInfo.CraftSufficiency.ItemSufficiencies.ToItemSufficiencyContentModel(QuantityDisplayMode.Everything).ToIndexedArray();
+			ItemSufficiencies = CraftEquipmentInfo.CraftSufficiency.ItemSufficiencies.ToItemSufficiencyContentModel(QuantityDisplayMode.Quantity).ToIndexedArray();
 
 			// Example: name "Sword" at grade 3 gives "Sword(" + formatted grade + ")".
 			DialogTitle = String.Format("{0}({1})", master.EquipmentMaster.Info.Name, master.Grade.FormatGrade());

@@ -266,7 +266,7 @@ namespace Belsavio.Pages.Smithy
 			if (enhancer != null)
 			{
 				this._enhancerGroup.SetActive(true);
-				var enhancerModel = new EnhancerThumbnailContentModel(enhancer, QuantityDisplayMode.Name);
+				var enhancerModel = new EnhancerThumbnailContentModel(enhancer, QuantityDisplayMode.Hidden);
 				enhancerModel.ColorTransition = ThumbnailContentModelBase.ColorTransitionType.Disabled;
 				this._enhancerThumbnailContent.DataContext = enhancerModel;
 				this._enhancerMessageText.text = String.Format(I2.Loc.ScriptLocalization.TermDefinition_SmithyCraftEquipmentReportDialog.FoundFormat, enhancer.Name);
@@ -352,7 +352,7 @@ namespace Belsavio.Pages.Smithy
 				yield return this.PreloadEnhancerTextureAsync(enhancer.ImageId);
 				ct.ThrowIfCancellationRequested();
 
-				var enhancerModel = new EnhancerThumbnailContentModel(enhancer, QuantityDisplayMode.Name);
+				var enhancerModel = new EnhancerThumbnailContentModel(enhancer, QuantityDisplayMode.Hidden);
 				enhancerModel.ColorTransition = ThumbnailContentModelBase.ColorTransitionType.Disabled;
 				this._cutInEnhancerContent.DataContext = enhancerModel;
 			}

@@ -39,7 +39,7 @@ namespace Belsavio.Pages.Smithy
 			Date = info.AcquiredDate != null ? info.AcquiredDate.Value.Format() : String.Empty;
 			Receivable = model != null;
 			
-			var abilityContentModels = Equipment.CreateAbilityContentModels(AbilityAggregationTarget.Instance);
+			var abilityContentModels = Equipment.CreateAbilityContentModels(AbilityAggregationTarget.InstanceAbility);
 			InstanceAbilityContentModel = abilityContentModels.ToArray();
 		}
 

@@ -19,7 +19,7 @@ namespace Belsavio.Pages.Smithy
             Info = info;
 			// The thumbnail is shown as owned with color transition off, so uncrafted recipes are
 			// not drawn greyed out.
-			Thumbnail = new EquipmentContentModel(Equipment, Belsavio.DataModels.Equipment.EquipmentStatus.Owned)
+			Thumbnail = new EquipmentContentModel(Equipment, Belsavio.DataModels.Equipment.EquipmentStatus.None)
 			{
 				ColorTransition = ThumbnailContentModelBase.ColorTransitionType.Disabled,
 			};
@@ -28,7 +28,7 @@ namespace Belsavio.Pages.Smithy
 
 			// Base abilities and material sufficiencies come from this helper, not straight from
 			// the info. It is built before those two properties are read.
-			_smithyEquipmentModel = new SmithyEquipmentModel(info, QuantityDisplayMode.Default);
+			_smithyEquipmentModel = new SmithyEquipmentModel(info, QuantityDisplayMode.Quantity);
 
 			IsGalleryQuestCompleted = info.IsGalleryQuestCompleted;
 			BaseAbilities = _smithyEquipmentModel.BaseAbilities;

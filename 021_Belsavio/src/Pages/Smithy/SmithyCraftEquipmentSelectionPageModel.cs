@@ -113,7 +113,7 @@ namespace Belsavio.Pages.Smithy
 		{
 			return AbilityFilter.GetAbilityDisplayMasters(
 				_groupModel.CraftEquipments.Filter(part),
-				x => x.GetAbilities(AbilityAggregationTarget.EquipmentCreation)
+				x => x.GetAbilities(AbilityAggregationTarget.Equipment)
 				);
 		}
 	}

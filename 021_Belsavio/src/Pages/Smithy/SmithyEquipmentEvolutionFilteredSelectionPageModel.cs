@@ -114,7 +114,7 @@ namespace Belsavio.Pages.Smithy
 			// Abilities are built once per recipe id so the filter below does not re-aggregate
 			// them for every selected ability.
 			var abilities = recipes
-				.ToDictionary(e => e.Id, e => new IndexedDictionary(e.EquipmentMaster.GetAbilities(AbilityAggregationTarget.Base)));
+				.ToDictionary(e => e.Id, e => new IndexedDictionary(e.EquipmentMaster.GetAbilities(AbilityAggregationTarget.Equipment)));
 
 			// A recipe passes when any selected ability has a nonzero base value; with no
 			// abilities selected, Any is false and the list is empty.
@@ -135,7 +135,7 @@ namespace Belsavio.Pages.Smithy
 		{
 			return this._groupModel.EvolvableEquipments
 				.Filter(part)
-				.GetAbilityDisplayMasters(x => x.GetAbilities(AbilityAggregationTarget.NonEnhancerAndBase));
+				.GetAbilityDisplayMasters(x => x.GetAbilities(AbilityAggregationTarget.Equipment | AbilityAggregationTarget.InstanceAbility));
 		}
 	}
 }

@@ -276,7 +276,7 @@ namespace Belsavio.Pages.Smithy
 				_comparisonAbilityIconImage.SetParameterCodeIconAsync(this.GetAssetManager(), instanceAbility.Code).FireAndForget();
 				_comparisonAbilityNameText.text = instanceAbility.Name;
 				// First() throws if the base item yields no instance-only ability models.
-				_comparisonAbilityCurrentValueText.text = baseEquipment.CreateAbilityContentModels(AbilityAggregationTarget.InstanceOnly).First().FormattedValue;
+				_comparisonAbilityCurrentValueText.text = baseEquipment.CreateAbilityContentModels(AbilityAggregationTarget.InstanceAbility).First().FormattedValue;
 				_comparisonAbilityAfterValueText.text = instanceAbility.FormattedValue;
 				// The arrow and colour compare raw values, not the formatted strings shown above,
 				// so rounding in the text cannot flip the direction.

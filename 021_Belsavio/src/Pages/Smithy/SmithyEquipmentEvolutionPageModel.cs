@@ -238,11 +238,11 @@ namespace Belsavio.Pages.Smithy
 
 				this.BaseEquipment = null;
 
-				// The empty slot is tinted positive when a matching material is owned and
-				// important when it is not.
+				// The empty slot is shown enabled when a matching material is owned and
+				// grayed out when it is not.
 				var colorTransition = this.CraftEquipmentInfo.EquipmentSufficiency.IsEnough
-					? ThumbnailContentModelBase.ColorTransitionType.Positive
-					: ThumbnailContentModelBase.ColorTransitionType.Important;
+					? ThumbnailContentModelBase.ColorTransitionType.Enabled
+					: ThumbnailContentModelBase.ColorTransitionType.GrayoutEnabled;
 
 				this.BaseEquipmentThumbnail = new EquipmentEmptyContentModel(targetEquipment.AvailableEnhancerSlots)
 				{

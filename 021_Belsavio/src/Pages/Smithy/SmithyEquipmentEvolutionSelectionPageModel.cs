@@ -120,7 +120,7 @@ namespace Belsavio.Pages.Smithy
 		{
 			return this._groupModel.EvolvableEquipments
 				.Filter(part)
-				.GetAbilityDisplayMasters(x => x.GetAbilities(AbilityAggregationTarget.NonEnhancerAndBase));
+				.GetAbilityDisplayMasters(x => x.GetAbilities(AbilityAggregationTarget.Equipment | AbilityAggregationTarget.InstanceAbility));
 		}
 	}
 }

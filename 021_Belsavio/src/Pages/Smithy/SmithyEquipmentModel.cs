@@ -22,9 +22,9 @@ namespace Belsavio.Pages.Smithy
 			this.BaseEquipment = baseEquipment;
 			// Abilities are split by aggregation target so base, instance and enhancer abilities
 			// can be shown apart.
-			this.BaseAbilities = AbilityContentModelExtensions.CreateAbilityContentModels(this.Equipment, AbilityAggregationTarget.Equipments);
-			this.InstanceAbilities = AbilityContentModelExtensions.CreateAbilityContentModels(this.Equipment, AbilityAggregationTarget.Instances);
-			this.EnhancerAbilities = AbilityContentModelExtensions.CreateAbilityContentModels(this.Equipment, AbilityAggregationTarget.Enhancers);
+			this.BaseAbilities = AbilityContentModelExtensions.CreateAbilityContentModels(this.Equipment, AbilityAggregationTarget.Equipment);
+			this.InstanceAbilities = AbilityContentModelExtensions.CreateAbilityContentModels(this.Equipment, AbilityAggregationTarget.InstanceAbility);
+			this.EnhancerAbilities = AbilityContentModelExtensions.CreateAbilityContentModels(this.Equipment, AbilityAggregationTarget.Enhancer);
 			this.ItemSufficiencies = (craftInfo.CraftSufficiency.ItemSufficiencies
 				.ToItemSufficiencyContentModel(displayMode, showToolTip).ToIndexedArray());
 		}

@@ -197,7 +197,7 @@ namespace Belsavio.Pages.Smithy
 
             // Each call snaps the actor back to x = 0 and slides it to x = -700 keeping its
             // current y, so repeated calls always replay the same entrance.
-            _actorContainer.TweenAnchoredPositionAsync(duration, new Vector2(-700, pos.y), new CubicEase { Mode = EasingMode.Out })
+            _actorContainer.TweenAnchoredPositionAsync(duration, new Vector2(-700, pos.y), new CubicEase { Mode = EasingMode.EaseOut })
                 .FireAndForget();
         }
 
@@ -205,7 +205,7 @@ namespace Belsavio.Pages.Smithy
         {
             // Only equipment recipes get the cancellable crafting scene; every other smithy type
             // takes the ability redraw scene.
-            if (dialogModel.SmithyInfo.Discriminator == SmithyInfoType.EquipmentRecipe)
+            if (dialogModel.SmithyInfo.Discriminator == SmithyInfoType.Craft)
                 return TaskHelper.StartCoroutine(ShowOnEquipmentCraftedIterator(dialogModel, pageModel, NavigationToken), NavigationToken);
             else
                 return TaskHelper.StartCoroutine(ShowOnInstanceAbilityRedrawIterator(dialogModel, pageModel), NavigationToken);

@@ -32,11 +32,11 @@ namespace Belsavio.Pages.Smithy
             var redrawRecipeMaster = Equipment.EquipmentMaster.InstanceAbilityRedrawRecipeMaster;
             RedrawInstanceAbilityInfo = groupModel.Model.CreateRedrawInstanceAbilityInfo(redrawRecipeMaster);
             // Material rows show the required quantity per material rather than the owned amount.
-            ItemSufficiencies = RedrawInstanceAbilityInfo.GetRedrawSufficiency().ItemSufficiencies.ToItemSufficiencyContentModel(QuantityDisplayMode.Required).ToIndexedArray();
+            ItemSufficiencies = RedrawInstanceAbilityInfo.GetRedrawSufficiency().ItemSufficiencies.ToItemSufficiencyContentModel(QuantityDisplayMode.Quantity).ToIndexedArray();
             Cost = RedrawInstanceAbilityInfo.Cost;
             // Abilities are split by aggregation target so each source is shown in its own list.
             EquipmentAbilities = Equipment.CreateAbilityContentModels(AbilityAggregationTarget.Equipment).ToIndexedArray();
-            InstanceAbilities = Equipment.CreateAbilityContentModels(AbilityAggregationTarget.Instance).ToIndexedArray();
+            InstanceAbilities = Equipment.CreateAbilityContentModels(AbilityAggregationTarget.InstanceAbility).ToIndexedArray();
             EnhancerAbilities = Equipment.CreateAbilityContentModels(AbilityAggregationTarget.Enhancer).ToIndexedArray();
         }
 
@@ -143,7 +143,7 @@ namespace Belsavio.Pages.Smithy
             return new SmithyRedrawConfirmationDialogModel(
                    Equipment,
                  Cost,
-                 _groupModel.CurrentRepository.GetCurrentIncrement((ParameterCode)ResourceType.StockedGold),
+                 _groupModel.CurrentRepository.GetCurrentIncrement((ParameterCode)ResourceType.Coin),
                 _groupModel.CurrentValiantLevel,
                 _groupModel.CurrentValiantId);
         }

@@ -117,7 +117,7 @@ namespace Belsavio.Pages.Smithy
             yield return model.UpgradeEquipmentAsync(type);
 
             _menuSelected.OnNext(new CraftEquipmentViewResult(type, CraftEquipmentViewResult.ResultType.Craft));
-            this.Play(SoundEffectNames.StartCraft, WelneLio.Audio.EnsembleMode.Alternately);
+            this.Play(SoundEffectNames.StartCraft, WelneLio.Audio.EnsembleMode.Replace);
         }
 
         private void SetComparisonContentModels(EquipmentComparisonContentModel[] value)

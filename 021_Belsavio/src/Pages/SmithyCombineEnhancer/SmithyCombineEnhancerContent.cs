@@ -91,7 +91,7 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
             {
                 // The base item shows its current quantity with the change, and the result item
                 // only its current quantity.
-                var mode = value.IsBaseItem ? DataModels.QuantityDisplayMode.CurrentChange : DataModels.QuantityDisplayMode.Current;
+                var mode = value.IsBaseItem ? DataModels.QuantityDisplayMode.Quantity : DataModels.QuantityDisplayMode.Quantity;
                 _thumbnailContent.DataContext = new Common.Thumbnail.EnhancerThumbnailContentModel(enhancer, mode);
                 _nameText.text = enhancer.Name;
             }

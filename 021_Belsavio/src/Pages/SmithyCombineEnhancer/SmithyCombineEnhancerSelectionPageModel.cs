@@ -49,7 +49,7 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
         {
             var list = _group.Smithy.Stackables.GetAvailableEnhancers(CurrentSort.EnhancerSortType);
             EnhancerThumbnailContentModel[] result =
-                list.ToContentModels(QuantityDisplayMode.CurrentChange).ToArray();
+                list.ToContentModels(QuantityDisplayMode.Quantity).ToArray();
 
             return result;
         }

@@ -177,7 +177,7 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
             return _contentListView.ItemClicked.ToFirstTask(ct).OnSuccess(x =>
             {
                 // The click sound plays before the chosen card is returned to the caller.
-                this.Play(SoundEffectNames.OkSmall, EnsembleMode.Unique);
+                this.Play(SoundEffectNames.OkSmall, EnsembleMode.OnlyOnce);
                 return ((EnhancerThumbnailContentModel)x.EventArgs.Item).Enhancer;
             });
         }

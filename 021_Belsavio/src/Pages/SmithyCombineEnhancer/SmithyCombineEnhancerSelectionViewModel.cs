@@ -51,7 +51,7 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
 		{
 			var enhancers = _group.Smithy.Stackables.GetAvailableEnhancers(CurrentSort.EnhancerSortType);
 			// Materialised so the bound list is not re-enumerated on each access.
-			return enhancers.ToContentModels(QuantityDisplayMode.Combination, false).ToArray();
+			return enhancers.ToContentModels(QuantityDisplayMode.AvailableQuantity, false).ToArray();
 		}
 	}
 }

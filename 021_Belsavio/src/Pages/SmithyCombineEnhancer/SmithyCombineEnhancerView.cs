@@ -304,7 +304,7 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
                      .ToFirstTask(ct);
             task.OnSuccess(() =>
             {
-                this.Play(SoundEffectNames.CombineEnd, EnsembleMode.Unique).FireAndForget();
+                this.Play(SoundEffectNames.CombineEnd, EnsembleMode.OnlyOnce).FireAndForget();
             }).FireAndForget();
 
             return task;

@@ -93,7 +93,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
             {
                 // The base item hides its quantity, and every other slot shows it.
                 var displayMode = value.IsBaseItem ?
-                       QuantityDisplayMode.WithoutQuantity : QuantityDisplayMode.WithQuantity;
+                       QuantityDisplayMode.Hidden : QuantityDisplayMode.Quantity;
                 _thumbnailContent.DataContext = new MaterialThumbnailContentModel(material, displayMode);                      
 
                 _nameText.text = material.Name;

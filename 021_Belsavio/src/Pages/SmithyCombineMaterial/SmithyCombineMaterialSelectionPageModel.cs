@@ -42,7 +42,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
             return ((ISortableInventory<Material>)_model.Stackables.Materials).GetItems(
                 (int)CurrentSort.MaterialSortType)
                 .Select(x => new MaterialThumbnailContentModel(x,
-                    QuantityDisplayMode.WithoutQuantity,
+                    QuantityDisplayMode.Hidden,
                     showHighlight: false)).ToArray();
         }
 

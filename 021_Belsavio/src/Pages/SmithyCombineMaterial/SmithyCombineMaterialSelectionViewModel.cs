@@ -47,7 +47,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
 			// InvalidCastException.
 			var materials = ((ISortableInventory<Material>)_model.Stackables.Materials).GetItems((int)CurrentSort.MaterialSortType);
 			// Not materialised, so each enumeration creates new thumbnail models.
-			return materials.Select(x => new MaterialThumbnailContentModel(x, QuantityDisplayMode.Combination, false));
+			return materials.Select(x => new MaterialThumbnailContentModel(x, QuantityDisplayMode.AvailableQuantity, false));
 		}
 	}
 }

@@ -291,14 +291,14 @@ namespace Belsavio.Pages.Valiant
 				SetTitle(ViewModel?.Title);
 				// Falling back to Unlocked shows the lock, which on this list is the
 				// non-interactive state.
-				SetStatus(ViewModel?.Status ?? ValiantFriendshipPointStoryStatus.Unlocked);
+				SetStatus(ViewModel?.Status ?? ValiantFriendshipPointStoryStatus.Read);
 			});
 
 			if (ViewModel != null)
 			{
 				SetBindingThis(ViewModel);
 				SetTitle(ViewModel?.Title);
-				SetStatus(ViewModel?.Status ?? ValiantFriendshipPointStoryStatus.Unlocked);
+				SetStatus(ViewModel?.Status ?? ValiantFriendshipPointStoryStatus.Read);
 			}
 		}
 
@@ -338,11 +338,11 @@ namespace Belsavio.Pages.Valiant
 		void SetStatus(ValiantFriendshipPointStoryStatus value)
 		{
 			// The new badge shows only for released stories that are still unread.
-			_newGroup.SetActive(value == ValiantFriendshipPointStoryStatus.ReleasedUnread);
+			_newGroup.SetActive(value == ValiantFriendshipPointStoryStatus.Unread);
 
 			// Despite its name, the Unlocked status is the locked look: lock shown and button
 			// disabled.
-			var isDefault = value == ValiantFriendshipPointStoryStatus.Unlocked;
+			var isDefault = value == ValiantFriendshipPointStoryStatus.Read;
 			_lockGroup.SetActive(isDefault);
 			_contentButton.Interactable = !isDefault;
 		}

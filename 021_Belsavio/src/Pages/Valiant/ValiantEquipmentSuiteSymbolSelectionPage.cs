@@ -111,9 +111,9 @@ namespace Belsavio.Pages.Valiant
         {
             // Tab handlers are subscribed before the target tab is switched on. Turning it on then
             // fires ChangeCategory for the starting category.
-            InitializeTab(value, EquipmentSuiteSymbolCategoryType.ApplyWarResult);
-            InitializeTab(value, EquipmentSuiteSymbolCategoryType.CityBuilded);
-            InitializeTab(value, EquipmentSuiteSymbolCategoryType.FieldBossDefeated);
+            InitializeTab(value, EquipmentSuiteSymbolCategoryType.War);
+            InitializeTab(value, EquipmentSuiteSymbolCategoryType.City);
+            InitializeTab(value, EquipmentSuiteSymbolCategoryType.FieldBoss);
 
             UnityEngine.Debug.Log(value.TargetCategoryType);
             var categoryToggle = GetCategoryToggle(value.TargetCategoryType);
@@ -147,11 +147,11 @@ namespace Belsavio.Pages.Valiant
         {
             switch (type)
             {
-                case EquipmentSuiteSymbolCategoryType.ApplyWarResult:
+                case EquipmentSuiteSymbolCategoryType.War:
                     return WarTab;
-                case EquipmentSuiteSymbolCategoryType.CityBuilded:
+                case EquipmentSuiteSymbolCategoryType.City:
                     return CityTab;
-                case EquipmentSuiteSymbolCategoryType.FieldBossDefeated:
+                case EquipmentSuiteSymbolCategoryType.FieldBoss:
                     // Any category not handled above falls back to the war tab.
                     return FieldBossTab;
             }

@@ -43,7 +43,7 @@ namespace Belsavio.Pages.Valiant
         /// <summary>
         /// Used as the starting category and as the target when the suite has no symbol.
         /// </summary>
-        EquipmentSuiteSymbolCategoryType DefaultCategory = EquipmentSuiteSymbolCategoryType.Heal;
+        EquipmentSuiteSymbolCategoryType DefaultCategory = EquipmentSuiteSymbolCategoryType.War;
 
         public EquipmentSuiteSymbolCategoryType TargetCategoryType { get; private set; }
 

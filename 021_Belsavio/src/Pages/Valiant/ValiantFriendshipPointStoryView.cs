@@ -114,9 +114,9 @@ namespace Belsavio.Pages.Valiant
             base.DataContextDisposables.Add(
                     _contentListView.ItemClicked.Subscribe<ValiantFriendshipPointStoryContentModel>(o =>
                     {
-                        // Unset stories cannot be played; their unlock condition is shown in a
+                        // Veiled stories cannot be played; their unlock condition is shown in a
                         // dialog instead.
-                        if (o.Status == ValiantFriendshipPointStoryStatus.Unset)
+                        if (o.Status == ValiantFriendshipPointStoryStatus.Veiled)
                         {
                             value.GetConditionDialogContentAsync(o.Outline).OnSuccess(content =>
                             {

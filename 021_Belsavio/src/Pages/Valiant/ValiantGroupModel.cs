@@ -170,7 +170,7 @@ namespace Belsavio.Pages.Valiant
             SelectionMode = ValiantSelectionMode.None;
             SelectedValiantTemplateId = CurrentValiant.Item.Info.TemplateId;
             SelectedValiantSkinTemplateId = CurrentValiant.Item.Info.SkinTemplateId;
-            SelectedStoryGroupType = ValiantFriendshipPointStoryGroupType.Uncleared;
+            SelectedStoryGroupType = ValiantFriendshipPointStoryGroupType.None;
         }
 
         public TransitionKey CreateEquipmentTransitionKey(DataModels.EquipmentSlot slot, bool requiredChanging = false)

@@ -165,7 +165,7 @@ namespace Belsavio.Pages.Valiant
                 // Story mode always opens on the Main tab. The stored skin and scroll position are
                 // cleared so the selection list starts fresh.
                 GroupModel.SelectionMode = ValiantSelectionMode.Story;
-                GroupModel.SelectedStoryGroupType = ValiantFriendshipPointStoryGroupType.Main;
+                GroupModel.SelectedStoryGroupType = ValiantFriendshipPointStoryGroupType.First;
                 // The skin is cleared only on this path. The Change path and the sealed or
                 // captured story paths keep the stored skin id.
                 GroupModel.SelectedValiantSkinTemplateId = default(int?);
@@ -179,7 +179,7 @@ namespace Belsavio.Pages.Valiant
                 // even though Change mode does not show stories.
                 GroupModel.SelectionMode = ValiantSelectionMode.Change;
                 // タブにメインをセットする
-                GroupModel.SelectedStoryGroupType = ValiantFriendshipPointStoryGroupType.Main;
+                GroupModel.SelectedStoryGroupType = ValiantFriendshipPointStoryGroupType.First;
                 GroupModel.ValiantSelectionViewPosition = default(float?);
             }, to: 3));
 
@@ -319,7 +319,7 @@ namespace Belsavio.Pages.Valiant
                     // These are the same settings as the change button on the detail screen, so
                     // the selection list behaves the same when opened from the sealed screen.
                     GroupModel.SelectionMode = ValiantSelectionMode.Change;
-                    GroupModel.SelectedStoryGroupType = ValiantFriendshipPointStoryGroupType.Main;
+                    GroupModel.SelectedStoryGroupType = ValiantFriendshipPointStoryGroupType.First;
                     GroupModel.ValiantSelectionViewPosition = default(float?);
                 }, to: 3));
                 
@@ -329,7 +329,7 @@ namespace Belsavio.Pages.Valiant
                 // The story list opens on the Main tab at the top. Unlike the detail screen's
                 // story button, the stored skin id is left as it is.
                 GroupModel.SelectionMode = ValiantSelectionMode.Story;
-                GroupModel.SelectedStoryGroupType = ValiantFriendshipPointStoryGroupType.Main;
+                GroupModel.SelectedStoryGroupType = ValiantFriendshipPointStoryGroupType.First;
                 GroupModel.ValiantSelectionViewPosition = default(float?);
                 }, to: 103));
 
@@ -351,7 +351,7 @@ namespace Belsavio.Pages.Valiant
             {
                 // These are the same settings as the story button on the sealed screen.
                 GroupModel.SelectionMode = ValiantSelectionMode.Story;
-                GroupModel.SelectedStoryGroupType = ValiantFriendshipPointStoryGroupType.Main;
+                GroupModel.SelectedStoryGroupType = ValiantFriendshipPointStoryGroupType.First;
                 GroupModel.ValiantSelectionViewPosition = default(float?);
             }, to: 103));
 

@@ -61,9 +61,9 @@ namespace Belsavio.Pages.Valiant
         /// this array.
         /// </summary>
         private static readonly ValiantFriendshipPointStoryGroupType[] _groupTabIndex = new[]{
-            ValiantFriendshipPointStoryGroupType.Main,
-            ValiantFriendshipPointStoryGroupType.Subscenario,
-            ValiantFriendshipPointStoryGroupType.Daily
+            ValiantFriendshipPointStoryGroupType.First,
+            ValiantFriendshipPointStoryGroupType.Second,
+            ValiantFriendshipPointStoryGroupType.Special
         };
         #endregion
 

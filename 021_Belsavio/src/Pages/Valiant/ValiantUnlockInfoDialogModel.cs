@@ -86,7 +86,7 @@ namespace Belsavio.Pages.Valiant
 			ValiantTemplateMaster master = coreAbility.TemplateMaster;
 			switch (coreAbility.AbilityProviderType)
 			{
-			case ValiantCoreAbility.ProviderType.Template:
+			case ValiantCoreAbility.ProviderType.TemplateGrade:
 			{
 				// While the template itself is still locked, its own condition and item are shown;
 				// once unlocked, only the required template level remains, with no item to buy.
@@ -98,11 +98,11 @@ namespace Belsavio.Pages.Valiant
 				string description1 = string.Format(descriptionFormat, coreAbility.TemplateMaster.DefaultName, coreAbility.RequiredTemplateLevel);
 				return new ValiantUnlockInfoDialogModel(description1, null);
 			}
-			case ValiantCoreAbility.ProviderType.StoryRelease:
+			case ValiantCoreAbility.ProviderType.Core:
 				// Story-release abilities show the ability's condition but take the item from the
 				// template.
 				return new ValiantUnlockInfoDialogModel(coreAbility.RequiredCondition, master.RequiredItemId);
-			case ValiantCoreAbility.ProviderType.StoryLevel:
+			case ValiantCoreAbility.ProviderType.FriendshipPointLevel:
 				return new ValiantUnlockInfoDialogModel(coreAbility.RequiredCondition, coreAbility.RequiredItemId);
 			default:
 				throw new NotImplementedException();
