@@ -202,7 +202,7 @@ namespace Belsavio.Pages.Reports
 						
 					case ReportReferenceKey.SourceType.ReportId:
 						ReportId reportId = (ReportId)key.Id.Value;
-						return _caches[reportId.Type];
+						return _caches[(ViewReportboxType)reportId.Type];
 				}
 			}
 
@@ -294,5 +294,33 @@ namespace Belsavio.Pages.Reports
 
 			return Task.CompletedTask;
         }
+
+		/// <summary>
+		/// Makes the box the current one and gives its outlines. The shared box is filled by Add
+		/// and asks the server nothing; the protected box asks for the protected reports of every
+		/// box.
+		/// </summary>
+		public Task<IEnumerable<Report>> GetOutlinesAsync(ViewReportboxType type, CancellationToken ct)
+		{
+			if(type == ViewReportboxType.SharedReport)
+			{
+				ReportboxType = type;
+				return Task.FromResult(Items);
+			}
+
+			var isProtected = type == ViewReportboxType.Protected;
+			return _model.GetReportOutlinesAsync(isProtected ? (ReportboxType?)null : type.ToReportBoxType(), isProtected ? true : (bool?)null, ct)
+				.OnSuccess(r =>
+				{
+					var cache = _caches[type];
+					cache.Clear();
+					foreach(Report outline in r.Outlines)
+					{
+						cache[new ReportReferenceKey(outline.ReportId, outline.Date)] = outline;
+					}
+					ReportboxType = type;
+					return Items;
+				});
+		}
 	}
 }
