@@ -176,7 +176,7 @@ namespace Belsavio.Pages.City
         #pragma warning restore 169
         
         #pragma warning disable 169
-        private Subject<Belsavio.Pages.AllianceOperation.OperationType> _navigateToAllianceOperation = new Subject<OperationType>();
+        private Subject<Belsavio.Pages.AllianceOperation.OperationType> _navigateToAllianceOperation = new Subject<Belsavio.Pages.AllianceOperation.OperationType>();
         #pragma warning restore 169
         
         #pragma warning disable 169
@@ -920,12 +920,12 @@ namespace Belsavio.Pages.City
                 }
                 case CityMenuResultType.OffenseSoldierHealing:
                 {
-                    this._navigateToHospital.OnNext(Belsavio.DataModels.HealingType.OffenseHealing);
+                    this._navigateToHospital.OnNext(Belsavio.DataModels.HealingType.OffenseSoldier);
                     break;
                 }
                 case CityMenuResultType.OffenseSoldierHealingLight:
                 {
-                    this._navigateToHospital.OnNext(Belsavio.DataModels.HealingType.OffenseHealingLight);
+                    this._navigateToHospital.OnNext(Belsavio.DataModels.HealingType.OffenseSoldierLightMode);
                     break;
                 }
                 case CityMenuResultType.Research:
@@ -985,12 +985,12 @@ namespace Belsavio.Pages.City
                 }
                 case CityMenuResultType.DefenseSoldierRepairing:
                 {
-                    this._navigateToHospital.OnNext(Belsavio.DataModels.HealingType.DefenseRepairing);
+                    this._navigateToHospital.OnNext(Belsavio.DataModels.HealingType.DefenseSoldier);
                     break;
                 }
                 case CityMenuResultType.DefenseSoldierRepairingLight:
                 {
-                    this._navigateToHospital.OnNext(Belsavio.DataModels.HealingType.DefenseRepairingLight);
+                    this._navigateToHospital.OnNext(Belsavio.DataModels.HealingType.DefenseSoldierLightMode);
                     break;
                 }
                 case CityMenuResultType.AllianceAttack:

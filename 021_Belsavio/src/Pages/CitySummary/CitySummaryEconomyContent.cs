@@ -1,5 +1,6 @@
 namespace Belsavio.Pages.CitySummary
 {
+    using System;
     using Belsavio.DataModels;
     using Belsavio.Models;
     using WelneLio;

@@ -108,12 +108,12 @@ namespace Belsavio.Pages.CitySummary
             string soldierCapacityText = string.Join ("\n", soldierCapacityList.Select (x => string.Format("{0} {1}", x.Key, NumberExtensions.ToSeparateString (x.Value))).ToArray ());
             // Soldiers are sorted by type, then tier, so the list order is stable regardless of
             // repository order; an empty list gives an empty string.
-            string soldierSoldierText = string.Join ("\n", SoldierModel.GetSoldiers(SoldierType.OffenseUnit, false).OrderByTypeThenByTier().Select (x => string.Format("{0} {1}", x.Name, NumberExtensions.ToSeparateString (x.Quantity))).ToArray ());
+            string soldierSoldierText = string.Join ("\n", SoldierModel.GetSoldiers(SoldierType.Offense, false).OrderByTypeThenByTier().Select (x => string.Format("{0} {1}", x.Name, NumberExtensions.ToSeparateString (x.Quantity))).ToArray ());
 
             var weaponCapacityList = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, long>> ();
             weaponCapacityList.Add (new System.Collections.Generic.KeyValuePair<string, long> (ScriptLocalization.TermDefinition_Common.TotalWeaponCount, SoldierModel.DefenseSoldierRepository.GetTotalSoldiers ().GetQuantity ()));
             string weaponCapacityText = string.Join ("\n", weaponCapacityList.Select (x => string.Format("{0} {1}", x.Key, NumberExtensions.ToSeparateString (x.Value))).ToArray ());
-            string weaponSoldierText = string.Join ("\n", SoldierModel.GetSoldiers(SoldierType.DefenseUnit, false).OrderByTypeThenByTier().Select (x => string.Format("{0} {1}", x.Name, NumberExtensions.ToSeparateString (x.Quantity))).ToArray ());
+            string weaponSoldierText = string.Join ("\n", SoldierModel.GetSoldiers(SoldierType.Defense, false).OrderByTypeThenByTier().Select (x => string.Format("{0} {1}", x.Name, NumberExtensions.ToSeparateString (x.Quantity))).ToArray ());
             // The localized format must take exactly four placeholders, in the order soldier
             // capacity, soldier list, weapon capacity, weapon list.
             return string.Format (ScriptLocalization.TermDefinition_CitySummarySoldierContent.SoldierSummaryFormat,

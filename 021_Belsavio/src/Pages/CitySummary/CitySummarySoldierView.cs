@@ -81,7 +81,7 @@ namespace Belsavio.Pages.CitySummary
                                              SetAbilityContentModelsWithFreeAndAbsent((ViewModel == null) ? null : ViewModel.AbilityContentModelsWithFreeAndAbsent);
                                              SetAbilityContentModelsWithFreeAndAbsentAndRallyAttack((ViewModel == null) ? null : ViewModel.AbilityContentModelsWithFreeAndAbsentAndRallyAttack);
                                              SetAbilityContentModelsWithCaptureAndAbsent((ViewModel == null) ? null : ViewModel.AbilityContentModelsWithCaptureAndAbsent);
-                                             SetInitialType((ViewModel == null) ? SoldierType.All : ViewModel.InitialType);
+                                             SetInitialType((ViewModel == null) ? SoldierType.Any : ViewModel.InitialType);
                                          });
             // The case labels must match the view model property names exactly. A renamed property
             // that is not updated here stops refreshing silently, with no compile error.
@@ -123,7 +123,7 @@ namespace Belsavio.Pages.CitySummary
                                                              SetAbilityContentModelsWithCaptureAndAbsent((ViewModel == null) ? null : ViewModel.AbilityContentModelsWithCaptureAndAbsent);
                                                              break;
                                                          case "InitialType":
-                                                             SetInitialType((ViewModel == null) ? SoldierType.All : ViewModel.InitialType);
+                                                             SetInitialType((ViewModel == null) ? SoldierType.Any : ViewModel.InitialType);
                                                              break;
                                                      }
                                                  });
@@ -142,7 +142,7 @@ namespace Belsavio.Pages.CitySummary
                 SetAbilityContentModelsWithFreeAndAbsent((ViewModel == null) ? null : ViewModel.AbilityContentModelsWithFreeAndAbsent);
                 SetAbilityContentModelsWithFreeAndAbsentAndRallyAttack((ViewModel == null) ? null : ViewModel.AbilityContentModelsWithFreeAndAbsentAndRallyAttack);
                 SetAbilityContentModelsWithCaptureAndAbsent((ViewModel == null) ? null : ViewModel.AbilityContentModelsWithCaptureAndAbsent);
-                SetInitialType((ViewModel == null) ? SoldierType.All : ViewModel.InitialType);
+                SetInitialType((ViewModel == null) ? SoldierType.Any : ViewModel.InitialType);
             }
         }
 
@@ -170,12 +170,12 @@ namespace Belsavio.Pages.CitySummary
             _returnButton.Label = ScriptLocalization.TermDefinition_Common.Back;
             // All six tabs are subscribed, whichever ones SetInitialType later makes visible. Each
             // subscription goes into Disposables so it ends with the view.
-            this.InitializeTab(SoldierType.All);
+            this.InitializeTab(SoldierType.Any);
             this.InitializeTab(SoldierType.Infantry);
-            this.InitializeTab(SoldierType.Archer);
+            this.InitializeTab(SoldierType.Ranged);
             this.InitializeTab(SoldierType.Cavalry);
-            this.InitializeTab(SoldierType.Scout);
-            this.InitializeTab(SoldierType.WarMachineAncientArtillery);
+            this.InitializeTab(SoldierType.Siege);
+            this.InitializeTab(SoldierType.Defense);
         }
 
         /// <summary>
@@ -185,7 +185,7 @@ namespace Belsavio.Pages.CitySummary
         void SetInitialType(SoldierType value)
         {
             this.SetTextBySoldierType(value);
-            if (value == SoldierType.All)
+            if (value == SoldierType.Any)
             {
                 for (var i = 0; i < 5; i++)
                 {
@@ -290,7 +290,7 @@ namespace Belsavio.Pages.CitySummary
         void InitializeTab(SoldierType type)
         {
             var toggle = _tabToggles[type.ToIndex()];
-            toggle.Label = type == SoldierType.All ? ScriptLocalization.TermDefinition.Troops : type.Format();
+            toggle.Label = type == SoldierType.Any ? ScriptLocalization.TermDefinition.Troops : type.Format();
             this.Disposables.Add(toggle.IsOnChanged.Subscribe(isOn => this.ChangeTab(type, isOn)));
         }
 
@@ -318,14 +318,14 @@ namespace Belsavio.Pages.CitySummary
         /// </summary>
         void SetTextBySoldierType(SoldierType type)
         {
-            this._titleText.text = string.Format(ScriptLocalization.TermDefinition.DetailFormat, type == SoldierType.All ? ScriptLocalization.TermDefinition.Troops : type.Format());
+            this._titleText.text = string.Format(ScriptLocalization.TermDefinition.DetailFormat, type == SoldierType.Any ? ScriptLocalization.TermDefinition.Troops : type.Format());
             // Only the All tab shows the troops information header. Every specific type uses the
             // defence soldier information header.
-            _contents[0].Header.text = type == SoldierType.All ? ScriptLocalization.TermDefinition.TroopsInformation : string.Format(ScriptLocalization.TermDefinition_Common.InfomationFormat, ScriptLocalization.TermDefinition_Common.DefenseSoldier);
-            _contents[1].Header.text = type == SoldierType.All ? ScriptLocalization.TermDefinition.Soldier : type.Format();
+            _contents[0].Header.text = type == SoldierType.Any ? ScriptLocalization.TermDefinition.TroopsInformation : string.Format(ScriptLocalization.TermDefinition_Common.InfomationFormat, ScriptLocalization.TermDefinition_Common.DefenseSoldier);
+            _contents[1].Header.text = type == SoldierType.Any ? ScriptLocalization.TermDefinition.Soldier : type.Format();
             // War machines are counted as weapons, so this tab gets a different total label from
             // the soldier tabs.
-            _subLabelTexts[0].text = type == SoldierType.WarMachineAncientArtillery ? ScriptLocalization.TermDefinition_Common.TotalWeaponCount : ScriptLocalization.TermDefinition_Common.TotalSoldierCount;
+            _subLabelTexts[0].text = type == SoldierType.Defense ? ScriptLocalization.TermDefinition_Common.TotalWeaponCount : ScriptLocalization.TermDefinition_Common.TotalSoldierCount;
             _contents[6].Header.text = ScriptLocalization.TermDefinition_CitySummarySoldierView.SoldierCapacityInDefenseNormal;
             _contents[7].Header.text = ScriptLocalization.TermDefinition_CitySummarySoldierView.SoldierCapacityInDefenseRally;
         }

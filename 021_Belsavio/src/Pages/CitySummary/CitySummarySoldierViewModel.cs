@@ -301,7 +301,7 @@ namespace Belsavio.Pages.CitySummary
                                                            _masters));
 
             // 攻撃兵-兵糧負担
-            var inc = (int?)_repository.GetRecoverableValue(new ParameterCode(ResourceType.Rice)).HourlyIncrement;
+            var inc = (int?)_repository.GetRecoverableValue(new ParameterCode(ResourceType.Food)).HourlyIncrement;
             // The row is flagged negative when hourly rice outgo is higher than hourly income. A
             // missing income counts as 0. For example, with an income of 100 and an outgo of 150
             // the row shows as negative, while with equal values it does not.
@@ -309,7 +309,7 @@ namespace Belsavio.Pages.CitySummary
             var isNegative = dec > (inc ?? 0);
             yield return
                 new AbilityContentModel(ParameterCode.SoldierCost,
-                                        TermExtensions.FormatHourlyDecrement(ResourceType.Rice),
+                                        TermExtensions.FormatHourlyDecrement(ResourceType.Food),
                                         dec,
                                         value => value.FormatHourlyDecrementValue(), negative : isNegative);
 
