@@ -186,5 +186,11 @@ namespace WelneLio.UI.Controls
         {
             DataContextDisposables.Add(WelneLio.Timer.IntervalUpdater.Start(update, interval, WelneLio.Timer.ErrorHandlingMethod.Ignore, isUpdatingFirst));
         }
+
+        /// <summary>A property of the view itself changed: handled as the data context's changes are.</summary>
+        protected void OnPropertyChanged(string propertyName)
+        {
+            OnPropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
     }
 }

@@ -112,7 +112,7 @@ namespace Belsavio.Pages.Others
             if(isOn && !model.CanHideHintButton)
             {
                 var message = string.Format(ScriptLocalization.TermDefinition_OthersGameOptionDisplayItemSettingView.HidingHintButtonRequiresCityLevelAndUpFormat, model.StrongholdGradeForHintButtonHide);
-                yield return this.GetDialogGroup().ShowWarningMessageAsync(message, CommonDialogMode.Close);
+                yield return this.GetDialogGroup().ShowWarningMessageAsync(message, CommonDialogMode.OkOnly);
                 // This raises IsOnChanged again with false, which passes the check and stores
                 // false in the model.
                 HintToggle.IsOn = false;

@@ -150,21 +150,21 @@ namespace Belsavio.Pages.Others
 
             // Only the switch-on edge is handled. A toggle being turned off by its group emits
             // false and is filtered, so each change writes exactly one value.
-            _resolutionToggles[0].IsOnChanged.Where(isOn => isOn).Subscribe(_ => SetResolution(ResolutionType.Width1080, data)).AddTo(DataContextDisposables);
-            _resolutionToggles[1].IsOnChanged.Where(isOn => isOn).Subscribe(_ => SetResolution(ResolutionType.Width1440, data)).AddTo(DataContextDisposables);
-            _resolutionToggles[2].IsOnChanged.Where(isOn => isOn).Subscribe(_ => SetResolution(ResolutionType.Width2160, data)).AddTo(DataContextDisposables);
-            _fpsToggles[0].IsOnChanged.Where(isOn => isOn).Subscribe(_ => SetFps(FpsType.Value30, data)).AddTo(DataContextDisposables);
-            _fpsToggles[1].IsOnChanged.Where(isOn => isOn).Subscribe(_ => SetFps(FpsType.Value60, data)).AddTo(DataContextDisposables);
-            _marchLineToggles[0].IsOnChanged.Where(isOn => isOn).Subscribe(_ => data.MarchLine = MarchLineType.Minimum).AddTo(DataContextDisposables);
-            _marchLineToggles[1].IsOnChanged.Where(isOn => isOn).Subscribe(_ => data.MarchLine = MarchLineType.Light).AddTo(DataContextDisposables);
+            _resolutionToggles[0].IsOnChanged.Where(isOn => isOn).Subscribe(_ => SetResolution(ResolutionType.Low, data)).AddTo(DataContextDisposables);
+            _resolutionToggles[1].IsOnChanged.Where(isOn => isOn).Subscribe(_ => SetResolution(ResolutionType.Middle, data)).AddTo(DataContextDisposables);
+            _resolutionToggles[2].IsOnChanged.Where(isOn => isOn).Subscribe(_ => SetResolution(ResolutionType.High, data)).AddTo(DataContextDisposables);
+            _fpsToggles[0].IsOnChanged.Where(isOn => isOn).Subscribe(_ => SetFps(FpsType.Middle, data)).AddTo(DataContextDisposables);
+            _fpsToggles[1].IsOnChanged.Where(isOn => isOn).Subscribe(_ => SetFps(FpsType.High, data)).AddTo(DataContextDisposables);
+            _marchLineToggles[0].IsOnChanged.Where(isOn => isOn).Subscribe(_ => data.MarchLine = MarchLineType.Lowest).AddTo(DataContextDisposables);
+            _marchLineToggles[1].IsOnChanged.Where(isOn => isOn).Subscribe(_ => data.MarchLine = MarchLineType.Low).AddTo(DataContextDisposables);
             _marchLineToggles[2].IsOnChanged.Where(isOn => isOn).Subscribe(_ => data.MarchLine = MarchLineType.Middle).AddTo(DataContextDisposables);
-            _marchLineToggles[3].IsOnChanged.Where(isOn => isOn).Subscribe(_ => data.MarchLine = MarchLineType.NoLimitation).AddTo(DataContextDisposables);
-            _extentOfFieldToggles[0].IsOnChanged.Where(isOn => isOn).Subscribe(_ => data.ExtentOfField = ExtentOfFieldViewType.Wide).AddTo(DataContextDisposables);
+            _marchLineToggles[3].IsOnChanged.Where(isOn => isOn).Subscribe(_ => data.MarchLine = MarchLineType.Unlimited).AddTo(DataContextDisposables);
+            _extentOfFieldToggles[0].IsOnChanged.Where(isOn => isOn).Subscribe(_ => data.ExtentOfField = ExtentOfFieldViewType.Broad).AddTo(DataContextDisposables);
             _extentOfFieldToggles[1].IsOnChanged.Where(isOn => isOn).Subscribe(_ => data.ExtentOfField = ExtentOfFieldViewType.Middle).AddTo(DataContextDisposables);
             _extentOfFieldToggles[2].IsOnChanged.Where(isOn => isOn).Subscribe(_ => data.ExtentOfField = ExtentOfFieldViewType.Small).AddTo(DataContextDisposables);
-            _allianceChatToggles[0].IsOnChanged.Where(isOn => isOn).Subscribe(_ => data.AllianceChat = AllianceChatType.Minimum).AddTo(DataContextDisposables);
-            _allianceChatToggles[1].IsOnChanged.Where(isOn => isOn).Subscribe(_ => data.AllianceChat = AllianceChatType.Light).AddTo(DataContextDisposables);
-            _allianceChatToggles[2].IsOnChanged.Where(isOn => isOn).Subscribe(_ => data.AllianceChat = AllianceChatType.Normal).AddTo(DataContextDisposables);
+            _allianceChatToggles[0].IsOnChanged.Where(isOn => isOn).Subscribe(_ => data.AllianceChat = AllianceChatType.Low).AddTo(DataContextDisposables);
+            _allianceChatToggles[1].IsOnChanged.Where(isOn => isOn).Subscribe(_ => data.AllianceChat = AllianceChatType.Middle).AddTo(DataContextDisposables);
+            _allianceChatToggles[2].IsOnChanged.Where(isOn => isOn).Subscribe(_ => data.AllianceChat = AllianceChatType.High).AddTo(DataContextDisposables);
 
             // The child views get the same model instance, so their edits are saved alongside
             // these settings.
@@ -272,32 +272,32 @@ namespace Belsavio.Pages.Others
 
         private int GetToggleIndex(ResolutionType type)
         {
-            // The index is the enum's distance from Width1080, clamped to the toggle range. This
-            // assumes Width1080, Width1440 and Width2160 are consecutive and in toggle order. For
-            // example, if Width1080 were 0 and Width2160 were 2, a stored value of 5 would clamp
+            // The index is the enum's distance from Low, clamped to the toggle range. This
+            // assumes Low, Middle and High are consecutive and in toggle order. For
+            // example, if Low were 0 and High were 2, a stored value of 5 would clamp
             // to 2 and a value of -1 to 0, so an unknown value still selects an end toggle instead
             // of indexing out of range.
-            return Mathf.Clamp((int)type - (int)ResolutionType.Width1080, 0, (int)ResolutionType.Width2160 - (int)ResolutionType.Width1080);
+            return Mathf.Clamp((int)type - (int)ResolutionType.Low, 0, (int)ResolutionType.High - (int)ResolutionType.Low);
         }
 
         private int GetToggleIndex(FpsType type)
         {
-            // Same scheme as resolution: the offset from Value30 is clamped to 0..1, so any
+            // Same scheme as resolution: the offset from Middle is clamped to 0..1, so any
             // out-of-range stored value still lands on one of the two FPS toggles.
-            return Mathf.Clamp((int)type - (int)FpsType.Value30, 0, (int)FpsType.Value60 - (int)FpsType.Value30);
+            return Mathf.Clamp((int)type - (int)FpsType.Middle, 0, (int)FpsType.High - (int)FpsType.Middle);
         }
 
         private int GetToggleIndex(MarchLineType type)
         {
             switch (type)
             {
-                case MarchLineType.Minimum:
+                case MarchLineType.Lowest:
                     return 0;
-                case MarchLineType.Light:
+                case MarchLineType.Low:
                     return 1;
                 case MarchLineType.Middle:
                     return 2;
-                case MarchLineType.NoLimitation:
+                case MarchLineType.Unlimited:
                     return 3;
                 default:
                     // Any unlisted value shows the Middle toggle. Nothing is written to the model
@@ -310,14 +310,14 @@ namespace Belsavio.Pages.Others
         {
             switch (type)
             {
-                case ExtentOfFieldViewType.Wide:
+                case ExtentOfFieldViewType.Broad:
                     return 0;
                 case ExtentOfFieldViewType.Middle:
                     return 1;
                 case ExtentOfFieldViewType.Small:
                     return 2;
                 default:
-                    // Unlisted values fall back to the Wide toggle.
+                    // Unlisted values fall back to the Broad toggle.
                     return 0;
             }
         }
@@ -326,11 +326,11 @@ namespace Belsavio.Pages.Others
         {
             switch (type)
             {
-                case AllianceChatType.Minimum:
+                case AllianceChatType.Low:
                     return 0;
-                case AllianceChatType.Light:
+                case AllianceChatType.Middle:
                     return 1;
-                case AllianceChatType.Normal:
+                case AllianceChatType.High:
                     return 2;
                 default:
                     // Unlisted values fall back to the Normal toggle.

@@ -164,7 +164,7 @@ namespace Belsavio.Pages.Others
                     .Subscribe<OthersLanguageContentModel>(arg =>
                     {
                         var message = string.Format(ScriptLocalization.TermDefinition_OthersGameOptionGeneralContent.ChangeLanguageConfirmFormat, arg.Label);
-                        this.GetDialogGroup().ShowConfirmationMessageAsync(message, CommonDialogMode.OkCancel)
+                        this.GetDialogGroup().ShowConfirmationMessageAsync(message, CommonDialogMode.Confirmation)
                         .OnSuccess(r =>
                         {
                             if (r)

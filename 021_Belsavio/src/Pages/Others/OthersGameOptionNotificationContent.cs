@@ -138,15 +138,15 @@ namespace Belsavio.Pages.Others
 			// 通知のバイブ設定のトグル推移
 			this.InitializeVibrationToggle(data);
 
-			// The toggle maps on to Slot2 and off to Slot1; any other position value shows as off,
-			// and the next change writes Slot1 or Slot2.
-			this._notificationPositionToggle.IsOn = data.GetNotificationPosition() == NotificationPositionType.Slot2;
+			// The toggle maps on to Top and off to Bottom; any other position value shows as off,
+			// and the next change writes Bottom or Top.
+			this._notificationPositionToggle.IsOn = data.GetNotificationPosition() == NotificationPositionType.Top;
 			// Subscribed after IsOn is set, so the initial assignment does not echo back into the
 			// model (assuming IsOnChanged only reports later changes).
 			this._notificationPositionToggle.IsOnChanged
 				.Subscribe(isOn =>
 				{
-					data.SetNotificationPosition(isOn ? NotificationPositionType.Slot2 : NotificationPositionType.Slot1);
+					data.SetNotificationPosition(isOn ? NotificationPositionType.Top : NotificationPositionType.Bottom);
 				})
 				.AddTo(this.DataContextDisposables);
 
@@ -196,19 +196,19 @@ namespace Belsavio.Pages.Others
 		{
 			switch (type)
 			{
-				case VibrationType.BuildingCompleted:
+				case VibrationType.JobBuildingCompleted:
 					return ScriptLocalization.TermDefinition_OthersGameOptionNotificationContent.BuildingCompleted;
 
-				case VibrationType.SoldierHeroReturned:
+				case VibrationType.JobMarchGoBackCompleted:
 					return ScriptLocalization.TermDefinition_OthersGameOptionNotificationContent.SoldierHeroReturned;
 
-				case VibrationType.ResearchCompleted:
+				case VibrationType.JobResearchCompleted:
 					return ScriptLocalization.TermDefinition_OthersGameOptionNotificationContent.ResearchCompleted;
 
-				case VibrationType.CreationOrEnhancementOfEquipmentCompleted:
+				case VibrationType.JobCraftEquipmentCompleted:
 					return ScriptLocalization.TermDefinition_OthersGameOptionNotificationContent.CreationOrEnhancementOfEquipmentCompleted;
 
-				case VibrationType.BoostEffectExpired:
+				case VibrationType.JobBoostCompleted:
 					return ScriptLocalization.TermDefinition_OthersGameOptionNotificationContent.BoostEffectExpired;
 
 				case VibrationType.AttackFromOther:

@@ -36,7 +36,7 @@ namespace Belsavio.Pages.Others
                     _model.PlayerConfig.VipRankDisplayMode = mode;
                     // The save is not awaited, so the local mode stays changed even if the save
                     // fails.
-                    _model.SaveServerSettingsAsync(ScreenSetting.IsPC).FireAndForget();
+                    _model.SaveServerSettingsAsync(ScreenSetting.IsPC, System.Threading.CancellationToken.None).FireAndForget();
                     OnPropertyChanged(nameof(IsVipRankHidden));
                 }
             }

@@ -30,9 +30,9 @@ namespace Belsavio.Pages.Others
         /// The toggle list must be ordered by PushNotificationEnabledMode value, since each mode
         /// casts to its index.
         /// </summary>
-        CommonToggle AnyTimeToggle => _modeToggles[(int)PushNotificationEnabledMode.Every];
-        CommonToggle DayTimeToggle => _modeToggles[(int)PushNotificationEnabledMode.OnlyDaytime];
-        CommonToggle OffToggle => _modeToggles[(int)PushNotificationEnabledMode.None];
+        CommonToggle AnyTimeToggle => _modeToggles[(int)PushNotificationEnabledMode.AnyTime];
+        CommonToggle DayTimeToggle => _modeToggles[(int)PushNotificationEnabledMode.DayTime];
+        CommonToggle OffToggle => _modeToggles[(int)PushNotificationEnabledMode.Off];
 
         #endregion
 
@@ -48,9 +48,9 @@ namespace Belsavio.Pages.Others
             _modeToggles[(int)data.EnableMode].IsOn = true;
 
             // initialize tab
-            InitializeToggle(AnyTimeToggle, PushNotificationEnabledMode.Every);
-            InitializeToggle(DayTimeToggle, PushNotificationEnabledMode.OnlyDaytime);
-            InitializeToggle(OffToggle, PushNotificationEnabledMode.None);
+            InitializeToggle(AnyTimeToggle, PushNotificationEnabledMode.AnyTime);
+            InitializeToggle(DayTimeToggle, PushNotificationEnabledMode.DayTime);
+            InitializeToggle(OffToggle, PushNotificationEnabledMode.Off);
         }
 
         void InitializeToggle(CommonToggle toggle, PushNotificationEnabledMode mode)

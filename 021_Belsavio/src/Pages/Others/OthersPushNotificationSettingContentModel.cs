@@ -44,41 +44,41 @@ namespace Belsavio.Pages.Others
         {
             switch (type)
             {
-                case PushNotificationCategoryType.UnderAttack:
+                case PushNotificationCategoryType.AttackToPlayer:
                     return ScriptLocalization.TermDefinition_OthersPushNotificationSettingContentModel.WhenUnderAttack;
-                case PushNotificationCategoryType.BoostEffectAboutToExpire:
+                case PushNotificationCategoryType.Boost:
                     return ScriptLocalization.TermDefinition_OthersPushNotificationSettingContentModel.WhenBoostEffectIsAboutToExpire;
-                case PushNotificationCategoryType.CompletedBuildingOrResearch:
+                case PushNotificationCategoryType.Building:
                     return ScriptLocalization.TermDefinition_OthersPushNotificationSettingContentModel.WhenCompletedBuildingOrCompletedResearch;
-                case PushNotificationCategoryType.CompletedGathering:
+                case PushNotificationCategoryType.Collect:
                     return ScriptLocalization.TermDefinition_OthersPushNotificationSettingContentModel.WhenCompletedGathering;
-                case PushNotificationCategoryType.CompletedEquipment:
+                case PushNotificationCategoryType.Craft:
                     return ScriptLocalization.TermDefinition_OthersPushNotificationSettingContentModel.WhenCompletedCreatingOrEnhancingEquipment;
-                case PushNotificationCategoryType.ReceivedMail:
+                case PushNotificationCategoryType.Mail:
                     return ScriptLocalization.TermDefinition_OthersPushNotificationSettingContentModel.WhenReceivedMail;
-                case PushNotificationCategoryType.AllianceMemberCarryingOutRallyAttack:
+                case PushNotificationCategoryType.RallyAttackPromotion:
                     return ScriptLocalization.TermDefinition_OthersPushNotificationSettingContentModel.WhenAllianceMemberCarryingOutRallyAttack;
-                case PushNotificationCategoryType.AllianceMemberUnderRallyAttack:
+                case PushNotificationCategoryType.RallyAttackToAllianceMembers:
                     return ScriptLocalization.TermDefinition_OthersPushNotificationSettingContentModel.WhenAllianceMemberUnderRallyAttack;
-                case PushNotificationCategoryType.UnderRallyAttack:
+                case PushNotificationCategoryType.RallyAttackToPlayer:
                     return ScriptLocalization.TermDefinition_OthersPushNotificationSettingContentModel.WhenYouAreUnderRallyAttack;
-                case PushNotificationCategoryType.RankingeventStarted:
+                case PushNotificationCategoryType.RankingEvent:
                     return ScriptLocalization.TermDefinition_OthersPushNotificationSettingContentModel.WhenRankingEventStarted;
-                case PushNotificationCategoryType.ReinForcementsSent:
+                case PushNotificationCategoryType.Reinforcement:
                     return ScriptLocalization.TermDefinition_OthersPushNotificationSettingContentModel.WhenReinforcementWasSent;
-                case PushNotificationCategoryType.AbouttoBeScouted:
+                case PushNotificationCategoryType.Scout:
                     return ScriptLocalization.TermDefinition_OthersPushNotificationSettingContentModel.WhenAboutToBeScouted;
-                case PushNotificationCategoryType.JobsThatRequireWaiting:
+                case PushNotificationCategoryType.SoldierCreation:
                     return ScriptLocalization.TermDefinition_OthersPushNotificationSettingContentModel.WhenCompletedTrainingOrHealingSoldierBuildOrRepairDefensiveWeapon;
-                case PushNotificationCategoryType.BonusSneakerReady:
+                case PushNotificationCategoryType.CityBonusSneaker:
                     return ScriptLocalization.TermDefinition_OthersPushNotificationSettingContentModel.WhenBonusSneakerBroughtGorgeousPresent;
-                case PushNotificationCategoryType.AdministrationInfo:
+                case PushNotificationCategoryType.Administration:
                     return ScriptLocalization.TermDefinition_OthersPushNotificationSettingContentModel.WhenReceivedInfomationOfAdministration;
-                case PushNotificationCategoryType.AllianceBoostUsed:
+                case PushNotificationCategoryType.AllianceBoost:
                     return ScriptLocalization.TermDefinition_OthersPushNotificationSettingContentModel.WhenAllianceBoostWasUsed;
-                case PushNotificationCategoryType.CompletedExpedition:
+                case PushNotificationCategoryType.Expedition:
                     return ScriptLocalization.TermDefinition_OthersPushNotificationSettingContentModel.WhenCompletedExpedition;
-                case PushNotificationCategoryType.ReadyToExpedition:
+                case PushNotificationCategoryType.ReadyExpedition:
                     return ScriptLocalization.TermDefinition_OthersPushNotificationSettingContentModel.WhenReadyToExpedition;
                 default:
                     return string.Empty;
