@@ -167,16 +167,16 @@ namespace Belsavio.Pages.Others
 					{
 						switch (world.GetEntryState())
 						{
-							case World.EntryState.Opened:
+							case World.EntryState.Accepting:
 								var settingDate = world.DurationForEntryEnd;
 								Description = settingDate != null ? string.Format(ScriptLocalization.TermDefinition_OthersWorldSelectionContent.ClosingToJoiningFormat, settingDate.Value.FormatShortTimeDays()) : ScriptLocalization.TermDefinition_EventContent.InProgress;
 								break;
-							case World.EntryState.Ready:
-								// This assumes the Ready state always has a start duration; a null
+							case World.EntryState.BeforePeriod:
+								// This assumes the BeforePeriod state always has a start duration; a null
 								// value would throw here.
 								Description = string.Format(ScriptLocalization.TermDefinition_OthersWorldSelectionContent.OpeningToJoiningFormat, world.DurationForEntryStart.Value.FormatShortTimeDays());
 								break;
-							case World.EntryState.Closed:
+							case World.EntryState.AfterPeriod:
 								Description = ScriptLocalization.TermDefinition_OthersWorldSelectionContent.ClosedToJoining;
 								break;
 						}

@@ -1,3 +1,4 @@
+using System;
 using WelneLio.UI.Controls;
 using UnityEngine;
 using UnityEngine.UI;

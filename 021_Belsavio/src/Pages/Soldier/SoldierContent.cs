@@ -215,17 +215,17 @@ namespace Belsavio.Pages.Soldier
       // read from the task itself.
       yield return soldierResultTask.IgnoreFaultOrCancellation().AsCoroutine();
       var soldierResult = soldierResultTask.Result;
-      if (soldierResult == SoldierCreationDialogModel.SoldierCreateResult.Cancel)
+      if (soldierResult == null)
       {
         yield break;
       }
 
-      // Any result other than Cancel or NormalCreation passes true, which trains instantly.
-      var normal = soldierResult == SoldierCreationDialogModel.SoldierCreateResult.NormalCreation;
+      // A result other than Execute passes true, which trains instantly.
+      var normal = soldierResult.Type == SoldierCreationDialogModel.SoldierCreateResult.MenuType.Execute;
       if (normal)
-        yield return value.CreateSoldierAsync(model.AdvanceToSoldier(), false).AsCoroutine();
+        yield return value.CreateSoldierAsync(soldierResult.Soldier, false).AsCoroutine();
       else
-        yield return value.CreateSoldierAsync(model.AdvanceToSoldier(), true).AsCoroutine();
+        yield return value.CreateSoldierAsync(soldierResult.Soldier, true).AsCoroutine();
     }
     #endregion
   }

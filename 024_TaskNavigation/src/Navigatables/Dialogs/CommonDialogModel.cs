@@ -36,6 +36,11 @@ namespace TaskNavigation.Navigatables.Dialogs
 
         public static DialogCreationOptions MainModal => new DialogCreationOptions(null, false, true);
         public static DialogCreationOptions MainModalWithCanNotClose => new DialogCreationOptions(null, true, true);
+
+        /// <summary>
+        /// How many results the dialog may give at most.
+        /// </summary>
+        public int ResultCounterMax { get; set; }
     }
 
     public interface ICommonDialogModelBase
