@@ -12,5 +12,10 @@ namespace Belsavio
         {
             return new Vector3(position.X, position.Y, 0);
         }
+
+        public static Vector2 ToVector2(this Position position)
+        {
+            return new Vector2(position.X, position.Y);
+        }
     }
 }
