@@ -169,7 +169,7 @@ namespace Belsavio.Common.Drama
 			}
 
 			Vector4 border = isLeft ? new Vector4(60.0f, 0, 0, 0) : new Vector4(0, 0, 60.0f, 0);
-			_actorMask.ModifyBorder(border, maskToRightSide: false, material: DramaActorExtensions.GetModifiedMaterial(actorObject));
+			_actorMask.ModifyBorder(border, false, DramaActorExtensions.GetModifiedMaterial(actorObject));
 		}
 
 		private void SetFocus(bool value)

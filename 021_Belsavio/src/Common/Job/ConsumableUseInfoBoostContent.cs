@@ -19,7 +19,7 @@ namespace Belsavio.Common.Job
     /// 使用アイテム詳細（強化パーツ）コンテンツビュー
     /// </summary>
     [DataContextType(typeof(ConsumableUseInfoBoostContentModel))]
-    public class ConsumableUseInfoBoostContent : CommonView, IDisposable, ICommonSuppressibleDialogUser, IDataContextType
+    public class ConsumableUseInfoBoostContent : CommonView, IDisposable, ICommonSuppressibleDialogUser, IDataContextType, IAssetConsumer
     {
         #region UI
 

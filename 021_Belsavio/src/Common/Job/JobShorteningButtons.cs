@@ -84,7 +84,7 @@ namespace Belsavio.Common.Job
                     _shorteningButtons.ForEach(x => x.Interactable = true);
                     // Exactly one button is shown, the one matching the ability; the other two are
                     // hidden though still interactable.
-                    CompleteInstantlyButton.gameObject.SetActive(value == JobShorteningAbility.FreeShortening);
+                    CompleteInstantlyButton.gameObject.SetActive(value == JobShorteningAbility.CompleteInstantly);
                     RequestAllianceHelpButton.gameObject.SetActive(value == JobShorteningAbility.RequestAllianceHelp);
                     UseConsumableButton.gameObject.SetActive(value == JobShorteningAbility.UseConsumable);
                 }

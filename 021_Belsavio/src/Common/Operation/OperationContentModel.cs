@@ -152,7 +152,7 @@ namespace Belsavio.Common.Operation
             // A squad with no job attached can always be cancelled; with a job, the job decides.
             CanCancel = Operation.Job == null || Operation.Job.CanCancel;
             // Speeding up needs a job whose shortening ability is anything other than Never.
-            CanShortening = Operation.Job != null && Operation.Job.ShorteningAbility != JobShorteningAbility.Never;
+            CanShortening = Operation.Job != null && Operation.Job.ShorteningAbility != JobShorteningAbility.None;
         }
 
         private void UpdateRemainder()
