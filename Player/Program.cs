@@ -56,6 +56,8 @@ static class Program
         // The scene's four canvases: background, pages, dialogs, overlay.
         mainScene.GetField("_canvases", BindingFlags.Instance | BindingFlags.NonPublic)
             .SetValue(scene, Enumerable.Range(0, 4).Select(i => new GameObject("Canvas" + i).AddComponent<Canvas>()).ToArray());
+        // The scene's background camera, which the title view finds by its tag.
+        new GameObject("BackgroundCamera") { tag = "BackgroundCamera" }.AddComponent<Camera>();
         scene.gameObject.SetActive(true);
     }
 }

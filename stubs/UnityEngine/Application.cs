@@ -218,6 +218,7 @@ namespace UnityEngine
     {
         public static bool supportsVibration => false;
         public static string operatingSystem => Environment.OSVersion.ToString();
+        public static string deviceModel => Environment.MachineName;
     }
 
     public static class Screen

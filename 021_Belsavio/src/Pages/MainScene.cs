@@ -1135,7 +1135,7 @@ namespace Belsavio.Pages
 			this.SetDataBagValue<ILoading>(this.LoadingIndicator);
 			this.SetDataBagValue<IScreenSetting>(this.ScreenSetting);
 			this.SetDataBagValue<ISuspend>(this);
-			this.SetDataBagValue<TaskNavigation.Navigation.IPageNavigationTokenGetter>(this);
+			this.SetDataBagValue<IPageNavigationTokenGetter>(this);
 			var profileNavigator = new Belsavio.Controls.ProfileNavigator(this, game);
 			this.SetDataBagValue(profileNavigator);
 			var fieldPositionNavigatableDialogManager = new FieldPositionNavigatableDialogManager(this, game);
@@ -1255,7 +1255,7 @@ namespace Belsavio.Pages
 			Exception ex = arg.Exception;
 			// 認証エラー
 			var e = ex as Belsavio.DataModels.ApplicationException;
-			if (e != null && e.Type == ApplicationErrorType.ExpiredSessionId)
+			if (e != null && e.Type == Belsavio.DataModels.ApplicationErrorType.ExpiredSessionId)
 			{
 				// The retry result waits for the re-login to finish, so the call is sent again
 				// with the new session id.
