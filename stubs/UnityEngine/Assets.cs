@@ -57,12 +57,14 @@ namespace UnityEngine
             new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture?.name };
         public Rect textureRect => rect;
         public Vector4 border => Vector4.zero;
+        public Vector2[] uv => new[] { new Vector2(0, 1), new Vector2(1, 1), new Vector2(0, 0), new Vector2(1, 0) };
     }
 
     public class Font : Object
     {
         public static Font CreateDynamicFontFromOSFont(string fontname, int size) => new Font { name = fontname };
         public Material material { get; set; }
+        public int fontSize { get; set; }
     }
 
     public class Material : Object

@@ -289,6 +289,8 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(v);
             }
         }
+        public delegate char OnValidateInput(string text, int charIndex, char addedChar);
+        public OnValidateInput onValidateInput { get; set; }
     }
 
     /// <summary>The input field of the engine's UI extension that the game's input fields derive from.</summary>

@@ -35,7 +35,7 @@ namespace Belsavio.Pages.Field
 		[SerializeField]
 		List<Sprite> _jobSprites = null;
 		[SerializeField]
-		ItemsControl _effectsControl = null;
+		Belsavio.ItemsControl _effectsControl = null;
 		[SerializeField]
 		GameObject _gradeGroup = null;
 		[SerializeField]
@@ -45,11 +45,11 @@ namespace Belsavio.Pages.Field
 		[SerializeField]
 		GameObject _bossInfoContentParent = null;
 		[SerializeField]
-		ItemsControl _bossDamageItemsControl = null;
+		Belsavio.ItemsControl _bossDamageItemsControl = null;
 		[SerializeField]
-		ContentControl _jobInfoContentControl = null;
+		Belsavio.ContentControl _jobInfoContentControl = null;
 		[SerializeField]
-		ContentControl _npcEmpireContentControl = null;
+		Belsavio.ContentControl _npcEmpireContentControl = null;
 		[SerializeField]
 		GameObject _nameGroup = null;
 		[SerializeField]

@@ -325,7 +325,7 @@ namespace Belsavio.Pages.Field
                         return new Color32(224, 224, 224, 255);
                     }
                 default:
-                    return Color.white;
+                    return UnityEngine.Color.white;
             }
         }
 
