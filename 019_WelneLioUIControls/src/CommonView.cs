@@ -169,9 +169,20 @@ namespace WelneLio.UI.Controls
         }
 
         /// <summary>
+        /// Raises the source view's clicks, holds and presses as the target's own until disposed.
+        /// </summary>
+        public static IDisposable Subscribe(CommonView source, CommonView target)
+        {
+            return new CompositeDisposable(
+                source.Click.Subscribe(target._Click.OnNext),
+                source.Hold.Subscribe(target._Hold.OnNext),
+                source.Press.Subscribe(target._Press.OnNext));
+        }
+
+        /// <summary>
         /// Runs update every interval, errors ignored, until the data context changes.
         /// </summary>
-        protected void AddIntervalUpdateForDataContext(Action update, TimeSpan interval, bool isUpdatingFirst)
+        protected void AddIntervalUpdateForDataContext(Action update, TimeSpan interval, bool isUpdatingFirst = true)
         {
             DataContextDisposables.Add(WelneLio.Timer.IntervalUpdater.Start(update, interval, WelneLio.Timer.ErrorHandlingMethod.Ignore, isUpdatingFirst));
         }

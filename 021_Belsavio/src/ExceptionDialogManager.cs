@@ -31,7 +31,7 @@ namespace Belsavio
             {(int)ApplicationErrorType.InvalidApplicationState, 3},
             {(int)ApplicationErrorType.InvalidUserData, 4},
             {(int)ApplicationErrorType.MiddlewareFailure, 4},
-            {(int)ApplicationErrorType.CustomerSupport, 5},
+            {(int)ApplicationErrorType.ContactCustomerSupport, 5},
             {(int)ApplicationErrorType.TimeLimitReached, 6},
             {(int)ApplicationErrorType.ApiTokenChanged, 7},
             {(int)ApplicationErrorType.ConditionFailure, 8},
@@ -64,7 +64,7 @@ namespace Belsavio
                             task.OnSuccess(b =>
                                 b.Click.ToFirstTask(args.Dialog.NavigationToken).OnSuccess(() =>
                                 {
-                                    var clipboardController = args.Dialog.GetDataBagValue<IClipboardController>();
+                                    var clipboardController = ((IComposite)args.Dialog).GetDataBagValue<IClipboardController>();
                                     clipboardController.CopyToClipboard(
                                         ((ICommonDialogModelBase) args.DataContext).Description);
                                 }));
@@ -148,7 +148,7 @@ namespace Belsavio
                             : // Dynamoにアクセスするトークンの有効期限切れ。新規プレイ開始やログインといった、Dynamoデータ変更操作以外のものをさせないように強要。
                             t = ShowMustInitializeErrorDialog(message);
                             break;
-                        case ApplicationErrorType.CustomerSupport:
+                        case ApplicationErrorType.ContactCustomerSupport:
                             t = ShowContactCustomerSupportErrorDialog(message);
                             break;
                         default:
@@ -167,7 +167,7 @@ namespace Belsavio
                                         message,
                                         CommonDialogMode.Positive,
                                         options: new DialogCreationOptions(_errorDialogParent),
-                                        additionalMessages: new[]
+                                        buttonLabels: new[]
                                         {
                                             ScriptLocalization.TermDefinition_ExceptionHandler.ToTitle,
                                             ScriptLocalization.TermDefinition_ExceptionHandler.Continue
@@ -227,7 +227,7 @@ namespace Belsavio
                     CancellationToken.None,
                     CommonDialogMode.Positive,
                     options: new DialogCreationOptions(_errorDialogParent, false, false),
-                    additionalMessages:new []
+                    buttonLabels:new []
                     {
                         ScriptLocalization.TermDefinition_Common.Inquiry,
                         ScriptLocalization.TermDefinition_ExceptionDialogManager.PlayNew
@@ -245,7 +245,7 @@ namespace Belsavio
                     CancellationToken.None,
                     default(CommonDialogMode),
                     options: new DialogCreationOptions(_errorDialogParent, false, false),
-                    additionalMessages: new[]
+                    buttonLabels: new[]
                     {
                         ScriptLocalization.TermDefinition_Common.Close,
                     })
@@ -263,7 +263,7 @@ namespace Belsavio
                     CancellationToken.None,
                     default(CommonDialogMode),
                     options: new DialogCreationOptions(_errorDialogParent, false, false),
-                    additionalMessages: new[] { 
+                    buttonLabels: new[] { 
                         ScriptLocalization.TermDefinition_Common.Inquiry,
                     })
                 .ContinueWith(_ => ExceptionDialogResult.SendSupportEmail);

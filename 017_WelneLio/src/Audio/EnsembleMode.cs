@@ -70,6 +70,9 @@ namespace WelneLio.Audio
         /// Restarts the same sound, as Replace.
         /// </summary>
         Override,
+        All,
+        Exclusive,
+        Solo,
 
         /// <summary>
         /// Plays over everything that is playing, as None.

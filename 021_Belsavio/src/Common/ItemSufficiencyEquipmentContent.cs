@@ -76,7 +76,7 @@ namespace Belsavio.Common
 				.Subscribe(() =>
 				{
 					this.Play(SoundEffectNames.OkSmall);
-					_tooltip.Show(_thumbnailContent.Content, value.Info.Item.Name);
+					_tooltip.Show(_thumbnailContent.Content.gameObject, value.Info.Item.Name);
 				}));
 		}
 
@@ -98,7 +98,7 @@ namespace Belsavio.Common
 
 		static Thumbnail.ThumbnailContentModelBase.ColorTransitionType GetColorTransitionType(DataModels.IItemSufficiency<DataModels.Equipment> value)
 		{
-			return value.IsEnough ? Thumbnail.ThumbnailContentModelBase.ColorTransitionType.None : Thumbnail.ThumbnailContentModelBase.ColorTransitionType.LackOfMaterial;
+			return value.IsEnough ? Thumbnail.ThumbnailContentModelBase.ColorTransitionType.Enabled : Thumbnail.ThumbnailContentModelBase.ColorTransitionType.Disabled;
 		}
 	}
 }

@@ -69,7 +69,7 @@ namespace Belsavio.Pages.Smithy
         {
             // AlwaysZero is used here as the quantity display mode for the history thumbnail, and
             // color transitions are disabled so the thumbnail does not change color.
-            _thumbnailContent.DataContext = new EquipmentThumbnailContentModel(value, QuantityDisplayMode.AlwaysZero)
+            _thumbnailContent.DataContext = new EquipmentThumbnailContentModel(value, QuantityDisplayMode.Hidden)
             {
                 ColorTransition = ThumbnailContentModelBase.ColorTransitionType.Disabled
             };
@@ -88,9 +88,9 @@ namespace Belsavio.Pages.Smithy
         IEnumerator ShowDialogIterator(SmithyCraftEquipmentHistoryContentModel value)
         {
             SmithyReportDialogModelBase dialog;
-            // Only Crafting entries get the forging report; every other type gets the strengthen
+            // Only Creation entries get the forging report; every other type gets the strengthen
             // report, which lists the equipment as a single item.
-            if (value.CraftType == EquipmentRecipeType.Crafting)
+            if (value.CraftType == EquipmentRecipeType.Creation)
             {
                 dialog = new SmithyForgingReportDialogModel(
                     value.Equipment,

@@ -117,7 +117,7 @@ namespace Belsavio.Pages.Smithy
             yield return model.UpgradeEquipmentAsync(type);
 
             _menuSelected.OnNext(new CraftEquipmentViewResult(type, CraftEquipmentViewResult.ResultType.Craft));
-            this.Play(SoundEffectNames.StartCraft, WelneLio.Audio.EnsembleMode.Alternately);
+            this.Play(SoundEffectNames.StartCraft, WelneLio.Audio.EnsembleMode.Replace);
         }
 
         private void SetComparisonContentModels(EquipmentComparisonContentModel[] value)
@@ -131,11 +131,11 @@ namespace Belsavio.Pages.Smithy
         {
             switch (value.RecipeType)
             {
-                case EquipmentRecipeType.Normal:
+                case EquipmentRecipeType.Upgrade:
                     UpgradeButton.gameObject.SetActive(true);
                 UpgradeButton.Interactable = value.CanCraft;
                     break;
-                case EquipmentRecipeType.Evolve:
+                case EquipmentRecipeType.Evolution:
                     EvolveButton.gameObject.SetActive(true);
                     EvolveButton.Interactable = value.CanCraft;
                     break;
