@@ -5,6 +5,8 @@ using System.ComponentModel;
 using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Linq;
+using TaskNavigation.Navigatables.Dialogs;
 using GeneratedCommon.Tasks;
 using I2.Loc;
 using WelneLio;
@@ -288,16 +290,18 @@ namespace Belsavio.Pages.Alliance
         internal IObservable<AllianceMenuResult> MenuSelected => _menuSelected;
 
         /// <summary>
-        /// Opens the leave confirmation and waits for it. Anything other than Confirm ends the
-        /// coroutine.
+        /// Opens the leave confirmation and waits for it; yes leaves the alliance, anything else ends
+        /// the coroutine.
         /// </summary>
         private IEnumerator LeaveAllianceIterator(CancellationToken ct)
         {
-            var messageBoxResult = this.Open(new AllianceLeaveDialogModel { }, ct);
-            yield return messageBoxResult.AsCoroutine();
-            var result = messageBoxResult.Result;
-            if (result != AllianceLeaveDialogResult.Confirm)
+            // The confirmation names what still blocks leaving, such as gifts not yet received.
+            var message = string.Join("\n", new[] { ScriptLocalization.TermDefinition.LeaveFromAlliance }.Concat(ViewModel.GetValidationAllianceLeavingMessage()));
+            var messageBoxResult = this.GetDialogGroup().ShowConfirmationMessageAsync(message, ct, CommonDialogMode.YesNo);
+            yield return messageBoxResult;
+            if (messageBoxResult.Status != TaskStatus.RanToCompletion || !messageBoxResult.Result)
                 yield break;
+            yield return ViewModel.LeaveAllianceAsync();
         }
 
         /// <summary>
@@ -314,11 +318,11 @@ namespace Belsavio.Pages.Alliance
         private IEnumerator ManagementMenuSelectedIterator(Action<AllianceManagementMenuResult> callback,
             CancellationToken ct)
         {
-            var messageBoxResult = this.Open(new AllianceManagementMenuDialogModel(), ct);
-            yield return messageBoxResult.AsCoroutine();
+            var messageBoxResult = this.GetDialogGroup().ShowModalResultDialogAsync<AllianceManagementMenuResult>(ViewModel.CreateAllianceManagementMenuDialogModel(), ct);
+            yield return messageBoxResult;
             var result = messageBoxResult.Result;
 
-            callback(result.ManagementMenuResult);
+            callback(result);
         }
 
         public AlliancePageModel ViewModel => (AlliancePageModel)DataContext;
