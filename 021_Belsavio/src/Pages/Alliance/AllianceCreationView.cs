@@ -14,6 +14,7 @@ using GeneratedCommon.Tasks;
 using Belsavio.Common;
 using Belsavio.ResourceModel;
 using Belsavio.Dialog;
+using TaskNavigation.Navigatables.Dialogs;
 
 namespace Belsavio.Pages.Alliance
 {
@@ -61,8 +62,7 @@ namespace Belsavio.Pages.Alliance
         [SerializeField]
         private CommonButton _cancelButton;
         /// <summary>
-        /// Completed only from outside through the cancellation registration; nothing on this view
-        /// sets a result, so the task ends by cancellation.
+        /// Completed once the alliance has been founded, or cancelled through the registration.
         /// </summary>
         TaskCompletionSource<object> _creationTcs = new TaskCompletionSource<object>();
 
@@ -255,6 +255,28 @@ namespace Belsavio.Pages.Alliance
             {
                 vm.RequiresApproval = null;
             }
+        }
+
+        /// <summary>
+        /// Founds the alliance once its name and tag are filled in; a missing one is told instead.
+        /// </summary>
+        private Task CreateAllianceAsync(AllianceCreationPageModel vm)
+        {
+            var message = vm.GetAllianceCreationValidationMessage();
+            if (!string.IsNullOrEmpty(message))
+            {
+                return this.GetDialogGroup().ShowWarningMessageAsync(message);
+            }
+            return vm.CreateAllianceAsync().OnSuccess(() => { _creationTcs.TrySetResult(null); });
+        }
+
+        /// <summary>
+        /// The language list with the current language chosen; the result is null when dismissed.
+        /// </summary>
+        private Task<AllianceLanguageCodeResult> ShowAllianceLanguageSelectionDialogAsync(string languageCode)
+        {
+            return this.GetDialogGroup().ShowModalResultDialogAsync<AllianceLanguageCodeResult>(
+                this.GetDataBagValue<DialogModelFactory>().CreateAllianceLanguageSelection(languageCode));
         }
 
         internal Task AwaitAllianceCreation(CancellationToken ct)

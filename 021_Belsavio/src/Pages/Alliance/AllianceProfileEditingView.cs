@@ -7,6 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
+using Belsavio.Common;
 using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.UI.Controls;
@@ -256,6 +257,39 @@ namespace Belsavio.Pages.Alliance
     internal Task AwaitMemorialTitleChange(CancellationToken ct)
     {
       return (Task) TaskRxInterop.ToFirstTask<WelneLio.UI.Controls.ViewEventPattern>((IObservable<WelneLio.UI.Controls.ViewEventPattern>) this._memorialTitleChangeButton.Click, ct, false);
+    }
+
+    /// <summary>
+    /// Each update asks for the new value and sends it only when one was entered; an empty or
+    /// cancelled input leaves the profile as it is.
+    /// </summary>
+    private System.Collections.IEnumerator UpdateTagIterator(AllianceProfileEditingPageModel vm)
+    {
+      var t = this.ShowAllianceTagUpdateDialogAsync(vm.Tag);
+      yield return t;
+      if (!string.IsNullOrEmpty(t.Result)) yield return vm.UpdateAllianceTagAsync(t.Result);
+    }
+
+    private System.Collections.IEnumerator UpdateNameIterator(AllianceProfileEditingPageModel vm)
+    {
+      var t = this.ShowAllianceNameUpdateDialogAsync(vm.Name);
+      yield return t;
+      if (!string.IsNullOrEmpty(t.Result)) yield return vm.UpdateAllianceNameAsync(t.Result);
+    }
+
+    private System.Collections.IEnumerator UpdateDescriptionIterator(AllianceProfileEditingPageModel vm)
+    {
+      var t = this.ShowAllianceDescriptionUpdateDialogAsync(vm.Description);
+      yield return t;
+      if (!string.IsNullOrEmpty(t.Result)) yield return vm.UpdateAllianceDescriptionAsync(t.Result);
+    }
+
+    private System.Collections.IEnumerator UpdateLanguageIterator(AllianceProfileEditingPageModel vm)
+    {
+      var t = this.GetDialogGroup().ShowModalResultDialogAsync<AllianceLanguageCodeResult>(
+        this.GetDataBagValue<Belsavio.Pages.DialogModelFactory>().CreateAllianceLanguageSelection(vm.LanguageCode));
+      yield return t;
+      if (t.Result != null) yield return vm.UpdateAllianceLanguageAsync(t.Result.LanguageCode);
     }
   }
 }
