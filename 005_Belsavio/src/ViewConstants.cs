@@ -68,5 +68,10 @@ namespace Belsavio
 
         public static float HeroExpSliderMaxtValue = 0.36f;
         public static float JobSliderMinValue = 0.75f;
+
+        /// <summary>
+        /// The body part of each equipment tab, in the tabs' order.
+        /// </summary>
+        public static readonly BodyPart[] BodyTabIndex = { BodyPart.RightHand, BodyPart.Head, BodyPart.Body, BodyPart.Legs, BodyPart.Accessory };
     }
 }

@@ -30,5 +30,11 @@ namespace GeneratedCommon.Tasks
         public static void Fire(this Task task, Action<Task> continuation) => task.Then(continuation).FireAndForget();
 
         public static void Fire<T>(this Task<T> task, Action<Task<T>> continuation) => task.Then(continuation).FireAndForget();
+
+        /// <summary>
+        /// Runs the handler's task for each value, letting it run on as FireAndForget does.
+        /// </summary>
+        public static IDisposable Subscribe<T>(IObservable<T> source, Func<T, Task> onNext) =>
+            ObservableExtensions.Subscribe(source, x => onNext(x).FireAndForget());
     }
 }

@@ -9,6 +9,7 @@ using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.Common.Thumbnail;
 using System;
+using GeneratedCommon.Tasks;
 namespace Belsavio.Pages.Smithy
 {
     [DataContextType(typeof(SmithyCraftEquipmentHistoryContentModel))]

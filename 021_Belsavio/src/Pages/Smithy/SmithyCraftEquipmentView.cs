@@ -20,6 +20,7 @@ using Belsavio.ResourceModel;
 using UnityEngine;
 using UnityEngine.UI;
 using WelneLio.Audio;
+using GeneratedCommon.Tasks;
 
 namespace Belsavio.Pages.Smithy
 {

@@ -18,6 +18,7 @@ using WelneLio;
 using WelneLio.UI.Controls;
 using UnityEngine;
 using UnityEngine.UI;
+using GeneratedCommon.Tasks;
 
 namespace Belsavio.Pages.Smithy
 {

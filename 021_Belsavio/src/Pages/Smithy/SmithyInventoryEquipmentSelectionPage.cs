@@ -15,6 +15,7 @@ using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.UI;
 using Belsavio.Controls;
+using GeneratedCommon.Tasks;
 
 namespace Belsavio.Pages.Smithy
 {

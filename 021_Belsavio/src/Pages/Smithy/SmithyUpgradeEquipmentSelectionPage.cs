@@ -47,8 +47,8 @@ namespace Belsavio.Pages.Smithy
         [SerializeField]
         private CommonButton _returnButton;
         /// <summary>
-        /// Never completed in the code shown; only cancellation through AwaitEquipmentClick ends
-        /// it, and being a single instance it stays cancelled after the first cancel.
+        /// Completed by the first equipment click, or cancelled through AwaitEquipmentClick; being
+        /// a single instance it stays so afterwards.
         /// </summary>
         private TaskCompletionSource<Belsavio.DataModels.Equipment> _tcs = new TaskCompletionSource<Belsavio.DataModels.Equipment>();
         #endregion Fields
@@ -251,6 +251,15 @@ namespace Belsavio.Pages.Smithy
             // Turning the tab on drives ChangeTab, which also resets the scroll position; when
             // SetViewPosition runs after this, the saved position is applied last.
             GetBodyPartTab(value).isOn = true;
+        }
+
+        /// <summary>
+        /// The clicked equipment completes AwaitEquipmentClick.
+        /// </summary>
+        private Task OnContentItemClicked(ItemEventPattern x)
+        {
+            _tcs.TrySetResult(((EquipmentContentModel)x.EventArgs.Item).Equipment);
+            return Task.CompletedTask;
         }
         #endregion Methods
 
