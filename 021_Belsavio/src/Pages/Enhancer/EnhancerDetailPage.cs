@@ -17,6 +17,7 @@ namespace Belsavio.Pages.Enhancer
 	using TaskNavigation.Navigatables.Dialogs;
 	using UnityEngine;
 	using UnityEngine.UI;
+	using WelneLio.Audio;
 	using Belsavio.Common.Thumbnail;
 
 	/// <summary>

@@ -92,7 +92,7 @@ namespace Belsavio.Pages.Equipment
             });
             // Property names are matched as strings, so renaming a view model property stops its
             // updates here without any compile error.
-            base.SourcePropertyChangedEvent.Subscribe(delegate (BindingTarget.EventPattern<PropertyChangedEventArgs> value)
+            base.SourcePropertyChangedEvent.Subscribe(delegate (WelneLio.UI.Controls.BindingTarget.EventPattern<PropertyChangedEventArgs> value)
             {
                 switch (value.EventArgs.PropertyName)
                 {

@@ -115,7 +115,7 @@ namespace Belsavio.Pages.Equipment
 		private void SetBindingThis(EquipmentSelectionPageModel value)
 		{
 			{
-				this._returnButton.Sound = global::Belsavio.ResourceModel.SoundEffectNames.Cancel;
+				this._returnButton.Sound = global::Belsavio.SoundEffectNames.Cancel;
 			}
 
 			{
@@ -131,7 +131,7 @@ namespace Belsavio.Pages.Equipment
 
 			this.DataContextDisposables.Add(this._contentListView.ItemClicked.Subscribe(x =>
 			{
-				this.Play(Belsavio.ResourceModel.SoundEffectNames.OkSmall, WelneLio.Audio.EnsembleMode.ReplaceInCategory);
+				this.Play(Belsavio.SoundEffectNames.OkSmall, WelneLio.Audio.EnsembleMode.ReplaceInCategory);
 				// The cast holds because the list's data context is always the
 				// EquipmentContentModel array from SetContentModels.
 				this._selected.OnNext(((EquipmentContentModel)x.EventArgs.Item).Equipment);

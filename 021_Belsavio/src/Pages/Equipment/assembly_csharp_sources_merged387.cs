@@ -145,7 +145,7 @@ namespace Belsavio.Pages.Equipment {
                 SetInstanceAbilityContentModels(((ViewModel == null) ? null : ViewModel.InstanceAbilityContentModels));
                 SetEnhancerAbilityContentModels(((ViewModel == null) ? null : ViewModel.EnhancerAbilityContentModels));
             });
-            base.SourcePropertyChangedEvent.Subscribe(delegate(BindingTarget.EventPattern<System.ComponentModel.PropertyChangedEventArgs> value) {
+            base.SourcePropertyChangedEvent.Subscribe(delegate(WelneLio.UI.Controls.BindingTarget.EventPattern<System.ComponentModel.PropertyChangedEventArgs> value) {
                 // CanEquip, NextItem and PreviousItem are listed but need no view update here.
                 // CanEquip is read once when the bindings are set.
                 switch (value.EventArgs.PropertyName) {
