@@ -29,7 +29,7 @@ namespace Belsavio.Pages.Enhancer
     /// into a task for the page flow to await.
     /// </summary>
     [DataContextType(typeof(EnhancerDetailViewModel))]
-    public class EnhancerDetailView : CommonView, IDataContextType, IComposite, ICommonSuppressibleDialogUser
+    public class EnhancerDetailView : CommonView, IDataContextType, IComposite, ICommonSuppressibleDialogUser, ResourceModel.IAudioConsumer, Controls.IConsumableDialogUser
     {
         [SerializeField] private Text _titleText;
 

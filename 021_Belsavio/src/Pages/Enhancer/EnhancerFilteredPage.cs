@@ -24,7 +24,7 @@ namespace Belsavio.Pages.Enhancer
     /// </summary>
     [DataContextType(typeof(EnhancerFilteredPageModel))]
     public class EnhancerFilteredPage : PageViewBase<MainScene>,
-        ISortDialogUser, IDataContextType, IDisposable
+        ISortDialogUser, IDataContextType, IDisposable, ResourceModel.IAudioConsumer
     {
         /// <summary>
         /// Filled by list clicks, so AwaitEnhancerClick only sees clicks made while a model is

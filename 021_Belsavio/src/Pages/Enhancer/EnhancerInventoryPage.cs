@@ -24,7 +24,7 @@ namespace Belsavio.Pages.Enhancer
     /// </summary>
     [DataContextType(typeof(EnhancerInventoryPageModel))]
     public class EnhancerInventoryPage : PageViewBase<MainScene>,
-        ISortDialogUser, IDataContextType, IDisposable
+        ISortDialogUser, IDataContextType, IDisposable, ResourceModel.IAudioConsumer
     {
         /// <summary>
         /// Carries the chosen filter condition out to AwaitSearch; it is pushed only after the

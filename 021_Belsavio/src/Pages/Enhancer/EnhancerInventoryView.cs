@@ -22,7 +22,7 @@ namespace Belsavio.Pages.Enhancer
     /// #addtogroup Pages.Enhancer
     /// @{
     [DataContextType(typeof(EnhancerInventoryViewModel))]
-    public class EnhancerInventoryView : CommonView, IDataContextType, IComposite
+    public class EnhancerInventoryView : CommonView, IDataContextType, IComposite, ResourceModel.IAudioConsumer
     {
         [SerializeField] private Text _titleText;
 

@@ -14,7 +14,7 @@ using TaskNavigation.Navigatables.Dialogs;
 namespace Belsavio.Pages.Smithy
 {
 	[DataContextType(typeof(SmithyAdditionalRedrawConfirmationDialogModel))]
-	public class SmithyAdditionalRedrawConfirmationDialog : ResultDialogBase<bool>
+	public class SmithyAdditionalRedrawConfirmationDialog : ResultDialogBase<bool>, ResourceModel.IAssetConsumer
 	{
 		[SerializeField]
 		private Text _titleText;

@@ -25,7 +25,7 @@ using GeneratedCommon.Tasks;
 namespace Belsavio.Pages.Smithy
 {
     [DataContextType(typeof(SmithyCraftEquipmentPageModel))]
-    public partial class SmithyCraftEquipmentView : CommonView, IComposite, ICommonSuppressibleDialogUser, ICraftEquipmentDialogUser, IGoldConsumptionDialogUser, IHelpDialogUser, IDataContextType
+    public partial class SmithyCraftEquipmentView : CommonView, IComposite, ICommonSuppressibleDialogUser, ICraftEquipmentDialogUser, IGoldConsumptionDialogUser, IHelpDialogUser, IDataContextType, ResourceModel.IAudioConsumer
     {
         [SerializeField]
         private Text _titleText;

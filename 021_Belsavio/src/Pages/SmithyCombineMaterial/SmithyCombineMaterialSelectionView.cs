@@ -25,7 +25,7 @@ namespace Belsavio.Pages.SmithyCombineMaterial
 	/// all follow the page model's MaterialContents and CurrentSort.
 	/// </summary>
 	[DataContextType(typeof(SmithyCombineMaterialSelectionPageModel))]
-	public class SmithyCombineMaterialSelectionView : CommonView, IDataContextType, IComposite, ISortDialogUser
+	public class SmithyCombineMaterialSelectionView : CommonView, IDataContextType, IComposite, ISortDialogUser, ResourceModel.IAudioConsumer
 	{
 		[SerializeField] Text _titleText;
 		[SerializeField] CommonButton _sortButton;

@@ -24,7 +24,7 @@ namespace Belsavio.Pages.Valiant
 	/// equipment grid.
 	/// </summary>
 	[DataContextType(typeof(ValiantOthersPageModel))]
-	public class ValiantOthersView : CommonView, ICommonSuppressibleDialogUser, IDataContextType, IGoldConsumptionDialogUser
+	public class ValiantOthersView : CommonView, ICommonSuppressibleDialogUser, IDataContextType, IGoldConsumptionDialogUser, ResourceModel.IAssetConsumer
 	{
 		#region Serialized Field
 

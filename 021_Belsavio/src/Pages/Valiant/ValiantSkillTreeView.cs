@@ -19,7 +19,7 @@ namespace Belsavio.Pages.Valiant
     /// tab, a reset button and a back button.
     /// </summary>
     [DataContextType(typeof(ValiantSkillTreePageModel))]
-    public class ValiantSkillTreeView : CommonView, ICommonSuppressibleDialogUser, IDataContextType
+    public class ValiantSkillTreeView : CommonView, ICommonSuppressibleDialogUser, IDataContextType, ResourceModel.IAssetConsumer, Controls.IConsumableDialogUser
     {
         [SerializeField]
         private CommonButton _headerButton;

@@ -21,7 +21,7 @@ namespace Belsavio.Pages.Valiant
     [DataContextType(typeof(ValiantStatusInfoContentModel))]
     public class ValiantStatusInfoContent :
         CommonView,
-        ICommonSuppressibleDialogUser
+        ICommonSuppressibleDialogUser, ResourceModel.IAssetConsumer, Controls.IConsumableDialogUser
     {
         [SerializeField] private RawImage _backgroundRawImage = default;
         [SerializeField] private GameObject _heroContainer = default;

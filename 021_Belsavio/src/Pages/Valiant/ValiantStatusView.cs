@@ -24,7 +24,7 @@ namespace Belsavio.Pages.Valiant
     /// 2.
     /// </summary>
     [DataContextType(typeof(ValiantStatusPageModel))]
-    public class ValiantStatusView : CommonView
+    public class ValiantStatusView : CommonView, ResourceModel.IAudioConsumer
     {
         [SerializeField] private Text _titleText = default;
         [SerializeField] private ScrollRectManager _scrollRectManager = default;
