@@ -170,7 +170,7 @@ namespace Belsavio.Pages.Bookmark
         IEnumerator ShowConfirmBookmarkCapacityIterator(InventoryCapacity capacity, CancellationToken ct)
         {
             var viewModel = new BookmarkCapacityLackDialogModel(capacity);
-            var task = NavigateAsync<BookmarkCapacityLackDialog>(viewModel, ct);
+            var task = this.GetDialogGroup().ShowModalDialogAsync(viewModel, ct);
             yield return task;
         }
 

@@ -37,10 +37,10 @@ namespace Belsavio.Pages.CrystalCastle
                 {
                     // Selection state changes need no work in this view, so these cases do nothing
                     // on purpose.
-                    case nameof(ViewModel.IsSelected):
+                    case "IsSelected":
                         break;
 
-                    case nameof(ViewModel.CanSelect):
+                    case "CanSelect":
                         break;
 
                     case nameof(ViewModel.AbilityMaster):

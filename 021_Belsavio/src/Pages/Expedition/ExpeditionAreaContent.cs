@@ -96,7 +96,7 @@ namespace Belsavio.Pages.Expedition
 				return false;
 			}
 			switch (CurrentFilterType) {
-			case ExpeditionDestinationFilterType.Ordinary:
+			case ExpeditionDestinationFilterType.Solo:
 				return model.Info.Master.CompanionInfo == null;
 			default:
 				return model.Info.Master.CompanionInfo != null;

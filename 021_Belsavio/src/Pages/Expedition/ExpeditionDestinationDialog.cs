@@ -276,7 +276,7 @@ namespace Belsavio.Pages.Expedition
             {
                 // A manage job counts down to expedition completion; any other job type counts
                 // down to preparation completion.
-                var messageFormat = jobContentModel.Job.Discriminator == JobType.ExpeditionManageJob
+                var messageFormat = jobContentModel.Job.Discriminator == JobType.Expedition
                     ? ScriptLocalization.TermDefinition_ExpeditionDestinationDialog.UntilExpeditionCompletionFormat
                     : ScriptLocalization.TermDefinition_ExpeditionDestinationDialog.UntilPreparationCompletionFormat;
                 // RemainderTime is read as seconds; for example, 90 goes through

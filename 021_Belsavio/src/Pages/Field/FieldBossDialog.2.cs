@@ -274,11 +274,11 @@ namespace Belsavio.Pages.Field
         /// </summary>
         public bool IsAutoEnergyUse
         {
-            get { return Game.Option.EnergyAcquisitionItemUseType == EnergyAcquisitionItemUseType.Auto; }
+            get { return Game.Option.EnergyAcquisitionItemUseType == EnergyAcquisitionItemUseType.Automatic; }
             set
             {
                 // The choice is saved to the client config at once.
-                Game.Option.EnergyAcquisitionItemUseType = value ? EnergyAcquisitionItemUseType.Auto : EnergyAcquisitionItemUseType.Manual;
+                Game.Option.EnergyAcquisitionItemUseType = value ? EnergyAcquisitionItemUseType.Automatic : EnergyAcquisitionItemUseType.Manual;
                 Game.Option.SaveClientConfig();
             }
         }

@@ -203,11 +203,11 @@ namespace Belsavio.Pages.Field
 			{
 				// Any use type other than Auto reads as off, and turning the toggle off always
 				// stores Manual.
-				return _optionModel.EnergyAcquisitionItemUseType == EnergyAcquisitionItemUseType.Auto;
+				return _optionModel.EnergyAcquisitionItemUseType == EnergyAcquisitionItemUseType.Automatic;
 			}
 			set
 			{
-				_optionModel.EnergyAcquisitionItemUseType = (value ? EnergyAcquisitionItemUseType.Auto : EnergyAcquisitionItemUseType.Manual);
+				_optionModel.EnergyAcquisitionItemUseType = (value ? EnergyAcquisitionItemUseType.Automatic : EnergyAcquisitionItemUseType.Manual);
 			}
 		}
 

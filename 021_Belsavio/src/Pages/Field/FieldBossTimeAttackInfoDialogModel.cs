@@ -63,7 +63,7 @@ namespace Belsavio.Pages.Field
             // Takes the first ranking event of the field boss time attack type. When there is
             // none, the title is empty.
             var rankingEvent =
-                Game.Event.RankingEventOutlines.Items.FirstOrDefault(x => x.RecordType == RankingEventRankRecordType.FieldBossTimeAttack);
+                Game.Event.RankingEventOutlines.Items.FirstOrDefault(x => x.RecordType == RankingEventRankRecordType.TimeAttack);
             EventName = rankingEvent != null ? rankingEvent.Name : string.Empty;
         }
 

@@ -78,8 +78,8 @@ namespace Belsavio.Pages.Field
 
             var stateMachine = _damageAnimator.GetBehaviour<ObservableStateMachineTrigger>();
             // The trigger name is the enum member name, so the animator needs a trigger and a
-            // state named "Critical" and one named "None".
-            var triggerName = isCriticalEffect ? FieldBossAttackEffect.Critical.ToString() : FieldBossAttackEffect.None.ToString();
+            // state named "Critical" and one named "Normal".
+            var triggerName = isCriticalEffect ? FieldBossAttackEffect.Critical.ToString() : FieldBossAttackEffect.Normal.ToString();
             _damageAnimator.SetTrigger(triggerName);
 
             // Completes when the triggered state exits, or at once if the object is disabled, so a

@@ -121,7 +121,7 @@ namespace Belsavio.Pages.Field
 
                 case FieldDetailType.Obstacle:
                     var fieldDetailObstacle = (FieldDetailObstacle) detail;
-                    HasObject = fieldDetailObstacle.DisplayType == FieldObstacleDisplayType.DObjectVisible;
+                    HasObject = fieldDetailObstacle.DisplayType == FieldObstacleDisplayType.Object;
                     break;
 
                 default:

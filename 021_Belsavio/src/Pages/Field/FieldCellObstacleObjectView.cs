@@ -26,7 +26,7 @@ namespace Belsavio.Pages.Field
 			}
 
 			var obstacle = ( FieldDetailObstacle )detail;
-			if( obstacle.DisplayType == FieldObstacleDisplayType.NotDisplay ) {
+			if( obstacle.DisplayType == FieldObstacleDisplayType.Background ) {
 				this._imageId = null;
 				this.DestroyObjectCache();
 				return;

@@ -209,7 +209,7 @@ namespace Belsavio.Pages.Field
         public FieldCellContent GetFocusCell(int? level, PositionIndex positionIndex)
         {
             var collectable = _cellViews.Cast<FieldCellContent>()
-                .Where(x => x.Detail != null && x.Detail.Discriminator == FieldDetailType.Boss && (level == null || ((FieldDetailFieldBoss)x.Detail).FieldBoss.FieldBossMaster.Level == level.Value));
+                .Where(x => x.Detail != null && x.Detail.Discriminator == FieldDetailType.FieldBoss && (level == null || ((FieldDetailFieldBoss)x.Detail).FieldBoss.FieldBossMaster.Level == level.Value));
             
             return collectable.Nearest(positionIndex);
         }

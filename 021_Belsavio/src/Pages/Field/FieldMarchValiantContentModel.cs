@@ -140,7 +140,7 @@ namespace Belsavio.Pages.Field
 			var hero = Instance as ValiantHero;
 			if (hero != null)
 			{
-				if (hero.StatusType == HeroStatusType.Capture) { return ValiantAvailability.Captured; }
+				if (hero.StatusType == HeroStatusType.Captured) { return ValiantAvailability.Captured; }
 				if (hero.StatusType == HeroStatusType.Sealed) { return ValiantAvailability.Sealed; }
 				if (hero.StatusType == HeroStatusType.Dead) { return ValiantAvailability.Dead; }
 			}

@@ -247,7 +247,7 @@ namespace Belsavio.Pages.Field
             {
                 var fieldDetailCrystalCastle = (FieldDetailCrystalCastle)value;
                 var crystalCastleActual = fieldDetailCrystalCastle.GetCrystalCastleActual();
-                if (crystalCastleActual.StatusType == CrystalCastleStatus.Vacancy)
+                if (crystalCastleActual.StatusType == CrystalCastleStatus.Free)
                 {
                     _userThumbnailContentControl.DataContext = new SystemThumbnailContentModel(AssetManagerExtensions.SystemThumbnailName.CrystalCastle);
                     _userNameText.text = fieldDetailCrystalCastle.PresentWorld.GetCrystalCastleName();

@@ -206,7 +206,7 @@ namespace Belsavio.Pages.Field
         {
             switch (data.WorldType)
             {
-                case WorldType.CrystalCastle:
+                case WorldType.Normal:
                 default:
                     // Any world type other than Colosseum gets the crystal castle icon.
                     this._shortcutIconImages[0].SetSprite(this.CrystalCastleIconSprite, false);

@@ -124,9 +124,9 @@ namespace Belsavio.Pages.Field
 
 			this.ViewableMarchJobs = this.LayoutModel.Updater.JobCollection;
 
-			// The ranking view model exists only for arena worlds; elsewhere
+			// The ranking view model exists only for colosseum worlds; elsewhere
 			// ColosseumRankingEventViewModel stays null.
-			if(World.WorldType == WorldType.Arena)
+			if(World.WorldType == WorldType.Colosseum)
 			{
 				this.ColosseumRankingEventViewModel = new ColosseumRankingEventViewModel(_game, World.Id);
 			}
@@ -201,7 +201,7 @@ namespace Belsavio.Pages.Field
 		public Task AwaitLoading(CancellationToken ct)
 		{
 			// Completes on the first false from LoadStateChanged, that is, when loading ends.
-			return LayoutModel.Updater.LoadStateChanged.Where(x => !x).ToFirstTask(ct, useDefaultValueOnError: false);
+			return LayoutModel.Updater.LoadStateChanged.Where(x => !x).ToFirstTask(ct);
 		}
 	}
 }

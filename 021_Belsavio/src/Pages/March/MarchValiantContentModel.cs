@@ -34,7 +34,7 @@ namespace Belsavio.Pages.March {
 
     private void Update(DataModels.Valiant valiant) {
       Instance = valiant;
-      HeroThumbnail = new HeroThumbnailContentModel(valiant, is_check: true);
+      HeroThumbnail = new HeroThumbnailContentModel(valiant.Info, null, false, true);
       Life = valiant.Life.Current;
       MaxLife = valiant.Life.Capacity;
       Name = valiant.Name;

@@ -74,7 +74,7 @@ namespace Belsavio.Pages.Prison
 				SetCapturedValiantThumbnail(ViewModel == null ? null : ViewModel.CapturedValiantThumbnail);
 				SetName(ViewModel == null ? null : ViewModel.Name);
 				SetValiantLevel(ViewModel == null ? 0 : ViewModel.ValiantLevel);
-				SetExecutionType(ViewModel == null ? CapturedValiantExecutionType.None : ViewModel.ExecutionType);
+				SetExecutionType(ViewModel == null ? default(CapturedValiantExecutionType) : ViewModel.ExecutionType);
 				SetRemainderTime(ViewModel == null ? 0 : ViewModel.RemainderTime);
 				SetProgress(ViewModel == null ? 0 : ViewModel.Progress);
 			});
@@ -98,7 +98,7 @@ namespace Belsavio.Pages.Prison
 						SetValiantLevel(ViewModel == null ? 0 : ViewModel.ValiantLevel);
 						break;
 					case "ExecutionType":
-						SetExecutionType(ViewModel == null ? CapturedValiantExecutionType.None : ViewModel.ExecutionType);
+						SetExecutionType(ViewModel == null ? default(CapturedValiantExecutionType) : ViewModel.ExecutionType);
 						break;
 					case "JobId":
 						break;
@@ -129,7 +129,7 @@ namespace Belsavio.Pages.Prison
 				SetCapturedValiantThumbnail(ViewModel == null ? null : ViewModel.CapturedValiantThumbnail);
 				SetName(ViewModel == null ? null : ViewModel.Name);
 				SetValiantLevel(ViewModel == null ? 0 : ViewModel.ValiantLevel);
-				SetExecutionType(ViewModel == null ? CapturedValiantExecutionType.None : ViewModel.ExecutionType);
+				SetExecutionType(ViewModel == null ? default(CapturedValiantExecutionType) : ViewModel.ExecutionType);
 				SetRemainderTime(ViewModel == null ? 0 : ViewModel.RemainderTime);
 				SetProgress(ViewModel == null ? 0 : ViewModel.Progress);
 			}
