@@ -140,7 +140,7 @@ namespace Belsavio.Pages.Alliance
         /// </summary>
         IEnumerator ConfirmRemoveIterator()
         {
-            var cr = Context.Messaging.ConfirmRemoveOrNot(ScriptLocalization.TermDefinition_AllianceBoardMenuDialog.ConfirmRemoveData);
+            var cr = this.GetDialogGroup().ShowConfirmationMessageAsync(ScriptLocalization.TermDefinition_AllianceBoardMenuDialog.ConfirmRemoveData, CommonDialogMode.YesNo);
             yield return cr;
 
             if (!cr.Result)
@@ -153,7 +153,7 @@ namespace Belsavio.Pages.Alliance
 
         IEnumerator ConfirmNotifyIterator()
         {
-            var cr = Context.Messaging.Confirm(ScriptLocalization.TermDefinition_AllianceBoardMenuDialog.ConfirmNotifyData);
+            var cr = this.GetDialogGroup().ShowConfirmationMessageAsync(ScriptLocalization.TermDefinition_AllianceBoardMenuDialog.ConfirmNotifyData, CommonDialogMode.YesNo);
             yield return cr;
 
             if (!cr.Result)
@@ -169,7 +169,7 @@ namespace Belsavio.Pages.Alliance
             // The prompt follows the current state: a pinned post is offered unpinning, an
             // unpinned post pinning.
             var message = isImportant ? ScriptLocalization.TermDefinition_AllianceBoardMenuDialog.UnpinFromTheTop : ScriptLocalization.TermDefinition_AllianceBoardMenuDialog.PinToTheTopOfTheTopic;
-            var cr = Context.Messaging.Confirm(message);
+            var cr = this.GetDialogGroup().ShowConfirmationMessageAsync(message, CommonDialogMode.YesNo);
             yield return cr;
 
             if (!cr.Result)
@@ -177,9 +177,9 @@ namespace Belsavio.Pages.Alliance
                 yield break;
             }
 
-            // The result is the opposite of the current state: an unpinned post yields ToSet, a
-            // pinned one ToRelease.
-            var result = !isImportant ? AllianceBoardMenuResult.ToSet : AllianceBoardMenuResult.ToRelease;
+            // The result is the opposite of the current state: an unpinned post yields SetImportant, a
+            // pinned one UnsetImportant.
+            var result = !isImportant ? AllianceBoardMenuResult.SetImportant : AllianceBoardMenuResult.UnsetImportant;
             Close(result);
         }
     }
