@@ -22,6 +22,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using NavigatableDialogs = TaskNavigation.Navigatables.Dialogs;
+using TaskNavigation.Navigatables.Dialogs;
 
 namespace Belsavio.Pages.Alliance
 {
@@ -141,30 +142,28 @@ namespace Belsavio.Pages.Alliance
 
         IEnumerator OperateItemIterator(AllianceBoardPageModel model, AllianceBoardItem item)
         {
-            var selectDialogModel = new AllianceBoardMenuDialogModel(model, item);
-            selectDialogModel.OpenDialog();
-            // A Negative result means the menu was dismissed, so nothing is performed.
-            if (selectDialogModel.Result == CommonDialogResult.Negative)
+            var selectDialogModel = new AllianceBoardMenuDialogModel(model.CanOperate, item.IsImportant);
+            var select = this.GetDialogGroup().ShowModalResultDialogAsync<AllianceBoardMenuResult>(selectDialogModel);
+            yield return select;
+            // A dismissed menu means nothing is performed.
+            if (select.Status != TaskStatus.RanToCompletion || select.Result == AllianceBoardMenuResult.Close)
                 yield break;
 
-            var operateTask = selectDialogModel.OperateTask;
-            if (operateTask == null)
-                yield break;
-
-            // Waits for the chosen operation to finish before its result is read.
-            yield return operateTask;
-
-            switch (operateTask.Result)
+            switch (select.Result)
             {
                 case AllianceBoardMenuResult.Edit:
                     // Passing the item instead of null tells the caller to edit this post.
                     _writeTcs.TrySetResult(item);
                     break;
-                case AllianceBoardMenuResult.Pin:
-                case AllianceBoardMenuResult.UnPin:
-                case AllianceBoardMenuResult.Delete:
-                // These results need no action from this page within this method.
-                case AllianceBoardMenuResult.RefreshList:
+                case AllianceBoardMenuResult.SetImportant:
+                case AllianceBoardMenuResult.UnsetImportant:
+                    yield return model.UpdateAllianceBoardItemAsync(item.Id, select.Result == AllianceBoardMenuResult.SetImportant);
+                    break;
+                case AllianceBoardMenuResult.Remove:
+                    yield return model.RemoveAllianceBoardItemAsync(item.Id);
+                    break;
+                case AllianceBoardMenuResult.Notify:
+                    yield return model.NotifyAllianceBoardItemAsync(item.Id);
                     break;
             }
         }
@@ -314,7 +313,7 @@ namespace Belsavio.Pages.Alliance
 
             var t = this.GetDialogGroup()
                 .ShowWarningMessageAsync(
-                    message, NavigatableDialogs.CommonDialogMode.TwoButtons);
+                    message, NavigatableDialogs.CommonDialogMode.YesNo);
 
             yield return t;
 
