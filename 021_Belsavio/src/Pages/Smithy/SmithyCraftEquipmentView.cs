@@ -20,11 +20,12 @@ using Belsavio.ResourceModel;
 using UnityEngine;
 using UnityEngine.UI;
 using WelneLio.Audio;
+using GeneratedCommon.Tasks;
 
 namespace Belsavio.Pages.Smithy
 {
     [DataContextType(typeof(SmithyCraftEquipmentPageModel))]
-    public partial class SmithyCraftEquipmentView : CommonView, IComposite, ICommonSuppressibleDialogUser, ICraftEquipmentDialogUser, IGoldConsumptionDialogUser, IHelpDialogUser, IDataContextType
+    public partial class SmithyCraftEquipmentView : CommonView, IComposite, ICommonSuppressibleDialogUser, ICraftEquipmentDialogUser, IGoldConsumptionDialogUser, IHelpDialogUser, IDataContextType, ResourceModel.IAudioConsumer
     {
         [SerializeField]
         private Text _titleText;
