@@ -56,6 +56,8 @@ namespace WelneLio.UI.Controls
             if (position.HasValue && ScrollRect != null)
                 ScrollRect.verticalNormalizedPosition = position.Value;
         }
+
+        public ScrollRect scrollRect => ScrollRect;
     }
 
     public class DragBehaviour : MonoBehaviour

@@ -87,7 +87,7 @@ namespace Belsavio.Pages.TroopsSkinSelection
             // draws the march preview through them.
             _marchAnimationPool = new FieldMarchAnimationPool(this.GetAssetManager(),
                 _marchContainer.transform);
-            _marchAnimation = new FieldMarchAnimation(_marchContainer, this);
+            _marchAnimation = new FieldMarchAnimation(_marchContainer, this, null);
             _marchAnimation.SetFieldMarchAnimationPool(_marchAnimationPool);
 
             OnStart();

@@ -139,7 +139,7 @@ namespace Belsavio.Pages.TroopsSkinSelection
             var masters = GetReleasedTroopsSkinMasters().ToArray();
             CreateContentModels(TroopsSkinCategory.March, masters);
             CreateContentModels(TroopsSkinCategory.Scout, masters);
-            CreateContentModels(TroopsSkinCategory.Other, masters);
+            CreateContentModels(TroopsSkinCategory.Collection, masters);
             CreateContentModels(TroopsSkinCategory.RallyAttack, masters);
         }
 
@@ -164,11 +164,11 @@ namespace Belsavio.Pages.TroopsSkinSelection
                 .Select((x, i) => new TroopsSkinSelectionContentModel(i, x, SelectedSkinMasterIds.Contains(x.Id),
                     !UnlockedSkinMasterIds.Contains(x.Id)))
                 .ToArray();
-            // Other is stored in the Collection property; no other category is handled, so any
+            // Collection is stored in the Collection property; no other category is handled, so any
             // further category builds a list that is then dropped.
             switch (type)
             {
-                case TroopsSkinCategory.Other:
+                case TroopsSkinCategory.Collection:
                     TroopsSkinCollectionContents = models;
                     break;
                 case TroopsSkinCategory.March:
@@ -213,7 +213,7 @@ namespace Belsavio.Pages.TroopsSkinSelection
             {
                 case TroopsSkinCategory.March:
                     return TroopsSkinMarchContents;
-                case TroopsSkinCategory.Other:
+                case TroopsSkinCategory.Collection:
                     return TroopsSkinCollectionContents;
                 case TroopsSkinCategory.Scout:
                     return TroopsSkinScoutContents;

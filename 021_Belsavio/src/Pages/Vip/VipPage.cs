@@ -8,6 +8,7 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
 using WelneLio;
+using UniRx;
 using WelneLio.UI.Controls;
 
 using GeneratedCommon.Tasks;

@@ -5,6 +5,7 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
 using WelneLio;
+using UniRx;
 using WelneLio.UI.Controls;
 
 using GeneratedCommon.Tasks;

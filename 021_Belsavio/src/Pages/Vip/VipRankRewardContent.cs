@@ -3,6 +3,7 @@ using GeneratedCommon.Tasks;
 using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.UI.Controls;
+using WelneLio.UI.Controls.BindingTarget;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;

@@ -6,6 +6,7 @@ using GeneratedCommon.Tasks;
 using Belsavio.Dialog;
 using WelneLio;
 using WelneLio.UI.Controls;
+using WelneLio.UI.Controls.BindingTarget;
 using TaskNavigation.Behaviours;
 using UniRx;
 using UnityEngine;
