@@ -182,9 +182,15 @@ namespace WelneLio.UI.Controls
         /// <summary>
         /// Runs update every interval, errors ignored, until the data context changes.
         /// </summary>
-        protected void AddIntervalUpdateForDataContext(Action update, TimeSpan interval, bool isUpdatingFirst)
+        protected void AddIntervalUpdateForDataContext(Action update, TimeSpan interval, bool isUpdatingFirst = true)
         {
             DataContextDisposables.Add(WelneLio.Timer.IntervalUpdater.Start(update, interval, WelneLio.Timer.ErrorHandlingMethod.Ignore, isUpdatingFirst));
+        }
+
+        /// <summary>A property of the view itself changed: handled as the data context's changes are.</summary>
+        protected void OnPropertyChanged(string propertyName)
+        {
+            OnPropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
     }
 }

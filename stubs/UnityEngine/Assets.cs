@@ -57,12 +57,14 @@ namespace UnityEngine
             new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture?.name };
         public Rect textureRect => rect;
         public Vector4 border => Vector4.zero;
+        public Vector2[] uv => new[] { new Vector2(0, 1), new Vector2(1, 1), new Vector2(0, 0), new Vector2(1, 0) };
     }
 
     public class Font : Object
     {
         public static Font CreateDynamicFontFromOSFont(string fontname, int size) => new Font { name = fontname };
         public Material material { get; set; }
+        public int fontSize { get; set; }
     }
 
     public class Material : Object
@@ -79,6 +81,7 @@ namespace UnityEngine
         public Vector4 GetVector(string name) => _properties.TryGetValue(name, out var v) && v is Vector4 x ? x : Vector4.zero;
         public void SetTextureOffset(string name, Vector2 value) => _properties[name + "_Offset"] = value;
         public Texture mainTexture { get; set; }
+        public bool HasProperty(string name) => _properties.ContainsKey(name);
     }
     public class Shader : Object { public static Shader Find(string name) => new Shader { name = name }; }
 

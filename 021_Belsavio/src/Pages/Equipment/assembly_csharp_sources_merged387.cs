@@ -145,7 +145,7 @@ namespace Belsavio.Pages.Equipment {
                 SetInstanceAbilityContentModels(((ViewModel == null) ? null : ViewModel.InstanceAbilityContentModels));
                 SetEnhancerAbilityContentModels(((ViewModel == null) ? null : ViewModel.EnhancerAbilityContentModels));
             });
-            base.SourcePropertyChangedEvent.Subscribe(delegate(BindingTarget.EventPattern<System.ComponentModel.PropertyChangedEventArgs> value) {
+            base.SourcePropertyChangedEvent.Subscribe(delegate(WelneLio.UI.Controls.BindingTarget.EventPattern<System.ComponentModel.PropertyChangedEventArgs> value) {
                 // CanEquip, NextItem and PreviousItem are listed but need no view update here.
                 // CanEquip is read once when the bindings are set.
                 switch (value.EventArgs.PropertyName) {
@@ -370,7 +370,7 @@ namespace Belsavio.Pages.Equipment {
         /// warning and emits nothing.
         /// </summary>
         private Task OnEnhancerClickedAsync(IEquipmentDetailEnhancerContentModel item, EquipmentDetailPageModel pageModel) {
-            this.Play(SoundEffectNames.OkSmall, EnsembleMode.Parallel).FireAndForget();
+            this.Play(SoundEffectNames.OkSmall, EnsembleMode.Overlap).FireAndForget();
 
             var detailItem = item as EquipmentDetailEnhancerContentModel;
             if (pageModel.Equipment.IsUpgrading && detailItem == null) {

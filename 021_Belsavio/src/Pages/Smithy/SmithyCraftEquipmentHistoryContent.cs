@@ -9,6 +9,7 @@ using WelneLio;
 using WelneLio.UI.Controls;
 using Belsavio.Common.Thumbnail;
 using System;
+using GeneratedCommon.Tasks;
 namespace Belsavio.Pages.Smithy
 {
     [DataContextType(typeof(SmithyCraftEquipmentHistoryContentModel))]
@@ -69,7 +70,7 @@ namespace Belsavio.Pages.Smithy
         {
             // AlwaysZero is used here as the quantity display mode for the history thumbnail, and
             // color transitions are disabled so the thumbnail does not change color.
-            _thumbnailContent.DataContext = new EquipmentThumbnailContentModel(value, QuantityDisplayMode.AlwaysZero)
+            _thumbnailContent.DataContext = new EquipmentThumbnailContentModel(value, QuantityDisplayMode.Hidden)
             {
                 ColorTransition = ThumbnailContentModelBase.ColorTransitionType.Disabled
             };
