@@ -6,7 +6,7 @@ using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
-
+using GeneratedCommon.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 

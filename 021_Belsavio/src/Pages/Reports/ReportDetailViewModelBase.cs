@@ -3,7 +3,7 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-
+using GeneratedCommon.Tasks;
 using GeneratedCommon.Api;
 using WelneLio.ComponentModel;
 using Belsavio.DataModels;
