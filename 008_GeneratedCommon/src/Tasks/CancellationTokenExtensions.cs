@@ -14,5 +14,14 @@ namespace GeneratedCommon.Tasks
         /// A task that ends cancelled when the token is cancelled, and never otherwise.
         /// </summary>
         public static Task ToTaskWithCanceled(this CancellationToken ct) => Task.Delay(Timeout.Infinite, ct);
+
+        /// <summary>
+        /// A task of T that ends cancelled when the token is cancelled, and never otherwise.
+        /// </summary>
+        public static async Task<T> ToTask<T>(this CancellationToken ct)
+        {
+            await ct.ToTaskWithCanceled();
+            return default(T);
+        }
     }
 }
