@@ -166,6 +166,8 @@ namespace Belsavio
         GlassBreak1,
         Knock01,
         BrokenSword01,
+        Coin,
+        HasKey,
     }
 
     /// <summary>

@@ -34,7 +34,7 @@ namespace Belsavio.ResourceModel {
         /// the effect does not replace what is already playing.
         /// </summary>
         public static Task<AudioSequencer> Play(this IAudioConsumer audioConsumer, SoundEffectNames name, EnsembleMode mode = EnsembleMode.Additional) {
-            if (name == SoundEffectNames.None || audioConsumer == null) {
+            if (name == SoundEffectNames.Nil || audioConsumer == null) {
                 return Task.FromResult<AudioSequencer>(null);
             }
             var assetManager = audioConsumer.GetAssetManager();
@@ -102,7 +102,7 @@ namespace Belsavio.ResourceModel {
             if (assetManager == null) {
                 return Task.FromResult<AudioSequencer>(null);
             }
-            var resourceProvider = assetManager.GetAssetPlayLists(playList);
+            var resourceProvider = assetManager.GetAssetPlayLists(new[] { playList });
             return Play(audioConsumer, resourceProvider, name);
         }
 
