@@ -11,7 +11,8 @@ using GeneratedCommon.Tasks;
 namespace Belsavio.Common
 {
     /// <summary>
-    /// Shows the watchtower dialog: the enemy marches on their way, one of which can be tracked.
+    /// Shows the watchtower dialog in campaign-info mode or confirm-tracking mode depending on the
+    /// tracking status.
     /// </summary>
     public class WatchtowerDialogManager
     {
@@ -24,7 +25,7 @@ namespace Belsavio.Common
             _model = model;
         }
 
-        // Lists the enemy marches on their way and gives the position of the one picked to track.
+        // 参戦宣言中のキャンペーン情報を取得し、その情報に応じたダイアログを表示する。
         public Task<TrakingInfo> ShowAsync()
         {
             return TaskHelper.StartCoroutine<TrakingInfo>(setResult => ShowInternalIterator(setResult));
@@ -32,12 +33,37 @@ namespace Belsavio.Common
 
         private IEnumerator ShowInternalIterator(System.Action<TrakingInfo> setResult)
         {
-            var model = _main.DialogModelFactory.CreateWatchtower(_model.Jobs, _model.Repository.BuildingRepository);
-            var show = GetDialogGroup().ShowModalResultDialogAsync<TrakingInfo>(model);
-            // Faults are not rethrown here; closing without a pick or a cancel gives null.
-            yield return show;
+            var dialog = _main.CommonRes.GetResourceComponent<WatchtowerDialogModel>("WatchtowerDialog");
+            var getCampaignInfo = _model.FieldInformation.GetTrakingStatusAsync();
+            // Faults are not rethrown here; only cancellation is checked.
+            yield return getCampaignInfo;
 
-            setResult(show.Status == TaskStatus.RanToCompletion ? show.Result : null);
+            // キャンペーンの取得に失敗した場合。正常に参戦宣言できてもこちらを通るので注意。
+            // 通信エラー時と、参戦宣言が失われた時。
+            // また中断を行った時もここに来る。
+            if (getCampaignInfo.IsCanceled)
+            {
+                setResult(null);
+                yield break;
+            }
+
+            var trakingStatus = getCampaignInfo.Result;
+            // The status is returned before the dialog is shown, so callers get it even while the
+            // dialog is still open.
+            setResult(getCampaignInfo.Result);
+
+            // すでにキャンペーン参加宣言中
+            if (trakingStatus.IsTraking() && trakingStatus.CampaignInfo != null)
+            {
+                dialog.Models.SetReactive(WatchtowerDialog.DIALOG_MODEL_CAMPAIGN_INFO, trakingStatus.CampaignInfo);
+            }
+            else
+            {
+                // 参加宣言していない事の確認ダイアログを表示
+                dialog.Models.SetReactive(WatchtowerDialog.DIALOG_MODEL_CONFIRM_TRAKING, trakingStatus);
+            }
+
+            yield return GetDialogGroup().ShowDialogAsync(dialog);
         }
 
         private TaskNavigation.Navigatables.Dialogs.DialogGroup GetDialogGroup()
