@@ -1,5 +1,3 @@
-// Stand-in for the game engine: render textures and mesh effects of the UI.
-// Nothing is drawn: a render texture is a blank placeholder; a vertex helper keeps its vertex stream.
 // Stand-in for the game engine: meshes, render textures and mesh effects of the UI.
 // Nothing is drawn: a mesh and a render texture are blank placeholders; a vertex helper keeps its vertex stream.
 using System;
