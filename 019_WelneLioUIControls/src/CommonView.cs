@@ -188,7 +188,7 @@ namespace WelneLio.UI.Controls
         }
 
         /// <summary>A property of the view itself changed: handled as the data context's changes are.</summary>
-        protected void OnPropertyChanged(string propertyName)
+        protected void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             OnPropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }

@@ -35,10 +35,15 @@ namespace WelneLio.UI.Controls
 
         public virtual void OnPointerClick(PointerEventData eventData)
         {
+            if (!IsEnabled)
+                return;
             _Click.OnNext(this);
             if (!_held)
                 _shortClick.OnNext(this);
         }
+
+        /// <summary>Whether a click on the view is passed on.</summary>
+        public bool IsEnabled { get; set; } = true;
     }
 
     /// <summary>
@@ -51,7 +56,7 @@ namespace WelneLio.UI.Controls
         public float VerticalNormalizedPosition => ScrollRect != null ? ScrollRect.verticalNormalizedPosition : 1f;
 
         /// <summary>Moves to the given position; null leaves it where it is.</summary>
-        public void SetVerticalNormalizedPosition(float? position)
+        public void SetVerticalNormalizedPosition(float? position = null)
         {
             if (position.HasValue && ScrollRect != null)
                 ScrollRect.verticalNormalizedPosition = position.Value;

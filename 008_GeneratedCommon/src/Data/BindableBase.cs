@@ -34,5 +34,10 @@ namespace GeneratedCommon.Data
         protected void OnPropertyChanged<T>(Expression<Func<T>> property) => OnPropertyChanged(((MemberExpression)property.Body).Member.Name);
 
         protected bool SetProperty<T>(ref T field, T value, [CallerMemberName] string propertyName = null) => SetProperty(ref field, value, new PropertyChangedEventArgs(propertyName));
+    
+        /// <summary>
+        /// The handlers of PropertyChanged, for the extensions that raise it.
+        /// </summary>
+        protected PropertyChangedEventHandler _PropertyChanged => PropertyChanged;
     }
 }

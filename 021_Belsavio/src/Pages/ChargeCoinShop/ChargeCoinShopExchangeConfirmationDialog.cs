@@ -122,7 +122,7 @@ namespace Belsavio.Pages.ChargeCoinShop
 		private void SetExchangeCost(DataModels.Consumable value)
 		{
 			this._requiredItemNameText.text = value.ConsumableMaster.Info.Name;
-			this._consumableThumbnailContentControl.DataContext = new ConsumableThumbnailContentModel(value, QuantityDisplayMode.WithSeparator);
+			this._consumableThumbnailContentControl.DataContext = new ConsumableThumbnailContentModel(value, QuantityDisplayMode.Quantity);
 		}
 
 

@@ -13,7 +13,7 @@ namespace Belsavio.Pages.ChargeCoinShop
 		{
 			this.Lineup = lineup;
 			this.ExchangeCost = lineup.SkuGroup.ExchangeCost;
-			Consumable item = lineup.SkuGroup.ConsumableInventoryItemForExchange.Item;
+			Belsavio.DataModels.Consumable item = lineup.SkuGroup.ConsumableInventoryItemForExchange.Item;
 			// If the player holds none of the exchange item, the count starts from 0.
 			this.BeforeQuantity = ((item != null) ? item.Quantity : 0L);
 			// This is not clamped, so with 50 held and a cost of 80 the result shown is -30.

@@ -11,6 +11,7 @@ using WelneLio.Inventories;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Platforms.Payment;
+using GeneratedCommon.Tasks;
 
 namespace Belsavio.Pages.ChargeCoinShop
 {

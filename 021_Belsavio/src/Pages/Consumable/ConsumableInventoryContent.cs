@@ -137,7 +137,7 @@ namespace Belsavio.Pages.Consumable
                     // Always a normal use, with false as the third argument.
                     Result = new ConsumableUseArgs(
                                     value.ConsumableModel,
-                                    ItemUseType.Normal,
+                                    ItemUseType.None,
                                     false);
                     _Click.OnNext(this);
                 }));

@@ -117,7 +117,7 @@ namespace Belsavio.Pages.Consumable
 			{
 				// The result is set before the click is raised so that the list's view result
 				// stream reads this use request.
-				this.Result = new ConsumableUseArgs(value.ConsumableModel, ItemUseType.Normal, false);
+				this.Result = new ConsumableUseArgs(value.ConsumableModel, ItemUseType.None, false);
 				this._Click.OnNext(this);
 			}));
 			_useButton.Interactable = value.ConsumableModel.CanUseInInventory;

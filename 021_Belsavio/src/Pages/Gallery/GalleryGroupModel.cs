@@ -72,7 +72,7 @@ namespace Belsavio.Pages.Gallery
 			// follow it.
 			var galleryItems = t.Result.OrderBy(x => x.GalleryMaster.Number);
 
-			GalleryItems = new DictionaryInventory<IGalleryDetailContentModel>();
+			GalleryItems = new DictionaryInventory<IGalleryDetailContentModel>(true);
 			// ToArray builds every detail model once, so the lazy switch below is not run again on
 			// later enumeration.
 			var detailContentModels = CreateDetailContentModels(galleryItems).ToArray();

@@ -41,7 +41,7 @@ namespace Belsavio.Pages.Gallery
 			base.OnFirstAttaching();
             // Shows the current badge count right away. If no such badge exists the count stays at
             // its default of 0.
-            var badge = GroupModel.BadgeModel.Badges.FirstOrDefault(x => x.Type == BadgeType.GalleryMissionComplete);
+            var badge = GroupModel.BadgeModel.Badges.FirstOrDefault(x => x.Type == BadgeType.GalleryQuestCompleted);
 			OnBadgeChanged(badge);
 			Disposables.Add(GroupModel.BadgeModel.BadgeChanged.Subscribe(x =>
 							{
@@ -53,7 +53,7 @@ namespace Belsavio.Pages.Gallery
 		{
 			// BadgeChanged delivers every badge type, so anything other than mission-complete is
 			// ignored. A null badge also leaves the count unchanged.
-			if (b != null && b.Type == BadgeType.GalleryMissionComplete) {
+			if (b != null && b.Type == BadgeType.GalleryQuestCompleted) {
 				QuestCompletedCount = b.Count;
 			}
 		}

@@ -1,5 +1,6 @@
 namespace Belsavio.Pages.Gallery
 {
+    using System;
     using WelneLio;
     using WelneLio.UI.Controls;
     using UnityEngine;

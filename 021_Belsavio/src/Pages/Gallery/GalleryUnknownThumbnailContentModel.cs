@@ -8,7 +8,7 @@ namespace Belsavio.Pages.Gallery
         /// Quantity is hidden because the entry is not owned; only the master's hint is kept.
         /// </summary>
         public GalleryUnknownThumbnailContentModel(GalleryMaster master)
-            : base(QuantityDisplayMode.Hide, 1)
+            : base(QuantityDisplayMode.Hidden, 1)
         {
             Hint = master.Hint;
         }

@@ -27,7 +27,7 @@ namespace Belsavio.Pages.Shop
     /// Quantity purchase dialog; closes with the bought quantity, or null when cancelled.
     /// </summary>
     [DataContextType(typeof(ShopItemBuyMultipleDialogModel))]
-    class ShopItemBuyMultipleDialog : TaskNavigation.Navigatables.Dialogs.ResultDialogBase<int?>, IDataContextType, IGoldConsumptionDialogUser
+    class ShopItemBuyMultipleDialog : TaskNavigation.Navigatables.Dialogs.ResultDialogBase<int?>, IDataContextType, IConsumableDialogUser, IGoldConsumptionDialogUser
     {
         #region フィールド
         [SerializeField] private Text _titleText;
@@ -293,6 +293,12 @@ namespace Belsavio.Pages.Shop
             // Closes only after the purchase task has finished, returning the quantity that was
             // bought.
             Close((int)value.SelectedQuantity);
+        }
+
+        private enum BuyButtonType
+        {
+            CancelButton,
+            BuyButton,
         }
     }
 }

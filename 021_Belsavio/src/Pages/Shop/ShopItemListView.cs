@@ -104,7 +104,7 @@ namespace Belsavio.Pages.Shop
                             CombatTab.IsOn = true;
                         }
                         break;
-                    case DataModels.ConsumableGroupType.Miscellaneous:
+                    case DataModels.ConsumableGroupType.Other:
                         if (!OtherTab.IsOn)
                         {
                             OtherTab.IsOn = true;
@@ -122,7 +122,7 @@ namespace Belsavio.Pages.Shop
                             ShorteningTab.IsOn = true;
                         }
                         break;
-                    case DataModels.ConsumableGroupType.TreasureChest:
+                    case DataModels.ConsumableGroupType.Treasure:
                         if (!TreasureTab.IsOn)
                         {
                             TreasureTab.IsOn = true;
@@ -183,13 +183,13 @@ namespace Belsavio.Pages.Shop
                 {
                     if (isOn)
                     {
-                        SelectedGroupType = DataModels.ConsumableGroupType.TreasureChest;
+                        SelectedGroupType = DataModels.ConsumableGroupType.Treasure;
                     }
                 }),
                 OtherTab.IsOnChanged.Subscribe(isOn=>{
                     if (isOn)
                     {
-                        SelectedGroupType = DataModels.ConsumableGroupType.Miscellaneous;
+                        SelectedGroupType = DataModels.ConsumableGroupType.Other;
                     }
                 }));
         }

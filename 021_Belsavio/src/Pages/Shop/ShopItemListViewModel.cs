@@ -1,3 +1,4 @@
+using System;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using Belsavio.DataModels;

@@ -80,11 +80,11 @@ namespace Belsavio.Pages.Shop
             }));
             Disposables.Add(TreasureButton.Click.Subscribe(_ =>
             {
-                _showConsumableGroupTcs.TrySetResult(DataModels.ConsumableGroupType.TreasureChest);
+                _showConsumableGroupTcs.TrySetResult(DataModels.ConsumableGroupType.Treasure);
             }));
             Disposables.Add(OtherButton.Click.Subscribe(_ =>
             {
-                _showConsumableGroupTcs.TrySetResult(DataModels.ConsumableGroupType.Miscellaneous);
+                _showConsumableGroupTcs.TrySetResult(DataModels.ConsumableGroupType.Other);
             }));
 
             // The slide-in runs detached so initialization returns at once; cancellation is

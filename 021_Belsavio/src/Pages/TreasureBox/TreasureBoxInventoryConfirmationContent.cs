@@ -75,7 +75,7 @@ namespace Belsavio.Pages.TreasureBox
 			set
 			{
 				this._titleText.text = value.Name;
-				this._thumbnailContent.DataContext = new TreasureBoxThumbnailContentModel(value, QuantityDisplayMode.Short)
+				this._thumbnailContent.DataContext = new TreasureBoxThumbnailContentModel(value, QuantityDisplayMode.Quantity)
 				{
 					ColorTransition = ThumbnailContentModelBase.ColorTransitionType.Disabled,
 				};

@@ -72,7 +72,7 @@ namespace Belsavio.Pages.TreasureBox
             }
 
             // Quantity is always shown on each thumbnail, whatever its value.
-            return treasureBoxes.Select(x => new TreasureBoxThumbnailContentModel(x, QuantityDisplayMode.Always));
+            return treasureBoxes.Select(x => new TreasureBoxThumbnailContentModel(x, QuantityDisplayMode.Quantity));
         }
 
         public TreasureBoxInventoryResultDialogModel CreateTreasureBoxInventoryResultDialogModel(TreasureBoxMaster master)

@@ -273,14 +273,14 @@ namespace Belsavio.Pages.TroopsSuiteConfig
 		private FieldMarchValiantContentModel CreateValiant()
 		{
 			var dummyValiant = (ValiantRepository.Hero.Item as ValiantHero).CreateDummyValiantHero();
-			return new FieldMarchValiantContentModel(dummyValiant.GetItemHolder<Valiant>(), false, false);
+			return new FieldMarchValiantContentModel(InventoryItemHolder.GetItemHolder<Valiant>(dummyValiant), false, false);
 		}
 
 		private FieldMarchSoldierContentModel[] CreateSoldiers()
 		{
 			// Only soldier types the player currently holds are offered, each starting at 0.
 			var source = OffenseSoldierRepository.GetTotalSoldiers(true).Where(x => x.Quantity > 0)
-				.Select(x => x.GetItemHolder());
+				.Select(x => InventoryItemHolder.GetItemHolder(x));
 			return FieldMarchDialogModel.Sort(source).Select(x => new FieldMarchSoldierContentModel(x, this, 0)).ToArray();
 		}
 
