@@ -58,5 +58,15 @@ namespace WelneLio.Timeline.Unity
                     : new SineEase { Mode = mode.Value },
             };
         }
+
+        /// <summary>
+        /// Captures the start position when called; the easing function shapes the move.
+        /// </summary>
+        public static Task TweenAnchoredPositionAsync(this RectTransform t, float duration, Vector2 to, EasingFunction easingFunction)
+        {
+            var anim = Animation(duration, t.anchoredPosition, to, null);
+            anim.EasingFunction = easingFunction;
+            return anim.StartAsync(() => t.anchoredPosition = anim.Value);
+        }
     }
 }

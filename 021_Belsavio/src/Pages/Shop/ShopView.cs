@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Threading;
@@ -7,6 +8,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using WelneLio;
 using WelneLio.Timeline;
+using WelneLio.Timeline.Unity;
 using WelneLio.UI.Controls;
 using Belsavio.Dialog;
 using Belsavio.ResourceModel;
