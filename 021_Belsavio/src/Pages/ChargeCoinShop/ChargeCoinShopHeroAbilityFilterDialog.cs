@@ -100,7 +100,7 @@ namespace Belsavio.Pages.ChargeCoinShop
 
 		private void SetBindingThis(ChargeCoinShopHeroAbilityFilterDialogModel value)
 		{
-			base.DataContextDisposables.Add(ObservableUIExtensions.Subscribe<ChargeCoinShopHeroAbilityToggleContentModel>(this._heroAbilityTypeContentListView.ItemClicked, delegate(ChargeCoinShopHeroAbilityToggleContentModel cm)
+			base.DataContextDisposables.Add(ItemEventExtensions.Subscribe<ChargeCoinShopHeroAbilityToggleContentModel>(this._heroAbilityTypeContentListView.ItemClicked, delegate(ChargeCoinShopHeroAbilityToggleContentModel cm)
 			{
 				// Disabled or already selected types are ignored, so a click can only move the
 				// selection and never clear it.

@@ -148,7 +148,7 @@ namespace Belsavio.Pages.ChargeCoinShop
                 {
                     // Only ever sets unlocked to true; a removal notice also lands here and would
                     // still mark the entry unlocked.
-                    item.UpdateContentModel(unlocked: true);
+                    item.UpdateContentModel(isUnlocked: true);
                 }
             }
         }

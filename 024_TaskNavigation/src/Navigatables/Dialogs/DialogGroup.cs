@@ -93,7 +93,7 @@ namespace TaskNavigation.Navigatables.Dialogs
         /// <summary>
         /// Shows the dialog of the model until it is closed; cancelling ct or the group's token closes it and cancels.
         /// </summary>
-        async Task<DialogBase> ShowAsync(object model, CancellationToken ct, GameObject parent = null)
+        public async Task<DialogBase> ShowAsync(object model, CancellationToken ct, GameObject parent = null)
         {
             using (var cts = CancellationTokenSource.CreateLinkedTokenSource(ct, _ct))
             {
