@@ -9,5 +9,7 @@ namespace Belsavio.DataModels
         Low,
         Middle,
         High,
+        Flow,
+        InputField,
     }
 }

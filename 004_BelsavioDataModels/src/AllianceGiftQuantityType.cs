@@ -8,5 +8,6 @@ namespace Belsavio.DataModels
         Undefined,
         Middle,
         High,
+        Ten,
     }
 }

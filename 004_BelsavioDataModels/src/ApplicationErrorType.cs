@@ -37,5 +37,6 @@ namespace Belsavio.DataModels
         TimeLimitReached,
         UnsupportedTable,
         WebQueryHeader,
+        ExpiredSessionId,
     }
 }

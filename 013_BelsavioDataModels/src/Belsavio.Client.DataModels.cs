@@ -536,6 +536,9 @@ namespace Belsavio.DataModels
         High = 3,
         Unlimited = 4,
         Lowest = 5,
+        Solid,
+        Dash,
+        NoDisplay,
     }
 }
 namespace Belsavio.DataModels
@@ -806,6 +809,7 @@ namespace Belsavio.DataModels
     {
         Total = 1,
         Weekly = 2,
+        Day,
     }
 }
 namespace Belsavio.DataModels
@@ -966,6 +970,7 @@ namespace Belsavio.DataModels
         User = 1,
         Alliance = 2,
         AllianceMember = 3,
+        ValiantBattlePower,
     }
 }
 namespace Belsavio.DataModels
@@ -1050,6 +1055,8 @@ namespace Belsavio.DataModels
         Low = 2,
         Middle = 3,
         High = 4,
+        W480H800,
+        W1080H1920,
     }
 }
 namespace Belsavio.DataModels

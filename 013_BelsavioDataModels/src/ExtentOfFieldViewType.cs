@@ -6,6 +6,8 @@ namespace Belsavio.DataModels {
 		Undefined,
 		Broad,
 		Middle,
-		Small
+		Small,
+		SquareField,
+		WithBackground,
 	}
 }

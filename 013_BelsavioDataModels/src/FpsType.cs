@@ -6,6 +6,7 @@ namespace Belsavio.DataModels {
 		Undefined,
 		Low,
 		Middle,
-		High
+		High,
+		Off,
 	}
 }

@@ -12,5 +12,8 @@ namespace TaskNavigation.GroupNavigation
         Back,
         Reset,
         NavigateTo,
+        ThrowException,
+        NavigateToPrevious,
+        NavigateToPreviousAndThenOtherPage,
     }
 }

@@ -102,6 +102,7 @@ namespace TaskNavigation.GroupNavigation
                             vm = null;
                             break;
                         case NavigationFailbackMethod.Back: 
+                        case NavigationFailbackMethod.NavigateToPrevious:
                             // A null key makes StartNavigation pop the history. The vm passed in
                             // is replaced by the one stored with the popped entry.
                             key = null;
@@ -111,8 +112,12 @@ namespace TaskNavigation.GroupNavigation
                             vm = null;
                             break;
                         case NavigationFailbackMethod.NavigateTo:
+                        case NavigationFailbackMethod.NavigateToPreviousAndThenOtherPage:
                             key = e.FailbackNavigateKey;
                             vm = null;
+                            break;
+                        case NavigationFailbackMethod.ThrowException:
+                            nex = new NavigationUnrecoverableException($"page group failed key:{key}", ex);
                             break;
                     }
                 }

@@ -15,6 +15,7 @@ namespace TaskNavigation.Navigatables.Dialogs
         Confirmation,
         Warning,
         YesNo,
+        OkCancel,
     }
 
     /// <summary>
