@@ -1057,6 +1057,8 @@ namespace Belsavio.DataModels
         High = 4,
         W480H800,
         W1080H1920,
+        Max,
+        Medium,
     }
 }
 namespace Belsavio.DataModels

@@ -8,5 +8,6 @@ namespace Belsavio.DataModels {
 		Middle,
 		High,
 		Off,
+		Max,
 	}
 }

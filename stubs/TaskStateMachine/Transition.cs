@@ -99,6 +99,11 @@ namespace TaskStateMachine
 
         public IEnumerator<Func<CancellationToken, Task<TransitionKey>>> GetEnumerator() => _items.GetEnumerator();
 
+        /// <summary>
+        /// Runs the items outside a page state, as WaitAsync.
+        /// </summary>
+        public Task<TransitionKey> Transit(CancellationToken ct) => WaitAsync(ct);
+
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
         public static Func<CancellationToken, Task<TransitionKey>> Item(Func<CancellationToken, Task> wait, Func<CancellationToken, Task> action, TransitionKey to) =>

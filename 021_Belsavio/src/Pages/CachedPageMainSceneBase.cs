@@ -1,3 +1,5 @@
+using System;
+using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
@@ -43,6 +45,14 @@ namespace Belsavio.Pages
         {
             await InitializeNavigator(GroupNavigator);
             GroupNavigator.Start(ct);
+        }
+
+        /// <summary>
+        /// The type of each page as it is navigated to, before its data context is set.
+        /// </summary>
+        protected IObservable<Type> Navigating
+        {
+            get { return Observable.Create<Type>(o => GroupNavigator.PageNavigatedFrom.Subscribe((_, e) => { o.OnNext(e.Page.GetType()); return Task.CompletedTask; })); }
         }
     }
 }

@@ -372,5 +372,10 @@ namespace Belsavio.Pages
 				}
 			}
 		}
+
+		public Task LoadingOn(AsyncAction starter)
+		{
+			return LoadingOn(starter, CancellationToken.None);
+		}
 	}
 }

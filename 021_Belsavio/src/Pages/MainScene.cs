@@ -689,7 +689,7 @@ namespace Belsavio.Pages
 					pm => new SoldierNavigator(pm, commonTransition)),
 				PageGroupItem.Item<ValiantGroupModel, ValiantNavigator>(
 					"Valiant",
-					() => new ValiantGroupModel(_game, null),
+					() => new ValiantGroupModel(_game, (User)null),
 					pm => new ValiantNavigator(pm, commonTransition)),
 				PageGroupItem.Item<EquipmentGroupModel, EquipmentNavigator>(
 					"Equipment",
@@ -765,7 +765,7 @@ namespace Belsavio.Pages
 					pm => new MemorialTitleNavigator(pm, commonTransition)),
 				PageGroupItem.Item<AllianceOperationGroupModel, AllianceOperationNavigator>(
 					"AllianceOperation",
-					() => new AllianceOperationGroupModel(_game, null),
+					() => new AllianceOperationGroupModel(_game, (IUser)null),
 					pm => new AllianceOperationNavigator(pm, commonTransition)),
 				PageGroupItem.Item<AnnouncementGroupModel, AnnouncementNavigator>(
 					"Announcement",

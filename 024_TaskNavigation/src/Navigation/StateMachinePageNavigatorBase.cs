@@ -110,6 +110,16 @@ namespace TaskNavigation.Navigation
         /// </summary>
         protected async Task<TransitionKey> RunAsync<TPage>(object dataContext, Func<TPage, Transition> transition, CancellationToken ct) where TPage : PageViewBase
         {
+            var page = await NavigateAsync<TPage>(dataContext, ct);
+            return await WaitAsync(page, dataContext, transition);
+        }
+
+        /// <summary>
+        /// Shows the page with its data context and initialises it, leaving the page shown before; completes with the
+        /// page once it is loaded.
+        /// </summary>
+        protected async Task<TPage> NavigateAsync<TPage>(object dataContext, CancellationToken ct) where TPage : PageViewBase
+        {
             await LeavePageAsync(null);
             _pageCancel = CancellationTokenSource.CreateLinkedTokenSource(ct);
             var page = (TPage)NavigatableBase.Create(typeof(TPage), null, _pageCancel.Token);
@@ -122,7 +132,7 @@ namespace TaskNavigation.Navigation
             await page.InitializeAsync(page.NavigationToken);
             await _loaded.InvokeAsync(this, args);
             await page.LoadedAsync(page.NavigationToken);
-            return await WaitAsync(page, dataContext, transition);
+            return page;
         }
 
         /// <summary>
@@ -161,6 +171,21 @@ namespace TaskNavigation.Navigation
             _pageCancel.Dispose();
             Object.Destroy(page.gameObject);
             await _destroying.InvokeAsync(this, args);
+        }
+
+        /// <summary>
+        /// The context the navigator was made on (the main thread's).
+        /// </summary>
+        protected SynchronizationContext SynchronizationContext { get; } = SynchronizationContext.Current;
+
+        Belsavio.Pages.CachedPageMainSceneBase _mainScene;
+
+        /// <summary>
+        /// The scene's behaviour that runs the page groups.
+        /// </summary>
+        public Belsavio.Pages.CachedPageMainSceneBase MainScene
+        {
+            get { return _mainScene ?? (_mainScene = Object.FindObjectOfType<Belsavio.Pages.CachedPageMainSceneBase>()); }
         }
     }
 

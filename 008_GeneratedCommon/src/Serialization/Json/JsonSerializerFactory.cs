@@ -29,7 +29,8 @@ namespace GeneratedCommon.Serialization.Json
         {
             using (var reader = new JsonTextReader(new StringReader(json)) { DateParseHandling = DateParseHandling.None })
             {
-                return RecordTree.FromTree(ToTree(JToken.ReadFrom(reader)), type);
+                try { return RecordTree.FromTree(ToTree(JToken.ReadFrom(reader)), type); }
+                catch (JsonException ex) { throw new JsonDeserializerException(ex.Message, ex); }
             }
         }
 
