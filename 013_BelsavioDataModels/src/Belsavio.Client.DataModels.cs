@@ -643,6 +643,8 @@ namespace Belsavio.DataModels
         ImportantWorldNews = 4,
         Emphasis = 5,
         AllianceGift = 6,
+        GameNotification,
+        Introduction,
     }
 }
 namespace Belsavio.DataModels
@@ -689,6 +691,9 @@ namespace Belsavio.DataModels
         MobileFortress,
         Resource,
         Union,
+        SrpcParameterGain,
+        CollectAbilityItem,
+        Rally,
     }
 }
 namespace Belsavio.DataModels

@@ -18,6 +18,9 @@ namespace Belsavio.Common.Thumbnail
             GrayoutDisabled, //背景を暗くした上でDisabled扱いにするが、操作はできない表示
             WhiteToRed,
             WhiteToWhite,
+            None,
+            Event,
+            Transition,
         }
 
         public ThumbnailContentModelBase(QuantityDisplayMode displayMode, long quantity)

@@ -303,7 +303,7 @@ namespace Belsavio.Views.Hero
                 {
                     return Pages.March.ValiantAvailability.Sealed;
                 }
-                else if(realHero.StatusType == DataModels.HeroStatusType.Death)
+                else if(realHero.StatusType == DataModels.HeroStatusType.Dead)
                 {
                     return Pages.March.ValiantAvailability.Dead;
                 }
