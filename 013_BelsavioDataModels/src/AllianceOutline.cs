@@ -250,5 +250,10 @@ namespace Belsavio.DataModels {
         /// Language master.
         /// </summary>
         public LanguageMaster LanguageMaster => MasterRepository.GetLanguage(LanguageCode);
+
+        /// <summary>
+        /// Whether the alliance dominates the crystal castle; null when not told.
+        /// </summary>
+        public bool? CrystalCastleDominated { get; set; }
     }
 }

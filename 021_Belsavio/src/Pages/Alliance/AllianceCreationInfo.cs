@@ -23,6 +23,8 @@ namespace Belsavio.Pages.Alliance
 
         public int IconId { get; set; }
 
+        public int? LanguageMasterId { get; set; }
+
         public IEnumerable<Icon> Icons { get; private set; }
 
         public int GetIconImageId()

@@ -65,6 +65,12 @@ namespace Belsavio.Pages.Alliance
         public bool HasSentRallyAttack =>
             AllianceModel.GetRallyAttacks(true).Items.Any();
 
+        public string LobiUrl =>
+            ScriptLocalization.TermDefinition_Common.LobiUrl;
+
+        public IObservable<Badge> BadgeChanged =>
+            BadgeModel.BadgeChanged;
+
         #endregion
 
         #region Internal properties

@@ -7,6 +7,7 @@ using Belsavio.ResourceModel;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using Color = UnityEngine.Color;
 
 namespace Belsavio.Pages.Reports
 {

@@ -50,7 +50,7 @@ namespace Belsavio.Pages.Reports
 		{
 			// The icon loads asynchronously. The load is cancelled if this view is destroyed
 			// before it finishes.
-			_iconImage.SetAllianceSymbolAsync(assetManager: this.GetAssetManager(), id: data.Alliance.IconImageId, cancellationToken: this.CancelOnDestroy);
+			_iconImage.SetAllianceSymbolAsync(assetManager: this.GetAssetManager(), imageId: data.Alliance.IconImageId, ct: this.CancelOnDestroy);
 			_nameText.text = data.Alliance.GetDisplayName();
 			// The experience value is formatted with digit separators.
 			_expValueText.text = data.Exp.ToSeparateString();

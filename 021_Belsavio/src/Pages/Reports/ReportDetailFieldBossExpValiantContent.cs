@@ -55,7 +55,7 @@ namespace Belsavio.Pages.Reports
 			{
 				// The thumbnail model is built with no user attached and with the owner and
 				// confidence flags switched on.
-				_thumbnailContent.DataContext = new HeroThumbnailContentModel(value.Valiant.Info, user: null, useConfidence: true, isOwner: true);
+				_thumbnailContent.DataContext = new HeroThumbnailContentModel(value.Valiant.Info, user: null, clickable: true, isVisibleLevel: true);
 				_nameText.text = value.Valiant.Name;
 				_expValueText.text = value.Exp.ToSeparateString();
 			}

@@ -88,7 +88,7 @@ namespace Belsavio.Pages.Reports
 		{
 			base.StartInternal();
 			// The dark crystal icon is fixed by parameter code and is the same for every report.
-			_iconImage.SetParameterCodeIconAsync(assetManager: this.GetAssetManager(), parameterCode: ParameterCode.DarkCrystal);
+			_iconImage.SetParameterCodeIconAsync(assetManager: this.GetAssetManager(), code: ParameterCode.DarkCrystal);
 			_darkCrystalHeaderText.text = ScriptLocalization.TermDefinition_ReportDetailOpponentValiantSealedContent.GainedDarkCrystal;
 
 			this.OnStart();

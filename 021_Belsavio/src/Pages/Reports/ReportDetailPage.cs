@@ -58,7 +58,7 @@ namespace Belsavio.Pages.Reports
 					{
 						this.GetDialogGroup()
 							.ShowWarningMessageAsync(ScriptLocalization.TermDefinition_ReportDetailPage.PageBackByError,
-								CommonDialogMode.Yes)
+								CommonDialogMode.OkOnly)
 							.Fire(_ => { NavigateTo(TransitionKey.PageBack); });
 					}
 					else

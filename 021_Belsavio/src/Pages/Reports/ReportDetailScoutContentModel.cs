@@ -19,15 +19,15 @@ namespace Belsavio.Pages.Reports
             { ResourceContents = report.Resources.EmptyIfNull().Select(x => new ParameterContentModel(x)).ToIndexedArray(); }
             if(scoutAbility.HasFlag(ScoutAbility.Valiant))
             { HeroContents = report.DefenseValiantInfo != null ? new ReportDetailScoutValiantContentModel[] { new ReportDetailScoutValiantContentModel(report.DefenseValiantInfo, report.Opponent) } : Enumerable.Empty<ReportDetailScoutValiantContentModel>().ToArray(); }
-            if(scoutAbility.HasFlag(ScoutAbility.SoldierHave))
+            if(scoutAbility.HasFlag(ScoutAbility.SoldierQuantity))
             { SoldierQuantity = report.Soldiers.EmptyIfNull().Select(x => x.Quantity).Sum(); }
             if(scoutAbility.HasFlag(ScoutAbility.SoldierDetail))
             { SoldierContents = report.Soldiers.EmptyIfNull().Select(x => new ReportDetailSoldierContentModel(x)).ToIndexedArray(); }
             if(scoutAbility.HasFlag(ScoutAbility.Boost))
             { BoostContents = report.GetBoostAbilityDisplays().Select(x => new AbilityContentModel(x)).ToIndexedArray(); }
-            if(scoutAbility.HasFlag(ScoutAbility.ReinforceSoldier))
+            if(scoutAbility.HasFlag(ScoutAbility.Reinforcement))
             { ReinforcementSoldierContents = report.ReinforceSoldiers.EmptyIfNull().Merge().Order().Select(x => new ReportDetailSoldierContentModel(x)).ToIndexedArray(); }
-            if(scoutAbility.HasFlag(ScoutAbility.ReinforceUser))
+            if(scoutAbility.HasFlag(ScoutAbility.ReinforcementUser))
             { ReinforceUserContents = report.ActualReinforceUsers.EmptyIfNull().Select(x => new ReportDetailUserContentModel(x)).ToIndexedArray(); }
             if(scoutAbility.HasFlag(ScoutAbility.Building))
             { BuildingContents = report.Buildings.EmptyIfNull().Select(x => new ReportDetailBuildingContentModel(x)).ToIndexedArray(); }
@@ -42,7 +42,7 @@ namespace Belsavio.Pages.Reports
             { ResourceContents = report.Resources.EmptyIfNull().Select(x => new ParameterContentModel(x)).ToIndexedArray(); }
             if(scoutAbility.HasFlag(ScoutAbility.Valiant))
             { HeroContents = report.DefenseValiantInfo != null ? new ReportDetailScoutValiantContentModel[] { new ReportDetailScoutValiantContentModel(report.DefenseValiantInfo, report.OpponentNpc) } : Enumerable.Empty<ReportDetailScoutValiantContentModel>().ToArray(); }
-            if(scoutAbility.HasFlag(ScoutAbility.SoldierHave))
+            if(scoutAbility.HasFlag(ScoutAbility.SoldierQuantity))
             { SoldierQuantity = report.Soldiers.EmptyIfNull().Select(x => x.Quantity).Sum(); }
             if(scoutAbility.HasFlag(ScoutAbility.SoldierDetail))
             { SoldierContents = report.Soldiers.EmptyIfNull().Select(x => new ReportDetailSoldierContentModel(x)).ToIndexedArray(); }

@@ -14,7 +14,7 @@ namespace Belsavio.Pages.Reports
         public ReportDetailScoutValiantContentModel(ValiantInfo valiant, IUser user)
         {
             Hero = valiant;
-            HeroThumbnail = new HeroThumbnailContentModel(Hero, user, showAvailFilter: true, showPositionFilter: true);
+            HeroThumbnail = new HeroThumbnailContentModel(Hero, user, clickable: true, isVisibleLevel: true);
         }
 
         public ValiantInfo Hero { get; private set; }

@@ -140,7 +140,7 @@ namespace Belsavio.Pages.Reports
 			{
 				var selects = SelectedItems(value);
 				this.GetDialogGroup()
-					.ShowConfirmationMessageAsync(string.Format(I2.Loc.ScriptLocalization.TermDefinition_ReportView.WillDeleteMessagesAreYouOkFormat, selects.Length), CommonDialogMode.OkCancel)
+					.ShowConfirmationMessageAsync(string.Format(I2.Loc.ScriptLocalization.TermDefinition_ReportView.WillDeleteMessagesAreYouOkFormat, selects.Length), CommonDialogMode.YesNo)
 					.OnSuccessWithTask(ok => ok ? value.DeleteAsync(selects, CancelOnDestroy) : Task.CompletedTask)
 					.FireAndForget();
 			}));
