@@ -20,7 +20,7 @@ namespace Belsavio.Pages.Reports
 	/// tier-sorted soldier list, all taken from ReportBattleDetailStandbyContentModel.
 	/// </summary>
 	[DataContextType(typeof(ReportBattleDetailStandbyContentModel))]
-	public class ReportBattleDetailStandbyContent : CommonView, IDataContextType
+	public class ReportBattleDetailStandbyContent : CommonView, IDataContextType, IAssetConsumer
 	{
 		#region serialized
 		#pragma warning disable 0649
@@ -162,7 +162,7 @@ namespace Belsavio.Pages.Reports
 			_detailItem = detailItem;
 			// Prefers the real player and falls back to the NPC; both being null makes every
 			// User-based property below throw.
-			User = _detailItem.User ?? _detailItem.NpcUser;
+			User = (IUser)_detailItem.User ?? _detailItem.NpcUser;
 		}
 
 		#region field

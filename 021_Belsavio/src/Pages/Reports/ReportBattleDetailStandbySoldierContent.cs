@@ -16,7 +16,7 @@ namespace Belsavio.Pages.Reports
 	/// background.
 	/// </summary>
 	[DataContextType(typeof(ReportBattleDetailStandbySoldierContentModel))]
-	public class ReportBattleDetailStandbySoldierContent : CommonView, IDataContextType
+	public class ReportBattleDetailStandbySoldierContent : CommonView, IDataContextType, IAssetConsumer
 	{
 		#region serialized
 #pragma warning disable 0649

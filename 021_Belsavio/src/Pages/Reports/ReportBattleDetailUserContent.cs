@@ -20,7 +20,7 @@ namespace Belsavio.Pages.Reports
 	/// count and a soldier list with four column labels.
 	/// </summary>
 	[DataContextType(typeof(ReportBattleDetailUserContentModel))]
-	public class ReportBattleDetailUserContent : CommonView, IDataContextType
+	public class ReportBattleDetailUserContent : CommonView, IDataContextType, IAssetConsumer
 	{
 		#region serialized
 #pragma warning disable 0649
@@ -171,7 +171,7 @@ namespace Belsavio.Pages.Reports
 		{
 			_user = user;
 			// Both users may be null; the properties below handle that case instead of throwing.
-			User = _user.User ?? _user.NpcUser;
+			User = (IUser)_user.User ?? _user.NpcUser;
 		}
 
 		#region field

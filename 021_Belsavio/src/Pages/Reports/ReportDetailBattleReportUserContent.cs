@@ -278,7 +278,7 @@ namespace Belsavio.Pages.Reports
 		{
 			Report = battleReport;
 
-			User = battleReport.UserOutline ?? battleReport.NpcUser;
+			User = (IUser)battleReport.UserOutline ?? battleReport.NpcUser;
 			Hero = battleReport.BattleReportValiantItem;
 			if (Hero != null)
 			{

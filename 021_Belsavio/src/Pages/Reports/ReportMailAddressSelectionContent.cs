@@ -60,7 +60,7 @@ namespace Belsavio.Pages.Reports
 			{
 				if (data.User.HasAlliance)
 				{
-					this.NavigateAllianceProfileAsync(data.User.ToAllianceProfile()).FireAndForget();
+					this.NavigateAllianceProfileAsync(AllianceGroupSetting.ToAllianceProfile(data.User)).FireAndForget();
 				}
 			}));
 

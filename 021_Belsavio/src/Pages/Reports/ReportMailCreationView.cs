@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using I2.Loc;
 using Belsavio.Dialog;
 using Belsavio.Platforms;
+using Belsavio.Controls;
 using Belsavio.Common;
 using Belsavio.Common.Profile;
 using Belsavio.DataModels;
@@ -216,7 +217,7 @@ namespace Belsavio.Pages.Reports
             #region Destination
 
             // Tapping a recipient in the list removes it, and no confirmation is shown.
-            _addressListView.ItemClicked.Subscribe(vm => value.Remove(vm)).AddTo(DataContextDisposables);
+            _addressListView.ItemClicked.Subscribe<ReportMailAddressSelectionContentModel>(vm => value.Remove(vm)).AddTo(DataContextDisposables);
 
             #endregion
 
@@ -232,7 +233,7 @@ namespace Belsavio.Pages.Reports
 
             #region Buttons
 
-            _bodyCopyButton.Click.Subscribe(_ => GetClipboardController().CopyToClipboard(value.Body))
+            _bodyCopyButton.Click.Subscribe(_ => this.GetClipboardController().CopyToClipboard(value.Body))
                 .AddTo(DataContextDisposables);
 
             #endregion
@@ -245,7 +246,7 @@ namespace Belsavio.Pages.Reports
                 // QuotedMail is non-null here because IsReply is true.
                 ShowSourceMail(report, value.CreateContentModel(value.QuotedMail.SendUserOutline));
 
-                _sourceBodyCopyButton.Click.Subscribe(_ => GetClipboardController().CopyToClipboard(report.Body))
+                _sourceBodyCopyButton.Click.Subscribe(_ => this.GetClipboardController().CopyToClipboard(report.Body))
                     .AddTo(DataContextDisposables);
                 // When translation succeeds the button is hidden, so the same mail cannot be
                 // translated twice.

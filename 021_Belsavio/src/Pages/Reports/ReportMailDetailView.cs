@@ -15,6 +15,7 @@ using Belsavio.Dialog;
 using Belsavio.Models;
 using Belsavio.Pages.Alliance;
 using Belsavio.Platforms;
+using Belsavio.Controls;
 using Belsavio.ResourceModel;
 using Belsavio.Views.User;
 using WelneLio;
