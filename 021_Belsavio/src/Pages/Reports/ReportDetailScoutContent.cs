@@ -181,6 +181,14 @@ namespace Belsavio.Pages.Reports
             _reinforcementUserProperty.Text.gameObject.SetActive(isEmpty);
             _reinforcementUserProperty.ListView.DataContext = value;
         }
+        private void SetBuildingContents(ReportDetailBuildingContentModel[] value)
+        {
+            var showItems = value != null;
+            _buildingProperty.Group.SetActive(showItems);
+            var isEmpty = showItems == false || value.Any() == false;
+            _buildingProperty.Text.gameObject.SetActive(isEmpty);
+            _buildingProperty.ListView.DataContext = value;
+        }
         private void SetAbilityContents(AbilityContentModel[] value)
         {
             var showItems = value != null;

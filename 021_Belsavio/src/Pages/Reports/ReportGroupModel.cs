@@ -22,6 +22,8 @@ namespace Belsavio.Pages.Reports
 		Top,
 		BoxLimit,
 		MailCreation,
+		OthersReportDetail,
+		SharedReportDetail,
 	}
 
 	public enum BattleReportDetailMode
