@@ -42,5 +42,7 @@ namespace Belsavio.DataModels
         public override int GetHashCode() => X.GetHashCode() * 374761393 + Y.GetHashCode();
 
         public override string ToString() => $"({X}, {Y})";
+
+        public static double GetDistance(PositionVector origin, PositionVector destination) => (destination - origin).Length;
     }
 }

@@ -166,5 +166,10 @@ namespace Belsavio.DataModels
             _masters = repository;
         }
         #endregion
+
+        /// <summary>
+        /// A deep copy that keeps this reward's display options.
+        /// </summary>
+        public RewardPlan Clone() => Clone( ShowTooltip, QuantityDisplayMode );
     }
 }

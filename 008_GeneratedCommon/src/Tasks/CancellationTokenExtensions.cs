@@ -23,5 +23,10 @@ namespace GeneratedCommon.Tasks
             await ct.ToTaskWithCanceled();
             return default(T);
         }
+
+        /// <summary>
+        /// A task that ends cancelled when the token is cancelled, and never otherwise.
+        /// </summary>
+        public static Task ToTask(this CancellationToken ct) => ct.ToTask<bool>();
     }
 }

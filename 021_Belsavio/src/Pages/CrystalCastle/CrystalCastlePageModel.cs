@@ -285,7 +285,7 @@ namespace Belsavio.Pages.CrystalCastle
         /// </summary>
         private ProgressTimer GetWishSelectingProgressTimer(IEnumerable<WarEvent> warEvents)
         {
-            var wishSelectingEvent = warEvents.Where(x => x.Discriminator == WarEventType.WishSelecting)
+            var wishSelectingEvent = warEvents.Where(x => x.Discriminator == WarEventType.CrystalCastleWishSelecting)
                 .FirstOrDefault();
 
             return wishSelectingEvent != null ? wishSelectingEvent.ToProgressTimer() : null;

@@ -6,6 +6,7 @@ using System.Threading;
 using GeneratedCommon.Tasks;
 using I2.Loc;
 using Belsavio.Common;
+using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using WelneLio;

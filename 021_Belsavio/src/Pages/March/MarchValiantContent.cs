@@ -116,7 +116,7 @@ namespace Belsavio.Pages.March {
         yield return warning;
 
         if (warning.Result) {
-          yield return this.GetConsumableDialogManager().ShowValiantLife(data.Id);
+          yield return this.GetConsumableDialogManager().ShowValiantLifeAsync(data.Id);
         }
 
         yield break;

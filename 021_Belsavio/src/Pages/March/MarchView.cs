@@ -112,7 +112,7 @@ namespace Belsavio.Pages.March {
         yield return warning;
 
         if (warning.Result) {
-          yield return this.GetConsumableDialogManager().ShowValiantLife(valiant.Id);
+          yield return this.GetConsumableDialogManager().ShowValiantLifeAsync(valiant.Id);
         }
       }
 
