@@ -16,6 +16,7 @@ using Belsavio.Dialog;
 using Belsavio.Models;
 using Belsavio.Models.Children;
 using Belsavio.Pages.AllianceOperation;
+using OperationType = Belsavio.Pages.AllianceOperation.OperationType;
 using Belsavio.ResourceModel;
 using TaskNavigation.Behaviours;
 using TaskNavigation.Navigatables.Dialogs;

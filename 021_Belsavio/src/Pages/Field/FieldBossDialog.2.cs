@@ -418,7 +418,7 @@ namespace Belsavio.Pages.Field
                 UpdateMarchButton();
             }));
             // 艦隊編成変更検知
-            Disposables.Add(((INotifyItemChanged<Valiant>)Field.Hero).Changed.Subscribe(_ => UpdateMarchButton()));
+            Disposables.Add(((INotifyItemChanged<Belsavio.DataModels.Valiant>)Field.Hero).Changed.Subscribe(_ => UpdateMarchButton()));
 
             // 行軍ボタン再評価確認
             AddIntervalUpdate(UpdateMarchButton, TimeSpan.FromSeconds(1));

@@ -13,6 +13,7 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
 using UnityEngine;
+using Color = UnityEngine.Color;
 using UnityEngine.UI;
 using WelneLio.Audio;
 using Belsavio.Dialog;

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
+using GeneratedCommon.Tasks;
 using I2.Loc;
 using Belsavio.Controls;
 using Belsavio.DataModels;
@@ -181,7 +182,7 @@ namespace Belsavio.Pages.Field
                 if (t.Result)
                 {
                     // The hero is cast to Valiant here. A Hero of any other type would throw.
-                    yield return this.GetConsumableDialogManager().ShowValiantLifeAsync(((Valiant)data.Hero).Id);
+                    yield return this.GetConsumableDialogManager().ShowValiantLifeAsync(((Belsavio.DataModels.Valiant)data.Hero).Id);
                 }
             }
             data.SetQuantityMax();
@@ -286,7 +287,7 @@ namespace Belsavio.Pages.Field
             return string.Format(
                 ScriptLocalization.TermDefinition_FieldMarchValiantContent
                 .CannotJoinBecauseOfWouldYouLikeToRecoverLifeFormat,
-                ((Valiant)data.Hero).Name,
+                ((Belsavio.DataModels.Valiant)data.Hero).Name,
                 ValiantAvailability.Dead.Format());
         }
 

@@ -16,6 +16,7 @@ using Belsavio.Field.DataModels;
 using Belsavio.ResourceModel;
 using Belsavio.Pages.Alliance;
 using Belsavio.Pages.AllianceOperation;
+using OperationType = Belsavio.Pages.AllianceOperation.OperationType;
 using System.Collections.Generic;
 using Belsavio.Pages.CrystalCastle;
 using SystemAsync;

@@ -15,6 +15,10 @@ namespace TaskNavigation.Navigatables.Dialogs
         Confirmation,
         Warning,
         YesNo,
+        YesOnly,
+        YesAndNo,
+        Confirm,
+        UseButton,
     }
 
     /// <summary>
