@@ -6,6 +6,7 @@ using WelneLio;
 using WelneLio.UI;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
+using Belsavio.ResourceModel;
 using Belsavio.Views.Ranking;
 using UnityEngine;
 using UnityEngine.UI;

@@ -143,10 +143,10 @@ namespace Belsavio.Pages.Field
             InitializeLayer(_objectGroup, _objectLayer);
 
             DataContext = cell;
-            // Draws once at once with the current state, then redraws each time Foregournd reports
+            // Draws once at once with the current state, then redraws each time Foreground reports
             // a change.
-            UpdateCell(cell, cell.Foregournd.GetUpdateCellType(false));
-            cell.Foregournd
+            UpdateCell(cell, cell.Foreground.GetUpdateCellType(false));
+            cell.Foreground
                 .Changed
                 .Subscribe(updateCellType => UpdateCell(cell, updateCellType))
                 .AddTo(Disposables);
@@ -214,8 +214,8 @@ namespace Belsavio.Pages.Field
         /// </summary>
         public void OnClick(CellContentModel cell)
         {
-            this.Play(SoundEffectNames.TapObject, EnsembleMode.CancelPrevious);
-            cell.Foregournd.OnClick();
+            this.Play(SoundEffectNames.TapObject, EnsembleMode.Replace);
+            cell.Foreground.OnClick();
         }
 
         protected override void OnEnableInternal()
