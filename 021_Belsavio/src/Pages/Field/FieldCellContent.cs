@@ -242,7 +242,7 @@ namespace Belsavio.Pages.Field
 
 		IEnumerator ShowValiantProfileIterator(Belsavio.DataModels.IUser user)
 		{
-			var t = this.NavigateValiantProfileAsync(user);
+			var t = this.NavigateValiantProfileAsync(user, CancelOnDestroy);
 			yield return t;
 
 			if (t.Result != null && t.Result.HasTransition)
