@@ -19,6 +19,7 @@ namespace TaskNavigation.Navigatables.Dialogs
         YesAndNo,
         Confirm,
         UseButton,
+        OkCancel,
     }
 
     /// <summary>
