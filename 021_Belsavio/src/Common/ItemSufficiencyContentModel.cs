@@ -83,5 +83,14 @@ namespace Belsavio.Common
                 yield return new ItemSufficiencyContentModel<T>(item, mode, showQuantity, showToolTip);
             }
         }
+
+        /// <summary>
+        /// This overload shows no tool tip.
+        /// </summary>
+        public static IEnumerable<ItemSufficiencyContentModel<T>> ToItemSufficiencyContentModel<T>(this IEnumerable<DataModels.IItemSufficiency<T>> items, DataModels.QuantityDisplayMode mode)
+            where T : class, DataModels.IStackable<T>
+        {
+            return ToItemSufficiencyContentModel(items, mode, showToolTip: false);
+        }
     }
 }

@@ -42,5 +42,9 @@ namespace Belsavio.Common.Thumbnail
         }
 
         private ColorTransitionType _colorTransition;
+
+        public ThumbnailContentModelBase()
+        {
+        }
     }
 }

@@ -72,5 +72,21 @@ namespace Belsavio.Pages.Equipment
         public bool? CanEquip { get; private set; }
 
         public int DecolationLevel { get; private set; }
+
+        /// <summary>
+        /// Uses the item's own enhancer slots and its status for the current hero.
+        /// </summary>
+        public EquipmentContentModel(DataModels.Equipment equipment)
+            : this(equipment, equipment.GetStatus())
+        {
+        }
+
+        /// <summary>
+        /// An occupied slot: its equipment with the slot's enhancers, and its status for the current hero.
+        /// </summary>
+        internal EquipmentContentModel(DataModels.EquipmentSlot equipment)
+            : this(equipment, equipment.Equipment.Item.GetStatus())
+        {
+        }
     }
 }

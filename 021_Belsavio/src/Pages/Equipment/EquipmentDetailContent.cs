@@ -56,9 +56,9 @@ namespace Belsavio.Pages.Equipment
 			// The label text is set once at start, so it shows the language active at that moment.
 			_equipedText.text = I2.Loc.ScriptLocalization.TermDefinition_EquipmentComparisonContent.Equipped;
 
-			// Only a thumbnail click is forwarded, as a bare click with no payload; the
+			// Only a thumbnail click is forwarded, with this view as sender; the
 			// subscription is disposed with the view.
-			Disposables.Add (_thumbnailContent.Click.Subscribe (() => _Click.OnNext()));
+			Disposables.Add (_thumbnailContent.Click.Subscribe (() => _Click.OnNext(this)));
 		}
 
 		private void SetThumbnail (Belsavio.Common.Thumbnail.EquipmentThumbnailContentModel value)

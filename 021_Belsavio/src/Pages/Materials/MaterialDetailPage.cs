@@ -44,7 +44,7 @@ namespace Belsavio.Pages.Materials
             // Added to the data-context disposables, so the subscription is released when the
             // context changes and a recipe pick opens the Smithy group for that recipe.
             DataContextDisposables.Add(
-                _materialsDetailView.ReceipeSelected.Subscribe(x => NavigateTo(new TransitionKey("Smithy", GetDataBagValue<GroupModelFactory>().CreateSmithy(x)))));
+                _materialsDetailView.ReceipeSelected.Subscribe(x => NavigateTo(new TransitionKey("Smithy", this.GetDataBagValue<GroupModelFactory>().CreateSmithy(x)))));
         }
 
         public System.Threading.Tasks.Task AwaitReturn(CancellationToken ct)

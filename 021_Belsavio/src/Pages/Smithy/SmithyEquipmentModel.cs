@@ -14,7 +14,7 @@ namespace Belsavio.Pages.Smithy
 	/// </summary>
 	public class SmithyEquipmentModel
 	{
-		public SmithyEquipmentModel(CraftEquipmentInfo craftInfo, QuantityDisplayMode displayMode, Belsavio.DataModels.Equipment baseEquipment, bool showToolTip)
+		public SmithyEquipmentModel(CraftEquipmentInfo craftInfo, QuantityDisplayMode displayMode, Belsavio.DataModels.Equipment baseEquipment = null, bool showToolTip = false)
 		{
 			this.Info = craftInfo;
 			this.Equipment = craftInfo.CraftedEquipment;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
+using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
 using WelneLio;
 using WelneLio.ComponentModel;

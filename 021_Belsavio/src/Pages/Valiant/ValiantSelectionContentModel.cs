@@ -22,7 +22,7 @@ namespace Belsavio.Pages.Valiant
             this.IsUnlocked = isUnlocked;
             var valiantTemplate = templateMaster.DefaultTemplate;
             this.ValiantName = valiantTemplate.DefaultName;
-            this.ImageId = valiantTemplate.ImageId;
+            this.ImageId = valiantTemplate.ImageId.Value;
             // The unread mark is shown only in Story mode. In any other mode it stays false,
             // whatever hasUnread says.
             this.HasUnread = hasUnread && mode == ValiantSelectionMode.Story;

@@ -1,5 +1,6 @@
 using System;
 using GeneratedCommon;
+using GeneratedCommon.Tasks;
 using WelneLio;
 using WelneLio.Audio;
 using WelneLio.UI.Controls;
