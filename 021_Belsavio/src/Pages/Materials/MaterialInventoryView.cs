@@ -55,7 +55,7 @@ namespace Belsavio.Pages.Materials
         /// </summary>
         Task ShowSortDialog(ItemSort currentSort)
         {
-            return this.ShowSortDialog(Controls.SortLocation.InventoryMaterial, currentSort, GetNavigationToken())
+            return this.ShowSortDialog(Controls.SortLocation.InventoryMaterial, currentSort, this.GetNavigationToken())
                 .OnSuccess(result =>
                 {
                     if (result != null) CurrentSort = result;

@@ -88,7 +88,7 @@ namespace Belsavio.Pages.Smithy
 		{
 			// Added to DataContextDisposables so each data context change can drop the previous
 			// click subscription instead of stacking them.
-			this.DataContextDisposables.Add(this._contentListView.ItemClicked.Subscribe(x => this._selected.OnNext(x.Equipment)));
+			this.DataContextDisposables.Add(this._contentListView.ItemClicked.Subscribe<EquipmentContentModel>(x => this._selected.OnNext(x.Equipment)));
 		}
 		
 		private void SetContentModels(EquipmentContentModel[] value)

@@ -400,7 +400,7 @@ namespace Belsavio.Pages.Smithy
 			Transition transition = new Transition();
 			transition.Add(Transition.Item(c => page.AwaitReturn(c), () => TransitionKey.PageBack));
 			// The id is stored first because both the redraw and the craft routes read it.
-			transition.Add(Transition.Item(c => page.AwaitEquipmentClick(c), (Equipment equipment) =>
+			transition.Add(Transition.Item(c => page.AwaitEquipmentClick(c), (DataModels.Equipment equipment) =>
 			{
 				base.GroupModel.SelectedEquipmentId = equipment.Id;
 				// Only the redraw type goes to redraw; every other selection type takes the craft
@@ -458,7 +458,7 @@ namespace Belsavio.Pages.Smithy
 			transition.Add(Transition.Item(c => page.AwaitReturn(c), () => TransitionKey.PageBack));
 			// Mirrors the unfiltered inventory screen and depends on the same
 			// InventorySelectionType.
-			transition.Add(Transition.Item(c => page.AwaitEquipmentClick(c), (Equipment equipment) =>
+			transition.Add(Transition.Item(c => page.AwaitEquipmentClick(c), (DataModels.Equipment equipment) =>
 			{
 				base.GroupModel.SelectedEquipmentId = equipment.Id;
 				if (base.GroupModel.InventorySelectionType == InventoryEquipmentSelectionType.RedrawInstanceAbility)
@@ -540,7 +540,7 @@ namespace Belsavio.Pages.Smithy
 			transition.Add(Transition.Item(c => page.AwaitReturn(c), () => TransitionKey.PageBack));
 			// Stores the chosen equipment's id and then pops back to the evolution page, which
 			// reads SelectedToEvoluteEquipmentId. There is no state of its own to move to.
-			transition.Add(Transition.Item(c => page.AwaitEquipmentSelection(c), (Equipment m) =>
+			transition.Add(Transition.Item(c => page.AwaitEquipmentSelection(c), (DataModels.Equipment m) =>
 			{
 				base.GroupModel.SelectedToEvoluteEquipmentId = new int?(m.Id);
 			}, TransitionKey.PageBack));

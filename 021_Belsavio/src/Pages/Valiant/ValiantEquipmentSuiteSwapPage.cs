@@ -160,7 +160,7 @@ namespace Belsavio.Pages.Valiant
                 UpdateScrollArrow();
             }));
 
-            DataContextDisposables.Add(_suiteListView.ItemClicked.Subscribe(x =>
+            DataContextDisposables.Add(_suiteListView.ItemClicked.Subscribe<ValiantEquipmentSuiteSwapContentModel>(x =>
             {
                 // Clicks on locked suites are ignored, so only unlocked slots can be selected.
                 if (!x.IsLocked)

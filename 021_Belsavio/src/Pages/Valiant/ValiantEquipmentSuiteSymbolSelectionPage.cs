@@ -120,7 +120,7 @@ namespace Belsavio.Pages.Valiant
 
             categoryToggle.IsOn = true;
 
-            DataContextDisposables.Add(_contentListView.ItemClicked.Subscribe(x =>
+            DataContextDisposables.Add(_contentListView.ItemClicked.Subscribe<ValiantEquipmentSuiteSymbolContentModel>(x =>
             {
                 // Clicking the symbol that is already selected does nothing. The id may be null
                 // when an entry has no master.

@@ -168,7 +168,7 @@ namespace Belsavio.Pages.Valiant
         {
             // Subscriptions go into DataContextDisposables so they end together with the current
             // data context.
-            DataContextDisposables.Add(_contentListView.ItemClicked.Subscribe(model =>
+            DataContextDisposables.Add(_contentListView.ItemClicked.Subscribe<ValiantSelectionContentModel>(model =>
             {
                 this.Play(SoundEffectNames.OkSmall).FireAndForget();
                 // Only unlocked heroes reach awaiting callers; locked ones open the unlock dialog
