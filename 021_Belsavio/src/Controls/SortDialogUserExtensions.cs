@@ -2,6 +2,7 @@ namespace Belsavio.Controls {
 	using System.Collections.Generic;
 	using Belsavio.Common;
 	using Belsavio.DataModels;
+	using Belsavio.Dialog;
 	using Belsavio.Pages;
 
 	/// <summary>
@@ -86,5 +87,12 @@ namespace Belsavio.Controls {
 					}
 				}
 			};
+
+		/// <summary>
+		/// Shows the sort dialog with the sort buttons of the location; the result is the sort chosen.
+		/// </summary>
+		public static System.Threading.Tasks.Task<ItemSort> ShowSortDialog(this ISortDialogUser user, SortLocation location, ItemSort currentSort, System.Threading.CancellationToken ct) {
+			return user.GetDialogGroup().ShowResultDialogAsync<ItemSort>(new InventorySortDialogModel(_defaultShowSortButtons[location], currentSort), ct);
+		}
 	}
 }
