@@ -6,6 +6,8 @@ namespace Belsavio.DataModels {
 		Undefined,
 		Low,
 		Middle,
-		High
+		High,
+		Off,
+		Max,
 	}
 }
