@@ -45,5 +45,9 @@ namespace Belsavio.Common.Thumbnail
         }
 
         private ColorTransitionType _colorTransition;
+
+        public ThumbnailContentModelBase()
+        {
+        }
     }
 }
