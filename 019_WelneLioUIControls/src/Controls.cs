@@ -58,6 +58,9 @@ namespace WelneLio.UI.Controls
         }
 
         public ScrollRect scrollRect => ScrollRect;
+
+        /// <summary>Moves back to the top.</summary>
+        public void SetVerticalNormalizedPosition() => SetVerticalNormalizedPosition(1f);
     }
 
     public class DragBehaviour : MonoBehaviour

@@ -13,7 +13,7 @@ namespace Belsavio.Pages.City
   [RequireComponent(typeof(BackgroundCameraScaler))]
   [RequireComponent(typeof(BackgroundCanvasContent))]
   [RequireComponent(typeof(ScrollRect))]
-  public class CityScrollRectScaler : CommonView
+  public class CityScrollRectScaler : CommonView, IComposite
   {
     ScrollRect _scrollRect;
     BackgroundCanvasContent _canvasContent;

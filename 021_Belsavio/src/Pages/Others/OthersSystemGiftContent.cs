@@ -69,7 +69,7 @@ namespace Belsavio.Pages.Others
         }
 
         /// <summary>
-        /// Runs once per data context; the one-second timer runs straight away through run: true,
+        /// Runs once per data context; the one-second timer runs straight away through isUpdatingFirst: true,
         /// so the time shows without waiting a second.
         /// </summary>
         void OnDataInitialized(OthersSystemGiftContentModel data)
@@ -77,7 +77,7 @@ namespace Belsavio.Pages.Others
             base.AddIntervalUpdateForDataContext(() =>
             {
                 this.UpdateRemainderTime(data.RemainderTime);
-            }, TimeSpan.FromSeconds(1), run: true);
+            }, TimeSpan.FromSeconds(1), isUpdatingFirst: true);
         }
 
         #endregion

@@ -120,6 +120,14 @@ namespace Belsavio.Pages.Quests
         {
             _nameText.text = value;
         }
+
+        /// <summary>
+        /// The quest's detail dialog, as its content model makes it.
+        /// </summary>
+        private System.Threading.Tasks.Task ShowDetailDialog(QuestContentModel value)
+        {
+            return this.GetDialogGroup().ShowDialogAsync(value.CreateQuestDetailDialogModel());
+        }
     }
     /// <summary>
     /// Row data for one quest; IsRecommended selects the recommended-card layout.

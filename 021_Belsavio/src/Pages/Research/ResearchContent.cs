@@ -1,4 +1,5 @@
 using WelneLio;
+using Belsavio.ResourceModel;
 using WelneLio.UI.Controls;
 using System;
 using UnityEngine;

@@ -12,6 +12,7 @@ using WelneLio.Timeline;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using Belsavio.Common;
+using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using System.Reactive.Linq;
@@ -22,7 +23,7 @@ using UnityEngine;
 namespace Belsavio.Pages.TestResources
 {
     [DataContextType(typeof(TestResourcesDramaAssetPageModel))]
-    public class TestResourcesDramaAssetPage : PageViewBase<MainScene>, IDataContextType, IAssetConsumer, IAudioConsumer
+    public class TestResourcesDramaAssetPage : PageViewBase<MainScene>, IComposite, IDataContextType, IAssetConsumer, IAudioConsumer
     {
         [SerializeField] private ListView _heroActorListView;
         [SerializeField] private ListView _npcActorListView;
