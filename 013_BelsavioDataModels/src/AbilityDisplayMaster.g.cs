@@ -59,5 +59,7 @@ namespace Belsavio.DataModels
 				case 5:			IsHidden = (bool?)value; break;
 			}
 		}
+
+		public string Format(long value) => string.IsNullOrEmpty(ValueFormat) ? value.ToString() : string.Format(ValueFormat, value);
 	}
 }

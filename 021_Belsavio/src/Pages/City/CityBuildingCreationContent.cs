@@ -24,7 +24,7 @@ namespace Belsavio.Pages.City
 	/// </summary>
 	[DataContextType(typeof(CityBuildingCreationContentModel))]
 	public class CityBuildingCreationContent : CommonTangible,
-		IComposite, IDataContextType
+		IComposite, IDataContextType, IAssetConsumer, IAudioConsumer
 	{
 		#region UI
 

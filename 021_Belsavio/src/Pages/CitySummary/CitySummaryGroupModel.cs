@@ -86,5 +86,10 @@ namespace Belsavio.Pages.CitySummary
         {
             return new CitySummaryBuildingViewModel(CityModel);
         }
+
+        public CitySummaryEconomyViewModel CreateCitySummaryEconomyViewModel()
+        {
+            return new CitySummaryEconomyViewModel(CityAbility);
+        }
     }
 }

@@ -9,6 +9,7 @@ using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
 using GeneratedCommon.Tasks;
+using Belsavio.Controls;
 using TaskNavigation.Navigatables;
 
 namespace Belsavio.Pages.Others
@@ -18,7 +19,7 @@ namespace Belsavio.Pages.Others
 	/// and removes an entry when its list item is clicked.
 	/// </summary>
 	[DataContextType(typeof(OthersBlacklistPageModel))]
-	public class OthersBlacklistView : CommonView, IDataContextType
+	public class OthersBlacklistView : CommonView, IComposite, IDataContextType
 	{
 		#region Field
 		[SerializeField]
@@ -56,7 +57,7 @@ namespace Belsavio.Pages.Others
 		{
 			// Each click starts a removal and does not wait for it; the subscription is kept in
 			// DataContextDisposables so it ends with the current data context.
-			DataContextDisposables.Add(_contentListView.ItemClicked.Subscribe(vm => data.RemoveBlacklistAsync(vm.Outline.Id, this.GetNavigationToken()).FireAndForget()));
+			DataContextDisposables.Add(_contentListView.ItemClicked.Subscribe(vm => data.RemoveBlacklistAsync(((OthersBlacklistContentModel)vm.EventArgs.Item).Outline.Id, this.GetNavigationToken()).FireAndForget()));
 		}
 		#endregion Method
 
