@@ -12,7 +12,7 @@ using UnityEngine.UI;
 namespace Belsavio.Pages.CitySummary
 {
     [DataContextType(typeof(CitySummarySoldierContentModel))]
-    public class CitySummarySoldierContent : CitySummarySoldierContentBase, IDataContextType
+    public class CitySummarySoldierContent : CitySummarySoldierContentBase, IComposite, IDataContextType
     {
         #region IDataContextType
         Type IDataContextType.DataContextType => typeof(CitySummarySoldierContentModel);

@@ -14,7 +14,7 @@ using UnityEngine.UI;
 namespace Belsavio.Pages.Others
 {
     [DataContextType(typeof(OthersGameOptionEnvironmentContentModel))]
-    public class OthersGameOptionEnvironmentContent : CommonView, IDataContextType
+    public class OthersGameOptionEnvironmentContent : CommonView, IComposite, IDataContextType
     {
         #region SerializedField
 

@@ -20,7 +20,7 @@ using SystemAsync;
 
 namespace Belsavio.Pages.Others
 {
-    public class OthersGameOptionPage : PageViewBase<MainScene>,
+    public class OthersGameOptionPage : PageViewBase<MainScene>, IComposite,
         SystemAsync.IAsyncDisposable
     {
         [SerializeField]

@@ -13,6 +13,7 @@ using TaskNavigation;
 using TaskNavigation.Behaviours;
 using TaskNavigation.Navigatables;
 using GeneratedCommon.Tasks;
+using Belsavio.Controls;
 using System.Threading.Tasks;
 using System.Threading;
 using System;
@@ -77,7 +78,7 @@ namespace Belsavio.Pages.TestResources
 			t =>
 			{
 				// Background music is stopped once every scene of the drama has finished playing.
-				ShowDramaAsync(t.Master).Then(_ =>
+				ShowDramaAsync(((TestResourcesDramaContentModel)t.EventArgs.Item).Master).Then(_ =>
 				{
 					this.Stop(AudioCategories.Bgm);
 				}).FireAndForget();
