@@ -346,6 +346,8 @@ namespace Belsavio.ResourceModel
 
             HospitalPageForOffense,
             HospitalPageForDefense,
+
+            QuestPage,
         }
 
         /// <summary>

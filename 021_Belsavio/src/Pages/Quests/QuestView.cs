@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using WelneLio;
 using WelneLio.UI.Controls;
 using System.Reactive.Disposables;
@@ -61,6 +62,12 @@ namespace Belsavio.Pages.Quests
                 UpdateLayout(value != null);
                 if (value != null) _recomendationContent.DataContext = value;
             }
+        }
+
+        [BindingProperty("Quests")]
+        public IEnumerable<QuestContentModel> Quests
+        {
+            set { _contentListView.DataContext = value; }
         }
 
         private void UpdateLayout(Boolean isRecomendation)

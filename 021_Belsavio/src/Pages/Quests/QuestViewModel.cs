@@ -38,7 +38,7 @@ namespace Belsavio.Pages.Quests
 				var rec = _model.RecommendationQuest;
 				if (rec != null && rec.Quest != null)
 				{
-					RecommendationQuest = new QuestContentModel(rec.Quest, isRecommendatioin: true);
+					RecommendationQuest = new QuestContentModel(rec.Quest, isRecommended: true);
 				}
 				// キャッシュされている可能性があるのでここでコピーを取る
 				Quests = ToContentModels(quests.ToArray());
@@ -53,7 +53,7 @@ namespace Belsavio.Pages.Quests
 			return quests
 				.OrderBy(x => x.IsCompleted ?? false)
 				.ThenBy(x => x.QuestType == QuestType.Chapter)
-				.Select(quest => new QuestContentModel(quest, isRecommendatioin: false))
+				.Select(quest => new QuestContentModel(quest, isRecommended: false))
 				.ToArray();
 		}
 
