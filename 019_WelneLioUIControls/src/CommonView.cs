@@ -192,5 +192,14 @@ namespace WelneLio.UI.Controls
         {
             OnPropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
+
+        /// <summary>Sets a property of the view itself; an equal value raises nothing and gives false.</summary>
+        protected bool SetProperty<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
+        {
+            if (System.Collections.Generic.EqualityComparer<T>.Default.Equals(field, value)) { return false; }
+            field = value;
+            OnPropertyChanged(propertyName);
+            return true;
+        }
     }
 }
