@@ -147,6 +147,14 @@ namespace Belsavio.Pages.Research
 
 		public ResearchViewModel ViewModel { get { return (ResearchViewModel)DataContext; } }
 
+		/// <summary>
+		/// The research summary dialog, as the view model makes it.
+		/// </summary>
+		private void ShowSummaryDialog()
+		{
+			this.GetDialogGroup().ShowDialogAsync(ViewModel.CreateResearchSummaryDialogModel()).FireAndForget();
+		}
+
 		protected override void SetData(object source)
 		{
 			// this == null covers a destroyed Unity object; a null source leaves the view
