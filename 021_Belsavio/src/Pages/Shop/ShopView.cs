@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Threading;
@@ -7,6 +8,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using WelneLio;
 using WelneLio.Timeline;
+using WelneLio.Timeline.Unity;
 using WelneLio.UI.Controls;
 using Belsavio.Dialog;
 using Belsavio.ResourceModel;
@@ -80,11 +82,11 @@ namespace Belsavio.Pages.Shop
             }));
             Disposables.Add(TreasureButton.Click.Subscribe(_ =>
             {
-                _showConsumableGroupTcs.TrySetResult(DataModels.ConsumableGroupType.TreasureChest);
+                _showConsumableGroupTcs.TrySetResult(DataModels.ConsumableGroupType.Treasure);
             }));
             Disposables.Add(OtherButton.Click.Subscribe(_ =>
             {
-                _showConsumableGroupTcs.TrySetResult(DataModels.ConsumableGroupType.Miscellaneous);
+                _showConsumableGroupTcs.TrySetResult(DataModels.ConsumableGroupType.Other);
             }));
 
             // The slide-in runs detached so initialization returns at once; cancellation is
