@@ -197,6 +197,10 @@ namespace WelneLio.UI.Controls
         protected bool SetProperty<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             if (System.Collections.Generic.EqualityComparer<T>.Default.Equals(field, value)) return false;
+        /// <summary>Sets a property of the view itself; an equal value raises nothing and gives false.</summary>
+        protected bool SetProperty<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
+        {
+            if (System.Collections.Generic.EqualityComparer<T>.Default.Equals(field, value)) { return false; }
             field = value;
             OnPropertyChanged(propertyName);
             return true;
