@@ -193,10 +193,6 @@ namespace WelneLio.UI.Controls
             OnPropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        /// <summary>Sets a field of the view itself; a change is raised through OnPropertyChanged.</summary>
-        protected bool SetProperty<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
-        {
-            if (System.Collections.Generic.EqualityComparer<T>.Default.Equals(field, value)) return false;
         /// <summary>Sets a property of the view itself; an equal value raises nothing and gives false.</summary>
         protected bool SetProperty<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
