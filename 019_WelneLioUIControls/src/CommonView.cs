@@ -192,5 +192,8 @@ namespace WelneLio.UI.Controls
         {
             OnPropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
+
+        /// <summary>Whether the view takes input: its own flag, which the views that own it set from their models.</summary>
+        public bool IsEnabled { get; set; } = true;
     }
 }

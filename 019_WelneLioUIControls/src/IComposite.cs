@@ -52,7 +52,7 @@ namespace WelneLio.UI.Controls
     {
     }
 
-    public static class CompositeDataBagExtensions
+    public static class CompositeExtensions
     {
         /// <summary>
         /// The value set on this view or on its nearest parent that holds one; default when none does.

@@ -12,7 +12,7 @@ namespace Belsavio
     /// Tree node view with an icon and connecting lines but no name or button.
     /// </summary>
     [DataContextType(typeof(AbilityTreeNodeAndContentModel))]
-    public class AbilityTreeNodeAndContent : CommonView
+    public class AbilityTreeNodeAndContent : CommonView, IComposite
     {
         [SerializeField]
         private ListView _lineContentListView = null;

@@ -54,7 +54,7 @@ namespace Belsavio
     {
       base.StartInternal();
       this.OnStart();
-      this.Disposables.Add(WelneLio.ObservableExtensions.Subscribe<ViewEventPattern>(this._accountButton.Click, (Action) (() => this._Click.OnNext((object) this))));
+      this.Disposables.Add(WelneLio.ObservableActionExtensions.Subscribe<ViewEventPattern>(this._accountButton.Click, (Action) (() => this._Click.OnNext((object) this))));
     }
 
     /// <summary>
