@@ -101,7 +101,7 @@ namespace Belsavio {
 			var empty = Observable.Empty<float>();
 			// Pinch results and animated scale steps share one stream, so both go through
 			// UpdatePinch and the enabled check.
-			var connectableObservable2 = scaleChanged.Merge(_forceScaleChanged, empty).Publish ();
+			var connectableObservable2 = Observable.Merge(scaleChanged, _forceScaleChanged, empty).Publish ();
 			var disposable = connectableObservable2.Subscribe(x => UpdatePinch(x, false));
 
 			Disposables.Add(new IDisposable[] {

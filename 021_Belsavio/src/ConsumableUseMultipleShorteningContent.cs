@@ -4,6 +4,7 @@ using UnityEngine.UI;
 using WelneLio;
 using UniRx;
 using WelneLio.UI.Controls;
+using Belsavio.ResourceModel;
 
 namespace Belsavio
 {

@@ -4,6 +4,8 @@ using UnityEngine.UI;
 using WelneLio;
 using UniRx;
 using WelneLio.UI.Controls;
+using Belsavio.ResourceModel;
+using GeneratedCommon.Tasks;
 using I2.Loc;
 
 namespace Belsavio

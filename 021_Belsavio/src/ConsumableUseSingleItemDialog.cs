@@ -293,7 +293,7 @@ namespace Belsavio {
     /// performs the action and reports when it closes.
     /// </summary>
     void OnDataInitialized(ConsumableUseSingleItemDialogModel data) {
-      var useSources = UseButton.Click.Select(x => ItemUseType.None).Merge(CC.Button.Click.Select(x => ItemUseType.ChargeCoin),
+      var useSources = Observable.Merge(UseButton.Click.Select(x => ItemUseType.None), CC.Button.Click.Select(x => ItemUseType.ChargeCoin),
                                                                           LP.Button.Click.Select(x => ItemUseType.Loyalty));
       var clickedEvents = useSources.Select(x => new ConsumableUseArgs(data.ConsumableModel,
                                                                        x));

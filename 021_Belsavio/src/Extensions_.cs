@@ -38,4 +38,37 @@ static class Extensions仮
 		// Waits for the first value with no way to cancel.
 		return GeneratedCommon.Tasks.TaskRxInterop.ToFirstTask(source, CancellationToken.None, false);
 	}
+
+	/// <summary>
+	/// A token cancelled by the first value of source or by ct; disposing the holder ends the subscription.
+	/// </summary>
+	public static SubscribedCancellationToken ToCancellationToken<T>(this IObservable<T> source, CancellationToken ct)
+	{
+		var cts = CancellationTokenSource.CreateLinkedTokenSource(ct);
+		return new SubscribedCancellationToken(cts, source.Subscribe(_ => cts.Cancel()));
+	}
+}
+
+/// <summary>
+/// A token and the subscription that cancels it.
+/// </summary>
+public sealed class SubscribedCancellationToken : IDisposable
+{
+	private readonly CancellationTokenSource _source;
+	private readonly IDisposable _subscription;
+
+	public CancellationToken CancellationToken { get; }
+
+	public SubscribedCancellationToken(CancellationTokenSource source, IDisposable subscription)
+	{
+		_source = source;
+		_subscription = subscription;
+		CancellationToken = source.Token;
+	}
+
+	public void Dispose()
+	{
+		_subscription.Dispose();
+		_source.Dispose();
+	}
 }

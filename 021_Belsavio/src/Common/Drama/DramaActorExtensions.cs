@@ -11,7 +11,7 @@ namespace Belsavio.Common.Drama
     /// Static helpers that show a face on an actor, either through the face shader or through an
     /// Animator trigger.
     /// </summary>
-    public class DramaActorExtensions
+    public static class DramaActorExtensions
     {
         public const string ShaderName = "UI/Custom/DramaActor";
         public const string FaceTexPropertyName = "_FaceTex";
@@ -28,7 +28,7 @@ namespace Belsavio.Common.Drama
             }
         }
 
-        public static void SetFacialType(FacialType? value, GameObject actorObject)
+        public static void SetFacialType(this FacialType? value, GameObject actorObject)
         {
             var faceTexture = actorObject.GetComponent<MultipleSpriteHolder>();
             if (faceTexture != null)
@@ -122,7 +122,7 @@ namespace Belsavio.Common.Drama
         /// <summary>
         /// Returns the first child, inactive ones included, whose name contains "(Face)", or null.
         /// </summary>
-        public static RectTransform GetFaceObject(GameObject actorObject)
+        public static RectTransform GetFaceObject(this GameObject actorObject)
         {
             var rectTransforms = actorObject.GetComponentsInChildren<RectTransform>(true);
 

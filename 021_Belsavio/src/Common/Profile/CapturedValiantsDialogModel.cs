@@ -74,7 +74,7 @@ namespace Belsavio.Common.Profile
 		}
 
 		void AddToContentModel( InventoryItemHolder<JobCapturing> job, IUser user) {
-			Contents = (from x in Contents.Concat( new CapturedValiantsDialogContentModel( job, user)) orderby x.Order select x).ToArray();
+			Contents = (from x in Contents.Append( new CapturedValiantsDialogContentModel( job, user)) orderby x.Order select x).ToArray();
 		}
 		void RemoveToContentModel( IIdentifiable iid) {
 			// Rows are matched by JobId; a snapshot row has JobId 0, so a removed job whose id is
