@@ -15,6 +15,14 @@ namespace TaskNavigation.Navigatables.Dialogs
         Confirmation,
         Warning,
         YesNo,
+        Confirm,
+        YesOnly,
+        YesAndNo,
+        OkCancel,
+        Yes,
+        YesOrNo,
+        UseButton,
+        CommonConfirmationBack,
     }
 
     /// <summary>
