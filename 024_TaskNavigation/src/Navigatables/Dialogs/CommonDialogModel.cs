@@ -23,6 +23,7 @@ namespace TaskNavigation.Navigatables.Dialogs
         YesOrNo,
         UseButton,
         CommonConfirmationBack,
+        OkCancel,
     }
 
     /// <summary>
