@@ -18,7 +18,6 @@ namespace TaskNavigation.Navigatables.Dialogs
         Confirm,
         YesOnly,
         YesAndNo,
-        OkCancel,
         Yes,
         YesOrNo,
         UseButton,
