@@ -201,5 +201,7 @@ namespace WelneLio.UI.Controls
             OnPropertyChanged(propertyName);
             return true;
         }
+        /// <summary>Whether the view takes input: its own flag, which the views that own it set from their models.</summary>
+        public bool IsEnabled { get; set; } = true;
     }
 }

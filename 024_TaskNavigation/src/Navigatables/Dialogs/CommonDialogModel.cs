@@ -19,6 +19,13 @@ namespace TaskNavigation.Navigatables.Dialogs
         YesAndNo,
         Confirm,
         UseButton,
+        Confirm,
+        YesOnly,
+        YesAndNo,
+        Yes,
+        YesOrNo,
+        UseButton,
+        CommonConfirmationBack,
         OkCancel,
     }
 
