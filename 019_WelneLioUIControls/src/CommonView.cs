@@ -201,7 +201,8 @@ namespace WelneLio.UI.Controls
             OnPropertyChanged(propertyName);
             return true;
         }
-        /// <summary>Whether the view takes input: its own flag, which the views that own it set from their models.</summary>
+
+        /// <summary>Whether the view takes input; a tangible view passes no click on while false.</summary>
         public bool IsEnabled { get; set; } = true;
     }
 }

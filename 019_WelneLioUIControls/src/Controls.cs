@@ -41,9 +41,6 @@ namespace WelneLio.UI.Controls
             if (!_held)
                 _shortClick.OnNext(this);
         }
-
-        /// <summary>Whether a click on the view is passed on.</summary>
-        public bool IsEnabled { get; set; } = true;
     }
 
     /// <summary>
@@ -56,7 +53,7 @@ namespace WelneLio.UI.Controls
         public float VerticalNormalizedPosition => ScrollRect != null ? ScrollRect.verticalNormalizedPosition : 1f;
 
         /// <summary>Moves to the given position; null leaves it where it is.</summary>
-        public void SetVerticalNormalizedPosition(float? position = null)
+        public void SetVerticalNormalizedPosition(float? position)
         {
             if (position.HasValue && ScrollRect != null)
                 ScrollRect.verticalNormalizedPosition = position.Value;
