@@ -106,15 +106,15 @@ namespace WelneLio
 		/// Pads with leading zeros to at least n digits and never truncates: 42 with 5 gives
 		/// "00042", and 123456 with 3 gives "123456". An n of 0 makes an empty format, which gives
 		/// default ToString output. A negative n throws ArgumentOutOfRangeException from the string
-		/// constructor.
+		/// constructor. An int or short with no n gets five digits, the width of asset ids.
 		/// </summary>
 		public static string ToZeroPadding(this byte self, int significantFigures) => self.ToString(new string('0', significantFigures));
 
-		public static string ToZeroPadding(this short self, int significantFigures) => self.ToString(new string('0', significantFigures));
+		public static string ToZeroPadding(this short self, int significantFigures = 5) => self.ToString(new string('0', significantFigures));
 
 		public static string ToZeroPadding(this ushort self, int significantFigures) => self.ToString(new string('0', significantFigures));
 
-		public static string ToZeroPadding(this int self, int significantFigures) => self.ToString(new string('0', significantFigures));
+		public static string ToZeroPadding(this int self, int significantFigures = 5) => self.ToString(new string('0', significantFigures));
 
 		public static string ToZeroPadding(this uint self, int significantFigures) => self.ToString(new string('0', significantFigures));
 
