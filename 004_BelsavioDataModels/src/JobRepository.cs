@@ -512,5 +512,10 @@ namespace Belsavio.DataModels
             // other sources.
             _enemyInfoForceChanged.OnNext(info);
         }
+
+        /// <summary>
+        /// アライアンスブーストが有効か
+        /// </summary>
+        public bool HasAllianceBoost { get { return GetLatestBoosts().Any(x => x.ConsumableType == ConsumableType.AllianceBoost); } }
     }
 }

@@ -21,5 +21,8 @@ namespace I2.Loc
 		}
 
 		public static void ChangeCurrentLanguage( string languageCode ) { LocalizationManager.CurrentLanguageCode = languageCode; }
+
+		/// <summary>Run as the game starts: a language picked in an earlier run (the plug-in keeps it in PlayerPrefs) counts as picked.</summary>
+		public static void InitializeI2Localization( this Belsavio.Models.GameModel game ) { HasI2LanguageName = UnityEngine.PlayerPrefs.HasKey( "I2 Language" ); }
 	}
 }

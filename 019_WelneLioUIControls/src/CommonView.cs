@@ -93,6 +93,7 @@ namespace WelneLio.UI.Controls
                 OnDataContextChanged();
                 _dataContextChangedTask = OnDataContextChangedAsync(CancelOnUnsubscribed);
                 _dataContextChanged.OnNext(value);
+                _dataContextChangedTask = Task.WhenAll(_dataContextChangedTask, _dataContextChangedAsync.InvokeAsync(this, value));
             }
         }
 
@@ -204,5 +205,10 @@ namespace WelneLio.UI.Controls
 
         /// <summary>Whether the view takes input; a tangible view passes no click on while false.</summary>
         public bool IsEnabled { get; set; } = true;
+
+        readonly SystemAsync.AsyncHandlerList<object> _dataContextChangedAsync = new SystemAsync.AsyncHandlerList<object>();
+
+        /// <summary>Handlers run one after another on each new data context, with it, once DataContextChanged has been raised; SetDataContextAsync waits for them.</summary>
+        public SystemAsync.IAsyncEvent<object> DataContextChangedAsync => _dataContextChangedAsync;
     }
 }

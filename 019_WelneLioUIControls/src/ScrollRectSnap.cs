@@ -51,5 +51,10 @@ namespace WelneLio.UI.Controls
             }
             return Task.CompletedTask;
         }
+
+        /// <summary>
+        /// Moves to the page over the snap's usual duration.
+        /// </summary>
+        public Task UpdatePositionAsync(int index, CancellationToken ct) => UpdatePositionAsync(index, ct, 0.4f);
     }
 }

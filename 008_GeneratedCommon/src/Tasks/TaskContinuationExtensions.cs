@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -69,5 +70,20 @@ namespace GeneratedCommon.Tasks
 
         /// <summary>Cancelling the token cancels the source's task.</summary>
         public static CancellationTokenRegistration Register<T>(this CancellationToken ct, TaskCompletionSource<T> tcs) => ct.Register(() => tcs.TrySetCanceled());
+
+        /// <summary>Runs the handler when the task faults or is cancelled with a TException; the error is then handled.</summary>
+        public static async Task OnError<TException>(this Task task, Action<TException> errorHandler) where TException : Exception
+        {
+            try { await task; }
+            catch (TException ex) { errorHandler(ex); }
+        }
+
+        public static Task OnError(this Task task, Action<Exception> errorHandler) => task.OnError<Exception>(errorHandler);
+
+        /// <summary>The result of the first of the tasks to complete; cancelling the token ends the wait.</summary>
+        public static async Task<T> ToBackgroundTaskWhenAny<T>(this IEnumerable<Task<T>> tasks, CancellationToken ct) => await await Task.WhenAny(tasks).WaitAsync(ct);
+
+        /// <summary>Completes once all the tasks have; cancelling the token ends the wait.</summary>
+        public static Task ToBackgroundTaskWhenAll(this IEnumerable<Task> tasks, CancellationToken ct) => Task.WhenAll(tasks).WaitAsync(ct);
     }
 }

@@ -137,7 +137,7 @@ namespace Belsavio.Pages {
 					var useModel = ConsumableUseModel.CreateForEnergy(_cosumableModel, RequiredEnergy);
 					// Only owned energy items count; VIP-only items are skipped unless VIP is
 					// active.
-					var items = useModel.GetFilteredItems(ConsumableCode.Acquisition(ParameterCode.Energy, 0), false, ConsumableExtractType.CoreItemOnly)
+					var items = useModel.GetFilteredItems(ConsumableCode.Acquisition(ParameterCode.Energy, 0), false, ConsumableExtractType.Inventory)
 						.Where(x => x.HasItem && !(x.Item.ConsumableMaster.IsVipOnly && !_cosumableModel.HasActivatingVip))
 						.ToArray();
 					var energy = items.Sum(x => x.Quantity * ((ConsumableValueMasterAcquisition)x.Item.ConsumableMaster.ValueMaster).Quantity);
@@ -155,7 +155,7 @@ namespace Belsavio.Pages {
 						// Rounds up so a single item type covers the remainder; for example, a
 						// shortfall of 25 with items worth 10 uses 3, capped at what is owned.
 						var quantity = (int)System.Math.Min(item.Quantity, System.Math.Ceiling((double)required / value));
-						yield return useModel.UseAsync(new ConsumableUseArgs(item.ConsumableModel, ItemUseType.Ordinary, false), ItemUseOption.Valiant(Hero.Id), quantity)
+						yield return useModel.UseAsync(new ConsumableUseArgs(item.ConsumableModel, ItemUseType.None, false), ItemUseOption.Valiant(Hero.Id), quantity)
 							.OnError(ex => OnApplicationError(ex));
 
 						required = RequiredEnergy - Hero.Energy.Current;
@@ -175,7 +175,7 @@ namespace Belsavio.Pages {
 				yield break;
 			}
 
-			var marchTime = _fieldModel.GetHeroRequiredTime(Target.ActualPosition, MarchType.AttackFieldBoss);
+			var marchTime = _fieldModel.GetHeroRequiredTime(Target.ActualPosition, MarchType.GoFieldBoss);
 			// A boss that would expire before the march arrives is not attacked.
 			if (Target.RemainderTime == TimeSpan.Zero || Target.RemainderTime.Ticks < marchTime.Ticks) {
 				StopAutoRepeatAttack();
@@ -236,7 +236,7 @@ namespace Belsavio.Pages {
 			if (marchJob == null) { return; }
 
 			switch (marchJob.MarchType) {
-			case MarchType.AttackFieldBoss:
+			case MarchType.GoFieldBoss:
 				// The attack job's shifted id names its return march; a repeat is not started
 				// until that return march is gone.
 				var shiftedId = JobMarch.ShiftedId(marchJob.Id);
@@ -253,13 +253,13 @@ namespace Belsavio.Pages {
 					_backJobId = shiftedId;
 				}
 				break;
-			case MarchType.ArrivalFieldBoss:
+			case MarchType.GoBack:
 				// Only the arrival of the march being tracked is handled.
 				if (marchJob.Id != _backJobId) { break; }
 				var arrivalResult = marchJob.ArrivalResult as MarchArrivalResultAttackFieldBoss;
 				if (arrivalResult == null || arrivalResult.LifeDamages == null) {
 					StopAutoRepeatAttack();
-				} else if (arrivalResult.LifeDamages.Any(x => x.EffectType.HasFlag(LifeDamageEffectType.IsLast))) {
+				} else if (arrivalResult.LifeDamages.Any(x => x.EffectType.HasFlag(FieldBossAttackEffect.Defeat))) {
 					StopAutoRepeatAttack();
 				} else if (arrivalResult.IsAvailable() && arrivalResult.FieldBossInstanceId == Target.FieldBoss.Id) {
 					TaskHelper.StartCoroutine(StartAutoRepeatAttackInternal());

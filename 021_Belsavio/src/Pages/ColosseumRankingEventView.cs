@@ -127,7 +127,7 @@ namespace Belsavio.Pages
         /// </summary>
         private void UpdateEventStatus(ColosseumRankingEventStatus status, bool isCompleted)
         {
-            if (status == ColosseumRankingEventStatus.Finish)
+            if (status == ColosseumRankingEventStatus.Finished)
             {
                 _groupGameObject.gameObject.SetActive(false);
                 return;
@@ -138,13 +138,13 @@ namespace Belsavio.Pages
             }
             switch (status)
             {
-                case ColosseumRankingEventStatus.Preparation:
+                case ColosseumRankingEventStatus.InPreparation:
                     _statusText.text = ScriptLocalization.TermDefinition_EventContent.InPreparation;
                     break;
                 case ColosseumRankingEventStatus.InProgress:
                     _statusText.text = ScriptLocalization.TermDefinition_EventContent.InProgress;
                     break;
-                case ColosseumRankingEventStatus.Ending:
+                case ColosseumRankingEventStatus.ResultDisplay:
                     if (isCompleted)
                     {
                         _statusText.text = ScriptLocalization.TermDefinition_EventContent.Finished;
@@ -154,7 +154,7 @@ namespace Belsavio.Pages
                         _statusText.text = ScriptLocalization.TermDefinition_EventContent.InProcessing;
                     }
                     break;
-                case ColosseumRankingEventStatus.Finish:
+                case ColosseumRankingEventStatus.Finished:
                 default:
                     break;
             }
@@ -169,7 +169,7 @@ namespace Belsavio.Pages
         private IEnumerator ShowColosseumRankingEventDetailDialogIterator(ColosseumRankingEventOutline outline)
         {
             var model = new ColosseumRankingEventDetailDialogModel(outline);
-            yield return Dialog.DialogManager.OpenDialogAndWaitUntilClose("Prefabs/Dialog/Dialog_ColosseumRankingEventDetail", model, this);
+            yield return Dialog.DialogExtensions.GetDialogGroup(this).ShowModalDialogAsync(model, this.GetNavigationToken());
         }
 
         /// <summary>
@@ -185,7 +185,7 @@ namespace Belsavio.Pages
             {
                 for (int i = 0; i < 2; i++)
                 {
-                    _worldNameText[i].text = arg.Progress[i].WorldId.GetHomeWorldName();
+                    _worldNameText[i].text = TermExtensions.GetHomeWorldName(arg.Progress[i].WorldId);
                     SetPoint(_worldPointTexts[i], arg.Progress[i].Point);
                 }
 
@@ -292,7 +292,7 @@ namespace Belsavio.Pages
         {
             switch (status)
             {
-                case ColosseumRankingEventStatus.Preparation:
+                case ColosseumRankingEventStatus.InPreparation:
                     break;
                 case ColosseumRankingEventStatus.InProgress:
                     if (!isFirst)
@@ -304,9 +304,9 @@ namespace Belsavio.Pages
                         _gaugeSparkAnimator.SetTrigger(AnimatorTriggerName);
                     }
                     break;
-                case ColosseumRankingEventStatus.Ending:
+                case ColosseumRankingEventStatus.ResultDisplay:
                     break;
-                case ColosseumRankingEventStatus.Finish:
+                case ColosseumRankingEventStatus.Finished:
                     break;
                 default:
                     break;

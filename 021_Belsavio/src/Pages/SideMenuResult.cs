@@ -28,6 +28,15 @@ namespace Belsavio.Pages
             JobId = tracking.JobId;
         }
 
+        /// <summary>
+        /// A choice that goes to the group given, which makes its own model for the state.
+        /// </summary>
+        public SideMenuResult(NextState state, string nextGroup)
+        {
+            State = state;
+            NextGroup = nextGroup;
+        }
+
         public NextState State { get; private set; }
 
         public string NextGroup { get; private set; }

@@ -26,6 +26,7 @@ namespace Belsavio.Pages
     using Belsavio.ResourceModel;
     using UnityEngine;
     using UnityEngine.UI;
+    using System.Threading.Tasks;
     using Image = UnityEngine.UI.Image;
 
     [DataContextType(typeof(SideMenuViewModel))]
@@ -474,5 +475,64 @@ namespace Belsavio.Pages
                 _allianceMissionButton.gameObject.SetActive(value);
             }
         }
+
+        private readonly Subject<NotificationButtonType> _sideMenuButton = new Subject<NotificationButtonType>();
+
+        /// <summary>
+        /// The entry clicked, for the subscribers that open its feature.
+        /// </summary>
+        public IObservable<NotificationButtonType> SideMenuButton { get { return _sideMenuButton; } }
+
+        /// <summary>
+        /// Reports the entry clicked; the entries that lead to another page group also go out as a side menu result.
+        /// </summary>
+        private static void OnSideMenuButton(SideMenuView view, NotificationButtonType type)
+        {
+            view._sideMenuButton.OnNext(type);
+            switch (type)
+            {
+                case NotificationButtonType.FieldBossHelp:
+                    view._sideMenu.OnNext(new SideMenuResult(SideMenuResult.NextState.FieldBossHelp, PageGroupNames.AllianceKey));
+                    break;
+                case NotificationButtonType.AllianceAttack:
+                    view._sideMenu.OnNext(new SideMenuResult(SideMenuResult.NextState.SentRallyAttack, PageGroupNames.AllianceOperationKey));
+                    break;
+                case NotificationButtonType.AllianceDefense:
+                    view._sideMenu.OnNext(new SideMenuResult(SideMenuResult.NextState.ReceivedRallyAttack, PageGroupNames.AllianceOperationKey));
+                    break;
+                case NotificationButtonType.AllianceMission:
+                    view._sideMenu.OnNext(new SideMenuResult(SideMenuResult.NextState.AllianceMission, PageGroupNames.AllianceKey));
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Shows the detail of the world ability in effect.
+        /// </summary>
+        private Task<bool> ShowWorldAbilityDetailAsync(WorldAbility ability)
+        {
+            var model = this.GetDataBagValue<DialogModelFactory>().CreateCrystalCastleWishDetail(ability);
+            return this.GetDialogGroup().ShowModalResultDialogAsync<bool>(model, this.GetNavigationToken());
+        }
+    }
+
+    /// <summary>
+    /// The side menu entries that report a click.
+    /// </summary>
+    public enum NotificationButtonType
+    {
+        Event,
+        AlertScout,
+        AlertEnemy,
+        AllianceDefense,
+        AllianceAttack,
+        FieldBossHelp,
+        Operation,
+        Boost,
+        AllianceHelp,
+        Sale,
+        CrystalCastleEvent,
+        AllianceMission,
+        Vip,
     }
 }

@@ -360,7 +360,7 @@ namespace Belsavio.Pages
         /// </summary>
         private void UpdateWarEvent()
         {
-            var warEvent = EventModel.WarEvents.GetItems().Where(e => e.IsVisible).FirstOrDefault();
+            var warEvent = EventModel.WarEvents.GetItems(0).Where(e => e.IsVisible).FirstOrDefault();
             if (warEvent != null && warEvent.RemainderTime <= TimeSpan.Zero)
             {
                 warEvent = null;
@@ -415,10 +415,10 @@ namespace Belsavio.Pages
             // Badge types other than these two are ignored.
             switch (badge.Type)
             {
-                case BadgeType.AllianceHelpRequest:
+                case BadgeType.HelpRequest:
                     this.HelpRequest = badge.Count;
                     break;
-                case BadgeType.FieldBossHelp:
+                case BadgeType.FieldBossHelpRequests:
                     this.FieldBossHelpCount = badge.Count;
                     break;
             }

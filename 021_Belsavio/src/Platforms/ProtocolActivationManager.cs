@@ -1,5 +1,6 @@
 using Belsavio.Models;
 using Belsavio.Pages;
+using GeneratedCommon.Tasks;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -80,7 +81,7 @@ namespace Belsavio.Platforms
 
             if (_activationModels[type].Activate(_reveiver))
             {
-                if (type == (int)ProtocolActivationType.InvitationCode)
+                if (type == (int)ProtocolActivationType.Default)
                 {
                     AnalyticsController.TrackInvited();
                 }

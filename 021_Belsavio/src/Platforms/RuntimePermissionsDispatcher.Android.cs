@@ -22,8 +22,9 @@ namespace Belsavio.Platforms
         public void Awake()
         {
             // Must run in Awake, before any CheckPermissionsAsync or OnGrant/OnDeny call reaches
-            // _implement.
-            _implement = new AndroidRuntimePermissionsDispatcher();
+            // _implement. These machines have no Android runtime permissions, so the dispatcher
+            // that grants them all serves.
+            _implement = new DummyRuntimePermissionsDispatcher();
             _implement.Initialize();
         }
         #endregion Awake

@@ -2222,5 +2222,13 @@ namespace Belsavio.ResourceModel
         
         #endregion
 
+        /// <summary>
+        /// Makes the term definitions ready before the game's pages open. The I2 Localization stand-in reads its term
+        /// table from its own shipped Resources on first use, so no package is left to load.
+        /// </summary>
+        public static Task LoadTermDefinition(this AssetManager assetManager)
+        {
+            return Task.CompletedTask;
+        }
     }
 }

@@ -275,19 +275,18 @@ namespace Belsavio.Pages.Main
             // Badge types not listed here are ignored.
             switch (b.Type)
             {
-                // Any of these three types rebuilds both counts: espionage plus battle badges go
-                // to the report count, and new-report badges go to the mail count.
-                case BadgeType.NewReport:
-                case BadgeType.Battle:
-                case BadgeType.Espionage:
-                    int r = BadgeModel.GetBadgesCount(BadgeType.Espionage, BadgeType.Battle);
-                    int m = BadgeModel.GetBadgesCount(BadgeType.NewReport);
+                // Either type rebuilds both counts: report badges go to the report count, and
+                // mail-report badges go to the mail count.
+                case BadgeType.MailReport:
+                case BadgeType.Report:
+                    int r = BadgeModel.GetBadgesCount(BadgeType.Report);
+                    int m = BadgeModel.GetBadgesCount(BadgeType.MailReport);
                     ReportBadge = new ReportBadgeInfo(r, m);
                     break;
                 case BadgeType.HelpRequest:
                     HelpRequest = b.Count;
                     break;
-                case BadgeType.AllianceBoost:
+                case BadgeType.AllianceGift:
                     OnAllianceBadgeChanged();
                     break;
                 case BadgeType.SystemGift:
@@ -298,9 +297,9 @@ namespace Belsavio.Pages.Main
 
         private void OnAllianceBadgeChanged()
         {
-            // This counts AllianceBoost badges, not SystemGift ones, even though the value is
+            // This counts AllianceGift badges, not SystemGift ones, even though the value is
             // passed into the SystemGiftCount field.
-            int sysGiftCount = BadgeModel.GetBadgesCount(BadgeType.AllianceBoost);
+            int sysGiftCount = BadgeModel.GetBadgesCount(BadgeType.AllianceGift);
             AllianceBadge = new AllianceBadgeInfo(sysGiftCount, JobRepository.HasAllianceBoost);
         }
 

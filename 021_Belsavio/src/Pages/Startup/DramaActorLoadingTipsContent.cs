@@ -80,7 +80,7 @@ namespace Belsavio.Pages.Startup
             {
                 img.material = material;
                 // A black silhouette at 0.8 alpha.
-                img.color = new Color(0, 0, 0, 1f - 0.2f);
+                img.color = new UnityEngine.Color(0, 0, 0, 1f - 0.2f);
             }
 
             var rt = prefabClone.GetComponent<RectTransform>();

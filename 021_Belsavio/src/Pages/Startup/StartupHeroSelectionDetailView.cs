@@ -8,6 +8,7 @@ using GeneratedCommon.Tasks;
 using I2.Loc;
 using WelneLio;
 using WelneLio.Timeline;
+using WelneLio.Timeline.Unity;
 using WelneLio.UI.Controls;
 using WelneLio.UI.Controls.BindingTarget;
 using WelneLio.Support.Unity;

@@ -45,34 +45,34 @@ namespace Belsavio.Pages.Startup{
 			var stateMachine = new TaskStateMachine.StateMachine();
 			// Each state writes itself into arg.State before running, so a restart resumes from
 			// the last state reached rather than from the opening.
-			stateMachine.Add((int)OpeningState.Encounter, ct0 => { 
-					arg.State = OpeningState.Encounter;
+			stateMachine.Add((int)OpeningState.OpeningDrama, ct0 => { 
+					arg.State = OpeningState.OpeningDrama;
 					// Encounter and Transmigrate both lead to HeroSelection; which one runs
 					// depends only on the initial state in arg.State.
 					return this.OpeningDramaAsync(startupAssets, ct0); }, (int)OpeningState.HeroSelection);
-			stateMachine.Add((int)OpeningState.Transmigrate, ct0 => { 
-					arg.State = OpeningState.Transmigrate;
+			stateMachine.Add((int)OpeningState.TransmigrateDrama, ct0 => { 
+					arg.State = OpeningState.TransmigrateDrama;
 					return this.TransmigrateDramaAsync(startupAssets, ct0); }, (int)OpeningState.HeroSelection);
 			stateMachine.Add((int)OpeningState.HeroSelection, ct0 => { 
 					arg.State = OpeningState.HeroSelection;
 					// The chosen template id is stored in arg only on success, so a cancelled
 					// selection leaves arg.TemplateId unchanged.
 					return this.HeroSelectionAsync(ct0)
-						.OnSuccess(r => arg.TemplateId = r.TemplateId); }, (int)OpeningState.Summon);
-			stateMachine.Add((int)OpeningState.Summon, ct0 => { 
-					arg.State = OpeningState.Summon;
-					return this.SummonMovieAsync(model.MovieVolume, ct0); }, (int)OpeningState.Salute);
-			stateMachine.Add((int)OpeningState.Salute, ct0 => { 
-					arg.State = OpeningState.Salute;
+						.OnSuccess(r => arg.TemplateId = r.TemplateId); }, (int)OpeningState.SummonMovie);
+			stateMachine.Add((int)OpeningState.SummonMovie, ct0 => { 
+					arg.State = OpeningState.SummonMovie;
+					return this.SummonMovieAsync(model.MovieVolume, ct0); }, (int)OpeningState.SaluteDrama);
+			stateMachine.Add((int)OpeningState.SaluteDrama, ct0 => { 
+					arg.State = OpeningState.SaluteDrama;
 					// Salute reads arg.TemplateId.Value, so entering this state with no template
 					// id set will throw; it relies on HeroSelection having run in this or an
 					// earlier attempt.
 					return this.SaluteDramaAsync(startupAssets, arg.TemplateId.Value, ct0)
-						.OnSuccess(() => { OpeningState x = OpeningState.Completed; arg.State = x; return x; }); }, (int)OpeningState.Completed);
+						.OnSuccess(() => { OpeningState x = OpeningState.End; arg.State = x; return x; }); }, (int)OpeningState.End);
 			// Completes with the selected template id once the machine reaches Completed; a run
 			// that starts at Completed returns the stored id straight away.
 			return stateMachine
-				.RunAsync(ct: ct, initState: (int)arg.State, finishState: (int)OpeningState.Completed)
+				.RunAsync(ct: ct, initState: (int)arg.State, finishState: (int)OpeningState.End)
 				.OnSuccess(() => arg.TemplateId.Value);
 		}
 
@@ -106,6 +106,15 @@ namespace Belsavio.Pages.Startup{
 			var dramaManager = this.GetDataBagValue<DramaManager>();
 			var drama = startupAssets.GetStartupDrama(templateId);
 			return dramaManager.PlayDramaAsync(drama, ct);
+		}
+
+		/// <summary>
+		/// Plays the summon movie, then shows the summon group.
+		/// </summary>
+		private Task SummonMovieAsync(float movieVolume, CancellationToken ct)
+		{
+			var movie = this.GetDataBagValue<DialogModelFactory>().CreateMoviePlayer(AssetManagerExtensions.SummonedMovieName, movieVolume, false, false, false);
+			return this.GetDialogGroup().ShowModalDialogAsync(movie, ct).OnSuccess(() => SummonMovieFinished());
 		}
 
 		private void SummonMovieFinished()

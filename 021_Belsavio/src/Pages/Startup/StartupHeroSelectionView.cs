@@ -152,7 +152,7 @@ namespace Belsavio.Pages.Startup
                 c.transform.TweenScaleAsync(new Vector3(2, 2, 2), 0.6f, new CubicEase { Mode = EasingMode.EaseIn });
                 c.FadeAsync(0, 0.6f).FireAndForget();
 
-                var data = new StartupHeroSelectionDetailModel(result);
+                var data = new StartupHeroSelectionDetailModel(model.IsVoicePlayable, result);
                 _detailView.DataContext = data;
 
                 var tcs = _detailView.AwaitReturn();
@@ -173,7 +173,7 @@ namespace Belsavio.Pages.Startup
 
         public Task<HeroSelectionResult> AwaitItemClick(StartupHeroSelectionViewModel model, string bgmName, CancellationToken ct)
         {
-            this.Play(AudioCategories.Bgm, bgmName, 0.2f);
+            this.Play(AudioCategories.Bgm, bgmName, 0.2f, null, null);
             return TaskHelper.StartCoroutine<HeroSelectionResult>(c => SelectionIterator(model, c, ct));
         }
 

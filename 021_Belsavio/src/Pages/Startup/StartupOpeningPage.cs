@@ -34,12 +34,11 @@ namespace Belsavio.Pages.Startup
 
 		protected IEnumerator HeroSelectionIterator(StartupResourcesManager startupAssets, string movieName, float movieVolume, CancellationToken ct)
 		{
-			// The onCanceled callback does nothing; a skip only ends the dialog, and the iterator
-			// then finishes normally.
-			var dialog = new MoviePlayerDialogModel(movieName, movieVolume, skippablePlaybackEnabled: true, isCanceled: false, onCanceled: ()=>{});
+			// A skip only ends the dialog, and the iterator then finishes normally.
+			var dialog = this.GetDataBagValue<DialogModelFactory>().CreateMoviePlayer(movieName, movieVolume, false, false, false);
 			// Opens with CancellationToken.None, so ct does not close the movie once it is
 			// showing.
-			yield return this.Dialog.OpenAsync(dialog, CancellationToken.None);
+			yield return this.GetDialogGroup().ShowModalDialogAsync(dialog, CancellationToken.None);
 		}
 	}
 }

@@ -9,6 +9,7 @@ namespace Belsavio.Pages.Startup
     using Belsavio.DataModels;
     using Belsavio.Pages.Main;
     using Belsavio.ResourceModel;
+    using GeneratedCommon.Tasks;
     using WelneLio;
     using WelneLio.Common;
     using WelneLio.Timeline;

@@ -121,6 +121,28 @@ namespace Belsavio.Pages.Startup
             return result.Distinct();
         }
 
+        /// <summary>
+        /// The first drama of the master whose trigger conditions the game meets now; null when none does.
+        /// </summary>
+        public Drama GetFirstAvailableDrama(int dramaId)
+        {
+            return this._game.Masters.GetDrama(dramaId).Dramas.GetTriggeredDrama(null, this._game.Quest.CreateDramaTriggerConditionProvider());
+        }
+
+        /// <summary>
+        /// The dramas of the tutorial quest under way that play for the hero's template.
+        /// </summary>
+        private IEnumerable<Drama> GetTutorialDramas(int templateId)
+        {
+            var dramaId = this._game.Quest.RecommendationQuest.MainQuestMaster.DramaId;
+            if (!dramaId.HasValue)
+                return Enumerable.Empty<Drama>();
+
+            var conditions = new Dictionary<DramaTriggerConditionType, DramaTriggerCondition[]>();
+            conditions[DramaTriggerConditionType.ValiantTemplate] = new DramaTriggerCondition[] { new DramaTriggerConditionValiantTemplate(true, templateId, true) };
+            return this.GetDramas(this._game.Masters.GetDrama(dramaId).Dramas, new DramaTriggerConditionProvider(conditions));
+        }
+
         private IEnumerable<Drama> GetDramas(IEnumerable<Drama> dramas, IDramaTriggerConditionProvider conditionProvider)
         {
             foreach (var drama in dramas)

@@ -121,6 +121,23 @@ namespace Belsavio.Pages.Startup
             );
         }
 
+        Task ShowPortableAccountDialog()
+        {
+            var model = ((IComposite)this).GetDataBagValue<DialogModelFactory>().CreatePortableAccount(PortableAccountDialogModel.PortableAccountDialogType.Login);
+            return DialogExtensions.GetDialogGroup(this).ShowModalResultDialogAsync<IPortableAccountDialogResult>(model, NavigationToken).OnSuccess(SetPortableAccountLogin);
+        }
+
+        /// <summary>
+        /// Asks for the language until the player has picked one.
+        /// </summary>
+        internal Task AwaitLanguageSelection()
+        {
+            if (I2LocalizationExtensions.HasI2LanguageName)
+                return Task.CompletedTask;
+            var model = ((IComposite)this).GetDataBagValue<DialogModelFactory>().CreateStartupLanguageSelection();
+            return DialogExtensions.GetDialogGroup(this).ShowModalResultDialogAsync<string>(model, NavigationToken).OnSuccess(LanguageChanged);
+        }
+
         void SetPortableAccountLogin(IPortableAccountDialogResult r)
         {
             // A null result, such as a dismissed dialog, leaves the route pending. TrySetResult
