@@ -268,5 +268,10 @@ namespace Belsavio.DataModels
         }
 
         #endregion
+
+        /// <summary>
+        /// An item of coins alone: no reward beside the coins and no alliance gift.
+        /// </summary>
+        public bool IsCoinItem => !(RewardsWithoutAllianceGift ?? Enumerable.Empty<RewardPlan>()).Any() && !(AllianceGifts ?? Enumerable.Empty<RewardPlan>()).Any();
     }
 }

@@ -34,5 +34,11 @@ namespace WelneLio
 		{
 			return SingletonBehaviour<TaskHelperBehaviour>.Instance.Run(updatable);
 		}
+
+		/// <summary>A task that has already completed.</summary>
+		public static Task CompletedTask
+		{
+			get { return Task.CompletedTask; }
+		}
 	}
 }

@@ -1,9 +1,10 @@
 // Stand-in for Google Play Games: the platform signs nobody in, so there is never anyone to sign out.
 namespace GooglePlayGames
 {
-    public class PlayGamesPlatform
+    public class PlayGamesPlatform : UnityEngine.SocialPlatforms.Local
     {
-        public static void Activate() { }
+        /// <summary>Makes the platform the engine's active social platform.</summary>
+        public static void Activate() { UnityEngine.Social.Active = new PlayGamesPlatform(); }
 
         public void SignOut() { }
     }

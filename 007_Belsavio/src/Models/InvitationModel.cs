@@ -78,7 +78,7 @@ namespace Belsavio.Models
             var storage = new LocalFolderKeyValueStorage(folder);
             return storage.Read(StorageKey);
         }
-        private void SetInvitationCode(string code)
+        internal void SetInvitationCode(string code)
         {
             var folder = Storage.OpenFolder("Invitation");
             var storage = new LocalFolderKeyValueStorage(folder);

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UniRx;
 using Belsavio.Models;
@@ -29,7 +30,7 @@ namespace Belsavio.Platforms
         {
             // While logged out the code stays with the receiver and is picked up on a later
             // resume.
-            if (_model.IsLoggedIn)
+            if (_model.IsReady)
             {
                 var invitationCode = _reveiver.GetUrlScheme("invitationcode");
                 if (!string.IsNullOrEmpty(invitationCode))

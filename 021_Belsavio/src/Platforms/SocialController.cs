@@ -5,9 +5,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using GeneratedCommon.Tasks;
 using WelneLio;
 using UnityEngine;
 using GooglePlayGames;
+using ApplicationException = Belsavio.DataModels.ApplicationException;
 
 namespace Belsavio.Platforms
 {
@@ -137,7 +139,7 @@ namespace Belsavio.Platforms
                 }
                 else
                 {
-                    _tcs.TrySetException(new ApplicationException(ApplicationErrorType.Error,
+                    _tcs.TrySetException(new ApplicationException(ApplicationErrorType.None,
                         I2.Loc.ScriptLocalization.TermDefinition_SocialController.FailedUserAuthorize));
                 }
             });

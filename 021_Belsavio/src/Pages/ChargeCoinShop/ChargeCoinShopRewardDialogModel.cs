@@ -1,5 +1,9 @@
+using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Threading.Tasks;
+using GeneratedCommon.Tasks;
+using TaskNavigation.Navigatables.Dialogs;
 using GeneratedCommon.Data;
 using I2.Loc;
 using Belsavio.DataModels;
@@ -122,6 +126,40 @@ namespace Belsavio.Pages.ChargeCoinShop
             // hides the matching group.
             Rewards = value.RewardsWithoutAllianceGift?.ToArray();
             AllianceGifts = value.AllianceGifts?.ToArray();
+        }
+
+        readonly DialogGroup _dialogGroup;
+
+        /// <summary>
+        /// The dialog of an item got, shown in the group given: MakeGetDialogModel sets the item, OpenAsync shows it.
+        /// </summary>
+        public ChargeCoinShopRewardDialogModel(DialogGroup dialogGroup)
+        {
+            _dialogGroup = dialogGroup;
+        }
+
+        /// <summary>
+        /// Whether the item got is shown as received already.
+        /// </summary>
+        public bool AlreadyGet { get; set; }
+
+        /// <summary>
+        /// Shows the item as got; setup adjusts the model before it is shown.
+        /// </summary>
+        public void MakeGetDialogModel(SkuItemMaster item, Action<ChargeCoinShopRewardDialogModel> setup = null)
+        {
+            Items = new[] { item };
+            Mode = DisplayMode.Purchase;
+            IndexChange(0);
+            setup?.Invoke(this);
+        }
+
+        /// <summary>
+        /// Shows the dialog; closed runs with the model once it has closed.
+        /// </summary>
+        public Task OpenAsync(Action<ChargeCoinShopRewardDialogModel> closed)
+        {
+            return _dialogGroup.ShowModalDialogAsync(this).OnSuccess(() => closed(this));
         }
     }
 }

@@ -8,6 +8,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
+using GeneratedCommon.Tasks;
 using WelneLio;
 using WelneLio.Storage;
 using TaskNavigation.Navigatables.Dialogs;
@@ -109,12 +110,12 @@ namespace Belsavio.Platforms.Payment
 
                 if (awaitDialog)
                 {
-                    yield return openDialogTask.WaitForResult(cancellationToken);
+                    yield return openDialogTask;
                 }
             }
             else if (!String.IsNullOrEmpty(errorMessage))
             {
-                yield return new WelneLio.UI.WaitForResultDialog(_dialogGroup, errorMessage).WaitForResult(cancellationToken);
+                yield return _dialogGroup.ShowConfirmationMessageAsync(errorMessage, cancellationToken);
             }
         }
 
@@ -169,13 +170,12 @@ namespace Belsavio.Platforms.Payment
 
                 if (awaitResultDialog)
                 {
-                    yield return openDialogTask.WaitForResult(cancellationToken);
+                    yield return openDialogTask;
                 }
             }
             else
             {
-                var waitForResultDialog = new WelneLio.UI.WaitForResultDialog(_dialogGroup, "ストアへの通信が出来ません。");
-                yield return waitForResultDialog.WaitForResult(cancellationToken);
+                yield return _dialogGroup.ShowConfirmationMessageAsync("ストアへの通信が出来ません。", cancellationToken);
             }
         }
 

@@ -119,7 +119,7 @@ namespace Belsavio.Platforms.Payment.Gacct
 
         public void OnQueryInventoryFailed(string message)
         {
-            OnGetProductIdsException(new ApplicationException(ApplicationErrorType.Hidden, I2.Loc.ScriptLocalization.TermDefinition_PaymentController.CouldNotGetStoreProducts));
+            OnGetProductIdsException(new ApplicationException(ApplicationErrorType.None, I2.Loc.ScriptLocalization.TermDefinition_PaymentController.CouldNotGetStoreProducts));
         }
 
         public void OnPurchaseSucceeded(PurchaseContainer purchaseContainer)
@@ -204,7 +204,7 @@ namespace Belsavio.Platforms.Payment.Gacct
 
         public void OnPurchaseFailed(string message)
         {
-            OnStartPaymentException(new ApplicationException(ApplicationErrorType.Hidden, I2.Loc.ScriptLocalization.TermDefinition_PaymentController.FailedToSettlement));
+            OnStartPaymentException(new ApplicationException(ApplicationErrorType.None, I2.Loc.ScriptLocalization.TermDefinition_PaymentController.FailedToSettlement));
         }
 
         public void OnPurchaseCanceled(string message)
@@ -223,7 +223,7 @@ namespace Belsavio.Platforms.Payment.Gacct
 
         public void OnPurchaseDeferred(string message)
         {
-            OnStartPaymentException(new ApplicationException(ApplicationErrorType.Hidden, I2.Loc.ScriptLocalization.TermDefinition_PaymentController.WaitingForSettlementApproval));
+            OnStartPaymentException(new ApplicationException(ApplicationErrorType.None, I2.Loc.ScriptLocalization.TermDefinition_PaymentController.WaitingForSettlementApproval));
         }
 
         public void OnPurchaseFinished(bool isSuccess)
@@ -359,7 +359,7 @@ namespace Belsavio.Platforms.Payment.Gacct
             Task.Delay(30000, cts.Token)
                 .OnSuccess(() => {
                     // 30秒を超えた場合はエラー(スルー)
-                    _tcsGetProductIds.TrySetException(new ApplicationException(ApplicationErrorType.Hidden, I2.Loc.ScriptLocalization.TermDefinition_PaymentController.TimeoutForGetProductIds));
+                    _tcsGetProductIds.TrySetException(new ApplicationException(ApplicationErrorType.None, I2.Loc.ScriptLocalization.TermDefinition_PaymentController.TimeoutForGetProductIds));
                     // This clears whichever source is current, which may be a newer request
                     // started after this one.
                     _tcsGetProductIds = null;
