@@ -211,14 +211,4 @@ namespace WelneLio.UI.Controls
         /// <summary>Handlers run one after another on each new data context, with it, once DataContextChanged has been raised; SetDataContextAsync waits for them.</summary>
         public SystemAsync.IAsyncEvent<object> DataContextChangedAsync => _dataContextChangedAsync;
     }
-
-    public static class CommonViewExtensions
-    {
-        /// <summary>Clears the data context of every view in the hierarchy, inactive ones included.</summary>
-        public static void ClearDataContextRecursive(this GameObject gameObject)
-        {
-            foreach (var view in gameObject.GetComponentsInChildren<CommonView>(true))
-                view.DataContext = null;
-        }
-    }
 }

@@ -26,7 +26,6 @@ namespace Belsavio.Pages
     using Belsavio.ResourceModel;
     using UnityEngine;
     using UnityEngine.UI;
-    using System.Threading.Tasks;
     using Image = UnityEngine.UI.Image;
 
     [DataContextType(typeof(SideMenuViewModel))]
@@ -504,15 +503,6 @@ namespace Belsavio.Pages
                     view._sideMenu.OnNext(new SideMenuResult(SideMenuResult.NextState.AllianceMission, PageGroupNames.AllianceKey));
                     break;
             }
-        }
-
-        /// <summary>
-        /// Shows the detail of the world ability in effect.
-        /// </summary>
-        private Task<bool> ShowWorldAbilityDetailAsync(WorldAbility ability)
-        {
-            var model = this.GetDataBagValue<DialogModelFactory>().CreateCrystalCastleWishDetail(ability);
-            return this.GetDialogGroup().ShowModalResultDialogAsync<bool>(model, this.GetNavigationToken());
         }
     }
 
