@@ -58,6 +58,8 @@ static class Program
             .SetValue(scene, Enumerable.Range(0, 4).Select(i => new GameObject("Canvas" + i).AddComponent<Canvas>()).ToArray());
         // The scene's background camera, which the title view finds by its tag.
         new GameObject("BackgroundCamera") { tag = "BackgroundCamera" }.AddComponent<Camera>();
+        // The scene's URL-scheme receiver, which the protocol activation finds by its name.
+        new GameObject("UrlSchemeReceiver").AddComponent<Belsavio.Platforms.UrlSchemeReceiver>();
         scene.gameObject.SetActive(true);
     }
 }
