@@ -392,6 +392,12 @@ namespace Belsavio.DataModels
         Level = 4,
         NumberOfPossesion = 5,
         Recommend = 6,
+        ReceiveTimeFirst = 7,
+        FlazeTypeFirst = 8,
+        Normal = 9,
+        RarityFirst = 10,
+        Category = 11,
+        EquipmentTypeFirst = 12,
     }
 }
 namespace Belsavio.DataModels
@@ -474,6 +480,12 @@ namespace Belsavio.DataModels
         Expedition = 16,
         ExpeditionPreparation = 17,
         DragonPoint,
+        RallyMarch,
+        SoldierTransfork,
+        WisewomanFuture,
+        WisewomanSkill,
+        WisewomanStatus,
+        CollectPlayerMissionReward,
     }
 }
 namespace Belsavio.DataModels
@@ -569,6 +581,7 @@ namespace Belsavio.DataModels
         Transport = 6,
         RallyMarshal = 7,
         RallyAttack = 8,
+        Explore,
     }
 }
 namespace Belsavio.DataModels
@@ -645,6 +658,7 @@ namespace Belsavio.DataModels
         AllianceGift = 6,
         GameNotification,
         Introduction,
+        Raw,
     }
 }
 namespace Belsavio.DataModels
@@ -1121,6 +1135,7 @@ namespace Belsavio.DataModels
         MasterSimpleEquipment,
         MergedEquipment,
         SimpleEquipment,
+        ItemShop,
     }
 }
 namespace Belsavio.DataModels

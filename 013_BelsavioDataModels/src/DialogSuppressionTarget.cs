@@ -67,5 +67,9 @@ namespace Belsavio.DataModels {
 		/// <para> ※ このアラートは、テレポート部隊到着アラートを「受け取る」操作相当以外を行った際に発生します。</para>	
 		/// </summary>
 		TeleportWhileHavingReceivedReinforcement,
+		WarStart,
+		FarmStart,
+		DungeonStart,
+		ConquestStart,
 	}
 }

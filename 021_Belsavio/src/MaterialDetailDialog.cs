@@ -14,6 +14,7 @@ using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.UI;
+using Belsavio.Controls;
 
 namespace Belsavio {
     /// <summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -28,5 +29,10 @@ namespace GeneratedCommon.Tasks
         /// A task that ends cancelled when the token is cancelled, and never otherwise.
         /// </summary>
         public static Task ToTask(this CancellationToken ct) => ct.ToTask<bool>();
+
+        /// <summary>
+        /// Disposes the disposable when the token is cancelled (at once if it already is).
+        /// </summary>
+        public static void PropagateTo(this CancellationToken ct, IDisposable disposable) => ct.Register(disposable.Dispose);
     }
 }

@@ -700,5 +700,18 @@ namespace Belsavio.Common
         }
 
         #endregion
+
+        /// <summary>
+        /// Completes with the quantity chosen; an item with no multi-use dialog uses none.
+        /// </summary>
+        public Task<long> ShowConsumableUseMultipleDialogAsync(Consumable consumable, ConsumableUseModel model, Func<long, Task<bool>> validator, CancellationToken ct)
+        {
+            var dialogModel = CreateDialogModel(consumable, model, validator);
+            if (dialogModel == null)
+            {
+                return Task.FromResult(0L);
+            }
+            return GetDialogGroup().ShowModalResultDialogAsync<long>(dialogModel, GetDialogCancellationToken(ct));
+        }
     }
 }

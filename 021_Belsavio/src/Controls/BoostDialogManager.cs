@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
@@ -25,6 +26,15 @@ namespace Belsavio.Controls
         {
             // With an empty category list, the boost screen opens without a category filter.
             return ShowAsync(Enumerable.Empty<BoostCategoryType>());
+        }
+
+        /// <summary>
+        /// Opens the boost dialog on the current page, listing the boosts of the categories given.
+        /// </summary>
+        public Task ShowAsync(IEnumerable<BoostCategoryType> categoryTypes)
+        {
+            var model = _dialogModelFactory.CreateBoost(categoryTypes);
+            return MainScene.Current.GetCurrentPageDialogGroup().ShowModalDialogAsync(model);
         }
     }
 }

@@ -14,5 +14,10 @@ namespace Belsavio.Controls
         {
             _game = game;
         }
+
+        /// <summary>
+        /// The options that record which dialogs are hidden.
+        /// </summary>
+        public OptionModel Option => _game.Option;
     }
 }

@@ -6,6 +6,8 @@ using UnityEngine;
 using UniRx;
 using Belsavio.DataModels;
 using WelneLio.Unity;
+using Belsavio.Common;
+using Belsavio.Dialog;
 
 namespace Belsavio.Controls
 {
@@ -26,6 +28,19 @@ namespace Belsavio.Controls
 		public static Task<bool> ShowCommonSuppressibleDialogAsync(this ICommonSuppressibleDialogUser user, DialogSuppressionTarget target, string description, bool defaultCheckbox = false, bool defaultResult = true)
 		{
 			return user.GetDataBagValue<CommonSuppressibleDialogManager>().ShowCommonSuppressibleDialogAsync(user, target, GetTitleText(target), description, TaskNavigation.Navigatables.Dialogs.CommonDialogMode.Confirmation, defaultCheckbox, defaultResult, CancellationToken.None, null);
+		}
+
+		/// <summary>
+		/// A target the player chose to hide is not shown and answers defaultResult.
+		/// </summary>
+		static async Task<bool> ShowCommonSuppressibleDialogAsync(this CommonSuppressibleDialogManager manager, ICommonSuppressibleDialogUser user, DialogSuppressionTarget target, string title, string description, TaskNavigation.Navigatables.Dialogs.CommonDialogMode mode, bool defaultCheckbox, bool defaultResult, CancellationToken ct, IEnumerable<string> buttonLabels)
+		{
+			if (manager.Option.IsSuppressedDialog(target))
+			{
+				return defaultResult;
+			}
+			var model = new CommonSuppressibleDialogModel(manager.Option, target, title, description, mode, buttonLabels, defaultCheckbox);
+			return await user.GetDialogGroup().ShowModalResultDialogAsync<bool>(model, ct);
 		}
 
 		private static string GetTitleText(DialogSuppressionTarget target)

@@ -63,19 +63,19 @@ namespace Belsavio.Controls {
         static System.Collections.IEnumerator ValidateBuyAbilityIterator(System.Action<bool> setResult, IConsumableDialogUser user, DataModels.IShopItem item, DataModels.ParameterCode code, CancellationToken ct) {
             var ability = item.GetBuyAbility(code);
             switch (ability) {
-                case DataModels.BuyAbility.OK:
+                case DataModels.BuyAbility.Buyable:
                     setResult(true);
                     break;
-                case DataModels.BuyAbility.LackingCoin:
+                case DataModels.BuyAbility.LackOfChargeCoin:
                     yield return user.ShowConfirmChargeCoinAsync(ct);
                     yield break;
-                case DataModels.BuyAbility.LackingAlliancePoint:
+                case DataModels.BuyAbility.LackOfLoyaltyPoint:
                     yield return user.GetDialogGroup().ShowWarningMessageAsync(ScriptLocalization.TermDefinition_IConsumableDialogUser.LackingAlliancePointAlliancePointCanBeObtainedByAllianceHelpOrAllianceGift, ct);
                     yield break;
-                case DataModels.BuyAbility.AllianceLevelLow:
+                case DataModels.BuyAbility.LackOfAllianceLevel:
                     yield return user.GetDialogGroup().ShowWarningMessageAsync(string.Format(ScriptLocalization.TermDefinition_IConsumableDialogUser.AllianceLevelIsNotEnoughAllianceLevelOrHigherCanPurchaseFormat, item.RequiredAllianceLevel), ct);
                     yield break;
-                case DataModels.BuyAbility.NotForSale:
+                case DataModels.BuyAbility.NotSale:
                     yield return user.GetDialogGroup().ShowWarningMessageAsync(ScriptLocalization.TermDefinition_IConsumableDialogUser.CurrentlyNotForSale, ct);
                     yield break;
                 default:

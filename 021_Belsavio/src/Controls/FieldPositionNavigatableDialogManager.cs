@@ -56,9 +56,9 @@ namespace Belsavio.Controls
 		/// </summary>
 		private IEnumerator ShowFieldPositionNavigatableDialogIterator(string name, PositionIndex position, bool mainModal, int? worldId, Action<GlobalPosition> setResult, CancellationToken ct)
 		{
-			var model = new FieldPositionNavigatableDialogModel(name, position, mainModal, worldId);
+			var model = new FieldPositionNavigatableDialogModel(name, new GlobalPosition(worldId ?? _game.Alliance.Player.Item.PresentWorldId, position));
 
-			var result = model.ShowAsync(true);
+			var result = GetDialogGroup().ShowModalResultDialogAsync<bool>(model);
 			yield return result;
 			if (result.Result)
 			{
@@ -74,20 +74,18 @@ namespace Belsavio.Controls
 		}
 
 		/// <summary>
-		/// Only the "send" close result posts to chat. Any other close, cancel included, finishes
-		/// quietly.
+		/// The dialog closes with the message to send, which is posted to chat. A cancel closes with
+		/// none and finishes quietly.
 		/// </summary>
 		private IEnumerator PositionSendIterator(string name, GlobalPosition globalPosition, CancellationToken ct)
 		{
 			var model = new FieldPositionSendDialogModel(name, globalPosition);
 			var result = GetDialogGroup().ShowModalDialogWithCloseResult(model, ct);
 			yield return result;
-			if (result.Result == "send")
+			if (result.Result != null)
 			{
 				// 送信
-				yield return SendChatMessageAsync(_main.GetDataBagValue<ReportId>().IsAssigned()
-					? model.GetSendReportMessage()
-					: model.GetSendPositionMessage(), _main.GetDataBagValue<ReportId>(), globalPosition);
+				yield return SendChatMessageAsync(result.Result, _main.GetDataBagValue<ReportId>(), globalPosition);
 			}
 		}
 
@@ -97,7 +95,7 @@ namespace Belsavio.Controls
 		/// </summary>
 		private Task SendChatMessageAsync(string message, Belsavio.DataModels.ReportId reportId, GlobalPosition position)
 		{
-			var group = _game.Chat.Groups.FirstOrDefault(item => item.Group.Type == ChatType.AllianceGroup);
+			var group = _game.Chat.Groups.FirstOrDefault(item => item.Group.Type == ChatType.Alliance);
 			return (group == null)
 				? Task.CompletedTask
 				: _game.Chat.SendChatMessageAsync(group.Group.Id, message, reportId, new[] { position });

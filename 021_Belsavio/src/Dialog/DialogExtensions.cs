@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using Belsavio.Pages;
 using Belsavio.Common;
+using Belsavio.Controls;
 
 namespace Belsavio.Dialog {
 

@@ -3,6 +3,7 @@ using WelneLio.UI.Controls;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using TaskNavigation.Navigatables;
+using Belsavio.Controls;
 
 namespace Belsavio.Dialog {
     

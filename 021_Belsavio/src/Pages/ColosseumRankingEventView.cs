@@ -15,6 +15,7 @@ using TaskNavigation.Navigatables;
 using System.Collections;
 using System.Globalization;
 using System;
+using Belsavio.Controls;
 
 namespace Belsavio.Pages
 {

@@ -61,6 +61,11 @@ namespace Belsavio.Pages
         /// Read-only; the loading state changes only through the LoadingOn calls.
         /// </summary>
         bool IsLoading { get; }
+
+        /// <summary>
+        /// Loading with no token: it lasts until the starter's task ends.
+        /// </summary>
+        System.Threading.Tasks.Task LoadingOn(SystemAsync.AsyncAction starter);
     }
 
     /// <summary>

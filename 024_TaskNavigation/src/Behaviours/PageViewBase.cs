@@ -5,13 +5,14 @@ using TaskNavigation.Navigatables;
 using TaskStateMachine;
 using UnityEngine;
 using WelneLio;
+using WelneLio.UI.Controls;
 
 namespace TaskNavigation.Behaviours
 {
     /// <summary>
     /// The view of one navigator state; NavigateTo leaves it for a key of its own choosing.
     /// </summary>
-    public abstract class PageViewBase : NavigatableBase
+    public abstract class PageViewBase : NavigatableBase, IComposite
     {
         TaskCompletionSource<TransitionKey> _navigated = new TaskCompletionSource<TransitionKey>();
 

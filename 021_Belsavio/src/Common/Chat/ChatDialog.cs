@@ -20,6 +20,7 @@ using Belsavio.ResourceModel;
 using GeneratedCommon.Tasks;
 using System.Collections.ObjectModel;
 using System.Runtime.ConstrainedExecution;
+using Belsavio.Controls;
 
 namespace Belsavio.Common.Chat
 {

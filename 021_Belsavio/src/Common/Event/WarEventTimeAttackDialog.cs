@@ -17,6 +17,7 @@ using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.UI;
+using Belsavio.Controls;
 
 namespace Belsavio.Common.Event
 {

@@ -17,6 +17,7 @@ using TaskNavigation.Behaviours;
 using TaskNavigation.Navigatables;
 using UnityEngine;
 using UnityEngine.UI;
+using Belsavio.Controls;
 
 namespace Belsavio.Pages.ChargeCoinShop
 {

@@ -17,6 +17,7 @@ namespace Belsavio.Pages.ChargeCoinShop
 	using UnityEngine;
 	using UnityEngine.UI;
 	using UniRx;
+	using Belsavio.Controls;
 
 	[DataContextType(typeof(ChargeCoinShopPageModel))]
 	public class ChargeCoinShopView : CommonView, IChargeCoinShopView, IDataContextType, IAssetConsumer, IDialogUser

@@ -469,7 +469,7 @@ namespace Belsavio.Pages.City
             {
                 var dramaManager = WelneLio.UI.Controls.CompositeExtensions.GetDataBagValue<DramaManager>(this);
                 var drama = new DramaTriggerOnTapHelp();
-                var token = TaskNavigation.Navigatables.CompositeExtensions.GetNavigationToken(this);
+                var token = Belsavio.Controls.CompositeExtensions.GetNavigationToken(this);
                 var session = dramaManager.GetAvailableDrama(drama, token, true);
                 // Pressing the hint button counts and tracks a hint only when a drama is really
                 // available to play.
@@ -487,7 +487,7 @@ namespace Belsavio.Pages.City
             {
                 this.ResetOrderers();
             });
-            var navigationToken = TaskNavigation.Navigatables.CompositeExtensions.GetNavigationToken(this);
+            var navigationToken = Belsavio.Controls.CompositeExtensions.GetNavigationToken(this);
             this.DataContextDisposables.Add(this._sideMenu.SideMenu.Subscribe(t => this._sideMenuResult.OnNext(t)));
             // A tap on a building with no popup state scrolls it into view. The handler below also
             // runs for the same tap, so scrolling and the dialog begin together.
@@ -745,7 +745,7 @@ namespace Belsavio.Pages.City
         private CancellationToken GetCancellationToken()
         {
             var cts = new CancellationTokenSource();
-            var navigationToken = TaskNavigation.Navigatables.CompositeExtensions.GetNavigationToken(this);
+            var navigationToken = Belsavio.Controls.CompositeExtensions.GetNavigationToken(this);
             this.MenuCloseForced.ToFirstTask(navigationToken).Fire(_ =>
             {
                 cts.Cancel();
@@ -835,7 +835,7 @@ namespace Belsavio.Pages.City
             {
                 return Task.CompletedTask;
             }
-            var navigationToken = TaskNavigation.Navigatables.CompositeExtensions.GetNavigationToken(this);
+            var navigationToken = Belsavio.Controls.CompositeExtensions.GetNavigationToken(this);
             return TaskHelper.StartCoroutine(this.OnPlaceClickedIterator(contentResult, navigationToken));
         }
         

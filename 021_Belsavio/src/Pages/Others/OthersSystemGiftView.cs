@@ -15,6 +15,7 @@ using WelneLio.UI.Controls;
 using Belsavio.Dialog;
 using TaskNavigation.Navigatables;
 using Belsavio.DataModels;
+using Belsavio.Controls;
 
 
 namespace Belsavio.Pages.Others

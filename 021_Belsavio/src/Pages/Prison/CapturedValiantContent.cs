@@ -13,6 +13,7 @@ using TaskNavigation.Navigatables;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
+using Belsavio.Controls;
 
 namespace Belsavio.Pages.Prison
 {

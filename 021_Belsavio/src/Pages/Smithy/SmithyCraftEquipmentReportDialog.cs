@@ -20,6 +20,7 @@ using WelneLio.Audio;
 using WelneLio.UI.Controls;
 using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
+using Belsavio.Controls;
 
 namespace Belsavio.Pages.Smithy
 {

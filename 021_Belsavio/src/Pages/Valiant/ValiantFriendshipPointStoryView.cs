@@ -15,6 +15,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using SystemAsync;
 using TaskNavigation.Navigatables;
+using Belsavio.Controls;
 
 namespace Belsavio.Pages.Valiant
 {

@@ -83,7 +83,7 @@ namespace Belsavio.Views.Hero
 			set
 			{
 				// The boss-help text differs from the plain Format() used on the march card.
-				this._availabilityText.text = value.FormatForBossHelpPage();
+				this._availabilityText.text = value.FormatForMarchFieldBossMessage();
 			}
 		}
 

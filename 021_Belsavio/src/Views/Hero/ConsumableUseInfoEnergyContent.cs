@@ -15,7 +15,7 @@ namespace Belsavio.Views.Hero
     /// 使用アイテム詳細（エネルギー）コンテンツビュー
     /// </summary>
     [DataContextType(typeof(HeroMarchInfoModel))]
-    public class ConsumableUseInfoEnergyContent : CommonView, IDataContextType
+    public class ConsumableUseInfoEnergyContent : CommonView, IDataContextType, IAssetConsumer
     {
         #region UI
 

@@ -15,6 +15,7 @@ using Belsavio.DataModels;
 using Belsavio.Pages;
 using GeneratedCommon.Tasks;
 using TaskNavigation.Navigatables;
+using Belsavio.Controls;
 
 namespace Belsavio.Views.Hero
 {

@@ -44,67 +44,67 @@ namespace Belsavio.Views.Notifications
     private readonly Dictionary<NotificationSoundType, SoundEffectNames> SeConvertTable = new Dictionary<NotificationSoundType, SoundEffectNames>()
     {
       {
-        NotificationSoundType.Sound_01,
+        NotificationSoundType.Common,
         SoundEffectNames.NoticeCommon1
       },
       {
-        NotificationSoundType.Sound_02,
+        NotificationSoundType.Alert,
         SoundEffectNames.Notice2
       },
       {
-        NotificationSoundType.Sound_03,
+        NotificationSoundType.AllianceHelp,
         SoundEffectNames.Notice7
       },
       {
-        NotificationSoundType.Sound_04,
+        NotificationSoundType.BossHelp,
         SoundEffectNames.Notice8
       },
       {
-        NotificationSoundType.Sound_05,
+        NotificationSoundType.BoostCompleted,
         SoundEffectNames.Notice6
       },
       {
-        NotificationSoundType.Sound_06,
+        NotificationSoundType.QuestCompleted,
         SoundEffectNames.Notice9
       },
       {
-        NotificationSoundType.Sound_07,
+        NotificationSoundType.MarchArrivalResultAttackCity,
         SoundEffectNames.NoticeCommon1
       },
       {
-        NotificationSoundType.Sound_08,
+        NotificationSoundType.AcquiredReward,
         SoundEffectNames.GetItem
       },
       {
-        NotificationSoundType.Sound_09,
+        NotificationSoundType.DeleteBuildingCompleted,
         SoundEffectNames.FinishDestroy
       },
       {
-        NotificationSoundType.Sound_10,
+        NotificationSoundType.CreateBuildingCompleted,
         SoundEffectNames.FinishBuilding
       },
       {
-        NotificationSoundType.Sound_11,
+        NotificationSoundType.CreateSoldierCompleted,
         SoundEffectNames.FinishTraining
       },
       {
-        NotificationSoundType.Sound_12,
+        NotificationSoundType.Scout,
         SoundEffectNames.SendScout
       },
       {
-        NotificationSoundType.Sound_13,
+        NotificationSoundType.MarchCompleted,
         SoundEffectNames.Notice1
       },
       {
-        NotificationSoundType.Sound_14,
+        NotificationSoundType.UpgradeResearchCompleted,
         SoundEffectNames.FinishResearch
       },
       {
-        NotificationSoundType.Sound_15,
+        NotificationSoundType.CraftCompleted,
         SoundEffectNames.ReportCraft
       },
       {
-        NotificationSoundType.Sound_16,
+        NotificationSoundType.March,
         SoundEffectNames.StartMarch
       }
     };
@@ -203,7 +203,7 @@ namespace Belsavio.Views.Notifications
     }
 
     /// <summary>
-    /// Skips repositioning when the position is unchanged. Up uses one fixed offset; every other
+    /// Skips repositioning when the position is unchanged. Top uses one fixed offset; every other
     /// value falls back to the lower offset.
     /// </summary>
     private void SetNotificationPositon(NotificationPositionType positon)
@@ -213,7 +213,7 @@ namespace Belsavio.Views.Notifications
       this._notificationPosition = positon;
       switch (positon)
       {
-        case NotificationPositionType.Up:
+        case NotificationPositionType.Top:
           this._container.anchoredPosition = new Vector2(0.0f, 572.5f);
           break;
         default:
@@ -232,7 +232,7 @@ namespace Belsavio.Views.Notifications
       image.gameObject.SetActive(false);
       if (notification.RelatedJob != null)
         return image.SetJobIconAsync(manager, notification.RelatedJob);
-      if (notification.Discriminator == NotificationType.Allianc_Treasure_Box)
+      if (notification.Discriminator == NotificationType.AllianceGift)
       {
         // The discriminator check is what makes this cast valid.
         NotificationAllianceGift notificationAllianceGift = (NotificationAllianceGift) notification;

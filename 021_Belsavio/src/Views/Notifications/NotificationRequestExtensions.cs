@@ -156,7 +156,7 @@ namespace Belsavio.Views.Notifications
 		{
 			string title = string.Empty;
 			string description = string.Empty;
-			NotificationSoundType notificationSoundType = NotificationSoundType.Nil;
+			NotificationSoundType notificationSoundType = NotificationSoundType.None;
 			VoiceType voiceType = VoiceType.Nil;
 			bool isVibrate = false;
 			// True only when the job actually took time; a job that started and finished at the
@@ -164,7 +164,7 @@ namespace Belsavio.Views.Notifications
 			bool flag = p.Job.StartDate != p.Job.FinishDate;
 			switch (p.Job.Discriminator)
 			{
-			case JobType.Build:
+			case JobType.Building:
 			{
 				JobBuilding jobBuilding = p.Job as JobBuilding;
 				BuildingOutline building = jobBuilding.Building;
@@ -174,7 +174,7 @@ namespace Belsavio.Views.Notifications
 				{
 					title = ScriptLocalization.TermDefinition_NotificationRequest.DestructionComplete;
 					description = ScriptLocalization.TermDefinition_NotificationRequest.DestroyedBuilding;
-					notificationSoundType = NotificationSoundType.BuildingDestroyComplete;
+					notificationSoundType = NotificationSoundType.DeleteBuildingCompleted;
 				}
 				else
 				{
@@ -190,10 +190,10 @@ namespace Belsavio.Views.Notifications
 						title = ScriptLocalization.TermDefinition_NotificationRequest.LevelUpComplete;
 						description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.LevelWasSetToFormat, building.BuildingMaster.Name, building.Grade);
 					}
-					notificationSoundType = NotificationSoundType.BuildingLevelUpComplete;
+					notificationSoundType = NotificationSoundType.CreateBuildingCompleted;
 					voiceType = VoiceType.Built;
 				}
-				isVibrate = (flag && vibration.IsVibration(VibrationType.Build));
+				isVibrate = (flag && vibration.IsVibration(VibrationType.JobBuildingCompleted));
 				break;
 			}
 			case JobType.SoldierCreation:
@@ -210,7 +210,7 @@ namespace Belsavio.Views.Notifications
 					soldierMaster.Type.FormatUnitNotation(),
 					soldierMaster.Type.FormatCreationJobName()
 				});
-				notificationSoundType = NotificationSoundType.SoldierCreationComplete;
+				notificationSoundType = NotificationSoundType.CreateSoldierCompleted;
 				break;
 			}
 			case JobType.March:
@@ -225,11 +225,11 @@ namespace Belsavio.Views.Notifications
 				{
 					return null;
 				}
-				// RallyGather notifies at the start of the march, every other march type on
+				// RallyMarshal notifies at the start of the march, every other march type on
 				// completion, so the title suffix differs.
-				title = jobMarch.MarchType.Format() + ((jobMarch.MarchType == MarchType.RallyGather) ? ScriptLocalization.TermDefinition_NotificationRequest.Start : ScriptLocalization.TermDefinition_Common.Complete);
+				title = jobMarch.MarchType.Format() + ((jobMarch.MarchType == MarchType.RallyMarshal) ? ScriptLocalization.TermDefinition_NotificationRequest.Start : ScriptLocalization.TermDefinition_Common.Complete);
 				MarchType marchType = jobMarch.MarchType;
-				if (marchType == MarchType.RallyGather)
+				if (marchType == MarchType.RallyMarshal)
 				{
 					description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.StartMarchingFormat, jobMarch.DestinationInfo.Format(recording.IsRecordingMode), jobMarch.MarchType.Format());
 				}
@@ -248,17 +248,17 @@ namespace Belsavio.Views.Notifications
 				MarchType marchType2 = jobMarch.MarchType;
 				if (marchType2 != MarchType.Scout)
 				{
-					notificationSoundType = NotificationSoundType.MarchComplete;
+					notificationSoundType = NotificationSoundType.MarchCompleted;
 				}
 				else
 				{
-					// Scout marches use their own sound; all other marches share MarchComplete.
-					notificationSoundType = NotificationSoundType.AttackMarchFarst;
+					// Scout marches use their own sound; all other marches share MarchCompleted.
+					notificationSoundType = NotificationSoundType.Scout;
 				}
 				// Only attack marches can vibrate; other march types never do.
-				if (jobMarch.MarchType == MarchType.Attack)
+				if (jobMarch.MarchType == MarchType.Go)
 				{
-					isVibrate = (flag && vibration.IsVibration(VibrationType.AttackStart));
+					isVibrate = (flag && vibration.IsVibration(VibrationType.JobMarchGoBackCompleted));
 				}
 				break;
 			}
@@ -274,10 +274,10 @@ namespace Belsavio.Views.Notifications
 				{
 					description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.FinishedGatheringFromAndStartedToReturnFormat, jobCollection.Position.X, jobCollection.Position.Y, jobCollection.StartResource.Code.Format());
 				}
-				notificationSoundType = NotificationSoundType.MarchComplete;
+				notificationSoundType = NotificationSoundType.MarchCompleted;
 				break;
 			}
-			case JobType.HealingSoldier:
+			case JobType.Healing:
 			{
 				Troops troops2 = p.Job.Troops;
 				// The type comes from the first soldier, but the quantity shown is the total over
@@ -291,7 +291,7 @@ namespace Belsavio.Views.Notifications
 					soldierMaster2.Type.FormatUnitNotation(),
 					soldierMaster2.Type.FormatHealingJobName()
 				});
-				notificationSoundType = NotificationSoundType.SoldierCreationComplete;
+				notificationSoundType = NotificationSoundType.CreateSoldierCompleted;
 				break;
 			}
 			case JobType.Research:
@@ -301,9 +301,9 @@ namespace Belsavio.Views.Notifications
 				title = ScriptLocalization.TermDefinition_NotificationRequest.ResearchComplete;
 				// Grade is shown one higher, so a job at grade 2 reports level 3 being completed.
 				description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.CompletedLevelResearchFormat, abilityNodeMaster.Name, jobResearch.Grade + 1);
-				notificationSoundType = NotificationSoundType.Research;
+				notificationSoundType = NotificationSoundType.UpgradeResearchCompleted;
 				voiceType = VoiceType.Researched;
-				isVibrate = (flag && vibration.IsVibration(VibrationType.Research));
+				isVibrate = (flag && vibration.IsVibration(VibrationType.JobResearchCompleted));
 				break;
 			}
 			case JobType.CreateEquipment:
@@ -311,8 +311,8 @@ namespace Belsavio.Views.Notifications
 				JobCreateEquipment jobCreateEquipment = (JobCreateEquipment)p.Job;
 				title = ScriptLocalization.TermDefinition_NotificationRequest.EquipmentCreationComplete;
 				description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.CraftOfCompleteFormat, jobCreateEquipment.Format());
-				notificationSoundType = NotificationSoundType.EquipmentUpgradeComplete;
-				isVibrate = (flag && vibration.IsVibration(VibrationType.Upgrade));
+				notificationSoundType = NotificationSoundType.CraftCompleted;
+				isVibrate = (flag && vibration.IsVibration(VibrationType.JobCraftEquipmentCompleted));
 				break;
 			}
 			case JobType.UpgradeEquipment:
@@ -328,8 +328,8 @@ namespace Belsavio.Views.Notifications
 					title = ScriptLocalization.TermDefinition_NotificationRequest.EquipmentEnhanceComplete;
 					description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.EnhanceOfCompleteFormat, jobUpgradeEquipment.Format());
 				}
-				notificationSoundType = NotificationSoundType.EquipmentUpgradeComplete;
-				isVibrate = (flag && vibration.IsVibration(VibrationType.Upgrade));
+				notificationSoundType = NotificationSoundType.CraftCompleted;
+				isVibrate = (flag && vibration.IsVibration(VibrationType.JobCraftEquipmentCompleted));
 				break;
 			}
 			case JobType.RallyPreparation:
@@ -351,7 +351,7 @@ namespace Belsavio.Views.Notifications
 				{
 					description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.StartedToMarchTowardFormat, destination.Format());
 				}
-				notificationSoundType = NotificationSoundType.RallyReady;
+				notificationSoundType = NotificationSoundType.March;
 				break;
 			}
 			// Expedition gets text only, with no sound, voice or vibration.
@@ -395,26 +395,26 @@ namespace Belsavio.Views.Notifications
 		{
 			switch (p.Master.Code.Type)
 			{
-			case ConsumableType.Special:
+			case ConsumableType.Acquisition:
 			{
 				ParameterCode parameterCode = p.Master.Code.ParameterCode;
 				// Energy and Life are worded as recovery, every other parameter as a gain.
 				string arg = (parameterCode == ParameterCode.Energy || parameterCode == ParameterCode.Life) ? ScriptLocalization.TermDefinition_NotificationRequest.Recovery : ScriptLocalization.TermDefinition_Common.Gain;
-				// The cast assumes Special consumables always carry an acquisition value master;
+				// The cast assumes Acquisition consumables always carry an acquisition value master;
 				// any other value type throws here.
 				ConsumableValueMasterAcquisition consumableValueMasterAcquisition = (ConsumableValueMasterAcquisition)p.Master.ValueMaster;
 				// Total is per-item quantity times items used, e.g. 500 per item times 3 gives
 				// 1,500.
 				return string.Format(ScriptLocalization.TermDefinition_NotificationRequest.LifeRecoveryOrEnergyGainFormat, parameterCode.Format(), (consumableValueMasterAcquisition.Quantity * p.Quantity).ToSeparateString(), arg);
 			}
-			case ConsumableType.Tempo:
+			case ConsumableType.Shortening:
 			{
 				ConsumableValueMasterShortening consumableValueMasterShortening = (ConsumableValueMasterShortening)p.Master.ValueMaster;
 				// Total shortening is per-item seconds times items used, e.g. 300 seconds times 4
 				// gives 20 minutes; the product is computed before widening to double.
 				return string.Format(ScriptLocalization.TermDefinition_NotificationRequest.ShortenFormat, TimeSpan.FromSeconds((double)(consumableValueMasterShortening.ShorteningSeconds * p.Quantity)).Format());
 			}
-			// Consumable types other than Special and Tempo get an empty description.
+			// Consumable types other than Acquisition and Shortening get an empty description.
 			default:
 				return string.Empty;
 			}
@@ -535,7 +535,7 @@ namespace Belsavio.Views.Notifications
 				Title = ScriptLocalization.TermDefinition_NotificationRequest.GainedGuideReward,
 				Description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.ReceivedRewardFormat, arg),
 				ImageId = 12,
-				NotificationSoundType = NotificationSoundType.QuestReceive
+				NotificationSoundType = NotificationSoundType.AcquiredReward
 			};
 		}
 
@@ -556,7 +556,7 @@ namespace Belsavio.Views.Notifications
 			notificationInformation.Title = title;
 			notificationInformation.Description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.ReceivedRewardFormat, arg);
 			notificationInformation.ImageId = 12;
-			notificationInformation.NotificationSoundType = NotificationSoundType.QuestReceive;
+			notificationInformation.NotificationSoundType = NotificationSoundType.AcquiredReward;
 			return notificationInformation;
 		}
 
@@ -583,7 +583,7 @@ namespace Belsavio.Views.Notifications
 
 		/// <summary>
 		/// In recording mode, raw entries of type Raw are dropped entirely (null is filtered out by
-		/// Format), and AttackOccurred entries get a fixed description so no position leaks; all
+		/// Format), and Alert entries get a fixed description so no position leaks; all
 		/// other raw entries pass through unchanged. Note the passed-in object itself is modified,
 		/// not a copy made here.
 		/// </summary>
@@ -594,7 +594,7 @@ namespace Belsavio.Views.Notifications
 				NotificationType discriminator = p.Discriminator;
 				if (discriminator != NotificationType.Raw)
 				{
-					if (discriminator == NotificationType.AttackOccurred)
+					if (discriminator == NotificationType.Alert)
 					{
 						p.Description = ScriptLocalization.TermDefinition_NotificationRequest.YouAreAboutToBeAttackedOrScouted;
 					}
@@ -714,7 +714,7 @@ namespace Belsavio.Views.Notifications
 		private static Notification FormatVisitingLimitForColosseumWorld(NotificationVisitingLimitForColosseumWorld r)
 		{
 			// The request's hash code serves as the entry's id; the first text argument is empty.
-			return new NotificationWorldNews(r.GetHashCode(), string.Empty, ScriptLocalization.TermDefinition_NotificationRequest.VisitingLimitColosseumWorld, NotificationSoundType.NotificationMessage);
+			return new NotificationWorldNews(r.GetHashCode(), string.Empty, ScriptLocalization.TermDefinition_NotificationRequest.VisitingLimitColosseumWorld, NotificationSoundType.Common);
 		}
 	}
 }

@@ -15,6 +15,7 @@ using Belsavio.ResourceModel;
 using System.Collections.Generic;
 using UniRx;
 using GeneratedCommon.Tasks;
+using Belsavio.Controls;
 
 namespace Belsavio.Views.User
 {
