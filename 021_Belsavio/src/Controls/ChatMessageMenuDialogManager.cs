@@ -1,3 +1,5 @@
+using System.Threading.Tasks;
+using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Pages;
 
@@ -21,6 +23,15 @@ namespace Belsavio.Controls
         private TaskNavigation.Navigatables.Dialogs.DialogGroup GetDialogGroup()
         {
             return _main.GetCurrentPageDialogGroup();
+        }
+
+        /// <summary>
+        /// Opens the menu of a chat message; completes with whether the menu asks to close the chat.
+        /// </summary>
+        public Task<bool> ShowAsync(ChatContent content)
+        {
+            var model = _main.DialogModelFactory.CreateChatMessageMenu(_game.Chat, _game.Field, content, _game.Masters.IsTranslatorEnabled);
+            return GetDialogGroup().ShowModalResultDialogAsync<bool>(model);
         }
     }
 }

@@ -37,16 +37,17 @@ namespace Belsavio.Dialog
         }
 
         /// <summary>
-        /// The result is attached to the dialog before showing; setResult is never called here, so
-        /// the outcome comes from what TaskHelper does when the coroutine ends.
+        /// The dialog shows the levels gained since the last one read; the key it closes with
+        /// makes the result.
         /// </summary>
         private IEnumerator ShowIterator(System.Action<ValiantLevelupConfirmDialogResult> setResult)
         {
-            var confirmDialog = _main.CommonRes.GetResourceComponent<ValiantLevelupConfirmDialogModel>("ValiantLevelupConfirm");
+            var confirmDialog = _main.DialogModelFactory.CreateValiantLevelupConfirm(_game.Repository.ReadValiantLevel.Item, HeroAbilityLearning);
 
-            confirmDialog.SetNavigationResult(new ValiantLevelupConfirmDialogResult (_game, "ValiantLevelupConfirm"));
+            var closed = GetDialogGroup().ShowDialogAsync(confirmDialog);
+            yield return closed;
 
-            yield return _main.GroupNavigator.DialogManager.ShowDialogAsync(confirmDialog);
+            setResult(CreateNavigationResult(closed.Result));
         }
 
         /// <summary>
