@@ -194,4 +194,25 @@ namespace Belsavio.Pages.Soldier
     }
     #endregion
   }
+
+  /// <summary>
+  /// The troop page, over the shared troop page view.
+  /// </summary>
+  public class SoldierPage : TaskNavigation.Behaviours.PageViewBase<MainScene>
+  {
+    [SerializeField] private SoldierPageView _soldierPageBase;
+
+    protected override System.Collections.IEnumerator InitializeIterator(CancellationToken ct)
+    {
+      _soldierPageBase.DataContext = DataContext;
+      yield break;
+    }
+  }
+
+  /// <summary>
+  /// The troop page of the defense units.
+  /// </summary>
+  public class SoldierForDefensePage : SoldierPage
+  {
+  }
 }

@@ -210,7 +210,7 @@ namespace Belsavio.Views.Hero
 
         public bool Clickable { get; private set; }
 
-        public HeroThumbnailContentModel(ValiantInfo hero, IUser user, bool clickable, bool isVisibleLevel)
+        public HeroThumbnailContentModel(ValiantInfo hero, IUser user, bool clickable = true, bool isVisibleLevel = true)
         {
             this.Hero = hero;
             this.User = user;
