@@ -43,8 +43,8 @@ namespace Belsavio.Controls
         /// </summary>
         private IEnumerator ShowBookmarkEditDialogIterator(Action<Bookmark> setResult, int? id, string name, int worldId, PositionIndex position, CancellationToken ct, BookmarkType type = BookmarkType.Favorite)
         {
-            var model = new BookmarkEditDialogModel(id, name, worldId, position, type);
-            yield return _main.ShowDialog(model);
+            var model = new BookmarkEditDialogModel(_game.Bookmark, id, name, new GlobalPosition(worldId, position), type);
+            yield return _main.GetCurrentPageDialogGroup().ShowModalDialogAsync(model);
 
             var dialogResult = model.DialogResult;
 
@@ -90,7 +90,7 @@ namespace Belsavio.Controls
 
         private IEnumerator ShowBookmarkDialogIterator()
         {
-            yield return _main.ShowDialog(new BookmarkDialogModel());
+            yield return _main.GetCurrentPageDialogGroup().ShowModalDialogAsync(_main.DialogModelFactory.CreateBookmark());
         }
     }
 }

@@ -126,7 +126,7 @@ namespace Belsavio.Controls
             dialog.IsAllianceMemeber.Set(_main.Users.IsAllianceMember(user.Id));
 
             // ダイアログ表示
-            yield return _main.DialogManager.ShowDialogAsync(dialog);
+            yield return GetDialogGroup().ShowDialogAsync(dialog);
 
             // 「作る」から飛んだ場合
             if (dialog.IsNavigableBuildMenu.Value)
@@ -171,7 +171,7 @@ namespace Belsavio.Controls
             dialog.IsAllianceMemeber.Set(_main.Users.IsAllianceMember(user.Id));
 
             // ダイアログ表示
-            yield return _main.DialogManager.ShowDialogAsync(dialog);
+            yield return GetDialogGroup().ShowDialogAsync(dialog);
 
             // 「作る」から飛んだ場合
             if (dialog.IsNavigableBuildMenu.Value)
@@ -229,14 +229,14 @@ namespace Belsavio.Controls
             dialog.UseCaseFrom.Set(UseCase.Profile);
 
             // ダイアログ表示
-            yield return _main.DialogManager.ShowDialogAsync(dialog);
+            yield return GetDialogGroup().ShowDialogAsync(dialog);
 
             // プロフィール表示処理
             var user = dialog.User.Value;
             if (user != null)
             {
                 // プロフィール表示
-                yield return ShowAsync(user, ProfileDialogModel.MenuMode.Normal,
+                yield return ShowAsync(user, ProfileDialogModel.MenuMode.None,
                     _main.GroupNavigator.CancellationToken);
             }
             setResult(user);
@@ -257,7 +257,7 @@ namespace Belsavio.Controls
             // The request is started but not awaited here; the dialog is shown right after.
             var getCapturedValiants = _game.Profile.GetCapturedValiantsAsync(worldId, userId, ct);
 
-            yield return _main.DialogManager.ShowDialogAsync(dialog);
+            yield return GetDialogGroup().ShowDialogAsync(dialog);
         }
 
         private Task<GetUserForProfileResponse> GetUserForProfile(IUser iuser, CancellationToken ct)
@@ -312,7 +312,7 @@ namespace Belsavio.Controls
             dialog.NumberOfTownsNeeded.Set(getNumberOfTownsNeeded.Result.Value);
             dialog.MyNumberOfTowns.Set(_main.Users.EffectiveTitleInfo.Value.CurrentTownNumber);
 
-            yield return _main.DialogManager.ShowDialogAsync(dialog);
+            yield return GetDialogGroup().ShowDialogAsync(dialog);
 
             if (dialog.Result != DialogModel.DialogResult.Ok)
             {

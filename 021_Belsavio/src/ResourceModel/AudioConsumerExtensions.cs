@@ -83,7 +83,7 @@ namespace Belsavio.ResourceModel {
         /// Zero seconds or a null wait means no delay. A loop count of null or 0 means infinite, 1
         /// means once, and n means n plays. For example, waitSeconds 1.5 gives a 1500 ms wait.
         /// </summary>
-        public static Task<AudioSequencer> Play(this IAudioConsumer audioConsumer, AudioCategory audioCategory, string name, float volume, float? waitSeconds, int? loopConut) {
+        public static Task<AudioSequencer> Play(this IAudioConsumer audioConsumer, AudioCategory audioCategory, string name, float volume, float? waitSeconds = null, int? loopConut = null) {
             if (audioConsumer == null) {
                 return Task.FromResult<AudioSequencer>(null);
             }
