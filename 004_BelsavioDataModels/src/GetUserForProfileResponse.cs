@@ -143,5 +143,9 @@ namespace Belsavio.DataModels
             _inventories = repository;
             if (User != null) User.SetRepository(repository);
         }
+    
+        public long SoldierKillsAchievementByAttackAtLightMode { get; set; }
+
+        public long SoldierKillsAchievementByDefenceAtLightMode { get; set; }
     }
 }

@@ -474,6 +474,13 @@ namespace Belsavio.DataModels
         Expedition = 16,
         ExpeditionPreparation = 17,
         DragonPoint,
+        EmptyLandProgress,
+        Combat,
+        Construction,
+        Application,
+        MonsterSubjugation,
+        ConstructBattleObject,
+        AutoCombat,
     }
 }
 namespace Belsavio.DataModels

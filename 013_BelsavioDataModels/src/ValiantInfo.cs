@@ -277,5 +277,13 @@ namespace Belsavio.DataModels
         /// </summary>
         public ValiantTemplateMaster ValiantTemplateMaster => MasterRepository.GetValiantTemplate(TemplateId);
 
+    
+        /// <summary>
+        /// Master ids of valiants shown in place of a real one (an NPC empire's hero).
+        /// </summary>
+        public static class ValiantRevelationState
+        {
+            public const int Execute = 1;
+        }
     }
 }

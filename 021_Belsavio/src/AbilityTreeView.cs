@@ -5,6 +5,7 @@ using WelneLio.ComponentModel;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
+using System.Threading.Tasks;
 using System.Reactive.Linq;
 using System.ComponentModel;
 using Object = UnityEngine.Object;
@@ -205,6 +206,15 @@ namespace Belsavio
                 Nodes = data.Nodes;
                 return;
             }
+        }
+
+        private async Task OnItemClickAsync(AbilityTreeNodeContentResult result)
+        {
+            var factory = this.GetDataBagValue<DialogModelFactory>();
+            object dialogModel = result.Type == AbilityTreeNodeContentResult.ResultType.Upgrade
+                ? (object)factory.CreateAbilityUpgrade(result.ViewModel)
+                : factory.CreateAbilityNodeDetail(result.ViewModel);
+            OnCloseableClosed(await this.GetDialogGroup().ShowModalResultDialogAsync<AbilityUpgradeDialogResult>(dialogModel));
         }
 
         private void OnCloseableClosed(AbilityUpgradeDialogResult resultType)

@@ -5,8 +5,10 @@ using System.Text;
 using System;
 using System.Threading.Tasks;
 using System.Threading;
+using System.Collections;
 using I2.Loc;
 using Belsavio.Controls;
+using Belsavio.Dialog;
 using TaskNavigation;
 using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
@@ -158,6 +160,34 @@ namespace Belsavio
             sb.AppendFormat(ScriptLocalization.TermDefinition_Consumable.TeleportToRandomPlaceExcludingCentralByUsingFormat, name);
             sb.Append(ScriptLocalization.TermDefinition_Common.AreYouOk);
             return sb.ToString();
+        }
+
+        /// <summary>
+        /// A capacity extension that can extend nothing more is refused; one that would pass the
+        /// maximum asks first, since the excess is discarded. Other items pass.
+        /// </summary>
+        private static IEnumerator ValidateCanUseIterator(ConsumableModel cm, IConsumableDialogUser dialogUser, Action<bool> setResult, ItemUseOption option, CancellationToken ct, long quantity, bool isSingle)
+        {
+            if (cm.Master.ValueMaster.Discriminator != ConsumableValueMasterType.CapacityExtension)
+            {
+                setResult(true);
+                yield break;
+            }
+            switch (cm.ValidateCapacity())
+            {
+                case CapacityExtensibility.Unable:
+                    yield return dialogUser.GetDialogGroup().ShowWarningMessageAsync(ScriptLocalization.TermDefinition_Consumable.CannotExpandCapacityFurther, ct);
+                    setResult(false);
+                    break;
+                case CapacityExtensibility.Incomplete:
+                    var confirmation = dialogUser.GetDialogGroup().ShowConfirmationMessageAsync(ScriptLocalization.TermDefinition_Consumable.WhenExceedingCapacityExceededAmmountWillBeDiscardedAreYouOk, ct);
+                    yield return confirmation;
+                    setResult(confirmation.Result);
+                    break;
+                default:
+                    setResult(true);
+                    break;
+            }
         }
 
         public static Task<bool> ValidateCanUseAsync(this ConsumableModel cm, IConsumableDialogUser dialogUser, ItemUseOption option, CancellationToken ct, long quantity = 1, bool isSingle = false)

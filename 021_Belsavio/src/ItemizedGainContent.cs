@@ -163,7 +163,7 @@ namespace Belsavio
 
         public string Total
         {
-            get { return _gain.GetDisplayFormattedTotal(); }
+            get { return _gain.FormattedTotal; }
         }
 
         public string[] Gains

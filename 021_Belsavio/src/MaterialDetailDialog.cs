@@ -4,6 +4,7 @@ using I2.Loc;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
+using Belsavio.Controls;
 using Belsavio.Models;
 using Belsavio.Pages;
 using Belsavio.Pages.Smithy;
@@ -21,7 +22,7 @@ namespace Belsavio {
     /// uses it; tapping an equipment entry opens the forge for that recipe.
     /// </summary>
     [DataContextType(typeof(MaterialDetailDialogModel))]
-    public class MaterialDetailDialog : DialogBase, IDataContextType {
+    public class MaterialDetailDialog : DialogBase, IComposite, IDataContextType {
         [SerializeField]
         private Text _titleText = null;
 

@@ -18,6 +18,7 @@ namespace Belsavio.Common
             global::WelneLio.UI.Controls.IComposite
             , global::Belsavio.Controls.ICommonSuppressibleDialogUser
             , global::WelneLio.IDataContextType
+            , global::Belsavio.Controls.IConsumableDialogUser
         {
             [global::UnityEngine.SerializeField]
             global::UnityEngine.UI.Text _titleText;
@@ -42,7 +43,7 @@ namespace Belsavio.Common
                 this._closeButton.Label = I2.Loc.ScriptLocalization.TermDefinition_Common.Close;
                 this._captureDummyValiantButton.Label = I2.Loc.ScriptLocalization.TermDefinition_PrisonPage.DummyValiant;
                 this._captureDummyValiantButton.gameObject.SetActive(false);
-                this._closeButton.Sound = global::SoundEffectNames.Cancel;
+                this._closeButton.Sound = global::Belsavio.SoundEffectNames.Cancel;
                 this.Disposables.Add(this._closeButton.Click.Subscribe(() => this.Close()));
             }
 
@@ -359,6 +360,26 @@ namespace Belsavio.Common
                     this.SetValiantLevel(this.ViewModel == null ? 0 : this.ViewModel.ValiantLevel);
                     this.SetShowReleaseButton(this.ViewModel == null ? false : this.ViewModel.ShowReleaseButton);
                     this.SetProgress(this.ViewModel?.Progress);
+                }
+            }
+
+            /// <summary>
+            /// Asks before releasing; on confirmation the row publishes its job as Result for the
+            /// dialog. Declining leaves Result unchanged.
+            /// </summary>
+            global::System.Collections.IEnumerator ConfirmReleaseIterator(global::Belsavio.Common.Profile.CapturedValiantsDialogContentModel model)
+            {
+                var t = global::Belsavio.Dialog.DialogExtensions.GetDialogGroup(this).ShowModalResultDialogAsync<bool>(
+                    new global::TaskNavigation.Navigatables.Dialogs.CommonDialogModel(
+                        I2.Loc.ScriptLocalization.TermDefinition_CapturedValiantsDialogContent.ValiantRelease,
+                        I2.Loc.ScriptLocalization.TermDefinition_CapturedValiantsDialogContent.AreYouSureToReleaseThisValiant,
+                        global::TaskNavigation.Navigatables.Dialogs.CommonDialogMode.YesNo,
+                        null));
+                yield return t;
+
+                if (t.Result)
+                {
+                    Result = new global::Belsavio.Pages.Prison.CapturedValiantContentResult { JobId = model.JobId };
                 }
             }
 

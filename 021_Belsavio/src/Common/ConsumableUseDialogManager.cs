@@ -544,11 +544,11 @@ namespace Belsavio.Common
             string title = string.Empty;
             switch (job.Discriminator)
             {
-                case JobType.MarchTroop:
+                case JobType.March:
                     title = ScriptLocalization.TermDefinition_ConsumableUseDialogManager.MarchSpeedUp; break;
-                case JobType.UpgradeBuilding:
+                case JobType.Building:
                     title = ScriptLocalization.TermDefinition_ConsumableUseDialogManager.BuildingSpeedUp; break;
-                case JobType.CreationTroop:
+                case JobType.SoldierCreation:
                     // Troop creation and recovery titles come from the first soldier's type, so
                     // the job must hold at least one soldier or First throws.
                     var battleCreation = job.Troops;
@@ -557,13 +557,13 @@ namespace Belsavio.Common
                     break;
                 case JobType.Research:
                     title = ScriptLocalization.TermDefinition_ConsumableUseDialogManager.ResearchSpeedUp; break;
-                case JobType.CreationEquipment:
+                case JobType.CreateEquipment:
                     title = ScriptLocalization.TermDefinition_ConsumableUseDialogManager.EquipmentCreationSpeedUp; break;
                 case JobType.UpgradeEquipment:
                     // Upgrade equipment jobs are cast directly, so the discriminator must match
                     // the concrete type.
                     title = ((JobUpgradeEquipment)job).EquipmentRecipeMaster.IsEvolution ? ScriptLocalization.TermDefinition_ConsumableUseDialogManager.EquipmentEvolutionSpeedUp : ScriptLocalization.TermDefinition_ConsumableUseDialogManager.EquipmentEnhancementSpeedUp; break;
-                case JobType.Recover:
+                case JobType.Healing:
                     var battleRecover = job.Troops;
                     var c = battleRecover.Soldiers.First().SoldierMaster.Type;
                     title = string.Format(ScriptLocalization.TermDefinition_ConsumableUseDialogManager.SpeedUpFormat, c.FormatGroupName(), c.FormatHealingJobName());
@@ -578,8 +578,8 @@ namespace Belsavio.Common
             // id.
             var itemUseOption = new ItemUseOptionJob { JobId = job.OriginalId, JobDiscriminator = (int)job.Discriminator };
             // Reasons for unusable items are shown only when speeding up a troop march.
-            var showUnUsableReasons = job.Discriminator == JobType.MarchTroop;
-            var additionalInfo = new JobContentModel(_jobs, job, false);
+            var showUnUsableReasons = job.Discriminator == JobType.March;
+            var additionalInfo = new JobContentModel(_jobs, job, false, true);
 
             // A job that has already finished or been removed cancels the request as a
             // TaskCanceledException instead of opening an empty dialog.

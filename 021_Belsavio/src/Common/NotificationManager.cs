@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Disposables;
 using System.Threading;
+using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using WelneLio;
 using Belsavio.DataModels;
@@ -113,6 +114,23 @@ namespace Belsavio.Common
                     yield return ShowNotificationAsync(_queue.Dequeue(), ct);
                 }
             }
+        }
+
+        /// <summary>
+        /// Emphasized notifications get the emphasis dialog, world news the telop; other kinds show nothing.
+        /// </summary>
+        private Task ShowNotificationAsync(Notification notification, CancellationToken ct)
+        {
+            object model = null;
+            var importantWorldNews = notification as NotificationImportantWorldNews;
+            var memorialTitle = notification as NotificationMemorialTitle;
+            var emphasis = notification as NotificationEmphasis;
+            var worldNews = notification as NotificationWorldNews;
+            if (importantWorldNews != null) model = new NotificationEmphasisDialogModel(importantWorldNews, _optionModel);
+            else if (memorialTitle != null) model = new NotificationEmphasisDialogModel(memorialTitle, _optionModel);
+            else if (emphasis != null) model = new NotificationEmphasisDialogModel(emphasis, _optionModel);
+            else if (worldNews != null) model = new NotificationTelopDialogModel(worldNews, _optionModel);
+            return model == null ? Task.CompletedTask : _dialogGroup.ShowModalDialogAsync(model, ct);
         }
     }
 }

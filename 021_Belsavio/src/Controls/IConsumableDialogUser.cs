@@ -5,7 +5,7 @@ namespace Belsavio.Controls
     /// <summary>
     /// A view that shows item use and purchase dialogs through the ConsumableUseDialogManager in its data bag.
     /// </summary>
-    public interface IConsumableDialogUser : Belsavio.Dialog.IDialogUser, IGoldConsumptionDialogUser
+    public interface IConsumableDialogUser : Belsavio.Dialog.IDialogUser, IGoldConsumptionDialogUser, Belsavio.ResourceModel.IAudioConsumer
     {
     }
 }

@@ -16,10 +16,10 @@ namespace WelneLio.Inventories
         }
 
         /// <summary>
-        /// The integer key.
+        /// The key: a long for integer keys, else the object it was made from.
         /// </summary>
-        public long Value => (long)_key;
-        public int AsInt() => (int)Value;
+        public object Value => _key;
+        public int AsInt() => (int)(long)_key;
         public bool IsInt() => _key is long;
 
         public bool Equals(Identity other) => Equals(_key, other._key);

@@ -22,7 +22,7 @@ namespace Belsavio.Common.Achievement
             AllianceGroupModel model,
             CancellationToken ct)
         {
-            var achievementTask = model.ListAllianceAchievementAsync(detail);
+            var achievementTask = model.GetAchievementsAsync(detail.WorldId, detail.Id);
 
             yield return achievementTask.WaitCoroutine(ct);
             if (ct.IsCancellationRequested)
@@ -35,7 +35,7 @@ namespace Belsavio.Common.Achievement
             yield return achievementTask.AsCoroutine();
             var viewModel = new AchievementDialogModel(achievementTask.Result);
 
-            var dialogTask = dialog.AddDialogAsync<AchievementDialog>(viewModel, ct);
+            var dialogTask = dialog.ShowDialogAsync(viewModel, ct);
             yield return dialogTask.WaitCoroutine(ct);
             if (ct.IsCancellationRequested)
             {

@@ -57,7 +57,7 @@ namespace Belsavio.Common.Job
             )); 
 
             Disposables.Add(inventory.ItemRemoved().Subscribe(x => 
-                RemoveJobContent(x.Id.AsInt())
+                RemoveJobContent(x.Id)
             )); 
 
             // The subscriptions are made before Reset loads the existing jobs.

@@ -169,7 +169,7 @@ namespace Belsavio.Common.Operation
         {
             // Exploring squads and squads without a job show the localized invalid-time text in
             // place of a countdown.
-            if (Operation.Job == null || Operation.Type == OperationType.EXPLORE)
+            if (Operation.Job == null || Operation.Type == OperationType.Expedition)
             {
                 return I2.Loc.ScriptLocalization.TermDefinition.InvalidTime;
             }
@@ -180,7 +180,7 @@ namespace Belsavio.Common.Operation
         {
             // Matches the rule in GetRemainderTime, so the bar stays at 0 whenever no countdown is
             // shown.
-            if (Operation.Job == null || Operation.Type == OperationType.EXPLORE)
+            if (Operation.Job == null || Operation.Type == OperationType.Expedition)
             {
                 return 0;
             }

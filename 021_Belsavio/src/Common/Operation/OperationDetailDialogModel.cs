@@ -17,9 +17,9 @@ namespace Belsavio.Common.Operation
             // otherwise each flag unlocks one section on its own.
             if (ability != null)
             {
-                ValiantVisible = ((WatchtowerAbility)ability).HasFlag(WatchtowerAbility.ValiantIdentification);
-                SoldierQuantityVisible = ((WatchtowerAbility)ability).HasFlag(WatchtowerAbility.NumberOfSoldier);
-                SoldierDetailsVisible = ((WatchtowerAbility)ability).HasFlag(WatchtowerAbility.SoldierIdentification);
+                ValiantVisible = ((WatchtowerAbility)ability).HasFlag(WatchtowerAbility.ShowValiant);
+                SoldierQuantityVisible = ((WatchtowerAbility)ability).HasFlag(WatchtowerAbility.ShowEnemyQuantity);
+                SoldierDetailsVisible = ((WatchtowerAbility)ability).HasFlag(WatchtowerAbility.ShowEnemyDetail);
             }
             else
             {
@@ -52,7 +52,7 @@ namespace Belsavio.Common.Operation
 
         private HeroThumbnailContentModel ToHeroContentModel(ValiantInfo valiant, IUser user)
         {
-            return Valiant = valiant == null ? null : new HeroThumbnailContentModel(valiant, user: user);
+            return Valiant = valiant == null ? null : new HeroThumbnailContentModel(valiant, user: user, clickable: true, isVisibleLevel: true);
         }
 
         private OperationDetailSoldierContentModel[] ToSoldierContentModels(IEnumerable<Soldier> soldiers, bool visible)

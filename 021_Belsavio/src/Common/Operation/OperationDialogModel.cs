@@ -50,12 +50,12 @@ namespace Belsavio.Common.Operation
             // added later.
             var job = _jobs.Items.Where(Predicate)
                 .Select(j => new Belsavio.DataModels.Operation(InventoryItemHolder
-                    .GetItemHolder(_jobs, j)));
+                    .GetItemHolder(_jobs, j.Id)));
 
             // Only reinforcements from job actions are listed at start, but OnReinforcementAdded
             // takes every reinforcement without this filter.
             var reinforcement = _reinforcements.Items
-                .Where(x => x.Discriminator == ReinforcementType.JobActionMaster)
+                .Where(x => x.Discriminator == ReinforcementType.Sent)
                 .Select(r => new Belsavio.DataModels.Operation(r));
 
             var item = job.Concat(reinforcement);

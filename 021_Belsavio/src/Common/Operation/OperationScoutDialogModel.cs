@@ -22,22 +22,22 @@ namespace Belsavio.Common.Operation
 			{
 				Initialize(I2.Loc.ScriptLocalization.TermDefinition_OperationScoutDialog.CannotScoutUntilCompletingScoutResearch, false);
 			}
-			else if (validation != FieldDetailScoutProperTargetValidation.NONE)
+			else if (validation != FieldDetailScoutProperTargetValidation.None)
 			{
 				// Any other value besides NONE matches no case, so Initialize is not called. Note
 				// then stays null and CanScout stays false.
 				switch (validation)
 				{
-					case FieldDetailScoutProperTargetValidation.OWN_OR_ALLIANCE_MEMBER:
+					case FieldDetailScoutProperTargetValidation.SelfOrAllied:
 						Initialize(I2.Loc.ScriptLocalization.TermDefinition_OperationScoutDialog.CannotScoutYourselfOrAllianceMember, false);
 						break;
-					case FieldDetailScoutProperTargetValidation.PROTECTION:
+					case FieldDetailScoutProperTargetValidation.Protected:
 						Initialize(I2.Loc.ScriptLocalization.TermDefinition_OperationScoutDialog.CannotScoutBecauseOfProtection, false);
 						break;
-					case FieldDetailScoutProperTargetValidation.DOMINATED:
+					case FieldDetailScoutProperTargetValidation.Dominated:
 						Initialize(I2.Loc.ScriptLocalization.TermDefinition_OperationScoutDialog.CannotScoutBecauseItAlreadyHasBeenDominated, false);
 						break;
-					case FieldDetailScoutProperTargetValidation.TOWER_OUTSIDE_OF_CENTRAL:
+					case FieldDetailScoutProperTargetValidation.TooFarAwayFromCrystalCastle:
 						Initialize(string.Format(I2.Loc.ScriptLocalization.TermDefinition_OperationScoutDialog.CannotScoutTowerFromOutsideOfCentralFormat,
 												 vm.World.GetCrystalCastleName()), false);
 						break;

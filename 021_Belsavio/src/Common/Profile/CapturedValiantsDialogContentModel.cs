@@ -92,12 +92,12 @@ namespace Belsavio.Common.Profile
 			// A dummy entry never offers release, even when the caller asks for it.
 			ShowReleaseButton		= showReleaseButton && !IsDummy;
 			if( !IsDummy) {
-				UserThumbnail				= new UserThumbnailContentModel( valiant.User, emblemFrame:true, menu:ProfileDialogModel.MenuMode.VisibleAllianceButton);
-				CapturedValiantThumbnail	= new HeroThumbnailContentModel( valiant.ValiantInfo, valiant.User);
+				UserThumbnail				= new UserThumbnailContentModel( valiant.User, clickable:true, mode:ProfileDialogModel.MenuMode.VisibleAllianceButton);
+				CapturedValiantThumbnail	= new HeroThumbnailContentModel( valiant.ValiantInfo, valiant.User, false, true);
 				Name						= valiant.User.GetDisplayName();
 			}
 			else {
-				UserThumbnail				= new UserThumbnailContentModel( user, emblemFrame:true, menu:ProfileDialogModel.MenuMode.VisibleAllianceButton);
+				UserThumbnail				= new UserThumbnailContentModel( user, clickable:true, mode:ProfileDialogModel.MenuMode.VisibleAllianceButton);
 				CapturedValiantThumbnail	= new SystemThumbnailContentModel(AssetManagerExtensions.SystemThumbnailName.DummyValiant);
 				Name						= ScriptLocalization.TermDefinition_PrisonPage.DummyValiant;
 			}

@@ -85,7 +85,7 @@ namespace Belsavio.Common.Profile
 		/// Only valid on the player's own dialog; JobModel is null for the snapshot constructor.
 		/// </summary>
 		internal Task CancelCapturingJobAsync( int jobId) {
-			return JobModel.CancelJobAsync( jobId, JobType.CancelCapturing);
+			return JobModel.CancelJobAsync( jobId, JobType.Capturing);
 		}
 	}
 }

@@ -41,7 +41,7 @@ namespace Belsavio.Common.Profile
             // The hero is built from the empire's display master templates, using the user's Id
             // for both id arguments and zero for the last value.
             var modelValiant = new ValiantInfo(User.Id, User.Id, ValiantInfo.ValiantRevelationState.Execute, npcEmpire.ValiantTemplateId, npcEmpire.ValiantSkinTemplateId, 0L).With(masters);
-            HeroThumbnail = new Views.Hero.HeroThumbnailContentModel(modelValiant, User, replacementModel: true, isEnable: false);
+            HeroThumbnail = new Views.Hero.HeroThumbnailContentModel(modelValiant, User, clickable: false, isVisibleLevel: false);
             ValiantLevel = User.ValiantLevel;
         }
 
