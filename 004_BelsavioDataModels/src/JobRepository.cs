@@ -341,9 +341,9 @@ namespace Belsavio.DataModels
         /// <summary>
         /// ブースト情報を取得する
         /// </summary>
-        public INotifyItemChangedItem<IBoost> GetBoostHolder(ParameterCode code)
+        public INotifyItemChangedItem<IBoost> GetBoostHolder(ParameterCode code, ConsumableType[] targetConsumableTypes = null)
         {
-            return _parent.GetBoostHolder(code);
+            return _parent.GetBoostHolder(code, targetConsumableTypes);
         }
 
         /// <summary>

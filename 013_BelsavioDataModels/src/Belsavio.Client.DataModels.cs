@@ -392,6 +392,13 @@ namespace Belsavio.DataModels
         Level = 4,
         NumberOfPossesion = 5,
         Recommend = 6,
+        Slot,
+        RarityFirst,
+        FlazeTypeFirst,
+        Normal,
+        Category,
+        ReceiveTimeFirst,
+        EquipmentTypeFirst,
     }
 }
 namespace Belsavio.DataModels

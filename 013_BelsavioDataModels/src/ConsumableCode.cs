@@ -241,5 +241,13 @@ namespace Belsavio.DataModels
       Transmigrate,
       RemoteShop,
     }
+
+    /// <summary>
+    /// Every quantity variation of the parameter's acquisition items (the variation is 0).
+    /// </summary>
+    public static ConsumableCode Acquisition(ParameterCode pCode)
+    {
+      return Acquisition(pCode, 0);
+    }
   }
 }

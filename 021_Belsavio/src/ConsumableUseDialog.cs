@@ -1,6 +1,7 @@
 using I2.Loc;
 using WelneLio;
 using WelneLio.UI.Controls;
+using System.Reactive.Linq;
 using Belsavio.Common;
 using Belsavio.Controls;
 using Belsavio.DataModels;
@@ -24,7 +25,7 @@ namespace Belsavio
     /// </summary>
     [DataContextType(typeof(ConsumableUseDialogModel))]
     public class ConsumableUseDialog : 
-        ResultDialogBase<ConsumableUseDialogResult>, ICommonSuppressibleDialogUser, IDataContextType
+        ResultDialogBase<ConsumableUseDialogResult>, ICommonSuppressibleDialogUser, IDataContextType, IConsumableDialogUser
     {
         [SerializeField]
         Text _titleText;
@@ -133,7 +134,7 @@ namespace Belsavio
             this.DataContextDisposables.Add(Closed.Subscribe(x => cts.Cancel()));
 
             var h = new ConsumableUseHelper(contentClicked,
-                data.UseModel, data.Option, data.IsOneTime, this, cts.Token, _closeButton, closeIfError: data.CloseIfError);
+                data.UseModel, data.Option, data.IsOneTime, this, _closeButton.Click.Select(_ => (Null)null), cts.Token, closeIfError: data.CloseIfError);
 
             this.DataContextDisposables.Add(h.Closed.Subscribe(result => Close(result)));
             this.DataContextDisposables.Add(h);

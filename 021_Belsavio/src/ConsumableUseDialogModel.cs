@@ -48,6 +48,24 @@ namespace Belsavio
             CloseIfError = closeIfError;
         }
 
+        /// <summary>
+        /// The item-use dialogs of ConsumableUseDialogManager: additionalInfo is the header panel
+        /// shown above the list.
+        /// </summary>
+        public ConsumableUseDialogModel(ConsumableUseModel useModel,
+            Func<IEnumerable<ConsumableContentModelBase>> getItems, string title,
+            ItemUseOption options, bool isVipOnly, object additionalInfo, bool showUnUsableReasons)
+            : this(useModel, getItems, title, options)
+        {
+            _headerInfoModel = additionalInfo;
+            IsVipOnly = isVipOnly;
+            ShowUnUsableReasons = showUnUsableReasons;
+        }
+
+        public bool IsVipOnly { get; }
+
+        public bool ShowUnUsableReasons { get; }
+
         public string Title
         {
             get { return _title; }

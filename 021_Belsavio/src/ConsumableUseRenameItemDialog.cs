@@ -169,7 +169,7 @@ namespace Belsavio
             // pending.
             var cts = new CancellationTokenSource();
             DataContextDisposables.Add(Closed.Subscribe(x => cts.Cancel()));
-            var helper = new ConsumableUseHelper(args, data.UseModel, data.Option, true, this, cts.Token, CancelButton,
+            var helper = new ConsumableUseHelper(args, data.UseModel, data.Option, true, this, CancelButton.Click.Select(_ => (Null)null), cts.Token,
                 true,
                 (o, ct) => ValidateAsync(data, o),
                 false);

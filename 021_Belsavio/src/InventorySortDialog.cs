@@ -163,6 +163,18 @@ namespace Belsavio
                     });
         }
 
+        /// <summary>
+        /// Shows a toggle for each sort type the model offers; the others stay hidden.
+        /// </summary>
+        private void SetBindingThis(InventorySortDialogModel value)
+        {
+            SortType = value.SortType;
+            foreach (var type in value.ShowSortTypes)
+            {
+                InitializeToggle((int)type);
+            }
+        }
+
         private void SetSortType(bool isOn, ItemSortType type)
         {
             // Turning a toggle off is ignored; the type changes only when another toggle turns on.

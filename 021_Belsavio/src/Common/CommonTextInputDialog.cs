@@ -218,7 +218,7 @@ namespace Belsavio.Common
 				if( value )
 					this._textInputField.placeholder.GetComponent<Text>().text = this._defaultText;
 				else
-					this._textInputField.InitializeText( this._defaultText );
+					this._textInputField.text = this._defaultText;
 			}
 		}
 
@@ -295,6 +295,21 @@ namespace Belsavio.Common
 		private void OnOkButtonClicked()
 			=> TaskApplicationExtensions.FireAndForget( TaskHelper.StartCoroutine( this.ExecuteIterator() ) );
 
+
+		/// <summary>
+		/// An invalid text shows why and keeps the dialog open; a valid one closes it with the text.
+		/// </summary>
+		private System.Collections.IEnumerator ExecuteIterator()
+		{
+			var text = this._textInputField.text;
+			var error = this.ViewModel.Validate( text );
+			if( !string.IsNullOrEmpty( error ) )
+			{
+				yield return this.Group.ShowWarningMessageAsync( error );
+				yield break;
+			}
+			this.Close( text );
+		}
 
 		/// <summary>
 		/// ビューモデル（データコンテキスト）を取得します。

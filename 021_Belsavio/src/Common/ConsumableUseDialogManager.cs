@@ -69,7 +69,7 @@ namespace Belsavio.Common
             var useModel = new ConsumableUseModel(_consumable);
             var model = new ConsumableUseDialogModel(
                 useModel,
-                () => useModel.GetFilteredItems(ConsumableCode.Acquisition(type), targetsPlayer: false),
+                () => useModel.GetFilteredItems(ConsumableCode.Acquisition(type), matchesOptionalId: false),
                 ScriptLocalization.TermDefinition_ConsumableUseDialogManager.GainResource,
                 options: null,
                 isVipOnly: false,
@@ -83,7 +83,7 @@ namespace Belsavio.Common
             var useModel = ConsumableUseModel.CreateForResource(_consumable, requirement);
             var model = new ConsumableUseDialogModel(
                 useModel,
-                () => useModel.GetFilteredItems(ConsumableCode.Acquisition(requirement.Code.ResourceType), targetsPlayer: false),
+                () => useModel.GetFilteredItems(ConsumableCode.Acquisition(requirement.Code.ResourceType), matchesOptionalId: false),
                 ScriptLocalization.TermDefinition_ConsumableUseDialogManager.GainResource,
                 options: null,
                 isVipOnly: false,
@@ -215,7 +215,7 @@ namespace Belsavio.Common
                     yield break;
                 }
 
-                var args = new ConsumableUseArgs(consumable.ConsumableModel);
+                var args = new ConsumableUseArgs(consumable.ConsumableModel, ItemUseType.None);
                 // The count is narrowed from long to int for the use call; isUsed is set only
                 // after the use has been awaited.
                 yield return useModel.UseAsync(args, option, (int)usableCount);
@@ -242,7 +242,7 @@ namespace Belsavio.Common
         {
             var playerName = _consumable.PlayerName;
             var model = new ConsumableUseModel(_consumable);
-            var items = model.GetFilteredItems(ConsumableCode.UserRenaming(), true, ConsumableExtractType.UsableOnly);
+            var items = model.GetFilteredItems(ConsumableCode.UserRenaming(), true, ConsumableExtractType.Inventory);
             // Single-item dialogs open only when something usable exists; otherwise the method
             // returns false at once without showing anything.
             if (!items.Any())
@@ -259,7 +259,7 @@ namespace Belsavio.Common
         public Task<bool> ShowValiantSkillResetAsync(int valiantId)
         {
             var model = new ConsumableUseModel(_consumable);
-            var items = model.GetFilteredItems(ConsumableCode.ValiantSkillReset(), true, ConsumableExtractType.UsableOnly);
+            var items = model.GetFilteredItems(ConsumableCode.ValiantSkillReset(), true, ConsumableExtractType.Inventory);
             if (!items.Any())
             {
                 return Task.FromResult(false);
@@ -295,7 +295,7 @@ namespace Belsavio.Common
         public Task<bool> ShowTeleportAsync(int worldId, Position destination, ConsumableCode.TeleporterType type, CancellationToken ct)
         {
             var model = new ConsumableUseModel(_consumable);
-            var items = model.GetFilteredItems(ConsumableCode.Teleporter(type), true, ConsumableExtractType.UsableOnly);
+            var items = model.GetFilteredItems(ConsumableCode.Teleporter(type), true, ConsumableExtractType.Inventory);
             if (!items.Any())
             {
                 return Task.FromResult(false);
@@ -308,7 +308,7 @@ namespace Belsavio.Common
         public Task<bool> ShowRandomTeleportAsync(CancellationToken ct)
         {
             var model = new ConsumableUseModel(_consumable);
-            var items = model.GetFilteredItems(ConsumableCode.Teleporter(ConsumableCode.TeleporterType.World), true, ConsumableExtractType.UsableOnly);
+            var items = model.GetFilteredItems(ConsumableCode.Teleporter(ConsumableCode.TeleporterType.Random), true, ConsumableExtractType.Inventory);
             if (!items.Any())
             {
                 return Task.FromResult(false);
@@ -321,7 +321,7 @@ namespace Belsavio.Common
         public Task<bool> ShowTransmigrateTeleportAsync(CancellationToken ct)
         {
             var model = new ConsumableUseModel(_consumable);
-            var items = model.GetFilteredItems(ConsumableCode.Teleporter(ConsumableCode.TeleporterType.Transmigration), true, ConsumableExtractType.UsableOnly);
+            var items = model.GetFilteredItems(ConsumableCode.Teleporter(ConsumableCode.TeleporterType.Transmigrate), true, ConsumableExtractType.Inventory);
             if (!items.Any())
             {
                 return Task.FromResult(false);
@@ -395,7 +395,7 @@ namespace Belsavio.Common
             ct.ThrowIfCancellationRequested();
             var dm = new ConsumableUseDialogModel(
                 useModel,
-                () => useModel.GetFilteredItems(ConsumableCode.Teleporter(ConsumableCode.TeleporterType.Transmigration), false, ConsumableExtractType.All),
+                () => useModel.GetFilteredItems(ConsumableCode.Teleporter(ConsumableCode.TeleporterType.Transmigrate), false, ConsumableExtractType.All),
                 ScriptLocalization.TermDefinition_ConsumableUseDialogManager.TransmigrationTeleport,
                 options: null,
                 isVipOnly: false,
@@ -492,11 +492,11 @@ namespace Belsavio.Common
             var model = ConsumableUseModel.CreateForShortening(_consumable, job.OriginalId);
             var code = job.MarchType switch
             {
-                MarchType.Rally => ConsumableCode.RallyMarchCancel(),
+                MarchType.RallyAttack => ConsumableCode.RallyMarchCancel(),
                 _ => ConsumableCode.MarchCancel(),
             };
             // With no usable cancel item, no dialog opens and the cancel flow stops with false.
-            var items = model.GetFilteredItems(code, true, ConsumableExtractType.UsableOnly);
+            var items = model.GetFilteredItems(code, true, ConsumableExtractType.Inventory);
             if (!items.Any())
             {
                 return Task.FromResult(false);
@@ -523,7 +523,7 @@ namespace Belsavio.Common
         public Task<bool> ShowRemoveEnhancerAsync(int equipmentId, int enhancerId)
         {
             var model = new ConsumableUseModel(_consumable);
-            var items = model.GetFilteredItems(ConsumableCode.EnhancerRemover(), true, ConsumableExtractType.UsableOnly);
+            var items = model.GetFilteredItems(ConsumableCode.EnhancerRemover(), true, ConsumableExtractType.Inventory);
             if (!items.Any())
             {
                 return Task.FromResult(false);
@@ -602,7 +602,7 @@ namespace Belsavio.Common
         public Task<bool> ShowCapacityExtensionAsync(CapacityExtensionIndex index)
         {
             var model = new ConsumableUseModel(_consumable);
-            var items = model.GetFilteredItems(ConsumableCode.CapacityExtension(index), true, ConsumableExtractType.UsableOnly);
+            var items = model.GetFilteredItems(ConsumableCode.CapacityExtension(index), true, ConsumableExtractType.Inventory);
             if (!items.Any())
             {
                 return Task.FromResult(false);
@@ -640,6 +640,19 @@ namespace Belsavio.Common
         }
 
         /// <summary>
+        /// Asks how many of the item to use; 0 when the item kind has no quantity dialog.
+        /// </summary>
+        public Task<long> ShowConsumableUseMultipleDialogAsync(Consumable consumable, ConsumableUseModel model, Func<long, Task<bool>> validator, CancellationToken ct)
+        {
+            var dialogModel = CreateDialogModel(consumable, model, validator);
+            if (dialogModel == null)
+            {
+                return Task.FromResult(0L);
+            }
+            return GetDialogGroup().ShowModalResultDialogAsync<long>(dialogModel, ct);
+        }
+
+        /// <summary>
         /// Picks the multi-use dialog model by item kind; returns null for parameter items other
         /// than resource, exp, friendship, energy or VIP point, and for shortening without a
         /// related job.
@@ -648,7 +661,7 @@ namespace Belsavio.Common
         {
             switch (consumable.ConsumableMaster.Code.Type)
             {
-                case ConsumableType.Parameter:
+                case ConsumableType.Acquisition:
                     if (consumable.ConsumableMaster.Code.ParameterCode.IsResource)
                     {
                         // Resource items carry the requirement so the dialog can show how much is
@@ -665,7 +678,7 @@ namespace Belsavio.Common
                     }
                     else if (consumable.ConsumableMaster.Code.ParameterCode == ParameterCode.Energy)
                     {
-                        return ConsumableUseMultipleDialogModel.CreateForEnergy(consumable, model.CurrentValiant, validator: validator, requiredEnergy: model.RequiredEnergy);
+                        return ConsumableUseMultipleDialogModel.CreateForEnergy(consumable, model.CurrentValiant, validator: validator, requirementEnergy: model.RequiredEnergy);
                     }
                     else if (consumable.ConsumableMaster.Code.ParameterCode == ParameterCode.VipPoint)
                     {
@@ -680,6 +693,27 @@ namespace Belsavio.Common
                     break;
             }
             return null;
+        }
+
+        /// <summary>
+        /// Shows the dialog of the model on the current page; true when an item was used (or,
+        /// for a confirmation dialog, when it was accepted). Unless closeIfDuplicated is false, a
+        /// dialog this manager showed before is closed first.
+        /// </summary>
+        private Task<bool> ShowDialogAsync(object model, CancellationToken ct = default, DialogCreationOptions? options = null, bool closeIfDuplicated = true)
+        {
+            var dialogCt = closeIfDuplicated ? GetDialogCancellationToken(ct) : ct;
+            if (model is CommonDialogModel)
+            {
+                return GetDialogGroup().ShowModalResultDialogAsync<bool>(model, dialogCt, options?.Parent);
+            }
+            return GetDialogGroup().ShowModalResultDialogAsync<ConsumableUseDialogResult>(model, dialogCt, options?.Parent)
+                .OnSuccess(r => r == ConsumableUseDialogResult.Used);
+        }
+
+        private Task<bool> ShowConfirmationMessageAsync(string message)
+        {
+            return GetDialogGroup().ShowConfirmationMessageAsync(message);
         }
 
         private DialogGroup GetDialogGroup()

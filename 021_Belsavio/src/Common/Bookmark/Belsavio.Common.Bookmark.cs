@@ -133,14 +133,14 @@ namespace Belsavio.Common.Bookmark
         }
 
         /// <summary>
-        /// Fixed display order Auto, System, Manual; exactly one entry is marked selected when
+        /// Fixed display order Favorite, Friendly, Hostile; exactly one entry is marked selected when
         /// currentType is one of these.
         /// </summary>
         private IEnumerable<BookmarkTypeContentModel> CreateBookmarkTypeContentModel(BookmarkType currentType)
         {
-            yield return new BookmarkTypeContentModel(BookmarkType.Auto, currentType == BookmarkType.Auto);
-            yield return new BookmarkTypeContentModel(BookmarkType.System, currentType == BookmarkType.System);
-            yield return new BookmarkTypeContentModel(BookmarkType.Manual, currentType == BookmarkType.Manual);
+            yield return new BookmarkTypeContentModel(BookmarkType.Favorite, currentType == BookmarkType.Favorite);
+            yield return new BookmarkTypeContentModel(BookmarkType.Friendly, currentType == BookmarkType.Friendly);
+            yield return new BookmarkTypeContentModel(BookmarkType.Hostile, currentType == BookmarkType.Hostile);
         }
 
         private void SetName(String value)
@@ -204,7 +204,7 @@ namespace Belsavio.Common.Bookmark
         private IEnumerator ShowConfirmBookmarkCapacityIterator(InventoryCapacity capacity, CancellationToken ct)
         {
             var m = new BookmarkCapacityLackDialogModel(capacity);
-            var t = this.ShowDialogAsync<BookmarkCapacityDialogMenuResult, BookmarkCapacityLackDialog>(m, ct);
+            var t = this.GetDialogGroup().ShowModalResultDialogAsync<BookmarkCapacityDialogMenuResult>(m, ct);
             yield return t.AsCoroutine();
             switch (t.GetAwaiter().GetResult())
             {
@@ -349,13 +349,13 @@ namespace Belsavio.Common.Bookmark
 
         private void SetType(BookmarkType value)
         {
-            // The Auto label is narrowed to 80% width, for example 0.8 by 1 by 1, while other
+            // The Favorite label is narrowed to 80% width, for example 0.8 by 1 by 1, while other
             // kinds keep full scale.
-            _typeText.transform.localScale = value == BookmarkType.Auto ? new Vector3(0.8f, 1, 1) : Vector3.one;
+            _typeText.transform.localScale = value == BookmarkType.Favorite ? new Vector3(0.8f, 1, 1) : Vector3.one;
             _typeText.text = value.Format();
             // The sprite is looked up by name built from the enum value, so each kind needs a
             // sprite named TabIcon_Bookmark followed by that value, such as
-            // TabIcon_BookmarkManual.
+            // TabIcon_BookmarkHostile.
             _typeIconImage.SetSprite(_typeIconSprites, $"TabIcon_Bookmark{value}", false);
         }
 

@@ -166,6 +166,19 @@ namespace Belsavio.Common.Chat
             }
         }
         
+        /// <summary>
+        /// The translation is shown over this dialog, which stays open.
+        /// </summary>
+        private void OnChatTranslated(Belsavio.DataModels.TranslateChatMessageResponse response)
+        {
+            Belsavio.Dialog.DialogExtensions.GetDialogGroup(this).ShowModalDialogAsync(
+                new TaskNavigation.Navigatables.Dialogs.CommonDialogModel(
+                    I2.Loc.ScriptLocalization.TermDefinition_ChatMessageMenuDialog.Translate,
+                    response.Message,
+                    TaskNavigation.Navigatables.Dialogs.CommonDialogMode.OkOnly,
+                    null)).FireAndForget();
+        }
+        
         private void OnReportDetailNavigated(bool close)
         {
             if (close)

@@ -3,6 +3,7 @@ using WelneLio.ComponentModel;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using GeneratedCommon;
+using GeneratedCommon.Dependency;
 using UnityEngine;
 
 namespace Belsavio.Common.Profile
