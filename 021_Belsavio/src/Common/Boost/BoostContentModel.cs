@@ -67,7 +67,7 @@ namespace Belsavio.Common.Boost
             // both the numerical and boost types.
             TargetConsumableTypes = (isAllianceBoost)
                 ? new[] { ConsumableType.AllianceBoost }
-                : new[] { ConsumableType.GameNumerical, ConsumableType.Boost };
+                : new[] { ConsumableType.FixedBoost, ConsumableType.Boost };
             _boost = repository.GetBoostHolder(Master.ParameterCode, TargetConsumableTypes);
         }
 

@@ -72,9 +72,9 @@ namespace Belsavio.Common.Chat
                 // Binding runs before the layout and text setters; it also wires the click,
                 // thumbnail, background and elapsed time.
                 this.SetBindingThis(this.ViewModel);
-                // The null checks below can never fire because of the guard above; the Right, null
+                // The null checks below can never fire because of the guard above; the Self, null
                 // and empty fallbacks are never used here.
-                this.SetLayoutMode((this.ViewModel == null) ? Belsavio.DataModels.ChatContentLayoutMode.Right : this.ViewModel.LayoutMode);
+                this.SetLayoutMode((this.ViewModel == null) ? Belsavio.DataModels.ChatContentLayoutMode.Self : this.ViewModel.LayoutMode);
                 this.SetUserOutline((this.ViewModel == null) ? null : this.ViewModel.UserOutline);
                 this.SetUserVipRank((this.ViewModel == null) ? default(int?) : this.ViewModel.UserVipRank);
                 this.SetMessage((this.ViewModel == null) ? null : this.ViewModel.Message);
@@ -84,7 +84,7 @@ namespace Belsavio.Common.Chat
             if (ViewModel != null)
             {
                 this.SetBindingThis(this.ViewModel);
-                this.SetLayoutMode((this.ViewModel == null) ? Belsavio.DataModels.ChatContentLayoutMode.Right : this.ViewModel.LayoutMode);
+                this.SetLayoutMode((this.ViewModel == null) ? Belsavio.DataModels.ChatContentLayoutMode.Self : this.ViewModel.LayoutMode);
                 this.SetUserOutline((this.ViewModel == null) ? null : this.ViewModel.UserOutline);
                 this.SetUserVipRank((this.ViewModel == null) ? default(int?) : this.ViewModel.UserVipRank);
                 this.SetMessage((this.ViewModel == null) ? null : this.ViewModel.Message);
@@ -172,21 +172,21 @@ namespace Belsavio.Common.Chat
             switch (value)
             {
                 // Any value outside these three cases leaves the previous layout in place.
-                case Belsavio.DataModels.ChatContentLayoutMode.Left:
+                case Belsavio.DataModels.ChatContentLayoutMode.Other:
                     {
                         _messageButton.transform.SetAsLastSibling();
                         _backgroundImage.transform.localEulerAngles = UnityEngine.Vector3.zero;
                         _messageLayoutElement.minHeight = 68f;
                         break;
                     }
-                case Belsavio.DataModels.ChatContentLayoutMode.Right:
+                case Belsavio.DataModels.ChatContentLayoutMode.Self:
                     {
                         _thumbnailGroup.transform.SetAsLastSibling();
                         _backgroundImage.transform.localEulerAngles = new UnityEngine.Vector3(0, 180, 0);
                         _messageLayoutElement.minHeight = 106f;
                         break;
                     }
-                case Belsavio.DataModels.ChatContentLayoutMode.Center:
+                case Belsavio.DataModels.ChatContentLayoutMode.Report:
                     {
                         _messageButton.transform.SetAsLastSibling();
                         _backgroundImage.transform.localEulerAngles = UnityEngine.Vector3.zero;

@@ -363,8 +363,8 @@ namespace Belsavio.Common.Profile {
             }
             // Recruit and mail buttons appear only when the matching permission flag is set on the
             // model.
-            this.InducementButton.gameObject.SetActive(PermissionExtensions.HasFlag(value.Permission, User.Permission.Recruitment));
-            this.MailButton.gameObject.SetActive(PermissionExtensions.HasFlag(value.Permission, User.Permission.Mail));
+            this.InducementButton.gameObject.SetActive(PermissionExtensions.HasFlag(value.Permission, User.Permission.Induce));
+            this.MailButton.gameObject.SetActive(PermissionExtensions.HasFlag(value.Permission, User.Permission.SendMail));
         }
 
         private void SetVipRank(int? value) {
