@@ -392,13 +392,13 @@ namespace Belsavio.DataModels
         Level = 4,
         NumberOfPossesion = 5,
         Recommend = 6,
-        Slot,
-        RarityFirst,
-        FlazeTypeFirst,
-        Normal,
-        Category,
-        ReceiveTimeFirst,
-        EquipmentTypeFirst,
+        ReceiveTimeFirst = 7,
+        FlazeTypeFirst = 8,
+        Normal = 9,
+        RarityFirst = 10,
+        Category = 11,
+        EquipmentTypeFirst = 12,
+        Slot = 13,
     }
 }
 namespace Belsavio.DataModels

@@ -68,6 +68,14 @@ namespace Belsavio.DataModels
       return new ConsumableCode(ConsumableType.Acquisition, new ParameterCode(type), 0);
     }
 
+    /// <summary>
+    /// Every quantity variation of the parameter's acquisition items (the variation is 0).
+    /// </summary>
+    public static ConsumableCode Acquisition(ParameterCode pCode)
+    {
+      return Acquisition(pCode, 0);
+    }
+
     public static ConsumableCode Boost(ParameterCode pCode, byte boostId, AbilityOptionalCode option)
     {
       return new ConsumableCode(ConsumableType.Boost, pCode, boostId, option);
@@ -240,14 +248,6 @@ namespace Belsavio.DataModels
       Colosseum,
       Transmigrate,
       RemoteShop,
-    }
-
-    /// <summary>
-    /// Every quantity variation of the parameter's acquisition items (the variation is 0).
-    /// </summary>
-    public static ConsumableCode Acquisition(ParameterCode pCode)
-    {
-      return Acquisition(pCode, 0);
     }
   }
 }

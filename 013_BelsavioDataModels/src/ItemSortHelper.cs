@@ -165,7 +165,7 @@ namespace Belsavio.DataModels
         /// </summary>
         static int IdComparer(IIdentifiable x, IIdentifiable y, bool isDecsending)
         {
-            return Order((System.IComparable)x.Id.Value, (System.IComparable)y.Id.Value, isDecsending);
+            return Order(x.Id.Value, y.Id.Value, isDecsending);
         }
 
         /// <summary>

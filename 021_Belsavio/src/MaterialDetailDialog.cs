@@ -4,7 +4,6 @@ using I2.Loc;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
-using Belsavio.Controls;
 using Belsavio.Models;
 using Belsavio.Pages;
 using Belsavio.Pages.Smithy;
@@ -15,6 +14,7 @@ using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.UI;
+using Belsavio.Controls;
 
 namespace Belsavio {
     /// <summary>

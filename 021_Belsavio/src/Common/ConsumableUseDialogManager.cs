@@ -640,19 +640,6 @@ namespace Belsavio.Common
         }
 
         /// <summary>
-        /// Asks how many of the item to use; 0 when the item kind has no quantity dialog.
-        /// </summary>
-        public Task<long> ShowConsumableUseMultipleDialogAsync(Consumable consumable, ConsumableUseModel model, Func<long, Task<bool>> validator, CancellationToken ct)
-        {
-            var dialogModel = CreateDialogModel(consumable, model, validator);
-            if (dialogModel == null)
-            {
-                return Task.FromResult(0L);
-            }
-            return GetDialogGroup().ShowModalResultDialogAsync<long>(dialogModel, ct);
-        }
-
-        /// <summary>
         /// Picks the multi-use dialog model by item kind; returns null for parameter items other
         /// than resource, exp, friendship, energy or VIP point, and for shortening without a
         /// related job.
@@ -734,5 +721,18 @@ namespace Belsavio.Common
         }
 
         #endregion
+
+        /// <summary>
+        /// Completes with the quantity chosen; an item with no multi-use dialog uses none.
+        /// </summary>
+        public Task<long> ShowConsumableUseMultipleDialogAsync(Consumable consumable, ConsumableUseModel model, Func<long, Task<bool>> validator, CancellationToken ct)
+        {
+            var dialogModel = CreateDialogModel(consumable, model, validator);
+            if (dialogModel == null)
+            {
+                return Task.FromResult(0L);
+            }
+            return GetDialogGroup().ShowModalResultDialogAsync<long>(dialogModel, GetDialogCancellationToken(ct));
+        }
     }
 }

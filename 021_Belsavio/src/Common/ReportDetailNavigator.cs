@@ -33,7 +33,7 @@ namespace Belsavio.Common
         private System.Collections.IEnumerator NavigateInternal(System.Action<bool> setResult, ReportReferenceKey key, CancellationToken ct)
         {
             // 報告詳細読み込み
-            var getReport = _game.Report.GetSharedReport((ChatId)key.Id.Value, ct);
+            var getReport = _game.Report.GetSharedReport((ChatId)key.Id.Key, ct);
             yield return getReport;
             getReport.ThrowIfException();
             // Anything other than a normal completion reports false instead of navigating.

@@ -16,10 +16,10 @@ namespace WelneLio.Inventories
         }
 
         /// <summary>
-        /// The key: a long for integer keys, else the object it was made from.
+        /// The integer key.
         /// </summary>
-        public object Value => _key;
-        public int AsInt() => (int)(long)_key;
+        public long Value => (long)_key;
+        public int AsInt() => (int)Value;
         public bool IsInt() => _key is long;
 
         public bool Equals(Identity other) => Equals(_key, other._key);
@@ -32,6 +32,12 @@ namespace WelneLio.Inventories
         public static implicit operator Identity(int key) => new Identity(key);
         public static implicit operator Identity(long key) => new Identity(key);
         public static implicit operator Identity(int? key) => key.HasValue ? new Identity(key.Value) : default(Identity);
+
+        /// <summary>
+        /// The key as filed, for keys that are not integers (a report id, a chat id).
+        /// </summary>
+        public object Key => _key;
+        public bool HasValue => _key != null;
     }
 
     public interface IIdentifiable
