@@ -25,5 +25,15 @@ namespace WelneLio.UI.Controls
                 Disposables.Add(_contentEvents = new CompositeDisposable(_content.Click.Subscribe(_Click), _content.Hold.Subscribe(_Hold)));
             _content.DataContext = source;
         }
+
+        /// <summary>
+        /// Sets the data context unless the one held already equals it by the comparer.
+        /// </summary>
+        public void TrySetDatacontext<T>(T dataContext, System.Collections.Generic.IEqualityComparer<T> comparer)
+        {
+            if (DataContext is T current && comparer.Equals(current, dataContext))
+                return;
+            DataContext = dataContext;
+        }
     }
 }

@@ -30,6 +30,7 @@ using UnityEngine.UI;
 using Text = UnityEngine.UI.Text;
 using Color = UnityEngine.Color;
 using Material = UnityEngine.Material;
+using Belsavio.Controls;
 
 namespace Belsavio.Common.Drama
 {

@@ -17,6 +17,7 @@ using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.UI;
+using Belsavio.Controls;
 
 namespace Belsavio.Common.Event
 {
@@ -220,9 +221,8 @@ namespace Belsavio.Common.Event
                         value.GetRankingDialogModel(this.GetNavigationToken())
                             .OnSuccess(r =>
                             {
-                                var dialog = new RankingDialog();
-                                dialog.DataContext = r;
-                                Navigator.ShowDialog(dialog);
+                                // The dialog group makes the ranking dialog of the model.
+                                Group.ShowModalDialogAsync(r).FireAndForget();
                             });
                     }));
             #endregion
