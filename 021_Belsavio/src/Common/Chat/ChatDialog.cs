@@ -1,3 +1,6 @@
+using System;
+using WelneLio.Inventories;
+using Belsavio.Pages;
 using WelneLio.UI.Controls;
 using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
@@ -63,7 +66,7 @@ namespace Belsavio.Common.Chat
                 SetGroups(ViewModel?.Groups);
                 SetSelectedGroup(ViewModel?.SelectedGroup);
                 SetSelectedIndex(ViewModel?.SelectedIndex ?? 0);                
-                SetWarningState(ViewModel?.WarningState ?? ChatViewModel.WarningStatus.Ok);
+                SetWarningState(ViewModel?.WarningState ?? ChatViewModel.WarningStatus.None);
             });
 
             SourcePropertyChangedEvent.Subscribe(value =>
@@ -87,7 +90,7 @@ namespace Belsavio.Common.Chat
                         break;
 
                     case "WarningState":
-                        SetWarningState(ViewModel?.WarningState ?? ChatViewModel.WarningStatus.Ok);
+                        SetWarningState(ViewModel?.WarningState ?? ChatViewModel.WarningStatus.None);
                         break;
                 }
             });
@@ -99,7 +102,7 @@ namespace Belsavio.Common.Chat
                 SetGroups(ViewModel?.Groups);
                 SetSelectedGroup(ViewModel?.SelectedGroup);
                 SetSelectedIndex(ViewModel?.SelectedIndex ?? 0);                
-                SetWarningState(ViewModel?.WarningState ?? ChatViewModel.WarningStatus.Ok);
+                SetWarningState(ViewModel?.WarningState ?? ChatViewModel.WarningStatus.None);
             }
         }
         #endregion
@@ -201,12 +204,12 @@ namespace Belsavio.Common.Chat
         System.Collections.IEnumerator SendChatMessageIterator(ChatViewModel model)
         {
             // Empty or whitespace-only input is never sent.
-            if (_inputField.text.IsNullOrWhiteSpace())
+            if (string.IsNullOrWhiteSpace(_inputField.text))
                 yield break;
 
-            // Sending to a System-type group is refused until the castle level allows world chat,
+            // Sending to a World-type group is refused until the castle level allows world chat,
             // and the user is told the required level.
-            if (model.SelectedGroup.Group.Type == DataModels.ChatType.System
+            if (model.SelectedGroup.Group.Type == DataModels.ChatType.World
                 && !model.CanSendMessageToWorldChat)
             {
                 var message = string.Format(I2.Loc.ScriptLocalization.TermDefinition_ChatDialog.CanSendMessagesToWorldChatFromCastleLevelAndOnFormat, model.StrongholdGradeForWorldChat);
@@ -308,9 +311,9 @@ namespace Belsavio.Common.Chat
 
         private void SetWarningState(ChatViewModel.WarningStatus value)
         {
-            // In the Message state the list is replaced by an error placeholder; every other state
+            // In the Erroneous state the list is replaced by an error placeholder; every other state
             // shows the list.
-            if(value == ChatViewModel.WarningStatus.Message)
+            if(value == ChatViewModel.WarningStatus.Erroneous)
             {
                 _placeHolderText.text = I2.Loc.ScriptLocalization.TermDefinition_SmallChatView.Erroneous;
                 _scrollRect.gameObject.SetActive(false);
