@@ -398,6 +398,7 @@ namespace Belsavio.DataModels
         RarityFirst = 10,
         Category = 11,
         EquipmentTypeFirst = 12,
+        Slot = 13,
     }
 }
 namespace Belsavio.DataModels
@@ -486,6 +487,13 @@ namespace Belsavio.DataModels
         WisewomanSkill,
         WisewomanStatus,
         CollectPlayerMissionReward,
+        EmptyLandProgress,
+        Combat,
+        Construction,
+        Application,
+        MonsterSubjugation,
+        ConstructBattleObject,
+        AutoCombat,
     }
 }
 namespace Belsavio.DataModels
