@@ -520,6 +520,11 @@ namespace Belsavio.DataModels
         AttackCity = 1,
         AttackFieldBoss = 2,
         AttackFieldBossDummy = 3,
+        AttackObjectToPlayer,
+        Battle,
+        SiegeInterruption,
+        SiegeOccupy,
+        NoBattle,
     }
 }
 namespace Belsavio.DataModels
@@ -569,6 +574,8 @@ namespace Belsavio.DataModels
         Transport = 6,
         RallyMarshal = 7,
         RallyAttack = 8,
+        Barrier,
+        CessationMarch,
     }
 }
 namespace Belsavio.DataModels

@@ -166,6 +166,8 @@ namespace Belsavio.DataModels
 		/// </summary>
 		Normal,
 		Colosseum,
+		Pvp,
+		Wilderness,
 	}
 }
 

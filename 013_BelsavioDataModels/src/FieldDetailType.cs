@@ -10,6 +10,9 @@ namespace Belsavio.DataModels {
 		Obstacle,
 		WarTrace,
 		DriftingFieldBossTrace,
-		NpcEmpire
+		NpcEmpire,
+		ObstacleType01,
+		ObstacleType02,
+		MonsterCastle
 	}
 }

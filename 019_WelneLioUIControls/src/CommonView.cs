@@ -206,3 +206,35 @@ namespace WelneLio.UI.Controls
         public bool IsEnabled { get; set; } = true;
     }
 }
+
+namespace WelneLio.UI.Controls
+{
+    /// <summary>
+    /// Shows and hides an object together with the data context of its view.
+    /// </summary>
+    public static class CommonViewGameObjectExtensions
+    {
+        public static void Enable(this GameObject target, object dataContext)
+        {
+            var view = target.GetComponent<CommonView>();
+            if (view != null)
+                view.DataContext = dataContext;
+            target.SetActive(true);
+        }
+
+        public static void Disable(this GameObject target)
+        {
+            target.SetActive(false);
+            var view = target.GetComponent<CommonView>();
+            if (view != null)
+                view.DataContext = null;
+        }
+
+        /// <summary>Clears the data context of every view on the object and under it.</summary>
+        public static void ClearDataContextRecursive(this GameObject target)
+        {
+            foreach (var view in target.GetComponentsInChildren<CommonView>(true))
+                view.DataContext = null;
+        }
+    }
+}

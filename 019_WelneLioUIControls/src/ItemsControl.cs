@@ -45,11 +45,14 @@ namespace WelneLio.UI.Controls
                 _itemViews.Clear();
                 var subscriptions = new CompositeDisposable();
                 _itemSubscriptions.Disposable = subscriptions;
-                if (value == null || _itemTemplate == null)
+                if (value == null || (_itemTemplate == null && _itemPrefabs == null))
                     return;
                 foreach (var item in value)
                 {
-                    var itemView = Instantiate(_itemTemplate, ItemsContainer);
+                    var template = TemplateOf(item);
+                    if (template == null)
+                        continue;
+                    var itemView = Instantiate(template, ItemsContainer);
                     itemView.SetActive(true);
                     _itemViews.Add(itemView);
                     var view = itemView.GetComponent<CommonView>();
@@ -79,6 +82,34 @@ namespace WelneLio.UI.Controls
         {
             _itemSubscriptions.Dispose();
             base.OnDestroyInternal();
+        }
+
+        GameObject[] _itemPrefabs;
+
+        /// <summary>
+        /// Sets the item template and the prefabs an item's view is picked from: the first whose view takes the
+        /// item's type as its data context type, else the template.
+        /// </summary>
+        public void ReplacePrefabs(GameObject itemTemplate, GameObject[] prefabs)
+        {
+            _itemTemplate = itemTemplate;
+            _itemPrefabs = prefabs;
+        }
+
+        GameObject TemplateOf(object item)
+        {
+            if (_itemPrefabs != null && item != null)
+                foreach (var prefab in _itemPrefabs)
+                {
+                    var view = prefab != null ? prefab.GetComponent<CommonView>() : null;
+                    if (view == null)
+                        continue;
+                    var type = view is IDataContextType typed ? typed.DataContextType
+                        : ((DataContextTypeAttribute)Attribute.GetCustomAttribute(view.GetType(), typeof(DataContextTypeAttribute)))?.SourceType;
+                    if (type != null && type.IsInstanceOfType(item))
+                        return prefab;
+                }
+            return _itemTemplate;
         }
     }
 

@@ -70,6 +70,7 @@ namespace Belsavio
         Inventory,
         Alliance,
         FieldColosseum,
+        FieldWildernessBGM,
     }
 
     /// <summary>

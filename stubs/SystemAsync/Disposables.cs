@@ -25,4 +25,21 @@ namespace SystemAsync
             action?.Invoke();
         }
     }
+
+    /// <summary>
+    /// Runs the function on the first DisposeAsync only.
+    /// </summary>
+    public class AsyncDisposable : IAsyncDisposable
+    {
+        private Func<Task> _dispose;
+
+        public static IAsyncDisposable Create(Func<Task> dispose) => new AsyncDisposable { _dispose = dispose };
+
+        public Task DisposeAsync()
+        {
+            var dispose = _dispose;
+            _dispose = null;
+            return dispose?.Invoke() ?? Task.CompletedTask;
+        }
+    }
 }

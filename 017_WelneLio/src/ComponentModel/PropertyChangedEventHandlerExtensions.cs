@@ -18,4 +18,25 @@ namespace WelneLio.ComponentModel
             return true;
         }
     }
+
+    public static class BindingExtensions
+    {
+        /// <summary>
+        /// Sets the field to another collection: the item handler leaves the old items and listens to the new
+        /// ones; raises the property's change and gives true when the field changes.
+        /// </summary>
+        public static bool SetCollectionProperty<T>(PropertyChangedEventHandler handler, ref System.Collections.Generic.IEnumerable<T> field, System.Collections.Generic.IEnumerable<T> value, string propertyName, object sender, PropertyChangedEventHandler itemChanged)
+        {
+            if (ReferenceEquals(field, value)) { return false; }
+            if (field != null)
+                foreach (var item in field)
+                    if (item is INotifyPropertyChanged old) { old.PropertyChanged -= itemChanged; }
+            field = value;
+            if (value != null)
+                foreach (var item in value)
+                    if (item is INotifyPropertyChanged added) { added.PropertyChanged += itemChanged; }
+            handler?.Invoke(sender, new PropertyChangedEventArgs(propertyName));
+            return true;
+        }
+    }
 }

@@ -47,4 +47,16 @@ namespace WelneLio.Timeline
 
         protected override float EaseIn(float t) => t * t * t - t * Amplitude * (float)Math.Sin(t * Math.PI);
     }
+
+    /// <summary>
+    /// Moves in Count equal jumps instead of a smooth curve.
+    /// </summary>
+    public class Steps : EasingFunction
+    {
+        public int Count { get; }
+
+        public Steps(int count) { Count = count; }
+
+        protected override float EaseIn(float t) => t >= 1 ? 1 : (float)Math.Floor(t * Count) / Count;
+    }
 }

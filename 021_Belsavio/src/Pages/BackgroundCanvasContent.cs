@@ -11,7 +11,7 @@ namespace Belsavio.Pages {
 	/// <summary>
 	/// View that can be moved under a background canvas and back, raising Moved and Reverted.
 	/// </summary>
-	public class BackgroundCanvasContent : CommonView {
+	public class BackgroundCanvasContent : CommonView, IComposite {
 
 		[SerializeField] Transform _backgroundCanvas;
 		Transform _originalParent;

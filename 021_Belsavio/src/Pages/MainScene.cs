@@ -1399,5 +1399,8 @@ namespace Belsavio.Pages
 			yield return dialogGroup.ShowConfirmationMessageAsync(description, CommonDialogMode.Ok, new DialogCreationOptions(OverlayCanvas.gameObject));
 			yield return GroupNavigator.NavigateAsync("ColosseumTeleport");
 		}
+
+		/// <summary>The scene's own dialog group, above every page.</summary>
+		public DialogGroup NativeDialogGroup => CreateMainSceneDialogGroup();
 	}
 }

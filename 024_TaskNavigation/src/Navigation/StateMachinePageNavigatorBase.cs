@@ -187,6 +187,15 @@ namespace TaskNavigation.Navigation
         {
             get { return _mainScene ?? (_mainScene = Object.FindObjectOfType<Belsavio.Pages.CachedPageMainSceneBase>()); }
         }
+
+        /// <summary>
+        /// Runs the state in the page shown, when it is a TPage, keeping its data context; else as RunAsync with none.
+        /// </summary>
+        protected Task<TransitionKey> RunInPageAsync<TPage>(Func<CancellationToken, Task<TransitionKey>> run, CancellationToken ct) where TPage : PageViewBase
+        {
+            if (!(CurrentPage is TPage page)) return RunAsync<TPage>(null, p => new Transition { run }, ct);
+            return WaitAsync(page, page.DataContext, p => new Transition { run });
+        }
     }
 
     /// <summary>

@@ -24,5 +24,19 @@ namespace Belsavio.Pages.Field
             // collection show through here.
             DurationMasters = durationMasters;
         }
+
+        /// <summary>
+        /// The duration options already adjusted by the city's skills, when built from them.
+        /// </summary>
+        public IEnumerable<RallyAttackPromotionDurationInfo> Durations { get; }
+
+        public RallyAttackPromoterInfo(int troopsCount, int soldierCapacity, ParameterIndexedValue rallyAttackCost,
+                                       IEnumerable<RallyAttackPromotionDurationInfo> durations)
+        {
+            TroopsCount = troopsCount;
+            SoldierCapacity = soldierCapacity;
+            RallyAttackCost = rallyAttackCost;
+            Durations = durations;
+        }
     }
 }

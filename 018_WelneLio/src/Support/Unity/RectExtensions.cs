@@ -1,3 +1,7 @@
+using System.Threading;
+using System.Threading.Tasks;
+using WelneLio.Timeline;
+using WelneLio.Timeline.Unity;
 using UnityEngine;
 
 namespace WelneLio.Support.Unity
@@ -15,6 +19,24 @@ namespace WelneLio.Support.Unity
             if (v.y < r.yMin) result.y = r.yMin;
             else if (v.y > r.yMax) result.y = r.yMax;
             return result;
+        }
+    }
+
+    public static class ScrollRectExtensions
+    {
+        /// <summary>
+        /// Moves the content to the anchored position over duration milliseconds.
+        /// </summary>
+        public static Task ScrollAsync(this UnityEngine.UI.ScrollRect scrollRect, Vector2 anchoredPosition, int duration, CancellationToken ct)
+        {
+            var content = scrollRect.content;
+            var anim = new Vector3Animation
+            {
+                Duration = new Duration(duration),
+                From = content.anchoredPosition,
+                To = anchoredPosition,
+            };
+            return anim.StartAsync(() => content.anchoredPosition = anim.Value, ct);
         }
     }
 }

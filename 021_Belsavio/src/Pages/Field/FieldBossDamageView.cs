@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
+using System.Reactive.Threading.Tasks;
 using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
@@ -59,7 +60,7 @@ namespace Belsavio.Pages.Field
 
             // Disposing this cancels the token shared by every coroutine started below, so Stop
             // ends the generators, the dequeue loop and the popups that are showing.
-            _disposables.Add(Disposable.CreateWithState(cts, x => { x.Cancel(); }));
+            _disposables.Add(Disposable.Create(cts, x => { x.Cancel(); }));
 
             var singleDamageSubject = new Subject<SingleDamage>();
             

@@ -12,6 +12,7 @@ using WelneLio.Inventories;
 using Belsavio.DataModels;
 using Belsavio.Field.DataModels;
 using Belsavio.Models;
+using Belsavio.Pages.March;
 using Belsavio.Views.Hero;
 using UniRx;
 using I2.Loc;
@@ -53,7 +54,7 @@ namespace Belsavio.Pages.Field
             BossAttackGain = BossDetail.BossAttackGain;
 
             var isAllianceTimeAttack = BossDetail.IsTimeAttackTarget &&
-                BossDetail.TimeAttackInfo.Discriminator == FieldDetailFieldBossTimeAttackInfoType.AllianceLordAppeared;
+                BossDetail.TimeAttackInfo.Discriminator == FieldDetailFieldBossTimeAttackInfoType.Alliance;
             // Help can be requested only by a user in an alliance who is not just watching, and
             // never for an alliance time-attack boss.
             CanHelpRequest = !IsWatching &&
@@ -348,7 +349,7 @@ namespace Belsavio.Pages.Field
                 var valiant = (ValiantHero)Field.Hero.Item;
 
                 // No march time is given when watching or when the selected hero is missing.
-                return IsWatching || valiant.IsMissing ? null : (TimeSpan?)Field.GetHeroRequiredTime(BossDetail.ActualPosition);
+                return IsWatching || valiant.IsMissing ? null : (TimeSpan?)Field.GetHeroRequiredTime(BossDetail.ActualPosition, MarchType.GoFieldBoss);
             }
         }
 

@@ -73,7 +73,7 @@ namespace Belsavio.Pages.Field
 			});
 			// The two toggle properties are listed with no action, so a change to them from the
 			// model side does not move the toggles; only Name and Description refresh the view.
-			base.SourcePropertyChangedEvent.Subscribe(delegate(BindingTarget.EventPattern<System.ComponentModel.PropertyChangedEventArgs> value)
+			base.SourcePropertyChangedEvent.Subscribe(delegate(WelneLio.UI.Controls.BindingTarget.EventPattern<System.ComponentModel.PropertyChangedEventArgs> value)
 			{
 				switch (value.EventArgs.PropertyName)
 				{

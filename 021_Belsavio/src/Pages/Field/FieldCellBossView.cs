@@ -106,7 +106,7 @@ namespace Belsavio.Pages.Field
                 SetFieldBossImage(bossImageInfo, _updateCts.Token);
 
                 var relationship = GetUserRelationship(value);
-                _grade.SetGrade(bossMaster.Level, relationship, value.Discriminator == FieldDetailType.ObjectPart, false);
+                _grade.SetGrade(bossMaster.Level, relationship, value.IsObjectPart, false);
                 SetBossInfo(value);
 
                 var isAwakening = bossMaster.IsAwakening ?? false;

@@ -261,7 +261,7 @@ namespace Belsavio.Pages.Field
 				// A model with no detail is redrawn as a fresh mapping, otherwise as a plain
 				// update.
 				UpdateCell(cellContentModel,
-					cellContentModel.Detail == null ? UpdateCellType.Mapping : UpdateCellType.Update
+					cellContentModel.Detail == null ? UpdateCellType.Remove : UpdateCellType.Update
 				);
 			}
 

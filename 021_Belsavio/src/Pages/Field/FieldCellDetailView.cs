@@ -15,9 +15,9 @@ namespace Belsavio.Pages.Field
     {
         private readonly FieldCellGradeView _grade;
         private readonly FieldCellNameView _name;
-        private readonly FieldCellJobView  _jobView;
+        private FieldCellJobView  _jobView;
         private readonly FieldCellBossView _fieldBossView;
-        private readonly FieldCellNpcEmpireView _npcEmpireView;
+        private FieldCellNpcEmpireView _npcEmpireView;
         private readonly FieldCellCrystalCastleView _fieldCrystalCastleView;
         private readonly FieldCellObstacleObjectView _fieldObstacleObjectView;
         private readonly FieldCellEffectView _effector;
@@ -95,8 +95,8 @@ namespace Belsavio.Pages.Field
         {
             // セルタップ時にHasObjectを取得するため、ここでの伝達が必要。
 
-            HasObject = updateCellType == UpdateCellType.BossPop
-                           || updateCellType == UpdateCellType.BossTimeout;
+            HasObject = updateCellType == UpdateCellType.FieldBossDead
+                           || updateCellType == UpdateCellType.FieldBossLeave;
 
             if (detail == null || HasObject)
             {
@@ -147,7 +147,7 @@ namespace Belsavio.Pages.Field
                 if (!_effectCts.IsCancellationRequested
                     && EffectorTask != null
                     && !EffectorTask.IsCompleted
-                    && updateCellType == UpdateCellType.Keep)
+                    && updateCellType == UpdateCellType.Update)
                 {
                     return;
                 }
@@ -187,7 +187,7 @@ namespace Belsavio.Pages.Field
                         _backgroundChanged.OnNext(null);
                     }, _effectCts.Token);
                     break;
-                case UpdateCellType.BossPop:
+                case UpdateCellType.FieldBossDead:
                     _effectCts = new CancellationTokenSource();
                     EffectorTask = _fieldBossView.KillBossAsync(_effectCts.Token)
                         .OnSuccess(() =>
@@ -196,7 +196,7 @@ namespace Belsavio.Pages.Field
                             _backgroundChanged.OnNext(null);
                         });
                     break;
-                case UpdateCellType.BossTimeout:
+                case UpdateCellType.FieldBossLeave:
                     _effectCts = new CancellationTokenSource();
                     EffectorTask = _fieldBossView.TimeoutBossAsync(_effectCts.Token)
                         .OnSuccess(() =>
@@ -205,7 +205,7 @@ namespace Belsavio.Pages.Field
                             _backgroundChanged.OnNext(null);
                         });
                     break;
-                case UpdateCellType.BossAwake:
+                case UpdateCellType.FieldBossAwakening:
                     _effectCts = new CancellationTokenSource();
                     EffectorTask = _fieldBossView.AwakeBossAsync(_effectCts.Token)
                         .OnSuccess(() =>
@@ -214,7 +214,7 @@ namespace Belsavio.Pages.Field
                             _backgroundChanged.OnNext(null);
                         });
                     break;
-                case UpdateCellType.BossSummonStart:
+                case UpdateCellType.FieldBossSummoning:
                     _effectCts = new CancellationTokenSource();
                     EffectorTask = _effector.SummonFieldBossAsync(() =>
                     {
@@ -223,16 +223,16 @@ namespace Belsavio.Pages.Field
                         _fieldBossView.Detail = (FieldDetailFieldBoss)detail;
                     }, _effectCts.Token);
                     break;
-                case UpdateCellType.BossTimeAttackStartInvasion:
-                case UpdateCellType.BossTimeAttackStartFieldOccupier:
+                case UpdateCellType.FieldBossAppearingTimeAttackTarget:
+                case UpdateCellType.FieldBossReplacingTimeAttackTarget:
                     _effectCts = new CancellationTokenSource();
                     EffectorTask = _effector.TimeAttackFieldBossAsync(() =>
                     {
                         _fieldBossView.Detail = (FieldDetailFieldBoss)detail;
                     }, _effectCts.Token);
                     break;
-                case UpdateCellType.Default:
-                case UpdateCellType.Keep: // 一度のコールバックで複数セルが変わった場合 || 同じ内容が通知された場合
+                case UpdateCellType.Add:
+                case UpdateCellType.Update: // 一度のコールバックで複数セルが変わった場合 || 同じ内容が通知された場合
                     // Default and Keep read detail.Discriminator, so they need a non-null detail.
                     if (detail.Discriminator == FieldDetailType.FieldBoss)
                         SetFieldBoss(detail, cell.BackGround);
@@ -242,7 +242,7 @@ namespace Belsavio.Pages.Field
                         SetEmpireOrResourceOrObstacle(detail);
 
                     break;
-                case UpdateCellType.Neutral: // 満了通知, 次セルにダミーを生成するため継続をせず直接Neutral化
+                case UpdateCellType.Remove: // 満了通知, 次セルにダミーを生成するため継続をせず直接Neutral化
                     // The boss view is disposed here because SetEmptyCell leaves it alone.
                     _fieldBossView.Dispose();
                     SetEmptyCell();
@@ -299,7 +299,7 @@ namespace Belsavio.Pages.Field
                 case FieldDetailType.Empire:
                     var detailEmpire = (FieldDetailEmpire)detail;
                     _effector.SetHeroCapturing(detailEmpire.HasCapturedHero);
-                    _effector.SetEffectiveTitle(detailEmpire.User.EffectiveTitleMaster);
+                    _effector.SetEffectiveTitle(detailEmpire.Owner.EffectiveTitleMaster);
                     _effector.SetWarTraceOccupancy(false);
                     _effector.SetDriftingFieldBossTrace(false);
                     break;

@@ -70,7 +70,7 @@ namespace Belsavio.Pages.Field
             // mesh.
             backgroundUpdates.Merge().Subscribe(x => { _meshedFieldBuilder.UpdateSprite(x); }).AddTo(_subscription);
 
-            var objectUpdates = layout.Terrain.Cells.Select(x => x.Foreground.Changed.Where(y => y == UpdateCellType.Object));
+            var objectUpdates = layout.Terrain.Cells.Select(x => x.Foreground.Changed.Where(y => y == UpdateCellType.Add));
             // SortObjects reads _sortedCellViewBuffer, which stays null until the first terrain
             // update. An object change before that would throw.
             objectUpdates.Merge().Subscribe(_ => SortObjects()).AddTo(_subscription);

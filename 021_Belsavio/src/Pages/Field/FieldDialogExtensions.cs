@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using I2.Loc;
 using WelneLio;
+using WelneLio.UI.Controls;
 using Belsavio.Common;
 using Belsavio.DataModels;
 using static Belsavio.DataModels.ConsumableCode;
@@ -46,8 +47,8 @@ namespace Belsavio.Pages.Field
         {
             // Order matters here: pending news drama plays first, then the dialog args are built,
             // the dialog is shown, and the close callbacks run.
-            var scene = page.NavigatingOwner;
-            var dramaMng = scene.DramaManager;
+            var scene = page.MainScene;
+            var dramaMng = scene.GetDataBagValue<DramaManager>();
             if (!ignoreDrama)
             {
                 var dramaT = dramaMng.PopDirectNewsDramaAsync(ct: ct);
@@ -68,7 +69,7 @@ namespace Belsavio.Pages.Field
             var group = scene.NativeDialogGroup;
             // The dialog waits on the token carried in the args, while the drama, the args factory
             // and OnClosedAsync use the method's own ct.
-            var resultT = group.ShowCommonDialogAsync<TResult>(dialogArgs.DialogModel, dialogArgs.CancellationToken);
+            var resultT = group.ShowModalResultDialogAsync<TResult>(dialogArgs.DialogModel, dialogArgs.CancellationToken);
             yield return resultT;
 
             var result = resultT.Result;
@@ -135,12 +136,12 @@ namespace Belsavio.Pages.Field
 
                         // In a watched Normal world only the beginner teleporter is allowed. A
                         // cell that requires a specific item is refused.
-                        if (type != TeleporterType.Unknown)
+                        if (type != TeleporterType.Normal)
                         {
                             yield return group.ShowWarningMessageAsync(ScriptLocalization.TermDefinition_FieldCellDialog.CannotDirectlyTeleportToThisLocationOfOtherWorld);
                             yield break;
                         }
-                        type = TeleporterType.Beginner;
+                        type = TeleporterType.Beginners;
                         break;
                     case WorldType.Pvp:
                         // Pvp is treated as unreachable, so reaching this case throws instead of

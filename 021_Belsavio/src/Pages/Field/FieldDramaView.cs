@@ -42,7 +42,7 @@ namespace Belsavio.Pages.Field
                 var position = cell.Cell.ViewPosition;
 
                 // Scrolls to the cell, then gives its hit area button so the caller can act on it.
-                return _scroller.ScrollAsync(position).OnSuccess(() => cell.HitAreaButton);
+                return _scroller.ScrollAsync(position).OnSuccess<CommonView>(() => cell.HitAreaButton);
             }
 
             return Task.FromResult<CommonView>(null);

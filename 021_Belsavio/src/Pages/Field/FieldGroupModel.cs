@@ -242,7 +242,7 @@ namespace Belsavio.Pages.Field
                 return eventBgm;
 
             var isWildernessWorld = this.CurrentWorld.WorldType == WorldType.Wilderness;
-            return (isWildernessWorld ? MusicNames.FieldWildernessBGM : MusicNames.FieldBgm).ToString();
+            return (isWildernessWorld ? MusicNames.FieldWildernessBGM : MusicNames.Field).ToString();
         }
 
         public IObservable<string> FieldBgmNameChanged

@@ -193,13 +193,13 @@ namespace Belsavio.Pages.Field
 			var direction = ToDirection(angle);
 
 			var action = MarchActionType.March;
-			if (march.ArrivalResult != null && march.Type == JobMarchStatusType.InVisitRegion)
+			if (march.ArrivalResult != null && march.Type == JobMarchStatusType.Staying)
 			{
 				switch (march.ArrivalResult.Discriminator)
 				{
 					case MarchArrivalResultType.AttackObjectToPlayer:
-					case MarchArrivalResultType.AttackPlayerToObject:
-					case MarchArrivalResultType.AttackPlayerToPlayer:
+					case MarchArrivalResultType.AttackFieldBoss:
+					case MarchArrivalResultType.AttackCity:
 					default:
 						break;
 				}
@@ -255,7 +255,7 @@ namespace Belsavio.Pages.Field
 				|| march.MarchType == MarchType.CessationMarch)
 			{
 				if (march.ArrivalResult != null
-					&& march.Type == JobMarchStatusType.InVisitRegion
+					&& march.Type == JobMarchStatusType.Staying
 					&& !march.IsDummy)
 				{
 					TaskHelper.StartCoroutine(
@@ -271,8 +271,8 @@ namespace Belsavio.Pages.Field
 			var seName = SoundEffectNames.Attack1;
 			switch (march.ArrivalResult.Discriminator)
 			{
-				case MarchArrivalResultType.AttackPlayerToObject:
-				case MarchArrivalResultType.AttackPlayerToPlayer:
+				case MarchArrivalResultType.AttackFieldBoss:
+				case MarchArrivalResultType.AttackCity:
 					seName = SoundEffectNames.Attack2;
 					break;
 				default:
@@ -283,7 +283,7 @@ namespace Belsavio.Pages.Field
 				case MarchArrivalResultType.NoBattle:
 					break;
 			}
-			yield return this._parent.Play(seName, mode: EnsembleMode.BorderOverLappingPlay);
+			yield return this._parent.Play(seName, mode: EnsembleMode.Overlap);
 		}
 
 		private static MarchDirection ToDirection(float angleDegree)

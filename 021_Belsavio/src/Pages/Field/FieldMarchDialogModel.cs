@@ -19,7 +19,7 @@ namespace Belsavio.Pages.Field
     public class FieldMarchDialogModel : DisposeOnDetachingBindableBase, ITroopsViewModel
     {
         public MarchType Type { get; private set; }
-        public bool IsCollection { get { return Type == MarchType.Harvest; } }
+        public bool IsCollection { get { return Type == MarchType.Collection; } }
 
         public OperationCreationOption Option { get; private set; }
         public FieldDetailType? DetailType { get; private set; }
@@ -157,21 +157,21 @@ namespace Belsavio.Pages.Field
                 case OperationCreationType.March:
                     switch (_destinationDetail.Discriminator)
                     {
-                        case FieldDetailType.Monster: Type = _relationship == Belsavio.DataModels.UserRelationship.Self ? MarchType.Reinforce : MarchType.Attack; break;
+                        case FieldDetailType.NpcEmpire: Type = _relationship == Belsavio.DataModels.UserRelationship.Self ? MarchType.Reinforcement : MarchType.Go; break;
                         case FieldDetailType.MonsterCastle: Type = MarchType.Barrier; break;
-                        case FieldDetailType.FarmLand: Type = MarchType.Harvest; break;
-                        case FieldDetailType.CrystalCastle: Type = _relationship == Belsavio.DataModels.UserRelationship.Self || _relationship == Belsavio.DataModels.UserRelationship.Allied ? MarchType.Reinforce : MarchType.Attack; break;
+                        case FieldDetailType.Resource: Type = MarchType.Collection; break;
+                        case FieldDetailType.CrystalCastle: Type = _relationship == Belsavio.DataModels.UserRelationship.Self || _relationship == Belsavio.DataModels.UserRelationship.Allied ? MarchType.Reinforcement : MarchType.Go; break;
                     }
                     // Reinforcements march without the hero. The flag is passed to the hero
                     // content model as its opposite.
-                    hasValiant = Type != MarchType.Reinforce;
+                    hasValiant = Type != MarchType.Reinforcement;
                     break;
                 case OperationCreationType.RallyPromotion:
                     Type = MarchType.RallyAttack;
                     hasValiant = true;
                     break;
                 case OperationCreationType.RallyMarshall:
-                    Type = MarchType.RallyAssembly;
+                    Type = MarchType.RallyMarshal;
                     hasValiant = false;
                     break;
             }
@@ -380,7 +380,7 @@ namespace Belsavio.Pages.Field
                 return CanMarch && select.Valiant != null;
             }
         }
-        private bool IsAttack { get { return Type == MarchType.Attack || Type == MarchType.RallyAssembly || Type == MarchType.RallyAttack; } }
+        private bool IsAttack { get { return Type == MarchType.Go || Type == MarchType.RallyMarshal || Type == MarchType.RallyAttack; } }
         public bool IsCrystalCastle { get; private set; }
         /// <summary>
         /// The shield warning applies only to hostile marches and scouting while the player's own

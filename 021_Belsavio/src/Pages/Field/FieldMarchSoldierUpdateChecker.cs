@@ -71,10 +71,10 @@ namespace Belsavio.Pages.Field
                     }
                     break;
                 case MarchArrivalResultType.AttackFieldBoss:
-                case MarchArrivalResultType.AttackField:
+                case MarchArrivalResultType.AttackFieldBossDummy:
                     // Two field attacks always count as equal, whatever they contain.
-                    if (a.Discriminator == MarchArrivalResultType.AttackField &&
-                        b.Discriminator == MarchArrivalResultType.AttackField)
+                    if (a.Discriminator == MarchArrivalResultType.AttackFieldBossDummy &&
+                        b.Discriminator == MarchArrivalResultType.AttackFieldBossDummy)
                     {
                         return true;
                     }
@@ -98,7 +98,7 @@ namespace Belsavio.Pages.Field
 #pragma warning disable 618
                         // Boss results are the same only if the boss, the effect type of each
                         // damage in order and the total damage all match.
-                        if (bossA.FieldBossMaster.Id != bossB.FieldBossMaster.Id)
+                        if (((WelneLio.Inventories.IIdentifiable)bossA.FieldBossMaster).Id != ((WelneLio.Inventories.IIdentifiable)bossB.FieldBossMaster).Id)
 #pragma warning restore 618
                         {
                             return false;

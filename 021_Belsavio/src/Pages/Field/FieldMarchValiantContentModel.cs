@@ -130,8 +130,8 @@ namespace Belsavio.Pages.Field
 
 			// Any job makes the hero busy; March, Collect and Rally have their own states and all
 			// other jobs count as OnMarch.
-			if (jobObject != null && jobObject.OperationType == OperationType.March) { return ValiantAvailability.GoBack; }
-			if (jobObject != null && jobObject.OperationType == OperationType.Collect) { return ValiantAvailability.OnCollection; }
+			if (jobObject != null && jobObject.OperationType == OperationType.GoBack) { return ValiantAvailability.GoBack; }
+			if (jobObject != null && jobObject.OperationType == OperationType.OnCollection) { return ValiantAvailability.OnCollection; }
 			if (jobObject != null && jobObject.OperationType == OperationType.Rally) { return ValiantAvailability.RallyPreparation; }
 			if (jobObject != null) { return ValiantAvailability.OnMarch; }
 

@@ -13,7 +13,7 @@ namespace Belsavio.Pages.Field
     ///     このオブジェクトに直接接続する<see cref="Belsavio.Field.DataModels.JobObject" />型を使用するコンポーネント
     /// </summary>
     [DataContextType(typeof(global::Belsavio.Field.DataModels.JobObject))]
-    public class FieldMovableObjectContent : CommonTangible, IComposite, IDataContextType, ICanvasRaycastFilter, IViewResult<int>
+    public class FieldMovableObjectContent : CommonTangible, IComposite, IDataContextType, ICanvasRaycastFilter, IViewResult<int>, Belsavio.ResourceModel.IAudioConsumer
     {
         [SerializeField] private RawImage _traceImage;
         [SerializeField] private GameObject _marchContainer;
@@ -32,7 +32,7 @@ namespace Belsavio.Pages.Field
         private float _uvScale = 1.0f;
         private Belsavio.ShortenedDisplayNameCache _shortenedDisplayNameCache;
 
-        int IViewResult<int>.Result => ViewModel.Job.Id.AsInt();
+        int IViewResult<int>.Result => ViewModel.Job.Id;
 
         Type IDataContextType.DataContextType => typeof(Belsavio.Field.DataModels.JobObject);
 
@@ -275,20 +275,20 @@ namespace Belsavio.Pages.Field
 
             var soldier = ViewModel.MarchSoldier;
             // Completed marches that have a result ignore taps.
-            if (soldier.ArrivalResult != null && soldier.Type == JobMarchStatusType.Completed)
+            if (soldier.ArrivalResult != null && soldier.Type == JobMarchStatusType.Staying)
             {
                 return false;
             }
 
             // Gathering marches near their destination, and boss defense marches near their
             // origin, ignore taps within 80 units.
-            if (soldier.MarchType == MarchType.Gathering ||
-                soldier.MarchType == MarchType.Defense && ViewModel.MarchSoldier.ArrivalResult != null &&
+            if (soldier.MarchType == MarchType.Collection ||
+                soldier.MarchType == MarchType.GoBack && ViewModel.MarchSoldier.ArrivalResult != null &&
                 ViewModel.MarchSoldier.ArrivalResult is IMarchArrivalResultAttackFieldBoss)
             {
                 var line = ViewModel.MarchLine;
                 var distanceFromCenter = Vector.GetDistance(soldier.Position,
-                    soldier.MarchType == MarchType.Gathering ? line.Destination : line.Origin);
+                    soldier.MarchType == MarchType.Collection ? line.Destination : line.Origin);
                 if (distanceFromCenter <= 80) return false;
             }
 

@@ -9,6 +9,7 @@ using UnityEngine;
 using UniRx;
 using GeneratedCommon.Tasks;
 using Belsavio.Models;
+using FieldObjectSelection = Belsavio.Models.FieldObjectSelection;
 using TaskNavigation.Navigation;
 using TaskStateMachine;
 using Belsavio.DataModels;
@@ -274,6 +275,24 @@ namespace Belsavio.Pages.Field
 		}
 
 		/// <summary>
+		/// Shows the promotion popup for the stored destination; a promotion goes to the sent rally attacks, anything
+		/// else back to the field. The destination is cleared either way.
+		/// </summary>
+		private System.Collections.IEnumerator CreateRallyPromotionDialogArgsIterator(
+			FieldPage page, CancellationToken ct, Action<TransitionKey> setResult)
+		{
+			var vm = GroupModel.CreateFieldRallyAttackPromotionDialogModel(null);
+			page.SetActiveBackground(false);
+			var resultT = Belsavio.Dialog.DialogExtensions.GetDialogGroup(page).ShowModalResultDialogAsync<bool>(vm, ct);
+			yield return resultT;
+			page.SetActiveBackground(true);
+			GroupModel.ClearMarchDestination();
+			setResult(resultT.Result
+				? new TransitionKey("AllianceOperation", GroupModel.CreateAllianceOperationGroupModel(OperationType.SentRallyAttack))
+				: TransitionKey.PageBack);
+		}
+
+		/// <summary>
 		/// Builds the field's exits: one item waits for a map tap, the other for a side-menu
 		/// choice.
 		/// </summary>
@@ -287,7 +306,7 @@ namespace Belsavio.Pages.Field
 				{
 					switch (result.NextState)
 					{
-						case FieldObjectSelection.FieldTransition.TouchField:
+						case FieldObjectSelection.FieldTransition.March:
 							// The destination is stored before switching state, because states 100
 							// and 101 read it to build their dialogs.
 							GroupModel.SetMarchDestination(result);
@@ -298,7 +317,7 @@ namespace Belsavio.Pages.Field
 								return new TransitionKey(100);
 							}
 							return new TransitionKey(101);
-						case FieldObjectSelection.FieldTransition.TouchPromoters:
+						case FieldObjectSelection.FieldTransition.RallyPromotion:
 							// If the player already promotes one of the rally attacks, it opens
 							// that operation; otherwise the cell is stored and the promotion popup
 							// (state 102) is shown.
@@ -312,9 +331,9 @@ namespace Belsavio.Pages.Field
 
 							GroupModel.SetMarchDestination(result);
 							return new TransitionKey(102);
-						case FieldObjectSelection.FieldTransition.TouchOwnUserIcon:
+						case FieldObjectSelection.FieldTransition.City:
 							return new TransitionKey("City");
-						case FieldObjectSelection.FieldTransition.TouchUser:
+						case FieldObjectSelection.FieldTransition.Alliance:
 							var detail = result.Detail;
 							switch (detail.Discriminator)
 							{
@@ -326,15 +345,15 @@ namespace Belsavio.Pages.Field
 										GroupModel.CreateAllianceOperationGroupModel(detail.User));
 							}
 						
-						case FieldObjectSelection.FieldTransition.TouchFieldBack:
+						case FieldObjectSelection.FieldTransition.Reload:
 							return new TransitionKey("Field",
 								GroupModel.CreateFieldGroupModel());
-						case FieldObjectSelection.FieldTransition.TouchCrystal:
+						case FieldObjectSelection.FieldTransition.CrystalCastle:
 							return new TransitionKey("CrystalCastle",
 								GroupModel.CreateCrystalCastleGroupModel(result));
-						case FieldObjectSelection.FieldTransition.GotoColosseumTeleport:
+						case FieldObjectSelection.FieldTransition.ColosseumTeleport:
 							return new TransitionKey("ColosseumTeleport");
-						case FieldObjectSelection.FieldTransition.TouchPromoted:
+						case FieldObjectSelection.FieldTransition.AllianceAttackDetail:
 							var rallyAttackInfo = result.Detail.PromotedRallyAttackInfo.Item;
 							if (rallyAttackInfo != null)
 							{

@@ -15,6 +15,7 @@ using Belsavio.Models;
 using Belsavio.Pages.AllianceOperation;
 using Belsavio.ResourceModel;
 using SystemAsync;
+using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.UI;
 using TaskApplicationExtensions = GeneratedCommon.Tasks.TaskApplicationExtensions;
@@ -230,7 +231,7 @@ namespace Belsavio.Pages.Field
             // times out there.
             if (_data.IsSinglePlayerTutorial)
             {
-                timeout = CancellationExtensions.ToTask<bool>(ct);
+                timeout = CancellationTokenExtensions.ToTask<bool>(ct);
             }
             else
             {
@@ -379,6 +380,11 @@ namespace Belsavio.Pages.Field
             // Calls SetActive only when the state actually changes.
             if (gObj != null && gObj.activeSelf != active)
                 gObj.SetActive(active);
+        }
+
+        private Task AwaitTimeoutErrorDialog()
+        {
+            return DialogExtensions.GetDialogGroup(this).ShowConfirmationMessageAsync(I2.Loc.ScriptLocalization.TermDefinition.TimeoutError, base.NavigationToken);
         }
     }
 }

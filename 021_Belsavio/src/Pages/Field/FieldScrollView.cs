@@ -76,7 +76,7 @@ namespace Belsavio.Pages.Field
 
             // マップを移動した際の住人都市へのジャンプボタンを表示
             sro.Throttle(TimeSpan.FromSeconds(1))
-               .Subscribe(_ => sync.PostIfNotCurrent(() => cityGuide.ShowHomeButton(isVisible : false, updatePosition : false)))
+               .Subscribe(_ => sync.PostIfNotCurrent(() => cityGuide.ShowHomeButton(false, false)))
                .AddTo(_disposables);
 
             // ビューに触れた際にフィールドの位置状態を更新状態にする
