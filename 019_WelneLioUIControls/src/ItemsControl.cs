@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Reactive.Disposables;
 using System.Reactive.Subjects;
 using UnityEngine;
@@ -45,6 +46,13 @@ namespace WelneLio.UI.Controls
                 _itemViews.Clear();
                 var subscriptions = new CompositeDisposable();
                 _itemSubscriptions.Disposable = subscriptions;
+                // A collection that tells of its changes makes the item views again on each change.
+                if (value is INotifyCollectionChanged changing)
+                {
+                    NotifyCollectionChangedEventHandler remake = (sender, e) => ItemsSource = value;
+                    changing.CollectionChanged += remake;
+                    subscriptions.Add(Disposable.Create(() => changing.CollectionChanged -= remake));
+                }
                 if (value == null || (_itemTemplate == null && _itemPrefabs == null))
                     return;
                 foreach (var item in value)
@@ -55,6 +63,7 @@ namespace WelneLio.UI.Controls
                     var itemView = Instantiate(template, ItemsContainer);
                     itemView.SetActive(true);
                     _itemViews.Add(itemView);
+                    _viewCreated.OnNext(new ViewCreatedEventPattern(this, itemView));
                     var view = itemView.GetComponent<CommonView>();
                     if (view == null)
                         continue;
@@ -85,6 +94,11 @@ namespace WelneLio.UI.Controls
         }
 
         GameObject[] _itemPrefabs;
+
+        readonly Subject<ViewCreatedEventPattern> _viewCreated = new Subject<ViewCreatedEventPattern>();
+
+        /// <summary>Raised for each item view made, once it is active and before its data context is set.</summary>
+        public IObservable<ViewCreatedEventPattern> ViewCreated => _viewCreated;
 
         /// <summary>
         /// Sets the item template and the prefabs an item's view is picked from: the first whose view takes the

@@ -212,6 +212,71 @@ namespace Belsavio.Pages.Field
 			}
 		}
 
+		/// <summary>
+		/// Builds the map's parts over the layout (scrolling, cells, marches, dialogs) and binds the menus; all is
+		/// released with the data context, the pools by DisposeAsync.
+		/// </summary>
+		private void OnDataInitialized(FieldViewModel data)
+		{
+			var layout = data.LayoutModel;
+			_layout = layout;
+			var displayNameCache = new ShortenedDisplayNameCache(data.World.WorldType == WorldType.Colosseum);
+			this.DataContextDisposables.Add(displayNameCache);
+			if (_duplicatedNameFont == null)
+			{
+				_duplicatedNameFont = InstantiateFont(_nameFont);
+			}
+
+			var cityGuide = new FieldCityGuide(_scrollRect, _positionText, _homeButtonGroup, _homeButton, _distanceText, data.SmallMasterOperation, data.IsWatching);
+			_scroller = new FieldScrollView(layout, _scrollRect, _scaler, cityGuide);
+			this.DataContextDisposables.Add(_scroller);
+
+			var recording = this.GetDataBagValue<Belsavio.Pages.RecordingSetting>();
+			_cellViews = new FieldCellPool(_cellPrefab, _cellPanel, _layerGroup, _spriteSource, layout, GetOrCreateFieldCellContentCache(data), _meshedFieldRenderer, recording, _duplicatedNameFont, displayNameCache, _cellBossInfoPrefab, _fieldCellEffectPrefabCacheContent);
+			_marchAnimationPool = new FieldMarchAnimationPool(this.GetAssetManager(), _layerGroup.CacheLayer);
+			this.DataContextDisposables.Add(_movableObjectsControl.ViewCreated.Subscribe(e => OnMovableObjectCreated(e, displayNameCache)));
+			_movableObjectsControl.DataContext = data.ViewableMarchJobs;
+
+			// Taps on cells, details and marches open their dialogs through this view.
+			this.DataContextDisposables.Add(layout.Subscribe(this));
+
+			_jobLayout.DataContext = data.JobLayoutModel;
+			_sideMenu.DataContext = data.SideMenuModel;
+			this.DataContextDisposables.Add(_sideMenu.SideMenu.Subscribe(x => _sideMenuResult.OnNext(x)));
+			_colosseumRankingEventView.DataContext = data.ColosseumRankingEventViewModel;
+			this.DataContextDisposables.Add(this.HideOnDialogShown(_menuPanels));
+
+			_worldNameGroup.gameObject.SetActive(data.WorldName != null);
+			_worldNameText.text = data.WorldName;
+
+			UpdateVipState(data);
+			this.DataContextDisposables.Add(data.VipStateChanged.Subscribe(_ => UpdateVipState(data)));
+			this.DataContextDisposables.Add(_fieldBossSearchButton.Click.Subscribe(_ => FocusRecommendedFieldBossAsync(data).FireAndForget()));
+			this.DataContextDisposables.Add(_searchButton.Click.Subscribe(_ => SearchAsync(data).FireAndForget()));
+			this.DataContextDisposables.Add(_bookmarkButton.Click.Subscribe(_ => this.ShowBookmarkDialogAsync().FireAndForget()));
+
+			// The id to follow comes at once when one is set, then on each change.
+			this.DataContextDisposables.Add(data.TrackJobIdChanged.Subscribe(id => TrackJob(id, data.MarchJobs, layout)));
+
+			var updateCts = new CancellationTokenSource();
+			this.DataContextDisposables.Add(() => updateCts.Cancel());
+			TaskHelper.StartCoroutine(UpdateIterator(data, _cellViews, updateCts.Token), updateCts.Token).FireAndForget();
+		}
+
+		/// <summary>
+		/// Asks for a position on the search dialog and goes there.
+		/// </summary>
+		private async Task SearchAsync(FieldViewModel data)
+		{
+			var ct = CancelOnUnsubscribed;
+			var vm = new FieldSearchDialogModel(_layout.Position.ModelPosition.ToIndex(), data.World, data.SmallMasterConstantPotisions);
+			var position = await DialogExtensions.GetDialogGroup(this).ShowModalResultDialogAsync<PositionIndex?>(vm, ct);
+			if (position.HasValue)
+			{
+				await FocusAsync(position.Value);
+			}
+		}
+
 		protected override void OnEnableInternal()
 		{
 			base.OnEnableInternal();
