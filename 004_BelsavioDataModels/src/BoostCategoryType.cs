@@ -12,5 +12,6 @@ namespace Belsavio.DataModels
         Valiant    = 0x04,
         Time       = 0x05,
         March      = 0x06,
+        Fixation,
     }
 }

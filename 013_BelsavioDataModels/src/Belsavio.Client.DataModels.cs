@@ -576,6 +576,7 @@ namespace Belsavio.DataModels
         RallyAttack = 8,
         Barrier,
         CessationMarch,
+        DestroyCatapult,
     }
 }
 namespace Belsavio.DataModels

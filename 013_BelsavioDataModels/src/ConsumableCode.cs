@@ -240,6 +240,7 @@ namespace Belsavio.DataModels
       Colosseum,
       Transmigrate,
       RemoteShop,
+      RtsFieldItem,
     }
   }
 }

@@ -20,5 +20,6 @@ namespace Belsavio.Models.FieldObjectSelection
         WorldTeleported,
         BeganColosseumTeleport,
         AllianceAttackDetail,
+        StartSoloRts,
     }
 }

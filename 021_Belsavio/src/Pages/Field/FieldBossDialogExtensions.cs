@@ -30,9 +30,9 @@ namespace Belsavio.Pages.Field
         {
             // The dialog is started before subscribing, and both subscriptions are disposed once
             // the task completes, so callbacks fire only while this dialog is shown.
-            var task = dg.DialogShowingOn(vm, ct);
+            var task = dg.ShowModalResultDialogAsync<FieldBossDialogResult>(vm, ct);
 
-            using (dg.DataContextChanging.Subscribe(x =>
+            using (dg.DialogDataContextChanging.Subscribe(x =>
             {
                 // The dialog group is shared, so events for other data contexts are ignored.
                 if (x.DataContext == vm)
@@ -40,7 +40,7 @@ namespace Belsavio.Pages.Field
                     onDataContextChanging();
                 }
             }))
-            using (dg.Closing.Subscribe(x =>
+            using (dg.DialogClosed.Subscribe(x =>
             {
                 if (x.DataContext == vm)
                 {
@@ -51,7 +51,7 @@ namespace Belsavio.Pages.Field
                 yield return task;
 
                 // The result is set only after the task finishes, inside the using block.
-                setResult(task.ToCoroutineResult());
+                setResult(task.Result);
             }
         }
     }

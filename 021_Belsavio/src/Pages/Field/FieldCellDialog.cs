@@ -205,11 +205,11 @@ namespace Belsavio.Pages.Field
                     }
                     else if (data.World.IsWatching)
                     {
-                        Result = FieldTransition.MoveToOtherPlayerArea;
+                        Result = FieldTransition.WorldTeleported;
                     }
                     else
                     {
-                        Result = FieldTransition.MoveToPlayerArea;
+                        Result = FieldTransition.RandomTeleport;
                     }
                 }
 

@@ -91,7 +91,7 @@ namespace Belsavio.Pages.Field
         /// </summary>
         void SetFirstAttacker(Belsavio.DataModels.UserOutline value)
         {
-            _firstAttackerThumbnailContentControl.DataContext = new UserThumbnailContentModel(value, onlyMedal: true, menuMode: ProfileDialogModel.MenuMode.VisibleAllianceButton);
+            _firstAttackerThumbnailContentControl.DataContext = new UserThumbnailContentModel(value, true, ProfileDialogModel.MenuMode.VisibleAllianceButton);
             _firstAttackerNameText.text = value.GetDisplayName();
         }
 

@@ -106,7 +106,7 @@ namespace Belsavio.Pages.Field
         {
             // PromoteRallyAttack changes the time label to an estimate and relabels the march
             // button. Every other type keeps the plain march wording.
-            var isPromoteRallyAttack = data.Type == MarchType.PromoteRallyAttack;
+            var isPromoteRallyAttack = data.Type == MarchType.RallyAttack;
             _marchTimeLabelText.text = isPromoteRallyAttack ?
                 ScriptLocalization.TermDefinition_FieldMarchDialog.EstimatedMarchDuration :
                 ScriptLocalization.TermDefinition_FieldMarchDialog.MarchDuration;
@@ -131,7 +131,7 @@ namespace Belsavio.Pages.Field
                             // The result is picked from data.Option.Type, not data.Type. Only
                             // Attack maps to March; every other option type is reported as
                             // PromoteRallyAttack.
-                            var result = data.Option.Type == MarchType.Attack ?
+                            var result = data.Option.Type == OperationCreationType.March ?
                                 FieldMarchDialogResult.March(job) :
                                 FieldMarchDialogResult.PromoteRallyAttack(job);
                             Close(result);
@@ -159,7 +159,7 @@ namespace Belsavio.Pages.Field
             var ct = CancelOnUnsubscribed;
             _suiteContentListView.DataContext = data.SuiteToggleContents;
             DataContextDisposables.Add(
-                _suiteContentListView.ItemClicked.Subscribe(x => OnClickedSuiteAsync(data, x, ct).FireAndForget()));
+                _suiteContentListView.ItemClicked.Subscribe(x => OnClickedSuiteAsync(data, (TroopsSuiteToggleContentModel)x.EventArgs.Item, ct).FireAndForget()));
         }
         /// <summary>
         /// Fills the troop with the maximum quantity. DestroyCatapult with soldiers present uses
@@ -192,7 +192,7 @@ namespace Belsavio.Pages.Field
            TroopsSuiteToggleContentModel suite,
            CancellationToken ct)
         {
-            return OnClickedSuiteIterator(model, suite, ct).StartCoroutine(ct);
+            return TaskHelper.StartCoroutine(OnClickedSuiteIterator(model, suite, ct), ct);
         }
         /// <summary>
         /// Applies a saved troop suite. Each failure result from SelectSuite gets its own message;
@@ -232,7 +232,7 @@ namespace Belsavio.Pages.Field
                     {
                         // Navigation is fire-and-forget. The dialog stays open underneath the
                         // suite editor.
-                        MainSceneBase.GroupNavigator.NavigateAsync("TroopsSuiteConfig", this.GetDataBagValue<GroupModelFactory>().CreateTroopsSuiteConfig(suite.Index))
+                        MainScene.Current.GroupNavigator.NavigateAsync("TroopsSuiteConfig", this.GetDataBagValue<GroupModelFactory>().CreateTroopsSuiteConfig(suite.Index))
                             .FireAndForget();
                     }
                     break;
@@ -415,7 +415,7 @@ namespace Belsavio.Pages.Field
                     CommonDialogMode.YesOnly);
                 throw new TaskCanceledException();
             }
-            else if ((vm.Type == MarchType.PromoteRallyAttack) && (vm.IsSelectedValiant == false))
+            else if ((vm.Type == MarchType.RallyAttack) && (vm.IsSelectedValiant == false))
             {
                 yield return this.GetDialogGroup().ShowWarningMessageAsync(
                     ScriptLocalization.TermDefinition_FieldMarchDialog.HeroMustBeIncludedWhenPromoteRallyAttack,
@@ -447,7 +447,7 @@ namespace Belsavio.Pages.Field
                 // Attack gets its own localized word in the shield message. Other types use their
                 // formatted name.
                 var type = vm.Type.Format();
-                if (vm.Type == MarchType.Attack)
+                if (vm.Type == MarchType.Go)
                 {
                     type = ScriptLocalization.TermDefinition_Common.Attack;
                 }
@@ -465,7 +465,7 @@ namespace Belsavio.Pages.Field
                 var message = ScriptLocalization.TermDefinition_FieldMarchDialog.MarchSpeedWillBeDecreasedThanUsualOnPermafrostAreYouOk;
                 // The player can suppress this prompt for later marches. A suppressed prompt is
                 // expected to count as yes.
-                var t = this.ShowCommonSuppressibleDialogAsync(DialogSuppressionTarget.MarchSpeedWillBeDecreasedThanUsualOnPermafrostOrRegainingLumberArea, message, CommonDialogMode.YesAndNo, ct);
+                var t = this.ShowCommonSuppressibleDialogAsync(DialogSuppressionTarget.MarchIntersectsTeleportAreas, message, CommonDialogMode.YesAndNo, ct);
                 yield return t;
                 if (t.Result == false)
                 {
@@ -487,14 +487,14 @@ namespace Belsavio.Pages.Field
             // Arriving inside light mode warns about no healing. This check passes no cancellation
             // token and uses its own suppression target.
             if (
-                (vm.DetailType == FieldDetailType.CrystalCastleAndDeadlyLandIsStrongholdAndCrystalCastle) ||
-                (vm.DetailType == FieldDetailType.PossibleRaidOnCrystalCastleAndStronghold))
+                (vm.DetailType == FieldDetailType.CrystalCastle) ||
+                (vm.DetailType == FieldDetailType.CrystalCastle))
             {
                 if (vm.IsMarchArrivalTimeWithinLightMode())
                 {
                     var note = ScriptLocalization.TermDefinition_FieldMarchDialog.NoMoreHeal.ToRichText(ColorConstants.Red);
                     var message = string.Format(ScriptLocalization.TermDefinition_FieldMarchDialog.CantRaidDescription, note);
-                    var t = this.ShowCommonSuppressibleDialogAsync(DialogSuppressionTarget.WarningOnArrivalHour, message, false);
+                    var t = this.ShowCommonSuppressibleDialogAsync(DialogSuppressionTarget.MarchWithinLightMode, message, false);
                     yield return t;
                     if (t.Result == false)
                     {
@@ -506,8 +506,8 @@ namespace Belsavio.Pages.Field
             // Same target types as above. This warns only when light mode is active now but the
             // arrival falls outside it, meaning a normal battle.
             if (
-                (vm.DetailType == FieldDetailType.CrystalCastleAndDeadlyLandIsStrongholdAndCrystalCastle) ||
-                (vm.DetailType == FieldDetailType.PossibleRaidOnCrystalCastleAndStronghold))
+                (vm.DetailType == FieldDetailType.CrystalCastle) ||
+                (vm.DetailType == FieldDetailType.CrystalCastle))
             {
                 if (vm.IsLightMode() && (vm.IsMarchArrivalTimeWithinLightMode() == false))
                 {
@@ -525,7 +525,7 @@ namespace Belsavio.Pages.Field
             // The start-march sound plays only after the march request has completed.
             var tMarch = vm.MarchAsync();
             yield return tMarch;
-            this.Play(SoundEffectNames.StartMarch, EnsembleMode.OnlyNewInstance);
+            this.Play(SoundEffectNames.StartMarch, EnsembleMode.OneShot);
             callback(tMarch.Result);
         }
 
