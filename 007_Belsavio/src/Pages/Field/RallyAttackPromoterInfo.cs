@@ -32,10 +32,8 @@ namespace Belsavio.Pages.Field
 
         public RallyAttackPromoterInfo(int troopsCount, int soldierCapacity, ParameterIndexedValue rallyAttackCost,
                                        IEnumerable<RallyAttackPromotionDurationInfo> durations)
+            : this(troopsCount, soldierCapacity, rallyAttackCost, (IEnumerable<RallyPreparationDurationMaster>)null)
         {
-            TroopsCount = troopsCount;
-            SoldierCapacity = soldierCapacity;
-            RallyAttackCost = rallyAttackCost;
             Durations = durations;
         }
     }
