@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
@@ -25,6 +26,14 @@ namespace Belsavio.Controls
         {
             // With an empty category list, the boost screen opens without a category filter.
             return ShowAsync(Enumerable.Empty<BoostCategoryType>());
+        }
+
+        /// <summary>
+        /// Shows the boost screen on the scene's dialog group, filtered to the categories given.
+        /// </summary>
+        public Task ShowAsync(IEnumerable<BoostCategoryType> categoryTypes)
+        {
+            return MainScene.Current.NativeDialogGroup.ShowModalDialogAsync(_dialogModelFactory.CreateBoost(categoryTypes));
         }
     }
 }
