@@ -540,6 +540,11 @@ namespace Belsavio.DataModels
         AttackCity = 1,
         AttackFieldBoss = 2,
         AttackFieldBossDummy = 3,
+        AttackObjectToPlayer,
+        Battle,
+        SiegeInterruption,
+        SiegeOccupy,
+        NoBattle,
     }
 }
 namespace Belsavio.DataModels
@@ -590,6 +595,9 @@ namespace Belsavio.DataModels
         RallyMarshal = 7,
         RallyAttack = 8,
         Explore,
+        Barrier,
+        CessationMarch,
+        DestroyCatapult,
     }
 }
 namespace Belsavio.DataModels

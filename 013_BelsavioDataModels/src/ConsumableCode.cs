@@ -248,6 +248,7 @@ namespace Belsavio.DataModels
       Colosseum,
       Transmigrate,
       RemoteShop,
+      RtsFieldItem,
     }
   }
 }
