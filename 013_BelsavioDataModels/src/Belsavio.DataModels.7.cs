@@ -60,6 +60,14 @@ namespace Belsavio.DataModels
 		/// 漂流フィールド 
 		/// </summary>
 		DriftingFieldBoss = 7,
+
+		/// <summary>
+		/// No war event; the crystal castle wish's later steps (decided, expired, ability acquired), as the wish page reads them.
+		/// </summary>
+		None = 0,
+		WishDecided = 8,
+		WishExpired = 9,
+		AbilityAcquired = 10,
 	}
 }
 

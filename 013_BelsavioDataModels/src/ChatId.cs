@@ -120,5 +120,10 @@ namespace Belsavio.DataModels
                 case 1: MessageId = (ulong)value; break;
             }
         }
+
+        /// <summary>
+        /// No message: no group and message 0.
+        /// </summary>
+        public static readonly ChatId Empty = new ChatId();
     }
 }

@@ -41,6 +41,11 @@ namespace TaskNavigation.Behaviours
             if (_navigated == navigated) _navigated = new TaskCompletionSource<TransitionKey>();
             return key;
         }
+
+        /// <summary>
+        /// The context the page was made on (the main thread's), for work that must come back to it.
+        /// </summary>
+        protected SynchronizationContext SynchronizationContext { get; } = SynchronizationContext.Current;
     }
 
     /// <summary>

@@ -32,6 +32,12 @@ namespace WelneLio.Inventories
         public static implicit operator Identity(int key) => new Identity(key);
         public static implicit operator Identity(long key) => new Identity(key);
         public static implicit operator Identity(int? key) => key.HasValue ? new Identity(key.Value) : default(Identity);
+
+        /// <summary>
+        /// The key as filed, for keys that are not integers (a report id, a chat id).
+        /// </summary>
+        public object Key => _key;
+        public bool HasValue => _key != null;
     }
 
     public interface IIdentifiable

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Threading;
 using System.Threading.Tasks;
-using ChatService.Shared;
 using GeneratedCommon.Tasks;
 using WelneLio.UI.Controls;
 using TaskNavigation.Behaviours;

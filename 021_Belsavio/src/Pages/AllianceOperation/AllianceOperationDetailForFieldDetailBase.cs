@@ -7,7 +7,6 @@ using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
-using ChatService.Shared;
 using GeneratedCommon;
 using GeneratedCommon.Api;
 using GeneratedCommon.Tasks;

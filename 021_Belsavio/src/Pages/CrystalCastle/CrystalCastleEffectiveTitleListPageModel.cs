@@ -38,10 +38,10 @@ namespace Belsavio.Pages.CrystalCastle
                 // colosseum castle gets its own.
                 switch (GroupModel.World.WorldType)
                 {
-                    case WorldType.CrystalCastle:
+                    case WorldType.Normal:
                     default:
                         return AssetManagerExtensions.CustomBackgroundNames.CrystalCastleEffectiveTitleListPage.ToString();
-                    case WorldType.ColosseumCastle:
+                    case WorldType.Colosseum:
                         return AssetManagerExtensions.CustomBackgroundNames.CrystalCastleEffectiveTitleListPageColosseum.ToString();
                 }
             }

@@ -293,11 +293,11 @@ namespace Belsavio.Pages.CrystalCastle
 
 		public Task<IEnumerable<WorldAbilityMaster>> GetWorldAbilityMastersAsync()
 		{
-			// While a Crystal or CrystalHall war event is open, the alliance wishes are the list;
+			// While a crystal castle domination or wish-selecting war event is open, the alliance wishes are the list;
 			// otherwise the list is at most the single active world ability, and empty when there
 			// is none.
 			if (this.EventModel.GetOpeningWarEventTypes()
-				.Where(x => x == WarEventType.Crystal || x == WarEventType.CrystalHall)
+				.Where(x => x == WarEventType.CrystalCastleDomination || x == WarEventType.CrystalCastleWishSelecting)
 				.Any())
 			{
 				return this.AllianceModel.GetWishesAsync();

@@ -273,12 +273,12 @@ namespace Belsavio.Pages.CrystalCastle
 			{
 				switch (value)
 				{
-					case DominatingStatus.AccessProhibited:
-					case DominatingStatus.NotOccupied:
+					case DominatingStatus.Protecting:
+					case DominatingStatus.Freedom:
 						_progressLabelText.text = ScriptLocalization.TermDefinition.DuringProtectionTime;
 						return;
 
-					case DominatingStatus.UnderDominating:
+					case DominatingStatus.Dominating:
 						_progressLabelText.text = ScriptLocalization.TermDefinition.TimeToDominationCompleted;
 						return;
 				}

@@ -152,7 +152,7 @@ namespace Belsavio.Pages.CrystalCastle
                     return 2;
 
                 case WarEventType.None:
-                case WarEventType.WishSelecting:
+                case WarEventType.CrystalCastleWishSelecting:
                 default:
                     return 0;
             }
@@ -177,7 +177,7 @@ namespace Belsavio.Pages.CrystalCastle
                     case WarEventType.WishDecided:
                         return CrystalCastleWishPermission.Showing;
 
-                    case WarEventType.WishSelecting:
+                    case WarEventType.CrystalCastleWishSelecting:
                         if (IsDominationAllianceLeader && masters.Count() > 1)
                         {
                             return CrystalCastleWishPermission.Decision;

@@ -127,8 +127,8 @@ namespace Belsavio.Pages.Event
             yield return (EventDetailContentModelBase) this;
             RankingEventRankRecordType rewordType = this.Detail.Outline.RecordType;
             yield return (EventDetailContentModelBase) new EventDetailSummaryContentModel(detail, this.IsAnnouncementMode);
-            // TimeSupplyCount events show no description block.
-            if (rewordType != RankingEventRankRecordType.TimeSupplyCount)
+            // TimeAttack events show no description block.
+            if (rewordType != RankingEventRankRecordType.TimeAttack)
                 yield return (EventDetailContentModelBase) new EventDetailDescriptionContentModel(detail);
             // Both reward lists come from GetAvailableEventInfo of the same detail.
             yield return (EventDetailContentModelBase) new EventDetailPointRewardContentModel(detail.GetAvailableEventInfo().PointRewards, rewordType, true);

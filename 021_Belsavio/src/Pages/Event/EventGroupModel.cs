@@ -24,16 +24,16 @@ namespace Belsavio.Pages.Event
     public EventGroupModel(GameModel game)
     {
       Game = game;
-      SelectedEventCategory = EventCategory.complex;
+      SelectedEventCategory = EventCategory.Solo;
     }
 
     public EventGroupModel(GameModel game, int slotId, int eventId, int leagueId)
     {
       Game = game;
-      // Both constructors default the category to complex; only this one fills
+      // Both constructors default the category to Solo (the history page's first tab); only this one fills
       // SelectedRankingEventPlanInfo, which otherwise stays null.
       SelectedRankingEventPlanInfo = new RankingEventPlanInfo(slotId, eventId, leagueId);
-      SelectedEventCategory = EventCategory.complex;
+      SelectedEventCategory = EventCategory.Solo;
     }
 
     /// <summary>

@@ -144,9 +144,9 @@ namespace Belsavio.Pages.Event
         private void SetBindingThis(EventHistoryPageModel value)
         {
             this.GetToggle(value.SelectedCategory).IsOn = true;
-            this.InitializeTab(value, EventCategory.SoloEvent, ScriptLocalization.TermDefinition_EventHistoryPage.Lord);
-            this.InitializeTab(value, EventCategory.SoloHardEvent, ScriptLocalization.TermDefinition_EventHistoryPage.King);
-            this.InitializeTab(value, EventCategory.AllianceEvent, ScriptLocalization.TermDefinition_Common.Alliance);
+            this.InitializeTab(value, EventCategory.Solo, ScriptLocalization.TermDefinition_EventHistoryPage.Lord);
+            this.InitializeTab(value, EventCategory.SoloHard, ScriptLocalization.TermDefinition_EventHistoryPage.King);
+            this.InitializeTab(value, EventCategory.Alliance, ScriptLocalization.TermDefinition_Common.Alliance);
             // The Special tab stays hidden because GetToggle throws for that category.
             this.SpecialEventToggle.gameObject.SetActive(false);
         }
@@ -166,13 +166,13 @@ namespace Belsavio.Pages.Event
         {
             switch (category)
             {
-                case EventCategory.SoloEvent:
+                case EventCategory.Solo:
                     return this.SoloEventToggle;
-                case EventCategory.AllianceEvent:
+                case EventCategory.Alliance:
                     return this.AllianceEventToggle;
-                case EventCategory.SoloHardEvent:
+                case EventCategory.SoloHard:
                     return this.SoloHardEventToggle;
-                case EventCategory.SpecialEvent:
+                case EventCategory.Special:
                     throw new InvalidOperationException("未実装なEventCategoryが選択されました。EventCategory." + category);
                 default:
                     throw new IndexOutOfRangeException("想定外なEventCategoryが選択されました");

@@ -3,6 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using TaskNavigation.Navigation;
 using TaskStateMachine;
+using WelneLio.UI.Controls;
 
 namespace Belsavio.Pages.Event
 {
@@ -95,7 +96,7 @@ namespace Belsavio.Pages.Event
 			// announcement and page actions should arrive here; any other type returns null.
 			transition.Add (Transition.Item (c => page.AwaitBannerClick (c), transitionAction => {
 				switch (transitionAction.Discriminator) {
-				case Belsavio.DataModels.TransitionActionType.Announcement:
+				case Belsavio.DataModels.TransitionActionType.AnnouncementDetail:
 					var announcementGroupModel = page.GetDataBagValue<GroupModelFactory> ().CreateAnnouncement (( transitionAction as Belsavio.DataModels.TransitionActionAnnouncementDetail ).AnnouncementId, Announcement.AnnouncementNavigationType.Event);
 					return new TransitionKey ("Announcement", announcementGroupModel);
 				case Belsavio.DataModels.TransitionActionType.Page:

@@ -162,7 +162,7 @@ namespace Belsavio.Pages.Event
 					case Belsavio.DataModels.TransitionActionType.OpenUrl:
 						Application.OpenURL ((transitionAction as Belsavio.DataModels.TransitionActionOpenUrl).Url);
 						break;
-					case Belsavio.DataModels.TransitionActionType.Announcement:
+					case Belsavio.DataModels.TransitionActionType.AnnouncementDetail:
 						this._bannerClicked.OnNext (transitionAction);
 						break;
 					default:

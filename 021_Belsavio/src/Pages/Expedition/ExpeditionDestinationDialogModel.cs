@@ -131,7 +131,7 @@ namespace Belsavio.Pages.Expedition
 			// PeriodContentModel stays null when the destination has no open period.
 			if(_info.GetPeriod()!=null)
 				PeriodContentModel=new ExpeditionPeriodContentModel(_info);
-			if(_info.Master.Discriminator!=ExpeditionDestinationMasterType.Extraordinary)
+			if(_info.Master.Discriminator!=ExpeditionDestinationMasterType.Permanent)
 				AddIntervalUpdate(UpdateRemainderTime,TimeSpan.FromSeconds(1));
 			// Repository or job changes can fire several times in one frame; they are moved to the
 			// current synchronization context and throttled so Invalidate runs once per frame on

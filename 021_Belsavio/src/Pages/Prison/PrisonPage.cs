@@ -28,7 +28,7 @@ namespace Belsavio.Pages.Prison
     /// an entry cancels its job.
     /// </summary>
     [DataContextType(typeof(PrisonPageModel))]
-    public class PrisonPage : PageViewBase<MainScene>, IConsumableDialogUser, IGoldConsumptionDialogUser
+    public class PrisonPage : PageViewBase<MainScene>, IConsumableDialogUser, IGoldConsumptionDialogUser, IAssetConsumer
     {
         #region Properties
 

@@ -15,7 +15,7 @@ namespace Belsavio.Pages.Rankings
     public class RankingCategoryContentModel
     {
         public string Name { get; private set; }
-        public RankingContentModel[] ContentModels { get; private set; }
+        public Views.Ranking.RankingContentModel[] ContentModels { get; private set; }
         public int RankingId { get; private set; }
         // 詳細画面で表示するランキングの配列の要素数
         public int DetailViewQuantity { get; private set; }
@@ -34,10 +34,10 @@ namespace Belsavio.Pages.Rankings
         /// <summary>
         /// Lazy sequence; the constructor materializes it with ToArray.
         /// </summary>
-        IEnumerable<RankingContentModel> ToContentModel(IEnumerable<Ranking> rankings, RankingTarget type)
+        IEnumerable<Views.Ranking.RankingContentModel> ToContentModel(IEnumerable<Ranking> rankings, RankingTarget type)
         {
             foreach (var ranking in rankings)
-                yield return new RankingContentModel(ranking, type);
+                yield return new Views.Ranking.RankingContentModel((IRanking)ranking, true);
         }
     }
 }

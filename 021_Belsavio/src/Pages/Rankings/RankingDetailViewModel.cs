@@ -75,8 +75,8 @@ namespace Belsavio.Pages.Rankings
 		{
 			// A null own ranking gives a null model, which the view shows as out of ranking. The
 			// badge is never shown on the own-rank row.
-			MyRankingContentModel = CreateContentModel(myRanking, false);
-			ContentModels = rankings.Select(x => CreateContentModel(x, true)).ToArray();
+			MyRankingContentModel = CreateContentModel((IRanking)myRanking, false);
+			ContentModels = rankings.Select(x => CreateContentModel((IRanking)x, true)).ToArray();
 		}
 
 		private RankingContentModel CreateContentModel(IRanking iRanking, bool badgeVisible)

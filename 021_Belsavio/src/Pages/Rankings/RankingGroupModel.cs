@@ -21,7 +21,7 @@ namespace Belsavio.Pages.Rankings
             _game = game;
             SelectedRankingTarget = rankingType;
             SelectedPeriodType = periodType;
-            if(rankingType == RankingTarget.FieldBoss)
+            if(rankingType == RankingTarget.AllianceMember)
             {
                 // Fixed at construction; switching target builds a new group model, so the count
                 // stays right.

@@ -201,7 +201,7 @@ namespace Belsavio.Pages.Reports
 						return _caches[ViewReportboxType.SharedReport];
 						
 					case ReportReferenceKey.SourceType.ReportId:
-						ReportId reportId = (ReportId)key.Id.Value;
+						ReportId reportId = (ReportId)key.Id.Key;
 						return _caches[(ViewReportboxType)reportId.Type];
 				}
 			}
@@ -258,7 +258,7 @@ namespace Belsavio.Pages.Reports
 
 					return _model.GetReportsAsync
 					(
-						keys.Select(x => (ReportId)x.Id.Value).ToArray(),
+						keys.Select(x => (ReportId)x.Id.Key).ToArray(),
 						ct
 					)
 					.OnSuccess(r =>
@@ -282,7 +282,7 @@ namespace Belsavio.Pages.Reports
 				case ReportReferenceKey.SourceType.ChatId:
 					// A shared chat report is fetched one at a time, and the first key in the
 					// sequence is the current report.
-					var chatId = (ChatId)(next.ElementAt(0).Id.Value);
+					var chatId = (ChatId)(next.ElementAt(0).Id.Key);
 
 					return _model.GetSharedReport
 					(

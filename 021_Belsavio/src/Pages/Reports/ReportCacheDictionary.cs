@@ -15,10 +15,10 @@ namespace Belsavio.Pages.Reports
 
 		public ReportCacheDictionary()
 		{
-			_reportCacheDictionary[ReportboxType.Battle] = new ReportCache();
-			_reportCacheDictionary[ReportboxType.Normal] = new ReportCache();
-			_reportCacheDictionary[ReportboxType.Raid] = new ReportCache();
-			_reportCacheDictionary[ReportboxType.FriendReq] = new ReportCache();
+			_reportCacheDictionary[ReportboxType.Report] = new ReportCache();
+			_reportCacheDictionary[ReportboxType.ReceivedMail] = new ReportCache();
+			_reportCacheDictionary[ReportboxType.SentMail] = new ReportCache();
+			_reportCacheDictionary[ReportboxType.Notice] = new ReportCache();
 		}
 
 		private ReportCache GetReportCache(ReportId reportId)

@@ -15,7 +15,7 @@ namespace Belsavio.Pages.Reports
             // Each case casts to the concrete type named by the discriminator; a mismatch throws
             // an invalid cast.
             switch (report.Discriminator) {
-            case ReportType.Collections:
+            case ReportType.Collection:
                 return new ReportDetailCollectionContentModel((ReportCollection)report);
             case ReportType.Scout:
                 return new ReportDetailScoutContentModel((ReportScout)report);
@@ -29,11 +29,10 @@ namespace Belsavio.Pages.Reports
                 return new ReportDetailOpponentValiantSealedContentModel((ReportOpponentValiantSealed)report);
             case ReportType.OwnValiantSealed:
                 return new ReportDetailOwnValiantSealedContentModel((ReportOwnValiantSealed)report);
-            // Mail, message and territory collection reports have no detail page here and throw;
+            // Mail and invitation mail reports have no detail page here and throw;
             // callers must route them elsewhere.
             case ReportType.Mail:
-            case ReportType.Message:
-            case ReportType.TerritoryCollection:
+            case ReportType.InvitationMail:
                 throw new InvalidOperationException("ReportType.Mail is not supported. ");
             case ReportType.General:
                 return new ReportDetailTextContentModel((ReportGeneral)report);

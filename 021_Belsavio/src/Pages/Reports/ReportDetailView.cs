@@ -248,7 +248,7 @@ namespace Belsavio.Pages.Reports
 
             // A missing banner id is passed as 0 to the loaders.
             var bannerId = report.BannerId ?? 0;
-            if (value.Type == Belsavio.DataModels.ReportType.RecordedFieldBoss)
+            if (value.Type == Belsavio.DataModels.ReportType.FieldBoss)
             {
                 _bannerImage.SetFieldBossBannerAsync(this.GetAssetManager(), bannerId);
             }

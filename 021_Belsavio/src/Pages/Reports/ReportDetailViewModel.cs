@@ -23,14 +23,12 @@ namespace Belsavio.Pages.Reports
             ContentModel = Report.ToContentModel(_model);
             IsShared = groupModel.SelectedBoxType == ViewReportboxType.SharedReport;
             
-            // Only battle and recorded boss or raid reports can be shared, and never from the
+            // Only battle and field boss reports can be shared, and never from the
             // shared box.
             switch (report.Discriminator)
             {
-                case ReportType.BattlePvc:
-                case ReportType.BattlePvp:
-                case ReportType.RecordedFieldBoss:
-                case ReportType.RecordedRaid:
+                case ReportType.Battle:
+                case ReportType.FieldBoss:
                     {
                         CanShare = IsShared == false;
                     }

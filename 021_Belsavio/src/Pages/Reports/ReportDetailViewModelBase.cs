@@ -77,7 +77,7 @@ namespace Belsavio.Pages.Reports
             {
                 // Casts to ReportFieldBoss only after checking the discriminator, so other report
                 // types never reach the cast.
-                return _report.Discriminator == ReportType.RecordedFieldBoss && GetReport<Belsavio.DataModels.ReportFieldBoss>().IsVictory;
+                return _report.Discriminator == ReportType.FieldBoss && GetReport<Belsavio.DataModels.ReportFieldBoss>().IsVictory;
             }
         }
 

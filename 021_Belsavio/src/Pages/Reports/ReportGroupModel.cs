@@ -230,14 +230,14 @@ namespace Belsavio.Pages.Reports
 		{
 			// The chat id is passed only when viewing a shared report owned by another player; the
 			// cache key id is then taken as the chat id.
-			var chatId = SelectedBoxType == ViewReportboxType.SharedReport && Cache.Item.UserId != Player.Id ? (ChatId)Cache.Key.Id.Value : null;
+			var chatId = SelectedBoxType == ViewReportboxType.SharedReport && Cache.Item.UserId != Player.Id ? (ChatId)Cache.Key.Id.Key : null;
 
 			switch (mode)
 			{
 				case BattleReportDetailMode.Detail:
 					var response = ReportModel.GetBattleReportDetailAsync(
 							this.Cache.Item.ReportId,
-							chatId);
+							chatId, CancellationToken.None);
 					yield return response;
 
 					var detailResponse = response.Result;
@@ -248,7 +248,7 @@ namespace Belsavio.Pages.Reports
 				case BattleReportDetailMode.StandbySoldierDetail:
 					var standbyResponse = ReportModel.GetBattleReportStandbySoldierDetailAsync(
 							this.Cache.Item.ReportId,
-							chatId);
+							chatId, CancellationToken.None);
 					yield return standbyResponse;
 
 					var standbyDetailResponse = standbyResponse.Result;

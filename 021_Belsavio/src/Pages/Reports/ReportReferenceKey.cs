@@ -13,7 +13,7 @@ namespace Belsavio.Pages.Reports
     public struct ReportReferenceKey : IEqualityComparer<ReportReferenceKey>
     {
         /// <summary>
-        /// Tells which constructor built the key and which id type Id.Value holds.
+        /// Tells which constructor built the key and which id type Id.Key holds.
         /// </summary>
         public enum SourceType
         {
@@ -92,14 +92,14 @@ namespace Belsavio.Pages.Reports
                 switch (Source)
                 {
                     case SourceType.ReportId:
-                        var thisReportId = (ReportId) Id.Value;
-                        var otherReportId = (ReportId) other.Id.Value;
+                        var thisReportId = (ReportId) Id.Key;
+                        var otherReportId = (ReportId) other.Id.Key;
 
                         return thisReportId.Type == otherReportId.Type
                             && thisReportId.Id == otherReportId.Id;
                     case SourceType.ChatId:
-                        var thisChatId = (Belsavio.DataModels.ChatId) Id.Value;
-                        var otherChatId = (Belsavio.DataModels.ChatId) other.Id.Value;
+                        var thisChatId = (Belsavio.DataModels.ChatId) Id.Key;
+                        var otherChatId = (Belsavio.DataModels.ChatId) other.Id.Key;
 
                         return thisChatId.GroupId == otherChatId.GroupId
                             && thisChatId.MessageId   == otherChatId.MessageId;

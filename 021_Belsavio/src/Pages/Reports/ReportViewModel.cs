@@ -288,16 +288,16 @@ namespace Belsavio.Pages.Reports
             // Badge types not listed here are ignored.
             switch (badge.Type)
             {
-                case BadgeType.ViewReport:
+                case BadgeType.Report:
                     ReportBadgeCount = badge.Count;
                     break;
-                case BadgeType.ViewMailReport:
+                case BadgeType.MailReport:
                     MailReportBadgeCount = badge.Count;
                     break;
-                case BadgeType.ViewProtectedReport:
+                case BadgeType.ProtectedReport:
                     ProtectedReportBadgeCount = badge.Count;
                     break;
-                case BadgeType.ViewNoticeReport:
+                case BadgeType.NoticeReport:
                     NoticeReportBadgeCount = badge.Count;
                     break;
             }
