@@ -85,4 +85,11 @@ namespace WelneLio.Timeline
                 await timeline.StartAsync(ct);
         }
     }
+
+    public class LongIntegerAnimation : AnimationTimeline
+    {
+        public long From { get; set; }
+        public long To { get; set; }
+        public long Value => (long)Math.Round(From + (To - From) * (double)Progress);
+    }
 }

@@ -52,6 +52,14 @@ namespace WelneLio.Inventories
             _subscription.Dispose();
             foreach (var h in _holders) h.Dispose();
         }
+        /// <summary>
+        /// The position of the current item; setting it moves there as MoveNext does.
+        /// </summary>
+        public int Index
+        {
+            get => _index;
+            set => MoveTo(value);
+        }
     }
 
     public static class InventoryIndexedItemHolder

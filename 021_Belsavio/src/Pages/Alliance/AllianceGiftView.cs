@@ -17,6 +17,7 @@ using WelneLio.UI.Controls;
 using Belsavio.DataModels;
 using Belsavio.Pages.Alliance.Progress;
 using TaskNavigation;
+using TaskNavigation.Navigatables.Dialogs;
 using TaskInteraction;
 using UnityEngine;
 using UnityEngine.UI;
@@ -166,7 +167,7 @@ namespace Belsavio.Pages.Alliance
             // only true values, so only a press-down counts as an answer.
             DataContextDisposables.Add(ReceiveButton.Press.Subscribe(x =>
             {
-                _receiving.OnNext(x);
+                _receiving.OnNext(x.EventArgs.IsPressed);
             }));
 
         }
@@ -309,6 +310,37 @@ namespace Belsavio.Pages.Alliance
                     _loyaltyPointView.DataContext = new LoyaltyPointViewModel(anim.Value);
 
             },  ct);
+        }
+
+        /// <summary>
+        /// Each listed card whose gift came back opened shows it; the others show as expired. The
+        /// loyalty points then count up from before to after, faster while the receive button is held.
+        /// </summary>
+        private IEnumerator OnGiftsOpened(AllianceGiftsOpened arg, bool isAllianceGiftQuantityHigh)
+        {
+            var animationSpeed = _isAutomatedReceive ? 1.5f : 1f;
+            var collection = _contentListView.ItemsSource as IEnumerable<AllianceGiftContentModel>;
+            foreach (var content in collection ?? Enumerable.Empty<AllianceGiftContentModel>())
+            {
+                var opened = content.AllianceGift == null ? null : arg.AllianceGifts.FirstOrDefault(x => x.Id == content.AllianceGift.Id);
+                if (opened != null)
+                    content.Receive(opened);
+                else
+                    content.Receive();
+            }
+
+            yield return ToCountUpLoyaltyPointAsync(arg.LoyaltyPoint, (int)(1000f / animationSpeed), this.GetNavigationToken());
+        }
+
+        /// <summary>
+        /// Counts the loyalty points up, then shows what opening every gift gave.
+        /// </summary>
+        private IEnumerator OnAllianceGiftsAllOpened(AllianceGiftsAllOpened arg)
+        {
+            yield return ToCountUpLoyaltyPointAsync(arg.LoyaltyPoint, 1000, this.GetNavigationToken());
+
+            var dialogModel = this.GetDataBagValue<DialogModelFactory>().CreateAllianceGiftAllOpenResult(arg.Response);
+            yield return this.GetDialogGroup().ShowModalDialogAsync(dialogModel, this.GetNavigationToken());
         }
 
         private IEnumerator OnGiftsCleared(GiftsCleared arg)

@@ -697,3 +697,25 @@ case nameof(EffectiveTitleConfirmDialogModel.AssignmentImageId):
 		}
 	}
 }
+
+namespace Belsavio.Pages.CrystalCastle
+{
+	/// <summary>
+	/// Shows a wish's detail dialog (CrystalCastleWishDetailDialog) on the decider's dialog group; the task ends
+	/// with true when the wish was decided in it.
+	/// </summary>
+	public static class CrystalCastleWishDeciderExtensions
+	{
+		public static Task<bool> ShowWorldAbilityMasterAsync(this ICrystalCastleWishDecider decider, WorldAbilityMaster master, bool canDecide)
+		{
+			var model = decider.GetDataBagValue<DialogModelFactory>().CreateCrystalCastleWishDetail(master, canDecide);
+			return decider.GetDialogGroup().ShowModalResultDialogAsync<bool>(model);
+		}
+
+		public static Task<bool> ShowWorldAbilityDetailAsync(this ICrystalCastleWishDecider decider, WorldAbility ability)
+		{
+			var model = decider.GetDataBagValue<DialogModelFactory>().CreateCrystalCastleWishDetail(ability);
+			return decider.GetDialogGroup().ShowModalResultDialogAsync<bool>(model);
+		}
+	}
+}

@@ -133,6 +133,11 @@ namespace Belsavio.Pages.CrystalCastle
 				.FireAndForget();
 		}
 
+		private void SetWishes(System.Collections.Generic.IEnumerable<CrystalCastleWishContentModel> value)
+		{
+			_contentListView.DataContext = value;
+		}
+
 		public Task AwaitReturn(CancellationToken ct)
 		{
 			_returnButton.Sound = SoundEffectNames.Cancel;

@@ -151,7 +151,7 @@ namespace Belsavio.Pages.Event
 			this.DataContextDisposables.Add (_announcementButton.Click
 				.Subscribe (() => TaskHelper.StartCoroutine (this.OnClickAnnouncementButtonIterator (value), null).FireAndForget ()));
 			this.DataContextDisposables.Add (_bannerListView.ItemClicked
-				.Subscribe (t => {
+				.Subscribe<AnnouncementBannerContentModel> (t => {
 					Belsavio.DataModels.TransitionAction transitionAction = t.Banner.TransitionAction;
 					switch (transitionAction.Discriminator) {
 					case Belsavio.DataModels.TransitionActionType.Help:

@@ -29,14 +29,14 @@ namespace Belsavio.Pages.Operation
 		}
 
 		/// <summary>
-		/// Each state key is an OperationState value cast to int, and each maps to the runner that
+		/// Each state key is an OperationVisualState value cast to int, and each maps to the runner that
 		/// shows its page.
 		/// </summary>
 		protected override void Initialize()
 		{
-			AddState((int)OperationState.OperationList, RunOperationList);
-			AddState((int)OperationState.OperationCancelation, RunOperationCancelation);
-			AddState((int)OperationState.OperationDetail, RunOperationDetail);
+			AddState((int)OperationVisualState.OperationList, RunOperationList);
+			AddState((int)OperationVisualState.OperationCancelation, RunOperationCancelation);
+			AddState((int)OperationVisualState.OperationDetail, RunOperationDetail);
 		}
 
 		Task<TransitionKey> RunOperationList(CancellationToken ct)

@@ -297,4 +297,15 @@ namespace Belsavio.Pages.Reports
             }
         }
     }
+
+    public static class ReportMailAddressSelectionAllianceMemberDialogExtensions
+    {
+        /// <summary>
+        /// Ends with the members picked when the dialog closes, or null when it closed without a pick.
+        /// </summary>
+        public static System.Threading.Tasks.Task<ReportMailAddressSelectionAllianceMemberDialogResult> ShowReportMailAddressSelectionAllianceMemberDialogAsync(this IDialogUser user, ReportMailAddressSelectionAllianceMemberDialogModel model)
+        {
+            return user.GetDialogGroup().ShowModalResultDialogAsync<ReportMailAddressSelectionAllianceMemberDialogResult>(model);
+        }
+    }
 }

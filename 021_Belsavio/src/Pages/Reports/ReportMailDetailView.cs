@@ -31,7 +31,8 @@ namespace Belsavio.Pages.Reports
 	[DataContextType(typeof(ReportMailDetailViewModel))]
 	public partial class ReportMailDetailView : ReportDetailViewBase,
 		IDataContextType,
-		IClipboardUser
+		IClipboardUser,
+		IDialogUser
 	{
 		[SerializeField]
 		private Text _dateText;
@@ -191,6 +192,23 @@ namespace Belsavio.Pages.Reports
 			}));
 		}
 
+
+		/// <summary>
+		/// Lists every receiver of the mail in a dialog.
+		/// </summary>
+		private void ShowReceiveUserList(ReportMailDetailViewModel data)
+		{
+			this.GetDialogGroup().ShowModalDialogAsync(new ReportMailDetailReceiveUserListDialogModel(data.ReceiveUsers), this.GetNavigationToken()).FireAndForget();
+		}
+
+		/// <summary>
+		/// Shows the translated body in place of the original.
+		/// </summary>
+		private Task<bool> OnMailTranslated(TranslateMailResponse response)
+		{
+			Body = response.Mail.Body;
+			return Task.FromResult(true);
+		}
 
 		[BindingProperty("CanReply")]
 		public bool CanReply

@@ -88,3 +88,32 @@ namespace Belsavio.Pages.Reports
 #endregion
 	}
 }
+
+namespace Belsavio.Pages.Reports
+{
+	public partial class ReportShareMenuDialogModel
+	{
+		/// <summary>
+		/// The share menu of a report's detail: its one row shares into the alliance chat, and tells that
+		/// there is no alliance when the player has none.
+		/// </summary>
+		public static ReportShareMenuDialogModel Create(IDialogUser user, ReportDetailViewModel vm)
+		{
+			var label = vm.HasAlliance
+				? ScriptLocalization.TermDefinition_ReportShareMenuDialog.ShareReportWithAllianceChatGroup
+				: ScriptLocalization.TermDefinition_ReportShareMenuDialog.HasNoAlliance;
+			return new ReportShareMenuDialogModel(new[] { new ReportShareMenuContentModel(label, ReportShareMenuResult.Chat) });
+		}
+	}
+
+	public static class ReportShareMenuDialogExtensions
+	{
+		/// <summary>
+		/// Ends with the picked row's result, or null when the dialog was closed without a pick.
+		/// </summary>
+		public static System.Threading.Tasks.Task<ReportShareMenuResult> ShowShareReportMenuDialogAsync(this IDialogUser user, ReportShareMenuDialogModel model, System.Threading.CancellationToken ct)
+		{
+			return user.GetDialogGroup().ShowModalResultDialogAsync<ReportShareMenuResult>(model, ct);
+		}
+	}
+}

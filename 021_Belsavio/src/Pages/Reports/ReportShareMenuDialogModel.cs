@@ -2,7 +2,7 @@ using GeneratedCommon.Data;
 
 namespace Belsavio.Pages.Reports
 {
-    public class ReportShareMenuDialogModel : BindableBase
+    public partial class ReportShareMenuDialogModel : BindableBase
     {
 
 		/// <summary>

@@ -19,5 +19,10 @@ namespace Belsavio.Pages.Reports
 		}
 
 		public ShareReportType Type { get; private set; }
+
+		/// <summary>
+		/// Sharing into the alliance chat, the row the share menu offers; a pick of that row returns this instance.
+		/// </summary>
+		public static readonly ReportShareMenuResult Chat = new ReportShareMenuResult(ShareReportType.AllianceChat);
 	}
 }
