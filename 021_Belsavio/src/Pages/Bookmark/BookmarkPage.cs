@@ -85,7 +85,7 @@ namespace Belsavio.Pages.Bookmark
             // bound.
             _titleText.text = ScriptLocalization.TermDefinition.ListOfBookmark;
             _capacityLabelText.text = ScriptLocalization.TermDefinition.LabelForBookmarkCapacity;
-            _returnButton.Label = ScriptLocalization.TermDefinition_Common.Back.InsertAutoKerning();
+            _returnButton.Label = ScriptLocalization.TermDefinition_Common.Back.InsertAutoSpacing();
         }
 
         void SetCapacity(Fraction<long> value)

@@ -6,6 +6,7 @@ using WelneLio;
 using WelneLio.UI;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;
+using Belsavio.Dialog;
 using Belsavio.ResourceModel;
 using Belsavio.Views.Ranking;
 using UnityEngine;
@@ -288,6 +289,11 @@ namespace Belsavio.Pages.Event
 		{
 			return vm.GetRankingDialogModelAsync()
 				.OnSuccessWithTask<RankingDialogModel>(ShowRankingDialogModelAsync);
+		}
+
+		private Task ShowRankingDialogModelAsync(RankingDialogModel model)
+		{
+			return this.GetDialogGroup().ShowModalDialogAsync(model);
 		}
 	}
 

@@ -74,7 +74,7 @@ namespace Belsavio.Pages.Event
                     _headerText.text = string.Format(ScriptLocalization.TermDefinition_EventDetailPointRewardChildContent.PointAchievementRewardFormat, value.ToSeparateString());
                     return;
 
-                case VictoryCount:
+                case TimeAttack:
                     _headerText.text = string.Format(ScriptLocalization.TermDefinition_EventDetailPointRewardChildContent.TimeAttackVictoryCountFormat, value.ToSeparateString());
                     return;
             }

@@ -60,7 +60,7 @@ namespace Belsavio.Pages.Expedition
 			// Closing with null lets the caller tell a cancel apart from a selection.
 			Disposables.Add(_closeButton.Click.Subscribe(_ => Close(null)));
 			// Both subscriptions go into Disposables, so they end together with the dialog.
-			Disposables.Add(ObservableUIExtensions.Subscribe<ExpeditionAreaGroupSelectionDialogContentModel>(_contentListView.ItemClicked, x => Close(x.AreaGroupMaster)));
+			Disposables.Add(ItemEventExtensions.Subscribe<ExpeditionAreaGroupSelectionDialogContentModel>(_contentListView.ItemClicked, x => Close(x.AreaGroupMaster)));
 		}
 		void SetContentModels(ExpeditionAreaGroupSelectionDialogContentModel[] value)
 		{

@@ -23,6 +23,7 @@ using WelneLio.UI.Controls;
 using TaskNavigation;
 using UnityEngine;
 using UnityEngine.UI;
+using UniRx;
 
 namespace Belsavio.Pages.Reports
 {
