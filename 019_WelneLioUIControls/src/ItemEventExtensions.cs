@@ -5,11 +5,15 @@ namespace WelneLio.UI.Controls
     public static class ItemEventExtensions
     {
         /// <summary>
-        /// Hands each clicked item to onNext as a T (an item of another type throws).
+        /// Hands each clicked item that is a T to onNext; clicks on items of other types are passed over.
         /// </summary>
         public static IDisposable Subscribe<T>(this IObservable<ItemEventPattern> source, Action<T> onNext)
         {
-            return source.Subscribe(x => onNext((T)x.EventArgs.Item));
+            return source.Subscribe(x =>
+            {
+                if (x.EventArgs.Item is T item)
+                    onNext(item);
+            });
         }
     }
 }

@@ -84,18 +84,18 @@ namespace Belsavio.Pages.Event
 			// The subscription is held in DataContextDisposables, which ties it to the current
 			// data context. Only clicks on a summary item open the ranking dialog, and the page
 			// model is captured when binding happens.
-			DataContextDisposables.Add(ObservableUIExtensions.Subscribe<EventDetailSummaryContentModel>(_contentListView.ItemClicked, vm => TaskHelper.StartCoroutine(this.ShowRankingDialogIterator(value), null).FireAndForget()));
+			DataContextDisposables.Add(ItemEventExtensions.Subscribe<EventDetailSummaryContentModel>(_contentListView.ItemClicked, vm => TaskHelper.StartCoroutine(this.ShowRankingDialogIterator(value), null).FireAndForget()));
 		}
 		/// <summary>
 		/// Yields until the dialog command finishes, then checks the command's state.
 		/// </summary>
 		IEnumerator ShowRankingDialogIterator(EventDetailPageModel data)
 		{
-			var model = new RankingDialogModel(data.MyRank, data.TopRanks, data.RecordType, data.ImageId, data);
+			var model = new RankingDialogModel(data.TopRanks, data.MyRank, data.Detail.Outline.LeagueName);
 
-			var yieldableCommand = this.ShowDialogAsyncIterator(model, typeof(RankingDialog));
+			var yieldableCommand = this.GetDialogGroup().ShowModalDialogAsync(model);
 			yield return yieldableCommand;
-			yieldableCommand.CheckState();
+			yieldableCommand.ThrowIfException();
 		}
 
 		/// <summary>

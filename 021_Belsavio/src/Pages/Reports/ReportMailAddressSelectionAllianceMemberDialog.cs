@@ -2,6 +2,7 @@ using GeneratedCommon.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reactive.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using I2.Loc;
@@ -125,8 +126,8 @@ namespace Belsavio.Pages.Reports
             DataContextDisposables.Add(_selectRankButton.Click.Subscribe(_ =>
             {
                 // The rank dialog opens with the current filter preselected.
-                this.ShowDialogFromCurrentLocationAsync<ReportMailAddressSelectionAllianceRankDialog, ReportMailAddressSelectionAllianceRankDialogModel, ReportMailAddressSelectionAllianceRankDialogResult>(new ReportMailAddressSelectionAllianceRankDialogModel(value.SelectedRanks))
-                    .GetResultOrDefaultAsync()
+                this.GetDialogGroup().ShowModalResultDialogAsync<ReportMailAddressSelectionAllianceRankDialogResult>(new ReportMailAddressSelectionAllianceRankDialogModel(value.SelectedRanks))
+                    .ToObservable()
                         .Subscribe(result =>
                         {
                             // A null result means no ranks were confirmed, and the current filter

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using GeneratedCommon.Data;
+using Belsavio.DataModels;
 
 namespace Belsavio.Pages.Reports
 {
@@ -18,6 +19,20 @@ namespace Belsavio.Pages.Reports
 
 		public ReportMailAddressSelectionAllianceRankContentModel[] AllRanks { get; private set; }
 		public ReportMailAddressSelectionAllianceRankContentModel AllSelection { get; private set; }
+
+		/// <summary>
+		/// An "all ranks" row, then one row per alliance rank from the highest; the given ranks are on, and
+		/// with none given the "all ranks" row is.
+		/// </summary>
+		public ReportMailAddressSelectionAllianceRankDialogModel(int[] selectedRanks) {
+			var selected = selectedRanks ?? new int[0];
+			this.AllSelection = new ReportMailAddressSelectionAllianceRankContentModel(0, selected.Length == 0, true);
+			this.AllRanks = Enumerable.Range(AllianceMembership.MinRank, AllianceMembership.RankLength)
+				.Reverse()
+				.Select(rank => new ReportMailAddressSelectionAllianceRankContentModel(rank, selected.Contains(rank)))
+				.ToArray();
+			this.ContentModels = new[] { this.AllSelection }.Concat(this.AllRanks).ToArray();
+		}
 
 		public IEnumerable<ReportMailAddressSelectionAllianceRankContentModel> SelectedRanks {
 			get {
