@@ -35,5 +35,23 @@ namespace Belsavio.Tests
             await model.GetRecommendedAllianceAsync();
             Assert.Equal((Mode.Recommended, closed), (last.Mode, Assert.Single(last.Outlines)));
         });
+
+        // The mail's rank filter: with no rank given "all ranks" is on; one rank turns it off and cannot itself be
+        // turned off while it is the only one on; "all ranks" turns the ranks off again.
+        [Fact]
+        public void TheMailRankFilterKeepsOneChoiceOn()
+        {
+            var model = new Belsavio.Pages.Reports.ReportMailAddressSelectionAllianceRankDialogModel(new int[0]);
+            Assert.Equal(AllianceMembership.RankLength, model.SelectedRanks.Count());
+
+            var rank3 = model.AllRanks.Single(x => x.Rank == 3);
+            model.ToggleRank(rank3);
+            model.ToggleRank(rank3);
+            Assert.Equal(new[] { 3 }, model.SelectedRanks.Select(x => x.Rank));
+
+            model.ToggleRank(model.AllSelection);
+            Assert.False(rank3.IsSelected);
+            Assert.Equal(AllianceMembership.RankLength, model.SelectedRanks.Count());
+        }
     }
 }
