@@ -151,7 +151,7 @@ namespace Belsavio.Pages.Event
 			this.DataContextDisposables.Add (_announcementButton.Click
 				.Subscribe (() => TaskHelper.StartCoroutine (this.OnClickAnnouncementButtonIterator (value), null).FireAndForget ()));
 			this.DataContextDisposables.Add (_bannerListView.ItemClicked
-				.Subscribe (t => {
+				.Subscribe<AnnouncementBannerContentModel> (t => {
 					Belsavio.DataModels.TransitionAction transitionAction = t.Banner.TransitionAction;
 					switch (transitionAction.Discriminator) {
 					case Belsavio.DataModels.TransitionActionType.Help:
@@ -162,7 +162,7 @@ namespace Belsavio.Pages.Event
 					case Belsavio.DataModels.TransitionActionType.OpenUrl:
 						Application.OpenURL ((transitionAction as Belsavio.DataModels.TransitionActionOpenUrl).Url);
 						break;
-					case Belsavio.DataModels.TransitionActionType.Announcement:
+					case Belsavio.DataModels.TransitionActionType.AnnouncementDetail:
 						this._bannerClicked.OnNext (transitionAction);
 						break;
 					default:

@@ -2,6 +2,7 @@ using GeneratedCommon.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reactive.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using I2.Loc;
@@ -125,8 +126,8 @@ namespace Belsavio.Pages.Reports
             DataContextDisposables.Add(_selectRankButton.Click.Subscribe(_ =>
             {
                 // The rank dialog opens with the current filter preselected.
-                this.ShowDialogFromCurrentLocationAsync<ReportMailAddressSelectionAllianceRankDialog, ReportMailAddressSelectionAllianceRankDialogModel, ReportMailAddressSelectionAllianceRankDialogResult>(new ReportMailAddressSelectionAllianceRankDialogModel(value.SelectedRanks))
-                    .GetResultOrDefaultAsync()
+                this.GetDialogGroup().ShowModalResultDialogAsync<ReportMailAddressSelectionAllianceRankDialogResult>(new ReportMailAddressSelectionAllianceRankDialogModel(value.SelectedRanks))
+                    .ToObservable()
                         .Subscribe(result =>
                         {
                             // A null result means no ranks were confirmed, and the current filter
@@ -295,6 +296,17 @@ namespace Belsavio.Pages.Reports
                 // A null list counts as 0. Counting enumerates SelectedUsers each time.
                 return SelectedUsers != null ? SelectedUsers.Count() : 0;
             }
+        }
+    }
+
+    public static class ReportMailAddressSelectionAllianceMemberDialogExtensions
+    {
+        /// <summary>
+        /// Ends with the members picked when the dialog closes, or null when it closed without a pick.
+        /// </summary>
+        public static System.Threading.Tasks.Task<ReportMailAddressSelectionAllianceMemberDialogResult> ShowReportMailAddressSelectionAllianceMemberDialogAsync(this IDialogUser user, ReportMailAddressSelectionAllianceMemberDialogModel model)
+        {
+            return user.GetDialogGroup().ShowModalResultDialogAsync<ReportMailAddressSelectionAllianceMemberDialogResult>(model);
         }
     }
 }
