@@ -233,3 +233,178 @@ namespace Belsavio
         }
     }
 }
+
+namespace Belsavio
+{
+	using System;
+	using System.ComponentModel;
+	using System.Linq;
+	using Belsavio.DataModels;
+	using WelneLio;
+	using WelneLio.UI.Controls;
+	using WelneLio.UI.Controls.BindingTarget;
+	using TaskNavigation.Navigatables.Dialogs;
+	using UnityEngine;
+	using UnityEngine.UI;
+	using I2.Loc;
+	using System.Collections;
+	using System.Threading;
+	using System.Threading.Tasks;
+	using Belsavio.Dialog;
+
+	[DataContextType(typeof(FilterAbilitiesDialogModel))]
+	public class FilterAbilitiesDialog : ResultDialogBase<AbilityFilterCondition>, IDataContextType
+	{
+		Type IDataContextType.DataContextType
+		{
+			get
+			{
+				return typeof(FilterAbilitiesDialogModel);
+			}
+		}
+
+		public FilterAbilitiesDialogModel ViewModel
+		{
+			get
+			{
+				return (FilterAbilitiesDialogModel)base.DataContext;
+			}
+		}
+
+		/// <summary>
+		/// Search enablement and both lists follow model property changes.
+		/// </summary>
+		private void OnStart()
+		{
+			this.DataContextChanged.Subscribe<object>(delegate(object dc)
+			{
+				this.SetAll();
+			});
+			base.SourcePropertyChangedEvent.Subscribe(delegate(EventPattern<PropertyChangedEventArgs> value)
+			{
+				switch (value.EventArgs.PropertyName)
+				{
+				case "IsSearchButtonEnabled":
+					this.SetIsSearchButtonEnabled(this.ViewModel != null && this.ViewModel.IsSearchButtonEnabled);
+					break;
+				case "BodyPartModels":
+					this._bodyPartContentListView.DataContext = (this.ViewModel == null) ? null : this.ViewModel.BodyPartModels;
+					break;
+				case "AbilityModels":
+					this._abilityContentGridView.DataContext = (this.ViewModel == null) ? null : this.ViewModel.AbilityModels;
+					break;
+				}
+			});
+			this.SetAll();
+		}
+
+		private void SetAll()
+		{
+			if (this.ViewModel == null)
+			{
+				return;
+			}
+			this.SetBindingThis(this.ViewModel);
+			this._titleText.text = this.ViewModel.TitleText;
+			this._bodyPartContentListView.IsVisible = this.ViewModel.ShowBodyPartSelection;
+			this.SetIsSearchButtonEnabled(this.ViewModel.IsSearchButtonEnabled);
+			this._bodyPartContentListView.DataContext = this.ViewModel.BodyPartModels;
+			this._abilityContentGridView.DataContext = this.ViewModel.AbilityModels;
+		}
+
+		protected override void StartInternal()
+		{
+			base.StartInternal();
+			this._abilityHeaderText.text = ScriptLocalization.TermDefinition.Ability;
+			this._searchButton.Label = ScriptLocalization.TermDefinition.Search;
+			this._closeButton.Label = ScriptLocalization.TermDefinition_Common.Close;
+			this._searchButton.Sound = SoundEffectNames.Ok;
+			this._closeButton.Sound = SoundEffectNames.Cancel;
+			this.OnStart();
+		}
+
+		private void SetBindingThis(FilterAbilitiesDialogModel value)
+		{
+			base.DataContextDisposables.Add(ItemEventExtensions.Subscribe<EquipmentBodyPartToggleContentModel>(this._bodyPartContentListView.ItemClicked, delegate(EquipmentBodyPartToggleContentModel cm)
+			{
+				if (!cm.IsEnabled)
+				{
+					return;
+				}
+				cm.IsSelected = !cm.IsSelected;
+				// The abilities on offer follow the parts now selected.
+				value.UpdateAbilities();
+			}));
+			base.DataContextDisposables.Add(ItemEventExtensions.Subscribe<AbilityToggleContentModel>(this._abilityContentGridView.ItemClicked, delegate(AbilityToggleContentModel cm)
+			{
+				if (cm.IsEnabled)
+				{
+					cm.IsSelected = !cm.IsSelected;
+				}
+			}));
+			base.DataContextDisposables.Add(this._searchButton.Click.Subscribe(delegate()
+			{
+				// Only the abilities ticked and on offer for the selected parts go into the filter.
+				base.Result = new AbilityFilterCondition(value.SelectedPart, (from a in value.AbilityModels
+				where a.IsEnabled && a.IsSelected
+				select a.AbilityDisplay).ToArray());
+				base.Close(base.Result);
+			}));
+			base.DataContextDisposables.Add(this._closeButton.Click.Subscribe(delegate()
+			{
+				// Closing returns the default condition, which is not valid.
+				base.Close(default(AbilityFilterCondition));
+			}));
+		}
+
+		private void SetIsSearchButtonEnabled(bool value)
+		{
+			this._searchButton.Interactable = value;
+		}
+
+		[SerializeField]
+		private Text _titleText;
+
+		[SerializeField]
+		private ListView _bodyPartContentListView;
+
+		[SerializeField]
+		private Text _abilityHeaderText;
+
+		[SerializeField]
+		private VirtualizingGridListView _abilityContentGridView;
+
+		[SerializeField]
+		private CommonButton _searchButton;
+
+		[SerializeField]
+		private CommonButton _closeButton;
+	}
+
+	public static class FilterAbilitiesDialogUserExtensions
+	{
+		/// <summary>
+		/// Completes with the condition searched for; closing the dialog gives the default (not valid) condition.
+		/// </summary>
+		public static Task<AbilityFilterCondition> ShowFilterAbilitiesDialog(this IDialogUser user, FilterAbilitiesDialogModel model, CancellationToken ct = default(CancellationToken))
+		{
+			return user.GetDialogGroup().ShowResultDialogAsync<AbilityFilterCondition>(model, ct);
+		}
+
+		/// <summary>
+		/// Shows the dialog and passes the condition searched for on to searched; a closed dialog passes nothing.
+		/// </summary>
+		public static IEnumerator SearchByFilterAbilitiesDialog(this IDialogUser user, FilterAbilitiesDialogModel model, Action<AbilityFilterCondition> searched)
+		{
+			var task = user.ShowFilterAbilitiesDialog(model);
+			while (!task.IsCompleted)
+			{
+				yield return null;
+			}
+			if (task.Status == TaskStatus.RanToCompletion && task.Result.IsValid)
+			{
+				searched(task.Result);
+			}
+		}
+	}
+}

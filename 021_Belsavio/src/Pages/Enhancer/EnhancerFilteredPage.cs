@@ -178,12 +178,10 @@ namespace Belsavio.Pages.Enhancer
         /// </summary>
         private System.Collections.IEnumerator ShowFilterAbilitiesDialogIterator(EnhancerFilteredPageModel value)
         {
-            var invmode = new FilterAbilitiesDialogModel(AbilityMode.Enhancer, value);
-            var filterTask = this.AskByDialogAsyncT<AbilityFilterCondition>(
-                    invmode,
-                    x => x);
-            yield return filterTask.AsCoroutine();
-            if (filterTask.IsFaulted)
+            var invmode = new FilterAbilitiesDialogModel(value.GetAllAbilities, value.Condition.IsValid ? value.Condition.AbilityCodes : null, DataModels.BodyPart.Any, false, false, I2.Loc.ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEnhancer);
+            var filterTask = this.ShowFilterAbilitiesDialog(invmode);
+            while (!filterTask.IsCompleted) yield return null;
+            if (filterTask.Status != TaskStatus.RanToCompletion || !filterTask.Result.IsValid)
             {
                 yield break;
             }

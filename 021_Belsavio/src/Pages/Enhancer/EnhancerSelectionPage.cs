@@ -221,11 +221,9 @@ namespace Belsavio.Pages.Enhancer
 
 		System.Collections.IEnumerator ShowFilterAbilitiesDialogIterator(EnhancerSelectionPageModel value)
 		{
-			var model = new FilterAbilitiesDialogModel(value, this);
-			var task = DialogGroupExtensions.ShowConfirmationFilterAbilitiesAsync(this.GetDialogGroup(), model);
+			var model = new FilterAbilitiesDialogModel(value.GetAllAbilities, null, DataModels.BodyPart.Any, false, false, I2.Loc.ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEnhancer);
 			// Waits for the filter dialog to close before publishing its result to _searched.
-			yield return task.WaitAndGetResult();
-			_searched.OnNext(task.Result);
+			yield return this.SearchByFilterAbilitiesDialog(model, _searched.OnNext);
 		}
 
 		#endregion IEnumerator

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Belsavio.DataModels;
 
 namespace Belsavio.Pages.Equipment
@@ -75,6 +76,17 @@ namespace Belsavio.Pages.Equipment
             // Row codes are the keys of the two items' ability dictionaries combined. Both
             // arguments must be non-null.
             return (baseEq.GetAbilityDictionary(type) + anotherEq.GetAbilityDictionary(type)).Keys;
+        }
+
+        /// <summary>
+        /// One row per code, compared with the same code on the other card; the base card (no
+        /// other item) shows no difference.
+        /// </summary>
+        private static IEnumerable<EquipmentComparisonAbilityContentModel> CreateAbilityContentModels(IEnumerable<AbilityCode> viewCodes, DataModels.Equipment eq, DataModels.Equipment anotherEq, AbilityAggregationTarget type)
+        {
+            var displays = viewCodes.CreateAbilityDisplays(eq, type);
+            var anotherDisplays = anotherEq == null ? null : viewCodes.CreateAbilityDisplays(anotherEq, type);
+            return displays.Select((x, i) => new EquipmentComparisonAbilityContentModel(x, anotherDisplays?[i])).ToIndexedArray();
         }
 
         public EquipmentContentModel Equipment { get; private set; }

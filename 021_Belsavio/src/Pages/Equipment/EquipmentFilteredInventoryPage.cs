@@ -226,12 +226,12 @@ namespace Belsavio.Pages.Equipment
         private IEnumerator ShowFilterAbilitiesDialogIterator(EquipmentFilteredInventoryPageModel value)
         {
             FilterAbilitiesDialogModel data = null;
-            data = value;
+            data = new FilterAbilitiesDialogModel(value.GetAllAbilities, value.Condition.IsValid ? value.Condition.AbilityCodes : null, value.Condition.SelectedBodyPart, true, true, I2.Loc.ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEquipment);
 
-            var task = this.ShowFilteredAbilitiesDialogAsync();
-            yield return task;
+            var task = this.ShowFilterAbilitiesDialog(data);
+            while (!task.IsCompleted) yield return null;
             var ac = task.Result;
-            value.AddCondition(ac);
+            if (ac.IsValid) { value.Condition = ac; value.Invalidate(); }
         }
     }
 }

@@ -129,7 +129,7 @@ namespace Belsavio.Pages.Equipment
             // rather than DataContextDisposables.
             base.Disposables.Add(_headerButton.Click.Subscribe(delegate (ViewEventPattern _)
             {
-                this.GetConsumableDialogManager().ShowCapacityExtensionAsync(CapacityExtensionIndex.EquipmentCount).FireAndForget();
+                this.GetConsumableDialogManager().ShowCapacityExtensionAsync(CapacityExtensionIndex.Equipment).FireAndForget();
             }));
             // OnStart runs before InitializeToggles, so any tab that SetPart switches on here is
             // switched on before ChangeTab is subscribed to IsOnChanged.
@@ -264,5 +264,11 @@ namespace Belsavio.Pages.Equipment
         {
             return _search.ToFirstTask(ct, false);
         }
+
+        private System.Collections.IEnumerator ShowFilterAbilitiesDialogIterator(EquipmentInventoryPageModel value)
+        {
+            return this.SearchByFilterAbilitiesDialog(new FilterAbilitiesDialogModel(value.GetAllAbilities, null, value.Part, true, true, I2.Loc.ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEquipment), _search.OnNext);
+        }
     }
+
 }

@@ -204,5 +204,11 @@ namespace Belsavio.Pages.Equipment
 		{
 			return this._search.ToFirstTask(ct);
 		}
+
+		private System.Collections.IEnumerator ShowFilterAbilitiesDialogIterator(EquipmentSelectionPageModel value)
+		{
+			return this.SearchByFilterAbilitiesDialog(new FilterAbilitiesDialogModel(value.GetAllAbilities, null, value.Part, true, true, I2.Loc.ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEquipment), _search.OnNext);
+		}
 	}
+
 }

@@ -14,7 +14,7 @@ namespace Belsavio.Pages.Materials
     /// <summary>
     /// 素材詳細のページ
     /// </summary>
-    public class MaterialDetailPage : CustomPageBase
+    public class MaterialDetailPage : CustomPageBase, IComposite
     {
         private MaterialGroupModel _data;
 

@@ -23,7 +23,7 @@ namespace Belsavio.Pages.Smithy
 		/// </summary>
 		private static IEnumerator ValidateEquipmentCraftingIterator(ICraftEquipmentDialogUser user, CraftEquipmentActionType type, SmithyEquipmentModel model, Func<SmithyEquipmentModel, CraftEquipmentActionType, SmithyCraftConfirmationDialogModel> getConfirmationDialogModel, Action<CraftEquipmentValidationResult> setResult, CancellationToken ct)
 		{
-			var isCreate = model.IsCreate;
+			var isCreate = model.Info.Recipe.IsCreation;
 			CraftEquipmentValidationResult result = CraftEquipmentValidationResult.None;
 			if (isCreate)
 			{
@@ -43,8 +43,8 @@ namespace Belsavio.Pages.Smithy
 				yield break;
 			}
 			// Await confirmation
-			var dialog = user.GetDialogGroup().ShowSmithyConfirmationDialogAsync(getConfirmationDialogModel(model, type), ct);
-			yield return dialog;
+			var dialog = user.GetDialogGroup().ShowModalResultDialogAsync<bool>(getConfirmationDialogModel(model, type), ct);
+			while (!dialog.IsCompleted) yield return null;
 			// A cancelled token throws here instead of reporting a result, so setResult is never
 			// called in that case.
 			ct.ThrowIfCancellationRequested();
@@ -77,17 +77,17 @@ namespace Belsavio.Pages.Smithy
 			if (info.LacksCapacity())
 			{
 				var dialog = user.GetDialogGroup().ShowEquipmentCapacityLackAsync(info.TotalEquipmentCount, info.EquipmentCapacity, ct);
-				yield return dialog;
+				while (!dialog.IsCompleted) yield return null;
 				ct.ThrowIfCancellationRequested();
 				switch (dialog.Result)
 				{
-					case ConfirmationEquipmentCapacityDialogMenuResult.Extend:
+					case Belsavio.ConfirmationEquipmentCapacityDialogMenuResult.Extend:
 						// After extending capacity the result is None, so the caller has to start
 						// validation again instead of crafting straight away.
 						yield return user.GetConsumableDialogManager().ShowCapacityExtensionAsync(CapacityExtensionIndex.Equipment);
 						setResult(CraftEquipmentValidationResult.None);
 						yield break;
-					case ConfirmationEquipmentCapacityDialogMenuResult.Sell:
+					case Belsavio.ConfirmationEquipmentCapacityDialogMenuResult.Sell:
 						setResult(CraftEquipmentValidationResult.TransitionOtherEquipmentSelling);
 						yield break;
 					// Any other choice leaves the result at its initial value, None.

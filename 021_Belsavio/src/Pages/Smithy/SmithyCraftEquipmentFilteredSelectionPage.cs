@@ -203,26 +203,20 @@ namespace Belsavio.Pages.Smithy
 
         IEnumerator ShowFilterAbilitiesDialogIterator(SmithyCraftEquipmentFilteredSelectionPageModel value)
         {
-            var template = new FilterAbilitiesDialogModel();
-            // This page passes the model's BodyPart so the dialog can narrow its abilities; the
-            // evolution page leaves it unset.
-            template.BodyPart = value.BodyPart;
-            template.CurrentCondition = value.CurrentCondition;
+            // This page passes the condition's body part so the dialog can narrow its abilities.
+            var template = new FilterAbilitiesDialogModel(value.GetAllAbilities, value.Condition.IsValid ? value.Condition.AbilityCodes : null, value.Condition.SelectedBodyPart, true, true, ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEquipment);
 
-            var t = this.ShowFilterAbilitiesDialog(template, this.GetNavigationToken());
-            yield return t.WaitTask();
+            var t = this.ShowFilterAbilitiesDialog(template, NavigationToken);
+            while (!t.IsCompleted) yield return null;
 
             var result = t.Result;
 
-            if (result != null)
+            if (result.IsValid)
             {
-                value.CurrentCondition = result;
-                // The change is announced before FilterItems runs, and the coroutine waits for the
-                // search to finish before it ends.
-                value.FireFilterChanged();
+                value.Condition = result;
 
                 // 装備品を検索する
-                yield return value.FilterItems().WaitTask();
+                value.Update();
             }
         }
     }

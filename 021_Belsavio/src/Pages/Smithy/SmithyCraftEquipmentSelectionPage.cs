@@ -208,11 +208,9 @@ namespace Belsavio.Pages.Smithy
 
         IEnumerator ShowFilterAbilitiesDialogIterator(SmithyCraftEquipmentSelectionPageModel value)
         {
-            var model = new FilterAbilitiesDialogModel();
-            yield return this.ShowFilterAbilitiesDialogAsync(model, NavigationToken);
-            // The condition is read from the dialog model after it closes and pushed to
-            // AwaitSearch; a search is sent even if the dialog made no change.
-            _search.OnNext(model.GetCondition());
+            var model = new FilterAbilitiesDialogModel(value.GetAllAbilities, null, value.SelectedTab, true, true, ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEquipment);
+            // The condition searched for is pushed to AwaitSearch.
+            yield return this.SearchByFilterAbilitiesDialog(model, _search.OnNext);
         }
 
         void SetSelectedTab(BodyPart value)

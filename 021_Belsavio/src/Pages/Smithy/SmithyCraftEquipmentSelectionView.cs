@@ -254,9 +254,8 @@ namespace Belsavio.Pages.Smithy
 
 		IEnumerator ShowFilterAbilitiesDialogIterator(SmithyCraftEquipmentSelectionPageModel value)
 		{
-			var model = new FilterAbilitiesDialogModel(value);
-			var task = this.ShowFilterAbilitiesDialog(model, this.GetNavigationToken());
-			yield return task.AsCoroutine();
+			var model = new FilterAbilitiesDialogModel(value.GetAllAbilities, null, value.SelectedTab, true, true, ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEquipment);
+			yield return this.SearchByFilterAbilitiesDialog(model, _search.OnNext);
 		}
 	}
 }

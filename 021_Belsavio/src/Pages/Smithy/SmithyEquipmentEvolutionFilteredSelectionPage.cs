@@ -157,15 +157,11 @@ void SetBindingThis(SmithyEquipmentEvolutionFilteredSelectionPageModel value)
         /// </summary>
         IEnumerator ShowFilterAbilitiesDialogIterator(SmithyEquipmentEvolutionFilteredSelectionPageModel value)
         {
-            // The dialog is seeded with the current types and ranks so it opens on the active
+            // The dialog is seeded with the current condition so it opens on the active
             // filter.
-            var model = new FilterAbilitiesDialogModel()
-            {
-                Types = value.Condition.Types,
-                Ranks = value.Condition.Ranks,
-            };
-            var task = model.Show(NavigationToken);
-            yield return task.WaitAsCoroutine();
+            var model = new FilterAbilitiesDialogModel(value.GetAllAbilities, value.Condition.IsValid ? value.Condition.AbilityCodes : null, value.Condition.SelectedBodyPart, true, true, ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEquipment);
+            var task = this.ShowFilterAbilitiesDialog(model, NavigationToken);
+            while (!task.IsCompleted) yield return null;
 
             if (task.IsCanceled)
                 yield break;
@@ -176,7 +172,10 @@ void SetBindingThis(SmithyEquipmentEvolutionFilteredSelectionPageModel value)
 
             // Replacing Condition as a whole, not editing it in place, is what lets the model
             // notice the new filter.
+            if (!task.Result.IsValid)
+                yield break;
             value.Condition = task.Result;
+            value.Invalidate();
         }
 
         public Task AwaitReturn(CancellationToken ct)

@@ -114,7 +114,7 @@ namespace Belsavio.Pages.Smithy
 			// Abilities are built once per recipe id so the filter below does not re-aggregate
 			// them for every selected ability.
 			var abilities = recipes
-				.ToDictionary(e => e.Id, e => new IndexedDictionary(e.EquipmentMaster.GetAbilities(AbilityAggregationTarget.Equipment)));
+				.ToDictionary(e => e.Id, e => new IndexedDictionary(e.EquipmentMaster.GetAbilities(1)));
 
 			// A recipe passes when any selected ability has a nonzero base value; with no
 			// abilities selected, Any is false and the list is empty.

@@ -52,7 +52,7 @@ namespace Belsavio.Pages.Smithy
 			var recipe = this._groupModel.SelectedEquipmentRecipeMaster;
 			// Only items matching both the required master id and the required grade are offered;
 			// Value assumes the recipe names a required equipment.
-			var equipments = this._repository.Equipments.GetItems(MergeState.Modified)
+			var equipments = this._repository.Equipments.GetItems(0)
 				.Where(e => e.MasterId == recipe.RequiredEquipmentMasterId.Value && e.Grade == recipe.RequiredEquipmentGrade);
 			this.ContentModels = equipments.ToEquipmentContentModels(false).ToArray();
 		}

@@ -242,19 +242,17 @@ namespace Belsavio.Pages.Smithy
 
         IEnumerator ShowFilterAbilitiesDialogIterator(SmithyEquipmentEvolutionSelectionPageModel vm)
         {
-            var template = new FilterAbilitiesDialogModel();
-            template.CurrentCondition = vm.CurrentCondition;
+            var template = new FilterAbilitiesDialogModel(vm.GetAllAbilities, null, vm.SelectedPart, true, true, ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEquipment);
 
             var t = this.ShowFilterAbilitiesDialog(template, NavigationToken);
-            yield return t.WaitTask();
+            while (!t.IsCompleted) yield return null;
 
             var result = t.Result;
 
             // The filter result is pushed to _search for the caller to run the search, unlike the
             // crafting page, which filters on the model itself.
-            if (result != null)
+            if (result.IsValid)
             {
-                vm.CurrentCondition = result;
                 _search.OnNext(result);
             }
         }

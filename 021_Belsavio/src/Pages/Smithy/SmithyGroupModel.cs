@@ -259,11 +259,11 @@ namespace Belsavio.Pages.Smithy
 
 		public SmithyCraftConfirmationDialogModel CreateSmithyCraftConfirmationDialogModel(SmithyEquipmentModel model, CraftEquipmentActionType type)
 		{
-			// The confirmation dialog gets the current craft token increment along with the
+			// The confirmation dialog gets the current coin along with the
 			// valiant level and id, read at creation time.
 			return new SmithyCraftConfirmationDialogModel(
 				model,
-				this.CurrentRepository.GetCurrentIncrement((ParameterCode)ResourceType.CraftToken),
+				this.CurrentRepository.GetCurrentIncrement((ParameterCode)ResourceType.Coin),
 				this.CurrentValiantLevel,
 				this.CurrentValiantId,
 				type

@@ -226,5 +226,13 @@ namespace Belsavio.Pages.Smithy
                 /// is simply dropped.
                 /// </summary>
                 private ISubject<Belsavio.DataModels.Equipment> _selected = new Subject<Belsavio.DataModels.Equipment>();
+
+                private System.Collections.IEnumerator ShowFilterAbilitiesDialogIterator(SmithyInventoryEquipmentFilteredSelectionPageModel value)
+                {
+                        return this.SearchByFilterAbilitiesDialog(new FilterAbilitiesDialogModel(value.GetAllAbilities, value.Condition.IsValid ? value.Condition.AbilityCodes : null, value.Condition.SelectedBodyPart, true, true, ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEquipment), delegate(AbilityFilterCondition c) {
+                                value.Condition = c;
+                                value.Invalidate();
+                        });
+                }
         }
 }

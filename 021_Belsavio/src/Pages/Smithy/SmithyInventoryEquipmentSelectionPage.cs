@@ -34,7 +34,7 @@ namespace Belsavio.Pages.Smithy
         /// Subject-backed so that AwaitEquipmentClick can wait for the next selection; a click with
         /// no waiting caller is dropped.
         /// </summary>
-        ISubject<DataModels.Equipment> _selected = new Subject<Equipment>();
+        ISubject<DataModels.Equipment> _selected = new Subject<DataModels.Equipment>();
         ISubject<AbilityFilterCondition> _search = new Subject<AbilityFilterCondition>();
         Type IDataContextType.DataContextType { get { return typeof(SmithyInventoryEquipmentSelectionPageModel); } }
 
@@ -307,9 +307,8 @@ namespace Belsavio.Pages.Smithy
 
         System.Collections.IEnumerator ShowFilterAbilitiesDialogIterator(SmithyInventoryEquipmentSelectionPageModel value)
         {
-            var model = new FilterAbilitiesDialogModel();
-            var task = this.GetDialogGroup()
-                .ShowDialogAsync(model, CommonDialogMode.OkOnly);
+            var model = new FilterAbilitiesDialogModel(value.GetAllAbilities, null, value.Part, true, true, ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEquipment);
+            var task = this.ShowFilterAbilitiesDialog(model);
             // The loop polls once per frame until the dialog task finishes, so the coroutine only
             // yields null.
             while (!task.IsCompleted)
@@ -317,9 +316,9 @@ namespace Belsavio.Pages.Smithy
                 yield return null;
             }
 
-            // The dialog's result is never read: once the dialog finishes, for any outcome, the
-            // search subject gets a condition built from default(bool).
-            _search.OnNext(new AbilityFilterCondition(default(bool)));
+            // A closed dialog gives no valid condition, and no search.
+            if (task.Status == TaskStatus.RanToCompletion && task.Result.IsValid)
+                _search.OnNext(task.Result);
         }
     }
 }

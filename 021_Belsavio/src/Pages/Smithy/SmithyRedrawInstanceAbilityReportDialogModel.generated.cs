@@ -23,6 +23,22 @@ namespace Belsavio.Pages.Smithy
 
         private readonly SmithyModel _model;
 
+        public SmithyRedrawInstanceAbilityReportDialogModel(SmithyModel model, Belsavio.DataModels.SmithyInfoInstanceAbilityRedraw info)
+        {
+            _model = model;
+            SmithyInfo = info;
+            Equipment = info.Equipment;
+            // A missing acquired date shows as blank text.
+            AcquiredDate = info.AcquiredDate != null ? info.AcquiredDate.Value.ToString(I2.Loc.ScriptLocalization.TermDefinition_TermExtensions.DateLongFormat) : String.Empty;
+            Receivable = model != null;
+            // The additional-redraw entry is no ability to pick; it only tells that one more redraw is on offer.
+            InstanceAbilityCandidates = new WelneLio.UI.SelectableCollection<Belsavio.Pages.Smithy.SmithyRedrawInstanceAbilityCandidateContentModel>(
+                System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(info.InstanceAbilityCandidates, x => !_isAdditionalRedrawCandidate(x)),
+                    x => new Belsavio.Pages.Smithy.SmithyRedrawInstanceAbilityCandidateContentModel(x.Id, info.GetCandidateAbilityDisplay(x.Id))), true);
+            SelectedInstanceAbilityCandidate = info.SelectedInstanceAbilityDisplay == null ? null : new Belsavio.AbilityContentModel(info.SelectedInstanceAbilityDisplay);
+            CanAdditionalRedraw = System.Linq.Enumerable.Any(info.InstanceAbilityCandidates, _isAdditionalRedrawCandidate);
+        }
+
         public System.Threading.Tasks.Task AcquireSmithyInfoInstanceAbilityRedrawAsync()
         {
             // Sends the equipment id with the candidate id of the selected item; a candidate must

@@ -1,5 +1,6 @@
 using Belsavio.DataModels;
 using Belsavio.Models;
+using Belsavio.Common;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;

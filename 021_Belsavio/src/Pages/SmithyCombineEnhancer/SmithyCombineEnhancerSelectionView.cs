@@ -132,15 +132,15 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
 
         System.Collections.IEnumerator ShowFilterAbilitiesDialogIterator(SmithyCombineEnhancerSelectionPageModel value)
         {
-            var dm = new FilterAbilitiesDialogModel(value.SearchCondition, AbilitySearchType.Smithy);
+            var dm = new FilterAbilitiesDialogModel(value.GetAllAbilities, null, BodyPart.Any, false, false, I2.Loc.ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEnhancer);
             var task = this.ShowFilterAbilitiesDialog(dm);
-            yield return task.WaitAsIterator();
+            while (!task.IsCompleted) yield return null;
 
             var result = task.Result;
-            // A null filter result leaves the search condition as it was.
-            if (result != null)
+            // A closed dialog gives no valid condition, and no search.
+            if (result.IsValid)
             {
-                value.SearchCondition = result as AbilityFilterCondition;
+                _searched.OnNext(result);
             }
 
         }

@@ -54,5 +54,19 @@ namespace Belsavio.Pages.SmithyCombineMaterial
         {
             return _materialsComparisonView.AwaitMaterialSelected(ct);
         }
+
+        /// <summary>
+        /// Combines the selected material: one, or every one held when all at once.
+        /// </summary>
+        IEnumerator CombineMaterialAsync(bool isAllAtOnce)
+        {
+            var groupModel = ((SmithyCombineMaterialPageModel)DataContext).GroupModel;
+            var material = groupModel.Smithy.Stackables.GetMaterialHolder(groupModel.SelectedMaterialId.Value).Item;
+            var task = groupModel.Smithy.CombineMaterialAsync(material.Create(isAllAtOnce ? material.AvailableQuantity : 1));
+            while (!task.IsCompleted)
+            {
+                yield return null;
+            }
+        }
     }
 }

@@ -37,13 +37,13 @@ namespace Belsavio.Pages.SmithyCombineMaterial
 
         private MaterialThumbnailContentModel[] ToContentModels()
         {
-            // The sort type is passed as an int to the inventory's sorted GetItems; quantities and
-            // highlight are hidden in this list.
+            // The sort type is passed as an int to the inventory's sorted GetItems; quantities are
+            // hidden in this list.
             return ((ISortableInventory<Material>)_model.Stackables.Materials).GetItems(
                 (int)CurrentSort.MaterialSortType)
                 .Select(x => new MaterialThumbnailContentModel(x,
                     QuantityDisplayMode.Hidden,
-                    showHighlight: false)).ToArray();
+                    isAlwaysShowQuantity: false)).ToArray();
         }
 
         public ItemSort CurrentSort

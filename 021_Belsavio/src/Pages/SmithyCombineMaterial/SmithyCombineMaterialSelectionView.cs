@@ -1,3 +1,4 @@
+using System;
 using WelneLio;
 using WelneLio.Audio;
 using WelneLio.UI.Controls;

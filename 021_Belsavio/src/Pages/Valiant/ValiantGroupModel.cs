@@ -1,4 +1,6 @@
 using GeneratedCommon;
+using GeneratedCommon.Dependency;
+using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Pages.ChargeCoinShop;

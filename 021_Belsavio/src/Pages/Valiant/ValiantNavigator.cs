@@ -102,7 +102,7 @@ namespace Belsavio.Pages.Valiant
         /// </summary>
         private void InitializeAdditional()
         {
-            MainScene.Play(MusicNames.Inventory).FireAndForget();
+            ((IAudioConsumer)MainScene).Play(MusicNames.Inventory).FireAndForget();
             AddState(103, RunValiantStorySelection);
             AddState(111, RunValiantSkinStorySelection);
         }

@@ -110,7 +110,7 @@ namespace Belsavio.Pages.Valiant
 		}
 
 		/// <summary>
-		/// Lazily yields; templates that are not Minor always count as unlocked, and locked
+		/// Lazily yields; templates that are not sub-story heroes always count as unlocked, and locked
 		/// templates flagged HideIfLocked are skipped.
 		/// </summary>
 		private IEnumerable<ValiantSelectionContentModel> ToContentModels(
@@ -121,8 +121,7 @@ namespace Belsavio.Pages.Valiant
 			var valiant = _model.Repository.Hero.Item;
 			foreach (var master in _model.ReleasedValiantTemplateMasters.Where(ContentsFilter))
 			{
-				var type = master.StoryType;
-				var isUnlocked = (type != ValiantFriendshipPointStoryType.Minor)
+				var isUnlocked = !master.IsSubStoryValiant
 					|| unlockedTemplateIds.Contains(master.Id);
 				if (!isUnlocked && (master.HideIfLocked ?? false)) continue;
 				var hasUnread = unreadIds.Contains(master.Id);

@@ -45,9 +45,9 @@ namespace Belsavio.Pages.Valiant
 		{
 			switch (type)
 			{
-			case BuyableItemIdType.CoinProduct:
+			case BuyableItemIdType.SkuGroup:
 				return ValiantUnlockInfoDialogModel.UnlockType.ChargeCoinShop;
-			case BuyableItemIdType.PointShopgoods:
+			case BuyableItemIdType.PointShop:
 				return ValiantUnlockInfoDialogModel.UnlockType.PointShop;
 			default:
 				throw new NotImplementedException(type.ToString());
