@@ -275,6 +275,8 @@ public static string WouldYouLikeToThisEquipmentFormat { get { return ScriptLoca
 /// can be changed without affecting the lookup.
 /// </summary>
 public static string YouAlreadyHaveThisEquipmentAreYouSureToCraftSameAccessoryCanBeEquippedInTwoPlacesAtTheSameTime { get { return ScriptLocalization.Get ("TermDefinition/SmithyCraftConfirmationDialog/YouAlreadyHaveThisEquipmentAreYouSureToCraftSameAccessoryCanBeEquippedInTwoPlacesAtTheSameTime"); } }
+public static string WouldYouLikeToEvolveThisEquipment { get { return ScriptLocalization.Get ("TermDefinition/SmithyCraftConfirmationDialog/WouldYouLikeToEvolveThisEquipment"); } }
+public static string ConfirmRemoveTheEnhancerAfterEvolutionFormat { get { return ScriptLocalization.Get ("TermDefinition/SmithyCraftConfirmationDialog/ConfirmRemoveTheEnhancerAfterEvolutionFormat"); } }
 }
 public static class TermDefinition_SmithyCraftEquipmentHistoryContent {
 public static string AwakenObtainedFormat { get { return ScriptLocalization.Get ("TermDefinition/SmithyCraftEquipmentHistoryContent/AwakenObtainedFormat"); } }

@@ -315,5 +315,25 @@ namespace Belsavio.DataModels
                 default: break;
             };
         }
+
+        /// <summary>
+        /// What the condition dialog tells of the reward plan; the records carry only Description, so these stay at
+        /// their defaults (not received, nothing further required) unless set.
+        /// </summary>
+        public bool IsReceived { get; set; }
+
+        public bool RequireReadRewardPlanName { get; set; }
+
+        public string RewardPlanName { get; set; }
+
+        public bool HasRarityRequire { get; set; }
+
+        public int RequiredRarity { get; set; }
+
+        public string ExceedRarity { get; set; }
+
+        public bool HasLevelRequire { get; set; }
+
+        public int RequiredLevel { get; set; }
     }
 }

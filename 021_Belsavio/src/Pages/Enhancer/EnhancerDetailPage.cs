@@ -238,9 +238,9 @@ namespace Belsavio.Pages.Enhancer
 		IEnumerator ZoomIterator(EnhancerDetailPageModel value)
 		{
 			var dialogManager = this.GetDialogGroup();
-			var model = new EnhancerDetailZoomDialogModel(value);
-			var task = dialogManager.ShowDialogAsync<EnhancerDetailZoomDialog>(model);
-			yield return task.WaitAndGetResult();
+			var model = new EnhancerDetailZoomDialogModel(value.Enhancer);
+			var task = dialogManager.ShowDialogAsync(model);
+			while (!task.IsCompleted) yield return null;
 		}
 
 		/// <summary>
@@ -277,7 +277,7 @@ namespace Belsavio.Pages.Enhancer
 			message += string.Format(ScriptLocalization.TermDefinition.ConfirmationAddEnhancerFormat, enhancer.Name);
 
 			var dialogGroup = this.GetDialogGroup();
-			dialogGroup.ShowConfirmationMessageAsync(message, buttonsPreferredMode: CommonDialogMode.OkCancel).OnSuccess(ok =>
+			dialogGroup.ShowConfirmationMessageAsync(message, mode: CommonDialogMode.OkCancel).OnSuccess(ok =>
 			{
 				if (ok)
 				{

@@ -229,7 +229,7 @@ namespace Belsavio.Pages.Equipment
             data = new FilterAbilitiesDialogModel(value.GetAllAbilities, value.Condition.IsValid ? value.Condition.AbilityCodes : null, value.Condition.SelectedBodyPart, true, true, I2.Loc.ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEquipment);
 
             var task = this.ShowFilterAbilitiesDialog(data);
-            while (!task.IsCompleted) yield return null;
+            yield return task;
             var ac = task.Result;
             if (ac.IsValid) { value.Condition = ac; value.Invalidate(); }
         }

@@ -160,7 +160,7 @@ namespace Belsavio.Pages.Smithy
                 // player declines, the dialog stays open and OK can be pressed again.
                 if (data.IsCreated)
                 {
-                    this.ShowCommonSuppressibleDialogAsync(DialogSuppressionTarget.Smithy_CraftDuplicateEquipment_Confirmation,
+                    this.ShowCommonSuppressibleDialogAsync(DialogSuppressionTarget.DuplicateEquipment,
                             ScriptLocalization
                                 .TermDefinition_SmithyCraftConfirmationDialog
                                 .YouAlreadyHaveThisEquipmentAreYouSureToCraftSameAccessoryCanBeEquippedInTwoPlacesAtTheSameTime)

@@ -258,13 +258,13 @@ namespace Belsavio.Pages.Smithy
 			// These subscriptions are added to DataContextDisposables and capture this model, so
 			// each one serves a single data context.
 			this.DataContextDisposables.Add(
-				_recipeButton.Click.Subscribe(a => ShowSmithyCraftEquipmentRecipeDialogIterator(value).FireAndForget("SM-12-03-06"))
+				_recipeButton.Click.Subscribe(a => ShowSmithyCraftEquipmentRecipeDialogIterator(value).StartCoroutine().FireAndForget())
 			  , _requirementMaterialContentListView.ItemClicked.Subscribe(x => _selectMaterial.OnNext(((ItemSufficiencyContentModel<DataModels.Material>)x.EventArgs.Item).Info.Item.Id))
 			  , _acquisitionButton.Click.Subscribe(a => this.GetConsumableDialogManager().ShowResourceAsync(value.CraftEquipmentInfo.GetRequirementCost()).FireAndForget())
-			  , ComparisonButton.Click.Subscribe(a => CompareEquipmentsIterator(value).FireAndForget("SM-12-03-07"))
-			  , EvolveButton.Click.Subscribe(a => EvolveEquipmentIterator(value, CraftEquipmentActionType.Normal, this.NavigationToken).FireAndForget("SM-12-03-08"))
-			  , InstantlyButton.Click.Subscribe(a => EvolveEquipmentIterator(value, CraftEquipmentActionType.Instantly, this.NavigationToken).FireAndForget("SM-12-03-09"))
-			  , _baseEquipmentContent.Click.SubscribeTo(() => SelectBaseEquipmentIterator(value).FireAndForget("SM-12-03-10"))
+			  , ComparisonButton.Click.Subscribe(a => CompareEquipmentsIterator(value).StartCoroutine().FireAndForget())
+			  , EvolveButton.Click.Subscribe(a => EvolveEquipmentIterator(value, CraftEquipmentActionType.Normal, this.NavigationToken).StartCoroutine().FireAndForget())
+			  , InstantlyButton.Click.Subscribe(a => EvolveEquipmentIterator(value, CraftEquipmentActionType.Instantly, this.NavigationToken).StartCoroutine().FireAndForget())
+			  , _baseEquipmentContent.Click.Subscribe(a => SelectBaseEquipmentIterator(value).StartCoroutine().FireAndForget())
 			);
 			var baseEquipment = value.BaseEquipment;
 			// The comparison row is only filled when a base item is chosen and at least one
@@ -348,7 +348,7 @@ namespace Belsavio.Pages.Smithy
 			{
 				// The content model is built once and serves both the thumbnail and the text
 				// fields, so they always show the same item.
-				var content = new ItemSufficiencyEquipmentContentModel(value, isSmithWrapUp: true);
+				var content = new ItemSufficiencyEquipmentContentModel(value);
 				_requirementEquipmentContent.DataContext = content;
 				var item = content.Info.Item;
 				_requirementEquipmentNameText.text = item.Name;
@@ -415,9 +415,9 @@ namespace Belsavio.Pages.Smithy
 				yield return this.GetDialogGroup().ShowConfirmationMessageAsync(I2.Loc.ScriptLocalization.TermDefinition_TermExtensions.CraftEquipmentInfoLackCoinToEvolve);
 				yield break;
 			}
-			var equipmentRecipeMaster = vm.CreateSmithyRecipeMasterModel();
-			var model = new SmithyCraftEquipmentRecipeDialogModel(equipmentRecipeMaster);
-			var task = this.ShowSmithyCraftEquipmentRecipeDialogAsync(model);
+			var equipmentRecipeMaster = vm.CraftEquipmentInfo.Recipe;
+			var model = this.GetDataBagValue<DialogModelFactory>().CreateSmithyCraftEquipmentRecipe(equipmentRecipeMaster.EquipmentMasterId, equipmentRecipeMaster.Grade);
+			var task = this.GetDialogGroup().ShowModalDialogAsync(model);
 			yield return task;
 			// Waiting on the task does not surface its error, so this rethrows any failure from
 			// the dialog.

@@ -211,10 +211,10 @@ namespace Belsavio.Pages.Valiant
             var channel = _valiantModel.GetFriendshipPointStoryChannel(id, _groupModel.SelectedValiantTemplateId, _groupModel.SelectedValiantSkinTemplateId);
 
             // リッスナーに、完了を待たせたい処理を仕込む
-            var listener = new TaskInteraction.Listener<Models.FriendFriendshipPointStoryProgress>()
-                .SetAsyncHandler<Models.PlayFriendFriendshipPointStoryDrama>(p => OnFriendFriendshipPointStoryProgress(id, p.Drama, onDrama, isVoiceEnabled, ct))
-                .SetHandler<Models.ShowFriendFriendshipPointStoryReward>(p => OnShowFriendFriendshipPointStoryReward(p.Rewards, onReward, ct))
-                .SetHandler<Models.UpdateFriendFriendshipPointStoryOutlines>(p =>
+            var listener = new TaskInteraction.Listener<Models.FriendFriendshipPointStoryProgress>();
+            listener.SetAsyncHandler<Models.PlayFriendFriendshipPointStoryDrama>(p => OnFriendFriendshipPointStoryProgress(id, p.Drama, onDrama, isVoiceEnabled, ct));
+            listener.SetAsyncHandler<Models.ShowFriendFriendshipPointStoryReward>(p => OnShowFriendFriendshipPointStoryReward(p.Rewards, onReward, ct));
+            listener.SetHandler<Models.UpdateFriendFriendshipPointStoryOutlines>(p =>
                 {
                     // Outlines from this update are used as given, without the Order sort
                     // LoadIterator applies.
@@ -282,7 +282,7 @@ namespace Belsavio.Pages.Valiant
             // Index is the condition's position and selects the slot in conditionStrings.
             foreach (var (condition, index) in outline.Conditions.Select((item, index) => (item, index)))
             {
-                switch (condition.Type)
+                switch (condition.Discriminator)
                 {
                     case DataModels.ValiantFriendshipPointStoryConditionType.Read:
                         // 条件で指定されているヴァリアント … 表示に使うのは名前のみ（レアも定義が変わっているかもしれないため）
@@ -326,7 +326,7 @@ namespace Belsavio.Pages.Valiant
                                 (rewardPlan.ExceedRarity ?? ("(" + I2.Loc.ScriptLocalization.TermDefinition_ValiantFriendshipPointStoryPage.AdditionalDisplayFormat + ")")),
                                 (rewardPlan.HasLevelRequire
                                     ? ($" {I2.Loc.ScriptLocalization.TermDefinition_ValiantFriendshipPointStoryPage.ConjunctionText} ")
-                                    : (string.Format(I2.Loc.ScriptLocalization.TermDefinition_ValiantFriendshipPointStoryPage.NecessityFormat, outline.Conditions.Count(x => x.Type == DataModels.ValiantFriendshipPointStoryConditionType.RewardPlan)))))
+                                    : (string.Format(I2.Loc.ScriptLocalization.TermDefinition_ValiantFriendshipPointStoryPage.NecessityFormat, outline.Conditions.Count(x => x.Discriminator == DataModels.ValiantFriendshipPointStoryConditionType.RewardPlan)))))
                             : "";
 
                         // レベルによる表示を行う場合は表示する
@@ -356,7 +356,7 @@ namespace Belsavio.Pages.Valiant
             var conditionString = new StringBuilder();
 
             // それぞれの条件メッセージをテンプレート文字列でフォーマットをする
-            foreach (var (item, index) in conditionStrings.NullToEmpty().Select((item, index) => (item, index)))
+            foreach (var (item, index) in conditionStrings.EmptyIfNull().Select((item, index) => (item, index)))
             {
                 // 文字列添え字のための改行追加
                 if (index != 0)

@@ -11,6 +11,7 @@ using Belsavio.Dialog;
 using Belsavio.ResourceModel;
 using UnityEngine.EventSystems;
 using Belsavio.Common;
+using Belsavio.Controls;
 using System.Threading;
 using System.Threading.Tasks;
 using SystemAsync;
@@ -120,19 +121,18 @@ namespace Belsavio.Pages.Valiant
                         {
                             value.GetConditionDialogContentAsync(o.Outline).OnSuccess(content =>
                             {
-                                this.ShowConditionDialog(new ConditionDialogArgs
-                                {
-                                    Title = ScriptLocalization.TermDefinition_Common.Favorability,
-                                    Content = content,
-                                    ButtonContent = ScriptLocalization.TermDefinition_ValiantFriendshipPointStoryPage.Return
-                                });
+                                this.GetDialogGroup().ShowModalDialogAsync(new TaskNavigation.Navigatables.Dialogs.CommonDialogModel(
+                                    ScriptLocalization.TermDefinition_Common.Favorability,
+                                    content,
+                                    TaskNavigation.Navigatables.Dialogs.CommonDialogMode.OkOnly,
+                                    new[] { ScriptLocalization.TermDefinition_ValiantFriendshipPointStoryPage.Return })).FireAndForget();
                             }).FireAndForget();
                         }
                         else
                         {
                             const bool stopWhenEnd = true;
-                            this.FadeOut(AudioCategories.Bgm);
-                            value.PlayStoryAsync(o.Outline.Id, this.GetDataBagValue<DramaManager>().PlayDramaAsync, stopWhenEnd, this.GetNavigationToken()).Then(task =>
+                            this.FadeOut(AudioCategories.Bgm, 2f);
+                            value.PlayStoryAsync(o.Outline.Id, this.GetDataBagValue<DramaManager>().PlayDramaAsync, (rewards, c) => this.GetDialogGroup().ShowModalDialogAsync(new RewardAcquisitionDialogModel(rewards), c), stopWhenEnd, this.GetNavigationToken()).Then(task =>
                             {
                                 // The music is restored whether the story succeeded or failed; a
                                 // missing name is logged rather than played.
