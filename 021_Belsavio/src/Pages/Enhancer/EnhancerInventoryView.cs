@@ -22,7 +22,7 @@ namespace Belsavio.Pages.Enhancer
     /// #addtogroup Pages.Enhancer
     /// @{
     [DataContextType(typeof(EnhancerInventoryViewModel))]
-    public class EnhancerInventoryView : CommonView, IDataContextType, IComposite, ResourceModel.IAudioConsumer
+    public class EnhancerInventoryView : CommonView, IDataContextType, IComposite, ResourceModel.IAudioConsumer, Controls.ISortDialogUser
     {
         [SerializeField] private Text _titleText;
 
@@ -55,7 +55,7 @@ namespace Belsavio.Pages.Enhancer
             // Added to DataContextDisposables so the subscription ends when the data context is
             // replaced, and rebinding adds no second handler.
             DataContextDisposables.Add(_sortButton.Click.Subscribe(_ =>
-                TaskHelper.FireAndForget(ShowSortDialogIterator(data.CurrentSort))));
+                ShowSortDialogIterator(data.CurrentSort).FireAndForget()));
         }
 
         private Task ShowSortDialogIterator(DataModels.ItemSort currentSort)

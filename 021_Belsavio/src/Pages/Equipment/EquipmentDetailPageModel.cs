@@ -179,6 +179,11 @@ namespace Belsavio.Pages.Equipment
         }
 
         /// <summary>
+        /// The inventory the shown equipment is sold from.
+        /// </summary>
+        public InventoryModel InventoryModel => _inventoryModel;
+
+        /// <summary>
         /// Holds the backing fields so SetProperty can compare each old value with the new one
         /// before notifying.
         /// </summary>

@@ -339,12 +339,11 @@ namespace Belsavio.Pages.Equipment {
         /// </summary>
         private IEnumerator OnSellButtonClickedIterator(EquipmentDetailPageModel value) {
             Belsavio.DataModels.Equipment equipment = value.Equipment;
-            IEnumerable<EquipmentSuite> suiteEquipments = value.GetSuiteSellingEquipments();
-            if (suiteEquipments != null) {
-                var model = new EquipmentSuiteSellingConfirmationDialogModel();
-                model.SetContent(value.Equipment, suiteEquipments);
-                var task = this.ShowEquipmentSuiteSellingConfirmationDialogAsync(model);
-                yield return task.ToCoroutine();
+            IEnumerable<EquipmentSuite> suiteEquipments = value.Equipment.GetEquipmentSuites().ToArray();
+            if (suiteEquipments.Any()) {
+                var model = new EquipmentSuiteSellingConfirmationDialogModel(value.Equipment.Name, suiteEquipments);
+                var task = this.GetDialogGroup().ShowModalResultDialogAsync<bool>(model);
+                yield return task;
                 bool result = task.Result;
 
                 if (result) {
@@ -354,10 +353,9 @@ namespace Belsavio.Pages.Equipment {
                 yield break;
             }
 
-            var dialogModel = new EquipmentSellingConfirmationDialogModel();
-            dialogModel.SetContent(equipment);
-            var dialogTask = this.ShowEquipmentSellingConfirmationDialogAsync(dialogModel);
-            yield return dialogTask.ToCoroutine();
+            var dialogModel = new EquipmentSellingConfirmationDialogModel(value.InventoryModel, equipment);
+            var dialogTask = this.GetDialogGroup().ShowModalResultDialogAsync<bool>(dialogModel);
+            yield return dialogTask;
 
             if (dialogTask.Result) {
                 _menuSelected.OnNext(EquipmentDetailPageResult.SellEquipment(equipment));
@@ -508,19 +506,18 @@ namespace Belsavio.Pages.Equipment {
 
         /// <summary>
         /// Builds the zoom dialog with one entry per slot, in the page's slot order. Slots without
-        /// a card are null. The coroutine ends when the dialog has been shown, not when it closes.
+        /// a card are null. The coroutine ends when the dialog closes.
         /// </summary>
         IEnumerator ZoomIterator(EquipmentDetailPageModel pageModel) {
             var enhancers = pageModel.Enhancers.Select(x => {
                 var detailContent = x as EquipmentDetailEnhancerContentModel;
                 return detailContent == null ? null : detailContent.Thumbnail.Enhancer;
             }).ToArray();
-            var dialogModel = new EquipmentDetailZoomDialogModel();
+            var dialogModel = new EquipmentDetailZoomDialogModel(pageModel.Equipment);
 
-            dialogModel.Initialize(pageModel.Equipment, enhancers);
             var dialogGroup = this.GetDialogGroup();
-            var task = dialogGroup.ShowModalAndForgetAsync(dialogModel);
-            yield return task.ToCoroutine();
+            var task = dialogGroup.ShowModalDialogAsync(dialogModel);
+            yield return task;
         }
     }
 

@@ -11,6 +11,7 @@ using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using Belsavio.Common;
 using Belsavio.Common.Thumbnail;
+using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.Pages.Equipment;

@@ -271,6 +271,24 @@ namespace Belsavio.Pages.Smithy
                         return this._returnButton.Click.ToFirstTask(ct, false);
                 }
 
+                private System.Collections.IEnumerator ShowInstanceAbilityCandidateListDialogIterator(SmithyRedrawInstanceAbilityPageModel value)
+                {
+                        yield return this.GetDialogGroup().ShowModalDialogAsync(value.CreateSmithyInstanceAbilityCandidateListDialogModel());
+                }
+
+                /// <summary>
+                /// Only an accepted confirmation completes AwaitRedraw.
+                /// </summary>
+                private System.Collections.IEnumerator ShowConfirmationDialogIterator(SmithyRedrawInstanceAbilityPageModel value)
+                {
+                        Task<bool> task = this.GetDialogGroup().ShowModalResultDialogAsync<bool>(value.CreateSmithyRedrawConfirmationDialogModel());
+                        yield return task;
+                        if (task.Result)
+                        {
+                                this._redrawTcs.TrySetResult(default(Null));
+                        }
+                }
+
                 [SerializeField]
                 private Text _titleText;
 
