@@ -201,8 +201,8 @@ namespace Belsavio.Pages.Enhancer
         IEnumerator ZoomIterator()
         {
             EnhancerDetailZoomDialogModel model = new EnhancerDetailZoomDialogModel(Enhancer);
-            DialogGroup group = this.GetDialogProvider().ShowDialog(null, model);
-            yield return group.Closed;
+            var task = this.GetDialogGroup().ShowDialogAsync(model);
+            yield return task;
         }
 
         private void OnAdded()

@@ -1,3 +1,4 @@
+using System;
 using GeneratedCommon.Tasks;
 using WelneLio;
 using Belsavio.Controls;

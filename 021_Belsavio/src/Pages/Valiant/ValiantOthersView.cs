@@ -90,7 +90,7 @@ namespace Belsavio.Pages.Valiant
 				// present; a later user without them keeps whatever icons were already shown.
 				if (value.MemorialTitle != null) {
 					var memorialTitle = value.MemorialTitle;
-					_memorialTitleImage.SetMemorialTitleIconAsync(this.GetAssetManager(), memorialTitle);
+					_memorialTitleImage.SetMemorialTitleIconAsync(this.GetAssetManager(), memorialTitle, this.CancelOnUnsubscribed).FireAndForget();
 					_memorialTitleText.text = memorialTitle.Name;
 				}
 
