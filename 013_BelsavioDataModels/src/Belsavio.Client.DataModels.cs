@@ -1460,6 +1460,7 @@ namespace Belsavio.DataModels
         Normal = 0,
         Cross = 1,
         Substory = 2,
+        Episode = 3,
     }
 }
 namespace Belsavio.DataModels

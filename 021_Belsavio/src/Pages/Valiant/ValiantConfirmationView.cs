@@ -173,11 +173,9 @@ namespace Belsavio.Pages.Valiant
 
 			DataContextDisposables.Add(_heroZoomButton.Click.Subscribe(_ =>
 			{
-				ShowHeroPartsModelViewZoomDpg(
-					dg,
-					value.HeroId,
-					value.PartsId,
-					value.HeroThumbnailInfo);
+				dg.ShowModalDialogAsync(
+					new ValiantZoomDialogModel(
+					value.HeroImageId)).FireAndForget();
 			}));
 
 			DataContextDisposables.Add(ChangeButton.Click.Subscribe(_ =>
@@ -400,7 +398,7 @@ namespace Belsavio.Pages.Valiant
 		{
 			DataContextDisposables.Add(_thumbnailContent.Click.Subscribe(_ =>
 			{
-				_tooltip.Show(_thumbnailContent.Content, value.EquipmentName);
+				_tooltip.Show(_thumbnailContent.Content.gameObject, value.EquipmentName);
 			}));
 		}
 

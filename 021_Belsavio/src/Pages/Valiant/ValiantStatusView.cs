@@ -24,7 +24,7 @@ namespace Belsavio.Pages.Valiant
     /// 2.
     /// </summary>
     [DataContextType(typeof(ValiantStatusPageModel))]
-    public class ValiantStatusView : CommonView, ResourceModel.IAudioConsumer
+    public class ValiantStatusView : CommonView, ResourceModel.IAudioConsumer, Dialog.IDialogUser
     {
         [SerializeField] private Text _titleText = default;
         [SerializeField] private ScrollRectManager _scrollRectManager = default;
@@ -104,9 +104,9 @@ namespace Belsavio.Pages.Valiant
 
         private IEnumerator ShowUnlockInfoIterator(ValiantStatusPageModel model, ValiantCoreAbility ability, CancellationToken ct)
         {
-            var opt = new ValiantUnlockInfoDialogModel(model, ability);
+            var opt = model.CreateValiantUnlockInfoDialogModel(ability);
 
-            var dialogTask = this.GetDialogGroup().LaunchDialogAsync(opt, ct);
+            var dialogTask = this.GetDialogGroup().ShowDialogAsync(opt, ct);
 
             // While the dialog stays open, each frame copies the page's selected tab into the
             // dialog, so a tab change behind it is followed.
@@ -117,7 +117,7 @@ namespace Belsavio.Pages.Valiant
                 // it is.
                 if(selectedIndex != (int)opt.ViewType)
                 {
-                    opt.SelectTabViewType((ValiantViewSelectTabType)selectedIndex);
+                    opt.SelectTabViewType((ValiantStatusTabType)selectedIndex);
                 }
 
                 yield return null;

@@ -114,5 +114,15 @@ namespace Belsavio.Pages.Valiant
 		private readonly UnlockType _type;
 
 		private readonly BuyableItemId _buyableItemId;
+
+		/// <summary>
+		/// The status tab the dialog stands over; the status view keeps it on the page's tab while the dialog is open.
+		/// </summary>
+		public ValiantStatusTabType ViewType { get; private set; }
+
+		public void SelectTabViewType(ValiantStatusTabType type)
+		{
+			ViewType = type;
+		}
 	}
 }
