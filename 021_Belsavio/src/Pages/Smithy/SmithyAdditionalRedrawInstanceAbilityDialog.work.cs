@@ -14,6 +14,7 @@ using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.UI;
 using GeneratedCommon.Tasks;
+using UniRx;
 
 namespace Belsavio.Pages.Smithy
 {
@@ -232,6 +233,22 @@ namespace Belsavio.Pages.Smithy
 			// Lack icon and acquisition shortcut only show when coin is short, with the cost in
 			// red.
 			_acquisitionButton.gameObject.SetActive(lackConsumable);
+		}
+
+		/// <summary>
+		/// Redraws once more only when the confirmation is accepted, and then closes with true.
+		/// </summary>
+		private System.Collections.IEnumerator ShowConfirmDialogIterator(SmithyAdditionalRedrawInstanceAbilityDialogModel value)
+		{
+			var model = this.GetDataBagValue<DialogModelFactory>().CreateSmithyAdditionalRedrawConfirmation(value.Equipment, value.Cost, value.AdditionalRedrawAbilityCandidates);
+			var confirmation = this.GetDialogGroup().ShowModalResultDialogAsync<bool>(model);
+			yield return confirmation;
+			if (!confirmation.Result)
+			{
+				yield break;
+			}
+			yield return value.AdditionalRedrawInstanceAbilityAsync();
+			Close(true);
 		}
 	}
 }
