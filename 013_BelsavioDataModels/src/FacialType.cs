@@ -11,6 +11,7 @@ namespace Belsavio.DataModels {
 		Shy,
 		Mad,
 		Happy,
-		Unhappy
+		Unhappy,
+		Mau
 	}
 }

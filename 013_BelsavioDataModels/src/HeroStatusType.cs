@@ -10,6 +10,7 @@ namespace Belsavio.DataModels {
 		Sealed = 4,
 		// Client-side states the hero pages name; the server sends none of them.
 		InPeriodTask = 5,
-		Selling = 6
+		Selling = 6,
+		Collapse = 7
 	}
 }

@@ -129,5 +129,15 @@ namespace Belsavio.Common
         /// ランキングイベント秀逸な記録用
         /// </summary>
         RankingEventExcellentRecord,
+
+        /// <summary>
+        /// 連続タップ
+        /// </summary>
+        ValiantMau,
+
+        /// <summary>
+        /// 連続タップ（10回以上）
+        /// </summary>
+        ValiantMausHigh,
     }
 }
