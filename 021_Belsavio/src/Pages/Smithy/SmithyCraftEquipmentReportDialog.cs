@@ -11,7 +11,6 @@ using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using Belsavio.Common;
 using Belsavio.Common.Thumbnail;
-using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.Pages.Equipment;
@@ -21,6 +20,7 @@ using WelneLio.Audio;
 using WelneLio.UI.Controls;
 using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
+using Belsavio.Controls;
 
 namespace Belsavio.Pages.Smithy
 {

@@ -11,11 +11,11 @@ using Belsavio.Dialog;
 using Belsavio.ResourceModel;
 using UnityEngine.EventSystems;
 using Belsavio.Common;
-using Belsavio.Controls;
 using System.Threading;
 using System.Threading.Tasks;
 using SystemAsync;
 using TaskNavigation.Navigatables;
+using Belsavio.Controls;
 
 namespace Belsavio.Pages.Valiant
 {
