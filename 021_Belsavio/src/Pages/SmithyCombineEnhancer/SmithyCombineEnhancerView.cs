@@ -191,7 +191,7 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
             _requirementContentListView.DataContext = value.ToArray();
             var list = _requirementContentListView.Items.Select(x => x.GetComponent<CanvasGroup>()).ToList();
             // Each requirement row is faded in without waiting; every row needs a CanvasGroup.
-            list.ForEach(x => x.FadeAsync(1).FireAndForget());
+            list.ForEach(x => x.FadeAsync(1, 0.2f).FireAndForget());
         }
 
         void SetIsEquiped(bool value)
@@ -202,7 +202,7 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
 
         void OnCombineButtonClicked(SmithyCombineEnhancerPageModel vm, bool isAllAtOnce, CancellationToken ct)
         {
-            CombineEnhancerAsync(vm, isAllAtOnce, ct).StartCoroutine(ct: ct).FireAndForget();
+            TaskHelper.StartCoroutine(CombineEnhancerAsync(vm, isAllAtOnce, ct), ct).FireAndForget();
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
         /// </summary>
         IEnumerator CombineEnhancerAsync(SmithyCombineEnhancerPageModel vm, bool isAllAtOnce, CancellationToken ct)
         {
-            var nextEnhancer = vm.Enhancer;
+            var nextEnhancer = vm.CombinationInfo.BaseItem;
             // The combination info is captured before combining, so the animation count and the
             // new selection use the pre-combine requirements.
             var info = vm.CombinationInfo;
@@ -227,27 +227,24 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
                 }
                 else
                 {
-                    var ncpm = new NumberPickerDialogModel(null);
-                    ncpm.ItemInfo = new ItemInfo(vm.Enhancer);
-                    ncpm.AvailableItemCount = vm.CombinationInfo.AvailableQuantity;
-                    ncpm.IsDefaultStateSmall = true;
-                    ncpm.UnexceedableTip = ScriptLocalization.TermDefinition_Common.CannotExceedCount;
+                    var ncpm = new NumberPickerDialogModel(vm.CombinationInfo.AvailableQuantity, 1, ScriptLocalization.TermDefinition_SmithyCombineEnhancerPage.HowManyWouldYouLikeToEnhance, ScriptLocalization.TermDefinition_Common.Cancel, ScriptLocalization.TermDefinition_Common.Ok);
 
 
-                    yield return this.ShowNumberPickerDialog(ncpm);
+                    var picked = this.GetDialogGroup().ShowModalResultDialogAsync<int>(ncpm);
+                    yield return picked;
 
-                    // Any result other than the main button cancels without combining.
-                    if (ncpm.DialogResult != Dialog_ResultType.Main)
+                    // Cancelling the picker gives no count, and nothing is combined.
+                    if (picked.Result <= 0)
                     {
                         yield break;
                     }
 
-                    count = ncpm.Value;
+                    count = picked.Result;
                 }
 
-                // The picked value is a long but the service takes an int, so it is narrowed here.
-                var task = Model.Instance.EnhancerService.CombineAsync(nextEnhancer, (int)count, ct);
-                yield return task.WaitAsIterator();
+                // The combined quantity travels on the enhancer sent.
+                var task = vm.CombineEnhancerAsync(nextEnhancer.Create(count));
+                yield return task;
 
                 if (ct.IsCancellationRequested)
                 {
@@ -265,7 +262,7 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
 
                     vm.SelectedEnhancerId = info.CombinedItem.Id;
                     vm.Invalidate(info.CombinedItem.Id);
-                }).WaitAsIterator();
+                });
 
                 break;
             }
@@ -274,7 +271,7 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
         public Task<DataModels.Enhancer> AwaitEnhancerSelect(CancellationToken ct)
         {
             return _requirementContentListView.ItemClicked.ToFirstTask(ct)
-                .OnSuccess(x => ((ItemSufficiencyContentModel<Enhancer>)x.EventArgs.Item).Info.Item);
+                .OnSuccess(x => ((ItemSufficiencyContentModel<DataModels.Enhancer>)x.EventArgs.Item).Info.Item);
         }
 
         public Task AwaitReturn(CancellationToken ct)
