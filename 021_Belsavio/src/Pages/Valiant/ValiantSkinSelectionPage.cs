@@ -134,7 +134,7 @@ namespace Belsavio.Pages.Valiant
 		private void SetBindingThis(ValiantSkinSelectionPageModelBase value)
 		{
 			DataContextDisposables
-				.Add(_toggleListView.ItemClicked.Subscribe((x) =>
+				.Add(_toggleListView.ItemClicked.Subscribe<ValiantSkinSelectionToggleContentModel>((x) =>
 				{
 					value.SelectedContent = x;
 				}),
