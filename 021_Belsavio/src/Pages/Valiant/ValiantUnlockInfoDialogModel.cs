@@ -45,9 +45,9 @@ namespace Belsavio.Pages.Valiant
 		{
 			switch (type)
 			{
-			case BuyableItemIdType.CoinProduct:
+			case BuyableItemIdType.SkuGroup:
 				return ValiantUnlockInfoDialogModel.UnlockType.ChargeCoinShop;
-			case BuyableItemIdType.PointShopgoods:
+			case BuyableItemIdType.PointShop:
 				return ValiantUnlockInfoDialogModel.UnlockType.PointShop;
 			default:
 				throw new NotImplementedException(type.ToString());
@@ -114,5 +114,15 @@ namespace Belsavio.Pages.Valiant
 		private readonly UnlockType _type;
 
 		private readonly BuyableItemId _buyableItemId;
+
+		/// <summary>
+		/// The status tab the dialog stands over; the status view keeps it on the page's tab while the dialog is open.
+		/// </summary>
+		public ValiantStatusTabType ViewType { get; private set; }
+
+		public void SelectTabViewType(ValiantStatusTabType type)
+		{
+			ViewType = type;
+		}
 	}
 }
