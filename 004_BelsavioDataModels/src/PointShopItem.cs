@@ -110,5 +110,10 @@ namespace Belsavio.DataModels
 				Info.SetRepository(repository);
 			}
 		}
+
+		/// <summary>
+		/// The reward, when it depends on a hero (or a hero's skin) the player must hold; else null.
+		/// </summary>
+		public IValiantDependency ValiantDependency => Info.Reward as IValiantDependency;
 	}
 }

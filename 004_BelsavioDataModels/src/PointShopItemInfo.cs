@@ -221,5 +221,7 @@ namespace Belsavio.DataModels
 		DateTimeOffset IExpiration.ExpiredDate => GetPeriod()?.End ?? ExpirationExtensions.Eternal;
 
 		#endregion
+
+		public ValiantRepository ValiantRepository => _inventories.ValiantRepository;
 	}
 }

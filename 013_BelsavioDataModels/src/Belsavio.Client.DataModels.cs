@@ -1121,6 +1121,9 @@ namespace Belsavio.DataModels
         MasterSimpleEquipment,
         MergedEquipment,
         SimpleEquipment,
+        ValiantFragment,
+        Buff,
+        CreateLimitedPart,
     }
 }
 namespace Belsavio.DataModels

@@ -62,5 +62,11 @@ namespace Belsavio
 
         /// <summary> Index </summary>
         public int Index { get; set; }
+
+        public AbilityContentModel(string name, string formattedValue)
+        {
+            Name = name;
+            FormattedValue = formattedValue;
+        }
 	}
 }

@@ -36,5 +36,11 @@ namespace GeneratedCommon.Tasks
         /// </summary>
         public static IDisposable Subscribe<T>(IObservable<T> source, Func<T, Task> onNext) =>
             ObservableExtensions.Subscribe(source, x => onNext(x).FireAndForget());
+
+        /// <summary>
+        /// Completes when the task ends, however it ends, without its fault or cancellation.
+        /// </summary>
+        public static Task WaitWithoutException(this Task task) =>
+            task.ContinueWith(_ => { }, TaskContinuationOptions.ExecuteSynchronously);
     }
 }

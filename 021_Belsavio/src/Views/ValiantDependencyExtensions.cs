@@ -14,14 +14,14 @@ namespace Belsavio.Views
 			var condition = valiantDependency.GetCondition(repository, rewards);
 			switch(condition)
 			{
-				case Belsavio.DataModels.ValiantDependencyExtensions.ValiantDependencyCondition.TroopsFactionLeaderDressUp:
+				case Belsavio.DataModels.ValiantDependencyExtensions.ValiantDependencyCondition.TemplateLocked:
 					// The two cases name the hero from different sources: the template master, or
 					// the skin's override template.
 					return string.Format(I2.Loc.ScriptLocalization.TermDefinition.PurchaseItemDeniedBecauseOfValiantLockedFormat, valiantDependency.TemplateMaster.DefaultName);
-				case Belsavio.DataModels.ValiantDependencyExtensions.ValiantDependencyCondition.TroopsSkinTemplate:
+				case Belsavio.DataModels.ValiantDependencyExtensions.ValiantDependencyCondition.SkinTemplateLocked:
 					return string.Format(I2.Loc.ScriptLocalization.TermDefinition.PurchaseItemDeniedBecauseOfValiantLockedFormat, valiantDependency.SkinTemplate.OverrideTemplate.DefaultName);
-				// Unsolved and unknown conditions produce no message.
-				case Belsavio.DataModels.ValiantDependencyExtensions.ValiantDependencyCondition.Unsolved:
+				// Enough and unknown conditions produce no message.
+				case Belsavio.DataModels.ValiantDependencyExtensions.ValiantDependencyCondition.Enough:
 				default:
 					break;
 			}

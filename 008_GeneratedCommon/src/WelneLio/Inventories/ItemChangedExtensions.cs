@@ -77,5 +77,41 @@ namespace WelneLio.Inventories
                 }
             });
         }
+
+        /// <summary>
+        /// Keeps the collection holding what select makes of the inventory's items, the target of an item
+        /// found by the key both give, until disposed.
+        /// </summary>
+        public static IDisposable Bind<TSource, TTarget, TKey>(this INotifyItemChangedInventory<TSource> source, ObservableCollection<TTarget> collection, Func<TSource, TTarget> select, Func<TSource, TKey> sourceKey, Func<TTarget, TKey> targetKey)
+        {
+            Func<TSource, int> indexOf = item =>
+            {
+                var key = sourceKey(item);
+                for (var i = 0; i < collection.Count; i++) if (Equals(targetKey(collection[i]), key)) return i;
+                return -1;
+            };
+            Action reset = () =>
+            {
+                collection.Clear();
+                foreach (var item in source.Items) collection.Add(select(item));
+            };
+            reset();
+            return source.Changed.Subscribe(x =>
+            {
+                switch (x.Action)
+                {
+                    case InventoryItemChangedAction.Add: collection.Add(select(x.Item)); break;
+                    case InventoryItemChangedAction.Update:
+                        var index = x.OldItems == null ? -1 : indexOf(x.OldItems.FirstOrDefault());
+                        if (index < 0) collection.Add(select(x.Item)); else collection[index] = select(x.Item);
+                        break;
+                    case InventoryItemChangedAction.Remove:
+                        var removed = indexOf(x.Item);
+                        if (removed >= 0) collection.RemoveAt(removed);
+                        break;
+                    default: reset(); break;
+                }
+            });
+        }
     }
 }

@@ -173,12 +173,12 @@ namespace Belsavio.Pages.ChargeCoinShop
 			// before CanExchange because the next message reads ExchangeCost.
 			if (Group.ExchangeCost == null)
 			{
-				throw new Belsavio.DataModels.ApplicationException(ApplicationErrorType.InvalidParameters, I2.Loc.ScriptLocalization.TermDefinition_ChargeCoinShopView.IsNotExchangeTarget);
+				throw new Belsavio.DataModels.ApplicationException(ApplicationErrorType.None, I2.Loc.ScriptLocalization.TermDefinition_ChargeCoinShopView.IsNotExchangeTarget);
 			}
 
 			if (!Group.CanExchange)
 			{
-				throw new Belsavio.DataModels.ApplicationException(ApplicationErrorType.InvalidParameters, string.Format(I2.Loc.ScriptLocalization.TermDefinition_ChargeCoinShopView.ExchangeCostLackFormat, Group.ExchangeCost.ConsumableMaster.Info.Name));
+				throw new Belsavio.DataModels.ApplicationException(ApplicationErrorType.None, string.Format(I2.Loc.ScriptLocalization.TermDefinition_ChargeCoinShopView.ExchangeCostLackFormat, Group.ExchangeCost.ConsumableMaster.Info.Name));
 			}
 
 			return payment.ExchangeSkuItemAsync(Group.ExchangeCost.MasterId, Group.SkuItemExchangeCandidate.Id, exchangeResult, waitResultDialog);

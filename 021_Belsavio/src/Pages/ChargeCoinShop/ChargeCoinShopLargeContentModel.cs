@@ -16,7 +16,7 @@ namespace Belsavio.Pages.ChargeCoinShop
 			ShowAllRewards = showAllRewards;
 			// Unless showAllRewards is set, only the first three rewards are shown.
 			var rewards = showAllRewards ? Item.RewardsWithoutAllianceGift : Item.RewardsWithoutAllianceGift.Take(3);
-			Rewards = rewards.Select(x => x.Clone(false, QuantityDisplayMode.NumberOfPeople)).ToArray();
+			Rewards = rewards.Select(x => x.Clone(false, QuantityDisplayMode.Quantity)).ToArray();
 		}
 
 		public RewardPlan[] Rewards { get; private set; }

@@ -135,7 +135,7 @@ namespace Belsavio.Pages.ChargeCoinShop
 			// skin variant is used when a skin is set.
 			if (IsUnlocked)
 			{
-				return new HeroThumbnailContentModel(_valiantTemplateMaster, _valiantSkinTemplateId, autoPlay : false);
+				return new HeroThumbnailContentModel(_valiantTemplateMaster, _valiantSkinTemplateId, clickable : false);
 			}
 			if (_valiantSkinTemplateId != null)
 			{

@@ -16,12 +16,12 @@ namespace Belsavio.Pages.Consumable
         }
 
         /// <summary>
-        /// This list is always filtered to the Charge group type; the token is not used.
+        /// This list starts filtered to the Combat group type (the first tab); the token is not used.
         /// </summary>
         internal ConsumableInventoryViewModel CreateItemConsumable(System.Threading.CancellationToken ct)
         {
             var model = new ConsumableUseModel(_game.Consumable);
-            return new ConsumableInventoryViewModel(model, ConsumableGroupType.Charge);
+            return new ConsumableInventoryViewModel(model, ConsumableGroupType.Combat);
         }
 
         /// <summary>

@@ -61,7 +61,7 @@ namespace Belsavio.Pages.Gallery
             // Uses the highest acquired grade as the representative enhancer. Max() throws on an
             // empty sequence, so this item must have at least one acquired grade before attaching.
             this.Enhancer = galleryMaster.GetDummyEnhancer(_item.AcquiredGrades.Max());
-            EnhancerThumbnailModel = new EnhancerThumbnailContentModel(Enhancer, QuantityDisplayMode.UnownedCount);
+            EnhancerThumbnailModel = new EnhancerThumbnailContentModel(Enhancer, QuantityDisplayMode.Hidden);
             // Must follow the Enhancer assignment; the ability list is built afterwards in this
             // order.
             AbilityContentModels = CreateAbilityListContentModel().ToArray();
@@ -73,6 +73,17 @@ namespace Belsavio.Pages.Gallery
             // preloading can run before this model is attached and Enhancer is still null then.
             var dummy = ((GalleryMasterEnhancer)_item.GalleryMaster).GetDummyEnhancer(_item.AcquiredGrades.Max());
             return view.PreloadEnhancerTextureAsync(dummy.ImageId);
+        }
+
+        /// <summary>
+        /// One row per grade of the enhancer; the grades not acquired yet mask their effects.
+        /// </summary>
+        private System.Collections.Generic.IEnumerable<GalleryDetailAbilityListContentModel> CreateAbilityListContentModel()
+        {
+            return galleryMaster.EnhancerMaster.Grades.Select((x, index) => new GalleryDetailAbilityListContentModel(
+                x.Grade,
+                galleryMaster.GetDummyEnhancer(x.Grade).CreateAllAbilityDisplays().Select(y => new AbilityContentModel(y)),
+                !_item.AcquiredGrades.Contains(x.Grade)) { Index = index });
         }
 
         private struct NotifyRecord

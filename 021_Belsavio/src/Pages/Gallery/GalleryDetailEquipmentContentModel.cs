@@ -68,7 +68,7 @@ namespace Belsavio.Pages.Gallery
             // item needs at least one grade before it is shown.
             this.Equipment = galleryMaster.GetDummyEquipment(_item.AcquiredGrades.Max());
             // Depends on Equipment having just been set, so keep this after the dummy assignment.
-            EquipmentThumbnailModel = new EquipmentDetailContentModel(Equipment);
+            EquipmentThumbnailModel = new EquipmentDetailContentModel(Equipment, Belsavio.DataModels.Equipment.EquipmentStatus.None);
             AbilityContentModels = CreateAbilityListContentModel().ToArray();
         }
 
@@ -85,6 +85,17 @@ namespace Belsavio.Pages.Gallery
             // before attachment when Equipment is still unset.
             var dummy = ((GalleryMasterEquipment)_item.GalleryMaster).GetDummyEquipment(_item.AcquiredGrades.Max());
             return view.PreloadEquipmentTextureAsync(dummy.ImageId);
+        }
+
+        /// <summary>
+        /// One row per grade of the equipment; the grades not acquired yet mask their effects.
+        /// </summary>
+        private System.Collections.Generic.IEnumerable<GalleryDetailAbilityListContentModel> CreateAbilityListContentModel()
+        {
+            return galleryMaster.EquipmentMaster.GradeMasters.Select((x, index) => new GalleryDetailAbilityListContentModel(
+                x.Grade,
+                galleryMaster.GetDummyEquipment(x.Grade).CreateAllAbilityDisplays().Select(y => new AbilityContentModel(y)),
+                !_item.AcquiredGrades.Contains(x.Grade)) { Index = index });
         }
 
         private struct NotifyRecord

@@ -54,5 +54,10 @@ namespace Belsavio.Pages.Gallery
             var fieldBossMaster = ((GalleryMasterFieldBoss)_item.GalleryMaster).FieldBossMaster.First();
             return view.PreloadFieldBossBannerAsync(fieldBossMaster.ImageId);
         }
+
+        private static System.Collections.Generic.IEnumerable<GalleryDetailFieldBossAchievementContentModel> CreateAchievementContentModels(System.Collections.Generic.IEnumerable<FieldBossAchievement> achievements, bool isVictoryBonusCountHidden)
+        {
+            return achievements.Select((x, index) => new GalleryDetailFieldBossAchievementContentModel(x, isVictoryBonusCountHidden) { Index = index });
+        }
     }
 }

@@ -13,7 +13,7 @@ namespace Belsavio.Pages.Gallery
             GalleryMasterType.Equipment,
             GalleryMasterType.Enhancer,
             GalleryMasterType.FieldBoss,
-            GalleryMasterType.FieldBossEquipments,
+            GalleryMasterType.Expedition,
         };
 
         public static int DisplayOrder(this GalleryMasterType category)

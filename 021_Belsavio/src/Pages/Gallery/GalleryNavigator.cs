@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using TaskNavigation;
 using TaskNavigation.Navigation;
 using WelneLio;
+using WelneLio.UI.Controls;
 using TaskStateMachine;
 using GalleryMasterType = Belsavio.DataModels.GalleryMasterType;
 
@@ -134,7 +135,7 @@ namespace Belsavio.Pages.Gallery
 						// Selecting a material leaves the gallery for the material page, built
 						// from the chosen material id.
 						var materialGroupModel = GroupModel.CreateMaterialGroupModel(materialId);
-						return new TransitionKey(nameof(Material), materialGroupModel);
+						return new TransitionKey("Material", materialGroupModel);
 					}));
 
 			transition.Add(

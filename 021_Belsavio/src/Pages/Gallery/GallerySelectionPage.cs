@@ -39,8 +39,8 @@ namespace Belsavio.Pages.Gallery
 		/// One completion source for the page's lifetime: once an item is delivered, later calls to
 		/// AwaitItemClick return the same completed task.
 		/// </summary>
-		private TaskCompletionSource<GalleryThumbnailContentModel> _itemClickTcs =
-			new TaskCompletionSource<GalleryThumbnailContentModel>();
+		private TaskCompletionSource<Common.Thumbnail.GalleryThumbnailContentModel> _itemClickTcs =
+			new TaskCompletionSource<Common.Thumbnail.GalleryThumbnailContentModel>();
 
 
 
@@ -108,7 +108,7 @@ namespace Belsavio.Pages.Gallery
 			// for the whole page rather than one data context.
 			Disposables.Add(_contentListView.ItemClicked.Subscribe(e =>
 			{
-				var item = (GalleryThumbnailContentModel)e.EventArgs.Item;
+				var item = (Common.Thumbnail.GalleryThumbnailContentModel)e.EventArgs.Item;
 				// Without a smithy the click does not complete the wait; only a warning is shown.
 				if (value.HasSmithy)
 				{
@@ -149,7 +149,7 @@ namespace Belsavio.Pages.Gallery
 		}
 
 
-		private void SetContentModels(GalleryThumbnailContentModel[] value)
+		private void SetContentModels(Common.Thumbnail.GalleryThumbnailContentModel[] value)
 		{
 			_contentListView.DataContext = value;
 			// Restores the scroll position that Dispose saved in the model, so returning to the
@@ -158,7 +158,7 @@ namespace Belsavio.Pages.Gallery
 		}
 
 
-		public Task<GalleryThumbnailContentModel> AwaitItemClick(CancellationToken ct)
+		public Task<Common.Thumbnail.GalleryThumbnailContentModel> AwaitItemClick(CancellationToken ct)
 		{
 			// Cancelling ct cancels the shared completion source, which affects every awaiter of
 			// it.

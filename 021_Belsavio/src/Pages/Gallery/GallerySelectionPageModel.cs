@@ -25,7 +25,7 @@ namespace Belsavio.Pages.Gallery
             ContentModels = null;
         }
 
-        public GalleryThumbnailContentModel[] ContentModels
+        public Common.Thumbnail.GalleryThumbnailContentModel[] ContentModels
         {
             get { return _value.ContentModels; }
             set { SetProperty(ref _value.ContentModels, value, ContentModelsProperty); }
@@ -58,7 +58,7 @@ namespace Belsavio.Pages.Gallery
                             var item = items.FirstOrDefault(y => y.MasterId == x.Id);
                             if (item != null)
                             {
-                                return new GalleryThumbnailContentModel(item);
+                                return new Common.Thumbnail.GalleryThumbnailContentModel(item);
                             }
 
                             // A null flag counts as false, so an unacquired entry is hidden only
@@ -70,7 +70,7 @@ namespace Belsavio.Pages.Gallery
 
                             // Unacquired and not hidden: shown as an unknown thumbnail that can
                             // carry a hint.
-                            return GalleryThumbnailContentModel.Unknown(x);
+                            return Common.Thumbnail.GalleryThumbnailContentModel.Unknown(x);
                         })
                         .Where(x => x != null)
                         .ToArray();
@@ -79,7 +79,7 @@ namespace Belsavio.Pages.Gallery
 
         struct NotifyRecord
         {
-            public GalleryThumbnailContentModel[] ContentModels;
+            public Common.Thumbnail.GalleryThumbnailContentModel[] ContentModels;
         }
     }
 }

@@ -77,12 +77,12 @@ namespace Belsavio.Pages.Gallery
 
 			OnStart();
 
-			// Headers 0 to 2 are item, equipment and chara; 3 is the completed expedition ability
+			// Headers 0 to 2 are field boss, equipment and enhancer; 3 is the completed expedition ability
 			// count, so the serialized list needs at least four entries.
 			_titleText.text = I2.Loc.ScriptLocalization.TermDefinition_Common.Gallery;
-			_contentListHeaders[0].text = DataModels.GalleryMasterType.Item.Format();
+			_contentListHeaders[0].text = DataModels.GalleryMasterType.FieldBoss.Format();
 			_contentListHeaders[1].text = DataModels.GalleryMasterType.Equipment.Format();
-			_contentListHeaders[2].text = DataModels.GalleryMasterType.Chara.Format();
+			_contentListHeaders[2].text = DataModels.GalleryMasterType.Enhancer.Format();
 			_contentListHeaders[3].text = I2.Loc.ScriptLocalization.TermDefinition_GallerySummaryDialog.CompletedExpeditionAbilityCount;
 			_expeditionCountLabelText.text = I2.Loc.ScriptLocalization.TermDefinition_Common.RegisteredCount;
 			_closeButton.Label = I2.Loc.ScriptLocalization.TermDefinition_Common.Close;

@@ -10,14 +10,14 @@ namespace Belsavio.Pages.Gallery
     /// Hosts whichever thumbnail the model builds, acquired or placeholder, inside one
     /// ContentControl.
     /// </summary>
-    [DataContextType(typeof(GalleryThumbnailContentModel))]
+    [DataContextType(typeof(Common.Thumbnail.GalleryThumbnailContentModel))]
     public class GalleryThumbnailContent : CommonView, IDataContextType
     {
         [SerializeField]
         ContentControl _contentControl;
 
-        System.Type IDataContextType.DataContextType => typeof(GalleryThumbnailContentModel);
-        public GalleryThumbnailContentModel ViewModel => (GalleryThumbnailContentModel)DataContext;
+        System.Type IDataContextType.DataContextType => typeof(Common.Thumbnail.GalleryThumbnailContentModel);
+        public Common.Thumbnail.GalleryThumbnailContentModel ViewModel => (Common.Thumbnail.GalleryThumbnailContentModel)DataContext;
 
         void OnStart()
         {
@@ -35,13 +35,13 @@ namespace Belsavio.Pages.Gallery
             {
                 switch (value.EventArgs.PropertyName)
                 {
-                    case nameof(GalleryThumbnailContentModel.Number):
+                    case nameof(Common.Thumbnail.GalleryThumbnailContentModel.Number):
                         break;
-                    case nameof(GalleryThumbnailContentModel.Item):
+                    case nameof(Common.Thumbnail.GalleryThumbnailContentModel.Item):
                         break;
-                    case nameof(GalleryThumbnailContentModel.Master):
+                    case nameof(Common.Thumbnail.GalleryThumbnailContentModel.Master):
                         break;
-                    case nameof(GalleryThumbnailContentModel.HasNotAcquired):
+                    case nameof(Common.Thumbnail.GalleryThumbnailContentModel.HasNotAcquired):
                         break;
                 }
             });
@@ -60,7 +60,7 @@ namespace Belsavio.Pages.Gallery
             Disposables.Add(Subscribe(_contentControl, this));
         }
 
-        void SetBindingThis(GalleryThumbnailContentModel value)
+        void SetBindingThis(Common.Thumbnail.GalleryThumbnailContentModel value)
         {
             // A new thumbnail model is built on every bind instead of being cached.
             _contentControl.DataContext = value.CreateThumnailModel();

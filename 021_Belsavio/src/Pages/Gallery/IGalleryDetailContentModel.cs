@@ -8,5 +8,7 @@ namespace Belsavio.Pages.Gallery
     public interface IGalleryDetailContentModel : IIdentifiable
     {
         string Title { get; }
+
+        System.Threading.Tasks.Task PreloadAsync(Belsavio.ResourceModel.IAssetConsumer view);
     }
 }

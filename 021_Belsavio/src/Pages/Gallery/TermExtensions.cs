@@ -13,9 +13,9 @@ namespace Belsavio.Pages.Gallery
         {
             switch (category)
             {
-                case GalleryMasterType.Monster: return ScriptLocalization.TermDefinition_Common.Monster;
-                case GalleryMasterType.ChipEquipment: return ScriptLocalization.TermDefinition_InventoryView.Equip;
-                case GalleryMasterType.ChipEnhancer: return ScriptLocalization.TermDefinition_InventoryView.Card;
+                case GalleryMasterType.FieldBoss: return ScriptLocalization.TermDefinition_Common.Monster;
+                case GalleryMasterType.Equipment: return ScriptLocalization.TermDefinition_InventoryView.Equip;
+                case GalleryMasterType.Enhancer: return ScriptLocalization.TermDefinition_InventoryView.Card;
                 case GalleryMasterType.Expedition: return ScriptLocalization.TermDefinition_GalleryCategoryContent.Expedition;
                 default: return string.Empty;
             }

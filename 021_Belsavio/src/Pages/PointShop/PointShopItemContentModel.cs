@@ -66,7 +66,7 @@ namespace Belsavio.Pages.PointShop
 
             // Recomputed from every payment, so it is true as soon as any single price cannot be
             // paid.
-            LacksAnyCash = pointInventory.GetItemHolder(() => payments.Any(x => x.Lacks.Item));
+            LacksAnyCash = InventoryItemHolder.GetItemHolder(pointInventory, () => payments.Any(x => x.Lacks.Item));
         }
 
         public long? QuantityInInventory
@@ -87,7 +87,7 @@ namespace Belsavio.Pages.PointShop
         public Fraction<long> Quantity { get; private set; }
         public IEnumerable<ParameterContentModel> Prices { get; private set; } 
         public INotifyItemChangedItem<bool> LacksAnyCash { get; private set; }
-        public string ValiantDependencyUnsolvedMessage => _content.ValiantDependency.GetValiantDependencyUnsolvedMessage(_content.Info.ValiantRepository, _content.Info.Reward.Enumerate());
+        public string ValiantDependencyUnsolvedMessage => _content.ValiantDependency.GetValiantDependencyUnsolvedMessage(_content.Info.ValiantRepository, new[] { _content.Info.Reward });
 
         /// <summary>
         /// Inventory count and time left are read on the first attach; the count then follows

@@ -20,6 +20,7 @@ namespace Belsavio.Pages.PointShop
     using Belsavio.ResourceModel;
     using TaskNavigation.Behaviours;
     using TaskStateMachine;
+    using TaskNavigation.Navigatables.Dialogs;
     using UnityEngine;
     using UnityEngine.UI;
 
@@ -194,6 +195,29 @@ namespace Belsavio.Pages.PointShop
             _itemContentListView.DataContext = value.Items;
         }
         
+        /// <summary>
+        /// Opens the exchange confirmation of the clicked item; the quantity chosen there is bought,
+        /// unless the item expired while the dialog was open.
+        /// </summary>
+        private IEnumerator ShowConfirmationIterator(PointShopPageModel value, ItemEventPattern m)
+        {
+            var item = m.EventArgs.Item as PointShopItemContentModel;
+            if (item == null) yield break;
+
+            var dialogModel = new PointShopConfirmationDialogModel(value.CurrentRepository, value.EquipmentRepository, item.Content);
+            var dialogTask = this.GetDialogGroup().ShowResultDialogAsync<int?>(dialogModel, NavigationToken);
+            yield return dialogTask;
+            if (!dialogTask.IsCompletedSuccessfully || dialogTask.Result == null) yield break;
+
+            if (dialogModel.Expired)
+            {
+                yield return this.GetDialogGroup().ShowWarningMessageAsync(GetExpiredErrorMessage(dialogModel.Reward.Discriminator));
+                yield break;
+            }
+
+            yield return value.BuyPointShopItemsAsync(item.Content, dialogTask.Result.Value);
+        }
+
         private void InitializeTab(CommonToggle toggle, PointShopPageModel model, PointShopCategoryType type)
         {
             toggle.Label = type.Format();

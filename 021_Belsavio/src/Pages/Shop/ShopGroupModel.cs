@@ -34,8 +34,8 @@ namespace Belsavio.Pages.Shop
         public ShopGroupModel(GameModel game)
         {
             _game = game;
-            SelectedType = ItemMasterType.None;
-            GroupType = ConsumableGroupType.Day;
+            SelectedType = ItemMasterType.Consumable;
+            GroupType = ConsumableGroupType.Combat;
         }
         
         private MasterRepository MasterRepository
@@ -67,26 +67,26 @@ namespace Belsavio.Pages.Shop
         public IEnumerable<ShopItem> GetShopItems()
         {
           
-            // Shortcut listings and items not for sale are always left out.
+            // Buy-and-use-only listings and items not for sale are always left out.
             return _game.Shop.AllShopItems
-                .Where(x => Predicate(x) && x.ForSale && x.Info.SellingInfo.Type != SellingType.Shortcut);                
+                .Where(x => Predicate(x) && x.ForSale && x.Info.SellingInfo.Type != SellingType.BuyAndUseOnly);                
         }
 
         private bool Predicate(ShopItem item)
         {
             switch (SelectedType)
             {
-                // None shows items with no item type together with Comiket goods.
-                case ItemMasterType.None:
-                    if (item.ItemType != ItemMasterType.None && item.ItemType != ItemMasterType.Comiket_Goods)
+                // Consumable shows consumables together with treasure boxes.
+                case ItemMasterType.Consumable:
+                    if (item.ItemType != ItemMasterType.Consumable && item.ItemType != ItemMasterType.TreasureBox)
                     {
                         return false;
                     }
                     break;
-                case ItemMasterType.Chara_Goods:
-                case ItemMasterType.Cosplay_Clothes:
-                case ItemMasterType.Comiket_Weapon:
-                case ItemMasterType.Comiket_Goods:
+                case ItemMasterType.Enhancer:
+                case ItemMasterType.Equipment:
+                case ItemMasterType.Material:
+                case ItemMasterType.TreasureBox:
                     if (SelectedType != item.ItemType)
                     {
                         return false;

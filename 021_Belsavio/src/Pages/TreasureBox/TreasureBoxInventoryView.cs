@@ -74,6 +74,24 @@ namespace Belsavio.Pages.TreasureBox
             );
         }
 
+        /// <summary>
+        /// A chest tapped or held in the list opens its result dialog, from which it is opened.
+        /// </summary>
+        private void OnItemClicked(ItemEventPattern e)
+        {
+            var content = e.EventArgs.Item as TreasureBoxThumbnailContentModel;
+            if (content == null)
+            {
+                return;
+            }
+            this.GetDialogGroup().ShowDialogAsync(ViewModel.CreateTreasureBoxInventoryResultDialogModel(content.TreasureBox)).FireAndForget();
+        }
+
+        private void OnItemHeld(ItemEventPattern e)
+        {
+            OnItemClicked(e);
+        }
+
         public IObservable<DataModels.TreasureBox> TreasureBoxClicked
         {
             get

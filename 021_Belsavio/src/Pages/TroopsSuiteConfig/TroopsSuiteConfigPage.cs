@@ -94,7 +94,7 @@ namespace Belsavio.Pages.TroopsSuiteConfig
                         break;
                     case nameof(TroopsSuiteConfigPageModel.SmallMasterTroopsSuiteSettings):
                         break;
-                    case nameof(TroopsSuiteConfigPageModel.HeroAndSoldierContents):
+                    case nameof(TroopsSuiteConfigPageModel.SoldierContents):
                         break;
                     case nameof(TroopsSuiteConfigPageModel.MarchSoldierCapacity):
                         break;
@@ -220,6 +220,28 @@ namespace Belsavio.Pages.TroopsSuiteConfig
         {
             // Save is enabled only while there are unsaved edits.
             _saveButton.Interactable = value;
+        }
+
+        /// <summary>
+        /// Saves the preset: quantities over the capacity or a type's maximum are refused, and a preset
+        /// that already holds saved data is overwritten only once confirmed.
+        /// </summary>
+        private IEnumerator OnClickSaveIterator(TroopsSuiteConfigPageModel value, CancellationToken ct)
+        {
+            if (!value.IsAvailableSave())
+            {
+                yield return this.GetDialogGroup().ShowWarningMessageAsync(I2.Loc.ScriptLocalization.TermDefinition_TroopsSuiteConfigPage.CanNotSaveIllegalSoldierQuantity, ct);
+                yield break;
+            }
+
+            if (value.IsSelectingCreatedPreset)
+            {
+                var t = this.GetDialogGroup().ShowConfirmationMessageAsync(I2.Loc.ScriptLocalization.TermDefinition_TroopsSuiteConfigPage.ConfirmOverwrite, ct);
+                yield return t;
+                if (ct.IsCancellationRequested || !t.Result) yield break;
+            }
+
+            value.Save();
         }
 
         /// <summary>

@@ -114,14 +114,11 @@ namespace Belsavio.Pages.Vip
         }
         private IEnumerator OnItemClickedIterator(VipRankRewardPageModel model, VipRankRewardContentModel content, CancellationToken ct)
         {
-            VipRankRewardDialogModel dialog = new VipRankRewardDialogModel()
-            {
-                Content = content,
-            };
+            VipRankRewardDialogModel dialog = new VipRankRewardDialogModel(content.Rank, content.Master, content.Type);
             
-            // If there is no dialog model, or it yields no dialog, the flow ends and the item
+            // If there is no dialog group, or it yields no dialog, the flow ends and the item
             // stays unchanged.
-            Task<VipRankRewardDialogModel.Result> task = model.DialogModel.GetDialog(dialog)?.Task;
+            Task<VipRankRewardDialogModel.Result> task = this.GetDialogGroup()?.ShowResultDialogAsync<VipRankRewardDialogModel.Result>(dialog, ct);
             if (task == null)
             {
                 yield break;
@@ -129,10 +126,16 @@ namespace Belsavio.Pages.Vip
             
             // Waits for the dialog to finish without rethrowing its error.
             yield return task.WaitWithoutException();
+            if (!task.IsCompletedSuccessfully || task.Result != VipRankRewardDialogModel.Result.Receive)
+            {
+                yield break;
+            }
+
+            // The dialog only reports the choice; the reward is claimed here.
+            yield return model.ReceiveAsync(content.Rank, ct);
             
-            // The item is marked Received however the dialog ended, even if it failed or was
-            // dismissed. Because this is a property change, the content view switches to the
-            // grayed Received button.
+            // Because this is a property change, the content view switches to the grayed
+            // Received button.
             content.Type = VipRankRewardContentModel.ContentType.Received;
             
             yield break;
