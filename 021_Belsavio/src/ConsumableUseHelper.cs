@@ -406,5 +406,23 @@ namespace Belsavio
 
             return SoundEffectNames.Nil;
         }
+
+        /// <summary>
+        /// The same helper, for callers that give the token before the closing event.
+        /// </summary>
+        public ConsumableUseHelper(
+            IObservable<ConsumableUseArgs> itemSelected,
+            ConsumableUseModel useModel,
+            ItemUseOption option,
+            bool isOneTime,
+            IConsumableDialogUser consumableDialogUser,
+            CancellationToken ct,
+            IObservable<Null> closedEvent,
+            bool isRename = false,
+            AsyncFunc<ItemUseOption, bool> customValidater = null,
+            bool closeIfError = false)
+            : this(itemSelected, useModel, option, isOneTime, consumableDialogUser, closedEvent, ct, isRename, customValidater, closeIfError)
+        {
+        }
     }
 }

@@ -74,6 +74,7 @@ namespace Belsavio.Pages.ChargeCoinShop
             HashSet<ValiantSkinDeterminer> unlockedSet,
             ValiantSkuGroupMaster groupMaster)
         {
+            GroupMaster = groupMaster;
             Title = groupMaster.Title;
             Description = groupMaster.Description;
             IsExpanded = groupMaster.IsDefaultExpanded;
@@ -117,5 +118,10 @@ namespace Belsavio.Pages.ChargeCoinShop
                 })
                 .ToArray();
         }
+
+        /// <summary>
+        /// The master of a titled group; null for the group of unlocked items.
+        /// </summary>
+        public ValiantSkuGroupMaster GroupMaster { get; private set; }
     }
 }

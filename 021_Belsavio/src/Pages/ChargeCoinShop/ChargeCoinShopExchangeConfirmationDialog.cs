@@ -117,6 +117,14 @@ namespace Belsavio.Pages.ChargeCoinShop
 
 
 		/// <summary>
+		/// The items of the exchange, in the reward dialog's excluded-rewards mode.
+		/// </summary>
+		private System.Collections.IEnumerator ShowExcludedRewarsDialogIterator(ChargeCoinShopExchangeConfirmationDialogModel value)
+		{
+			yield return this.GetDialogGroup().ShowDialogAsync(new ChargeCoinShopRewardDialogModel(value.SkuItemMasters, ChargeCoinShopRewardDialogModel.DisplayMode.ExcludedRewardsOfExchange));
+		}
+
+		/// <summary>
 		/// Needs a non-null cost, because both the name and the thumbnail read through it.
 		/// </summary>
 		private void SetExchangeCost(DataModels.Consumable value)

@@ -7,6 +7,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using static I2.Loc.ScriptLocalization;
 using WelneLio;
+using GeneratedCommon.Tasks;
+using Belsavio.Controls;
 using WelneLio.UI;
 using WelneLio.UI.Controls;
 using Belsavio.DataModels;

@@ -166,5 +166,10 @@ namespace Belsavio.Pages.ChargeCoinShop
                         isAuthenticationRequired ? r.LimitValue : null);
                 });
         }
+
+        /// <summary>
+        /// The shop's mode, as its group was opened.
+        /// </summary>
+        public ChargeCoinShopGroupModel.Mode Mode => GroupModel.ShopMode;
     }
 }

@@ -178,6 +178,20 @@ namespace Belsavio.Pages.ChargeCoinShop
             return ShowUnlockDialogIterator(value, value.GetValiantCoreAbilityUnlockInfoDialogModel(item), CancelOnUnsubscribed).StartCoroutine();
         }
 
+        /// <summary>
+        /// Shows how to unlock the hero or ability; an unlock made from there (ReloadUnlock) refreshes
+        /// this dialog.
+        /// </summary>
+        System.Collections.IEnumerator ShowUnlockDialogIterator(ChargeCoinShopValiantDetailDialogModel value, ValiantUnlockInfoDialogModel unlockModel, System.Threading.CancellationToken ct)
+        {
+            var t = this.GetDialogGroup().ShowResultDialogAsync<ValiantUnlockInfoDialogModel.DialogResult>(unlockModel, ct);
+            yield return t;
+            if (t.IsCompletedSuccessfully && t.Result == ValiantUnlockInfoDialogModel.DialogResult.ReloadUnlock)
+            {
+                value.Refresh();
+            }
+        }
+
         void SetValiantName(string value)
         {
             _titleText.text = value;

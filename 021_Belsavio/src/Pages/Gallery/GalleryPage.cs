@@ -15,6 +15,7 @@ using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
+using WelneLio.Timeline.Unity;
 using TaskNavigation;
 using TaskNavigation.Behaviours;
 using UnityEngine;

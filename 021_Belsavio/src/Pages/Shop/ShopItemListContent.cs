@@ -227,6 +227,21 @@ namespace Belsavio.Pages.Shop
             return TaskHelper.StartCoroutine(BuyShopItemIterator(vm, code), null);
         }
 
+        /// <summary>
+        /// The quantity chosen in the item's quantity dialog is bought; a closed dialog buys nothing.
+        /// </summary>
+        private System.Collections.IEnumerator BuyShopItemIterator(ShopItemListContentModel vm, Belsavio.DataModels.ParameterCode code)
+        {
+            var dialogModel = new ShopItemBuyMultipleDialogModel(vm.ShopModel, vm.Item, code);
+            var dialogTask = this.GetDialogGroup().ShowResultDialogAsync<int?>(dialogModel);
+            yield return dialogTask;
+            if (!dialogTask.IsCompletedSuccessfully || dialogTask.Result == null)
+            {
+                yield break;
+            }
+            yield return dialogModel.BuyShopItemAsync();
+        }
+
         #endregion
     }
 }

@@ -114,6 +114,11 @@ namespace Belsavio.Pages.Shop
         {
             return _shopModel.BuyShopItemAsync(id, type, parameterCode, quantity);
         }
+
+        /// <summary>
+        /// The shop this item is bought from.
+        /// </summary>
+        public ShopModel ShopModel => _shopModel;
         #endregion
 
 

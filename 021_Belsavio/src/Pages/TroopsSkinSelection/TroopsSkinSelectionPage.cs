@@ -182,6 +182,23 @@ namespace Belsavio.Pages.TroopsSkinSelection
         }
 
         /// <summary>
+        /// A locked skin opens its unlock info dialog; an unlocked one not in use is put in use.
+        /// </summary>
+        Task ShowTroopsSkinDialogAsync(TroopsSkinSelectionPageModel vm, ItemEventPattern m)
+        {
+            var content = m.EventArgs.Item as TroopsSkinSelectionContentModel;
+            if (content == null || content.IsSelected)
+            {
+                return Task.CompletedTask;
+            }
+            if (content.IsLocked)
+            {
+                return TaskHelper.StartCoroutine(PurchaceItemIterator(vm, content.Master, NavigationToken), NavigationToken, null);
+            }
+            return vm.ChangeTroopsSkinAsync(content.Master);
+        }
+
+        /// <summary>
         /// Shows the unlock info dialog. When Buy is chosen, an error dialog follows unless the
         /// payment kit reports the product as failed, in which case nothing more is shown.
         /// </summary>

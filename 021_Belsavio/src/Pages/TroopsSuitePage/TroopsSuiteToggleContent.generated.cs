@@ -135,6 +135,18 @@ namespace Belsavio.Pages.TroopsSuitePage
             return TaskHelper.StartCoroutine(OnClickedIterator(value, ct), ct);
         }
 
+        /// <summary>
+        /// A locked set refuses the click; an unlocked one passes it on to the list as the item's click.
+        /// </summary>
+        private System.Collections.IEnumerator OnClickedIterator(TroopsSuiteToggleContentModel value, CancellationToken ct)
+        {
+            if (value.IsLocked || ct.IsCancellationRequested)
+            {
+                yield break;
+            }
+            _Click.OnNext(this);
+        }
+
         private void SetIsSelected(bool value)
         {
             // Needs at least two sprites: index 0 is the selected background, index 1 the
