@@ -100,6 +100,15 @@ namespace Belsavio.Pages.TreasureBox
 			this.DataContextDisposables.Add(this._thumbnailContent.Click.Subscribe(() => this.OnThumbnailClicked(data)));
 		}
 		
+		/// <summary>
+		/// A tap on the chest shows what it may hold.
+		/// </summary>
+		void OnThumbnailClicked(TreasureBoxInventoryConfirmationContentModel data)
+		{
+			var master = data.TreasureBox.TreasureBoxMaster;
+			Belsavio.Dialog.DialogExtensions.GetDialogGroup(this).ShowDialogAsync(new Belsavio.Views.LotteryRewardDialogModel(master.Info.Name, master.LotteryRewardDisplayMaster)).FireAndForget();
+		}
+
 		void OnButtonClicked(bool opened)
 		{
 			this._treasureOpened.OnNext(opened.Box());
