@@ -1152,6 +1152,9 @@ namespace Belsavio.DataModels
         MergedEquipment,
         SimpleEquipment,
         ItemShop,
+        ValiantFragment,
+        Buff,
+        CreateLimitedPart,
     }
 }
 namespace Belsavio.DataModels
