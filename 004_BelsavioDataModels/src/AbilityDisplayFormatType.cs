@@ -9,5 +9,6 @@ namespace Belsavio.DataModels
         Normal,
         Percent,
         Ratio,
+        Absolute,
     }
 }

@@ -15,5 +15,9 @@ namespace Belsavio.DataModels
         Absent           = 0x08,
         RallyAttack      = 0x10,
         NotRallyAttack   = 0x20,
+        WithFreeAndPresent = Free | Present,
+        WithFreeAndAbsent = Free | Absent,
+        WithFreeAndAbsentAndRallyAttack = Free | Absent | RallyAttack,
+        WithCaptureAndAbsent = Capture | Absent,
     }
 }

@@ -13,5 +13,12 @@ namespace Belsavio.DataModels
         ActiveBoost,
         ActiveBoostedGain,
         ActiveBoostedGainedValue,
+        Soldier,
+        Union,
+        BattleModification,
+        General,
+        SoldierRecovery,
+        Base,
+        Item,
     }
 }

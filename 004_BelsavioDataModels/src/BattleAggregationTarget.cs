@@ -11,5 +11,7 @@ namespace Belsavio.DataModels
         Any   = 0x00,
         Normal = 0x01,
         Rally = 0x02,
+        BossHost = 0x04,
+        SiegeTarget = 0x08,
     }
 }

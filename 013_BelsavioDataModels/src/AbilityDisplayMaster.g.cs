@@ -61,5 +61,7 @@ namespace Belsavio.DataModels
 		}
 
 		public string Format(long value) => string.IsNullOrEmpty(ValueFormat) ? value.ToString() : string.Format(ValueFormat, value);
+
+		public AbilityDisplayFormatType FormatType { get; set; }
 	}
 }

@@ -1121,6 +1121,20 @@ namespace Belsavio.DataModels
         MasterSimpleEquipment,
         MergedEquipment,
         SimpleEquipment,
+        Invalid,
+        ItemBox,
+        Money,
+        Item,
+        Equip,
+        Sombra,
+        Summon,
+        Character,
+        Special,
+        NpcIcon,
+        RarePickupM,
+        Jukebox,
+        CostumeParts,
+        Auto,
     }
 }
 namespace Belsavio.DataModels
@@ -1244,6 +1258,7 @@ namespace Belsavio.DataModels
         /// </summary>
         Offense = 15,
         DefenseForceAoE = 32,
+        Valiant = 64,
     }
 }
 namespace Belsavio.DataModels

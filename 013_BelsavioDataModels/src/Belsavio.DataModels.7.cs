@@ -166,6 +166,7 @@ namespace Belsavio.DataModels
 		/// </summary>
 		Normal,
 		Colosseum,
+		Extend,
 	}
 }
 

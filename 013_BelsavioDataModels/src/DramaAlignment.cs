@@ -14,5 +14,9 @@ namespace Belsavio.DataModels {
 		BottomLeftStage,
 		MiddleRightStage,
 		MiddleLeftStage,
+		Far,
+		Close,
+		Top,
+		Bottom,
 	}
 }

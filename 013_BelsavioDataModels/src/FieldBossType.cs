@@ -6,6 +6,7 @@ namespace Belsavio.DataModels {
 		Normal,
 		Unique,
 		Part,
-		Drifting
+		Drifting,
+		World,
 	}
 }

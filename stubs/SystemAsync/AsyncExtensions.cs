@@ -35,5 +35,37 @@ namespace SystemAsync
         {
             foreach (var action in actions) await action(ct);
         }
+
+        /// <summary>
+        /// Runs the action for each value, each run after the one before has ended; disposing
+        /// ends the subscription and cancels the token the runs were given.
+        /// </summary>
+        public static System.IDisposable SubscribeSynchronously<T>(this System.IObservable<T> source, AsyncAction<T> action)
+        {
+            var cts = new CancellationTokenSource();
+            Task last = Task.CompletedTask;
+            var subscription = source.Subscribe(new SynchronousObserver<T>(x => last = RunAfter(last, x, action, cts.Token)));
+            return new ActionDisposable(() =>
+            {
+                subscription.Dispose();
+                cts.Cancel();
+            });
+        }
+
+        static async Task RunAfter<T>(Task previous, T value, AsyncAction<T> action, CancellationToken ct)
+        {
+            try { await previous; } catch { }
+            if (ct.IsCancellationRequested) return;
+            await action(value, ct);
+        }
+
+        class SynchronousObserver<T> : System.IObserver<T>
+        {
+            readonly System.Action<T> _onNext;
+            public SynchronousObserver(System.Action<T> onNext) => _onNext = onNext;
+            public void OnNext(T value) => _onNext(value);
+            public void OnError(System.Exception error) => throw error;
+            public void OnCompleted() { }
+        }
     }
 }

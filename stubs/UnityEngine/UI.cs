@@ -364,6 +364,7 @@ namespace UnityEngine.UI
         public float horizontalNormalizedPosition { get => _normalized.x; set => normalizedPosition = new Vector2(value, _normalized.y); }
         public float verticalNormalizedPosition { get => _normalized.y; set => normalizedPosition = new Vector2(_normalized.x, value); }
         public Scrollbar horizontalScrollbar { get; set; }
+        public float scrollSensitivity { get; set; } = 1;
     }
 
     public class LayoutElement : UIBehaviour, ILayoutElement

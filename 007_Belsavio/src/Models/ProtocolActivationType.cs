@@ -7,5 +7,6 @@ namespace Belsavio.Models
     {
         Default,
         Collaboration,
+        FieldBoss,
     }
 }

@@ -14,6 +14,7 @@ using Belsavio.Models;
 using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.UI.Controls;
+using WelneLio.Support.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 using Color = UnityEngine.Color;

@@ -68,7 +68,7 @@ namespace Belsavio.Pages.City
 		{
 			Disposables.Add(
 				_contentListView.ItemClicked
-					.Subscribe(r =>
+					.Subscribe<CityBuildingDialogResult>(r =>
 					{
 						// Items may click with no result; those leave the dialog open.
 						if (r == null)

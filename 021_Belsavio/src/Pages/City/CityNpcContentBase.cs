@@ -9,7 +9,6 @@ namespace Belsavio.Pages.City
     using System.Reactive.Subjects;
     using System.Threading;
     using System.Threading.Tasks;
-    using ChatService.Shared;
     using GeneratedCommon.Tasks;
     using WelneLio;
     using WelneLio.UI.Controls;

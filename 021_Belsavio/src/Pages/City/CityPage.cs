@@ -29,10 +29,13 @@ using TaskStateMachine;
 using UnityEngine;
 using Belsavio.Models;
 using Belsavio.ResourceModel;
+using TaskNavigation.Navigatables.Dialogs;
+using OperationType = Belsavio.Pages.AllianceOperation.OperationType;
 
 namespace Belsavio.Pages.City
 {
     public partial class CityPage : CustomPageBase,
+        IComposite, IAudioConsumer, IDialogUser,
         IDisposable,
         Belsavio.Pages.ISpecialFadePage,
         TaskNavigation.Behaviours.ICacheablePage
@@ -45,8 +48,8 @@ namespace Belsavio.Pages.City
         [SerializeField]
         private CityView _cityView = null;
         /// <summary>
-        /// Nothing in this page pushes to this subject, so the present-list transition fires only
-        /// when something else raises it.
+        /// Raised when the player accepts the system gift prompt; the present-list transition
+        /// follows it.
         /// </summary>
         Subject<Null> _awaitSystemGift = new Subject<Null>();
         DramaManager _dramaManager = null;
@@ -219,6 +222,34 @@ namespace Belsavio.Pages.City
             return DramaManager.PlayDramaAsync(drama, ct);
         }
 
+        /// <summary>
+        /// Each acquired daily bonus is shown in its dialog, which marks it read, then its drama
+        /// plays.
+        /// </summary>
+        private IEnumerator ShowNoticeIterator(CancellationToken ct)
+        {
+            foreach (var bonus in _data.GetAcquiredDailyBonus().ToArray())
+            {
+                yield return this.GetDialogGroup().ShowModalDialogAsync(new LoginBonusDailyDialogModel(_data.LoginBonusModel, bonus), ct);
+                yield return TryPlayDramaAsync(bonus.LoginBonusMaster, ct);
+            }
+        }
+
+        /// <summary>
+        /// Asks once per change of the system gift count whether to open the present list.
+        /// </summary>
+        private IEnumerator ShowSystemGiftNoticeDialogIterator(CancellationToken ct)
+        {
+            if (!_data.IsSystemGiftCountChanged) yield break;
+            _data.UpdateSystemGiftCountCache();
+            var count = _data.SystemGiftCount;
+            if (count == 0) yield break;
+
+            var task = this.GetDialogGroup().ShowConfirmationMessageAsync(string.Format(I2.Loc.ScriptLocalization.TermDefinition.PromptToReceiveSystemGiftFormat, count), ct, CommonDialogMode.YesNo);
+            yield return task;
+            if (task.Result) _awaitSystemGift.OnNext(null);
+        }
+
         #endregion // 画面起動時通知
 
         private DramaManager DramaManager
@@ -288,8 +319,9 @@ namespace Belsavio.Pages.City
                     return new TransitionKey(x.NextGroup, model);
                 });
 
-            return baseNavigate.Merge
+            return Observable.Merge
             (
+                baseNavigate,
                 navigateToAllianceOperation,
                 navigateToSoldierCreation,
                 navigateToHospital,

@@ -41,6 +41,7 @@ using GeneratedCommon.Tasks;
 using GeneratedCommon.RtsClient;
 using TaskStateMachine;
 using TaskInteraction;
+using SystemAsync;
 namespace Belsavio.Pages.City
 {
     /// <summary>
@@ -469,7 +470,7 @@ namespace Belsavio.Pages.City
             {
                 var dramaManager = WelneLio.UI.Controls.CompositeExtensions.GetDataBagValue<DramaManager>(this);
                 var drama = new DramaTriggerOnTapHelp();
-                var token = TaskNavigation.Navigatables.CompositeExtensions.GetNavigationToken(this);
+                var token = Belsavio.Controls.CompositeExtensions.GetNavigationToken(this);
                 var session = dramaManager.GetAvailableDrama(drama, token, true);
                 // Pressing the hint button counts and tracks a hint only when a drama is really
                 // available to play.
@@ -487,7 +488,7 @@ namespace Belsavio.Pages.City
             {
                 this.ResetOrderers();
             });
-            var navigationToken = TaskNavigation.Navigatables.CompositeExtensions.GetNavigationToken(this);
+            var navigationToken = Belsavio.Controls.CompositeExtensions.GetNavigationToken(this);
             this.DataContextDisposables.Add(this._sideMenu.SideMenu.Subscribe(t => this._sideMenuResult.OnNext(t)));
             // A tap on a building with no popup state scrolls it into view. The handler below also
             // runs for the same tap, so scrolling and the dialog begin together.
@@ -745,7 +746,7 @@ namespace Belsavio.Pages.City
         private CancellationToken GetCancellationToken()
         {
             var cts = new CancellationTokenSource();
-            var navigationToken = TaskNavigation.Navigatables.CompositeExtensions.GetNavigationToken(this);
+            var navigationToken = Belsavio.Controls.CompositeExtensions.GetNavigationToken(this);
             this.MenuCloseForced.ToFirstTask(navigationToken).Fire(_ =>
             {
                 cts.Cancel();
@@ -835,7 +836,7 @@ namespace Belsavio.Pages.City
             {
                 return Task.CompletedTask;
             }
-            var navigationToken = TaskNavigation.Navigatables.CompositeExtensions.GetNavigationToken(this);
+            var navigationToken = Belsavio.Controls.CompositeExtensions.GetNavigationToken(this);
             return TaskHelper.StartCoroutine(this.OnPlaceClickedIterator(contentResult, navigationToken));
         }
         
@@ -874,6 +875,58 @@ namespace Belsavio.Pages.City
             }
         }
         
+        /// <summary>
+        /// The creation dialog for an empty place; a chosen building is built there, a focus choice
+        /// scrolls to that building.
+        /// </summary>
+        private System.Collections.IEnumerator ShowCreationDialogIterator(CityBuildingContentModel vm, CancellationToken ct)
+        {
+            this.InitializeCreationDialog();
+            this._creationDialogCts = CancellationTokenSource.CreateLinkedTokenSource(ct);
+            var dialogModel = this.ViewModel.CreateCityBuildingCreationViewModel(vm.PlaceId);
+            var t = this.GetDialogGroup().ShowModalResultDialogAsync<CityBuildingDialogResult>(dialogModel, this._creationDialogCts.Token);
+            yield return t;
+            if (t.IsFaulted || t.IsCanceled || t.Result == null)
+            {
+                yield break;
+            }
+            switch (t.Result.Type)
+            {
+                case CityBuildingDialogResult.UpgradeMenuType.Execute:
+                case CityBuildingDialogResult.UpgradeMenuType.ExecuteInstantly:
+                    yield return this.ViewModel.CreateBuildingAsync(vm.PlaceId, t.Result.Id, t.Result.IsInstantly);
+                    break;
+                case CityBuildingDialogResult.UpgradeMenuType.Focus:
+                    yield return this.FocusBuildingAsync(t.Result.Id, ct);
+                    break;
+            }
+        }
+
+        private Task<CityMenuResult> AwaitSelectBuildingMenu(CityBuildingMenuDialogModel menuVm, CancellationToken ct)
+        {
+            return this.GetDialogGroup().ShowModalResultDialogAsync<CityMenuResult>(menuVm, ct);
+        }
+
+        private System.Collections.IEnumerator ExecuteUpgradeIterator(CityBuildingContentModel vm, bool instantly)
+        {
+            yield return this.ViewModel.UpgradeBuildingAsync(vm.PlaceId, instantly);
+        }
+
+        private System.Collections.IEnumerator ExecuteDeleteIterator(CityBuildingContentModel vm)
+        {
+            yield return this.ViewModel.DeleteBuildingAsync(vm.PlaceId, false);
+        }
+
+        /// <summary>
+        /// The tapped townsperson speaks and reacts, then its dramas play.
+        /// </summary>
+        private System.Collections.IEnumerator ShowCityNpcMessageIterator(CityNpcContentBase view, ICityNpcContentModel model, CancellationToken ct)
+        {
+            this.PlayCityNpcVoice(model);
+            yield return view.ReactAsync(ct);
+            yield return this.ShowCityNpcDramaIterator(model, ct);
+        }
+
         private System.Collections.IEnumerator ShowBuildingMenuIterator(CityBuildingContentModel vm, CancellationToken ct)
         {
             // Any pending creation dialog is cancelled before the building menu opens.

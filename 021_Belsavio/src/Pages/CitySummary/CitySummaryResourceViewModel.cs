@@ -3,6 +3,7 @@ using System.Linq;
 using GeneratedCommon.Data;
 using Belsavio.DataModels;
 using Belsavio.Models;
+using WelneLio;
 
 namespace Belsavio.Pages.CitySummary
 {

@@ -93,12 +93,11 @@ namespace Belsavio.Pages.CitySummary
             soldierAbilityList.Add(new AbilityDisplay (AbilityCode.MarchSoldierCapacity,CityAbility.MarchSoldierCapacity, SoldierModel.Masters));
             soldierAbilityList.Add(new AbilityDisplay (AbilityCode.RallyAttackSoldierCapacity,CityAbility.RallyAttackSoldierCapacity, SoldierModel.Masters));
             // Defence capacities for the boss host and siege target cases are built from option
-            // codes rather than a plain CityAbility property, and only runnable boosts are
-            // counted.
+            // codes rather than a plain CityAbility property.
             AbilityCode bossHostAbilityCode = ParameterCode.SoldierCapacityInDefense.Ability (AbilityOptionalCode.Battle (BattleAggregationTarget.BossHost));
-            soldierAbilityList.Add (new AbilityDisplay (bossHostAbilityCode, CityAbility.GetActiveBoostedGainedValue (bossHostAbilityCode, isNeedsRunnable: true), SoldierModel.Masters));
+            soldierAbilityList.Add (new AbilityDisplay (bossHostAbilityCode, CityAbility.GetActiveBoostedGainedValue (bossHostAbilityCode), SoldierModel.Masters));
             AbilityCode siegeTargetAbilityCode = ParameterCode.SoldierCapacityInDefense.Ability (AbilityOptionalCode.Battle (BattleAggregationTarget.SiegeTarget));
-            soldierAbilityList.Add (new AbilityDisplay (siegeTargetAbilityCode, CityAbility.GetActiveBoostedGainedValue (siegeTargetAbilityCode, isNeedsRunnable: true), SoldierModel.Masters));
+            soldierAbilityList.Add (new AbilityDisplay (siegeTargetAbilityCode, CityAbility.GetActiveBoostedGainedValue (siegeTargetAbilityCode), SoldierModel.Masters));
             soldierAbilityList.Add(new AbilityDisplay (ParameterCode.ReinforcementCapacity.Ability (),CityAbility.ReinforcementSoldierCapacity, SoldierModel.Masters));
             foreach(AbilityDisplay soldierAbility in soldierAbilityList)
                 soldierCapacityList.Add (new System.Collections.Generic.KeyValuePair<string, long> (soldierAbility.Name, soldierAbility.Value));

@@ -311,7 +311,7 @@ namespace Belsavio.Pages.CitySummary
                 new AbilityContentModel(ParameterCode.SoldierCost,
                                         TermExtensions.FormatHourlyDecrement(ResourceType.Food),
                                         dec,
-                                        value => value.FormatHourlyDecrementValue(), negative : isNegative);
+                                        value => value.FormatHourlyDecrementValue(), isNegative : isNegative);
 
             // 攻撃兵-応援可能兵数
             yield return

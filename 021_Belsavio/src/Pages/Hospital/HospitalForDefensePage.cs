@@ -54,13 +54,13 @@ namespace Belsavio.Pages.Hospital
 		public HospitalForDefensePageModel(HospitalGroupModel groupModel)
 			: base(groupModel,
 				groupModel.SoldierModel.DefenseSoldierRepository,
-				HealingTypeExtensions.HasFlag(groupModel.InitializingSetting.Type, HealingType.RepairLight)
+				HealingTypeExtensions.HasFlag(groupModel.InitializingSetting.Type, HealingType.LightMode)
 					? groupModel.SoldierModel.RepairingLightModeJob
 					: groupModel.SoldierModel.RepairingJob)
 		{
-			// LightRepairEvent takes the defense-unit repairing title; every other type takes the
+			// DefenseSoldier takes the defense-unit repairing title; every other type takes the
 			// event repair title.
-			_title = groupModel.InitializingSetting.Type == HealingType.LightRepairEvent
+			_title = groupModel.InitializingSetting.Type == HealingType.DefenseSoldier
 				? I2.Loc.ScriptLocalization.TermDefinition.TitleForDefenseSoldierRepairing
 				: I2.Loc.ScriptLocalization.TermDefinition_HospitalForDefensePageModel.EventRepairDefensiveWeapon;
 			_quantityLabelText = I2.Loc.ScriptLocalization.TermDefinition.WoundedDefenseSoldier;

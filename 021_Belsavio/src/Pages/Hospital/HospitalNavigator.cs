@@ -26,10 +26,10 @@ namespace Belsavio.Pages.Hospital
 		#region Constructors
 
 		/// <summary>
-		/// Without an explicit setting the group uses HealingType.Event.
+		/// Without an explicit setting the group uses HealingType.OffenseSoldier.
 		/// </summary>
 		public HospitalGroupModel(GameModel game)
-			: this(game, new HospitalGroupSetting(DataModels.HealingType.Event))
+			: this(game, new HospitalGroupSetting(DataModels.HealingType.OffenseSoldier))
 		{
 		}
 

@@ -35,7 +35,7 @@ namespace Belsavio.Pages.Hospital
 			{
 				// The title alone also depends on exact type equality, picking one of two
 				// localized terms within this branch.
-				_title = groupModel.InitializingSetting.Type == HealingType.Event ? I2.Loc.ScriptLocalization.TermDefinition.TitleForHospital : I2.Loc.ScriptLocalization.TermDefinition_HospitalPageModel.EventHospital;
+				_title = groupModel.InitializingSetting.Type == HealingType.OffenseSoldier ? I2.Loc.ScriptLocalization.TermDefinition.TitleForHospital : I2.Loc.ScriptLocalization.TermDefinition_HospitalPageModel.EventHospital;
 				_quantityLabelText = I2.Loc.ScriptLocalization.TermDefinition.WoundedSoldier;
 				// Capacity and speed codes must stay paired with the labels: soldier healing
 				// parameters here, defense repairing parameters in the else branch.

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Disposables;
 using System.Threading.Tasks;
+using GeneratedCommon.Tasks;
 
 namespace Belsavio.Pages.Hospital
 {
@@ -44,10 +45,10 @@ namespace Belsavio.Pages.Hospital
 			// Light and heavy healing run as separate jobs, and offense and defense each have
 			// their own, so four jobs are possible and exactly one is watched here.
 			this._relatedJob =
-			(groupModel.InitializingSetting.Type.HasFlag(HealingType.Light)) ?
+			(groupModel.InitializingSetting.Type.HasFlag(HealingType.LightMode)) ?
 				(groupModel.IsOffense ? groupModel.SoldierModel.HealingLightModeJob : groupModel.SoldierModel.RepairingLightModeJob) :
 				(groupModel.IsOffense ? groupModel.SoldierModel.HealingJob : groupModel.SoldierModel.RepairingJob);
-			this.IsLightMode = groupModel.InitializingSetting.Type.HasFlag(HealingType.Light);
+			this.IsLightMode = groupModel.InitializingSetting.Type.HasFlag(HealingType.LightMode);
 			// Each content model starts from a zero-quantity dummy soldier per master; the real
 			// wounded counts are filled in by the Invalidate call that follows.
 			this.ContentModels = this.CreateContentModels(_repository.SoldierMasters, _repository).ToArray();
@@ -184,7 +185,7 @@ namespace Belsavio.Pages.Hospital
 		private void Invalidate()
 		{
 			var hasTargetTroops = false;
-			var inventory = this._repository.GetWoundedSoldierInventory(Target).GetItems();
+			var inventory = this._repository.GetWoundedSoldierInventory(Target).Items;
 			foreach (var cm in this.ContentModels)
 			{
 				var quantity = inventory.FirstOrDefault(x => x.SoldierMaster.Id == cm.Master.Id)?.Quantity ?? 0;

@@ -214,8 +214,8 @@ namespace Belsavio.Pages.Hospital
 		        this.GetAssetManager(),
 		        value.CapacityCode,
 		        value.IsLightMode
-			        ? ParameterIcon.IconVariation.Alternative
-			        : ParameterIcon.IconVariation.Primary);
+			        ? ParameterIcon.IconVariation.LightMode
+			        : ParameterIcon.IconVariation.Normal);
 	        _healingCountLabelText.text = string.Format(
 		        ScriptLocalization.TermDefinition.NumberOfHealingSoldiersFormat,
 		        value.HealingJobFormat,

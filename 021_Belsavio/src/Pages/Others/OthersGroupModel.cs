@@ -148,6 +148,10 @@ namespace Belsavio.Pages.Others {
 			this._game.ClearMasterStorage();
 		}
 
+		public Belsavio.Pages.Startup.PortableAccountDialogModel CreatePortableAccountDialogModel( Belsavio.Pages.Startup.PortableAccountDialogModel.PortableAccountDialogType type ) {
+			return new Belsavio.Pages.Startup.PortableAccountDialogModel( this._game, type );
+		}
+
 		public AnnouncementGroupModel CreateAnnouncementGroupModel( int? id = null ) {
 			return new AnnouncementGroupModel( this._game, id, AnnouncementNavigationType.Other );
 		}

@@ -71,17 +71,17 @@ namespace Belsavio.Pages.Others
         {
             this.OnStart();
 
-            this._titleText.text = I2.Loc.ScriptLocalization.TermDefinition_Common.PotableAccount.GetTerm();
+            this._titleText.text = I2.Loc.ScriptLocalization.TermDefinition_Common.PotableAccount;
 
-            this._accountIdHeaderText.text = LocTerms.LoggedInID.GetTerm();
-            this._descriptionHeaderText.text = LocTerms.WhatIsPortableAccount.GetTerm();
-            this._messageText.text = LocTerms.ProtectPlayDataBySettingAccountIDAndPassword.GetTerm();
-            this._descriptionText.text = LocTerms.PlayDataCanBeSavedByRegisteringPortableAccount.GetTerm();
-            this.CreateAccountButton.Label = I2.Loc.ScriptLocalization.TermDefinition_Common.Registration.GetTerm();
-            this.ChangeAccountIdButton.Label = LocTerms.ChangeID.GetTerm();
-            this.LogoutAccountButton.Label = LocTerms.LogOut.GetTerm();
-            this.ChangeAccountPasswordButton.Label = LocTerms.ChangePassword.GetTerm();
-            this._returnButton.Label = I2.Loc.ScriptLocalization.TermDefinition_Common.Back.GetTerm();
+            this._accountIdHeaderText.text = LocTerms.LoggedInID;
+            this._descriptionHeaderText.text = LocTerms.WhatIsPortableAccount;
+            this._messageText.text = LocTerms.ProtectPlayDataBySettingAccountIDAndPassword;
+            this._descriptionText.text = LocTerms.PlayDataCanBeSavedByRegisteringPortableAccount;
+            this.CreateAccountButton.Label = I2.Loc.ScriptLocalization.TermDefinition_Common.Registration;
+            this.ChangeAccountIdButton.Label = LocTerms.ChangeID;
+            this.LogoutAccountButton.Label = LocTerms.LogOut;
+            this.ChangeAccountPasswordButton.Label = LocTerms.ChangePassword;
+            this._returnButton.Label = I2.Loc.ScriptLocalization.TermDefinition_Common.Back;
         }
 
         private void SetBindingThis(OthersPortableAccountPageModel value)
@@ -97,7 +97,7 @@ namespace Belsavio.Pages.Others
         private void SetPortableAccountId(string value)
         {
             // A null or empty ID shows the localized "none" term rather than a blank field.
-            this._accountIdText.text = string.IsNullOrEmpty(value) ? I2.Loc.ScriptLocalization.TermDefinition_Common.None.GetTerm() : value;
+            this._accountIdText.text = string.IsNullOrEmpty(value) ? I2.Loc.ScriptLocalization.TermDefinition_Common.None : value;
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace Belsavio.Pages.Others
             this.ChangeAccountIdButton.gameObject.SetActive(value);
         }
 
-        public OthersPortableAccountPageModel ViewModel => this.DataContext.To<OthersPortableAccountPageModel>();
+        public OthersPortableAccountPageModel ViewModel => this.DataContext as OthersPortableAccountPageModel;
 
         /// <summary>
         /// The data context may be set before or after start, so bindings are applied both on every
@@ -212,7 +212,7 @@ namespace Belsavio.Pages.Others
                     if (r is PortableAccountDialogResultAccount result)
                     {
                         return this.ViewModel.RegisterPortableAccountAsync(result.Account)
-                            .OnSuccess(() => _ = this.GetDialogGroup().ShowConfirmationMessageAsync(LocTerms.RegisteredPortableAccount.GetTerm()));
+                            .OnSuccess(() => _ = this.GetDialogGroup().ShowConfirmationMessageAsync(LocTerms.RegisteredPortableAccount));
                     }
                     // Any result type other than PortableAccountDialogResultAccount is treated as
                     // a programming error.
@@ -245,10 +245,22 @@ namespace Belsavio.Pages.Others
                     {
                         // Only the password from the dialog account is sent.
                         return this.ViewModel.ChangePortableAccountPasswordAsync(result.Account.Password)
-                    .OnSuccess(() => _ = this.GetDialogGroup().ShowConfirmationMessageAsync(LocTerms.ChangedTheAccountPassword.GetTerm()));
+                    .OnSuccess(() => _ = this.GetDialogGroup().ShowConfirmationMessageAsync(LocTerms.ChangedPortableAccountPassword));
                     }
                     throw new ArgumentException(r.GetType().ToString() + " is unknown type");
                 });
+        }
+
+        private Task<IPortableAccountDialogResult> ShowPortableAccountDialog(PortableAccountDialogModel.PortableAccountDialogType type)
+        {
+            return this.GetDialogGroup().ShowModalResultDialogAsync<IPortableAccountDialogResult>(this.ViewModel.CreatePortableAccountDialogModel(type));
+        }
+
+        private Task ShowLogoutDialog()
+        {
+            return this.GetDialogGroup()
+                .ShowConfirmationMessageAsync(LocTerms.LogoutWillShutdownTheGameYouNeedToEnterPortableAccountToLoginAgainYouCanEnterFromTitlePageProceedToLogout, CommonDialogMode.YesNo)
+                .OnSuccess(ConfirmLogoutDialogResult);
         }
 
         /// <summary>
@@ -318,27 +330,27 @@ namespace Belsavio.Pages.Others
         {
             this.OnStart();
 
-            this._titleText.text = I2.Loc.ScriptLocalization.TermDefinition_Common.Inquiry.GetTerm();
+            this._titleText.text = I2.Loc.ScriptLocalization.TermDefinition_Common.Inquiry;
 
-            this._helpHeaderText.text = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.BeforeMakingAnInquiry.GetTerm();
-            this._helpOutlineText.text = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.AppreciateIfYouCanTakeALookAtFrequentlyAskedQuestionAndAnswerAndListOfKnownIssueBeforeTheInquiry.GetTerm();
+            this._helpHeaderText.text = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.BeforeMakingAnInquiry;
+            this._helpOutlineText.text = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.AppreciateIfYouCanTakeALookAtFrequentlyAskedQuestionAndAnswerAndListOfKnownIssueBeforeTheInquiry;
 
-            this._cautionHeaderText.text = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.InquiringCaution.GetTerm();
-            this._quotationDescriptionText.text = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.FollwingInformationWillBeQuotedAutomaticallyInMail.GetTerm();
+            this._cautionHeaderText.text = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.InquiringCaution;
+            this._quotationDescriptionText.text = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.FollwingInformationWillBeQuotedAutomaticallyInMail;
 
 
-            this._supportHeaderText.text = I2.Loc.ScriptLocalization.TermDefinition_Common.Inquiry.GetTerm();
-            this._supportDescriptionText.text = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.PleaseTapApplicableContentAmongTheFollowingItemThisWillLaunchMailerPleaseFillInTheRequiredItemToMakeInquiry.GetTerm();
+            this._supportHeaderText.text = I2.Loc.ScriptLocalization.TermDefinition_Common.Inquiry;
+            this._supportDescriptionText.text = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.PleaseTapApplicableContentAmongTheFollowingItemThisWillLaunchMailerPleaseFillInTheRequiredItemToMakeInquiry;
 
-            this._opinionButton.Label = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.OpinionAndRequest.GetTerm();
-            this._progressTroubleButton.Label = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.GameProgressRelatedProblem.GetTerm();
-            this._dataTroubleButton.Label = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.InGamePurchaseRelatedProblem.GetTerm();
+            this._opinionButton.Label = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.OpinionAndRequest;
+            this._progressTroubleButton.Label = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.GameProgressRelatedProblem;
+            this._dataTroubleButton.Label = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.InGamePurchaseRelatedProblem;
 
-            this._opinionText.text = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.NeedThisKindOfInformationRequestToHoldAnEventEtc.GetTerm();
-            this._progressTroubleText.text = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.NetworkErrorOccurredEtc.GetTerm();
-            this._dataTroubleText.text = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.PurchasedGoldIsNotReflectedEtc.GetTerm();
+            this._opinionText.text = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.NeedThisKindOfInformationRequestToHoldAnEventEtc;
+            this._progressTroubleText.text = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.NetworkErrorOccurredEtc;
+            this._dataTroubleText.text = I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.PurchasedGoldIsNotReflectedEtc;
 
-            this._returnButton.Label = I2.Loc.ScriptLocalization.TermDefinition_Common.Back.GetTerm();
+            this._returnButton.Label = I2.Loc.ScriptLocalization.TermDefinition_Common.Back;
         }
 
         /// <summary>
@@ -349,7 +361,7 @@ namespace Belsavio.Pages.Others
             if (value == null) return;
 
             // The host name from the model fills the format placeholder of the caution term.
-            this._cautionText.text = string.Format(I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.ThereAreCaseWhereTheIssueCanBeFoundInHelpOrAnnouncementPleaseConsultThemBeforeMakingAnInquiryFormat.GetTerm(), value.HostName);
+            this._cautionText.text = string.Format(I2.Loc.ScriptLocalization.TermDefinition_OthersSupport.ThereAreCaseWhereTheIssueCanBeFoundInHelpOrAnnouncementPleaseConsultThemBeforeMakingAnInquiryFormat, value.HostName);
 
             // The general feedback mail uses SendMail with a fill-in prompt; the two trouble
             // buttons use SendContactMail with a topic term.
@@ -367,7 +379,7 @@ namespace Belsavio.Pages.Others
             this._helpContentList.DataContext = value;
         }
 
-        public OthersSupportPageModel ViewModel=>this.DataContext.To<OthersSupportPageModel>();
+        public OthersSupportPageModel ViewModel=>this.DataContext as OthersSupportPageModel;
 
         private void OnStart()
         {
@@ -421,7 +433,7 @@ namespace Belsavio.Pages.Others
 
         Type IDataContextType.DataContextType => typeof(OthersPreloadPageModel);
 
-        public OthersPreloadPageModel ViewModel => this.DataContext.To<OthersPreloadPageModel>();
+        public OthersPreloadPageModel ViewModel => this.DataContext as OthersPreloadPageModel;
 
         private void OnStart()
         {
@@ -443,8 +455,8 @@ namespace Belsavio.Pages.Others
 
             this.OnStart();
 
-            this._descriptionText.text = I2.Loc.ScriptLocalization.TermDefinition_OthersPreloadPage.DownloadCanBeCanceledAtAnyPointCancellingWillNotAffectProgressOfTheGame.GetTerm();
-            this._cancelButton.Label = I2.Loc.ScriptLocalization.TermDefinition_Common.Cancel.GetTerm();
+            this._descriptionText.text = I2.Loc.ScriptLocalization.TermDefinition_OthersPreloadPage.DownloadCanBeCanceledAtAnyPointCancellingWillNotAffectProgressOfTheGame;
+            this._cancelButton.Label = I2.Loc.ScriptLocalization.TermDefinition_Common.Cancel;
         }
 
         private void SetBindingThis(OthersPreloadPageModel value)
@@ -456,7 +468,7 @@ namespace Belsavio.Pages.Others
             if (preLoader.LoadingInfo.Item.Bottom == 0)
             {
                 this.UpdateProgress(new Fraction<int>(1, 1));
-                this.GetDialogGroup().ShowConfirmationMessageAsync(I2.Loc.ScriptLocalization.TermDefinition_OthersPreloadPage.GameDataIsUpToDate.GetTerm())
+                this.GetDialogGroup().ShowConfirmationMessageAsync(I2.Loc.ScriptLocalization.TermDefinition_OthersPreloadPage.GameDataIsUpToDate)
                     .Then(_ => _tcsCompleteAssetLoad.TrySetResult(null)).FireAndForget();
                 return;
             }
@@ -469,7 +481,7 @@ namespace Belsavio.Pages.Others
 
             // The coroutine is cancelled when the page is destroyed, through the same token passed
             // to the preloader.
-            PreloadIterator(preLoader).StartCoroutine(cancelOnDestroy: base.CancelOnDestroy).FireAndForget();
+            TaskHelper.StartCoroutine(PreloadIterator(preLoader), base.CancelOnDestroy).FireAndForget();
         }
 
         /// <summary>
@@ -487,7 +499,7 @@ namespace Belsavio.Pages.Others
         {
             // The completion message appears only if preloading succeeds; the wait below runs
             // either way.
-            yield return preLoader.PreloadAllAsync(AutoRetryCount, this.MainScene.ConfirmRetryAsync, base.CancelOnDestroy).OnSuccessWithTask(() => this.GetDialogGroup().ShowConfirmationMessageAsync(I2.Loc.ScriptLocalization.TermDefinition_OthersPreloadPage.DownloadCompleted.GetTerm()));
+            yield return preLoader.PreloadAllAsync(AutoRetryCount, this.MainScene.ConfirmRetryAsync, base.CancelOnDestroy).OnSuccessWithTask(() => this.GetDialogGroup().ShowConfirmationMessageAsync(I2.Loc.ScriptLocalization.TermDefinition_OthersPreloadPage.DownloadCompleted));
 
             // Runs after success, failure or cancellation alike, so waiters in
             // AwaitCompleteAssetLoad are always released once the coroutine ends.

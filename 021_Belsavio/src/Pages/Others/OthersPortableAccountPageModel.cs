@@ -73,6 +73,11 @@ namespace Belsavio.Pages.Others
             GroupModel.LogoutPortableAccount();
         }
 
+        public Belsavio.Pages.Startup.PortableAccountDialogModel CreatePortableAccountDialogModel(Belsavio.Pages.Startup.PortableAccountDialogModel.PortableAccountDialogType type)
+        {
+            return GroupModel.CreatePortableAccountDialogModel(type);
+        }
+
         public string PortableAccountId
         {
             get { return _portableAccountId; }

@@ -13,6 +13,7 @@ using WelneLio;
 using WelneLio.UI;
 using WelneLio.UI.Controls;
 using Belsavio.Dialog;
+using Belsavio.Controls;
 using TaskNavigation.Navigatables;
 using Belsavio.DataModels;
 
@@ -121,7 +122,7 @@ namespace Belsavio.Pages.Others
 			// These subscriptions capture this model instance; they go into Disposables, so they
 			// are not released when the data context changes.
 			Disposables.Add(_contentListView.ItemClicked
-				.Subscribe(m => ReceiveGiftAsync(value, m.Gift.Id).FireAndForget()
+				.Subscribe<OthersSystemGiftContentModel>(m => ReceiveGiftAsync(value, m.Gift.Id).FireAndForget()
 					));
 			Disposables.Add(ReceiveCollectivelyButton.Click.Subscribe(_ => ReceiveGiftsCollectivelyAsync(value).FireAndForget()));
 		}
@@ -188,7 +189,7 @@ namespace Belsavio.Pages.Others
 			this._returnButton.Sound = SoundEffectNames.Cancel;
 			// The task never completes on its own; it ends only on a click or when the token is
 			// cancelled.
-			return _returnButton.Click.ToFirstTask(ct, canComplete: false);
+			return _returnButton.Click.ToFirstTask(ct);
 		}
 		#endregion
 	}

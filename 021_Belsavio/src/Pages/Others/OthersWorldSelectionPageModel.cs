@@ -87,7 +87,7 @@ namespace Belsavio.Pages.Others
         {
             // Checks run in a fixed order and the first failure wins, so the view shows one
             // reason; reordering changes which reason the player sees when several apply.
-            if (world.GetEntryState() != World.EntryState.Normal)
+            if (world.GetEntryState() != World.EntryState.Accepting)
             {
                 return ValidateResult.CannotEntry;
             }

@@ -129,7 +129,23 @@ namespace Belsavio.Pages.Others
 
 		Task<bool> ShowColosseumTeleportUseConfirmationDialogAsync(World world, System.Threading.CancellationToken ct)
 		{
-			return this.GetConsumableDialogManager().ShowTeleportAsync(world.Id, colosseumBattleId: null, teleporterType: ConsumableCode.TeleporterType.Colosseum, ct: ct);
+			return this.GetConsumableDialogManager().ShowTeleportAsync(world.Id, null, ConsumableCode.TeleporterType.Colosseum, ct);
+		}
+
+		Task<ColosseumTeleportConfirmationDialogModel.Result> ShowColosseumTeleportConfirmationDialogAsync(World world, System.Threading.CancellationToken ct)
+		{
+			return this.GetDialogGroup().ShowModalResultDialogAsync<ColosseumTeleportConfirmationDialogModel.Result>(new ColosseumTeleportConfirmationDialogModel(world), ct);
+		}
+
+		Task<ColosseumTeleportReturnConfirmationDialogModel.Result> ShowCreateColosseumTeleportReturnConfirmationDialogAsync(System.Threading.CancellationToken ct)
+		{
+			return this.GetDialogGroup().ShowModalResultDialogAsync<ColosseumTeleportReturnConfirmationDialogModel.Result>(new ColosseumTeleportReturnConfirmationDialogModel(), ct);
+		}
+
+		Task<bool> ShowColosseumTeleportReturnReConfirmationDialogAsync(System.Threading.CancellationToken ct)
+		{
+			var model = new CommonDialogModel(ScriptLocalization.TermDefinition_OthersWorldSelectionView.ReturnReConfirmationDialogTitle, ScriptLocalization.TermDefinition_OthersWorldSelectionView.ReturnReConfirmationDialogBody, CommonDialogMode.YesNo, null);
+			return this.GetDialogGroup().ShowModalResultDialogAsync<bool>(model, ct);
 		}
 
 		Task<bool> ShowColosseumTeleportErrorOrAttentionDialogAsync(OthersWorldSelectionPageModel data, World world, System.Threading.CancellationToken ct)

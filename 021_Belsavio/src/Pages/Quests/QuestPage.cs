@@ -6,7 +6,6 @@ using Belsavio.ResourceModel;
 using WelneLio.UI.Controls;
 using UnityEngine;
 using GeneratedCommon.Tasks;
-using ChatService.Shared;
 
 namespace Belsavio.Pages.Quests
 {

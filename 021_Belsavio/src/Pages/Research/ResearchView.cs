@@ -78,7 +78,7 @@ namespace Belsavio.Pages.Research
 
 					// The warning can be suppressed by the player; cancelling or unsubscribing
 					// leaves the menu where it is.
-					this.ShowCommonSuppressibleDialogAsync(DialogSuppressionTarget.AbilityResearchTreeOpeningConfirmation, message, CommonDialogMode.Confirmation, CancelOnUnsubscribed).OnSuccess(ok =>
+					this.ShowCommonSuppressibleDialogAsync(DialogSuppressionTarget.LackOfWorldAgeAtResearchAbilityTreeSelection, message, CommonDialogMode.Confirmation, CancelOnUnsubscribed).OnSuccess(ok =>
 					{
 						if (ok)
 							_itemSelected.OnNext(tree);

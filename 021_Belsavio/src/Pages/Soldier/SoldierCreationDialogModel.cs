@@ -20,7 +20,7 @@ namespace Belsavio.Pages.Soldier
 			_model = model;
 			_repository = repository;
 			_relatedJob = relatedJob;
-			IsDefenseSoldier = Master.Type == SoldierType.DefencePop;
+			IsDefenseSoldier = Master.Type == SoldierType.Defense;
 
 			// Troops must exist before the resource models are built from their creation costs;
 			// Quantity is still zero here.

@@ -199,8 +199,8 @@ namespace Belsavio.Pages.TestResources
 			}
 			foreach (var a in alignments) {
 				yield return new DramaLibretto (string.Empty, null, new DramaAction[] {
-					new DramaActionHideActor (actor: a)
-				}, null);
+					new DramaActionHideActor (null, a, null)
+				}, null, null);
 			}
 		}
 
@@ -222,8 +222,8 @@ namespace Belsavio.Pages.TestResources
 		{
 			foreach (var a in alignments) {
 				yield return new DramaLibretto (string.Empty, null, new DramaAction[] {
-					new DramaActionShowActor (actor: a, imageId: imageId, imagePath: null)
-				}, null);
+					new DramaActionShowActor (null, a, imageId, null, null, null, null)
+				}, null, null);
 			}
 
 			// Each facial type gets its own talk per alignment, with the enum name as the text so
@@ -234,7 +234,7 @@ namespace Belsavio.Pages.TestResources
 			foreach (var messages in facialMessages) {
 				foreach (var a in alignments) {
 					yield return new DramaLibretto (string.Empty, null, null,
-						new DramaTalk (a, null, imageId.ToString (), messages.ToArray ()));
+						new DramaTalk (a, null, imageId.ToString (), messages.ToArray ()), null);
 				}
 			}
 
@@ -246,7 +246,7 @@ namespace Belsavio.Pages.TestResources
 			foreach (var messages in emotionMessages) {
 				foreach (var a in alignments) {
 					yield return new DramaLibretto (string.Empty, null, null,
-						new DramaTalk (a, null, imageId.ToString (), messages.ToArray ()));
+						new DramaTalk (a, null, imageId.ToString (), messages.ToArray ()), null);
 				}
 			}
 		}
@@ -293,13 +293,13 @@ namespace Belsavio.Pages.TestResources
 			// Shows the animation at (0, 150) with a centred talk giving the padded id, then the
 			// next step hides it again.
 			yield return new DramaLibretto (string.Empty, null, new DramaAction[]{
-				new DramaActionShowAnimation (imageId: imageId, position: new Position (0, 150))
+				new DramaActionShowAnimation (null, imageId, null, new Position (0, 150), null, null)
 			}, new DramaTalk (DramaAlignment.Center, null, "ID", new[] {
 				new DramaMessage (null, null, null, imageId.ToString ("00000"), null, null)
-			}));
+			}), null);
 			yield return new DramaLibretto(string.Empty, null, new DramaAction[]{
-				new DramaActionHideAnimation(imageId: imageId)
-			}, null);
+				new DramaActionHideAnimation(null, imageId)
+			}, null, null);
 		}
 	}
 }

@@ -63,7 +63,7 @@ namespace Belsavio.Pages.TestResources
 		#region Properties.
 		Image[] _fieldImages = null;
 
-		WorldType _worldType = WorldType.Grass;
+		WorldType _worldType = WorldType.Normal;
 
 		string _groundName = GrassGroundName;
 
@@ -133,18 +133,18 @@ namespace Belsavio.Pages.TestResources
 				// FieldGroundButtons.
 				_groundTypeToggles [0].IsOnChanged
 					.Where (isOn => isOn)
-					.Subscribe (_ => SetFieldGround (_groundName, WorldType.Grass)),
+					.Subscribe (_ => SetFieldGround (_groundName, WorldType.Normal)),
 
 				_groundTypeToggles [1].IsOnChanged
 					.Where (isOn => isOn)
-					.Subscribe (_ => SetFieldGround (_groundName, WorldType.Snow)),
+					.Subscribe (_ => SetFieldGround (_groundName, WorldType.Extend)),
 
 				_groundButtons [0].Click.Subscribe (_ => SetFieldGround (GrassGroundName, _worldType)),
 				_groundButtons [1].Click.Subscribe (_ => SetFieldGround (SnowGroundName, _worldType)),
 				_guideButton.Click.Subscribe (_ => _guideGroup.SetActive (!_guideGroup.activeSelf)),
 				_activateButton.Click.Subscribe (_ => Activate (_pivot, _idInputField.ParseInt (), CancelOnDestroy)),
 				_deactivateButton.Click.Subscribe (_ => Deactivate ()),
-				_triggerListView.ItemClicked.Subscribe (x => SetTrigger (x, _isFlip)));
+				_triggerListView.ItemClicked.Subscribe<string> (x => SetTrigger (x, _isFlip)));
 		}
 		#endregion
 

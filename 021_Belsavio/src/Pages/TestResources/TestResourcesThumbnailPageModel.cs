@@ -35,7 +35,7 @@ namespace Belsavio.Pages.TestResources
 				break;
 			case RewardPlanType.UserIcon:
 				Thumbnails = UserIconAtlasImageIds
-					.Select (x => new RewardPlanUserIcon (1, new Icon(x, x, x.ToString ())))
+					.Select (x => new RewardPlanUserIcon (1, new Icon(x, x, x.ToString (), null)))
 					.ToArray ();
 				break;
 			case RewardPlanType.Special:

@@ -12,6 +12,12 @@ namespace Belsavio.Pages.Trade
 	/// </summary>
 	public class TradeNavigator : GroupModelStateMachinePageNavigatorBase<TradeGroupModel>
 	{
+		static class NavigationState
+		{
+			public const int Trade = 1;
+			public const int TradeOfferSubmission = 2;
+		}
+
 		private readonly System.Func<object, StateMachinePageNavigatorBase, Transition> _commonTransition;
 
 		/// <summary>
