@@ -38,5 +38,6 @@ namespace Belsavio.DataModels
         UnsupportedTable,
         WebQueryHeader,
         ExpiredSessionId,
+        SocialServiceAuth,
     }
 }

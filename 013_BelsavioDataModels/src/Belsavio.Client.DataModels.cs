@@ -943,6 +943,7 @@ namespace Belsavio.DataModels
         Research = 5,
         March = 6,
         Gallery = 7,
+        Chapter = 8,
     }
 }
 namespace Belsavio.DataModels

@@ -15,6 +15,7 @@ using UnityEngine.UI;
 using Belsavio.ResourceModel;
 using TaskNavigation.Navigatables.Dialogs;
 using System.Threading.Tasks;
+using GeneratedCommon.Tasks;
 
 namespace Belsavio.Pages.City
 {

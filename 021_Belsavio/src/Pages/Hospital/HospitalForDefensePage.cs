@@ -52,11 +52,7 @@ namespace Belsavio.Pages.Hospital
 		string _soldierTypeFormat;
 
 		public HospitalForDefensePageModel(HospitalGroupModel groupModel)
-			: base(groupModel,
-				groupModel.SoldierModel.DefenseSoldierRepository,
-				HealingTypeExtensions.HasFlag(groupModel.InitializingSetting.Type, HealingType.LightMode)
-					? groupModel.SoldierModel.RepairingLightModeJob
-					: groupModel.SoldierModel.RepairingJob)
+			: base(groupModel)
 		{
 			// DefenseSoldier takes the defense-unit repairing title; every other type takes the
 			// event repair title.

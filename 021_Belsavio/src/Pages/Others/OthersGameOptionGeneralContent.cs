@@ -214,7 +214,7 @@ namespace Belsavio.Pages.Others
             else
             { // ログイン選択された場合
                 var service = this.GetDataBagValue<ILoading>();
-                service.LoadingOn(_ => this.OnSignIn(data))
+                service.LoadingOn(_ => this.OnSignIn(data), System.Threading.CancellationToken.None)
                     .FireAndForget();
             }
         }

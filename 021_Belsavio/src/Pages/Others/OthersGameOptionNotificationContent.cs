@@ -236,9 +236,9 @@ namespace Belsavio.Pages.Others
 			// the window unchanged.
 			var model = new OthersPushNotificationSettingSleepModeDialogModel(this.SleepModeOption);
 
-			var task = this.ShowDialog(this.ViewResolver, model);
+			var task = model.ShowDialogAsync(this);
 
-			yield return task.WaitAsIEnumerator();
+			yield return task.AsCoroutine();
 
 			var result = task.Result;
 			if (result != null)
@@ -275,6 +275,18 @@ namespace Belsavio.Pages.Others
 				var endTime = value.EndTime.ToLocalTimeOfDay();
 				_timeValueTexts[2].text = endTime.Hour.ToString();
 				_timeValueTexts[3].text = endTime.Minute.ToZeroPadding(2);
+			}
+		}
+
+		/// <summary>
+		/// One toggle per vibration type, in the type's order.
+		/// </summary>
+		void InitializeVibrationToggle(OthersGameOptionNotificationContentModel data)
+		{
+			var types = (VibrationType[])System.Enum.GetValues(typeof(VibrationType));
+			for (var i = 0; i < types.Length; i++)
+			{
+				this.InitializeVibrationToggle(data, types[i], i);
 			}
 		}
 

@@ -21,5 +21,9 @@ namespace Belsavio.Pages.Others {
       get { return this._model.IsPlayMovieToChangeHero; }
       set { this._model.IsPlayMovieToChangeHero = value; }
     }
+
+    public Belsavio.DataModels.EnergyAcquisitionItemUseType EnergyAcuisitionItemUseType {
+      get { return this._model.EnergyAcquisitionItemUseType; }
+    }
 	}
 }

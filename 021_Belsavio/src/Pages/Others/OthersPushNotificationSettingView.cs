@@ -188,4 +188,15 @@ namespace Belsavio.Pages.Others
             }
         }
     }
+
+    public static class OthersPushNotificationSettingSleepModeDialogExtensions
+    {
+        /// <summary>
+        /// Shows the sleep mode dialog on the user's dialog group; completes with the option chosen.
+        /// </summary>
+        public static Task<SleepModeOption> ShowDialogAsync(this OthersPushNotificationSettingSleepModeDialogModel model, IDialogUser user)
+        {
+            return user.GetDialogGroup().ShowModalResultDialogAsync<SleepModeOption>(model);
+        }
+    }
 }

@@ -34,7 +34,7 @@ namespace Belsavio.Pages.Quests
 		{
 			// The recommended quest is set only when one exists with a quest; otherwise the
 			// previous value is kept rather than cleared.
-			return _model.GetQuestsAsync().OnSuccess(quests => {
+			return _model.GetQuestsAsync(QuestFilterType.Others).OnSuccess(quests => {
 				var rec = _model.RecommendationQuest;
 				if (rec != null && rec.Quest != null)
 				{
@@ -62,7 +62,7 @@ namespace Belsavio.Pages.Quests
 		/// </summary>
 		public Task CollectQuestReward(Quest quest)
 		{
-			return _model.CollectQuestReward(quest)
+			return _model.CollectQuestReward(quest, QuestFilterType.Others)
 				.OnSuccess(quests => Quests = ToContentModels(quests.ToArray()));
 		}
 	}
