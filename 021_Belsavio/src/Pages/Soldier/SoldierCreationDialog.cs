@@ -24,7 +24,7 @@ using GeneratedCommon.Tasks;
 namespace Belsavio.Pages.Soldier
 {
 	[DataContextType(typeof(SoldierCreationDialogModel))]
-	public partial class SoldierCreationDialog : ResultDialogBase<SoldierCreationDialogModel.SoldierCreateResult>, IComposite, IDataContextType, ICommonSuppressibleDialogUser, IGoldConsumptionDialogUser
+	public partial class SoldierCreationDialog : ResultDialogBase<SoldierCreationDialogModel.SoldierCreateResult>, IComposite, IDataContextType, ICommonSuppressibleDialogUser, IGoldConsumptionDialogUser, IAssetConsumer, IConsumableDialogUser
 	{
 		#region variable
 
@@ -261,7 +261,7 @@ namespace Belsavio.Pages.Soldier
 			var second = value.GetCreationSeconds();
 			_timeText.text = TimeSpan.FromSeconds(second).Format();
 			var outgo = value.GetHourlyOutgo();
-			_outgoText.text = outgo.FormatHourlyDecrementValue();
+			_outgoText.text = ((long)outgo).FormatHourlyDecrementValue();
 			_instantlyText.text = value.CreationInstantlyPrice.ToSeparateString();
 		}
 
@@ -307,6 +307,14 @@ namespace Belsavio.Pages.Soldier
 		}
 
 		/// <summary>
+		/// The shortening dialog of the creation already running; this dialog stays open.
+		/// </summary>
+		private IEnumerator ShowShorteningDialogIterator(SoldierCreationDialogModel model)
+		{
+			yield return this.GetConsumableDialogManager().ShowShorteningAsync(model.JobContentModel.Job, CancelOnDestroy);
+		}
+
+		/// <summary>
 		/// Order matters: a creation already running diverts to the shortening dialog and ends; a
 		/// food deficit asks for confirmation; instant completion then asks to confirm the gold
 		/// price; the dialog closes with a result only if every step passes.
@@ -323,7 +331,7 @@ namespace Belsavio.Pages.Soldier
 			if (model.IsDeficient())
 			{
 				//電力・食料が不足してる場合通知
-				var dialog = this.ShowCommonSuppressibleDialogAsync(DialogSuppressionTarget.IsDeficientSoldierStart, ScriptLocalization.TermDefinition_SoldierCreationDialog.SolidersConsumeMoreFoodThanFoodProductionAreYouOk);
+				var dialog = this.ShowCommonSuppressibleDialogAsync(DialogSuppressionTarget.SoldierCreationIsDeficient, ScriptLocalization.TermDefinition_SoldierCreationDialog.SolidersConsumeMoreFoodThanFoodProductionAreYouOk);
 				yield return dialog;
 				bool result;
 				result = dialog.Result;
