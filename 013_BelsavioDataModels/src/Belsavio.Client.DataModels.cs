@@ -973,6 +973,7 @@ namespace Belsavio.DataModels
         Research = 5,
         March = 6,
         Gallery = 7,
+        Chapter = 8,
     }
 }
 namespace Belsavio.DataModels
@@ -1155,6 +1156,20 @@ namespace Belsavio.DataModels
         ValiantFragment,
         Buff,
         CreateLimitedPart,
+        Invalid,
+        ItemBox,
+        Money,
+        Item,
+        Equip,
+        Sombra,
+        Summon,
+        Character,
+        Special,
+        NpcIcon,
+        RarePickupM,
+        Jukebox,
+        CostumeParts,
+        Auto,
     }
 }
 namespace Belsavio.DataModels
@@ -1278,6 +1293,7 @@ namespace Belsavio.DataModels
         /// </summary>
         Offense = 15,
         DefenseForceAoE = 32,
+        Valiant = 64,
     }
 }
 namespace Belsavio.DataModels

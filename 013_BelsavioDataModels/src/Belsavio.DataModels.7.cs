@@ -176,6 +176,7 @@ namespace Belsavio.DataModels
 		Colosseum,
 		Pvp,
 		Wilderness,
+		Extend,
 	}
 }
 

@@ -52,15 +52,11 @@ namespace Belsavio.Pages.Hospital
 		string _soldierTypeFormat;
 
 		public HospitalForDefensePageModel(HospitalGroupModel groupModel)
-			: base(groupModel,
-				groupModel.SoldierModel.DefenseSoldierRepository,
-				HealingTypeExtensions.HasFlag(groupModel.InitializingSetting.Type, HealingType.RepairLight)
-					? groupModel.SoldierModel.RepairingLightModeJob
-					: groupModel.SoldierModel.RepairingJob)
+			: base(groupModel)
 		{
-			// LightRepairEvent takes the defense-unit repairing title; every other type takes the
+			// DefenseSoldier takes the defense-unit repairing title; every other type takes the
 			// event repair title.
-			_title = groupModel.InitializingSetting.Type == HealingType.LightRepairEvent
+			_title = groupModel.InitializingSetting.Type == HealingType.DefenseSoldier
 				? I2.Loc.ScriptLocalization.TermDefinition.TitleForDefenseSoldierRepairing
 				: I2.Loc.ScriptLocalization.TermDefinition_HospitalForDefensePageModel.EventRepairDefensiveWeapon;
 			_quantityLabelText = I2.Loc.ScriptLocalization.TermDefinition.WoundedDefenseSoldier;
