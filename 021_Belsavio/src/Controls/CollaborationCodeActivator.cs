@@ -51,7 +51,7 @@ namespace Belsavio.Controls
         {
             // API failures show the common error dialog and yield null, so the method returns
             // without touching the stored code.
-            var validated = await JokerApi.ValidateCollaborationCodeAsync()
+            var validated = await Model.ValidateCollaborationCodeAsync(code)
                 .CatchIgnore((ApplicationException e) => view
                     .OpenWebCommonErrorDialogAsync(e.Message));
             if ((validated is null) || (validated.Value.InternalErrorResult is not null))
@@ -75,7 +75,7 @@ namespace Belsavio.Controls
                 return;
             }
             
-            var activated = await JokerApi.ActivateCollaborationCodeAsync()
+            var activated = await Model.ActivateCollaborationCodeAsync(code)
                 .CatchIgnore((ApplicationException e) => view
                     .OpenWebCommonErrorDialogAsync(e.Message));
             if ((activated is null) || (activated.Value.InternalErrorResult is not null))
