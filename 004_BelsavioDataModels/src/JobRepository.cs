@@ -341,9 +341,9 @@ namespace Belsavio.DataModels
         /// <summary>
         /// ブースト情報を取得する
         /// </summary>
-        public INotifyItemChangedItem<IBoost> GetBoostHolder(ParameterCode code)
+        public INotifyItemChangedItem<IBoost> GetBoostHolder(ParameterCode code, ConsumableType[] targetConsumableTypes = null)
         {
-            return _parent.GetBoostHolder(code);
+            return _parent.GetBoostHolder(code, targetConsumableTypes);
         }
 
         /// <summary>
@@ -512,5 +512,10 @@ namespace Belsavio.DataModels
             // other sources.
             _enemyInfoForceChanged.OnNext(info);
         }
+
+        /// <summary>
+        /// アライアンスブーストが有効か
+        /// </summary>
+        public bool HasAllianceBoost { get { return GetLatestBoosts().Any(x => x.ConsumableType == ConsumableType.AllianceBoost); } }
     }
 }

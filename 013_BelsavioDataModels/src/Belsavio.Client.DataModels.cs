@@ -398,6 +398,7 @@ namespace Belsavio.DataModels
         RarityFirst = 10,
         Category = 11,
         EquipmentTypeFirst = 12,
+        Slot = 13,
     }
 }
 namespace Belsavio.DataModels
@@ -486,6 +487,13 @@ namespace Belsavio.DataModels
         WisewomanSkill,
         WisewomanStatus,
         CollectPlayerMissionReward,
+        EmptyLandProgress,
+        Combat,
+        Construction,
+        Application,
+        MonsterSubjugation,
+        ConstructBattleObject,
+        AutoCombat,
     }
 }
 namespace Belsavio.DataModels
@@ -532,6 +540,11 @@ namespace Belsavio.DataModels
         AttackCity = 1,
         AttackFieldBoss = 2,
         AttackFieldBossDummy = 3,
+        AttackObjectToPlayer,
+        Battle,
+        SiegeInterruption,
+        SiegeOccupy,
+        NoBattle,
     }
 }
 namespace Belsavio.DataModels
@@ -582,6 +595,9 @@ namespace Belsavio.DataModels
         RallyMarshal = 7,
         RallyAttack = 8,
         Explore,
+        Barrier,
+        CessationMarch,
+        DestroyCatapult,
     }
 }
 namespace Belsavio.DataModels
@@ -957,6 +973,7 @@ namespace Belsavio.DataModels
         Research = 5,
         March = 6,
         Gallery = 7,
+        Chapter = 8,
     }
 }
 namespace Belsavio.DataModels
@@ -1136,6 +1153,23 @@ namespace Belsavio.DataModels
         MergedEquipment,
         SimpleEquipment,
         ItemShop,
+        ValiantFragment,
+        Buff,
+        CreateLimitedPart,
+        Invalid,
+        ItemBox,
+        Money,
+        Item,
+        Equip,
+        Sombra,
+        Summon,
+        Character,
+        Special,
+        NpcIcon,
+        RarePickupM,
+        Jukebox,
+        CostumeParts,
+        Auto,
     }
 }
 namespace Belsavio.DataModels
@@ -1259,6 +1293,7 @@ namespace Belsavio.DataModels
         /// </summary>
         Offense = 15,
         DefenseForceAoE = 32,
+        Valiant = 64,
     }
 }
 namespace Belsavio.DataModels
@@ -1475,6 +1510,7 @@ namespace Belsavio.DataModels
         Normal = 0,
         Cross = 1,
         Substory = 2,
+        Episode = 3,
     }
 }
 namespace Belsavio.DataModels

@@ -93,6 +93,7 @@ namespace WelneLio.UI.Controls
                 OnDataContextChanged();
                 _dataContextChangedTask = OnDataContextChangedAsync(CancelOnUnsubscribed);
                 _dataContextChanged.OnNext(value);
+                _dataContextChangedTask = Task.WhenAll(_dataContextChangedTask, _dataContextChangedAsync.InvokeAsync(this, value));
             }
         }
 
@@ -204,5 +205,42 @@ namespace WelneLio.UI.Controls
 
         /// <summary>Whether the view takes input; a tangible view passes no click on while false.</summary>
         public bool IsEnabled { get; set; } = true;
+
+        readonly SystemAsync.AsyncHandlerList<object> _dataContextChangedAsync = new SystemAsync.AsyncHandlerList<object>();
+
+        /// <summary>Handlers run one after another on each new data context, with it, once DataContextChanged has been raised; SetDataContextAsync waits for them.</summary>
+        public SystemAsync.IAsyncEvent<object> DataContextChangedAsync => _dataContextChangedAsync;
+    }
+}
+
+namespace WelneLio.UI.Controls
+{
+    /// <summary>
+    /// Shows and hides an object together with the data context of its view.
+    /// </summary>
+    public static class CommonViewGameObjectExtensions
+    {
+        public static void Enable(this GameObject target, object dataContext)
+        {
+            var view = target.GetComponent<CommonView>();
+            if (view != null)
+                view.DataContext = dataContext;
+            target.SetActive(true);
+        }
+
+        public static void Disable(this GameObject target)
+        {
+            target.SetActive(false);
+            var view = target.GetComponent<CommonView>();
+            if (view != null)
+                view.DataContext = null;
+        }
+
+        /// <summary>Clears the data context of every view on the object and under it.</summary>
+        public static void ClearDataContextRecursive(this GameObject target)
+        {
+            foreach (var view in target.GetComponentsInChildren<CommonView>(true))
+                view.DataContext = null;
+        }
     }
 }

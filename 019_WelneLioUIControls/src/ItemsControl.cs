@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Reactive.Disposables;
 using System.Reactive.Subjects;
 using UnityEngine;
@@ -45,13 +46,24 @@ namespace WelneLio.UI.Controls
                 _itemViews.Clear();
                 var subscriptions = new CompositeDisposable();
                 _itemSubscriptions.Disposable = subscriptions;
-                if (value == null || _itemTemplate == null)
+                // A collection that tells of its changes makes the item views again on each change.
+                if (value is INotifyCollectionChanged changing)
+                {
+                    NotifyCollectionChangedEventHandler remake = (sender, e) => ItemsSource = value;
+                    changing.CollectionChanged += remake;
+                    subscriptions.Add(Disposable.Create(() => changing.CollectionChanged -= remake));
+                }
+                if (value == null || (_itemTemplate == null && _itemPrefabs == null))
                     return;
                 foreach (var item in value)
                 {
-                    var itemView = Instantiate(_itemTemplate, ItemsContainer);
+                    var template = TemplateOf(item);
+                    if (template == null)
+                        continue;
+                    var itemView = Instantiate(template, ItemsContainer);
                     itemView.SetActive(true);
                     _itemViews.Add(itemView);
+                    _viewCreated.OnNext(new ViewCreatedEventPattern(this, itemView));
                     var view = itemView.GetComponent<CommonView>();
                     if (view == null)
                         continue;
@@ -79,6 +91,39 @@ namespace WelneLio.UI.Controls
         {
             _itemSubscriptions.Dispose();
             base.OnDestroyInternal();
+        }
+
+        GameObject[] _itemPrefabs;
+
+        readonly Subject<ViewCreatedEventPattern> _viewCreated = new Subject<ViewCreatedEventPattern>();
+
+        /// <summary>Raised for each item view made, once it is active and before its data context is set.</summary>
+        public IObservable<ViewCreatedEventPattern> ViewCreated => _viewCreated;
+
+        /// <summary>
+        /// Sets the item template and the prefabs an item's view is picked from: the first whose view takes the
+        /// item's type as its data context type, else the template.
+        /// </summary>
+        public void ReplacePrefabs(GameObject itemTemplate, GameObject[] prefabs)
+        {
+            _itemTemplate = itemTemplate;
+            _itemPrefabs = prefabs;
+        }
+
+        GameObject TemplateOf(object item)
+        {
+            if (_itemPrefabs != null && item != null)
+                foreach (var prefab in _itemPrefabs)
+                {
+                    var view = prefab != null ? prefab.GetComponent<CommonView>() : null;
+                    if (view == null)
+                        continue;
+                    var type = view is IDataContextType typed ? typed.DataContextType
+                        : ((DataContextTypeAttribute)Attribute.GetCustomAttribute(view.GetType(), typeof(DataContextTypeAttribute)))?.SourceType;
+                    if (type != null && type.IsInstanceOfType(item))
+                        return prefab;
+                }
+            return _itemTemplate;
         }
     }
 

@@ -22,7 +22,7 @@ namespace Belsavio {
     /// uses it; tapping an equipment entry opens the forge for that recipe.
     /// </summary>
     [DataContextType(typeof(MaterialDetailDialogModel))]
-    public class MaterialDetailDialog : DialogBase, IDataContextType {
+    public class MaterialDetailDialog : DialogBase, IComposite, IDataContextType {
         [SerializeField]
         private Text _titleText = null;
 

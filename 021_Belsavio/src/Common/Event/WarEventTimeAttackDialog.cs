@@ -221,9 +221,8 @@ namespace Belsavio.Common.Event
                         value.GetRankingDialogModel(this.GetNavigationToken())
                             .OnSuccess(r =>
                             {
-                                var dialog = new RankingDialog();
-                                dialog.DataContext = r;
-                                Navigator.ShowDialog(dialog);
+                                // The dialog group makes the ranking dialog of the model.
+                                Group.ShowModalDialogAsync(r).FireAndForget();
                             });
                     }));
             #endregion

@@ -41,6 +41,7 @@ using GeneratedCommon.Tasks;
 using GeneratedCommon.RtsClient;
 using TaskStateMachine;
 using TaskInteraction;
+using SystemAsync;
 namespace Belsavio.Pages.City
 {
     /// <summary>
@@ -874,6 +875,58 @@ namespace Belsavio.Pages.City
             }
         }
         
+        /// <summary>
+        /// The creation dialog for an empty place; a chosen building is built there, a focus choice
+        /// scrolls to that building.
+        /// </summary>
+        private System.Collections.IEnumerator ShowCreationDialogIterator(CityBuildingContentModel vm, CancellationToken ct)
+        {
+            this.InitializeCreationDialog();
+            this._creationDialogCts = CancellationTokenSource.CreateLinkedTokenSource(ct);
+            var dialogModel = this.ViewModel.CreateCityBuildingCreationViewModel(vm.PlaceId);
+            var t = this.GetDialogGroup().ShowModalResultDialogAsync<CityBuildingDialogResult>(dialogModel, this._creationDialogCts.Token);
+            yield return t;
+            if (t.IsFaulted || t.IsCanceled || t.Result == null)
+            {
+                yield break;
+            }
+            switch (t.Result.Type)
+            {
+                case CityBuildingDialogResult.UpgradeMenuType.Execute:
+                case CityBuildingDialogResult.UpgradeMenuType.ExecuteInstantly:
+                    yield return this.ViewModel.CreateBuildingAsync(vm.PlaceId, t.Result.Id, t.Result.IsInstantly);
+                    break;
+                case CityBuildingDialogResult.UpgradeMenuType.Focus:
+                    yield return this.FocusBuildingAsync(t.Result.Id, ct);
+                    break;
+            }
+        }
+
+        private Task<CityMenuResult> AwaitSelectBuildingMenu(CityBuildingMenuDialogModel menuVm, CancellationToken ct)
+        {
+            return this.GetDialogGroup().ShowModalResultDialogAsync<CityMenuResult>(menuVm, ct);
+        }
+
+        private System.Collections.IEnumerator ExecuteUpgradeIterator(CityBuildingContentModel vm, bool instantly)
+        {
+            yield return this.ViewModel.UpgradeBuildingAsync(vm.PlaceId, instantly);
+        }
+
+        private System.Collections.IEnumerator ExecuteDeleteIterator(CityBuildingContentModel vm)
+        {
+            yield return this.ViewModel.DeleteBuildingAsync(vm.PlaceId, false);
+        }
+
+        /// <summary>
+        /// The tapped townsperson speaks and reacts, then its dramas play.
+        /// </summary>
+        private System.Collections.IEnumerator ShowCityNpcMessageIterator(CityNpcContentBase view, ICityNpcContentModel model, CancellationToken ct)
+        {
+            this.PlayCityNpcVoice(model);
+            yield return view.ReactAsync(ct);
+            yield return this.ShowCityNpcDramaIterator(model, ct);
+        }
+
         private System.Collections.IEnumerator ShowBuildingMenuIterator(CityBuildingContentModel vm, CancellationToken ct)
         {
             // Any pending creation dialog is cancelled before the building menu opens.

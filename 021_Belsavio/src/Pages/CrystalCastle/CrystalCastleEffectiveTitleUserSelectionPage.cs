@@ -293,11 +293,11 @@ namespace Belsavio.Pages.CrystalCastle
 
 		public Task<IEnumerable<WorldAbilityMaster>> GetWorldAbilityMastersAsync()
 		{
-			// While a Crystal or CrystalHall war event is open, the alliance wishes are the list;
+			// While a crystal castle domination or wish-selecting war event is open, the alliance wishes are the list;
 			// otherwise the list is at most the single active world ability, and empty when there
 			// is none.
 			if (this.EventModel.GetOpeningWarEventTypes()
-				.Where(x => x == WarEventType.Crystal || x == WarEventType.CrystalHall)
+				.Where(x => x == WarEventType.CrystalCastleDomination || x == WarEventType.CrystalCastleWishSelecting)
 				.Any())
 			{
 				return this.AllianceModel.GetWishesAsync();
@@ -694,6 +694,28 @@ case nameof(EffectiveTitleConfirmDialogModel.AssignmentImageId):
 		void SetPower(string value)
 		{
 			_powerValueText.text = value;
+		}
+	}
+}
+
+namespace Belsavio.Pages.CrystalCastle
+{
+	/// <summary>
+	/// Shows a wish's detail dialog (CrystalCastleWishDetailDialog) on the decider's dialog group; the task ends
+	/// with true when the wish was decided in it.
+	/// </summary>
+	public static class CrystalCastleWishDeciderExtensions
+	{
+		public static Task<bool> ShowWorldAbilityMasterAsync(this ICrystalCastleWishDecider decider, WorldAbilityMaster master, bool canDecide)
+		{
+			var model = decider.GetDataBagValue<DialogModelFactory>().CreateCrystalCastleWishDetail(master, canDecide);
+			return decider.GetDialogGroup().ShowModalResultDialogAsync<bool>(model);
+		}
+
+		public static Task<bool> ShowWorldAbilityDetailAsync(this ICrystalCastleWishDecider decider, WorldAbility ability)
+		{
+			var model = decider.GetDataBagValue<DialogModelFactory>().CreateCrystalCastleWishDetail(ability);
+			return decider.GetDialogGroup().ShowModalResultDialogAsync<bool>(model);
 		}
 	}
 }
