@@ -8,5 +8,6 @@ namespace Belsavio.DataModels {
 		Part,
 		Drifting,
 		World,
+		Huntable,
 	}
 }
