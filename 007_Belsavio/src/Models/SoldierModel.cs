@@ -200,5 +200,10 @@ namespace Belsavio.Models
 		{
 			_soldierMasterTiers = null;
 		}
+
+		/// <summary>
+		/// The city's gain of the ability, split by source.
+		/// </summary>
+		public ItemizedGain GetItemizedGain(AbilityCode code, bool sum) => CityAbility.GetItemizedGain(code, sum);
 	}
 }
