@@ -35,11 +35,6 @@ namespace Belsavio.Controls
         {
             var model = _dialogModelFactory.CreateBoost(categoryTypes);
             return MainScene.Current.GetCurrentPageDialogGroup().ShowModalDialogAsync(model);
-        /// Shows the boost screen on the scene's dialog group, filtered to the categories given.
-        /// </summary>
-        public Task ShowAsync(IEnumerable<BoostCategoryType> categoryTypes)
-        {
-            return MainScene.Current.NativeDialogGroup.ShowModalDialogAsync(_dialogModelFactory.CreateBoost(categoryTypes));
         }
     }
 }
