@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Threading;
@@ -181,7 +182,7 @@ namespace Belsavio.Pages.Expedition
             var startPosition = _actorContainer.anchoredPosition;
             startPosition.x = 0f;
             _actorContainer.anchoredPosition = startPosition;
-            _actorContainer.TweenAnchoredPositionAsync(duration, new Vector2(-670f, startPosition.y), new CubicEase { Mode = EasingMode.Out }).FireAndForget();
+            _actorContainer.TweenAnchoredPositionAsync(duration, new Vector2(-670f, startPosition.y), new CubicEase { Mode = EasingMode.EaseOut }).FireAndForget();
         }
 
         void SetRelatedJob(JobContentModel value)
