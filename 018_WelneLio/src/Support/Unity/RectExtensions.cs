@@ -38,5 +38,13 @@ namespace WelneLio.Support.Unity
             };
             return anim.StartAsync(() => content.anchoredPosition = anim.Value, ct);
         }
+
+        /// <summary>
+        /// Moves the content to the anchored position shifted by offset and clipped to range.
+        /// </summary>
+        public static Task ScrollAsync(this UnityEngine.UI.ScrollRect scrollRect, Vector2 anchoredPosition, int duration, CancellationToken ct, Vector2 offset, Rect range)
+        {
+            return scrollRect.ScrollAsync(range.Clip(anchoredPosition + offset), duration, ct);
+        }
     }
 }

@@ -408,7 +408,7 @@ namespace Belsavio.Pages.City
             // The detail dialog opens independently of this one, and the coroutine ends when that
             // dialog closes.
             var dialogTask = this.Group.ShowResultDialogAsync<CityBuildingGradeListDialogModel.MenuType>(dialogViewModel);
-            yield return dialogTask.ToCoroutine();
+            yield return dialogTask.AsCoroutine();
         }
 
         private Task<bool> CheckUpgrade(CityBuildingUpgradeDialogModel viewModel)
