@@ -151,6 +151,19 @@ namespace Belsavio.Pages.Boost
 			this.DataContextDisposables.Add(this._timeButtons[3].Press.Subscribe(e => value.AddTime(0, -1, e.EventArgs.IsPressed)));
 		}
 
+		/// <summary>
+		/// Closes with the start time only when the confirmation is accepted.
+		/// </summary>
+		private IEnumerator ShowConfirmDialogIterator(BoostDailyBarrierSettingDialogModel value)
+		{
+			var t = this.GetDialogGroup().ShowModalResultDialogAsync<bool>(value.CreateBoostDailyBarrierSettingConfirmationDialogModel());
+			yield return t;
+			if (t.Result)
+			{
+				this.Close(value.StartTime);
+			}
+		}
+
 		private void SetDailyBarrierEffectSeconds(int value)
 		{
 			// Only the hours part is shown, so 5400 seconds displays as 1, and 90000 seconds (1
