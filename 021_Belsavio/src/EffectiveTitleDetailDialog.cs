@@ -169,4 +169,15 @@ namespace Belsavio
             _userContentControl.DataContext = value;
         }
     }
+
+    public static class EffectiveTitleDetailDialogExtensions
+    {
+        /// <summary>
+        /// Ends with true when the reassignment was asked for, false when the dialog closed without it.
+        /// </summary>
+        public static System.Threading.Tasks.Task<bool> ShowEffectiveTitleDetailDialogAsync(this IDialogUser user, EffectiveTitleDetailDialogModel model)
+        {
+            return user.GetDialogGroup().ShowModalResultDialogAsync<bool>(model);
+        }
+    }
 }

@@ -39,6 +39,30 @@ namespace Belsavio
                 : null;
         }
 
+        private readonly CrystalCastleEffectiveTitleListPageModel _pageModel;
+
+        /// <summary>
+        /// Built from the title list page; only the ruling leader may reassign unless readOnly, and
+        /// the decision is handed back through the page model.
+        /// </summary>
+        public EffectiveTitleDetailDialogModel(
+            bool readOnly,
+            CrystalCastleEffectiveTitleListPageModel pageModel,
+            EffectiveTitleMaster master,
+            UserOutlineForWorldSearch titleHolder)
+            : this(master, titleHolder, !readOnly && pageModel.CanChangeEffectiveTitle)
+        {
+            _pageModel = pageModel;
+        }
+
+        /// <summary>
+        /// Selects this dialog's title on the page model for the following user selection.
+        /// </summary>
+        public System.Threading.Tasks.Task DecideAsync()
+        {
+            return _pageModel.SelectEffectiveTitleAsync(EffectiveTitleMaster);
+        }
+
         #region property
 
         public string TitleName { get { return _value.TitleName; } set { SetProperty(ref _value.TitleName, value, TitleNameProperty); } }

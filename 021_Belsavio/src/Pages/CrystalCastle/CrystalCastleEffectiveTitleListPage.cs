@@ -132,7 +132,7 @@ namespace Belsavio.Pages.CrystalCastle
 			EffectiveTitleDetailDialogModel model = new EffectiveTitleDetailDialogModel(false, pageModel, master, titleHolder);
 
 			Task<bool> dialogTask = this.ShowEffectiveTitleDetailDialogAsync(model);
-			yield return dialogTask.AsIEnumerator();
+			yield return dialogTask.AsCoroutine();
 
 			bool decide = dialogTask.Result;
 
@@ -143,7 +143,7 @@ namespace Belsavio.Pages.CrystalCastle
 				// 授与
 				yield return model.DecideAsync();
 				// 戻る
-				_awaitAssignButtonClickTcs.SetResult(0);
+				_awaitAssignButtonClickTcs.SetResult(model.EffectiveTitleMaster.Id);
 			}
 		}
 

@@ -94,6 +94,17 @@ namespace Belsavio.Pages.CrystalCastle
             return new EffectiveTitleDetailDialogModel(master, titleHolder, canChange);
         }
 
+        internal bool CanChangeEffectiveTitle => GroupModel.IsDominationAllianceLeader;
+
+        /// <summary>
+        /// Sets the title the user selection page grants.
+        /// </summary>
+        public Task SelectEffectiveTitleAsync(EffectiveTitleMaster master)
+        {
+            GroupModel.SelectedTitleId = master.Id;
+            return Task.CompletedTask;
+        }
+
         #endregion
     }
 }

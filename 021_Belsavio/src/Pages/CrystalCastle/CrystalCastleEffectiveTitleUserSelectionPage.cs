@@ -175,9 +175,8 @@ this.SetContents(this.ViewModel?.Contents);
 		IEnumerator ShowConfirmDialogIterator(CrystalCastleEffectiveTitleUserSelectionPageModel value,
 			UserOutlineForWorldSearch user)
 		{
-			// The confirm dialog is built from the current player and the chosen user; the player
-			// is read from the alliance model at click time, not when the page was bound.
-			var model = new EffectiveTitleConfirmDialogModel(value.CrystalCastleGroupModel.AllianceModel.Player.Item, user);
+			// The confirm dialog is built from the title being granted and the chosen user.
+			var model = new EffectiveTitleConfirmDialogModel(value.EffectiveTitleMaster, user);
 			var result = this.GetDialogGroup().ShowConfirmDialogAsync(model);
 
 			// 称号付与の確認で Yes を選択した場合のみ
@@ -214,6 +213,11 @@ this.SetContents(this.ViewModel?.Contents);
 			// is called again.
 			return this._returnButton.Click.ToFirstTask(ct);
 		}
+
+		// Goes back through this page's own navigation, the PageBack its navigator also takes.
+		CrystalCastleEffectiveTitleUserSelectionPage Navigator => this;
+
+		void Back() => NavigateTo(TaskStateMachine.TransitionKey.PageBack);
 	}
 }
 
@@ -716,6 +720,20 @@ namespace Belsavio.Pages.CrystalCastle
 		{
 			var model = decider.GetDataBagValue<DialogModelFactory>().CreateCrystalCastleWishDetail(ability);
 			return decider.GetDialogGroup().ShowModalResultDialogAsync<bool>(model);
+		}
+	}
+}
+
+namespace Belsavio
+{
+	public static class EffectiveTitleConfirmDialogExtensions
+	{
+		/// <summary>
+		/// Ends with true on Yes, false on Cancel or close.
+		/// </summary>
+		public static Task<bool> ShowConfirmDialogAsync(this DialogGroup group, EffectiveTitleConfirmDialogModel model)
+		{
+			return group.ShowModalResultDialogAsync<bool>(model);
 		}
 	}
 }

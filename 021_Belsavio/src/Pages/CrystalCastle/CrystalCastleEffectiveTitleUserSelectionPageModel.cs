@@ -107,6 +107,14 @@ namespace Belsavio.Pages.CrystalCastle
             return GroupModel.AllianceModel.GiveEffectiveTitleAsync(userId, GroupModel.SelectedTitleId);
         }
 
+        /// <summary>
+        /// Grants the selected title to the chosen user of the search results.
+        /// </summary>
+        public Task GiveEffectiveTitleAsync(System.Threading.CancellationToken ct, UserOutlineForWorldSearch user)
+        {
+            return GroupModel.AllianceModel.GiveEffectiveTitleAsync(user.Outline.Id, GroupModel.SelectedTitleId, ct);
+        }
+
         #endregion
     }
 }
