@@ -70,5 +70,18 @@ namespace Belsavio.Models
         /// 変更
         /// </summary>
         public Task UpdateBookmarkAsync(int id, string name, BookmarkType type) => Api.UpdateBookmarkAsync(id, name, type);
+
+
+        /// <summary>
+        /// 保存: an id updates that bookmark, none adds a new one at the position; answers the saved bookmark.
+        /// </summary>
+        public async Task<Bookmark> Save(int? id, string name, int worldId, PositionIndex position, BookmarkType type)
+        {
+            if (id.HasValue)
+                return (await Api.UpdateBookmarkAsync(id.Value, name, type)).Bookmarks.Item;
+            var added = await Api.AddBookmarkAsync(name, type, new GlobalPosition(worldId, position));
+            Notification.Enqueue(new NotificationBookmarkAdd());
+            return added.Bookmarks.Item;
+        }
     }
 }

@@ -52,7 +52,7 @@ namespace Belsavio.Controls
             {
                 case BookmarkEditDialogModel.BookmarkDialogResultType.Yes:
                     var saveTask = _main.CommonNetworkScheduler.Post(
-                        _ => _game.BookmarkModel.Save(id, model.Name.Value, worldId, position, type), ct);
+                        _ => _game.Bookmark.Save(id, model.Name, worldId, position, type), ct);
                     // The coroutine cannot await a Task, so it polls once per frame until the save
                     // has finished.
                     while (!saveTask.IsCompleted)

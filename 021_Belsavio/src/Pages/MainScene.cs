@@ -1402,5 +1402,25 @@ namespace Belsavio.Pages
 
 		/// <summary>The scene's own dialog group, above every page.</summary>
 		public DialogGroup NativeDialogGroup => CreateMainSceneDialogGroup();
+
+		/// <summary>Runs the posted network jobs one after another.</summary>
+		public NetworkScheduler CommonNetworkScheduler { get; } = new NetworkScheduler();
+
+		/// <summary>The term's text in the current language.</summary>
+		public string Translate(string term) => I2.Loc.ScriptLocalization.Get(term);
+
+		/// <summary>A message with an Ok button on the current page's dialog group.</summary>
+		public Task<bool> OpenInfoDialog(string title, string message)
+		{
+			return this.GetCurrentPageDialogGroup().ShowModalResultDialogAsync<bool>(new CommonDialogModel(title, message, CommonDialogMode.Ok, null));
+		}
+
+		/// <summary>The yes/no dialog on the current page's dialog group; onResult gets true for Yes.</summary>
+		public IEnumerator OpenYesNoDialog(string title, string message, Action<bool> onResult, IEnumerable<string> buttonLabels)
+		{
+			var task = this.GetCurrentPageDialogGroup().ShowModalResultDialogAsync<bool>(new CommonDialogModel(title, message, CommonDialogMode.YesNo, buttonLabels));
+			yield return task.AsCoroutine();
+			onResult(task.Result);
+		}
 	}
 }

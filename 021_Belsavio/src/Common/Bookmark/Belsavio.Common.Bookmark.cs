@@ -287,6 +287,24 @@ namespace Belsavio.Common.Bookmark
         {
             return _model.AddBookmarkAsync(name, type, this.Position);
         }
+
+        public enum BookmarkDialogResultType
+        {
+            None,
+            Yes,
+            Error,
+        }
+
+        /// <summary>How the dialog ended; None until it is set.</summary>
+        public BookmarkDialogResultType DialogResult { get; set; }
+
+        /// <summary>True once the work the dialog asked for is done.</summary>
+        public Boolean IsFinished { get; private set; }
+
+        public void Finish()
+        {
+            IsFinished = true;
+        }
     }
 
     [DataContextType(typeof(BookmarkTypeContentModel))]
