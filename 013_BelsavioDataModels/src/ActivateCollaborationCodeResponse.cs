@@ -33,6 +33,20 @@ namespace Belsavio.DataModels
 
         public SyncDifferences Sync { get; set; }
 
+        public enum Result
+        {
+            Success,
+            InvalidCode,
+            AlreadyActivateUser,
+            Unknown,
+        }
+
+        /// <summary>How the activation went; an answered activation is a Success.</summary>
+        public Result ActivateResult { get; set; }
+
+        /// <summary>The server's internal error, when it reports one; null otherwise.</summary>
+        public string InternalErrorResult { get; set; }
+
 
         /// <summary>
         /// コラボ解禁レスポンス

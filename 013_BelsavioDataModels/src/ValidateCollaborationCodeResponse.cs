@@ -14,6 +14,9 @@ namespace Belsavio.DataModels
 
         public string Message { get; set; }
 
+        /// <summary>The server's internal error, when it reports one; null otherwise.</summary>
+        public string InternalErrorResult { get; set; }
+
         public ValidateCollaborationCodeResponse(bool isValid, string collaborationTitle, string message) : this()
         {
             IsValid = isValid;

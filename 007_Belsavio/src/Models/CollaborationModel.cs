@@ -84,6 +84,27 @@ namespace Belsavio.Models
         }
 
         private LocalFolderKeyValueStorage CreateKeyValueStorage() => new LocalFolderKeyValueStorage(Storage.OpenFolder("Collaboration"));
+
+        /// <summary>
+        /// True until the code of this id has been marked activated.
+        /// </summary>
+        public bool IsActivateRequiredCollaborationCode(int id)
+        {
+            foreach (var key in CreateActivatedKeyValueStorage().Keys)
+            {
+                if (key == id.ToString()) return false;
+            }
+            return true;
+        }
+
+        public void SetIsActivate(int id, bool isActivate)
+        {
+            var storage = CreateActivatedKeyValueStorage();
+            if (isActivate) storage.Write(id.ToString(), id.ToString());
+            else storage.Delete(id.ToString());
+        }
+
+        private LocalFolderKeyValueStorage CreateActivatedKeyValueStorage() => new LocalFolderKeyValueStorage(Storage.OpenFolder("CollaborationActivated"));
         #endregion
 
         #region api

@@ -85,5 +85,19 @@ namespace GeneratedCommon.Tasks
 
         /// <summary>Completes once all the tasks have; cancelling the token ends the wait.</summary>
         public static Task ToBackgroundTaskWhenAll(this IEnumerable<Task> tasks, CancellationToken ct) => Task.WhenAll(tasks).WaitAsync(ct);
+
+        /// <summary>
+        /// A fault of type TException is handed to onError and the task answers default; other
+        /// faults and cancellation flow through.
+        /// </summary>
+        public static async Task<T> CatchIgnore<T, TException>(this Task<T> task, Func<TException, Task> onError) where TException : Exception
+        {
+            try { return await task; }
+            catch (TException e)
+            {
+                await onError(e);
+                return default(T);
+            }
+        }
     }
 }

@@ -59,7 +59,7 @@ namespace Belsavio.Controls
                 return;
             }
             // A code the server reports as not actual is shown as invalid and removed immediately.
-            if (validated.Value.IsActualResult is false)
+            if (validated.Value.IsValid is false)
             {
                 await _dialogModelFactory.Create<CollaborationCodeInvalidDialogModel>().LaunchAsync(view);
                 Model.DeleteCollaborationCode(code.Id);
@@ -83,7 +83,7 @@ namespace Belsavio.Controls
                 return;
             }
 
-            var activateResult = activated.Value.Result;
+            var activateResult = activated.Value.ActivateResult;
             if (activateResult == ActivateCollaborationCodeResponse.Result.InvalidCode)
             {
                 await _dialogModelFactory.Create<CollaborationCodeInvalidDialogModel>().LaunchAsync(view);

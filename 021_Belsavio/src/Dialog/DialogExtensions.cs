@@ -150,5 +150,19 @@ namespace Belsavio.Dialog {
                 i.blocksRaycasts = isActive;
             }
         }
+
+        /// <summary>
+        /// The error message of a failed request, in a warning with an Ok button.
+        /// </summary>
+        public static System.Threading.Tasks.Task OpenWebCommonErrorDialogAsync(this IDialogUser x, string message) {
+            return x.GetDialogGroup().ShowWarningMessageAsync(message, CommonDialogMode.Ok);
+        }
+
+        /// <summary>
+        /// Shows the message dialog of the model modally on the user's dialog group.
+        /// </summary>
+        public static System.Threading.Tasks.Task LaunchAsync(this CommonDialogModelBase model, IDialogUser x) {
+            return x.GetDialogGroup().ShowModalDialogAsync(model);
+        }
     }
 }

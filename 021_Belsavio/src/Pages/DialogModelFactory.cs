@@ -1080,6 +1080,12 @@ namespace Belsavio.Pages
         {
             return new WatchtowerViewModel(jobModel, repo);
         }
+
+        /// <summary>A dialog model that needs nothing but itself.</summary>
+        public T Create<T>() where T : new()
+        {
+            return new T();
+        }
     }
 }
 #pragma warning restore 0618
