@@ -18,6 +18,14 @@ namespace Belsavio.DataModels
 		public UserOutline Outline { get; set; }
 		public Int64 Power { get; set; }
 
+		/// <summary>The found user's id, name and the world the user is in.</summary>
+		public int Id => Outline.Id;
+		public string Name => Outline.Name;
+		public int PresenceWorldId => Outline.PresentWorldId;
+
+		/// <summary>The tag of the user's alliance; null without one.</summary>
+		public string Tag => Outline.AllianceSummary?.Tag;
+
 		public UserOutlineForWorldSearch()
 		{
 		}

@@ -55,7 +55,7 @@ namespace TaskNavigation.GroupNavigation
             return StartNavigation(StartingGroupKey);
         }
 
-        private CancellationToken CancellationToken { get; set; }
+        public CancellationToken CancellationToken { get; private set; }
 
         public Task NavigateBackAsync()
         {

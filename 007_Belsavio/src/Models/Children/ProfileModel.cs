@@ -79,8 +79,8 @@ namespace Belsavio.Models.Children
 			=> Api.GetUserOutlineFromWorldAsync(worldId, username);
 
 		// 捕獲バリアント一覧を取得する
-		public Task<IEnumerable<CapturedValiant>> GetCapturedValiantsAsync(int worldId, int userId)
-			=> Api.GetCapturedValiantsAsync(worldId, userId)
+		public Task<IEnumerable<CapturedValiant>> GetCapturedValiantsAsync(int worldId, int userId, CancellationToken ct = default(CancellationToken))
+			=> Api.GetCapturedValiantsAsync(worldId, userId, ct)
 				.OnSuccess(r => r.Valiants.EmptyIfNull());
 
 		#endregion
