@@ -39,5 +39,6 @@ namespace Belsavio.DataModels
         WebQueryHeader,
         ExpiredSessionId,
         SocialServiceAuth,
+        DataCheckError,
     }
 }

@@ -240,5 +240,12 @@ namespace Belsavio
                         return firstItem;
                     });
         }
+
+        /// <summary>
+        /// The current game's lineup within its sales periods.
+        /// </summary>
+        public ChargeCoinShopRecommendItemDialogModel() : this(MainScene.Current.DialogModelFactory.Game, false)
+        {
+        }
     }
 }

@@ -123,6 +123,7 @@ namespace Belsavio.Common
             try
             {
                 var model = _main.DialogModelFactory.CreateDrama(drama.Librettos, canSkip, isVoiceEnabled);
+                model.ToLogPageCommand = new DramaDialogModel.LogPageCommand(logs => _main.GetCurrentPageDialogGroup().ShowDialogAsync(_main.DialogModelFactory.CreateDramaLog(logs)).FireAndForget());
                 await _main.GetCurrentPageDialogGroup().ShowModalDialogAsync(model, ct);
             }
             finally

@@ -217,7 +217,7 @@ namespace Belsavio.Common.Drama
                 }
 
                 if (message.FacialType != null) {
-                    ViewModel.SetActorface(dramaTalk.Alignment, (DramaFacialType)message.FacialType);
+                    ViewModel.SetActorface(dramaTalk.Alignment, (FacialType)message.FacialType);
                 }
 
                 if (message.EmotionType != null) {
@@ -752,7 +752,7 @@ namespace Belsavio.Common.Drama
                     gameObject.gameObject.SetActive(false); // ダイアログを非表示にする
                 }
 
-                var model = new Belsavio.Pages.Startup.MoviePlayerDialogModel(dramaAction.FileName, getMovieVolume);
+                var model = new Belsavio.Pages.Startup.MoviePlayerDialogModel(dramaAction.MovieName, getMovieVolume);
                 r = this.ShowDialog(model);
                 yield return model.CloseCancellableTask; // ムービーの再生終了を待つ
             } finally {
@@ -813,5 +813,88 @@ namespace Belsavio.Common.Drama
             });
         }
         #endregion Methods (Actions)
+
+        /// <summary>
+        /// Shows the movie on this dialog's group; its close task ends when it closes, and
+        /// disposing closes it.
+        /// </summary>
+        private IDisposable ShowDialog(Belsavio.Pages.Startup.MoviePlayerDialogModel model)
+        {
+            var cts = new CancellationTokenSource();
+            model.CloseCancellableTask = Group.ShowAsync(model, cts.Token);
+            return Disposable.Create(cts.Cancel);
+        }
+    }
+
+    /// <summary>
+    /// Plays the librettos of a drama on its dialog: each libretto's actions in order, then its
+    /// talk, then the libretto its selection (or its default) leads to. The skip button ends the
+    /// play; an unknown label ends it too.
+    /// </summary>
+    public class DramaPlayer
+    {
+        private readonly DramaDialog _dialog;
+        private readonly DramaMaskView _mask;
+
+        public DramaPlayer(DramaDialog dialog, DramaMaskView mask)
+        {
+            _dialog = dialog;
+            _mask = mask;
+        }
+
+        public async Task PlayAsync(DramaLibretto[] librettos, Func<float> getMovieVolume, bool isVoiceEnabled, CancellationToken ct, CancellationToken navigationToken)
+        {
+            using (var cts = CancellationTokenSource.CreateLinkedTokenSource(ct, navigationToken))
+            using (_dialog.SkipButtonClick.Subscribe(_ => cts.Cancel()))
+            {
+                var libretto = librettos.FirstOrDefault();
+                while (libretto != null && !cts.IsCancellationRequested)
+                {
+                    string selected = null;
+                    foreach (var action in libretto.Actions ?? new DramaAction[0])
+                    {
+                        if (cts.IsCancellationRequested)
+                            return;
+                        if (action is DramaActionSelection selection)
+                            selected = await _dialog.AwaitSelection(selection, cts.Token);
+                        else
+                            await PlayActionAsync(action, getMovieVolume, navigationToken, cts.Token);
+                    }
+                    if (libretto.TalkActor != null)
+                        await _dialog.AwaitTalk(libretto.TalkActor, isVoiceEnabled, cts.Token);
+
+                    var next = selected ?? libretto.DefaultNextLabel;
+                    libretto = next == libretto.Label ? null : librettos.FirstOrDefault(x => x.Label == next);
+                }
+            }
+        }
+
+        private Task PlayActionAsync(DramaAction action, Func<float> getMovieVolume, CancellationToken navigationToken, CancellationToken ct)
+        {
+            switch (action)
+            {
+                case DramaActionShowActor a: return _dialog.AwaitShowActor(a, ct);
+                case DramaActionHideActor a: return _dialog.AwaitHideActor(a, ct);
+                case DramaActionEffectActor a: return _dialog.AwaitEffectActor(a, ct);
+                case DramaActionEffect a: return _dialog.AwaitEffect(a, ct);
+                case DramaActionBackground a: return _dialog.AwaitBackground(a, ct);
+                case DramaActionHideWindow a: return _dialog.HideWindowAsync(a, ct);
+                case DramaActionOpenShutter a: return _dialog.AwaitOpenShutter(a, ct);
+                case DramaActionCloseShutter a: return _dialog.AwaitCloseShutter(a, ct);
+                case DramaActionTelop a: return _dialog.AwaitTelop(a, ct);
+                case DramaActionShowAnimation a: return _dialog.AwaitShowAnimation(a, ct);
+                case DramaActionChangeAnimation a: return _dialog.AwaitChangeAnimation(a, ct);
+                case DramaActionHideAnimation a: return _dialog.AwaitHideAnimation(a, ct);
+                case DramaActionReviewApplication a: return _dialog.AwaitReviewApplication(a);
+                case DramaActionPlayMovie a: return _dialog.AwaitPlayMovie(a, getMovieVolume, ct);
+                case DramaActionShowSkipButton a: return _dialog.AwaitShowSkipButton(a, ct);
+                case DramaActionShowBanner a: return _dialog.AwaitShowBanner(a, ct);
+                case DramaActionHideBanner a: return _dialog.AwaitHideBanner(a, ct);
+                case DramaActionShowShopItemDialog a: return _dialog.AwaitShowShopItemDialog(a, ct);
+                case DramaActionShowArrow a: return _mask.AwaitShowArrow(a, _dialog.transform.parent, ct, navigationToken);
+                case DramaActionHideArrow a: return _mask.AwaitHideArrow(a, ct);
+                default: return DramaDialog.AwaitDuration(action, ct);
+            }
+        }
     }
 }

@@ -224,5 +224,25 @@ namespace Belsavio.Common.Drama
 			public DramaActorContentModel Added { get; private set; }
 			public DramaActorContentModel Removed { get; private set; }
 		}
+
+		/// <summary>
+		/// Opens the log of the lines spoken so far; set by whoever shows the drama.
+		/// </summary>
+		public LogPageCommand ToLogPageCommand { get; set; }
+
+		public class LogPageCommand
+		{
+			private readonly System.Action<IEnumerable<DramaLogContentModel>> _execute;
+
+			public LogPageCommand(System.Action<IEnumerable<DramaLogContentModel>> execute)
+			{
+				_execute = execute;
+			}
+
+			public void Execute(IEnumerable<DramaLogContentModel> dramaLogs)
+			{
+				_execute(dramaLogs);
+			}
+		}
 	}
 }

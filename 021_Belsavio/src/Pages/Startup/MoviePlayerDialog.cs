@@ -61,6 +61,19 @@ namespace Belsavio.Pages.Startup
         {
             get { return _optionModel.BgmVolume; }
         }
+
+        /// <summary>
+        /// A drama's movie at the volume it reads when the movie starts, with the game's options.
+        /// </summary>
+        public MoviePlayerDialogModel(string movieName, Func<float> getMovieVolume)
+            : this(MainScene.Current.DialogModelFactory.OptionModel, movieName, getMovieVolume())
+        {
+        }
+
+        /// <summary>
+        /// Ends when the dialog showing this model closes.
+        /// </summary>
+        public Task CloseCancellableTask { get; internal set; }
     }
 
     [DataContextType(typeof(MoviePlayerDialogModel))]
