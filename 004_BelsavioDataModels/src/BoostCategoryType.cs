@@ -13,5 +13,6 @@ namespace Belsavio.DataModels
         Time       = 0x05,
         March      = 0x06,
         Fixation,
+        CastleBarrier,
     }
 }

@@ -314,4 +314,16 @@ namespace Belsavio.Common.Boost
         }
     }
 
+    /// <summary>
+    /// A boost dialog row of boosts of one category, named after the category of the masters given
+    /// (at least one).
+    /// </summary>
+    public class NormalBoostCategoryContentModel : BoostCategoryContentModel
+    {
+        public NormalBoostCategoryContentModel(Belsavio.Models.OptionModel optionModel, SyncRepository syncRepository, BoostMaster[] masters)
+            : base(masters, syncRepository.Masters.BoostCategoryMasters.First(x => x.Id == masters[0].CategoryId), syncRepository.JobRepository)
+        {
+        }
+    }
+
 }
