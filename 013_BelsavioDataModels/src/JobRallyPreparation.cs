@@ -203,5 +203,11 @@ namespace Belsavio.DataModels
                 if (ValiantInfo != null) DependentExtensions.SetRepository<MasterRepository>(ValiantInfo, repository);
                 if (Soldiers != null) DependentExtensions.SetRepository<Soldier, MasterRepository>(Soldiers, repository);
             }
+
+            /// <summary>
+            /// The march of this rally once it has set off; null before.
+            /// </summary>
+            public JobMarch RallyMarch
+                => System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<JobMarch>(_inventories.Jobs.Items), x => x.RallyAttackId == RallyAttackId);
 	}
 }
