@@ -828,8 +828,8 @@ namespace Belsavio.Common.Drama
 
     /// <summary>
     /// Plays the librettos of a drama on its dialog: each libretto's actions in order, then its
-    /// talk, then the libretto its selection (or its default) leads to. The skip button ends the
-    /// play; an unknown label ends it too.
+    /// talk, then its selection; then the libretto the selection leads to, else the next one.
+    /// The skip button ends the play; an unknown label ends it too.
     /// </summary>
     public class DramaPlayer
     {
@@ -850,21 +850,22 @@ namespace Belsavio.Common.Drama
                 var libretto = librettos.FirstOrDefault();
                 while (libretto != null && !cts.IsCancellationRequested)
                 {
-                    string selected = null;
-                    foreach (var action in libretto.Actions ?? new DramaAction[0])
+                    var actions = libretto.Actions ?? new DramaAction[0];
+                    foreach (var action in actions.Where(x => !(x is DramaActionSelection)))
                     {
                         if (cts.IsCancellationRequested)
                             return;
-                        if (action is DramaActionSelection selection)
-                            selected = await _dialog.AwaitSelection(selection, cts.Token);
-                        else
-                            await PlayActionAsync(action, getMovieVolume, navigationToken, cts.Token);
+                        await PlayActionAsync(action, getMovieVolume, navigationToken, cts.Token);
                     }
                     if (libretto.TalkActor != null)
                         await _dialog.AwaitTalk(libretto.TalkActor, isVoiceEnabled, cts.Token);
 
-                    var next = selected ?? libretto.DefaultNextLabel;
-                    libretto = next == libretto.Label ? null : librettos.FirstOrDefault(x => x.Label == next);
+                    var selection = actions.OfType<DramaActionSelection>().LastOrDefault();
+                    var selected = selection == null ? null : await _dialog.AwaitSelection(selection, cts.Token);
+
+                    libretto = selected != null
+                        ? librettos.FirstOrDefault(x => x.Label == selected)
+                        : librettos.ElementAtOrDefault(Array.IndexOf(librettos, libretto) + 1);
                 }
             }
         }
