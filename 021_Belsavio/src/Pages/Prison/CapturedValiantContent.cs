@@ -217,7 +217,7 @@ namespace Belsavio.Pages.Prison
 			var t = ViewUtility.ConfirmAsync(
 				"捕郷武将解放",
 				"突撃を停止し、武将を解放します。<color=#00bbff>(解放した武将は10時間使用できません)</color>\n突撃を停止してもよろしいですか？",
-				SoundEffectNames.Confirm,
+				SoundEffectNames.Ok,
 				SoundEffectNames.Cancel,
 				options: DialogOptions.DefaultDefaultFocusNo);
 
@@ -231,6 +231,20 @@ namespace Belsavio.Pages.Prison
 		}
 
 		public CapturedValiantContentResult Result { get; private set; }
+
+		/// <summary>
+		/// True makes the three buttons of this content not interactable.
+		/// </summary>
+		private bool IsInputBlocked
+		{
+			get { return !_releaseButton.Interactable; }
+			set
+			{
+				_releaseButton.Interactable = !value;
+				_detailButton.Interactable = !value;
+				_userProfileButton.Interactable = !value;
+			}
+		}
 		
 		/// <summary>
 		/// Opens the hero profile, then follows the transition it reports through this view's
@@ -255,5 +269,27 @@ namespace Belsavio.Pages.Prison
 	public class CapturedValiantContentResult
 	{
 		public int? JobId;
+	}
+
+	/// <summary>
+	/// How a confirmation dialog opens.
+	/// </summary>
+	public enum DialogOptions
+	{
+		Default,
+		DefaultDefaultFocusNo,
+	}
+
+	public static class ViewUtility
+	{
+		/// <summary>
+		/// Shows a yes/no dialog on the current page's dialog group; true when Yes closed it. The
+		/// project's CommonDialog plays the Ok and Cancel sounds on its buttons itself.
+		/// </summary>
+		public static System.Threading.Tasks.Task<bool> ConfirmAsync(string title, string message, SoundEffectNames positiveSound, SoundEffectNames negativeSound, DialogOptions options = DialogOptions.Default)
+		{
+			return MainScene.Current.GetCurrentPageDialogGroup().ShowModalResultDialogAsync<bool>(
+				new TaskNavigation.Navigatables.Dialogs.CommonDialogModel(title, message, TaskNavigation.Navigatables.Dialogs.CommonDialogMode.YesNo, null));
+		}
 	}
 }
