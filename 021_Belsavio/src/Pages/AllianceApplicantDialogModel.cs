@@ -16,5 +16,16 @@ namespace Belsavio.Pages.Alliance
 
         public UserForAlliance[] Applicants { get; private set; }
         public AllianceGroupModel GroupModel { get; private set; }
+
+        /// <summary>
+        /// The dialog of the alliance's applicants, with the number of members the alliance can still take.
+        /// </summary>
+        public AllianceApplicantDialogModel(int restCount, AllianceGroupModel groupModel)
+        {
+            RestCount = restCount;
+            GroupModel = groupModel;
+        }
+
+        public int RestCount { get; private set; }
     }
 }

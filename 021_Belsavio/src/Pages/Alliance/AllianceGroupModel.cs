@@ -590,5 +590,20 @@ namespace Belsavio.Pages.Alliance
         }
 
         #endregion
+
+        public AllianceApplicantDialogModel CreateAllianceApplicantDialogModel(int restCount)
+        {
+            return new AllianceApplicantDialogModel(restCount, this);
+        }
+
+        /// <summary>
+        /// Loads the member list as LoadMembers does and hands the loaded members to the callback.
+        /// </summary>
+        public IEnumerator LoadAllianceMembersIterator(int allianceId, bool isForce, Action<IEnumerable<UserForAlliance>> callback)
+        {
+            var t = LoadMembers(allianceId, isForce);
+            yield return t;
+            callback(MemberRepository.Items);
+        }
     }
 }

@@ -50,6 +50,24 @@ namespace Belsavio.Pages.Alliance
             }
         }
 
+        /// <summary>
+        /// Shows the applicant dialog exclusively; onConfirmed runs once it closes with a confirmed change.
+        /// </summary>
+        internal static IEnumerator ShowApplicantDialogIterator(
+            this DialogGroup dialogGroup,
+            AllianceApplicantDialogModel model,
+            Action onConfirmed,
+            CancellationToken ct)
+        {
+            var resultTask = dialogGroup.ShowModalResultDialogAsync<bool>(model, ct);
+            yield return resultTask.ContinueWith(t => { if (t.IsFaulted) Debug.LogException(t.Exception); });
+
+            if (resultTask.Result && onConfirmed != null)
+            {
+                onConfirmed();
+            }
+        }
+
         #endregion
     }
 

@@ -264,5 +264,13 @@ namespace Belsavio.Pages.Alliance
 			    CanSupport = model.CanSupport;
 			}
 		}
+
+        /// <summary>
+        /// Shows the help request dialog of the alliance modally on the user's dialog group.
+        /// </summary>
+        public static System.Threading.Tasks.Task ShowAsync(Belsavio.Models.AllianceModel model, IDialogUser user, CancellationToken ct)
+        {
+            return user.GetDialogGroup().ShowModalDialogAsync(new AllianceJobSupportDialogModel(model), ct);
+        }
     }
 }

@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using I2.Loc;
 using Belsavio.Common.Achievement;
+using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.ResourceModel;
 using WelneLio;
@@ -109,10 +110,10 @@ namespace Belsavio.Pages.Alliance
 		private IEnumerator ShowApplicantDialogIterator(CancellationToken ct)
 		{
 			var pageModel = (DataContext as AlliancePageModel)!;
-			Task<Belsavio.DataModels.Alliances.AllianceApplicants> useApplicantsTask =
+			Task<IEnumerable<Belsavio.DataModels.UserForAlliance>> useApplicantsTask =
 				pageModel
 					.GroupModel
-					.GetUseApplicantsAsync();
+					.GetApplicantsAsync();
 			
 			yield return useApplicantsTask;
 			
@@ -121,14 +122,14 @@ namespace Belsavio.Pages.Alliance
 			ct.ThrowIfCancellationRequested();
 
 			// A null applicant list counts as zero.
-			int useCount = useApplicantsTask.Result.applicants?.ToArray().Length ?? 0;
+			int useCount = useApplicantsTask.Result?.ToArray().Length ?? 0;
 			
 			IEnumerable<Belsavio.DataModels.UserForAlliance> members =
-				(pageModel.GroupModel.AllianceMembers.Latest().Item.allianceMembers?.ToArray() ??
+				(pageModel.GroupModel.MemberRepository.Items?.ToArray() ??
 					Array.Empty<Belsavio.DataModels.UserForAlliance>());
 			
 			// Example: a cap of 30 with 25 members and 3 applicants gives 2 remaining slots.
-			int restCount = OcConstants.Alliance.MAX_ALLIANCE_MEMBERS_COUNT - members.Count() - useCount;
+			int restCount = pageModel.Outline.MaxMember - members.Count() - useCount;
 			
 			bool isConfirmationDialog = false;
 

@@ -233,5 +233,10 @@ namespace Belsavio.Pages.Alliance
 		{
 			return new AllianceManagementMenuDialogModel(GroupModel);
 		}
+
+		public int CurrentAllianceId
+		{
+			get { return Detail.Id; }
+		}
 	}
 }
