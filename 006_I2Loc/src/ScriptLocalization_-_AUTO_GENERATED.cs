@@ -840,5 +840,37 @@ namespace I2.Loc
 				get { return ScriptLocalization.Get("TermDefinition/OthersSystemGiftView/NoGiftFound"); }
 			}
 		}
+
+		public static partial class Message
+		{
+			public static string PreLoad_FaceBookAccountExistsChineseLanguage
+			{
+				get { return ScriptLocalization.Get("Message/PreLoad_FaceBookAccountExistsChineseLanguage"); }
+			}
+			public static string PreLoad_FaceBookAccountExistsKoreanLanguage
+			{
+				get { return ScriptLocalization.Get("Message/PreLoad_FaceBookAccountExistsKoreanLanguage"); }
+			}
+			public static string PreLoad_FaceBookAccountExistsTaiwaneseLanguage
+			{
+				get { return ScriptLocalization.Get("Message/PreLoad_FaceBookAccountExistsTaiwaneseLanguage"); }
+			}
+			public static string PreLoad_FaceBookAccountExistsDifferentLanguage
+			{
+				get { return ScriptLocalization.Get("Message/PreLoad_FaceBookAccountExistsDifferentLanguage"); }
+			}
+			public static string SocialAccount_SocialAccountConfirm
+			{
+				get { return ScriptLocalization.Get("Message/SocialAccount_SocialAccountConfirm"); }
+			}
+			public static string Error_SocialAccountIdAlreadyUse
+			{
+				get { return ScriptLocalization.Get("Message/Error_SocialAccountIdAlreadyUse"); }
+			}
+			public static string SocialLogin_CompleteAssociation
+			{
+				get { return ScriptLocalization.Get("Message/SocialLogin_CompleteAssociation"); }
+			}
+		}
 	}
 }

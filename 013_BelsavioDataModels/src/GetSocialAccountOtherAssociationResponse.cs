@@ -66,5 +66,23 @@ namespace Belsavio.DataModels
 		switch(index) {
 		}
 		}
+
+		/// <summary>
+		/// False when the social account belongs to a user of another language's server, named by OtherLanguage.
+		/// </summary>
+		public bool Associated { get; set; }
+
+		public LanguageType OtherLanguage { get; set; }
 		}
+
+	/// <summary>
+	/// The language of a game server.
+	/// </summary>
+	public enum LanguageType
+	{
+		None,
+		Chinese,
+		Korean,
+		Taiwanese,
+	}
 }

@@ -40,5 +40,19 @@ namespace WelneLio
 		{
 			get { return Task.CompletedTask; }
 		}
+
+		/// <summary>A task that completes on the first frame the predicate answers false.</summary>
+		public static Task WaitWhile(Func<bool> predicate)
+		{
+			return StartCoroutine(WaitWhileIterator(predicate));
+		}
+
+		static IEnumerator WaitWhileIterator(Func<bool> predicate)
+		{
+			while (predicate())
+			{
+				yield return null;
+			}
+		}
 	}
 }

@@ -272,9 +272,10 @@ namespace Belsavio.Mock
         Task<GetSocialAccountOtherAssociationResponse> GetSocialAccountOtherAssociation(GetSocialAccountOtherAssociationRequest arg)
         {
             var associated = IsSocialAccount(arg.Account);
+            // The mock is a single server, so no account lies on another language's server.
             return WithDelay(new GetSocialAccountOtherAssociationResponse(
                 associated ? _syncDifferenceBuffer.Repository.User.Item.Name : null,
-                associated ? _accountManager.PortableAccount?.AccountId : null));
+                associated ? _accountManager.PortableAccount?.AccountId : null) { Associated = true });
         }
 
         Task<LoginSocialAccountResponse> LoginSocialAccount(LoginSocialAccountRequest arg)

@@ -39,5 +39,18 @@ namespace Belsavio.Pages
 		public string ErrorMessage { get; private set; }
 
 		public bool IsFaulted { get { return ErrorMessage != null; } }
+
+		public enum ErrorTypes
+		{
+			SucceedLogin,
+			FailedLogin,
+		}
+
+		public ErrorTypes ErrorType { get { return IsFaulted ? ErrorTypes.FailedLogin : ErrorTypes.SucceedLogin; } }
+
+		/// <summary>
+		/// The name of the Facebook user who signed in.
+		/// </summary>
+		public string Username { get; private set; }
 	}
 }

@@ -92,8 +92,8 @@ namespace Belsavio.Pages.Others {
 
       if( fbResult.ErrorType == FacebookLoginResult.ErrorTypes.SucceedLogin ) {
         var account = new SocialAccount() {
-          Type = ( int ) SocialAccountType.Facebook,
-          Token = fbResult.AccessToken,
+          Type = SocialType.Facebook,
+          AccessToken = fbResult.AccessToken,
         };
 
         // Reached only after a successful login, because the account token comes from the Facebook
@@ -168,6 +168,30 @@ namespace Belsavio.Pages.Others {
     /// </summary>
     public Task AwaitReturn( CancellationToken ct ) {
       return this._returnButton.Click.ToFirstTask( ct );
+    }
+
+    Task _dialogTask;
+
+    /// <summary>
+    /// Shows the Facebook link dialog modally on the page's dialog group; its model gets the button that closed it.
+    /// </summary>
+    void OpenModalDialogPage( int depth, FacebookRegisterConfirmDialogModel model ) {
+      _dialogTask = this.GetDialogGroup().ShowModalResultDialogAsync<bool>( model, NavigationToken ).ContinueWith( t => {
+        model.Result = t.Status == TaskStatus.RanToCompletion && t.Result ? FacebookRegisterConfirmDialogResult.Yes : FacebookRegisterConfirmDialogResult.No;
+      } );
+    }
+
+    bool IsDialogOpened() {
+      return _dialogTask != null && !_dialogTask.IsCompleted;
+    }
+  }
+
+  internal static class StartupHelper {
+    /// <summary>
+    /// Signs in to Facebook through the main scene's Facebook controller.
+    /// </summary>
+    public static Task<FacebookLoginResult> LoginWithFacebook( CancellationToken ct ) {
+      return new FacebookController( MainScene.Current.LoadingIndicator ).LoginAsync( ct );
     }
   }
 }
