@@ -586,6 +586,54 @@ namespace I2.Loc
 					return ScriptLocalization.Get("TermDefinition/ChargeCoinShopView/ItemIsNotFound");
 				}
 			}
+
+			public static string PurchaseDetailHeader
+			{
+				get
+				{
+					return ScriptLocalization.Get("TermDefinition/ChargeCoinShopView/PurchaseDetailHeader");
+				}
+			}
+
+			public static string PurchaseDetailCampaignHeader
+			{
+				get
+				{
+					return ScriptLocalization.Get("TermDefinition/ChargeCoinShopView/PurchaseDetailCampaignHeader");
+				}
+			}
+
+			public static string PurchaseDetailCampaign
+			{
+				get
+				{
+					return ScriptLocalization.Get("TermDefinition/ChargeCoinShopView/PurchaseDetailCampaign");
+				}
+			}
+
+			public static string PurchaseDetailGreenGems
+			{
+				get
+				{
+					return ScriptLocalization.Get("TermDefinition/ChargeCoinShopView/PurchaseDetailGreenGems");
+				}
+			}
+
+			public static string PurchaseDetailRedGems
+			{
+				get
+				{
+					return ScriptLocalization.Get("TermDefinition/ChargeCoinShopView/PurchaseDetailRedGems");
+				}
+			}
+
+			public static string PurchaseDetailRelease
+			{
+				get
+				{
+					return ScriptLocalization.Get("TermDefinition/ChargeCoinShopView/PurchaseDetailRelease");
+				}
+			}
 		}
 
 		/// <summary>

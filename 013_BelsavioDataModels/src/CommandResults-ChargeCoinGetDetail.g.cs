@@ -115,5 +115,26 @@ namespace Belsavio.DataModels
 					break;
 			}
 		}
+
+		/// <summary>
+		/// The purchase details the shop lists under its header, and the state of the first-buy
+		/// campaign; neither is in the record, so a response that does not set them has no details
+		/// and no campaign.
+		/// </summary>
+		public ChargeCoinDetail[] DetailList { get; set; }
+
+		public CampaignStatus FirstBuyCampaignStatus { get; set; }
+	}
+
+	public class ChargeCoinDetail
+	{
+		public string Param { get; set; }
+	}
+
+	public enum CampaignStatus
+	{
+		None,
+		BeforeActing,
+		Acting,
 	}
 }

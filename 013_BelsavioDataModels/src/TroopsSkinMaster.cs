@@ -228,5 +228,15 @@ namespace Belsavio.DataModels
                 AnimationId = animationId;
             }
         }
+
+        /// <summary>
+        /// The product that unlocks the skin: the id of its coin-shop item group, or null when the
+        /// skin is not bought with a coin product.
+        /// </summary>
+        public string GetProductId()
+        {
+            var skuGroup = RequiredItemId as BuyableItemIdSkuGroup;
+            return skuGroup != null ? skuGroup.Id.ToString() : null;
+        }
     }
 }

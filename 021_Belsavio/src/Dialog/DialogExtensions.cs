@@ -44,6 +44,34 @@ namespace Belsavio.Dialog {
         }
 
         /// <summary>
+        /// Shows the dialog of the model on the user's dialog group.
+        /// </summary>
+        public static System.Threading.Tasks.Task<string> ShowDialogAsync(this IDialogUser x, object model) {
+            return x.GetDialogGroup().ShowDialogAsync(model);
+        }
+
+        /// <summary>
+        /// Shows a message dialog under the header on the user's dialog group; see MessageDialog.
+        /// </summary>
+        public static MessageDialog ShowMessageDialog(this IDialogUser x, string header) {
+            return new MessageDialog(x.GetDialogGroup(), header);
+        }
+
+        /// <summary>
+        /// Shows the unlock dialog on the user's dialog group and answers its result.
+        /// </summary>
+        public static System.Threading.Tasks.Task<Belsavio.Pages.Valiant.ValiantUnlockInfoDialogModel.DialogResult> Activate(this Belsavio.Pages.Valiant.ValiantUnlockInfoDialogModel model, IDialogUser user, System.Threading.CancellationToken ct) {
+            return user.GetDialogGroup().ShowResultDialogAsync<Belsavio.Pages.Valiant.ValiantUnlockInfoDialogModel.DialogResult>(model, ct);
+        }
+
+        /// <summary>
+        /// Tells the user on their dialog group that the unlock purchase was not settled.
+        /// </summary>
+        public static System.Threading.Tasks.Task ShowErrorDialog(this Belsavio.Pages.Valiant.ValiantUnlockInfoDialogModel model, IDialogUser user, System.Threading.CancellationToken ct) {
+            return user.GetDialogGroup().ShowConfirmationMessageAsync(I2.Loc.ScriptLocalization.TermDefinition_PaymentController.FailedToSettlement, TextAlignment.Left, ct);
+        }
+
+        /// <summary>
         /// ページのメソッドを実行することで対象のビューに、ダイアログのグループを格納します。
         /// </summary>
         /// <typeparam name="Page">ページビューの型。</typeparam>

@@ -163,7 +163,11 @@ namespace Belsavio.Pages.ChargeCoinShop
                     return new GetChargeCoinDetailResponse(
                         r.Free,
                         r.Paid,
-                        isAuthenticationRequired ? r.LimitValue : null);
+                        isAuthenticationRequired ? r.LimitValue : null)
+                    {
+                        DetailList = r.DetailList,
+                        FirstBuyCampaignStatus = r.FirstBuyCampaignStatus,
+                    };
                 });
         }
 

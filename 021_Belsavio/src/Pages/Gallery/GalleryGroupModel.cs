@@ -47,6 +47,8 @@ namespace Belsavio.Pages.Gallery
 
 		public ExpeditionModel ExpeditionModel => _game.Expedition;
 
+		public QuestModel QuestModel => _game.Quest;
+
 		public GalleryItem CurrentItem { get; set; }
 
 		/// <summary>

@@ -1,4 +1,5 @@
 using System;
+using GeneratedCommon.Tasks;
 using Belsavio.DataModels;
 using WelneLio.ComponentModel;
 using System.ComponentModel;
@@ -34,6 +35,8 @@ namespace Belsavio.Pages.Gallery
 			set { SetProperty(ref _value.QuestCompletedCount, value, QuestCompletedCountProperty); }
 		}
 
+        public int QuestTotalCount { get; private set; }
+
         private GalleryGroupModel GroupModel { get; set; }
 
 		protected override void OnFirstAttaching()
@@ -43,6 +46,9 @@ namespace Belsavio.Pages.Gallery
             // its default of 0.
             var badge = GroupModel.BadgeModel.Badges.FirstOrDefault(x => x.Type == BadgeType.GalleryQuestCompleted);
 			OnBadgeChanged(badge);
+			// The gallery quests are counted once per attach, for the registration count dialog.
+			GroupModel.QuestModel.GetQuestsAsync(QuestFilterType.Gallery)
+				.OnSuccess(quests => { QuestTotalCount = quests.Count(); }).FireAndForget();
 			Disposables.Add(GroupModel.BadgeModel.BadgeChanged.Subscribe(x =>
 							{
 								OnBadgeChanged(x);

@@ -48,6 +48,8 @@ namespace Belsavio.Pages.Gallery
             return GroupModel.GetGalleryItemsAsync(SelectedCategory)
                 .OnSuccess(items =>
                 {
+                    CreatedCount = items.Count();
+                    Total = GroupModel.Model.GalleryMasters.Count(x => x.Discriminator == SelectedCategory);
                     // Every master of the category is listed in catalogue number order; acquired
                     // entries come from the fetched items and the rest become placeholders.
                     ContentModels = GroupModel.Model.GalleryMasters
@@ -76,6 +78,12 @@ namespace Belsavio.Pages.Gallery
                         .ToArray();
                 });
         }
+
+        /// <summary>
+        /// Acquired entries and all entries of the category, counted on each load.
+        /// </summary>
+        public int CreatedCount { get; private set; }
+        public int Total { get; private set; }
 
         struct NotifyRecord
         {

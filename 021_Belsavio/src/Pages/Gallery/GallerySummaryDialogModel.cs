@@ -22,6 +22,18 @@ namespace Belsavio.Pages.Gallery
             _expeditionModel = expeditionModel;
         }
 
+        /// <summary>
+        /// A registration count summary: Count of Total, under Title and Text, with no per-grade lists.
+        /// </summary>
+        public GallerySummaryDialogModel()
+        {
+        }
+
+        public int Count { get; set; }
+        public int Total { get; set; }
+        public string Title { get; set; }
+        public string Text { get; set; }
+
         static readonly PropertyChangedEventArgs ContentModelsProperty = new PropertyChangedEventArgs("ContentModels");
 
         NotifyRecord _value;
@@ -45,6 +57,11 @@ namespace Belsavio.Pages.Gallery
         protected override void OnFirstAttaching()
         {
             base.OnFirstAttaching();
+            if (_expeditionModel == null)
+            {
+                CompletedExpeditionAbilityCount = Count;
+                return;
+            }
 
             // Counted once on first attach, not on every load, so later expedition changes are not
             // reflected until a new dialog model is made.
@@ -54,6 +71,10 @@ namespace Belsavio.Pages.Gallery
 
         public Task LoadAsync()
         {
+            if (_galleryModel == null)
+            {
+                return Task.CompletedTask;
+            }
             // Results are indexed in request order: result[0] is labelled by level, result[1] and
             // result[2] by grade, each paired with the matching MaxGrades entry.
             return _galleryModel.GetEachGradeGalleryItemsCountsAsync(new[] { 1, 2, 3 })

@@ -26,7 +26,8 @@ namespace Belsavio.Pages.Valiant
 		{
 			None,
 			ReloadUnlock,
-			GoToPointShop
+			GoToPointShop,
+			Buy
 		}
 
 		public enum UnlockType
@@ -124,5 +125,16 @@ namespace Belsavio.Pages.Valiant
 		{
 			ViewType = type;
 		}
+
+		/// <summary>
+		/// The unlock dialog of a troops skin: its condition and the item that unlocks it.
+		/// </summary>
+		public ValiantUnlockInfoDialogModel(TroopsSkinMaster master)
+			: this(master.RequiredCondition, master.RequiredItemId)
+		{
+			Master = master;
+		}
+
+		public TroopsSkinMaster Master { get; private set; }
 	}
 }
