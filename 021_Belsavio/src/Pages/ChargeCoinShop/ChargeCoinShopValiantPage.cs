@@ -209,7 +209,7 @@ namespace Belsavio.Pages.ChargeCoinShop
 			// new SetBindingThis does not double the click handlers.
 			DataContextDisposables.Add(
 				// 所有勇者詳細クリック
-				_contentListView.ItemClicked.Subscribe(x =>
+				_contentListView.ItemClicked.Subscribe<ChargeCoinShopHeroContentModel>(x =>
 					{
 						// Started without awaiting; each click opens its own dialog, cancelled by
 						// the navigation token.

@@ -164,5 +164,22 @@ namespace Belsavio.Pages.ChargeCoinShop
             set { _groupModel.ChargeCoinShopValiantPageViewPosition = value; }
         }
         #endregion
+
+        /// <summary>
+        /// The search condition, kept on the group model like the search result page's.
+        /// </summary>
+        public HeroAbilityFilterCondition Condition
+        {
+            get { return _groupModel.HeroAbilityFilterCondition; }
+            set { _groupModel.HeroAbilityFilterCondition = value; }
+        }
+
+        /// <summary>
+        /// The condition of the search just made.
+        /// </summary>
+        public HeroAbilityFilterCondition FilterdCondition
+        {
+            set { Condition = value; }
+        }
     }
 }

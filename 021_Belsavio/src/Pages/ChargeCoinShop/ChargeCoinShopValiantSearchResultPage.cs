@@ -145,7 +145,7 @@ namespace Belsavio.Pages.ChargeCoinShop
 						TaskHelper.StartCoroutine(ShowSearchDialogIterator(value, NavigationToken), null).FireAndForget();
 					}),
 				// 所有勇者詳細のクリック
-				_contentListView.ItemClicked.Subscribe(x =>
+				_contentListView.ItemClicked.Subscribe<ChargeCoinShopHeroContentModel>(x =>
 					{
 						// Started without awaiting; cancelled by the navigation token.
 						TaskHelper.StartCoroutine(ShowDialogIterator(value, x, NavigationToken), null).FireAndForget();

@@ -68,6 +68,18 @@ namespace Belsavio.Pages.ChargeCoinShop
         }
 
         /// <summary>
+        /// The condition of the search just made; the list is rebuilt for it.
+        /// </summary>
+        public HeroAbilityFilterCondition FilterdCondition
+        {
+            set
+            {
+                Condition = value;
+                Reflesh();
+            }
+        }
+
+        /// <summary>
         /// 一覧画面表示の、スクロール表示位置を取得または設定します。
         /// </summary>
         public float? ViewPosition
