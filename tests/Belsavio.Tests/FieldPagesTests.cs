@@ -6,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Pages.ColosseumTeleport;
+using Belsavio.Pages.Field;
 using Belsavio.Pages.Watchtower;
 using WelneLio.Timer;
 using Xunit;
@@ -46,6 +47,22 @@ namespace Belsavio.Tests
             Assert.Same(IntervalUpdateOptions.Finished, await page.PollingAsync(None, context));
             Assert.Equal(ColosseumStateForUser.Joining, page.State);
             await finished;
+        });
+
+        [Fact]
+        public Task RallyPromotionOpensOnTheAskedDurationAndWeighsItsCost() => GameModelTests.Run(async game =>
+        {
+            var boss = (await game.Field.GetFieldDetailsAsync(new PositionIndex(514, 511), 0, None)).OfType<FieldDetailFieldBoss>().Single();
+            var durations = new[] { new RallyPreparationDurationMaster(1, 300), new RallyPreparationDurationMaster(2, 600) }
+                .Select(x => new RallyAttackPromotionDurationInfo(x, 0, 0)).ToArray();
+            FieldRallyAttackPromotionDialogModel Promotion(long coins, int? durationId) => new FieldRallyAttackPromotionDialogModel(
+                boss, new Pages.Field.RallyAttackPromoterInfo(2, 100, new ParameterIndexedValue(ParameterCode.Coin, coins), durations), game.Repository.Current, durationId);
+            // An offered id is preselected, an unknown one leaves the first; only an empire's power is shown.
+            Assert.Same(durations[1], Promotion(1, 2).Durations.SelectedItem);
+            Assert.Same(durations[0], Promotion(1, 9).Durations.SelectedItem);
+            Assert.Null(Promotion(1, null).Power);
+            Assert.True(Promotion(1, null).HasEnoughCost);
+            Assert.False(Promotion(long.MaxValue, null).HasEnoughCost);
         });
     }
 }
