@@ -270,15 +270,15 @@ namespace Belsavio.Pages.Valiant
 			// The template is assumed to be a ValiantSkinTemplate. Any other type becomes null
 			// here.
 			var template = cm.Template as ValiantSkinTemplate;
-			var dialog = ScriptableObjectUtility.CreateInstance<ValiantUnlockInfoDialogModel>();
-			var t = dialog.ShowAsync(template, ct);
+			var dialog = new ValiantUnlockInfoDialogModel(template.RequiredCondition, template.RequiredItemId);
+			var t = this.GetDialogGroup().ShowResultDialogAsync<ValiantUnlockInfoDialogModel.DialogResult>(dialog, ct);
 			yield return t;
 
 			// Anything other than Yes, including closing the dialog, cancels the purchase.
 			if (t.Result != ValiantUnlockInfoDialogModel.DialogResult.Yes) yield break;
 
 			yield return vm.BuySkinAsync(cm.Template as ValiantSkinTemplate);
-			yield return this.ShowDialogAsync(BattleValiantDescriptionDialog.Create(
+			yield return this.GetDialogGroup().ShowDialogAsync(BattleValiantDescriptionDialog.Create(
 				BattleValiantDescriptionDialog.DialogMode.OkOnly,
 				ScriptLocalization.TermDefinition_GirlsDetailPartsDevelop.SkinObtained,
 				DialogIcon.Information,

@@ -177,5 +177,15 @@ namespace Belsavio.Pages.Valiant
 
 			return -1;
 		}
+
+		/// <summary>
+		/// A locked skin is sold as point-shop goods and bought once in the game's own currency.
+		/// </summary>
+		public Task BuySkinAsync(ValiantSkinTemplate template)
+		{
+			var pointShop = ValiantModel.Parent.PointShop;
+			var item = pointShop.Items.GetItem(((BuyableItemIdPointShop)template.RequiredItemId).Id.ToIdentity());
+			return pointShop.BuyPointShopItemsAsync(item, 1);
+		}
 	}
 }

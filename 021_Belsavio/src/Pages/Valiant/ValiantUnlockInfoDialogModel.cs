@@ -26,7 +26,8 @@ namespace Belsavio.Pages.Valiant
 		{
 			None,
 			ReloadUnlock,
-			GoToPointShop
+			GoToPointShop,
+			Yes
 		}
 
 		public enum UnlockType
