@@ -146,5 +146,13 @@ namespace WelneLio
 			await TaskHelper.DelayFrame(1);
 			return await action();
 		}
+
+		/// <summary>
+		/// Completes when every task has completed, so a coroutine can wait for several at once.
+		/// </summary>
+		public static Task WhenAll(params Task[] tasks)
+		{
+			return Task.WhenAll(tasks);
+		}
 	}
 }

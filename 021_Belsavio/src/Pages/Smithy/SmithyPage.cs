@@ -11,6 +11,7 @@ using GeneratedCommon.Tasks;
 using I2.Loc;
 using WelneLio;
 using WelneLio.Timeline;
+using WelneLio.Timeline.Unity;
 using WelneLio.UI.Controls;
 using Belsavio.Common;
 using Belsavio.Controls;

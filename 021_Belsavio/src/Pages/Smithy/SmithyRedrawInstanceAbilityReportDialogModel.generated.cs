@@ -181,6 +181,21 @@ namespace Belsavio.Pages.Smithy
             // use.
             return new Belsavio.Pages.Smithy.SmithyReportDialogResult(mode, ResultType.GetSmithyInfo, info);
         }
+
+        /// <summary>
+        /// The result a finished smithy scene reports; ToNextPage tells whether another equipment can still be crafted.
+        /// </summary>
+        public SmithyReportDialogResult(bool ToNextPage)
+            : this()
+        {
+            this.ToNextPage = ToNextPage;
+        }
+
+        public bool ToNextPage
+        {
+            get;
+            private set;
+        }
     }
 }
 namespace Belsavio.Pages.Smithy

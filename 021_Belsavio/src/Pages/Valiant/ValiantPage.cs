@@ -139,7 +139,7 @@ namespace Belsavio.Pages.Valiant
                     // From the tenth tap on, the "last" voice line plays on every tap, because the
                     // count is never reset while this binding is alive.
                     var isLast = count >= 10;
-                    this.PlayVoice(isLast ? VoiceType.HeroBirthdayLast : VoiceType.HeroBirthday);
+                    this.PlayVoice(isLast ? VoiceType.ValiantMausHigh : VoiceType.ValiantMau);
                 })));
 
             // Skips the greeting during the single-player tutorial and when the level-up confirm
