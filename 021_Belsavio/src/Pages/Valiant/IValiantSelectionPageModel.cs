@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Threading.Tasks;
 
 namespace Belsavio.Pages.Valiant
@@ -12,5 +13,7 @@ namespace Belsavio.Pages.Valiant
         ValiantSelectionMode SelectionMode { get; }
 
         Task LoadAsync();
+
+        IEnumerable<ValiantSelectionContentModel> ContentModels { get; }
     }
 }

@@ -211,7 +211,7 @@ namespace Belsavio.Pages.Valiant
             _titleText.text = value;
         }
 
-        private void SetContentModels(ValiantSelectionContentModel[] value)
+        private void SetContentModels(IEnumerable<ValiantSelectionContentModel> value)
         {
             _contentListView.DataContext = value;
         }
