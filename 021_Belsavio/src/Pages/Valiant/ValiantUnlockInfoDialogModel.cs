@@ -28,6 +28,7 @@ namespace Belsavio.Pages.Valiant
 			ReloadUnlock,
 			GoToPointShop,
 			Buy
+			Yes
 		}
 
 		public enum UnlockType
