@@ -27,7 +27,7 @@ namespace Belsavio.Pages.Valiant
 			None,
 			ReloadUnlock,
 			GoToPointShop,
-			Buy
+			Buy,
 			Yes
 		}
 
