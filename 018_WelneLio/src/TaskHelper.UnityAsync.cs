@@ -44,15 +44,7 @@ namespace WelneLio
 		/// <summary>A task that completes on the first frame the predicate answers false.</summary>
 		public static Task WaitWhile(Func<bool> predicate)
 		{
-			return StartCoroutine(WaitWhileIterator(predicate));
-		}
-
-		static IEnumerator WaitWhileIterator(Func<bool> predicate)
-		{
-			while (predicate())
-			{
-				yield return null;
-			}
+			return SingletonBehaviour<TaskHelperBehaviour>.Instance.WaitUntil(() => !predicate());
 		}
 	}
 }

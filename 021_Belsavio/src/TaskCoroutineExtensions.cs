@@ -11,12 +11,11 @@ namespace Belsavio
     public static class TaskCoroutineExtensions
     {
         /// <summary>
-        /// Ends when the task has finished; a fault is rethrown in the coroutine.
+        /// Ends when the task has finished; the caller reads its fault or result from the task.
         /// </summary>
         public static IEnumerator AsCoroutine(this Task task)
         {
             while (!task.IsCompleted) yield return null;
-            task.ThrowIfException();
         }
 
         /// <summary>

@@ -1407,7 +1407,7 @@ namespace Belsavio.Pages
 		public NetworkScheduler CommonNetworkScheduler { get; } = new NetworkScheduler();
 
 		/// <summary>The term's text in the current language.</summary>
-		public string Translate(string term) => I2.Loc.ScriptLocalization.Get(term);
+		public string Translate(string term) => term.Localize();
 
 		/// <summary>A message with an Ok button on the current page's dialog group.</summary>
 		public Task<bool> OpenInfoDialog(string title, string message)

@@ -240,7 +240,7 @@ namespace Belsavio.Pages.Enhancer
 			var dialogManager = this.GetDialogGroup();
 			var model = new EnhancerDetailZoomDialogModel(value.Enhancer);
 			var task = dialogManager.ShowDialogAsync(model);
-			while (!task.IsCompleted) yield return null;
+			yield return task.AsCoroutine();
 		}
 
 		/// <summary>

@@ -198,7 +198,7 @@ namespace Belsavio.Pages.Enhancer
         {
             var invmode = new FilterAbilitiesDialogModel(value.GetAllAbilities, value.Condition.IsValid ? value.Condition.AbilityCodes : null, DataModels.BodyPart.Any, false, false, I2.Loc.ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEnhancer);
             var filterTask = this.ShowFilterAbilitiesDialog(invmode);
-            while (!filterTask.IsCompleted) yield return null;
+            yield return filterTask.AsCoroutine();
             if (filterTask.Status != TaskStatus.RanToCompletion || !filterTask.Result.IsValid)
             {
                 yield break;

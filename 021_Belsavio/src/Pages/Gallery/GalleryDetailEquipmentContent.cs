@@ -232,7 +232,7 @@ namespace Belsavio.Pages.Gallery
             var dialogModel = new SmithyInstanceAbilityCandidateListDialogModel();
             var task = dialogModel.ShowAndHide(this.GetDialogManager());
 
-            while (!task.IsCompleted) yield return null;
+            yield return task.AsCoroutine();
         }
 
         private System.Collections.IEnumerator ZoomIterator(Belsavio.DataModels.Equipment equipment)
@@ -256,7 +256,7 @@ namespace Belsavio.Pages.Gallery
             // The filter accepts every result, so any value the dialog returns is taken.
             var whenClosed = dialogModel.ShowAndHideForResult(this.GetDialogManager(), _ => true);
 
-            while (!whenClosed.IsCompleted) yield return null;
+            yield return whenClosed.AsCoroutine();
 
             var number = whenClosed.Result;
 
@@ -265,7 +265,7 @@ namespace Belsavio.Pages.Gallery
 
             var nav = dialogModel.CraftAndRefresh(number.Value);
 
-            while (!nav.IsCompleted) yield return null;
+            yield return nav.AsCoroutine();
         }
         
         #endregion

@@ -44,7 +44,7 @@ namespace Belsavio.Pages.Smithy
 			}
 			// Await confirmation
 			var dialog = user.GetDialogGroup().ShowModalResultDialogAsync<bool>(getConfirmationDialogModel(model, type), ct);
-			while (!dialog.IsCompleted) yield return null;
+			yield return dialog.AsCoroutine();
 			// A cancelled token throws here instead of reporting a result, so setResult is never
 			// called in that case.
 			ct.ThrowIfCancellationRequested();
@@ -77,7 +77,7 @@ namespace Belsavio.Pages.Smithy
 			if (info.LacksCapacity())
 			{
 				var dialog = user.GetDialogGroup().ShowEquipmentCapacityLackAsync(info.TotalEquipmentCount, info.EquipmentCapacity, ct);
-				while (!dialog.IsCompleted) yield return null;
+				yield return dialog.AsCoroutine();
 				ct.ThrowIfCancellationRequested();
 				switch (dialog.Result)
 				{

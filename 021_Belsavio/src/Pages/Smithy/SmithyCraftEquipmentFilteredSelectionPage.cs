@@ -207,7 +207,7 @@ namespace Belsavio.Pages.Smithy
             var template = new FilterAbilitiesDialogModel(value.GetAllAbilities, value.Condition.IsValid ? value.Condition.AbilityCodes : null, value.Condition.SelectedBodyPart, true, true, ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEquipment);
 
             var t = this.ShowFilterAbilitiesDialog(template, NavigationToken);
-            while (!t.IsCompleted) yield return null;
+            yield return t.AsCoroutine();
 
             var result = t.Result;
 

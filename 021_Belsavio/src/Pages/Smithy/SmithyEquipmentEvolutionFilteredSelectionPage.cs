@@ -161,7 +161,7 @@ void SetBindingThis(SmithyEquipmentEvolutionFilteredSelectionPageModel value)
             // filter.
             var model = new FilterAbilitiesDialogModel(value.GetAllAbilities, value.Condition.IsValid ? value.Condition.AbilityCodes : null, value.Condition.SelectedBodyPart, true, true, ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEquipment);
             var task = this.ShowFilterAbilitiesDialog(model, NavigationToken);
-            while (!task.IsCompleted) yield return null;
+            yield return task.AsCoroutine();
 
             if (task.IsCanceled)
                 yield break;

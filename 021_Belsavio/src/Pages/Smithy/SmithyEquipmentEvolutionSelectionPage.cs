@@ -245,7 +245,7 @@ namespace Belsavio.Pages.Smithy
             var template = new FilterAbilitiesDialogModel(vm.GetAllAbilities, null, vm.SelectedPart, true, true, ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEquipment);
 
             var t = this.ShowFilterAbilitiesDialog(template, NavigationToken);
-            while (!t.IsCompleted) yield return null;
+            yield return t.AsCoroutine();
 
             var result = t.Result;
 

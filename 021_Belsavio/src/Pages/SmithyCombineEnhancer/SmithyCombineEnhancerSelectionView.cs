@@ -134,7 +134,7 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
         {
             var dm = new FilterAbilitiesDialogModel(value.GetAllAbilities, null, BodyPart.Any, false, false, I2.Loc.ScriptLocalization.TermDefinition_EquipmentFilterAbilitiesDialog.SearchEnhancer);
             var task = this.ShowFilterAbilitiesDialog(dm);
-            while (!task.IsCompleted) yield return null;
+            yield return task.AsCoroutine();
 
             var result = task.Result;
             // A closed dialog gives no valid condition, and no search.
