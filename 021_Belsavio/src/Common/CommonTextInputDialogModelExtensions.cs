@@ -17,7 +17,7 @@ namespace Belsavio.Common
 		/// Every dialog is routed through the caller's dialog group, and the task yields the
 		/// entered string.
 		/// </summary>
-		private static Task<string> ShowDialogAsync( this IDialogUser dialog, object obj )
+		public static Task<string> ShowDialogAsync( this IDialogUser dialog, object obj )
 		{
 			var group = dialog.GetDialogGroup();
 			return group.ShowDialogAsync( obj );

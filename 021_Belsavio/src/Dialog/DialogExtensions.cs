@@ -44,13 +44,6 @@ namespace Belsavio.Dialog {
         }
 
         /// <summary>
-        /// Shows the dialog of the model on the user's dialog group.
-        /// </summary>
-        public static System.Threading.Tasks.Task<string> ShowDialogAsync(this IDialogUser x, object model) {
-            return x.GetDialogGroup().ShowDialogAsync(model);
-        }
-
-        /// <summary>
         /// Shows a message dialog under the header on the user's dialog group; see MessageDialog.
         /// </summary>
         public static MessageDialog ShowMessageDialog(this IDialogUser x, string header) {

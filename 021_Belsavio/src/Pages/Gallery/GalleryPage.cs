@@ -9,6 +9,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using I2.Loc;
+using Belsavio.Common;
 using Belsavio.DataModels;
 using Belsavio.Dialog;
 using Belsavio.ResourceModel;

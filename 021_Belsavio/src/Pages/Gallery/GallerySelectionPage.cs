@@ -9,6 +9,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using I2.Loc;
+using Belsavio.Common;
 using Belsavio.Common.Thumbnail;
 using Belsavio.Dialog;
 using WelneLio;
