@@ -17,6 +17,7 @@ namespace I2.Loc
 			public static string ReceivedReward		{ get { return ScriptLocalization.Get("TermDefinition/ReceivedReward"); } }
 			public static string TutourialDialog3_4		{ get { return ScriptLocalization.Get("TermDefinition/TutourialDialog3_4"); } }
 			public static string TutourialDialog3_5		{ get { return ScriptLocalization.Get("TermDefinition/TutourialDialog3_5"); } }
+			public static string HeroFilterTypeValiant		{ get { return ScriptLocalization.Get("TermDefinition/HeroFilterTypeValiant"); } }
 		}
 
 		public static partial class TermDefinition_AllianceBoardMenuDialog

@@ -1086,6 +1086,12 @@ namespace Belsavio.Pages
         {
             return new T();
         }
+
+        /// <summary>Holds a dialog model made by the caller, for its dialog's Open...DialogIterator.</summary>
+        public DialogModelRefHolder<T> ToRefHolder<T>(T model)
+        {
+            return new DialogModelRefHolder<T>(model);
+        }
     }
 }
 #pragma warning restore 0618

@@ -106,5 +106,10 @@ namespace Belsavio.Pages.ChargeCoinShop
                 }
             }
         }
+
+        /// <summary>
+        /// The key by which the detail dialog finds this hero or skin.
+        /// </summary>
+        public ValiantSkinDeterminer ID { get { return Key; } }
     }
 }

@@ -408,8 +408,8 @@ namespace Belsavio.Pages.ChargeCoinShop
                     this.ViewModel.Rewards,
                     isAuthenticationRequired: this.ViewModel.IsAuthenticationRequired
                 );
-            yield return this.GetDialogSystem()
-                .ShowAsync(Dialog.Dialog.ChargeCoinShopRewardDialog, rewardDialogModel, this)
+            yield return this.GetDialogGroup()
+                .ShowAsync(rewardDialogModel, CancelOnUnsubscribed).AsCoroutine()
                 ;
         }
 

@@ -161,5 +161,15 @@ namespace Belsavio.Pages.ChargeCoinShop
         {
             return _dialogGroup.ShowModalDialogAsync(this).OnSuccess(() => closed(this));
         }
+
+        /// <summary>
+        /// The rewards of a shop content, all on one page with no item paging. Whether the shop asks
+        /// for authentication changes nothing the dialog shows.
+        /// </summary>
+        public ChargeCoinShopRewardDialogModel(RewardPlan[] rewards, bool isAuthenticationRequired)
+        {
+            Items = new SkuItemMaster[0];
+            Rewards = rewards;
+        }
     }
 }

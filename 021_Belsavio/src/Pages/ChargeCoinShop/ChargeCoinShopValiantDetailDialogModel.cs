@@ -192,6 +192,16 @@ namespace Belsavio.Pages.ChargeCoinShop
 			public bool IsUnlocked;
 			public ValiantStatusCoreAbilityConditionContentModel[] CoreAbilityContentModels;
 		}
+
+		/// <summary>
+		/// The dialog of the hero or skin with the id, opened from a list of the coin shop. The list's
+		/// charge coin, scroll position, order and search condition come along; the dialog shows none of them.
+		/// </summary>
+		public ChargeCoinShopValiantDetailDialogModel(DialogModelFactory factory, System.Func<long> getChargeCoin, float? viewPosition, ItemSortType sortItem, bool isDesc, HeroAbilityFilterCondition condition, ValiantSkinDeterminer id)
+			: this(factory.ValiantModel, factory.Repository.ValiantTemplateUnlockInformations, factory.HelpModel,
+				factory.Masters.ValiantSkuGroups.SelectMany(x => x.Items).First(x => new ValiantSkinDeterminer(x.TemplateId, x.SkinTemplateId).Equals(id)))
+		{
+		}
 	}
 
 	/// <summary>

@@ -261,8 +261,8 @@ namespace Belsavio.Pages.ChargeCoinShop
 			var viewModelCopy = new ChargeCoinShopHeroAbilityFilterDialogModel(_dialogModelFactory, false, false);
 			// Only the condition value is copied into the dialog's own model, so edits in the
 			// dialog do not touch this page's model until a search is made.
-			viewModelCopy.Condition.Value = viewModel.Condition.Value;
-			yield return _dialogModelFactory.ToRefHolder(viewModelCopy).OpenChargeCoinShopHeroAbilityFilterDialogIterator(GameTerms.TermDefinition.HeroFilterTypeValiant, GameTerms.TermDefinition.ChargeCoinShopValiantPage.Title, ct);
+			viewModelCopy.Condition.Value = viewModel.Condition;
+			yield return _dialogModelFactory.ToRefHolder(viewModelCopy).OpenChargeCoinShopHeroAbilityFilterDialogIterator(ScriptLocalization.TermDefinition.HeroFilterTypeValiant, ScriptLocalization.TermDefinition_ChargeCoinShopValiantPage.Title, ct);
 			var task = TaskRxInterop.ToFirstTask(viewModelCopy.FilterModel.OnSearch, ct, false);
 			// Filter dialog has closed by this point; the condition from its search event becomes
 			// the page's filtered condition.

@@ -181,5 +181,26 @@ namespace Belsavio.Pages.ChargeCoinShop
         {
             set { Condition = value; }
         }
+
+        /// <summary>
+        /// Reads the charge coin the page shows.
+        /// </summary>
+        public Func<long> GetChargeCoinDelegate
+        {
+            get { return () => ChargeCoin; }
+        }
+
+        /// <summary>
+        /// The lists of this tab are ordered by hero id, ascending.
+        /// </summary>
+        public ItemSortType SortItem
+        {
+            get { return ItemSortType.Id; }
+        }
+
+        public bool IsDesc
+        {
+            get { return false; }
+        }
     }
 }

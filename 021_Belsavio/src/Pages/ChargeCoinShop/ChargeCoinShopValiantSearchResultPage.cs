@@ -182,8 +182,8 @@ namespace Belsavio.Pages.ChargeCoinShop
 			var viewModelCopy = new ChargeCoinShopHeroAbilityFilterDialogModel(_dialogModelFactory, false, false);
 			// Only the condition value is copied into the dialog's own model; the page's condition
 			// changes only once a search is made.
-			viewModelCopy.Condition.Value = viewModel.Condition.Value;
-			yield return _dialogModelFactory.ToRefHolder(viewModelCopy).OpenChargeCoinShopHeroAbilityFilterDialogIterator(GameTerms.TermDefinition.HeroFilterTypeValiant, GameTerms.TermDefinition.ChargeCoinShopValiantPage.Title, ct);
+			viewModelCopy.Condition.Value = viewModel.Condition;
+			yield return _dialogModelFactory.ToRefHolder(viewModelCopy).OpenChargeCoinShopHeroAbilityFilterDialogIterator(ScriptLocalization.TermDefinition.HeroFilterTypeValiant, ScriptLocalization.TermDefinition_ChargeCoinShopValiantPage.Title, ct);
 			var task = TaskRxInterop.ToFirstTask(viewModelCopy.FilterModel.OnSearch, ct, false);
 			// Unlike the owned-hero page, no search event is raised here; the new condition is
 			// only stored on the model.

@@ -192,5 +192,26 @@ namespace Belsavio.Pages.ChargeCoinShop
             return _groupModel.CreateChargeCoinShopValiant(item);
         }
 
+        /// <summary>
+        /// Reads the charge coin held now.
+        /// </summary>
+        public Func<long> GetChargeCoinDelegate
+        {
+            get { return () => _groupModel.PaymentModel.ChargeCoin.Item.Value; }
+        }
+
+        /// <summary>
+        /// Reflesh orders the results by hero id (then skin), ascending.
+        /// </summary>
+        public ItemSortType SortItem
+        {
+            get { return ItemSortType.Id; }
+        }
+
+        public bool IsDesc
+        {
+            get { return false; }
+        }
+
     }
 }

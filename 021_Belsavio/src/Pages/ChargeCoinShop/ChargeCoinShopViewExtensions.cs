@@ -60,5 +60,25 @@ namespace Belsavio.Pages.ChargeCoinShop
                 throw new TaskCanceledException("依存する英雄が開放されていない");
             }
         }
+
+        /// <summary>
+        /// Shows the detail dialog of the held model on the current page's dialog group until it closes.
+        /// </summary>
+        public static IEnumerator OpenChargeCoinShopValiantDetailDialogIterator(this DialogModelRefHolder<ChargeCoinShopValiantDetailDialogModel> holder, CancellationToken ct)
+        {
+            yield return MainScene.Current.GetCurrentPageDialogGroup().ShowResultDialogAsync<bool?>(holder.Model, ct).AsCoroutine();
+        }
+
+        /// <summary>
+        /// Shows the ability filter dialog of the held model on the current page's dialog group until
+        /// it closes, then ends its FilterModel's OnSearch with the dialog's result. The dialog shows
+        /// its own title, not the filter type and title given.
+        /// </summary>
+        public static IEnumerator OpenChargeCoinShopHeroAbilityFilterDialogIterator(this DialogModelRefHolder<ChargeCoinShopHeroAbilityFilterDialogModel> holder, string filterType, string title, CancellationToken ct)
+        {
+            var task = MainScene.Current.GetCurrentPageDialogGroup().ShowResultDialogAsync<HeroAbilityFilterCondition>(holder.Model, ct);
+            yield return task.AsCoroutine();
+            holder.Model.FilterModel.Close(task.Result);
+        }
     }
 }

@@ -69,8 +69,8 @@ namespace Belsavio.Pages.ChargeCoinShop
         }
 
         private NotifyRecord _value;
-        private readonly Belsavio.DataModels.AbilityCode[] _selectedAbilities;
-        private readonly HeroAbilityType _selectedAbilityType;
+        private Belsavio.DataModels.AbilityCode[] _selectedAbilities;
+        private HeroAbilityType _selectedAbilityType;
         private Dictionary<HeroAbilityType, IEnumerable<Belsavio.DataModels.AbilityDisplayMaster>> _abilities;
 
         private IEnumerable<Belsavio.DataModels.AbilityDisplayMaster> _getAbilities(HeroAbilityType abilityType)
@@ -81,6 +81,7 @@ namespace Belsavio.Pages.ChargeCoinShop
         protected override void OnFirstAttaching()
         {
             base.OnFirstAttaching();
+            ApplyCondition();
             HeroAbilityTypeToggleContentModels = CreateHeroAbilityTypeToggleContentModels(_selectedAbilityType);
             AbilityModels = CreateAbilityToggleContentModels();
             // UpdateAbilities reads SelectedAbilityType and AbilityModels, so both must be
@@ -181,6 +182,62 @@ namespace Belsavio.Pages.ChargeCoinShop
                    }
                    .Select(x => new ChargeCoinShopHeroAbilityToggleContentModel(x, x == selected))
                    .ToArray();
+        }
+
+        /// <summary>
+        /// The dialog of a coin shop valiant page: the abilities of the heroes the shop shows, none
+        /// selected and the core abilities first, unless Condition is given a search made before.
+        /// The two options of the pages' filter call are not in this dialog; both pages pass false.
+        /// </summary>
+        public ChargeCoinShopHeroAbilityFilterDialogModel(DialogModelFactory factory, bool optionA, bool optionB)
+            : this(new ChargeCoinShopGroupModel(factory.Game).GetVisibleAbilityDisplayMasters(), Enumerable.Empty<Belsavio.DataModels.AbilityCode>(), HeroAbilityType.CoreAbility)
+        {
+        }
+
+        /// <summary>
+        /// The condition to show selected; set before the dialog is shown.
+        /// </summary>
+        public System.Runtime.CompilerServices.StrongBox<HeroAbilityFilterCondition> Condition { get; } = new System.Runtime.CompilerServices.StrongBox<HeroAbilityFilterCondition>();
+
+        /// <summary>
+        /// The search made in the dialog.
+        /// </summary>
+        public ChargeCoinShopHeroAbilityFilterModel FilterModel { get; } = new ChargeCoinShopHeroAbilityFilterModel();
+
+        /// <summary>
+        /// A valid Condition replaces the selection given to the constructor.
+        /// </summary>
+        private void ApplyCondition()
+        {
+            if (!Condition.Value.IsValid)
+            {
+                return;
+            }
+            _selectedAbilityType = Condition.Value.SelectedHeroAbilityType;
+            _selectedAbilities = Condition.Value.AbilityCodes.ToArray();
+        }
+    }
+
+    /// <summary>
+    /// The outcome of one ability filter dialog: OnSearch gives the condition of its search, also to
+    /// a subscriber that comes after it, and ends with none when the dialog closed without a search.
+    /// </summary>
+    public class ChargeCoinShopHeroAbilityFilterModel
+    {
+        private readonly System.Reactive.Subjects.AsyncSubject<HeroAbilityFilterCondition> _onSearch = new System.Reactive.Subjects.AsyncSubject<HeroAbilityFilterCondition>();
+
+        public IObservable<HeroAbilityFilterCondition> OnSearch { get { return _onSearch; } }
+
+        /// <summary>
+        /// Ends OnSearch with the condition when it is a search (some ability chosen), else with none.
+        /// </summary>
+        public void Close(HeroAbilityFilterCondition result)
+        {
+            if (result.IsValid)
+            {
+                _onSearch.OnNext(result);
+            }
+            _onSearch.OnCompleted();
         }
     }
 
