@@ -308,5 +308,13 @@ namespace Belsavio.Pages.ChargeCoinShop
         /// ヴェリアント検索結果ページのスクロール位置
         /// </summary>
         public float? ChargeCoinShopValiantSearchResultPageViewPosition { get; set; }
+
+        /// <summary>
+        /// Turns the shop from the valiants to the normal items, or else to the valiants.
+        /// </summary>
+        public void SwitchMode()
+        {
+            ShopMode = ShopMode == Mode.Valiants ? Mode.Normal : Mode.Valiants;
+        }
     }
 }

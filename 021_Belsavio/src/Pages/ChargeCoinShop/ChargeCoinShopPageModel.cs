@@ -175,5 +175,15 @@ namespace Belsavio.Pages.ChargeCoinShop
         /// The shop's mode, as its group was opened.
         /// </summary>
         public ChargeCoinShopGroupModel.Mode Mode => GroupModel.ShopMode;
+
+        /// <summary>
+        /// Switches the shop's mode; nothing of it is asked of the server.
+        /// </summary>
+        public Task SwitchModeAsync(CancellationToken ct)
+        {
+            GroupModel.SwitchMode();
+            OnPropertyChanged(nameof(Mode));
+            return Task.CompletedTask;
+        }
     }
 }

@@ -99,7 +99,7 @@ namespace Belsavio.Pages.ChargeCoinShop
 			// after the purchase task succeeds.
 			DataContextDisposables.Add(_largeContentListView.ItemClicked.Merge(_smallContentListView.ItemClicked)
 				.Subscribe<ChargeCoinShopContentModelBase>(x => {
-					TaskApplicationExtensions.FireAndForget(this.PurchaseAsync(x, false, this.GetNavigationToken()).OnSuccessWithTask(() => data.Refresh(this.GetNavigationToken())));
+					TaskApplicationExtensions.FireAndForget(this.PurchaseAsync(x, false, this.GetNavigationToken()).OnSuccessWithTask(() => data.RefreshAsync(this.GetNavigationToken())));
 				}));
 
 			DataContextDisposables.Add(_modeSwitchButton.Click.Subscribe(_ => {
@@ -159,7 +159,7 @@ namespace Belsavio.Pages.ChargeCoinShop
 		private void CreateChargeCoinShopPurchaseDetailDialog(ChargeCoinShopPageModel viewModel)
 		{
 			TaskApplicationExtensions.FireAndForget(viewModel.GetChargeCoinDetailAsync().OnSuccess(chargeCoinInfo => {
-					var chargeCoinShopDetailViewModel = new ChargeCoinShopDetailViewModel(chargeCoinInfo.ChargeCoinList.ToPresentList());
+					var chargeCoinShopDetailViewModel = new ChargeCoinShopDetailViewModel(chargeCoinInfo.DetailList.ToPresentList());
 						// The dialog waits on the close button before the transition is requested.
 						CreateDialog(ct => AwaitReturn(ct));
 					this.GetDataBagValue<ITransitionRequest>().Request("ChargeCoinShopPurchaseDetailDialog", chargeCoinShopDetailViewModel);
@@ -233,6 +233,40 @@ namespace Belsavio.Pages.ChargeCoinShop
 				this.Contents = data.Contents;
 			}
 			// Model側変更検知
+		}
+
+		/// <summary>
+		/// Lets the dialogs asked for through ITransitionRequest show on this view's dialog group until
+		/// the task of awaitEnd ends or the view is unbound.
+		/// </summary>
+		private void CreateDialog(Func<CancellationToken, Task> awaitEnd)
+		{
+			var cts = CancellationTokenSource.CreateLinkedTokenSource(CancelOnUnsubscribed);
+			cts.Token.PropagateTo(this.SetDataBagValue<ITransitionRequest>(new DialogTransitionRequest(this)));
+			awaitEnd(cts.Token).ContinueWith(_ => cts.Cancel());
+		}
+
+		/// <summary>
+		/// Shows a purchase detail as the shop page does: a message under the detail header, one line
+		/// for each detail.
+		/// </summary>
+		private class DialogTransitionRequest : ITransitionRequest
+		{
+			private readonly IDialogUser _user;
+
+			public DialogTransitionRequest(IDialogUser user)
+			{
+				_user = user;
+			}
+
+			public void Request(string name, object dataContext)
+			{
+				var dialog = _user.ShowMessageDialog(ScriptLocalization.TermDefinition_ChargeCoinShopView.PurchaseDetailHeader);
+				foreach (var detail in ((ChargeCoinShopDetailViewModel)dataContext).Details)
+				{
+					dialog.ShowSubmessage(detail);
+				}
+			}
 		}
 	}
 }

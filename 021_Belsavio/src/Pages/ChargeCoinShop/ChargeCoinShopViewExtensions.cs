@@ -1,4 +1,7 @@
 using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Belsavio.DataModels;
 using System.Threading;
 using System.Threading.Tasks;
 using I2.Loc;
@@ -59,6 +62,14 @@ namespace Belsavio.Pages.ChargeCoinShop
                 // その後TaskCanceledException
                 throw new TaskCanceledException("依存する英雄が開放されていない");
             }
+        }
+
+        /// <summary>
+        /// The params of the details that are not blank; none for null.
+        /// </summary>
+        public static List<string> ToPresentList(this ChargeCoinDetail[] details)
+        {
+            return details.EmptyIfNull().Select(x => x.Param).Where(x => !string.IsNullOrWhiteSpace(x)).ToList();
         }
 
         /// <summary>
