@@ -147,5 +147,19 @@ namespace Belsavio.DataModels
         public long SoldierKillsAchievementByAttackAtLightMode { get; set; }
 
         public long SoldierKillsAchievementByDefenceAtLightMode { get; set; }
+
+        public UserImpression UserImpression { get; set; }
+
+        public bool? UserSubAccounted { get; set; }
+
+        public ValiantOutline PlayableCharacter { get; set; }
+
+        public MemorialTitleOutline Title { get; set; }
+
+        public EffectiveTitleMaster EffectiveTitleMasterDetail { get; set; }
+
+        public bool ShowTrakingBadge { get; set; }
+
+        public RelationContractStatusInfo StatusInfo { get; set; }
     }
 }

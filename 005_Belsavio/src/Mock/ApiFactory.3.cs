@@ -330,6 +330,8 @@ namespace Belsavio.Mock
                 LossesPoint = random.Next(100_000),
                 WinsPoint = random.Next(100_000),
             };
+            res.PlayableCharacter = res.User.Hero;
+            res.Title = res.User.MemorialTitle;
             return WithDelay(res);
         }
 

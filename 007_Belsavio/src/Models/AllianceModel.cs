@@ -504,5 +504,8 @@ namespace Belsavio.Models
         /// </summary>
         public bool LacksVipRankForOpenAllGifts =>
             !Parent.Repository.VipRepository.CurrentVipRankMaster.CanOpenAllAllianceGifts;
+
+        /// <summary>The player's alliance, null without one.</summary>
+        public AllianceDetail AllianceInformation => _myAllianceDetail.Item;
     }
 }

@@ -449,5 +449,8 @@ namespace Belsavio.Models
 			if (serverTime == ExpirationExtensions.Eternal) return null;
 			return serverTime - Repository.Time.CurrentServerTime;
 		}
+
+		/// <summary>The player's territory contract.</summary>
+		public TerritoryContractModel TerritoryContract { get; } = new TerritoryContractModel();
 	}
 }

@@ -83,7 +83,7 @@ namespace Belsavio.Controls
             dialog.SetNavigationResult(CreateNavigationResult("Profile", user));
             dialog.UserModel.Set(user);
             dialog.BlacklistModel.Set(_game.Blacklist);
-            dialog.Mode.SetReactive((int)mode);
+            dialog.Mode = mode;
             dialog.TrakingBadgeDisplayEnabled.Set(showTrakingBadge);
             dialog.UserShopMenuEnabled.Set(true);
             // Optional parts of the profile are only pushed into the dialog when present, leaving

@@ -109,5 +109,18 @@ namespace Belsavio.Pages
             // this point.
             setResult(t.Result);
         }
+
+        /// <summary>
+        /// Holds the lock, with the loading indicator, for the given time.
+        /// </summary>
+        public Task Play(float seconds)
+        {
+            return LoadingOn(PlayIterator(seconds));
+        }
+
+        IEnumerator PlayIterator(float seconds)
+        {
+            yield return new WaitForSeconds(seconds);
+        }
     }
 }

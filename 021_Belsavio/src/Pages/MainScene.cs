@@ -1422,5 +1422,19 @@ namespace Belsavio.Pages
 			yield return task.AsCoroutine();
 			onResult(task.Result);
 		}
+
+		/// <summary>The profile dialogs.</summary>
+		public DialogResourceHolder ProfileRes { get; } = new DialogResourceHolder("Profile");
+
+		/// <summary>The player's territory contract, as the dialogs last got it from the game.</summary>
+		public ModelValue<TerritoryContract> ContractModel { get; } = new ModelValue<TerritoryContract>();
+
+		/// <summary>The player's alliance, as the dialogs last got it from the game.</summary>
+		public ModelValue<AllianceDetail> AllianceModel { get; } = new ModelValue<AllianceDetail>();
+
+		SceneUsers _users;
+
+		/// <summary>The users the scene knows beside the player.</summary>
+		public SceneUsers Users => _users ?? (_users = new SceneUsers(_game));
 	}
 }

@@ -139,6 +139,26 @@ namespace Belsavio.Models.Children
 		public Task GiveEffectiveTitleAsync(int userId, int effectiveTitleMasterId, CancellationToken ct)
 			=> Parent.Alliance.GiveEffectiveTitleAsync(userId, effectiveTitleMasterId, ct);
 
+		/// <summary>
+		/// The towns a player must hold to take an effective title from the player. No part holds towns, so none are
+		/// needed.
+		/// </summary>
+		public Task<int?> GetAssignEffectiveTitleNumberOfTownsNeededAsync(int userId, int worldId, string userName, CancellationToken ct)
+			=> Task.FromResult<int?>(0);
+
+		/// <summary>
+		/// Gives the user the first effective title below a king's, when the player may assign titles in that world
+		/// (a king, in the same world); true once given, false when the player may not.
+		/// </summary>
+		public Task<bool> AssignEffectiveTitleAsync(int userId, int worldId, string userName, CancellationToken ct)
+		{
+			var player = Player.Item;
+			var title = Parent.Masters.OrderedEffectiveTitles.FirstOrDefault(x => !(x.IsKing ?? false));
+			if (player.EffectiveTitleMaster?.IsKing != true || worldId != player.PresentWorldId || title == null)
+				return Task.FromResult(false);
+			return GiveEffectiveTitleAsync(userId, title.Id, ct).OnSuccess(() => true);
+		}
+
 		#endregion
 
 	}

@@ -87,5 +87,20 @@ namespace Belsavio.Common.Profile
 		internal Task CancelCapturingJobAsync( int jobId) {
 			return JobModel.CancelJobAsync( jobId, JobType.Capturing);
 		}
+
+		/// <summary>
+		/// A dialog handed the user whose captives it lists before it is shown.
+		/// </summary>
+		public CapturedValiantsDialogModel() {
+		}
+
+		public Belsavio.Controls.ModelValue<Belsavio.Pages.ProfileNavigationResult> NavigationResult { get; } = new Belsavio.Controls.ModelValue<Belsavio.Pages.ProfileNavigationResult>();
+
+		public Belsavio.Controls.ModelValue<int> UserId { get; } = new Belsavio.Controls.ModelValue<int>();
+
+		/// <summary>The page the dialog leads to.</summary>
+		public void SetNavigationResult(Belsavio.Pages.ProfileNavigationResult result) {
+			NavigationResult.Set(result);
+		}
 	}
 }

@@ -1,3 +1,4 @@
+using Belsavio.Controls;
 using Belsavio.DataModels;
 using WelneLio.ComponentModel;
 using System.ComponentModel;
@@ -8,7 +9,7 @@ using UnityEngine;
 
 namespace Belsavio.Common.Profile
 {
-    public class NpcEmpireProfileDialogModel : DisposeOnDetachingBindableBase
+    public class NpcEmpireProfileDialogModel : ProfileDialogModelBase
     {
         /// <summary>
         /// All notified values live in one struct, so each setter passes a ref to a field of
@@ -70,5 +71,27 @@ namespace Belsavio.Common.Profile
             // call.
             return _fieldModel.GetAttackNpcEmpireRankingsAsync(User.PresentWorldId, User.Id);
         }
+
+        MasterRepository _masters;
+
+        /// <summary>
+        /// A dialog handed its user before it is shown (SetUser), for the current scene's game.
+        /// </summary>
+        public NpcEmpireProfileDialogModel()
+        {
+            var game = Belsavio.Pages.MainScene.Current.DialogModelFactory.Game;
+            _masters = game.Masters;
+            _fieldModel = game.Field;
+        }
+
+        public void SetUser(NpcUser user)
+        {
+            var model = new NpcEmpireProfileDialogModel(_masters, _fieldModel, user);
+            User = model.User;
+            HeroThumbnail = model.HeroThumbnail;
+            ValiantLevel = model.ValiantLevel;
+        }
+
+        public ModelValue<ValiantInfo> AssignuseValiant { get; } = new ModelValue<ValiantInfo>();
     }
 }

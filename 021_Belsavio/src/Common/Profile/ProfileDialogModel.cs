@@ -2,9 +2,11 @@ using System.Threading;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
 using Belsavio.Common.Achievement;
+using Belsavio.Controls;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Models.Children;
+using Belsavio.Pages;
 using Belsavio.Views.Hero;
 using WelneLio;
 using WelneLio.ComponentModel;
@@ -15,7 +17,7 @@ namespace Belsavio.Common.Profile
 	/// Bindable view model for another player's or one's own profile screen; cancels its token
 	/// source once the last view detaches.
 	/// </summary>
-	public class ProfileDialogModel : DisposeOnDetachingBindableBase
+	public class ProfileDialogModel : ProfileDialogModelBase
 	{
 		#region Memebr
 
@@ -182,7 +184,7 @@ namespace Belsavio.Common.Profile
 
 		#region Property
 
-		public MenuMode Mode { get; private set; }
+		public MenuMode Mode { get; set; }
 
 
 		private ProfileModel _profileModel;
@@ -307,5 +309,80 @@ namespace Belsavio.Common.Profile
 
 		#endregion
 
+		/// <summary>
+		/// A dialog handed its user and the parts of the profile one by one before it is shown, for the current scene's
+		/// game.
+		/// </summary>
+		public ProfileDialogModel()
+		{
+			_profileModel = Belsavio.Pages.MainScene.Current.DialogModelFactory.Game.Profile;
+			UserModel = new ModelValue<User>(user =>
+			{
+				User = user;
+				Hero = user.Hero;
+				Alliance = user.Alliance;
+				EffectiveTitleMaster = user.EffectiveTitleMaster;
+			});
+			BlacklistModel = new ModelValue<BlacklistModel>(blacklist => _blacklistModel = blacklist);
+			PlayableCharacterModel = new ModelValue<ValiantOutline>(hero => Hero = hero);
+			NameTitleModel = new ModelValue<EffectiveTitleMaster>(title => EffectiveTitleMaster = title);
+		}
+
+		public ModelValue<User> UserModel { get; }
+
+		public ModelValue<BlacklistModel> BlacklistModel { get; }
+
+		public ModelValue<bool> TrakingBadgeDisplayEnabled { get; } = new ModelValue<bool>();
+
+		public ModelValue<bool> UserShopMenuEnabled { get; } = new ModelValue<bool>();
+
+		public ModelValue<UserImpression> UserImpressionModel { get; } = new ModelValue<UserImpression>();
+
+		public ModelValue<bool?> UserSubAccountedModel { get; } = new ModelValue<bool?>();
+
+		public ModelValue<ValiantOutline> PlayableCharacterModel { get; }
+
+		public ModelValue<MemorialTitleOutline> TitleModel { get; } = new ModelValue<MemorialTitleOutline>();
+
+		public ModelValue<EffectiveTitleMaster> NameTitleModel { get; }
+
+		public ModelValue<RelationContractModel> RelationContractModel { get; } = new ModelValue<RelationContractModel>();
+
+		public ModelValue<UseCase> UseCaseFrom { get; } = new ModelValue<UseCase>();
+	}
+
+	/// <summary>
+	/// What the profile dialogs of a player and of an NPC empire are handed before they are shown (the player's
+	/// contract and alliance, the alliance members) and hand back once closed (how they closed, the page to go to).
+	/// </summary>
+	public class ProfileDialogModelBase : DisposeOnDetachingBindableBase
+	{
+		public enum ProfileDialogResult
+		{
+			None,
+			AcceptedRelationContract,
+		}
+
+		public ModelValue<ProfileNavigationResult> NavigationResult { get; } = new ModelValue<ProfileNavigationResult>();
+
+		public ModelValue<ProfileDialogResult> Result { get; } = new ModelValue<ProfileDialogResult>();
+
+		public ModelValue<bool> IsNavigableBuildMenu { get; } = new ModelValue<bool>();
+
+		public ModelValue<bool> RelationContractStatusInfoChanged { get; } = new ModelValue<bool>();
+
+		public ModelValue<ModelValue<TerritoryContract>> ContractModel { get; } = new ModelValue<ModelValue<TerritoryContract>>();
+
+		public ModelValue<ModelValue<AllianceDetail>> AllianceModel { get; } = new ModelValue<ModelValue<AllianceDetail>>();
+
+		public ModelValue<IntArrayContainer> UserIds { get; } = new ModelValue<IntArrayContainer>();
+
+		public ModelValue<bool> IsAllianceMemeber { get; } = new ModelValue<bool>();
+
+		/// <summary>The page the dialog leads to unless it is told another.</summary>
+		public void SetNavigationResult(ProfileNavigationResult result)
+		{
+			NavigationResult.Set(result);
+		}
 	}
 }

@@ -206,5 +206,21 @@ namespace Belsavio.Common.Profile
                 .Select(x => new UserSearchDialogContentModel(x));
         }
 
+
+        /// <summary>
+        /// A dialog handed the name to search before it is shown, for the current scene's game; the user chosen is read
+        /// back once it closed.
+        /// </summary>
+        public UserSearchDialogModel()
+        {
+            _model = Belsavio.Pages.MainScene.Current.DialogModelFactory.Game.Profile;
+            Username = new Belsavio.Controls.ModelValue<string>(username => _username = username);
+        }
+
+        public Belsavio.Controls.ModelValue<string> Username { get; }
+
+        public Belsavio.Controls.ModelValue<Belsavio.Controls.UseCase> UseCaseFrom { get; } = new Belsavio.Controls.ModelValue<Belsavio.Controls.UseCase>();
+
+        public Belsavio.Controls.ModelValue<IUser> User { get; } = new Belsavio.Controls.ModelValue<IUser>();
     }
 }

@@ -50,5 +50,21 @@ namespace Belsavio.Pages.Profile
 				return new CrystalCastleEffectiveTitleContentModel(master, relatedHolders);
 			});
 		}
+
+		/// <summary>
+		/// The confirmation to give a user an effective title, for the current scene's game: handed the user's name and
+		/// the towns before it is shown, it is read for how it closed.
+		/// </summary>
+		public ProfileEffectiveTitleAssignmentDialogModel() : this(MainScene.Current.DialogModelFactory.Game.Masters, MainScene.Current.DialogModelFactory.Game.Profile)
+		{
+		}
+
+		public Belsavio.Controls.ModelValue<string> UserName { get; } = new Belsavio.Controls.ModelValue<string>();
+
+		public Belsavio.Controls.ModelValue<int> NumberOfTownsNeeded { get; } = new Belsavio.Controls.ModelValue<int>();
+
+		public Belsavio.Controls.ModelValue<int> MyNumberOfTowns { get; } = new Belsavio.Controls.ModelValue<int>();
+
+		public Belsavio.Controls.DialogModel.DialogResult Result { get; set; }
 	}
 }

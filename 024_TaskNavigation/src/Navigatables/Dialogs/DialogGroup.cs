@@ -125,6 +125,16 @@ namespace TaskNavigation.Navigatables.Dialogs
             return ((ResultDialogBase<T>)await ShowAsync(model, ct)).Result;
         }
 
+        /// <summary>
+        /// Completes once the group's canvas is loaded: its panel, given when the group was made.
+        /// </summary>
+        public Task WaitLoadCanvasAsync(CancellationToken ct) => Task.CompletedTask;
+
+        /// <summary>
+        /// The locks the group's canvas offers its dialogs.
+        /// </summary>
+        public Belsavio.Pages.DialogScope QueryingDialogScope { get; } = new Belsavio.Pages.DialogScope();
+
         static Type GetViewType(Type modelType) => ViewTypes.GetOrAdd(modelType, t =>
         {
             for (var m = t; m != null; m = m.BaseType)

@@ -1,0 +1,9 @@
+namespace Belsavio.DataModels
+{
+    /// <summary>
+    /// A contract over the player's territory.
+    /// </summary>
+    public class TerritoryContract
+    {
+    }
+}
