@@ -146,6 +146,17 @@ namespace Belsavio.Tests
         });
 
         [Fact]
+        public Task AssignsNoEffectiveTitleUnlessAKing() => GameModelTests.Run(async game =>
+        {
+            var me = game.Repository.User.Item;
+            await game.Alliance.GiveEffectiveTitleAsync(me.Id, 1);
+            await game.SynchronizeAsync();
+            Assert.False(await game.Profile.AssignEffectiveTitleAsync(me.Id, me.PresentWorldId, me.Name, CancellationToken.None));
+            await game.SynchronizeAsync();
+            Assert.Equal(1, game.Repository.User.Item.EffectiveTitleMasterId);
+        });
+
+        [Fact]
         public Task NotifiesABoardItem() => GameModelTests.Run(async game =>
         {
             var item = (await game.Alliance.GetAllianceBoardItemsAsync()).First();
