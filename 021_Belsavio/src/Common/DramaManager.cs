@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.Common.Drama;
@@ -8,6 +9,7 @@ using Belsavio.Pages;
 using GeneratedCommon.Tasks;
 using TaskNavigation.GroupNavigation;
 using TaskNavigation.Navigatables.Dialogs;
+using WelneLio.UI.Controls;
 using GetDramaResult = Belsavio.Models.QuestModel.GetDramaResult;
 
 namespace Belsavio.Common
@@ -209,6 +211,63 @@ namespace Belsavio.Common
             if (started)
                 return new DramaTriggerJobStarted(null, (int)job.Discriminator, marchType, value);
             return new DramaTriggerJobFinished(null, (int)job.Discriminator, marchType, value);
+        }
+
+        private DramaPage? _stagePage;
+        private readonly Dictionary<string, string[]> _poses = new Dictionary<string, string[]>();
+        private string _additiveCamera;
+
+        /// <summary>
+        /// The manager the running scene built (in MainScene's data bag); null before it is built.
+        /// </summary>
+        public static DramaManager GetInstance()
+        {
+            var main = MainScene.Current;
+            return main == null ? null : main.GetDataBagValue<DramaManager>();
+        }
+
+        /// <summary>
+        /// The manager with the drama stage of the page set up; a stage left by another page is
+        /// cleared first.
+        /// </summary>
+        public static DramaManager GetOrCreateInstance(DramaPage page)
+        {
+            var manager = GetInstance();
+            if (manager._stagePage != page)
+            {
+                manager.Clear();
+                manager._stagePage = page;
+            }
+            return manager;
+        }
+
+        /// <summary>
+        /// The character takes the pose on the stage, looking at the target with the facial
+        /// expression; the engine stand-in draws nothing.
+        /// </summary>
+        public Task SetPoseAsync(string character, string poseName, string lookTarget, string facialKey)
+        {
+            _poses[character] = new[] { poseName, lookTarget, facialKey };
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// The camera added over the stage's own, null for none.
+        /// </summary>
+        public Task SetCameraAsync(string additiveCamera)
+        {
+            _additiveCamera = additiveCamera;
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Takes the stage down: poses and camera go, and no page holds it.
+        /// </summary>
+        public void Clear()
+        {
+            _poses.Clear();
+            _additiveCamera = null;
+            _stagePage = null;
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using Belsavio.Common;
@@ -137,6 +138,16 @@ namespace Belsavio.Pages.Smithy
 			return CraftEquipmentInfo.Recipe.IsCreation
 				? _groupModel.CreateEquipmentAsync(recipeId, instantly)
 				: _groupModel.UpgradeEquipmentAsync(_groupModel.SelectedEquipmentId, recipeId, instantly);
+		}
+
+		/// <summary>
+		/// Switches the recipe mode, as the recipe dialog's mode change asks: a creation turns to an
+		/// upgrade, any other recipe to an evolution.
+		/// </summary>
+		public IEnumerator GetSmithyCraftEquipmentRecipeChangedAsync()
+		{
+			RecipeType = RecipeType == EquipmentRecipeType.Creation ? EquipmentRecipeType.Upgrade : EquipmentRecipeType.Evolution;
+			yield break;
 		}
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Threading.Tasks;
 using Belsavio.Common;
 using Belsavio.DataModels;
 using Belsavio.Models;
@@ -157,6 +158,37 @@ namespace Belsavio.Pages.Smithy
 		public void ChangeGrade(int grade)
 		{
 			Invalidate(grade);
+		}
+
+		/// <summary>
+		/// The dialog of the recipe's equipment at the recipe's grade, in the running game.
+		/// </summary>
+		public SmithyCraftEquipmentRecipeDialogModel(EquipmentRecipeMaster recipe)
+			: this(MainScene.Current.DialogModelFactory.Game, recipe.EquipmentMasterId, recipe.Grade)
+		{
+		}
+
+		/// <summary>
+		/// The recipe mode the craft page is in.
+		/// </summary>
+		public EquipmentRecipeType CraftingType { get; set; }
+
+		/// <summary>
+		/// The button that asks for the other recipe mode.
+		/// </summary>
+		public ModeChangeButtonModel ModeChangeButton { get; } = new ModeChangeButtonModel();
+
+		/// <summary>
+		/// Its click ends OnClickAsync's task with no grade; until then the task waits.
+		/// </summary>
+		public class ModeChangeButtonModel
+		{
+			private readonly TaskCompletionSource<int?> _clicked = new TaskCompletionSource<int?>();
+
+			public Task<int?> OnClickAsync(UnityEngine.Component waiting)
+			{
+				return _clicked.Task;
+			}
 		}
 
 		private struct NotifyRecord

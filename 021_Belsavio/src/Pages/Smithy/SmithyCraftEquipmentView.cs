@@ -156,7 +156,7 @@ namespace Belsavio.Pages.Smithy
 
         IEnumerator ShowSmithyCraftEquipmentRecipeDialogIterator(SmithyCraftEquipmentPageModel value)
         {
-            var equipmentRecipe = MasterResult.Instance.GetEquipmentRecipeMaster(value.SmithyEquipment.ParameterCode);
+            var equipmentRecipe = MasterResult.Instance.GetEquipmentRecipe(value.SmithyEquipment.ParameterCode);
             var dialog = new SmithyCraftEquipmentRecipeDialogModel(equipmentRecipe)
             {
                 CraftingType = value.RecipeType
@@ -164,16 +164,16 @@ namespace Belsavio.Pages.Smithy
             // The click task is taken before the dialog opens so that a click during the dialog is
             // not missed.
             Task<int?> recipeSelectedTask = dialog.ModeChangeButton.OnClickAsync(this);
-            yield return ShowDialogAsync(dialog);
+            yield return this.ShowDialogAsync(dialog);
             // A completed task with a null result marks the mode change request; a still pending
             // task means the dialog closed without it, and nothing changes.
             if (recipeSelectedTask.IsCompleted == true && recipeSelectedTask.Result == null)
             {
                 // The recipe change must finish before the confirmation dialog opens.
-                yield return this.StartCoroutine(value.GetSmithyCraftEquipmentRecipeChangedAsync(), this.gameObject);
+                yield return TaskHelper.StartCoroutine(value.GetSmithyCraftEquipmentRecipeChangedAsync(), this.gameObject);
                 // The label names the new mode: a Creation recipe reports "Upgrading", any other
                 // type reports "Refining".
-                yield return ShowDialogAsync(new SmithyCraftEquipmentRecipeChangedDialogModel(equipmentRecipe, equipmentRecipe.EquipmentRecipeType == EquipmentRecipeType.Creation ? "Upgrading" : "Refining"));
+                yield return this.ShowDialogAsync(new SmithyCraftEquipmentRecipeChangedDialogModel(equipmentRecipe, equipmentRecipe.RecipeType == EquipmentRecipeType.Creation ? "Upgrading" : "Refining"));
             }
         }
 

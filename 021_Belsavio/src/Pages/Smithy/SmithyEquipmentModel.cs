@@ -121,5 +121,13 @@ namespace Belsavio.Pages.Smithy
 				ColorTransition = ThumbnailContentModelBase.ColorTransitionType.Disabled
 			};
 		}
+
+		/// <summary>
+		/// The id of the recipe this result is crafted by.
+		/// </summary>
+		public int ParameterCode
+		{
+			get { return this.Info.Recipe.Id; }
+		}
 	}
 }

@@ -223,7 +223,7 @@ namespace Belsavio.Pages.Smithy
                 var cameraTask = dramManager.SetCameraAsync(drama.AdditiveCamera);
                 // Each drama step waits for pose, camera and the dialog queue together, so a step
                 // never advances until the player has seen the matching result.
-                var showResultTask = dialogModel.AwaitQueueAsync().ToTask(ct);
+                var showResultTask = dialogModel.AwaitQueueAsync().WaitAsync(ct);
                 yield return WelneLio.TaskHelper.WhenAll(poseTask, cameraTask, showResultTask);
                 if (ct.IsCancellationRequested)
                     yield break;

@@ -109,6 +109,27 @@ namespace Belsavio.Pages.Smithy
         { }
 
         public Belsavio.DataModels.SmithyInfo SmithyInfo { get; set; }
+
+        /// <summary>
+        /// The steps of the smithy scene played with this report; none unless the report is given some.
+        /// </summary>
+        public Belsavio.Pages.Smithy.SmithyDrama[] Dramas { get; set; } = new Belsavio.Pages.Smithy.SmithyDrama[0];
+
+        private readonly System.Threading.Tasks.TaskCompletionSource<bool> _seen = new System.Threading.Tasks.TaskCompletionSource<bool>();
+
+        /// <summary>
+        /// Ends once the report has been seen: when the last view showing it lets it go.
+        /// </summary>
+        public System.Threading.Tasks.Task AwaitQueueAsync()
+        {
+            return _seen.Task;
+        }
+
+        protected override void OnLastDetaching()
+        {
+            base.OnLastDetaching();
+            _seen.TrySetResult(true);
+        }
     }
 }
 namespace Belsavio.Pages.Smithy
