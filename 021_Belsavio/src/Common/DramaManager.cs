@@ -210,5 +210,28 @@ namespace Belsavio.Common
                 return new DramaTriggerJobStarted(null, (int)job.Discriminator, marchType, value);
             return new DramaTriggerJobFinished(null, (int)job.Discriminator, marchType, value);
         }
+
+        private readonly System.Collections.Generic.Dictionary<DataModels.Drama, DramaType> _advances = new System.Collections.Generic.Dictionary<DataModels.Drama, DramaType>();
+
+        /// <summary>
+        /// Registers a drama that a page creates and plays itself (CreateDrama), with the kind it
+        /// plays as.
+        /// </summary>
+        public void RegisterAdvance(DataModels.Drama drama, DramaType type)
+        {
+            _advances[drama] = type;
+        }
+
+        /// <summary>
+        /// The drama registered in advance, for the owner to play; null when it was not
+        /// registered, the owner's page has been left or dramas are disabled.
+        /// </summary>
+        public DataModels.Drama CreateDrama(WelneLio.UI.Controls.IComposite owner, DataModels.Drama drama)
+        {
+            if (!_advances.ContainsKey(drama) || Belsavio.Controls.CompositeExtensions.GetNavigationToken(owner).IsCancellationRequested
+                || (_debugSettings != null && _debugSettings.IsDramaDisabled))
+                return null;
+            return drama;
+        }
     }
 }

@@ -185,5 +185,21 @@ namespace Belsavio.Dialog {
         public static System.Threading.Tasks.Task LaunchAsync(this CommonDialogModelBase model, IDialogUser x) {
             return x.GetDialogGroup().ShowModalDialogAsync(model);
         }
+
+        /// <summary>
+        /// Shows the dialog of the model on the user's dialog group (under parent, if given) until
+        /// it closes; a model that observes its dialog is sent the result the dialog closed with.
+        /// </summary>
+        public static async System.Threading.Tasks.Task ShowDialogModel(this IDialogUser x, object model, GameObject parent = null, System.Threading.CancellationToken ct = default(System.Threading.CancellationToken)) {
+            var observer = model as IObserver<object>;
+            try {
+                var dialog = await x.GetDialogGroup().ShowAsync(model, ct, parent);
+                observer?.OnNext(await dialog.Closed);
+                observer?.OnCompleted();
+            } catch (Exception e) {
+                observer?.OnError(e);
+                throw;
+            }
+        }
     }
 }

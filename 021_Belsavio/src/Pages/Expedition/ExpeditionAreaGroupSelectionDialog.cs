@@ -67,4 +67,15 @@ namespace Belsavio.Pages.Expedition
 			_contentListView.DataContext = value;
 		}
 	}
+
+	public partial class ExpeditionAreaGroupSelectionDialogModel
+	{
+		/// <summary>
+		/// On the game's expedition model; the selection comes through Subscribe once the dialog
+		/// is shown (IDialogUser.ShowDialogModel).
+		/// </summary>
+		public ExpeditionAreaGroupSelectionDialogModel() : this(Belsavio.Pages.MainScene.Current.DialogModelFactory.ExpeditionModel)
+		{
+		}
+	}
 }

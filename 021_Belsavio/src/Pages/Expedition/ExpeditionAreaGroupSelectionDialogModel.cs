@@ -6,7 +6,7 @@ using Belsavio.Models;
 
 namespace Belsavio.Pages.Expedition
 {
-    public class ExpeditionAreaGroupSelectionDialogModel : DisposeOnDetachingBindableBase
+    public partial class ExpeditionAreaGroupSelectionDialogModel : DisposeOnDetachingBindableBase, System.IObservable<ExpeditionAreaGroupSelectionDialogModel>, System.IObserver<object>
     {
         public ExpeditionAreaGroupSelectionDialogModel(ExpeditionModel expeditionModel)
         {
@@ -59,5 +59,49 @@ namespace Belsavio.Pages.Expedition
         private NotifyRecord _value;
 
         private ExpeditionModel _expeditionModel;
+
+        /// <summary>
+        /// How the dialog ended: it sends the model only when an area group is selected.
+        /// </summary>
+        public enum ReturnMode
+        {
+            Select,
+        }
+
+        public ReturnMode Result { get; private set; }
+
+        /// <summary>
+        /// The area group selected in the dialog.
+        /// </summary>
+        public Belsavio.DataModels.ExpeditionAreaGroupMaster AreaGroupMaster { get; private set; }
+
+        private readonly System.Reactive.Subjects.Subject<ExpeditionAreaGroupSelectionDialogModel> _selected = new System.Reactive.Subjects.Subject<ExpeditionAreaGroupSelectionDialogModel>();
+
+        public System.IDisposable Subscribe(System.IObserver<ExpeditionAreaGroupSelectionDialogModel> observer)
+        {
+            return this._selected.Subscribe(observer);
+        }
+
+        /// <summary>
+        /// The dialog closes with the selected master, or with null from its close button.
+        /// </summary>
+        void System.IObserver<object>.OnNext(object value)
+        {
+            if (value == null) { return; }
+
+            this.AreaGroupMaster = (Belsavio.DataModels.ExpeditionAreaGroupMaster)value;
+            this.Result = ReturnMode.Select;
+            this._selected.OnNext(this);
+        }
+
+        void System.IObserver<object>.OnError(System.Exception error)
+        {
+            this._selected.OnError(error);
+        }
+
+        void System.IObserver<object>.OnCompleted()
+        {
+            this._selected.OnCompleted();
+        }
     }
 }

@@ -312,7 +312,7 @@ namespace Belsavio.Pages.Expedition
             ExpeditionAreaPageModel pageModel,
             Belsavio.DataModels.ExpeditionDestinationMaster master)
         {
-            var model = new ExpeditionDestinationDialogModel(master, pageModel.ExpeditionAreaGroupMasterHolder.Item, new NavigationToken());
+            var model = new ExpeditionDestinationDialogModel(master, pageModel.ExpeditionAreaGroupMasterHolder.Item, NavigationToken);
             var tcs = new TaskCompletionSource<ExpeditionDestinationDialogResult>();
             model.Subscribe(x =>
             {

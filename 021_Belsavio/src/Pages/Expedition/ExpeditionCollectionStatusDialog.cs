@@ -86,4 +86,15 @@ namespace Belsavio.Pages.Expedition
             this._abilityListView.DataContext = value;
         }
     }
+
+    public partial class ExpeditionCollectionStatusDialogModel
+    {
+        /// <summary>
+        /// On the game and its expedition model, for the page whose stay the token is.
+        /// </summary>
+        public ExpeditionCollectionStatusDialogModel(System.Threading.CancellationToken navigationToken)
+            : this(Belsavio.Pages.MainScene.Current.DialogModelFactory.Game, Belsavio.Pages.MainScene.Current.DialogModelFactory.ExpeditionModel)
+        {
+        }
+    }
 }

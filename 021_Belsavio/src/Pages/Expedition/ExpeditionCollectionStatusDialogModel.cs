@@ -6,7 +6,7 @@ using WelneLio.ComponentModel;
 
 namespace Belsavio.Pages.Expedition
 {
-    public class ExpeditionCollectionStatusDialogModel
+    public partial class ExpeditionCollectionStatusDialogModel
     {
         public ExpeditionCollectionStatusDialogModel(GameModel game, ExpeditionModel expeditionModel)
         {

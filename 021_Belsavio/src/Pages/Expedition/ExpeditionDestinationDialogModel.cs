@@ -20,7 +20,7 @@ namespace Belsavio.Pages.Expedition
 	/// View model for the expedition destination dialog. Bound values live in one NotifyRecord so
 	/// each setter raises its change event only through SetProperty.
 	/// </summary>
-	public class ExpeditionDestinationDialogModel:DisposeOnDetachingBindableBase
+	public class ExpeditionDestinationDialogModel:DisposeOnDetachingBindableBase,IObservable<ExpeditionDestinationDialogResult>,IObserver<object>
 	{
 		public ExpeditionDestinationDialogModel(ExpeditionModel expeditionModel,ExpeditionDestinationMaster master)
 		{
@@ -218,6 +218,38 @@ namespace Belsavio.Pages.Expedition
 				bool period=_info.GetPeriod()!=null;
 				return researches||job||period;
 			}
+		}
+
+		/// <summary>
+		/// For the destination the page's area group shows, on the game's expedition model; the
+		/// result comes through Subscribe once the dialog is shown (IDialogUser.ShowDialogModel).
+		/// </summary>
+		public ExpeditionDestinationDialogModel(ExpeditionDestinationMaster master,ExpeditionAreaGroupMaster areaGroup,CancellationToken ct):this(Belsavio.Pages.MainScene.Current.DialogModelFactory.ExpeditionModel,master)
+		{
+		}
+
+		readonly System.Reactive.Subjects.Subject<ExpeditionDestinationDialogResult> _result=new System.Reactive.Subjects.Subject<ExpeditionDestinationDialogResult>();
+
+		public IDisposable Subscribe(IObserver<ExpeditionDestinationDialogResult> observer)
+		{
+			return _result.Subscribe(observer);
+		}
+
+		/// <summary>
+		/// The dialog closes with its result only when a departure is decided.
+		/// </summary>
+		void IObserver<object>.OnNext(object value)
+		{
+			if(value!=null)
+				_result.OnNext((ExpeditionDestinationDialogResult)value);
+		}
+		void IObserver<object>.OnError(Exception error)
+		{
+			_result.OnError(error);
+		}
+		void IObserver<object>.OnCompleted()
+		{
+			_result.OnCompleted();
 		}
 	}
 	

@@ -13,5 +13,14 @@ namespace Belsavio.Pages.Expedition
 		}
 		public int MasterId{get;private set;}
 		public bool IsInstantly {get;private set;}
+
+		/// <summary>
+		/// How the dialog ended: it makes a result only when a departure is decided.
+		/// </summary>
+		public enum Result
+		{
+			Determine,
+		}
+		public Result DialogResult {get {return Result.Determine;}}
 	}
 }

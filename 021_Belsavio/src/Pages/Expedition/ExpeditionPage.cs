@@ -206,7 +206,7 @@ namespace Belsavio.Pages.Expedition
             Belsavio.DataModels.ExpeditionResult result,
             CancellationToken ct)
         {
-            var dramaManager = this.GetDramaManager();
+            var dramaManager = this.GetDataBagValue<DramaManager>();
             // A null list plays no reports; report dialogs run one after another, each waiting for
             // the previous to close.
             if (model.ReceiveReportDramas != null)
@@ -230,8 +230,8 @@ namespace Belsavio.Pages.Expedition
 
         IEnumerator ShowExpeditionCollectionStatusDialogIterator()
         {
-            var model = new ExpeditionCollectionStatusDialogModel(new NavigationToken());
-            yield return this.ShowDialogModel(() => { return model; });
+            var model = new ExpeditionCollectionStatusDialogModel(NavigationToken);
+            yield return this.ShowDialogModel(model);
         }
 
         public Task AwaitSoloExpeditionButton(CancellationToken ct)

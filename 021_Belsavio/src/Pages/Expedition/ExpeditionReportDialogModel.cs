@@ -60,5 +60,14 @@ namespace Belsavio.Pages.Expedition
         {
             return _expeditionModel.ReceiveExpeditionRewardsAsync(_expeditionResultId);
         }
+
+        /// <summary>
+        /// The result on the game's expedition model, reported for one drama of the receive report
+        /// (DramaManager.CreateDrama) during the page's stay (ct).
+        /// </summary>
+        public ExpeditionReportDialogModel(ExpeditionResult result, Drama drama, System.Threading.CancellationToken ct)
+            : this(Belsavio.Pages.MainScene.Current.DialogModelFactory.ExpeditionModel, result)
+        {
+        }
     }
 }
