@@ -1,18 +1,11 @@
 namespace Belsavio.Pages
 {
     /// <summary>
-    /// The dialogs of one area of the scene (its folder of dialog resources), by name. A dialog is its model: the
-    /// dialog group finds the view that shows it by the model's type, so a resource here is a new model.
+    /// The dialogs of one area of the scene, by name. A dialog is its model: the dialog group finds the view that shows
+    /// it by the model's type, so a resource here is a new model.
     /// </summary>
     public class DialogResourceHolder
     {
-        public DialogResourceHolder(string folder)
-        {
-            Folder = folder;
-        }
-
-        public string Folder { get; private set; }
-
         public T GetResourceComponent<T>(string name) where T : new()
         {
             return new T();

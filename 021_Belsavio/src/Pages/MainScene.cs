@@ -1424,7 +1424,7 @@ namespace Belsavio.Pages
 		}
 
 		/// <summary>The profile dialogs.</summary>
-		public DialogResourceHolder ProfileRes { get; } = new DialogResourceHolder("Profile");
+		public DialogResourceHolder ProfileRes { get; } = new DialogResourceHolder();
 
 		/// <summary>The player's territory contract, as the dialogs last got it from the game.</summary>
 		public ModelValue<TerritoryContract> ContractModel { get; } = new ModelValue<TerritoryContract>();
