@@ -161,6 +161,11 @@ namespace Belsavio.DataModels
 
         #pragma warning restore 219,162
         #endregion
+
+        /// <summary>
+        /// What the boost acts on: its parameter code.
+        /// </summary>
+        public ParameterCode EffectType => ParameterCode;
     }
 }
 

@@ -298,5 +298,10 @@ namespace Belsavio.DataModels
 		public static readonly ParameterCode DummyAllianceHelp = new ParameterCode(SpecialBoostType.DummyAllianceHelp);
 		/// <summary>[1,0,0,0,0,1,010](8) 統合ギルド領地かん詰め加算</summary>
 		public static readonly ParameterCode AppendNpcEmpirePop = new ParameterCode(SpecialBoostType.AppendNpcEmpirePop);
+
+		/// <summary>
+		/// The boosts that guard the castle: the battlefield barrier, scout prevention and pre-battle protection.
+		/// </summary>
+		public bool IsCastleDefenseType() => this == Barrier || this == PreventScout || this == NoWar;
 	}
 }

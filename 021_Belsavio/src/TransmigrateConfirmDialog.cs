@@ -169,5 +169,25 @@ namespace Belsavio
             }
             return ValidateResult.Success;
         }
+
+        /// <summary>
+        /// Asks whether the player moves to the transmigration's world; a missing help master hides the help button.
+        /// </summary>
+        public TransmigrateConfirmDialogModel(DataModels.JobRepository jobRepository, DataModels.MasterRepository masters, Belsavio.Models.HelpModel help, DataModels.HelpMaster helpMaster, DataModels.World world)
+            : base(ScriptLocalization.TermDefinition_TransmigrateConfirmDialog.Transmigrate, world?.Name, TaskNavigation.Navigatables.Dialogs.CommonDialogMode.YesNo, null)
+        {
+            this.HelpId = helpMaster?.Id ?? -1;
+            this.HelpLabel = helpMaster?.Title;
+        }
+
+        /// <summary>
+        /// The check made before the item is used: no dialog of its own, so no help button was pressed; an existing
+        /// transfer is the one the caller knows of.
+        /// </summary>
+        public static System.Threading.Tasks.Task<(bool isHelpButtonPressed, bool isExistingTransfer)> ValidateAsync(DataModels.JobRepository jobRepository, bool isExistingTransfer, System.Threading.CancellationToken ct)
+        {
+            ct.ThrowIfCancellationRequested();
+            return System.Threading.Tasks.Task.FromResult((false, isExistingTransfer));
+        }
     }
 }

@@ -136,5 +136,10 @@ namespace Belsavio.Models
             var result = await Parent.Api.GetTransmigrateWorldAsync(Parent.AppInfo.ClientPlatform, Parent.AppInfo.LanguageCode(), ct);
             return result.World;
         }
+
+        /// <summary>
+        /// The passport of a transmigration is the portable account: true once it is registered.
+        /// </summary>
+        public bool HasActivatedPassPortAccount => Parent.Repository.UserRepository.IsPortableAccountRegistered.Item;
     }
 }

@@ -58,5 +58,14 @@ namespace Belsavio.Models
             Parent.LoginHistory.UpdateAndWrite(Parent.Login.LatestLoginUser.HomeWorldId, id, loginToken);
             LatestAccountId = id;
         }
+
+        /// <summary>
+        /// Loads the portable account (the transmigration's passport) from the server.
+        /// </summary>
+        public Task LoadActivatePassportAsync(System.Threading.CancellationToken ct)
+        {
+            ct.ThrowIfCancellationRequested();
+            return GetPortableAccountAsync();
+        }
     }
 }

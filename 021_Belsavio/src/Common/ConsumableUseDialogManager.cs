@@ -358,7 +358,7 @@ namespace Belsavio.Common
             // From here on, cancellation throws rather than returning false, so callers see a
             // cancelled task.
             ct.ThrowIfCancellationRequested();
-            var helpMaster = _masters.Helps.Values.FirstOrDefault(x => x.Code == Belsavio.HelpMasterCode.Transmigrate);
+            var helpMaster = _masters.Helps.FirstOrDefault(x => x.Key == Belsavio.HelpMasterCode.Transmigrate);
             var model = new TransmigrateConfirmDialogModel(_jobs.Repository, _masters, _help, helpMaster, tLoadWorld.Result);
             var tShow = ShowDialogAsync(model, ct);
             yield return tShow;

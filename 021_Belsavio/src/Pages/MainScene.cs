@@ -1422,5 +1422,35 @@ namespace Belsavio.Pages
 			yield return task.AsCoroutine();
 			onResult(task.Result);
 		}
+
+		/// <summary>Runs the load with the loading indicator on until it ends.</summary>
+		public async Task FriendPaging(Func<Task> load)
+		{
+			LoadingIndicator.Loading(true);
+			try { await load(); }
+			finally { LoadingIndicator.Loading(false); }
+		}
+
+		/// <summary>The world that a transmigration leads to.</summary>
+		public Task<World> LoadWorldAsync() => _game.Consumable.GetWorldAsync(CancellationToken.None);
+
+		SceneAccount _account;
+
+		/// <summary>The player's account-wide dialogs.</summary>
+		public SceneAccount Account => _account ?? (_account = new SceneAccount(this));
+
+		public class SceneAccount
+		{
+			readonly MainScene _main;
+
+			public SceneAccount(MainScene main) { _main = main; }
+
+			/// <summary>The item calculator of the model on the current page; true when an item was used.</summary>
+			public Task<bool> OpenConsumableCalculatorAsync(ConsumableUseDialogModel model, CancellationToken ct)
+			{
+				return _main.GetCurrentPageDialogGroup().ShowModalResultDialogAsync<ConsumableUseDialogResult>(model, ct)
+					.OnSuccess(r => r == ConsumableUseDialogResult.Used);
+			}
+		}
 	}
 }

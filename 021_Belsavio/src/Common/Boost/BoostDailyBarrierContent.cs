@@ -305,4 +305,16 @@ namespace Belsavio.Common.Boost
             return new BoostDailyBarrierSettingDialogModel(_dailyBarrierInfo.Item, _syncTime);
         }
     }
+
+    /// <summary>
+    /// The boost dialog's daily barrier row: the player's daily barrier over the synced clock. The category's boost
+    /// masters add nothing to it.
+    /// </summary>
+    public class DailyBarrierCategoryContentModel : BoostDailyBarrierContentModel
+    {
+        public DailyBarrierCategoryContentModel(OptionModel optionModel, SyncRepository syncRepository, BoostMaster[] masters)
+            : base(optionModel, syncRepository.DailyBarrierInfo, syncRepository.Time)
+        {
+        }
+    }
 }
