@@ -449,5 +449,8 @@ namespace Belsavio.Models
 			if (serverTime == ExpirationExtensions.Eternal) return null;
 			return serverTime - Repository.Time.CurrentServerTime;
 		}
+
+		/// <summary>What the client knows of the field.</summary>
+		public FieldModel FieldInformation => Field;
 	}
 }

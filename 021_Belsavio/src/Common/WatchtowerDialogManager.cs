@@ -6,6 +6,7 @@ using Belsavio.Models;
 using Belsavio.Pages;
 using Belsavio.Pages.Field;
 using Belsavio.Pages.Watchtower;
+using Belsavio.Common.Watchtower;
 using GeneratedCommon.Tasks;
 
 namespace Belsavio.Common

@@ -186,4 +186,24 @@ namespace Belsavio.Dialog {
             return x.GetDialogGroup().ShowModalDialogAsync(model);
         }
     }
+
+    /// <summary>
+    /// The dialogs that views open by their model, each with the result it closes with.
+    /// </summary>
+    public interface IDialogCatalog {
+        DialogResource<Belsavio.Common.Boost.BoostDailyBarrierSettingDialogModel, Belsavio.DataModels.TimeOfDay> BoostDailyBarrierSetting { get; }
+    }
+
+    public class DialogCatalog : IDialogCatalog {
+        public DialogResource<Belsavio.Common.Boost.BoostDailyBarrierSettingDialogModel, Belsavio.DataModels.TimeOfDay> BoostDailyBarrierSetting { get; } = new DialogResource<Belsavio.Common.Boost.BoostDailyBarrierSettingDialogModel, Belsavio.DataModels.TimeOfDay>();
+    }
+
+    /// <summary>
+    /// One dialog of the catalog: its model shown modally on the user's dialog group.
+    /// </summary>
+    public class DialogResource<TModel, TResult> {
+        public System.Threading.Tasks.Task<TResult> ShowAndWaitForResultAsync(IDialogUser user, TModel model) {
+            return user.GetDialogGroup().ShowModalResultDialogAsync<TResult>(model);
+        }
+    }
 }

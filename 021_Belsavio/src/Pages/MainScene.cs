@@ -1436,6 +1436,12 @@ namespace Belsavio.Pages
 
 		SceneAccount _account;
 
+		ResourceHolder _commonRes;
+
+		/// <summary>The dialog models shared by the pages, by name.</summary>
+		public ResourceHolder CommonRes => _commonRes ?? (_commonRes = new ResourceHolder()
+			.Add("WatchtowerDialog", () => new Belsavio.Common.Watchtower.WatchtowerDialogModel(_game.Jobs, _game.Repository.BuildingRepository)));
+
 		/// <summary>The player's account-wide dialogs.</summary>
 		public SceneAccount Account => _account ?? (_account = new SceneAccount(this));
 

@@ -102,5 +102,9 @@ namespace Belsavio.Common.Watchtower
             if (value != null)
                     _contentlistView.DataContext = value;
         }
+
+        /// <summary>Keys of the dialog model's values: the tracked campaign, or the status to confirm tracking from.</summary>
+        public const string DIALOG_MODEL_CAMPAIGN_INFO = "CampaignInfo";
+        public const string DIALOG_MODEL_CONFIRM_TRAKING = "ConfirmTraking";
     }
 }
