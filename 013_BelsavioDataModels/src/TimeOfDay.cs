@@ -87,6 +87,15 @@ namespace Belsavio.DataModels
     }
     public LocalTimeOfDay ToLocalTimeOfDay() => this.ToLocalTimeOfDay(DateTimeOffset.Now.Offset);
 
+    /// <summary>
+    /// This time on the current day of Japan time, as an instant in the local offset.
+    /// </summary>
+    public DateTimeOffset ToLocalTime()
+    {
+      var today = (DateTimeOffset.UtcNow.UtcDateTime + JSTOffset).Date;
+      return new DateTimeOffset(today.Year, today.Month, today.Day, this.Hour, this.Minute, this.Second, JSTOffset).ToLocalTime();
+    }
+
     object IRecordAccessor.Get(int index)
     {
       switch (index)

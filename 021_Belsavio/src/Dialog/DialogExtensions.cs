@@ -206,4 +206,26 @@ namespace Belsavio.Dialog {
             return user.GetDialogGroup().ShowModalResultDialogAsync<TResult>(model);
         }
     }
+
+    /// <summary>
+    /// Shows a message dialog model on the current page's dialog group when run.
+    /// </summary>
+    public class ShowMessageDataLauncher {
+        readonly CommonDialogModel _model;
+
+        ShowMessageDataLauncher(CommonDialogModel model) {
+            _model = model;
+        }
+
+        public static ShowMessageDataLauncher Generate(CommonDialogModel model) {
+            return new ShowMessageDataLauncher(model);
+        }
+
+        /// <summary>
+        /// Shows the dialog on subscription; gives true when it closed with Ok.
+        /// </summary>
+        public IObservable<bool> TaskRunAsObserable() {
+            return Observable.FromAsync(() => MainScene.Current.GetCurrentPageDialogGroup().ShowModalResultDialogAsync<bool>(_model));
+        }
+    }
 }

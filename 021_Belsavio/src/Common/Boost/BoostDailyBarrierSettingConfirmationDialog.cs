@@ -203,4 +203,15 @@ namespace Belsavio.Common.Boost
             NextChangeableDate = _info.CurrentServerTime.AddSeconds(_info.DailyBarrierChangeIntervalSeconds);
         }
     }
+
+    public static class BoostDailyBarrierSettingConfirmationDialogModelExtensions
+    {
+        /// <summary>
+        /// Shows the confirmation on the current page's dialog group on subscription; gives true for OK.
+        /// </summary>
+        public static IObservable<bool> ConfigureAsDialog(this BoostDailyBarrierSettingConfirmationDialogModel model)
+        {
+            return Observable.FromAsync(() => Belsavio.Pages.MainSceneDialogExtensions.GetCurrentPageDialogGroup(Belsavio.Pages.MainScene.Current).ShowModalResultDialogAsync<bool>(model));
+        }
+    }
 }

@@ -182,7 +182,7 @@ namespace Belsavio.Common.Boost
                    ShowMessageDialogHelper.okTextInfo(),
                    cancelButtonInfo: null,
                    title: title);
-                var dialog = Belsavio.Common.Dialog.ShowMessageDataLauncher.Generate(showMessage);
+                var dialog = Belsavio.Dialog.ShowMessageDataLauncher.Generate(showMessage);
                 yield return RoutineStack.Push("LockAccessWhenOccurredDailyBarrierTimeoutRoutine", dialog.TaskRunAsObserable());
                 // Stops here so the confirmation dialog never opens after the warning.
                 yield break;
