@@ -452,5 +452,7 @@ namespace Belsavio.Models
 
 		/// <summary>The player's territory contract.</summary>
 		public TerritoryContractModel TerritoryContract { get; } = new TerritoryContractModel();
+		/// <summary>What the client knows of the field.</summary>
+		public FieldModel FieldInformation => Field;
 	}
 }
