@@ -1424,7 +1424,12 @@ namespace Belsavio.Pages
 		}
 
 		/// <summary>The profile dialogs.</summary>
-		public DialogResourceHolder ProfileRes { get; } = new DialogResourceHolder();
+		public ResourceHolder ProfileRes { get; } = new ResourceHolder()
+			.Add("ProfileDialog", () => new Belsavio.Common.Profile.ProfileDialogModel())
+			.Add("NpcProfileDialog", () => new Belsavio.Common.Profile.NpcEmpireProfileDialogModel())
+			.Add("ProfileSearchDialog", () => new Belsavio.Common.Profile.UserSearchDialogModel())
+			.Add("CapturedValiantsDialog", () => new Belsavio.Common.Profile.CapturedValiantsDialogModel())
+			.Add("EffectiveTitleAssignmentConfirm", () => new Belsavio.Pages.Profile.ProfileEffectiveTitleAssignmentDialogModel());
 
 		/// <summary>The player's territory contract, as the dialogs last got it from the game.</summary>
 		public ModelValue<TerritoryContract> ContractModel { get; } = new ModelValue<TerritoryContract>();
@@ -1436,6 +1441,7 @@ namespace Belsavio.Pages
 
 		/// <summary>The users the scene knows beside the player.</summary>
 		public SceneUsers Users => _users ?? (_users = new SceneUsers(_game));
+
 		/// <summary>Runs the load with the loading indicator on until it ends.</summary>
 		public async Task FriendPaging(Func<Task> load)
 		{
