@@ -44,5 +44,13 @@ namespace Belsavio
 			public ValiantMovieSelectionContentModel[] ContentModels;
 		}
 		#endregion
+	
+		/// <summary>
+		/// The movie list opened over the hero list; the movies are the same for every hero, and the volume is the player's.
+		/// </summary>
+		public ValiantMovieSelectionDialogModel(System.Collections.Generic.IEnumerable<Belsavio.DataModels.ValiantTemplateMaster> valiantTemplateMasters)
+			: this(Belsavio.Pages.MainScene.Current.DialogModelFactory.QuestModel)
+		{
+		}
 	}
 }

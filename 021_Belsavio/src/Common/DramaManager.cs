@@ -210,5 +210,44 @@ namespace Belsavio.Common
                 return new DramaTriggerJobStarted(null, (int)job.Discriminator, marchType, value);
             return new DramaTriggerJobFinished(null, (int)job.Discriminator, marchType, value);
         }
+    
+        /// <summary>
+        /// Shows the model's dialog on the current page, modal, until it closes or the stop watch's
+        /// token ends; the dialog is the one that shows the model, which the name names.
+        /// </summary>
+        public Task ShowDialog(string name, object model, StopWatch stopWatch)
+        {
+            return _main.GetCurrentPageDialogGroup().ShowModalDialogAsync(model, stopWatch.Token);
+        }
+
+        public Task<Pages.Valiant.ValiantUnlockInfoDialogModel.DialogResult> ShowDialog(string name, Pages.Valiant.ValiantUnlockInfoDialogModel model, StopWatch stopWatch)
+        {
+            return _main.GetCurrentPageDialogGroup().ShowModalResultDialogAsync<Pages.Valiant.ValiantUnlockInfoDialogModel.DialogResult>(model, stopWatch.Token);
+        }
+
+        /// <summary>
+        /// A scene within a page (a tab) was entered: the dramas waiting for it play, as for a page.
+        /// </summary>
+        public void ChangeScene(string sceneName)
+        {
+            OnTriggered(new DramaTriggerInScene(null, sceneName));
+        }
+
+        /// <summary>
+        /// The game plays its dramas; it never previews them.
+        /// </summary>
+        public RuntimeState State { get { return RuntimeState.PLAY; } }
+
+        /// <summary>
+        /// Plays the drama of the scene now, the first situation's or else the main quest's; none
+        /// found plays nothing.
+        /// </summary>
+        public Task ShowDramaScene(string sceneName)
+        {
+            var trigger = new DramaTriggerInScene(null, sceneName);
+            var conditions = _quest.CreateDramaTriggerConditionProvider();
+            var session = _quest.GetFirstSituationDrama(trigger, conditions) ?? _quest.GetMainQuestDrama(trigger, false, conditions);
+            return PlayDramaAsync(session, trigger, CancellationToken.None);
+        }
     }
 }

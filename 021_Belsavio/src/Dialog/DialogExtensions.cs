@@ -185,5 +185,12 @@ namespace Belsavio.Dialog {
         public static System.Threading.Tasks.Task LaunchAsync(this CommonDialogModelBase model, IDialogUser x) {
             return x.GetDialogGroup().ShowModalDialogAsync(model);
         }
+
+        /// <summary>
+        /// Shows the text of the dialogue term on the user's dialog group until it is confirmed.
+        /// </summary>
+        public static System.Threading.Tasks.Task ShowDialogueDialog(this IDialogUser user, string term) {
+            return user.GetDialogGroup().ShowConfirmationMessageAsync(term.Localize());
+        }
     }
 }

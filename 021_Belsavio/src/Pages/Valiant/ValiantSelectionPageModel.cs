@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using WelneLio;
+using GeneratedCommon.Tasks;
 using WelneLio.ComponentModel;
 using Belsavio.DataModels;
 using Belsavio.Models;
@@ -107,6 +108,7 @@ namespace Belsavio.Pages.Valiant
 
 			// Null results become empty arrays, so the Contains checks below never meet null.
 			ContentModels = ToContentModels(GroupModel.SelectionMode, unreadIds ?? new int[0], t1.Result ?? new int[0]);
+			GroupUnreadCounts = CountUnread(unreadIds ?? new int[0]);
 		}
 
 		/// <summary>
@@ -135,8 +137,60 @@ namespace Belsavio.Pages.Valiant
 		/// </summary>
 		private bool ContentsFilter(ValiantTemplateMaster master)
 		{
+			if (master.StoryGroupType != SelectedGroupType) return false;
 			if (SelectionMode == ValiantSelectionMode.Story) return true;
 			return master.CanSummon;
+		}
+	
+		private float? _viewPosition;
+		private static readonly System.ComponentModel.PropertyChangedEventArgs ViewPositionProperty = new System.ComponentModel.PropertyChangedEventArgs("ViewPosition");
+
+		public float? ViewPosition
+		{
+			get { return _viewPosition; }
+			set { SetProperty(ref _viewPosition, value, ViewPositionProperty); }
+		}
+
+		public string PageName { get { return nameof(ValiantSelectionPage); } }
+
+		/// <summary>
+		/// The story group whose heroes the list shows; the first group until a tab is chosen.
+		/// </summary>
+		public ValiantFriendshipPointStoryGroupType SelectedGroupType { get; set; } = ValiantFriendshipPointStoryGroupType.First;
+
+		public ValiantFriendshipPointStoryGroupType GroupType { get { return SelectedGroupType; } }
+
+		public int Id { get { return _model.Repository.Hero.Item.Id; } }
+
+		public IEnumerable<ValiantTemplateMaster> ValiantTemplateMasters { get { return _model.ValiantTemplateMasters; } }
+
+		/// <summary>
+		/// The heroes the list can show, whatever their group: every released one in story mode, the
+		/// summonable ones otherwise.
+		/// </summary>
+		public IEnumerable<VisibleValiantTemplateMaster> VisibleMasters { get { return _model.GetVisibleValiantTemplateMasters(SelectionMode == ValiantSelectionMode.Story); } }
+
+		public IDictionary<ValiantFriendshipPointStoryGroupType, int> GroupUnreadCounts { get; private set; } = CountUnread(Enumerable.Empty<ValiantTemplateMaster>(), new int[0]);
+
+		public void Invalidate()
+		{
+			LoadAsync().FireAndForget();
+		}
+
+		private IDictionary<ValiantFriendshipPointStoryGroupType, int> CountUnread(int[] unreadIds)
+		{
+			return CountUnread(_model.ReleasedValiantTemplateMasters, unreadIds);
+		}
+
+		/// <summary>
+		/// The number of unread heroes of each group, zero for a group with none.
+		/// </summary>
+		public static IDictionary<ValiantFriendshipPointStoryGroupType, int> CountUnread(IEnumerable<ValiantTemplateMaster> masters, int[] unreadIds)
+		{
+			var counts = System.Enum.GetValues(typeof(ValiantFriendshipPointStoryGroupType)).Cast<ValiantFriendshipPointStoryGroupType>().ToDictionary(x => x, x => 0);
+			foreach (var master in masters.Where(x => unreadIds.Contains(x.Id)))
+				counts[master.StoryGroupType]++;
+			return counts;
 		}
 	}
 }

@@ -28,7 +28,8 @@ namespace Belsavio.Pages.Valiant
 			ReloadUnlock,
 			GoToPointShop,
 			Buy,
-			Yes
+			Yes,
+			CenterMove
 		}
 
 		public enum UnlockType
@@ -137,5 +138,22 @@ namespace Belsavio.Pages.Valiant
 		}
 
 		public TroopsSkinMaster Master { get; private set; }
+	
+		/// <summary>
+		/// The unlock dialog of a hero in the selection list, with the page it was opened from.
+		/// </summary>
+		public ValiantUnlockInfoDialogModel(ValiantSelectionContentModel model, int pageId, ValiantFriendshipPointStoryGroupType groupType, string pageName)
+			: this(model.ValiantUnlockInfoDialogModel.Description, model.ValiantUnlockInfoDialogModel.BuyableItemId)
+		{
+			PageId = pageId;
+			GroupType = groupType;
+			PageName = pageName;
+		}
+
+		public int PageId { get; private set; }
+
+		public ValiantFriendshipPointStoryGroupType GroupType { get; private set; }
+
+		public string PageName { get; private set; }
 	}
 }
