@@ -17,4 +17,11 @@ namespace GeneratedCommon.Tasks
             catch (OperationCanceledException) when (noThrowOnCanceled) { return default; }
         }
     }
+
+    /// <summary>
+    /// The value of a command or an async step that gives none.
+    /// </summary>
+    public struct AsyncVoid
+    {
+    }
 }

@@ -10,7 +10,9 @@ namespace Belsavio.Pages.Valiant
         public enum ResultType
         {
             Symbol,
-            Swap
+            Swap,
+            ChangeName,
+            ChangeCommonTop
         }
 
         public ValiantEquipmentSuiteMenuResult(ResultType type, int suiteId)
@@ -22,5 +24,23 @@ namespace Belsavio.Pages.Valiant
         public ResultType Type { get; private set; }
 
         public int SuiteId { get; private set; }
+    
+        /// <summary>
+        /// The set's symbol is to be chosen.
+        /// </summary>
+        public class Select : ValiantEquipmentSuiteMenuResult
+        {
+            public Select(int suiteId) : base(ResultType.Symbol, suiteId) { }
+        }
+
+        public class ChangeName : ValiantEquipmentSuiteMenuResult
+        {
+            public ChangeName(int suiteId) : base(ResultType.ChangeName, suiteId) { }
+        }
+
+        public class ChangeCommonTop : ValiantEquipmentSuiteMenuResult
+        {
+            public ChangeCommonTop(int suiteId) : base(ResultType.ChangeCommonTop, suiteId) { }
+        }
     }
 }

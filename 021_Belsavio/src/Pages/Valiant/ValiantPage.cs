@@ -660,5 +660,33 @@ namespace Belsavio.Pages.Valiant
         {
             this._backgroundCanvasContent.MoveToBackground();
         }
+    
+
+        /// <summary>
+        /// Shows the dialog of the model made for the set (the dialog the url names), until it closes
+        /// with its result, the model answers, or the closing signal comes (then no result).
+        /// </summary>
+        private async Task<ValiantEquipmentSuiteMenuResult> ShowDialog<TModel>(EquipmentSuite target, string url, bool isModal,
+            Func<IObserver<ValiantEquipmentSuiteMenuResult>, TModel> createModel, Func<TModel, IObservable<AsyncVoid>> closing)
+        {
+            var answered = new Subject<ValiantEquipmentSuiteMenuResult>();
+            var model = createModel(answered);
+            using (var cts = CancellationTokenSource.CreateLinkedTokenSource(NavigationToken))
+            using (closing(model).Subscribe(_ => cts.Cancel()))
+            {
+                var answer = answered.ToFirstTask(cts.Token, true);
+                var group = this.GetDialogGroup();
+                var shown = isModal ? group.ShowModalResultDialogAsync<ValiantEquipmentSuiteMenuResult>(model, cts.Token) : group.ShowResultDialogAsync<ValiantEquipmentSuiteMenuResult>(model, cts.Token);
+                var first = await Task.WhenAny(answer, shown);
+                cts.Cancel();
+                return first.IsCanceled ? null : await first;
+            }
+        }
+
+        private Task ShowDialog<TModel>(EquipmentSuite target, string url, bool isModal, Func<TModel> createModel)
+        {
+            var group = this.GetDialogGroup();
+            return isModal ? group.ShowModalDialogAsync(createModel(), NavigationToken) : group.ShowDialogAsync(createModel(), NavigationToken);
+        }
     }
 }
