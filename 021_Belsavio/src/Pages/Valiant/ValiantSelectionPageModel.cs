@@ -192,5 +192,19 @@ namespace Belsavio.Pages.Valiant
 				counts[master.StoryGroupType]++;
 			return counts;
 		}
+	
+
+		/// <summary>
+		/// The page of the shop where a locked hero is unlocked.
+		/// </summary>
+		public static readonly TaskStateMachine.TransitionKey TransitionKeyShopSub = new TaskStateMachine.TransitionKey("PointShop");
+
+		/// <summary>
+		/// The hero to unlock becomes the group's selected hero.
+		/// </summary>
+		public void SelectedValiantToUnlock(ValiantSelectionContentModel model)
+		{
+			GroupModel.SelectedValiantTemplateId = model.TemplateId;
+		}
 	}
 }

@@ -185,16 +185,25 @@ namespace Belsavio.Pages.Valiant
         IEnumerator ShowUnlockInfoDialogIterator(ValiantSelectionPageModel vm, ValiantSelectionContentModel model, CancellationToken ct)
         {
             var task = this.PushModelAsync<ValiantUnlockInfoDialogModel.DialogResult>(new ValiantUnlockInfoDialogModel(model), ct);
-            yield return task.WaitAsCoroutine(); //await;
+            yield return task.AsCoroutine(); //await;
 
             // Only a Shop result leads on. Any other result just closes the dialog and keeps this
             // page.
-            if (task.Result.PageType == ValiantUnlockInfoDialogModel.DialogResult.DialogPageType.Shop)
+            if (task.Result == ValiantUnlockInfoDialogModel.DialogResult.GoToPointShop)
             {
                 // The hero to unlock is recorded before the page changes to the shop sub page.
                 vm.SelectedValiantToUnlock(model);
                 ChangePage(vm, ValiantSelectionPageModel.TransitionKeyShopSub);
             }
+        }
+    
+
+        /// <summary>
+        /// Leaves this page for the page of the key.
+        /// </summary>
+        void ChangePage(ValiantSelectionPageModel vm, TransitionKey key)
+        {
+            _navigateTo.OnNext(key);
         }
     }
 }

@@ -143,7 +143,7 @@ namespace Belsavio.Pages.Valiant
 		/// The unlock dialog of a hero in the selection list, with the page it was opened from.
 		/// </summary>
 		public ValiantUnlockInfoDialogModel(ValiantSelectionContentModel model, int pageId, ValiantFriendshipPointStoryGroupType groupType, string pageName)
-			: this(model.ValiantUnlockInfoDialogModel.Description, model.ValiantUnlockInfoDialogModel.BuyableItemId)
+			: this(model)
 		{
 			PageId = pageId;
 			GroupType = groupType;
@@ -155,5 +155,14 @@ namespace Belsavio.Pages.Valiant
 		public ValiantFriendshipPointStoryGroupType GroupType { get; private set; }
 
 		public string PageName { get; private set; }
+	
+
+		/// <summary>
+		/// The unlock dialog of a hero in the selection list.
+		/// </summary>
+		public ValiantUnlockInfoDialogModel(ValiantSelectionContentModel model)
+			: this(model.ValiantUnlockInfoDialogModel.Description, model.ValiantUnlockInfoDialogModel.BuyableItemId)
+		{
+		}
 	}
 }
