@@ -199,6 +199,19 @@ namespace Belsavio.Dialog {
         /// </summary>
         public static System.Threading.Tasks.Task<T> PushModelAsync<T>(this IDialogUser user, object model, System.Threading.CancellationToken ct) {
             return user.GetDialogGroup().ShowModalResultDialogAsync<T>(model, ct);
+        /// Shows the dialog of the model on the user's dialog group (under parent, if given) until
+        /// it closes; a model that observes its dialog is sent the result the dialog closed with.
+        /// </summary>
+        public static async System.Threading.Tasks.Task ShowDialogModel(this IDialogUser x, object model, GameObject parent = null, System.Threading.CancellationToken ct = default(System.Threading.CancellationToken)) {
+            var observer = model as IObserver<object>;
+            try {
+                var dialog = await x.GetDialogGroup().ShowAsync(model, ct, parent);
+                observer?.OnNext(await dialog.Closed);
+                observer?.OnCompleted();
+            } catch (Exception e) {
+                observer?.OnError(e);
+                throw;
+            }
         }
     }
 }
