@@ -212,7 +212,7 @@ namespace Belsavio.Common
                 return new DramaTriggerJobStarted(null, (int)job.Discriminator, marchType, value);
             return new DramaTriggerJobFinished(null, (int)job.Discriminator, marchType, value);
         }
-    
+
         /// <summary>
         /// Shows the model's dialog on the current page, modal, until it closes or the stop watch's
         /// token ends; the dialog is the one that shows the model, which the name names.
@@ -250,6 +250,7 @@ namespace Belsavio.Common
             var conditions = _quest.CreateDramaTriggerConditionProvider();
             var session = _quest.GetFirstSituationDrama(trigger, conditions) ?? _quest.GetMainQuestDrama(trigger, false, conditions);
             return PlayDramaAsync(session, trigger, CancellationToken.None);
+        }
 
         private DramaPage? _stagePage;
         private readonly Dictionary<string, string[]> _poses = new Dictionary<string, string[]>();
@@ -306,6 +307,8 @@ namespace Belsavio.Common
             _poses.Clear();
             _additiveCamera = null;
             _stagePage = null;
+        }
+
         private readonly System.Collections.Generic.Dictionary<DataModels.Drama, DramaType> _advances = new System.Collections.Generic.Dictionary<DataModels.Drama, DramaType>();
 
         /// <summary>

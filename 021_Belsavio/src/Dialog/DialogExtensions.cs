@@ -192,13 +192,15 @@ namespace Belsavio.Dialog {
         public static System.Threading.Tasks.Task ShowDialogueDialog(this IDialogUser user, string term) {
             return user.GetDialogGroup().ShowConfirmationMessageAsync(term.Localize());
         }
-    
 
         /// <summary>
         /// Shows the model's dialog, modal, on the user's dialog group and answers its result.
         /// </summary>
         public static System.Threading.Tasks.Task<T> PushModelAsync<T>(this IDialogUser user, object model, System.Threading.CancellationToken ct) {
             return user.GetDialogGroup().ShowModalResultDialogAsync<T>(model, ct);
+        }
+
+        /// <summary>
         /// Shows the dialog of the model on the user's dialog group (under parent, if given) until
         /// it closes; a model that observes its dialog is sent the result the dialog closed with.
         /// </summary>

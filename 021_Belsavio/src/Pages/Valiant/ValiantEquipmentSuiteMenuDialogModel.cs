@@ -30,24 +30,22 @@ namespace Belsavio.Pages.Valiant
         }
 
         public int SuiteId { get; private set; }
-    
+
         /// <summary>
         /// The menu of a set, answering through the result given.
         /// </summary>
         public ValiantEquipmentSuiteMenuDialogModel(Belsavio.DataModels.EquipmentSuite suite, IObserver<ValiantEquipmentSuiteMenuResult> result)
             : this(suite.Id)
         {
-            ChangeCommonTopCommand = _changeCommonTop;
-            CloseCommand = _close;
             _changeCommonTop.Subscribe(_ => result.OnNext(new ValiantEquipmentSuiteMenuResult.ChangeCommonTop(SuiteId)));
         }
 
         private readonly System.Reactive.Subjects.Subject<AsyncVoid> _changeCommonTop = new System.Reactive.Subjects.Subject<AsyncVoid>();
         private readonly System.Reactive.Subjects.Subject<AsyncVoid> _close = new System.Reactive.Subjects.Subject<AsyncVoid>();
 
-        public IObservable<AsyncVoid> ChangeCommonTopCommand { get; private set; }
+        public IObservable<AsyncVoid> ChangeCommonTopCommand { get { return _changeCommonTop; } }
 
-        public IObservable<AsyncVoid> CloseCommand { get; private set; }
+        public IObservable<AsyncVoid> CloseCommand { get { return _close; } }
 
         /// <summary>
         /// The sets the current equipment can be saved into; none known, so changing the common top closes the menu.

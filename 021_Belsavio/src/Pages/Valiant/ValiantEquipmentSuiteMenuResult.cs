@@ -24,7 +24,7 @@ namespace Belsavio.Pages.Valiant
         public ResultType Type { get; private set; }
 
         public int SuiteId { get; private set; }
-    
+
         /// <summary>
         /// The set's symbol is to be chosen.
         /// </summary>

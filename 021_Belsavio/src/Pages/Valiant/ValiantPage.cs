@@ -660,7 +660,6 @@ namespace Belsavio.Pages.Valiant
         {
             this._backgroundCanvasContent.MoveToBackground();
         }
-    
 
         /// <summary>
         /// Shows the dialog of the model made for the set (the dialog the url names), until it closes

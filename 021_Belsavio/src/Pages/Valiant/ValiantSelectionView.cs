@@ -196,7 +196,6 @@ namespace Belsavio.Pages.Valiant
                 ChangePage(vm, ValiantSelectionPageModel.TransitionKeyShopSub);
             }
         }
-    
 
         /// <summary>
         /// Leaves this page for the page of the key.
