@@ -216,4 +216,46 @@ namespace Belsavio.Dialog {
             }
         }
     }
+
+    /// <summary>
+    /// The dialogs that views open by their model, each with the result it closes with.
+    /// </summary>
+    public interface IDialogCatalog {
+        DialogResource<Belsavio.Common.Boost.BoostDailyBarrierSettingDialogModel, Belsavio.DataModels.TimeOfDay> BoostDailyBarrierSetting { get; }
+    }
+
+    public class DialogCatalog : IDialogCatalog {
+        public DialogResource<Belsavio.Common.Boost.BoostDailyBarrierSettingDialogModel, Belsavio.DataModels.TimeOfDay> BoostDailyBarrierSetting { get; } = new DialogResource<Belsavio.Common.Boost.BoostDailyBarrierSettingDialogModel, Belsavio.DataModels.TimeOfDay>();
+    }
+
+    /// <summary>
+    /// One dialog of the catalog: its model shown modally on the user's dialog group.
+    /// </summary>
+    public class DialogResource<TModel, TResult> {
+        public System.Threading.Tasks.Task<TResult> ShowAndWaitForResultAsync(IDialogUser user, TModel model) {
+            return user.GetDialogGroup().ShowModalResultDialogAsync<TResult>(model);
+        }
+    }
+
+    /// <summary>
+    /// Shows a message dialog model on the current page's dialog group when run.
+    /// </summary>
+    public class ShowMessageDataLauncher {
+        readonly CommonDialogModel _model;
+
+        ShowMessageDataLauncher(CommonDialogModel model) {
+            _model = model;
+        }
+
+        public static ShowMessageDataLauncher Generate(CommonDialogModel model) {
+            return new ShowMessageDataLauncher(model);
+        }
+
+        /// <summary>
+        /// Shows the dialog on subscription; gives true when it closed with Ok.
+        /// </summary>
+        public IObservable<bool> TaskRunAsObserable() {
+            return Observable.FromAsync(() => MainScene.Current.GetCurrentPageDialogGroup().ShowModalResultDialogAsync<bool>(_model));
+        }
+    }
 }
