@@ -449,5 +449,10 @@ namespace Belsavio.Models
 			if (serverTime == ExpirationExtensions.Eternal) return null;
 			return serverTime - Repository.Time.CurrentServerTime;
 		}
+
+		/// <summary>The player's territory contract.</summary>
+		public TerritoryContractModel TerritoryContract { get; } = new TerritoryContractModel();
+		/// <summary>What the client knows of the field.</summary>
+		public FieldModel FieldInformation => Field;
 	}
 }

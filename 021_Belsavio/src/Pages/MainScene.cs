@@ -1422,5 +1422,60 @@ namespace Belsavio.Pages
 			yield return task.AsCoroutine();
 			onResult(task.Result);
 		}
+
+		/// <summary>The profile dialogs.</summary>
+		public ResourceHolder ProfileRes { get; } = new ResourceHolder()
+			.Add("ProfileDialog", () => new Belsavio.Common.Profile.ProfileDialogModel())
+			.Add("NpcProfileDialog", () => new Belsavio.Common.Profile.NpcEmpireProfileDialogModel())
+			.Add("ProfileSearchDialog", () => new Belsavio.Common.Profile.UserSearchDialogModel())
+			.Add("CapturedValiantsDialog", () => new Belsavio.Common.Profile.CapturedValiantsDialogModel())
+			.Add("EffectiveTitleAssignmentConfirm", () => new Belsavio.Pages.Profile.ProfileEffectiveTitleAssignmentDialogModel());
+
+		/// <summary>The player's territory contract, as the dialogs last got it from the game.</summary>
+		public ModelValue<TerritoryContract> ContractModel { get; } = new ModelValue<TerritoryContract>();
+
+		/// <summary>The player's alliance, as the dialogs last got it from the game.</summary>
+		public ModelValue<AllianceDetail> AllianceModel { get; } = new ModelValue<AllianceDetail>();
+
+		SceneUsers _users;
+
+		/// <summary>The users the scene knows beside the player.</summary>
+		public SceneUsers Users => _users ?? (_users = new SceneUsers(_game));
+
+		/// <summary>Runs the load with the loading indicator on until it ends.</summary>
+		public async Task FriendPaging(Func<Task> load)
+		{
+			LoadingIndicator.Loading(true);
+			try { await load(); }
+			finally { LoadingIndicator.Loading(false); }
+		}
+
+		/// <summary>The world that a transmigration leads to.</summary>
+		public Task<World> LoadWorldAsync() => _game.Consumable.GetWorldAsync(CancellationToken.None);
+
+		SceneAccount _account;
+
+		ResourceHolder _commonRes;
+
+		/// <summary>The dialog models shared by the pages, by name.</summary>
+		public ResourceHolder CommonRes => _commonRes ?? (_commonRes = new ResourceHolder()
+			.Add("WatchtowerDialog", () => new Belsavio.Common.Watchtower.WatchtowerDialogModel(_game.Jobs, _game.Repository.BuildingRepository)));
+
+		/// <summary>The player's account-wide dialogs.</summary>
+		public SceneAccount Account => _account ?? (_account = new SceneAccount(this));
+
+		public class SceneAccount
+		{
+			readonly MainScene _main;
+
+			public SceneAccount(MainScene main) { _main = main; }
+
+			/// <summary>The item calculator of the model on the current page; true when an item was used.</summary>
+			public Task<bool> OpenConsumableCalculatorAsync(ConsumableUseDialogModel model, CancellationToken ct)
+			{
+				return _main.GetCurrentPageDialogGroup().ShowModalResultDialogAsync<ConsumableUseDialogResult>(model, ct)
+					.OnSuccess(r => r == ConsumableUseDialogResult.Used);
+			}
+		}
 	}
 }
