@@ -13,6 +13,9 @@ using Xunit;
 
 namespace Belsavio.Tests
 {
+    // 021's Belsavio.ContentControl, ItemsControl and ListView would hide the framework's own here.
+    using WelneLio.UI.Controls;
+
     [Collection("Engine")]
     public class WelneLioUIControlsTests
     {
