@@ -494,6 +494,7 @@ namespace Belsavio.DataModels
         MonsterSubjugation,
         ConstructBattleObject,
         AutoCombat,
+        CrystalCastleOpenStone,
     }
 }
 namespace Belsavio.DataModels
@@ -598,6 +599,9 @@ namespace Belsavio.DataModels
         Barrier,
         CessationMarch,
         DestroyCatapult,
+        BasicAttack,
+        HighestAttack,
+        DontAttack,
     }
 }
 namespace Belsavio.DataModels

@@ -31,6 +31,10 @@ namespace Belsavio.DataModels
       // type used.
       get;
     }
+    /// <summary>
+    /// The field's jobs: its job collection, when it has one.
+    /// </summary>
+    System.Collections.Generic.IEnumerable<Job> Jobs => JobCollection == null ? null : new Job[] { JobCollection };
 
   }
 

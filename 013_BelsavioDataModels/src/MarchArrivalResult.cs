@@ -108,5 +108,10 @@ namespace Belsavio.DataModels
 			_masters = repository;
 		}
 		#endregion
+
+		/// <summary>
+		/// The id of what the result belongs to; the server sends none here, so it stays 0.
+		/// </summary>
+		public int ParentId { get; set; }
 	}
 }

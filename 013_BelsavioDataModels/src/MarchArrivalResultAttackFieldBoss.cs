@@ -131,5 +131,10 @@ namespace Belsavio.DataModels
 		public FieldBossMaster FieldBossMaster { get { return this.MasterRepository.GetFieldBoss(this.FieldBossMasterId); } }
 		#endregion マスタ派生プロパティのキャッシュ変数
 		#endregion
+
+		/// <summary>
+		/// The effect of the first damage dealt, or the default when none was dealt.
+		/// </summary>
+		public FieldBossAttackEffect EffectType { get { return LifeDamages == null || LifeDamages.Length == 0 ? default(FieldBossAttackEffect) : LifeDamages[0].EffectType; } }
 	}
 }

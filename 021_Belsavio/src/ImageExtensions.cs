@@ -624,6 +624,16 @@ namespace Belsavio
 			});
 		}
 
+		public static Task<GameObject> CreateFieldBossPrefabAsync(this GameObject parent, AssetManager assetManager, int imageId, CancellationToken ct)
+		{
+			// A world boss of the normal world: the only kind that the field had before world types.
+			return assetManager.GetFieldBossGameObjectAsync(new Belsavio.Pages.Field.FieldCellBossImageInfo(imageId, FieldBossType.World, WorldType.Normal), ct).OnSuccess(go =>
+			{
+				ct.ThrowIfCancellationRequested();
+				return go.Create(parent);
+			});
+		}
+
 		public static Task SetFieldBossBannerAsync(this RawImage image, AssetManager assetManager, int imageId)
 		{
 			return assetManager.GetFieldBossBannerAsync(imageId).OnSuccess(texture =>

@@ -218,5 +218,11 @@ namespace Belsavio.Pages.Field {
         }
 
         public Task<FieldBossRecommendater.RecommendedFieldBoss?> SearchRecommendedFieldBossAsync(CancellationToken ct) => _bossRecommendater.SearchRecommendedFieldBossAsync(ct);
+
+        /// <summary>The terrain's cells.</summary>
+        public System.Collections.Generic.IEnumerable<CellContentModel> Cells => Terrain.Cells;
+
+        /// <summary>Each terrain update, as whether it came from scaling.</summary>
+        public IObservable<bool> Updated => Terrain.Updated.Select(x => x.ByScaling);
     }
 }

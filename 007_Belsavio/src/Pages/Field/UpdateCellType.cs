@@ -23,5 +23,9 @@ namespace Belsavio.Pages.Field
         FieldBossReplacingTimeAttackTarget,
         
         ForceTeleportOut,
+
+        Show,
+        Teleport,
+        Hide,
     }
 }

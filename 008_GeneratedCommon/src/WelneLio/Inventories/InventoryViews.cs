@@ -33,6 +33,17 @@ namespace WelneLio.Inventories
         /// </summary>
         public static InventoryItemHolder<T> Merge<T>(this INotifyItemChangedItem<T> first, INotifyItemChangedItem<T> second, Func<T, T, T> selector) =>
             new InventoryItemHolder<T>(first.Changed.Merge(second.Changed), () => selector(first.Item, second.Item));
+
+        /// <summary>
+        /// The items as a collection that is reset to the inventory's items on each change.
+        /// </summary>
+        public static WelneLio.ComponentModel.Inventories.RangeObservableCollection<T> AsObservableCollection<T>(this INotifyItemChangedInventory<T> source)
+        {
+            var collection = new WelneLio.ComponentModel.Inventories.RangeObservableCollection<T>();
+            collection.Reset(source.Items);
+            source.Changed.Subscribe(_ => collection.Reset(source.Items));
+            return collection;
+        }
     }
 
     class InventoryView<T, TResult> : INotifyItemChangedInventory<TResult>

@@ -53,7 +53,7 @@ namespace Belsavio.Pages.Field
         private System.Collections.IEnumerator PlayIterator(CellEffectorType type, SoundEffectNames seName, int timeToDestroy, int timeToCallback,
             Action callback, CancellationToken ct)
         {
-            var loadTask = _effectGroup.CreateFieldEffectPrefabAsync(_assetManager, type.ToString(), ct);
+            var loadTask = _effectGroup.CreateFieldEffectPrefabAsync(_assetManager, type.ToString(), WorldType.Normal, ct);
             yield return loadTask;
             
             var prefab = loadTask.Result;

@@ -42,7 +42,7 @@ namespace Belsavio.Pages.Field
         private CellContent Create(CellContentModel cell)
         {
             CellContent pooled = _cellPrefab.gameObject.Create<CellContent>(_cellPanel);
-            pooled.Initialize(cell, _sprite, _layerGroup.GroundLayer, _layerGroup.ObjectLayer);
+            pooled.Initialize(cell, _sprite, _layerGroup.CellLayer, _layerGroup.ObjectLayer);
             return pooled;
         }
 
@@ -99,6 +99,15 @@ namespace Belsavio.Pages.Field
         public void Dispose()
         {
             _subscription.Dispose();
+        }
+    }
+
+    static class CellContentPoolExtensions
+    {
+        public static CellContent Nearest(this IEnumerable<CellContent> cells, PositionIndex position)
+        {
+            // Full sort by distance, as for the field's cell contents.
+            return cells.OrderBy(x => PositionIndex.GetDistance(x.Detail.Position, position)).FirstOrDefault();
         }
     }
 }

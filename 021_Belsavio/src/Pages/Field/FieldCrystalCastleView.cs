@@ -62,7 +62,7 @@ namespace Belsavio.Pages.Field
                 return;
             }
 
-            this._groundGroup.gameObject.CreateCrystalCastlePrefabAsync(_assetManager, imageId, ct)
+            this._groundGroup.gameObject.CreateCrystalCastlePrefabAsync(_assetManager, imageId, WorldType.Normal, ct)
                 .OnSuccess(obj =>
                 {
                     _crystalCastleCache = obj;

@@ -89,14 +89,14 @@ namespace Belsavio.Pages.Field
                         SetEmptyCell(cell.BackGround);
                     }, _updateCts.Token);
                     break;
-                case UpdateCellType.FieldBossKilled:
+                case UpdateCellType.FieldBossDead:
                     _updateCts = new CancellationTokenSource();
                     // The detail is applied only after the kill effect succeeds. If the effect is
                     // cancelled by a newer update, the cell keeps whatever that update set.
                     EffectorTask = _fieldBossView.KillBossAsync(_updateCts.Token)
                         .OnSuccess(() => SetDetail(detail, cell.BackGround));
                     break;
-                case UpdateCellType.FieldBossTimeout:
+                case UpdateCellType.FieldBossLeave:
                     _updateCts = new CancellationTokenSource();
                     EffectorTask = _fieldBossView.TimeoutBossAsync(_updateCts.Token)
                         .OnSuccess(() => SetDetail(detail, cell.BackGround));

@@ -183,7 +183,7 @@ namespace Belsavio.Pages.Field
             var action = MarchActionType.March;
             // Any arrival result while the job is Working selects the Attack action, whatever its
             // type.
-            if (march.ArrivalResult != null && march.Type == JobMarchStatusType.Working)
+            if (march.ArrivalResult != null && march.Type == JobMarchStatusType.Staying)
             {
                 switch (march.ArrivalResult.Discriminator)
                 {
@@ -202,7 +202,7 @@ namespace Belsavio.Pages.Field
             _marchContainer.transform.localScale = scale;
 
             // 実装が特殊なので // OcPrefabs 側と共通化しない
-            if (march.MarchType != MarchType.Attack)
+            if (march.MarchType != MarchType.Go)
             {
                 var animationColor = GetAnimationColor(march.Relationship, march.IsEnemy);
                 var images = animator.GetComponentsInChildren<Image>(true);
@@ -238,7 +238,7 @@ namespace Belsavio.Pages.Field
                 march.IsEnemy)
             {
                 if (march.ArrivalResult != null &&
-                    march.Type == JobMarchStatusType.Working &&
+                    march.Type == JobMarchStatusType.Staying &&
                     !march.IsDummy)
                 {
                     PlaySeIterator(march).StartCoroutine().FireAndForget();

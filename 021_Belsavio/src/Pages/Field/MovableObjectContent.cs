@@ -1,5 +1,6 @@
 using Belsavio.DataModels;
 using Belsavio.Field.DataModels;
+using Belsavio.ResourceModel;
 using WelneLio;
 using WelneLio.UI.Controls;
 using UnityEngine;
@@ -8,7 +9,7 @@ using UnityEngine.UI;
 namespace Belsavio.Pages.Field
 {
     [DataContextType(typeof(JobObject))]
-    public class MovableObjectContent : CommonTangible, IViewResult<int>
+    public class MovableObjectContent : CommonTangible, IViewResult<int>, IAudioConsumer
     {
         [SerializeField]
         private RawImage _traceImage = default;
@@ -28,7 +29,7 @@ namespace Belsavio.Pages.Field
         /// <summary>
         /// Reports the job id as this view's result.
         /// </summary>
-        int IViewResult<int>.Result => ViewModel.Job.Id.AsInt();
+        int IViewResult<int>.Result => ViewModel.Job.Id;
 
         protected override void AwakeInternal()
         {

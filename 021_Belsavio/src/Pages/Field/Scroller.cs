@@ -19,6 +19,7 @@ using UnityEngine.UI;
 using Belsavio.DataModels;
 using Belsavio.ResourceModel;
 using Belsavio.Field.DataModels;
+using SystemAsync;
 
 namespace Belsavio.Pages.Field
 {
@@ -66,7 +67,7 @@ namespace Belsavio.Pages.Field
             cityGuide.HomeButtonClick.Subscribe(_ =>
             {
                 // EnterDrag is called before scrolling home, as a manual drag would do.
-                _layout.Position.EnterDrag();
+                _layout.Position.EnterPositionChanging();
                 ScrollAsync((PositionIndex)layout.Terrain.CityPosition.Item, CancellationToken.None, true, true)
                     .FireAndForget();
             });
@@ -117,7 +118,7 @@ namespace Belsavio.Pages.Field
                     // replaces it.
                     _scrollCts.Cancel();
                 }
-                _layout.Position.EnterDrag();
+                _layout.Position.EnterPositionChanging();
             }
         }
 
@@ -134,17 +135,17 @@ namespace Belsavio.Pages.Field
         }
         public void UpdatePosition(PositionIndex pos, bool isForced=false)
         {
-            _layout.Position.Update(pos, isForced);
+            _layout.Position.Update(pos, isForced ? FieldObjectUpdater.UpdateMode.ForceDifference : FieldObjectUpdater.UpdateMode.Difference);
         }
 
         private void UpdatePosition(Vector pos)
         {
-            _layout.Position.Update(pos, false);
+            _layout.Position.Update(pos);
         }
 
         private void UpdatePosition(Vector pos, bool isForced)
         {
-            _layout.Position.Update(pos, isForced);
+            _layout.Position.Update(pos, isForced ? FieldObjectUpdater.UpdateMode.ForceDifference : FieldObjectUpdater.UpdateMode.Difference);
         }
 
         // 外部強制移動
@@ -177,7 +178,7 @@ namespace Belsavio.Pages.Field
             // scroller's own token.
             if (immediateCt != CancellationToken.None)
             {
-                timeoutCt = timeoutCt.Merge(immediateCt);
+                timeoutCt = timeoutCt.Merge(immediateCt).Token;
             }
 
             var tasks = System.Threading.Tasks.Task.WhenAll(GetScrollTasks(ToScrollRectPosition(viewPosition), retainScale, timeoutCt));

@@ -45,7 +45,7 @@ namespace Belsavio.Pages.Field
             _terrainSprites = new Dictionary<int, Sprite[]>();
             _objectSprites = new Dictionary<int, Sprite[]>();
             
-            return FieldSprites.CreateSpritesAsync(_assetManager, _terrainSprites, _objectSprites)
+            return FieldSprites.CreateSpritesAsync(_assetManager, WorldType.Normal, _terrainSprites, _objectSprites)
                 .OnSuccess(() => PlainTerrainSprite = _terrainSprites[0][0]);
         }
         

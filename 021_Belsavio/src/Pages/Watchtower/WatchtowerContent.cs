@@ -219,6 +219,13 @@ namespace Belsavio.Pages.Watchtower
 			}
 		}
 
+		private void ShowOperationDetail(WatchtowerContentModel data)
+		{
+			// The march's hero and troops, as far as the watchtower's ability reveals them.
+			var march = data.JobMarch;
+			this.GetDialogGroup().ShowDialogAsync(new Belsavio.Common.Operation.OperationDetailDialogModel(march.ValiantInfo, march.Soldiers, data.Ability, data.User)).FireAndForget();
+		}
+
 		public TrakingInfo Result { get; private set; }
 
 		/// <summary>
