@@ -128,11 +128,13 @@ namespace UnityEngine
         }
 
         /// <summary>A prefab that is not shipped: the requested component on an inactive GameObject, its serialized
-        /// GameObject and component fields holding blank children named after the fields, lists and arrays empty.</summary>
+        /// GameObject and component fields holding blank children named after the fields, lists and arrays empty.
+        /// Its objects carry a RectTransform, as those of the UI prefabs do.</summary>
         static Component Placeholder(Type type, string name)
         {
             var go = new GameObject(name);
             go.SetActive(false);
+            go.AddComponent<RectTransform>();
             var component = go.AddComponent(type);
             FillBlank(component, 3);
             return component;
@@ -150,6 +152,7 @@ namespace UnityEngine
                     else if (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract)
                     {
                         var child = new GameObject(f.Name);
+                        child.AddComponent<RectTransform>();
                         child.transform.SetParent(component.transform);
                         if (ft == typeof(GameObject)) { f.SetValue(component, child); continue; }
                         var blank = child.AddComponent(ft);

@@ -221,7 +221,7 @@ namespace UnityEngine
         public bool IsName(string name) => false;
     }
 
-    /// <summary>Holds its parameters; with no controller data there are no states or behaviours to run.</summary>
+    /// <summary>Holds its parameters; with no controller data there are no states to run.</summary>
     public class Animator : Behaviour
     {
         readonly Dictionary<string, object> _values = new Dictionary<string, object>();
@@ -235,8 +235,16 @@ namespace UnityEngine
         public void SetFloat(string name, float value) => _values[name] = value;
         public float GetFloat(string name) => _values.TryGetValue(name, out var v) && v is float f ? f : 0f;
         public void SetInteger(string name, int value) => _values[name] = value;
-        public T GetBehaviour<T>() where T : StateMachineBehaviour => null;
-        public T[] GetBehaviours<T>() where T : StateMachineBehaviour => new T[0];
+        // With no controller data, the controller is a blank placeholder: it holds a blank behaviour of each type asked for,
+        // whose states are never entered.
+        readonly Dictionary<Type, StateMachineBehaviour> _behaviours = new Dictionary<Type, StateMachineBehaviour>();
+        public T GetBehaviour<T>() where T : StateMachineBehaviour
+        {
+            if (!_behaviours.TryGetValue(typeof(T), out var behaviour))
+                _behaviours[typeof(T)] = behaviour = (T)Activator.CreateInstance(typeof(T), true);
+            return (T)behaviour;
+        }
+        public T[] GetBehaviours<T>() where T : StateMachineBehaviour => new[] { GetBehaviour<T>() };
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { normalizedTime = 1f };
         public void Rebind() => _values.Clear();
     }

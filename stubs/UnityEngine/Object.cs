@@ -8,7 +8,13 @@ using System.Reflection;
 namespace UnityEngine
 {
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } public RequireComponent(Type t, Type u) { } }
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
+    public class RequireComponent : Attribute
+    {
+        internal readonly Type[] types;
+        public RequireComponent(Type t) { types = new[] { t }; }
+        public RequireComponent(Type t, Type u) { types = new[] { t, u }; }
+    }
     [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public abstract class PropertyAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Method)] public class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
@@ -143,6 +149,9 @@ namespace UnityEngine
                 components[0] = rt;
                 return rt;
             }
+            // As the engine does, the components that the type requires are added first.
+            foreach (var required in type.GetCustomAttributes<RequireComponent>(true).SelectMany(r => r.types))
+                if (GetComponent(required) == null) AddComponent(required);
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
             components.Add(c);
