@@ -56,6 +56,9 @@ static class Program
         // The scene's four canvases: background, pages, dialogs, overlay.
         mainScene.GetField("_canvases", BindingFlags.Instance | BindingFlags.NonPublic)
             .SetValue(scene, Enumerable.Range(0, 4).Select(i => new GameObject("Canvas" + i).AddComponent<Canvas>()).ToArray());
+        // The scene's two loading animators, each on a canvas group: the page fade and the sync spinner.
+        mainScene.GetField("_loadingAnimators", BindingFlags.Instance | BindingFlags.NonPublic)
+            .SetValue(scene, new[] { "PageLoading", "SyncLoading" }.Select(n => new GameObject(n, typeof(CanvasGroup)).AddComponent<Animator>()).ToList());
         // The scene's background camera, which the title view finds by its tag.
         new GameObject("BackgroundCamera") { tag = "BackgroundCamera" }.AddComponent<Camera>();
         // The scene's URL-scheme receiver, which the protocol activation finds by its name.

@@ -115,14 +115,16 @@ namespace TaskNavigation.Navigation
         }
 
         /// <summary>
-        /// Shows the page with its data context and initialises it, leaving the page shown before; completes with the
-        /// page once it is loaded.
+        /// Shows the page on the scene's page panel with its data context and initialises it, leaving the page shown
+        /// before; completes with the page once it is loaded.
         /// </summary>
         protected async Task<TPage> NavigateAsync<TPage>(object dataContext, CancellationToken ct) where TPage : PageViewBase
         {
             await LeavePageAsync(null);
             _pageCancel = CancellationTokenSource.CreateLinkedTokenSource(ct);
-            var page = (TPage)NavigatableBase.Create(typeof(TPage), null, _pageCancel.Token);
+            // The page is shown on the scene's page panel (none where no scene runs the groups).
+            var panel = MainScene != null && MainScene.PagePanel != null ? MainScene.PagePanel.transform : null;
+            var page = (TPage)NavigatableBase.Create(typeof(TPage), panel, _pageCancel.Token);
             page.name = "Page";
             CurrentPage = page;
             var args = new NavigationEventArgs(page, dataContext, null, null);
