@@ -185,5 +185,63 @@ namespace Belsavio.Dialog {
         public static System.Threading.Tasks.Task LaunchAsync(this CommonDialogModelBase model, IDialogUser x) {
             return x.GetDialogGroup().ShowModalDialogAsync(model);
         }
+
+        /// <summary>
+        /// Shows the dialog of the model on the user's dialog group (under parent, if given) until
+        /// it closes; a model that observes its dialog is sent the result the dialog closed with.
+        /// </summary>
+        public static async System.Threading.Tasks.Task ShowDialogModel(this IDialogUser x, object model, GameObject parent = null, System.Threading.CancellationToken ct = default(System.Threading.CancellationToken)) {
+            var observer = model as IObserver<object>;
+            try {
+                var dialog = await x.GetDialogGroup().ShowAsync(model, ct, parent);
+                observer?.OnNext(await dialog.Closed);
+                observer?.OnCompleted();
+            } catch (Exception e) {
+                observer?.OnError(e);
+                throw;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The dialogs that views open by their model, each with the result it closes with.
+    /// </summary>
+    public interface IDialogCatalog {
+        DialogResource<Belsavio.Common.Boost.BoostDailyBarrierSettingDialogModel, Belsavio.DataModels.TimeOfDay> BoostDailyBarrierSetting { get; }
+    }
+
+    public class DialogCatalog : IDialogCatalog {
+        public DialogResource<Belsavio.Common.Boost.BoostDailyBarrierSettingDialogModel, Belsavio.DataModels.TimeOfDay> BoostDailyBarrierSetting { get; } = new DialogResource<Belsavio.Common.Boost.BoostDailyBarrierSettingDialogModel, Belsavio.DataModels.TimeOfDay>();
+    }
+
+    /// <summary>
+    /// One dialog of the catalog: its model shown modally on the user's dialog group.
+    /// </summary>
+    public class DialogResource<TModel, TResult> {
+        public System.Threading.Tasks.Task<TResult> ShowAndWaitForResultAsync(IDialogUser user, TModel model) {
+            return user.GetDialogGroup().ShowModalResultDialogAsync<TResult>(model);
+        }
+    }
+
+    /// <summary>
+    /// Shows a message dialog model on the current page's dialog group when run.
+    /// </summary>
+    public class ShowMessageDataLauncher {
+        readonly CommonDialogModel _model;
+
+        ShowMessageDataLauncher(CommonDialogModel model) {
+            _model = model;
+        }
+
+        public static ShowMessageDataLauncher Generate(CommonDialogModel model) {
+            return new ShowMessageDataLauncher(model);
+        }
+
+        /// <summary>
+        /// Shows the dialog on subscription; gives true when it closed with Ok.
+        /// </summary>
+        public IObservable<bool> TaskRunAsObserable() {
+            return Observable.FromAsync(() => MainScene.Current.GetCurrentPageDialogGroup().ShowModalResultDialogAsync<bool>(_model));
+        }
     }
 }
