@@ -79,7 +79,7 @@ namespace UniRx.Triggers
 
         readonly Subject<OnStateInfo> _enter = new Subject<OnStateInfo>(), _exit = new Subject<OnStateInfo>();
         public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) => _enter.OnNext(new OnStateInfo(animator, stateInfo, layerIndex));
-        public void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) => _exit.OnNext(new OnStateInfo(animator, stateInfo, layerIndex));
+        public override void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) => _exit.OnNext(new OnStateInfo(animator, stateInfo, layerIndex));
         public IObservable<OnStateInfo> OnStateEnterAsObservable() => _enter;
         public IObservable<OnStateInfo> OnStateExitAsObservable() => _exit;
     }

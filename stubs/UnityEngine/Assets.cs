@@ -206,6 +206,7 @@ namespace UnityEngine
     public class StateMachineBehaviour : Object
     {
         public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+        public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
         public virtual void OnStateMachineEnter(Animator animator, int stateMachinePathHash) { }
     }
 
@@ -218,17 +219,37 @@ namespace UnityEngine
     {
         public float normalizedTime { get; internal set; }
         public float length { get; internal set; }
-        public bool IsName(string name) => false;
+        internal bool blank;
+        /// <summary>A state of a blank controller (no controller data) answers to every name.</summary>
+        public bool IsName(string name) => blank;
     }
 
-    /// <summary>Holds its parameters; with no controller data there are no states to run.</summary>
+    /// <summary>Holds its parameters. With no controller data its controller is blank: a trigger passes it through one
+    /// state at once, entered and left on the next frame (its behaviours are told), as an animation of no length.</summary>
     public class Animator : Behaviour
     {
         readonly Dictionary<string, object> _values = new Dictionary<string, object>();
+        bool _passing;
         public float speed { get; set; } = 1f;
         public Object runtimeAnimatorController { get; set; }
         public AnimatorControllerParameter[] parameters => new AnimatorControllerParameter[0];
-        public void SetTrigger(string name) => _values[name] = true;
+        public void SetTrigger(string name)
+        {
+            _values[name] = true;
+            _passing = true;
+        }
+
+        void Update()
+        {
+            if (!_passing) return;
+            _passing = false;
+            var state = new AnimatorStateInfo { normalizedTime = 1f, blank = true };
+            foreach (var behaviour in _behaviours.Values.ToArray())
+            {
+                behaviour.OnStateEnter(this, state, 0);
+                behaviour.OnStateExit(this, state, 0);
+            }
+        }
         public void ResetTrigger(string name) => _values.Remove(name);
         public void SetBool(string name, bool value) => _values[name] = value;
         public bool GetBool(string name) => _values.TryGetValue(name, out var v) && v is bool b && b;
