@@ -268,6 +268,8 @@ namespace Belsavio.Common
             _poses.Clear();
             _additiveCamera = null;
             _stagePage = null;
+        }
+
         private readonly System.Collections.Generic.Dictionary<DataModels.Drama, DramaType> _advances = new System.Collections.Generic.Dictionary<DataModels.Drama, DramaType>();
 
         /// <summary>
