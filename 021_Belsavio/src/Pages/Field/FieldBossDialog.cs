@@ -24,6 +24,7 @@ using TaskNavigation.Navigatables;
 using TaskNavigation.Navigatables.Dialogs;
 using TaskNavigation;
 using Belsavio.Pages;
+using Belsavio.Pages.March;
 using GeneratedCommon.Tasks;
 
 namespace Belsavio.Pages.Field
@@ -502,7 +503,7 @@ namespace Belsavio.Pages.Field
 
             // ローカルマップに位置情報を⚓表示して移動する
             var position = data.BossDetail.ActualPosition;
-            var t = this.ShowFieldPositionNavigatableDialogAsync(name, position, worldId: data.WorldId, navigationToken: NavigationToken);
+            var t = this.ShowFieldPositionNavigatableDialogAsync(name, position, worldId: data.WorldId, ct: NavigationToken);
             yield return t;
             // A null result means the dialog was dismissed without choosing a position.
             if (t.Result == null) {
@@ -753,7 +754,7 @@ namespace Belsavio.Pages.Field
                     // The suppressible prompt is skipped when auto use is already on or during
                     // auto-repeat. Agreeing stores auto use on the model for later marches.
                     if (!data.IsAutoEnergyUse && !isAutoRepeat) {
-                        var t = this.ShowCommonSuppressibleDialogAsync(DialogSuppressionTarget.GoldAutoUseForMarchFieldBoss, ScriptLocalization.TermDefinition_FieldBossDialog.ConfirmAutoEnergyUseDescription);
+                        var t = this.ShowCommonSuppressibleDialogAsync(DialogSuppressionTarget.MarchFieldBossWithUseEnergyManually, ScriptLocalization.TermDefinition_FieldBossDialog.ConfirmAutoEnergyUseDescription);
                         yield return t;
                         if (t.Result) {
                             data.IsAutoEnergyUse = true;
@@ -803,14 +804,14 @@ namespace Belsavio.Pages.Field
             // can be suppressed.
             if (data.IntersectsTeleportAreas) {
                 var message = ScriptLocalization.TermDefinition_FieldBossDialog.MarchSpeedWillBeDecreasedThanUsualOnPermafrostAreYouOk;
-                var t = this.ShowCommonSuppressibleDialogAsync(DialogSuppressionTarget.DebuffAreaMarch, message, CommonDialogMode.Confirm, ct);
+                var t = this.ShowCommonSuppressibleDialogAsync(DialogSuppressionTarget.MarchIntersectsTeleportAreas, message, CommonDialogMode.Confirm, ct);
                 yield return t;
                 if (!t.Result) {
                     yield break;
                 }
             }
             if (data.IsLimitedAdditionalAttackCount) {
-                var t = this.ShowCommonSuppressibleDialogAsync(DialogSuppressionTarget.ReduceAdditionalMarch, ScriptLocalization.TermDefinition_FieldBossDialog.WillgInterruptAttackBecauseMaxEnergyIsLessThanRequiredEnergyToAdditionalAttackAreYouOk, CommonDialogMode.Confirm, ct);
+                var t = this.ShowCommonSuppressibleDialogAsync(DialogSuppressionTarget.AdditionalBossAttackCountIsLimited, ScriptLocalization.TermDefinition_FieldBossDialog.WillgInterruptAttackBecauseMaxEnergyIsLessThanRequiredEnergyToAdditionalAttackAreYouOk, CommonDialogMode.Confirm, ct);
                 yield return t;
                 if (!t.Result) {
                     yield break;

@@ -25,6 +25,7 @@ namespace TaskNavigation.Navigatables.Dialogs
         {
             if (IsClosed) return;
             IsClosed = true;
+            _closing.OnNext(result);
             _closed.OnNext(result);
             _closed.OnCompleted();
         }
@@ -33,6 +34,13 @@ namespace TaskNavigation.Navigatables.Dialogs
         /// The group it is shown in.
         /// </summary>
         public DialogGroup Group { get; internal set; }
+
+        readonly Subject<object> _closing = new Subject<object>();
+
+        /// <summary>
+        /// Each close, as it begins, before Closed gives the result.
+        /// </summary>
+        public IObservable<object> Closing => _closing;
     }
 
     /// <summary>
