@@ -494,6 +494,7 @@ namespace Belsavio.DataModels
         MonsterSubjugation,
         ConstructBattleObject,
         AutoCombat,
+        TransportMessageCarriageHero,
     }
 }
 namespace Belsavio.DataModels

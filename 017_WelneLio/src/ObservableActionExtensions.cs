@@ -19,5 +19,10 @@ namespace WelneLio
             ct.Register(subscription.Dispose);
             return subscription;
         }
+
+        /// <summary>
+        /// Runs the action on each item with the state given at subscription.
+        /// </summary>
+        public static IDisposable SubscribeWithState<T, TState>(this IObservable<T> source, TState state, Action<T, TState> onNext) => source.Subscribe(x => onNext(x, state));
     }
 }

@@ -74,6 +74,7 @@ namespace UnityEngine.EventSystems
         public InputButton button { get; set; }
         public Vector2 position { get; set; }
         public Vector2 delta { get; set; }
+        public bool dragging { get; set; }
     }
 
     public class EventSystem : UIBehaviour

@@ -13,7 +13,7 @@ namespace Belsavio.Models
     /// One chat group: its messages newest first (less those of blacklisted users, and all but
     /// system messages when the group is set so), its stored settings and its unread count.
     /// </summary>
-    public class ChatModelGroup : IDisposable
+    public class ChatModelGroup : IDisposable, IIdentifiable
     {
         readonly List<ChatContent> _all = new List<ChatContent>();
         readonly INotifyItemChangedInventory<UserOutline> _blacklistUsers;
@@ -89,5 +89,10 @@ namespace Belsavio.Models
         }
 
         public void Dispose() => _subscription.Dispose();
+
+        /// <summary>
+        /// The group is known by its group id.
+        /// </summary>
+        Identity IIdentifiable.Id => GroupId.ToIdentity();
     }
 }

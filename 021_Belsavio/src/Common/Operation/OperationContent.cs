@@ -19,6 +19,7 @@ using WelneLio.UI.Controls;
 using TaskNavigation.Navigatables;
 using UnityEngine;
 using UnityEngine.UI;
+using BindingTarget = WelneLio.UI.Controls.BindingTarget;
 
 namespace Belsavio.Common.Operation
 {
@@ -71,7 +72,7 @@ namespace Belsavio.Common.Operation
 		/// </summary>
 		private void OnStart()
 		{
-			DataContextChanged.Subscribe(delegate
+			DataContextChanged.Subscribe(delegate()
 			{
 				// A cleared context leaves the panel showing the previous operation's values.
 				if (ViewModel == null)
@@ -178,7 +179,7 @@ namespace Belsavio.Common.Operation
 		/// </summary>
 		private void SetBindingThis(OperationContentModel value)
 		{
-			base.DataContextDisposables.Add(_destinationButton.Click.Subscribe(delegate
+			base.DataContextDisposables.Add(_destinationButton.Click.Subscribe(delegate()
 			{
 				TaskHelper.StartCoroutine(ShowFieldPositionNavigatableDialogIterator(value), null).FireAndForget();
 			}));
@@ -279,7 +280,7 @@ namespace Belsavio.Common.Operation
 		{
 			// With a job, the cancel dialog is shown. Without one, the operation is treated as a
 			// reinforcement and recalled directly. Neither task is awaited.
-			Job job = data.Job;
+			var job = data.Job;
 			if (job != null)
 			{
 				this.GetConsumableDialogManager().ShowJobCancelAsync(job).FireAndForget();
@@ -323,6 +324,15 @@ namespace Belsavio.Common.Operation
 		{
 			// The speed-up dialog is given the job, which may be null here.
 			this.GetConsumableDialogManager().ShowShorteningAsync(data.Job).FireAndForget();
+		}
+
+		/// <summary>
+		/// Shows the squad's hero and soldiers; the player's own squad hides nothing.
+		/// </summary>
+		private void ShowDetail(OperationContentModel data)
+		{
+			var soldiers = data.Soldiers == null ? null : System.Linq.Enumerable.ToArray(data.Soldiers);
+			this.GetDialogGroup().ShowDialogAsync(new OperationDetailDialogModel(data.ValiantInfo, soldiers, null)).FireAndForget();
 		}
 	}
 }

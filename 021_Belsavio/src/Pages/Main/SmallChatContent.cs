@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using WelneLio;
+using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
 using Belsavio.Models;
 using Belsavio.DataModels;

@@ -17,6 +17,7 @@ using Belsavio.Pages.Chat;
 using System.Linq;
 using WelneLio;
 using WelneLio.Audio;
+using WelneLio.ComponentModel;
 using GeneratedCommon.Tasks;
 
 namespace Belsavio.Pages.Main {
@@ -141,7 +142,7 @@ namespace Belsavio.Pages.Main {
 							// A drag ends with a click event too; only a plain tap opens the
 							// dialog and plays the sound.
 							if (!e.dragging) {
-								this.Play(SoundEffectNames.Ok, EnsembleMode.Overlay);
+								this.Play(SoundEffectNames.Ok, EnsembleMode.Overlap);
 								ShowChatDialog(value, snap);
 							}
 						}
@@ -213,6 +214,15 @@ namespace Belsavio.Pages.Main {
 		void ShowChatDialog(ChatViewModel vm, ScrollRectSnap snap) {
 			TaskHelper.StartCoroutine(ShowChatDialogIterator(vm, snap)).FireAndForget();
 		}
+		/// <summary>
+		/// Shows the chat dialog over this view until it closes, then jumps to the page the
+		/// dialog left selected.
+		/// </summary>
+		System.Collections.IEnumerator ShowChatDialogIterator(ChatViewModel vm, ScrollRectSnap snap) {
+			yield return this.ShowDialogModel(vm, _chatDialogParent, CancelOnDestroy);
+			if (CancelOnDestroy.IsCancellationRequested) { yield break; }
+			yield return snap.UpdatePositionAsync(vm.SelectedIndex, CancelOnDestroy, 0f);
+		}
 
 		/// <summary>
 		/// サイズ変更時に、セルの幅を画面の幅に合わせる
@@ -244,7 +254,7 @@ namespace Belsavio.Pages.Main {
 				_recordingModeGroup.gameObject.SetActive(false);
 				VisibleSmallChatContents = true;
 				break;
-			case ChatViewModel.WarningStatus.RecordingMode:
+			case ChatViewModel.WarningStatus.Recording:
 				_recordingModeText.text = I2.Loc.ScriptLocalization.TermDefinition_SmallChatView.MessageWillNotBeDisplayedSinceRecordingModeIsActive;
 				_recordingModeGroup.gameObject.SetActive(true);
 				VisibleSmallChatContents = false;

@@ -61,7 +61,7 @@ namespace Belsavio.Views.Thumbnail
 		/// </summary>
 		private	void	SetImageId(int value)
 		{
-			this._iconImage.SetSystemMessageIconAsync(this.GetAssetManager(), value);
+			this._iconImage.SetSystemThumbnailAsync(this.GetAssetManager(), value, default);
 		}
 	}
 }
