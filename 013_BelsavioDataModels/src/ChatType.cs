@@ -14,6 +14,10 @@ namespace Belsavio.DataModels {
 		/// <summary>
 		/// 同じグループ
 		/// </summary>
-		Group
+		Group,
+		/// <summary>
+		/// The chat of the field the player stands on.
+		/// </summary>
+		Field
 	}
 }

@@ -112,5 +112,20 @@ namespace Belsavio.Models
 
         public Task<TranslateChatMessageResponse> TranslateChatMessageAsync(ChatId id, long? chatServiceMessageId, string languageCode, CancellationToken ct)
             => Api.TranslateChatMessageAsync(id, chatServiceMessageId, languageCode, ct);
+
+        ChatMessageInventories _chatRooms;
+
+        /// <summary>
+        /// The chat groups as rooms, each an inventory of its messages, following Groups.
+        /// </summary>
+        public ChatMessageInventories ChatRooms => _chatRooms ?? (_chatRooms = new ChatMessageInventories(Groups));
+
+        /// <summary>
+        /// Marks the group's messages read up to the given one.
+        /// </summary>
+        public void UpdateLastReadId(string groupId, ChatId latestId)
+        {
+            _groups.Groups.FirstOrDefault(x => x.GroupId == groupId)?.ReadUpTo(latestId);
+        }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Disposables;
+using WelneLio.ComponentModel;
 using WelneLio.ComponentModel.Inventories;
 using WelneLio.Inventories;
 using WelneLio.Storage;
@@ -94,5 +95,78 @@ namespace Belsavio.Models
         /// The group is known by its group id.
         /// </summary>
         Identity IIdentifiable.Id => GroupId.ToIdentity();
+
+        /// <summary>
+        /// Moves the read marker up to the given message; a marker already past it stays.
+        /// </summary>
+        public void ReadUpTo(ChatId id)
+        {
+            if (id != null && id.GroupId == GroupId && id.MessageId > (Storage.Setting.LatestMessageId ?? 0)) Storage.Setting.LatestMessageId = id.MessageId;
+            Refresh();
+        }
+    }
+
+    /// <summary>
+    /// One chat group seen as a room: an inventory of its shown messages, newest first, with its
+    /// unread count and read marker.
+    /// </summary>
+    public class ChatMessageInventory : INotifyItemChangedInventory<ChatContent>, IIdentifiable
+    {
+        readonly ChatModelGroup _group;
+
+        public ChatMessageInventory(ChatModelGroup group)
+        {
+            _group = group;
+        }
+
+        public ChatGroup ChatGroup => _group.Group;
+        public Identity Id => ((IIdentifiable)_group).Id;
+        public INotifyItemChangedItem<int> UnreadCount => _group.UnreadCount;
+        public ChatId LatestId => _group.LatestId;
+
+        /// <summary>
+        /// Each change of the shown messages is published as a reset to the whole list.
+        /// </summary>
+        public IObservable<IInventoryItemChangedArg<ChatContent>> Changed =>
+            System.Reactive.Linq.Observable.Select(_group.Contents.CollectionChangedAsObservable(), _ => InventoryItemChangedArg.Reset<ChatContent>(_group.Contents.ToArray()));
+
+        public int Count => _group.Contents.Count;
+        public IEnumerable<ChatContent> Items => _group.Contents.ToArray();
+        public ChatContent GetItem(Identity id) => _group.Contents.FirstOrDefault(x => ((IIdentifiable)x).Id == id);
+        public IEnumerable<ChatContent> GetItems(int sort) => Items;
+        public IEnumerator<ChatContent> GetEnumerator() => Items.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+
+        /// <summary>
+        /// Marks every message of the room read.
+        /// </summary>
+        public void ReadAll() => _group.ReadUpTo(_group.LatestId);
+    }
+
+    /// <summary>
+    /// The rooms of the chat groups, kept to the groups as they come and go; GetItems gives them in
+    /// the groups' order.
+    /// </summary>
+    public class ChatMessageInventories : DictionaryInventory<ChatMessageInventory>
+    {
+        readonly System.Collections.ObjectModel.ObservableCollection<ChatModelGroup> _groups;
+
+        public ChatMessageInventories(System.Collections.ObjectModel.ObservableCollection<ChatModelGroup> groups) : base(false)
+        {
+            _groups = groups;
+            Follow();
+            _groups.CollectionChanged += (sender, e) => Follow();
+        }
+
+        public ChatMessageInventory GetItem(string id) => GetItem(id.ToIdentity());
+
+        public IEnumerable<ChatMessageInventory> GetItems() => _groups.Select(g => GetItem(((IIdentifiable)g).Id)).Where(x => x != null).ToArray();
+
+        void Follow()
+        {
+            var ids = _groups.Select(g => ((IIdentifiable)g).Id).ToArray();
+            foreach (var room in Items.Where(x => !ids.Contains(x.Id))) Remove(room.Id);
+            foreach (var group in _groups.Where(g => GetItem(((IIdentifiable)g).Id) == null)) Add(new ChatMessageInventory(group));
+        }
     }
 }

@@ -44,7 +44,7 @@ namespace Belsavio.Common.Chat
 		/// </summary>
 		private void OnChatGroupRemoved(ChatMessageInventory inventory)
 		{
-			if (CurrentRoom.ChatGroupId == inventory.ChatGroup.ChatGroupId)
+			if (CurrentRoom.Id == inventory.ChatGroup.Id)
 			{
 				CurrentRoom = ChatRooms.First().ChatGroup;
 			}
@@ -60,12 +60,12 @@ namespace Belsavio.Common.Chat
 		/// </summary>
 		private void OnChatGroupUpdated(InventoryItemHolder<ChatMessageInventory> inventoryHolder)
 		{
-			var x = this._chatGroupChangedDisposables.GetValueOrDefault(inventoryHolder.Item.ChatGroup.ChatGroupId);
+			var x = this._chatGroupChangedDisposables.GetValueOrDefault(inventoryHolder.Item.ChatGroup.Id);
 			if (x != null)
 			{
 				x.Dispose();
 			}
-			this._chatGroupChangedDisposables[inventoryHolder.Item.ChatGroup.ChatGroupId] =
+			this._chatGroupChangedDisposables[inventoryHolder.Item.ChatGroup.Id] =
 				inventoryHolder.Changed.Subscribe(_ =>
 				{
 					SubscribeChatMessages(inventoryHolder.Item);
@@ -97,7 +97,7 @@ namespace Belsavio.Common.Chat
 				{
 					// Messages count as read only while their room is the one open. A Clear raises
 					// Reset so the view can rebuild.
-					if (this._currentRoom.ChatGroupId == inventory.ChatGroup.ChatGroupId)
+					if (this._currentRoom.Id == inventory.ChatGroup.Id)
 					{
 						inventory.ReadAll();
 
@@ -146,7 +146,7 @@ namespace Belsavio.Common.Chat
 			get
 			{
 				// Returns 0 when the current room is not in the list.
-				var found = ChatRooms.Select((inv, i) => new { Inventory = inv, i }).FirstOrDefault(item => item.Inventory.ChatGroup.ChatGroupId == this._currentRoom.ChatGroupId);
+				var found = ChatRooms.Select((inv, i) => new { Inventory = inv, i }).FirstOrDefault(item => item.Inventory.ChatGroup.Id == this._currentRoom.Id);
 				return found == null ? 0 : found.i;
 			}
 			set
@@ -160,7 +160,7 @@ namespace Belsavio.Common.Chat
 				chatRoom.ReadAll();
 				CurrentRoom = chatRoom.ChatGroup;
 
-				this._chat.UpdateLastReadId(CurrentRoom.ChatGroupId, chatRoom.LatestId);
+				this._chat.UpdateLastReadId(CurrentRoom.Id, chatRoom.LatestId);
 			}
 		}
 
@@ -178,7 +178,7 @@ namespace Belsavio.Common.Chat
 		/// </summary>
 		public System.Threading.Tasks.Task SendChatMessage(string message)
 		{
-			return this._chat.SendChatMessageAsync(this.CurrentRoom.ChatGroupId, message);
+			return this._chat.SendChatMessageAsync(this.CurrentRoom.Id, message, null);
 		}
 	}
 	public class ChatMessageContentModel : DisposeOnDetachingBindableBase, IIdentifiable
@@ -200,17 +200,17 @@ namespace Belsavio.Common.Chat
 
 		public ChatContentBackgroundType BackgroundType { get; private set; }
 
-		public int Id { get { return this.ChatContent.Id; } }
+		public int Id { get { return (int)this.ChatContent.Id.MessageId; } }
 
 		private ChatContentBackgroundType ConvertToBackgroundType(Belsavio.DataModels.ChatContent chatContent)
 		{
 			// Boss help and system entries are checked by discriminator first. Any other entry is
 			// assumed to be a ChatContentMessage, and the cast throws if it is not.
-			if (this.ChatContent.Discriminator == ChatContentType.FieldBossHelpSummon)
+			if (this.ChatContent.Discriminator == ChatContentType.FieldBossHelp)
 			{
 				return ChatContentBackgroundType.FieldBossHelp;
 			}
-			if (this.ChatContent.Discriminator == ChatContentType.System)
+			if (this.ChatContent.Discriminator == ChatContentType.SystemMessage)
 			{
 				return ChatContentBackgroundType.System;
 			}

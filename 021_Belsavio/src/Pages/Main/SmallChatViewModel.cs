@@ -151,7 +151,7 @@ namespace Belsavio.Pages.Main
         /// </summary>
         private void OnChatGroupAdded(ChatMessageInventory inventory)
         {
-            if (_chatGroups.Any(g => g.Id == inventory.ChatGroup.Id))
+            if (_chatGroups.Any(g => g.Id == inventory.Id))
             {
                 return;
             }
