@@ -138,5 +138,25 @@ namespace Belsavio.Tests
             await game.Polling.Polled.FirstAsync();
             Assert.Contains(group.Contents, x => x.Message == "rally at the gate");
         });
+
+        [Fact]
+        public Task ChatRoomsFollowTheGroupsAndReadUpToTheNewestMessage() => GameModelTests.Run(async game =>
+        {
+            var rooms = game.Chat.ChatRooms;
+            await CreateAsync(game);
+            var group = game.Chat.Groups.Single(x => x.Group.Type == ChatType.Alliance);
+            Assert.Equal(game.Chat.Groups.Select(x => x.GroupId), rooms.GetItems().Select(x => x.ChatGroup.Id));
+
+            await game.Chat.SendChatMessageAsync(group.GroupId, "rally at the gate", null);
+            await game.Polling.Polled.FirstAsync();
+            var room = rooms.GetItem(group.GroupId);
+            Assert.Contains(room.Items, x => x.Message == "rally at the gate");
+
+            game.Chat.UpdateLastReadId(group.GroupId, room.LatestId);
+            Assert.Equal(0, room.UnreadCount.Item);
+            // An older id leaves the read marker where it is.
+            game.Chat.UpdateLastReadId(group.GroupId, new ChatId(group.GroupId, 0));
+            Assert.Equal(room.LatestId.MessageId, group.Storage.Setting.LatestMessageId);
+        });
     }
 }
