@@ -495,6 +495,7 @@ namespace Belsavio.DataModels
         ConstructBattleObject,
         AutoCombat,
         CrystalCastleOpenStone,
+        TransportMessageCarriageHero,
     }
 }
 namespace Belsavio.DataModels
