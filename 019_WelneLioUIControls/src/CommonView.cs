@@ -210,6 +210,11 @@ namespace WelneLio.UI.Controls
 
         /// <summary>Handlers run one after another on each new data context, with it, once DataContextChanged has been raised; SetDataContextAsync waits for them.</summary>
         public SystemAsync.IAsyncEvent<object> DataContextChangedAsync => _dataContextChangedAsync;
+
+        /// <summary>Raised by the view on a click whose press was not a hold, with the view as sender.</summary>
+        protected readonly Subject<ViewEventPattern> _ShortClick = new Subject<ViewEventPattern>();
+
+        public IObservable<ViewEventPattern> ShortClick => _ShortClick;
     }
 }
 

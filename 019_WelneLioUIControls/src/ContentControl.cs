@@ -22,7 +22,7 @@ namespace WelneLio.UI.Controls
             if (_content == null)
                 return;
             if (_contentEvents == null)
-                Disposables.Add(_contentEvents = new CompositeDisposable(_content.Click.Subscribe(_Click), _content.Hold.Subscribe(_Hold)));
+                Disposables.Add(_contentEvents = new CompositeDisposable(_content.Click.Subscribe(_Click), _content.Hold.Subscribe(_Hold), _content.ShortClick.Subscribe(_ShortClick)));
             _content.DataContext = source;
         }
 

@@ -15,10 +15,6 @@ namespace WelneLio.UI.Controls
 
         float _pressedAt;
         bool _held;
-        readonly Subject<ViewEventPattern> _shortClick = new Subject<ViewEventPattern>();
-
-        /// <summary>The clicks whose press was not a hold.</summary>
-        public IObservable<ViewEventPattern> ShortClick => _shortClick;
 
         public virtual void OnPointerDown(PointerEventData eventData)
         {
@@ -39,7 +35,7 @@ namespace WelneLio.UI.Controls
                 return;
             _Click.OnNext(this);
             if (!_held)
-                _shortClick.OnNext(this);
+                _ShortClick.OnNext(this);
         }
     }
 

@@ -87,6 +87,7 @@ namespace Belsavio.Pages.PointShop
         public Fraction<long> Quantity { get; private set; }
         public IEnumerable<ParameterContentModel> Prices { get; private set; } 
         public INotifyItemChangedItem<bool> LacksAnyCash { get; private set; }
+        public bool IsNew { get; private set; }
         public string ValiantDependencyUnsolvedMessage => _content.ValiantDependency.GetValiantDependencyUnsolvedMessage(_content.Info.ValiantRepository, new[] { _content.Info.Reward });
 
         /// <summary>

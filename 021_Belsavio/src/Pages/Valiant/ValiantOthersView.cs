@@ -198,7 +198,7 @@ namespace Belsavio.Pages.Valiant
 
 		private void SetData(ValiantOthersPageModel data)
 		{
-			User = data.User;
+			User = (DataModels.User)data.User;
 			Valiant = data.Valiant;
 			EquipmentContents = data.EquipmentContents;
 		}
@@ -222,7 +222,7 @@ namespace Belsavio.Pages.Valiant
 
 			if (e.PropertyName == "User")
 			{
-				User = dataContextCast.User;
+				User = (DataModels.User)dataContextCast.User;
 			}
 
 			if (e.PropertyName == "Valiant")
