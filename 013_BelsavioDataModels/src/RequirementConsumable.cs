@@ -33,5 +33,10 @@ namespace Belsavio.DataModels
             if (forSale) return RequirementSufficiency.Buyable;
             return RequirementSufficiency.Lack;
         }
+
+        /// <summary>
+        /// Whether the shop item of the consumable can be bought with the currency now.
+        /// </summary>
+        public System.Threading.Tasks.Task<bool> CanBuy(ParameterCode costCode, System.Threading.CancellationToken ct) => System.Threading.Tasks.Task.FromResult(ShopItem.GetBuyAbility(costCode) == BuyAbility.Buyable);
     }
 }

@@ -649,5 +649,82 @@ namespace Belsavio.Models
 		private static readonly ISerializerFactory _serializer = new JsonSerializerFactory();
 
 		#endregion Local Config
+
+		/// <summary>The push notification settings and quiet hours as the server holds them.</summary>
+		public Task<GetPushNotificationSettingResponse> GetPushNotificationSetting() => this.GetPushNotificationSetting(CancellationToken.None);
+
+		/// <summary>Sends the settings and quiet hours; the threshold option goes as this model holds it.</summary>
+		public Task SetPushNotificationSetting(PushNotificationSetting[] settings, SleepModeOption sleep) => this.SetPushNotificationSetting(settings, sleep, this.ThresholdToSendPushNotificationOption, CancellationToken.None);
+
+		/// <summary>The daily barrier's info, as the repository syncs it.</summary>
+		public ISyncableSession GetDailyBarrierInfoSyncableSession() => new SyncableSession<DailyBarrierInfo>(this.Parent.Repository.DailyBarrierInfo);
+
+		/// <summary>
+		/// The boost info of the ticket's category. No part syncs it (the boosts themselves are in the job repository), so it stays empty.
+		/// </summary>
+		public ISyncableSession GetBoostInfoSyncableSession(BoostCategoryInfoBindingTicket ticket, SyncTime time) => new SyncableSession<BoostInfo>(new WelneLio.Inventories.ItemHolder<BoostInfo>(true));
+	}
+
+	/// <summary>
+	/// A part of the synced data that a view asks to be kept while it shows it; SyncRepository.AddSyncable gives its info.
+	/// </summary>
+	public interface ISyncableSession
+	{
+	}
+
+	/// <summary>
+	/// The info that a session added to the repository gives: the daily barrier's, or a boost category's.
+	/// </summary>
+	public interface ICanTakeInfoToGet<T>
+	{
+		WelneLio.Inventories.INotifyItemChangedItem<T> OptionDailyBarrier { get; }
+		WelneLio.Inventories.INotifyItemChangedItem<T> OptionBoost { get; }
+	}
+
+	/// <summary>
+	/// A session over one synced item.
+	/// </summary>
+	public class SyncableSession<T> : ISyncableSession, ICanTakeInfoToGet<T>
+	{
+		private readonly WelneLio.Inventories.INotifyItemChangedItem<T> _info;
+
+		public SyncableSession(WelneLio.Inventories.INotifyItemChangedItem<T> info)
+		{
+			_info = info;
+		}
+
+		public WelneLio.Inventories.INotifyItemChangedItem<T> OptionDailyBarrier => _info;
+		public WelneLio.Inventories.INotifyItemChangedItem<T> OptionBoost => _info;
+	}
+
+	/// <summary>
+	/// The info of a boost category that a session gives.
+	/// </summary>
+	public class BoostInfo
+	{
+	}
+
+	/// <summary>
+	/// Names the boost category whose info a session asks for.
+	/// </summary>
+	public class BoostCategoryInfoBindingTicket
+	{
+		public BoostCategoryInfoBindingTicket(BoostCategoryMaster category)
+		{
+			this.Category = category;
+		}
+
+		public BoostCategoryMaster Category { get; }
+	}
+
+	public static class SyncableSessionExtensions
+	{
+		/// <summary>
+		/// Adds the session; the repository syncs all of its data, so the info is given at once.
+		/// </summary>
+		public static void AddSyncable<T>(this SyncRepository repository, ISyncableSession session, out ICanTakeInfoToGet<T> info)
+		{
+			info = (ICanTakeInfoToGet<T>)session;
+		}
 	}
 }

@@ -205,5 +205,25 @@ namespace Belsavio.Models
 		/// The city's gain of the ability, split by source.
 		/// </summary>
 		public ItemizedGain GetItemizedGain(AbilityCode code, bool sum) => CityAbility.GetItemizedGain(code, sum);
+
+		/// <summary>
+		/// The master of the soldier type's tier, or null.
+		/// </summary>
+		public SoldierMaster GetSoldierMaster(SoldierType type, int tier) => Masters.Soldiers.FirstOrDefault(x => x.Type == type && x.Tier == tier);
+
+		/// <summary>
+		/// The active boosted gain of the code for the soldier type (and tier), from the city and its hero.
+		/// </summary>
+		public int GetActiveBoostedGain(ParameterCode code, SoldierType type, int tier = 0) => CityAbility.GetActiveBoostedGain(code.Ability(AbilityType.Gain, AbilityOptionalCode.Soldier(type, tier)), true);
+
+		/// <summary>
+		/// The soldiers trained in the city's barracks: the offense soldiers.
+		/// </summary>
+		public SoldierRepositoryBase Repository => OffenseSoldierRepository;
+
+		/// <summary>
+		/// The training job of Repository's soldiers.
+		/// </summary>
+		public InventoryItemHolder<JobContentModel> CreationJob => OffenseSoldierCreationJob;
 	}
 }

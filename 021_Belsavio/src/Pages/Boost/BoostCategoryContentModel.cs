@@ -43,5 +43,13 @@ namespace Belsavio.Pages.Boost
                 .OrderBy(x => x.Order ?? int.MaxValue)
                 .Select(x => new BoostContentModel(x, repository));
         }
+
+        /// <summary>
+        /// The category's boosts, as the game's job repository holds them.
+        /// </summary>
+        public BoostCategoryContentModel(Belsavio.Models.OptionModel optionModel, WelneLio.Inventories.INotifyItemChangedItem<Belsavio.Models.BoostInfo> boostInfo, BoostMaster[] masters, BoostCategoryMaster categoryMaster, SyncTime syncTime)
+            : this(masters, categoryMaster, optionModel.Parent.Repository.JobRepository)
+        {
+        }
     }
 }

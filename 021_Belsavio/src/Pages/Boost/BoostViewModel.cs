@@ -78,7 +78,7 @@ namespace Belsavio.Pages.Boost
 				yield return new BoostDailyBarrierContentModel(
 					optionModel,
 					session.OptionDailyBarrier,
-					syncRepository.SyncTime);
+					syncRepository.Time);
 			}
 			
 			foreach(var categoryMaster in categoryMasters)
@@ -93,7 +93,7 @@ namespace Belsavio.Pages.Boost
 				ICanTakeInfoToGet<BoostInfo> session;
 				
 				Belsavio.Models.ISyncableSession syncSession
-					= optionModel.GetBoostInfoSyncableSession(new Models.BoostCategoryInfoBindingTicket(categoryMaster), syncRepository.SyncTime);
+					= optionModel.GetBoostInfoSyncableSession(new Models.BoostCategoryInfoBindingTicket(categoryMaster), syncRepository.Time);
 				
 				syncRepository.AddSyncable(syncSession, out session);
 				
@@ -102,7 +102,7 @@ namespace Belsavio.Pages.Boost
 					session.OptionBoost,
 					boostMasters,
 					categoryMaster,
-					syncRepository.SyncTime);
+					syncRepository.Time);
 			}
 		}
 	}

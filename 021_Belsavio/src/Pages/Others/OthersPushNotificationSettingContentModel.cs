@@ -18,6 +18,7 @@ namespace Belsavio.Pages.Others
         public OthersPushNotificationSettingContentModel(PushNotificationSetting setting)
         {
             _setting = setting;
+            _originalEnableMode = setting.EnableMode;
             this.Label = this.GetCategoryTypeString(setting.Type);
         }
 
@@ -84,5 +85,13 @@ namespace Belsavio.Pages.Others
                     return string.Empty;
             }
         }       
+
+        private readonly PushNotificationEnabledMode _originalEnableMode;
+
+        /// <summary>The wrapped setting.</summary>
+        public PushNotificationSetting Setting => _setting;
+
+        /// <summary>Whether the mode differs from the one the setting had when wrapped.</summary>
+        public bool IsChanged => EnableMode != _originalEnableMode;
     }
 }

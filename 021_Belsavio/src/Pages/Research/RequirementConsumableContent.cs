@@ -107,7 +107,7 @@ namespace Belsavio.Pages.Research
 			var color = (value.Sufficiency == RequirementSufficiency.Enough
 				? ThumbnailContentModelBase.ColorTransitionType.WhiteToWhite
 				: ThumbnailContentModelBase.ColorTransitionType.WhiteToRed);
-			_consumableThumbnailContentControl.DataContext = new ConsumableThumbnailContentModel(value.Consumable.GetConsumable(), QuantityDisplayMode.Current)
+			_consumableThumbnailContentControl.DataContext = new ConsumableThumbnailContentModel(value.Consumable.GetConsumable(), QuantityDisplayMode.AvailableQuantity)
 			{
 				ColorTransition = color
 			};

@@ -141,6 +141,14 @@ namespace Belsavio.Pages.Shop
             UpdateCanBuy();
         }
 
+        /// <summary>
+        /// Buys the shop item of a required consumable, through the game's shop.
+        /// </summary>
+        public ShopItemBuyMultipleDialogModel(RequirementConsumable requirement, ParameterCode code)
+            : this(MainScene.Current.DialogModelFactory.ShopModel, requirement.ShopItem, code)
+        {
+        }
+
         private void UpdateCanBuy()
         {
             // Also blocks the buy when a caller-given max exceeds what the balance covers.

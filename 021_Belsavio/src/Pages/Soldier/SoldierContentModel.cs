@@ -52,6 +52,14 @@ namespace Belsavio.Pages.Soldier
         UnlockCondition = string.Format(ScriptLocalization.TermDefinition_SoldierContent.RequiresResearchesFormat, conditionNames);
       }
     }
+
+    /// <summary>
+    /// A unit of the model's own repository, with its training job.
+    /// </summary>
+    public SoldierContentModel(SoldierCreation creation, SoldierModel model)
+      : this(creation, model, model.Repository, model.CreationJob)
+    {
+    }
     #endregion
 
 
