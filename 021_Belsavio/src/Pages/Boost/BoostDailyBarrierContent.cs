@@ -127,7 +127,7 @@ namespace Belsavio.Pages.Boost
             }
             if (task.IsCompleted)
             {
-                yield return this.BeginDailyBarrierUpdatedNotification(task.Result).ToYieldInstruction();
+                yield return this.BeginDailyBarrierUpdatedNotification(task.Result).AsCoroutine();
             }
         }
 
@@ -153,7 +153,7 @@ namespace Belsavio.Pages.Boost
                     yield break;
                 }
 
-                yield return value.JobRequestExecutor.SetUsageTime(info).ToYieldInstruction();
+                yield return value.JobRequestExecutor.SetUsageTime(info).AsCoroutine();
             }
         }
 

@@ -129,6 +129,11 @@ namespace Belsavio.Pages.Boost
 			// Hands the dialog the info as it stands now, which may be null before the first sync.
 			return new BoostDailyBarrierSettingDialogModel(_dailyBarrierInfo.Item, _syncTime);
 		}
+
+		/// <summary>
+		/// The daily barrier's requests to the server.
+		/// </summary>
+		public BoostDailyBarrierJobRequestExecutor JobRequestExecutor => new BoostDailyBarrierJobRequestExecutor(_optionModel, _dailyBarrierInfo);
 	}
 	
 }
