@@ -9,5 +9,6 @@ namespace Belsavio.DataModels {
 		Drifting,
 		World,
 		Huntable,
+		Solo,
 	}
 }

@@ -310,5 +310,10 @@ namespace Belsavio.DataModels
         // RankingEventOutline 単独で取得することはないと思われるため、RankingEventId
         Identity IIdentifiable.Id => Id.ToIdentity();
         #endregion
+
+        /// <summary>
+        /// The player's point in this event, as the record's milestones count it.
+        /// </summary>
+        public int Point => (int)Record.MilestonePoint;
     }
 }

@@ -127,5 +127,10 @@ namespace Belsavio.DataModels
             _masters = repository;
             if (User != null) DependentExtensions.SetRepository<MasterRepository>(User, repository);
         }
+
+        /// <summary>
+        /// The row's point, as the record's milestones count it.
+        /// </summary>
+        public long Point => Record.MilestonePoint;
     }
 }

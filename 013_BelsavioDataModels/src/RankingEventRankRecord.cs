@@ -92,5 +92,10 @@ namespace Belsavio.DataModels
 		protected RankingEventRankRecord()
 		{
 		}
+
+		/// <summary>
+		/// The record's point as its milestones count it: the point total, or the wins of a time attack.
+		/// </summary>
+		internal long MilestonePoint => GetPointForMilestone();
 	}
 }

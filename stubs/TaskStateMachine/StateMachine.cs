@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace TaskStateMachine
 {
-    public class StateMachine
+    public class StateMachine : System.Collections.IEnumerable
     {
         private readonly Dictionary<int, Func<CancellationToken, Task<int>>> _steps = new Dictionary<int, Func<CancellationToken, Task<int>>>();
 
@@ -67,5 +67,10 @@ namespace TaskStateMachine
         /// </summary>
         public void Add(int state, Func<CancellationToken, Task<TransitionKey>> step) =>
             Add(state, async ct => (await step(ct)).State);
+
+        /// <summary>
+        /// The states, so that the steps can be given as a collection initializer.
+        /// </summary>
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => _steps.Keys.GetEnumerator();
     }
 }

@@ -38,5 +38,14 @@ namespace Belsavio.Common
         }
 
         public string NoncompletionMessage { get; private set; }
+
+        /// <summary>
+        /// Whether the server's maintenance is confirmed. This model holds no server data, so it
+        /// answers none confirmed.
+        /// </summary>
+        public System.Threading.Tasks.Task<bool> GetServerMaintenanceConfirmedAsync()
+        {
+            return System.Threading.Tasks.Task.FromResult(false);
+        }
     }
 }

@@ -98,7 +98,7 @@ namespace Belsavio.Pages.Event
             {
                 // Alliance rows need value.User.Alliance to be set; the thumbnail shows the
                 // alliance, not the user.
-                _thumbnailContent.DataContext = new Views.Alliance.AllianceThumbnailContentModel(value.User.Alliance,true);
+                _thumbnailContent.DataContext = new Views.Alliance.AllianceThumbnailContentModel(value.User.AllianceSummary,true);
             }
             else
             {

@@ -17,7 +17,7 @@ namespace Belsavio.Pages.Event
             this.User = eventRank.User;
             this.IsAlliance = isAlliance;
 
-            this.Name = this.IsAlliance ? this.User.Alliance.GetDisplayName() : this.User.GetDisplayName();
+            this.Name = this.IsAlliance ? this.User.AllianceSummary.GetDisplayName() : this.User.GetDisplayName();
         }
 
         NotifyRecord _value;
@@ -34,7 +34,7 @@ namespace Belsavio.Pages.Event
 
         public DataModels.RankingEventRank EventRank { get; private set; }
 
-        public DataModels.User User { get; private set; }
+        public DataModels.UserOutline User { get; private set; }
 
         public bool IsAlliance { get; private set; }
     }

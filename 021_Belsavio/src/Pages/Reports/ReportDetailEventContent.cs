@@ -308,7 +308,7 @@ namespace Belsavio.Pages.Reports
         /// Null when there is no progress or no reward list, which the view shows as the no-reward
         /// message.
         /// </summary>
-        public EventDetailPointRewardChildContentModel[] PointRewards => _reportEvent.Outline.Progress == null ? null : _reportEvent.Outline.Progress.PointRewards?.Select(x => new EventDetailPointRewardChildContentModel(x)).ToArray();
+        public EventDetailPointRewardChildContentModel[] PointRewards => _reportEvent.Outline.Progress == null ? null : _reportEvent.Outline.Progress.PointRewards?.Select(x => new EventDetailPointRewardChildContentModel(x, _reportEvent.Outline.RecordType)).ToArray();
         /// <summary>
         /// Null when there is no progress or no ranking reward; otherwise a new wrapper is created
         /// on every read.

@@ -40,5 +40,14 @@ namespace Belsavio.Pages.Alliance.Progress
             // A value that is not a ReadyResult throws InvalidCastException.
             set { Response = (ReadyResult) value; }
         }
+
+        /// <summary>
+        /// Confirmation is asked on the first step only, so shouldConfirm is IsFirst; no rank is
+        /// required and no VIP state is known.
+        /// </summary>
+        public Ready(int giftCount, bool shouldConfirm)
+            : this(giftCount, shouldConfirm, 0, () => default(AllianceGiftPageModel.VipStateFlags))
+        {
+        }
     }
 }
