@@ -109,5 +109,15 @@ namespace Belsavio.DataModels
 			if(this.MyRanking != null) this.MyRanking.SetRepository(repository);
 			if(this.Rankings != null) this.Rankings.SetRepository(repository);
 		}
+
+		/// <summary>
+		/// The player's own row, as a ranking entry.
+		/// </summary>
+		public IRanking Self => MyRanking as IRanking;
+
+		/// <summary>
+		/// The rows of the ranking, as ranking entries; none when the server sent none.
+		/// </summary>
+		public System.Collections.Generic.IEnumerable<IRanking> CurrentRankings => System.Linq.Enumerable.Cast<IRanking>(Rankings ?? new Ranking[0]);
 	}
 }

@@ -82,6 +82,10 @@ namespace Belsavio.DataModels
       get;
     }
 
+    /// <summary>
+    /// Whether the entry stands among the first ten ranks.
+    /// </summary>
+    bool IsInTopTen => Rank >= 1 && Rank <= 10;
   }
 
 }

@@ -453,6 +453,22 @@ namespace Belsavio.DataModels
 			SendMail = 1 << 0,
 			Induce = 1 << 1,
 		}
+
+		/// <summary>
+		/// A player's name and memorial title, as a detail dialog shows them.
+		/// </summary>
+		public class Outline
+		{
+			public Outline(string name, MemorialTitleOutline memorialTitle)
+			{
+				Name = name;
+				MemorialTitle = memorialTitle;
+			}
+
+			public string Name { get; private set; }
+
+			public MemorialTitleOutline MemorialTitle { get; private set; }
+		}
 	}
 
 	public static class PermissionExtensions

@@ -46,5 +46,13 @@ namespace Belsavio.Common.Profile
 			ImageId = master.ImageId;
 			Description = master.Description;
 		}
+
+		/// <summary>
+		/// The dialog shows the title alone: the holder and the power are not read.
+		/// </summary>
+		public ProfileEffectiveTitleDetailDialogModel(EffectiveTitleMaster master, User.Outline holder, string power)
+			: this(master)
+		{
+		}
 	}
 }

@@ -168,6 +168,15 @@ namespace Belsavio.Views.Ranking
             Title = title;
         }
 
+        /// <summary>
+        /// The dialog shows the ranks, the player's own rank and the title alone: the first rank
+        /// and the button it was opened from are not read.
+        /// </summary>
+        public RankingDialogModel(string title, IEnumerable<Belsavio.DataModels.IRanking> ranks, Belsavio.DataModels.IRanking myRank, int firstRank, CommonButton openedFrom)
+            : this(ranks, myRank, title)
+        {
+        }
+
         public string Title { get; private set; }
         public RankingContentModel MyRank { get; private set; }
         public RankingContentModel[] Rankings { get; private set; }
