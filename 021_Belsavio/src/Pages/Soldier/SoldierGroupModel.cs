@@ -25,6 +25,21 @@ namespace Belsavio.Pages.Soldier
 		public SoldierModel SoldierModel { get { return _game.Soldier; } }
 
 		public SoldierGroupSetting InitializingSetting { get; private set; }
+
+		/// <summary>
+		/// The group opens on the defense units when its setting names them, else on the troops.
+		/// </summary>
+		public bool IsDefense { get { return InitializingSetting != null && InitializingSetting.Type == SoldierType.Defense; } }
+
+		public SoldierPageModel GetSoldier()
+		{
+			return new SoldierPageModel(this);
+		}
+
+		public SoldierForDefensePageModel GetSoldierForDefense()
+		{
+			return new SoldierForDefensePageModel(this);
+		}
 	}
 
 	public class SoldierGroupSetting

@@ -207,6 +207,14 @@ namespace Belsavio.Pages.Soldier
       _soldierPageBase.DataContext = DataContext;
       yield break;
     }
+
+    /// <summary>
+    /// Completes on the first back-button click, or when ct is cancelled.
+    /// </summary>
+    public Task AwaitReturn(CancellationToken ct)
+    {
+      return _soldierPageBase.AwaitReturn(ct);
+    }
   }
 
   /// <summary>
