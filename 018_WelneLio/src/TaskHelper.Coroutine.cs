@@ -154,5 +154,16 @@ namespace WelneLio
 		{
 			return Task.WhenAll(tasks);
 		}
+
+		/// <summary>
+		/// A coroutine that waits until the task has ended, whatever its outcome.
+		/// </summary>
+		public static IEnumerator WrapYieldInstruction(Task task)
+		{
+			while (!task.IsCompleted)
+			{
+				yield return null;
+			}
+		}
 	}
 }

@@ -105,5 +105,20 @@ namespace WelneLio {
         public static Task<T> OnSuccessWithTask<T>(this Task task, Func<Task<T>> succesHandler, UnityEngine.Object checkObject) => task.ThenWithTask(x => x.OnSuccessWithTask(succesHandler), checkObject);
 
         public static Task<U> OnSuccessWithTask<T, U>(this Task<T> task, Func<T, Task<U>> succesHandler, UnityEngine.Object checkObject) => task.ThenWithTask(x => x.OnSuccessWithTask(succesHandler), checkObject);
+
+        /// <summary>
+        /// The next step after the task succeeds, as OnSuccessWithTask.
+        /// </summary>
+        public static Task Then(this Task task, Func<Task> next) => task.OnSuccessWithTask(next);
+
+        /// <summary>
+        /// Ends as the task does, or cancelled as soon as ct is cancelled; the task itself runs on.
+        /// </summary>
+        public static async Task CancelWith(this Task task, System.Threading.CancellationToken ct) {
+            var cancelled = new TaskCompletionSource<object>();
+            using (ct.Register(() => cancelled.TrySetCanceled())) {
+                await await Task.WhenAny(task, cancelled.Task);
+            }
+        }
     }
 }

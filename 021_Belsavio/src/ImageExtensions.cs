@@ -1106,5 +1106,28 @@ namespace Belsavio
 			Conrad = 45,
 			Cecile = 93,
 		}
+
+		/// <summary>
+		/// The image that GenerateValooForShare made last: the hero's large picture, which the share dialog shows.
+		/// </summary>
+		public static Sprite ValooShareImage { get; private set; }
+
+		/// <summary>
+		/// Makes the image to share of the hero, then calls back with whether it could; no hero, or no picture of
+		/// it, gives false.
+		/// </summary>
+		public static void GenerateValooForShare(Valiant valoo, Action<bool> onGenerated)
+		{
+			if (valoo == null)
+			{
+				onGenerated(false);
+				return;
+			}
+			Belsavio.Pages.MainScene.Current.AssetManager.GetHeroLargeThumbnailAsync(valoo.ImageId).Then(t =>
+			{
+				ValooShareImage = t.Status == TaskStatus.RanToCompletion ? t.Result : null;
+				onGenerated(ValooShareImage != null);
+			}).FireAndForget();
+		}
 	}
 }

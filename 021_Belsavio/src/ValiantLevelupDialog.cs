@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reactive.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
@@ -115,6 +116,47 @@ namespace Belsavio
             var msgLevelupTask = ShowWindowAsync<string>("levelup:message", param, null, this.CancelOnDestroy).Then(Delay(TimeSpan.FromMilliseconds(1000)));
             yield return StartCoroutine(TaskHelper.WrapYieldInstruction(msgLevelupTask));
             yield return StartCoroutine(GenerateResultType<string>());
+        }
+
+        /// <summary>
+        /// Tweens a value for the content's fade.
+        /// </summary>
+        WelneLio.Timeline.Tweener Tween { get; } = new WelneLio.Timeline.Tweener();
+
+        /// <summary>
+        /// The hero asset at path, loaded once through the asset manager and then kept by it.
+        /// </summary>
+        System.Threading.Tasks.Task<T> CacheAsync<T>(string path)
+        {
+            return this.GetAssetManager().Valiant.LoadAsync<T>(path);
+        }
+
+        /// <summary>
+        /// Shows the message window whose term is key, formatted with param, on this dialog's group (under
+        /// parent if given); completes with the result it closed with, when it is a T.
+        /// </summary>
+        async System.Threading.Tasks.Task<T> ShowWindowAsync<T>(string key, IEnumerable param, GameObject parent, System.Threading.CancellationToken ct)
+        {
+            var model = new CommonDialogModel(null, string.Format(I2.Loc.ScriptLocalization.Get(key), param.Cast<object>().ToArray()), CommonDialogMode.OkOnly, null, TextAlignment.Center);
+            var result = await (await Group.ShowAsync(model, ct, parent)).Closed;
+            return result is T value ? value : default(T);
+        }
+
+        /// <summary>
+        /// Waits the time after the step it follows; ends early when this dialog is destroyed.
+        /// </summary>
+        Func<System.Threading.Tasks.Task> Delay(TimeSpan delay)
+        {
+            return () => System.Threading.Tasks.Task.Delay(delay, CancelOnDestroy);
+        }
+
+        /// <summary>
+        /// Ends the sequence: the dialog closes with the result it holds, when it is a TResult.
+        /// </summary>
+        IEnumerator GenerateResultType<TResult>()
+        {
+            yield return null;
+            Close(Result is TResult ? Result : null);
         }
     }
 }

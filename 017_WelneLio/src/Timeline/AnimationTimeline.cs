@@ -93,3 +93,46 @@ namespace WelneLio.Timeline
         public long Value => (long)Math.Round(From + (To - From) * (double)Progress);
     }
 }
+
+namespace WelneLio.Timeline
+{
+    /// <summary>
+    /// Makes tweens: a value moved from one end to the other over a time, each step given to a setter.
+    /// </summary>
+    public class Tweener
+    {
+        public ValueTween Tween(Action<double> setter, double from, double to, TimeSpan duration) => new ValueTween(setter, from, to, duration);
+    }
+
+    /// <summary>
+    /// A tween not yet started: ToTask runs it, and the token given to CancelWith stops it.
+    /// </summary>
+    public class ValueTween
+    {
+        readonly Action<double> _setter;
+        readonly double _from;
+        readonly double _to;
+        readonly TimeSpan _duration;
+        CancellationToken _ct;
+
+        public ValueTween(Action<double> setter, double from, double to, TimeSpan duration)
+        {
+            _setter = setter;
+            _from = from;
+            _to = to;
+            _duration = duration;
+        }
+
+        public ValueTween CancelWith(CancellationToken ct)
+        {
+            _ct = ct;
+            return this;
+        }
+
+        public Task ToTask()
+        {
+            var anim = new FloatAnimation { Duration = new Duration((int)_duration.TotalMilliseconds), From = (float)_from, To = (float)_to };
+            return anim.StartAsync(() => _setter(anim.Value), _ct);
+        }
+    }
+}

@@ -215,6 +215,19 @@ namespace Belsavio.Dialog {
                 throw;
             }
         }
+
+        /// <summary>
+        /// Shows the movie player of the model on the user's dialog group, beside any modal dialog, and gives it at
+        /// once; the model's close task ends when it closes.
+        /// </summary>
+        public static Belsavio.Pages.Startup.MoviePlayerDialog ShowDialog(this IDialogUser x, Belsavio.Pages.Startup.MoviePlayerDialogModel model) {
+            var group = x.GetDialogGroup();
+            Belsavio.Pages.Startup.MoviePlayerDialog dialog = null;
+            using (group.DialogShowing.Where(d => d.DataContext == model).Subscribe(d => dialog = (Belsavio.Pages.Startup.MoviePlayerDialog)d)) {
+                model.CloseCancellableTask = group.ShowAsync(model, System.Threading.CancellationToken.None);
+            }
+            return dialog;
+        }
     }
 
     /// <summary>

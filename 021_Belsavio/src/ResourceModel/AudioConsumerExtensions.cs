@@ -290,5 +290,19 @@ namespace Belsavio.ResourceModel {
                             ? EnsembleMode.Additional
                             : EnsembleMode.None;
         }
+
+        /// <summary>
+        /// The audio player of the consumer's data bag.
+        /// </summary>
+        public static AudioPlayer GetAudio(this IAudioConsumer audioConsumer) {
+            return audioConsumer.GetDataBagValue<AudioPlayer>();
+        }
+
+        /// <summary>
+        /// Mutes the BGM for a movie; the movie player gives it back as it ends.
+        /// </summary>
+        public static void SetMoviePlayerBgmVolume(this AudioPlayer audioPlayer) {
+            AudioCategories.Bgm.Volume = 0;
+        }
     }
 }

@@ -74,6 +74,14 @@ namespace Belsavio.Pages.Startup
         /// Ends when the dialog showing this model closes.
         /// </summary>
         public Task CloseCancellableTask { get; internal set; }
+
+        /// <summary>
+        /// A movie at the volume of the game's options.
+        /// </summary>
+        public MoviePlayerDialogModel(string movieName)
+            : this(movieName, () => MainScene.Current.DialogModelFactory.QuestModel.MovieVolume)
+        {
+        }
     }
 
     [DataContextType(typeof(MoviePlayerDialogModel))]
@@ -349,6 +357,17 @@ namespace Belsavio.Pages.Startup
             rect.anchorMin = isHorizontal ? new Vector2(0, 1) : new Vector2(1, 1);
             rect.anchorMax = isHorizontal ? new Vector2(0, 1) : new Vector2(1, 1);
             rect.anchoredPosition = new Vector2(0, 0);
+        }
+
+        /// <summary>
+        /// Plays the movie of that name at that volume (turned if horizontal) in a player of its own on the dialog
+        /// group, beside this one, then closes this one. The player gives the BGM back as it ends.
+        /// </summary>
+        public IEnumerator PlayMovieIterator(string movieName, float movieVolume, AudioPlayer audio, TaskNavigation.Navigatables.Dialogs.DialogGroup dialogGroup, CancellationToken ct, bool isHorizontal)
+        {
+            var model = MainScene.Current.DialogModelFactory.CreateMoviePlayer(movieName, movieVolume, isHorizontal, false, false);
+            yield return dialogGroup.ShowDialogAsync(model, ct);
+            Close();
         }
 
         private void RotateScreen(bool isHorizontal)

@@ -169,7 +169,7 @@ namespace Belsavio.Pages.Valiant
                     if(success) {
                         // dialog2 is created here but never passed to the dialog group.
                         ShareModal dialog2 = Prefab.CreateComponentWithoutBinding<ShareModal>();
-                        dg.LaunchDialogAsync(new ShareModalModel()).FireAndForget();
+                        dg.ShowDialogAsync(new ShareModalModel()).FireAndForget();
                     }
                     else {
                         Debug.LogError("Failed to ImageExtensions.GenerateValooForShare");

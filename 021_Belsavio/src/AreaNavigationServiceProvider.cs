@@ -1,0 +1,21 @@
+namespace Belsavio
+{
+    /// <summary>
+    /// The ad banner over the pages: hidden while a movie plays. The ad service is not part of this client, so
+    /// only whether it is shown is kept.
+    /// </summary>
+    public static class AreaNavigationServiceProvider
+    {
+        public static bool IsBannerShown { get; private set; } = true;
+
+        public static void HideBanner()
+        {
+            IsBannerShown = false;
+        }
+
+        public static void ShowBanner()
+        {
+            IsBannerShown = true;
+        }
+    }
+}
