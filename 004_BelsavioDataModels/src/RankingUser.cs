@@ -93,5 +93,10 @@ namespace Belsavio.DataModels
             _inventories = repository;
             if (UserOutline != null) UserOutline.SetRepository(repository);
         }
+
+        /// <summary>
+        /// The ranked user's name, read from UserOutline.
+        /// </summary>
+        public string UserName => UserOutline.Name;
     }
 }

@@ -1020,6 +1020,7 @@ namespace Belsavio.DataModels
     {
         User = 1,
         Alliance = 2,
+        FieldBoss,
     }
 }
 namespace Belsavio.DataModels

@@ -95,5 +95,25 @@ namespace Belsavio.DataModels
 			if (this.MyRanking != null) DependentExtensions.SetRepository((object)this.MyRanking, repository);
 			if (this.Rankings != null) DependentExtensions.SetRepository((System.Collections.Generic.IEnumerable<Ranking>)this.Rankings, repository);
 		}
+
+		/// <summary>
+		/// The user rows of Rankings (those of a user ranking request); none when Rankings is null.
+		/// </summary>
+		public System.Collections.Generic.IEnumerable<RankingUser> UserRankings => System.Linq.Enumerable.OfType<RankingUser>(this.Rankings ?? new Ranking[0]);
+
+		/// <summary>
+		/// The alliance rows of Rankings (those of an alliance ranking request); none when Rankings is null.
+		/// </summary>
+		public System.Collections.Generic.IEnumerable<RankingAlliance> AlianceRankings => System.Linq.Enumerable.OfType<RankingAlliance>(this.Rankings ?? new Ranking[0]);
+
+		/// <summary>
+		/// MyRanking when it is the user's row, else null.
+		/// </summary>
+		public RankingUser UserRanking => this.MyRanking as RankingUser;
+
+		/// <summary>
+		/// MyRanking when it is the user's alliance's row, else null.
+		/// </summary>
+		public RankingAlliance AlianceRanking => this.MyRanking as RankingAlliance;
 	}
 }

@@ -97,5 +97,10 @@ namespace Belsavio.DataModels
             _masters = repository;
             if (Outline != null) DependentExtensions.SetRepository<MasterRepository>(Outline, repository);
         }
+
+        /// <summary>
+        /// The ranked alliance's name, read from Outline.
+        /// </summary>
+        public string AlianceName => Outline.Name;
     }
 }

@@ -8,6 +8,7 @@ using Belsavio.DataModels;
 using Belsavio.Pages.ColosseumTeleport;
 using Belsavio.Pages.Field;
 using Belsavio.Pages.Watchtower;
+using Belsavio.Views.Ranking;
 using WelneLio.Timer;
 using Xunit;
 
@@ -63,6 +64,26 @@ namespace Belsavio.Tests
             Assert.Null(Promotion(1, null).Power);
             Assert.True(Promotion(1, null).HasEnoughCost);
             Assert.False(Promotion(long.MaxValue, null).HasEnoughCost);
+        });
+
+        [Fact]
+        public Task FieldBossRankingSplitsItsRowsAndFindsTheOwnRowOfTheTarget() => GameModelTests.Run(async game =>
+        {
+            var boss = (await game.Field.GetFieldDetailsAsync(new PositionIndex(514, 511), 0, None)).OfType<FieldDetailFieldBoss>().Single();
+            var response = await game.Field.GetFieldBossAttackRankingsAsync(game.Repository.World.Item.Id, boss.FieldBoss.Id, RankingTarget.User);
+            // The mock's rows are user rows: none is an alliance's.
+            Assert.Equal(response.Rankings, response.UserRankings);
+            Assert.Empty(response.AlianceRankings);
+            Assert.Null(response.AlianceRanking);
+            var own = response.UserRanking;
+            RankingDialogModel Dialog(RankingTarget target, string name, int? userRank, int? allianceRank) =>
+                new RankingDialogModel(None, RankingType.FieldBoss, target, response.UserRankings, name, userRank, allianceRank);
+            // The own row is the listed one of the target's own rank under the own name; else there is none.
+            Assert.Equal(own.Rank, Dialog(RankingTarget.User, own.UserName, own.Rank, null).MyRank.Ranking.Rank);
+            Assert.Equal(own.Rank, Dialog(RankingTarget.Alliance, own.UserName, null, own.Rank).MyRank.Ranking.Rank);
+            Assert.Null(Dialog(RankingTarget.User, own.UserName, null, own.Rank).MyRank);
+            Assert.Null(Dialog(RankingTarget.User, own.UserName + "?", own.Rank, null).MyRank);
+            Assert.Equal(response.Rankings.Length, Dialog(RankingTarget.User, own.UserName, own.Rank, null).Rankings.Length);
         });
     }
 }

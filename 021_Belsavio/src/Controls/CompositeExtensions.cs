@@ -1,4 +1,5 @@
 using System.Threading;
+using UnityEngine;
 using UnityEngine.UI;
 using Belsavio.Pages;
 using WelneLio.UI.Controls;
@@ -33,6 +34,27 @@ namespace Belsavio.Controls
 				x.SetDataBagValue(group);
 			}
 			return group;
+		}
+
+		/// <summary>
+		/// The GameObject of the composite, on which its components (and its data bag) live.
+		/// </summary>
+		public static GameObject GetComposite(this IComposite x)
+		{
+			return ((Component)x).gameObject;
+		}
+
+		/// <summary>
+		/// The T on the GameObject, added first when it has none.
+		/// </summary>
+		public static T GetOrCreateComponent<T>(this GameObject x) where T : Component
+		{
+			var component = x.GetComponent<T>();
+			if (component == null)
+			{
+				component = x.AddComponent<T>();
+			}
+			return component;
 		}
 	}
 }

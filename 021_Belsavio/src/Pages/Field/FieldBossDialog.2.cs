@@ -708,6 +708,21 @@ namespace Belsavio.Pages.Field
             public bool IsAutoRepeatAttackEnabled;
             public MarchButtonInfo ButtonInfo;
         }
+
+        /// <summary>
+        /// The confirmation that starts the auto-repeat attack: yes starts it, cancel does not.
+        /// </summary>
+        public FieldBossAutoRepeatAttackConfirmDialogModel GenerateFieldBossAutoRepeatAttackConfirmDialogModel(System.Threading.CancellationToken ct)
+        {
+            return new FieldBossAutoRepeatAttackConfirmDialogModel(
+                ScriptLocalization.TermDefinition_FieldBossDialog.ConfirmStartAutoRepeatAttackDescription,
+                new[] { ScriptLocalization.TermDefinition.Cancel, ScriptLocalization.TermDefinition_FieldBossDialog.RepeatAttackFieldBoss });
+        }
+
+        /// <summary>
+        /// The field boss menu (attack settings) dialog's model of a boss.
+        /// </summary>
+        public Func<FieldBoss, FieldBossMenuDialogModel> FieldBossMenuDialog => boss => new FieldBossMenuDialogModel(Game.Option, boss, Field);
     }
 
     /// <summary>

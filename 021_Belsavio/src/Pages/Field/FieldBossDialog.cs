@@ -423,7 +423,7 @@ namespace Belsavio.Pages.Field
 
         private IEnumerator ShowRankingDialogIterator(FieldBossDialogModel value, RankingTarget type)
         {
-            var t = this.GetUserManager().GetFieldBossAttackRankingsAsync(value.BossDetail.FieldBoss.Id, NavigationToken);
+            var t = value.GetFieldBossAttackRankingsAsync(type);
             yield return t;
             var response = t.Result;
 
@@ -446,22 +446,22 @@ namespace Belsavio.Pages.Field
         
         private IEnumerator ShowFieldBossSummonerInfoDialogIterator(FieldBossDialogModel model)
         {
-            var dialogModel = model.GenerateFieldBossSummonerInfoDialogModel(NavigationToken);
-            var d = DialogExtensions.GetDialogGroup(this).ShowDialogAsync(new FieldBossSummonerInfoDialog(dialogModel), NavigationToken);
+            var dialogModel = model.CreateFieldBossSummonerInfoDialogModel();
+            var d = DialogExtensions.GetDialogGroup(this).ShowDialogAsync(dialogModel, NavigationToken);
             yield return d;
         }
 
         private IEnumerator ShowTimeAttackInfoDialogIterator(FieldBossDialogModel model)
         {
-            var dialogModel = model.GenerateFieldBossTimeAttackInfoDialogModel(NavigationToken);
-            var d = DialogExtensions.GetDialogGroup(this).ShowDialogAsync(new FieldBossTimeAttackInfoDialog(dialogModel), NavigationToken);
+            var dialogModel = model.CreateFieldBossTimeAttackInfoDialogModel();
+            var d = DialogExtensions.GetDialogGroup(this).ShowDialogAsync(dialogModel, NavigationToken);
             yield return d;
         }
 
         private IEnumerator ShowConfirmAutoRepeatDialogIterator(FieldBossDialogModel model)
         {
             var dialogModel = model.GenerateFieldBossAutoRepeatAttackConfirmDialogModel(NavigationToken);
-            var d = DialogExtensions.GetDialogGroup(this).ShowResultDialogAsync(new FieldBossAutoRepeatAttackConfirmDialog(dialogModel), NavigationToken);
+            var d = DialogExtensions.GetDialogGroup(this).ShowResultDialogAsync<bool>(dialogModel, NavigationToken);
             yield return d;
             var result = d.Result;
             if (result)

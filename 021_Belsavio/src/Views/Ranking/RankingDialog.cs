@@ -177,7 +177,7 @@ namespace Belsavio.Views.Ranking
         {
         }
 
-        public string Title { get; private set; }
+        public string Title { get; internal set; }
         public RankingContentModel MyRank { get; private set; }
         public RankingContentModel[] Rankings { get; private set; }
 
@@ -187,6 +187,16 @@ namespace Belsavio.Views.Ranking
             {
                 yield return new RankingContentModel(rank, true);
             }
+        }
+
+        /// <summary>
+        /// The player's own row is the listed rank of the own user or alliance (by target) under the
+        /// own name; when it is not listed, MyRank stays null. The title is set when the dialog is shown
+        /// (ShowCustomContentDialogAsync); the token and the ranking type are not read.
+        /// </summary>
+        public RankingDialogModel(System.Threading.CancellationToken ct, Belsavio.DataModels.RankingType type, Belsavio.DataModels.RankingTarget target, IEnumerable<Belsavio.DataModels.IRanking> ranks, string myName, int? myUserRank, int? myAllianceRank)
+            : this(ranks, ranks.FirstOrDefault(r => r.Rank == (target == Belsavio.DataModels.RankingTarget.User ? myUserRank : myAllianceRank) && r.Name == myName), null)
+        {
         }
     }
 }
