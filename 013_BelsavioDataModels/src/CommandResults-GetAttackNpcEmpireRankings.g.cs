@@ -119,5 +119,36 @@ namespace Belsavio.DataModels
 		/// The rows of the ranking, as ranking entries; none when the server sent none.
 		/// </summary>
 		public System.Collections.Generic.IEnumerable<IRanking> CurrentRankings => System.Linq.Enumerable.Cast<IRanking>(Rankings ?? new Ranking[0]);
+
+		/// <summary>
+		/// The period's ranking as one entry: the player's own row, with the rows as its Items.
+		/// </summary>
+		public IRanking PeriodLog => new AttackNpcEmpireRankingPeriodLog(Self, CurrentRankings);
+	}
+
+	/// <summary>
+	/// One period of the NPC empire attack ranking: the player's own row (all defaults when the
+	/// player is not ranked), with the period's rows as Items.
+	/// </summary>
+	public class AttackNpcEmpireRankingPeriodLog : IRanking
+	{
+		readonly IRanking _self;
+
+		public AttackNpcEmpireRankingPeriodLog(IRanking self, System.Collections.Generic.IEnumerable<IRanking> items)
+		{
+			_self = self;
+			Items = items;
+		}
+
+		public System.Collections.Generic.IEnumerable<IRanking> Items { get; }
+		public string Point => _self?.Point;
+		public int Rank => _self?.Rank ?? 0;
+		public AllianceSummary Alliance => _self?.Alliance;
+		public string Name => _self?.Name;
+		public int? ImageId => _self?.ImageId;
+		public bool IsSelf => _self != null;
+		public RankingType Type => _self?.Type ?? default(RankingType);
+		public bool HasPointSuffix => _self?.HasPointSuffix ?? false;
+		public IUser User => _self?.User;
 	}
 }

@@ -13,6 +13,7 @@ namespace Belsavio.DataModels {
 		NpcEmpire,
 		ObstacleType01,
 		ObstacleType02,
-		MonsterCastle
+		MonsterCastle,
+		Promotion,
 	}
 }

@@ -90,5 +90,33 @@ namespace Belsavio.DataModels
                 case 1: Id = (int)value; break;
             }
         }
+
+        /// <summary>
+        /// The ranking of the player's world for the period the parameter names: DaysAgo 0 is the
+        /// current one.
+        /// </summary>
+        public GetAttackNpcEmpireRankingsRequest(AttackNpcEmpireRankingsParam param)
+            : this(null, param.DaysAgo)
+        {
+        }
+    }
+
+    /// <summary>
+    /// Which period of the NPC empire attack ranking to ask for, and how it is to be shown.
+    /// </summary>
+    public class AttackNpcEmpireRankingsParam
+    {
+        public int DaysAgo { get; set; }
+
+        public RankingDisplayType RankingDisplayType { get; set; }
+    }
+
+    /// <summary>
+    /// What a weekly ranking is ordered by when shown.
+    /// </summary>
+    public enum RankingDisplayType
+    {
+        WeeklyBattleScore,
+        WeeklyDefeatCount,
     }
 }

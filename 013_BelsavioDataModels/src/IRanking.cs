@@ -86,6 +86,11 @@ namespace Belsavio.DataModels
     /// Whether the entry stands among the first ten ranks.
     /// </summary>
     bool IsInTopTen => Rank >= 1 && Rank <= 10;
+
+    /// <summary>
+    /// The rows of the ranking that this entry stands for; none for a single row.
+    /// </summary>
+    System.Collections.Generic.IEnumerable<IRanking> Items => System.Linq.Enumerable.Empty<IRanking>();
   }
 
 }

@@ -1275,7 +1275,7 @@ namespace Belsavio
         /// <param name="worldId">ワールドID</param>
         /// <param name="name">付与するプレイヤー名</param>
         /// <returns>ワールド名を付与したプレイヤー名</returns>
-        public static string AddHomeWorldName(int worldId, string name)
+        public static string AddHomeWorldName(this int worldId, string name)
         {
             return string.Format("{0}{1}", GetHomeWorldName(worldId), name);
         }

@@ -21,5 +21,6 @@ namespace Belsavio.Models.FieldObjectSelection
         BeganColosseumTeleport,
         AllianceAttackDetail,
         StartSoloRts,
+        ProcessJumpingToWorldUsingTeleportItem,
     }
 }

@@ -26,5 +26,7 @@ namespace Belsavio.Pages.Field
         AllianceAttackDetail = 18,
         DriftingFieldBossTrace = 19,
         RankingAttackNpcEmpire,
+        InputPosition,
+        JumpToWorld,
     }
 }

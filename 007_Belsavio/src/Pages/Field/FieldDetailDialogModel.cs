@@ -314,5 +314,22 @@ namespace Belsavio.Pages.Field
 		//クリスタルキャッスルのみ取得
 		public Task<GetAttackNpcEmpireRankingsResponse> GetAttackNpcEmpireRankingsAsync()
 			=> this.Model.GetAttackNpcEmpireRankingsAsync(this.World.Id, this.Detail.Id);
+
+		/// <summary>
+		/// The running timer of the cell: an NPC empire's barrier, a trace's time left, or a
+		/// crystal castle's; null when none runs.
+		/// </summary>
+		public ProgressTimer ProgressTimer
+		{
+			get
+			{
+				switch (Detail)
+				{
+					case FieldDetailNpcEmpire npcEmpire: return npcEmpire.ToProgressTimer();
+					case IFieldDetailTrace trace: return trace.ToProgressTimer();
+					default: return CrystalCastle?.ProgressTimer;
+				}
+			}
+		}
 	}
 }

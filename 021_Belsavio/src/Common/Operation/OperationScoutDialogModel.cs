@@ -3,6 +3,8 @@ using Belsavio.Pages.Field;
 using Belsavio.DataModels;
 using System;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 
 namespace Belsavio.Common.Operation
 {
@@ -127,6 +129,22 @@ namespace Belsavio.Common.Operation
 		{
 			Note = note;
 			CanScout = canScout;
+		}
+
+		/// <summary>
+		/// Null until ExecuteFieldAttackAsync has run.
+		/// </summary>
+		public ScoutResult? Result { get; private set; }
+
+		/// <summary>
+		/// Decides the scout from the checks made in the constructor: Success when it may go,
+		/// Failure otherwise. The march itself is sent by the field once its dialog closes with
+		/// FieldTransition.Scout.
+		/// </summary>
+		public Task ExecuteFieldAttackAsync(CancellationToken ct)
+		{
+			Result = new ScoutResult(CanScout ? ScoutType.Success : ScoutType.Failure);
+			return Task.CompletedTask;
 		}
 	}
 }

@@ -271,7 +271,7 @@ namespace Belsavio.Pages.Field
                 return;
             }
 
-            _progressIconImage.gameObject.SetActive(value.Detail.Discriminator == FieldDetailType.StarTreaCell);
+            _progressIconImage.gameObject.SetActive(value.Detail.Discriminator == FieldDetailType.NpcEmpire);
 
             // SwitchButtonsByType is a lazy iterator; the CompositeDisposable constructor
             // enumerates it, and that is what actually hides and re-wires the buttons.
@@ -298,7 +298,7 @@ namespace Belsavio.Pages.Field
             SetInfoGroupActive(value.Detail);
             // For these reminder types the status text is fixed, not taken from the domination
             // status.
-            if (value.Detail.Discriminator == FieldDetailType.WarTraceOccupancyReminder)
+            if (value.Detail.Discriminator == FieldDetailType.WarTrace)
             {
                 _statusText.text = ScriptLocalization.TermDefinition_FieldDetailDialog.WarTraceOccupancyReminder;
                 if (value.Detail.User != null)
@@ -308,7 +308,7 @@ namespace Belsavio.Pages.Field
                     SetUserName(value.Detail.User, isColosseum);
                 }
             }
-            else if (value.Detail.Discriminator == FieldDetailType.DriftingFieldBossTraceReminder)
+            else if (value.Detail.Discriminator == FieldDetailType.DriftingFieldBossTrace)
             {
                 _statusText.text = ScriptLocalization.TermDefinition_FieldDetailDialog.DriftingFieldBossTraceReminder;
                 var detail = (FieldDetailDriftingFieldBossTrace)value.Detail;
@@ -338,7 +338,7 @@ namespace Belsavio.Pages.Field
             yield return task;
             if (task.Result)
             {
-                Close(FieldTransition.ProcessJumpingToTignasisUsingTeleportItem);
+                Close(FieldTransition.RandomTeleport);
             }
         }
 
@@ -354,7 +354,7 @@ namespace Belsavio.Pages.Field
                 case FieldDetailType.Promotion:
                     _infoGroup.SetActive(false);
                     break;
-                case FieldDetailType.WarTraceOccupancyReminder:
+                case FieldDetailType.WarTrace:
                     var occupancyReminder = (FieldDetailWarTrace)detail;
                     if (occupancyReminder.RemainderTime > TimeSpan.Zero)
                     {
@@ -407,39 +407,39 @@ namespace Belsavio.Pages.Field
             if (detail == null) { yield break; }
             switch (detail.Discriminator)
             {
-                case FieldDetailType.UserCell:
+                case FieldDetailType.Empire:
                     if (vm.Relationship == UserRelationship.Self)
                     {
-                        yield return SwitchButtonByAction(vm, BottomRightButton, FieldDetailAction.Withdraw, vm.World.IsWatching);
-                        yield return SwitchButtonByAction(vm, BottomLeftButton, FieldDetailAction.EditBarrier, vm.World.IsWatching);
-                        yield return SwitchButtonByAction(vm, LeftButton, FieldDetailAction.JumpRandomly, vm.World.IsWatching);
+                        yield return SwitchButtonByAction(vm, BottomRightButton, FieldDetailAction.Reinforcement, vm.World.IsWatching);
+                        yield return SwitchButtonByAction(vm, BottomLeftButton, FieldDetailAction.Barrier, vm.World.IsWatching);
+                        yield return SwitchButtonByAction(vm, LeftButton, FieldDetailAction.TeleportRandom, vm.World.IsWatching);
                     }
                     else if (vm.Relationship == UserRelationship.Allied)
                     {
-                        yield return SwitchButtonByAction(vm, BottomLeftButton, FieldDetailAction.Withdraw, vm.World.IsWatching);
+                        yield return SwitchButtonByAction(vm, BottomLeftButton, FieldDetailAction.Reinforcement, vm.World.IsWatching);
                         yield return SwitchButtonByAction(vm, BottomRightButton, FieldDetailAction.AllianceAttackDetail, vm.World.IsWatching);
                     }
                     else
                     {
                         yield return SwitchButtonByAction(vm, BottomButton, FieldDetailAction.Attack, vm.World.IsWatching);
-                        yield return SwitchButtonByAction(vm, BottomLeftButton, FieldDetailAction.Ambush, vm.World.IsWatching);
+                        yield return SwitchButtonByAction(vm, BottomLeftButton, FieldDetailAction.AllianceAttack, vm.World.IsWatching);
                         yield return SwitchButtonByAction(vm, BottomRightButton, FieldDetailAction.Scout, vm.World.IsWatching);
                     }
                     if (vm.IsCapturedValiantsEnable)
                     {
-                        yield return SwitchButtonByAction(vm, RightButton, FieldDetailAction.ShowCapturedValiantsDialog, vm.World.IsWatching);
+                        yield return SwitchButtonByAction(vm, RightButton, FieldDetailAction.Prison, vm.World.IsWatching);
                     }
                     break;
-                case FieldDetailType.StarTreaCell:
+                case FieldDetailType.NpcEmpire:
                     yield return SwitchButtonByAction(vm, BottomButton, FieldDetailAction.Attack, vm.World.IsWatching);
-                    yield return SwitchButtonByAction(vm, BottomLeftButton, FieldDetailAction.Ambush, vm.World.IsWatching);
+                    yield return SwitchButtonByAction(vm, BottomLeftButton, FieldDetailAction.AllianceAttack, vm.World.IsWatching);
                     yield return SwitchButtonByAction(vm, BottomRightButton, FieldDetailAction.Scout, vm.World.IsWatching);
-                    yield return SwitchButtonByAction(vm, LeftButton, FieldDetailAction.ShowRankingAttackNpcEmpire, vm.World.IsWatching);
+                    yield return SwitchButtonByAction(vm, LeftButton, FieldDetailAction.RankingAttackNpcEmpire, vm.World.IsWatching);
                     break;
-                case FieldDetailType.GoldenGoliath:
+                case FieldDetailType.Resource:
                     if (vm.IsCollectable)
                     {
-                        yield return SwitchButtonByAction(vm, BottomButton, FieldDetailAction.Collect, vm.World.IsWatching);
+                        yield return SwitchButtonByAction(vm, BottomButton, FieldDetailAction.Collection, vm.World.IsWatching);
                     }
                     else if (vm.Relationship == UserRelationship.Self)
                     {
@@ -449,32 +449,32 @@ namespace Belsavio.Pages.Field
                     {
                         // Another player's Golden Goliath that is not collectable still shows
                         // Collect, but disabled.
-                        yield return SwitchButtonByAction(vm, BottomButton, FieldDetailAction.Collect, vm.World.IsWatching, SoundEffectNames.OkSmall, false);
+                        yield return SwitchButtonByAction(vm, BottomButton, FieldDetailAction.Collection, vm.World.IsWatching, SoundEffectNames.OkSmall, false);
                     }
-                    yield return SwitchButtonByAction(vm, LeftButton, FieldDetailAction.ShowRewardList, vm.World.IsWatching);
+                    yield return SwitchButtonByAction(vm, LeftButton, FieldDetailAction.Reward, vm.World.IsWatching);
                     break;
                 // Decoration shows no action buttons at all.
-                case FieldDetailType.Decoration:
+                case FieldDetailType.Obstacle:
                     // no button
                     break;
                 case FieldDetailType.CrystalCastle:
                     // The same castle button targets the imperial palace in the main world and the
                     // holy site in any other world type. Both actions close to the crystal castle
                     // page.
-                    var action = vm.World.WorldType == WorldType.World
-                        ? FieldDetailAction.MoveToImperialPalace
-                        : FieldDetailAction.MoveToHolySite;
+                    var action = vm.World.WorldType == WorldType.Normal
+                        ? FieldDetailAction.CrystalCastle
+                        : FieldDetailAction.Colosseum;
                     if (vm.Relationship == UserRelationship.Self ||
                         vm.Relationship == UserRelationship.Allied)
                     {
-                        yield return SwitchButtonByAction(vm, BottomRightButton, FieldDetailAction.Withdraw, vm.World.IsWatching);
+                        yield return SwitchButtonByAction(vm, BottomRightButton, FieldDetailAction.Reinforcement, vm.World.IsWatching);
                         yield return SwitchButtonByAction(vm, BottomLeftButton, action, vm.World.IsWatching);
                     }
                     else if (vm.CrystalCastle.IsOpeningCrystalCastleDominationEvent)
                     {
                         yield return SwitchButtonByAction(vm, BottomButton, FieldDetailAction.Attack, vm.World.IsWatching);
                         yield return SwitchButtonByAction(vm, BottomRightButton, FieldDetailAction.Scout, vm.World.IsWatching);
-                        yield return SwitchButtonByAction(vm, BottomLeftButton, FieldDetailAction.Ambush, vm.World.IsWatching);
+                        yield return SwitchButtonByAction(vm, BottomLeftButton, FieldDetailAction.AllianceAttack, vm.World.IsWatching);
                         yield return SwitchButtonByAction(vm, LeftButton, action, vm.World.IsWatching);
                     }
                     else
@@ -482,16 +482,16 @@ namespace Belsavio.Pages.Field
                         yield return SwitchButtonByAction(vm, BottomButton, action, vm.World.IsWatching);
                     }
                     break;
-                case FieldDetailType.WarTraceOccupancyReminder:
-                    yield return SwitchButtonByAction(vm, BottomButton, FieldDetailAction.GoToWarTrace, vm.World.IsWatching);
-                    yield return SwitchButtonByAction(vm, BottomRightButton, FieldDetailAction.SummonFieldBoss, vm.World.IsWatching);
+                case FieldDetailType.WarTrace:
+                    yield return SwitchButtonByAction(vm, BottomButton, FieldDetailAction.Teleport, vm.World.IsWatching);
+                    yield return SwitchButtonByAction(vm, BottomRightButton, FieldDetailAction.FieldBossSummon, vm.World.IsWatching);
                     if (vm.ShowWarTraceInfo)
                     {
-                        yield return SwitchButtonByAction(vm, LeftButton, FieldDetailAction.ShowWarTraceInfo, vm.World.IsWatching);
+                        yield return SwitchButtonByAction(vm, LeftButton, FieldDetailAction.WarTrace, vm.World.IsWatching);
                     }
                     break;
-                case FieldDetailType.DriftingFieldBossTraceReminder:
-                    yield return SwitchButtonByAction(vm, BottomButton, FieldDetailAction.ShowDriftingFieldBossTraceInfo, vm.World.IsWatching);
+                case FieldDetailType.DriftingFieldBossTrace:
+                    yield return SwitchButtonByAction(vm, BottomButton, FieldDetailAction.DriftingFieldBossTrace, vm.World.IsWatching);
                     break;
             }
         }
@@ -516,7 +516,7 @@ namespace Belsavio.Pages.Field
                         TaskHelper.StartCoroutine(GoBackIterator(vm)).FireAndForget();
                     }, isWatching);
                     break;
-                case FieldDetailAction.Withdraw:
+                case FieldDetailAction.Reinforcement:
                     disposable = SetMenuButton(button, label, () =>
                     {
                         TaskHelper.StartCoroutine(ReinforcementIterator(vm)).FireAndForget();
@@ -528,7 +528,7 @@ namespace Belsavio.Pages.Field
                         TaskHelper.StartCoroutine(ScoutIterator(vm)).FireAndForget();
                     }, isWatching);
                     break;
-                case FieldDetailAction.Collect:
+                case FieldDetailAction.Collection:
                     disposable = SetMenuButton(button, label, () =>
                     {
                         TaskHelper.StartCoroutine(CollectionIterator(vm)).FireAndForget();
@@ -539,7 +539,7 @@ namespace Belsavio.Pages.Field
                     {
                     }, isWatching);
                     break;
-                case FieldDetailAction.Ambush:
+                case FieldDetailAction.AllianceAttack:
                     disposable = SetMenuButton(button, label, () =>
                     {
                         TaskHelper.StartCoroutine(RallyAttackIterator(vm)).FireAndForget();
@@ -551,56 +551,56 @@ namespace Belsavio.Pages.Field
                         CloseImmediately(FieldTransition.ProcessJumpingToWorldUsingTeleportItem);
                     }, isWatching);
                     break;
-                case FieldDetailAction.ShowRewardList:
+                case FieldDetailAction.Reward:
                     disposable = SetMenuButton(button, label, () =>
                     {
                         ShowRewardListDialogAsync(vm).FireAndForget();
                     }, isWatching);
                     break;
-                case FieldDetailAction.EditBarrier:
+                case FieldDetailAction.Barrier:
                     disposable = SetMenuButton(button, label, () =>
                     {
                         TaskHelper.StartCoroutine(ShowBarrierDialogIterator(vm, NavigationToken)).FireAndForget();
                     }, isWatching);
                     break;
-                case FieldDetailAction.MoveToImperialPalace:
+                case FieldDetailAction.CrystalCastle:
                     disposable = SetMenuButton(button, label, () =>
                     {
-                        CloseImmediately(FieldTransition.ShowCrystalCastlePage);
+                        CloseImmediately(FieldTransition.CrystalCastle);
                     }, isWatching);
                     break;
-                case FieldDetailAction.ShowCapturedValiantsDialog:
+                case FieldDetailAction.Prison:
                     var user = vm.Detail.User;
                     disposable = SetMenuButton(button, label, () =>
                     {
                         this.ShowCapturedValiantsDialogAsync(user, vm.World.Id, user.Id, NavigationToken).FireAndForget();
                     }, isWatching);
                     break;
-                case FieldDetailAction.JumpRandomly:
+                case FieldDetailAction.TeleportRandom:
                     disposable = SetMenuButton(button, label, () =>
                     {
                         TaskHelper.StartCoroutine(RandomTeleportIterator()).FireAndForget();
                     }, isWatching);
                     break;
-                case FieldDetailAction.MoveToHolySite:
+                case FieldDetailAction.Colosseum:
                     disposable = SetMenuButton(button, label, () =>
                     {
-                        CloseImmediately(FieldTransition.ShowCrystalCastlePage);
+                        CloseImmediately(FieldTransition.CrystalCastle);
                     }, isWatching);
                     break;
-                case FieldDetailAction.GoToWarTrace:
+                case FieldDetailAction.Teleport:
                     disposable = SetMenuButton(button, label, () =>
                     {
                         TaskHelper.StartCoroutine(TeleportIterator(vm)).FireAndForget();
                     }, isWatching);
                     break;
-                case FieldDetailAction.SummonFieldBoss:
+                case FieldDetailAction.FieldBossSummon:
                     disposable = SetMenuButton(button, label, () =>
                     {
                         TaskHelper.StartCoroutine(SummonFieldBossIterator(vm)).FireAndForget();
                     }, isWatching);
                     break;
-                case FieldDetailAction.ShowWarTraceInfo:
+                case FieldDetailAction.WarTrace:
                     disposable = SetMenuButton(button, label, () =>
                     {
                         TaskHelper.StartCoroutine(ShowWarTraceDialogIterator(vm)).FireAndForget();
@@ -612,13 +612,13 @@ namespace Belsavio.Pages.Field
                         TaskHelper.StartCoroutine(AllianceAttackDetailIterator(vm)).FireAndForget();
                     }, isWatching);
                     break;
-                case FieldDetailAction.ShowDriftingFieldBossTraceInfo:
+                case FieldDetailAction.DriftingFieldBossTrace:
                     disposable = SetMenuButton(button, label, () =>
                     {
                         TaskHelper.StartCoroutine(ShowFieldDriftingFieldBossTraceDialogIterator(vm)).FireAndForget();
                     }, isWatching);
                     break;
-                case FieldDetailAction.ShowRankingAttackNpcEmpire:
+                case FieldDetailAction.RankingAttackNpcEmpire:
                     disposable = SetMenuButton(button, label, () =>
                     {
                         TaskHelper.StartCoroutine(ShowRankingAttackNpcEmpireDialogIterator(vm)).FireAndForget();
@@ -736,7 +736,7 @@ namespace Belsavio.Pages.Field
                 yield return Group.ShowWarningMessageAsync(message, NavigationToken);
                 yield break;
             }
-            CloseImmediately(FieldTransition.ShowMarchPage);
+            CloseImmediately(FieldTransition.March);
         }
 
         private void SetShowStatsText(bool value)
@@ -829,7 +829,7 @@ namespace Belsavio.Pages.Field
                 yield break;
             }
 
-            CloseImmediately(FieldTransition.ShowMarchPage);
+            CloseImmediately(FieldTransition.March);
         }
 
         private Task<bool> ValidateAttackAsync(FieldDetailDialogModel model)
@@ -895,7 +895,7 @@ namespace Belsavio.Pages.Field
             var info = vm.Detail.RallyAttackInfos.Items.FirstOrDefault(x => x.IsPromoters);
             if (info != null)
             {
-                CloseImmediately(FieldTransition.ShowRallyAttackPage);
+                CloseImmediately(FieldTransition.RallyPromotion);
                 yield break;
             }
 
@@ -913,7 +913,7 @@ namespace Belsavio.Pages.Field
                 yield break;
             }
 
-            CloseImmediately(FieldTransition.ShowRallyAttackPage);
+            CloseImmediately(FieldTransition.RallyPromotion);
         }
 
         private IEnumerator AllianceAttackDetailIterator(FieldDetailDialogModel vm)
@@ -927,7 +927,7 @@ namespace Belsavio.Pages.Field
                 yield break;
             }
 
-            CloseImmediately(FieldTransition.ShowRallyAttackDetailPage);
+            CloseImmediately(FieldTransition.AllianceAttackDetail);
         }
 
         private IEnumerator ReinforcementIterator(FieldDetailDialogModel vm)
@@ -938,13 +938,13 @@ namespace Belsavio.Pages.Field
                 yield return Group.ShowWarningMessageAsync(message, NavigationToken);
                 yield break;
             }
-            CloseImmediately(FieldTransition.ShowReinforcementPage);
+            CloseImmediately(FieldTransition.Reinforcement);
         }
 
         private IEnumerator ScoutIterator(FieldDetailDialogModel vm)
         {
             var ct = NavigationToken;
-            OperationScoutDialogModel operationScoutDialog = vm.Scout;
+            OperationScoutDialogModel operationScoutDialog = new(vm);
             var task = operationScoutDialog.ExecuteFieldAttackAsync(ct);
             yield return task;
             // Failure keeps the dialog open; every other known result closes it with the same
@@ -954,17 +954,17 @@ namespace Belsavio.Pages.Field
                 switch (operationScoutDialog.Result.Value.Type)
                 {
                     case ScoutType.Success:
-                        CloseImmediately(FieldTransition.ProcessJumpingToTignasisUsingTeleportItem);
+                        CloseImmediately(FieldTransition.Scout);
                         break;
                     case ScoutType.Failure:
                         break;
                     case ScoutType.InsufficientSuccess:
                     case ScoutType.PowerFailure:
-                        CloseImmediately(FieldTransition.ProcessJumpingToTignasisUsingTeleportItem);
+                        CloseImmediately(FieldTransition.Scout);
                         break;
                     case ScoutType.InvalidTargetUser:
                     case ScoutType.InvalidTargetType:
-                        CloseImmediately(FieldTransition.ProcessJumpingToTignasisUsingTeleportItem);
+                        CloseImmediately(FieldTransition.Scout);
                         break;
                 }
             }
@@ -1000,13 +1000,13 @@ namespace Belsavio.Pages.Field
             var name = string.Empty;
             switch (detail.Discriminator)
             {
-                case FieldDetailType.UserCell:
+                case FieldDetailType.Empire:
                     _nameGroup.gameObject.SetActive(false);
                     break;
-                case FieldDetailType.GoldenGoliath:
+                case FieldDetailType.Resource:
                 case FieldDetailType.Promotion:
-                case FieldDetailType.WarTraceOccupancyReminder:
-                case FieldDetailType.DriftingFieldBossTraceReminder:
+                case FieldDetailType.WarTrace:
+                case FieldDetailType.DriftingFieldBossTrace:
                     _nameGroup.gameObject.SetActive(true);
                     name = detail.Format();
                     break;
@@ -1115,18 +1115,18 @@ namespace Belsavio.Pages.Field
             // back.
             if (!IsClosed)
             {
-                Result = FieldTransition.ProcessJumpingWithoutCloseToTignasisUsingTeleportItem;
+                Result = FieldTransition.None;
                 if (task.Result.HasValue)
                 {
                     switch (task.Result)
                     {
-                        case ConsumableCode.TeleporterType.TeleportStone:
-                            Result = FieldTransition.ShowFieldCoordinateSelectionPageWithTeleportStoneResult;
+                        case ConsumableCode.TeleporterType.RtsFieldItem:
+                            Result = FieldTransition.StartSoloRts;
                             break;
                         default:
                             Result = ViewModel.World.IsWatching
-                                ? FieldTransition.ShowFieldCoordinateSelectionPageWithWatchWorldModeResult
-                                : FieldTransition.ShowFieldCoordinateSelectionPageResult;
+                                ? FieldTransition.WorldTeleported
+                                : FieldTransition.RandomTeleport;
                             break;
                     }
                 }
@@ -1152,19 +1152,19 @@ namespace Belsavio.Pages.Field
         {
             var warTrace = vm.Detail as FieldDetailWarTrace;
             if (warTrace == null) { yield break; }
-            var responseTask = this.GetNavigationToken().GetWarTraceInfo(new GetWarTraceInfoRequest(warTrace.WarTrace.Id));
+            var responseTask = vm.GetWarTraceInfoAsync();
             yield return responseTask;
             var response = responseTask.Result;
-            var model = new FieldWarTraceDialogModel(response);
-            yield return Group.ShowFieldWarTraceDialogAsync(model, vm.World.Id, NavigationToken);
+            var model = new FieldWarTraceDialogModel(warTrace, response.Loser, response.VictorWarResultPercentage, response.LoserWarResultPercentage, vm.World.WorldType == WorldType.Colosseum);
+            yield return Group.ShowDialogAsync(model, NavigationToken);
         }
 
         private IEnumerator ShowFieldDriftingFieldBossTraceDialogIterator(FieldDetailDialogModel vm)
         {
             var warTrace = vm.Detail as FieldDetailDriftingFieldBossTrace;
             if (warTrace == null) { yield break; }
-            var model = new FieldDriftingFieldBossTraceDialogModel(warTrace.FieldDriftingFieldBossTrace);
-            yield return Group.ShowFieldDriftingFieldBossTraceDialogAsync(model, vm.World.Id, NavigationToken);
+            var model = new FieldDriftingFieldBossTraceDialogModel(vm.Model, warTrace);
+            yield return Group.ShowDialogAsync(model, NavigationToken);
         }
 
         private IEnumerator ShowAllianceProfileIterator(FieldDetailDialogModel value)
@@ -1178,7 +1178,7 @@ namespace Belsavio.Pages.Field
                     yield return this.NavigateAllianceProfileAsync(AllianceGroupSetting.ToAllianceProfile(value.CrystalCastle.Leader));
                 }
             }
-            else if (value.Detail.Discriminator == FieldDetailType.DriftingFieldBossTraceReminder)
+            else if (value.Detail.Discriminator == FieldDetailType.DriftingFieldBossTrace)
             {
                 var detail = (FieldDetailDriftingFieldBossTrace)value.Detail;
                 if (detail.MvpAlliance != null)
@@ -1202,7 +1202,7 @@ namespace Belsavio.Pages.Field
             Debug.Assert(ranking != null);
             var rankUsers = ranking.Items;
             // The tile's instance index is passed as the NPC empire id for the ranking dialog.
-            var npcEmpireId = vm.Detail.InstanceIndex;
+            var npcEmpireId = vm.Detail.Id;
             var title = ranking.GetTitle(RankingDisplayType.WeeklyDefeatCount);
             var model = new AlternativeRankingDialogModel(
                 new RankingDialogModel(rankUsers, RankingDisplayType.WeeklyBattleScore, RankingUserType.WeeklyHonorableKill, ranking),
@@ -1211,6 +1211,17 @@ namespace Belsavio.Pages.Field
                 RankingDialogTypeUtility.DefeatNpcEmpire,
                 npcEmpireId);
             yield return Group.ShowRankingDialogAsync(model, NavigationToken);
+        }
+
+        /// <summary>
+        /// A resource cell shows what its gathering can give, read from its master; other cells
+        /// show nothing.
+        /// </summary>
+        private Task ShowRewardListDialogAsync(FieldDetailDialogModel vm)
+        {
+            var resource = vm.Detail as FieldDetailResource;
+            if (resource == null) { return Task.CompletedTask; }
+            return Group.ShowDialogAsync(new FieldBossResourceRewardDialogModel(resource.FieldResourceMaster), NavigationToken);
         }
     }
 }

@@ -188,5 +188,14 @@ namespace Belsavio.Views.Ranking
                 yield return new RankingContentModel(rank, true);
             }
         }
+
+        /// <summary>
+        /// The title is the ranking's title for the display type; a myRank with no rank (0) shows
+        /// as outside the ranking.
+        /// </summary>
+        public RankingDialogModel(IEnumerable<Belsavio.DataModels.IRanking> ranks, Belsavio.DataModels.RankingDisplayType displayType, RankingUserType userType, Belsavio.DataModels.IRanking myRank)
+            : this(ranks, myRank?.Rank > 0 ? myRank : null, myRank.GetTitle(displayType))
+        {
+        }
     }
 }
