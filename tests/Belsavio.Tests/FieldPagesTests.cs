@@ -64,5 +64,27 @@ namespace Belsavio.Tests
             Assert.True(Promotion(1, null).HasEnoughCost);
             Assert.False(Promotion(long.MaxValue, null).HasEnoughCost);
         });
+
+        [Fact]
+        public void NpcEmpireAttackRankingListsThePeriodAndTheOwnRowOnlyWhenRanked()
+        {
+            // The current period (0 days ago) of the player's world.
+            var request = new GetAttackNpcEmpireRankingsRequest(new AttackNpcEmpireRankingsParam { DaysAgo = 0, RankingDisplayType = RankingDisplayType.WeeklyBattleScore });
+            Assert.Null(request.WorldId);
+            Assert.Equal(0, request.Id);
+            var rows = new Ranking[] { new RankingUser(1, "30", new UserOutline()), new RankingUser(2, "20", new UserOutline()) };
+            Views.Ranking.RankingDialogModel Dialog(Ranking own)
+            {
+                var log = new GetAttackNpcEmpireRankingsResponse(own, rows).PeriodLog;
+                return new Views.Ranking.RankingDialogModel(log.Items, RankingDisplayType.WeeklyBattleScore, Views.Ranking.RankingUserType.WeeklyHonorableKill, log);
+            }
+            var ranked = Dialog(new RankingUser(2, "20", new UserOutline()));
+            Assert.Equal(new[] { 1, 2 }, ranked.Rankings.Select(x => x.Ranking.Rank));
+            Assert.Equal(2, ranked.MyRank.Ranking.Rank);
+            // Not ranked: the own row shows as outside the ranking, the rows stay.
+            var outside = Dialog(null);
+            Assert.Null(outside.MyRank);
+            Assert.Equal(2, outside.Rankings.Length);
+        }
     }
 }
