@@ -85,6 +85,8 @@ namespace Belsavio.Tests
             Assert.Null(Dialog(RankingTarget.User, own.UserName + "?", own.Rank, null).MyRank);
             Assert.Equal(response.Rankings.Length, Dialog(RankingTarget.User, own.UserName, own.Rank, null).Rankings.Length);
         });
+
+        [Fact]
         public void NpcEmpireAttackRankingListsThePeriodAndTheOwnRowOnlyWhenRanked()
         {
             // The current period (0 days ago) of the player's world.

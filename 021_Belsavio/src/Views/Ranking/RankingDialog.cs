@@ -196,6 +196,10 @@ namespace Belsavio.Views.Ranking
         /// </summary>
         public RankingDialogModel(System.Threading.CancellationToken ct, Belsavio.DataModels.RankingType type, Belsavio.DataModels.RankingTarget target, IEnumerable<Belsavio.DataModels.IRanking> ranks, string myName, int? myUserRank, int? myAllianceRank)
             : this(ranks, ranks.FirstOrDefault(r => r.Rank == (target == Belsavio.DataModels.RankingTarget.User ? myUserRank : myAllianceRank) && r.Name == myName), null)
+        {
+        }
+
+        /// <summary>
         /// The title is the ranking's title for the display type; a myRank with no rank (0) shows
         /// as outside the ranking.
         /// </summary>
