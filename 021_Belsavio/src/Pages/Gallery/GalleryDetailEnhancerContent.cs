@@ -134,7 +134,7 @@ namespace Belsavio.Pages.Gallery
 
         IEnumerator ZoomIterator(Belsavio.DataModels.Enhancer enhancer)
         {
-            var zoomModel = new Pages.Enhancer.EnhancerDetailZoomDialogModel(enhancer, false);
+            var zoomModel = new Pages.Enhancer.EnhancerDetailZoomDialogModel(enhancer);
 
             var group = new TaskNavigation.Navigatables.Dialogs.DialogGroup();
             group.Add(zoomModel);
@@ -157,6 +157,19 @@ namespace Belsavio.Pages.Gallery
         void SetAbilityContentModels(GalleryDetailAbilityListContentModel[] value)
         {
             _abilityListView.DataContext = value;
+        }
+
+        /// <summary>
+        /// Shows the dialogs of the group's models in turn on this view's dialog group; an interruptible one
+        /// is closed by this view's navigation, another only by its own input.
+        /// </summary>
+        async System.Threading.Tasks.Task GetDialog(TaskNavigation.Navigatables.Dialogs.DialogGroup group, bool isInterruptible)
+        {
+            var ct = isInterruptible ? Belsavio.Controls.CompositeExtensions.GetNavigationToken(this) : System.Threading.CancellationToken.None;
+            foreach (var model in group.Models)
+            {
+                await this.GetDialogGroup().ShowModalDialogAsync(model, ct);
+            }
         }
     }
 }

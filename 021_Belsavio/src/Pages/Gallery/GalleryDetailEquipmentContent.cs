@@ -229,8 +229,8 @@ namespace Belsavio.Pages.Gallery
         /// </summary>
         private System.Collections.IEnumerator ShowInstanceAbilityDialogIterator(GalleryDetailEquipmentContentModel value)
         {
-            var dialogModel = new SmithyInstanceAbilityCandidateListDialogModel();
-            var task = dialogModel.ShowAndHide(this.GetDialogManager());
+            var dialogModel = value.CreateSmithyInstanceAbilityCandidateListDialogModel();
+            var task = dialogModel.ShowAndHide(this.GetDialogGroup());
 
             yield return task.AsCoroutine();
         }
@@ -240,7 +240,7 @@ namespace Belsavio.Pages.Gallery
             var model = new EquipmentDetailZoomDialogModel(equipment);
             // The dialog task is wrapped in a DialogGroup and polled each frame until it
             // completes.
-            var dialog = new DialogGroup(model.ShowAndHide(this.GetDialogManager(), model.MaskColor));
+            var dialog = new DialogGroup(model.ShowAndHide(this.GetDialogGroup(), model.MaskColor));
             while (!dialog.IsCompleted)
                 yield return null;
         }
@@ -254,7 +254,7 @@ namespace Belsavio.Pages.Gallery
             var dialogModel = new SmithyCraftEquipmentRecipeDialogModel(equipment);
 
             // The filter accepts every result, so any value the dialog returns is taken.
-            var whenClosed = dialogModel.ShowAndHideForResult(this.GetDialogManager(), _ => true);
+            var whenClosed = dialogModel.ShowAndHideForResult(this.GetDialogGroup(), _ => true);
 
             yield return whenClosed.AsCoroutine();
 

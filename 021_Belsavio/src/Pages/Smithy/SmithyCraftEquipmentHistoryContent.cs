@@ -105,7 +105,7 @@ namespace Belsavio.Pages.Smithy
                     value.AcquiredDate,
                     new AcquisitionMessageDialogModel(value.Equipment.ToItemCodeNumber(1).ToItemCodeNumbers()));
             }
-            yield return ShowDialogAsync(dialog);
+            yield return this.ShowDialogAsync(dialog);
         }
     }
 }

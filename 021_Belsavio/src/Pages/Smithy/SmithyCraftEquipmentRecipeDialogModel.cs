@@ -191,6 +191,35 @@ namespace Belsavio.Pages.Smithy
 			}
 		}
 
+		/// <summary>
+		/// The dialog of the equipment's master at the equipment's grade, in the running game.
+		/// </summary>
+		public SmithyCraftEquipmentRecipeDialogModel(Equipment equipment)
+			: this(MainScene.Current.DialogModelFactory.Game, equipment.MasterId, equipment.Grade)
+		{
+		}
+
+		/// <summary>
+		/// Shows the dialog, modal, on the group until it closes; answers the id of the material picked in it
+		/// when accepts takes it, else null.
+		/// </summary>
+		public async Task<int?> ShowAndHideForResult(TaskNavigation.Navigatables.Dialogs.DialogGroup group, Func<int?, bool> accepts)
+		{
+			var materialId = await group.ShowModalResultDialogAsync<int?>(this);
+			return accepts(materialId) ? materialId : null;
+		}
+
+		/// <summary>
+		/// Combines one of the picked material held, as the combine page does for one, then rebuilds the
+		/// values of the current grade from the inventory it left.
+		/// </summary>
+		public async Task CraftAndRefresh(int materialId)
+		{
+			var material = _game.Smithy.Stackables.GetMaterialHolder(materialId).Item;
+			await _game.Smithy.CombineMaterialAsync(material.Create(1));
+			Invalidate(CurrentGrade);
+		}
+
 		private struct NotifyRecord
 		{
 			public int CurrentGrade;

@@ -51,5 +51,19 @@ namespace Belsavio.Pages.Smithy
 				return Task.CompletedTask;
 			return _model.AcquireCraftedEquipmentAsync(Equipment.Id, Equipment.MasterId, Equipment.Grade);
 		}
+
+		/// <summary>
+		/// A report of an equipment already received, opened only for viewing, with the message of what was
+		/// acquired.
+		/// </summary>
+		protected SmithyCraftEquipmentReportDialogModel(Equipment equipment, DateTimeOffset acquiredDate, Belsavio.Common.AcquisitionMessageDialogModel acquisitionMessage)
+		{
+			Equipment = equipment;
+			Date = acquiredDate.Format();
+			InstanceAbilityContentModel = Equipment.CreateAbilityContentModels(AbilityAggregationTarget.InstanceAbility).ToArray();
+			AcquisitionMessage = acquisitionMessage;
+		}
+
+		public Belsavio.Common.AcquisitionMessageDialogModel AcquisitionMessage { get; private set; }
 	}
 }

@@ -51,5 +51,13 @@ namespace Belsavio.Pages.Smithy
         {
             public AbilityContentModel[] InstanceAbilitieCandidates;
         }
+
+        /// <summary>
+        /// Shows the candidate list dialog, modal, on the group until it closes.
+        /// </summary>
+        public Task ShowAndHide(TaskNavigation.Navigatables.Dialogs.DialogGroup group)
+        {
+            return group.ShowModalDialogAsync(this);
+        }
     }
 }

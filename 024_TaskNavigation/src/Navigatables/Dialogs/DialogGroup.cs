@@ -145,5 +145,34 @@ namespace TaskNavigation.Navigatables.Dialogs
             }
             throw new InvalidOperationException("no dialog shows " + t.FullName);
         });
+
+        readonly Task _shown;
+        readonly System.Collections.Generic.List<object> _models = new System.Collections.Generic.List<object>();
+
+        /// <summary>
+        /// A group standing for the dialogs that shown shows: done when shown is.
+        /// </summary>
+        public DialogGroup(Task shown) : this()
+        {
+            _shown = shown;
+        }
+
+        /// <summary>
+        /// Whether the dialogs the group was made from have closed; a group made otherwise has none to wait for.
+        /// </summary>
+        public bool IsCompleted => _shown == null || _shown.IsCompleted;
+
+        /// <summary>
+        /// Adds a model whose dialog is shown, after those added before it, when the group's models are shown.
+        /// </summary>
+        public void Add(object model)
+        {
+            _models.Add(model);
+        }
+
+        /// <summary>
+        /// The models added to the group, in order.
+        /// </summary>
+        public System.Collections.Generic.IEnumerable<object> Models => _models;
     }
 }
