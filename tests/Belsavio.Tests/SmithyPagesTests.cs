@@ -1,4 +1,8 @@
+using System;
+using System.Linq;
+using Belsavio.DataModels;
 using Belsavio.Pages.Smithy;
+using GeneratedCommon.Dependency;
 using WelneLio.ComponentModel;
 using Xunit;
 
@@ -22,6 +26,23 @@ namespace Belsavio.Tests
             Assert.False(seen.IsCompleted);
             attachable.OnDetaching();
             Assert.True(seen.IsCompletedSuccessfully);
+        }
+
+        // A history entry's craft type is that of the recipe making its equipment at its grade: grade 1 of master 10 is
+        // created, grade 2 upgraded from grade 1; a grade no recipe makes counts as created.
+        [Fact]
+        public void AHistoryEntrysCraftTypeIsThatOfTheRecipeOfItsGrade()
+        {
+            var recipes = new[] { new EquipmentRecipeMaster(1, null, null, new Material[0], 0, 0, 10, 1), new EquipmentRecipeMaster(2, 10, 1, new Material[0], 0, 0, 10, 2) };
+            var ctor = typeof(CacheMasterRepository).GetConstructors().Single(c => c.GetParameters().Length > 40);
+            var masters = (MasterRepository)ctor.Invoke(ctor.GetParameters().Select(p => p.ParameterType == typeof(EquipmentRecipeMaster[]) ? recipes
+                : p.ParameterType.IsArray ? Array.CreateInstance(p.ParameterType.GetElementType(), 0) : null).ToArray());
+            Func<int, EquipmentRecipeType> craftType = grade => new SmithyCraftEquipmentHistoryContentModel(
+                new SmithyInfoCraft(DateTimeOffset.Now, new Equipment(1, 10, grade, null, null).With(masters), null, null, null, null)).CraftType;
+
+            Assert.Equal(EquipmentRecipeType.Creation, craftType(1));
+            Assert.Equal(EquipmentRecipeType.Upgrade, craftType(2));
+            Assert.Equal(EquipmentRecipeType.Creation, craftType(3));
         }
     }
 }

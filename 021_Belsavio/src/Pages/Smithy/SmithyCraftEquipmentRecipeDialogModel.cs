@@ -210,14 +210,13 @@ namespace Belsavio.Pages.Smithy
 		}
 
 		/// <summary>
-		/// Combines one of the picked material held, as the combine page does for one, then rebuilds the
-		/// values of the current grade from the inventory it left.
+		/// No request of the server crafts from a picked material: rebuilds the values of the current grade,
+		/// so the sufficiencies show the inventory as it is now.
 		/// </summary>
-		public async Task CraftAndRefresh(int materialId)
+		public Task CraftAndRefresh(int materialId)
 		{
-			var material = _game.Smithy.Stackables.GetMaterialHolder(materialId).Item;
-			await _game.Smithy.CombineMaterialAsync(material.Create(1));
 			Invalidate(CurrentGrade);
+			return Task.CompletedTask;
 		}
 
 		private struct NotifyRecord
