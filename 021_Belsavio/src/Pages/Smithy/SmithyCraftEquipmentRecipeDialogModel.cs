@@ -191,6 +191,34 @@ namespace Belsavio.Pages.Smithy
 			}
 		}
 
+		/// <summary>
+		/// The dialog of the equipment's master at the equipment's grade, in the running game.
+		/// </summary>
+		public SmithyCraftEquipmentRecipeDialogModel(Equipment equipment)
+			: this(MainScene.Current.DialogModelFactory.Game, equipment.MasterId, equipment.Grade)
+		{
+		}
+
+		/// <summary>
+		/// Shows the dialog, modal, on the group until it closes; answers the id of the material picked in it
+		/// when accepts takes it, else null.
+		/// </summary>
+		public async Task<int?> ShowAndHideForResult(TaskNavigation.Navigatables.Dialogs.DialogGroup group, Func<int?, bool> accepts)
+		{
+			var materialId = await group.ShowModalResultDialogAsync<int?>(this);
+			return accepts(materialId) ? materialId : null;
+		}
+
+		/// <summary>
+		/// No request of the server crafts from a picked material: rebuilds the values of the current grade,
+		/// so the sufficiencies show the inventory as it is now.
+		/// </summary>
+		public Task CraftAndRefresh(int materialId)
+		{
+			Invalidate(CurrentGrade);
+			return Task.CompletedTask;
+		}
+
 		private struct NotifyRecord
 		{
 			public int CurrentGrade;
