@@ -1,3 +1,4 @@
+// Stand-in for the ad banner service over the pages: it shows nothing and keeps only whether the banner is shown.
 namespace Belsavio
 {
     /// <summary>

@@ -11,10 +11,18 @@ using Xunit;
 namespace Belsavio.Tests
 {
     /// <summary>
+    /// Alone: the GameModel tests' logins use the same device (PlayerPrefs, the login token).
+    /// </summary>
+    [CollectionDefinition("Start", DisableParallelization = true)]
+    public class StartCollection
+    {
+    }
+
+    /// <summary>
     /// The start as Player joins it: Player's "_Base" (MainScene), BootstrapPage, frames. MainScene and Player's program
     /// are reached by reflection, as Player reaches MainScene.
     /// </summary>
-    [Collection("Engine")]
+    [Collection("Start")]
     public class StartTests
     {
         static readonly Type Program = Assembly.Load("Player").GetType("Program");
