@@ -25,6 +25,8 @@ namespace Belsavio.Tests
 
         static void RunFrames(Task task)
         {
+            // As in Player: the frames' coroutine runner keeps the context it starts on, and the test's is gone after it.
+            SynchronizationContext.SetSynchronizationContext(null);
             for (var i = 0; i < 1000 && !task.IsCompleted; i++) { PlayerLoop.Frame(); Thread.Sleep(1); }
         }
 
