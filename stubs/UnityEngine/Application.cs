@@ -110,7 +110,8 @@ namespace UnityEngine
         public Object asset { get; internal set; }
     }
 
-    /// <summary>Loads the files shipped beside the program under Resources/: text as TextAsset, images, sounds and prefabs as blank placeholders.</summary>
+    /// <summary>Loads the files shipped beside the program under Resources/: text as TextAsset, images, sounds and prefabs as blank placeholders.
+    /// Art and sound that are not shipped load blank too; a missing data file stays missing.</summary>
     public static class Resources
     {
         static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
@@ -124,7 +125,17 @@ namespace UnityEngine
             var name = Path.GetFileName(path);
             var asset = !Directory.Exists(dir) ? null : Directory.GetFiles(dir).Where(f => Path.GetFileNameWithoutExtension(f) == name && !f.EndsWith(".meta"))
                 .Select(f => FromFile(f, type)).FirstOrDefault(a => a != null);
-            return asset ?? (typeof(Component).IsAssignableFrom(type) ? Placeholder(type, name) : null);
+            return asset ?? (typeof(Component).IsAssignableFrom(type) ? Placeholder(type, name) : Blank(type, name));
+        }
+
+        /// <summary>Art or sound that is not shipped: a blank sprite, texture or audio clip named after its file; else null.</summary>
+        static Object Blank(Type type, string name)
+        {
+            var blank = type == typeof(Sprite) ? Sprite.Create(new Texture2D(2, 2), new Rect(0, 0, 2, 2), Vector2.zero)
+                : typeof(Texture).IsAssignableFrom(type) && type.IsAssignableFrom(typeof(Texture2D)) ? new Texture2D(2, 2)
+                : type == typeof(AudioClip) ? new AudioClip() : (Object)null;
+            if (blank != null) blank.name = name;
+            return blank;
         }
 
         /// <summary>A prefab that is not shipped: the requested component on an inactive GameObject, its serialized
@@ -165,9 +176,10 @@ namespace UnityEngine
         public static Object[] LoadAll(string path, Type type)
         {
             var dir = Path.Combine(Root, path);
-            if (!Directory.Exists(dir)) return new Object[0];
-            return Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith(".meta"))
+            var assets = !Directory.Exists(dir) ? new Object[0] : Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith(".meta"))
                 .Select(f => FromFile(f, type)).Where(a => a != null).ToArray();
+            // Art that is not shipped (an atlas, a folder of images): one blank asset named after the path.
+            return assets.Length == 0 && Blank(type, Path.GetFileName(path)) is Object blank ? new[] { blank } : assets;
         }
         public static T[] LoadAll<T>(string path) where T : Object => LoadAll(path, typeof(T)).Cast<T>().ToArray();
 
