@@ -2,11 +2,15 @@
 // adds BootstrapPage to a GameObject (as the first scene does), and runs frames until the game
 // quits or nothing is left to run. An optional first argument caps the number of frames.
 // Input: a line typed on standard input that names an active GameObject sends it a pointer click, as a tap would.
+// The screen, as text: a line each time a page or dialog opens or closes, naming it; a typed "?" lists what takes a tap.
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Belsavio;
+using TaskNavigation.Navigatables;
+using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -23,8 +27,10 @@ static class Program
         for (var frame = 0; frame < maxFrames && !PlayerLoop.QuitRequested && !(frame > 0 && PlayerLoop.IsIdle); frame++)
         {
             while (lines.TryDequeue(out var name))
-                Click(name);
+                if (name == "?") ListTaps();
+                else Click(name);
             PlayerLoop.Frame();
+            ShowScreen();
             Thread.Sleep(16);
         }
         return 0;
@@ -40,6 +46,35 @@ static class Program
         }
         foreach (var handler in target.GetComponents<IPointerClickHandler>())
             handler.OnPointerClick(new PointerEventData());
+    }
+
+    static readonly HashSet<NavigatableBase> Shown = new HashSet<NavigatableBase>();
+
+    /// <summary>A line for each page or dialog that opened or closed since the last frame.</summary>
+    static void ShowScreen()
+    {
+        var now = Object.FindObjectsOfType<NavigatableBase>();
+        foreach (var view in Shown.Where(v => !now.Contains(v)).ToArray())
+        {
+            Shown.Remove(view);
+            System.Console.WriteLine($"[screen] {Kind(view)} closed: {view.GetType().Name}");
+        }
+        foreach (var view in now.Where(v => !Shown.Contains(v)))
+        {
+            Shown.Add(view);
+            System.Console.WriteLine($"[screen] {Kind(view)} opened: {view.GetType().Name}");
+        }
+    }
+
+    static string Kind(NavigatableBase view) => view is DialogBase ? "dialog" : "page";
+
+    /// <summary>The names of the active GameObjects that take a tap, as Click finds them.</summary>
+    static void ListTaps()
+    {
+        var names = Object.FindObjectsOfType<GameObject>()
+            .Where(g => g.GetComponents<IPointerClickHandler>().Any(h => !(h is Behaviour b) || b.enabled))
+            .Select(g => g.name).Distinct().OrderBy(n => n);
+        System.Console.WriteLine("[screen] taps: " + string.Join(", ", names));
     }
 
     /// <summary>What the scene "_Base" holds: a GameObject with MainScene, its serialized fields holding blank objects
