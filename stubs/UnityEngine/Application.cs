@@ -128,19 +128,30 @@ namespace UnityEngine
             return asset ?? (typeof(Component).IsAssignableFrom(type) ? Placeholder(type, name) : Blank(type, name));
         }
 
-        /// <summary>Art or sound that is not shipped: a blank sprite, texture or audio clip named after its file; else null.</summary>
+        /// <summary>Art or sound that is not shipped: a blank sprite, texture, audio clip or prefab (an inactive blank object)
+        /// named after its file; else null.</summary>
         static Object Blank(Type type, string name)
         {
             var blank = type == typeof(Sprite) ? Sprite.Create(new Texture2D(2, 2), new Rect(0, 0, 2, 2), Vector2.zero)
+                : type == typeof(GameObject) ? Inactive(new GameObject(name, typeof(RectTransform)))
                 : typeof(Texture).IsAssignableFrom(type) && type.IsAssignableFrom(typeof(Texture2D)) ? new Texture2D(2, 2)
                 : type == typeof(AudioClip) ? new AudioClip() : (Object)null;
             if (blank != null) blank.name = name;
             return blank;
         }
 
+        static GameObject Inactive(GameObject go)
+        {
+            go.SetActive(false);
+            return go;
+        }
+
         /// <summary>A prefab that is not shipped: the requested component on an inactive GameObject, its serialized
-        /// GameObject and component fields holding blank children named after the fields, lists and arrays empty.
-        /// Its objects carry a RectTransform, as those of the UI prefabs do.</summary>
+        /// GameObject and component fields holding blank children named after the fields, lists and arrays empty, strings
+        /// empty (as the engine serializes an unset string).
+        /// Its objects carry a RectTransform, as those of the UI prefabs do; an engine component's own references
+        /// (a ScrollRect's content and viewport, ...) are blank children too, and a component that code asks of one of
+        /// its objects with GetComponent is there, blank (GameObject.GetComponent).</summary>
         static Component Placeholder(Type type, string name)
         {
             var go = new GameObject(name);
@@ -151,26 +162,36 @@ namespace UnityEngine
             return component;
         }
 
-        static void FillBlank(Component component, int depth)
+        internal static Component FillBlank(Component component, int depth)
         {
-            for (var t = component.GetType(); t != typeof(Component); t = t.BaseType)
+            // A component's object is blank: what else code asks of it with GetComponent is there (GameObject.GetComponent).
+            // The object of a GameObject field or prefab stays bare: which components it holds is its prefab's content.
+            component.gameObject.blank = true;
+            for (var t = component.GetType(); depth >= 0 && t != typeof(Component); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.GetValue(component) != null) continue;
                     var ft = f.FieldType;
                     if (ft.IsArray) f.SetValue(component, Array.CreateInstance(ft.GetElementType(), 0));
                     else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(component, Activator.CreateInstance(ft));
-                    else if (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract)
-                    {
-                        var child = new GameObject(f.Name);
-                        child.AddComponent<RectTransform>();
-                        child.transform.SetParent(component.transform);
-                        if (ft == typeof(GameObject)) { f.SetValue(component, child); continue; }
-                        var blank = child.AddComponent(ft);
-                        f.SetValue(component, blank);
-                        if (depth > 0) FillBlank(blank, depth - 1);
-                    }
+                    else if (IsBlankable(ft)) f.SetValue(component, BlankChild(component, f.Name, ft, depth));
+                    else if (ft == typeof(string)) f.SetValue(component, "");
                 }
+            if (component.GetType().Assembly == typeof(Component).Assembly && !(component is Transform))
+                foreach (var p in component.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
+                    if (p.CanWrite && IsBlankable(p.PropertyType) && p.GetValue(component) == null)
+                        p.SetValue(component, BlankChild(component, p.Name, p.PropertyType, depth));
+            return component;
+        }
+
+        static bool IsBlankable(Type type) => type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) && !type.IsAbstract;
+
+        static Object BlankChild(Component component, string name, Type type, int depth)
+        {
+            var child = new GameObject(name);
+            child.AddComponent<RectTransform>();
+            child.transform.SetParent(component.transform);
+            return type == typeof(GameObject) ? child : (Object)child.AddComponent(type, c => FillBlank(c, depth - 1));
         }
 
         public static Object[] LoadAll(string path, Type type)

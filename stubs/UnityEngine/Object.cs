@@ -102,7 +102,7 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> all = new List<GameObject>();
         internal readonly List<Component> components = new List<Component>();
-        internal bool keep;
+        internal bool keep, blank;
         bool _active = true;
 
         public GameObject() : this("New Game Object") { }
@@ -139,7 +139,10 @@ namespace UnityEngine
         }
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-        public Component AddComponent(Type type)
+        public Component AddComponent(Type type) => AddComponent(type, null);
+
+        /// <summary>Fill, if given, sets the new component's fields before it wakes, as a prefab's are set (see Resources).</summary>
+        internal Component AddComponent(Type type, Action<Component> fill)
         {
             if (type == typeof(Transform) && components.Count > 0) return transform;
             if (type == typeof(RectTransform) && components.Count > 0 && !(transform is RectTransform))
@@ -155,6 +158,7 @@ namespace UnityEngine
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
             components.Add(c);
+            fill?.Invoke(c);
             if (c is Behaviour b && activeInHierarchy) b.HierarchyActiveChanged(true);
             return c;
         }
@@ -194,7 +198,7 @@ namespace UnityEngine
 
         GameObject Clone(Transform parent, Dictionary<Object, Object> clones)
         {
-            var copy = new GameObject(name) { layer = layer, tag = tag, _active = _active };
+            var copy = new GameObject(name) { layer = layer, tag = tag, _active = _active, blank = blank };
             clones[this] = copy;
             copy.transform.SetParent(parent);
             var rt = transform as RectTransform;
@@ -214,7 +218,9 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
+        /// <summary>On an object of a blank placeholder (Resources), a component that is asked for is there, blank, as the prefab would carry it.</summary>
+        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType)
+            ?? (blank && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract ? AddComponent(type, c => Resources.FillBlank(c, 1)) : null);
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
         public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
@@ -330,7 +336,9 @@ namespace UnityEngine
             var copy = (Behaviour)Activator.CreateInstance(GetType(), true);
             for (var t = GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!f.IsInitOnly && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)))
+                    // An engine component's own references (a ScrollRect's content, ...) are serialized too.
+                    if (!f.IsInitOnly && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)
+                        || t.Assembly == typeof(Object).Assembly && typeof(Object).IsAssignableFrom(f.FieldType)))
                         f.SetValue(copy, f.GetValue(this));
             return copy;
         }
