@@ -266,7 +266,7 @@ namespace UnityEngine
             return (T)behaviour;
         }
         public T[] GetBehaviours<T>() where T : StateMachineBehaviour => new[] { GetBehaviour<T>() };
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { normalizedTime = 1f };
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { normalizedTime = 1f, blank = true };
         public void Rebind() => _values.Clear();
     }
 
