@@ -58,6 +58,11 @@ namespace TaskNavigation.Navigation
         protected virtual Transition GetCommonTransition(object dataContext, StateMachinePageNavigatorBase pageNavigator) => null;
 
         /// <summary>
+        /// The data context of a page run without one.
+        /// </summary>
+        protected virtual object PageDataContext => null;
+
+        /// <summary>
         /// The state stack to start from; null starts at the first state added.
         /// </summary>
         protected virtual IEnumerable<int> GetInitialState(IEnumerable<int> stateStack) => stateStack;
@@ -101,7 +106,7 @@ namespace TaskNavigation.Navigation
         }
 
         protected Task<TransitionKey> RunAsync<TPage>(Func<TPage, Transition> transition, CancellationToken ct) where TPage : PageViewBase =>
-            RunAsync(null, transition, ct);
+            RunAsync(PageDataContext, transition, ct);
 
         /// <summary>
         /// Shows the page with its data context and initialises it, then completes with the key of the first of its
@@ -195,7 +200,7 @@ namespace TaskNavigation.Navigation
         /// </summary>
         protected Task<TransitionKey> RunInPageAsync<TPage>(Func<CancellationToken, Task<TransitionKey>> run, CancellationToken ct) where TPage : PageViewBase
         {
-            if (!(CurrentPage is TPage page)) return RunAsync<TPage>(null, p => new Transition { run }, ct);
+            if (!(CurrentPage is TPage page)) return RunAsync<TPage>(PageDataContext, p => new Transition { run }, ct);
             return WaitAsync(page, page.DataContext, p => new Transition { run });
         }
     }
@@ -211,5 +216,10 @@ namespace TaskNavigation.Navigation
         }
 
         public TGroupModel GroupModel { get; }
+
+        /// <summary>
+        /// A page run without a data context has the group model.
+        /// </summary>
+        protected override object PageDataContext => GroupModel;
     }
 }
