@@ -37,10 +37,10 @@ namespace GeneratedCommon.Api
             {
                 if (exclusive)
                 {
-                    await _lock.WaitAsync(ct).ConfigureAwait(false);
+                    await _lock.WaitAsync(ct);
                     locked = true;
                 }
-                res = await Client.Post<TReq, TRes>(methodName, relativeUrl, arg, isSecure, ct, null).ConfigureAwait(false);
+                res = await Client.Post<TReq, TRes>(methodName, relativeUrl, arg, isSecure, ct, null);
                 var baseUrl = (res as IBaseUrlResponse)?.BaseUrl;
                 if (baseUrl != null) (Client as ApiClient)?.SetBaseUrl(baseUrl);
             }
