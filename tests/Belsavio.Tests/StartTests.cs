@@ -4,6 +4,9 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using Belsavio.Models;
+using Belsavio.Pages.City;
+using SystemAsync;
+using TaskNavigation.GroupNavigation;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -64,6 +67,10 @@ namespace Belsavio.Tests
             var scene = mainScene.GetProperty("Current").GetValue(null);
             var game = (GameModel)mainScene.GetField("_game", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(scene);
             Assert.False(game.Login.IsLoggedIn);
+            // The page group navigator shows each page with its data context.
+            var navigator = (PageGroupNavigator)mainScene.GetProperty("GroupNavigator").GetValue(scene);
+            object cityData = null;
+            navigator.PageDataContextChanged.Subscribe(e => { if (e.Page is CityPage) cityData = e.DataContext; });
 
             // The button is there before the page waits for its tap: it is tapped, once a second, until the page is left.
             var taps = Stopwatch.StartNew();
@@ -78,6 +85,11 @@ namespace Belsavio.Tests
                 if (GameObject.Find("_agreeButton") != null) Invoke("Click", "_agreeButton");
                 return game.Login.IsLoggedIn;
             }, 60), "logged in");
+
+            // The login goes on to the City page group: its page comes with the group's model.
+            Assert.True(RunFrames(() => cityData != null, 60), "the City page");
+            Assert.IsType<CityGroupModel>(cityData);
+            Assert.Equal("City", navigator.CurrentGroupKey);
         }
     }
 }
