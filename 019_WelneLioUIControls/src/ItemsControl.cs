@@ -11,6 +11,7 @@ namespace WelneLio.UI.Controls
     /// <summary>
     /// Makes one item view from its template for each item of its source (its data context), with the item as
     /// the view's data context; an item view's click is raised as ItemClicked and as its own click, its hold as ItemHeld.
+    /// A template with no view makes item views that only take a tap, named "list[index]".
     /// </summary>
     public class ItemsControl : CommonView
     {
@@ -65,8 +66,13 @@ namespace WelneLio.UI.Controls
                     _itemViews.Add(itemView);
                     _viewCreated.OnNext(new ViewCreatedEventPattern(this, itemView));
                     var view = itemView.GetComponent<CommonView>();
+                    // A template that holds no view (a blank object) makes plain views that take a tap, named after the
+                    // list and the item's place in it.
                     if (view == null)
-                        continue;
+                    {
+                        view = itemView.AddComponent<CommonTangibleView>();
+                        itemView.name = name + "[" + (_itemViews.Count - 1) + "]";
+                    }
                     view.DataContext = item;
                     var clicked = item;
                     subscriptions.Add(view.Click.Subscribe(x =>

@@ -128,8 +128,9 @@ namespace UnityEngine
         }
 
         /// <summary>A prefab that is not shipped: the requested component on an inactive GameObject, its serialized
-        /// GameObject and component fields holding blank children named after the fields, lists and arrays empty.
-        /// Its objects carry a RectTransform, as those of the UI prefabs do.</summary>
+        /// GameObject and component fields holding blank children named after the fields, and its lists and arrays of
+        /// them one such child (other lists and arrays empty). Its objects carry a RectTransform, as those of the UI
+        /// prefabs do.</summary>
         static Component Placeholder(Type type, string name)
         {
             var go = new GameObject(name);
@@ -147,19 +148,35 @@ namespace UnityEngine
                 {
                     if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.GetValue(component) != null) continue;
                     var ft = f.FieldType;
-                    if (ft.IsArray) f.SetValue(component, Array.CreateInstance(ft.GetElementType(), 0));
-                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(component, Activator.CreateInstance(ft));
-                    else if (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract)
+                    if (ft.IsArray)
                     {
-                        var child = new GameObject(f.Name);
-                        child.AddComponent<RectTransform>();
-                        child.transform.SetParent(component.transform);
-                        if (ft == typeof(GameObject)) { f.SetValue(component, child); continue; }
-                        var blank = child.AddComponent(ft);
-                        f.SetValue(component, blank);
-                        if (depth > 0) FillBlank(blank, depth - 1);
+                        var blank = Blank(ft.GetElementType(), f.Name, component, depth);
+                        var array = Array.CreateInstance(ft.GetElementType(), blank != null ? 1 : 0);
+                        if (blank != null) array.SetValue(blank, 0);
+                        f.SetValue(component, array);
                     }
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+                    {
+                        var list = (System.Collections.IList)Activator.CreateInstance(ft);
+                        var blank = Blank(ft.GetGenericArguments()[0], f.Name, component, depth);
+                        if (blank != null) list.Add(blank);
+                        f.SetValue(component, list);
+                    }
+                    else if (Blank(ft, f.Name, component, depth) is Object blank) f.SetValue(component, blank);
                 }
+        }
+
+        /// <summary>A blank GameObject or component of the type (none for other types) on a child named after the field.</summary>
+        static Object Blank(Type type, string name, Component parent, int depth)
+        {
+            if (type != typeof(GameObject) && !(typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)) return null;
+            var child = new GameObject(name);
+            child.AddComponent<RectTransform>();
+            child.transform.SetParent(parent.transform);
+            if (type == typeof(GameObject)) return child;
+            var blank = child.AddComponent(type);
+            if (depth > 0) FillBlank(blank, depth - 1);
+            return blank;
         }
 
         public static Object[] LoadAll(string path, Type type)

@@ -182,11 +182,19 @@ namespace UnityEngine
         {
             var clones = new Dictionary<Object, Object>();
             var copy = Clone(parent, clones);
-            // As the engine does, a field of a clone that pointed into the original's hierarchy points into the copy.
+            // As the engine does, a field of a clone that pointed into the original's hierarchy points into the copy,
+            // and so does an element of a list or array field, in a list or array of the copy's own.
             foreach (var c in clones.Values.OfType<Component>())
                 for (var t = c.GetType(); t != typeof(Component); t = t.BaseType)
                     foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                         if (f.GetValue(c) is Object o && !ReferenceEquals(o, null) && clones.TryGetValue(o, out var clone)) f.SetValue(c, clone);
+                        else if (f.GetValue(c) is IList list && !f.IsInitOnly && list.OfType<Object>().Any(e => clones.ContainsKey(e)))
+                        {
+                            var copied = list is Array array ? (IList)array.Clone() : (IList)Activator.CreateInstance(list.GetType(), list);
+                            for (var i = 0; i < copied.Count; i++)
+                                if (copied[i] is Object e && !ReferenceEquals(e, null) && clones.TryGetValue(e, out var eclone)) copied[i] = eclone;
+                            f.SetValue(c, copied);
+                        }
             if (parent == null && copy.activeInHierarchy)
                 copy.ActiveChanged(true);
             return copy;
