@@ -7,8 +7,28 @@ namespace Belsavio.DataModels
 	/// <summary>
 	/// 凛々ボイス.
 	/// </summary>
-	public class ValiantTemplateVoiceMaster
+	public class ValiantTemplateVoiceMaster : IRecordAccessor
 	{
+		static readonly string[] FieldNames = { "cv_name", "hourly", "leveled_up", "captured", "sealed", "dead", "built", "researched", "detail",
+			"acquired_reward", "recommended_sku_item", "daily_bonus", "attack_city", "defense_city", "attack_field_boss", "item_use", "summoned",
+			"introduction", "ranking_event_good_record", "ranking_event_excellent_record" };
+
+		static readonly System.Reflection.PropertyInfo[] Properties = FieldNames
+			.Select(n => typeof(ValiantTemplateVoiceMaster).GetProperty(string.Concat(n.Split('_').Select(w => char.ToUpperInvariant(w[0]) + w.Substring(1))))).ToArray();
+
+		/// <summary>
+		/// A record (the template's voice_master), read and written by the field names of the stored masters.
+		/// </summary>
+		static ValiantTemplateVoiceMaster()
+		{
+			TypeRepository.Register(typeof(ValiantTemplateVoiceMaster), new ComplexTypeInfo(typeof(ValiantTemplateVoiceMaster),
+				Properties.Select((p, i) => new RecordFieldInfo(p.PropertyType, FieldNames[i], i, false)), 1956606851, () => new ValiantTemplateVoiceMaster()));
+		}
+
+		object IRecordAccessor.Get(int index) => Properties[index].GetValue(this);
+
+		void IRecordAccessor.Set(int index, object value) => Properties[index].SetValue(this, value);
+
 		/// <summary>
 		/// Parameterless constructor left for the serializer, which fills the properties
 		/// afterwards.

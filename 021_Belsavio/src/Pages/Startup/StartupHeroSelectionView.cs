@@ -174,6 +174,7 @@ namespace Belsavio.Pages.Startup
         public Task<HeroSelectionResult> AwaitItemClick(StartupHeroSelectionViewModel model, string bgmName, CancellationToken ct)
         {
             this.Play(AudioCategories.Bgm, bgmName, 0.2f);
+            DataContext = model;
             return TaskHelper.StartCoroutine<HeroSelectionResult>(c => SelectionIterator(model, c, ct));
         }
 
