@@ -95,6 +95,8 @@ namespace Belsavio.Tests
 
             var left = await game.Alliance.OpenAllianceGiftsAsync(new[] { id });
             Assert.DoesNotContain(left.Items, x => x.Id == id);
+            var opened = left.OpenedItems.Single(x => x.Id == id);
+            Assert.Equal(game.Masters.GetAllianceGift(opened.MasterId).Name, opened.Name);
         });
 
         [Fact]

@@ -25,6 +25,16 @@ namespace Belsavio.Tests
         });
 
         [Fact]
+        public Task FinishingTheFirstMainQuestGivesTheNext() => GameModelTests.Run(async game =>
+        {
+            // The mock's first main quest is finished by joining an alliance; the next by order is 10000.
+            Assert.Equal(5005000, game.Quest.RecommendationQuest.Quest.Id);
+            var open = (await game.Alliance.SearchAllianceAsync("いの人")).Outlines.Single();
+            await game.Alliance.RequestJoinAllianceAsync(open.Id);
+            Assert.Equal(10000, game.Quest.RecommendationQuest.Quest.Id);
+        });
+
+        [Fact]
         public Task ShowsARankingsDetail() => GameModelTests.Run(async game =>
         {
             // The outline id packs period * 10000 + type * 100 + index, as the mock's outlines carry it.
