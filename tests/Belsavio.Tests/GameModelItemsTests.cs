@@ -57,14 +57,16 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task UsesAResourceConsumable() => GameModelTests.Run(async game =>
+        public Task UsesThreeOfAResourceConsumable() => GameModelTests.Run(async game =>
         {
             var use = new ConsumableUseModel(game.Consumable);
-            var wood = use.GetFilteredItems(null).First(x => x.Item.ConsumableMaster.Code == ConsumableCode.Acquisition(ParameterCode.Wood, 1));
-            var (held, before) = (wood.Quantity, game.Repository.Current.GetCurrentIncrement(ParameterCode.Wood));
-            Assert.Equal(1, await use.UseAsync(new ConsumableUseArgs(wood.ConsumableModel, ItemUseType.None), null, 1));
-            Assert.Equal(held - 1, wood.Quantity);
-            Assert.True(game.Repository.Current.GetCurrentIncrement(ParameterCode.Wood) > before);
+            var stone = use.GetFilteredItems(null).First(x => x.Item.ConsumableMaster.Code == ConsumableCode.Acquisition(ParameterCode.Stone, 1));
+            // The player holds one; the shop sells one a purchase.
+            for (var i = 0; i < 2; i++) await game.Shop.BuyShopItemAsync(stone.Item.MasterId, ItemMasterType.Consumable, ParameterCode.ChargeCoin, 1);
+            var (held, before) = (stone.Quantity, game.Repository.Current.GetCurrentIncrement(ParameterCode.Stone));
+            Assert.Equal(3, await use.UseAsync(new ConsumableUseArgs(stone.ConsumableModel, ItemUseType.None), null, 3));
+            Assert.Equal(held - 3, stone.Quantity);
+            Assert.True(game.Repository.Current.GetCurrentIncrement(ParameterCode.Stone) > before);
         });
 
         [Fact]

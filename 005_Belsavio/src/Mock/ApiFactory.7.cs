@@ -320,7 +320,7 @@ namespace Belsavio.Mock
                 // A consumable with no selling info costs zero coin here and never fails this
                 // check.
                 var chargeCoin = m.Info.SellingInfo?.ChargeCoin ?? 0;
-                if (syncRepository.ChargeCoin < chargeCoin)
+                if (syncRepository.ChargeCoin < chargeCoin * (arg.Quantity ?? 1))
                     throw new DataModels.ApplicationException(DataModels.ApplicationErrorType.None, "ゴールドが足りない");
             }
             // The item or currency is spent before the effect is applied. If a handler below
@@ -345,7 +345,7 @@ namespace Belsavio.Mock
                        CapacityExtension(arg) ??
                        SkillReset(arg);
 
-            return WithDelay(new DataModels.UseConsumableResponse(1, diff, null));
+            return WithDelay(new DataModels.UseConsumableResponse(arg.Quantity ?? 1, diff, null));
         }
 
         DataModels.SyncDifferences Rename(DataModels.UseConsumableRequest arg)
@@ -529,14 +529,15 @@ namespace Belsavio.Mock
             var code = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId).Code;
             if (code.Type != DataModels.ConsumableType.Acquisition) return null;
 
-            // Resource recovery adds the master quantity to the stored resource amount. The
-            // resource entry must already exist, because First throws when it is missing.
+            // Resource recovery adds the master quantity, once for each item used, to the stored
+            // resource amount. The resource entry must already exist, because First throws when it
+            // is missing.
             if (code.ParameterCode.IsResource)
             {
                 var resources = buffer.Repository.Resources.Item;
                 var value = resources.Items.First(_ => _.Code == code.ParameterCode);
                 var m = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId);
-                var quantity = ExtractValue(Masters, m);
+                var quantity = ExtractValue(Masters, m) * (arg.Quantity ?? 1);
                 value.Value += quantity;
                 buffer.Update(DataModels.SyncRepositoryProperties.Resources, resources);
             }
@@ -546,7 +547,7 @@ namespace Belsavio.Mock
                 var opt = (DataModels.ItemUseOptionValiant)arg.ItemUseOption;
                 var value = valiants.First(_ => _.Id == opt.ValiantId);
                 var m = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId);
-                var quantity = ExtractValue(Masters, m);
+                var quantity = ExtractValue(Masters, m) * (arg.Quantity ?? 1);
                 var kind = code.ParameterCode;
                 buffer.AddValiantCurrent(opt.ValiantId, kind, quantity);
             }
@@ -578,9 +579,9 @@ namespace Belsavio.Mock
         }
 
         /// <summary>
-        /// Spends one unit of the item from inventory, or its coin or loyalty price. Any other use
-        /// type spends nothing. For inventory use the item is assumed to be held: GetItem returning
-        /// null would fail on the decrement.
+        /// Spends the used quantity (the request's, else one) of the item from inventory, or its coin
+        /// or loyalty price for each. Any other use type spends nothing. For inventory use the item
+        /// is assumed to be held: GetItem returning null would fail on the decrement.
         /// </summary>
         void ConsumeItemOrGold(DataModels.UseConsumableRequest arg)
         {
@@ -589,9 +590,9 @@ namespace Belsavio.Mock
             {
                 case DataModels.ItemUseType.None:
                     var item = buffer.Repository.Consumables.GetItem(arg.ItemUseOption.ItemMasterId);
-                    item.Quantity--;
+                    item.Quantity -= arg.Quantity ?? 1;
                     // A stack that reaches zero is removed rather than kept at zero quantity.
-                    // Starting at 1, one use removes the entry; starting at 3, it is updated to 2.
+                    // Starting at 3, using 3 removes the entry; using 1 updates it to 2.
                     if (item.Quantity == 0)
                     {
                         buffer.Remove(DataModels.SyncRepositoryProperties.Consumables, item);
@@ -606,13 +607,13 @@ namespace Belsavio.Mock
                     var chargeCoin = m.Info.SellingInfo?.ChargeCoin ?? 0;
                     // The price is added as a negative point amount, so a price of 50 lowers
                     // ChargeCoin by 50. A missing price subtracts zero.
-                    buffer.AddPoint(DataModels.ParameterCode.ChargeCoin, -chargeCoin);
+                    buffer.AddPoint(DataModels.ParameterCode.ChargeCoin, -chargeCoin * (arg.Quantity ?? 1));
 
                     break;
                 case DataModels.ItemUseType.Loyalty:
                     var m2 = Masters.GetConsumable(arg.ItemUseOption.ItemMasterId);
                     var loyaltyPoint = m2.Info.SellingInfo?.LoyaltyPoint ?? 0;
-                    buffer.AddPoint(DataModels.ParameterCode.Loyalty, -loyaltyPoint);
+                    buffer.AddPoint(DataModels.ParameterCode.Loyalty, -loyaltyPoint * (arg.Quantity ?? 1));
                     break;
             }
         }
