@@ -33,7 +33,7 @@ namespace Belsavio.Common
                 case DocumentItemType.OpenUrlButton:
                     return new DocumentItemOpenUrlButtonContentModel((DocumentItemOpenUrlButton)item);
                 case DocumentItemType.OpenCollaborationUrlButton:
-                    return new DocumentItemOpenCollaborationUrlButtonContentModel((DocumentItemOpenCollaborationUrlButton)item);
+                    return new DocumentItemOpenCollaborationUrlButtonContentModel(game, (DocumentItemOpenCollaborationUrlButton)item);
                 case DocumentItemType.OpenUrlAndIncrementCollaborationCounterButton:
                     return new DocumentItemOpenUrlAndIncrementCollaborationCounterButtonContentModel(game, (DocumentItemOpenUrlAndIncrementCollaborationCounterButton)item);
                 case DocumentItemType.CollaborationCounter:

@@ -1,6 +1,8 @@
 using System;
+using System.Linq;
 using Belsavio;
 using Belsavio.DataModels;
+using Belsavio.Models;
 using UniRx;
 
 namespace Belsavio.Common
@@ -11,8 +13,11 @@ namespace Belsavio.Common
     /// </summary>
     public class DocumentItemOpenCollaborationUrlButtonContentModel : IDocumentItemContentModel
     {
-        public DocumentItemOpenCollaborationUrlButtonContentModel(DocumentItemOpenCollaborationUrlButton item)
+        private GameModel _game;
+
+        public DocumentItemOpenCollaborationUrlButtonContentModel(GameModel game, DocumentItemOpenCollaborationUrlButton item)
         {
+            _game = game;
             Url = item.Url;
             // Reads IsAchieved, so Url must be assigned first. The label falls back to Label when
             // NoncompletionLabel is null or empty, even while not achieved.
@@ -40,12 +45,15 @@ namespace Belsavio.Common
         public string NoncompletionMessage { get; private set; }
 
         /// <summary>
-        /// Whether the server's maintenance is confirmed. This model holds no server data, so it
-        /// answers none confirmed.
+        /// Asks the server for the worlds and answers whether the player's world is in maintenance; when it is
+        /// not, opens the collaboration's URL.
         /// </summary>
-        public System.Threading.Tasks.Task<bool> GetServerMaintenanceConfirmedAsync()
+        public async System.Threading.Tasks.Task<bool> GetServerMaintenanceConfirmedAsync()
         {
-            return System.Threading.Tasks.Task.FromResult(false);
+            var worldId = _game.Repository.World.Item.Id;
+            var isMaintenance = (await _game.Field.GetWorldAsync(System.Threading.CancellationToken.None)).Any(x => x.Id == worldId && x.IsMaintenance);
+            if (!isMaintenance) UnityEngine.Application.OpenURL(Url);
+            return isMaintenance;
         }
     }
 }
