@@ -1,8 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Reactive.Linq;
 using System.Reactive.Subjects;
+using System.Reactive.Threading.Tasks;
 using System.Threading;
+using System.Threading.Tasks;
+using Belsavio.DataModels;
+using Belsavio.Models;
 using Belsavio.Pages;
+using TaskNavigation.GroupNavigation;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
 using WelneLio;
@@ -55,6 +61,30 @@ namespace Belsavio.Tests
             backKey.OnNext(null);
             for (var i = 0; i < 1000 && !notice.IsCompleted; i++) { PlayerLoop.Frame(); Thread.Sleep(1); }
             Assert.False(manager.IsShowing);
+        }
+    }
+
+    // The scene's error handler over the mock server.
+    [Collection("GameModel")]
+    public class PagesRootGameTests
+    {
+        // An unexpected error raised while there is no game yet is held, and sent to the server's log when the
+        // scene flushes the crash report after login.
+        [Fact]
+        public async Task SendsAnErrorRaisedBeforeTheGameOnceLoggedIn()
+        {
+            GameModel game = null;
+            var handler = new ExceptionHandler(new PageGroupNavigator(), () => game, null, "test", null, null, null);
+            handler.SendUnexpectedExceptionLog(new InvalidOperationException("raised before the game"));
+            game = await GameModelTests.LogInAsync();
+            try
+            {
+                var sent = game.ApiFactory.Api.Requesting.FirstAsync(x => x.MethodName == "LogUnexpectedException").ToTask();
+                handler.FlushCrashReport();
+                var log = ((LogUnexpectedExceptionRequest)(await sent.WaitAsync(GameModelTests.Timeout)).RequestContent).Log;
+                Assert.Contains(log.Items, x => x.Message.Contains("raised before the game"));
+            }
+            finally { game.Dispose(); }
         }
     }
 }

@@ -20,6 +20,7 @@ namespace Belsavio.Pages
         readonly Func<GameModel> _game;
         readonly string _deviceModel;
         readonly DialogGroup _dialogGroup;
+        UnexpectedExceptionLog _log;
 
         public ExceptionHandler(PageGroupNavigator navigator, Func<GameModel> game, GameConfig config, string deviceModel, DialogGroup dialogGroup, ApplicationQuitConfirmer quitConfirmer, GameObject overlay)
         {
@@ -38,23 +39,28 @@ namespace Belsavio.Pages
             return _dialogGroup.ShowWarningMessageAsync(ScriptLocalization.TermDefinition_ExceptionHandler.ErrorMessage);
         }
 
+        /// <summary>
+        /// Adds the error to the held log and sends it if there is a game; else the log stays held.
+        /// </summary>
         public void SendUnexpectedExceptionLog(Exception ex)
         {
             Debug.LogException(ex);
-            var game = _game();
-            if (game == null) return;
-            var log = new UnexpectedExceptionLog { DeviceName = _deviceModel };
+            _log = _log ?? new UnexpectedExceptionLog { DeviceName = _deviceModel };
             var zone = TimeZoneInfo.Local;
-            log.TryAddException(UnexpectedExceptionLog.CreateLogItem(ex, DateTimeOffset.Now, zone.StandardName,
+            _log.TryAddException(UnexpectedExceptionLog.CreateLogItem(ex, DateTimeOffset.Now, zone.StandardName,
                 zone.BaseUtcOffset.TotalMinutes, new[] { _navigator.CurrentGroupKey }, LocalizationManager.CurrentLanguageCode));
-            game.LogUnexpectedException(log).FireAndForget();
+            FlushCrashReport();
         }
 
         /// <summary>
-        /// The crash reporter keeps nothing back to send.
+        /// Sends the held log, the errors raised while there was no game, once there is one.
         /// </summary>
         public void FlushCrashReport()
         {
+            var game = _game();
+            if (game == null || _log == null) return;
+            game.LogUnexpectedException(_log).FireAndForget();
+            _log = null;
         }
     }
 }
