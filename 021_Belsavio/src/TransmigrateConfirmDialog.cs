@@ -6,6 +6,7 @@ using Belsavio.Controls;
 using Belsavio.Dialog;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -181,13 +182,14 @@ namespace Belsavio
         }
 
         /// <summary>
-        /// The check made before the item is used: no dialog of its own, so no help button was pressed; an existing
-        /// transfer is the one the caller knows of.
+        /// The check made before the item is used: no dialog of its own, so no help button was pressed; a transfer
+        /// exists when the caller knows of one or a transmigration is under way (a job of a transmigrate teleporter
+        /// in the job repository).
         /// </summary>
         public static System.Threading.Tasks.Task<(bool isHelpButtonPressed, bool isExistingTransfer)> ValidateAsync(DataModels.JobRepository jobRepository, bool isExistingTransfer, System.Threading.CancellationToken ct)
         {
             ct.ThrowIfCancellationRequested();
-            return System.Threading.Tasks.Task.FromResult((false, isExistingTransfer));
+            return System.Threading.Tasks.Task.FromResult((false, isExistingTransfer || jobRepository.Jobs.Items.OfType<DataModels.JobBoost>().Any(x => DataModels.ConsumableCodeExtension.IsTransmigrateTeleporter(x.Code))));
         }
     }
 }

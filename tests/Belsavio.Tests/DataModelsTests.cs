@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Field.DataModels;
 using GeneratedCommon.Dependency;
@@ -10,14 +12,14 @@ namespace Belsavio.Tests
 {
     public class DataModelsTests
     {
-        // Masters with one academy (building 14): tree 1 holding node 2 of two grades.
-        static MasterRepository Masters()
+        // Masters with one academy (building 14): tree 1 holding node 2 of two grades, and the given consumables.
+        static MasterRepository Masters(params ConsumableMaster[] consumables)
         {
             var node = new AbilityNodeMaster { Id = 2, Grades = new[] { new AbilityGradeMaster { RequiredSeconds = 60 }, new AbilityGradeMaster { RequiredSeconds = 600 } } };
             var academy = new BuildingMasterAcademy { Id = MasterRepository.AcademyMasterId, Ability = new AbilityMaster(new[] { new AbilityTreeMaster { Id = 1, Nodes = new[] { node } } }) };
             var ctor = typeof(CacheMasterRepository).GetConstructors().Single(c => c.GetParameters().Length > 40);
             var args = ctor.GetParameters().Select(p => p.ParameterType == typeof(BuildingMaster[]) ? new BuildingMaster[] { academy }
-                : p.ParameterType.IsArray ? Array.CreateInstance(p.ParameterType.GetElementType(), 0) : null).ToArray();
+                : p.ParameterType == typeof(ConsumableMaster[]) ? consumables : p.ParameterType.IsArray ? Array.CreateInstance(p.ParameterType.GetElementType(), 0) : null).ToArray();
             return (MasterRepository)ctor.Invoke(args);
         }
 
@@ -44,6 +46,24 @@ namespace Belsavio.Tests
             var update = new SyncDifference<Material>(SyncAction.Update, new Material(7, 1), 7);
             sync.SetMessage(new RedrawInstanceAbilityResponse(null, update, null, null), masters);
             Assert.Equal(1, sync.Materials.Items.Single().Quantity);
+        }
+
+        // A transmigration is under way while a job of a transmigrate teleporter is in the job repository: the check
+        // before the item is used then finds an existing transfer, which the item's use warns will be overwritten.
+        [Fact]
+        public async Task ATransmigrationUnderWayIsAnExistingTransfer()
+        {
+            var masters = Masters(new ConsumableMaster { Id = 1, Code = ConsumableCode.Teleporter() },
+                new ConsumableMaster { Id = 2, Code = ConsumableCode.Teleporter(ConsumableCode.TeleporterType.Transmigrate) });
+            var sync = new SyncRepository(masters);
+            Task<(bool isHelpButtonPressed, bool isExistingTransfer)> Validate() => TransmigrateConfirmDialogModel.ValidateAsync(sync.JobRepository, false, CancellationToken.None);
+            void Start(int id, int consumable) => sync.SetMessage(new PromoteRallyAttackResponse(null, null, new[] { new SyncDifference<Job>(SyncAction.Add,
+                new JobBoost(id, DateTimeOffset.Now, DateTimeOffset.Now.AddDays(1), null, null, null, null, consumable, null), id) }, null, null), masters);
+
+            Start(1, 1);
+            Assert.Equal((false, false), await Validate());
+            Start(2, 2);
+            Assert.Equal((false, true), await Validate());
         }
 
         [Fact]
