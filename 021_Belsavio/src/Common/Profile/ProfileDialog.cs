@@ -500,7 +500,7 @@ namespace Belsavio.Common.Profile {
                     this.Close("Alliance");
                     break;
                 default:
-                    yield return this.GetDialogGroup().ShowUserMenuDialogAsync(value.User);
+                    yield return this.GetDialogGroup().ShowUserMenuDialogAsync(value);
                     break;
             }
         }

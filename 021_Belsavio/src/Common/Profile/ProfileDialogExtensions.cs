@@ -12,12 +12,11 @@ namespace Belsavio.Common.Profile
     public static class ProfileDialogExtensions
     {
         /// <summary>
-        /// The user menu; the profile's power is not known here, so none is given.
+        /// The user menu of the shown profile, with the profile's power (the profile's own menu model).
         /// </summary>
-        public static Task<string> ShowUserMenuDialogAsync(this DialogGroup group, User user)
+        public static Task<string> ShowUserMenuDialogAsync(this DialogGroup group, ProfileDialogModel profile)
         {
-            var game = Belsavio.Pages.MainScene.Current.DialogModelFactory.Game;
-            return group.ShowModalResultDialogAsync<string>(new ProfileMenuDialogModel(user, 0, game.Profile, game.Blacklist));
+            return group.ShowModalResultDialogAsync<string>(profile.CreateMenuDialogModel());
         }
 
         /// <summary>
