@@ -13,7 +13,8 @@ namespace Belsavio.Views.Ranking
         public const string DefeatNpcEmpire = nameof(DefeatNpcEmpire);
 
         /// <summary>
-        /// Both display types are weekly: "Ranking" with the weekly label.
+        /// "Ranking" with the weekly label, for both display types: 006's terms hold no title per display type
+        /// (none for the battle score or the defeat count), and both types are weekly.
         /// </summary>
         public static string GetTitle(this IRanking ranking, RankingDisplayType type)
         {
