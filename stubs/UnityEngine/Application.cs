@@ -161,7 +161,7 @@ namespace UnityEngine
                     var ft = f.FieldType;
                     if (ft.IsArray)
                     {
-                        var blank = Blank(ft.GetElementType(), f.Name, component, depth);
+                        var blank = BlankChild(ft.GetElementType(), f.Name, component, depth);
                         var array = Array.CreateInstance(ft.GetElementType(), blank != null ? 1 : 0);
                         if (blank != null) array.SetValue(blank, 0);
                         f.SetValue(component, array);
@@ -169,16 +169,16 @@ namespace UnityEngine
                     else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
                     {
                         var list = (System.Collections.IList)Activator.CreateInstance(ft);
-                        var blank = Blank(ft.GetGenericArguments()[0], f.Name, component, depth);
+                        var blank = BlankChild(ft.GetGenericArguments()[0], f.Name, component, depth);
                         if (blank != null) list.Add(blank);
                         f.SetValue(component, list);
                     }
-                    else if (Blank(ft, f.Name, component, depth) is Object blank) f.SetValue(component, blank);
+                    else if (BlankChild(ft, f.Name, component, depth) is Object blank) f.SetValue(component, blank);
                 }
         }
 
         /// <summary>A blank GameObject or component of the type (none for other types) on a child named after the field.</summary>
-        static Object Blank(Type type, string name, Component parent, int depth)
+        static Object BlankChild(Type type, string name, Component parent, int depth)
         {
             if (type != typeof(GameObject) && !(typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)) return null;
             var child = new GameObject(name);

@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using Belsavio.Models;
+using Belsavio.Pages.Startup;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -42,28 +43,40 @@ namespace Belsavio.Tests
             return until();
         }
 
+        static readonly Type MainScene = typeof(BootstrapPage).Assembly.GetType("Belsavio.Pages.MainScene");
+
+        /// <summary>
+        /// Player's start on a device that prepare sets up, once what an earlier start left is gone (the device's data;
+        /// its scene, which the first frame's scene load replaces and MainScene.Current keeps): the frames run until the
+        /// title page's start button is there. The game that MainScene builds, not logged in yet.
+        /// </summary>
+        static GameModel Start(Action prepare)
+        {
+            // As in Player: the program's fire-and-forget work is not the test's to wait for.
+            SynchronizationContext.SetSynchronizationContext(null);
+            PlayerPrefs.DeleteAll();
+            foreach (var dir in Directory.GetDirectories(Application.persistentDataPath)) Directory.Delete(dir, true);
+            prepare();
+            SceneManager.Register("_Base", () => Invoke("BaseScene"));
+            new GameObject("BootstrapPage").AddComponent<BootstrapPage>();
+            PlayerLoop.Frame();
+            MainScene.GetField("_current", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            Assert.True(RunFrames(() => GameObject.Find("_startButton") != null, 60), "the title page's start button");
+            var game = (GameModel)MainScene.GetField("_game", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(MainScene.GetProperty("Current").GetValue(null));
+            Assert.False(game.Login.IsLoggedIn);
+            return game;
+        }
+
         [Fact]
         public void TheFramesReachTheTitlePageOverTheMockAndItsStartButtonLogsIn()
         {
-            // A device that was used before: its language picked and its user registered with the mock (the language
-            // picker's list and the first login's hero cards have no item views over placeholders).
-            // As in Player: the program's fire-and-forget work is not the test's to wait for.
-            SynchronizationContext.SetSynchronizationContext(null);
-            // What other tests left on the device goes first.
-            var data = Application.persistentDataPath;
-            PlayerPrefs.DeleteAll();
-            foreach (var dir in Directory.GetDirectories(data)) Directory.Delete(dir, true);
-            PlayerPrefs.SetString("I2 Language", "English");
-            Directory.CreateDirectory(Path.Combine(data, "Login"));
-            File.WriteAllText(Path.Combine(data, "Login", "LoginToken.dat"), "dummy login token");
-            SceneManager.Register("_Base", () => Invoke("BaseScene"));
-            new GameObject("BootstrapPage").AddComponent<BootstrapPage>();
-
-            Assert.True(RunFrames(() => GameObject.Find("_startButton") != null, 60), "the title page's start button");
-            var mainScene = typeof(BootstrapPage).Assembly.GetType("Belsavio.Pages.MainScene");
-            var scene = mainScene.GetProperty("Current").GetValue(null);
-            var game = (GameModel)mainScene.GetField("_game", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(scene);
-            Assert.False(game.Login.IsLoggedIn);
+            // A device that was used before: its language picked and its user registered with the mock.
+            var game = Start(() =>
+            {
+                PlayerPrefs.SetString("I2 Language", "English");
+                Directory.CreateDirectory(Path.Combine(Application.persistentDataPath, "Login"));
+                File.WriteAllText(Path.Combine(Application.persistentDataPath, "Login", "LoginToken.dat"), "dummy login token");
+            });
 
             // The button is there before the page waits for its tap: it is tapped, once a second, until the page is left.
             var taps = Stopwatch.StartNew();
@@ -78,6 +91,30 @@ namespace Belsavio.Tests
                 if (GameObject.Find("_agreeButton") != null) Invoke("Click", "_agreeButton");
                 return game.Login.IsLoggedIn;
             }, 60), "logged in");
+        }
+
+        [Fact]
+        public void ANewDevicePicksALanguageAgreesToTheTermsAndSummonsTheFirstHero()
+        {
+            var game = Start(() => { });
+
+            // The lines README lists, in order; each is typed once a second while its object is there (before its
+            // view waits for the tap, a tap does nothing), until the hero is recorded: the first card, English.
+            var lines = new[] { "_startButton", "_languageListView[1]", "_agreeButton", "_heroContents", "_summonButton" };
+            var taps = Stopwatch.StartNew();
+            Assert.True(RunFrames(() =>
+            {
+                if (taps.Elapsed.TotalSeconds >= 1)
+                {
+                    foreach (var line in lines)
+                        if (GameObject.Find(line) != null) Invoke("Click", line);
+                    taps.Restart();
+                }
+                return game.Login.IsLoggedIn && game.Repository.FirstValiantTemplateId.Item != 0;
+            }, 90), "a first hero");
+            var first = new StartupHeroSelectionViewModel(game.Valiant.InitialValiantTemplateMasters, game.Option).ContentModels[0];
+            Assert.Equal(first.Result.TemplateId, game.Repository.FirstValiantTemplateId.Item);
+            Assert.Equal("en", I2.Loc.LocalizationManager.CurrentLanguageCode);
         }
     }
 }
