@@ -62,17 +62,19 @@ namespace WelneLio.UI.Controls
                     if (template == null)
                         continue;
                     var itemView = Instantiate(template, ItemsContainer);
+                    // A template that holds no view (a blank object) makes plain views that take a tap, named after the
+                    // list and the item's place in it.
+                    if (template.GetComponents<CommonView>().Length == 0)
+                    {
+                        itemView.AddComponent<CommonTangibleView>();
+                        itemView.name = name + "[" + _itemViews.Count + "]";
+                    }
                     itemView.SetActive(true);
                     _itemViews.Add(itemView);
                     _viewCreated.OnNext(new ViewCreatedEventPattern(this, itemView));
                     var view = itemView.GetComponent<CommonView>();
-                    // A template that holds no view (a blank object) makes plain views that take a tap, named after the
-                    // list and the item's place in it.
                     if (view == null)
-                    {
-                        view = itemView.AddComponent<CommonTangibleView>();
-                        itemView.name = name + "[" + (_itemViews.Count - 1) + "]";
-                    }
+                        continue;
                     view.DataContext = item;
                     var clicked = item;
                     subscriptions.Add(view.Click.Subscribe(x =>
