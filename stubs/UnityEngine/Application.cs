@@ -147,8 +147,8 @@ namespace UnityEngine
         }
 
         /// <summary>A prefab that is not shipped: the requested component on an inactive GameObject, its serialized
-        /// GameObject and component fields holding blank children named after the fields, lists and arrays empty, strings
-        /// empty (as the engine serializes an unset string).
+        /// GameObject and component fields holding blank children named after the fields, and its lists and arrays of
+        /// them one such child (other lists and arrays empty), its strings empty (as the engine serializes an unset string).
         /// Its objects carry a RectTransform, as those of the UI prefabs do; an engine component's own references
         /// (a ScrollRect's content and viewport, ...) are blank children too, and a component that code asks of one of
         /// its objects with GetComponent is there, blank (GameObject.GetComponent).</summary>
@@ -172,25 +172,37 @@ namespace UnityEngine
                 {
                     if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.GetValue(component) != null) continue;
                     var ft = f.FieldType;
-                    if (ft.IsArray) f.SetValue(component, Array.CreateInstance(ft.GetElementType(), 0));
-                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(component, Activator.CreateInstance(ft));
-                    else if (IsBlankable(ft)) f.SetValue(component, BlankChild(component, f.Name, ft, depth));
+                    if (ft.IsArray)
+                    {
+                        var blank = BlankChild(ft.GetElementType(), f.Name, component, depth);
+                        var array = Array.CreateInstance(ft.GetElementType(), blank != null ? 1 : 0);
+                        if (blank != null) array.SetValue(blank, 0);
+                        f.SetValue(component, array);
+                    }
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+                    {
+                        var list = (System.Collections.IList)Activator.CreateInstance(ft);
+                        var blank = BlankChild(ft.GetGenericArguments()[0], f.Name, component, depth);
+                        if (blank != null) list.Add(blank);
+                        f.SetValue(component, list);
+                    }
+                    else if (BlankChild(ft, f.Name, component, depth) is Object blank) f.SetValue(component, blank);
                     else if (ft == typeof(string)) f.SetValue(component, "");
                 }
             if (component.GetType().Assembly == typeof(Component).Assembly && !(component is Transform))
                 foreach (var p in component.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
-                    if (p.CanWrite && IsBlankable(p.PropertyType) && p.GetValue(component) == null)
-                        p.SetValue(component, BlankChild(component, p.Name, p.PropertyType, depth));
+                    if (p.GetSetMethod() != null && p.GetIndexParameters().Length == 0 && p.GetValue(component) == null && BlankChild(p.PropertyType, p.Name, component, depth) is Object blank)
+                        p.SetValue(component, blank);
             return component;
         }
 
-        static bool IsBlankable(Type type) => type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) && !type.IsAbstract;
-
-        static Object BlankChild(Component component, string name, Type type, int depth)
+        /// <summary>A blank GameObject or component of the type (none for other types) on a child named after the field.</summary>
+        static Object BlankChild(Type type, string name, Component parent, int depth)
         {
+            if (type != typeof(GameObject) && !(typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)) return null;
             var child = new GameObject(name);
             child.AddComponent<RectTransform>();
-            child.transform.SetParent(component.transform);
+            child.transform.SetParent(parent.transform);
             return type == typeof(GameObject) ? child : (Object)child.AddComponent(type, c => FillBlank(c, depth - 1));
         }
 

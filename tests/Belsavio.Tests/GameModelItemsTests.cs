@@ -25,6 +25,16 @@ namespace Belsavio.Tests
         });
 
         [Fact]
+        public Task FinishingTheFirstMainQuestGivesTheNext() => GameModelTests.Run(async game =>
+        {
+            // The mock's first main quest is finished by joining an alliance; the next by order is 10000.
+            Assert.Equal(5005000, game.Quest.RecommendationQuest.Quest.Id);
+            var open = (await game.Alliance.SearchAllianceAsync("いの人")).Outlines.Single();
+            await game.Alliance.RequestJoinAllianceAsync(open.Id);
+            Assert.Equal(10000, game.Quest.RecommendationQuest.Quest.Id);
+        });
+
+        [Fact]
         public Task ShowsARankingsDetail() => GameModelTests.Run(async game =>
         {
             // The outline id packs period * 10000 + type * 100 + index, as the mock's outlines carry it.
@@ -47,14 +57,16 @@ namespace Belsavio.Tests
         });
 
         [Fact]
-        public Task UsesAResourceConsumable() => GameModelTests.Run(async game =>
+        public Task UsesThreeOfAResourceConsumable() => GameModelTests.Run(async game =>
         {
             var use = new ConsumableUseModel(game.Consumable);
-            var wood = use.GetFilteredItems(null).First(x => x.Item.ConsumableMaster.Code == ConsumableCode.Acquisition(ParameterCode.Wood, 1));
-            var (held, before) = (wood.Quantity, game.Repository.Current.GetCurrentIncrement(ParameterCode.Wood));
-            Assert.Equal(1, await use.UseAsync(new ConsumableUseArgs(wood.ConsumableModel, ItemUseType.None), null, 1));
-            Assert.Equal(held - 1, wood.Quantity);
-            Assert.True(game.Repository.Current.GetCurrentIncrement(ParameterCode.Wood) > before);
+            var stone = use.GetFilteredItems(null).First(x => x.Item.ConsumableMaster.Code == ConsumableCode.Acquisition(ParameterCode.Stone, 1));
+            // The player holds one; the shop sells one a purchase.
+            for (var i = 0; i < 2; i++) await game.Shop.BuyShopItemAsync(stone.Item.MasterId, ItemMasterType.Consumable, ParameterCode.ChargeCoin, 1);
+            var (held, before) = (stone.Quantity, game.Repository.Current.GetCurrentIncrement(ParameterCode.Stone));
+            Assert.Equal(3, await use.UseAsync(new ConsumableUseArgs(stone.ConsumableModel, ItemUseType.None), null, 3));
+            Assert.Equal(held - 3, stone.Quantity);
+            Assert.True(game.Repository.Current.GetCurrentIncrement(ParameterCode.Stone) > before);
         });
 
         [Fact]
