@@ -7,27 +7,116 @@ namespace Belsavio.DataModels
 	/// <summary>
 	/// 凛々ボイス.
 	/// </summary>
-	public class ValiantTemplateVoiceMaster : IRecordAccessor
+	public class ValiantTemplateVoiceMaster : GeneratedCommon.Reflection.IRecordAccessor
 	{
-		static readonly string[] FieldNames = { "cv_name", "hourly", "leveled_up", "captured", "sealed", "dead", "built", "researched", "detail",
-			"acquired_reward", "recommended_sku_item", "daily_bonus", "attack_city", "defense_city", "attack_field_boss", "item_use", "summoned",
-			"introduction", "ranking_event_good_record", "ranking_event_excellent_record" };
-
-		static readonly System.Reflection.PropertyInfo[] Properties = FieldNames
-			.Select(n => typeof(ValiantTemplateVoiceMaster).GetProperty(string.Concat(n.Split('_').Select(w => char.ToUpperInvariant(w[0]) + w.Substring(1))))).ToArray();
-
-		/// <summary>
-		/// A record (the template's voice_master), read and written by the field names of the stored masters.
-		/// </summary>
 		static ValiantTemplateVoiceMaster()
 		{
-			TypeRepository.Register(typeof(ValiantTemplateVoiceMaster), new ComplexTypeInfo(typeof(ValiantTemplateVoiceMaster),
-				Properties.Select((p, i) => new RecordFieldInfo(p.PropertyType, FieldNames[i], i, false)), 1956606851, () => new ValiantTemplateVoiceMaster()));
+			// Runs once per type, before first use, and registers the stored names and indexes
+			// that the generic reader and writer rely on. The index given for each name must equal
+			// the case number in Get and Set and the index noted beside its property. A property
+			// added without an entry here is neither read, written nor copied generically.
+			TypeRepository.Register(typeof(ValiantTemplateVoiceMaster), new ComplexTypeInfo(
+				typeof(ValiantTemplateVoiceMaster),
+				new[]
+				{
+					new RecordFieldInfo(typeof(string), "cv_name", 0),
+					new RecordFieldInfo(typeof(ValiantHourlyVoice[]), "hourly", 1),
+					new RecordFieldInfo(typeof(FriendshipVoiceLevelRangeMaster[]), "leveled_up", 2),
+					new RecordFieldInfo(typeof(FriendshipVoiceLevelRangeMaster[]), "captured", 3),
+					new RecordFieldInfo(typeof(FriendshipVoiceLevelRangeMaster[]), "sealed", 4),
+					new RecordFieldInfo(typeof(FriendshipVoiceLevelRangeMaster[]), "dead", 5),
+					new RecordFieldInfo(typeof(FriendshipVoiceLevelRangeMaster[]), "built", 6),
+					new RecordFieldInfo(typeof(FriendshipVoiceLevelRangeMaster[]), "researched", 7),
+					new RecordFieldInfo(typeof(FriendshipVoiceLevelRangeMaster[]), "detail", 8),
+					new RecordFieldInfo(typeof(FriendshipVoiceLevelRangeMaster[]), "acquired_reward", 9),
+					new RecordFieldInfo(typeof(FriendshipVoiceLevelRangeMaster[]), "recommended_sku_item", 10),
+					new RecordFieldInfo(typeof(FriendshipVoiceLevelRangeMaster[]), "daily_bonus", 11),
+					new RecordFieldInfo(typeof(AttackCityVoice[]), "attack_city", 12),
+					new RecordFieldInfo(typeof(AttackCityVoice[]), "defense_city", 13),
+					new RecordFieldInfo(typeof(AttackFieldBossVoice[]), "attack_field_boss", 14),
+					new RecordFieldInfo(typeof(ItemUseVoice[]), "item_use", 15),
+					new RecordFieldInfo(typeof(FriendshipVoiceLevelRangeMaster[]), "summoned", 16),
+					new RecordFieldInfo(typeof(string), "introduction", 17),
+					new RecordFieldInfo(typeof(FriendshipVoiceLevelRangeMaster[]), "ranking_event_good_record", 18),
+					new RecordFieldInfo(typeof(FriendshipVoiceLevelRangeMaster[]), "ranking_event_excellent_record", 19),
+				},
+				1956606851,
+				New,
+				null));
 		}
 
-		object IRecordAccessor.Get(int index) => Properties[index].GetValue(this);
+		/// <summary>
+		/// Factory handed to the type registration so the generic reader can create an empty record
+		/// and then fill it through Set.
+		/// </summary>
+		private static ValiantTemplateVoiceMaster New()
+		{
+			return new ValiantTemplateVoiceMaster();
+		}
 
-		void IRecordAccessor.Set(int index, object value) => Properties[index].SetValue(this, value);
+		/// <summary>
+		/// An index outside 0 to 19 returns null rather than throwing, so a wrong index looks the
+		/// same as an unset field.
+		/// </summary>
+		object GeneratedCommon.Reflection.IRecordAccessor.Get(int index)
+		{
+			switch (index)
+			{
+				case 0: return CvName;
+				case 1: return Hourly;
+				case 2: return LeveledUp;
+				case 3: return Captured;
+				case 4: return Sealed;
+				case 5: return Dead;
+				case 6: return Built;
+				case 7: return Researched;
+				case 8: return Detail;
+				case 9: return AcquiredReward;
+				case 10: return RecommendedSkuItem;
+				case 11: return DailyBonus;
+				case 12: return AttackCity;
+				case 13: return DefenseCity;
+				case 14: return AttackFieldBoss;
+				case 15: return ItemUse;
+				case 16: return Summoned;
+				case 17: return Introduction;
+				case 18: return RankingEventGoodRecord;
+				case 19: return RankingEventExcellentRecord;
+				default: return null;
+			}
+		}
+
+		/// <summary>
+		/// The value is cast straight to the property type, so a value of the wrong type throws
+		/// InvalidCastException. An index outside 0 to 19 is silently ignored. Arrays are stored as
+		/// given, without cloning.
+		/// </summary>
+		void GeneratedCommon.Reflection.IRecordAccessor.Set(int index, object value)
+		{
+			switch (index)
+			{
+				case 0: CvName = (string)value; break;
+				case 1: Hourly = (ValiantHourlyVoice[])value; break;
+				case 2: LeveledUp = (FriendshipVoiceLevelRangeMaster[])value; break;
+				case 3: Captured = (FriendshipVoiceLevelRangeMaster[])value; break;
+				case 4: Sealed = (FriendshipVoiceLevelRangeMaster[])value; break;
+				case 5: Dead = (FriendshipVoiceLevelRangeMaster[])value; break;
+				case 6: Built = (FriendshipVoiceLevelRangeMaster[])value; break;
+				case 7: Researched = (FriendshipVoiceLevelRangeMaster[])value; break;
+				case 8: Detail = (FriendshipVoiceLevelRangeMaster[])value; break;
+				case 9: AcquiredReward = (FriendshipVoiceLevelRangeMaster[])value; break;
+				case 10: RecommendedSkuItem = (FriendshipVoiceLevelRangeMaster[])value; break;
+				case 11: DailyBonus = (FriendshipVoiceLevelRangeMaster[])value; break;
+				case 12: AttackCity = (AttackCityVoice[])value; break;
+				case 13: DefenseCity = (AttackCityVoice[])value; break;
+				case 14: AttackFieldBoss = (AttackFieldBossVoice[])value; break;
+				case 15: ItemUse = (ItemUseVoice[])value; break;
+				case 16: Summoned = (FriendshipVoiceLevelRangeMaster[])value; break;
+				case 17: Introduction = (string)value; break;
+				case 18: RankingEventGoodRecord = (FriendshipVoiceLevelRangeMaster[])value; break;
+				case 19: RankingEventExcellentRecord = (FriendshipVoiceLevelRangeMaster[])value; break;
+			}
+		}
 
 		/// <summary>
 		/// Parameterless constructor left for the serializer, which fills the properties
