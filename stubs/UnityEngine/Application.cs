@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Text;
 using UnityEngine.SceneManagement;
 
@@ -147,8 +148,9 @@ namespace UnityEngine
         }
 
         /// <summary>A prefab that is not shipped: the requested component on an inactive GameObject, its serialized
-        /// GameObject and component fields holding blank children named after the fields, and its lists and arrays of
-        /// them one such child (other lists and arrays empty), its strings empty (as the engine serializes an unset string).
+        /// GameObject and component fields holding blank children named after the fields, its lists and arrays of them or of
+        /// art a blank item for each constant index its code reads (at least one; other lists and arrays empty), its strings
+        /// empty (as the engine serializes an unset string).
         /// Its objects carry a RectTransform, as those of the UI prefabs do; an engine component's own references
         /// (a ScrollRect's content and viewport, ...) are blank children too, and a component that code asks of one of
         /// its objects with GetComponent is there, blank (GameObject.GetComponent).</summary>
@@ -172,18 +174,18 @@ namespace UnityEngine
                 {
                     if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.GetValue(component) != null) continue;
                     var ft = f.FieldType;
-                    if (ft.IsArray)
+                    if (ft.IsArray || ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
                     {
-                        var blank = BlankChild(ft.GetElementType(), f.Name, component, depth);
-                        var array = Array.CreateInstance(ft.GetElementType(), blank != null ? 1 : 0);
-                        if (blank != null) array.SetValue(blank, 0);
-                        f.SetValue(component, array);
-                    }
-                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
-                    {
-                        var list = (System.Collections.IList)Activator.CreateInstance(ft);
-                        var blank = BlankChild(ft.GetGenericArguments()[0], f.Name, component, depth);
-                        if (blank != null) list.Add(blank);
+                        // A list or array of objects or art holds a blank item for each constant index its code reads.
+                        var type = ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0];
+                        var items = new List<Object>();
+                        for (var n = IndexedCount(component.GetType(), f); items.Count < n;)
+                            if ((BlankChild(type, f.Name, component, depth) ?? Blank(type, f.Name)) is Object item) items.Add(item);
+                            else break;
+                        var list = ft.IsArray ? Array.CreateInstance(type, items.Count) : (System.Collections.IList)Activator.CreateInstance(ft);
+                        for (var i = 0; i < items.Count; i++)
+                            if (ft.IsArray) list[i] = items[i];
+                            else list.Add(items[i]);
                         f.SetValue(component, list);
                     }
                     else if (BlankChild(ft, f.Name, component, depth) is Object blank) f.SetValue(component, blank);
@@ -194,6 +196,64 @@ namespace UnityEngine
                     if (p.GetSetMethod() != null && p.GetIndexParameters().Length == 0 && p.GetValue(component) == null && BlankChild(p.PropertyType, p.Name, component, depth) is Object blank)
                         p.SetValue(component, blank);
             return component;
+        }
+
+        static readonly Dictionary<short, OpCode> OpCodeTable = typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static)
+            .Select(f => (OpCode)f.GetValue(null)).ToDictionary(o => o.Value);
+        static readonly Dictionary<Type, Dictionary<(Module, int), int>> Indexed = new Dictionary<Type, Dictionary<(Module, int), int>>();
+
+        /// <summary>How many items a serialized list or array must hold for its component's own code to run: one more than
+        /// the highest constant index that the code of the component's types reads of it, at least one.</summary>
+        static int IndexedCount(Type type, FieldInfo field)
+        {
+            var count = 1;
+            for (var t = type; t != typeof(Component); t = t.BaseType)
+                if (ConstantIndexes(t).TryGetValue((field.Module, field.MetadataToken), out var n)) count = Math.Max(count, n);
+            return count;
+        }
+
+        /// <summary>The fields that the methods of a type (and of the types it nests) index by a constant, read from their
+        /// IL: ldfld, a constant load (ldc.i4*), then List&lt;T&gt;.get_Item or ldelem*; each with its highest index + 1.</summary>
+        static Dictionary<(Module, int), int> ConstantIndexes(Type type)
+        {
+            lock (Indexed)
+            {
+                if (Indexed.TryGetValue(type, out var found)) return found;
+                found = Indexed[type] = new Dictionary<(Module, int), int>();
+                const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+                foreach (var t in type.GetNestedTypes(all).Prepend(type))
+                    foreach (var m in t.GetMethods(all).Cast<MethodBase>().Concat(t.GetConstructors(all)))
+                    {
+                        var il = m.GetMethodBody()?.GetILAsByteArray() ?? new byte[0];
+                        var code = new List<(OpCode op, int operand)>();
+                        for (var i = 0; i < il.Length;)
+                        {
+                            var op = OpCodeTable[il[i] == 0xFE ? (short)(0xFE00 | il[i + 1]) : il[i]];
+                            i += op.Size;
+                            var ot = op.OperandType;
+                            var size = ot == OperandType.InlineNone ? 0 : ot == OperandType.ShortInlineBrTarget || ot == OperandType.ShortInlineI
+                                || ot == OperandType.ShortInlineVar ? 1 : ot == OperandType.InlineVar ? 2 : ot == OperandType.InlineI8
+                                || ot == OperandType.InlineR ? 8 : ot == OperandType.InlineSwitch ? 4 + 4 * BitConverter.ToInt32(il, i) : 4;
+                            code.Add((op, size == 1 ? (sbyte)il[i] : size == 4 ? BitConverter.ToInt32(il, i) : 0));
+                            i += size;
+                        }
+                        var generic = (t.IsGenericType ? t.GetGenericArguments() : null, m.IsGenericMethod ? m.GetGenericArguments() : null);
+                        for (var k = 0; k + 2 < code.Count; k++)
+                        {
+                            var (op, index) = code[k + 1];
+                            if (code[k].op != OpCodes.Ldfld || !op.Name.StartsWith("ldc.i4") || op == OpCodes.Ldc_I4_M1) continue;
+                            if (op != OpCodes.Ldc_I4 && op != OpCodes.Ldc_I4_S) index = op.Value - OpCodes.Ldc_I4_0.Value;
+                            var read = code[k + 2];
+                            if (!read.op.Name.StartsWith("ldelem") && !((read.op == OpCodes.Call || read.op == OpCodes.Callvirt)
+                                && m.Module.ResolveMethod(read.operand, generic.Item1, generic.Item2) is MethodInfo get && get.Name == "get_Item"
+                                && get.DeclaringType.IsGenericType && get.DeclaringType.GetGenericTypeDefinition() == typeof(List<>))) continue;
+                            var field = m.Module.ResolveField(code[k].operand, generic.Item1, generic.Item2);
+                            var key = (field.Module, field.MetadataToken);
+                            found[key] = Math.Max(found.TryGetValue(key, out var n) ? n : 0, index + 1);
+                        }
+                    }
+                return found;
+            }
         }
 
         /// <summary>A blank GameObject or component of the type (none for other types) on a child named after the field.</summary>
