@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using GeneratedCommon.Tasks;
 using WelneLio;
@@ -17,7 +18,21 @@ namespace Belsavio.Pages.Main
 		[SerializeField]
 		private CanvasGroup _footerCanvasGroup;
 
+		/// <summary>
+		/// The city/field button: goes to the page the view model offers (PageKeyToNavigate).
+		/// </summary>
+		[SerializeField]
+		private CommonButton _navigateButton;
+
 		private CancellationTokenSource _fadeCts;
+
+		protected override void OnDataContextChanged()
+		{
+			base.OnDataContextChanged();
+			var viewModel = DataContext as FooterViewModel;
+			if (viewModel == null) return;
+			DataContextDisposables.Add(_navigateButton.Click.Subscribe(_ => viewModel.Navigate(viewModel.PageKeyToNavigate)));
+		}
 
 		/// <summary>
 		/// Input blocking switches at once while the alpha fades over the given duration.
