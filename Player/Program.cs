@@ -94,10 +94,6 @@ static class Program
         // The scene's two loading animators, each on a canvas group: the page fade and the sync spinner.
         mainScene.GetField("_loadingAnimators", BindingFlags.Instance | BindingFlags.NonPublic)
             .SetValue(scene, new[] { "PageLoading", "SyncLoading" }.Select(n => new GameObject(n, typeof(CanvasGroup)).AddComponent<Animator>()).ToList());
-        // The header's three effect sprites (normal, alert, captured), blank.
-        var header = mainScene.GetField("_headerView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(scene);
-        header.GetType().GetField("_effectSprites", BindingFlags.Instance | BindingFlags.NonPublic)
-            .SetValue(header, Enumerable.Range(0, 3).Select(i => Sprite.Create(new Texture2D(2, 2), new Rect(0, 0, 2, 2), Vector2.zero)).ToList());
         // The scene's background camera, which the title view finds by its tag.
         new GameObject("BackgroundCamera") { tag = "BackgroundCamera" }.AddComponent<Camera>();
         // The scene's URL-scheme receiver, which the protocol activation finds by its name.
