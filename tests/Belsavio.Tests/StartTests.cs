@@ -4,7 +4,9 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using Belsavio.Models;
+using Belsavio.Pages.Alliance;
 using Belsavio.Pages.City;
+using Belsavio.Pages.Field;
 using Belsavio.Pages.Startup;
 using SystemAsync;
 using TaskNavigation.GroupNavigation;
@@ -82,8 +84,9 @@ namespace Belsavio.Tests
             });
             // The page group navigator shows each page with its data context.
             var navigator = (PageGroupNavigator)MainScene.GetProperty("GroupNavigator").GetValue(MainScene.GetProperty("Current").GetValue(null));
-            object cityData = null;
-            navigator.PageDataContextChanged.Subscribe(e => { if (e.Page is CityPage) cityData = e.DataContext; });
+            object cityData = null, opened = null, loaded = null;
+            navigator.PageDataContextChanged.Subscribe(e => { opened = e.Page; if (e.Page is CityPage) cityData = e.DataContext; });
+            navigator.PageLoaded.Subscribe(e => loaded = e.Page);
 
             // The button is there before the page waits for its tap: it is tapped, once a second, until the page is left.
             var taps = Stopwatch.StartNew();
@@ -103,6 +106,37 @@ namespace Belsavio.Tests
             Assert.True(RunFrames(() => cityData != null, 60), "the City page");
             Assert.IsType<CityGroupModel>(cityData);
             Assert.Equal("City", navigator.CurrentGroupKey);
+            // The page finishes its start and waits for taps.
+            Assert.True(RunFrames(() => loaded is CityPage, 60), "the City page started");
+
+            // README's lines from the City page: the side menu's field-boss help opens the Alliance group's page, whose
+            // return button brings the City page back (the button shows while the mock's badge is above zero: tapped
+            // once a second while it is there).
+            TapUntil("_bossHelpButton", () => loaded is AllianceFieldBossHelpRequestPage);
+            Assert.Equal("Alliance", navigator.CurrentGroupKey);
+            TapUntil("_returnButton", () => loaded is CityPage);
+            Assert.Equal("City", navigator.CurrentGroupKey);
+
+            // The footer's button opens the world map (the Field group); its page's start stops for want of what the
+            // scene holds, and the group's error path brings the City page back.
+            opened = loaded = null;
+            TapUntil("_navigateButton", () => opened is FieldPage);
+            Assert.True(RunFrames(() => loaded is CityPage && navigator.CurrentGroupKey == "City", 60), "the City page again");
+        }
+
+        /// <summary>Taps the object once a second while it is there, until the condition holds.</summary>
+        static void TapUntil(string name, Func<bool> until)
+        {
+            var taps = Stopwatch.StartNew();
+            Assert.True(RunFrames(() =>
+            {
+                if (taps.Elapsed.TotalSeconds >= 1 && GameObject.Find(name) != null)
+                {
+                    Invoke("Click", name);
+                    taps.Restart();
+                }
+                return until();
+            }, 60), name);
         }
 
         [Fact]
