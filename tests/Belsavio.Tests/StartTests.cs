@@ -8,6 +8,7 @@ using Belsavio.Pages.Alliance;
 using Belsavio.Pages.City;
 using Belsavio.Pages.Field;
 using Belsavio.Pages.Startup;
+using Belsavio.ResourceModel;
 using SystemAsync;
 using TaskNavigation.GroupNavigation;
 using UnityEngine;
@@ -108,6 +109,11 @@ namespace Belsavio.Tests
             Assert.Equal("City", navigator.CurrentGroupKey);
             // The page finishes its start and waits for taps.
             Assert.True(RunFrames(() => loaded is CityPage, 60), "the City page started");
+            // Its music is a cue sheet packaged in the streaming assets, which loads as its file there.
+            var assets = (AssetManager)MainScene.GetProperty("AssetManager").GetValue(MainScene.GetProperty("Current").GetValue(null));
+            var music = assets.Sounds.LoadAsync<string>("BGM/City");
+            Assert.True(RunFrames(() => music.IsCompleted, 30), "the City page's music");
+            Assert.Equal("Sounds/BGM/City.acb", music.Result);
 
             // README's lines from the City page: the side menu's field-boss help opens the Alliance group's page, whose
             // return button brings the City page back (the button shows while the mock's badge is above zero: tapped

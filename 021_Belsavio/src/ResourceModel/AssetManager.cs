@@ -569,7 +569,7 @@ namespace Belsavio.ResourceModel
         private string GetStreamingPackagedPathInternal(string filePath)
         {
             var streamingAssetsPath = Application.streamingAssetsPath + "/" + filePath;
-            return string.Empty;
+            return File.Exists(streamingAssetsPath) ? streamingAssetsPath : string.Empty;
         }
 
         private Task<IResourcePackage> GetAudioPackageAsync(string basePath, string name)
