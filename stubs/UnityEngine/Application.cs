@@ -188,7 +188,7 @@ namespace UnityEngine
                             else list.Add(items[i]);
                         f.SetValue(component, list);
                     }
-                    else if (BlankChild(ft, f.Name, component, depth) is Object blank) f.SetValue(component, blank);
+                    else if (BlankChild(CastType(component.GetType(), f), f.Name, component, depth) is Object blank) f.SetValue(component, blank);
                     else if (ft == typeof(string)) f.SetValue(component, "");
                 }
             if (component.GetType().Assembly == typeof(Component).Assembly && !(component is Transform))
@@ -200,7 +200,8 @@ namespace UnityEngine
 
         static readonly Dictionary<short, OpCode> OpCodeTable = typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static)
             .Select(f => (OpCode)f.GetValue(null)).ToDictionary(o => o.Value);
-        static readonly Dictionary<Type, Dictionary<(Module, int), int>> Indexed = new Dictionary<Type, Dictionary<(Module, int), int>>();
+        static readonly Dictionary<Type, (Dictionary<(Module, int), int> indexes, Dictionary<(Module, int), Type> casts)> Read
+            = new Dictionary<Type, (Dictionary<(Module, int), int>, Dictionary<(Module, int), Type>)>();
 
         /// <summary>How many items a serialized list or array must hold for its component's own code to run: one more than
         /// the highest constant index that the code of the component's types reads of it, at least one.</summary>
@@ -208,38 +209,41 @@ namespace UnityEngine
         {
             var count = 1;
             for (var t = type; t != typeof(Component); t = t.BaseType)
-                if (ConstantIndexes(t).TryGetValue((field.Module, field.MetadataToken), out var n)) count = Math.Max(count, n);
+                if (CodeReads(t).indexes.TryGetValue((field.Module, field.MetadataToken), out var n)) count = Math.Max(count, n);
             return count;
         }
 
-        /// <summary>The fields that the methods of a type (and of the types it nests) index by a constant, read from their
-        /// IL: ldfld, a constant load (ldc.i4*), then List&lt;T&gt;.get_Item or ldelem*; each with its highest index + 1.</summary>
-        static Dictionary<(Module, int), int> ConstantIndexes(Type type)
+        /// <summary>The type a serialized field's blank takes: the one that the code of the component's types casts it to,
+        /// else the field's own.</summary>
+        static Type CastType(Type type, FieldInfo field)
         {
-            lock (Indexed)
+            for (var t = type; t != typeof(Component); t = t.BaseType)
+                if (CodeReads(t).casts.TryGetValue((field.Module, field.MetadataToken), out var cast)) return cast;
+            return field.FieldType;
+        }
+
+        /// <summary>What the methods of a type (and of the types it nests) read of its fields, from their IL: the fields
+        /// they index by a constant (ldfld, a constant load (ldc.i4*), then List&lt;T&gt;.get_Item or ldelem*), each with its
+        /// highest index + 1; the fields they cast (ldfld, or a call of a getter that answers the field, then castclass or
+        /// isinst) to a non-abstract component type that the field's type takes, each with that type.</summary>
+        static (Dictionary<(Module, int), int> indexes, Dictionary<(Module, int), Type> casts) CodeReads(Type type)
+        {
+            lock (Read)
             {
-                if (Indexed.TryGetValue(type, out var found)) return found;
-                found = Indexed[type] = new Dictionary<(Module, int), int>();
+                if (Read.TryGetValue(type, out var found)) return found;
+                found = Read[type] = (new Dictionary<(Module, int), int>(), new Dictionary<(Module, int), Type>());
                 const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
                 foreach (var t in type.GetNestedTypes(all).Prepend(type))
                     foreach (var m in t.GetMethods(all).Cast<MethodBase>().Concat(t.GetConstructors(all)))
                     {
-                        var il = m.GetMethodBody()?.GetILAsByteArray() ?? new byte[0];
-                        var code = new List<(OpCode op, int operand)>();
-                        for (var i = 0; i < il.Length;)
-                        {
-                            var op = OpCodeTable[il[i] == 0xFE ? (short)(0xFE00 | il[i + 1]) : il[i]];
-                            i += op.Size;
-                            var ot = op.OperandType;
-                            var size = ot == OperandType.InlineNone ? 0 : ot == OperandType.ShortInlineBrTarget || ot == OperandType.ShortInlineI
-                                || ot == OperandType.ShortInlineVar ? 1 : ot == OperandType.InlineVar ? 2 : ot == OperandType.InlineI8
-                                || ot == OperandType.InlineR ? 8 : ot == OperandType.InlineSwitch ? 4 + 4 * BitConverter.ToInt32(il, i) : 4;
-                            code.Add((op, size == 1 ? (sbyte)il[i] : size == 4 ? BitConverter.ToInt32(il, i) : 0));
-                            i += size;
-                        }
+                        var code = Code(m);
                         var generic = (t.IsGenericType ? t.GetGenericArguments() : null, m.IsGenericMethod ? m.GetGenericArguments() : null);
                         for (var k = 0; k + 2 < code.Count; k++)
                         {
+                            if ((code[k + 1].op == OpCodes.Castclass || code[k + 1].op == OpCodes.Isinst) && Answered(m, code[k], generic) is FieldInfo cast
+                                && m.Module.ResolveType(code[k + 1].operand, generic.Item1, generic.Item2) is Type to && !to.IsAbstract
+                                && typeof(Component).IsAssignableFrom(to) && cast.FieldType.IsAssignableFrom(to))
+                                found.casts[(cast.Module, cast.MetadataToken)] = to;
                             var (op, index) = code[k + 1];
                             if (code[k].op != OpCodes.Ldfld || !op.Name.StartsWith("ldc.i4") || op == OpCodes.Ldc_I4_M1) continue;
                             if (op != OpCodes.Ldc_I4 && op != OpCodes.Ldc_I4_S) index = op.Value - OpCodes.Ldc_I4_0.Value;
@@ -249,11 +253,43 @@ namespace UnityEngine
                                 && get.DeclaringType.IsGenericType && get.DeclaringType.GetGenericTypeDefinition() == typeof(List<>))) continue;
                             var field = m.Module.ResolveField(code[k].operand, generic.Item1, generic.Item2);
                             var key = (field.Module, field.MetadataToken);
-                            found[key] = Math.Max(found.TryGetValue(key, out var n) ? n : 0, index + 1);
+                            found.indexes[key] = Math.Max(found.indexes.TryGetValue(key, out var n) ? n : 0, index + 1);
                         }
                     }
                 return found;
             }
+        }
+
+        /// <summary>A method's IL as its instructions, each with its 1- or 4-byte operand (a token, a constant, ...).</summary>
+        static List<(OpCode op, int operand)> Code(MethodBase m)
+        {
+            var il = m.GetMethodBody()?.GetILAsByteArray() ?? new byte[0];
+            var code = new List<(OpCode op, int operand)>();
+            for (var i = 0; i < il.Length;)
+            {
+                var op = OpCodeTable[il[i] == 0xFE ? (short)(0xFE00 | il[i + 1]) : il[i]];
+                i += op.Size;
+                var ot = op.OperandType;
+                var size = ot == OperandType.InlineNone ? 0 : ot == OperandType.ShortInlineBrTarget || ot == OperandType.ShortInlineI
+                    || ot == OperandType.ShortInlineVar ? 1 : ot == OperandType.InlineVar ? 2 : ot == OperandType.InlineI8
+                    || ot == OperandType.InlineR ? 8 : ot == OperandType.InlineSwitch ? 4 + 4 * BitConverter.ToInt32(il, i) : 4;
+                code.Add((op, size == 1 ? (sbyte)il[i] : size == 4 ? BitConverter.ToInt32(il, i) : 0));
+                i += size;
+            }
+            return code;
+        }
+
+        /// <summary>The field whose value an instruction leaves: its ldfld's, or that of a property getter it calls whose code
+        /// answers a field of its object (ldarg.0, ldfld, then only what returns it).</summary>
+        static FieldInfo Answered(MethodBase m, (OpCode op, int operand) read, (Type[], Type[]) generic)
+        {
+            if (read.op == OpCodes.Ldfld) return m.Module.ResolveField(read.operand, generic.Item1, generic.Item2);
+            if (!(read.op == OpCodes.Call || read.op == OpCodes.Callvirt) || !(m.Module.ResolveMethod(read.operand, generic.Item1, generic.Item2)
+                is MethodInfo get && get.IsSpecialName && get.Name.StartsWith("get_") && get.GetParameters().Length == 0)) return null;
+            var code = Code(get).Where(c => c.op != OpCodes.Nop).ToList();
+            return code.Count > 2 && code[0].op == OpCodes.Ldarg_0 && code[1].op == OpCodes.Ldfld && code.Skip(2).All(c => c.op == OpCodes.Ret
+                || c.op == OpCodes.Stloc_0 || c.op == OpCodes.Ldloc_0 || c.op == OpCodes.Br_S) ? get.Module.ResolveField(code[1].operand,
+                get.DeclaringType.IsGenericType ? get.DeclaringType.GetGenericArguments() : null, null) : null;
         }
 
         /// <summary>A blank GameObject or component of the type (none for other types) on a child named after the field.</summary>

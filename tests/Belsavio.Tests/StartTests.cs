@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading;
 using Belsavio.Models;
 using Belsavio.Pages.Alliance;
+using Belsavio.Pages.ChargeCoinShop;
 using Belsavio.Pages.City;
 using Belsavio.Pages.Field;
 using Belsavio.Pages.Startup;
@@ -122,6 +123,14 @@ namespace Belsavio.Tests
             Assert.Equal("Alliance", navigator.CurrentGroupKey);
             TapUntil("_returnButton", () => loaded is CityPage);
             Assert.Equal("City", navigator.CurrentGroupKey);
+
+            // The header's coin button opens the coin shop, whose purchase-detail button (the first of its content
+            // buttons) shows the mock's purchase details in a message dialog: it starts (its buttons are the ones its
+            // code casts them to), its positive button closes it, and the page's close button brings the City page back.
+            TapUntil("_chargeCoinButton", () => loaded is ChargeCoinShopPage);
+            TapUntil("_contentButtons", () => UnityEngine.Object.FindObjectOfType<CommonDialog>()?.PositiveButton is CommonButton { Name: "PositiveButton" });
+            TapUntil("_positiveButton", () => UnityEngine.Object.FindObjectOfType<CommonDialog>() == null);
+            TapUntil("_closeButton", () => loaded is CityPage);
 
             // The footer's button opens the world map (the Field group); its page's start stops for want of what the
             // scene holds, and the group's error path brings the City page back.
