@@ -148,9 +148,9 @@ namespace UnityEngine
         }
 
         /// <summary>A prefab that is not shipped: the requested component on an inactive GameObject, its serialized
-        /// GameObject and component fields holding blank children named after the fields, its lists and arrays of them or of
-        /// art a blank item for each constant index its code reads (at least one; other lists and arrays empty), its strings
-        /// empty (as the engine serializes an unset string).
+        /// GameObject and component fields holding blank children named after the fields (of the type its code casts a field
+        /// to), its lists and arrays of them or of art a blank item for each constant index its code reads (at least one;
+        /// other lists and arrays empty), its strings empty (as the engine serializes an unset string).
         /// Its objects carry a RectTransform, as those of the UI prefabs do; an engine component's own references
         /// (a ScrollRect's content and viewport, ...) are blank children too, and a component that code asks of one of
         /// its objects with GetComponent is there, blank (GameObject.GetComponent).</summary>
