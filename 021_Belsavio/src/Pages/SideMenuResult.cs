@@ -15,6 +15,9 @@ namespace Belsavio.Pages
             SentRallyAttack,
             ReceivedRallyAttack,
             AllianceMission,
+            Event,
+            CrystalCastleEvent,
+            Vip,
         }
 
         /// <summary>

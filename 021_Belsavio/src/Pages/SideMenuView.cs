@@ -214,8 +214,8 @@ namespace Belsavio.Pages
 
         protected override void OnInitialized(CancellationToken ct)
         {
-            // Most entries do not open anything themselves. They report a NotificationButtonType
-            // through OnSideMenuButton and leave the matching feature to subscribers.
+            // Most entries report a NotificationButtonType through OnSideMenuButton, which sends
+            // their page group as a side menu result or opens their dialog.
             _rankingEventContent.Click.Subscribe(_ => OnSideMenuButton(this, NotificationButtonType.Event));
 
             _alertScoutButton.Click.Subscribe(_ => OnSideMenuButton(this, NotificationButtonType.AlertScout));
@@ -475,21 +475,38 @@ namespace Belsavio.Pages
             }
         }
 
-        private readonly Subject<NotificationButtonType> _sideMenuButton = new Subject<NotificationButtonType>();
-
         /// <summary>
-        /// The entry clicked, for the subscribers that open its feature.
-        /// </summary>
-        public IObservable<NotificationButtonType> SideMenuButton { get { return _sideMenuButton; } }
-
-        /// <summary>
-        /// Reports the entry clicked; the entries that lead to another page group also go out as a side menu result.
+        /// Opens the entry's feature: a page group goes out as a side menu result, a dialog opens here.
         /// </summary>
         private static void OnSideMenuButton(SideMenuView view, NotificationButtonType type)
         {
-            view._sideMenuButton.OnNext(type);
             switch (type)
             {
+                case NotificationButtonType.Event:
+                    view._sideMenu.OnNext(new SideMenuResult(SideMenuResult.NextState.Event, PageGroupNames.EventKey));
+                    break;
+                case NotificationButtonType.CrystalCastleEvent:
+                    view._sideMenu.OnNext(new SideMenuResult(SideMenuResult.NextState.CrystalCastleEvent, PageGroupNames.CrystalCastleKey));
+                    break;
+                case NotificationButtonType.Vip:
+                    view._sideMenu.OnNext(new SideMenuResult(SideMenuResult.NextState.Vip, PageGroupNames.VipKey));
+                    break;
+                case NotificationButtonType.AlertScout:
+                case NotificationButtonType.AlertEnemy:
+                    view.GetDataBagValue<Belsavio.Common.WatchtowerDialogManager>().ShowAsync().OnSuccess(t => { if (t != null) view._sideMenu.OnNext(new SideMenuResult(t)); }).FireAndForget();
+                    break;
+                case NotificationButtonType.Boost:
+                    view.GetDataBagValue<BoostDialogManager>().ShowAsync().FireAndForget();
+                    break;
+                case NotificationButtonType.AllianceHelp:
+                    Alliance.AllianceJobSupportDialog.ShowAsync(view.ViewModel.AllianceModel, view, view.CancelOnDestroy).FireAndForget();
+                    break;
+                case NotificationButtonType.Sale:
+                    view.ViewModel.SkuItemContentModel.Payment.ChooseSkuItemForSideMenu();
+                    var sale = view.GetDataBagValue<DialogModelFactory>().CreateChargeCoinShopRecommendItem(false);
+                    sale.SetupAsync(view.GetDataBagValue<Belsavio.Platforms.Payment.PaymentController>(), view.CancelOnDestroy)
+                        .OnSuccessWithTask(() => view.GetDialogGroup().ShowDialogAsync(sale, view.CancelOnDestroy)).FireAndForget();
+                    break;
                 case NotificationButtonType.FieldBossHelp:
                     view._sideMenu.OnNext(new SideMenuResult(SideMenuResult.NextState.FieldBossHelp, PageGroupNames.AllianceKey));
                     break;
