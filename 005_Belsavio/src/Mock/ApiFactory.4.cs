@@ -374,7 +374,7 @@ namespace Belsavio.Mock
 		{
 			var res = new GetRankingEventOutlinesResponse(
 				_eventManager.Outlines.Select(x => SyncDifference.Update(x))
-				.ToArray(), null, null);
+				.ToArray(), null, RotationBanners);
 			return await WithDelay(res);
 		}
 
