@@ -1,11 +1,16 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Models.Login.Progress;
+using Belsavio.Pages;
 using Belsavio.Pages.City;
 using Belsavio.Pages.Startup;
 using TaskInteraction;
+using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Belsavio.Tests
@@ -50,5 +55,21 @@ namespace Belsavio.Tests
             Assert.Empty(Menus((int)BuildingMasterType.Farm));
             return Task.CompletedTask;
         });
+
+        // The City page passes on its side menu's results and moves to their group: a tap on the VIP entry sends the
+        // VIP group's key, which MainScene registers with the group's default model.
+        [Fact]
+        public void TheSideMenusVipEntrySendsTheVipGroup()
+        {
+            var menu = Resources.Load<SideMenuView>("SideMenuView");
+            var results = new List<SideMenuResult>();
+            menu.SideMenu.Subscribe(results.Add);
+            menu.gameObject.SetActive(true);
+            PlayerLoop.Frame();
+            foreach (var handler in menu.transform.Find("_vipButton").GetComponents<IPointerClickHandler>())
+                handler.OnPointerClick(new PointerEventData());
+            var result = Assert.Single(results);
+            Assert.Equal((SideMenuResult.NextState.Vip, PageGroupNames.VipKey), (result.State, result.NextGroup));
+        }
     }
 }
