@@ -44,8 +44,10 @@ static class Program
             Debug.Log("No active GameObject named " + name);
             return;
         }
+        // An exception in a click's handler is logged, as the engine's event system logs it, and the run goes on.
         foreach (var handler in target.GetComponents<IPointerClickHandler>())
-            handler.OnPointerClick(new PointerEventData());
+            try { handler.OnPointerClick(new PointerEventData()); }
+            catch (System.Exception e) { Debug.LogException(e); }
     }
 
     static readonly HashSet<NavigatableBase> Shown = new HashSet<NavigatableBase>();
