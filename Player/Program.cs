@@ -94,6 +94,8 @@ static class Program
         // The scene's two loading animators, each on a canvas group: the page fade and the sync spinner.
         mainScene.GetField("_loadingAnimators", BindingFlags.Instance | BindingFlags.NonPublic)
             .SetValue(scene, new[] { "PageLoading", "SyncLoading" }.Select(n => new GameObject(n, typeof(CanvasGroup)).AddComponent<Animator>()).ToList());
+        // The scene's page panel, the size of the screen.
+        ((GameObject)mainScene.GetProperty("PagePanel").GetValue(scene)).GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.width, Screen.height);
         // The scene's background camera, which the title view finds by its tag.
         new GameObject("BackgroundCamera") { tag = "BackgroundCamera" }.AddComponent<Camera>();
         // The scene's URL-scheme receiver, which the protocol activation finds by its name.

@@ -117,6 +117,10 @@ namespace UnityEngine
     {
         static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
         static readonly Dictionary<string, Object> Loaded = new Dictionary<string, Object>();
+        // The names of the shipped files and folders: a miss of one of them answers nothing, as the engine does, so the
+        // program's providers ask their next path (the plain path after the language's); art shipped nowhere loads blank.
+        static readonly HashSet<string> Shipped = new HashSet<string>(!Directory.Exists(Root) ? new string[0]
+            : Directory.GetFileSystemEntries(Root, "*", SearchOption.AllDirectories).Select(Path.GetFileNameWithoutExtension));
 
         public static Object Load(string path) => Load(path, typeof(Object));
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
@@ -126,7 +130,7 @@ namespace UnityEngine
             var name = Path.GetFileName(path);
             var asset = !Directory.Exists(dir) ? null : Directory.GetFiles(dir).Where(f => Path.GetFileNameWithoutExtension(f) == name && !f.EndsWith(".meta"))
                 .Select(f => FromFile(f, type)).FirstOrDefault(a => a != null);
-            return asset ?? (typeof(Component).IsAssignableFrom(type) ? Placeholder(type, name) : Blank(type, name));
+            return asset ?? (typeof(Component).IsAssignableFrom(type) ? Placeholder(type, name) : Shipped.Contains(name) ? null : Blank(type, name));
         }
 
         /// <summary>Art or sound that is not shipped: a blank sprite, texture, audio clip or prefab (an inactive blank object)
@@ -271,8 +275,8 @@ namespace UnityEngine
             var dir = Path.Combine(Root, path);
             var assets = !Directory.Exists(dir) ? new Object[0] : Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith(".meta"))
                 .Select(f => FromFile(f, type)).Where(a => a != null).ToArray();
-            // Art that is not shipped (an atlas, a folder of images): one blank asset named after the path.
-            return assets.Length == 0 && Blank(type, Path.GetFileName(path)) is Object blank ? new[] { blank } : assets;
+            // Art that is shipped nowhere (an atlas, a folder of images): one blank asset named after the path.
+            return assets.Length == 0 && !Shipped.Contains(Path.GetFileName(path)) && Blank(type, Path.GetFileName(path)) is Object blank ? new[] { blank } : assets;
         }
         public static T[] LoadAll<T>(string path) where T : Object => LoadAll(path, typeof(T)).Cast<T>().ToArray();
 
