@@ -133,14 +133,15 @@ namespace UnityEngine
             return asset ?? (typeof(Component).IsAssignableFrom(type) ? Placeholder(type, name) : Shipped.Contains(name) ? null : Blank(type, name));
         }
 
-        /// <summary>Art or sound that is not shipped: a blank sprite, texture, audio clip or prefab (an inactive blank object)
-        /// named after its file; else null.</summary>
+        /// <summary>Art or sound that is not shipped: a blank sprite, texture, audio clip, font, material or prefab (an inactive
+        /// blank object) named after its file; else null.</summary>
         static Object Blank(Type type, string name)
         {
             var blank = type == typeof(Sprite) ? Sprite.Create(new Texture2D(2, 2), new Rect(0, 0, 2, 2), Vector2.zero)
                 : type == typeof(GameObject) ? Inactive(new GameObject(name, typeof(RectTransform)))
                 : typeof(Texture).IsAssignableFrom(type) && type.IsAssignableFrom(typeof(Texture2D)) ? new Texture2D(2, 2)
-                : type == typeof(AudioClip) ? new AudioClip() : (Object)null;
+                : type == typeof(AudioClip) ? new AudioClip() : type == typeof(Font) ? new Font()
+                : type == typeof(Material) ? new Material() : (Object)null;
             if (blank != null) blank.name = name;
             return blank;
         }
@@ -152,11 +153,11 @@ namespace UnityEngine
         }
 
         /// <summary>A prefab that is not shipped: the requested component on an inactive GameObject, its serialized
-        /// GameObject and component fields holding blank children named after the fields, its lists and arrays of them or of
+        /// GameObject and component fields holding blank children named after the fields and its art fields blank art, its lists and arrays of them or of
         /// art a blank item for each constant index its code reads (at least one; other lists and arrays empty), its strings
         /// empty (as the engine serializes an unset string).
         /// Its objects carry a RectTransform, as those of the UI prefabs do; an engine component's own references
-        /// (a ScrollRect's content and viewport, ...) are blank children too, and a component that code asks of one of
+        /// (a ScrollRect's content and viewport, ...) are blank children too, its material blank art, and a component that code asks of one of
         /// its objects with GetComponent is there, blank (GameObject.GetComponent).</summary>
         static Component Placeholder(Type type, string name)
         {
@@ -192,12 +193,14 @@ namespace UnityEngine
                             else list.Add(items[i]);
                         f.SetValue(component, list);
                     }
-                    else if (BlankChild(ft, f.Name, component, depth) is Object blank) f.SetValue(component, blank);
+                    else if ((BlankChild(ft, f.Name, component, depth) ?? Blank(ft, f.Name)) is Object blank) f.SetValue(component, blank);
                     else if (ft == typeof(string)) f.SetValue(component, "");
                 }
+            // An engine component's own references are blank objects, and its material (a renderer's, a graphic's) blank art.
             if (component.GetType().Assembly == typeof(Component).Assembly && !(component is Transform))
                 foreach (var p in component.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
-                    if (p.GetSetMethod() != null && p.GetIndexParameters().Length == 0 && p.GetValue(component) == null && BlankChild(p.PropertyType, p.Name, component, depth) is Object blank)
+                    if (p.GetSetMethod() != null && p.GetIndexParameters().Length == 0 && p.GetValue(component) == null
+                        && (BlankChild(p.PropertyType, p.Name, component, depth) ?? (p.PropertyType == typeof(Material) ? Blank(p.PropertyType, p.Name) : null)) is Object blank)
                         p.SetValue(component, blank);
             return component;
         }
