@@ -177,8 +177,13 @@ namespace UnityEngine
             for (var t = component.GetType(); depth >= 0 && t != typeof(Component); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.GetValue(component) != null) continue;
+                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
                     var ft = f.FieldType;
+                    // An array of objects or art that its code sizes (new Sprite[3]) holds blank items in its empty places.
+                    if (f.GetValue(component) is Array sized && typeof(Object).IsAssignableFrom(ft.GetElementType()))
+                        for (var i = 0; i < sized.Length; i++)
+                            if (sized.GetValue(i) == null) sized.SetValue(BlankChild(ft.GetElementType(), f.Name, component, depth) ?? Blank(ft.GetElementType(), f.Name), i);
+                    if (f.GetValue(component) != null) continue;
                     if (ft.IsArray || ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
                     {
                         // A list or array of objects or art holds a blank item for each constant index its code reads.
@@ -270,6 +275,7 @@ namespace UnityEngine
             var child = new GameObject(name);
             child.AddComponent<RectTransform>();
             child.transform.SetParent(parent.transform);
+            child.blank = true;
             return type == typeof(GameObject) ? child : (Object)child.AddComponent(type, c => FillBlank(c, depth - 1));
         }
 
