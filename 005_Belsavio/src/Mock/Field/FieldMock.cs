@@ -355,7 +355,8 @@ namespace Belsavio.Mock.Field
                         // When the job expires, the collected quantity is taken from the site's
                         // value. The cast assumes that an expired resource always has a
                         // JobCollection attached. The site is removed once its value reaches zero
-                        // or less.
+                        // or less. A copy changes, as the detail handed out before is the caller's.
+                        d = resource = resource.DeepClone();
                         resource.Resource.Value -= ((JobCollection)resource.Job).Quantity;
                         if (resource.Resource.Value <= 0)
                             return UpdateStatus.Removing;
