@@ -171,8 +171,8 @@ namespace UnityEngine
 
         internal static Component FillBlank(Component component, int depth)
         {
-            // A component's object is blank: what else code asks of it with GetComponent is there (GameObject.GetComponent).
-            // The object of a GameObject field or prefab stays bare: which components it holds is its prefab's content.
+            // A component's object is blank: what else code asks of it with GetComponent is there (GameObject.GetComponent),
+            // as on the object of a GameObject field (BlankChild).
             component.gameObject.blank = true;
             for (var t = component.GetType(); depth >= 0 && t != typeof(Component); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))

@@ -123,15 +123,17 @@ namespace Belsavio.Tests
             TapUntil("_returnButton", () => loaded is CityPage);
             Assert.Equal("City", navigator.CurrentGroupKey);
 
-            // The footer's button opens the world map (the Field group); its page's start stops for want of its cell
-            // prefab's content, and the group's error path brings the City page back.
+            // The footer's button opens the world map (the Field group), whose page finishes its start (its field sized by
+            // the page panel, its ground sprites from the field atlas, its cells and marches made); the same button on the
+            // world map brings the City page back.
             opened = loaded = null;
             TapUntil("_navigateButton", () => opened is FieldPage);
-            Assert.True(RunFrames(() => loaded is CityPage && navigator.CurrentGroupKey == "City", 60), "the City page again");
-            // The field's ground atlas is found at its plain path, past the language's: the plain ground's sprite is there.
-            var ground = assets.GetFieldGroundsAsync();
-            Assert.True(RunFrames(() => ground.IsCompleted, 30), "the field's ground atlas");
-            Assert.Contains(ground.Result, s => s.name == "t000_01");
+            Assert.True(RunFrames(() => loaded is FieldPage, 60), "the world map started");
+            Assert.Equal("Field", navigator.CurrentGroupKey);
+            opened = loaded = null;
+            TapUntil("_navigateButton", () => opened is CityPage);
+            Assert.True(RunFrames(() => loaded is CityPage, 60), "the City page again");
+            Assert.Equal("City", navigator.CurrentGroupKey);
         }
 
         /// <summary>Taps the object once a second while it is there, until the condition holds.</summary>
