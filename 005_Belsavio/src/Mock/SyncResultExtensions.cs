@@ -702,7 +702,7 @@ namespace Belsavio.Mock
 			if (!array.Any())
 				return null;
 			var resource = EnumerableEx.Choose(array, random);
-			return new FieldDetailResource(position, resource.ObjectId, current, null);
+			return new FieldDetailResource(position, FieldResourceMaster.ToIdentity(resource.ObjectId, resource.Level).AsInt(), current, null);
 		}
 
 		internal static FieldDetailResource CreateResouce(this MasterRepository repository, PositionIndex position, ParameterCode code, MasterRepository masters, Random random)
@@ -718,7 +718,7 @@ namespace Belsavio.Mock
 				.Where(x => !x.IsBossResource && x.ResourceType == code &&
 					(isCentral ? x.Level >= thresholdLevel : x.Level < thresholdLevel)),
 				random);
-			return new FieldDetailResource(position, resource.ObjectId, current, null);
+			return new FieldDetailResource(position, FieldResourceMaster.ToIdentity(resource.ObjectId, resource.Level).AsInt(), current, null);
 		}
 	}
 }
