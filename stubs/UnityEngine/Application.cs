@@ -117,6 +117,10 @@ namespace UnityEngine
     {
         static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
         static readonly Dictionary<string, Object> Loaded = new Dictionary<string, Object>();
+        // The names of the shipped files and folders: a miss of one of them answers nothing, as the engine does, so the
+        // program's providers ask their next path (the plain path after the language's); art shipped nowhere loads blank.
+        static readonly HashSet<string> Shipped = new HashSet<string>(!Directory.Exists(Root) ? new string[0]
+            : Directory.GetFileSystemEntries(Root, "*", SearchOption.AllDirectories).Select(Path.GetFileNameWithoutExtension));
 
         public static Object Load(string path) => Load(path, typeof(Object));
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
@@ -126,17 +130,18 @@ namespace UnityEngine
             var name = Path.GetFileName(path);
             var asset = !Directory.Exists(dir) ? null : Directory.GetFiles(dir).Where(f => Path.GetFileNameWithoutExtension(f) == name && !f.EndsWith(".meta"))
                 .Select(f => FromFile(f, type)).FirstOrDefault(a => a != null);
-            return asset ?? (typeof(Component).IsAssignableFrom(type) ? Placeholder(type, name) : Blank(type, name));
+            return asset ?? (typeof(Component).IsAssignableFrom(type) ? Placeholder(type, name) : Shipped.Contains(name) ? null : Blank(type, name));
         }
 
-        /// <summary>Art or sound that is not shipped: a blank sprite, texture, audio clip or prefab (an inactive blank object)
-        /// named after its file; else null.</summary>
+        /// <summary>Art or sound that is not shipped: a blank sprite, texture, audio clip, font, material or prefab (an inactive
+        /// blank object) named after its file; else null.</summary>
         static Object Blank(Type type, string name)
         {
             var blank = type == typeof(Sprite) ? Sprite.Create(new Texture2D(2, 2), new Rect(0, 0, 2, 2), Vector2.zero)
                 : type == typeof(GameObject) ? Inactive(new GameObject(name, typeof(RectTransform)))
                 : typeof(Texture).IsAssignableFrom(type) && type.IsAssignableFrom(typeof(Texture2D)) ? new Texture2D(2, 2)
-                : type == typeof(AudioClip) ? new AudioClip() : (Object)null;
+                : type == typeof(AudioClip) ? new AudioClip() : type == typeof(Font) ? new Font()
+                : type == typeof(Material) ? new Material() : (Object)null;
             if (blank != null) blank.name = name;
             return blank;
         }
@@ -149,10 +154,10 @@ namespace UnityEngine
 
         /// <summary>A prefab that is not shipped: the requested component on an inactive GameObject, its serialized
         /// GameObject and component fields holding blank children named after the fields (of the type its code casts a field
-        /// to), its lists and arrays of them or of art a blank item for each constant index its code reads (at least one;
-        /// other lists and arrays empty), its strings empty (as the engine serializes an unset string).
+        /// to) and its art fields blank art, its lists and arrays of them or of art a blank item for each constant index its
+        /// code reads (at least one; other lists and arrays empty), its strings empty (as the engine serializes an unset string).
         /// Its objects carry a RectTransform, as those of the UI prefabs do; an engine component's own references
-        /// (a ScrollRect's content and viewport, ...) are blank children too, and a component that code asks of one of
+        /// (a ScrollRect's content and viewport, ...) are blank children too, its material blank art, and a component that code asks of one of
         /// its objects with GetComponent is there, blank (GameObject.GetComponent).</summary>
         static Component Placeholder(Type type, string name)
         {
@@ -166,14 +171,19 @@ namespace UnityEngine
 
         internal static Component FillBlank(Component component, int depth)
         {
-            // A component's object is blank: what else code asks of it with GetComponent is there (GameObject.GetComponent).
-            // The object of a GameObject field or prefab stays bare: which components it holds is its prefab's content.
+            // A component's object is blank: what else code asks of it with GetComponent is there (GameObject.GetComponent),
+            // as on the object of a GameObject field (BlankChild).
             component.gameObject.blank = true;
             for (var t = component.GetType(); depth >= 0 && t != typeof(Component); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.GetValue(component) != null) continue;
+                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
                     var ft = f.FieldType;
+                    // An array of objects or art that its code sizes (new Sprite[3]) holds blank items in its empty places.
+                    if (f.GetValue(component) is Array sized && typeof(Object).IsAssignableFrom(ft.GetElementType()))
+                        for (var i = 0; i < sized.Length; i++)
+                            if (sized.GetValue(i) == null) sized.SetValue(BlankChild(ft.GetElementType(), f.Name, component, depth) ?? Blank(ft.GetElementType(), f.Name), i);
+                    if (f.GetValue(component) != null) continue;
                     if (ft.IsArray || ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
                     {
                         // A list or array of objects or art holds a blank item for each constant index its code reads.
@@ -188,12 +198,14 @@ namespace UnityEngine
                             else list.Add(items[i]);
                         f.SetValue(component, list);
                     }
-                    else if (BlankChild(CastType(component.GetType(), f), f.Name, component, depth) is Object blank) f.SetValue(component, blank);
+                    else if ((BlankChild(CastType(component.GetType(), f), f.Name, component, depth) ?? Blank(ft, f.Name)) is Object blank) f.SetValue(component, blank);
                     else if (ft == typeof(string)) f.SetValue(component, "");
                 }
+            // An engine component's own references are blank objects, and its material (a renderer's, a graphic's) blank art.
             if (component.GetType().Assembly == typeof(Component).Assembly && !(component is Transform))
                 foreach (var p in component.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
-                    if (p.GetSetMethod() != null && p.GetIndexParameters().Length == 0 && p.GetValue(component) == null && BlankChild(p.PropertyType, p.Name, component, depth) is Object blank)
+                    if (p.GetSetMethod() != null && p.GetIndexParameters().Length == 0 && p.GetValue(component) == null
+                        && (BlankChild(p.PropertyType, p.Name, component, depth) ?? (p.PropertyType == typeof(Material) ? Blank(p.PropertyType, p.Name) : null)) is Object blank)
                         p.SetValue(component, blank);
             return component;
         }
@@ -299,6 +311,7 @@ namespace UnityEngine
             var child = new GameObject(name);
             child.AddComponent<RectTransform>();
             child.transform.SetParent(parent.transform);
+            child.blank = true;
             return type == typeof(GameObject) ? child : (Object)child.AddComponent(type, c => FillBlank(c, depth - 1));
         }
 
@@ -307,8 +320,8 @@ namespace UnityEngine
             var dir = Path.Combine(Root, path);
             var assets = !Directory.Exists(dir) ? new Object[0] : Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith(".meta"))
                 .Select(f => FromFile(f, type)).Where(a => a != null).ToArray();
-            // Art that is not shipped (an atlas, a folder of images): one blank asset named after the path.
-            return assets.Length == 0 && Blank(type, Path.GetFileName(path)) is Object blank ? new[] { blank } : assets;
+            // Art that is shipped nowhere (an atlas, a folder of images): one blank asset named after the path.
+            return assets.Length == 0 && !Shipped.Contains(Path.GetFileName(path)) && Blank(type, Path.GetFileName(path)) is Object blank ? new[] { blank } : assets;
         }
         public static T[] LoadAll<T>(string path) where T : Object => LoadAll(path, typeof(T)).Cast<T>().ToArray();
 

@@ -132,11 +132,17 @@ namespace Belsavio.Tests
             TapUntil("_positiveButton", () => UnityEngine.Object.FindObjectOfType<CommonDialog>() == null);
             TapUntil("_closeButton", () => loaded is CityPage);
 
-            // The footer's button opens the world map (the Field group); its page's start stops for want of what the
-            // scene holds, and the group's error path brings the City page back.
+            // The footer's button opens the world map (the Field group), whose page finishes its start (its field sized by
+            // the page panel, its ground sprites from the field atlas, its cells and marches made); the same button on the
+            // world map brings the City page back.
             opened = loaded = null;
             TapUntil("_navigateButton", () => opened is FieldPage);
-            Assert.True(RunFrames(() => loaded is CityPage && navigator.CurrentGroupKey == "City", 60), "the City page again");
+            Assert.True(RunFrames(() => loaded is FieldPage, 60), "the world map started");
+            Assert.Equal("Field", navigator.CurrentGroupKey);
+            opened = loaded = null;
+            TapUntil("_navigateButton", () => opened is CityPage);
+            Assert.True(RunFrames(() => loaded is CityPage, 60), "the City page again");
+            Assert.Equal("City", navigator.CurrentGroupKey);
         }
 
         /// <summary>Taps the object once a second while it is there, until the condition holds.</summary>
