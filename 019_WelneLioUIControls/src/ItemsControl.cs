@@ -2,8 +2,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Linq;
 using System.Reactive.Disposables;
 using System.Reactive.Subjects;
+using System.Reflection;
 using UnityEngine;
 
 namespace WelneLio.UI.Controls
@@ -11,7 +13,8 @@ namespace WelneLio.UI.Controls
     /// <summary>
     /// Makes one item view from its template for each item of its source (its data context), with the item as
     /// the view's data context; an item view's click is raised as ItemClicked and as its own click, its hold as ItemHeld.
-    /// A template with no view makes item views that only take a tap, named "list[index]".
+    /// A template with no view makes, for an item, the view that the code names for the item's type (its DataContextType),
+    /// else a view that only takes a tap, named "list[index]".
     /// </summary>
     public class ItemsControl : CommonView
     {
@@ -61,12 +64,17 @@ namespace WelneLio.UI.Controls
                     var template = TemplateOf(item);
                     if (template == null)
                         continue;
-                    var itemView = Instantiate(template, ItemsContainer);
-                    // A template that holds no view (a blank object) makes plain views that take a tap, named after the
-                    // list and the item's place in it.
-                    if (template.GetComponents<CommonView>().Length == 0)
+                    // A template that holds no view (a blank object) stands for the prefab of the view that the code names
+                    // for the item's type, made as a prefab that is not shipped; where the code names none, a plain view
+                    // that takes a tap. Either is named after the list and the item's place in it.
+                    var blank = template.GetComponents<CommonView>().Length == 0;
+                    var viewType = blank ? ViewTypeOf(item) : null;
+                    var itemView = viewType != null ? Instantiate(((Component)Resources.Load(viewType.Name, viewType)).gameObject, ItemsContainer)
+                        : Instantiate(template, ItemsContainer);
+                    if (blank)
                     {
-                        itemView.AddComponent<CommonTangibleView>();
+                        if (viewType == null)
+                            itemView.AddComponent<CommonTangibleView>();
                         itemView.name = name + "[" + _itemViews.Count + "]";
                     }
                     itemView.SetActive(true);
@@ -118,6 +126,42 @@ namespace WelneLio.UI.Controls
             _itemPrefabs = prefabs;
         }
 
+        static Type DataContextTypeOf(Type viewType) =>
+            ((DataContextTypeAttribute)Attribute.GetCustomAttribute(viewType, typeof(DataContextTypeAttribute)))?.SourceType;
+
+        static readonly Dictionary<Type, Type> ViewTypes = new Dictionary<Type, Type>();
+
+        /// <summary>
+        /// The view that the code names for the item's type: of the views whose DataContextType takes the item, the one
+        /// no other of them derives from, and of several such, the one whose data context type is the closest to the
+        /// item's; null where none does.
+        /// </summary>
+        static Type ViewTypeOf(object item)
+        {
+            if (item == null)
+                return null;
+            var itemType = item.GetType();
+            lock (ViewTypes)
+            {
+                if (ViewTypes.TryGetValue(itemType, out var found))
+                    return found;
+                var candidates = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
+                    .SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
+                    .Where(t => typeof(CommonView).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters && DataContextTypeOf(t)?.IsAssignableFrom(itemType) == true)
+                    .ToList();
+                int Distance(Type type)
+                {
+                    var n = 0;
+                    for (var t = itemType; t != null; t = t.BaseType, n++)
+                        if (t == type)
+                            return n;
+                    return int.MaxValue;
+                }
+                return ViewTypes[itemType] = candidates.Where(t => !candidates.Any(c => c != t && t.IsAssignableFrom(c)))
+                    .OrderBy(t => Distance(DataContextTypeOf(t))).FirstOrDefault();
+            }
+        }
+
         GameObject TemplateOf(object item)
         {
             if (_itemPrefabs != null && item != null)
@@ -126,8 +170,7 @@ namespace WelneLio.UI.Controls
                     var view = prefab != null ? prefab.GetComponent<CommonView>() : null;
                     if (view == null)
                         continue;
-                    var type = view is IDataContextType typed ? typed.DataContextType
-                        : ((DataContextTypeAttribute)Attribute.GetCustomAttribute(view.GetType(), typeof(DataContextTypeAttribute)))?.SourceType;
+                    var type = view is IDataContextType typed ? typed.DataContextType : DataContextTypeOf(view.GetType());
                     if (type != null && type.IsInstanceOfType(item))
                         return prefab;
                 }
