@@ -3,11 +3,14 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Threading;
+using Belsavio.Common;
+using Belsavio.Common.Profile;
 using Belsavio.Models;
 using Belsavio.Pages.Alliance;
 using Belsavio.Pages.ChargeCoinShop;
 using Belsavio.Pages.City;
 using Belsavio.Pages.Field;
+using Belsavio.Pages.Profile;
 using Belsavio.Pages.Startup;
 using Belsavio.ResourceModel;
 using SystemAsync;
@@ -37,6 +40,10 @@ namespace Belsavio.Tests
 
         static void Invoke(string method, params object[] args) =>
             Program.GetMethod(method, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, args);
+
+        /// <summary>The GameObject that a typed line names, as Player finds it.</summary>
+        static GameObject Find(string line) => (GameObject)Program.GetMethod("Find", BindingFlags.Static | BindingFlags.NonPublic,
+            null, new[] { typeof(string) }, null).Invoke(null, new object[] { line });
 
         static bool RunFrames(Func<bool> until, int seconds)
         {
@@ -132,6 +139,17 @@ namespace Belsavio.Tests
             TapUntil("_positiveButton", () => UnityEngine.Object.FindObjectOfType<CommonDialog>() == null);
             TapUntil("_closeButton", () => loaded is CityPage);
 
+            // The profile dialog's menu opens the profile editing page, whose comment button opens a text input dialog: a
+            // typed line puts the comment into its input field, and its OK button (the second of its footer buttons,
+            // named by its place) sends it to the mock; the confirmation's button and the page's return button go back.
+            TapUntil("_powerButton", () => UnityEngine.Object.FindObjectOfType<ProfileDialog>() != null);
+            TapUntil("_menuButton", () => loaded is ProfileEditingPage);
+            TapUntil("_commentChangeButton", () => UnityEngine.Object.FindObjectOfType<CommonTextInputDialog>() != null);
+            Invoke("TypeText", "_textInputField", "A typed comment");
+            TapUntil("_footerButtons[1]", () => game.Repository.User.Item.Comment == "A typed comment");
+            TapUntil("_positiveButton", () => UnityEngine.Object.FindObjectOfType<CommonDialog>() == null);
+            TapUntil("_returnButton", () => loaded is CityPage);
+
             // The footer's button opens the world map (the Field group), whose page finishes its start (its field sized by
             // the page panel, its ground sprites from the field atlas, its cells and marches made); the same button on the
             // world map brings the City page back.
@@ -151,7 +169,7 @@ namespace Belsavio.Tests
             var taps = Stopwatch.StartNew();
             Assert.True(RunFrames(() =>
             {
-                if (taps.Elapsed.TotalSeconds >= 1 && GameObject.Find(name) != null)
+                if (taps.Elapsed.TotalSeconds >= 1 && Find(name) != null)
                 {
                     Invoke("Click", name);
                     taps.Restart();
