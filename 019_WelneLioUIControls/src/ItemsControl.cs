@@ -134,7 +134,7 @@ namespace WelneLio.UI.Controls
         /// <summary>
         /// The view that the code names for the item's type: of the views whose DataContextType takes the item, the one
         /// no other of them derives from, and of several such, the one whose data context type is the closest to the
-        /// item's; null where none does.
+        /// item's (where several are as close, the one named after the item's model); null where none does.
         /// </summary>
         static Type ViewTypeOf(object item)
         {
@@ -157,8 +157,10 @@ namespace WelneLio.UI.Controls
                             return n;
                     return int.MaxValue;
                 }
-                return ViewTypes[itemType] = candidates.Where(t => !candidates.Any(c => c != t && t.IsAssignableFrom(c)))
-                    .OrderBy(t => Distance(DataContextTypeOf(t))).FirstOrDefault();
+                var views = candidates.Where(t => !candidates.Any(c => c != t && t.IsAssignableFrom(c))).ToList();
+                var closest = views.Where(t => Distance(DataContextTypeOf(t)) == views.Min(v => Distance(DataContextTypeOf(v)))).ToList();
+                // Of several as close, the one named after the item's model; else the code leaves it to the prefab.
+                return ViewTypes[itemType] = closest.Count == 1 ? closest[0] : closest.SingleOrDefault(t => t.Name + "Model" == itemType.Name);
             }
         }
 
