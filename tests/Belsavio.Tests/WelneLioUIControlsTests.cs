@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
@@ -41,6 +42,12 @@ namespace Belsavio.Tests
             protected override Task StartAsync(CancellationToken ct) => Loaded.Task;
         }
 
+        class Item { }
+        class WallItem : Item { }
+        [WelneLio.DataContextType(typeof(Item))] class ItemViewBase : CommonTangibleView { }
+        [WelneLio.DataContextType(typeof(Item))] class ItemView : ItemViewBase { }
+        [WelneLio.DataContextType(typeof(WallItem))] class WallItemView : ItemViewBase { }
+
         /// <summary>Sets a serialized field, as loading the view's prefab does.</summary>
         static T Serialized<T>(T control, Type declaring, string field, object value)
         {
@@ -63,6 +70,19 @@ namespace Belsavio.Tests
             views[1].OnPointerClick(null);
             Assert.Equal("b", list.SelectedItem);
             Assert.Equal(new[] { "result of b" }, results);
+        }
+
+        [Fact]
+        public void ATemplateWithNoViewMakesForAnItemTheMostDerivedViewThatNamesItsType()
+        {
+            var list = Serialized(new GameObject("list").AddComponent<ListView>(), typeof(ItemsControl), "_itemTemplate", new GameObject("item"));
+            var items = new[] { new Item(), new WallItem() };
+
+            list.DataContext = items;
+            var views = list.Items.Select(x => x.GetComponent<CommonView>()).ToArray();
+            Assert.Equal(new[] { typeof(ItemView), typeof(WallItemView) }, views.Select(x => x.GetType()));
+            Assert.Equal(items, views.Select(x => x.DataContext));
+            Assert.Equal(new[] { "list[0]", "list[1]" }, views.Select(x => x.name));
         }
 
         [Fact]
