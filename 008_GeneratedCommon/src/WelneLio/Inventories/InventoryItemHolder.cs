@@ -6,7 +6,8 @@ namespace WelneLio.Inventories
 {
     /// <summary>
     /// Follows one item of an inventory: the item is read again after each change of the
-    /// inventory, and a different one is published as an Update.
+    /// inventory, and a different one is published as an Update; the held item's removal from the
+    /// inventory is published as a Remove of it (ItemRemoved).
     /// </summary>
     public class InventoryItemHolder<T> : ItemHolder<T>, IDisposable
     {
@@ -15,7 +16,12 @@ namespace WelneLio.Inventories
         public InventoryItemHolder(IObservable<object> changes, Func<T> read) : base(true)
         {
             Item = read();
-            _subscription = changes?.Subscribe(_ => Item = read());
+            _subscription = changes?.Subscribe(x =>
+            {
+                var item = read();
+                var removed = item == null && Item != null && x is IInventoryItemChangedArg<T> change && change.Action == InventoryItemChangedAction.Remove;
+                Update(item, removed ? InventoryItemChangedAction.Remove : InventoryItemChangedAction.Update, false);
+            });
         }
 
         public void Dispose() => _subscription?.Dispose();

@@ -35,12 +35,17 @@ namespace WelneLio.Inventories
             set { Update(value); }
         }
 
-        public ActionDisposable Update(T item, bool delayNotification = false)
+        public ActionDisposable Update(T item, bool delayNotification = false) => Update(item, InventoryItemChangedAction.Update, delayNotification);
+
+        /// <summary>
+        /// Replaces the item, published as the given action; a removal tells of the item that went.
+        /// </summary>
+        protected ActionDisposable Update(T item, InventoryItemChangedAction action, bool delayNotification)
         {
             var old = _item;
             if (_checker != null && _checker.Equals(old, item)) { return default(ActionDisposable); }
             _item = item;
-            return Changeable.Notify(_changed, new InventoryItemChangedArg<T> { Action = InventoryItemChangedAction.Update, Item = item, NewItems = new[] { item }, OldItems = new[] { old } }, delayNotification);
+            return Changeable.Notify(_changed, new InventoryItemChangedArg<T> { Action = action, Item = action == InventoryItemChangedAction.Remove ? old : item, NewItems = new[] { item }, OldItems = new[] { old } }, delayNotification);
         }
 
         /// <summary>
