@@ -236,8 +236,12 @@ namespace UnityEngine
 
         /// <summary>What the methods of a type (and of the types it nests) read of its fields, from their IL: the fields
         /// they index by a constant (ldfld, a constant load (ldc.i4*), then List&lt;T&gt;.get_Item or ldelem*), each with its
-        /// highest index + 1; the fields they cast (ldfld, or a call of a getter that answers the field, then castclass or
-        /// isinst) to a non-abstract component type that the field's type takes, each with that type.</summary>
+        /// highest index + 1, or by a computed index (Reach: an Array.IndexOf over a static array, or a call of the type's
+        /// method that answers constants), each with the count that index can reach; the computed index comes right before
+        /// the read, or is stored to a local or a field (of an async or iterator state machine, a closure) that is loaded
+        /// right before it, the list being the nearest list or array field loaded before; the fields they cast (ldfld, or a
+        /// call of a getter that answers the field, then castclass or isinst) to a non-abstract component type that the
+        /// field's type takes, each with that type.</summary>
         static (Dictionary<(Module, int), int> indexes, Dictionary<(Module, int), Type> casts) CodeReads(Type type)
         {
             lock (Read)
@@ -245,31 +249,75 @@ namespace UnityEngine
                 if (Read.TryGetValue(type, out var found)) return found;
                 found = Read[type] = (new Dictionary<(Module, int), int>(), new Dictionary<(Module, int), Type>());
                 const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-                foreach (var t in type.GetNestedTypes(all).Prepend(type))
-                    foreach (var m in t.GetMethods(all).Cast<MethodBase>().Concat(t.GetConstructors(all)))
+                var methods = type.GetNestedTypes(all).Prepend(type).SelectMany(t => t.GetMethods(all).Cast<MethodBase>().Concat(t.GetConstructors(all))
+                    .Select(m => (m, code: Code(m), generic: (t.IsGenericType ? t.GetGenericArguments() : null, m.IsGenericMethod ? m.GetGenericArguments() : null)))).ToList();
+                // The computed indexes stored to a local or a field, each with the count it can reach.
+                var held = new Dictionary<object, int>();
+                foreach (var (m, code, generic) in methods)
+                    for (var k = 0; k + 1 < code.Count; k++)
+                        if (code[k + 1].op.Name.StartsWith("st") && Slot(m, code[k + 1], generic) is object slot && Reach(type, m, code, k, generic) is int n)
+                            held[slot] = Math.Max(held.TryGetValue(slot, out var h) ? h : 0, n);
+                void Count(FieldInfo field, int n) => found.indexes[(field.Module, field.MetadataToken)]
+                    = Math.Max(found.indexes.TryGetValue((field.Module, field.MetadataToken), out var c) ? c : 0, n);
+                foreach (var (m, code, generic) in methods)
+                    for (var k = 0; k + 1 < code.Count; k++)
                     {
-                        var code = Code(m);
-                        var generic = (t.IsGenericType ? t.GetGenericArguments() : null, m.IsGenericMethod ? m.GetGenericArguments() : null);
-                        for (var k = 0; k + 2 < code.Count; k++)
-                        {
-                            if ((code[k + 1].op == OpCodes.Castclass || code[k + 1].op == OpCodes.Isinst) && Answered(m, code[k], generic) is FieldInfo cast
-                                && m.Module.ResolveType(code[k + 1].operand, generic.Item1, generic.Item2) is Type to && !to.IsAbstract
-                                && typeof(Component).IsAssignableFrom(to) && cast.FieldType.IsAssignableFrom(to))
-                                found.casts[(cast.Module, cast.MetadataToken)] = to;
-                            var (op, index) = code[k + 1];
-                            if (code[k].op != OpCodes.Ldfld || !op.Name.StartsWith("ldc.i4") || op == OpCodes.Ldc_I4_M1) continue;
-                            if (op != OpCodes.Ldc_I4 && op != OpCodes.Ldc_I4_S) index = op.Value - OpCodes.Ldc_I4_0.Value;
-                            var read = code[k + 2];
-                            if (!read.op.Name.StartsWith("ldelem") && !((read.op == OpCodes.Call || read.op == OpCodes.Callvirt)
-                                && m.Module.ResolveMethod(read.operand, generic.Item1, generic.Item2) is MethodInfo get && get.Name == "get_Item"
-                                && get.DeclaringType.IsGenericType && get.DeclaringType.GetGenericTypeDefinition() == typeof(List<>))) continue;
-                            var field = m.Module.ResolveField(code[k].operand, generic.Item1, generic.Item2);
-                            var key = (field.Module, field.MetadataToken);
-                            found.indexes[key] = Math.Max(found.indexes.TryGetValue(key, out var n) ? n : 0, index + 1);
-                        }
+                        if ((code[k + 1].op == OpCodes.Castclass || code[k + 1].op == OpCodes.Isinst) && Answered(m, code[k], generic) is FieldInfo cast
+                            && m.Module.ResolveType(code[k + 1].operand, generic.Item1, generic.Item2) is Type to && !to.IsAbstract
+                            && typeof(Component).IsAssignableFrom(to) && cast.FieldType.IsAssignableFrom(to))
+                            found.casts[(cast.Module, cast.MetadataToken)] = to;
+                        if (Reads(m, code[k + 1], generic) && (Reach(type, m, code, k, generic)
+                            ?? (Slot(m, code[k], generic) is object slot && held.TryGetValue(slot, out var h) ? h : (int?)null)) is int reach
+                            && code.Take(k).Where(c => c.op == OpCodes.Ldfld).Select(c => m.Module.ResolveField(c.operand, generic.Item1, generic.Item2))
+                                .LastOrDefault(f => f.FieldType.IsArray || f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) is FieldInfo list)
+                            Count(list, reach);
+                        if (k + 2 < code.Count && code[k].op == OpCodes.Ldfld && Constant(code[k + 1]) is int index && index >= 0 && Reads(m, code[k + 2], generic))
+                            Count(m.Module.ResolveField(code[k].operand, generic.Item1, generic.Item2), index + 1);
                     }
                 return found;
             }
+        }
+
+        /// <summary>Whether an instruction reads an item: ldelem*, or List&lt;T&gt;.get_Item.</summary>
+        static bool Reads(MethodBase m, (OpCode op, int operand) read, (Type[], Type[]) generic)
+            => read.op.Name.StartsWith("ldelem") || (read.op == OpCodes.Call || read.op == OpCodes.Callvirt)
+                && m.Module.ResolveMethod(read.operand, generic.Item1, generic.Item2) is MethodInfo get && get.Name == "get_Item"
+                && get.DeclaringType.IsGenericType && get.DeclaringType.GetGenericTypeDefinition() == typeof(List<>);
+
+        /// <summary>The value of a constant load (ldc.i4*), else null.</summary>
+        static int? Constant((OpCode op, int operand) c)
+            => c.op == OpCodes.Ldc_I4 || c.op == OpCodes.Ldc_I4_S ? c.operand : c.op == OpCodes.Ldc_I4_M1 ? -1
+                : c.op.Name.StartsWith("ldc.i4.") ? c.op.Value - OpCodes.Ldc_I4_0.Value : (int?)null;
+
+        /// <summary>Where an instruction stores or loads a value: a local of its method (stloc*, ldloc*) or a field (stfld,
+        /// ldfld); else null.</summary>
+        static object Slot(MethodBase m, (OpCode op, int operand) c, (Type[], Type[]) generic)
+            => c.op.Name.StartsWith("stloc") || c.op.Name.StartsWith("ldloc") && !c.op.Name.StartsWith("ldloca")
+                ? (m, c.op.OperandType == OperandType.InlineNone ? c.op.Name[6] - '0' : c.operand & 0xFF)
+                : c.op == OpCodes.Stfld || c.op == OpCodes.Ldfld ? (object)m.Module.ResolveField(c.operand, generic.Item1, generic.Item2) is FieldInfo f
+                    ? (f.Module, f.MetadataToken) : null : null;
+
+        /// <summary>How many items an index computed at code[k] can reach: for a call of Array.IndexOf over a static array (the
+        /// nearest ldsfld of an array before it), that array's length (its class constructor runs); for a call of a method of
+        /// the type (or of a base type) that returns only constants (ldc.i4* before each ret, or stored to the local that each
+        /// ret loads), the highest + 1; else null.</summary>
+        static int? Reach(Type type, MethodBase m, List<(OpCode op, int operand)> code, int k, (Type[], Type[]) generic)
+        {
+            if (!(code[k].op == OpCodes.Call || code[k].op == OpCodes.Callvirt)
+                || !(m.Module.ResolveMethod(code[k].operand, generic.Item1, generic.Item2) is MethodInfo callee)) return null;
+            if (callee.DeclaringType == typeof(Array) && callee.Name == nameof(Array.IndexOf))
+                return code.Take(k).Where(c => c.op == OpCodes.Ldsfld).Select(c => m.Module.ResolveField(c.operand, generic.Item1, generic.Item2))
+                    .LastOrDefault(f => f.FieldType.IsArray)?.GetValue(null) is Array array ? array.Length : (int?)null;
+            if (callee.ReturnType != typeof(int) || !callee.DeclaringType.IsAssignableFrom(type)) return null;
+            var answer = Code(callee);
+            var values = new List<int?>();
+            for (var r = 1; r < answer.Count; r++)
+                if (answer[r].op == OpCodes.Ret)
+                    values.AddRange(answer[r - 1].op.Name.StartsWith("ldloc") && Slot(callee, answer[r - 1], (null, null)) is object local
+                        ? answer.Select((c, i) => (c, i)).Where(s => s.c.op.Name.StartsWith("stloc") && local.Equals(Slot(callee, s.c, (null, null))))
+                            .Select(s => Constant(answer[s.i - 1]))
+                        : new[] { Constant(answer[r - 1]) });
+            return values.Count > 0 && values.All(v => v != null) ? values.Max() + 1 : null;
         }
 
         /// <summary>A method's IL as its instructions, each with its 1- or 4-byte operand (a token, a constant, ...).</summary>

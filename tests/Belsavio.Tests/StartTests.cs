@@ -8,6 +8,7 @@ using Belsavio.Pages.Alliance;
 using Belsavio.Pages.ChargeCoinShop;
 using Belsavio.Pages.City;
 using Belsavio.Pages.Field;
+using Belsavio.Pages.Mission;
 using Belsavio.Pages.Startup;
 using Belsavio.ResourceModel;
 using SystemAsync;
@@ -131,6 +132,12 @@ namespace Belsavio.Tests
             TapUntil("_contentButtons", () => UnityEngine.Object.FindObjectOfType<CommonDialog>()?.PositiveButton is CommonButton { Name: "PositiveButton" });
             TapUntil("_positiveButton", () => UnityEngine.Object.FindObjectOfType<CommonDialog>() == null);
             TapUntil("_closeButton", () => loaded is CityPage);
+
+            // The City's quest button opens the mission page, whose start finishes: its tab list holds a toggle for each
+            // tab its code reaches (an index by Array.IndexOf over its static list of mission types); its return button
+            // brings the City page back.
+            TapUntil("_questButton", () => loaded is MissionPage);
+            TapUntil("_returnButton", () => loaded is CityPage);
 
             // The footer's button opens the world map (the Field group), whose page finishes its start (its field sized by
             // the page panel, its ground sprites from the field atlas, its cells and marches made); the same button on the
