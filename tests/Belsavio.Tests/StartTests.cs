@@ -152,9 +152,10 @@ namespace Belsavio.Tests
             TapUntil("_returnButton", () => loaded is CityPage);
 
             // The City's quest button opens the mission page, whose start finishes: its tab list holds a toggle for each
-            // tab its code reaches (an index by Array.IndexOf over its static list of mission types); its return button
-            // brings the City page back.
+            // tab its code reaches (an index by Array.IndexOf over its static list of mission types), and the second
+            // toggle switches to the quests; its return button brings the City page back.
             TapUntil("_questButton", () => loaded is MissionPage);
+            TapUntil("_tabToggles[1]", () => ((MissionPage)loaded).ViewModel.SelectedMissionType == MissionType.Quest);
             TapUntil("_returnButton", () => loaded is CityPage);
 
             // The footer's button opens the world map (the Field group), whose page finishes its start (its field sized by
