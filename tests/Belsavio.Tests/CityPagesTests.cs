@@ -56,6 +56,25 @@ namespace Belsavio.Tests
             return Task.CompletedTask;
         });
 
+        // An upgrade taken from a building's menu, as the City page runs it: the menu dialog's upgrade dialog offers it (the
+        // mock's barracks stands at grade 1 of 2), and the page sends the dialog's result to the mock; the building's job
+        // is a row of the City's job list (which shows eight, the mock's opening capturing jobs first), and once it ends the
+        // building's grade rises.
+        [Fact]
+        public Task AnUpgradeFromTheMenuDialogRaisesTheGradeOnceItsJobEnds() => GameModelTests.Run(async game =>
+        {
+            // The engine's main thread has a synchronization context, which the upgrade dialog's model observes on.
+            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+            var city = new CityViewModel(game, Vector2.zero);
+            var place = CityPlace.Create(game.Masters.CityPlaces, game.Repository).Single(p => p.PlaceId == (int)BuildingMasterType.Barracks);
+            var grade = place.BuildingOutline.Item.Grade;
+            Assert.True(city.CreateCityBuildingMenuDialogModel(place, Vector2.zero).CreateCityBuildingUpgradeDialogModel().CanUpgrade);
+            await city.UpgradeBuildingAsync(place.PlaceId, false);
+            var job = Assert.Single(city.JobLayoutViewModel._jobs, x => x.Job.Discriminator == JobType.Building).Job;
+            Assert.Equal(place.PlaceId, Assert.IsType<JobBuilding>(job).PlaceId);
+            await GameModelCityTests.Until(() => game.City.GetBuildingAt(place.PlaceId).Item.Grade == grade + 1);
+        });
+
         // The City page passes on its side menu's results and moves to their group: a tap on the VIP entry sends the
         // VIP group's key, which MainScene registers with the group's default model.
         [Fact]

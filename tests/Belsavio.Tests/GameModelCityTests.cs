@@ -11,7 +11,7 @@ namespace Belsavio.Tests
     public class GameModelCityTests
     {
         // Jobs land when the job model asks for their completion, after the job's finish.
-        static async Task Until(Func<bool> done) { while (!done()) await Task.Delay(200); }
+        internal static async Task Until(Func<bool> done) { while (!done()) await Task.Delay(200); }
 
         [Fact]
         public Task BuildsABuilding() => GameModelTests.Run(async game =>
