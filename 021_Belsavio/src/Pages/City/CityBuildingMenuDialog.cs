@@ -109,13 +109,14 @@ namespace Belsavio.Pages.City
 		protected override void StartInternal()
 		{
 			base.StartInternal();
-			OnStart();
 			// This order decides which button each CustomMenus entry lands on: the first custom
 			// menu goes bottom-right, the second bottom, then right, then left.
 			this.UniqueButtons.Add(this.BottomRightButton);
 			this.UniqueButtons.Add(this.BottomButton);
 			this.UniqueButtons.Add(this.RightButton);
 			this.UniqueButtons.Add(this.LeftButton);
+			// The model set before the start is bound here, once the custom menus have their buttons.
+			OnStart();
 
 			// 左下は必ず固有の強化ボタンが配置される
 			this.BottomLeftButton.gameObject.SetActive(true);
