@@ -183,8 +183,13 @@ namespace Belsavio.Pages.City
             act();
 
             // The inventory is picked by the same aggregation target as the displayed quantity, so
-            // the row only refreshes on changes that affect it.
-            var events = repository.GetWoundedSoldierInventory(optionCode.WoundedSoldiersAggregationTarget).Changed.Select(x => default(object))
+            // the row only refreshes on changes that affect it; Any counts both inventories, as
+            // GetWoundedSoldiers does, so both are watched.
+            var target = optionCode.WoundedSoldiersAggregationTarget;
+            var wounded = target == WoundedSoldiersAggregationTarget.Any
+                ? repository.GetWoundedSoldierInventory(WoundedSoldiersAggregationTarget.Normal).Changed.Merge(repository.GetWoundedSoldierInventory(WoundedSoldiersAggregationTarget.LightMode).Changed)
+                : repository.GetWoundedSoldierInventory(target).Changed;
+            var events = wounded.Select(x => default(object))
                 .Merge(model.Repository.BuildingOutlines.Changed.Select(x => default(object)));
 
             Disposables.Add(events.Subscribe(_ => act()));
