@@ -158,6 +158,14 @@ namespace Belsavio.Tests
             TapUntil("_tabToggles[1]", () => ((MissionPage)loaded).ViewModel.SelectedMissionType == MissionType.Quest);
             TapUntil("_returnButton", () => loaded is CityPage);
 
+            // A building's menu: the academy (the mock's place 14, the City's item of order 13) opens its menu dialog, whose
+            // research choice (its first own menu, on the third of its buttons) opens the Research group's page, which
+            // finishes its start; its return button brings the City page back.
+            TapUntil("13/_hitAreaButton", () => UnityEngine.Object.FindObjectOfType<CityBuildingMenuDialog>() != null);
+            TapUntil("_menuButtons[2]", () => loaded is Belsavio.Pages.Research.ResearchPage);
+            Assert.Equal("Research", navigator.CurrentGroupKey);
+            TapUntil("_returnButton", () => loaded is CityPage);
+
             // The footer's button opens the world map (the Field group), whose page finishes its start (its field sized by
             // the page panel, its ground sprites from the field atlas, its cells and marches made); the same button on the
             // world map brings the City page back.
