@@ -126,7 +126,8 @@ namespace Belsavio.Controls
             dialog.IsAllianceMemeber.Set(_main.Users.IsAllianceMember(user.Id));
 
             // ダイアログ表示
-            yield return GetDialogGroup().ShowDialogAsync(dialog);
+            var closed = GetDialogGroup().ShowDialogAsync(dialog);
+            yield return closed;
 
             // 「作る」から飛んだ場合
             if (dialog.IsNavigableBuildMenu.Value)
@@ -135,7 +136,9 @@ namespace Belsavio.Controls
                 yield break;
             }
 
-            var navigationResult = dialog.NavigationResult.Value;
+            // The key the dialog closed with (its hero, alliance, title or report button) names the page; a plain
+            // close keeps the one set before showing.
+            var navigationResult = closed.Result != null ? CreateNavigationResult(closed.Result, user) : dialog.NavigationResult.Value;
             // Accepting a relation contract replaces the dialog's own result with a
             // relationship-changed result so callers can refresh; every other outcome passes the
             // dialog's result through.
