@@ -227,8 +227,9 @@ namespace UnityEngine
 
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
         /// <summary>On an object of a blank placeholder (Resources), a component that is asked for is there, blank, as the prefab would
-        /// carry it, when its type names which component it is: a type that other components derive from (a base view) leaves
-        /// which one it is to the prefab's content.</summary>
+        /// carry it, when its type names which component it is: a view (a component bound to a data context) that other
+        /// components derive from, a base view, leaves which one it is to the prefab's content; a base behaviour (a layout
+        /// group, a snap) works as itself.</summary>
         public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType)
             ?? (blank && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !Based(type) ? AddComponent(type, c => Resources.FillBlank(c, 1)) : null);
         static readonly Dictionary<Type, bool> based = new Dictionary<Type, bool>();
@@ -237,7 +238,7 @@ namespace UnityEngine
             lock (based)
                 return based.TryGetValue(type, out var b) ? b : based[type] = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
                     .SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
-                    .Any(t => t.BaseType == type);
+                    .Any(t => t.BaseType == type) && type.GetProperty("DataContext") != null;
         }
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
