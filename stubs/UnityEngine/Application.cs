@@ -183,6 +183,19 @@ namespace UnityEngine
                     if (f.GetValue(component) is Array sized && typeof(Object).IsAssignableFrom(ft.GetElementType()))
                         for (var i = 0; i < sized.Length; i++)
                             if (sized.GetValue(i) == null) sized.SetValue(BlankChild(ft.GetElementType(), f.Name, component, depth) ?? Blank(ft.GetElementType(), f.Name), i);
+                    if (Inline(ft))
+                    {
+                        // A serializable struct or class is serialized in place: its objects and art are blank, on a child
+                        // named after the field, as the component's own are.
+                        var value = f.GetValue(component) ?? Activator.CreateInstance(ft);
+                        var holder = (GameObject)BlankChild(typeof(GameObject), f.Name, component, depth);
+                        foreach (var g in ft.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                            if ((g.IsPublic || g.IsDefined(typeof(SerializeField))) && g.GetValue(value) == null
+                                && (BlankChild(g.FieldType, g.Name, holder.transform, depth) ?? Blank(g.FieldType, g.Name)) is Object item)
+                                g.SetValue(value, item);
+                        f.SetValue(component, value);
+                        continue;
+                    }
                     if (f.GetValue(component) != null) continue;
                     if (ft.IsArray || ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
                     {
@@ -303,6 +316,13 @@ namespace UnityEngine
                 || c.op == OpCodes.Stloc_0 || c.op == OpCodes.Ldloc_0 || c.op == OpCodes.Br_S) ? get.Module.ResolveField(code[1].operand,
                 get.DeclaringType.IsGenericType ? get.DeclaringType.GetGenericArguments() : null, null) : null;
         }
+
+        /// <summary>A serializable struct or class of the program's (not an engine object, a collection or a system type) that
+        /// holds serialized objects or art.</summary>
+        static bool Inline(Type type) => type.IsSerializable && !type.IsPrimitive && !type.IsEnum && !type.IsArray && !type.IsGenericType
+            && !typeof(Object).IsAssignableFrom(type) && type.Namespace?.StartsWith("System") != true
+            && type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .Any(g => (g.IsPublic || g.IsDefined(typeof(SerializeField))) && typeof(Object).IsAssignableFrom(g.FieldType));
 
         /// <summary>A blank GameObject or component of the type (none for other types) on a child named after the field.</summary>
         static Object BlankChild(Type type, string name, Component parent, int depth)

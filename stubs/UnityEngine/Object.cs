@@ -242,7 +242,9 @@ namespace UnityEngine
         }
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-        public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+        /// <summary>On a blank object that holds none, the one GetComponent answers (the prefab's would be there).</summary>
+        public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault()
+            ?? (blank && (includeInactive || activeInHierarchy) ? (T)(object)GetComponent(typeof(T)) : default(T));
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
