@@ -12,6 +12,7 @@ using Belsavio.Pages.City;
 using Belsavio.Pages.Field;
 using Belsavio.Pages.Profile;
 using Belsavio.Pages.Startup;
+using Belsavio.Pages.Valiant;
 using Belsavio.ResourceModel;
 using SystemAsync;
 using TaskNavigation.GroupNavigation;
@@ -81,16 +82,18 @@ namespace Belsavio.Tests
             return game;
         }
 
+        /// <summary>A device that was used before: its language picked and its user registered with the mock.</summary>
+        static void ReturningDevice()
+        {
+            PlayerPrefs.SetString("I2 Language", "English");
+            Directory.CreateDirectory(Path.Combine(Application.persistentDataPath, "Login"));
+            File.WriteAllText(Path.Combine(Application.persistentDataPath, "Login", "LoginToken.dat"), "dummy login token");
+        }
+
         [Fact]
         public void TheFramesReachTheTitlePageOverTheMockAndItsStartButtonLogsIn()
         {
-            // A device that was used before: its language picked and its user registered with the mock.
-            var game = Start(() =>
-            {
-                PlayerPrefs.SetString("I2 Language", "English");
-                Directory.CreateDirectory(Path.Combine(Application.persistentDataPath, "Login"));
-                File.WriteAllText(Path.Combine(Application.persistentDataPath, "Login", "LoginToken.dat"), "dummy login token");
-            });
+            var game = Start(ReturningDevice);
             // The page group navigator shows each page with its data context.
             var navigator = (PageGroupNavigator)MainScene.GetProperty("GroupNavigator").GetValue(MainScene.GetProperty("Current").GetValue(null));
             object cityData = null, opened = null, loaded = null;
@@ -139,16 +142,30 @@ namespace Belsavio.Tests
             TapUntil("_positiveButton", () => UnityEngine.Object.FindObjectOfType<CommonDialog>() == null);
             TapUntil("_closeButton", () => loaded is CityPage);
 
-            // The profile dialog's menu opens the profile editing page, whose comment button opens a text input dialog: a
+            // The profile dialog, closed by its close button, leads to the page it was shown for (the profile editing page;
+            // its other buttons name theirs: its menu, the alliance's), whose comment button opens a text input dialog: a
             // typed line puts the comment into its input field, and its OK button (the second of its footer buttons,
             // named by its place) sends it to the mock; the confirmation's button and the page's return button go back.
             TapUntil("_powerButton", () => UnityEngine.Object.FindObjectOfType<ProfileDialog>() != null);
-            TapUntil("_menuButton", () => loaded is ProfileEditingPage);
+            TapUntil("_closeButton", () => loaded is ProfileEditingPage);
             TapUntil("_commentChangeButton", () => UnityEngine.Object.FindObjectOfType<CommonTextInputDialog>() != null);
             Invoke("TypeText", "_textInputField", "A typed comment");
             TapUntil("_footerButtons[1]", () => game.Repository.User.Item.Comment == "A typed comment");
             TapUntil("_positiveButton", () => UnityEngine.Object.FindObjectOfType<CommonDialog>() == null);
             TapUntil("_returnButton", () => loaded is CityPage);
+
+            // The footer's hero button opens the Valiant group's page (the hero's, or the sealed or captured hero's when the
+            // mock's opening scene took the hero), which finishes its start; the footer's city button brings the City page
+            // back. The profile dialog's hero button leads to the same group.
+            opened = loaded = null;
+            TapUntil("_valiantButton", () => loaded is ValiantPage or ValiantSealedPage or ValiantCapturedPage);
+            Assert.Equal("Valiant", navigator.CurrentGroupKey);
+            TapUntil("_navigateButton", () => loaded is CityPage);
+            TapUntil("_powerButton", () => UnityEngine.Object.FindObjectOfType<ProfileDialog>() != null);
+            opened = loaded = null;
+            TapUntil("_heroButton", () => loaded is ValiantPage or ValiantSealedPage or ValiantCapturedPage);
+            Assert.Equal("Valiant", navigator.CurrentGroupKey);
+            TapUntil("_navigateButton", () => loaded is CityPage);
 
             // The footer's button opens the world map (the Field group), whose page finishes its start (its field sized by
             // the page panel, its ground sprites from the field atlas, its cells and marches made); the same button on the
@@ -176,6 +193,21 @@ namespace Belsavio.Tests
                 }
                 return until();
             }, 60), name);
+        }
+
+        // The profile dialog closes with the key of the button tapped, and the profile navigator answers that key's group:
+        // its hero button, the Valiant group, with its model for the user shown.
+        [Fact]
+        public void TheProfileDialogsHeroButtonLeadsTheProfileNavigatorToTheValiantGroup()
+        {
+            var game = Start(ReturningDevice);
+            var scene = (Belsavio.Pages.MainScene)MainScene.GetProperty("Current").GetValue(null);
+            TapUntil("_startButton", () => scene.GroupNavigator.CurrentPage is CityPage);
+            var shown = new Belsavio.Controls.ProfileNavigator(scene, game)
+                .ShowAsync(game.Repository.User.Item, ProfileDialogModel.MenuMode.VisibleAllianceButton, CancellationToken.None);
+            TapUntil("_heroButton", () => shown.IsCompleted);
+            Assert.Equal("Valiant", shown.Result.Key);
+            Assert.IsType<ValiantGroupModel>(shown.Result.GroupModel);
         }
 
         [Fact]
