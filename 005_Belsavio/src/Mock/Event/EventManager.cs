@@ -128,7 +128,7 @@ namespace Belsavio.Mock.Event
                 const string leagueName = "りーぐねーむ";
                 const string description = "せつめいぶん";
                 var startDate = DateTime.Now;
-                var endDate = DateTime.Now.AddSeconds(20);
+                var endDate = DateTime.Now.AddHours(1);
                 const int startPoint = 1000;
                 const int userRank = 3987;
                 var rankThresholds = new long[] { 1000, 10000, 100000 };
@@ -157,7 +157,7 @@ namespace Belsavio.Mock.Event
                 const string leagueName = "りーぐねーむ";
                 const string description = "せつめいぶん";
                 var startDate = DateTime.Now.AddHours(-1);
-                var endDate = DateTime.Now.AddMinutes(1);
+                var endDate = DateTime.Now.AddHours(1);
                 const int startPoint = 13500;
                 const int userRank = 40;
                 var rankThresholds = new long[] { 20, 3000, 5000, 40000, 100000, };
