@@ -375,10 +375,10 @@ namespace Belsavio.Mock
 
         IEnumerable<BuildingOutline> CreateDummyBuildingOutlines(SyncRepository repository)
         {
-            // Walks every city place except the first and gives each the master building at that
-            // place's array index, at grade 1.
+            // Walks every city place and gives each the master building at that place's array index,
+            // at grade 1: the stronghold on the first.
             var places = repository.Masters.CityPlace.Items.ToArray();
-            for (var position = 1; position < places.Length; position++)
+            for (var position = 0; position < places.Length; position++)
             {
                 yield return new BuildingOutline(repository.Masters.Buildings.ElementAt(position).Id,
                     places[position].Id, 1);
