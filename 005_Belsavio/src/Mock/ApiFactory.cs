@@ -78,7 +78,9 @@ namespace Belsavio.Mock
 
 		SleepModeOption _sleepModeOption = null;
 
-		PushNotificationSetting[] _pushNotificationSettings = null;
+		// A setting for each category, as the client lists them and the mock updates them by type.
+		PushNotificationSetting[] _pushNotificationSettings = ((PushNotificationCategoryType[])Enum.GetValues(typeof(PushNotificationCategoryType)))
+			.Select(x => new PushNotificationSetting(x, PushNotificationEnabledMode.AnyTime)).ToArray();
 
 		static Icon[] _icons;
 
