@@ -33,8 +33,9 @@ namespace Belsavio.Pages.Field
 		protected override void OnFirstAttaching()
 		{
 			base.OnFirstAttaching();
-			// The inventory subscription sets Instance; Type and Tier below read Instance, so this
-			// must run first.
+			// Instance is the held soldier, then each change of it; Type and Tier below read Instance,
+			// so this must run first.
+			Update(_item.Item);
 			Disposables.Add(_item.SubscribeItemChanged(x => Update(x)));
 
 			Type = Instance.SoldierMaster.Type;
