@@ -1,10 +1,12 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Belsavio.Common;
 using Belsavio.Common.Profile;
+using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Pages.Alliance;
 using Belsavio.Pages.ChargeCoinShop;
@@ -157,10 +159,31 @@ namespace Belsavio.Tests
             TapUntil("_navigateButton", () => opened is FieldPage);
             Assert.True(RunFrames(() => loaded is FieldPage, 60), "the world map started");
             Assert.Equal("Field", navigator.CurrentGroupKey);
+            GatherFromAResourceCell(game);
             opened = loaded = null;
             TapUntil("_navigateButton", () => opened is CityPage);
             Assert.True(RunFrames(() => loaded is CityPage, 60), "the City page again");
             Assert.Equal("City", navigator.CurrentGroupKey);
+        }
+
+        /// <summary>
+        /// On the world map, a resource cell that no one gathers (the mock's rolled gatherers finish within a minute of the
+        /// cell's first showing) is tapped, by its place among the cells' namesakes as `?` lists it: its detail dialog's
+        /// first menu button (Collect) opens the march dialog, whose buttons send all the soldiers, and the mock records
+        /// the gather march to the cell.
+        /// </summary>
+        static void GatherFromAResourceCell(GameModel game)
+        {
+            FieldCellContent Free() => UnityEngine.Object.FindObjectsOfType<FieldCellContent>()
+                .FirstOrDefault(c => c.DataContext is CellContentModel { Detail: FieldDetailResource { Job: null } });
+            Assert.True(RunFrames(() => Free() != null, 90), "a resource cell that no one gathers");
+            var cell = Free();
+            var position = ((CellContentModel)cell.DataContext).ModelPosition;
+            var hits = UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.name == "_hitAreaButton").ToList();
+            TapUntil("_hitAreaButton[" + hits.IndexOf(cell.HitAreaButton.gameObject) + "]", () => UnityEngine.Object.FindObjectOfType<FieldDetailDialog>() != null);
+            TapUntil("_menuButtons[0]", () => UnityEngine.Object.FindObjectOfType<FieldMarchDialog>() != null);
+            Invoke("Click", "_allSoldiersButton");
+            TapUntil("_marchButton", () => game.Jobs.Jobs.OfType<JobMarch>().Any(j => j.MarchType == MarchType.Collection && j.Destination == position));
         }
 
         /// <summary>Taps the object once a second while it is there, until the condition holds.</summary>
