@@ -12,6 +12,7 @@ using Belsavio.Pages.Alliance;
 using Belsavio.Pages.ChargeCoinShop;
 using Belsavio.Pages.City;
 using Belsavio.Pages.Field;
+using Belsavio.Pages.Mission;
 using Belsavio.Pages.Profile;
 using Belsavio.Pages.Startup;
 using Belsavio.ResourceModel;
@@ -150,6 +151,13 @@ namespace Belsavio.Tests
             Invoke("TypeText", "_textInputField", "A typed comment");
             TapUntil("_footerButtons[1]", () => game.Repository.User.Item.Comment == "A typed comment");
             TapUntil("_positiveButton", () => UnityEngine.Object.FindObjectOfType<CommonDialog>() == null);
+            TapUntil("_returnButton", () => loaded is CityPage);
+
+            // The City's quest button opens the mission page, whose start finishes: its tab list holds a toggle for each
+            // tab its code reaches (an index by Array.IndexOf over its static list of mission types), and the second
+            // toggle switches to the quests; its return button brings the City page back.
+            TapUntil("_questButton", () => loaded is MissionPage);
+            TapUntil("_tabToggles[1]", () => ((MissionPage)loaded).ViewModel.SelectedMissionType == MissionType.Quest);
             TapUntil("_returnButton", () => loaded is CityPage);
 
             // The footer's button opens the world map (the Field group), whose page finishes its start (its field sized by
