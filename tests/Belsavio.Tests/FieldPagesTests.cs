@@ -1,13 +1,16 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Threading.Tasks;
 using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
+using Belsavio.Models;
 using Belsavio.Pages.ColosseumTeleport;
 using Belsavio.Pages.Field;
 using Belsavio.Pages.Watchtower;
+using SystemAsync;
 using Belsavio.Views.Ranking;
 using WelneLio.Timer;
 using Xunit;
@@ -84,6 +87,31 @@ namespace Belsavio.Tests
             Assert.Null(Dialog(RankingTarget.User, own.UserName, null, own.Rank).MyRank);
             Assert.Null(Dialog(RankingTarget.User, own.UserName + "?", own.Rank, null).MyRank);
             Assert.Equal(response.Rankings.Length, Dialog(RankingTarget.User, own.UserName, own.Rank, null).Rankings.Length);
+        });
+
+        [Fact]
+        public Task TheSearchDialogsJumpMovesTheFieldToTheTypedCoordinates() => GameModelTests.Run(async game =>
+        {
+            var city = game.Repository.CityPosition.Item;
+            // The world map's layout as its page sets it: the shipped terrain, cells of the page's size on a full-HD screen.
+            game.Field.ResetFieldLayout(new FieldLayoutSettings(id => Task.FromResult(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "Resources", "Terrain", $"Terrain{id:D5}.bytes"))),
+                new FieldDimension(new WelneLio.Vector(256, 128), new WelneLio.Vector(1920, 1080), 1f)));
+            var layout = await game.Field.GetPresentWorldFieldLayoutModelAsync(new PositionVector(city.X, city.Y), None);
+            // The dialog's model as the world map joins it: where the field stands, its world, the mock's shortcuts there.
+            var search = new FieldSearchDialogModel(layout.Position.ModelPosition.ToIndex(), layout.Terrain.World, game.Masters.SmallMasterConstantPotisions);
+            Assert.Equal(new PositionIndex(city.X, city.Y), search.PositionIndex);
+            Assert.Equal(new PositionIndex(1040, 1040), search.WorldDimention);
+            Assert.Equal(4, search.ShortcutPositionInfos.Length);
+            // Typed coordinates are where the jump goes: the field moves there and the cell there is selected, as the
+            // world map focuses a position (a cell's menu or a detail's).
+            var typed = new PositionIndex(600, 550);
+            PositionIndex? selected = null;
+            layout.CellSelected.Subscribe(x => { selected = x.Position; return Task.CompletedTask; });
+            layout.FieldDetailSelected.Subscribe(x => { selected = x.DetailHolder.Item.Position; return Task.CompletedTask; });
+            layout.Position.Update(typed);
+            await layout.SelectCellAsync(typed, None);
+            Assert.Equal(typed, layout.Position.ModelPosition.ToIndex());
+            Assert.Equal(typed, selected);
         });
 
         [Fact]
