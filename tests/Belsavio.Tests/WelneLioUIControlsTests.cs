@@ -108,6 +108,8 @@ namespace Belsavio.Tests
             view.ShortClick.Subscribe(_ => events.Add("short"));
             void Press(int milliseconds)
             {
+                // The press starts on a fresh frame: the engine's time is the frame's.
+                PlayerLoop.Frame();
                 view.OnPointerDown(null);
                 Thread.Sleep(milliseconds);
                 PlayerLoop.Frame();
