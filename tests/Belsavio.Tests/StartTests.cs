@@ -215,8 +215,18 @@ namespace Belsavio.Tests
             var hits = UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.name == "_hitAreaButton").ToList();
             TapUntil("_hitAreaButton[" + hits.IndexOf(cell.HitAreaButton.gameObject) + "]", () => UnityEngine.Object.FindObjectOfType<FieldDetailDialog>() != null);
             TapUntil("_menuButtons[0]", () => UnityEngine.Object.FindObjectOfType<FieldMarchDialog>() != null);
-            Invoke("Click", "_allSoldiersButton");
-            TapUntil("_marchButton", () => game.Jobs.Jobs.OfType<JobMarch>().Any(j => j.MarchType == MarchType.Collection && j.Destination == position));
+            // The dialog's buttons do their work once its model is bound: all the soldiers, then the march, once a second.
+            var taps = Stopwatch.StartNew();
+            Assert.True(RunFrames(() =>
+            {
+                if (taps.Elapsed.TotalSeconds >= 1 && Find("_marchButton") != null)
+                {
+                    Invoke("Click", "_allSoldiersButton");
+                    Invoke("Click", "_marchButton");
+                    taps.Restart();
+                }
+                return game.Jobs.Jobs.OfType<JobMarch>().Any(j => j.MarchType == MarchType.Collection && j.Destination == position);
+            }, 60), "_marchButton");
         }
 
         /// <summary>Taps the object once a second while it is there, until the condition holds.</summary>
