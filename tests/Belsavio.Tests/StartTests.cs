@@ -192,10 +192,41 @@ namespace Belsavio.Tests
             TapUntil("_navigateButton", () => opened is FieldPage);
             Assert.True(RunFrames(() => loaded is FieldPage, 60), "the world map started");
             Assert.Equal("Field", navigator.CurrentGroupKey);
+            GatherFromAResourceCell(game);
             opened = loaded = null;
             TapUntil("_navigateButton", () => opened is CityPage);
             Assert.True(RunFrames(() => loaded is CityPage, 60), "the City page again");
             Assert.Equal("City", navigator.CurrentGroupKey);
+        }
+
+        /// <summary>
+        /// On the world map, a resource cell that no one gathers (the mock's rolled gatherers finish within a minute of the
+        /// cell's first showing) is tapped, by its place among the cells' namesakes as `?` lists it: its detail dialog's
+        /// first menu button (Collect) opens the march dialog, whose buttons send all the soldiers, and the mock records
+        /// the gather march to the cell.
+        /// </summary>
+        static void GatherFromAResourceCell(GameModel game)
+        {
+            FieldCellContent Free() => UnityEngine.Object.FindObjectsOfType<FieldCellContent>()
+                .FirstOrDefault(c => c.DataContext is CellContentModel { Detail: FieldDetailResource { Job: null } });
+            Assert.True(RunFrames(() => Free() != null, 90), "a resource cell that no one gathers");
+            var cell = Free();
+            var position = ((CellContentModel)cell.DataContext).ModelPosition;
+            var hits = UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.name == "_hitAreaButton").ToList();
+            TapUntil("_hitAreaButton[" + hits.IndexOf(cell.HitAreaButton.gameObject) + "]", () => UnityEngine.Object.FindObjectOfType<FieldDetailDialog>() != null);
+            TapUntil("_menuButtons[0]", () => UnityEngine.Object.FindObjectOfType<FieldMarchDialog>() != null);
+            // The dialog's buttons do their work once its model is bound: all the soldiers, then the march, once a second.
+            var taps = Stopwatch.StartNew();
+            Assert.True(RunFrames(() =>
+            {
+                if (taps.Elapsed.TotalSeconds >= 1 && Find("_marchButton") != null)
+                {
+                    Invoke("Click", "_allSoldiersButton");
+                    Invoke("Click", "_marchButton");
+                    taps.Restart();
+                }
+                return game.Jobs.Jobs.OfType<JobMarch>().Any(j => j.MarchType == MarchType.Collection && j.Destination == position);
+            }, 60), "_marchButton");
         }
 
         /// <summary>Taps the object once a second while it is there, until the condition holds.</summary>
