@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
@@ -73,6 +74,24 @@ namespace Belsavio.Tests
             var job = Assert.Single(city.JobLayoutViewModel._jobs, x => x.Job.Discriminator == JobType.Building).Job;
             Assert.Equal(place.PlaceId, Assert.IsType<JobBuilding>(job).PlaceId);
             await GameModelCityTests.Until(() => game.City.GetBuildingAt(place.PlaceId).Item.Grade == grade + 1);
+        });
+
+        // A building built on an empty place, as the City page runs it: the place's creation dialog lists the buildings of
+        // its side, a tapped one answers through its upgrade dialog, and the page sends the dialog's result to the mock; the
+        // building stands on the place at once, and its job's end brings it to its grade.
+        [Fact]
+        public Task ABuildingFromTheCreationDialogStandsOnTheEmptyPlace() => GameModelTests.Run(async game =>
+        {
+            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+            var city = new CityViewModel(game, Vector2.zero);
+            var place = city.Buildings.First(x => x.Outline == null).PlaceId;
+            var content = city.CreateCityBuildingCreationViewModel(place).CreatableBuildingViewModels.First();
+            var upgrade = (CityBuildingUpgradeDialogModel)typeof(CityBuildingCreationContentModel)
+                .GetMethod("GetUpgradeDialogModel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(content, null);
+            Assert.True(upgrade.CanUpgrade);
+            await city.CreateBuildingAsync(place, content.Outline.MasterId, false);
+            Assert.Equal(content.Outline.MasterId, game.City.GetBuildingAt(place).Item.MasterId);
+            await GameModelCityTests.Until(() => game.City.GetBuildingAt(place).Item.Grade == 2);
         });
 
         // The City page passes on its side menu's results and moves to their group: a tap on the VIP entry sends the

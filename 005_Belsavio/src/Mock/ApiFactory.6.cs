@@ -63,6 +63,11 @@ namespace Belsavio.Mock
                 ConsumeInstantlyCost(syncDiff, requiredSeconds, JobType.Building);
             }
 
+            // The building stands at grade 0 while it is built (the job's end tells a new building by it), and its job's
+            // end brings it to grade 2.
+            var building = new BuildingOutline(arg.MasterId, arg.PlaceId, 0);
+            syncDiff.Add(SyncRepositoryProperties.BuildingOutlines, building);
+
             var job = JobManager.AddBuilding(
                 arg.PlaceId,
                 true,
@@ -70,7 +75,11 @@ namespace Belsavio.Mock
                 arg.MasterId,
                 2);
 
-            job.Task.OnSuccess(() => syncDiff.Add(SyncRepositoryProperties.BuildingOutlines, new BuildingOutline(arg.MasterId, arg.PlaceId, 2))).FireAndForget();
+            job.Task.OnSuccess(() =>
+            {
+                building.Grade = 2;
+                syncDiff.Update(SyncRepositoryProperties.BuildingOutlines, building);
+            }).FireAndForget();
 
             return new CreateBuildingResponse(syncDiff.Confirm());
         }

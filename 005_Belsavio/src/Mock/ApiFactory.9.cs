@@ -375,10 +375,10 @@ namespace Belsavio.Mock
 
         IEnumerable<BuildingOutline> CreateDummyBuildingOutlines(SyncRepository repository)
         {
-            // Walks every city place and gives each the master building at that place's array index,
-            // at grade 1: the stronghold on the first.
+            // Walks the city places and gives each the master building at that place's array index,
+            // at grade 1: the stronghold on the first; the places beyond the buildings stay empty.
             var places = repository.Masters.CityPlace.Items.ToArray();
-            for (var position = 0; position < places.Length; position++)
+            for (var position = 0; position < Math.Min(places.Length, repository.Masters.Buildings.Count()); position++)
             {
                 yield return new BuildingOutline(repository.Masters.Buildings.ElementAt(position).Id,
                     places[position].Id, 1);

@@ -199,7 +199,7 @@ namespace Belsavio.Common
             switch (job.Discriminator)
             {
                 case JobType.Building:
-                    value = ((JobBuilding)job).Building.BuildingMaster.Id;
+                    value = ((JobBuilding)job).BuildingMasterId;
                     break;
                 case JobType.March:
                     marchType = ((JobMarch)job).MarchType;

@@ -24,6 +24,7 @@ using TaskInteraction;
 using WelneLio.UI;
 using WelneLio.Support.Unity;
 using WelneLio.ComponentModel;
+using GeneratedCommon.Tasks;
 using Debug = UnityEngine.Debug;
 
 namespace Belsavio.Pages.City
@@ -67,8 +68,9 @@ namespace Belsavio.Pages.City
 		protected override void OnInitialized(CancellationToken ct)
 		{
 			Disposables.Add(
+				// A building's upgrade dialog answers for the tapped building.
 				_contentListView.ItemClicked
-					.Subscribe<CityBuildingDialogResult>(r =>
+					.Subscribe<CityBuildingCreationContentModel>(m => m.GetUpgradeDialogModel().StartUpgradeDialogAsync(ct).OnSuccess(r =>
 					{
 						// Items may click with no result; those leave the dialog open.
 						if (r == null)
@@ -87,7 +89,7 @@ namespace Belsavio.Pages.City
 							default:
 								break;
 						}
-					})
+					}).FireAndForget())
 			);
 		}
 
