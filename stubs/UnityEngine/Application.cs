@@ -225,16 +225,25 @@ namespace UnityEngine
 
         static readonly Dictionary<short, OpCode> OpCodeTable = typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static)
             .Select(f => (OpCode)f.GetValue(null)).ToDictionary(o => o.Value);
-        static readonly Dictionary<Type, (Dictionary<(Module, int), int> indexes, Dictionary<(Module, int), Type> casts)> Read
-            = new Dictionary<Type, (Dictionary<(Module, int), int>, Dictionary<(Module, int), Type>)>();
+        static readonly Dictionary<Type, (Dictionary<(Module, int), int> indexes, Dictionary<(Module, int), Type> casts,
+            Dictionary<(Module, int), HashSet<(Module, int, int)>> indexedBy, Dictionary<(Module, int, int), int> passed)> Read
+            = new Dictionary<Type, (Dictionary<(Module, int), int>, Dictionary<(Module, int), Type>, Dictionary<(Module, int), HashSet<(Module, int, int)>>,
+                Dictionary<(Module, int, int), int>)>();
 
         /// <summary>How many items a serialized list or array must hold for its component's own code to run: one more than
-        /// the highest constant index that the code of the component's types reads of it, at least one.</summary>
+        /// the highest constant index that the code of the component's types reads of it, or passes to a method of theirs
+        /// that reads it by that parameter, at least one.</summary>
         static int IndexedCount(Type type, FieldInfo field)
         {
             var count = 1;
             for (var t = type; t != typeof(Component); t = t.BaseType)
+            {
                 if (CodeReads(t).indexes.TryGetValue((field.Module, field.MetadataToken), out var n)) count = Math.Max(count, n);
+                if (CodeReads(t).indexedBy.TryGetValue((field.Module, field.MetadataToken), out var parameters))
+                    foreach (var parameter in parameters)
+                        for (var u = type; u != typeof(Component); u = u.BaseType)
+                            if (CodeReads(u).passed.TryGetValue(parameter, out var passed)) count = Math.Max(count, passed);
+            }
             return count;
         }
 
@@ -254,13 +263,17 @@ namespace UnityEngine
         /// the read, or is stored to a local or a field (of an async or iterator state machine, a closure) that is loaded
         /// right before it, the list being the nearest list or array field loaded before; the fields they cast (ldfld, or a
         /// call of a getter that answers the field, then castclass or isinst) to a non-abstract component type that the
-        /// field's type takes, each with that type.</summary>
-        static (Dictionary<(Module, int), int> indexes, Dictionary<(Module, int), Type> casts) CodeReads(Type type)
+        /// field's type takes, each with that type; the fields they index by a parameter of theirs (ldarg*), each with the
+        /// method and the parameter; the constants they pass for a parameter of their own or a base type's method (ldc.i4*
+        /// found by a walk back over the stack effects of what comes between it and the call), each with the highest + 1.</summary>
+        static (Dictionary<(Module, int), int> indexes, Dictionary<(Module, int), Type> casts,
+            Dictionary<(Module, int), HashSet<(Module, int, int)>> indexedBy, Dictionary<(Module, int, int), int> passed) CodeReads(Type type)
         {
             lock (Read)
             {
                 if (Read.TryGetValue(type, out var found)) return found;
-                found = Read[type] = (new Dictionary<(Module, int), int>(), new Dictionary<(Module, int), Type>());
+                found = Read[type] = (new Dictionary<(Module, int), int>(), new Dictionary<(Module, int), Type>(),
+                    new Dictionary<(Module, int), HashSet<(Module, int, int)>>(), new Dictionary<(Module, int, int), int>());
                 const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
                 var methods = type.GetNestedTypes(all).Prepend(type).SelectMany(t => t.GetMethods(all).Cast<MethodBase>().Concat(t.GetConstructors(all))
                     .Select(m => (m, code: Code(m), generic: (t.IsGenericType ? t.GetGenericArguments() : null, m.IsGenericMethod ? m.GetGenericArguments() : null)))).ToList();
@@ -286,6 +299,23 @@ namespace UnityEngine
                             Count(list, reach);
                         if (k + 2 < code.Count && code[k].op == OpCodes.Ldfld && Constant(code[k + 1]) is int index && index >= 0 && Reads(m, code[k + 2], generic))
                             Count(m.Module.ResolveField(code[k].operand, generic.Item1, generic.Item2), index + 1);
+                        if (Reads(m, code[k + 1], generic) && Argument(code[k]) is int argument
+                            && code.Take(k).Where(c => c.op == OpCodes.Ldfld).Select(c => m.Module.ResolveField(c.operand, generic.Item1, generic.Item2))
+                                .LastOrDefault(f => f.FieldType.IsArray || f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) is FieldInfo indexed)
+                        {
+                            if (!found.indexedBy.TryGetValue((indexed.Module, indexed.MetadataToken), out var parameters))
+                                found.indexedBy[(indexed.Module, indexed.MetadataToken)] = parameters = new HashSet<(Module, int, int)>();
+                            parameters.Add((m.Module, m.MetadataToken, argument));
+                        }
+                        if ((code[k + 1].op == OpCodes.Call || code[k + 1].op == OpCodes.Callvirt)
+                            && m.Module.ResolveMethod(code[k + 1].operand, generic.Item1, generic.Item2) is MethodInfo callee && callee.DeclaringType.IsAssignableFrom(type))
+                        {
+                            var arguments = callee.GetParameters().Select(a => a.ParameterType).Prepend(callee.IsStatic ? null : callee.DeclaringType).Where(a => a != null).ToList();
+                            for (var a = 0; a < arguments.Count; a++)
+                                if (arguments[a] == typeof(int) && Pusher(m, code, k + 1, arguments.Count - 1 - a, generic) is int j && Constant(code[j]) is int value && value >= 0)
+                                    found.passed[(callee.Module, callee.MetadataToken, a)]
+                                        = Math.Max(found.passed.TryGetValue((callee.Module, callee.MetadataToken, a), out var p) ? p : 0, value + 1);
+                        }
                     }
                 return found;
             }
@@ -296,6 +326,39 @@ namespace UnityEngine
             => read.op.Name.StartsWith("ldelem") || (read.op == OpCodes.Call || read.op == OpCodes.Callvirt)
                 && m.Module.ResolveMethod(read.operand, generic.Item1, generic.Item2) is MethodInfo get && get.Name == "get_Item"
                 && get.DeclaringType.IsGenericType && get.DeclaringType.GetGenericTypeDefinition() == typeof(List<>);
+
+        /// <summary>The argument an instruction loads (ldarg.0 ... ldarg.3, ldarg.s), else null.</summary>
+        static int? Argument((OpCode op, int operand) c)
+            => c.op == OpCodes.Ldarg_S ? c.operand & 0xFF : c.op.Name.StartsWith("ldarg.") && c.op.OperandType == OperandType.InlineNone ? c.op.Name[6] - '0' : (int?)null;
+
+        /// <summary>The instruction that pushes the value lying depth places below the top of the stack when code[k] runs: a
+        /// walk back over the stack effects of the instructions before it; null where a branch, a jump out, an effect it
+        /// can't tell or a value pushed with others comes first.</summary>
+        static int? Pusher(MethodBase m, List<(OpCode op, int operand)> code, int k, int depth, (Type[], Type[]) generic)
+        {
+            for (var j = k - 1; j >= 0; j--)
+            {
+                var c = code[j];
+                if (c.op.FlowControl != FlowControl.Next && c.op.FlowControl != FlowControl.Call || !(Effect(m, c, generic) is (int pop, int push)))
+                    return null;
+                if (depth < push) return push == 1 ? j : (int?)null;
+                depth += pop - push;
+            }
+            return null;
+        }
+
+        /// <summary>How many values an instruction takes from the stack and how many it leaves; null where that is not told
+        /// by its kind or by the method it calls.</summary>
+        static (int pop, int push)? Effect(MethodBase m, (OpCode op, int operand) c, (Type[], Type[]) generic)
+        {
+            if (c.op == OpCodes.Call || c.op == OpCodes.Callvirt || c.op == OpCodes.Newobj)
+                return m.Module.ResolveMethod(c.operand, generic.Item1, generic.Item2) is MethodBase callee
+                    ? (callee.GetParameters().Length + (callee.IsStatic || c.op == OpCodes.Newobj ? 0 : 1),
+                        c.op == OpCodes.Newobj || callee is MethodInfo info && info.ReturnType != typeof(void) ? 1 : 0) : ((int, int)?)null;
+            int? Count(StackBehaviour b) => b == StackBehaviour.Varpop || b == StackBehaviour.Varpush ? null
+                : b == StackBehaviour.Pop0 || b == StackBehaviour.Push0 ? 0 : b.ToString().Split('_').Length;
+            return Count(c.op.StackBehaviourPop) is int pops && Count(c.op.StackBehaviourPush) is int pushes ? (pops, pushes) : ((int, int)?)null;
+        }
 
         /// <summary>The value of a constant load (ldc.i4*), else null.</summary>
         static int? Constant((OpCode op, int operand) c)
