@@ -129,17 +129,28 @@ namespace WelneLio.UI.Controls
         static Type DataContextTypeOf(Type viewType) =>
             ((DataContextTypeAttribute)Attribute.GetCustomAttribute(viewType, typeof(DataContextTypeAttribute)))?.SourceType;
 
-        static readonly Dictionary<Type, Type> ViewTypes = new Dictionary<Type, Type>();
+        static readonly Dictionary<Type, List<Type>> ViewTypes = new Dictionary<Type, List<Type>>();
 
         /// <summary>
         /// The view that the code names for the item's type: of the views whose DataContextType takes the item, the one
         /// no other of them derives from, and of several such, the one whose data context type is the closest to the
-        /// item's (where several are as close, the one named after the item's model); null where none does.
+        /// item's (where several are as close, the one whose name holds a word of the holder's name (other than its kind's),
+        /// else the one named after the item's model); null where none does.
         /// </summary>
-        static Type ViewTypeOf(object item)
+        internal static Type ViewTypeOf(object item, string holder = null)
+        {
+            var views = ViewTypesOf(item);
+            var words = System.Text.RegularExpressions.Regex.Matches(holder ?? "", "[A-Z]?[a-z]+").Select(w => w.Value.ToLowerInvariant())
+                .Where(w => w != "content" && w != "control").ToList();
+            var named = views.Where(t => words.Any(w => t.Name.ToLowerInvariant().Contains(w))).ToList();
+            return views.Count == 1 ? views[0] : named.Count == 1 ? named[0] : views.SingleOrDefault(t => t.Name + "Model" == item.GetType().Name);
+        }
+
+        /// <summary>The views of ViewTypeOf before the name decides among several as close.</summary>
+        static List<Type> ViewTypesOf(object item)
         {
             if (item == null)
-                return null;
+                return new List<Type>();
             var itemType = item.GetType();
             lock (ViewTypes)
             {
@@ -158,9 +169,7 @@ namespace WelneLio.UI.Controls
                     return int.MaxValue;
                 }
                 var views = candidates.Where(t => !candidates.Any(c => c != t && t.IsAssignableFrom(c))).ToList();
-                var closest = views.Where(t => Distance(DataContextTypeOf(t)) == views.Min(v => Distance(DataContextTypeOf(v)))).ToList();
-                // Of several as close, the one named after the item's model; else the code leaves it to the prefab.
-                return ViewTypes[itemType] = closest.Count == 1 ? closest[0] : closest.SingleOrDefault(t => t.Name + "Model" == itemType.Name);
+                return ViewTypes[itemType] = views.Where(t => Distance(DataContextTypeOf(t)) == views.Min(v => Distance(DataContextTypeOf(v)))).ToList();
             }
         }
 
