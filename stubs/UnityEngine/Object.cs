@@ -174,8 +174,10 @@ namespace UnityEngine
         internal void DestroyGameObject()
         {
             if (destroyed) return;
-            foreach (var child in transform.children.ToArray()) child.gameObject.DestroyGameObject();
+            // As the engine does, an object's components are destroyed before its children: their OnDestroy still finds the
+            // children.
             foreach (var c in components.Skip(1).Reverse().ToArray()) RemoveComponent(c);
+            foreach (var child in transform.children.ToArray()) child.gameObject.DestroyGameObject();
             transform.SetParent(null);
             destroyed = true;
             transform.destroyed = true;
