@@ -34,24 +34,26 @@ namespace Belsavio.Tests
         }
 
         [Fact]
-        public void ModalResultDialogsShowOneAtATimeCompleteWithTheirResultAndEndWithTheirGroup()
+        public void AModalResultDialogShowsOverAnOpenOneCompletesWithItsResultAndEndsWithItsGroup()
         {
             SynchronizationContext.SetSynchronizationContext(PlayerLoop.MainThread);
             var shown = new List<PickDialog>();
             var group = new DialogGroup();
             group.DialogShowing.Subscribe(d => shown.Add((PickDialog)d));
             var first = group.ShowModalResultDialogAsync<int>(new PickModel());
+            // A dialog's own confirmation shows over it at once, and the dialog stays open under it.
             var second = group.ShowModalResultDialogAsync<int>(new PickModel());
-            Assert.Single(shown);
-
-            shown[0].Close(7);
-            RunFrames(() => shown.Count == 2);
-            Assert.Equal(7, first.Result);
-            Assert.True(shown[0] == null);
+            Assert.Equal(2, shown.Count);
 
             shown[1].Pick(3);
             RunFrames(() => second.IsCompleted);
             Assert.Equal(3, second.Result);
+            Assert.False(first.IsCompleted);
+
+            shown[0].Close(7);
+            RunFrames(() => first.IsCompleted && shown[0] == null);
+            Assert.Equal(7, first.Result);
+            Assert.True(shown[0] == null);
 
             var navigation = new CancellationTokenSource();
             var left = new DialogGroup(null, navigation.Token).ShowModalResultDialogAsync<int>(new PickModel());

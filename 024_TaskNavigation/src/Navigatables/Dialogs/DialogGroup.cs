@@ -29,8 +29,9 @@ namespace TaskNavigation.Navigatables.Dialogs
 
     /// <summary>
     /// Shows dialogs for models on a panel. The view of a model is the dialog type whose DataContextType, its own or
-    /// inherited, names the model's type (or a base of it), made from the prefab named after that type. Modal dialogs of a group are shown
-    /// one at a time; every dialog ends when the group's token is cancelled.
+    /// inherited, names the model's type (or a base of it), made from the prefab named after that type. A modal dialog
+    /// shows at once, over those already shown (a dialog's own confirmation over it); every dialog ends when the group's
+    /// token is cancelled.
     /// </summary>
     public class DialogGroup
     {
@@ -38,7 +39,6 @@ namespace TaskNavigation.Navigatables.Dialogs
 
         readonly Transform _panel;
         readonly CancellationToken _ct;
-        readonly SemaphoreSlim _modal = new SemaphoreSlim(1);
         readonly Subject<DialogBase> _dialogShowing = new Subject<DialogBase>();
         readonly Subject<DialogBase> _dialogClosed = new Subject<DialogBase>();
         readonly Subject<DialogDataContextChangingEventArgs> _dialogDataContextChanging = new Subject<DialogDataContextChangingEventArgs>();
@@ -83,12 +83,7 @@ namespace TaskNavigation.Navigatables.Dialogs
             return await (await ShowAsync(model, ct)).Closed.ToTask() as string;
         }
 
-        async Task<DialogBase> ShowModalAsync(object model, CancellationToken ct, GameObject parent = null)
-        {
-            await _modal.WaitAsync(ct);
-            try { return await ShowAsync(model, ct, parent); }
-            finally { _modal.Release(); }
-        }
+        Task<DialogBase> ShowModalAsync(object model, CancellationToken ct, GameObject parent = null) => ShowAsync(model, ct, parent);
 
         /// <summary>
         /// Shows the dialog of the model until it is closed; cancelling ct or the group's token closes it and cancels.
