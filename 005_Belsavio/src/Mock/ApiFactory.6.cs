@@ -360,7 +360,7 @@ namespace Belsavio.Mock
                 destinationInfo,
                 null);
 
-            (job.Task.Then(t => DoArrivalMarch(arg, detail, t))).FireAndForget();
+            (job.Task.Then(t => DoArrivalMarch(arg, detail, job))).FireAndForget();
 
             return WithDelay(new MarchResponse(syncDiff.Confirm()));
         }
@@ -576,10 +576,34 @@ namespace Belsavio.Mock
         }
 
         // On arrival the troops march home.
-        void DoArrivalMarch(MarchRequest arg, FieldDetail detail, Task t)
+        /// <summary>
+        /// An attack fights and reports its battle, a gather march gathers for 30 seconds and reports what it gathered;
+        /// then the troops go home.
+        /// </summary>
+        void DoArrivalMarch(MarchRequest arg, FieldDetail detail, JobManager.JobTask march)
         {
             var repository = GetSyncDifferenceBuffer().Repository;
-            ReturnMarch(arg.Destination, arg.ValiantId.HasValue ? new[] { repository.Valiants.GetItem(arg.ValiantId.Value) } : null, arg.Soldiers, repository.User.Item);
+            var valiants = arg.ValiantId.HasValue ? new[] { repository.Valiants.GetItem(arg.ValiantId.Value) } : null;
+            var user = repository.User.Item;
+            switch (arg.Type)
+            {
+                case MarchType.Go:
+                    var report = CreateReportBattle(arg.Destination, true, true);
+                    ReturnMarch(arg.Destination, valiants, arg.Soldiers, user, arrivalResult: CreateMarchArrivalResult(march.JobId, report));
+                    break;
+                case MarchType.Collection:
+                    var resource = ((IFieldResource)detail).Resource;
+                    var collection = JobManager.AddCollection(TimeSpan.FromSeconds(30.0), arg.Destination, user, UserMock.ToOutlines(valiants)?.First(), arg.Soldiers, resource, 0, detail);
+                    collection.Task.Then(_ =>
+                    {
+                        CreateReportCollection(arg.Destination, new[] { resource });
+                        ReturnMarch(arg.Destination, valiants, arg.Soldiers, user);
+                    }).FireAndForget();
+                    break;
+                default:
+                    ReturnMarch(arg.Destination, valiants, arg.Soldiers, user);
+                    break;
+            }
         }
 
         void DoArrivalMarch(MarchFieldBossRequest arg, FieldDetail detail, Task t)
