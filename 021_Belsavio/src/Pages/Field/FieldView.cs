@@ -236,6 +236,8 @@ namespace Belsavio.Pages.Field
 			_marchAnimationPool = new FieldMarchAnimationPool(this.GetAssetManager(), _layerGroup.CacheLayer);
 			this.DataContextDisposables.Add(_movableObjectsControl.ViewCreated.Subscribe(e => OnMovableObjectCreated(e, displayNameCache)));
 			_movableObjectsControl.DataContext = data.ViewableMarchJobs;
+			// A tap on a march selects its job, whose detail dialog then shows.
+			this.DataContextDisposables.Add(_movableObjectsControl.SubscribeResult<int>(id => layout.SelectJob(id)));
 
 			// Taps on cells, details and marches open their dialogs through this view.
 			this.DataContextDisposables.Add(layout.Subscribe(this));
