@@ -591,8 +591,8 @@ namespace Belsavio.Mock
                     var report = CreateReportBattle(arg.Destination, true, true);
                     ReturnMarch(arg.Destination, valiants, arg.Soldiers, user, arrivalResult: CreateMarchArrivalResult(march.JobId, report));
                     break;
-                case MarchType.Collection:
-                    var resource = ((IFieldResource)detail).Resource;
+                case MarchType.Collection when detail is IFieldResource gathered:
+                    var resource = gathered.Resource;
                     var collection = JobManager.AddCollection(TimeSpan.FromSeconds(30.0), arg.Destination, user, UserMock.ToOutlines(valiants)?.First(), arg.Soldiers, resource, 0, detail);
                     collection.Task.Then(_ =>
                     {
