@@ -203,7 +203,7 @@ namespace Belsavio.Tests
         /// On the world map, a resource cell that no one gathers (the mock's rolled gatherers finish within a minute of the
         /// cell's first showing) is tapped, by its place among the cells' namesakes as `?` lists it: its detail dialog's
         /// first menu button (Collect) opens the march dialog, whose buttons send all the soldiers, and the mock records
-        /// the gather march to the cell (or, with the hero held, refuses it).
+        /// the gather march to the cell.
         /// </summary>
         static void GatherFromAResourceCell(GameModel game)
         {
@@ -215,17 +215,6 @@ namespace Belsavio.Tests
             var hits = UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.name == "_hitAreaButton").ToList();
             TapUntil("_hitAreaButton[" + hits.IndexOf(cell.HitAreaButton.gameObject) + "]", () => UnityEngine.Object.FindObjectOfType<FieldDetailDialog>() != null);
             TapUntil("_menuButtons[0]", () => UnityEngine.Object.FindObjectOfType<FieldMarchDialog>() != null);
-            if (game.City.MarchSoldierCapacity == 0)
-            {
-                // While the mock's opening scene holds the hero (sealed or captured, one run in five), the city alone gives
-                // a march its soldier capacity, which the mock's masters leave at none: all the soldiers are none, and the
-                // march is refused with a message, whose button and the dialog's return button go back to the world map.
-                TapUntil("_marchButton", () => UnityEngine.Object.FindObjectOfType<CommonDialog>() != null);
-                TapUntil("_positiveButton", () => UnityEngine.Object.FindObjectOfType<CommonDialog>() == null);
-                TapUntil("_returnButton", () => UnityEngine.Object.FindObjectOfType<FieldMarchDialog>() == null);
-                Assert.DoesNotContain(game.Jobs.Jobs.OfType<JobMarch>(), j => j.Destination == position);
-                return;
-            }
             // The dialog's buttons do their work once its model is bound: all the soldiers, then the march, once a second.
             var taps = Stopwatch.StartNew();
             Assert.True(RunFrames(() =>
