@@ -162,11 +162,11 @@ namespace WelneLio.UI.Controls
         protected void OnDestroy()
         {
             OnDestroyInternal();
-            DataContext = null;
             _destroyed.Cancel();
+            Disposables.Dispose();
+            DataContext = null;
             _unsubscribed.Cancel();
             DataContextDisposables.Dispose();
-            Disposables.Dispose();
         }
 
         /// <summary>

@@ -42,6 +42,12 @@ namespace Belsavio.Tests
             protected override Task StartAsync(CancellationToken ct) => Loaded.Task;
         }
 
+        class ModelView : CommonView
+        {
+            public string Name;
+            protected override void OnDataContextChanged() => Name = ((Model)DataContext).Name;
+        }
+
         class Item { }
         class WallItem : Item { }
         [WelneLio.DataContextType(typeof(Item))] class ItemViewBase : CommonTangibleView { }
@@ -184,6 +190,18 @@ namespace Belsavio.Tests
             Assert.Equal(new[] { "Name" }, changed);
             Assert.True(token.IsCancellationRequested && disposed);
             Assert.True(next.Attached && !old.Attached);
+        }
+
+        [Fact]
+        public void ADestroyedViewEndsItsSubscriptionsThoughItsContextHandlerTakesNoNull()
+        {
+            var view = new GameObject("view").AddComponent<ModelView>();
+            view.DataContext = new Model();
+            var disposed = false;
+            view.Disposables.Add(Disposable.Create(() => disposed = true));
+
+            UnityEngine.Object.DestroyImmediate(view.gameObject);
+            Assert.True(disposed);
         }
     }
 }
