@@ -185,25 +185,18 @@ namespace UnityEngine
                             if (sized.GetValue(i) == null) sized.SetValue(BlankChild(ft.GetElementType(), f.Name, component, depth) ?? Blank(ft.GetElementType(), f.Name), i);
                     if (Inline(ft))
                     {
-                        // A serializable struct or class is serialized in place: its objects and art are blank, on a child
-                        // named after the field, as the component's own are.
-                        var value = f.GetValue(component) ?? Activator.CreateInstance(ft);
-                        var holder = (GameObject)BlankChild(typeof(GameObject), f.Name, component, depth);
-                        foreach (var g in ft.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                            if ((g.IsPublic || g.IsDefined(typeof(SerializeField))) && g.GetValue(value) == null
-                                && (BlankChild(g.FieldType, g.Name, holder.transform, depth) ?? Blank(g.FieldType, g.Name)) is Object item)
-                                g.SetValue(value, item);
-                        f.SetValue(component, value);
+                        f.SetValue(component, InPlace(ft, f.GetValue(component), f.Name, component, depth));
                         continue;
                     }
                     if (f.GetValue(component) != null) continue;
                     if (ft.IsArray || ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
                     {
-                        // A list or array of objects or art holds a blank item for each constant index its code reads.
+                        // A list or array of objects or art, or of serializable structs or classes (each serialized in
+                        // place), holds a blank item for each constant index its code reads.
                         var type = ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0];
-                        var items = new List<Object>();
+                        var items = new List<object>();
                         for (var n = IndexedCount(component.GetType(), f); items.Count < n;)
-                            if ((BlankChild(type, f.Name, component, depth) ?? Blank(type, f.Name)) is Object item) items.Add(item);
+                            if ((Inline(type) ? InPlace(type, null, f.Name, component, depth) : BlankChild(type, f.Name, component, depth) ?? Blank(type, f.Name)) is object item) items.Add(item);
                             else break;
                         var list = ft.IsArray ? Array.CreateInstance(type, items.Count) : (System.Collections.IList)Activator.CreateInstance(ft);
                         for (var i = 0; i < items.Count; i++)
@@ -221,6 +214,19 @@ namespace UnityEngine
                         && (BlankChild(p.PropertyType, p.Name, component, depth) ?? (p.PropertyType == typeof(Material) ? Blank(p.PropertyType, p.Name) : null)) is Object blank)
                         p.SetValue(component, blank);
             return component;
+        }
+
+        /// <summary>A serializable struct or class serialized in place: its objects and art are blank, on a child named after
+        /// the field, as the component's own are.</summary>
+        static object InPlace(Type type, object value, string name, Component component, int depth)
+        {
+            value = value ?? Activator.CreateInstance(type);
+            var holder = (GameObject)BlankChild(typeof(GameObject), name, component, depth);
+            foreach (var g in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                if ((g.IsPublic || g.IsDefined(typeof(SerializeField))) && g.GetValue(value) == null
+                    && (BlankChild(g.FieldType, g.Name, holder.transform, depth) ?? Blank(g.FieldType, g.Name)) is Object item)
+                    g.SetValue(value, item);
+            return value;
         }
 
         static readonly Dictionary<short, OpCode> OpCodeTable = typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static)

@@ -223,7 +223,7 @@ namespace Belsavio.Mock
         }
         Task<GetPushNotificationSettingResponse> GetPushNotificationSetting(Null dummy) => WithDelay(() =>
         {
-            return new GetPushNotificationSettingResponse(_pushNotificationSettings, _sleepModeOption, null);
+            return new GetPushNotificationSettingResponse(_pushNotificationSettings, _sleepModeOption, _thresholdToSendPushNotificationOption);
         });
         static string GetStringWithColorTag(string text, Color32 color)
         {

@@ -76,7 +76,11 @@ namespace Belsavio.Mock
 
 		SocialOption _socialOption = null;
 
-		SleepModeOption _sleepModeOption = null;
+		// No sleep span (it starts and ends at midnight) and no stronghold level that holds a push notification back, until
+		// the user sets them.
+		SleepModeOption _sleepModeOption = new SleepModeOption(new TimeOfDay(), new TimeOfDay(), new TimeOfDay());
+
+		ThresholdToSendPushNotificationOption _thresholdToSendPushNotificationOption = new ThresholdToSendPushNotificationOption();
 
 		// A setting for each category, as the client lists them and the mock updates them by type.
 		PushNotificationSetting[] _pushNotificationSettings = ((PushNotificationCategoryType[])Enum.GetValues(typeof(PushNotificationCategoryType)))
