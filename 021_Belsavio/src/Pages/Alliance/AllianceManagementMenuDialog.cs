@@ -199,7 +199,7 @@ namespace Belsavio.Pages.Alliance
                 yield break;
             }
 
-            this.Close();
+            this.Close(AllianceManagementMenuResult.Dissolution);
         }
     }
 
