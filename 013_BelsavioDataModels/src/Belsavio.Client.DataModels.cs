@@ -427,7 +427,8 @@ namespace Belsavio.DataModels
         None = 0,
         ChargeCoin = 1,
         Loyalty = 2,
-        ThroughCoin,
+        // The use with no currency (the item held), as the item helpers name None.
+        ThroughCoin = None,
     }
 }
 namespace Belsavio.DataModels

@@ -68,7 +68,7 @@ namespace WelneLio.UI.Controls
                     // for the item's type, made as a prefab that is not shipped; where the code names none, a plain view
                     // that takes a tap. Either is named after the list and the item's place in it.
                     var blank = template.GetComponents<CommonView>().Length == 0;
-                    var viewType = blank ? ViewTypeOf(item) : null;
+                    var viewType = blank ? ViewTypeOf(item, HolderNamespace) : null;
                     var itemView = viewType != null ? Instantiate(((Component)Resources.Load(viewType.Name, viewType)).gameObject, ItemsContainer)
                         : Instantiate(template, ItemsContainer);
                     if (blank)
@@ -129,21 +129,32 @@ namespace WelneLio.UI.Controls
         static Type DataContextTypeOf(Type viewType) =>
             ((DataContextTypeAttribute)Attribute.GetCustomAttribute(viewType, typeof(DataContextTypeAttribute)))?.SourceType;
 
-        static readonly Dictionary<Type, Type> ViewTypes = new Dictionary<Type, Type>();
+        static readonly Dictionary<(Type, string), Type> ViewTypes = new Dictionary<(Type, string), Type>();
+
+        /// <summary>The namespace of the view that holds the list (the nearest one above it).</summary>
+        string HolderNamespace
+        {
+            get
+            {
+                var holder = transform.parent != null ? transform.parent.GetComponentInParent<CommonView>() : null;
+                return holder != null ? holder.GetType().Namespace : null;
+            }
+        }
 
         /// <summary>
         /// The view that the code names for the item's type: of the views whose DataContextType takes the item, the one
         /// no other of them derives from, and of several such, the one whose data context type is the closest to the
-        /// item's (where several are as close, the one named after the item's model); null where none does.
+        /// item's (where several are as close, the one named after the item's model, else the one in the namespace of the
+        /// view that holds the list); null where none does.
         /// </summary>
-        static Type ViewTypeOf(object item)
+        static Type ViewTypeOf(object item, string holderNamespace)
         {
             if (item == null)
                 return null;
             var itemType = item.GetType();
             lock (ViewTypes)
             {
-                if (ViewTypes.TryGetValue(itemType, out var found))
+                if (ViewTypes.TryGetValue((itemType, holderNamespace), out var found))
                     return found;
                 var candidates = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
                     .SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
@@ -159,8 +170,10 @@ namespace WelneLio.UI.Controls
                 }
                 var views = candidates.Where(t => !candidates.Any(c => c != t && t.IsAssignableFrom(c))).ToList();
                 var closest = views.Where(t => Distance(DataContextTypeOf(t)) == views.Min(v => Distance(DataContextTypeOf(v)))).ToList();
-                // Of several as close, the one named after the item's model; else the code leaves it to the prefab.
-                return ViewTypes[itemType] = closest.Count == 1 ? closest[0] : closest.SingleOrDefault(t => t.Name + "Model" == itemType.Name);
+                // Of several as close, the one named after the item's model, else the one beside the list's view; else the
+                // code leaves it to the prefab.
+                return ViewTypes[(itemType, holderNamespace)] = closest.Count == 1 ? closest[0]
+                    : closest.SingleOrDefault(t => t.Name + "Model" == itemType.Name) ?? closest.SingleOrDefault(t => t.Namespace == holderNamespace);
             }
         }
 

@@ -53,6 +53,9 @@ namespace Belsavio.Tests
         [WelneLio.DataContextType(typeof(Item))] class ItemViewBase : CommonTangibleView { }
         [WelneLio.DataContextType(typeof(Item))] class ItemView : ItemViewBase { }
         [WelneLio.DataContextType(typeof(WallItem))] class WallItemView : ItemViewBase { }
+        public class Row { }
+        [WelneLio.DataContextType(typeof(Row))] class RowView : CommonTangibleView { }
+        class RowsHolder : CommonView { }
 
         /// <summary>Sets a serialized field, as loading the view's prefab does.</summary>
         static T Serialized<T>(T control, Type declaring, string field, object value)
@@ -89,6 +92,17 @@ namespace Belsavio.Tests
             Assert.Equal(new[] { typeof(ItemView), typeof(WallItemView) }, views.Select(x => x.GetType()));
             Assert.Equal(items, views.Select(x => x.DataContext));
             Assert.Equal(new[] { "list[0]", "list[1]" }, views.Select(x => x.name));
+        }
+
+        [Fact]
+        public void OfTwoViewsThatNameAnItemAListMakesTheOneBesideTheViewThatHoldsIt()
+        {
+            var holder = new GameObject("holder").AddComponent<RowsHolder>();
+            var list = Serialized(new GameObject("list").AddComponent<ListView>(), typeof(ItemsControl), "_itemTemplate", new GameObject("item"));
+            list.transform.SetParent(holder.transform);
+
+            list.DataContext = new[] { new Row() };
+            Assert.IsType<RowView>(list.Items.Single().GetComponent<CommonView>());
         }
 
         [Fact]
@@ -204,4 +218,11 @@ namespace Belsavio.Tests
             Assert.True(disposed);
         }
     }
+}
+
+namespace Belsavio.Tests.Rows
+{
+    // A view of the same item type as WelneLioUIControlsTests.RowView, in another namespace.
+    [WelneLio.DataContextType(typeof(WelneLioUIControlsTests.Row))]
+    class RowContent : WelneLio.UI.Controls.CommonTangibleView { }
 }
