@@ -172,8 +172,9 @@ namespace WelneLio.UI.Controls
                 var closest = views.Where(t => Distance(DataContextTypeOf(t)) == views.Min(v => Distance(DataContextTypeOf(v)))).ToList();
                 // Of several as close, the one named after the item's model, else the one beside the list's view; else the
                 // code leaves it to the prefab.
+                var beside = closest.Where(t => t.Namespace == holderNamespace).ToList();
                 return ViewTypes[(itemType, holderNamespace)] = closest.Count == 1 ? closest[0]
-                    : closest.SingleOrDefault(t => t.Name + "Model" == itemType.Name) ?? closest.SingleOrDefault(t => t.Namespace == holderNamespace);
+                    : closest.SingleOrDefault(t => t.Name + "Model" == itemType.Name) ?? (beside.Count == 1 ? beside[0] : null);
             }
         }
 
