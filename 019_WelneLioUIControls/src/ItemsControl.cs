@@ -68,7 +68,7 @@ namespace WelneLio.UI.Controls
                     // for the item's type, made as a prefab that is not shipped; where the code names none, a plain view
                     // that takes a tap. Either is named after the list and the item's place in it.
                     var blank = template.GetComponents<CommonView>().Length == 0;
-                    var viewType = blank ? ViewTypeOf(item) : null;
+                    var viewType = blank ? ViewTypeOf(item, holderNamespace: HolderNamespace) : null;
                     var itemView = viewType != null ? Instantiate(((Component)Resources.Load(viewType.Name, viewType)).gameObject, ItemsContainer)
                         : Instantiate(template, ItemsContainer);
                     if (blank)
@@ -131,19 +131,32 @@ namespace WelneLio.UI.Controls
 
         static readonly Dictionary<Type, List<Type>> ViewTypes = new Dictionary<Type, List<Type>>();
 
+        /// <summary>The namespace of the view that holds the list (the nearest one above it).</summary>
+        string HolderNamespace
+        {
+            get
+            {
+                var holder = transform.parent != null ? transform.parent.GetComponentInParent<CommonView>() : null;
+                return holder != null ? holder.GetType().Namespace : null;
+            }
+        }
+
         /// <summary>
         /// The view that the code names for the item's type: of the views whose DataContextType takes the item, the one
         /// no other of them derives from, and of several such, the one whose data context type is the closest to the
         /// item's (where several are as close, the one whose name holds a word of the holder's name (other than its kind's),
-        /// else the one named after the item's model); null where none does.
+        /// else the one named after the item's model, else the one in the namespace of the view that holds the list); null
+        /// where none does.
         /// </summary>
-        internal static Type ViewTypeOf(object item, string holder = null)
+        internal static Type ViewTypeOf(object item, string holder = null, string holderNamespace = null)
         {
             var views = ViewTypesOf(item);
             var words = System.Text.RegularExpressions.Regex.Matches(holder ?? "", "[A-Z]?[a-z]+").Select(w => w.Value.ToLowerInvariant())
                 .Where(w => w != "content" && w != "control").ToList();
             var named = views.Where(t => words.Any(w => t.Name.ToLowerInvariant().Contains(w))).ToList();
-            return views.Count == 1 ? views[0] : named.Count == 1 ? named[0] : views.SingleOrDefault(t => t.Name + "Model" == item.GetType().Name);
+            var beside = views.Where(t => t.Namespace == holderNamespace).ToList();
+            return views.Count == 1 ? views[0] : named.Count == 1 ? named[0]
+                : views.SingleOrDefault(t => t.Name + "Model" == item.GetType().Name) ?? (beside.Count == 1 ? beside[0] : null);
         }
 
         /// <summary>The views of ViewTypeOf before the name decides among several as close.</summary>
