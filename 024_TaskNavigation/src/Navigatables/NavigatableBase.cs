@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
 using WelneLio;
+using WelneLio.ComponentModel;
 using WelneLio.UI.Controls;
 using Object = UnityEngine.Object;
 
@@ -27,7 +28,15 @@ namespace TaskNavigation.Navigatables
             yield break;
         }
 
-        internal Task InitializeAsync(CancellationToken ct) => TaskHelper.StartCoroutine(InitializeIterator(ct), ct);
+        /// <summary>
+        /// Initialises its data context, where that initialises itself, then runs InitializeIterator.
+        /// </summary>
+        internal async Task InitializeAsync(CancellationToken ct)
+        {
+            if (DataContext is IAsyncInitializable model)
+                await model.InitializeAsync(ct);
+            await TaskHelper.StartCoroutine(InitializeIterator(ct), ct);
+        }
 
         /// <summary>
         /// An active instance of the prefab of viewType under parent, with its token.
