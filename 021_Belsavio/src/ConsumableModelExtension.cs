@@ -168,7 +168,7 @@ namespace Belsavio
         /// </summary>
         private static IEnumerator ValidateCanUseIterator(ConsumableModel cm, IConsumableDialogUser dialogUser, Action<bool> setResult, ItemUseOption option, CancellationToken ct, long quantity, bool isSingle)
         {
-            if (cm.Master.ValueMaster.Discriminator != ConsumableValueMasterType.CapacityExtension)
+            if (cm.Master.ValueMaster?.Discriminator != ConsumableValueMasterType.CapacityExtension)
             {
                 setResult(true);
                 yield break;
