@@ -105,37 +105,6 @@ namespace Belsavio.Tests
             Assert.Equal(new object[] { "h1", "g1", "h1" }, loaded);
         }
 
-        public class SavingPage : StepPage, SystemAsync.IAsyncDisposable
-        {
-            public readonly List<object> Saved = new List<object>();
-            public Task DisposeAsync() { Saved.Add(DataContext); return Task.CompletedTask; }
-        }
-
-        class SavingSteps : GroupModelStateMachinePageNavigatorBase<string>
-        {
-            public SavingSteps(string model) : base(model) { }
-
-            protected override void Initialize() =>
-                AddState(1, ct => RunAsync<SavingPage>(GroupModel, p => new Transition { Transition.Item(c => p.AwaitNavigatedTo(c)) }, ct));
-        }
-
-        [Fact]
-        public void ALeftPageThatDisposesAsynchronouslyEndsItsWorkBeforeItIsDestroyed()
-        {
-            SynchronizationContext.SetSynchronizationContext(PlayerLoop.MainThread);
-            var navigator = new PageGroupNavigator();
-            navigator.Add(PageGroupItem.Item("Home", () => "h", m => new Steps(m)), PageGroupItem.Item("Option", () => "o", m => new SavingSteps(m)));
-            navigator.Start();
-            RunFrames(() => navigator.CurrentPage is StepPage);
-            navigator.NavigateAsync("Option");
-            RunFrames(() => navigator.CurrentPage is SavingPage);
-            var page = (SavingPage)navigator.CurrentPage;
-
-            navigator.NavigateAsync("Home");
-            RunFrames(() => !(navigator.CurrentPage is SavingPage) && navigator.CurrentPage != null);
-            Assert.Equal(new object[] { "o" }, page.Saved);
-        }
-
         // A group flow that runs until it is stopped; it reports state stack 7, and fails on stop if asked.
         private class Flow : IPageNavigatorBase
         {

@@ -62,7 +62,7 @@ namespace Belsavio.Mock
             syncResult.Consumables = CreateConsumables().ToArray();
             syncResult.Enhancers = CreateEnhancers().ToArray();
             syncResult.Equipments = CreateEquipments(100, syncResult.Enhancers).ToArray();
-            syncResult.EquipmentCapacity = new InventoryCapacity(300, 350);
+            syncResult.EquipmentCapacity = new InventoryCapacity(120, 150);
             syncResult.Valiants = CreateValiants(_myUser.Id, repository, syncResult.Equipments).With(Masters).ToArray();
             syncResult.EquipmentSuites = Enumerable.Range(1, 2).Select(id => new EquipmentSuite(id, UserMock.CreateEquipmentSlots(Masters.GetValiant(1).Equipments, null).ToArray(), null)).ToArray();
             syncResult.Materials = CreateMaterials().ToArray();

@@ -164,8 +164,7 @@ namespace TaskNavigation.Navigation
         }
 
         /// <summary>
-        /// Leaves and destroys the page shown, if any, once an asynchronously disposable page has ended its own work (its
-        /// DisposeAsync); its events name nextGroupKey when the group is left for it.
+        /// Leaves and destroys the page shown, if any; its events name nextGroupKey when the group is left for it.
         /// </summary>
         async Task LeavePageAsync(string nextGroupKey)
         {
@@ -177,8 +176,6 @@ namespace TaskNavigation.Navigation
             await _disposing.InvokeAsync(this, args);
             _pageCancel.Cancel();
             _pageCancel.Dispose();
-            if (page is SystemAsync.IAsyncDisposable disposable)
-                await disposable.DisposeAsync();
             Object.Destroy(page.gameObject);
             await _destroying.InvokeAsync(this, args);
         }
