@@ -342,10 +342,15 @@ namespace UnityEngine.UI
         }
     }
 
+    /// <summary>As the engine's: the normalized position is the view's place along the content's hidden length, read from
+    /// their bounds (the content's rect in the view's space, grown about its pivot to the view's size where smaller); setting
+    /// it moves the content; onValueChanged is raised in LateUpdate when the content's position or either bounds changed
+    /// since the last frame.</summary>
     public class ScrollRect : UIBehaviour
     {
         public class ScrollRectEvent : UnityEvent<Vector2> { }
-        Vector2 _normalized = new Vector2(0, 1);
+        Rect _prevView, _prevContent;
+        Vector2 _prevPosition;
         public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
         public RectTransform content { get; set; }
         public RectTransform viewport { get; set; }
@@ -354,16 +359,58 @@ namespace UnityEngine.UI
         public Vector2 velocity { get; set; }
         public Vector2 normalizedPosition
         {
-            get => _normalized;
-            set
-            {
-                if (_normalized == value) return;
-                _normalized = value;
-                onValueChanged.Invoke(value);
-            }
+            get => new Vector2(horizontalNormalizedPosition, verticalNormalizedPosition);
+            set { SetNormalizedPosition(value.x, 0); SetNormalizedPosition(value.y, 1); }
         }
-        public float horizontalNormalizedPosition { get => _normalized.x; set => normalizedPosition = new Vector2(value, _normalized.y); }
-        public float verticalNormalizedPosition { get => _normalized.y; set => normalizedPosition = new Vector2(_normalized.x, value); }
+        public float horizontalNormalizedPosition { get => GetNormalizedPosition(0); set => SetNormalizedPosition(value, 0); }
+        public float verticalNormalizedPosition { get => GetNormalizedPosition(1); set => SetNormalizedPosition(value, 1); }
+
+        RectTransform viewRect => viewport != null ? viewport : transform as RectTransform;
+
+        (Rect view, Rect content) Bounds()
+        {
+            var view = viewRect.rect;
+            var r = content.rect;
+            Vector2 a = viewRect.InverseTransformPoint(content.position + Vector3.Scale(content.lossyScale, r.min));
+            Vector2 b = viewRect.InverseTransformPoint(content.position + Vector3.Scale(content.lossyScale, r.max));
+            var min = new Vector2(Mathf.Min(a.x, b.x), Mathf.Min(a.y, b.y));
+            var size = new Vector2(Mathf.Abs(b.x - a.x), Mathf.Abs(b.y - a.y));
+            for (var axis = 0; axis < 2; axis++)
+                if (view.size[axis] > size[axis])
+                {
+                    min[axis] -= (view.size[axis] - size[axis]) * content.pivot[axis];
+                    size[axis] = view.size[axis];
+                }
+            return (view, new Rect(min, size));
+        }
+
+        float GetNormalizedPosition(int axis)
+        {
+            if (content == null) return 0;
+            var (view, bounds) = Bounds();
+            if (bounds.size[axis] <= view.size[axis]) return view.min[axis] > bounds.min[axis] ? 1 : 0;
+            return (view.min[axis] - bounds.min[axis]) / (bounds.size[axis] - view.size[axis]);
+        }
+
+        void SetNormalizedPosition(float value, int axis)
+        {
+            if (content == null) return;
+            var (view, bounds) = Bounds();
+            var position = content.anchoredPosition;
+            var moved = position[axis] + view.min[axis] - value * (bounds.size[axis] - view.size[axis]) - bounds.min[axis];
+            if (Mathf.Abs(position[axis] - moved) <= 0.01f) return;
+            position[axis] = moved;
+            content.anchoredPosition = position;
+        }
+
+        protected virtual void LateUpdate()
+        {
+            if (content == null) return;
+            var (view, bounds) = Bounds();
+            if (view.Equals(_prevView) && bounds.Equals(_prevContent) && content.anchoredPosition == _prevPosition) return;
+            (_prevView, _prevContent, _prevPosition) = (view, bounds, content.anchoredPosition);
+            onValueChanged.Invoke(normalizedPosition);
+        }
         public Scrollbar horizontalScrollbar { get; set; }
         public float scrollSensitivity { get; set; } = 1;
     }
