@@ -166,11 +166,16 @@ namespace Belsavio.Tests
 
             // A building's menu: the academy (the mock's place 14, the City's item of order 13) opens its menu dialog, whose
             // research choice (its first own menu, on the third of its buttons) opens the Research group's page, which
-            // finishes its start; its return button brings the City page back.
+            // finishes its start; its tree entry opens the research tree, whose node (shown once the tree's scroll is
+            // sized) opens the upgrade dialog, whose first footer button starts the research: the mock takes it as a
+            // research job, and the group closes, which brings the City page back.
             TapUntil("13/_hitAreaButton", () => UnityEngine.Object.FindObjectOfType<CityBuildingMenuDialog>() != null);
             TapUntil("_menuButtons[2]", () => loaded is Belsavio.Pages.Research.ResearchPage);
             Assert.Equal("Research", navigator.CurrentGroupKey);
-            TapUntil("_returnButton", () => loaded is CityPage);
+            TapUntil("_contentButton", () => loaded is Belsavio.Pages.Research.ResearchTreePage);
+            TapUntil("_nodeButton", () => UnityEngine.Object.FindObjectOfType<AbilityUpgradeDialog>() != null);
+            TapUntil("_footerButtons[0]", () => game.Jobs.Jobs.OfType<JobResearch>().Any(j => j.TreeId == 1 && j.NodeId == 1));
+            Assert.True(RunFrames(() => loaded is CityPage, 60), "the City page after the research");
 
             // The footer's hero button opens the Valiant group's page (the hero's, or the sealed or captured hero's when the
             // mock's opening scene took the hero), which finishes its start; the footer's city button brings the City page
