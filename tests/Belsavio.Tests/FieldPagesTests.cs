@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Pages.ColosseumTeleport;
+using Belsavio.Pages.Consumable;
 using Belsavio.Pages.Field;
 using Belsavio.Pages.Watchtower;
 using SystemAsync;
@@ -135,5 +136,23 @@ namespace Belsavio.Tests
             Assert.Null(outside.MyRank);
             Assert.Equal(2, outside.Rankings.Length);
         }
+
+        // A march's go-back, as its detail dialog runs it (ConsumableUseDialogManager.ShowJobCancelAsync): the march cancel
+        // item's dialog uses the item on the march, and the mock cancels it; the troops turn home from where they stand,
+        // with no battle fought (no arrival result on the march home).
+        [Fact]
+        public Task AMarchsGoBackCancelsItAndTheTroopsTurnHome() => GameModelTests.Run(async game =>
+        {
+            var soldiers = game.Repository.Soldiers.Items.First();
+            var march = (JobMarch)await game.Field.MarchAsync(game.Field.Hero.Item.Id, new[] { new Soldier(soldiers.MasterId, 10) }, new PositionIndex(525, 525), MarchType.Go);
+            var useModel = ConsumableUseModel.CreateForShortening(game.Consumable, march.OriginalId);
+            var dialog = new ConsumableUseSingleItemDialogModel(useModel,
+                useModel.GetFilteredItems(ConsumableCode.MarchCancel(), true, ConsumableExtractType.Inventory), ItemUseOption.Job(march.OriginalId, march.Discriminator));
+            await useModel.UseAsync(new ConsumableUseArgs(dialog.ConsumableModel, ItemUseType.None), dialog.Option);
+            Assert.DoesNotContain(game.Repository.Jobs.Items, x => x.Id == march.Id);
+            JobMarch Home() => game.Repository.Jobs.Items.OfType<JobMarch>().SingleOrDefault(x => x.MarchType == MarchType.GoBack && x.Relationship == UserRelationship.Self);
+            await GameModelCityTests.Until(() => Home() != null);
+            Assert.Null(Home().ArrivalResult);
+        });
     }
 }

@@ -587,13 +587,18 @@ namespace Belsavio.Mock
         // On arrival the troops march home.
         /// <summary>
         /// An attack fights and reports its battle, a gather march gathers for 30 seconds and reports what it gathered;
-        /// then the troops go home.
+        /// then the troops go home. A cancelled march does not arrive: it turns home from where it stands.
         /// </summary>
         void DoArrivalMarch(MarchRequest arg, FieldDetail detail, JobManager.JobTask march)
         {
             var repository = GetSyncDifferenceBuffer().Repository;
             var valiants = arg.ValiantId.HasValue ? new[] { repository.Valiants.GetItem(arg.ValiantId.Value) } : null;
             var user = repository.User.Item;
+            if (march.Task.IsCanceled)
+            {
+                ReturnMarch((JobMarch)march.Job, valiants, arg.Soldiers, user);
+                return;
+            }
             switch (arg.Type)
             {
                 case MarchType.Go:

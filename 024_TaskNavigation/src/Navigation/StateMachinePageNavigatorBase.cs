@@ -31,6 +31,9 @@ namespace TaskNavigation.Navigation
         readonly Subject<NavigationErrorArg> _error = new Subject<NavigationErrorArg>();
         bool _initialized;
         CancellationTokenSource _pageCancel;
+        // The state run last ran in the page shown (RunInPageAsync), and the state now run was come back to from it.
+        bool _ranInPage;
+        bool _backInPage;
 
         /// <summary>
         /// The states entered and not gone back from, the current one last.
@@ -82,9 +85,15 @@ namespace TaskNavigation.Navigation
             {
                 while (_states.TryGetValue(_stack.Last(), out var run))
                 {
+                    _ranInPage = false;
                     var key = await run(ct);
+                    _backInPage = false;
                     if (key.IsState) _stack.Add(key.State);
-                    else if (key.IsPageBack && _stack.Count > 1) _stack.RemoveAt(_stack.Count - 1);
+                    else if (key.IsPageBack && _stack.Count > 1)
+                    {
+                        _stack.RemoveAt(_stack.Count - 1);
+                        _backInPage = _ranInPage;
+                    }
                     else if (key.IsGroup)
                     {
                         await LeavePageAsync(key.GroupKey);
@@ -111,10 +120,12 @@ namespace TaskNavigation.Navigation
         /// <summary>
         /// Shows the page with its data context and initialises it, then completes with the key of the first of its
         /// transition items (and the group's common ones) to complete. The page stays until the next state shows one or
-        /// the group ends.
+        /// the group ends. Come back (PageBack) from a state that ran in the page it showed, it waits in that page as
+        /// the state left it.
         /// </summary>
         protected async Task<TransitionKey> RunAsync<TPage>(object dataContext, Func<TPage, Transition> transition, CancellationToken ct) where TPage : PageViewBase
         {
+            if (_backInPage && CurrentPage is TPage shown) return await WaitAsync(shown, dataContext, transition);
             var page = await NavigateAsync<TPage>(dataContext, ct);
             return await WaitAsync(page, dataContext, transition);
         }
@@ -148,6 +159,7 @@ namespace TaskNavigation.Navigation
         protected Task<TransitionKey> RunInPageAsync<TPage>(object dataContext, Func<TPage, Transition> transition, CancellationToken ct) where TPage : PageViewBase
         {
             if (!(CurrentPage is TPage page)) return RunAsync(dataContext, transition, ct);
+            _ranInPage = true;
             page.DataContext = dataContext;
             return WaitAsync(page, dataContext, transition);
         }
@@ -201,6 +213,7 @@ namespace TaskNavigation.Navigation
         protected Task<TransitionKey> RunInPageAsync<TPage>(Func<CancellationToken, Task<TransitionKey>> run, CancellationToken ct) where TPage : PageViewBase
         {
             if (!(CurrentPage is TPage page)) return RunAsync<TPage>(PageDataContext, p => new Transition { run }, ct);
+            _ranInPage = true;
             return WaitAsync(page, page.DataContext, p => new Transition { run });
         }
     }
