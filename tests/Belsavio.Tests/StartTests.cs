@@ -194,7 +194,8 @@ namespace Belsavio.Tests
             Assert.Equal("Field", navigator.CurrentGroupKey);
             GatherFromAResourceCell(game);
             opened = loaded = null;
-            TapUntil("_navigateButton", () => opened is CityPage);
+            // The march's detail dialog is still open: the City page comes once it has closed, so one tap is waited on.
+            TapUntil("_navigateButton", () => navigator.CurrentPage is CityPage);
             Assert.True(RunFrames(() => loaded is CityPage, 60), "the City page again");
             Assert.Equal("City", navigator.CurrentGroupKey);
         }
