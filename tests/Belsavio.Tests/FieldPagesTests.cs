@@ -138,24 +138,27 @@ namespace Belsavio.Tests
         }
 
         // A march's go-back, as its detail dialog runs it (ConsumableUseDialogManager.ShowJobCancelAsync): the march cancel
-        // item's dialog uses the item on the march, and the mock cancels it; the troops turn home from where they stand
-        // (a few seconds out), with no battle fought (no arrival result on the march home).
+        // item's dialog uses the item on the march, and the mock cancels it; the troops turn home from where they stand,
+        // here still at the castle, so they are back at once, and no battle is fought (no report comes).
         [Fact]
         public Task AMarchsGoBackCancelsItAndTheTroopsTurnHome() => GameModelTests.Run(async game =>
         {
+            async Task<int> Reports() => (await game.Report.GetReportOutlinesAsync(ReportboxType.Report, null, None)).Outlines.Count();
+            var reports = await Reports();
             var soldiers = game.Repository.Soldiers.Items.First();
+            var before = soldiers.Quantity;
             var march = (JobMarch)await game.Field.MarchAsync(game.Field.Hero.Item.Id, new[] { new Soldier(soldiers.MasterId, 10) }, new PositionIndex(525, 525), MarchType.Go);
-            await Task.Delay(TimeSpan.FromSeconds(5));
             var useModel = ConsumableUseModel.CreateForShortening(game.Consumable, march.OriginalId);
             var dialog = new ConsumableUseSingleItemDialogModel(useModel,
                 useModel.GetFilteredItems(ConsumableCode.MarchCancel(), true, ConsumableExtractType.Inventory), ItemUseOption.Job(march.OriginalId, march.Discriminator));
             await useModel.UseAsync(new ConsumableUseArgs(dialog.ConsumableModel, ItemUseType.None), dialog.Option);
             Assert.DoesNotContain(game.Repository.Jobs.Items, x => x.Id == march.Id);
-            JobMarch Home() => game.Repository.Jobs.Items.OfType<JobMarch>().SingleOrDefault(x => x.MarchType == MarchType.GoBack && x.Relationship == UserRelationship.Self);
-            await GameModelCityTests.Until(() => Home() != null);
-            var home = Home();
-            Assert.Null(home.ArrivalResult);
-            Assert.True(home.FinishDate - home.StartDate < march.FinishDate - march.StartDate);
+            while (game.Repository.Soldiers.GetItem(soldiers.MasterId).Quantity != before)
+            {
+                await game.SynchronizeAsync();
+                await Task.Delay(500);
+            }
+            Assert.Equal(reports, await Reports());
         });
     }
 }
