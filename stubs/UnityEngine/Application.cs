@@ -265,7 +265,7 @@ namespace UnityEngine
         /// <summary>What the methods of a type (and of the types it nests) read of its fields, from their IL: the fields
         /// they index by a constant (ldfld, a constant load (ldc.i4*), then List&lt;T&gt;.get_Item or ldelem*), each with its
         /// highest index + 1, or by a computed index (Reach: an Array.IndexOf over a static array, or a call of the type's
-        /// method that answers constants), each with the count that index can reach; the computed index comes right before
+        /// method or of an extension method that answers constants), each with the count that index can reach; the computed index comes right before
         /// the read, or is stored to a local or a field (of an async or iterator state machine, a closure) that is loaded
         /// right before it, the list being the nearest list or array field loaded before; the fields they cast (ldfld, or a
         /// call of a getter that answers the field, then castclass or isinst) to a non-abstract component type that the
@@ -381,7 +381,7 @@ namespace UnityEngine
 
         /// <summary>How many items an index computed at code[k] can reach: for a call of Array.IndexOf over a static array (the
         /// nearest ldsfld of an array before it), that array's length (its class constructor runs); for a call of a method of
-        /// the type (or of a base type) that returns only constants (ldc.i4* before each ret, or stored to the local that each
+        /// the type (or of a base type), or of an extension method (a value's index: ResourceType.ToIndex), that returns only constants (ldc.i4* before each ret, or stored to the local that each
         /// ret loads), the highest + 1; else null.</summary>
         static int? Reach(Type type, MethodBase m, List<(OpCode op, int operand)> code, int k, (Type[], Type[]) generic)
         {
@@ -390,7 +390,7 @@ namespace UnityEngine
             if (callee.DeclaringType == typeof(Array) && callee.Name == nameof(Array.IndexOf))
                 return code.Take(k).Where(c => c.op == OpCodes.Ldsfld).Select(c => m.Module.ResolveField(c.operand, generic.Item1, generic.Item2))
                     .LastOrDefault(f => f.FieldType.IsArray)?.GetValue(null) is Array array ? array.Length : (int?)null;
-            if (callee.ReturnType != typeof(int) || !callee.DeclaringType.IsAssignableFrom(type)) return null;
+            if (callee.ReturnType != typeof(int) || !callee.DeclaringType.IsAssignableFrom(type) && !callee.IsDefined(typeof(System.Runtime.CompilerServices.ExtensionAttribute))) return null;
             var answer = Code(callee);
             var values = new List<int?>();
             for (var r = 1; r < answer.Count; r++)
@@ -436,7 +436,7 @@ namespace UnityEngine
 
         /// <summary>A serializable struct or class of the program's (not an engine object, a collection or a system type) that
         /// holds serialized objects or art.</summary>
-        static bool Inline(Type type) => type.IsSerializable && !type.IsPrimitive && !type.IsEnum && !type.IsArray && !type.IsGenericType
+        internal static bool Inline(Type type) => type.IsSerializable && !type.IsPrimitive && !type.IsEnum && !type.IsArray && !type.IsGenericType
             && !typeof(Object).IsAssignableFrom(type) && type.Namespace?.StartsWith("System") != true
             && type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 .Any(g => (g.IsPublic || g.IsDefined(typeof(SerializeField))) && typeof(Object).IsAssignableFrom(g.FieldType));

@@ -189,22 +189,36 @@ namespace UnityEngine
             var clones = new Dictionary<Object, Object>();
             var copy = Clone(parent, clones);
             // As the engine does, a field of a clone that pointed into the original's hierarchy points into the copy,
-            // and so does an element of a list or array field, in a list or array of the copy's own.
+            // and so does an element of a list or array field, in a list or array of the copy's own, and a field of a
+            // serializable struct or class serialized in place (a field's, a list's item), in a copy of its own.
             foreach (var c in clones.Values.OfType<Component>())
                 for (var t = c.GetType(); t != typeof(Component); t = t.BaseType)
                     foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (f.GetValue(c) is Object o && !ReferenceEquals(o, null) && clones.TryGetValue(o, out var clone)) f.SetValue(c, clone);
-                        else if (f.GetValue(c) is IList list && !f.IsInitOnly && list.OfType<Object>().Any(e => clones.ContainsKey(e)))
-                        {
-                            var copied = list is Array array ? (IList)array.Clone() : (IList)Activator.CreateInstance(list.GetType(), list);
-                            for (var i = 0; i < copied.Count; i++)
-                                if (copied[i] is Object e && !ReferenceEquals(e, null) && clones.TryGetValue(e, out var eclone)) copied[i] = eclone;
-                            f.SetValue(c, copied);
-                        }
+                        if ((f.GetValue(c) is Object || !f.IsInitOnly) && Remapped(f.GetValue(c), clones) is object remapped) f.SetValue(c, remapped);
             if (parent == null && copy.activeInHierarchy)
                 copy.ActiveChanged(true);
             return copy;
         }
+
+        /// <summary>The value as the clone holds it, where it points into the original's hierarchy; else null.</summary>
+        static object Remapped(object value, Dictionary<Object, Object> clones)
+        {
+            if (value is Object o)
+                return !ReferenceEquals(o, null) && clones.TryGetValue(o, out var clone) ? clone : null;
+            IList copied = null;
+            if (value is IList list)
+                for (var i = 0; i < list.Count; i++)
+                    if (Remapped(list[i], clones) is object item)
+                        (copied = copied ?? (list is Array array ? (IList)array.Clone() : (IList)Activator.CreateInstance(list.GetType(), list)))[i] = item;
+            if (value == null || copied != null || !Resources.Inline(value.GetType())) return copied;
+            object own = null;
+            foreach (var g in value.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                if ((g.IsPublic || g.IsDefined(typeof(SerializeField))) && Remapped(g.GetValue(value), clones) is object item)
+                    g.SetValue(own = own ?? MemberwiseCopy.Invoke(value, null), item);
+            return own;
+        }
+
+        static readonly MethodInfo MemberwiseCopy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
 
         GameObject Clone(Transform parent, Dictionary<Object, Object> clones)
         {

@@ -8,6 +8,7 @@ using Belsavio.DataModels;
 using Belsavio.Models.Login.Progress;
 using Belsavio.Pages;
 using Belsavio.Pages.City;
+using Belsavio.Pages.CitySummary;
 using Belsavio.Pages.Startup;
 using TaskInteraction;
 using UnityEngine;
@@ -92,6 +93,18 @@ namespace Belsavio.Tests
             await city.CreateBuildingAsync(place, content.Outline.MasterId, false);
             Assert.Equal(content.Outline.MasterId, game.City.GetBuildingAt(place).Item.MasterId);
             await GameModelCityTests.Until(() => game.City.GetBuildingAt(place).Item.Grade == 2);
+        });
+
+        // The summary's soldier detail page for the offense soldiers opens on its view's first tab, all troops (Any), whose
+        // lists hold the offense soldiers and their basic abilities.
+        [Fact]
+        public Task TheSummarysSoldierPageOpensOnAllTheOffenseTroops() => GameModelTests.Run(game =>
+        {
+            var soldiers = new CitySummaryGroupModel(game) { SoldierPageMode = SoldierPageMode.Offense }.CreateCitySummarySoldierViewModel();
+            Assert.Equal(0, soldiers.InitialType.ToIndex());
+            Assert.NotEmpty(soldiers.SoldierItemizationContentModel);
+            Assert.NotEmpty(soldiers.BasicAbilityContentModels);
+            return Task.CompletedTask;
         });
 
         // The City page passes on its side menu's results and moves to their group: a tap on the VIP entry sends the

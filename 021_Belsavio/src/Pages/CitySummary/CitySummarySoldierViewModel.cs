@@ -37,9 +37,10 @@ namespace Belsavio.Pages.CitySummary
             _model = model;
             _cityAbility = cityAbility;
             _masters = cityAbility.MasterRepository;
-            // Any mode other than Offense opens on the defense list. Invalidate runs here so that
-            // every bound property already holds a value before the first binding reads it.
-            InitialType = mode == SoldierPageMode.Offense ? SoldierType.Offense : SoldierType.Defense;
+            // The offense mode opens on all the troops (Any, the view's first tab), any other mode on
+            // the defense list. Invalidate runs here so that every bound property already holds a
+            // value before the first binding reads it.
+            InitialType = mode == SoldierPageMode.Offense ? SoldierType.Any : SoldierType.Defense;
             Invalidate(InitialType);
         }
 
@@ -151,9 +152,9 @@ namespace Belsavio.Pages.CitySummary
         public SoldierType InitialType { get; private set; }
 
         /// <summary>
-        /// Rebuilds every property for the given soldier type. A type that is neither offense nor
-        /// defense still counts as offense for the skill lists, but its basic abilities come out
-        /// null.
+        /// Rebuilds every property for the given soldier type. All the troops (Any) get the offense
+        /// rows; a single soldier type still counts as offense for the skill lists, but its basic
+        /// abilities come out null.
         /// </summary>
         public void Invalidate(SoldierType soldierType)
         {
@@ -163,7 +164,7 @@ namespace Belsavio.Pages.CitySummary
 
             // 基本能力値
             BasicAbilityContentModels =
-                soldierType == SoldierType.Offense ? ToBasicAbilityContentModels(_model, _cityAbility).ToIndexedArray() :
+                soldierType == SoldierType.Any ? ToBasicAbilityContentModels(_model, _cityAbility).ToIndexedArray() :
                 soldierType == SoldierType.Defense ? ToDefenseBasicAbilityContentModels(_model, _cityAbility).ToIndexedArray() :
                 null;
 
@@ -181,10 +182,10 @@ namespace Belsavio.Pages.CitySummary
                 SoldierItemizationContentModel.Select(x => x.Quantity)
                     .Sum();
 
-            // Defending troops are only listed for the offense type. For defense the list is null,
+            // Defending troops are only listed for all the troops. For defense the list is null,
             // and its total becomes 0 through EmptyIfNull.
             SoldierInNormalDefenseItemizationContentModel =
-                soldierType == SoldierType.Offense ? _model.GetSoldiersInDefense(BattleAggregationTarget.Normal)
+                soldierType == SoldierType.Any ? _model.GetSoldiersInDefense(BattleAggregationTarget.Normal)
                     .OrderByTypeThenByTier()
                     .Select(x => new CitySummarySoldierItemizationContentModel(_model, x, false))
                     .ToIndexedArray() : null;
@@ -196,7 +197,7 @@ namespace Belsavio.Pages.CitySummary
                     .Sum();
 
             SoldierInRallyDefenseItemizationContentModel =
-                soldierType == SoldierType.Offense ? _model.GetSoldiersInDefense(BattleAggregationTarget.Rally)
+                soldierType == SoldierType.Any ? _model.GetSoldiersInDefense(BattleAggregationTarget.Rally)
                     .OrderByTypeThenByTier()
                     .Select(x => new CitySummarySoldierItemizationContentModel(_model, x, false))
                     .ToIndexedArray() : null;
