@@ -332,12 +332,14 @@ namespace Belsavio.Pages.Expedition
             }
 
             var result = task.Result;
-            // Only a confirmed choice is passed on to AwaitDeparted; any other result is ignored.
+            // Only a confirmed choice departs and is passed on to AwaitDeparted; any other result is
+            // ignored.
             if (result.DialogResult != ExpeditionDestinationDialogResult.Result.Determine)
             {
                 yield break;
             }
 
+            yield return pageModel.DepartAsync(result.MasterId, result.IsInstantly);
             _departed.OnNext(result);
         }
 
