@@ -134,11 +134,12 @@ namespace UnityEngine
         }
 
         /// <summary>Art or sound that is not shipped: a blank sprite, texture, audio clip, font, material or prefab (an inactive
-        /// blank object) named after its file; else null.</summary>
+        /// blank object, whose components that code asks for are there, blank: the animator of a character's art) named after
+        /// its file; else null.</summary>
         static Object Blank(Type type, string name)
         {
             var blank = type == typeof(Sprite) ? Sprite.Create(new Texture2D(2, 2), new Rect(0, 0, 2, 2), Vector2.zero)
-                : type == typeof(GameObject) ? Inactive(new GameObject(name, typeof(RectTransform)))
+                : type == typeof(GameObject) ? Inactive(new GameObject(name, typeof(RectTransform)) { blank = true })
                 : typeof(Texture).IsAssignableFrom(type) && type.IsAssignableFrom(typeof(Texture2D)) ? new Texture2D(2, 2)
                 : type == typeof(AudioClip) ? new AudioClip() : type == typeof(Font) ? new Font()
                 : type == typeof(Material) ? new Material() : (Object)null;
