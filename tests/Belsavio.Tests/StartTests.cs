@@ -199,7 +199,8 @@ namespace Belsavio.Tests
             Assert.Equal("Field", navigator.CurrentGroupKey);
             GatherFromAResourceCell(game);
             opened = loaded = null;
-            // The march's detail dialog is still open: the City page comes once it has closed, so one tap is waited on.
+            // The march's detail dialog is still open, and the City page comes once it has closed: the taps stop as soon as the
+            // navigator has moved to it, so no later tap sends it back to the world map.
             TapUntil("_navigateButton", () => navigator.CurrentPage is CityPage);
             Assert.True(RunFrames(() => loaded is CityPage, 60), "the City page again");
             Assert.Equal("City", navigator.CurrentGroupKey);

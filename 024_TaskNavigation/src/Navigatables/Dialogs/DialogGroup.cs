@@ -62,28 +62,23 @@ namespace TaskNavigation.Navigatables.Dialogs
         /// </summary>
         internal async Task<T> ShowModalResultDialogAsync<T>(object model, CancellationToken ct, GameObject parent)
         {
-            return ((ResultDialogBase<T>)await ShowModalAsync(model, ct, parent)).Result;
+            return ((ResultDialogBase<T>)await ShowAsync(model, ct, parent)).Result;
         }
 
-        public Task ShowModalDialogAsync(object model, CancellationToken ct = default(CancellationToken)) => ShowModalAsync(model, ct);
+        public Task ShowModalDialogAsync(object model, CancellationToken ct = default(CancellationToken)) => ShowAsync(model, ct);
 
         /// <summary>
         /// The result the dialog closed with, when it is text.
         /// </summary>
-        public async Task<string> ShowModalDialogWithCloseResult(object model, CancellationToken ct)
-        {
-            return await (await ShowModalAsync(model, ct)).Closed.ToTask() as string;
-        }
+        public Task<string> ShowModalDialogWithCloseResult(object model, CancellationToken ct) => ShowDialogAsync(model, ct);
 
         /// <summary>
-        /// Shown at once, beside any modal dialog; completes with the result it closed with, when it is text.
+        /// Shown at once; completes with the result it closed with, when it is text.
         /// </summary>
         public async Task<string> ShowDialogAsync(object model, CancellationToken ct = default(CancellationToken))
         {
             return await (await ShowAsync(model, ct)).Closed.ToTask() as string;
         }
-
-        Task<DialogBase> ShowModalAsync(object model, CancellationToken ct, GameObject parent = null) => ShowAsync(model, ct, parent);
 
         /// <summary>
         /// Shows the dialog of the model until it is closed; cancelling ct or the group's token closes it and cancels.
