@@ -25,9 +25,18 @@ namespace UnityEngine
         internal static void DestroyAt(Object obj, float time) => Doomed.Add((obj, time));
         internal static void Post(Action a) => Context.Post(_ => a(), null);
 
+        /// <summary>Runs one frame on the main thread's context, as the engine runs its frames; a host thread that had none
+        /// keeps it after, one that had its own gets that back.</summary>
         public static void Frame()
         {
-            if (SynchronizationContext.Current == null) SynchronizationContext.SetSynchronizationContext(Context);
+            var outer = SynchronizationContext.Current ?? Context;
+            SynchronizationContext.SetSynchronizationContext(Context);
+            try { RunFrame(); }
+            finally { SynchronizationContext.SetSynchronizationContext(outer); }
+        }
+
+        static void RunFrame()
+        {
             Time.Advance();
             Context.Run();
             var live = Behaviours.ToArray();
