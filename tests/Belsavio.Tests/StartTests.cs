@@ -266,6 +266,30 @@ namespace Belsavio.Tests
             Assert.IsType<ValiantGroupModel>(shown.Result.GroupModel);
         }
 
+        // The alliance page opens with no management menu; its management button shows the menu, whose plain close keeps
+        // the page, and the button shows it again.
+        [Fact]
+        public void TheAlliancePagesManagementMenuClosedKeepsThePage()
+        {
+            var game = Start(ReturningDevice);
+            var scene = (Belsavio.Pages.MainScene)MainScene.GetProperty("Current").GetValue(null);
+            object loaded = null;
+            scene.GroupNavigator.PageLoaded.Subscribe(e => loaded = e.Page);
+            TapUntil("_startButton", () => loaded is CityPage);
+            var created = game.Alliance.CreateAllianceAsync("Knights", "KN", "welcome", 1, "en", null);
+            Assert.True(RunFrames(() => created.IsCompleted, 30), "the alliance");
+            TapUntil("_allianceButton", () => loaded is AlliancePage);
+            AllianceManagementMenuDialog Menu() => UnityEngine.Object.FindObjectOfType<AllianceManagementMenuDialog>();
+            RunFrames(() => Menu() != null, 2);
+            Assert.Null(Menu());
+
+            TapUntil("_managementButton", () => Menu() != null);
+            TapUntil("_closeButton", () => Menu() == null);
+            RunFrames(() => scene.GroupNavigator.CurrentPage != loaded, 2);
+            Assert.Same(loaded, scene.GroupNavigator.CurrentPage);
+            TapUntil("_managementButton", () => Menu() != null);
+        }
+
         [Fact]
         public void ANewDevicePicksALanguageAgreesToTheTermsAndSummonsTheFirstHero()
         {

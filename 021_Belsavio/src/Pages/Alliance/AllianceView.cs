@@ -305,7 +305,7 @@ namespace Belsavio.Pages.Alliance
         }
 
         /// <summary>
-        /// Show a management menu and wait for the result.
+        /// Show a management menu on each management button click and wait for the result.
         /// </summary>
         internal Task<AllianceManagementMenuResult> AwaitManagementMenuSelected(CancellationToken ct) =>
             TaskHelper.StartCoroutine<AllianceManagementMenuResult>(
@@ -313,16 +313,24 @@ namespace Belsavio.Pages.Alliance
 
         /// <summary>
         /// Reports only the menu choice of the dialog result to the callback that completes the
-        /// task returned by AwaitManagementMenuSelected.
+        /// task returned by AwaitManagementMenuSelected; a plain close waits for the next click.
         /// </summary>
         private IEnumerator ManagementMenuSelectedIterator(Action<AllianceManagementMenuResult> callback,
             CancellationToken ct)
         {
-            var messageBoxResult = this.GetDialogGroup().ShowModalResultDialogAsync<AllianceManagementMenuResult>(ViewModel.CreateAllianceManagementMenuDialogModel(), ct);
-            yield return messageBoxResult;
-            var result = messageBoxResult.Result;
+            while (!ct.IsCancellationRequested)
+            {
+                yield return _managementButton.Click.ToFirstTask(ct);
+                ct.ThrowIfCancellationRequested();
+                var messageBoxResult = this.GetDialogGroup().ShowModalResultDialogAsync<AllianceManagementMenuResult>(ViewModel.CreateAllianceManagementMenuDialogModel(), ct);
+                yield return messageBoxResult;
+                var result = messageBoxResult.Result;
+                if (result == AllianceManagementMenuResult.Close)
+                    continue;
 
-            callback(result);
+                callback(result);
+                yield break;
+            }
         }
 
         public AlliancePageModel ViewModel => (AlliancePageModel)DataContext;
