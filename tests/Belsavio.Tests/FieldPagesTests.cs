@@ -5,6 +5,7 @@ using System.Reactive.Linq;
 using System.Reactive.Threading.Tasks;
 using System.Threading;
 using System.Threading.Tasks;
+using Belsavio.Common.Operation;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Pages.ColosseumTeleport;
@@ -13,6 +14,7 @@ using Belsavio.Pages.Field;
 using Belsavio.Pages.Watchtower;
 using SystemAsync;
 using Belsavio.Views.Ranking;
+using WelneLio.Inventories;
 using WelneLio.Timer;
 using Xunit;
 
@@ -90,14 +92,21 @@ namespace Belsavio.Tests
             Assert.Equal(response.Rankings.Length, Dialog(RankingTarget.User, own.UserName, own.Rank, null).Rankings.Length);
         });
 
+        // The world map's layout as its page sets it at the castle: the shipped terrain, cells of the page's size on a
+        // full-HD screen.
+        static Task<FieldLayoutModel> WorldMapAsync(GameModel game)
+        {
+            var city = game.Repository.CityPosition.Item;
+            game.Field.ResetFieldLayout(new FieldLayoutSettings(id => Task.FromResult(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "Resources", "Terrain", $"Terrain{id:D5}.bytes"))),
+                new FieldDimension(new WelneLio.Vector(256, 128), new WelneLio.Vector(1920, 1080), 1f)));
+            return game.Field.GetPresentWorldFieldLayoutModelAsync(new PositionVector(city.X, city.Y), None);
+        }
+
         [Fact]
         public Task TheSearchDialogsJumpMovesTheFieldToTheTypedCoordinates() => GameModelTests.Run(async game =>
         {
             var city = game.Repository.CityPosition.Item;
-            // The world map's layout as its page sets it: the shipped terrain, cells of the page's size on a full-HD screen.
-            game.Field.ResetFieldLayout(new FieldLayoutSettings(id => Task.FromResult(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "Resources", "Terrain", $"Terrain{id:D5}.bytes"))),
-                new FieldDimension(new WelneLio.Vector(256, 128), new WelneLio.Vector(1920, 1080), 1f)));
-            var layout = await game.Field.GetPresentWorldFieldLayoutModelAsync(new PositionVector(city.X, city.Y), None);
+            var layout = await WorldMapAsync(game);
             // The dialog's model as the world map joins it: where the field stands, its world, the mock's shortcuts there.
             var search = new FieldSearchDialogModel(layout.Position.ModelPosition.ToIndex(), layout.Terrain.World, game.Masters.SmallMasterConstantPotisions);
             Assert.Equal(new PositionIndex(city.X, city.Y), search.PositionIndex);
@@ -136,6 +145,31 @@ namespace Belsavio.Tests
             Assert.Null(outside.MyRank);
             Assert.Equal(2, outside.Rankings.Length);
         }
+
+        // The enemy's Scout as the world map runs it (the scout's decision, `FieldDetailDialog.ScoutIterator`, then the
+        // field's scout): refused until the academy's research gives the Scout ability (the city's abilities are read
+        // anew at the synchronization that a research job's end brings); then the scout march goes out, and the mock
+        // reports the scout once it arrives.
+        [Fact]
+        public Task ScoutsAnEnemyOnceTheResearchIsDone() => GameModelTests.Run(async game =>
+        {
+            async Task<int> Scouts() => (await game.Report.GetReportOutlinesAsync(ReportboxType.Report, null, None)).Outlines.OfType<ReportOutline>().Count(x => x.ReportType == (int)ReportType.Scout);
+            var enemy = new PositionIndex(525, 525);
+            var layout = await WorldMapAsync(game);
+            // The world map's objects come from the mock after it opens.
+            for (var i = 0; i < 20 && layout.Details.GetItem(enemy.ToIdentity()) == null; i++) await Task.Delay(500);
+            // Its detail dialog's model, as a tap on it selects it.
+            var dialog = layout.Terrain.GetDetailDialogModel(enemy, layout.Details.GetItemHolder(enemy.ToIdentity()).Select(x => x?.Detail));
+            Assert.False(new OperationScoutDialogModel(dialog).CanScout);
+            var research = new AbilityLearningModel(game.Research, game.Jobs, game.Repository.Resources);
+            await research.Upgrade(research.DefaultTreeId, 1, true);
+            await game.SynchronizeAsync();
+            Assert.True(new OperationScoutDialogModel(dialog).CanScout);
+            var scouts = await Scouts();
+            Assert.Equal(MarchType.Scout, (await dialog.Scout.ScoutAsync()).MarchType);
+            for (var i = 0; i < 60 && await Scouts() == scouts; i++) await Task.Delay(500);
+            Assert.Equal(scouts + 1, await Scouts());
+        });
 
         // A march's go-back, as its detail dialog runs it (ConsumableUseDialogManager.ShowJobCancelAsync): the march cancel
         // item's dialog uses the item on the march, and the mock cancels it; the troops turn home from where they stand,

@@ -33,10 +33,14 @@ namespace Belsavio.Mock
             if (fieldDetail.Discriminator != DataModels.FieldDetailType.CrystalCastle && fieldDetail.Discriminator != DataModels.FieldDetailType.Empire) throw new InvalidOperationException(string.Format("{0}.{1} is not Supported : {2} : {3}", nameof(DataModels.MarchType), nameof(DataModels.MarchType.Scout), nameof(DataModels.FieldDetailType), fieldDetail.Discriminator));
 
             var fieldDestinationInfo = CreateFieldDestinationInfo(fieldDetail);
-            // When the outbound march job completes, a return march is started from the target at
-            // the same speed. Errors in that continuation are not passed back to this call.
+            // When the outbound march job completes, the scout is reported as far as the city's scout
+            // ability reveals, and a return march is started from the target at the same speed.
+            // Errors in that continuation are not passed back to this call.
             JobManager.AddMarch(requiredTime, from, to, user.ToOutline(), null, null, default(DataModels.JobCancelType), DataModels.MarchType.Scout, null, fieldDetail, fieldDestinationInfo, null).Task.Then(_ =>
             {
+                _reportManager.CreateReportScout("偵察レポート", fieldDetail.DisplayName, "偵察しました。", to, true,
+                    new[] { new DataModels.ParameterIndexedValue(DataModels.ParameterCode.Wood, 2000) },
+                    null, null, null, null, null, null, repo.CityAbility.ScoutAbility(), fieldDetail.User as DataModels.UserOutline);
                 ReturnMarch(to, null, null, user, speed, null);
             }).FireAndForget();
             // The response carries the differences confirmed at the moment of sending, so it does
