@@ -504,7 +504,7 @@ namespace Belsavio.Field.DataModels
         async System.Threading.Tasks.Task UpdatePositionProcedureAsync(System.Threading.CancellationToken ct)
         {
             PositionIndex updatedPosition = PositionIndex.Invalid;
-            var requested = _requestUpdatePosition.ToFirstTask(ct);
+            var requested = _requestUpdatePosition.ToFirstTask(ct, true);
             while (!ct.IsCancellationRequested)
             {
                 try
@@ -515,7 +515,7 @@ namespace Belsavio.Field.DataModels
 
                     // Subscribes for the next signal before reading the shared state, so a request
                     // made during the fetch wakes the loop again.
-                    requested = _requestUpdatePosition.ToFirstTask(ct);
+                    requested = _requestUpdatePosition.ToFirstTask(ct, true);
 
                     var position = _updatePositionEventArgs.Position;
                     var forceWhole = _updatePositionEventArgs.ResetWhole();

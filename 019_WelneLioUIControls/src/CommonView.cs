@@ -79,7 +79,7 @@ namespace WelneLio.UI.Controls
                 if (ReferenceEquals(_dataContext, value))
                     return;
                 if (_dataContext is INotifyPropertyChanged old)
-                    old.PropertyChanged -= OnPropertyChanged;
+                    old.PropertyChanged -= OnSourcePropertyChanged;
                 DataContextDisposables.Dispose();
                 DataContextDisposables = new CompositeDisposable();
                 _unsubscribed.Cancel();
@@ -88,10 +88,10 @@ namespace WelneLio.UI.Controls
                 _dataContext = value;
                 (value as IAttachable)?.OnAttaching();
                 if (value is INotifyPropertyChanged source)
-                    source.PropertyChanged += OnPropertyChanged;
+                    source.PropertyChanged += OnSourcePropertyChanged;
                 SetData(value);
                 OnDataContextChanged();
-                _dataContextChangedTask = OnDataContextChangedAsync(CancelOnUnsubscribed);
+                _dataContextChangedTask = value == null ? Task.CompletedTask : OnDataContextChangedAsync(CancelOnUnsubscribed);
                 _dataContextChanged.OnNext(value);
                 _dataContextChangedTask = Task.WhenAll(_dataContextChangedTask, _dataContextChangedAsync.InvokeAsync(this, value));
             }
@@ -107,7 +107,7 @@ namespace WelneLio.UI.Controls
         }
 
         /// <summary>A property of the data context changed: raises SourcePropertyChanged and SourcePropertyChangedEvent.</summary>
-        protected virtual void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
+        void OnSourcePropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             SourcePropertyChanged(sender, e);
             _sourcePropertyChanged.OnNext(new BindingTarget.EventPattern<PropertyChangedEventArgs>(sender, e));
@@ -117,7 +117,7 @@ namespace WelneLio.UI.Controls
 
         protected virtual void OnDataContextChanged() { }
 
-        /// <summary>Runs on each new data context; the token is cancelled by the next one.</summary>
+        /// <summary>Runs on each new data context (none for a null one); the token is cancelled by the next one.</summary>
         protected virtual Task OnDataContextChangedAsync(CancellationToken ct) => Task.CompletedTask;
 
         /// <summary>Runs once when the view starts, before StartInternal; the token is cancelled when it is destroyed.</summary>
@@ -188,11 +188,14 @@ namespace WelneLio.UI.Controls
             DataContextDisposables.Add(WelneLio.Timer.IntervalUpdater.Start(update, interval, WelneLio.Timer.ErrorHandlingMethod.Ignore, isUpdatingFirst));
         }
 
-        /// <summary>A property of the view itself changed: handled as the data context's changes are.</summary>
+        /// <summary>A property of the view itself changed: raises OnPropertyChanged with the view as sender.</summary>
         protected void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             OnPropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
+
+        /// <summary>A property of the view itself changed; a view that binds it both ways passes it on to its data context.</summary>
+        protected virtual void OnPropertyChanged(object sender, PropertyChangedEventArgs e) { }
 
         /// <summary>Sets a property of the view itself; an equal value raises nothing and gives false.</summary>
         protected bool SetProperty<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)

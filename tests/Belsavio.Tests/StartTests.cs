@@ -13,6 +13,7 @@ using Belsavio.Pages.ChargeCoinShop;
 using Belsavio.Pages.City;
 using Belsavio.Pages.Field;
 using Belsavio.Pages.Mission;
+using Belsavio.Pages.Others;
 using Belsavio.Pages.Profile;
 using Belsavio.Pages.Startup;
 using Belsavio.Pages.Valiant;
@@ -264,6 +265,27 @@ namespace Belsavio.Tests
             TapUntil("_heroButton", () => shown.IsCompleted);
             Assert.Equal("Valiant", shown.Result.Key);
             Assert.IsType<ValiantGroupModel>(shown.Result.GroupModel);
+        }
+
+        // The game options are kept as their page is left: a push notification mode tapped on the options page's
+        // notification tab (its first row, attacks on the player: its third toggle, Off) is saved as the Others group's
+        // navigator leaves the page for the group's first (the page's DisposeAsync), and the mock holds it.
+        [Fact]
+        public void AGameOptionChangedOnItsPageIsSavedAsThePageIsLeft()
+        {
+            var game = Start(ReturningDevice);
+            var navigator = ((Belsavio.Pages.MainScene)MainScene.GetProperty("Current").GetValue(null)).GroupNavigator;
+            TapUntil("_startButton", () => navigator.CurrentPage is CityPage);
+            TapUntil("_othersButton", () => navigator.CurrentPage is OthersPage);
+            TapUntil("_gameOptionButton", () => navigator.CurrentPage is OthersGameOptionPage && game.Option.HasPushNotificationSettings);
+            // The page loads the settings twice, for itself and for its view, within a second of each other.
+            RunFrames(() => false, 3);
+            TapUntil("_tabToggles[2]", () => Find("_modeToggles[2]") != null);
+            Invoke("Click", "_modeToggles[2]");
+            TapUntil("_returnButton", () => navigator.CurrentPage is OthersPage);
+            var saved = game.Option.GetPushNotificationSetting();
+            Assert.True(RunFrames(() => saved.IsCompleted, 10), "the mock's settings");
+            Assert.Equal(PushNotificationEnabledMode.Off, saved.Result.Settings.Single(x => x.Type == PushNotificationCategoryType.AttackToPlayer).EnableMode);
         }
 
         [Fact]

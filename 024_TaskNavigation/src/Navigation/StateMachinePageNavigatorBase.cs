@@ -176,7 +176,8 @@ namespace TaskNavigation.Navigation
         }
 
         /// <summary>
-        /// Leaves and destroys the page shown, if any; its events name nextGroupKey when the group is left for it.
+        /// Leaves and destroys the page shown, if any, once an asynchronously disposable page has ended its own work (its
+        /// DisposeAsync; the page goes even when that fails); its events name nextGroupKey when the group is left for it.
         /// </summary>
         async Task LeavePageAsync(string nextGroupKey)
         {
@@ -188,8 +189,16 @@ namespace TaskNavigation.Navigation
             await _disposing.InvokeAsync(this, args);
             _pageCancel.Cancel();
             _pageCancel.Dispose();
-            Object.Destroy(page.gameObject);
-            await _destroying.InvokeAsync(this, args);
+            try
+            {
+                if (page is SystemAsync.IAsyncDisposable disposable)
+                    await disposable.DisposeAsync();
+            }
+            finally
+            {
+                Object.Destroy(page.gameObject);
+                await _destroying.InvokeAsync(this, args);
+            }
         }
 
         /// <summary>

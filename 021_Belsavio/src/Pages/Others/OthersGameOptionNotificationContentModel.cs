@@ -11,13 +11,9 @@ namespace Belsavio.Pages.Others {
 			this._model = model;
 		}
 
-		/// <summary>
-		/// The change is raised under the name "PushNotification", not the property name, so views
-		/// must listen for that name.
-		/// </summary>
 		public OthersPushNotificationSettingContentModel[] PushNotificationContents {
 			get { return this._pushNotificationContents; }
-			private set { this.SetProperty( ref this._pushNotificationContents, value, "PushNotification" ); }
+			private set { this.SetProperty( ref this._pushNotificationContents, value, "PushNotificationContents" ); }
 		}
 
 		/// <summary>
