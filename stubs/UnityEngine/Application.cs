@@ -208,6 +208,11 @@ namespace UnityEngine
                     else if ((BlankChild(CastType(component.GetType(), f), f.Name, component, depth) ?? Blank(ft, f.Name)) is Object blank) f.SetValue(component, blank);
                     else if (ft == typeof(string)) f.SetValue(component, "");
                 }
+            // A UI component that the component's own code asks of itself among its children (a button's label) is there, blank, on a child.
+            for (var t = component.GetType(); depth >= 0 && t != typeof(Component); t = t.BaseType)
+                foreach (var asked in CodeReads(t).children)
+                    if (typeof(EventSystems.UIBehaviour).IsAssignableFrom(asked) && !component.GetComponentsInChildren<Component>(true).Any(asked.IsInstanceOfType))
+                        BlankChild(asked, asked.Name, component, depth);
             // An engine component's own references are blank objects, and its material (a renderer's, a graphic's) blank art.
             if (component.GetType().Assembly == typeof(Component).Assembly && !(component is Transform))
                 foreach (var p in component.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
@@ -233,9 +238,9 @@ namespace UnityEngine
         static readonly Dictionary<short, OpCode> OpCodeTable = typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static)
             .Select(f => (OpCode)f.GetValue(null)).ToDictionary(o => o.Value);
         static readonly Dictionary<Type, (Dictionary<(Module, int), int> indexes, Dictionary<(Module, int), Type> casts,
-            Dictionary<(Module, int), HashSet<(Module, int, int)>> indexedBy, Dictionary<(Module, int, int), int> passed)> Read
+            Dictionary<(Module, int), HashSet<(Module, int, int)>> indexedBy, Dictionary<(Module, int, int), int> passed, HashSet<Type> children)> Read
             = new Dictionary<Type, (Dictionary<(Module, int), int>, Dictionary<(Module, int), Type>, Dictionary<(Module, int), HashSet<(Module, int, int)>>,
-                Dictionary<(Module, int, int), int>)>();
+                Dictionary<(Module, int, int), int>, HashSet<Type>)>();
 
         /// <summary>How many items a serialized list or array must hold for its component's own code to run: one more than
         /// the highest constant index that the code of the component's types reads of it, or passes to a method of theirs
@@ -266,21 +271,23 @@ namespace UnityEngine
         /// <summary>What the methods of a type (and of the types it nests) read of its fields, from their IL: the fields
         /// they index by a constant (ldfld, a constant load (ldc.i4*), then List&lt;T&gt;.get_Item or ldelem*), each with its
         /// highest index + 1, or by a computed index (Reach: an Array.IndexOf over a static array, or a call of the type's
-        /// method or of an extension method that answers constants), each with the count that index can reach; the computed index comes right before
+        /// method or of an extension method that answers constants, or a loop over an enum's values), each with the count that index can reach; the computed index comes right before
         /// the read, or is stored to a local or a field (of an async or iterator state machine, a closure) that is loaded
         /// right before it, the list being the nearest list or array field loaded before; the fields they cast (ldfld, or a
         /// call of a getter that answers the field, then castclass or isinst) to a non-abstract component type that the
         /// field's type takes, each with that type; the fields they index by a parameter of theirs (ldarg*), each with the
         /// method and the parameter; the constants they pass for a parameter of their own or a base type's method (ldc.i4*
-        /// found by a walk back over the stack effects of what comes between it and the call), each with the highest + 1.</summary>
+        /// found by a walk back over the stack effects of what comes between it and the call), each with the highest + 1, and
+        /// the held computed indexes they pass so (a local or a field loaded there), each with its count; the
+        /// types its own methods ask of itself among its children (GetComponentInChildren&lt;T&gt;, GetComponentsInChildren&lt;T&gt;).</summary>
         static (Dictionary<(Module, int), int> indexes, Dictionary<(Module, int), Type> casts,
-            Dictionary<(Module, int), HashSet<(Module, int, int)>> indexedBy, Dictionary<(Module, int, int), int> passed) CodeReads(Type type)
+            Dictionary<(Module, int), HashSet<(Module, int, int)>> indexedBy, Dictionary<(Module, int, int), int> passed, HashSet<Type> children) CodeReads(Type type)
         {
             lock (Read)
             {
                 if (Read.TryGetValue(type, out var found)) return found;
                 found = Read[type] = (new Dictionary<(Module, int), int>(), new Dictionary<(Module, int), Type>(),
-                    new Dictionary<(Module, int), HashSet<(Module, int, int)>>(), new Dictionary<(Module, int, int), int>());
+                    new Dictionary<(Module, int), HashSet<(Module, int, int)>>(), new Dictionary<(Module, int, int), int>(), new HashSet<Type>());
                 const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
                 var methods = type.GetNestedTypes(all).Prepend(type).SelectMany(t => t.GetMethods(all).Cast<MethodBase>().Concat(t.GetConstructors(all))
                     .Select(m => (m, code: Code(m), generic: (t.IsGenericType ? t.GetGenericArguments() : null, m.IsGenericMethod ? m.GetGenericArguments() : null)))).ToList();
@@ -290,6 +297,21 @@ namespace UnityEngine
                     for (var k = 0; k + 1 < code.Count; k++)
                         if (code[k + 1].op.Name.StartsWith("st") && Slot(m, code[k + 1], generic) is object slot && Reach(type, m, code, k, generic) is int n)
                             held[slot] = Math.Max(held.TryGetValue(slot, out var h) ? h : 0, n);
+                // An index held below the length of an array of an enum's values (Enum.GetValues(typeof(T)) stored to a local
+                // or a field: a loop over the values) reaches their count.
+                var values = new Dictionary<object, int>();
+                foreach (var (m, code, generic) in methods)
+                    for (var k = 2; k + 2 < code.Count; k++)
+                        if (code[k].op == OpCodes.Call && m.Module.ResolveMethod(code[k].operand, generic.Item1, generic.Item2) is MethodInfo get
+                            && get.DeclaringType == typeof(Enum) && get.Name == nameof(Enum.GetValues) && code[k - 2].op == OpCodes.Ldtoken
+                            && m.Module.ResolveMember(code[k - 2].operand, generic.Item1, generic.Item2) is Type e && e.IsEnum
+                            && code[code[k + 1].op == OpCodes.Castclass ? k + 2 : k + 1] is var store && store.op.Name.StartsWith("st") && Slot(m, store, generic) is object array)
+                            values[array] = Enum.GetValues(e).Length;
+                foreach (var (m, code, generic) in methods)
+                    for (var k = 0; k + 2 < code.Count; k++)
+                        if (code[k + 2].op == OpCodes.Ldlen && Slot(m, code[k], generic) is object index && Slot(m, code[k + 1], generic) is object array
+                            && values.TryGetValue(array, out var n))
+                            held[index] = Math.Max(held.TryGetValue(index, out var h) ? h : 0, n);
                 void Count(FieldInfo field, int n) => found.indexes[(field.Module, field.MetadataToken)]
                     = Math.Max(found.indexes.TryGetValue((field.Module, field.MetadataToken), out var c) ? c : 0, n);
                 foreach (var (m, code, generic) in methods)
@@ -319,9 +341,13 @@ namespace UnityEngine
                         {
                             var arguments = callee.GetParameters().Select(a => a.ParameterType).Prepend(callee.IsStatic ? null : callee.DeclaringType).Where(a => a != null).ToList();
                             for (var a = 0; a < arguments.Count; a++)
-                                if (arguments[a] == typeof(int) && Pusher(m, code, k + 1, arguments.Count - 1 - a, generic) is int j && Constant(code[j]) is int value && value >= 0)
+                                if (arguments[a] == typeof(int) && Pusher(m, code, k + 1, arguments.Count - 1 - a, generic) is int j && (Constant(code[j]) is int value
+                                    ? value + 1 : Slot(m, code[j], generic) is object local && held.TryGetValue(local, out var bound) ? bound : (int?)null) is int most && most > 0)
                                     found.passed[(callee.Module, callee.MetadataToken, a)]
-                                        = Math.Max(found.passed.TryGetValue((callee.Module, callee.MetadataToken, a), out var p) ? p : 0, value + 1);
+                                        = Math.Max(found.passed.TryGetValue((callee.Module, callee.MetadataToken, a), out var p) ? p : 0, most);
+                            if (callee.IsGenericMethod && callee.Name.EndsWith("InChildren") && m.DeclaringType == type && !m.IsStatic
+                                && Pusher(m, code, k + 1, arguments.Count - 1, generic) is int self && code[self].op == OpCodes.Ldarg_0)
+                                found.children.Add(callee.GetGenericArguments()[0]);
                         }
                     }
                 return found;
