@@ -35,7 +35,7 @@ namespace Belsavio.Tests
         [Fact]
         public void TheBackKeyClosesTheFrontDialogOfTheScenesGroupsOnlyWhenItAllows()
         {
-            SynchronizationContext.SetSynchronizationContext(PlayerLoop.MainThread);
+            using var engine = new SynchronizationContextScope(PlayerLoop.MainThread);
             var backKey = new Subject<Null>();
             var manager = new DialogManager(backKey, null);
             var shown = new List<DialogBase>();

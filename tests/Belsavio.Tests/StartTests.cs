@@ -67,12 +67,12 @@ namespace Belsavio.Tests
         /// <summary>
         /// Player's start on a device that prepare sets up, once what an earlier start left is gone (the device's data;
         /// its scene, which the first frame's scene load replaces and MainScene.Current keeps): the frames run until the
-        /// title page's start button is there. The game that MainScene builds, not logged in yet.
+        /// title page's start button is there. The game that MainScene builds, not logged in yet. As in Player, the thread
+        /// has no context of its own (the program's fire-and-forget work is not the test's to wait for), and the frames
+        /// leave the engine's on it: the test's scope gives xunit's back as the test returns.
         /// </summary>
         static GameModel Start(Action prepare)
         {
-            // As in Player: the program's fire-and-forget work is not the test's to wait for.
-            SynchronizationContext.SetSynchronizationContext(null);
             PlayerPrefs.DeleteAll();
             foreach (var dir in Directory.GetDirectories(Application.persistentDataPath)) Directory.Delete(dir, true);
             prepare();
@@ -97,6 +97,7 @@ namespace Belsavio.Tests
         [Fact]
         public void TheFramesReachTheTitlePageOverTheMockAndItsStartButtonLogsIn()
         {
+            using var device = new SynchronizationContextScope(null);
             var game = Start(ReturningDevice);
             // The page group navigator shows each page with its data context.
             var navigator = (PageGroupNavigator)MainScene.GetProperty("GroupNavigator").GetValue(MainScene.GetProperty("Current").GetValue(null));
@@ -257,6 +258,7 @@ namespace Belsavio.Tests
         [Fact]
         public void TheProfileDialogsHeroButtonLeadsTheProfileNavigatorToTheValiantGroup()
         {
+            using var device = new SynchronizationContextScope(null);
             var game = Start(ReturningDevice);
             var scene = (Belsavio.Pages.MainScene)MainScene.GetProperty("Current").GetValue(null);
             TapUntil("_startButton", () => scene.GroupNavigator.CurrentPage is CityPage);
@@ -272,6 +274,7 @@ namespace Belsavio.Tests
         [Fact]
         public void TheAlliancePagesManagementMenuClosedKeepsThePage()
         {
+            using var device = new SynchronizationContextScope(null);
             var game = Start(ReturningDevice);
             var scene = (Belsavio.Pages.MainScene)MainScene.GetProperty("Current").GetValue(null);
             object loaded = null;
@@ -297,6 +300,7 @@ namespace Belsavio.Tests
         [Fact]
         public void AGameOptionChangedOnItsPageIsSavedAsThePageIsLeft()
         {
+            using var device = new SynchronizationContextScope(null);
             var game = Start(ReturningDevice);
             var navigator = ((Belsavio.Pages.MainScene)MainScene.GetProperty("Current").GetValue(null)).GroupNavigator;
             TapUntil("_startButton", () => navigator.CurrentPage is CityPage);
@@ -315,6 +319,7 @@ namespace Belsavio.Tests
         [Fact]
         public void ANewDevicePicksALanguageAgreesToTheTermsAndSummonsTheFirstHero()
         {
+            using var device = new SynchronizationContextScope(null);
             var game = Start(() => { });
 
             // The lines README lists, in order; each is typed once a second while its object is there (before its

@@ -36,7 +36,7 @@ namespace Belsavio.Tests
         [Fact]
         public void AModalResultDialogShowsOverAnOpenOneCompletesWithItsResultAndEndsWithItsGroup()
         {
-            SynchronizationContext.SetSynchronizationContext(PlayerLoop.MainThread);
+            using var engine = new SynchronizationContextScope(PlayerLoop.MainThread);
             var shown = new List<PickDialog>();
             var group = new DialogGroup();
             group.DialogShowing.Subscribe(d => shown.Add((PickDialog)d));
@@ -81,7 +81,7 @@ namespace Belsavio.Tests
         [Fact]
         public void AGroupGoesFromStateToStateInItsPageAndEndsAtItsCloseState()
         {
-            SynchronizationContext.SetSynchronizationContext(PlayerLoop.MainThread);
+            using var engine = new SynchronizationContextScope(PlayerLoop.MainThread);
             var navigator = new PageGroupNavigator();
             navigator.Add(PageGroupItem.Item("Home", () => "h", m => new Steps(m)), PageGroupItem.Item("G", () => "g", m => new Steps(m)));
             var loaded = new List<object>();

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -18,6 +19,20 @@ namespace Belsavio.Tests
     [CollectionDefinition("Engine", DisableParallelization = true)]
     public class EngineCollection { }
 
+    /// <summary>
+    /// A thread's synchronization context set until disposed, then the one it found given back: a test that hands xunit
+    /// back the engine's context (which the frames leave on a thread that had none) can leave xunit's wait for the test's
+    /// work in the engine's queue, which no frame runs once the test has returned.
+    /// </summary>
+    sealed class SynchronizationContextScope : IDisposable
+    {
+        readonly SynchronizationContext _found = SynchronizationContext.Current;
+
+        public SynchronizationContextScope(SynchronizationContext context) => SynchronizationContext.SetSynchronizationContext(context);
+
+        public void Dispose() => SynchronizationContext.SetSynchronizationContext(_found);
+    }
+
     [Collection("Engine")]
     public class WelneLioUnityTests
     {
@@ -26,8 +41,8 @@ namespace Belsavio.Tests
         static void RunFrames(Task task)
         {
             // As in Player: the frames' coroutine runner keeps the context it starts on, and the test's is gone after it.
-            SynchronizationContext.SetSynchronizationContext(null);
-            for (var i = 0; i < 1000 && !task.IsCompleted; i++) { PlayerLoop.Frame(); Thread.Sleep(1); }
+            using (new SynchronizationContextScope(null))
+                for (var i = 0; i < 1000 && !task.IsCompleted; i++) { PlayerLoop.Frame(); Thread.Sleep(1); }
         }
 
         [Fact]
