@@ -101,8 +101,8 @@ namespace Belsavio.Tests
             var game = Start(ReturningDevice);
             // The page group navigator shows each page with its data context.
             var navigator = (PageGroupNavigator)MainScene.GetProperty("GroupNavigator").GetValue(MainScene.GetProperty("Current").GetValue(null));
-            object cityData = null, opened = null, loaded = null;
-            navigator.PageDataContextChanged.Subscribe(e => { opened = e.Page; if (e.Page is CityPage) cityData = e.DataContext; });
+            object cityData = null, loaded = null;
+            navigator.PageDataContextChanged.Subscribe(e => { if (e.Page is CityPage) cityData = e.DataContext; });
             navigator.PageLoaded.Subscribe(e => loaded = e.Page);
 
             // The button is there before the page waits for its tap: it is tapped, once a second, until the page is left.
@@ -181,31 +181,32 @@ namespace Belsavio.Tests
 
             // The footer's hero button opens the Valiant group's page (the hero's, or the sealed or captured hero's when the
             // mock's opening scene took the hero), which finishes its start; the footer's city button brings the City page
-            // back. The profile dialog's hero button leads to the same group.
-            opened = loaded = null;
+            // back. The profile dialog's hero button leads to the same group. The footer's city/field button offers the other
+            // place as soon as the navigator has moved to a group: its taps stop there, so no later tap sends it back.
+            loaded = null;
             TapUntil("_valiantButton", () => loaded is ValiantPage or ValiantSealedPage or ValiantCapturedPage);
             Assert.Equal("Valiant", navigator.CurrentGroupKey);
-            TapUntil("_navigateButton", () => loaded is CityPage);
+            TapUntil("_navigateButton", () => navigator.CurrentGroupKey == "City");
+            Assert.True(RunFrames(() => loaded is CityPage, 60), "the City page from the hero's");
             TapUntil("_powerButton", () => UnityEngine.Object.FindObjectOfType<ProfileDialog>() != null);
-            opened = loaded = null;
+            loaded = null;
             TapUntil("_heroButton", () => loaded is ValiantPage or ValiantSealedPage or ValiantCapturedPage);
             Assert.Equal("Valiant", navigator.CurrentGroupKey);
-            TapUntil("_navigateButton", () => loaded is CityPage);
+            TapUntil("_navigateButton", () => navigator.CurrentGroupKey == "City");
+            Assert.True(RunFrames(() => loaded is CityPage, 60), "the City page from the hero's");
 
             // The footer's button opens the world map (the Field group), whose page finishes its start (its field sized by
             // the page panel, its ground sprites from the field atlas, its cells and marches made); the same button on the
             // world map brings the City page back.
-            opened = loaded = null;
-            TapUntil("_navigateButton", () => opened is FieldPage);
+            loaded = null;
+            TapUntil("_navigateButton", () => navigator.CurrentGroupKey == "Field");
             Assert.True(RunFrames(() => loaded is FieldPage, 60), "the world map started");
-            Assert.Equal("Field", navigator.CurrentGroupKey);
             GatherFromAResourceCell(game);
-            opened = loaded = null;
+            loaded = null;
             // The march's detail dialog is still open, and the City page comes once it has closed: the taps stop as soon as the
             // navigator has moved to it, so no later tap sends it back to the world map.
-            TapUntil("_navigateButton", () => navigator.CurrentPage is CityPage);
+            TapUntil("_navigateButton", () => navigator.CurrentGroupKey == "City");
             Assert.True(RunFrames(() => loaded is CityPage, 60), "the City page again");
-            Assert.Equal("City", navigator.CurrentGroupKey);
         }
 
         /// <summary>
@@ -244,12 +245,14 @@ namespace Belsavio.Tests
             var taps = Stopwatch.StartNew();
             Assert.True(RunFrames(() =>
             {
+                // No tap once what it waits for is there: a later tap could undo it.
+                if (until()) return true;
                 if (taps.Elapsed.TotalSeconds >= 1 && Find(name) != null)
                 {
                     Invoke("Click", name);
                     taps.Restart();
                 }
-                return until();
+                return false;
             }, 60), name);
         }
 
