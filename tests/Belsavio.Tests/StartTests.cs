@@ -193,7 +193,7 @@ namespace Belsavio.Tests
             TapUntil("_heroButton", () => loaded is ValiantPage or ValiantSealedPage or ValiantCapturedPage);
             Assert.Equal("Valiant", navigator.CurrentGroupKey);
             TapUntil("_navigateButton", () => navigator.CurrentGroupKey == "City");
-            Assert.True(RunFrames(() => loaded is CityPage, 60), "the City page from the hero's");
+            Assert.True(RunFrames(() => loaded is CityPage, 60), "the City page from the profile's hero page");
 
             // The footer's button opens the world map (the Field group), whose page finishes its start (its field sized by
             // the page panel, its ground sprites from the field atlas, its cells and marches made); the same button on the

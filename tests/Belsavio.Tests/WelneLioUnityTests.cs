@@ -40,7 +40,8 @@ namespace Belsavio.Tests
 
         static void RunFrames(Task task)
         {
-            // As in Player: the frames' coroutine runner keeps the context it starts on, and the test's is gone after it.
+            // As in Player, the frames run from a thread with no context (the frames' coroutine runner keeps the context it starts
+            // on, and the test's is gone after the test); the test's comes back once they are run.
             using (new SynchronizationContextScope(null))
                 for (var i = 0; i < 1000 && !task.IsCompleted; i++) { PlayerLoop.Frame(); Thread.Sleep(1); }
         }
