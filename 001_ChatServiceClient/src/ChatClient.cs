@@ -164,9 +164,10 @@ namespace ChatService.Client {
                         await client.Disconnected.ToFirstTask(ct);
                     }
                 }
-                catch (TaskCanceledException) {
+                catch (OperationCanceledException) {
                     // Cancellation ends the loop for good; any other exception is reported and
                     // retried.
+                    Client = null;
                     break;
                 }
                 catch (Exception ex) {
