@@ -68,6 +68,6 @@ namespace ChatService.Client.Extension
                 (
                     _mrsClient.ConnectAsync(getToken, mrsReadBufferMaxSize, null, ct),
                     _httpClient.ConnectAsync(getToken, pollAsync, ct)
-                );
+                ).Unwrap();
     }
 }
