@@ -114,8 +114,10 @@ namespace ChatService.Client
 					// A normal disconnection leaves no exception, so the loop reconnects at once
 					// without delay or error report.
 					caughtException = null;
+					Client = null;
 				}
 				catch (OperationCanceledException) {
+					Client = null;
 					break;
 				}
 				catch (Exception x) {
