@@ -18,21 +18,22 @@ namespace ChatService.Client
         /// <param name="source">Source observable.</param>
         /// <param name="ct">Cancellation token.</param>
         /// <returns>Task which holds the first element of obtained from observable.</returns>
-        public static Task<T> ToFirstTask<T>(
+        public static async Task<T> ToFirstTask<T>(
             this IObservable<T> source,
             CancellationToken ct = default,
             bool noThrowOnCanceled = false)
         {
+            var empty = false;
             try
             {
-                return Observable.FirstAsync(source)
+                return await Observable.FirstAsync(source.Do(_ => { }, () => empty = true))
                     .ToTask(ct, noThrowOnCanceled);
             }
             catch (InvalidOperationException ex)
             {
                 // Only the empty-sequence failure is turned into a cancellation; any other
                 // InvalidOperationException is rethrown.
-                if (ex.Message == "sequence is empty")
+                if (empty)
                     throw new TaskCanceledException(
                         $"An observable created by {nameof(Observable.FirstAsync)} is disposed " +
                         $"before any item is populated in the sequence",
@@ -100,10 +101,13 @@ namespace ChatService.Client
             if (ct != CancellationToken.None)
                 if (ct.IsCancellationRequested)
                 {
-                    // Cancellation arriving during Subscribe drops the subscription without
-                    // completing the task.
+                    // Cancellation arriving during Subscribe drops the subscription and
+                    // completes the task as a later cancellation would.
                     subscription?.Dispose();
                     subscription = null;
+                    if (noThrowOnCanceled) tcs?.TrySetResult(default);
+                    else tcs?.TrySetCanceled();
+                    tcs = null;
                 }
                 else
                     subscription?.Add(ct.Register(() =>
