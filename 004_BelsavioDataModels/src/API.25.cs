@@ -12,11 +12,13 @@ namespace Belsavio.DataModels
             // cancelled.
             OnRequest("GetFriendshipPointStoryUnreadIds", null);
             GetFriendshipPointStoryUnreadIdsResponse result = null;
+            bool acquired = false;
             try
             {
                 // Holding the lock makes requests go to the server one at a time. Cancelling the
                 // token while queued throws here, and no post is sent.
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 // ConfigureAwait(false) lets the finally block and the rest of this method run off
                 // the caller's context. System.Null marks a request with no body, so null is
                 // passed.
@@ -25,9 +27,9 @@ namespace Belsavio.DataModels
             }
             finally
             {
-                // Release only when the count is zero, so the semaphore never rises above one
-                // permit. This check runs even when the wait above was cancelled or threw.
-                if (_lock.CurrentCount == 0) _lock.Release();
+                // Release only when this call took the permit, so a cancelled wait never frees
+                // another call's permit. This check runs even when the wait above was cancelled or threw.
+                if (acquired) _lock.Release();
                 // This runs after the release, so the next queued request may already be sending.
                 // If the wait or the post threw, result is still null and the hook receives null.
                 OnResponse("GetFriendshipPointStoryUnreadIds", result);
@@ -42,15 +44,17 @@ namespace Belsavio.DataModels
         {
             OnRequest("ReadValiantLevelUpSummary", null);
             ReadValiantLevelUpSummaryResponse result = null;
+            bool acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 result = await _client.Post<System.Null, ReadValiantLevelUpSummaryResponse>("ReadValiantLevelUpSummary", "/Hero/readValiantLevelUpSummary", null, false, ct, progress).ConfigureAwait(false);
                 return result;
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("ReadValiantLevelUpSummary", result);
             }
         }
@@ -70,15 +74,17 @@ namespace Belsavio.DataModels
         {
             OnRequest("ChangeHero", arg);
             ChangeHeroResponse result = null;
+            bool acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 result = await _client.Post<ChangeHeroRequest, ChangeHeroResponse>("ChangeHero", "/Hero/changeHero", arg, false, ct, progress).ConfigureAwait(false);
                 return result;
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("ChangeHero", result);
             }
         }
@@ -96,15 +102,17 @@ namespace Belsavio.DataModels
         {
             OnRequest("GetUnlockedValiantTemplateIds", null);
             GetUnlockedValiantTemplateIdsResponse result = null;
+            bool acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 result = await _client.Post<System.Null, GetUnlockedValiantTemplateIdsResponse>("GetUnlockedValiantTemplateIds", "/Hero/getUnlockedValiantTemplateIds", null, false, ct, progress).ConfigureAwait(false);
                 return result;
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("GetUnlockedValiantTemplateIds", result);
             }
         }
@@ -118,15 +126,17 @@ namespace Belsavio.DataModels
         {
             OnRequest("ActivateInvitationCode", arg);
             ActivateInvitationCodeResponse result = null;
+            bool acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 result = await _client.Post<ActivateInvitationCodeRequest, ActivateInvitationCodeResponse>("ActivateInvitationCode", "/Invitation/activateInvitationCode", arg, false, ct, progress).ConfigureAwait(false);
                 return result;
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("ActivateInvitationCode", result);
             }
         }
