@@ -78,8 +78,8 @@ namespace Belsavio.DataModels
 
                 var item = new AbilityUpgradeItem(masters, ability.Index, current, next, max);
 
-                // Hidden abilities are skipped; Master must not be null here, or this line throws.
-                if (item.Master.IsHidden ?? false) continue;
+                // Hidden abilities and abilities without a display master are skipped.
+                if (item.Master == null || (item.Master.IsHidden ?? false)) continue;
 
                 yield return item;
             }
