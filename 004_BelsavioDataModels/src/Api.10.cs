@@ -71,20 +71,22 @@ namespace Belsavio.DataModels
         {
             OnRequest("PromoteRallyAttack", arg);
             PromoteRallyAttackResponse result = null;
+            var lockTaken = false;
             try
             {
                 // Waiting inside the try means a cancelled wait still reaches the finally block,
                 // so OnResponse is reported for every OnRequest.
                 await _lock.WaitAsync(ct);
+                lockTaken = true;
                 // Because of ConfigureAwait(false), the finally block and the return may run off
                 // the Unity main thread.
                 result = await _client.Post<PromoteRallyAttackRequest, PromoteRallyAttackResponse>("PromoteRallyAttack", "/Alliance/promoteRallyAttack", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                // The release is skipped when the count is not zero, as happens when WaitAsync was
+                // The release is skipped when this call did not take the lock, as happens when WaitAsync was
                 // cancelled before the lock was taken. OnResponse still runs afterwards.
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (lockTaken) _lock.Release();
                 OnResponse("PromoteRallyAttack", result);
             }
             return result;
@@ -103,14 +105,16 @@ namespace Belsavio.DataModels
         {
             OnRequest("JoinRallyAttack", arg);
             JoinRallyAttackResponse result = null;
+            var lockTaken = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                lockTaken = true;
                 result = await _client.Post<JoinRallyAttackRequest, JoinRallyAttackResponse>("JoinRallyAttack", "/Alliance/joinRallyAttack", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (lockTaken) _lock.Release();
                 OnResponse("JoinRallyAttack", result);
             }
             return result;
@@ -129,14 +133,16 @@ namespace Belsavio.DataModels
         {
             OnRequest("GetSentRallyAttackDetail", arg);
             GetSentRallyAttackDetailResponse result = null;
+            var lockTaken = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                lockTaken = true;
                 result = await _client.Post<GetSentRallyAttackDetailRequest, GetSentRallyAttackDetailResponse>("GetSentRallyAttackDetail", "/Alliance/getSentRallyAttackDetail", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (lockTaken) _lock.Release();
                 OnResponse("GetSentRallyAttackDetail", result);
             }
             return result;
