@@ -59,11 +59,13 @@ namespace Belsavio.DataModels
                 // order they were made, not the order they reach the server.
                 this.OnRequest("GetReceivedRallyAttackDetail", arg);
                 BrateVo.Phase2.Api.GetReceivedRallyAttackDetailResponse retVal = null;
+                bool acquired = false;
                 try
                 {
                     // Waiting on the lock is inside the try, so the finally still runs if the wait
                     // is cancelled through ct.
                     await this._lock.WaitAsync(ct).ConfigureAwait(false);
+                    acquired = true;
                     // ConfigureAwait(false) means the code after this await, including OnResponse,
                     // may not resume on the caller's context, such as Unity's main thread.
                     BrateVo.Phase2.Api.GetReceivedRallyAttackDetailResponse rcv = await this._client.Post<BrateVo.Phase2.Api.GetReceivedRallyAttackDetailRequest, BrateVo.Phase2.Api.GetReceivedRallyAttackDetailResponse>("GetReceivedRallyAttackDetail", "/Alliance/getReceivedRallyAttackDetail", arg, false, ct, progress).ConfigureAwait(false);
@@ -71,9 +73,9 @@ namespace Belsavio.DataModels
                 }
                 finally
                 {
-                    // The lock is released only while its count is zero. This keeps the count from
+                    // The lock is released only if this call acquired it and its count is zero. This keeps the count from
                     // rising above zero when the finally runs.
-                    if (this._lock.CurrentCount == 0) this._lock.Release();
+                    if (acquired && this._lock.CurrentCount == 0) this._lock.Release();
                     // OnResponse runs on every path, including failure and cancellation. In those
                     // cases it receives null, because retVal is assigned only after Post returns.
                     this.OnResponse("GetReceivedRallyAttackDetail", retVal);
@@ -95,15 +97,17 @@ namespace Belsavio.DataModels
             {
                 this.OnRequest("CreateAlliance", arg);
                 BrateVo.Phase2.Api.CreateAllianceResponse retVal = null;
+                bool acquired = false;
                 try
                 {
                     await this._lock.WaitAsync(ct).ConfigureAwait(false);
+                    acquired = true;
                     BrateVo.Phase2.Api.CreateAllianceResponse rcv = await this._client.Post<BrateVo.Phase2.Api.CreateAllianceRequest, BrateVo.Phase2.Api.CreateAllianceResponse>("CreateAlliance", "/Alliance/createAlliance", arg, false, ct, progress).ConfigureAwait(false);
                     retVal = rcv;
                 }
                 finally
                 {
-                    if (this._lock.CurrentCount == 0) this._lock.Release();
+                    if (acquired && this._lock.CurrentCount == 0) this._lock.Release();
                     // A null value here means the call threw or was cancelled before a reply
                     // arrived.
                     this.OnResponse("CreateAlliance", retVal);
@@ -123,15 +127,17 @@ namespace Belsavio.DataModels
             {
                 this.OnRequest("LeaveAlliance", arg);
                 BrateVo.Phase2.Api.LeaveAllianceResponse retVal = null;
+                bool acquired = false;
                 try
                 {
                     await this._lock.WaitAsync(ct).ConfigureAwait(false);
+                    acquired = true;
                     BrateVo.Phase2.Api.LeaveAllianceResponse rcv = await this._client.Post<BrateVo.Phase2.Api.LeaveAllianceRequest, BrateVo.Phase2.Api.LeaveAllianceResponse>("LeaveAlliance", "/Alliance/leaveAlliance", arg, false, ct, progress).ConfigureAwait(false);
                     retVal = rcv;
                 }
                 finally
                 {
-                    if (this._lock.CurrentCount == 0) this._lock.Release();
+                    if (acquired && this._lock.CurrentCount == 0) this._lock.Release();
                     // This is still called with null when the request fails, so hooks must not
                     // assume a response object.
                     this.OnResponse("LeaveAlliance", retVal);
@@ -151,15 +157,17 @@ namespace Belsavio.DataModels
             {
                 this.OnRequest("RequestJoinAlliance", arg);
                 BrateVo.Phase2.Api.RequestJoinAllianceResponse retVal = null;
+                bool acquired = false;
                 try
                 {
                     await this._lock.WaitAsync(ct).ConfigureAwait(false);
+                    acquired = true;
                     BrateVo.Phase2.Api.RequestJoinAllianceResponse rcv = await this._client.Post<BrateVo.Phase2.Api.RequestJoinAllianceRequest, BrateVo.Phase2.Api.RequestJoinAllianceResponse>("RequestJoinAlliance", "/Alliance/requestJoinAlliance", arg, false, ct, progress).ConfigureAwait(false);
                     retVal = rcv;
                 }
                 finally
                 {
-                    if (this._lock.CurrentCount == 0) this._lock.Release();
+                    if (acquired && this._lock.CurrentCount == 0) this._lock.Release();
                     this.OnResponse("RequestJoinAlliance", retVal);
                 }
                 return retVal;
@@ -177,9 +185,11 @@ namespace Belsavio.DataModels
             {
                 this.OnRequest("CancelRequestJoinAlliance", arg);
                 System.Null retVal = null;
+                bool acquired = false;
                 try
                 {
                     await this._lock.WaitAsync(ct).ConfigureAwait(false);
+                    acquired = true;
                     // Even when this succeeds, retVal may hold null, so OnResponse cannot tell
                     // success from failure by its argument alone.
                     System.Null rcv = await this._client.Post<BrateVo.Phase2.Api.CancelAllianceJoinRequestRequest, System.Null>("CancelRequestJoinAlliance", "/Alliance/cancelRequestJoinAlliance", arg, false, ct, progress).ConfigureAwait(false);
@@ -187,7 +197,7 @@ namespace Belsavio.DataModels
                 }
                 finally
                 {
-                    if (this._lock.CurrentCount == 0) this._lock.Release();
+                    if (acquired && this._lock.CurrentCount == 0) this._lock.Release();
                     this.OnResponse("CancelRequestJoinAlliance", retVal);
                 }
                 return retVal;
