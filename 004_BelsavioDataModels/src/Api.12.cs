@@ -25,12 +25,14 @@ namespace Belsavio.DataModels
 			// Starts as null so that OnResponse in the finally block always has a value. It logs
 			// null when the wait or the post throws.
 			Null res = null;
+			bool acquired = false;
 			try
                         {
                         // Waiting on _lock lets only one request at a time reach _client. Passing
                         // ct means a caller stuck in the queue can give up before anything is
                         // sent.
                         await _lock.WaitAsync(ct).ConfigureAwait(false);
+                        acquired = true;
                         // Because of ConfigureAwait(false), the code after this await may run off
                         // Unity's main thread. That includes the finally block and OnResponse.
                         res = await _client.Post<CancelAllianceJoinRequestRequest, Null>("CancelAllianceJoinRequest", "/Alliance/cancelAllianceJoinRequest",  arg, false, ct, progress).ConfigureAwait(false);
@@ -38,9 +40,9 @@ namespace Belsavio.DataModels
 			finally
                         {
                         // This runs on every exit, including when WaitAsync was cancelled before
-                        // this call got the lock. The release only happens while CurrentCount is
-                        // 0, so the count is never raised above zero here.
-                        if (_lock.CurrentCount == 0) _lock.Release();
+                        // this call got the lock. The release only happens when this call
+                        // acquired the lock, so another request's hold is never released here.
+                        if (acquired) _lock.Release();
                         // Logging happens after the lock is released, so a slow response handler
                         // does not hold up the next queued request.
                         OnResponse("CancelAllianceJoinRequest", res);
@@ -58,14 +60,16 @@ namespace Belsavio.DataModels
                 {
 			OnRequest("GetAllianceJoinRequest", null);
 			GetAllianceJoinRequestResponse res = null;
+			bool acquired = false;
 			try
                         {
                         await _lock.WaitAsync(ct).ConfigureAwait(false);
+                        acquired = true;
                         res = await _client.Post<Null, GetAllianceJoinRequestResponse>("GetAllianceJoinRequest", "/Alliance/getAllianceJoinRequest",  null, false, ct, progress).ConfigureAwait(false);
                         }
 			finally
                         {
-                        if (_lock.CurrentCount == 0) _lock.Release();
+                        if (acquired) _lock.Release();
                         OnResponse("GetAllianceJoinRequest", res);
                         }
 			return res;
@@ -78,14 +82,16 @@ namespace Belsavio.DataModels
                 {
 			OnRequest("ReceiveAllianceHelp", null);
 			ReceiveAllianceHelpResponse res = null;
+			bool acquired = false;
 			try
                         {
                         await _lock.WaitAsync(ct).ConfigureAwait(false);
+                        acquired = true;
                         res = await _client.Post<Null, ReceiveAllianceHelpResponse>("ReceiveAllianceHelp", "/Alliance/receiveAllianceHelp",  null, false, ct, progress).ConfigureAwait(false);
                         }
 			finally
                         {
-                        if (_lock.CurrentCount == 0) _lock.Release();
+                        if (acquired) _lock.Release();
                         OnResponse("ReceiveAllianceHelp", res);
                         }
 			return res;
@@ -98,14 +104,16 @@ namespace Belsavio.DataModels
                 {
 			OnRequest("GetAllianceHelpRequests", null);
 			GetAllianceHelpRequestsResponse res = null;
+			bool acquired = false;
 			try
                         {
                         await _lock.WaitAsync(ct).ConfigureAwait(false);
+                        acquired = true;
                         res = await _client.Post<Null, GetAllianceHelpRequestsResponse>("GetAllianceHelpRequests", "/Alliance/getAllianceHelpRequests",  null, false, ct, progress).ConfigureAwait(false);
                         }
 			finally
                         {
-                        if (_lock.CurrentCount == 0) _lock.Release();
+                        if (acquired) _lock.Release();
                         OnResponse("GetAllianceHelpRequests", res);
                         }
 			return res;
@@ -119,14 +127,16 @@ namespace Belsavio.DataModels
                 {
 			OnRequest("GetFieldBossHelpRequests", null);
 			GetFieldBossHelpRequestsResponse res = null;
+			bool acquired = false;
 			try
                         {
                         await _lock.WaitAsync(ct).ConfigureAwait(false);
+                        acquired = true;
                         res = await _client.Post<Null, GetFieldBossHelpRequestsResponse>("GetFieldBossHelpRequests", "/Alliance/getFieldBossHelpRequests",  null, false, ct, progress).ConfigureAwait(false);
                         }
 			finally
                         {
-                        if (_lock.CurrentCount == 0) _lock.Release();
+                        if (acquired) _lock.Release();
                         OnResponse("GetFieldBossHelpRequests", res);
                         }
 			return res;
