@@ -26,20 +26,22 @@ namespace Belsavio.DataModels
             // cancelled or fails.
             OnRequest(nameof(AdministerAlliance), arg);
             AdministerAllianceResponse ret = null;
+            var lockTaken = false;
             try
             {
                 // Every call in this class shares this lock, so requests reach the server one at a
                 // time, in the order they acquire it.
                 await _lock.WaitAsync(ct);
+                lockTaken = true;
                 // ConfigureAwait(false) lets the rest of the method, the release and OnResponse
                 // included, run off the calling context.
                 ret = await _client.Post<AdministerAllianceRequest, AdministerAllianceResponse>(nameof(AdministerAlliance), "/Alliance/administerAlliance", arg, progress: progress, ct: ct).ConfigureAwait(false);
             }
             finally
             {
-                // Release only when the count is zero, so a cancelled wait that never took the
-                // lock does not push the count above one.
-                if (_lock.CurrentCount == 0) _lock.Release();
+                // Release only when this call took the lock, so a cancelled wait that never took
+                // the lock does not free a lock held by another call.
+                if (lockTaken) _lock.Release();
                 // Runs on success, failure and cancellation alike, so ret is null here whenever
                 // the post did not complete.
                 OnResponse(nameof(AdministerAlliance), ret);
@@ -58,14 +60,16 @@ namespace Belsavio.DataModels
         {
             OnRequest(nameof(GetAllianceMemorialTitles), arg);
             GetAllianceMemorialTitlesResponse ret = null;
+            var lockTaken = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                lockTaken = true;
                 ret = await _client.Post<GetAllianceMemorialTitlesRequest, GetAllianceMemorialTitlesResponse>(nameof(GetAllianceMemorialTitles), "/Alliance/getAllianceMemorialTitles", arg, progress: progress, ct: ct).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (lockTaken) _lock.Release();
                 OnResponse(nameof(GetAllianceMemorialTitles), ret);
             }
             return ret;
@@ -83,16 +87,18 @@ namespace Belsavio.DataModels
             // There is no argument to log, so null is passed in its place.
             OnRequest(nameof(GetAvailableAllianceIcons), null);
             GetAvailableAllianceIconsResponse ret = null;
+            var lockTaken = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                lockTaken = true;
                 // Posts a null body typed as Null to match the request that has no argument.
                 ret = await _client.Post<Null, GetAvailableAllianceIconsResponse>(nameof(GetAvailableAllianceIcons), "/Alliance/getAvailableAllianceIcons", null, progress: progress, ct: ct).ConfigureAwait(false);
             }
             finally
             {
                 // Same release rule as the other calls: give back the slot only when it is held.
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (lockTaken) _lock.Release();
                 OnResponse(nameof(GetAvailableAllianceIcons), ret);
             }
             return ret;
@@ -109,15 +115,17 @@ namespace Belsavio.DataModels
         {
             OnRequest(nameof(GetReinforcementInfo), arg);
             GetReinforcementInfoResponse ret = null;
+            var lockTaken = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                lockTaken = true;
                 ret = await _client.Post<GetReinforcementInfoRequest, GetReinforcementInfoResponse>(nameof(GetReinforcementInfo), "/Alliance/getReinforcementInfo", arg, progress: progress, ct: ct).ConfigureAwait(false);
             }
             finally
             {
                 // Same release rule as the other calls: give back the slot only when it is held.
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (lockTaken) _lock.Release();
                 OnResponse(nameof(GetReinforcementInfo), ret);
             }
             return ret;
