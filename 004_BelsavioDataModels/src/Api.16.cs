@@ -12,12 +12,14 @@ namespace Belsavio.DataModels
             // it never reaches the server.
             OnRequest("GetCrystalCastleReinforcementInfo", null);
             GetCrystalCastleReinforcementInfoResponse ret = null;
+            bool locked = false;
 
             try
             {
                 // The lock is awaited inside the try, so a cancelled wait still reaches the
                 // finally and reports a null response.
                 await _lock.WaitAsync(ct);
+                locked = true;
                 // ConfigureAwait(false) lets the rest of the method, including the lock release
                 // and OnResponse, run off the caller's context.
                 ret = await _client.Post<System.Null, GetCrystalCastleReinforcementInfoResponse>("GetCrystalCastleReinforcementInfo", "/Alliance/getCrystalCastleReinforcementInfo", null, false, ct, progress).ConfigureAwait(false);
@@ -25,9 +27,8 @@ namespace Belsavio.DataModels
             finally
             {
                 // The finally runs even when WaitAsync was cancelled before the lock was taken, so
-                // the lock is released only when it looks held; if another caller holds it, that
-                // caller's lock can be released here.
-                if (_lock.CurrentCount == 0) _lock.Release();
+                // the lock is released only when this call took it.
+                if (locked) _lock.Release();
                 // OnResponse always runs, also on failure or cancellation; ret is then still null,
                 // so listeners must accept a null response.
                 OnResponse("GetCrystalCastleReinforcementInfo", ret);
@@ -51,15 +52,17 @@ namespace Belsavio.DataModels
         {
             OnRequest("GetAllianceMembers", arg);
             GetAllianceMembersResponse ret = null;
+            bool locked = false;
 
             try
             {
                 await _lock.WaitAsync(ct);
+                locked = true;
                 ret = await _client.Post<GetAllianceMembersRequest, GetAllianceMembersResponse>("GetAllianceMembers", "/Alliance/getAllianceMembers", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (locked) _lock.Release();
                 OnResponse("GetAllianceMembers", ret);
             }
 
@@ -75,15 +78,17 @@ namespace Belsavio.DataModels
         {
             OnRequest("GetWishes", null);
             GetWishesResponse ret = null;
+            bool locked = false;
 
             try
             {
                 await _lock.WaitAsync(ct);
+                locked = true;
                 ret = await _client.Post<System.Null, GetWishesResponse>("GetWishes", "/Alliance/getWishes", null, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (locked) _lock.Release();
                 OnResponse("GetWishes", ret);
             }
 
@@ -94,16 +99,18 @@ namespace Belsavio.DataModels
         {
             OnRequest("DecideWish", arg);
             System.Null ret = null;
+            bool locked = false;
 
             try
             {
                 await _lock.WaitAsync(ct);
+                locked = true;
                 // The endpoint returns no body, so the result is typed as System.Null.
                 ret = await _client.Post<DecideWishRequest, System.Null>("DecideWish", "/Alliance/decideWish", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (locked) _lock.Release();
                 OnResponse("DecideWish", ret);
             }
 
@@ -126,15 +133,17 @@ namespace Belsavio.DataModels
         {
             OnRequest("GiveEffectiveTitle", arg);
             System.Null ret = null;
+            bool locked = false;
 
             try
             {
                 await _lock.WaitAsync(ct);
+                locked = true;
                 ret = await _client.Post<GiveEffectiveTitleRequest, System.Null>("GiveEffectiveTitle", "/Alliance/giveEffectiveTitle", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (locked) _lock.Release();
                 OnResponse("GiveEffectiveTitle", ret);
             }
 
