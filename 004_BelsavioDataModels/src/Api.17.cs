@@ -62,12 +62,14 @@ namespace Belsavio.DataModels
             // the server if the wait is cancelled.
             OnRequest("GetEffectiveTitleHolders", req);
             GetEffectiveTitleHoldersResponse res = null;
+            var acquired = false;
 
             try
             {
                 // Waiting on _lock keeps only one server call running at a time across every Api
                 // method. Cancelling ct ends the wait with an exception before anything is posted.
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 // Because of ConfigureAwait(false), the rest of this method, including OnResponse
                 // and the release, may run off the calling thread, such as Unity's main thread.
                 res = await _client.Post<GetEffectiveTitleHoldersRequest, GetEffectiveTitleHoldersResponse>(
@@ -78,9 +80,9 @@ namespace Belsavio.DataModels
             finally
             {
                 // This runs whether or not WaitAsync succeeded, including when the wait was
-                // cancelled, and releases only while the count reads zero. Every call in this file
+                // cancelled, and releases only when this call acquired the lock. Every call in this file
                 // depends on that rule, so keep the same check if the release moves.
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 // OnResponse is always called, and it receives null when the wait was cancelled or
                 // the post threw. The exception still propagates to the caller after this log.
                 OnResponse("GetEffectiveTitleHolders", res);
@@ -102,10 +104,12 @@ namespace Belsavio.DataModels
             var req = arg;
             OnRequest("AddAllianceBoardItem", req);
             Null res = null;
+            var acquired = false;
 
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 res = await _client.Post<AddAllianceBoardItemRequest, Null>(
                     "AddAllianceBoardItem",
                     "/Alliance/addAllianceBoardItem", req,
@@ -113,7 +117,7 @@ namespace Belsavio.DataModels
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("AddAllianceBoardItem", res);
             }
 
@@ -125,10 +129,12 @@ namespace Belsavio.DataModels
             var req = arg;
             OnRequest("UpdateAllianceBoardItem", req);
             Null res = null;
+            var acquired = false;
 
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 res = await _client.Post<UpdateAllianceBoardItemRequest, Null>(
                     "UpdateAllianceBoardItem",
                     "/Alliance/updateAllianceBoardItem", req,
@@ -136,7 +142,7 @@ namespace Belsavio.DataModels
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("UpdateAllianceBoardItem", res);
             }
 
@@ -148,10 +154,12 @@ namespace Belsavio.DataModels
             var req = arg;
             OnRequest("RemoveAllianceBoardItem", req);
             Null res = null;
+            var acquired = false;
 
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 res = await _client.Post<RemoveAllianceBoardItemRequest, Null>(
                     "RemoveAllianceBoardItem",
                     "/Alliance/removeAllianceBoardItem", req,
@@ -159,7 +167,7 @@ namespace Belsavio.DataModels
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("RemoveAllianceBoardItem", res);
             }
 
@@ -174,10 +182,12 @@ namespace Belsavio.DataModels
             var req = arg;
             OnRequest("GetAllianceBoardItems", req);
             GetAllianceBoardItemsResponse res = null;
+            var acquired = false;
 
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 res = await _client.Post<Null, GetAllianceBoardItemsResponse>(
                     "GetAllianceBoardItems",
                     "/Alliance/getAllianceBoardItems", req,
@@ -185,7 +195,7 @@ namespace Belsavio.DataModels
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("GetAllianceBoardItems", res);
             }
 
