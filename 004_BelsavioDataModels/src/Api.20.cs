@@ -16,11 +16,13 @@ namespace Belsavio.DataModels
             // This stays null unless the post finishes, so the response hook receives null after a
             // cancellation or a failed request.
             CreateBuildingResponse result = null;
+            bool locked = false;
             try
             {
                 // The wait sits inside the try, so a cancelled wait still reaches the finally
                 // block, and the exception still reaches the caller.
                 await _lock.WaitAsync(ct);
+                locked = true;
 
                 // With ConfigureAwait(false), the finally block and the response hook may run off
                 // the calling thread, such as Unity's main thread.
@@ -29,9 +31,9 @@ namespace Belsavio.DataModels
             }
             finally
             {
-                // The lock is released here only when its count is zero, because a cancelled wait
+                // The lock is released here only when this call took it, because a cancelled wait
                 // never takes it.
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (locked) _lock.Release();
 
                 // This runs on every exit, including thrown ones, so each request hook call gets a
                 // matching response call.
@@ -49,16 +51,18 @@ namespace Belsavio.DataModels
         {
             OnRequest("UpgradeBuilding", arg);
             UpgradeBuildingResponse result = null;
+            bool locked = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                locked = true;
 
                 result = await _client.Post<UpgradeBuildingRequest, UpgradeBuildingResponse>("UpgradeBuilding", "/City/upgradeBuilding", arg, false, ct, progress)
                     .ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (locked) _lock.Release();
 
                 OnResponse("UpgradeBuilding", result);
             }
@@ -70,16 +74,18 @@ namespace Belsavio.DataModels
         {
             OnRequest("DeleteBuilding", arg);
             DeleteBuildingResponse result = null;
+            bool locked = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                locked = true;
 
                 result = await _client.Post<DeleteBuildingRequest, DeleteBuildingResponse>("DeleteBuilding", "/City/deleteBuilding", arg, false, ct, progress)
                     .ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (locked) _lock.Release();
 
                 OnResponse("DeleteBuilding", result);
             }
@@ -91,16 +97,18 @@ namespace Belsavio.DataModels
         {
             OnRequest("MoveBuilding", arg);
             MoveBuildingResponse result = null;
+            bool locked = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                locked = true;
 
                 result = await _client.Post<MoveBuildingRequest, MoveBuildingResponse>("MoveBuilding", "/City/moveBuilding", arg, false, ct, progress)
                     .ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (locked) _lock.Release();
 
                 OnResponse("MoveBuilding", result);
             }
@@ -112,16 +120,18 @@ namespace Belsavio.DataModels
         {
             OnRequest("ReadCityWalker", arg);
             ReadCityWalkerResponse result = null;
+            bool locked = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                locked = true;
 
                 result = await _client.Post<ReadCityWalkerRequest, ReadCityWalkerResponse>("ReadCityWalker", "/City/readCityWalker", arg, false, ct, progress)
                     .ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (locked) _lock.Release();
 
                 OnResponse("ReadCityWalker", result);
             }
