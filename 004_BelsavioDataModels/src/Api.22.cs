@@ -54,21 +54,22 @@ namespace Belsavio.DataModels
 			// pending requests while only one is sent at a time.
 			this.OnRequest("GetFieldDetails", arg);
 			GetFieldDetailsResponse response = null;
+			bool lockTaken = false;
 			try
 			{
 				// Waiting inside the try keeps OnResponse running even if cancellation throws
 				// here. In that case it logs a null response.
 				await this._lock.WaitAsync(ct);
+				lockTaken = true;
 				// ConfigureAwait(false) lets the code after this point, including the release and
 				// OnResponse, run on a thread-pool thread rather than the caller's context.
 				response = await this._client.Post<GetFieldDetailsRequest, GetFieldDetailsResponse>("GetFieldDetails", "/Field/getFieldDetails", arg, false, ct, progress).ConfigureAwait(false);
 			}
 			finally
 			{
-				// The release depends only on CurrentCount, so it also runs when WaitAsync was
-				// cancelled and this call never took the lock. With a single-slot lock, a
-				// cancelled waiter can therefore free a slot that another request is holding.
-				if (this._lock.CurrentCount == 0) this._lock.Release();
+				// The release runs only when this call actually took the lock, so a waiter
+				// cancelled in WaitAsync never frees a slot that another request is holding.
+				if (lockTaken) this._lock.Release();
 				// Reached on success, on a failed post and on cancellation alike. Response stays
 				// null unless Post returned, so the logger must accept null.
 				this.OnResponse("GetFieldDetails", response);
@@ -81,16 +82,18 @@ namespace Belsavio.DataModels
 		{
 			this.OnRequest("March", arg);
 			MarchResponse response = null;
+			bool lockTaken = false;
 			try
 			{
 				await this._lock.WaitAsync(ct);
+				lockTaken = true;
 				// Every field call uses this same lock, so a march waits behind any field request
 				// already in flight.
 				response = await this._client.Post<MarchRequest, MarchResponse>("March", "/Field/march", arg, false, ct, progress).ConfigureAwait(false);
 			}
 			finally
 			{
-				if (this._lock.CurrentCount == 0) this._lock.Release();
+				if (lockTaken) this._lock.Release();
 				this.OnResponse("March", response);
 			}
 			return response;
@@ -101,14 +104,16 @@ namespace Belsavio.DataModels
 		{
 			this.OnRequest("MarchFieldBoss", arg);
 			MarchFieldBossResponse response = null;
+			bool lockTaken = false;
 			try
 			{
 				await this._lock.WaitAsync(ct);
+				lockTaken = true;
 				response = await this._client.Post<MarchFieldBossRequest, MarchFieldBossResponse>("MarchFieldBoss", "/Field/marchFieldBoss", arg, false, ct, progress).ConfigureAwait(false);
 			}
 			finally
 			{
-				if (this._lock.CurrentCount == 0) this._lock.Release();
+				if (lockTaken) this._lock.Release();
 				this.OnResponse("MarchFieldBoss", response);
 			}
 			return response;
@@ -119,14 +124,16 @@ namespace Belsavio.DataModels
 		{
 			this.OnRequest("Scout", arg);
 			ScoutResponse response = null;
+			bool lockTaken = false;
 			try
 			{
 				await this._lock.WaitAsync(ct);
+				lockTaken = true;
 				response = await this._client.Post<ScoutRequest, ScoutResponse>("Scout", "/Field/scout", arg, false, ct, progress).ConfigureAwait(false);
 			}
 			finally
 			{
-				if (this._lock.CurrentCount == 0) this._lock.Release();
+				if (lockTaken) this._lock.Release();
 				this.OnResponse("Scout", response);
 			}
 			return response;
@@ -137,14 +144,16 @@ namespace Belsavio.DataModels
 		{
 			this.OnRequest("GetFieldBossAdditionalInfo", arg);
 			GetFieldBossAdditionalInfoResponse response = null;
+			bool lockTaken = false;
 			try
 			{
 				await this._lock.WaitAsync(ct);
+				lockTaken = true;
 				response = await this._client.Post<GetFieldBossAdditionalInfoRequest, GetFieldBossAdditionalInfoResponse>("GetFieldBossAdditionalInfo", "/Field/getFieldBossAdditionalInfo", arg, false, ct, progress).ConfigureAwait(false);
 			}
 			finally
 			{
-				if (this._lock.CurrentCount == 0) this._lock.Release();
+				if (lockTaken) this._lock.Release();
 				this.OnResponse("GetFieldBossAdditionalInfo", response);
 			}
 			return response;
