@@ -17,20 +17,22 @@ namespace Belsavio.DataModels
             // cancelled.
             OnRequest("AddEquipment", arg);
             AddEquipmentResponse res = null;
+            bool acquired = false;
             try
             {
                 // Cancelling while waiting throws here, before anything is sent, and res stays
                 // null.
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 // ConfigureAwait(false) lets the rest of the method, including OnResponse,
                 // continue off the Unity main thread.
                 res = await _client.Post<AddEquipmentRequest, AddEquipmentResponse>("AddEquipment", "/Hero/addEquipment", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                // Releases only while the count is zero, so the count never rises above one even
-                // when the wait never acquired the lock.
-                if (_lock.CurrentCount == 0) _lock.Release();
+                // Releases only when this call acquired the lock, so a cancelled wait never
+                // frees a lock held by another request.
+                if (acquired) _lock.Release();
                 // Also runs after a failure or cancellation, in which case res is null and the
                 // exception still propagates to the caller.
                 OnResponse("AddEquipment", res);
@@ -41,14 +43,16 @@ namespace Belsavio.DataModels
         {
             OnRequest("RemoveEquipmentFrom", arg);
             RemoveEquipmentFromResponse res = null;
+            bool acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 res = await _client.Post<RemoveEquipmentFromRequest, RemoveEquipmentFromResponse>("RemoveEquipmentFrom", "/Hero/removeEquipmentFrom", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("RemoveEquipmentFrom", res);
             }
             return res;
@@ -57,14 +61,16 @@ namespace Belsavio.DataModels
         {
             OnRequest("ChangeEquipmentSuite", arg);
             ChangeEquipmentSuiteResponse res = null;
+            bool acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 res = await _client.Post<ChangeEquipmentSuiteRequest, ChangeEquipmentSuiteResponse>("ChangeEquipmentSuite", "/Hero/changeEquipmentSuite", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("ChangeEquipmentSuite", res);
             }
             return res;
@@ -73,14 +79,16 @@ namespace Belsavio.DataModels
         {
             OnRequest("RemoveEquipment", arg);
             RemoveEquipmentResponse res = null;
+            bool acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 res = await _client.Post<RemoveEquipmentRequest, RemoveEquipmentResponse>("RemoveEquipment", "/Hero/removeEquipment", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("RemoveEquipment", res);
             }
             return res;
@@ -89,14 +97,16 @@ namespace Belsavio.DataModels
         {
             OnRequest("AddEnhancer", arg);
             AddEnhancerResponse res = null;
+            bool acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 res = await _client.Post<AddEnhancerRequest, AddEnhancerResponse>("AddEnhancer", "/Hero/addEnhancer", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("AddEnhancer", res);
             }
             return res;
