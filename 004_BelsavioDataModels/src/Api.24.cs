@@ -8,11 +8,13 @@ namespace Belsavio.DataModels
 			// queued behind another one.
 			OnRequest(nameof(GetFriendshipPointStoryOutlines), arg);
 			GetFriendshipPointStoryOutlinesResponse res = null;
+			bool taken = false;
 			try
 			{
 				// Only one post runs at a time on this client, and a cancelled token ends the wait
 				// without sending anything.
 				await _lock.WaitAsync(ct);
+				taken = true;
 				// ConfigureAwait(false) lets the rest of the method, including OnResponse, resume
 				// on a thread-pool thread instead of the caller's context.
 				res = (await _client.Post<GetFriendshipPointStoryOutlinesRequest, GetFriendshipPointStoryOutlinesResponse>("GetFriendshipPointStoryOutlines", @"/Hero/getFriendshipPointStoryOutlines", arg, false, ct, progress).ConfigureAwait(false));
@@ -21,9 +23,8 @@ namespace Belsavio.DataModels
 			finally
 			{
 				// This finally block also runs when WaitAsync throws on cancellation, before
-				// anything was acquired, so the release depends on the count being zero rather
-				// than on this call having taken the lock.
-				if (_lock.CurrentCount == 0) _lock.Release();
+				// anything was acquired, so the release depends on this call having taken the lock.
+				if (taken) _lock.Release();
 				// res is still null here when the post threw or the wait was cancelled, so
 				// OnResponse handlers must accept a null response.
 				OnResponse(nameof(GetFriendshipPointStoryOutlines), res);
@@ -35,15 +36,17 @@ namespace Belsavio.DataModels
 			// The same lock and notification rules as GetFriendshipPointStoryOutlines apply here.
 			OnRequest(nameof(GetFriendshipPointStoryDrama), arg);
 			GetFriendshipPointStoryDramaResponse res = null;
+			bool taken = false;
 			try
 			{
 				await _lock.WaitAsync(ct);
+				taken = true;
 				res = (await _client.Post<GetFriendshipPointStoryDramaRequest, GetFriendshipPointStoryDramaResponse>("GetFriendshipPointStoryDrama", @"/Hero/getFriendshipPointStoryDrama", arg, false, ct, progress).ConfigureAwait(false));
 				return res;
 			}
 			finally
 			{
-				if (_lock.CurrentCount == 0) _lock.Release();
+				if (taken) _lock.Release();
 				OnResponse(nameof(GetFriendshipPointStoryDrama), res);
 			}
 		}
@@ -53,15 +56,17 @@ namespace Belsavio.DataModels
 			// The same lock and notification rules as GetFriendshipPointStoryOutlines apply here.
 			OnRequest(nameof(ReadFriendshipPointStory), arg);
 			ReadFriendshipPointStoryResponse res = null;
+			bool taken = false;
 			try
 			{
 				await _lock.WaitAsync(ct);
+				taken = true;
 				res = (await _client.Post<ReadFriendshipPointStoryRequest, ReadFriendshipPointStoryResponse>("ReadFriendshipPointStory", @"/Hero/readFriendshipPointStory", arg, false, ct, progress).ConfigureAwait(false));
 				return res;
 			}
 			finally
 			{
-				if (_lock.CurrentCount == 0) _lock.Release();
+				if (taken) _lock.Release();
 				OnResponse(nameof(ReadFriendshipPointStory), res);
 			}
 		}
@@ -71,15 +76,17 @@ namespace Belsavio.DataModels
 			// The same lock and notification rules as GetFriendshipPointStoryOutlines apply here.
 			OnRequest(nameof(GetFriendshipPointStorySummary), arg);
 			GetFriendshipPointStorySummaryResponse res = null;
+			bool taken = false;
 			try
 			{
 				await _lock.WaitAsync(ct);
+				taken = true;
 				res = (await _client.Post<GetFriendshipPointStorySummaryRequest, GetFriendshipPointStorySummaryResponse>("GetFriendshipPointStorySummary", @"/Hero/getFriendshipPointStorySummary", arg, false, ct, progress).ConfigureAwait(false));
 				return res;
 			}
 			finally
 			{
-				if (_lock.CurrentCount == 0) _lock.Release();
+				if (taken) _lock.Release();
 				OnResponse(nameof(GetFriendshipPointStorySummary), res);
 			}
 		}
