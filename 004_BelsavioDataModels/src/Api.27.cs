@@ -16,20 +16,21 @@ namespace Belsavio.DataModels
             // typed with System.Null.
             OnRequest((System.String)"GetSmithyInfosCraftHistory", null);
             GetSmithyInfosCraftHistoryResponse res = null;
+            bool locked = false;
             try
             {
                 // The wait sits inside try, so cancelling through ct while waiting still runs the
                 // finally block.
                 await this._lock.WaitAsync(ct);
+                locked = true;
                 // ConfigureAwait(false) lets the code after the post resume on a different thread,
                 // so OnResponse may not run on the caller's thread.
                 res = await this._client.Post<System.Null, GetSmithyInfosCraftHistoryResponse>((System.String)"GetSmithyInfosCraftHistory", "/Item/getSmithyInfosCraftHistory", null, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                // The lock is released only when its count is zero, which means it is currently
-                // held.
-                if (this._lock.CurrentCount == 0) this._lock.Release();
+                // The lock is released only when this call acquired it.
+                if (locked) this._lock.Release();
                 OnResponse((System.String)"GetSmithyInfosCraftHistory", res);
             }
             // The result is null only if Post returned null, because any exception leaves the
@@ -45,14 +46,16 @@ namespace Belsavio.DataModels
         {
             OnRequest((System.String)"GetInstanceAbilityCandidates", arg);
             GetInstanceAbilityCandidatesResponse res = null;
+            bool locked = false;
             try
             {
                 await this._lock.WaitAsync(ct);
+                locked = true;
                 res = await this._client.Post<GetInstanceAbilityCandidatesRequest, GetInstanceAbilityCandidatesResponse>((System.String)"GetInstanceAbilityCandidates", "/Item/getInstanceAbilityCandidates", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (this._lock.CurrentCount == 0) this._lock.Release();
+                if (locked) this._lock.Release();
                 OnResponse((System.String)"GetInstanceAbilityCandidates", res);
             }
             return res;
@@ -65,14 +68,16 @@ namespace Belsavio.DataModels
         {
             OnRequest((System.String)"RedrawInstanceAbility", arg);
             RedrawInstanceAbilityResponse res = null;
+            bool locked = false;
             try
             {
                 await this._lock.WaitAsync(ct);
+                locked = true;
                 res = await this._client.Post<RedrawInstanceAbilityRequest, RedrawInstanceAbilityResponse>((System.String)"RedrawInstanceAbility", "/Item/redrawInstanceAbility", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (this._lock.CurrentCount == 0) this._lock.Release();
+                if (locked) this._lock.Release();
                 OnResponse((System.String)"RedrawInstanceAbility", res);
             }
             return res;
@@ -82,14 +87,16 @@ namespace Belsavio.DataModels
         {
             OnRequest((System.String)"AcquireSmithyInfoInstanceAbilityRedraw", arg);
             AcquireSmithyInfoInstanceAbilityRedrawResponse res = null;
+            bool locked = false;
             try
             {
                 await this._lock.WaitAsync(ct);
+                locked = true;
                 res = await this._client.Post<AcquireSmithyInfoInstanceAbilityRedrawRequest, AcquireSmithyInfoInstanceAbilityRedrawResponse>((System.String)"AcquireSmithyInfoInstanceAbilityRedraw", "/Item/acquireSmithyInfoInstanceAbilityRedraw", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (this._lock.CurrentCount == 0) this._lock.Release();
+                if (locked) this._lock.Release();
                 OnResponse((System.String)"AcquireSmithyInfoInstanceAbilityRedraw", res);
             }
             return res;
@@ -102,14 +109,16 @@ namespace Belsavio.DataModels
         {
             OnRequest((System.String)"OpenTreasureBox", arg);
             OpenTreasureBoxResponse res = null;
+            bool locked = false;
             try
             {
                 await this._lock.WaitAsync(ct);
+                locked = true;
                 res = await this._client.Post<OpenTreasureBoxRequest, OpenTreasureBoxResponse>((System.String)"OpenTreasureBox", "/Item/openTreasureBox", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (this._lock.CurrentCount == 0) this._lock.Release();
+                if (locked) this._lock.Release();
                 OnResponse((System.String)"OpenTreasureBox", res);
             }
             return res;
