@@ -57,11 +57,13 @@ namespace Belsavio.DataModels
 			// cancelled while waiting in the queue.
 			OnRequest(@"OpenTreasureBox", arg);
 			OpenTreasureBoxResponse postResult = null;
+			bool acquired = false;
 			try
 			{
 				// This serializes calls so only one request is in flight at a time. A cancelled
 				// wait throws here, before any post is made, and postResult stays null.
 				await _lock.WaitAsync(ct);
+				acquired = true;
 				// Continuations after this await are not marshalled back to the caller's context.
 				postResult = await _client.Post<OpenTreasureBoxRequest,OpenTreasureBoxResponse>(
 					  @"OpenTreasureBox"
@@ -76,8 +78,8 @@ namespace Belsavio.DataModels
 			{
 				// The finally runs whether the post succeeded, threw or was cancelled, so a
 				// failure never leaves later calls blocked on the lock. The release happens only
-				// while the count is zero.
-				if (_lock.CurrentCount == 0)
+				// when this call acquired the lock.
+				if (acquired)
 					_lock.Release();
 				// Hooks always get a response call, even on failure or cancellation, and then they
 				// receive null. Because of ConfigureAwait(false) above, this may run off the
@@ -94,9 +96,11 @@ namespace Belsavio.DataModels
 		{
 			OnRequest(@"SellEquipment", arg);
 			SellEquipmentResponse postResult = null;
+			bool acquired = false;
 			try
 			{
 				await _lock.WaitAsync(ct);
+				acquired = true;
 				postResult = await _client.Post<SellEquipmentRequest,SellEquipmentResponse>(
 					  @"SellEquipment"
 					, @"/Item/sellEquipment"
@@ -108,7 +112,7 @@ namespace Belsavio.DataModels
 			}
 			finally
 			{
-				if (_lock.CurrentCount == 0)
+				if (acquired)
 					_lock.Release();
 				OnResponse(@"SellEquipment", postResult);
 			}
@@ -123,9 +127,11 @@ namespace Belsavio.DataModels
 			// This endpoint takes no body, so the hook and the post both get null instead of arg.
 			OnRequest(@"GetSystemGifts", null);
 			GetSystemGiftsResponse postResult = null;
+			bool acquired = false;
 			try
 			{
 				await _lock.WaitAsync(ct);
+				acquired = true;
 				postResult = await _client.Post<System.Null,GetSystemGiftsResponse>(
 					  @"GetSystemGifts"
 					, @"/Item/getSystemGifts"
@@ -137,7 +143,7 @@ namespace Belsavio.DataModels
 			}
 			finally
 			{
-				if (_lock.CurrentCount == 0)
+				if (acquired)
 					_lock.Release();
 				OnResponse(@"GetSystemGifts", postResult);
 			}
@@ -151,9 +157,11 @@ namespace Belsavio.DataModels
 		{
 			OnRequest(@"OpenSystemGifts", arg);
 			OpenSystemGiftsResponse postResult = null;
+			bool acquired = false;
 			try
 			{
 				await _lock.WaitAsync(ct);
+				acquired = true;
 				postResult = await _client.Post<OpenSystemGiftsRequest,OpenSystemGiftsResponse>(
 					  @"OpenSystemGifts"
 					, @"/Item/openSystemGifts"
@@ -165,7 +173,7 @@ namespace Belsavio.DataModels
 			}
 			finally
 			{
-				if (_lock.CurrentCount == 0)
+				if (acquired)
 					_lock.Release();
 				OnResponse(@"OpenSystemGifts", postResult);
 			}
@@ -179,9 +187,11 @@ namespace Belsavio.DataModels
 		{
 			OnRequest(@"RequestAllianceHelp", arg);
 			RequestAllianceHelpResponse postResult = null;
+			bool acquired = false;
 			try
 			{
 				await _lock.WaitAsync(ct);
+				acquired = true;
 				postResult = await _client.Post<RequestAllianceHelpRequest,RequestAllianceHelpResponse>(
 					  @"RequestAllianceHelp"
 					, @"/Job/requestAllianceHelp"
@@ -193,7 +203,7 @@ namespace Belsavio.DataModels
 			}
 			finally
 			{
-				if (_lock.CurrentCount == 0)
+				if (acquired)
 					_lock.Release();
 				OnResponse(@"RequestAllianceHelp", postResult);
 			}
