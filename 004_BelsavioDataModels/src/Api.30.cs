@@ -15,19 +15,21 @@ namespace Belsavio.DataModels
 			OnRequest("ReadLoginBonus", arg);
 			// Stays null when the post throws, which is what OnResponse receives then.
 			ReadLoginBonusResponse responseBuffer = null;
+			bool lockTaken = false;
 			try
 			{
 				// Only ReadLoginBonus goes through _lock, so bonus claims run one at a time while
 				// master-data downloads below run freely in parallel.
 				await _lock.WaitAsync(ct);
+				lockTaken = true;
 				responseBuffer = await _client.Post<ReadLoginBonusRequest, ReadLoginBonusResponse>("ReadLoginBonus", "/LoginBonus/readLoginBonus", arg, false, ct, progress).ConfigureAwait(false);
 			}
 			finally
 			{
-				// CurrentCount is 0 only while a permit is out; if WaitAsync threw (cancellation)
+				// Release only the permit this call took; if WaitAsync threw (cancellation)
 				// before taking one, releasing unconditionally could push the count above its
-				// limit. This check can still release another caller's permit.
-				if (_lock.CurrentCount == 0) _lock.Release();
+				// limit or free another caller's permit.
+				if (lockTaken) _lock.Release();
 				// Runs even on failure or cancellation, so every OnRequest is paired with an
 				// OnResponse; the response is null in that case.
 				OnResponse("ReadLoginBonus", responseBuffer);
