@@ -62,19 +62,20 @@ namespace Belsavio.DataModels
 		{
 			OnRequest(nameof(OptionApi.SetPushNotificationSetting), arg);
 			System.Null response = null;
+			bool lockTaken = false;
 			try
 			{
 				// The wait sits inside the try, so a cancelled wait still reaches the finally
 				// block and OnResponse still runs, with a null response.
 				await this._lock.WaitAsync(ct);
+				lockTaken = true;
 				return response = await this._client.Post<SetPushNotificationSettingRequest, System.Null>(nameof(OptionApi.SetPushNotificationSetting), "/Option/setPushNotificationSetting", arg, false, ct, progress).ConfigureAwait(false);
 			}
 			finally
 			{
-				// Release runs only while the count is zero, so a wait that was cancelled before
-				// it entered does not add a slot; with a count of one, a zero count is the only
-				// state in which a hold exists.
-				if (this._lock.CurrentCount == 0) this._lock.Release();
+				// Release runs only when this call acquired the lock, so a wait that was cancelled
+				// before it entered does not release a hold taken by another call.
+				if (lockTaken) this._lock.Release();
 				OnResponse(nameof(OptionApi.SetPushNotificationSetting), response);
 			}
 		}
@@ -85,16 +86,18 @@ namespace Belsavio.DataModels
 			// object.
 			OnRequest(nameof(OptionApi.GetPushNotificationSetting), null);
 			GetPushNotificationSettingResponse response = null;
+			bool lockTaken = false;
 			try
 			{
 				// Reads go through the same lock as writes, so a get cannot interleave with a set
 				// of the push notification setting.
 				await this._lock.WaitAsync(ct);
+				lockTaken = true;
 				return response = await this._client.Post<System.Null, GetPushNotificationSettingResponse>(nameof(OptionApi.GetPushNotificationSetting), "/Option/getPushNotificationSetting", null, false, ct, progress).ConfigureAwait(false);
 			}
 			finally
 			{
-				if (this._lock.CurrentCount == 0) this._lock.Release();
+				if (lockTaken) this._lock.Release();
 				OnResponse(nameof(OptionApi.GetPushNotificationSetting), response);
 			}
 		}
