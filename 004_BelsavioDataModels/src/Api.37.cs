@@ -15,17 +15,19 @@ namespace Belsavio.DataModels {
 			// actually sends.
 			this.OnRequest("GetUserForProfile", arg);
 			GetUserForProfileResponse response = null;
+			bool lockTaken = false;
 			try {
 				// If the token is cancelled while waiting, the wait throws and the finally block
 				// still runs with a null response.
 				await this._lock.WaitAsync(ct);
+				lockTaken = true;
 				// ConfigureAwait(false) lets the rest of this method, including OnResponse, resume
 				// off the Unity main thread.
 				response = await this._client.Post<GetUserForProfileRequest, GetUserForProfileResponse>("GetUserForProfile", "/Profile/getUserForProfile", arg, false, ct, progress).ConfigureAwait(false);
 			} finally {
-				// Releases only while the count reads zero, so this call never raises the count
-				// above one.
-				if (this._lock.CurrentCount == 0) this._lock.Release();
+				// Releases only when this call actually acquired the lock, so a cancelled wait
+				// never frees another caller's lock.
+				if (lockTaken) this._lock.Release();
 				// Runs on success and failure alike; listeners get null when the post threw or was
 				// cancelled.
 				this.OnResponse("GetUserForProfile", response);
@@ -35,11 +37,13 @@ namespace Belsavio.DataModels {
 		public async Task<GetUserMemorialTitlesResponse> GetUserMemorialTitles(GetUserMemorialTitlesRequest arg, CancellationToken ct, IProgress<float> progress = null) {
 			this.OnRequest("GetUserMemorialTitles", arg);
 			GetUserMemorialTitlesResponse response = null;
+			bool lockTaken = false;
 			try {
 				await this._lock.WaitAsync(ct);
+				lockTaken = true;
 				response = await this._client.Post<GetUserMemorialTitlesRequest, GetUserMemorialTitlesResponse>("GetUserMemorialTitles", "/Profile/getUserMemorialTitles", arg, false, ct, progress).ConfigureAwait(false);
 			} finally {
-				if (this._lock.CurrentCount == 0) this._lock.Release();
+				if (lockTaken) this._lock.Release();
 				this.OnResponse("GetUserMemorialTitles", response);
 			}
 			return response;
@@ -47,11 +51,13 @@ namespace Belsavio.DataModels {
 		public async Task<UpdateUserMemorialTitleResponse> UpdateUserMemorialTitle(UpdateUserMemorialTitleRequest arg, CancellationToken ct, IProgress<float> progress = null) {
 			this.OnRequest("UpdateUserMemorialTitle", arg);
 			UpdateUserMemorialTitleResponse response = null;
+			bool lockTaken = false;
 			try {
 				await this._lock.WaitAsync(ct);
+				lockTaken = true;
 				response = await this._client.Post<UpdateUserMemorialTitleRequest, UpdateUserMemorialTitleResponse>("UpdateUserMemorialTitle", "/Profile/updateUserMemorialTitle", arg, false, ct, progress).ConfigureAwait(false);
 			} finally {
-				if (this._lock.CurrentCount == 0) this._lock.Release();
+				if (lockTaken) this._lock.Release();
 				this.OnResponse("UpdateUserMemorialTitle", response);
 			}
 			return response;
@@ -60,11 +66,13 @@ namespace Belsavio.DataModels {
 			// This endpoint takes no request body, so null is announced and sent as the argument.
 			this.OnRequest("GetAvailableUserIcons", null);
 			GetAvailableUserIconsResponse response = null;
+			bool lockTaken = false;
 			try {
 				await this._lock.WaitAsync(ct);
+				lockTaken = true;
 				response = await this._client.Post<System.Null, GetAvailableUserIconsResponse>("GetAvailableUserIcons", "/Profile/getAvailableUserIcons", null, false, ct, progress).ConfigureAwait(false);
 			} finally {
-				if (this._lock.CurrentCount == 0) this._lock.Release();
+				if (lockTaken) this._lock.Release();
 				this.OnResponse("GetAvailableUserIcons", response);
 			}
 			return response;
@@ -72,11 +80,13 @@ namespace Belsavio.DataModels {
 		public async Task<UpdateUserIconResponse> UpdateUserIcon(UpdateUserIconRequest arg, CancellationToken ct, IProgress<float> progress = null) {
 			this.OnRequest("UpdateUserIcon", arg);
 			UpdateUserIconResponse response = null;
+			bool lockTaken = false;
 			try {
 				await this._lock.WaitAsync(ct);
+				lockTaken = true;
 				response = await this._client.Post<UpdateUserIconRequest, UpdateUserIconResponse>("UpdateUserIcon", "/Profile/updateUserIcon", arg, false, ct, progress).ConfigureAwait(false);
 			} finally {
-				if (this._lock.CurrentCount == 0) this._lock.Release();
+				if (lockTaken) this._lock.Release();
 				this.OnResponse("UpdateUserIcon", response);
 			}
 			return response;
