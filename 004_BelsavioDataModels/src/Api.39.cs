@@ -12,18 +12,20 @@ namespace Belsavio.DataModels {
         public async System.Threading.Tasks.Task<global::Belsavio.DataModels.GetUserAchievementsResponse> GetUserAchievementsAsync(global::Belsavio.DataModels.GetUserAchievementsRequest arg, System.Threading.CancellationToken ct, System.IProgress<float> progress = default(System.IProgress<float>)) {
             OnRequest("GetUserAchievements", arg);
             global::Belsavio.DataModels.GetUserAchievementsResponse ret = default(global::Belsavio.DataModels.GetUserAchievementsResponse);
+            bool acquired = false;
             try {
             // WaitAsync sits inside the try, so a cancellation thrown while waiting still runs the
             // finally block and its OnResponse hook.
             await _lock.WaitAsync(ct); 
+            acquired = true;
                 // ConfigureAwait(false) lets the code after this await, including the finally
                 // block and both hooks, continue on a thread other than the caller's, such as
                 // Unity's main thread.
                 ret = await _client.Post<global::Belsavio.DataModels.GetUserAchievementsRequest, global::Belsavio.DataModels.GetUserAchievementsResponse>("GetUserAchievements", "/Ranking/getUserAchievements", arg, false, ct, progress).ConfigureAwait(false);
             } finally {
-            // The release happens only while the count is zero, so one call can never raise the
-            // count above one. This also covers the path where WaitAsync threw.
-            if (_lock.CurrentCount == 0) _lock.Release();
+            // The release happens only when this call acquired the lock, so a call whose
+            // WaitAsync threw never releases a lock held by another call.
+            if (acquired) _lock.Release();
             // OnResponse always fires. ret still holds its default value, null for a reference
             // type, when the wait or the Post threw, so hooks must accept that.
             OnResponse("GetUserAchievements", ret);
@@ -39,11 +41,13 @@ namespace Belsavio.DataModels {
         public async System.Threading.Tasks.Task<global::Belsavio.DataModels.GetAllianceAchievementsResponse> GetAllianceAchievementsAsync(global::Belsavio.DataModels.GetAllianceAchievementsRequest arg, System.Threading.CancellationToken ct, System.IProgress<float> progress = default(System.IProgress<float>)) {
             OnRequest("GetAllianceAchievements", arg);
             global::Belsavio.DataModels.GetAllianceAchievementsResponse ret = default(global::Belsavio.DataModels.GetAllianceAchievementsResponse);
+            bool acquired = false;
             try {
             await _lock.WaitAsync(ct); 
+            acquired = true;
                 ret = await _client.Post<global::Belsavio.DataModels.GetAllianceAchievementsRequest, global::Belsavio.DataModels.GetAllianceAchievementsResponse>("GetAllianceAchievements", "/Ranking/getAllianceAchievements", arg, false, ct, progress).ConfigureAwait(false);
             } finally {
-            if (_lock.CurrentCount == 0) _lock.Release();
+            if (acquired) _lock.Release();
             OnResponse("GetAllianceAchievements", ret);
             }
             return ret;
@@ -54,11 +58,13 @@ namespace Belsavio.DataModels {
         public async System.Threading.Tasks.Task<global::Belsavio.DataModels.GetRankingOutlinesResponse> GetRankingOutlinesAsync(global::Belsavio.DataModels.GetRankingOutlinesRequest arg, System.Threading.CancellationToken ct, System.IProgress<float> progress = default(System.IProgress<float>)) {
             OnRequest("GetRankingOutlines", arg);
             global::Belsavio.DataModels.GetRankingOutlinesResponse ret = default(global::Belsavio.DataModels.GetRankingOutlinesResponse);
+            bool acquired = false;
             try {
             await _lock.WaitAsync(ct); 
+            acquired = true;
                 ret = await _client.Post<global::Belsavio.DataModels.GetRankingOutlinesRequest, global::Belsavio.DataModels.GetRankingOutlinesResponse>("GetRankingOutlines", "/Ranking/getRankingOutlines", arg, false, ct, progress).ConfigureAwait(false);
             } finally {
-            if (_lock.CurrentCount == 0) _lock.Release();
+            if (acquired) _lock.Release();
             OnResponse("GetRankingOutlines", ret);
             }
             return ret;
@@ -69,11 +75,13 @@ namespace Belsavio.DataModels {
         public async System.Threading.Tasks.Task<global::Belsavio.DataModels.GetRankingDetailResponse> GetRankingDetailAsync(global::Belsavio.DataModels.GetRankingDetailRequest arg, System.Threading.CancellationToken ct, System.IProgress<float> progress = default(System.IProgress<float>)) {
             OnRequest("GetRankingDetail", arg);
             global::Belsavio.DataModels.GetRankingDetailResponse ret = default(global::Belsavio.DataModels.GetRankingDetailResponse);
+            bool acquired = false;
             try {
             await _lock.WaitAsync(ct); 
+            acquired = true;
                 ret = await _client.Post<global::Belsavio.DataModels.GetRankingDetailRequest, global::Belsavio.DataModels.GetRankingDetailResponse>("GetRankingDetail", "/Ranking/getRankingDetail", arg, false, ct, progress).ConfigureAwait(false);
             } finally {
-            if (_lock.CurrentCount == 0) _lock.Release();
+            if (acquired) _lock.Release();
             OnResponse("GetRankingDetail", ret);
             }
             return ret;
@@ -84,11 +92,13 @@ namespace Belsavio.DataModels {
         public async System.Threading.Tasks.Task<global::Belsavio.DataModels.GetRankingEventDetailResponse> GetRankingEventDetailAsync(global::Belsavio.DataModels.GetRankingEventDetailRequest arg, System.Threading.CancellationToken ct, System.IProgress<float> progress = default(System.IProgress<float>)) {
             OnRequest("GetRankingEventDetail", arg);
             global::Belsavio.DataModels.GetRankingEventDetailResponse ret = default(global::Belsavio.DataModels.GetRankingEventDetailResponse);
+            bool acquired = false;
             try {
             await _lock.WaitAsync(ct); 
+            acquired = true;
                 ret = await _client.Post<global::Belsavio.DataModels.GetRankingEventDetailRequest, global::Belsavio.DataModels.GetRankingEventDetailResponse>("GetRankingEventDetail", "/RankingEvent/getRankingEventDetail", arg, false, ct, progress).ConfigureAwait(false);
             } finally {
-            if (_lock.CurrentCount == 0) _lock.Release();
+            if (acquired) _lock.Release();
             // May see a default ret after a cancellation or failure, as in the other calls.
             OnResponse("GetRankingEventDetail", ret);
             }
