@@ -64,12 +64,14 @@ namespace Belsavio.DataModels
 			// cancelled and no request is sent.
 			OnRequest("ReadRankingEventProgress", arg);
 			ReadRankingEventProgressResponse cache = null;
+			bool acquired = false;
 		
 			try
 			{
 				// Only one call runs at a time, because every method in this class waits on the
 				// same _lock before posting and releases it in finally.
 				await _lock.WaitAsync(ct);
+				acquired = true;
 				// ConfigureAwait(false) lets the code after the post, including the finally block
 				// and OnResponse, continue on a thread-pool thread rather than the Unity main
 				// thread.
@@ -79,10 +81,9 @@ namespace Belsavio.DataModels
 			}
 			finally
 			{
-				// The lock is released whenever its count is zero, even if WaitAsync threw on
-				// cancellation before this call acquired it; in that case this may release a slot
-				// held by another call.
-				if (_lock.CurrentCount == 0) _lock.Release();
+				// The lock is released only if this call acquired it, so a wait cancelled before
+				// acquiring never releases a slot held by another call.
+				if (acquired) _lock.Release();
 				// OnResponse always runs, and receives null when the wait or the post throws; its
 				// handlers must accept a null response.
 				OnResponse("ReadRankingEventProgress", cache);
@@ -99,10 +100,12 @@ namespace Belsavio.DataModels
 			// There is no request argument, so null is reported as the request.
 			OnRequest("UpdateRankingEvents", null);
 			UpdateRankingEventsResponse cache = null;
+			bool acquired = false;
 		
 			try
 			{
 				await _lock.WaitAsync(ct);
+				acquired = true;
 				// This endpoint takes no body, so the request type is System.Null and the argument
 				// is null.
 				var res = await _client.Post<System.Null, UpdateRankingEventsResponse>("UpdateRankingEvents", "/RankingEvent/updateRankingEvents", null, false, ct, progress).ConfigureAwait(false);
@@ -111,7 +114,7 @@ namespace Belsavio.DataModels
 			}
 			finally
 			{
-				if (_lock.CurrentCount == 0) _lock.Release();
+				if (acquired) _lock.Release();
 				OnResponse("UpdateRankingEvents", cache);
 			}
 		}
@@ -125,17 +128,19 @@ namespace Belsavio.DataModels
 		{
 			OnRequest("GetRankingEventOutlines", null);
 			GetRankingEventOutlinesResponse cache = null;
+			bool acquired = false;
 		
 			try
 			{
 				await _lock.WaitAsync(ct);
+				acquired = true;
 				var res = await _client.Post<System.Null, GetRankingEventOutlinesResponse>("GetRankingEventOutlines", "/RankingEvent/getRankingEventOutlines", null, false, ct, progress).ConfigureAwait(false);
 				cache = res;
 				return cache;
 			}
 			finally
 			{
-				if (_lock.CurrentCount == 0) _lock.Release();
+				if (acquired) _lock.Release();
 				OnResponse("GetRankingEventOutlines", cache);
 			}
 		}
@@ -150,17 +155,19 @@ namespace Belsavio.DataModels
 		{
 			OnRequest("GetReportOutlines", arg);
 			GetReportOutlinesResponse cache = null;
+			bool acquired = false;
 		
 			try
 			{
 				await _lock.WaitAsync(ct);
+				acquired = true;
 				var res = await _client.Post<GetReportOutlinesRequest, GetReportOutlinesResponse>("GetReportOutlines", "/Report/getReportOutlines", arg, false, ct, progress).ConfigureAwait(false);
 				cache = res;
 				return cache;
 			}
 			finally
 			{
-				if (_lock.CurrentCount == 0) _lock.Release();
+				if (acquired) _lock.Release();
 				OnResponse("GetReportOutlines", cache);
 			}
 		}
@@ -175,17 +182,19 @@ namespace Belsavio.DataModels
 		{
 			OnRequest("GetReports", arg);
 			GetReportsResponse cache = null;
+			bool acquired = false;
 		
 			try
 			{
 				await _lock.WaitAsync(ct);
+				acquired = true;
 				var res = await _client.Post<GetReportsRequest, GetReportsResponse>("GetReports", "/Report/getReports", arg, false, ct, progress).ConfigureAwait(false);
 				cache = res;
 				return cache;
 			}
 			finally
 			{
-				if (_lock.CurrentCount == 0) _lock.Release();
+				if (acquired) _lock.Release();
 				OnResponse("GetReports", cache);
 			}
 		}
