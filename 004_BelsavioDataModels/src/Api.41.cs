@@ -18,16 +18,18 @@ namespace Belsavio.DataModels
             // Stays null unless Post returns. OnResponse then receives null when the wait is
             // cancelled or the post throws.
             Belsavio.DataModels.GetReportsResponse __res = null;
+            bool __locked = false;
             try {
                 await _lock.WaitAsync(ct);
+                __locked = true;
                 // ConfigureAwait(false) lets the rest of the method, including the release and
                 // OnResponse, resume on a thread other than the caller's.
                 return __res = await _client.Post<Belsavio.DataModels.GetReportsRequest, Belsavio.DataModels.GetReportsResponse>("GetReports", "/Report/getReports", arg, false, ct, progress
                 ).ConfigureAwait(false);
             } finally {
-                // The release is skipped when the count is already nonzero, so the semaphore is
-                // not released past its free state.
-                if (_lock.CurrentCount == 0) _lock.Release();
+                // The release is skipped unless this call acquired the lock, so a wait that is
+                // cancelled does not free a lock held by another call.
+                if (__locked) _lock.Release();
                 // Runs last on every path, after the lock is given back, so a hook that starts
                 // another call does not wait on this one.
                 OnResponse("GetReports", __res);
@@ -38,12 +40,14 @@ namespace Belsavio.DataModels
         {
             OnRequest("GetSharedReport", arg);
             Belsavio.DataModels.GetSharedReportResponse __res = null;
+            bool __locked = false;
             try {
                 await _lock.WaitAsync(ct);
+                __locked = true;
                 return __res = await _client.Post<Belsavio.DataModels.GetSharedReportRequest, Belsavio.DataModels.GetSharedReportResponse>("GetSharedReport", "/Report/getSharedReport", arg, false, ct, progress
                 ).ConfigureAwait(false);
             } finally {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (__locked) _lock.Release();
                 OnResponse("GetSharedReport", __res);
             }
         }
@@ -56,12 +60,14 @@ namespace Belsavio.DataModels
         {
             OnRequest("ProtectReports", arg);
             System.Null __res = null;
+            bool __locked = false;
             try {
                 await _lock.WaitAsync(ct);
+                __locked = true;
                 return __res = await _client.Post<Belsavio.DataModels.ProtectReportsRequest, System.Null>("ProtectReports", "/Report/protectReports", arg, false, ct, progress
                 ).ConfigureAwait(false);
             } finally {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (__locked) _lock.Release();
                 OnResponse("ProtectReports", __res);
             }
         }
@@ -70,12 +76,14 @@ namespace Belsavio.DataModels
         {
             OnRequest("ReadReports", arg);
             Belsavio.DataModels.ReadReportsResponse __res = null;
+            bool __locked = false;
             try {
                 await _lock.WaitAsync(ct);
+                __locked = true;
                 return __res = await _client.Post<Belsavio.DataModels.ReadReportsRequest, Belsavio.DataModels.ReadReportsResponse>("ReadReports", "/Report/readReports", arg, false, ct, progress
                 ).ConfigureAwait(false);
             } finally {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (__locked) _lock.Release();
                 OnResponse("ReadReports", __res);
             }
         }
@@ -88,12 +96,14 @@ namespace Belsavio.DataModels
         {
             OnRequest("DeleteReports", arg);
             System.Null __res = null;
+            bool __locked = false;
             try {
                 await _lock.WaitAsync(ct);
+                __locked = true;
                 return __res = await _client.Post<Belsavio.DataModels.DeleteReportsRequest, System.Null>("DeleteReports", "/Report/deleteReports", arg, false, ct, progress
                 ).ConfigureAwait(false);
             } finally {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (__locked) _lock.Release();
                 OnResponse("DeleteReports", __res);
             }
         }
