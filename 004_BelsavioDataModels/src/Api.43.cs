@@ -20,20 +20,22 @@ namespace Belsavio.DataModels {
 		public async Task<GetSocialAccountExistsResponse> GetSocialAccountExists(GetSocialAccountExistsRequest arg, CancellationToken ct = default(CancellationToken), IProgress<float> progress = null) {
 			OnRequest("GetSocialAccountExists", arg);
 			GetSocialAccountExistsResponse resp = null;
+			bool acquired = false;
 			try {
 				// Calls are serialized through _lock, so a slow request holds back every later
 				// call on this instance, whatever its route.
 				await _lock.WaitAsync(ct);
+				acquired = true;
 				// This is the only route shown that passes true as the fourth argument; every
 				// other call passes false.
 				resp = await _client.Post<GetSocialAccountExistsRequest, GetSocialAccountExistsResponse>("GetSocialAccountExists", "/SocialAccountApi/getSocialAccountExists", arg, true, ct, progress).ConfigureAwait(false);
 				return resp;
 			}
 			finally {
-				// The release is guarded by CurrentCount. With a single-slot lock this keeps a
-				// second release from raising the count above one. The finally also runs when
-				// WaitAsync was cancelled before this call got the slot.
-				if (_lock.CurrentCount == 0) _lock.Release();
+				// The release is guarded by whether this call took the slot and by CurrentCount.
+				// With a single-slot lock this keeps a second release from raising the count above
+				// one. The finally also runs when WaitAsync was cancelled before this call got the slot.
+				if (acquired && _lock.CurrentCount == 0) _lock.Release();
 				// resp is still null here when the wait was cancelled or the post threw, so
 				// OnResponse handlers must accept a null response.
 				OnResponse("GetSocialAccountExists", resp);
@@ -101,8 +103,10 @@ namespace Belsavio.DataModels {
 			// waiting for its turn or be cancelled without ever being posted.
 			OnRequest("UpgradeResearch", arg);
 			UpgradeResearchResponse resp = null;
+			bool acquired = false;
 			try {
 				await _lock.WaitAsync(ct);
+				acquired = true;
 				// Because of ConfigureAwait(false), the code after this await, including the
 				// finally, may run off the Unity main thread. Handlers reached from OnResponse
 				// should not touch Unity objects directly.
@@ -110,7 +114,7 @@ namespace Belsavio.DataModels {
 				return resp;
 			}
 			finally {
-				if (_lock.CurrentCount == 0) _lock.Release();
+				if (acquired && _lock.CurrentCount == 0) _lock.Release();
 				OnResponse("UpgradeResearch", resp);
 			}
 		}
@@ -120,13 +124,15 @@ namespace Belsavio.DataModels {
 		public async Task<GetSerialCodeCampaignDetailResponse> GetSerialCodeCampaignDetail(GetSerialCodeCampaignDetailRequest arg, CancellationToken ct = default(CancellationToken), IProgress<float> progress = null) {
 			OnRequest("GetSerialCodeCampaignDetail", arg);
 			GetSerialCodeCampaignDetailResponse resp = null;
+			bool acquired = false;
 			try {
 				await _lock.WaitAsync(ct);
+				acquired = true;
 				resp = await _client.Post<GetSerialCodeCampaignDetailRequest, GetSerialCodeCampaignDetailResponse>("GetSerialCodeCampaignDetail", "/SerialCode/getSerialCodeCampaignDetail", arg, false, ct, progress).ConfigureAwait(false);
 				return resp;
 			}
 			finally {
-				if (_lock.CurrentCount == 0) _lock.Release();
+				if (acquired && _lock.CurrentCount == 0) _lock.Release();
 				OnResponse("GetSerialCodeCampaignDetail", resp);
 			}
 		}
@@ -138,13 +144,15 @@ namespace Belsavio.DataModels {
 		public async Task<SendSerialCodeResponse> SendSerialCode(SendSerialCodeRequest arg, CancellationToken ct = default(CancellationToken), IProgress<float> progress = null) {
 			OnRequest("SendSerialCode", arg);
 			SendSerialCodeResponse resp = null;
+			bool acquired = false;
 			try {
 				await _lock.WaitAsync(ct);
+				acquired = true;
 				resp = await _client.Post<SendSerialCodeRequest, SendSerialCodeResponse>("SendSerialCode", "/SerialCode/sendSerialCode", arg, false, ct, progress).ConfigureAwait(false);
 				return resp;
 			}
 			finally {
-				if (_lock.CurrentCount == 0) _lock.Release();
+				if (acquired && _lock.CurrentCount == 0) _lock.Release();
 				OnResponse("SendSerialCode", resp);
 			}
 		}
@@ -158,13 +166,15 @@ namespace Belsavio.DataModels {
 		public async Task<BuyShopItemResponse> BuyShopItem(BuyShopItemRequest arg, CancellationToken ct = default(CancellationToken), IProgress<float> progress = null) {
 			OnRequest("BuyShopItem", arg);
 			BuyShopItemResponse resp = null;
+			bool acquired = false;
 			try {
 				await _lock.WaitAsync(ct);
+				acquired = true;
 				resp = await _client.Post<BuyShopItemRequest, BuyShopItemResponse>("BuyShopItem", "/Shop/buyShopItem", arg, false, ct, progress).ConfigureAwait(false);
 				return resp;
 			}
 			finally {
-				if (_lock.CurrentCount == 0) _lock.Release();
+				if (acquired && _lock.CurrentCount == 0) _lock.Release();
 				OnResponse("BuyShopItem", resp);
 			}
 		}
