@@ -17,18 +17,20 @@ namespace Belsavio.DataModels
             // Stays null if the wait is cancelled or the post throws, and OnResponse then receives
             // null.
             GetSocialAccountOtherAssociationResponse res_ = null;
+            bool locked_ = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                locked_ = true;
                 // ConfigureAwait(false) means the code after this point, including OnResponse and
                 // the return, may run off the Unity main thread.
                 res_ = await this._client.Post<GetSocialAccountOtherAssociationRequest, GetSocialAccountOtherAssociationResponse>("GetSocialAccountOtherAssociation", "/SocialAccountApi/getSocialAccountOtherAssociation", arg, true, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                // Releases only while the count reads zero, so the semaphore's count never goes
+                // Releases only when this call acquired the lock, so the semaphore's count never goes
                 // above one from this path.
-                if (_lock.CurrentCount == 0)
+                if (locked_)
                     _lock.Release();
                 // Runs on success, failure and cancellation alike, so every OnRequest gets a
                 // matching OnResponse. An exception still propagates to the caller after this.
@@ -41,14 +43,16 @@ namespace Belsavio.DataModels
         {
             OnRequest("RegisterSocialAccount", arg);
             RegisterSocialAccountResponse res_ = null;
+            bool locked_ = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                locked_ = true;
                 res_ = await this._client.Post<RegisterSocialAccountRequest, RegisterSocialAccountResponse>("RegisterSocialAccount", "/SocialAccountApi/registerSocialAccount", arg, true, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0)
+                if (locked_)
                     _lock.Release();
                 OnResponse("RegisterSocialAccount", res_);
             }
@@ -59,14 +63,16 @@ namespace Belsavio.DataModels
         {
             OnRequest("LoginSocialAccount", arg);
             LoginSocialAccountResponse res_ = null;
+            bool locked_ = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                locked_ = true;
                 res_ = await this._client.Post<LoginSocialAccountRequest, LoginSocialAccountResponse>("LoginSocialAccount", "/SocialAccountApi/loginSocialAccount", arg, true, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0)
+                if (locked_)
                     _lock.Release();
                 OnResponse("LoginSocialAccount", res_);
             }
@@ -77,16 +83,18 @@ namespace Belsavio.DataModels
         {
             OnRequest("CreateSoldier", arg);
             CreateSoldierResponse res_ = null;
+            bool locked_ = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                locked_ = true;
                 // Same pattern as the social-account calls, but under /Soldier and passing false
                 // where those pass true.
                 res_ = await this._client.Post<CreateSoldierRequest, CreateSoldierResponse>("CreateSoldier", "/Soldier/createSoldier", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0)
+                if (locked_)
                     _lock.Release();
                 OnResponse("CreateSoldier", res_);
             }
