@@ -14,6 +14,7 @@ namespace Belsavio.DataModels
     public async Task<SynchronizeColosseumTeleportResponse> SynchronizeColosseumTeleport(SynchronizeColosseumTeleportRequest arg, CancellationToken ct, IProgress<float> progress = null)
     {
         SynchronizeColosseumTeleportResponse result = null;
+        bool lockTaken = false;
         OnRequest("SynchronizeColosseumTeleport", arg);
         try
         {
@@ -21,14 +22,14 @@ namespace Belsavio.DataModels
             // requests is posted at a time. The lock is awaited inside the try, so the finally
             // block still runs when the wait is cancelled.
             await _lock.WaitAsync(ct);
+            lockTaken = true;
             result = await _client.Post<SynchronizeColosseumTeleportRequest, SynchronizeColosseumTeleportResponse>("SynchronizeColosseumTeleport", "/Colosseum/synchronizeColosseumTeleport", arg, forcedSynchronize: true, ct: ct, progress: progress).ConfigureAwait(continueOnCapturedContext: false);
         }
         finally
         {
             // WaitAsync can throw before the lock is taken, for example when ct is cancelled, so
-            // this only releases when the count is zero. If another call holds the lock at that
-            // moment, this release frees that caller's slot instead.
-            if (_lock.CurrentCount == 0) _lock.Release();
+            // this only releases when this call actually took the lock.
+            if (lockTaken) _lock.Release();
             // OnResponse always runs, even on failure or cancellation, and then receives null
             // because result was never assigned.
             OnResponse("SynchronizeColosseumTeleport", result);
@@ -38,15 +39,17 @@ namespace Belsavio.DataModels
     public async Task<CancelColosseumTeleportResponse> CancelColosseumTeleport(CancelColosseumTeleportRequest arg, CancellationToken ct, IProgress<float> progress = null)
     {
         CancelColosseumTeleportResponse result = null;
+        bool lockTaken = false;
         OnRequest("CancelColosseumTeleport", arg);
         try
         {
             await _lock.WaitAsync(ct);
+            lockTaken = true;
             result = await _client.Post<CancelColosseumTeleportRequest, CancelColosseumTeleportResponse>("CancelColosseumTeleport", "/Colosseum/cancelColosseumTeleport", arg, forcedSynchronize: true, ct: ct, progress: progress).ConfigureAwait(continueOnCapturedContext: false);
         }
         finally
         {
-            if (_lock.CurrentCount == 0) _lock.Release();
+            if (lockTaken) _lock.Release();
             OnResponse("CancelColosseumTeleport", result);
         }
         return result;
@@ -63,18 +66,20 @@ namespace Belsavio.DataModels
     public async Task<ReturnFromColosseumResponse> ReturnFromColosseum(CancellationToken ct, IProgress<float> progress = null)
     {
         ReturnFromColosseumResponse result = null;
+        bool lockTaken = false;
         // There is no request body, so null is reported and posted as the Null request type.
         OnRequest("ReturnFromColosseum", null);
         try
         {
             await _lock.WaitAsync(ct);
+            lockTaken = true;
             // This call takes the lock like the teleport calls but posts with forcedSynchronize
             // false.
             result = await _client.Post<Null, ReturnFromColosseumResponse>("ReturnFromColosseum", "/Colosseum/returnFromColosseum", null, forcedSynchronize: false, ct: ct, progress: progress).ConfigureAwait(continueOnCapturedContext: false);
         }
         finally
         {
-            if (_lock.CurrentCount == 0) _lock.Release();
+            if (lockTaken) _lock.Release();
             OnResponse("ReturnFromColosseum", result);
         }
         return result;
