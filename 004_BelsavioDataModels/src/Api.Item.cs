@@ -14,17 +14,19 @@ namespace Belsavio.DataModels
         {
             OnRequest("CreateEquipment", arg);
             CreateEquipmentResponse res = null;
+            bool acquired = false;
 
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 // With ConfigureAwait(false), the code after this await may resume off the Unity
                 // main thread. That includes the OnResponse hook.
                 res = await _client.Post<CreateEquipmentRequest, CreateEquipmentResponse>("CreateEquipment", "/Item/createEquipment", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount is 0)
+                if (acquired)
                     _lock.Release();
 
                 // Runs in finally, so hooks always get a response notification. If the wait or the
@@ -41,15 +43,17 @@ namespace Belsavio.DataModels
         {
             OnRequest("UpgradeEquipment", arg);
             UpgradeEquipmentResponse res = null;
+            bool acquired = false;
 
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 res = await _client.Post<UpgradeEquipmentRequest, UpgradeEquipmentResponse>("UpgradeEquipment", "/Item/upgradeEquipment", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount is 0)
+                if (acquired)
                     _lock.Release();
 
                 OnResponse("UpgradeEquipment", res);
@@ -63,16 +67,18 @@ namespace Belsavio.DataModels
             // This call has no request body, so hooks receive null as the argument.
             OnRequest("GetSmithyInfo", null);
             GetSmithyInfoResponse res = null;
+            bool acquired = false;
 
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 // Null is used as the request type, and the body passed is null.
                 res = await _client.Post<Null, GetSmithyInfoResponse>("GetSmithyInfo", "/Item/getSmithyInfo", null, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount is 0)
+                if (acquired)
                     _lock.Release();
 
                 OnResponse("GetSmithyInfo", res);
@@ -85,15 +91,17 @@ namespace Belsavio.DataModels
         {
             OnRequest("AcquireSmithyInfoCrafted", arg);
             AcquireSmithyInfoCraftedResponse res = null;
+            bool acquired = false;
 
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 res = await _client.Post<AcquireSmithyInfoCraftedRequest, AcquireSmithyInfoCraftedResponse>("AcquireSmithyInfoCrafted", "/Item/acquireSmithyInfoCrafted", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount is 0)
+                if (acquired)
                     _lock.Release();
 
                 OnResponse("AcquireSmithyInfoCrafted", res);
