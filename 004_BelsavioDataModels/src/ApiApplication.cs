@@ -14,20 +14,22 @@ namespace Belsavio.DataModels
             // behind another call or is cancelled.
             OnRequest("GetFieldBossAttackRankings", arg);
             GetFieldBossAttackRankingsResponse response = null;
+            bool entered = false;
             try
             {
                 // The wait sits inside the try so that the finally still logs the response when
                 // cancellation stops the wait.
                 await _lock.WaitAsync(ct);
+                entered = true;
                 // ConfigureAwait(false) lets the rest of this method, including the release and
                 // OnResponse, run on a thread other than the caller's.
                 response = await _client.Post<GetFieldBossAttackRankingsRequest, GetFieldBossAttackRankingsResponse>("GetFieldBossAttackRankings", "/Field/getFieldBossAttackRankings", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                // Release only when the count is zero, so a call whose wait was cancelled or threw
-                // before entering does not raise the count further.
-                if (_lock.CurrentCount == 0) _lock.Release();
+                // Release only when this call entered the lock, so a call whose wait was cancelled or threw
+                // before entering does not release another caller's hold.
+                if (entered) _lock.Release();
                 // This runs on success and on failure alike, with a null response when the wait or
                 // the post threw, so handlers must accept null.
                 OnResponse("GetFieldBossAttackRankings", response);
@@ -43,14 +45,16 @@ namespace Belsavio.DataModels
         {
             OnRequest("RequestFieldBossHelp", arg);
             System.Null response = null;
+            bool entered = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                entered = true;
                 response = await _client.Post<RequestFieldBossHelpRequest, System.Null>("RequestFieldBossHelp", "/Field/requestFieldBossHelp", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (entered) _lock.Release();
                 OnResponse("RequestFieldBossHelp", response);
             }
             return response;
@@ -63,14 +67,16 @@ namespace Belsavio.DataModels
         {
             OnRequest("GetFieldServerUrl", arg);
             GetFieldServerUrlResponse response = null;
+            bool entered = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                entered = true;
                 response = await _client.Post<GetFieldServerUrlRequest, GetFieldServerUrlResponse>("GetFieldServerUrl", "/Field/getFieldServerUrl", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (entered) _lock.Release();
                 OnResponse("GetFieldServerUrl", response);
             }
             return response;
@@ -83,14 +89,16 @@ namespace Belsavio.DataModels
         {
             OnRequest("UpgradeSkill", arg);
             UpgradeSkillResponse response = null;
+            bool entered = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                entered = true;
                 response = await _client.Post<UpgradeSkillRequest, UpgradeSkillResponse>("UpgradeSkill", "/Hero/upgradeSkill", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (entered) _lock.Release();
                 OnResponse("UpgradeSkill", response);
             }
             return response;
