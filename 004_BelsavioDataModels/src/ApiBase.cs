@@ -18,20 +18,22 @@ namespace Belsavio.DataModels
             // the call later waits, is cancelled or fails.
             OnRequest("UpdateBookmark", arg);
             UpdateBookmarkResponse obj = null;
+            bool locked = false;
             try
             {
                 // Calls go through the shared lock one at a time. If the token is cancelled while
                 // waiting, this throws and no request is sent.
                 await _lock.WaitAsync(ct);
+                locked = true;
                     // With ConfigureAwait(false), the rest of this method and OnResponse may run
                     // off the caller's context, for example off Unity's main thread.
                     obj = await _client.Post<UpdateBookmarkRequest, UpdateBookmarkResponse>("UpdateBookmark", "/Bookmark/updateBookmark", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                // The lock is released only when its count is zero. With any other count the
+                // The lock is released only when this call acquired it. Otherwise the
                 // release is skipped.
-                if (_lock.CurrentCount == 0)
+                if (locked)
                     _lock.Release();
                 // This runs in finally, so listeners are always told, even after a failure or
                 // cancellation. In those cases obj is still null.
@@ -50,16 +52,18 @@ namespace Belsavio.DataModels
         {
             OnRequest("SendChatMessage", arg);
             SendChatMessageResponse obj = null;
+            bool locked = false;
             try
             {
                 // The same single-call lock is used here as for every other endpoint, so chat
                 // calls queue behind bookmark and city calls.
                 await _lock.WaitAsync(ct);
+                locked = true;
                     obj = await _client.Post<SendChatMessageRequest, SendChatMessageResponse>("SendChatMessage", "/Chat/sendChatMessage", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0)
+                if (locked)
                     _lock.Release();
                 OnResponse("SendChatMessage", obj);
             }
@@ -74,14 +78,16 @@ namespace Belsavio.DataModels
         {
             OnRequest("GetChatEngineTicket", arg);
             GetChatEngineTicketResponse obj = null;
+            bool locked = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                locked = true;
                     obj = await _client.Post<GetChatEngineTicketRequest, GetChatEngineTicketResponse>("GetChatEngineTicket", "/Chat/getChatEngineTicket", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0)
+                if (locked)
                     _lock.Release();
                 OnResponse("GetChatEngineTicket", obj);
             }
@@ -92,14 +98,16 @@ namespace Belsavio.DataModels
         {
             OnRequest("TranslateChatMessage", arg);
             TranslateChatMessageResponse obj = null;
+            bool locked = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                locked = true;
                     obj = await _client.Post<TranslateChatMessageRequest, TranslateChatMessageResponse>("TranslateChatMessage", "/Chat/translateChatMessage", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0)
+                if (locked)
                     _lock.Release();
                 OnResponse("TranslateChatMessage", obj);
             }
@@ -116,14 +124,16 @@ namespace Belsavio.DataModels
             // order fails.
             OnRequest("CreateBuilding", arg);
             CreateBuildingResponse obj = null;
+            bool locked = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                locked = true;
                     obj = await _client.Post<CreateBuildingRequest, CreateBuildingResponse>("CreateBuilding", "/City/createBuilding", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0)
+                if (locked)
                     _lock.Release();
                 OnResponse("CreateBuilding", obj);
             }
