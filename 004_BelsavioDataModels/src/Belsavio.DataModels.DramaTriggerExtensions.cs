@@ -202,8 +202,8 @@ namespace Belsavio.DataModels
         private static bool Matches(DramaTriggerConditionHeroStatusType p1, DramaTriggerConditionHeroStatusType p2)
         {
             return p1.StatusType == p2.StatusType
-                && ((p2.BattleIncrementsRatio == null) || (p1.BattleIncrementsRatio.Value >= p2.BattleIncrementsRatio.Value))
-                && ((p2.BossIncrementsRatio == null) || (p1.BossIncrementsRatio.Value >= p2.BossIncrementsRatio.Value))
+                && ((p2.BattleIncrementsRatio == null) || (p1.BattleIncrementsRatio >= p2.BattleIncrementsRatio))
+                && ((p2.BossIncrementsRatio == null) || (p1.BossIncrementsRatio >= p2.BossIncrementsRatio))
                 ;
         }
 
