@@ -30,7 +30,7 @@ namespace Belsavio.Models
 				}
 				else if (x.StartsWith("/onetime_token="))
 				{
-					onetime_token = x.Split('=')[1];
+					onetime_token = x.Split(new[] { '=' }, 2)[1];
 				}
 			}
 
