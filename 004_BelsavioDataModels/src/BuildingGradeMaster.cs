@@ -30,7 +30,7 @@ namespace Belsavio.DataModels
             var abilities = GetAbilityDisplays();
             // An ability is dropped only when prevGrade holds one that Equals it, so a changed
             // value at the same index still counts as new.
-            return ((prevGrade == null) ? abilities : abilities.Where(x => !prevGrade.Abilities.Any(y => y.Equals(x))));
+            return ((prevGrade == null) ? abilities : AbilityDisplay.Create(Abilities.Where(x => !prevGrade.Abilities.Any(y => y.Equals(x))).ToArray(), _masters).ReorderForDisplay());
         }
 
         /// <summary>
@@ -48,11 +48,13 @@ namespace Belsavio.DataModels
                     yield return new RequirementBuilding(requiredCondition);
                 }
             }
-            // RequiredResources has no null check, so a grade without resources must hold an empty
-            // array or enumeration throws.
-            foreach (var requiredResource in RequiredResources)
+            // RequiredResources is null-checked as well, since a grade without resources may hold null.
+            if (RequiredResources != null)
             {
-                yield return new RequirementResource(requiredResource);
+                foreach (var requiredResource in RequiredResources)
+                {
+                    yield return new RequirementResource(requiredResource);
+                }
             }
             if (RequiredConsumables != null)
             {
