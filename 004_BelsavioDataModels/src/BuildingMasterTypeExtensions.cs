@@ -10,9 +10,9 @@ namespace Belsavio.DataModels
         {
             switch (t)
             {
-                case global::Belsavio.BuildingMasterType.Stronghold:
-                case global::Belsavio.BuildingMasterType.Wall:
-                case global::Belsavio.BuildingMasterType.Academy:
+                case BuildingMasterType.Stronghold:
+                case BuildingMasterType.Wall:
+                case BuildingMasterType.Academy:
                     return false;
                 default:
                     return true;
