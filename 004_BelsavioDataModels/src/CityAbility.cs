@@ -227,7 +227,7 @@ namespace Belsavio.DataModels
 
                 // The job's parameter is re-typed as Boost, so the item adds to the boost share
                 // rather than the base gain.
-                yield return new AbilityIndexedValue(gainType, itemBoost.Percentage ?? 0);
+                yield return new AbilityIndexedValue(gainType, itemBoost?.Percentage ?? 0);
             }
 
             // 名誉称号
