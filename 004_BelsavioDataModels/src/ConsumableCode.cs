@@ -87,7 +87,7 @@ namespace Belsavio.DataModels
         /// </summary>
         internal ConsumableCode(ConsumableType type, int pCode, short variation)
         {
-            _value = (((pCode & 0xFFFF) << 20));
+            _value = ((((long)(pCode & 0xFFFF)) << 20));
             _value |= (((int)type) & 0xF) << 0;
             _value |= (((variation & 0xFFFF)) << 4);
         }
