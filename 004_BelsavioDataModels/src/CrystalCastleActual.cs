@@ -58,7 +58,16 @@ namespace Belsavio.DataModels
 						case DataModels.DominatingStatus.Protecting:
 							return this.ProtectionJob?.FinishDate;
 						case DataModels.DominatingStatus.Dominating:
-							return this.DominatingFinishDate.Value < this.WarEvent.EndDate ? this.DominatingFinishDate.Value : this.WarEvent.EndDate;
+							var eventEnd = this.WarEvent?.EndDate;
+							if (this.DominatingFinishDate == null)
+							{
+								return eventEnd;
+							}
+							if (eventEnd == null)
+							{
+								return this.DominatingFinishDate;
+							}
+							return this.DominatingFinishDate.Value < eventEnd.Value ? this.DominatingFinishDate.Value : eventEnd.Value;
 						case DataModels.DominatingStatus.Freedom:
 							return this.WarEvent.EndDate;
 					}
@@ -84,6 +93,10 @@ namespace Belsavio.DataModels
 						case DataModels.DominatingStatus.Dominating:
 							// The start is derived backwards from the finish: finish 12:00 with a
 							// 3600-second timer gives 11:00.
+							if (this.DominatingFinishDate == null || this.WarEvent == null)
+							{
+								return null;
+							}
 							TimeSpan timerSpan = TimeSpan.FromSeconds(this.WarEvent.DominatingTimerSeconds);
 							return this.DominatingFinishDate.Value- timerSpan;
 						case DataModels.DominatingStatus.Freedom:
