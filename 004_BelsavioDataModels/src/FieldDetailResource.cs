@@ -14,7 +14,7 @@ namespace Belsavio.DataModels
         /// <summary>
         /// With no job, or a job that is not an IExpiration, the tile never expires.
         /// </summary>
-        protected override System.DateTimeOffset GetExpiredDate() => ((IExpiration)Job)?.ExpiredDate ?? ExpirationExtensions.Eternal;
+        protected override System.DateTimeOffset GetExpiredDate() => (Job as IExpiration)?.ExpiredDate ?? ExpirationExtensions.Eternal;
         public JobCollection JobCollection { get { return Job as JobCollection; } }
         public override int? DisplayGrade { get{ return FieldResourceMaster.Level; } }
         public override string DisplayName { get { return FieldResourceMaster.Name; } }
