@@ -30,10 +30,11 @@ namespace Belsavio.DataModels
 			if (craftedEquipments != null) this.CraftedEquipments = craftedEquipments.Select(a => a.DeepClone()).ToArray();
 		}
 		/// <summary>
-		/// Copy constructor: a null array on the source throws ArgumentNullException.
+		/// Copy constructor: a null array on the source gives a copy with a null array.
 		/// </summary>
-		public	GetCraftedEquipmentHistoryResponse(GetCraftedEquipmentHistoryResponse x) : this(x.CraftedEquipments)
+		public	GetCraftedEquipmentHistoryResponse(GetCraftedEquipmentHistoryResponse x) : this()
 		{
+			if (x.CraftedEquipments != null) this.CraftedEquipments = x.CraftedEquipments.Select(a => a.DeepClone()).ToArray();
 		}
 		static	GetCraftedEquipmentHistoryResponse()
 		{
