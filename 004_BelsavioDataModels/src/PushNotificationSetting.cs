@@ -4,8 +4,8 @@ using GeneratedCommon.Reflection;
 namespace Belsavio.DataModels
 {
 	/// <summary>
-	/// Equality looks only at EnableMode; Type is ignored, so settings of different categories with
-	/// the same mode compare equal.
+	/// Equality looks at both Type and EnableMode, so settings of different categories with
+	/// the same mode compare unequal.
 	/// </summary>
 	public class PushNotificationSetting : IEquatable<PushNotificationSetting>, IRecordAccessor
 	{
@@ -14,11 +14,11 @@ namespace Belsavio.DataModels
 		/// </summary>
 		public bool Equals(PushNotificationSetting other)
 		{
-			return EnableMode == other.EnableMode;
+			return Type == other.Type && EnableMode == other.EnableMode;
 		}
 
 		/// <summary>
-		/// Type is not part of equality; a change here alone does not make two settings unequal.
+		/// Type is part of equality; a change here alone makes two settings unequal.
 		/// </summary>
 		public PushNotificationCategoryType Type { get; set; }
 		public PushNotificationEnabledMode EnableMode { get; set; }
