@@ -23,7 +23,7 @@ namespace Belsavio.DataModels
         {
             User user = _inventories.User.Item;
             // Self is tested first, so the player's own summoner is never reported as allied.
-            if(Summoner.GetRelationship(user) == UserRelationship.Self) return UserRelationship.Self;
+            if(Summoner != null && Summoner.GetRelationship(user) == UserRelationship.Self) return UserRelationship.Self;
             // Alliance membership counts only when the user has an alliance and the ids match; a
             // null summoner alliance never matches.
             if(user.HasAlliance && SummonerAlliance?.Id == user.Alliance.Id) return UserRelationship.Allied;
