@@ -53,11 +53,11 @@ _masters;
 
 public void InvalidateAbilities(){
 _abilities=new IndexedDictionary();
+_friendshipPointLevelIndex.Clear();
 }
 
 public IEnumerable<AbilityIndexedValue>GetSkillAbilities(){
-// A null skill array yields no abilities. The used skill point methods, however, would throw on
-// null.
+// A null skill array yields no abilities, and the used skill point methods count it as zero.
 if(Skills==null)yield break;
 
 foreach(var s in Skills){
@@ -107,10 +107,11 @@ foreach(var a in st)yield return a;
 }
 
 IEnumerable<AbilityIndexedValue>GetValiantTemplateGradeAbilities(){
-// Unlike GetValiantAbilities, this has no null check on FriendshipPoints.
-return FriendshipPoints.Select(p=>
+// Like GetValiantAbilities, a null FriendshipPoints yields no abilities.
+return FriendshipPoints?.Select(p=>
 GetTemplateGradeAbilityMaster(p.Id,p.Grade))
-.Where(master=>master!=null).SelectMany(master=>master.Abilities);
+.Where(master=>master!=null).SelectMany(master=>master.Abilities)
+??Enumerable.Empty<AbilityIndexedValue>();
 }
 
 IEnumerable<AbilityIndexedValue>GetValiantAbilities(){
@@ -183,7 +184,7 @@ masters);
 var templateMaster=Masters.GetValiantTemplate(first.ValiantTemplateId);
 // A template with no friendship entry counts as grade 0, so only sources requiring grade 0 or less
 // pass the filter.
-var grade=(FriendshipPoints.FirstOrDefault(p=>p.Id==templateMaster.Id)
+var grade=(FriendshipPoints?.FirstOrDefault(p=>p.Id==templateMaster.Id)
 ?.Grade) ??0;
 
 foreach(var ability in masters
@@ -295,8 +296,8 @@ return GetFriendshipPointLevelMasters(id)
 }
 
 internal int GetFriendshipPointLevelIndex(int id){
-// Results are cached per template id and never cleared in this class, so later changes to points
-// or grade are not seen by this lookup.
+// Results are cached per template id and cleared by InvalidateAbilities, so later changes to points
+// or grade are seen after the next invalidation.
 if(_friendshipPointLevelIndex.ContainsKey(id))
 return _friendshipPointLevelIndex[id];
 
@@ -470,11 +471,11 @@ return CurrentLevelMaster.SkillPoints.Select(x=>x.Value).Sum();
 }
 
 public int GetUsedSkillPoint(int treeId){
-return Skills.Where(x=>x.TreeId==treeId).Select(x=>x.Grade).Sum();
+return Skills?.Where(x=>x.TreeId==treeId).Select(x=>x.Grade).Sum()??0;
 }
 
 public int GetUsedSkillPoint(){
-return Skills.Select(x=>x.Grade).Sum();
+return Skills?.Select(x=>x.Grade).Sum()??0;
 }
 
 public int GetAvailableSkillPoint(int treeId){
