@@ -23,8 +23,8 @@ namespace Belsavio.DataModels
         {
             get
             {
-                // int.MinValue marks "not computed". The index is cached once and not recomputed
-                // when Exp changes later.
+                // int.MinValue marks "not computed". The index is cached and recomputed
+                // after Exp changes.
                 if (_levelIndex == int.MinValue)
                     _levelIndex = LevelIndexExtension.GetLevelIndex(this.ValiantMaster.LevelMasters, Exp);
                 return _levelIndex;
@@ -51,7 +51,8 @@ namespace Belsavio.DataModels
         public int OwnerUserId { get; set; }
         public int MasterId { get; set; }
         public int TemplateId { get; set; }
-        public long Exp { get; set; }
+        public long Exp { get => _exp; set { _exp = value; _levelIndex = int.MinValue; } }
+        long _exp;
 
         int _levelIndex = int.MinValue;
 
