@@ -17,18 +17,20 @@ namespace Belsavio.DataModels
             // later waits or is cancelled.
             OnRequest("GetAllianceBoardItems", null);
             GetAllianceBoardItemsResponse response = null;
+            var acquired = false;
             try
             {
                 // Cancelling ct while waiting here throws before any post is sent, so response
                 // stays null.
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 // ConfigureAwait(false) lets the rest of the method, including both hooks in
                 // finally, resume off the calling context.
                 response = await _client.Post<Null, GetAllianceBoardItemsResponse>("GetAllianceBoardItems", "/Alliance/getAllianceBoardItems", null, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 // This runs on success and on failure alike. After an exception or cancellation,
                 // response is null, so hook handlers must accept null.
                 OnResponse("GetAllianceBoardItems", response);
@@ -43,15 +45,17 @@ namespace Belsavio.DataModels
         {
             OnRequest("NotifyAllianceBoardItem", arg);
             Null response = null;
+            var acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 // The false argument is passed unchanged for every alliance call here.
                 response = await _client.Post<NotifyAllianceBoardItemRequest, Null>("NotifyAllianceBoardItem", "/Alliance/notifyAllianceBoardItem", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("NotifyAllianceBoardItem", response);
             }
             return response;
@@ -61,14 +65,16 @@ namespace Belsavio.DataModels
         {
             OnRequest("GetAllianceMissions", null);
             GetAllianceMissionsResponse response = null;
+            var acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 response = await _client.Post<Null, GetAllianceMissionsResponse>("GetAllianceMissions", "/Alliance/getAllianceMissions", null, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("GetAllianceMissions", response);
             }
             return response;
@@ -78,14 +84,16 @@ namespace Belsavio.DataModels
         {
             OnRequest("GetAllianceMissionHistories", null);
             GetAllianceMissionHistoriesResponse response = null;
+            var acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 response = await _client.Post<Null, GetAllianceMissionHistoriesResponse>("GetAllianceMissionHistories", "/Alliance/getAllianceMissionHistories", null, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("GetAllianceMissionHistories", response);
             }
             return response;
@@ -98,14 +106,16 @@ namespace Belsavio.DataModels
         {
             OnRequest("ReadAllianceMissionResult", arg);
             ReadAllianceMissionResultResponse response = null;
+            var acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 response = await _client.Post<ReadAllianceMissionResultRequest, ReadAllianceMissionResultResponse>("ReadAllianceMissionResult", "/Alliance/readAllianceMissionResult", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("ReadAllianceMissionResult", response);
             }
             return response;
