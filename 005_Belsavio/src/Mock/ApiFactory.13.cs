@@ -290,15 +290,13 @@ namespace Belsavio.Mock
 			// range even when the master defines fewer abilities, e.g. nodeId 4 with 2 abilities
 			// gives a length of 5.
 			var tmpAbilities = new AbilityIndexedValue[ Math.Max( nodeId + 1, abilities.Length ) ];
-			if ( 0 < treeLearning.Level )
-				Array.Copy( abilities, tmpAbilities, Math.Min( tmpAbilities.Length, abilities.Length ) );
+			Array.Copy( abilities, tmpAbilities, Math.Min( tmpAbilities.Length, abilities.Length ) );
 
-			// tmpAbilities is only filled from the master when the stored level is above zero, so
-			// at level zero this slot holds a default value and the boss-attack check reads that
-			// default.
+			// tmpAbilities is filled from the master, so this slot holds the master's ability for
+			// nodeId, or a default value when the master defines fewer abilities.
 			var target = tmpAbilities[ nodeId ];
 
-			if (target.Index.ParameterCode == ParameterCode.BossAttack)
+			if (target.Index.ParameterCode == ParameterCode.BossAttack && treeLearningMaster.ValiantMasterId.HasValue)
 			{
 				var valiantMasterId = treeLearningMaster.ValiantMasterId;
 				var valiantMaster = valiantMasterId.HasValue ? _masterDataRepository.Valiants[ valiantMasterId.Value ] : null;
