@@ -177,11 +177,11 @@ namespace Belsavio.Mock
             // on the same object.
             changeable.Update(valiant, false);
 
-            // First throws if no ability item has value 7, and likewise value 13 below.
-            var life = valiant.Abilities.Items.First(x => x.Value == 7).Value;
+            // First throws if no ability item has index 7, and likewise index 13 below.
+            var life = valiant.Abilities.Items.First(x => x.Index == 7).Value;
             // The maximum is capped at 50; with life 120, current is 60, max 50, base 120.
             var lifeMax = Math.Min(50, life);
-            var energy = valiant.Abilities.Items.First(x => x.Value == 13).Value;
+            var energy = valiant.Abilities.Items.First(x => x.Index == 13).Value;
             // Energy starts at its full value, with the maximum capped at 600.
             var energyMax = Math.Min(600, energy);
             var serverTime = DateTime.Now;
@@ -261,10 +261,9 @@ namespace Belsavio.Mock
                 sequrity.AbilityLearningTrees.Update(tree);
             }
 
-            // Observable.Never never emits or completes, so ToTask never finishes and this
-            // continuation never runs; the returned task stays pending while the table changes
-            // above are already applied.
-            return Observable.Never<object>()
+            // Observable.Return emits once and completes, so ToTask finishes and this
+            // continuation reports the table changes applied above.
+            return Observable.Return<object>(null)
                 .ToTask()
                 .ContinueWith(b => new UpgradeSkillResponse(syncDiff.Confirm()));
         }
