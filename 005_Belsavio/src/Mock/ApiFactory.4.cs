@@ -415,7 +415,7 @@ namespace Belsavio.Mock
 		{
 			foreach (var equip in new[] { arg.EquipmentId })
 			{
-				var target = reposytory.Valiants.Items.FirstOrDefault(_ => _.Id == equip);
+				var target = reposytory.Valiants.Items.FirstOrDefault(_ => _.GetSlots(BodyPart.RightHand | BodyPart.LeftHand).Any(s => s.EquipmentId == equip));
 				if (target == null)
 					continue;
 				// Only Weapon and Shield slots are searched. Equipment in any other slot is left
