@@ -92,7 +92,7 @@ namespace Belsavio.Tests
             Assert.True(upgrade.CanUpgrade);
             await city.CreateBuildingAsync(place, content.Outline.MasterId, false);
             Assert.Equal(content.Outline.MasterId, game.City.GetBuildingAt(place).Item.MasterId);
-            await GameModelCityTests.Until(() => game.City.GetBuildingAt(place).Item.Grade == 2);
+            await GameModelCityTests.Until(() => game.City.GetBuildingAt(place).Item.Grade == 1);
         });
 
         // The summary's soldier detail page for the offense soldiers opens on its view's first tab, all troops (Any), whose

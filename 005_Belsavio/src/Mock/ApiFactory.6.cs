@@ -54,7 +54,7 @@ namespace Belsavio.Mock
 
 
             // Every new building takes this fixed time, whatever its master. The created building
-            // always starts at grade 2.
+            // always starts at grade 1.
             const int requiredSeconds = 10;
 
             // 建築する
@@ -64,7 +64,7 @@ namespace Belsavio.Mock
             }
 
             // The building stands at grade 0 while it is built (the job's end tells a new building by it), and its job's
-            // end brings it to grade 2.
+            // end brings it to grade 1.
             var building = new BuildingOutline(arg.MasterId, arg.PlaceId, 0);
             syncDiff.Add(SyncRepositoryProperties.BuildingOutlines, building);
 
@@ -73,11 +73,11 @@ namespace Belsavio.Mock
                 true,
                 arg.Instantly ? 0 : requiredSeconds,
                 arg.MasterId,
-                2);
+                1);
 
             job.Task.OnSuccess(() =>
             {
-                building.Grade = 2;
+                building.Grade = 1;
                 syncDiff.Update(SyncRepositoryProperties.BuildingOutlines, building);
             }).FireAndForget();
 
