@@ -150,7 +150,6 @@ namespace Belsavio.Mock
       {
         syncDiff.AddEquipment(ce.Equipment);
       }
-      syncDiff.AddEquipment(ce.Equipment);
       syncDiff.Receive(ce.Rewards);
       if (ce.Enhancer != null) syncDiff.UpdateEnhancers(ce.Enhancer);
 
