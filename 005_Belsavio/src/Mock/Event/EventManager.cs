@@ -245,14 +245,14 @@ namespace Belsavio.Mock.Event
         }
 
         /// <summary>
-        /// Returns currently open events whose ids the sync data already holds.
+        /// Returns events the sync data holds whose ids are no longer among the currently open events.
         /// </summary>
         public IEnumerable<RankingEventOutline> GetRemovingRankingEvents()
         {
             // syncデータに含まれるイベントを取得する
             var syncOutlines = _sync.RankingEventOutlines.Items;
             var outlines = Outlines;
-            return outlines.Intersect(syncOutlines, IdComparer<RankingEventOutline>.Instance).ToArray();
+            return syncOutlines.Except(outlines, IdComparer<RankingEventOutline>.Instance).ToArray();
         }
         
         /// <summary>
