@@ -52,6 +52,8 @@ namespace Belsavio.Mock.Field
             var time = earliest - _time.CurrentServerTime;
             if (time.Ticks < 0)
                 time = TimeSpan.FromMilliseconds(1);
+            else if (time.TotalMilliseconds > int.MaxValue)
+                time = TimeSpan.FromMilliseconds(int.MaxValue);
 
             Task.Delay(time, _cts.Token).Then(_ => Update()).FireAndForget();
         }
