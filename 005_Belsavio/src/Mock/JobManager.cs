@@ -74,7 +74,7 @@ namespace Belsavio.Mock
 
         /// <summary>
         /// Ids start at 1 and are never reused in this instance. Jobs restored in the constructor
-        /// keep their own ids, which this counter does not skip past.
+        /// keep their own ids, and this counter starts past the highest of them.
         /// </summary>
         int _jobId = 1;
         List<JobTask> _jobs = new List<JobTask>();
@@ -91,7 +91,10 @@ namespace Belsavio.Mock
             // Rebuilds tasks for jobs already in the repository so they finish and flush like new
             // ones.
             if (Jobs.Any())
+            {
                 _jobs.AddRange(Jobs.Select(x => new JobTask(x)));
+                _jobId = Math.Max(_jobId, Jobs.Max(x => x.OriginalId) + 1);
+            }
         }
 
         public void Update()
