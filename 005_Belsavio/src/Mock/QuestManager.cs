@@ -85,7 +85,7 @@ namespace Belsavio.Mock
             }
             
             // ランダムに完了したクエストを作る
-            for (var i = 0; i < 10; i++) CompletedQuest(_quests[_random.Next(0, _quests.Count)]);
+            for (var i = 0; i < 10; i++) { var pick = _quests[_random.Next(0, _quests.Count)]; if (pick.IsCompleted != true) CompletedQuest(pick); }
             
             // 初めてガイドセットする
             _firstSituationInfo = InitializeFirstSituationInfo();
