@@ -227,12 +227,12 @@ namespace Belsavio.Mock
 		{
 			var repository = syncDiff.Repository;
 			var currentEquipments = repository.Equipments.Items;
-			// New equipment ids are handed out as maxId, maxId+1, and so on, with the
-			// post-increment inside the lambda. Max throws when the player has no equipment.
-			var maxId = currentEquipments.Max(x => x.Id);
+			// New equipment ids are handed out as maxId+1, maxId+2, and so on, with the
+			// pre-increment inside the lambda. maxId is the default id when the player has no equipment.
+			var maxId = currentEquipments.Select(x => x.Id).DefaultIfEmpty().Max();
 			// The ids are assigned once, because ToArray forces the Select to run here before
 			// AddEquipments iterates.
-			var equipments = rewards.Select(x => x.GetEquipment(maxId++)).ToArray();
+			var equipments = rewards.Select(x => x.GetEquipment(++maxId)).ToArray();
 
 			syncDiff.AddEquipments(equipments);
 		}
