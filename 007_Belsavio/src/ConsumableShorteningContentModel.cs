@@ -83,7 +83,7 @@ namespace Belsavio
 			{
 				// This is the time until the remaining job time falls to the next shorter item's
 				// seconds. For example, 600 s remaining with a 300 s shorter item gives 300 s.
-				if (_nextShorterShorteningSeconds == null || RelatedJob.Item == null)
+				if (_nextShorterShorteningSeconds == null || RelatedJob?.Item == null)
 					return null;
 
 				var ttns = TimeSpan.FromSeconds(
