@@ -19,8 +19,6 @@ namespace Belsavio.Models
     /// </summary>
     public class AllianceModel : ChildModelBase
     {
-        bool _hasAlliance = false;
-
         async Task AdministerAsync(IEnumerable<AllianceAdministration> administrations)
         {
             await Api.AdministerAllianceAsync(administrations.ToArray()).OnSuccess(r =>
@@ -47,7 +45,7 @@ namespace Belsavio.Models
                 {
                     // When the response carries no detail, the holder is cleared. This branch only
                     // runs when MyAllianceDetail already holds a value.
-                    _myAllianceDetail.Remove(detail);
+                    _myAllianceDetail.Remove(MyAllianceDetail.Item);
                 }
             });
         }
@@ -224,17 +222,16 @@ namespace Belsavio.Models
         public IObservable<bool> HasAllianceChanged =>
             Observable.Create<bool>(e =>
             {
-                // This is a shared field, not a per-subscriber local. Each new subscription resets
-                // it, and all subscriptions update the same value.
-                _hasAlliance = Player.Item?.HasAlliance ?? false;
+                // This is a per-subscriber local, so each subscription tracks its own last value.
+                var hasAlliance = Player.Item?.HasAlliance ?? false;
                 var d = Player.ItemChanged().Where(x => x is not null)
                     .Subscribe(x =>
                     {
                         // Emits only when the value actually changes, so repeated user updates
                         // with the same alliance state stay silent.
-                        if (_hasAlliance != x.HasAlliance)
+                        if (hasAlliance != x.HasAlliance)
                         {
-                            _hasAlliance = x.HasAlliance;
+                            hasAlliance = x.HasAlliance;
                             e.OnNext(x.HasAlliance);
                         }
                     });
