@@ -111,10 +111,10 @@ namespace Belsavio.Models
             internal set
             {
                 // Matching is by GroupId rather than reference, since the passed model may be
-                // stale. Groups.First() throws when Groups is empty.
+                // stale. With Groups empty the target is null.
                 var target = value != null
-                    ? Groups.FirstOrDefault(x => x.GroupId == value.GroupId) ?? Groups.First()
-                    : Groups.First();
+                    ? Groups.FirstOrDefault(x => x.GroupId == value.GroupId) ?? Groups.FirstOrDefault()
+                    : Groups.FirstOrDefault();
 
                 // Skipping an unchanged target avoids touching every group's IsSelected flag.
                 if (_selectedGroup == target) return;
