@@ -245,7 +245,7 @@ namespace Belsavio.Models
 			// The newest bucket is the hour of the march just added, because this runs only when
 			// KeyAdded fires.
 			var now = _marchFieldBossStatistics.Keys.Last();
-			while (_marchFieldBossStatistics.Keys.First() - now > TimeSpan.FromHours(32)) _marchFieldBossStatistics.Remove(_marchFieldBossStatistics.Keys.First());
+			while (now - _marchFieldBossStatistics.Keys.First() > TimeSpan.FromHours(32)) _marchFieldBossStatistics.Remove(_marchFieldBossStatistics.Keys.First());
 			if (_marchFieldBossStatistics.Keys.Count() < 24) return false;
 			// For example, 24 separate hours with 21 boss marches each meet the threshold, but 24
 			// hours with exactly 20 each do not.
