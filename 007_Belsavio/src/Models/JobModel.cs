@@ -49,7 +49,7 @@ namespace Belsavio.Models
         /// <summary>
         /// Stops a pending wait so no completion check reaches the server after logout.
         /// </summary>
-        protected override void OnLoggingOut() => _cts?.Cancel();
+        protected override void OnLoggingOut() => CancelCheckJobCompletion();
 
         private void JobCompleted(Job job)
         {
