@@ -235,7 +235,7 @@ namespace Belsavio.Models
 			Masters.ClearMemory();
 			_option = new LoginOption(TorvatraAccount);
 			OpeningProgress.State = OpeningProgress.OpeningState.TransmigrateDrama;
-			_loginState = LoginState.LoggedIn;
+			_loginState = LoginState.LoggedOut;
 			return Task.CompletedTask;
 		}
 
@@ -400,9 +400,9 @@ namespace Belsavio.Models
 
 		async Task<int> LoginAsync(Channel<StartupProgress> channel, CancellationToken ct)
 		{
-			// A prior session is ended first, which also cancels any running login and clears the
-			// force-logout id.
-			if (_loginState != LoginState.LoggedOut) Logout();
+			// A prior session is ended first, which also clears the force-logout id; the running
+			// login is left uncancelled.
+			if (_loginState != LoginState.LoggedOut) Logout(false);
 
 			var token = await LoginAsync();
 			_loginState = LoginState.LoggingIn;
