@@ -471,8 +471,8 @@ namespace Belsavio.Models
 			var folder = this.Storage.OpenFolder("Option");
 			var storage = new LocalFolderKeyValueStorage(folder);
 			// Settings are written only here; changes made through the properties are lost unless
-			// this is called. If Config was never read, _config is still null.
-			storage.Write(this._configStorageKey, _serializer.SerializeToString(this._config));
+			// this is called. If Config was never read, it is loaded first.
+			storage.Write(this._configStorageKey, _serializer.SerializeToString(this.Config));
 		}
 		private static readonly PushNotificationCategoryType[] PushNotificationCategoryOrder = new[]
 		{
@@ -585,11 +585,10 @@ namespace Belsavio.Models
 				{
 					this._pushNotifications[i].Flush();
 				}
-				// The live objects become the new baseline rather than copies, so later in-place
-				// edits to SleepMode or the threshold option also change the baseline and then
-				// compare as unchanged; assign fresh objects to make an edit count as a change.
-				this._originalSleepMode = this.SleepMode;
-				this._originalThresholdToSendPushNotificationOption = this.ThresholdToSendPushNotificationOption;
+				// Deep copies of the live objects become the new baseline, so later in-place
+				// edits to SleepMode or the threshold option count as changes.
+				this._originalSleepMode = this.SleepMode.DeepClone();
+				this._originalThresholdToSendPushNotificationOption = this.ThresholdToSendPushNotificationOption.DeepClone();
 			}
 		}
 		public PlayerConfig PlayerConfig { get; set; }
