@@ -18,10 +18,10 @@ public class PrisonModel(CityModel cityModel)
     /// </summary>
     private BuildingOutline PrisonBuildingOutline => _parent.GetBuildings().FirstOrDefault(x => x.BuildingMaster.Discriminator == BuildingMasterType.Prison);
     /// <summary>
-    /// EmptyIfNull only covers the displays call; with no prison building the null-conditional
-    /// still yields null.
+    /// EmptyIfNull covers the displays call and also the case of no prison building,
+    /// so an empty sequence is returned instead of null.
     /// </summary>
-    public IEnumerable<AbilityDisplay> CapturingAbilityDisplays() => PrisonBuildingOutline?.GetCapturingAbilityDisplays().EmptyIfNull();
+    public IEnumerable<AbilityDisplay> CapturingAbilityDisplays() => (PrisonBuildingOutline?.GetCapturingAbilityDisplays()).EmptyIfNull();
     public int MaxPrisonerLevel => JobRepository.MaxPrisonerLevel;
     public INotifyItemChangedInventory<JobCapturing> CapturingJobs => JobRepository.CapturingJobs;
 }
