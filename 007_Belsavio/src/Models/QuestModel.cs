@@ -469,7 +469,7 @@ namespace Belsavio.Models
                 // across every hint; the label comes from that master's NextLabel.
                 DramaMaster dramaMaster = Parent.Masters.Hints
                     .SelectMany(x => x.DramaMasters)
-                    .FirstOrDefault(x => x.Id == PrevDramaId);
+                    .FirstOrDefault(x => x != null && x.Id == PrevDramaId);
 
                 // 前回のドラマ情報が見つからない場合は無効
                 if (dramaMaster != null)
