@@ -87,7 +87,7 @@ namespace Belsavio.Models
         /// <returns>分割されたアセットの IResourceInfo</returns>
         internal IEnumerable<IResourceInfo> GetSplitedResourceInfos(string path) =>
                _resourceDictionary.Keys
-                .Select(x => Regex.Match(x, string.Format(@"{0}\.part(\d*)", path)))
+                .Select(x => Regex.Match(x, string.Format(@"{0}\.part(\d*)", ResourcePathToName(path))))
                 .Where(x => x.Success)
                 .OrderBy(x => x.Value)
                 .Select(x => GetResourceInfo(x.Value));
