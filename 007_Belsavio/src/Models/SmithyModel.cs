@@ -136,7 +136,7 @@ namespace Belsavio.Models
         /// Returns the first series whose material ids include this material, or null when none
         /// does.
         /// </summary>
-        public EquipmentSeriesMaster GetEquipmentSeriesMaster(Material material) => this.Parent.Masters.EquipmentSeriess.Where(s => s.MaterialMasterIds.Contains(material.Id)).FirstOrDefault();
+        public EquipmentSeriesMaster GetEquipmentSeriesMaster(Material material) => this.Parent.Masters.EquipmentSeriess.Where(s => s.MaterialMasterIds.Contains(material.MasterId)).FirstOrDefault();
         #endregion
 
         #region HttpRequests
@@ -287,9 +287,9 @@ namespace Belsavio.Models
             switch (sort.SortType)
             {
                 case ItemSortType.Level:
-                    return sort.IsDescending ? EquipmentRecipeMasterSortType.DescendingRarity : EquipmentRecipeMasterSortType.AscendingRarity;
-                case ItemSortType.Rarity:
                     return sort.IsDescending ? EquipmentRecipeMasterSortType.DescendingLevel : EquipmentRecipeMasterSortType.AscendingLevel;
+                case ItemSortType.Rarity:
+                    return sort.IsDescending ? EquipmentRecipeMasterSortType.DescendingRarity : EquipmentRecipeMasterSortType.AscendingRarity;
                 case ItemSortType.Recommend:
                     return EquipmentRecipeMasterSortType.Recommend;
                 default:
