@@ -104,6 +104,7 @@ namespace Belsavio.Pages.Chat
 
         protected override void OnFirstAttaching()
         {
+            this.SelectedIndex = this.Model.SelectedIndex;
             WarningState = GetWarningStatus();
             {
                 // Both sources are reduced to Unit so that either change causes one recomputation
