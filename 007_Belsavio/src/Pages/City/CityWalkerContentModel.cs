@@ -171,6 +171,7 @@ namespace Belsavio.Pages.City
                     else
                     {
                         // 逃げ道がないタイプ (NodeがOn=0)
+                        if (prevNode == null) break;
                         prevNode = null;
                     }
                 }
