@@ -53,8 +53,11 @@ namespace Belsavio.Pages.Field
 			{
 				ClearAttackingFieldBossPositions();
 			}
-			// Every job's destination is added, whatever its march type.
-			_attackingFieldBossPositions.Add(job.Destination);
+			// Only field-boss attack destinations are added.
+			if (job.MarchType == MarchType.GoFieldBoss)
+			{
+				_attackingFieldBossPositions.Add(job.Destination);
+			}
 		}
 
 		private async Task<HashSet<PositionIndex>> GetAttackingFieldBossPositions(int playerId, CancellationToken ct)
