@@ -84,6 +84,11 @@ namespace Belsavio.Pages.Field
 				return false;
 			}
 
+			if (a == null)
+			{
+				return true;
+			}
+
 			// The level must match in both search modes.
 			if (a.Level != b.Level)
 			{
