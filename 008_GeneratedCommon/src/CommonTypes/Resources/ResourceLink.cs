@@ -15,7 +15,7 @@ namespace GeneratedCommon.CommonTypes.Resources
         {
             get
             {
-                // The match is case-sensitive and exact, so ".PNG" and ".jpg" fall through to
+                // The match is case-sensitive and exact, so ".PNG" and ".JPG" fall through to
                 // null. A null Url also yields null.
                 switch (Path.GetExtension(Url))
                 {
@@ -23,6 +23,7 @@ namespace GeneratedCommon.CommonTypes.Resources
                         return "application/vnd.unity";
                     case ".png":
                         return "image/png";
+                    case ".jpg":
                     case ".jpeg":
                         return "image/jpeg";
                     case ".gif":
