@@ -325,9 +325,14 @@ namespace GeneratedCommon.Rts.Channels
                 /// </summary>
                 public ValueTask<Null> OnSync()
                 {
-                    Sync.TrySetResult(null);
-                    return Message.Task;
+                    lock (_sourceLock)
+                    {
+                        Sync.TrySetResult(null);
+                        return Message.Task;
+                    }
                 }
+
+                private readonly object _sourceLock = new object();
 
                 public ValueTask<TResponse> OnPrompt()
                 {
@@ -433,8 +438,11 @@ namespace GeneratedCommon.Rts.Channels
                 /// </summary>
                 public ValueTask<Null> OnMessage()
                 {
-                    Message.TrySetResult(null);
-                    return Sync.Task;
+                    lock (_sourceLock)
+                    {
+                        Message.TrySetResult(null);
+                        return Sync.Task;
+                    }
                 }
 
                 public ValueTask<Null> WaitPrompt() => Prompt.Task;
