@@ -301,24 +301,27 @@ namespace GeneratedCommon.Rts
         protected void OnError(Exception ex)
         {
             var e = new ErrorEventArgs(ex);
-            // HandlingMethod is read right after the post. If the post runs the observers at once,
-            // their choice applies here; if it is queued, the default Suspend is used.
-            _sync.PostIfNotCurrent(x => _Error?.OnNext(x), e);
-            switch (e.HandlingMethod)
+            // HandlingMethod is read on the sync context after the observers have run, so their
+            // choice applies whether the post runs at once or is queued.
+            _sync.PostIfNotCurrent(x =>
             {
-                // Suspend is the enum's zero value, so it is also the outcome when no observer
-                // sets HandlingMethod.
-                case ErrorHandlingMethod.Suspend:
-                    Suspend();
-                    break;
-                case ErrorHandlingMethod.Ignore:
-                    break;
-                case ErrorHandlingMethod.Stop:
-                    // Dispose is started without awaiting, so OnError returns before disposal
-                    // completes.
-                    DisposeAsync().FireAndForget();
-                    break;
-            }
+                _Error?.OnNext(x);
+                switch (x.HandlingMethod)
+                {
+                    // Suspend is the enum's zero value, so it is also the outcome when no observer
+                    // sets HandlingMethod.
+                    case ErrorHandlingMethod.Suspend:
+                        Suspend();
+                        break;
+                    case ErrorHandlingMethod.Ignore:
+                        break;
+                    case ErrorHandlingMethod.Stop:
+                        // Dispose is started without awaiting, so OnError returns before disposal
+                        // completes.
+                        DisposeAsync().FireAndForget();
+                        break;
+                }
+            }, e);
         }
 
         public ApplicationErrorHandler ErrorHandler { get; set; }
