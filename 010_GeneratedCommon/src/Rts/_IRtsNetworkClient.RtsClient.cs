@@ -193,6 +193,7 @@ namespace GeneratedCommon.Rts
                                     }
                                     else
                                     {
+                                        resBody = null;
                                         this.OnError(exToRetry);
                                         break;
                                     }
