@@ -11,14 +11,15 @@ namespace GeneratedCommon.RtsClient.Channels
         static readonly ShoutMessageCodes OpCode = OpCodes.ShoutMessageCodes;
 
         /// <summary>
-        /// Exposed through MessageReceived; this class never assigns it, so that property returns
-        /// whatever a subclass or other code sets.
+        /// Exposed through MessageReceived; created here so that subscribing never meets a null,
+        /// and fed by the Notify handler that the constructor registers.
         /// </summary>
-        Subject<ShoutMessageNotification> _messageReceived;
+        Subject<ShoutMessageNotification> _messageReceived = new Subject<ShoutMessageNotification>();
 
         public ShoutMessageApi(NetworkClient client)
             : base(client)
         {
+            Disposables.Add(client.AddEventReceivedHandler<ShoutMessageNotification>(OpCode.Notify, x => _messageReceived.OnNext(x)));
         }
 
         public Task SendAsync(ShoutMessage message)
