@@ -66,7 +66,7 @@ namespace LibMrs
             {
                 // Only an InvalidOperationException with exactly this message becomes a
                 // TaskCanceledException wrapping it. Any other is rethrown as it is.
-                if (ex.Message == "sequence is empty")
+                if (ex.Message == "Sequence contains no elements.")
                     err = new TaskCanceledException("An observable created by FirstAsync is disposed before any item is populated in the sequence", ex);
                 else
                     err = ex;
@@ -126,7 +126,13 @@ namespace LibMrs
             if (ct != CancellationToken.None)
             {
                 if (ct.IsCancellationRequested)
+                {
                     subscription.Dispose();
+                    if (noThrowOnCanceled)
+                        tcs.TrySetResult(default);
+                    else
+                        tcs.TrySetCanceled();
+                }
                 else
                 {
                     // The registration joins the composite so it is removed once the source ends.
