@@ -36,10 +36,11 @@ namespace Belsavio.DataModels
         /// </summary>
         public IEnumerable<AbilityDisplay> GetAbilityDisplays(BuildingGradeMaster prevGrade)
         {
-            var displays = this.GetAbilityDisplays();
-            return prevGrade == null
-                ? displays
-                : displays.Where(x => !prevGrade.Abilities.Any(y => y.Equals(x)));
+            var abilities = prevGrade == null || Abilities == null
+                ? Abilities
+                : Abilities.Where(x => prevGrade.Abilities.GetAbilityValue(x.Index) != x.Value).ToArray();
+            return AbilityDisplay.Create(abilities, _masters)
+                .ReorderForDisplay();
         }
 
         public int? RequiredWorldAgeMasterId { get; internal set; }
