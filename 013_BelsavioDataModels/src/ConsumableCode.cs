@@ -44,7 +44,7 @@ namespace Belsavio.DataModels
       _value = (pCode & 0xffffL) << 20;
       _value |= (int)type & 0xf;
       _value |= (variation & 0xffff) << 4;
-      _value |= (option.Code & 0xffffff) << 36;
+      _value |= (option.Code & 0xffffffL) << 36;
     }
 
     /// <summary>
