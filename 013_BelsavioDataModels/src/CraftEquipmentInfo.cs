@@ -140,7 +140,18 @@ namespace Belsavio.DataModels
         /// <summary>
         /// 上書きする場合に必要なEquipment
         /// </summary>
-        public Equipment RequiredEquipment { get; set; }
+        public Equipment RequiredEquipment
+        {
+            get { return _requiredEquipment; }
+            set
+            {
+                _requiredEquipment = value;
+                // The preview depends on the chosen base item, so rebuild it on next access.
+                _craftedEquipment = null;
+            }
+        }
+
+        private Equipment _requiredEquipment;
 
         /// <summary>
         /// 生産または上書きする予定のEquipment
