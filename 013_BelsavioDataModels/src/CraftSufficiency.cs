@@ -12,6 +12,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public CraftSufficiency(IInventory<T> inventory, IEnumerable<T> requiredItems, T baseItem = null, bool isBaseUnavailable = false, bool isSplit = false)
         {
+            BateItem = baseItem;
             ProducibleQuantity = inventory.GetProducibleQuantity(requiredItems, baseItem, isBaseUnavailable);
             ItemSufficiencies = CreateItemSufficiencies(inventory, requiredItems, baseItem, isBaseUnavailable, isSplit).ToArray();
         }
