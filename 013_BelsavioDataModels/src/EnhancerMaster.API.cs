@@ -12,12 +12,12 @@ namespace Belsavio.DataModels {
 			}
 		}
 		/// <summary>
-		/// Bitwise OR, not addition: Id 256 with grade 3 gives 259, but Id 5 with grade 3 gives 7.
+		/// Id in the upper 32 bits and grade in the lower 32 bits, so each Id and grade pair gives a distinct order.
 		/// </summary>
 		public long GetOrder(
 			int grade
 		) {
-			return Id | grade;
+			return ((long)Id << 32) | (uint)grade;
 		}
 	}
 }
