@@ -248,10 +248,9 @@ namespace Belsavio.DataModels
         {
             get
             {
-                // A found holder is cached, and so is the placeholder holder for "no job". Because
-                // ??= never runs again once a value is stored, a job started later is not picked
-                // up by this instance.
-                return _relatedJob ??= _inventories?.Jobs.GetItemHolder(x => x.Discriminator == JobType.UpgradeEquipment && ((JobUpgradeEquipment) x).EquipmentId == Id) 
+                // The holder over the jobs is cached and follows them, so a job started later shows
+                // in it. The placeholder used while no repository is set is not cached.
+                return _relatedJob ?? (_relatedJob = _inventories?.Jobs.GetItemHolder(x => x.Discriminator == JobType.UpgradeEquipment && ((JobUpgradeEquipment) x).EquipmentId == Id)) 
                                        ?? InventoryItemHolder.GetItemHolder<Job>(null!);
             }
         }
