@@ -272,7 +272,7 @@ namespace Belsavio.DataModels
         {
             // Lazy lookup by id through the repository, so SetRepository must have run before this
             // is enumerated.
-            get { return AllianceGiftMasterIds.Select(x => this.MasterRepository.GetAllianceGift(x)); }
+            get { return AllianceGiftMasterIds.EmptyIfNull().Select(x => this.MasterRepository.GetAllianceGift(x)); }
         }
     }
 }
