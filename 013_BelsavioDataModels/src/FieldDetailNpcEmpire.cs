@@ -25,7 +25,7 @@ namespace Belsavio.DataModels
 		/// The barrier counts only while server time is strictly before the deactivate date. A null
 		/// date means no barrier.
 		/// </summary>
-		bool IFieldJob.IsBarriered => BarrierDeactivateDate != null && _inventories.Time.CurrentServerTime < BarrierDeactivateDate;
+		bool IFieldJob.IsBarriered => BarrierDeactivateDate != null && SyncTime.CurrentServerTime < BarrierDeactivateDate;
 		bool? IFieldJob.IsVictory => IsVictory;
 		/// <summary>
 		/// An enemy empire never reports a job collection, so only the barrier and victory flags
