@@ -15,7 +15,7 @@ namespace Belsavio.DataModels {
         public FieldDetailCrystalCastle FieldDetail { get; set; }
         public int? CrystalCastleDominatedAllianceId { get; set; }
 
-        public GetCrystalCastleReinforcementInfoResponse(ReinforcementInfo reinforcementInfo, ReinforcementGuard guard, FieldDetailCrystalCastle fieldDetail, int? crystalCastleDominatedAllianceId) {
+        public GetCrystalCastleReinforcementInfoResponse(ReinforcementInfo reinforcementInfo, ReinforcementGuard guard, FieldDetailCrystalCastle fieldDetail, int? crystalCastleDominatedAllianceId) : this() {
             ReinforcementInfo = reinforcementInfo;
             Guard = guard;
             FieldDetail = fieldDetail;
