@@ -21,9 +21,9 @@ namespace Belsavio.DataModels
         static GetTransmigrateWorldResponse()
         {
             TypeRepository.Register(typeof(GetTransmigrateWorldResponse),
-			new ComplexTypeInfo(typeof(GetTransmigrateWorldResponse),
+			new ComplexTypeInfo(typeof(GetTransmigrateWorldResponse), new RecordFieldInfo[] {
 				new RecordFieldInfo(typeof(World), "world", 0, false)		  
-			, -710771172, () => new GetTransmigrateWorldResponse(), null));
+			}, -710771172, () => new GetTransmigrateWorldResponse(), null));
         }
         object IRecordAccessor.Get(int index)
         {
