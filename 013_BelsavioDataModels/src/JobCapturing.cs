@@ -18,8 +18,8 @@ namespace Belsavio.DataModels
 		// help_info
 		[Attribute(7, IsOptional = true)] public GlobalPosition CityPosition { get; set; }
 		/// <summary>
-		/// Valiant is optional and may be null; ExecutionType reads Valiant.IsDummy without a
-		/// check, so it throws when no valiant is set.
+		/// Valiant is optional and may be null; ExecutionType treats a missing valiant like a
+		/// dummy one.
 		/// </summary>
 		[Attribute(8, IsOptional = true)] public CapturedValiant Valiant { get; set; }
 		/// <summary>
@@ -30,7 +30,7 @@ namespace Belsavio.DataModels
 
 
 		// Basic
-		public CapturedValiantExecutionType     ExecutionType           => Valiant.IsDummy ? CapturedValiantExecutionType.Disappear :
+		public CapturedValiantExecutionType     ExecutionType           => (Valiant == null || Valiant.IsDummy) ? CapturedValiantExecutionType.Disappear :
 																			CanSeal            ? CapturedValiantExecutionType.Seal :
 																			                     CapturedValiantExecutionType.Relase;
 
