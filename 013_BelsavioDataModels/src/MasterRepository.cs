@@ -552,6 +552,8 @@ namespace Belsavio.DataModels
             _TerrainTable = null;
             _AbilityDisplays = null;
             _AbilityDisplayTable = null;
+            _abilityGroupDisplays = null;
+            _abilityGroupDisplayTable = null;
             _BoostMasters = null;
             _boostMasterTable = null;
             _ConsumableValues = null;
