@@ -264,9 +264,9 @@ namespace Belsavio.DataModels
                 .Select(x => new Soldier(x.Key, x.Select(y => y.Quantity).Sum()))
                 .ToArray();
 
-            // The first soldier of the first group supplies the repositories; an empty first group
-            // gives null even when later groups hold soldiers.
-            var item = attendees?.FirstOrDefault()?.FirstOrDefault();
+            // The first soldier found across the groups supplies the repositories; with no soldiers
+            // there are no merged soldiers to set.
+            var item = attendees?.SelectMany(x => x).FirstOrDefault();
             foreach (var m in merged)
                 m.SetRepository(item);
 
