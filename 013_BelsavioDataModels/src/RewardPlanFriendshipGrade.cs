@@ -111,7 +111,7 @@ namespace Belsavio.DataModels
         /// MasterId names a hero template here, not a friendship entry. It is looked up again on
         /// every access and needs the repository to be set first.
         /// </summary>
-        public ValiantTemplateMaster ValiantTemplateMaster => MasterRepository.GetValiantTemplate( MasterId );
+        public ValiantTemplateMaster ValiantTemplateMaster => _masters.GetValiantTemplate( MasterId );
         #endregion
     }
 }
