@@ -86,7 +86,7 @@ namespace Belsavio.DataModels
                         .OrderBy(x => x.ConsumableMaster.Order)
                         .First();
                     _exchangeMasterCache.Item3 =
-                        new Consumable(_exchangeMasterCache.Item2.Id, _exchangeMasterCache.Item2.RequiredQuantity)
+                        new Consumable(_exchangeMasterCache.Item2.ConsumableMaster.Id, _exchangeMasterCache.Item2.RequiredQuantity)
                             .With(_masters);
                 }
                 return _exchangeMasterCache;
