@@ -103,6 +103,6 @@ namespace Belsavio.DataModels
         /// Lazily maps each id to GetConsumable at enumeration time, so duplicates yield repeated
         /// entries and a null array throws when enumerated.
         /// </summary>
-        public System.Collections.Generic.IEnumerable<ConsumableMaster> ConsumableMaster => Enumerable.Select(IgnoreConsumableMasterIds, x => MasterRepository.GetConsumable(x));
+        public System.Collections.Generic.IEnumerable<ConsumableMaster> ConsumableMaster => Enumerable.Select(IgnoreConsumableMasterIds, x => _masters.GetConsumable(x));
     }
 }
