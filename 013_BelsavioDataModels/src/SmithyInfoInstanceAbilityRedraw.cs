@@ -139,6 +139,6 @@ namespace Belsavio.DataModels
         /// <summary>
         /// Looks up the drama by its master id, so it needs the master repository.
         /// </summary>
-        public DramaMaster DramaMaster => MasterRepository.GetDrama(DramaMasterId);
+        public DramaMaster DramaMaster => _masters.GetDrama(DramaMasterId);
     }
 }
