@@ -313,7 +313,7 @@ namespace Belsavio.DataModels
 
     public bool IsUnlockedSkin(int templateId, int skinTemplateId)
     {
-      return _parent.ValiantTemplateUnlockInformations.GetItem(templateId.ToIdentity()).IsUnlockedSkin(skinTemplateId);
+      return _parent.ValiantTemplateUnlockInformations.GetItem(templateId.ToIdentity())?.IsUnlockedSkin(skinTemplateId) ?? false;
     }
   }
 
