@@ -17,17 +17,17 @@ namespace Belsavio.DataModels
         }
 
         /// <summary>
-        /// OverrideTemplate is not null-checked. A skin record with SkinTemplate set but no
-        /// override_template throws NullReferenceException.
+        /// A skin record with SkinTemplate set but no override_template falls back to the
+        /// default values.
         /// </summary>
-        public string DefaultName => SkinTemplate?.OverrideTemplate.DefaultName ?? DefaultTemplate.DefaultName;
+        public string DefaultName => SkinTemplate?.OverrideTemplate?.DefaultName ?? DefaultTemplate.DefaultName;
         /// <summary>
         /// A null override ImageId falls back to the default. The default's getter throws if the
         /// default's own value is null.
         /// </summary>
-        public int ImageId => SkinTemplate?.OverrideTemplate.ImageId ?? DefaultTemplate.ImageId;
-        public int MarchAnimationId => SkinTemplate?.OverrideTemplate.MarchAnimationId ?? DefaultTemplate.MarchAnimationId;
-        public string Description => SkinTemplate?.OverrideTemplate.Description ?? DefaultTemplate.Description;
+        public int ImageId => SkinTemplate?.OverrideTemplate?.ImageId ?? DefaultTemplate.ImageId;
+        public int MarchAnimationId => SkinTemplate?.OverrideTemplate?.MarchAnimationId ?? DefaultTemplate.MarchAnimationId;
+        public string Description => SkinTemplate?.OverrideTemplate?.Description ?? DefaultTemplate.Description;
 
         public ValiantTemplateVoiceMaster VoiceMaster
         {
@@ -37,7 +37,7 @@ namespace Belsavio.DataModels
                 // every call.
                 if (_voiceMaster == null)
                 {
-                    var skin = SkinTemplate?.OverrideTemplate.VoiceMaster;
+                    var skin = SkinTemplate?.OverrideTemplate?.VoiceMaster;
                     if (skin == null)
                         _voiceMaster = DefaultTemplate.VoiceMaster;
                     else
