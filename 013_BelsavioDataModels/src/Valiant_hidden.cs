@@ -104,7 +104,7 @@ namespace Belsavio.DataModels
         }
         private IEnumerable<Belsavio.DataModels.AbilityIndexedValue> GetValiantTemplateGradeAbilities()
         {
-            return FriendshipPoints
+            return FriendshipPoints.EmptyIfNull()
                 .Select(p => GetTemplateGradeAbilityMaster(p.Id, p.Grade))
                 .Where(master => master != null)
                 .SelectMany(master => master.Abilities);
@@ -391,8 +391,8 @@ namespace Belsavio.DataModels
         private Dictionary<int, int> _friendshipPointLevelIndex = new Dictionary<int, int>();
         internal int GetFriendshipPointLevelIndex(int id)
         {
-            // Cached per template id and never cleared here, so a change to points or grade on
-            // this instance is not picked up by later reads.
+            // Cached per template id; the record setter for bond points clears it so later reads
+            // pick up the new points or grade.
             if (_friendshipPointLevelIndex.ContainsKey(id)) return _friendshipPointLevelIndex[id];
 
             var friendshipPointLevelIndex = GetFriendshipPointLevelIndexInternal(id);
@@ -622,6 +622,7 @@ namespace Belsavio.DataModels
                     break;
                 case 5:
                     FriendshipPoints = (ValiantFriendshipPoint[])value;
+                    _friendshipPointLevelIndex.Clear();
                     break;
             }
         }
