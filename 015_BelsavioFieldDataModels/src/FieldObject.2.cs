@@ -66,6 +66,7 @@ namespace Belsavio.Field.DataModels
 		{
 			this.Matrix = matrix;
 			this.Range = range;
+			ViewPosition = Matrix.Convert(_position);
 		}
 
 		public abstract FieldObjectChangeMethod Update(DateTimeOffset previous, DateTimeOffset now);
