@@ -89,9 +89,9 @@ namespace Belsavio.Field.DataModels
             {
                 return newItem.Relationship == UserRelationship.Self;
             }
-            // If the old item had no result at all this returns false, so only a dummy-to-real
-            // change on a known march is reported.
-            return oldItem.ArrivalResult?.IsDummy ?? false;
+            // If the old item had no result at all this returns true, so a missing-to-real or
+            // dummy-to-real change on a known march is reported.
+            return oldItem.ArrivalResult?.IsDummy ?? true;
         }
 
         public FieldObjectInventory<FieldDetail, FieldDetailObject> Details => _details;
