@@ -43,7 +43,7 @@ namespace Belsavio.Field.DataModels
         /// The soldier's distance from the visible start of the line, measured along the march
         /// direction.
         /// </summary>
-        public double DistanceToOrigin => Vector.InnerProduct(_line.VertexToOrigin - Position, Direction.DirectionVector);
+        public double DistanceToOrigin => Vector.InnerProduct(Position - _line.VertexToOrigin, Direction.DirectionVector);
 
         public JobMarchStatusType Type => _job.MarchStatusType;
 
