@@ -171,10 +171,10 @@ public abstract class AudioSequencer
 
     private static TimeSpan GetNextInterval(AudioData data)
     {
-        // An infinite loop uses long.MaxValue ticks, and adding the interval can then overflow.
+        // An infinite loop uses the maximum time span, and the interval is not added to it.
         // Example: a 3 s track with 2 loops plus a 1 s interval gives 7 s.
         var trackTime = data.Track.LoopCount.IsInfinity ? long.MaxValue : data.Length.Ticks * data.Track.LoopCount.Count;
-        return data.Track.Interval + TimeSpan.FromTicks(trackTime);
+        return data.Track.LoopCount.IsInfinity ? TimeSpan.MaxValue : data.Track.Interval + TimeSpan.FromTicks(trackTime);
     }
 
     /// <summary>
