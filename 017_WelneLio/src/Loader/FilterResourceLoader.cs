@@ -25,10 +25,10 @@ namespace WelneLio.Loader
 		public virtual Task<T> LoadAsync() => this.Loader.LoadAsync().OnSuccess(r => (T)r);
 
 		/// <summary>
-		/// Callers using the non-generic interface get the inner result directly, so an override of
-		/// LoadAsync is bypassed.
+		/// The non-generic view goes through LoadAsync, so an override of LoadAsync always
+		/// applies.
 		/// </summary>
-		Task<object> IResourceLoader.LoadAsync() => this.Loader.LoadAsync();
+		Task<object> IResourceLoader.LoadAsync() => this.LoadAsync().OnSuccess(r => (object)r);
 	}
 
 
