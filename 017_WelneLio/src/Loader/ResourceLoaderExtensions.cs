@@ -8,7 +8,8 @@ namespace WelneLio.Loader {
         /// </summary>
         static public IResourceLoader<byte[]> Merge(this IEnumerable<IResourceLoader<byte[]>> loaders) {
             var loader = loaders.First();
-            return loader.Merge(loaders.Skip(1));
+            var rest = loaders.Skip(1);
+            return rest.Any() ? loader.Merge(rest) : loader;
         }
         /// <summary>
         /// Needs at least one further loader. Builds a right-nested chain, so A,B,C becomes
