@@ -142,7 +142,7 @@ namespace WelneLio
 			get
 			{
 				// An out-of-range index returns default(T) instead of throwing.
-				return RangeCollection.ElementAtOrDefault(index);
+				return RangeCollection.Reverse().ElementAtOrDefault(index);
 			}
 			set
 			{
@@ -154,7 +154,7 @@ namespace WelneLio
 		{
 			get
 			{
-				return RangeCollection.ElementAtOrDefault(index);
+				return RangeCollection.Reverse().ElementAtOrDefault(index);
 			}
 			set
 			{
