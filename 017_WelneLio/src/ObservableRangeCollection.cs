@@ -147,7 +147,7 @@ namespace WelneLio
         T IList<T>.this[int index]
         {
             // Out-of-range indexes return default(T) rather than throwing.
-            get { return this.ElementAtOrDefault(index); }
+            get { return (RangeCollection ?? Enumerable.Empty<T>()).ElementAtOrDefault(index); }
             set { throw new NotImplementedException(); }
         }
 
