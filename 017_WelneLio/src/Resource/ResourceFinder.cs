@@ -211,7 +211,10 @@ namespace WelneLio.Resource
 
 		private void OnLoaded(string path, object resource)
 		{
-			this._cacheProvider?.WriteAsync(path, resource).FireAndForget();
+			lock (_loadingTasks)
+			{
+				this._cacheProvider?.WriteAsync(path, resource).FireAndForget();
+			}
 		}
 
 		public void Dispose()
