@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 
 namespace WelneLio.Storage
 {
@@ -66,12 +65,9 @@ namespace WelneLio.Storage
         }
 
         /// <summary>
-        /// The pattern expects a full path with a separator and the literal ".dat", so keys come
-        /// back right only for the default extension. A file that does not match yields an empty
-        /// key.
+        /// The names of the files that end in the extension, less the extension; other files are
+        /// skipped.
         /// </summary>
-        static readonly Regex _regKey = new Regex(@"^.*[/\\](?<key>.*)\.dat");
-
         public IEnumerable<string> Keys
         {
             get
@@ -80,8 +76,9 @@ namespace WelneLio.Storage
                 // since.
                 foreach (var it in _store.GetFiles())
                 {
-                    var match = _regKey.Match(it);
-                    var key = match.Groups["key"].Value;
+                    var name = Path.GetFileName(it);
+                    if (!name.EndsWith(_extension, System.StringComparison.Ordinal)) continue;
+                    var key = name.Substring(0, name.Length - _extension.Length);
                     yield return key;
                 }
             }
@@ -211,7 +208,7 @@ namespace WelneLio.Storage
         public IEnumerable<string> GetFolders()
         {
             var folders = Directory.GetDirectories(BasePath)
-                .Select(x => x.Substring(BasePath.Length + 1));
+                .Select(x => Path.GetFileName(x));
             return folders;
         }
     }
