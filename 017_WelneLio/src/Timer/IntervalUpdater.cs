@@ -83,8 +83,8 @@ public static class IntervalUpdater
                     case ErrorHandlingMethod.Ignore:
                         break;
                     case ErrorHandlingMethod.Retry:
-                        // Retry runs the updater again at once without waiting the interval, so a
-                        // constant failure spins.
+                        // Retry waits the interval and then runs the updater again.
+                        await Task.Delay((int)interval.TotalMilliseconds, ct);
                         continue;
                 }
             }
