@@ -57,7 +57,7 @@ namespace WelneLio
         public IUpdatable[] Stop(Func<bool> loopHandler, TimeSpan timeout)
         {
             var start = DateTime.Now;
-            while (_list.Count > 0)
+            while (_list.Count > 0 || _addTemp.Count > 0)
             {
                 Update();
                 if (loopHandler())
@@ -65,7 +65,7 @@ namespace WelneLio
                     break;
                 }
 
-                if (DateTime.Now - start > timeout) return _list.ToArray();
+                if (DateTime.Now - start > timeout) return _list.Concat(_addTemp).ToArray();
 
                 System.Threading.Thread.Sleep(1); // こんなこと本来されたらダメ
             }
