@@ -52,10 +52,16 @@ public class UpdateScheduler : IDisposable
     }
 
     /// <summary>
-    /// Touches the live list with no lock; items queued by Add but not yet moved into it are not
-    /// found.
+    /// Touches the live list under the queue lock; items queued by Add but not yet moved into it
+    /// are not found.
     /// </summary>
-    public bool Remove(IUpdatable<UpdateTime> updatable) => _updatables.Remove(updatable);
+    public bool Remove(IUpdatable<UpdateTime> updatable)
+    {
+        lock (_updatableQueueSync)
+        {
+            return _updatables.Remove(updatable);
+        }
+    }
 
     private bool _isPlaying = false;
     /// <summary>
@@ -117,8 +123,13 @@ public class UpdateScheduler : IDisposable
     {
         // Disposed items are dropped before updating, so an item disposed during a frame gets no
         // further Update.
-        updatables.RemoveAll(x => x.IsDisposed);
-        foreach (var item in updatables)
+        IUpdatable<UpdateTime>[] snapshot;
+        lock (_updatableQueueSync)
+        {
+            updatables.RemoveAll(x => x.IsDisposed);
+            snapshot = updatables.ToArray();
+        }
+        foreach (var item in snapshot)
         {
             item.Update(updateTime);
         }
