@@ -7,7 +7,7 @@ using System.Text;
 namespace WelneLio.Http.Cookies
 {
     /// <summary>
-    /// Cookie store keyed by the URI's absolute path (not host); each path maps cookie names to
+    /// Cookie store keyed by the URI's host; each host maps cookie names to
     /// values, and all access locks on DomainTable.
     /// </summary>
     public class CookieContainer
@@ -19,8 +19,8 @@ namespace WelneLio.Http.Cookies
             lock (DomainTable)
             {
                 Dictionary<string, string> entry;
-                // Lookup is by exact path, so "/a" and "/a/b" share no cookies.
-                if (DomainTable.TryGetValue(uri.AbsolutePath, out entry))
+                // Lookup is by host, so all paths of one host share cookies.
+                if (DomainTable.TryGetValue(uri.Host, out entry))
                 {
                     StringBuilder sb = new StringBuilder();
 
@@ -48,12 +48,12 @@ namespace WelneLio.Http.Cookies
             if (cookieStrings == null) throw new ArgumentNullException(nameof(cookieStrings));
 
             var items = CreateCookies(cookieStrings);
-            var path = uri.AbsolutePath;
+            var path = uri.Host;
 
             lock (DomainTable)
             {
                 Dictionary<string, string> domain;
-                // Existing cookies for the path are overwritten by name; others are kept.
+                // Existing cookies for the host are overwritten by name; others are kept.
                 if (DomainTable.TryGetValue(path, out domain))
                 {
                     foreach (var item in items)
@@ -75,8 +75,8 @@ namespace WelneLio.Http.Cookies
             {
                 // Takes the first segment before ';', e.g. "sid=abc; Path=/" gives "sid=abc".
                 var splitedCookieString = x.SplitSemicolon().First();
-                var cookieElement = x.Substring(splitedCookieString).Split('=');
-                // Splitting on every '=' keeps only the text up to a second '=' in the value; a
+                var cookieElement = x.Substring(splitedCookieString).Split(new[] { '=' }, 2);
+                // Splitting at the first '=' keeps any later '=' in the value; a
                 // segment with no '=' throws IndexOutOfRange.
                 return new CookieItem { Key = cookieElement[0], Value = cookieElement[1] };
             });
