@@ -55,10 +55,12 @@ namespace Belsavio.DataModels
 			// Stays null unless the post completes, so OnResponse receives null when the wait or
 			// the post throws or is cancelled.
 			GetAnnouncementOutlinesResponse __response__ = null;
+			bool __acquired__ = false;
 			try
 			{
 				// The shared lock lets only one call of this kind reach the client at a time.
 				await _lock.WaitAsync(ct);
+				__acquired__ = true;
 				// ConfigureAwait(false) means the code after this await, including the finally
 				// block and OnResponse, may run off the Unity main thread.
 				__response__ = await _client.Post<System.Null, GetAnnouncementOutlinesResponse>("GetAnnouncementOutlines", "/Announcement/getAnnouncementOutlines", null, false, ct, progress).ConfigureAwait(false);
@@ -66,9 +68,9 @@ namespace Belsavio.DataModels
 			}
 			finally
 			{
-				// The lock is released only when its count is zero. The finally block runs on
+				// The lock is released only when this call took it. The finally block runs on
 				// success, failure and cancellation alike.
-				if (_lock.CurrentCount == 0) _lock.Release();
+				if (__acquired__) _lock.Release();
 				// Logging happens after the release, so a slow OnResponse does not hold up the
 				// next queued call.
 				OnResponse("GetAnnouncementOutlines", __response__);
@@ -79,15 +81,17 @@ namespace Belsavio.DataModels
 		{
 			OnRequest("GetAnnouncementDetail", arg);
 			GetAnnouncementDetailResponse __response__ = null;
+			bool __acquired__ = false;
 			try
 			{
 				await _lock.WaitAsync(ct);
+				__acquired__ = true;
 				__response__ = await _client.Post<GetAnnouncementDetailRequest, GetAnnouncementDetailResponse>("GetAnnouncementDetail", "/Announcement/getAnnouncementDetail", arg, false, ct, progress).ConfigureAwait(false);
 				return __response__;
 			}
 			finally
 			{
-				if (_lock.CurrentCount == 0) _lock.Release();
+				if (__acquired__) _lock.Release();
 				OnResponse("GetAnnouncementDetail", __response__);
 			}
 		}
@@ -99,15 +103,17 @@ namespace Belsavio.DataModels
 		{
 			OnRequest("IncrementCollaborationCounter", arg);
 			System.Null __response__ = null;
+			bool __acquired__ = false;
 			try
 			{
 				await _lock.WaitAsync(ct);
+				__acquired__ = true;
 				__response__ = await _client.Post<IncrementCollaborationCounterRequest, System.Null>("IncrementCollaborationCounter", "/Announcement/incrementCollaborationCounter", arg, false, ct, progress).ConfigureAwait(false);
 				return __response__;
 			}
 			finally
 			{
-				if (_lock.CurrentCount == 0) _lock.Release();
+				if (__acquired__) _lock.Release();
 				OnResponse("IncrementCollaborationCounter", __response__);
 			}
 		}
@@ -116,15 +122,17 @@ namespace Belsavio.DataModels
 		{
 			OnRequest("GetRewardDeliveredRanks", null);
 			GetRewardDeliveredRanksResponse __response__ = null;
+			bool __acquired__ = false;
 			try
 			{
 				await _lock.WaitAsync(ct);
+				__acquired__ = true;
 				__response__ = await _client.Post<System.Null, GetRewardDeliveredRanksResponse>("GetRewardDeliveredRanks", "/Vip/getRewardDeliveredRanks", null, false, ct, progress).ConfigureAwait(false);
 				return __response__;
 			}
 			finally
 			{
-				if (_lock.CurrentCount == 0) _lock.Release();
+				if (__acquired__) _lock.Release();
 				OnResponse("GetRewardDeliveredRanks", __response__);
 			}
 		}
@@ -137,15 +145,17 @@ namespace Belsavio.DataModels
 		{
 			OnRequest("ReceiveRankRewards", arg);
 			ReceiveRankRewardsResponse __response__ = null;
+			bool __acquired__ = false;
 			try
 			{
 				await _lock.WaitAsync(ct);
+				__acquired__ = true;
 				__response__ = await _client.Post<ReceiveRankRewardsRequest, ReceiveRankRewardsResponse>("ReceiveRankRewards", "/Vip/receiveRankRewards", arg, false, ct, progress).ConfigureAwait(false);
 				return __response__;
 			}
 			finally
 			{
-				if (_lock.CurrentCount == 0) _lock.Release();
+				if (__acquired__) _lock.Release();
 				OnResponse("ReceiveRankRewards", __response__);
 			}
 		}
