@@ -16,11 +16,13 @@ namespace Belsavio.DataModels
 			// This stays null unless the post returns, and that null is what OnResponse gets on
 			// failure.
 			ReceiveRankRewardsResponse res=null;
+			bool acquired=false;
 			try
 			{
 			// Only one call at a time gets past this wait. Listeners hear the request before it is
 			// queued, so a call waiting behind another has already been reported.
 			await _lock.WaitAsync(ct).ConfigureAwait(false);
+			acquired = true;
 			// ConfigureAwait(false) lets the rest of the method run off the caller's context, so
 			// OnResponse listeners may run on a thread-pool thread.
 			res = await _client.Post<ReceiveRankRewardsRequest, ReceiveRankRewardsResponse>("ReceiveRankRewards", "/Vip/receiveRankRewards", arg, false, ct, progress).ConfigureAwait(false);
@@ -29,7 +31,7 @@ namespace Belsavio.DataModels
 			{
 			// OnResponse runs even when the wait or the post throws or is cancelled, so listeners
 			// then get a null response, and each OnRequest is always paired with an OnResponse.
-			if(_lock.CurrentCount == 0) _lock.Release();
+			if(acquired) _lock.Release();
 			OnResponse("ReceiveRankRewards", res);
 			}
 			// A null result is returned only if the post itself returns null. Failures throw
@@ -45,16 +47,18 @@ namespace Belsavio.DataModels
 		{
 			OnRequest("AddBlacklist", arg);
 			AddBlacklistResponse res=null;
+			bool acquired=false;
 			try
 			{
 			await _lock.WaitAsync(ct).ConfigureAwait(false);
+			acquired = true;
 			// The token reaches both the wait and the post, so cancelling stops a call whether it
 			// is still queued or already sending.
 			res = await _client.Post<AddBlacklistRequest, AddBlacklistResponse>("AddBlacklist", "/Blacklist/addBlacklist", arg, false, ct, progress).ConfigureAwait(false);
 			}
 			finally
 			{
-			if(_lock.CurrentCount == 0) _lock.Release();
+			if(acquired) _lock.Release();
 			OnResponse("AddBlacklist", res);
 			}
 			return res;
@@ -68,14 +72,16 @@ namespace Belsavio.DataModels
 		{
 			OnRequest("RemoveBlacklist", arg);
 			RemoveBlacklistResponse res=null;
+			bool acquired=false;
 			try
 			{
 			await _lock.WaitAsync(ct).ConfigureAwait(false);
+			acquired = true;
 			res = await _client.Post<RemoveBlacklistRequest, RemoveBlacklistResponse>("RemoveBlacklist", "/Blacklist/removeBlacklist", arg, false, ct, progress).ConfigureAwait(false);
 			}
 			finally
 			{
-			if(_lock.CurrentCount == 0) _lock.Release();
+			if(acquired) _lock.Release();
 			OnResponse("RemoveBlacklist", res);
 			}
 			return res;
@@ -89,14 +95,16 @@ namespace Belsavio.DataModels
 		{
 			OnRequest("AddBookmark", arg);
 			AddBookmarkResponse res=null;
+			bool acquired=false;
 			try
 			{
 			await _lock.WaitAsync(ct).ConfigureAwait(false);
+			acquired = true;
 			res = await _client.Post<AddBookmarkRequest, AddBookmarkResponse>("AddBookmark", "/Bookmark/addBookmark", arg, false, ct, progress).ConfigureAwait(false);
 			}
 			finally
 			{
-			if(_lock.CurrentCount == 0) _lock.Release();
+			if(acquired) _lock.Release();
 			OnResponse("AddBookmark", res);
 			}
 			return res;
@@ -110,14 +118,16 @@ namespace Belsavio.DataModels
 		{
 			OnRequest("RemoveBookmark", arg);
 			RemoveBookmarkResponse res=null;
+			bool acquired=false;
 			try
 			{
 			await _lock.WaitAsync(ct).ConfigureAwait(false);
+			acquired = true;
 			res = await _client.Post<RemoveBookmarkRequest, RemoveBookmarkResponse>("RemoveBookmark", "/Bookmark/removeBookmark", arg, false, ct, progress).ConfigureAwait(false);
 			}
 			finally
 			{
-			if(_lock.CurrentCount == 0) _lock.Release();
+			if(acquired) _lock.Release();
 			OnResponse("RemoveBookmark", res);
 			}
 			return res;
