@@ -14,11 +14,13 @@ namespace Belsavio.DataModels
             // as it is made, even while an earlier call still holds the lock.
             OnRequest("ActivateInvitationCode", arg);
             Belsavio.DataModels.ActivateInvitationCodeResponse ret = null;
+            bool acquired = false;
             try
             {
                 // Only one request runs at a time. If ct is cancelled during the wait, the method
                 // throws, and the finally block still runs.
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 // Because of ConfigureAwait(false), the code after this await, including the
                 // finally block and OnResponse, may run on a thread other than the caller's.
                 ret = await _client.Post<Belsavio.DataModels.ActivateInvitationCodeRequest, Belsavio.DataModels.ActivateInvitationCodeResponse>("ActivateInvitationCode", "/Invitation/activateInvitationCode", arg, false, ct, progress).ConfigureAwait(false);
@@ -26,10 +28,9 @@ namespace Belsavio.DataModels
             }
             finally
             {
-                // Release runs only while the count is zero, so this method never raises the count
-                // above zero. It checks the count, not whether this call actually acquired the
-                // lock.
-                if(_lock.CurrentCount == 0) _lock.Release();
+                // Release runs only when this call actually acquired the lock, so a wait cancelled
+                // before that never releases a lock another call holds.
+                if(acquired) _lock.Release();
                 // ret is still null here when the wait or the post threw or was cancelled, so the
                 // response is reported as null.
                 OnResponse("ActivateInvitationCode", ret);
@@ -43,16 +44,18 @@ namespace Belsavio.DataModels
             // This endpoint takes no request body, so null is reported as the request.
             OnRequest("GetInvitationInfo", null);
             Belsavio.DataModels.GetInvitationInfoResponse ret = null;
+            bool acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 // System.Null is the request type for calls that have no body.
                 ret = await _client.Post<System.Null, Belsavio.DataModels.GetInvitationInfoResponse>("GetInvitationInfo", "/Invitation/getInvitationInfo", null, false, ct, progress).ConfigureAwait(false);
                 return ret;
             }
             finally
             {
-                if(_lock.CurrentCount == 0) _lock.Release();
+                if(acquired) _lock.Release();
                 OnResponse("GetInvitationInfo", ret);
             }
         }
@@ -63,9 +66,11 @@ namespace Belsavio.DataModels
         {
             OnRequest("UseConsumable", arg);
             Belsavio.DataModels.UseConsumableResponse ret = null;
+            bool acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 // Same lock, post and reporting steps as ActivateInvitationCode, with the item
                 // endpoint.
                 ret = await _client.Post<Belsavio.DataModels.UseConsumableRequest, Belsavio.DataModels.UseConsumableResponse>("UseConsumable", "/Item/useConsumable", arg, false, ct, progress).ConfigureAwait(false);
@@ -73,7 +78,7 @@ namespace Belsavio.DataModels
             }
             finally
             {
-                if(_lock.CurrentCount == 0) _lock.Release();
+                if(acquired) _lock.Release();
                 OnResponse("UseConsumable", ret);
             }
         }
@@ -84,9 +89,11 @@ namespace Belsavio.DataModels
         {
             OnRequest("CombineEnhancer", arg);
             Belsavio.DataModels.CombineEnhancerResponse ret = null;
+            bool acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 // Same lock, post and reporting steps as ActivateInvitationCode, with the item
                 // endpoint.
                 ret = await _client.Post<Belsavio.DataModels.CombineEnhancerRequest, Belsavio.DataModels.CombineEnhancerResponse>("CombineEnhancer", "/Item/combineEnhancer", arg, false, ct, progress).ConfigureAwait(false);
@@ -94,7 +101,7 @@ namespace Belsavio.DataModels
             }
             finally
             {
-                if(_lock.CurrentCount == 0) _lock.Release();
+                if(acquired) _lock.Release();
                 OnResponse("CombineEnhancer", ret);
             }
         }
@@ -105,9 +112,11 @@ namespace Belsavio.DataModels
         {
             OnRequest("CombineMaterial", arg);
             Belsavio.DataModels.CombineMaterialResponse ret = null;
+            bool acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 // Same lock, post and reporting steps as ActivateInvitationCode, with the item
                 // endpoint.
                 ret = await _client.Post<Belsavio.DataModels.CombineMaterialRequest, Belsavio.DataModels.CombineMaterialResponse>("CombineMaterial", "/Item/combineMaterial", arg, false, ct, progress).ConfigureAwait(false);
@@ -115,7 +124,7 @@ namespace Belsavio.DataModels
             }
             finally
             {
-                if(_lock.CurrentCount == 0) _lock.Release();
+                if(acquired) _lock.Release();
                 OnResponse("CombineMaterial", ret);
             }
         }
