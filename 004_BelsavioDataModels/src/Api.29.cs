@@ -16,20 +16,22 @@ namespace Belsavio.DataModels {
             // queued.
             OnRequest("CompleteJobInstantly", arg);
             CompleteJobInstantlyResponse res = null;
+            bool acquired = false;
             try
             {
                 // If ct is cancelled here, WaitAsync throws, but the finally block below still
                 // runs.
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 // The assignment to res lets the finally block report the reply.
                 // ConfigureAwait(false) means the finally block, and OnResponse, may run off the
                 // Unity main thread.
                 return res = await _client.Post<CompleteJobInstantlyRequest, CompleteJobInstantlyResponse>("CompleteJobInstantly", "/Job/completeJobInstantly", arg, false, ct, progress).ConfigureAwait(false);
             } finally
             {
-                // Releases only while the count is zero, so a release never raises the count above
-                // zero.
-                if (_lock.CurrentCount == 0) _lock.Release();
+                // Releases only when this call took the lock, so a wait cancelled before that never
+                // frees a lock another call holds.
+                if (acquired) _lock.Release();
                 // res is still null when the wait or the post throws, so a failed call is reported
                 // with a null reply.
                 OnResponse("CompleteJobInstantly", res);
@@ -40,13 +42,15 @@ namespace Belsavio.DataModels {
         {
             OnRequest("GetJobCompletionInfo", arg);
             GetJobCompletionInfoResponse res = null;
+            bool acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 return res = await _client.Post<GetJobCompletionInfoRequest, GetJobCompletionInfoResponse>("GetJobCompletionInfo", "/Job/getJobCompletionInfo", arg, false, ct, progress).ConfigureAwait(false);
             } finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("GetJobCompletionInfo", res);
             }
         }
@@ -59,13 +63,15 @@ namespace Belsavio.DataModels {
         {
             OnRequest("SynchronizeJobCompletion", null);
             SynchronizeJobCompletionResponse res = null;
+            bool acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 return res = await _client.Post<Null, SynchronizeJobCompletionResponse>("SynchronizeJobCompletion", "/Job/synchronizeJobCompletion", (Null)null, false, ct, progress).ConfigureAwait(false);
             } finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("SynchronizeJobCompletion", res);
             }
         }
@@ -74,13 +80,15 @@ namespace Belsavio.DataModels {
         {
             OnRequest("CancelJob", arg);
             CancelJobResponse res = null;
+            bool acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 return res = await _client.Post<CancelJobRequest, CancelJobResponse>("CancelJob", "/Job/cancelJob", arg, false, ct, progress).ConfigureAwait(false);
             } finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("CancelJob", res);
             }
         }
@@ -89,15 +97,17 @@ namespace Belsavio.DataModels {
         {
             OnRequest("ReadLoginBonus", arg);
             ReadLoginBonusResponse res = null;
+            bool acquired = false;
             try
             {
                 await _lock.WaitAsync(ct);
+                acquired = true;
                 // Uses the /LoginBonus path, not /Job, but shares the same lock, so it also waits
                 // behind job calls.
                 return res = await _client.Post<ReadLoginBonusRequest, ReadLoginBonusResponse>("ReadLoginBonus", "/LoginBonus/readLoginBonus", arg, false, ct, progress).ConfigureAwait(false);
             } finally
             {
-                if (_lock.CurrentCount == 0) _lock.Release();
+                if (acquired) _lock.Release();
                 OnResponse("ReadLoginBonus", res);
             }
         }
