@@ -19,20 +19,22 @@ namespace Belsavio.DataModels
             // Stays null unless the post completes, so OnResponse receives null after a cancel or
             // exception.
             buySkuItemResponse = null;
+            bool acquired = false;
             try
             {
                 // Calls go out one at a time. A cancelled wait throws here before the post,
                 // leaving the response null.
                 await this._lock.WaitAsync(ct).ConfigureAwait(false);
+                acquired = true;
                 // With ConfigureAwait(false), the code after this await, including OnResponse, may
                 // run off the calling thread.
                 buySkuItemResponse = await this._client.Post<BuySkuItemRequest, BuySkuItemResponse>("BuySkuItem", "/Payment/buySkuItem", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                // Releases only when no slot is free, so a wait that never acquired the lock does
-                // not push the count up past zero.
-                if (this._lock.CurrentCount == 0) this._lock.Release();
+                // Releases only when this call acquired the lock, so a wait that never acquired it
+                // does not free a lock another call holds.
+                if (acquired) this._lock.Release();
                 // Runs after the release, so handlers here do not hold up the next queued request.
                 OnResponse("BuySkuItem", buySkuItemResponse);
             }
@@ -48,14 +50,16 @@ namespace Belsavio.DataModels
             GetSkuLineupResponse getSkuLineupResponse;
             this.OnRequest("GetSkuLineup", arg);
             getSkuLineupResponse = null;
+            bool acquired = false;
             try
             {
                 await this._lock.WaitAsync(ct).ConfigureAwait(false);
+                acquired = true;
                 getSkuLineupResponse = await this._client.Post<GetSkuLineupRequest, GetSkuLineupResponse>("GetSkuLineup", "/Payment/getSkuLineup", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (this._lock.CurrentCount == 0) this._lock.Release();
+                if (acquired) this._lock.Release();
                 this.OnResponse("GetSkuLineup", getSkuLineupResponse);
             }
             return getSkuLineupResponse;
@@ -70,15 +74,17 @@ namespace Belsavio.DataModels
             SynchronizeRecommendedLineupResponse synchronizeRecommendedLineupResponse;
             this.OnRequest("SynchronizeRecommendedLineup", null);
             synchronizeRecommendedLineupResponse = null;
+            bool acquired = false;
             try
             {
                 await this._lock.WaitAsync(ct).ConfigureAwait(false);
+                acquired = true;
                 // Null is the body type for endpoints without arguments.
                 synchronizeRecommendedLineupResponse = await this._client.Post<Null, SynchronizeRecommendedLineupResponse>("SynchronizeRecommendedLineup", "/Payment/synchronizeRecommendedLineup", null, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (this._lock.CurrentCount == 0) this._lock.Release();
+                if (acquired) this._lock.Release();
                 this.OnResponse("SynchronizeRecommendedLineup", synchronizeRecommendedLineupResponse);
             }
             return synchronizeRecommendedLineupResponse;
@@ -93,14 +99,16 @@ namespace Belsavio.DataModels
             GetChargeCoinDetailResponse getChargeCoinDetailResponse;
             this.OnRequest("GetChargeCoinDetail", null);
             getChargeCoinDetailResponse = null;
+            bool acquired = false;
             try
             {
                 await this._lock.WaitAsync(ct).ConfigureAwait(false);
+                acquired = true;
                 getChargeCoinDetailResponse = await this._client.Post<Null, GetChargeCoinDetailResponse>("GetChargeCoinDetail", "/Payment/getChargeCoinDetail", null, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (this._lock.CurrentCount == 0) this._lock.Release();
+                if (acquired) this._lock.Release();
                 this.OnResponse("GetChargeCoinDetail", getChargeCoinDetailResponse);
             }
             return getChargeCoinDetailResponse;
@@ -115,14 +123,16 @@ namespace Belsavio.DataModels
             SetBirthDateResponse setBirthDateResponse;
             this.OnRequest("SetBirthDate", arg);
             setBirthDateResponse = null;
+            bool acquired = false;
             try
             {
                 await this._lock.WaitAsync(ct).ConfigureAwait(false);
+                acquired = true;
                 setBirthDateResponse = await this._client.Post<SetBirthDateRequest, SetBirthDateResponse>("SetBirthDate", "/Payment/setBirthDate", arg, false, ct, progress).ConfigureAwait(false);
             }
             finally
             {
-                if (this._lock.CurrentCount == 0) this._lock.Release();
+                if (acquired) this._lock.Release();
                 this.OnResponse("SetBirthDate", setBirthDateResponse);
             }
             return setBirthDateResponse;
