@@ -23,6 +23,7 @@ namespace Belsavio.DataModels
                         return "application/vnd.unity";
                     case ".png":
                         return "image/png";
+                    case ".jpg":
                     case ".jpeg":
                         return "image/jpeg";
                     case ".gif":
