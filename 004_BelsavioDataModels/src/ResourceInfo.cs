@@ -9,11 +9,12 @@ namespace Belsavio.DataModels {
 	public class ResourceInfo :IResourceInfo, IRecordAccessor {
 		public string ContentType {
 			get {
-				// Matching is case-sensitive on the exact extension, so ".PNG" or ".jpg" fall
+				// Matching is case-sensitive on the exact extension, so ".PNG" or ".JPG" fall
 				// through to null.
 				switch(Path.GetExtension(Url)) {
 					case ".unity3d": return "application/vnd.unity";
 					case ".png": return "image/png";
+					case ".jpg":
 					case ".jpeg": return "image/jpeg";
 					case ".gif": return "image/gif";
 					// These media and audio formats are served as generic binary.
