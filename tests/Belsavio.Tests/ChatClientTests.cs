@@ -52,6 +52,26 @@ namespace Belsavio.Tests
             Assert.Equal(("#lobby", "hello"), (message.GroupId, message.Message));
         }
 
+        // Disconnect comes while the raw client is still being made: the client that comes up after it is let go, by the
+        // plain client and by the game's.
+        [Fact]
+        public async Task DisconnectWhileConnectingLetsTheLateClientGo()
+        {
+            var port = FreePort();
+            using var server = await ChatServer.StartAsync(port, Tokens);
+            using var client = new ChatClient<StringChatMessage>();
+            var dropped = client.IsConnectedChanged.Where(c => !c).ToFirstTask();
+            var connected = client.ConnectAsync(1, _ => Task.FromResult(("127.0.0.1", port, "alice")), m => (StringChatMessage)m);
+            client.Disconnect();
+            using var mrs = Connect(port, "alice", out var mrsConnected);
+            var mrsDropped = mrs.IsConnectedChanged.Where(c => !c).ToFirstTask();
+            mrs.Disconnect();
+
+            await Task.WhenAll(connected, dropped, mrsConnected, mrsDropped).WaitAsync(Timeout);
+            Assert.False(client.IsConnected);
+            Assert.False(mrs.IsConnected);
+        }
+
         [Fact]
         public async Task RetriesAfterTheConnectionDropsAndReconnects()
         {
