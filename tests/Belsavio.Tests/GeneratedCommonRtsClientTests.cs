@@ -20,13 +20,14 @@ namespace Belsavio.Tests
 
         /// <summary>
         /// The realtime server behind HTTP, in process: a join gets token 42, a send gets Answer's reply, a poll gets the
-        /// queued pushes as a new packet, else the last packet again.
+        /// queued pushes as a new packet, else the last packet again; the first FailedPolls polls fail.
         /// </summary>
         class LoopbackHttp : HttpClientBase
         {
             public readonly List<ClientMessage> Sent = new List<ClientMessage>();
             public readonly List<PushMessage> Pushes = new List<PushMessage>();
             public Func<ClientMessage, object> Answer = m => null;
+            public int FailedPolls;
             byte[] _last = new byte[1];
             ushort _packetId;
 
@@ -43,6 +44,11 @@ namespace Belsavio.Tests
                     {
                         Sent.Add(m);
                         return Task.FromResult(m.SessionToken == 0 ? StreamExtensions.ToBytes(42L) : Json.SerializeToBytes(Answer(m)));
+                    }
+                    if (FailedPolls > 0)
+                    {
+                        FailedPolls--;
+                        throw new HttpClientException("unreachable", url);
                     }
                     if (Pushes.Count > 0)
                     {
@@ -91,6 +97,21 @@ namespace Belsavio.Tests
             Assert.Equal(21, await client.SendAsync<int, int>(9, 20));
             await Until(() => received.Count == 1 && client.PollingCount > 20);
             Assert.Equal(new[] { 5 }, received.ToArray());
+            await client.DisposeAsync();
+        }
+
+        // The client is made on a thread with a synchronization context, as on the engine's main thread, so an error of the
+        // polling thread reaches the observers through a post; the observer's choice still holds.
+        [Fact]
+        public async Task PollingGoesOnAfterAnErrorTheObserverIgnores()
+        {
+            var http = new LoopbackHttp { FailedPolls = 1 };
+            HttpPollingNetworkClient client;
+            using (new SynchronizationContextScope(new SynchronizationContext()))
+                client = Connect(http);
+            client.Error.Subscribe(e => e.HandlingMethod = NetworkClient.ErrorHandlingMethod.Ignore);
+            await client.Join(new byte[0]);
+            await Until(() => http.FailedPolls == 0 && client.PollingCount > 20);
             await client.DisposeAsync();
         }
 
