@@ -83,10 +83,9 @@ namespace Belsavio.DataModels
                     var next = item.Value;
                     var max = maxAbilities.GetAbilityValue(item.Index);
                     var upgradeItem = new AbilityUpgradeItem(masters, item.Index, current, next, max);
-                    // Items whose display master is marked hidden are skipped; a null IsHidden
-                    // counts as visible. The master is read without a null check, so every yielded
-                    // index must have a display master.
-                    if (upgradeItem.Master.IsHidden is bool b && b) { continue; }
+                    // Items without a display master, or whose display master is marked hidden,
+                    // are skipped; a null IsHidden counts as visible.
+                    if (upgradeItem.Master == null || (upgradeItem.Master.IsHidden is bool b && b)) { continue; }
                     yield return upgradeItem;
                 }
             }
