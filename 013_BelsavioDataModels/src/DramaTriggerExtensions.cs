@@ -173,8 +173,8 @@ namespace Belsavio.DataModels
 		/// </summary>
 		private static bool Matches(DramaTriggerConditionHeroStatusType p1, DramaTriggerConditionHeroStatusType p2)
 			=> p1.StatusType == p2.StatusType
-			&& (!p2.BattleIncrementsRatio.HasValue || p1.BattleIncrementsRatio.Value >= p2.BattleIncrementsRatio.Value)
-			&& (!p2.BossIncrementsRatio.HasValue || p1.BossIncrementsRatio.Value >= p2.BossIncrementsRatio.Value);
+			&& (!p2.BattleIncrementsRatio.HasValue || p1.BattleIncrementsRatio >= p2.BattleIncrementsRatio)
+			&& (!p2.BossIncrementsRatio.HasValue || p1.BossIncrementsRatio >= p2.BossIncrementsRatio);
 
 		private static bool Matches(DramaTriggerConditionLanguageCode p1, DramaTriggerConditionLanguageCode p2)
 		{
