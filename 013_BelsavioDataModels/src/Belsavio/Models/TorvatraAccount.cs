@@ -36,7 +36,7 @@ namespace Belsavio.Models
 				}
 				else if (arg.StartsWith("/onetime_token="))
 				{
-					onetimeToken = arg.Split('=')[1];
+					onetimeToken = arg.Split(new[] { '=' }, 2)[1];
 				}
 			}
 
