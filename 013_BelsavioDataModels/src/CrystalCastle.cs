@@ -60,12 +60,12 @@ namespace Belsavio.DataModels
 					case Belsavio.DataModels.DominatingStatus.Protecting: return this.ProtectionJob?.FinishDate;
 					case Belsavio.DataModels.DominatingStatus.Dominating:
 						// Domination is capped at the war event end, e.g. a finish at 20:00 with
-						// an event ending at 18:00 yields 18:00. DominatingFinishDate must be
-						// non-null here or Value throws.
+						// an event ending at 18:00 yields 18:00. Without a finish date the event
+						// end is used, and without either the end date is null.
 						return this.WarEvent != null
-							&& this.DominatingFinishDate.Value >= this.WarEvent.EndDate
+							&& (this.DominatingFinishDate == null || this.DominatingFinishDate.Value >= this.WarEvent.EndDate)
 							? this.WarEvent.EndDate
-							: this.DominatingFinishDate.Value;
+							: this.DominatingFinishDate;
 					// Freedom is only produced while a war event exists, so WarEvent is non-null
 					// in this branch.
 					case Belsavio.DataModels.DominatingStatus.Freedom: return this.WarEvent.EndDate;
@@ -88,7 +88,7 @@ namespace Belsavio.DataModels
 				{
 					case Belsavio.DataModels.DominatingStatus.Protecting: return this.ProtectionJob?.StartDate;
 					case Belsavio.DataModels.DominatingStatus.Dominating:
-						if (this.WarEvent == null) return null;
+						if (this.WarEvent == null || this.DominatingFinishDate == null) return null;
 						// Start is derived backwards from the finish: finish 20:00 with a 3600
 						// second timer gives 19:00.
 						var ts = TimeSpan.FromSeconds(this.WarEvent?.DominatingTimerSeconds ?? 0);
