@@ -32,7 +32,7 @@ namespace Belsavio.DataModels
 		public UserRelationship GetRelationship()
 		{
 			var currentUser = _inventories.User.Item;
-			var relationship = Summoner.GetRelationship(currentUser);
+			var relationship = Summoner?.GetRelationship(currentUser);
 			// Self is checked first so that the player's own alliance is not reported as Allied.
 			if (relationship == UserRelationship.Self) return UserRelationship.Self;
 			// A null SummonerAlliance never matches, so a summoner with no alliance is always
