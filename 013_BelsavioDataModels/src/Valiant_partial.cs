@@ -79,11 +79,11 @@ namespace Belsavio.DataModels
         {
             // Each learned skill grade costs one point, so points used in a tree equal the sum of
             // the grades learned there.
-            return Skills.Where(x => x.TreeId == treeId).Select(x => x.Grade).Sum();
+            return Skills?.Where(x => x.TreeId == treeId).Select(x => x.Grade).Sum() ?? 0;
         }
         public int GetUsedSkillPoint()
         {
-            return Skills.Select(x => x.Grade).Sum();
+            return Skills?.Select(x => x.Grade).Sum() ?? 0;
         }
         public int GetAvailableSkillPoint(int treeId)
         {
