@@ -30,8 +30,8 @@ namespace Belsavio.DataModels
         /// <returns></returns>
         internal int LevelIndex => _levelIndex == int.MinValue ? _levelIndex = this.ValiantMaster.LevelMasters.GetLevelIndex(Exp) : _levelIndex;
 		/// <summary>
-		/// int.MinValue marks the level index as not yet computed; it is cached from Exp once and
-		/// not reset when Exp changes.
+		/// int.MinValue marks the level index as not yet computed; it is cached from Exp and reset
+		/// when Exp changes.
 		/// </summary>
 		private int _levelIndex = int.MinValue;
 
@@ -128,7 +128,8 @@ namespace Belsavio.DataModels
         /// <summary>
         /// 兵種の経験値
         /// </summary>
-        public long Exp { get; set; }
+        public long Exp { get => _exp; set { _exp = value; _levelIndex = int.MinValue; } }
+        private long _exp;
 
         public ValiantInfo() { }
 
