@@ -255,8 +255,9 @@ namespace Belsavio.DataModels
             {
                 ConsumableValueMasterBoost consumable = Masters.GetConsumableValue(item.Code, item.Code.Variation) as ConsumableValueMasterBoost;
                 AbilityCode ac = item.Code.ParameterCode.Ability(AbilityType.Boost, item.Code.Option);
-                // A boost whose master has no percentage still yields an entry, with value 0.
-                AbilityIndexedValue bi = new AbilityIndexedValue(ac, consumable.Percentage ?? 0);
+                // A boost whose master is no boost or has no percentage still yields an entry,
+                // with value 0.
+                AbilityIndexedValue bi = new AbilityIndexedValue(ac, consumable?.Percentage ?? 0);
 
                 yield return bi;
             }
