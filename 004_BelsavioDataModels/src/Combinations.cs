@@ -54,6 +54,7 @@ namespace Belsavio.DataModels
     {
         public CraftSufficiency(IInventory<T> inventory, IEnumerable<T> requiredItems, T baseItem, bool isBaseUnavailable, bool isSplit)
         {
+            BateItem = baseItem;
             // Any craft at all needs ProducibleQuantity to be above 0, as IsEnough shows.
             ProducibleQuantity = inventory.GetProducibleQuantity(requiredItems, baseItem, isBaseUnavailable);
             ItemSufficiencies = CreateItemSufficiencies(
