@@ -176,9 +176,9 @@ namespace Belsavio.DataModels
 
 		/// <summary>
 		/// Looked up once and cached; when no inventory is attached a holder wrapping null is
-		/// cached instead, so IsUpgrading stays false.
+		/// returned instead and not cached, so a later read finds the job.
 		/// </summary>
-		public INotifyItemChangedItem<Job> RelatedJob => _relatedJob ?? (_relatedJob = _inventories?.Jobs.GetItemHolder(x => x.Discriminator == JobType.UpgradeEquipment && ((JobUpgradeEquipment)x).EquipmentId == this.Id) ?? InventoryItemHolder.GetItemHolder((Job)null));
+		public INotifyItemChangedItem<Job> RelatedJob => _relatedJob ?? (_relatedJob = _inventories?.Jobs.GetItemHolder(x => x.Discriminator == JobType.UpgradeEquipment && ((JobUpgradeEquipment)x).EquipmentId == this.Id)) ?? InventoryItemHolder.GetItemHolder((Job)null);
 		public bool IsUpgrading => RelatedJob.Item != null;
 
 		public IEnumerable<EquipmentSuite> GetEquipmentSuites()
