@@ -5,7 +5,7 @@ using static System.Nullable;
 using GeneratedCommon;
 using GeneratedCommon.Reflection;
 using GeneratedCommon.Serialization;
-[assembly: TypeRegistration(typeof(Belsavio.DataModels.LoginBonusMaster))]
+[assembly: TypeRegistration(typeof(Belsavio.DataModels.LoginBonusMasterNormalDaily))]
 namespace Belsavio.DataModels
 {
     /// <summary>
