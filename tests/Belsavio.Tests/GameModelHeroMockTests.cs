@@ -75,6 +75,8 @@ namespace Belsavio.Tests
             Assert.True(unread.IsDefaultSkinStoriesUnread);
             await game.Valiant.ChangeSkinAsync(unread.SkinTemplateIds.Single());
             Assert.Equal(1, game.Valiant.Hero.Item.Info.SkinTemplateId);
+            // Skin 1 overrides nothing, so the hero keeps its template's name.
+            Assert.Equal(game.Valiant.Hero.Item.Info.TemplateMaster.DefaultName, game.Valiant.Hero.Item.Info.DefaultName);
             await Assert.ThrowsAsync<InvalidOperationException>(() => game.Valiant.ChangeSkinAsync(99));
         });
 
