@@ -27,7 +27,7 @@ namespace Belsavio.DataModels
         /// Skin-bound abilities show the skin's overriding template name, and others show the
         /// hero's default name. Each evaluation repeats the master lookups.
         /// </summary>
-        public override string Name => ValiantCoreAbilityMaster.SkinTemplateId.HasValue == true ? ValiantCoreAbilityMaster.ValiantTemplateMaster.GetSkinTemplate( ValiantCoreAbilityMaster.SkinTemplateId.GetValueOrDefault() ).OverrideTemplate.DefaultName : ValiantCoreAbilityMaster.ValiantTemplateMaster.DefaultName;
+        public override string Name => ValiantCoreAbilityMaster.SkinTemplateId.HasValue == true ? ValiantCoreAbilityMaster.ValiantTemplateMaster.GetSkinTemplate( ValiantCoreAbilityMaster.SkinTemplateId.GetValueOrDefault() ).OverrideTemplate?.DefaultName ?? ValiantCoreAbilityMaster.ValiantTemplateMaster.DefaultName : ValiantCoreAbilityMaster.ValiantTemplateMaster.DefaultName;
 
         public override RewardPlanType Discriminator => RewardPlanType.ValiantCoreAbilityUnlock;
 
