@@ -19,7 +19,7 @@ namespace Belsavio.Views
 					// the skin's override template.
 					return string.Format(I2.Loc.ScriptLocalization.TermDefinition.PurchaseItemDeniedBecauseOfValiantLockedFormat, valiantDependency.TemplateMaster.DefaultName);
 				case Belsavio.DataModels.ValiantDependencyExtensions.ValiantDependencyCondition.SkinTemplateLocked:
-					return string.Format(I2.Loc.ScriptLocalization.TermDefinition.PurchaseItemDeniedBecauseOfValiantLockedFormat, valiantDependency.SkinTemplate.OverrideTemplate.DefaultName);
+					return string.Format(I2.Loc.ScriptLocalization.TermDefinition.PurchaseItemDeniedBecauseOfValiantLockedFormat, valiantDependency.SkinTemplate.OverrideTemplate?.DefaultName ?? valiantDependency.TemplateMaster.DefaultName);
 				// Enough and unknown conditions produce no message.
 				case Belsavio.DataModels.ValiantDependencyExtensions.ValiantDependencyCondition.Enough:
 				default:
