@@ -223,13 +223,14 @@ namespace Belsavio.Views.Hero
 
         /// <summary>
         /// Builds a thumbnail from a template with no hero or user. The skin's image is used when
-        /// skinId is set, otherwise the default template's image. A missing ImageId throws.
+        /// skinId is set and overrides it, otherwise the default template's image. A missing
+        /// default ImageId throws.
         /// </summary>
         public HeroThumbnailContentModel(ValiantTemplateMaster master, int? skinId, bool clickable)
         {
             ImageId = skinId == null
                             ? master.DefaultTemplate.ImageId.Value
-                            : master.GetSkinTemplate(skinId.Value).OverrideTemplate.ImageId.Value;
+                            : master.GetSkinTemplate(skinId.Value).OverrideTemplate?.ImageId ?? master.DefaultTemplate.ImageId.Value;
             Clickable = clickable;
         }
 
