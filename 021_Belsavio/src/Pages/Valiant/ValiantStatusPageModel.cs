@@ -83,7 +83,7 @@ namespace Belsavio.Pages.Valiant
 				foreach (var coreAbilitiesBySkin in coreAbilitiesByTemplate.ToLookup(x => x.ValiantSkinTemplateId))
 				{
 					var skinTemplateId = coreAbilitiesBySkin.Key;
-					var name = skinTemplateId == null ? templateMaster.DefaultName : templateMaster.SkinTemplates.First(y => y.Id == skinTemplateId.Value).OverrideTemplate.DefaultName;
+					var name = skinTemplateId == null ? templateMaster.DefaultName : templateMaster.SkinTemplates.First(y => y.Id == skinTemplateId.Value).OverrideTemplate?.DefaultName ?? templateMaster.DefaultName;
 
 					var contentModels = coreAbilitiesBySkin.Select(x => new ValiantStatusCoreAbilityConditionContentModel(x))
 						.ToIndexedArray();
