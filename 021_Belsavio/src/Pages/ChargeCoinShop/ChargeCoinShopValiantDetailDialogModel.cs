@@ -74,9 +74,9 @@ namespace Belsavio.Pages.ChargeCoinShop
 			if (item.SkinTemplateId != null)
 			{
 				_valiantSkinTemplate = item.ValiantTemplateMaster.GetSkinTemplate(item.SkinTemplateId.Value);
-				// Name and description come from the skin's override template, so a skin with a
-				// null OverrideTemplate would fail on first access of ValiantName.
-				_valiantTemplate = _valiantSkinTemplate.OverrideTemplate;
+				// Name and description come from the skin's override template, or from the
+				// default template when the skin overrides none.
+				_valiantTemplate = _valiantSkinTemplate.OverrideTemplate ?? _valiantTemplateMaster.DefaultTemplate;
 				IsShowWarning = GetValiantTemplateUnlockInfo(item.TemplateId) == null;
 			}
 			else
