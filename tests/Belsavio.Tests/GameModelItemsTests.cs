@@ -86,6 +86,18 @@ namespace Belsavio.Tests
         });
 
         [Fact]
+        public Task AnEquipmentGiftAddsANewEquipment() => GameModelTests.Run(async game =>
+        {
+            // The gift's equipment takes an id of its own: every held equipment stays as it was.
+            var gift = (await game.Inventory.GetSystemGiftsAsync()).First(x => x.Reward is RewardPlanEquipment);
+            var held = game.Inventory.Equipments.Equipments.Items.Select(x => (x.Id, x.MasterId)).ToArray();
+            await game.Inventory.OpenSystemGiftsAsync(new[] { gift.Id });
+            var now = game.Inventory.Equipments.Equipments.Items.Select(x => (x.Id, x.MasterId)).ToArray();
+            Assert.Equal(held.Length + 1, now.Length);
+            Assert.All(held, x => Assert.Contains(x, now));
+        });
+
+        [Fact]
         public Task BuysAShopItemWithGold() => GameModelTests.Run(async game =>
         {
             var item = game.Shop.ConsumableShopItems.First(x => x.ForSaleBy(ParameterCode.ChargeCoin));
