@@ -22,6 +22,15 @@ namespace Belsavio.Tests
             await Until(() => game.City.GetBuildingAt(1).Item?.MasterId == master);
         });
 
+        // A job still running at a logout lands after the next login.
+        [Fact]
+        public Task BuildsABuildingAcrossALogout() => GameModelTests.Run(async game =>
+        {
+            await game.City.CreateBuildingAsync(1, game.City.GetCreatableBuildings(1).First().MasterId, false);
+            await GameModelLoginMockTests.LogInAgainAsync(game, null);
+            await Until(() => !game.Jobs.Jobs.Any(x => x.Discriminator == JobType.Building));
+        });
+
         [Fact]
         public Task UpgradesABuildingInstantly() => GameModelTests.Run(async game =>
         {

@@ -32,7 +32,7 @@ namespace Belsavio.Tests
         }
 
         // Logs out and logs in again the way the title page's Start answer names; a refused login throws.
-        static Task LogInAgainAsync(GameModel game, LoginOption option)
+        internal static Task LogInAgainAsync(GameModel game, LoginOption option)
         {
             game.Login.Logout();
             var listener = new Listener<StartupProgress>();
