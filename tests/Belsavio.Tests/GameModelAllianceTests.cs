@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reactive.Linq;
+using System.Reactive.Threading.Tasks;
 using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
@@ -31,6 +32,16 @@ namespace Belsavio.Tests
             await alliance.DissolveAsync(new AllianceAdministrationDissolve());
             Assert.Null(alliance.MyAllianceDetail.Item);
             Assert.False(alliance.GetPlayer().HasAlliance);
+        });
+
+        // Each view that watches the alliance state (MainScene, the side menu, the scene's users) hears the player join.
+        [Fact]
+        public Task EveryWatcherHearsTheAllianceJoined() => GameModelTests.Run(async game =>
+        {
+            var first = game.Alliance.HasAllianceChanged.FirstAsync().ToTask();
+            var second = game.Alliance.HasAllianceChanged.FirstAsync().ToTask();
+            await CreateAsync(game);
+            Assert.Equal(new[] { true, true }, await Task.WhenAll(first, second));
         });
 
         [Fact]
