@@ -173,8 +173,8 @@ public abstract class AudioSequencer
     {
         // An infinite loop uses the maximum time span, and the interval is not added to it.
         // Example: a 3 s track with 2 loops plus a 1 s interval gives 7 s.
-        var trackTime = data.Track.LoopCount.IsInfinity ? long.MaxValue : data.Length.Ticks * data.Track.LoopCount.Count;
-        return data.Track.LoopCount.IsInfinity ? TimeSpan.MaxValue : data.Track.Interval + TimeSpan.FromTicks(trackTime);
+        if (data.Track.LoopCount.IsInfinity) return TimeSpan.MaxValue;
+        return data.Track.Interval + TimeSpan.FromTicks(data.Length.Ticks * data.Track.LoopCount.Count);
     }
 
     /// <summary>

@@ -318,6 +318,8 @@ namespace GeneratedCommon.Rts.Channels
                 ValueTaskCompletionSource<MapItem<TResponse>[]> Responses;
                 ValueTaskCompletionSource<Null> Message;
                 ValueTaskCompletionSource<TResponse> Response;
+                // Sync and Message are set and read together under this lock.
+                private readonly object _sourceLock = new object();
 
                 /// <summary>
                 /// Sync arrives from the relay; the returned task finishes once the local channel
@@ -331,8 +333,6 @@ namespace GeneratedCommon.Rts.Channels
                         return Message.Task;
                     }
                 }
-
-                private readonly object _sourceLock = new object();
 
                 public ValueTask<TResponse> OnPrompt()
                 {
