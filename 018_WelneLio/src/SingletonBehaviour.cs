@@ -16,7 +16,7 @@ namespace WelneLio
 
         protected void Awake()
         {
-            if (_instance == null)
+            if (_instance == null || _instance == this)
             {
                 _instance = (T) this;
                 DontDestroyOnLoad(this);
