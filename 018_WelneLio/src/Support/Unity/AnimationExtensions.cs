@@ -46,22 +46,21 @@ namespace WelneLio.Support.Unity
             // Sample applies the moved time before Play, so the first frame shows the right pose.
             anim.Sample();
             anim.Play(clipName);
-            return TaskHelper.StartCoroutine(AwaitStopIterator(anim, isForward, ct), (GameObject)null);
+            return TaskHelper.StartCoroutine(AwaitStopIterator(anim, clipName, isForward, ct), (GameObject)null);
         }
 
         /// <summary>
         /// Finishes when playback stops or the component is destroyed; cancelling jumps to the end
         /// pose first.
         /// </summary>
-        private static IEnumerator AwaitStopIterator(global::UnityEngine.Animation anim, bool isForward, CancellationToken ct)
+        private static IEnumerator AwaitStopIterator(global::UnityEngine.Animation anim, string clipName, bool isForward, CancellationToken ct)
         {
             while (anim != null && anim.isPlaying)
             {
                 if (ct.IsCancellationRequested)
                 {
-                    // Uses the default clip, not the one passed to PlayAsync, so a named clip on
-                    // cancel may not be the one moved.
-                    var state = anim[anim.clip.name];
+                    // Uses the clip that PlayAsync started, so the playing clip is the one moved.
+                    var state = anim[clipName];
                     state.time = isForward ? state.length : 0;
                     anim.Sample();
                     anim.Stop();
