@@ -11,9 +11,9 @@ namespace WelneLio.Support.Unity
         public static T FindIfNull<T>(ref T field)
             where T : Component
         {
-            // The ?? operator skips Unity's destroyed-object equality, so a destroyed cached
-            // component is returned as is.
-            return field ?? (field = UnityEngine.Object.FindObjectOfType<T>());
+            // Unity's overloaded != treats a destroyed component as null, so a destroyed cached
+            // component is searched for again.
+            return field != null ? field : (field = UnityEngine.Object.FindObjectOfType<T>());
         }
     }
 }
