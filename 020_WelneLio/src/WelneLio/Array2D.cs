@@ -253,7 +253,7 @@ namespace WelneLio
                 // inside the bounds.
                 for (int x = 0; x < left; ++x)
                 {
-                    if (!source[x, y].Equals(trimTarget))
+                    if (!System.Collections.Generic.EqualityComparer<T>.Default.Equals(source[x, y], trimTarget))
                     {
                         return x;
                     }
@@ -268,7 +268,7 @@ namespace WelneLio
                 // right when nothing is found there.
                 for (int x = source.Width - 1; x > right; --x)
                 {
-                    if (!source[x, y].Equals(trimTarget))
+                    if (!System.Collections.Generic.EqualityComparer<T>.Default.Equals(source[x, y], trimTarget))
                     {
                         return x;
                     }
@@ -282,7 +282,7 @@ namespace WelneLio
                 // Inclusive on both ends. These parameters shadow the outer left and right.
                 for (int x = left; x <= right; ++x)
                 {
-                    if (!source[x, y].Equals(trimTarget))
+                    if (!System.Collections.Generic.EqualityComparer<T>.Default.Equals(source[x, y], trimTarget))
                     {
                         return true;
                     }
