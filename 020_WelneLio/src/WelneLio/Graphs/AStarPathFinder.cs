@@ -200,8 +200,18 @@ namespace WelneLio.Graphs
                 // Check if this node was already opened.
                 if (_openedNodePositions[position])
                 {
-                    // This was already opened.
-                    return null;
+                    // This was already opened. A still-open node takes the cheaper route when one is found.
+                    var openedNode = _opendNodes.Values.SelectMany(n => n.GetSiblings()).FirstOrDefault(n => n.Position == position);
+                    if (openedNode == null || cost >= openedNode.Cost || map.CanMove(parent.Position, position) != MoveTargetType.CanMove)
+                    {
+                        return null;
+                    }
+
+                    RemoveOpenedNode(openedNode);
+                    openedNode.Reset();
+                    openedNode.Open(position, goalPosition, cost, parent, _isDiagonalMoveAllowed);
+                    Node.AddSibling(ref _opendNodes.ValueRef(openedNode.Score), openedNode);
+                    return openedNode;
                 }
 
                 // Check if we can move from parent's position to this position.
@@ -234,6 +244,14 @@ namespace WelneLio.Graphs
         {
             // A node was closed once.
             // Hence remove the node from opend nodes cache.
+            RemoveOpenedNode(node);
+
+            // Closed nodes are kept so that Reset can return them to the pool.
+            _closedNodes.Add(node);
+        }
+
+        private void RemoveOpenedNode(Node node)
+        {
             if(_opendNodes.TryGetValue(node.Score, out var head))
             {
                 // Removing the chain head replaces it with its sibling. When the chain becomes
@@ -247,9 +265,6 @@ namespace WelneLio.Graphs
                     head.RemoveSibling(node);
                 }
             }
-
-            // Closed nodes are kept so that Reset can return them to the pool.
-            _closedNodes.Add(node);
         }
 
         private Node GetPrimaryNode()
