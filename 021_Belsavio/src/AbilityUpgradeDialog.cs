@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
 using GeneratedCommon.Tasks;
@@ -96,6 +97,8 @@ namespace Belsavio
 
         private bool _isMax;
 
+        private readonly SerialDisposable _bindingSubscriptions = new SerialDisposable();
+
         Type IDataContextType.DataContextType
         {
             get
@@ -120,6 +123,7 @@ namespace Belsavio
         /// </summary>
         private void OnStart()
         {
+            this.Disposables.Add(_bindingSubscriptions);
             this.DataContextChanged.Subscribe(
                     dc =>
                     {
@@ -322,13 +326,15 @@ namespace Belsavio
             this.AddIntervalUpdateForDataContext(() => this.UpdateJobMessage(value), TimeSpan.FromSeconds(1), true);
             // Both footer buttons share UpgradeResearch and differ only by the instantly flag.
             // FireAndForget means a click does not wait for the confirmation or upgrade to finish.
-            this.Disposables.Add(UpgradeButton.Click.Subscribe(_ => this.UpgradeResearch(value, false).FireAndForget()));
-            this.Disposables.Add(UpgradeInstantlyButton.Click.Subscribe(_ => this.UpgradeResearch(value, true).FireAndForget()));
-            this.Disposables.Add(_closeButton.Click.Subscribe(_ => this.Close()));
+            var bindings = new CompositeDisposable();
+            _bindingSubscriptions.Disposable = bindings;
+            bindings.Add(UpgradeButton.Click.Subscribe(_ => this.UpgradeResearch(value, false).FireAndForget()));
+            bindings.Add(UpgradeInstantlyButton.Click.Subscribe(_ => this.UpgradeResearch(value, true).FireAndForget()));
+            bindings.Add(_closeButton.Click.Subscribe(_ => this.Close()));
             // Clicking any required research closes the dialog with PageBack, letting the caller
             // go back to the tree rather than treating it as an upgrade.
-            this.Disposables.Add(RequirementResearchListView.ItemClicked.Subscribe(x => this.Close(AbilityUpgradeDialogResult.PageBack)));
-            this.Disposables.Add(_infoButton.Click.Subscribe(v => this.ViewModel.IsDetail = true));
+            bindings.Add(RequirementResearchListView.ItemClicked.Subscribe(x => this.Close(AbilityUpgradeDialogResult.PageBack)));
+            bindings.Add(_infoButton.Click.Subscribe(v => this.ViewModel.IsDetail = true));
         }
         private void SetContentModel(AbilityTreeNodeContentModel value)
         {
