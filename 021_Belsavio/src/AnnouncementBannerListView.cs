@@ -102,8 +102,14 @@ namespace Belsavio
             }
             else
             {
+                var isFirstLayoutHandled = false;
                 self.Add(_contentListView.OnRectTransformDimensionsChangeAsObservable().Subscribe(_ =>
                 {
+                    if (isFirstLayoutHandled)
+                    {
+                        return;
+                    }
+                    isFirstLayoutHandled = true;
                     OnChangePageIndex(pageIndicators, value, 0, maxPageIndex, navigationToken);
                 }));
             }
