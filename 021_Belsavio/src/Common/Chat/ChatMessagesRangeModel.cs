@@ -61,9 +61,9 @@ namespace Belsavio.Common.Chat
         {
             get
             {
-                // Needs an exact match, so with 17 messages and TakeCount at 20 this is false;
-                // IsBackEnd uses <= and is true there.
-                return MaxPosition == _messages.TakeCount;
+                // TakeCount can pass the count, so any value at or beyond it counts as the end,
+                // matching IsBackEnd.
+                return MaxPosition <= _messages.TakeCount;
             }
         }
 
