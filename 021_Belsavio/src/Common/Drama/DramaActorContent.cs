@@ -28,6 +28,10 @@ namespace Belsavio.Common.Drama
 
 		private CancellationTokenSource _cts;
 
+		private Vector2? _effectStartPos;
+
+		private Vector3? _effectStartScale;
+
 		Type IDataContextType.DataContextType
 		{
 			get { return typeof(DramaActorContentModel); }
@@ -249,6 +253,17 @@ namespace Belsavio.Common.Drama
 				return;
 			}
 			var ct = this.GetCancelletionToken();
+			// Puts back the position and scale an effect that was just stopped had not restored yet.
+			if (_effectStartPos.HasValue)
+			{
+				_actorContainer.anchoredPosition = _effectStartPos.Value;
+				_effectStartPos = null;
+			}
+			if (_effectStartScale.HasValue)
+			{
+				_actorContainer.localScale = _effectStartScale.Value;
+				_effectStartScale = null;
+			}
 
 			switch (value.ActorEffectType)
 			{
@@ -322,6 +337,7 @@ namespace Belsavio.Common.Drama
 		private IEnumerator JumpIterator(RectTransform tr, float jumpHight, float duration)
 		{
 			var startPos = tr.anchoredPosition;
+			_effectStartPos = startPos;
 
 			float elapsed = 0;
 			while (true)
@@ -342,11 +358,13 @@ namespace Belsavio.Common.Drama
 			}
 			// The last frame runs with rate below 1, so the exact start position is restored here.
 			tr.anchoredPosition = startPos;
+			_effectStartPos = null;
 		}
 
 		private IEnumerator SwellIterator(RectTransform tr, float scale, float duration)
 		{
 			var startPos = tr.localScale;
+			_effectStartScale = startPos;
 
 			float elapsed = 0;
 			while (true)
@@ -367,6 +385,7 @@ namespace Belsavio.Common.Drama
 			}
 			// Restores the exact starting scale, because the last frame stops short of rate 1.
 			tr.localScale = startPos;
+			_effectStartScale = null;
 		}
 	}
 }
