@@ -32,6 +32,8 @@ namespace Belsavio.Common.Drama
 
         private GameObject _imageObject;
 
+        private int _loadVersion;
+
         Type IDataContextType.DataContextType
         {
             get
@@ -116,6 +118,7 @@ namespace Belsavio.Common.Drama
                 Destroy(_imageObject);
             }
 
+            _loadVersion++;
             SetBindingThisIterator(value).StartCoroutine(this.gameObject).FireAndForget();
 
             // The hide subscription is added to the data context disposables, so it goes with this
@@ -125,9 +128,20 @@ namespace Belsavio.Common.Drama
 
         private IEnumerator SetBindingThisIterator(DramaAnimationContentModel value)
         {
+            var version = _loadVersion;
+
             // Loading is tied to CancelOnDestroy, so destroying the view stops it.
             var loadTask = _imageContainer.SetDramaImagePrefabAsync(this.GetAssetManager(), value.AnimationId, CancelOnDestroy);
             yield return loadTask;
+
+            if (version != _loadVersion)
+            {
+                if (loadTask.Result != null)
+                {
+                    Destroy(loadTask.Result);
+                }
+                yield break;
+            }
 
             _imageObject = loadTask.Result;
 
