@@ -145,6 +145,9 @@ namespace Belsavio.Common.Drama
 
 		private void Update()
 		{
+			if (_finished)
+				return;
+
 			var now = Time.unscaledTime;
 			_ict++;
 
@@ -258,7 +261,8 @@ namespace Belsavio.Common.Drama
 		{
 			if (!_finished)
 			{
-				this.transform.localPosition = _startPosition;
+				if (_started)
+					this.transform.localPosition = _startPosition;
 				if (_tcs != null)
 				{
 					_tcs.SetResult(null);
