@@ -48,6 +48,10 @@ namespace Belsavio.Common.Event
 		private IEnumerable<global::Belsavio.Pages.Event.EventDetailContentModelBase> ToRewardContents(global::Belsavio.DataModels.RankingEventOutline eventOutline)
 		{
 			var progress = eventOutline.Progress;
+			if (progress == null)
+			{
+				yield break;
+			}
 			var type = eventOutline.RecordType;
 			// Point rewards come before the ranking reward; either section is omitted when it has
 			// nothing.
