@@ -79,6 +79,9 @@ namespace Belsavio.Common.Job
                 _overflowText.text = string.Format(ScriptLocalization.TermDefinition_JobLayout.OverflowCountFormat, _jobCount - JobLayoutViewModel.ExpandDisplayCount);
                 // Collapsed, the button shows JobCount minus 2, so 5 jobs give 3.
                 _buttonText.text = (_jobCount - JobLayoutViewModel.CollapseDisplayCount).ToString();
+
+                // Overflow visibility depends on the count, so re-apply the current expand state.
+                Expand = _expand;
             }
         }
         
