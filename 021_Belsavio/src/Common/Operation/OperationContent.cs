@@ -311,6 +311,10 @@ namespace Belsavio.Common.Operation
 						Result = new TrakingInfo(operationalJob.GetPosition().ToIndex().AsPosition(), null);
 					}
 				}
+				else
+				{
+					return;
+				}
 			}
 			else
 			{
