@@ -431,6 +431,8 @@ namespace Belsavio.Common.Profile {
                 this._allianceNameText.text = value.GetDisplayName();
 
                 this._allianceLevelText.text = string.Format(ScriptLocalization.TermDefinition_ProfileDialog.LevelWithTagFormat, value.Level);
+
+                this._allianceButton.Interactable = true;
             } else {
                 // When there is no alliance, a localized "none" name and an empty level are shown,
                 // and the alliance button is disabled.
