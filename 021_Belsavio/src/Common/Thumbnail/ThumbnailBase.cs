@@ -274,12 +274,17 @@ namespace Belsavio.Common.Thumbnail
             SetGrade(equipment.Grade, ct);
 
             // A missing decoration level counts as 0, and the level sprite is set only when the
-            // level is above zero. A level image left from an earlier thumbnail is not cleared
-            // here.
+            // level is above zero. Otherwise a level image left from an earlier thumbnail is
+            // hidden.
             var level = equipment.EquipmentMaster.Info.DecorationLevel ?? 0;
             if (level > 0)
             {
                 SetLevel(level, ct);
+            }
+            else if (_levelImage != null)
+            {
+                _levelImage.gameObject.SetActive(false);
+                _levelImage.sprite = null;
             }
 
             if (mode != QuantityDisplayMode.Hidden)
