@@ -38,16 +38,24 @@ namespace Belsavio.Controls
             var codes = Model.GetCollaborationCodes().ToArray();
             foreach (var code in codes)
             {
-                // A code is deleted only when its task completes successfully; a faulted
-                // activation leaves it stored for a later pass.
-                await ActivateCollaborationCodeAsync(view, code)
-                    .OnSuccess(() => Model.DeleteCollaborationCode(code.Id));
+                // A code is deleted only when its activation pass succeeds; a failed
+                // request leaves it stored for a later pass.
+                if (await TryActivateCollaborationCodeAsync(view, code))
+                {
+                    Model.DeleteCollaborationCode(code.Id);
+                }
             }
         }
 
 
         [SuppressMessage("Usage", "GFU009:URパックとのデッドロックが発生する恐れ", Justification = "")]
         public async Task ActivateCollaborationCodeAsync(IDialogUser view, CollaborationCode code)
+        {
+            await TryActivateCollaborationCodeAsync(view, code);
+        }
+
+        [SuppressMessage("Usage", "GFU009:URパックとのデッドロックが発生する恐れ", Justification = "")]
+        private async Task<bool> TryActivateCollaborationCodeAsync(IDialogUser view, CollaborationCode code)
         {
             // API failures show the common error dialog and yield null, so the method returns
             // without touching the stored code.
@@ -56,14 +64,14 @@ namespace Belsavio.Controls
                     .OpenWebCommonErrorDialogAsync(e.Message));
             if ((validated is null) || (validated.Value.InternalErrorResult is not null))
             {
-                return;
+                return false;
             }
             // A code the server reports as not actual is shown as invalid and removed immediately.
             if (validated.Value.IsValid is false)
             {
                 await _dialogModelFactory.Create<CollaborationCodeInvalidDialogModel>().LaunchAsync(view);
                 Model.DeleteCollaborationCode(code.Id);
-                return;
+                return false;
             }
 
             // Codes that need no activation stop here after validation and stay stored; only
@@ -72,7 +80,7 @@ namespace Belsavio.Controls
             if (isActivateRequired is false)
             {
                 // アクティベートが不要なコードは1回のみ有効化される
-                return;
+                return true;
             }
             
             var activated = await Model.ActivateCollaborationCodeAsync(code)
@@ -80,7 +88,7 @@ namespace Belsavio.Controls
                     .OpenWebCommonErrorDialogAsync(e.Message));
             if ((activated is null) || (activated.Value.InternalErrorResult is not null))
             {
-                return;
+                return false;
             }
 
             var activateResult = activated.Value.ActivateResult;
@@ -104,6 +112,7 @@ namespace Belsavio.Controls
             // Marked as activated for every handled result, including invalid, already used and
             // unknown, not only on success.
             Model.SetIsActivate(code.Id, true);
+            return true;
         }
     }
 }
