@@ -36,7 +36,8 @@ namespace Belsavio {
 
 			if (IsOverflow) {
 				// Spaces are measured as dots, matching the class summary.
-				textGenerator.Populate(_uiText.text.Replace(' ', '.'), _uiText.GetGenerationSettings(_uiText.rectTransform.rect.size));
+				var size = new Vector2(_rectSize.x == 0 ? Mathf.Max(0, _transform.rect.size.x) : _rectSize.x, _rectSize.y == 0 ? Mathf.Max(0, _transform.rect.size.y) : _rectSize.y);
+				textGenerator.Populate(_uiText.text.Replace(' ', '.'), _uiText.GetGenerationSettings(size));
 				AppendEllipsis(textGenerator.characterCountVisible);
 			}
 		    
