@@ -33,19 +33,20 @@ namespace Belsavio
         private TaskCompletionSource<object> _tcs;
         /// <summary>
         /// Only one wait is tracked: a new call replaces _tcs, and an earlier task that has not
-        /// finished is never completed.
+        /// finished is never completed by a tap; only its own token can cancel it.
         /// </summary>
         public Task AwaitPointerDown(CancellationToken ct)
         {
             _tcs = new TaskCompletionSource<object>();
             var task = _tcs.Task;
+            var tcs = _tcs;
             ct.Register(() =>
             {
-                if (_tcs != null)
+                tcs.TrySetCanceled();
+                if (this._tcs == tcs)
                 {
-                    _tcs.TrySetCanceled();
+                    this._tcs = null;
                 }
-                this._tcs = null;
             });
             return task;
         }
