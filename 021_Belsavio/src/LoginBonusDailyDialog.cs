@@ -332,6 +332,7 @@ namespace Belsavio
         {
             if (todayMessages is null)
             {
+                _dialogButton.Interactable = true;
                 yield break;
             }
 
