@@ -334,8 +334,15 @@ namespace Belsavio.Pages.Alliance
             var prevLoyaltyPoint = LoyaltyPoint;
             var receive = ReceiveGiftsAsync();
 
-            yield return Task.WhenAll(receive, listupTask);
-            if (ct0.IsCancellationRequested) yield break;
+            var openTask = Task.WhenAll(receive, listupTask);
+            yield return openTask.ContinueWith(_ => { }, TaskContinuationOptions.ExecuteSynchronously);
+            if (ct0.IsCancellationRequested || openTask.Status != TaskStatus.RanToCompletion)
+            {
+                _isOnOpen = false;
+                _onOpenChanged.OnNext(null);
+                if (ct0.IsCancellationRequested) yield break;
+                openTask.GetAwaiter().GetResult();
+            }
 
             _receivedAllianceGifts = receive.Result;
             LoyaltyPoint = GetLoyaltyPoint();
