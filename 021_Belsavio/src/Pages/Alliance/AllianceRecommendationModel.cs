@@ -123,7 +123,7 @@ namespace Belsavio.Pages.Alliance
             var target = this._recommendedOutlines.FirstOrDefault(x => x.Id == allianceId) ?? this._searchOutlines.FirstOrDefault(x => x.Id == allianceId);
             this._recommendedOutlines.Remove(target);
             this._searchOutlines.Remove(target);
-            if (this._entryOutlines != null)
+            if (this._entryOutlines.Any())
             {
                 this._entryOutlines.Add(target);
             }
