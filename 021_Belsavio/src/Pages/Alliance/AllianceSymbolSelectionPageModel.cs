@@ -40,9 +40,13 @@ namespace Belsavio.Pages.Alliance
 			ContentModels = icons.Select(x => new AllianceSymbolSelectionContentModel(x)).ToArray();
 
 			var selected = currentIconImageId != null ? ContentModels.FirstOrDefault(x => x.Icon.ImageId == currentIconImageId.Value) : null;
-			// Falls back to the first icon when none matches; First throws if the icon list is
-			// empty.
-			SelectedIcon = selected ?? ContentModels.First();
+			// Falls back to the first icon when none matches; nothing is selected if the icon
+			// list is empty.
+			selected = selected ?? ContentModels.FirstOrDefault();
+			if (selected != null)
+			{
+				SelectedIcon = selected;
+			}
 		}
 
 		public AllianceSymbolSelectionContentModel[] ContentModels { get; private set; }
