@@ -41,15 +41,16 @@ namespace Belsavio.Pages.AllianceOperation
             }
 
             var crystalCastle = task.Result.FieldDetail;
-            // actual is dereferenced for the capacities before the null check below, so a null
-            // here throws before that check is reached.
+            // actual may be null when the castle record is missing; the capacities then fall back
+            // to zero and the send button is hidden below. Its leader is null when no alliance
+            // holds the castle.
             var actual = crystalCastle.GetCrystalCastleActual();
             var p = new UpdatingParameter(
                 crystalCastle,
                 task.Result.ReinforcementInfo,
-                actual.CrystalCastleMaster.ReinforcementCapacity,
-                actual.CrystalCastleMaster.ReinforcementSlot,
-                Player.Id == actual.DominationAllianceLeader.Id,
+                actual?.CrystalCastleMaster.ReinforcementCapacity ?? 0,
+                actual?.CrystalCastleMaster.ReinforcementSlot ?? 0,
+                actual != null && Player.Id == actual.DominationAllianceLeader?.Id,
                 task.Result.Guard);
             ContentListText = task.Result.ReinforcementInfo.HasReinforcement
                 ? string.Empty
