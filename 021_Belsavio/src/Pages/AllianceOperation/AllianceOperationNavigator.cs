@@ -198,15 +198,15 @@ namespace Belsavio.Pages.AllianceOperation
                 // Otherwise it goes to the promoter.
                 var info = result.RallyAttackContentModel.Info;
                 var destination = info.IsPromoters ? info.Destination : info.Promoter;
-                // First throws if no attendee is marked as promoter, so the attendee list must
-                // include the promoter.
-                var promoterQuantity = (long)result.Attendees.First(x => x.IsPromoter).Quantity;
-                // Room left for joiners is the rally's capacity minus the promoter's troops. For
-                // example, a capacity of 5000 with 1200 from the promoter leaves 3800. This can go
-                // negative if the promoter exceeds capacity. Value throws when SoldierCapacity has
+                // The attendee list includes the promoter, so this sums the promoter's troops and
+                // those of members who have already joined.
+                var attendeeQuantity = result.Attendees.Sum(x => (long)x.Quantity);
+                // Room left for joiners is the rally's capacity minus all attendees' troops. For
+                // example, a capacity of 5000 with 1200 from attendees leaves 3800. This can go
+                // negative if the attendees exceed capacity. Value throws when SoldierCapacity has
                 // no value.
                 var soldierCapacity = info.SoldierCapacity.Value;
-                var availableSoldier = soldierCapacity - promoterQuantity;
+                var availableSoldier = soldierCapacity - attendeeQuantity;
                 var destinationStatus = new DestinationStatus(destination, availableSoldier);
                 GroupModel.SetMarchDestination(destinationStatus, info);
                 return new TransitionKey(RallyMarshalState);
