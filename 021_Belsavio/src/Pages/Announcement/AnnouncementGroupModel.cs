@@ -85,7 +85,14 @@ namespace Belsavio.Pages.Announcement
 
 		public Task<GetAnnouncementOutlinesResponse> GetAnnouncementOutlinesAsync(CancellationToken ct)
 		{
-			if (GetAnnouncementOutlinesResponseCache != null)
+			if (GetAnnouncementOutlinesResponseCache != null &&
+				!GetAnnouncementOutlinesResponseCache.IsCompleted)
+			{
+				return GetAnnouncementOutlinesResponseCache;
+			}
+
+			if (GetAnnouncementOutlinesResponseCache != null &&
+				GetAnnouncementOutlinesResponseCache.Status == TaskStatus.RanToCompletion)
 			{
 				Model.Resolve(GetAnnouncementOutlinesResponseCache.Result.Outlines);
 				Model.Resolve(GetAnnouncementOutlinesResponseCache.Result.Banners);
