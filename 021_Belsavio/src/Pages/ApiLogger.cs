@@ -77,6 +77,7 @@ namespace Belsavio.Pages
             // 1000.
             int length = Math.Min(json.Length, 1000);
             stringBuilder.AppendLine(json.Substring(0, length));
+            UnityEngine.Debug.Log(stringBuilder.ToString());
         }
     }
 }
