@@ -48,6 +48,7 @@ namespace Belsavio.Pages.City
 
 		private CancellationTokenSource _warStateCts;
 		private WarAnimationState _warState;
+		private GameObject _warStateTarget;
 		private PostWarEffectSize? _postWarEffectSize;
 
 		private CancellationTokenSource _heroCapturingCts;
@@ -448,11 +449,10 @@ namespace Belsavio.Pages.City
 					cts.Cancel();
 				});
 
-				// War effects need the building instance, so the state is applied when the
-				// building exists or as soon as it is created.
-				BuildingObjectLoaded
-					.ToFirstTask(_warStateCts.Token)
-					.OnSuccess(x => OnWarStateChanged(x, value)).FireAndForget();
+				// War effects need the building instance, so the state is applied to the building
+				// that exists and to each one created after it.
+				var d = BuildingObjectLoaded.Subscribe(x => OnWarStateChanged(x, value));
+				cts.Token.Register(d.Dispose);
 			}
 		}
 
@@ -467,9 +467,10 @@ namespace Belsavio.Pages.City
 
 			// Repeated assignments of the same state are ignored, so effects are not torn down and
 			// reloaded.
-			if (warState != _warState)
+			if (warState != _warState || go != _warStateTarget)
 			{
 				_warState = warState;
+				_warStateTarget = go;
 				var triggerName = _warState == WarAnimationState.None ? "None" : "PostWar";
 				// Building prefabs without a matching trigger parameter get no trigger, which
 				// avoids Animator warnings for unknown triggers.
@@ -573,11 +574,10 @@ namespace Belsavio.Pages.City
 					cts.Cancel();
 				});
 
-				// Like WarState, this waits for the building instance and only the latest request
+				// Like WarState, this follows each building instance and only the latest request
 				// is applied.
-				BuildingObjectLoaded
-					.ToFirstTask(_heroCapturingCts.Token)
-					.OnSuccess(x => OnHeroCapturingAnimationChanged(x, value)).FireAndForget();
+				var d = BuildingObjectLoaded.Subscribe(x => OnHeroCapturingAnimationChanged(x, value));
+				cts.Token.Register(d.Dispose);
 			}
 		}
 
@@ -821,6 +821,7 @@ namespace Belsavio.Pages.City
 
 			DestroyConstructionAnimator();
 
+			_warStateTarget = null;
 			_popupState = null;
 		}
 
