@@ -174,7 +174,9 @@ namespace Belsavio.Pages.City
 
             // Requires both a pending arrival and an expedition-type job, so other jobs arriving
             // in the holder never trigger the animation.
-            if (model.ShouldShowArrivalAnimation == true &&
+            // Before the building object loads there is no animator; the load handler plays the
+            // pending arrival then.
+            if (_animator != null && model.ShouldShowArrivalAnimation == true &&
                     args.Item.Job.Discriminator == JobType.Expedition)
             {
                 yield return ShowArrivalAnimationIterator(model, CancelOnDestroy);
