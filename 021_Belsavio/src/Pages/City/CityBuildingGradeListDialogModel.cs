@@ -178,15 +178,17 @@ namespace Belsavio.Pages.City
                     throw new ArgumentOutOfRangeException();
             }
 
-            // Only CanDelete and Grade are announced, so views bound to Name, IsMax or
-            // AbilityContents do not refresh here.
+            // CanDelete, IsMax, Grade and AbilityContents are announced, IsMax before Grade as
+            // the view's Grade colour reads it; views bound to Name do not refresh here.
             foreach (var gradedAbilityContent in GradedAbilityContents)
             {
                 gradedAbilityContent.Invalidate(Grade);
             }
 
             OnPropertyChanged(nameof(CanDelete));
+            OnPropertyChanged(nameof(IsMax));
             OnPropertyChanged(nameof(Grade));
+            OnPropertyChanged(nameof(AbilityContents));
         }
 
         #endregion
