@@ -204,9 +204,13 @@ namespace Belsavio.Pages.City
                     TaskHelper.StartCoroutine(ShowDetailIterator(data)).FireAndForget()),
                 RequirementBuildingOrWorldAgeListView.ItemClicked.Subscribe(x =>
                 {
-                    // The clicked item is cast to RequirementBuilding, and its MasterId is sent
+                    // Only a RequirementBuilding item is handled, and its MasterId is sent
                     // back in a Focus result so the caller can jump to that building.
-                    var viewModel = (RequirementBuilding)x.EventArgs.Item;
+                    var viewModel = x.EventArgs.Item as RequirementBuilding;
+                    if (viewModel == null)
+                    {
+                        return;
+                    }
                     Close(CityBuildingDialogResult.Focus(viewModel.MasterId));
                 })
             );
