@@ -38,6 +38,7 @@ namespace Belsavio.Pages.City
             {
                 if (this.ViewModel == null)
                 {
+                    this.SetMessageIconImageId(null);
                     return;
                 }
 
