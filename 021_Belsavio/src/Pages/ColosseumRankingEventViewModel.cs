@@ -84,9 +84,9 @@ namespace Belsavio.Pages
                 IsCompleted = t.Result.IsCompleted;
                 if (t.Result.Progresses != null)
                 {
-                    // GroupBy keeps first-seen key order, so the home world is not guaranteed to
-                    // be first. That depends on the order the server returns.
-                    var sortByHomeWorldProgresses = t.Result.Progresses.GroupBy(x => x.WorldId == _homeWorldId).SelectMany(x => x).ToArray();
+                    // The stable sort puts the home world first and keeps the server order for
+                    // the other worlds.
+                    var sortByHomeWorldProgresses = t.Result.Progresses.OrderByDescending(x => x.WorldId == _homeWorldId).ToArray();
                     var progress = new UpdateProgress(sortByHomeWorldProgresses, isFirst, Outline.EventStatus, t.Result.IsCompleted);
                     yield return channel.SendAsync(progress);
                 }
