@@ -289,15 +289,15 @@ namespace Belsavio.Pages.CrystalCastle
 
 		/// <summary>
 		/// A non-null timer takes over the shared progress widgets with the wish countdown. A null
-		/// timer hides all three, including what SetProgress and SetRemainderTime just showed.
+		/// timer hands them back to the castle's own progress, remaining time and status.
 		/// </summary>
 		private void SetWishSelectingProgressTimer(ProgressTimer value)
 		{
 			if (value == null)
 			{
-				_progressLabelText.gameObject.SetActive(false);
-				_progressSlider.gameObject.SetActive(false);
-				_reminderTimeText.gameObject.SetActive(false);
+				SetRemainderTime(ViewModel?.RemainderTime);
+				SetProgress(ViewModel?.Progress);
+				SetDominatingStatus(ViewModel?.DominatingStatus);
 			}
 			else
 			{
