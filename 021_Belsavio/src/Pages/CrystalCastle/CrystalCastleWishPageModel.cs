@@ -87,8 +87,8 @@ namespace Belsavio.Pages.CrystalCastle
         {
             base.OnFirstAttaching();
 
-            // WarEvents and WorldAbility changes rebuild the page from WorldAbilityMasters. If one
-            // of them fires before LoadAsync has stored the masters, the source is still null.
+            // WarEvents and WorldAbility changes rebuild the page from WorldAbilityMasters. One that
+            // fires before LoadAsync has stored the masters is skipped; LoadAsync builds the page.
             WarEvents.Changed.Subscribe(_ =>
             {
                 OnWarEventUpdated();
@@ -113,11 +113,13 @@ namespace Belsavio.Pages.CrystalCastle
         /// ------------------------------------------------------------
         private void OnWarEventUpdated()
         {
+            if (WorldAbilityMasters == null) return;
             SetModelData(WorldAbilityMasters);
         }
 
         private void OnWorldAbilityUpdated()
         {
+            if (WorldAbilityMasters == null) return;
             SetModelData(WorldAbilityMasters);
         }
 
