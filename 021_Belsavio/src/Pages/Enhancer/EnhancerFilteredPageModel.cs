@@ -41,7 +41,11 @@ namespace Belsavio.Pages.Enhancer
         public AbilityFilterCondition Condition
         {
             get { return _groupModel.SelectedEnhancerCondition; }
-            set { _groupModel.SelectedEnhancerCondition = value; }
+            set
+            {
+                _groupModel.SelectedEnhancerCondition = value;
+                Invalidate();
+            }
         }
 
         public float? ViewPosition
