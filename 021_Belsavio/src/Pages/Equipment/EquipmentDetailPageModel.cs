@@ -82,8 +82,9 @@ namespace Belsavio.Pages.Equipment
             TotalAbilityContentModels = this.Equipment.CreateAbilityContentModels(AbilityAggregationTarget.All);
             InstanceAbilityContentModels = this.Equipment.CreateAbilityContentModels(AbilityAggregationTarget.InstanceAbility);
             EnhancerAbilityContentModels = this.Equipment.CreateAbilityContentModels(AbilityAggregationTarget.Enhancer);
-            // CanSell is computed, so its change is raised by hand whenever Equipment changes.
+            // CanSell and CanEquip are computed, so their changes are raised by hand whenever Equipment changes.
             OnPropertyChanged("CanSell");
+            OnPropertyChanged("CanEquip");
         }
 
         private InventoryIndexedItemHolder<DataModels.Equipment> EquipmentHolder { get; set; }

@@ -146,13 +146,13 @@ namespace Belsavio.Pages.Equipment {
                 SetEnhancerAbilityContentModels(((ViewModel == null) ? null : ViewModel.EnhancerAbilityContentModels));
             });
             base.SourcePropertyChangedEvent.Subscribe(delegate(WelneLio.UI.Controls.BindingTarget.EventPattern<System.ComponentModel.PropertyChangedEventArgs> value) {
-                // CanEquip, NextItem and PreviousItem are listed but need no view update here.
-                // CanEquip is read once when the bindings are set.
+                // NextItem and PreviousItem are listed but need no view update here.
                 switch (value.EventArgs.PropertyName) {
                 case "CanSell":
                     SetCanSell((ViewModel != null) ? ViewModel.CanSell : false);
                     break;
                 case "CanEquip":
+                    AddEquipmentButton.Interactable = (ViewModel != null && ViewModel.CanEquip != null) ? (bool)ViewModel.CanEquip : false;
                     break;
                 case "NextItem":
                     break;
