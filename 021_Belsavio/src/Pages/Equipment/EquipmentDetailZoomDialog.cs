@@ -58,6 +58,10 @@ namespace Belsavio.Pages.Equipment
 
         private void SetEquipment(Belsavio.DataModels.Equipment value)
         {
+            if (value == null)
+            {
+                return;
+            }
             // The texture load is cancelled when the dialog's subscriptions end.
             _zoomImage.SetEquipmentTextureAsync(this.GetAssetManager(), value.ImageId, CancelOnUnsubscribed);
         }
