@@ -78,6 +78,8 @@ namespace Belsavio.Pages.Event
 			}
 		}
 
+		private IDisposable _rankClickSubscription;
+
 		[BindingProperty("Detail")]
 		public IRankingEventDetail Detail
 		{
@@ -91,7 +93,8 @@ namespace Belsavio.Pages.Event
 				_rankValueText.text = detail.Outline.MyRank.ToRankFormat();
 				// A rank button click forwards this view into the click stream, which the page
 				// view uses to open the ranking dialog.
-				_rankButton.Click.Subscribe(_ => _Click.OnNext(this));
+				_rankClickSubscription?.Dispose();
+				_rankClickSubscription = _rankButton.Click.Subscribe(_ => _Click.OnNext(this));
 			}
 		}
 
