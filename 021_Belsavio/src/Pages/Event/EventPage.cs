@@ -245,8 +245,7 @@ namespace Belsavio.Pages.Event
 
 		public Task<Belsavio.DataModels.TransitionAction> AwaitBannerClick (CancellationToken ct)
 		{
-			// No token is passed here, so this wait is not ended by ct.
-			return this._bannerClicked.ToFirstTask ();
+			return this._bannerClicked.ToFirstTask (ct);
 		}
 		#endregion
 
