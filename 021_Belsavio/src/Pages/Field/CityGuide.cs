@@ -51,6 +51,7 @@ namespace Belsavio.Pages.Field
                 _homeButtonGroup.gameObject.SetActive(false);
                 return;
             }
+            _homeButtonGroup.gameObject.SetActive(true);
             var cameraVector = matrix.Convert(cameraPosition);
             var cityVector = matrix.Convert((PositionIndex)cityPosition);
             _checker.Center = cameraVector;
