@@ -72,7 +72,7 @@ namespace Belsavio.Pages.Field
             // Critical is tested as a flag bit, so other bits combined with it still get critical
             // styling.
             var isCriticalEffect = (vm.Effect & FieldBossAttackEffect.Critical) != 0;
-            _damageText.font.material = isCriticalEffect ? CritialDamageMaterial : NormalDamageMaterial;
+            _damageText.material = isCriticalEffect ? CritialDamageMaterial : NormalDamageMaterial;
             // The rate is printed as given, with no rounding: 12.5 shows as "12.5%".
             _damageText.text = string.Format("{0}%", vm.DamageRate);
 
