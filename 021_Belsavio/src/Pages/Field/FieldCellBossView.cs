@@ -189,10 +189,10 @@ namespace Belsavio.Pages.Field
             if (_boss.IsObjectPart != newBoss.IsObjectPart) {
                 return false;
             }
-            if (_boss.FieldBoss.Id != newBoss.FieldBoss.Id) {
+            if (_boss.FieldBoss?.Id != newBoss.FieldBoss?.Id) {
                 return false;
             }
-            if (_boss.FieldBoss.Life != newBoss.FieldBoss.Life) {
+            if (_boss.FieldBoss?.Life != newBoss.FieldBoss?.Life) {
                 return false;
             }
             if (_isBossProtected != IsProtected(newBoss)) {
@@ -241,9 +241,9 @@ namespace Belsavio.Pages.Field
                 return;
             }
 
-            // The same image with a pending or loaded cache is kept. A failed or cancelled load is
+            // The same image with a loaded cache is kept. A pending, failed or cancelled load is
             // fetched again.
-            if (_fieldBossImageInfo == info && IsFieldBossCacheEnable()) {
+            if (_fieldBossImageInfo == info && IsFieldBossCacheEnable() && _fieldBossCache.IsCompleted) {
                 // 差分が少ない時はなにもしない
                 return;
             }
