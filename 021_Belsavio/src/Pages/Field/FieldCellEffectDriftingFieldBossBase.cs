@@ -19,27 +19,37 @@ namespace Belsavio.Pages.Field
 
         private GameObject _effectPrefab;
 
+        private int _loadId;
+
         public virtual string AssetName { get; private set; }
 
         protected override void OnDataContextChanged()
         {
+            _loadId++;
+            if (_effectPrefab != null)
+            {
+                Destroy(_effectPrefab.gameObject);
+                _effectPrefab = null;
+            }
+
             if (DataContext == null)
             {
-                if (_effectPrefab != null)
-                {
-                    Destroy(_effectPrefab.gameObject);
-                }
-
                 return;
             }
+
+            var loadId = _loadId;
 
             // This per-prefab serialized flag chooses which world's assets are loaded.
             var worldType = _isColosseumWorld ? WorldType.Colosseum : WorldType.Normal;
 
             // The load is tied to CancelOnDestroy. The prefab reference is stored only after the
-            // load succeeds.
+            // load succeeds and while no newer context has arrived; otherwise the result is destroyed.
             ImageExtensions.CreateFieldEffectPrefabAsync(gameObject, this.GetAssetManager(), AssetName, worldType, CancelOnDestroy)
-                .OnSuccess(obj => _effectPrefab = obj)
+                .OnSuccess(obj =>
+                {
+                    if (loadId == _loadId) _effectPrefab = obj;
+                    else Destroy(obj);
+                })
                 .FireAndForget();
         }
     }
