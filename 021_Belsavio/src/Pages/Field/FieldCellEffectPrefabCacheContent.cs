@@ -46,6 +46,11 @@ namespace Belsavio.Pages.Field
             // null until the new set is ready.
             UnloadCaches();
 
+            if (_loadCt != null)
+            {
+                _loadCt.Cancel();
+            }
+
             // Kept so that ClearCache can cancel a running load as well as the caller's token.
             _loadCt = ct.ToCancellationTokenSourceOneWay();
             return TaskHelper.StartCoroutine<ItemsControl>(s => LoadIterator(path, s, _loadCt.Token), _loadCt.Token);
