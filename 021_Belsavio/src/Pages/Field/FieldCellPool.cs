@@ -72,7 +72,7 @@ namespace Belsavio.Pages.Field
 
             var objectUpdates = layout.Terrain.Cells.Select(x => x.Foreground.Changed.Where(y => y == UpdateCellType.Add));
             // SortObjects reads _sortedCellViewBuffer, which stays null until the first terrain
-            // update. An object change before that would throw.
+            // update. An object change before that is ignored.
             objectUpdates.Merge().Subscribe(_ => SortObjects()).AddTo(_subscription);
             
             layout.Terrain.Updated.Subscribe(x => { OnUpdated(x.ByScaling, x.CellIndices); }).AddTo(_subscription);
@@ -147,6 +147,10 @@ namespace Belsavio.Pages.Field
 
         void SortObjects()
         {
+            if (_sortedCellViewBuffer == null)
+            {
+                return;
+            }
             var objectCell = _sortedCellViewBuffer.Where(x => x.HasObject);
             foreach (var cell in objectCell)
             {
