@@ -135,9 +135,9 @@ namespace Belsavio.Pages.Field
             {
                 _cts.Cancel();
             }
-            _cts = new CancellationTokenSource();
+            var cts = _cts = new CancellationTokenSource();
             int intShown = shown ? 1 : 0;
-            _homeButtonGroup.FadeAsync(intShown, instant ? 0.0f : 0.1f, _cts.Token).Fire(_ => _cts.Cancel());
+            _homeButtonGroup.FadeAsync(intShown, instant ? 0.0f : 0.1f, cts.Token).Fire(_ => cts.Cancel());
             _homeButtonGroup.blocksRaycasts = shown;
         }
     }
