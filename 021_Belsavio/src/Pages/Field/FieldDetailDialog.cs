@@ -277,9 +277,9 @@ namespace Belsavio.Pages.Field
             // enumerates it, and that is what actually hides and re-wires the buttons.
             var disposables = new CompositeDisposable(SwitchButtonsByType(value));
             // The button subscriptions are rebuilt on every DetailChanged. The closure reassigns
-            // the local so the next change disposes the latest set. The set added to
-            // DataContextDisposables below is only the first one, so later sets are released by
-            // the next change, not by the data-context disposal.
+            // the local so the next change disposes the latest set. The entry added to
+            // DataContextDisposables below reads the same local, so the data-context disposal
+            // releases whichever set is current.
             DataContextDisposables.Add(value.DetailChanged.Subscribe(detail =>
             {
                 if (detail == null)
@@ -292,7 +292,7 @@ namespace Belsavio.Pages.Field
                     disposables = new CompositeDisposable(SwitchButtonsByType(value));
                 }
             }));
-            DataContextDisposables.Add(disposables);
+            DataContextDisposables.Add(Disposable.Create(() => disposables.Dispose()));
 
             SetFieldName(value.Detail);
             SetInfoGroupActive(value.Detail);
