@@ -321,6 +321,8 @@ namespace Belsavio.Pages.Field
                 return 0;
             var select = GetSelectedSoldiers();
             var chargeRatio = IsChargeCoinResource ? Field.GetChargeCoinPayloadRatio() : 1;
+            if (RemainingResource == null)
+                return s.SelectedQuantity;
 
             // The minus 1 keeps an exact multiple from adding an extra soldier. Example: 900
             // remaining, 30 per soldier gives rest 899, 899 / 30 = 29, plus 1 is 30 soldiers
@@ -336,7 +338,7 @@ namespace Belsavio.Pages.Field
         }
         private bool IsEnoughPayload()
         {
-            return RemainingResource.Value <= Payload;
+            return RemainingResource == null || RemainingResource.Value <= Payload;
         }
         protected override void OnLastDetaching()
         {
