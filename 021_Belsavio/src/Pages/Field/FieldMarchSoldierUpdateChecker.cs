@@ -61,7 +61,11 @@ namespace Belsavio.Pages.Field
             switch (a.Discriminator)
             {
                 case MarchArrivalResultType.AttackCity:
-                    // The casts assume both sides share the discriminator of a.
+                    // A result of another type differs; otherwise both sides cast.
+                    if (a.Discriminator != b.Discriminator)
+                    {
+                        return false;
+                    }
                     var cityA = (MarchArrivalResultAttackCity)a;
                     var cityB = (MarchArrivalResultAttackCity)b;
                     //内容はあまり使わないのでこれだけでいい
@@ -106,9 +110,13 @@ namespace Belsavio.Pages.Field
 
                         IList<LifeDamage> damagesA = bossA.LifeDamages;
                         IList<LifeDamage> damagesB = bossB.LifeDamages;
-                        // The loop is bounded by the count of the first list and indexes the
-                        // second with it.
-                        for (int i = 0; i < damagesA.Count; i++)
+                        // Lists of different lengths differ; otherwise the loop compares them
+                        // entry by entry.
+                        if (damagesA.EmptyIfNull().Count() != damagesB.EmptyIfNull().Count())
+                        {
+                            return false;
+                        }
+                        for (int i = 0; damagesA != null && i < damagesA.Count; i++)
                         {
                             if (damagesA[i].EffectType != damagesB[i].EffectType)
                             {
@@ -127,7 +135,7 @@ namespace Belsavio.Pages.Field
                     {
                         // When just one side is available the results differ; when neither is,
                         // they count as equal.
-                        return bossA.IsAvailable() || bossB.IsAvailable();
+                        return !bossA.IsAvailable() && !bossB.IsAvailable();
                     }
                     break;
             }
