@@ -83,8 +83,8 @@ namespace Belsavio.Pages.Field
             //  。    。
             // [2] - [3]
             var count = 0;
-            // Hidden cells are skipped, so count can stay below the array length; the unused tail
-            // keeps its previous or zero values.
+            // Hidden cells are skipped, so count can stay below the array length; only the first
+            // count entries are given to the mesh.
             for (var i = 0; i < updatedCells.Length; i++)
             {
                 var content = updatedCells[i];
@@ -113,8 +113,15 @@ namespace Belsavio.Pages.Field
             }
 
             // 各頂点とセルの中心との距離を小さくする
-            var averageCenter = sum / (_vertices.Length/4);
-            for (var i = 0; i < _vertices.Length; i++)
+            if (count == 0)
+            {
+                _meshRenderer.enabled = false;
+                _mesh.Clear();
+                return;
+            }
+
+            var averageCenter = sum / (count / VertexCount);
+            for (var i = 0; i < count; i++)
             {
                 // Vertices are shifted to be near the origin and the renderer is moved by the same
                 // amount, keeping world positions unchanged while keeping float values small.
@@ -125,9 +132,9 @@ namespace Belsavio.Pages.Field
             _meshRenderer.transform.localPosition = averageCenter;
 
             _mesh.Clear();
-            _mesh.vertices = _vertices;
-            _mesh.uv = _uvs;
-            _mesh.SetIndices(_indices, MeshTopology.Quads, 0);
+            _mesh.vertices = _vertices.Take(count).ToArray();
+            _mesh.uv = _uvs.Take(count).ToArray();
+            _mesh.SetIndices(_indices.Take(count).ToArray(), MeshTopology.Quads, 0);
             // Bounds must follow the new vertices or culling uses the old extent.
             _mesh.RecalculateBounds();
             _meshRenderer.enabled = true;
