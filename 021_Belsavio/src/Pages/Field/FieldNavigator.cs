@@ -73,9 +73,9 @@ namespace Belsavio.Pages.Field
 		/// </summary>
 		protected override IEnumerable<int> GetInitialState(IEnumerable<int> stateStack)
 		{
-			// Resuming into the march dialog (101) needs a stored destination; with none, the
-			// stack is replaced by the plain field state.
-			if(stateStack != null && stateStack.Last() == 101
+			// Resuming into the boss (100) or march dialog (101) needs a stored destination; with
+			// none, the stack is replaced by the plain field state.
+			if(stateStack != null && (stateStack.Last() == 101 || stateStack.Last() == 100)
 			   && GroupModel.MarchDestination == null)
 			{
 				return EnumerableEx.Singleton(1);
