@@ -182,6 +182,7 @@ namespace Belsavio.Pages
 			}
 
 			_fadeCts = new CancellationTokenSource();
+			var fadeCts = _fadeCts;
 			
 			var pageLoading = _loadingAnimators[(int)AnimatorIndex.Page];
 			var loadingCanvas = pageLoading.GetComponent<CanvasGroup>();
@@ -241,16 +242,17 @@ namespace Belsavio.Pages
 				
 				yield return fadeOutTask;
 
-				// 操作を受け付けるようにする
-				loadingCanvas.blocksRaycasts = false;
-
 				// When the fade was cancelled, the animator is reset so the next fade starts from
 				// a known state.
-				if (_fadeCts.IsCancellationRequested)
+				if (fadeCts.IsCancellationRequested)
 				{
 					// フェードが中断されていたら、リセット トリガをセット
 					pageLoading.SetTrigger("Reset");
+					yield break;
 				}
+
+				// 操作を受け付けるようにする
+				loadingCanvas.blocksRaycasts = false;
 				
 				// 非表示にする
 				pageLoading.gameObject.SetActive(false);
