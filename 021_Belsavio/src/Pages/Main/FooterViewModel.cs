@@ -205,9 +205,9 @@ namespace Belsavio.Pages.Main
         private Task _navigationTask;
         public void Navigate(string key)
         {
-            // Only one navigation runs at a time; taps made while _navigationTask is set are
+            // Only one navigation runs at a time; taps made while _navigationTask is running are
             // dropped.
-            if (_navigationTask == null)
+            if (_navigationTask == null || _navigationTask.IsCompleted)
             {
                 TaskHelper.StartCoroutine(NavigateIterator(key)).FireAndForget();
             }
