@@ -162,8 +162,8 @@ namespace Belsavio.Pages.Main
 
         /// <summary>
         /// Selection moves to index 0 before removal so the read marker and selection flags are set
-        /// while the removed entry still exists; if it was entry 0, the next entry takes that index
-        /// without being re-flagged.
+        /// while the removed entry still exists; if it was entry 0, the selection is applied again
+        /// after removal so the next entry at that index is flagged.
         /// </summary>
         private void OnRemoveChatGroup(IIdentifiable identified)
         {
@@ -176,6 +176,12 @@ namespace Belsavio.Pages.Main
             if (removedGroup != null)
             {
                 _chatGroups.Remove(removedGroup);
+            }
+
+            if (removedGroup != null && removedGroup.IsSelected)
+            {
+                _selectedIndex = -1;
+                SelectedIndex = 0;
             }
         }
     }
