@@ -63,16 +63,20 @@ namespace Belsavio.Pages.March {
     }
 
     private void OnDataInitialized(MarchValiantContentModel data) {
-      _nameText.text = data.Name;
-      // Life and MaxLife are floats, so this gives a real fraction. For example, 300 of 1200 gives
-      // 0.25.
-      _lifeSlider.value = data.Life / data.MaxLife;
-      _lifeText.text = data.Life.ToSeparateString() + "/" + data.MaxLife.ToSeparateString();
+      SetNameAndLife(data);
 
       // Kept in DataContextDisposables so the click handler is released with this data context.
       // Otherwise handlers would stack up, one per model.
       DataContextDisposables.Add(
           _selectButton.Click.Subscribe(_ => TaskHelper.StartCoroutine(OnSelectButtonIterator(data))));
+    }
+
+    private void SetNameAndLife(MarchValiantContentModel data) {
+      _nameText.text = data.Name;
+      // Life and MaxLife are floats, so this gives a real fraction. For example, 300 of 1200 gives
+      // 0.25.
+      _lifeSlider.value = data.Life / data.MaxLife;
+      _lifeText.text = data.Life.ToSeparateString() + "/" + data.MaxLife.ToSeparateString();
     }
 
     /// <summary>
@@ -181,6 +185,9 @@ namespace Belsavio.Pages.March {
       }
       if (e.PropertyName == "Availability") {
         Availability = model.Availability;
+      }
+      if (e.PropertyName == "Name" || e.PropertyName == "Life" || e.PropertyName == "MaxLife") {
+        SetNameAndLife(model);
       }
     }
   }

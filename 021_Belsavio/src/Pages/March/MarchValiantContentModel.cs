@@ -16,6 +16,10 @@ namespace Belsavio.Pages.March {
 
     private bool _isSelected;
     private ValiantAvailability _availability;
+    private HeroThumbnailContentModel _heroThumbnail;
+    private string _name;
+    private float _life;
+    private float _maxLife;
 
     public MarchValiantContentModel(INotifyItemChangedItem<DataModels.Valiant> valiant, int requiredEnergy, bool isSameAlliance, bool isSelected = false) {
       _requiredEnergy = requiredEnergy;
@@ -41,13 +45,25 @@ namespace Belsavio.Pages.March {
       Availability = GetValiantAvailability();
     }
 
-    public HeroThumbnailContentModel HeroThumbnail { get; private set; }
+    public HeroThumbnailContentModel HeroThumbnail {
+      get { return _heroThumbnail; }
+      private set { SetProperty(ref _heroThumbnail, value); }
+    }
 
-    public string Name { get; private set; }
+    public string Name {
+      get { return _name; }
+      private set { SetProperty(ref _name, value); }
+    }
 
-    public float Life { get; private set; }
+    public float Life {
+      get { return _life; }
+      private set { SetProperty(ref _life, value); }
+    }
 
-    public float MaxLife { get; private set; }
+    public float MaxLife {
+      get { return _maxLife; }
+      private set { SetProperty(ref _maxLife, value); }
+    }
 
     public bool IsSelected {
       get { return _isSelected; }
