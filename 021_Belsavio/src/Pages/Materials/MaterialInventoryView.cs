@@ -81,7 +81,7 @@ namespace Belsavio.Pages.Materials
                 _contentListText.text = value.EmptyIfNull().Any() 
                     ? string.Empty 
                     : ScriptLocalization.TermDefinition_MaterialInventoryView.YouDoNotHaveMaterialItem; // まだ"素材"を持っていません
-                _contentListView.DataContext = value.ToArray();
+                _contentListView.DataContext = value.EmptyIfNull().ToArray();
             }
         }
 
