@@ -198,6 +198,7 @@ namespace Belsavio.Pages.Mission
                 var cm = viewModel.CreateTabContentModel();
                 cm.LoadAsync().OnSuccess(() =>
                 {
+                    if (viewModel.SelectedMissionType != missionType) return;
                     viewModel.SetViewPosition(null);
                     this._headerContentControl.DataContext = cm;
                     this._contentControl.DataContext = cm;
