@@ -64,11 +64,11 @@ namespace Belsavio.Pages.Others
 
         /// <summary>
         /// Both Contents and the baseline are set only by a successful load; calling this before
-        /// then fails on null.
+        /// then reports no change.
         /// </summary>
         private bool IsChanged()
         {
-            return Contents.Any(x => x.IsChanged) || SleepModeOption.IsChange(_originalSleepModeOption);
+            return Contents != null && (Contents.Any(x => x.IsChanged) || SleepModeOption.IsChange(_originalSleepModeOption));
         }
 
         private SleepModeOption _originalSleepModeOption;
