@@ -195,8 +195,6 @@ namespace Belsavio.Pages.Research
 			var vm = this.DataContext as ResearchViewModel;
 			if (vm == null) return;
 
-			// CompletedCount raises no change of its own; it is shown anew here only through a new
-			// context.
 			if (e.PropertyName == "CompletedCount")
 				this.CompletedCount = vm.CompletedCount;
 

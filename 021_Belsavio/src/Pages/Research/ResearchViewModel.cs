@@ -44,7 +44,8 @@ namespace Belsavio.Pages.Research
             // Lazy: the academy grade is read when the sequence is enumerated, and each
             // enumeration builds new content models.
             Trees = ToResearchContentModel(trees);
-            // Only Trees is announced, so a view updates the total only when it rebinds.
+            // Both the total and Trees are announced so a view refreshes them.
+            OnPropertyChanged("CompletedCount");
             OnPropertyChanged("Trees");
         }
 
