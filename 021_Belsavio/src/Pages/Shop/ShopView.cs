@@ -138,14 +138,18 @@ namespace Belsavio.Pages.Shop
         #region Methods
 
         /// <summary>
-        /// Created once per view and never replaced, so after one category is chosen every later
-        /// await returns that same category.
+        /// Replaced with a new source when a wait starts after the previous one has ended, so each
+        /// await returns a newly chosen category.
         /// </summary>
         private TaskCompletionSource<DataModels.ConsumableGroupType> _showConsumableGroupTcs = new TaskCompletionSource<DataModels.ConsumableGroupType>();
         public Task<DataModels.ConsumableGroupType> AwaitShowConsumableGroup(CancellationToken ct)
         {
-            // Cancelling the token is expected to end the shared task, which then stays ended for
-            // every later caller as well.
+            if (_showConsumableGroupTcs.Task.IsCompleted)
+            {
+                _showConsumableGroupTcs = new TaskCompletionSource<DataModels.ConsumableGroupType>();
+            }
+            // Cancelling the token is expected to end the current task; the next call starts a
+            // new one.
             ct.Register(_showConsumableGroupTcs);
             return _showConsumableGroupTcs.Task;
         }
