@@ -448,16 +448,15 @@ namespace Belsavio.Pages.Smithy
 
         private void SetInstanceAbilities(AbilityContentModel[] value)
         {
-            // The group is hidden for a null or empty array, but the ToArray call on the next line
-            // still needs a non-null value.
+            // The group is hidden for a null or empty array, and a null array binds as empty.
             _instanceAbilityGroup.SetActive(value.EmptyIfNull().Any());
-            _instanceAbilityListView.DataContext = value.ToArray();
+            _instanceAbilityListView.DataContext = value.EmptyIfNull().ToArray();
         }
 
         private void SetEnhancerAbilities(AbilityContentModel[] value)
         {
             _enhancerAbilityGroup.SetActive(value.EmptyIfNull().Any());
-            _enhancerAbilityListView.DataContext = value.ToArray();
+            _enhancerAbilityListView.DataContext = value.EmptyIfNull().ToArray();
         }
 
         /// <summary>
