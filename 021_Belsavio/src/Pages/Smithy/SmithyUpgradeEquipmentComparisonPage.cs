@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Threading;
@@ -43,16 +44,18 @@ namespace Belsavio.Pages.Smithy
         /// Hot subject: a result pushed while nobody is awaiting is lost.
         /// </summary>
         private readonly ISubject<CraftEquipmentViewResult> _menuSelected = new Subject<CraftEquipmentViewResult>();
+        private readonly SerialDisposable _bindings = new SerialDisposable();
 
         private void OnStart()
         {
-            DataContextChanged.Subscribe(dc =>
+            Disposables.Add(_bindings);
+            Disposables.Add(DataContextChanged.Subscribe(dc =>
             {
                 if (ViewModel == null) return;
                 SetBindingThis(ViewModel);
                 SetComparisonContentModels(ViewModel?.ComparisonContentModels);
                 SetCraftInfo(ViewModel?.CraftInfo);
-            });
+            }));
 
             if (ViewModel == null) return;
             SetBindingThis(ViewModel);
@@ -82,12 +85,11 @@ namespace Belsavio.Pages.Smithy
 
         private void SetBindingThis(SmithyUpgradeEquipmentComparisonPageModel value)
         {
-            Disposables.Add(
+            _bindings.Disposable = new CompositeDisposable(
                 UpgradeButton.Click.Subscribe(() => TaskHelper.StartCoroutine(UpgradeEquipmentIterator(value, CraftEquipmentActionType.Normal, NavigationToken), null).FireAndForget())
                 , EvolveButton.Click.Subscribe(() => TaskHelper.StartCoroutine(UpgradeEquipmentIterator(value, CraftEquipmentActionType.Normal, NavigationToken), null).FireAndForget())
+                , InstantlyButton.Click.Subscribe(() => TaskHelper.StartCoroutine(UpgradeEquipmentIterator(value, CraftEquipmentActionType.Instantly, NavigationToken), null).FireAndForget())
             );
-
-            Disposables.Add(InstantlyButton.Click.Subscribe(() => TaskHelper.StartCoroutine(UpgradeEquipmentIterator(value, CraftEquipmentActionType.Instantly, NavigationToken), null).FireAndForget()));
         }
 
         /// <summary>
