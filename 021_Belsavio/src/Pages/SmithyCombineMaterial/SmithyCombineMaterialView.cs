@@ -45,6 +45,10 @@ namespace Belsavio.Pages.SmithyCombineMaterial
 
         private Subject<Box<bool>> _combineButtonClicked = new Subject<Box<bool>>();
 
+        private IDisposable _multipleCombineSubscription;
+
+        private IDisposable _singleCombineSubscription;
+
         public SmithyCombineMaterialView()
         {
         }
@@ -123,17 +127,19 @@ namespace Belsavio.Pages.SmithyCombineMaterial
         }
 
         /// <summary>
-        /// Runs on every DataContext change and subscribes again each time, so a rebound view sends
-        /// one combine event per subscription for each click.
+        /// Runs on every DataContext change and replaces the earlier button subscriptions, so a
+        /// rebound view sends one combine event for each click.
         /// </summary>
         private void SetBindingThis(SmithyCombineMaterialPageModel value)
         {            
-            MultipleCombineButton.Click.Subscribe(_ =>
+            _multipleCombineSubscription?.Dispose();
+            _multipleCombineSubscription = MultipleCombineButton.Click.Subscribe(_ =>
             {
                 _combineButtonClicked.OnNext(true.Box());
             });
 
-            SingleCombineButton.Click.Subscribe(_ =>
+            _singleCombineSubscription?.Dispose();
+            _singleCombineSubscription = SingleCombineButton.Click.Subscribe(_ =>
             {
                 _combineButtonClicked.OnNext(false.Box());
             });
