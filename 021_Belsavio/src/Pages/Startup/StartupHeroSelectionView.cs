@@ -147,6 +147,7 @@ namespace Belsavio.Pages.Startup
                 }).FireAndForget();
 
                 c.transform.SetAsLastSibling();
+                var originalScale = c.transform.localScale;
                 // The clicked card scales to 2x while fading out over 0.6 s, playing the selection
                 // animation underneath the detail view.
                 c.transform.TweenScaleAsync(new Vector3(2, 2, 2), 0.6f, new CubicEase { Mode = EasingMode.EaseIn });
@@ -159,7 +160,10 @@ namespace Belsavio.Pages.Startup
                 yield return tcs;
 
                 if (!tcs.Result)
+                {
+                    c.transform.localScale = originalScale;
                     continue;
+                }
 
                 // Falls back to this object's own CanvasGroup when none is assigned.
                 if (_heroCanvasGroup == null)
