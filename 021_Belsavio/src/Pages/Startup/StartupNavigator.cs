@@ -166,9 +166,9 @@ namespace Belsavio.Pages.Startup
             // page waits for input. It is cancelled once the language choice finishes, and it also
             // ends when the group token is cancelled.
             var quitCts = _groupCt.ToCancellationTokenSourceOneWay();
-            // _applicationQuitTransition is invoked without a null check, so a navigator built
-            // with the default null argument throws here on the first Start event.
-            _applicationQuitTransition(null, this).Transit(quitCts.Token).FireAndForget();
+            // _applicationQuitTransition is optional, so a navigator built with the default null
+            // argument binds no quit transition here.
+            _applicationQuitTransition?.Invoke(null, this).Transit(quitCts.Token).FireAndForget();
             var startTask = NavigateAsync<StartupTitlePage>(GroupModel.GetStartupTitle(), _groupCt);
             yield return startTask;
             var startButtonTask = startTask.Result.AwaitClickStartButton();
