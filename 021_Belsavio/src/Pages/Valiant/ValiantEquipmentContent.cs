@@ -16,6 +16,7 @@ namespace Belsavio.Pages.Valiant
 		[SerializeField] private GameObject _effectContainer;
 
 		private GameObject _effectObject;
+		private int _effectRequestId;
 
 		Type IDataContextType.DataContextType => typeof(ValiantEquipmentContentModel);
 
@@ -69,8 +70,8 @@ namespace Belsavio.Pages.Valiant
 
 		/// <summary>
 		/// The old effect is always destroyed first, so a level of 0 or less only clears it. The
-		/// load is asynchronous; the result is stored on success and cancelled if the view is
-		/// destroyed.
+		/// load is asynchronous; the result is stored on success unless a newer level was set since,
+		/// in which case it is destroyed, and cancelled if the view is destroyed.
 		/// </summary>
 		private void SetDecolationLevel(int value)
 		{
@@ -79,11 +80,16 @@ namespace Belsavio.Pages.Valiant
 				Destroy(_effectObject);
 			}
 
+			var requestId = ++_effectRequestId;
 			if (value > 0)
 			{
 				_effectContainer
 					.SetThumbnailEffectObjectAsync(this.GetAssetManager(), value, CancelOnDestroy)
-					.OnSuccess(go => _effectObject = go)
+					.OnSuccess(go =>
+					{
+						if (requestId == _effectRequestId) _effectObject = go;
+						else if (go != null) Destroy(go);
+					})
 					.FireAndForget();
 			}
 		}
