@@ -39,8 +39,8 @@ namespace Belsavio.Pages.Valiant
         private CommonButton _returnButton;
 
         /// <summary>
-        /// One source is shared by every AwaitValiantClick call. Once it holds a result or is
-        /// cancelled, later clicks and later calls all get that same finished task.
+        /// One source is shared by pending AwaitValiantClick calls. Once it holds a result or is
+        /// cancelled, the next call starts a new source.
         /// </summary>
         TaskCompletionSource<int> _awaitValiantClickSource = new TaskCompletionSource<int>();
         private readonly Subject<TransitionKey> _navigateTo = new Subject<TransitionKey>();
@@ -135,12 +135,18 @@ namespace Belsavio.Pages.Valiant
         {
             // If the token is already cancelled, the callback runs at once. If the source already
             // has a result, TrySetCanceled does nothing.
+            if (_awaitValiantClickSource.Task.IsCompleted)
+            {
+                _awaitValiantClickSource = new TaskCompletionSource<int>();
+            }
+
+            var source = _awaitValiantClickSource;
             ct.Register(() =>
             {
-                _awaitValiantClickSource.TrySetCanceled();
+                source.TrySetCanceled();
             });
 
-            return _awaitValiantClickSource.Task;
+            return source.Task;
         }
 
         public Task<BuyableItemIdSkuGroup[]> AwaitValiantShopClick(CancellationToken ct)
