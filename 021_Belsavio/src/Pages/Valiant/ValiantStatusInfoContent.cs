@@ -49,10 +49,12 @@ namespace Belsavio.Pages.Valiant
         [SerializeField] private Text _descriptionText = default;
 
         /// <summary>
-        /// Set once the hero prefab has loaded; while it is null, each image id change starts a new
-        /// load.
+        /// Set once the hero prefab has loaded; while it is null, or when the image id differs from
+        /// the last requested one, an image id change starts a new load.
         /// </summary>
         private GameObject _valiantPrefab;
+
+        private int _valiantImageId;
 
         public ValiantStatusInfoContentModel ViewModel
         {
@@ -208,18 +210,35 @@ namespace Belsavio.Pages.Valiant
         }
 
         /// <summary>
-        /// Only the first id that loads is kept; after _valiantPrefab is set, later ids do not
-        /// replace the shown actor.
+        /// The last requested id is kept; a different id replaces the shown actor.
         /// </summary>
         private void SetHeroImageId(int value)
         {
-            if(_valiantPrefab == null)
+            if(_valiantPrefab == null || _valiantImageId != value)
             {
+               if(_valiantPrefab != null)
+               {
+                   UnityEngine.Object.Destroy(_valiantPrefab);
+                   _valiantPrefab = null;
+               }
+               _valiantImageId = value;
                // The load is cancelled when this view is destroyed, so _valiantPrefab stays null
                // if destruction comes first.
                _heroContainer.SetDramaActorPrefabAsync(
                                  this.GetAssetManager(), value , CancelOnDestroy)
-                                 .OnSuccess(obj => _valiantPrefab = obj)
+                                 .OnSuccess(obj =>
+                                 {
+                                     if(_valiantImageId != value)
+                                     {
+                                         UnityEngine.Object.Destroy(obj);
+                                         return;
+                                     }
+                                     if(_valiantPrefab != null)
+                                     {
+                                         UnityEngine.Object.Destroy(_valiantPrefab);
+                                     }
+                                     _valiantPrefab = obj;
+                                 })
                                  .FireAndForget();
             }
         }
