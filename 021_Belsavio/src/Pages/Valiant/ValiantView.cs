@@ -113,6 +113,7 @@ namespace Belsavio.Pages.Valiant
         private Subject<Null> _heroStatusChanged = new Subject<Null>();
 
         private int _valiantImageId;
+        private int _valiantLoadVersion;
         private GameObject _valiantPrefab;
         private Animator _valiantAnimator;
 
@@ -401,9 +402,10 @@ namespace Belsavio.Pages.Valiant
             // The token is captured now so a load that completes after a rebinding checks the
             // binding it started under.
             var ct = _datacontextChangedCts.Token;
+            var version = ++_valiantLoadVersion;
             _heroContainer.gameObject.SetDramaActorPrefabAsync(this.GetAssetManager(), imageId, ct).OnSuccess(obj =>
             {
-                if (ct.IsCancellationRequested)
+                if (ct.IsCancellationRequested || version != _valiantLoadVersion)
                 {
                     Destroy(obj);
                     return;
