@@ -182,9 +182,9 @@ namespace Belsavio.Platforms
 
             var parameters = new System.Collections.Generic.Dictionary<string, string>();
             parameters.Add("af_currency", currency);
-            // ToString uses the current culture, so the decimal separator can vary by device
-            // locale.
-            parameters.Add("af_revenue", price.ToString());
+            // ToString uses the invariant culture, so the decimal separator does not vary by
+            // device locale.
+            parameters.Add("af_revenue", price.ToString(System.Globalization.CultureInfo.InvariantCulture));
             parameters.Add("af_quantity", "1");
             parameters.Add("product_id", productId);
             AppsFlyer.trackRichEvent("af_purchase", parameters);
