@@ -72,6 +72,14 @@ namespace Belsavio.Platforms
                 return;
             }
 
+            IProtocolActivatotionModel activationModel;
+            if (!_activationModels.TryGetValue(type, out activationModel))
+            {
+                _reveiver.RemoveUrlScheme(ActivationTypeKey);
+                _reveiver.RemoveUrlScheme("invitationcode");
+                return;
+            }
+
             // When the model is not ready, returning early keeps the parameters so a later trigger
             // such as login can still use them.
             if (!_activationModels[type].IsReady)
