@@ -13,13 +13,16 @@ namespace Belsavio.Platforms
         Dictionary<string, string> _scheme = new Dictionary<string, string>();
 
         /// <summary>
-        /// Every lookup first pulls and clears the arguments from Android, so newly arrived
+        /// On Android, every lookup first pulls and clears the arguments from Android, so newly arrived
         /// arguments replace the stored ones.
         /// </summary>
         public string GetUrlScheme(string key)
         {
             // クエリをAndroidから受け取る処理 
-            GetAndroidUrlScheme();
+            if (Application.platform == RuntimePlatform.Android)
+            {
+                GetAndroidUrlScheme();
+            }
 
             string value;
             return _scheme.TryGetValue(key, out value) ? value : null;
