@@ -1799,7 +1799,7 @@ namespace Belsavio
                 return string.Empty;
             }
 
-            string taskType = job.DestinationInfo.Format();
+            string taskType = isRecordingMode && job.DestinationInfo.Discriminator == FieldDestinationInfoType.User ? "***" : job.DestinationInfo.Format();
 
             // Only these destination kinds get the march type prefix, as in "type:destination";
             // other kinds return the destination text alone.
