@@ -29,6 +29,8 @@ namespace Belsavio
 		[SerializeField]
 		private CommonButton _agreeButton;
 
+		private IDisposable _openTermsOfServiceUrlSubscription;
+
 		Type IDataContextType.DataContextType{ get { return typeof(TermsOfServiceDialogModel); } }
 
 		public new TermsOfServiceDialogModel ViewModel
@@ -101,7 +103,12 @@ namespace Belsavio
 		private void SetBindingThis(TermsOfServiceDialogModel value)
 		{
 			// 規約リンクボタンを押した時
-			Disposables.Add(_openTermsOfServiceUrlButton.Click.Subscribe(_ => value.OpenTermsOfServiceUrl()));
+			if (_openTermsOfServiceUrlSubscription != null)
+			{
+				_openTermsOfServiceUrlSubscription.Dispose();
+			}
+			_openTermsOfServiceUrlSubscription = _openTermsOfServiceUrlButton.Click.Subscribe(_ => value.OpenTermsOfServiceUrl());
+			Disposables.Add(_openTermsOfServiceUrlSubscription);
 		}
 	}
 }
