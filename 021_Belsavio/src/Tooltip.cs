@@ -41,12 +41,19 @@ namespace Belsavio
 			var mask = GetComponentInParent<Mask>();
 			if (mask != null && mask.enabled)
 			{
-				this._rect = mask.rectTransform.rect;
+				this._rect = GetWorldRect(mask.rectTransform);
 			}
 			else
 			{
-				this._rect = this._parentCanvas.GetComponent<RectTransform>().rect;
+				this._rect = GetWorldRect(this._parentCanvas.GetComponent<RectTransform>());
 			}
+		}
+
+		private static Rect GetWorldRect(RectTransform rectTransform)
+		{
+			var corners = new Vector3[4];
+			rectTransform.GetWorldCorners(corners);
+			return Rect.MinMaxRect(corners[0].x, corners[0].y, corners[2].x, corners[2].y);
 		}
 
 		public void Show(GameObject target, string text, bool isOverride = false)
@@ -79,7 +86,7 @@ namespace Belsavio
 			{
 				return;
 			}
-			var width = this._balloonTransform.rect.width;
+			var width = this._balloonTransform.rect.width * this._balloonTransform.lossyScale.x;
 			var rect = _rect.Value;
 
 			// Assumes a centered pivot, so the left edge is position.x minus half the width.

@@ -121,6 +121,14 @@ namespace UnityEngine
                 return new Rect(-size.x * pivot.x, -size.y * pivot.y, size.x, size.y);
             }
         }
+        public void GetWorldCorners(Vector3[] corners)
+        {
+            var r = rect;
+            corners[0] = position + Vector3.Scale(lossyScale, new Vector3(r.xMin, r.yMin));
+            corners[1] = position + Vector3.Scale(lossyScale, new Vector3(r.xMin, r.yMax));
+            corners[2] = position + Vector3.Scale(lossyScale, new Vector3(r.xMax, r.yMax));
+            corners[3] = position + Vector3.Scale(lossyScale, new Vector3(r.xMax, r.yMin));
+        }
         internal override void CopyFrom(Transform t)
         {
             base.CopyFrom(t);
