@@ -116,17 +116,16 @@ namespace Belsavio
             return _abilityLearning.Trees.Select(x =>
             {
                 var valiant = Valiant.Item;
-                // The predicate compares an item with itself, so it always holds and this takes
-                // the first skill point of the level, whatever the tree. An empty list gives the
-                // default, which is then dereferenced.
-                var prevSkillPoint = _prevValiant.Master.LevelMasters.ElementAt(_prevValiant.Level - 1).SkillPoints.Where(s => s.Index == s.Index).FirstOrDefault();
+                // Takes the skill point of the level for this tree. An empty list gives the
+                // default, which counts as zero below.
+                var prevSkillPoint = _prevValiant.Master.LevelMasters.ElementAt(_prevValiant.Level - 1).SkillPoints.Where(s => s.Index == x.TreeId).FirstOrDefault();
                 // Level is one-based and the level list zero-based, so level 3 reads element 2. A
                 // level of 0 or beyond the list throws.
-                var skillPoint = valiant.Master.LevelMasters.ElementAt(valiant.Level - 1).SkillPoints.Where(s => s.Index == s.Index).FirstOrDefault();
+                var skillPoint = valiant.Master.LevelMasters.ElementAt(valiant.Level - 1).SkillPoints.Where(s => s.Index == x.TreeId).FirstOrDefault();
                 var availavleValue = valiant.GetAvailableSkillPoint(x.TreeId);
-                // Gained is the difference of the two first entries, e.g. 12 - 9 = 3, so every
-                // tree row shows the same gain; available is read per tree.
-                return new ValiantLevelupSummaryContentModel(x.ImageId, x.Name, availavleValue, skillPoint.Value - prevSkillPoint.Value);
+                // Gained is the difference of the tree's two entries, e.g. 12 - 9 = 3; gained and
+                // available are read per tree.
+                return new ValiantLevelupSummaryContentModel(x.ImageId, x.Name, availavleValue, (skillPoint != null ? skillPoint.Value : 0) - (prevSkillPoint != null ? prevSkillPoint.Value : 0));
             });
         }
 
