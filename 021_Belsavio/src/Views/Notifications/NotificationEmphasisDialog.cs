@@ -128,7 +128,7 @@ namespace Belsavio.Views.Notifications
         {
             // Sound and fade-in wait for the image load, so the pop-up does not show with an empty
             // picture.
-            LoadImageAsync(value).OnSuccess(() =>
+            LoadImageOrContinueAsync(value).OnSuccess(() =>
             {
                 if (value.PlaysNotificationSound)
                 {
@@ -177,6 +177,26 @@ namespace Belsavio.Views.Notifications
             }
 
             return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Loads the picture; if loading fails, the pop-up is still shown without it. A cancelled
+        /// load (context replaced or view destroyed) shows nothing.
+        /// </summary>
+        private async Task LoadImageOrContinueAsync(NotificationEmphasisDialogModel value)
+        {
+            try
+            {
+                await LoadImageAsync(value);
+            }
+            catch (OperationCanceledException)
+            {
+                throw;
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+            }
         }
 
         /// <summary>
