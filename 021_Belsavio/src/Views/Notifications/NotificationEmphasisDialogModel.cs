@@ -26,6 +26,7 @@ namespace Belsavio.Views.Notifications {
             : this(notification.Discriminator, notification.Title, notification.Description, null, optionModel.PlaysNotificationSound) {
             this.SocialId = new SocialId(notification.MemorialTitle.GameCenterAchivementId, notification.MemorialTitle.GooglePlayGamesAchivementId);
             this.MemorialTitleOutline = notification.MemorialTitle;
+            this.IsMemorialTitle = true;
         }
 
         public NotificationEmphasisDialogModel(NotificationEmphasis notification, OptionModel optionModel)
@@ -43,7 +44,7 @@ namespace Belsavio.Views.Notifications {
         }
 
         /// <summary>
-        /// Nothing shown here sets IsMemorialTitle, so it stays false for every notification.
+        /// IsMemorialTitle is true only for memorial title notifications.
         /// </summary>
         public bool IsMemorialTitle {
             get; private set;
