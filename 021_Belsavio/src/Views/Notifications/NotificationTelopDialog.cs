@@ -31,6 +31,8 @@ namespace Belsavio.Views.Notifications
         [SerializeField]
         private Text _descriptionText = default;
 
+        private CancellationTokenSource _showCancellation;
+
         private void OnStart()
         {
             // Binds again every time the data context is replaced, so a reused dialog shows the
@@ -73,7 +75,10 @@ namespace Belsavio.Views.Notifications
 
             // The sequence stops when the dialog is destroyed or CancelOnDestroy fires, so it
             // never fades or closes a dialog that has gone away.
-            ShowIterator(CancelOnDestroy, value.PlaysNotificationSound).TakeUntilDestroyed(this).StartCoroutine().FireAndForget();
+            _showCancellation?.Cancel();
+            _showCancellation?.Dispose();
+            _showCancellation = CancellationTokenSource.CreateLinkedTokenSource(CancelOnDestroy);
+            ShowIterator(_showCancellation.Token, value.PlaysNotificationSound).TakeUntilDestroyed(this).StartCoroutine().FireAndForget();
         }
 
         private IEnumerator ShowIterator(CancellationToken ct, bool playsNotificationSound)
@@ -91,7 +96,7 @@ namespace Belsavio.Views.Notifications
 
             // The dialog can be closed by other code while the sequence waits; this check keeps
             // Close from being called a second time.
-            if (IsClosed)
+            if (IsClosed || ct.IsCancellationRequested)
                 yield break;
 
             Close();
