@@ -143,14 +143,14 @@ namespace TaskInteraction
             else
             {
                 // When the logs run out, the stored nested data belongs to the message that was
-                // current when the data was captured. Replay switches to Manual mode and hands
-                // that data to the nested channel.
+                // current when the data was captured. Replay switches to Manual mode (Auto mode
+                // stays Auto) and hands that data to the nested channel.
                 if (nested != null && _replication.NestedData != null)
                 {
                     var data = _replication.NestedData;
                     // Clearing replication here sets _responses to null, so later messages skip
                     // Deserialize and run normally.
-                    SetReplicationData(null);
+                    SetReplicationData(null, AutoClear);
                     return nested.Channel.ExecuteAsync(data, _ct);
                 }
             }
