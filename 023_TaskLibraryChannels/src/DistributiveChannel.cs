@@ -105,8 +105,9 @@ namespace TaskLibrary.Channels
         /// </summary>
         public void Dispose()
         {
-            // Clears handlers only; the subscription on the inner sender stays registered.
+            // Clears handlers and unregisters the subscription on the inner sender.
             _handlers.Clear();
+            _subscription?.Dispose();
         }
 
         /// <summary>
