@@ -213,7 +213,7 @@ namespace TaskNavigation.Navigation
         /// </summary>
         public Belsavio.Pages.CachedPageMainSceneBase MainScene
         {
-            get { return _mainScene ?? (_mainScene = Object.FindObjectOfType<Belsavio.Pages.CachedPageMainSceneBase>()); }
+            get { return _mainScene != null ? _mainScene : (_mainScene = Object.FindObjectOfType<Belsavio.Pages.CachedPageMainSceneBase>()); }
         }
 
         /// <summary>
