@@ -28,6 +28,39 @@ namespace Belsavio.Tests
             Assert.Contains(new Position(2, 2), path);
         }
 
+        // 3x6 map with two walls: a cell on the way is first opened from a longer route than the one along the right edge.
+        private class Rows : AStarPathFinder.IMap
+        {
+            private readonly string[] _rows = { "...", ".#.", "...", "...", "##.", "..." };
+            public int Width => 3;
+            public int Height => _rows.Length;
+            public AStarPathFinder.MoveTargetType CanMove(Position from, Position to) =>
+                to.X < 0 || to.Y < 0 || to.X >= Width || to.Y >= Height || _rows[to.Y][to.X] == '#'
+                    ? AStarPathFinder.MoveTargetType.CanNotMove
+                    : AStarPathFinder.MoveTargetType.CanMove;
+        }
+
+        [Fact]
+        public void AStarTakesTheCheaperRouteToANodeAlreadyOpened()
+        {
+            var path = new AStarPathFinder(100, false).GetReversalPath(new Position(1, 0), new Position(0, 5), new Rows());
+            Assert.Equal(new Position(0, 5), path.First());
+            Assert.Equal(new Position(1, 0), path.Last());
+            Assert.Equal(9, path.Length);
+        }
+
+        [Fact]
+        public void TrimmedCutsNullCellsAway()
+        {
+            var source = new Array2D<string>(3, 2);
+            source[1, 1] = "x";
+            var trimmed = source.Trimmed(null, out var margin);
+            Assert.Equal(1, trimmed.Width);
+            Assert.Equal(1, trimmed.Height);
+            Assert.Equal("x", trimmed[0, 0]);
+            Assert.Equal(new Margin(1, 1, 1, 0), margin);
+        }
+
         [Fact]
         public void ParallelogramGivesThePartOfASegmentInside()
         {

@@ -94,5 +94,36 @@ namespace Belsavio.Tests
             items.RemoveAt(0);
             Assert.Equal(new[] { "b" }, System.Linq.Enumerable.Select(views, v => v.Text));
         }
+
+        class Single : SingletonBehaviour<Single> { public bool Woke; protected override void AwakeInternal() => Woke = true; }
+        class Asker : MonoBehaviour { void Awake() => _ = Single.Instance; }
+
+        [Fact]
+        public void ASingletonAskedForBeforeItWakesStillWakes()
+        {
+            var go = new GameObject("singleton");
+            go.SetActive(false);
+            go.AddComponent<Asker>();
+            var single = go.AddComponent<Single>();
+            go.SetActive(true);
+            Assert.Same(single, Single.Instance);
+            Assert.True(single.Woke);
+            Assert.True(single.enabled);
+            UnityEngine.Object.DestroyImmediate(go);
+        }
+
+        class Found : MonoBehaviour { }
+
+        [Fact]
+        public void FindIfNullSearchesAgainOnceTheCachedComponentIsDestroyed()
+        {
+            Found cached = null;
+            var first = new GameObject("first").AddComponent<Found>();
+            Assert.Same(first, WelneLio.Support.Unity.ComponentHelper.FindIfNull(ref cached));
+            UnityEngine.Object.DestroyImmediate(first.gameObject);
+            var second = new GameObject("second").AddComponent<Found>();
+            Assert.Same(second, WelneLio.Support.Unity.ComponentHelper.FindIfNull(ref cached));
+            UnityEngine.Object.DestroyImmediate(second.gameObject);
+        }
     }
 }
