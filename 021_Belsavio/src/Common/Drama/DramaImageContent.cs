@@ -80,6 +80,7 @@ namespace Belsavio.Common.Drama
 		[SerializeField]
 		private				GameObject	_imageContainer			= default(GameObject);
 		private				GameObject	_imageObject			= default(GameObject);
+		private				int			_loadVersion			= 0;
 
 		Type		WelneLio.IDataContextType.DataContextType	=> typeof(DramaImageContentModel);
 
@@ -156,6 +157,7 @@ namespace Belsavio.Common.Drama
 
 			// Runs as a coroutine on this game object and is not awaited, so setting the trigger,
 			// position or scale before the load ends finds no image yet.
+			this._loadVersion++;
 			this.SetBindingThisIterator(value)
 				.StartCoroutine(this.gameObject)
 				.FireAndForget();
@@ -165,8 +167,17 @@ namespace Belsavio.Common.Drama
 
 		private	IEnumerator	SetBindingThisIterator(DramaImageContentModel value)
 		{
+			var		version		= this._loadVersion;
 			var		loadTask	= this._imageContainer.SetDramaImagePrefabAsync(this.GetAssetManager(), value.AnimationId, this.CancelOnDestroy);
 			yield return loadTask;
+
+			// A newer context started its own load meanwhile, so this image is dropped.
+			if (version != this._loadVersion)
+			{
+				if (loadTask.Result != null)
+					Destroy(loadTask.Result);
+				yield break;
+			}
 
 			this._imageObject		= loadTask.Result;
 			// Stops here if the view was destroyed while the prefab loaded.
