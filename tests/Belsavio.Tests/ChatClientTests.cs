@@ -104,5 +104,17 @@ namespace Belsavio.Tests
             Assert.IsType<InvalidOperationException>(await error.WaitAsync(Timeout));
             Assert.False(client.IsConnected);
         }
+
+        // The chat dialog pages back 5 messages at a time from the newest 12; a step that passes the oldest message ends
+        // the paging.
+        [Fact]
+        public void ChatPagingEndsOnceAStepPassesTheOldestMessage()
+        {
+            var range = new Belsavio.Common.Chat.ChatMessagesRangeModel { Source = new Belsavio.DataModels.ChatContent[15] };
+            range.ResetBack();
+            Assert.False(range.IsFrontEnd);
+            range.MoveFront();
+            Assert.True(range.IsFrontEnd);
+        }
     }
 }
