@@ -5,6 +5,9 @@ using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Pages.Consumable;
+using Belsavio.Pages.Enhancer;
+using WelneLio.ComponentModel;
+using WelneLio.Inventories;
 using Xunit;
 
 namespace Belsavio.Tests
@@ -95,6 +98,21 @@ namespace Belsavio.Tests
             var now = game.Inventory.Equipments.Equipments.Items.Select(x => (x.Id, x.MasterId)).ToArray();
             Assert.Equal(held.Length + 1, now.Length);
             Assert.All(held, x => Assert.Contains(x, now));
+        });
+
+        // The filtered enhancer page (sorted by id), as its filter dialog hands it a new condition: it lists the held
+        // enhancers having the chosen ability; the mock's enhancers have none, so none is left.
+        [Fact]
+        public Task TheFilteredEnhancerPageListsTheEnhancersOfANewCondition() => GameModelTests.Run(game =>
+        {
+            var group = new EnhancerGroupModel(game) { CurrentSort = new ItemSort(ItemSortType.Id, false) };
+            var page = group.GetEnhancerFiltered(true);
+            ((IAttachable)page).OnAttaching();
+            Assert.Equal(((IInventory<Enhancer>)game.Inventory.Stackables.Enhancers).Items.Count(), page.Enhancers.Length);
+            Assert.NotEmpty(page.Enhancers);
+            page.Condition = new AbilityFilterCondition(BodyPart.Any, new[] { game.Masters.AbilityDisplays.First() });
+            Assert.Empty(page.Enhancers);
+            return Task.CompletedTask;
         });
 
         [Fact]
