@@ -32,8 +32,9 @@ namespace Belsavio.Pages.Field
 				return;
 			}
 
-			// Returns early when the same image id is set again, so the prefab is not reloaded.
-			if( this._imageId == obstacle.ImageId ) return;
+			// Returns early when the same image id is set again and its prefab is loaded; a pending
+			// load was cancelled with the previous detail, so it is started again.
+			if( this._imageId == obstacle.ImageId && this.ObjectCache != null ) return;
 			this._imageId = obstacle.ImageId;
 			if( this.ObjectCache != null ) {
 				this.DestroyObjectCache();
