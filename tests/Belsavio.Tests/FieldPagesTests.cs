@@ -14,6 +14,7 @@ using Belsavio.Pages.Field;
 using Belsavio.Pages.Watchtower;
 using SystemAsync;
 using Belsavio.Views.Ranking;
+using GeneratedCommon.Dependency;
 using WelneLio.Inventories;
 using WelneLio.Timer;
 using Xunit;
@@ -90,6 +91,38 @@ namespace Belsavio.Tests
             Assert.Null(Dialog(RankingTarget.User, own.UserName, null, own.Rank).MyRank);
             Assert.Null(Dialog(RankingTarget.User, own.UserName + "?", own.Rank, null).MyRank);
             Assert.Equal(response.Rankings.Length, Dialog(RankingTarget.User, own.UserName, own.Rank, null).Rankings.Length);
+        });
+
+        // A march on the world map as its view reads it (FieldMarchAnimation.Update): only the arrival result counts here.
+        sealed class Arrival : IMarchSoldier
+        {
+            public Arrival(MarchArrivalResult result) { ArrivalResult = result; }
+            public MarchArrivalResult ArrivalResult { get; }
+            public bool IsInRange => true;
+            public WelneLio.Angle Direction => default;
+            public JobMarchStatusType Type => default;
+            public MarchType MarchType => MarchType.GoFieldBoss;
+            public int AnimationId => 0;
+            public UserRelationship Relationship => UserRelationship.Self;
+            public bool IsEnemy => false;
+            public bool IsDummy => false;
+        }
+
+        // The march view redraws a march when its checker finds the arrival result changed: a result of another kind,
+        // other damages, or a boss whose master the masters hold where the last one's they didn't; a boss unknown to
+        // the masters both times is no change.
+        [Fact]
+        public Task TheMarchViewSeesEachChangeOfTheArrivalResult() => GameModelTests.Run(async game =>
+        {
+            var known = (await game.Field.GetFieldDetailsAsync(new PositionIndex(514, 511), 0, None)).OfType<FieldDetailFieldBoss>().Single().FieldBoss.MasterId;
+            var checker = new FieldMarchSoldierUpdateChecker();
+            bool Check(MarchArrivalResult result) => checker.Check(new Arrival(result));
+            MarchArrivalResult Boss(int masterId, params LifeDamage[] damages) => new MarchArrivalResultAttackFieldBoss(1, masterId, damages).With(game.Masters);
+            Assert.True(Check(new MarchArrivalResultAttackCity(true)));
+            Assert.True(Check(Boss(known, new LifeDamage(FieldBossAttackEffect.Normal, 10))));
+            Assert.True(Check(Boss(known)));
+            Assert.True(Check(Boss(-1)));
+            Assert.False(Check(Boss(-1)));
         });
 
         // The world map's layout as its page sets it at the castle: the shipped terrain, cells of the page's size on a
