@@ -57,8 +57,7 @@ namespace Belsavio.Pages.Profile
                 // With no icons a message is shown and the select button hidden; a null list
                 // counts as empty.
                 _contentListText.text = value.EmptyIfNull().Any() ? string.Empty : I2.Loc.ScriptLocalization.TermDefinition_ProfileUserIconSelectionView.NoIconFound;
-                // value.ToArray() throws on null, although the checks around it accept null.
-                _contentListView.DataContext = value.ToArray();
+                _contentListView.DataContext = value.EmptyIfNull().ToArray();
                 SelectButton.gameObject.SetActive(value.EmptyIfNull().Any());
             }
         }
