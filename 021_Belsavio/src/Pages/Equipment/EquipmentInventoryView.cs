@@ -224,7 +224,7 @@ namespace Belsavio.Pages.Equipment
             // The empty message appears only when the list is null or has no items, and it names
             // the current part.
             _contentListText.text = (value.EmptyIfNull().Any() ? string.Empty : string.Format(I2.Loc.ScriptLocalization.TermDefinition_EquipmentInventoryView.EquipmentEmptyFormat, ViewModel.Part.Format()));
-            _contentListView.DataContext = value.ToArray();
+            _contentListView.DataContext = value.EmptyIfNull().ToArray();
         }
 
         private void SetViewPosition(float? value)
