@@ -108,9 +108,7 @@ namespace Belsavio.Pages.TreasureBox
                 // Shows the "no chest" text only when the sequence is null or empty; a null value
                 // becomes an empty list on this line.
                 _contentListText.text = value.EmptyIfNull().Any() ? string.Empty : ScriptLocalization.TermDefinition_TreasureBoxInventoryView.NoChestFound;
-                // This ToArray is called on the raw value, so a null value throws here even though
-                // the previous line accepts null.
-                _contentListView.DataContext = value.ToArray();
+                _contentListView.DataContext = value.EmptyIfNull().ToArray();
             }
         }
 
