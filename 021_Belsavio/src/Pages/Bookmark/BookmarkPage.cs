@@ -118,7 +118,7 @@ namespace Belsavio.Pages.Bookmark
         void SetBookmarks(IEnumerable<BookmarkContentModel> value)
         {
             _contentListText.text = value.EmptyIfNull().Any() ? string.Empty : ScriptLocalization.TermDefinition.NoBookmark;
-            _contentListView.ItemsSource = value.ToArray();
+            _contentListView.ItemsSource = value.EmptyIfNull().ToArray();
         }
 
         /// <summary>
