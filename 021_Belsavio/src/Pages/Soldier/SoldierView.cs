@@ -62,10 +62,10 @@ namespace Belsavio.Pages.Soldier
         {
             set
             {
-                // The empty-list message appears for both null and empty input, but ToArray on the
-                // next line still needs a non-null sequence.
+                // The empty-list message appears for both null and empty input, and a null sequence
+                // binds as empty.
                 _contentListText.text = value.EmptyIfNull().Any() ? string.Empty : "訓練可能な兵士がいません";
-                _contentListView.ItemsSource = value.ToArray();
+                _contentListView.ItemsSource = value.EmptyIfNull().ToArray();
             }
         }
         [BindingProperty("RelatedJob")]
