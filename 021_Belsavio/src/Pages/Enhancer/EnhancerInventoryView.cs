@@ -86,7 +86,7 @@ namespace Belsavio.Pages.Enhancer
                 // An empty or null list shows the "no enhancer" text; with items the label is
                 // cleared.
                 _contentListText.text = value.EmptyIfNull().Any() ? string.Empty : ScriptLocalization.TermDefinition.NoEnhancer;
-                _contentListView.ItemsSource = value.ToArray();
+                _contentListView.ItemsSource = value.EmptyIfNull().ToArray();
             }
         }
 
