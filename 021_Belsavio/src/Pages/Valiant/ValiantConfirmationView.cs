@@ -362,6 +362,7 @@ namespace Belsavio.Pages.Valiant
 		Tooltip _tooltip = null;
 
 		GameObject _effectObject;
+		int _effectRequestId;
 		#endregion
 
 		#region コード
@@ -422,12 +423,17 @@ namespace Belsavio.Pages.Valiant
 			// stacked.
 			if(_effectObject != null) Destroy(_effectObject);
 
+			var requestId = ++_effectRequestId;
 			// 凸(デコレーションレベル)がある場合はエフェクトを表示
 			if (value > 0)
 			{
 				_effectContainer
 					.SetThumbnailEffectObjectAsync(this.GetAssetManager(), value, CancelOnDestroy)
-					.OnSuccess(go => _effectObject = go)
+					.OnSuccess(go =>
+					{
+						if (requestId == _effectRequestId) _effectObject = go;
+						else if (go != null) Destroy(go);
+					})
 					.FireAndForget();
 			}
 		}
