@@ -247,11 +247,15 @@ namespace Belsavio.Pages.Smithy
                 }
 
                 /// <summary>
-                /// All callers share the same completion source, and it is created only once per
-                /// page, so after it completes every later await returns immediately.
+                /// Pending callers share one completion source; a call after it has ended starts a
+                /// new one, so each await waits for a new confirmation.
                 /// </summary>
                 public Task AwaitRedraw(CancellationToken ct)
                 {
+                        if (this._redrawTcs.Task.IsCompleted)
+                        {
+                                this._redrawTcs = new TaskCompletionSource<Null>();
+                        }
                         // Cancelling ct acts on the shared source itself, which affects every
                         // other waiter and not just this call.
                         ct.Register(this._redrawTcs);
