@@ -246,6 +246,7 @@ namespace Belsavio.Pages.Others
 				// Going through the property setter refreshes the four time texts as well as
 				// storing the value.
 				this.SleepModeOption = result;
+				this.OnPropertyChanged("SleepModeOption");
 			}
 		}
 
