@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Pages.Others;
 using Xunit;
@@ -5,6 +6,7 @@ using Xunit;
 namespace Belsavio.Tests
 {
     // The option pages' models.
+    [Collection("GameModel")]
     public class OthersPagesTests
     {
         // A push notification row edits the setting it wraps and counts as changed only while its mode differs from
@@ -24,5 +26,14 @@ namespace Belsavio.Tests
             row.EnableMode = PushNotificationEnabledMode.AnyTime;
             Assert.False(row.IsChanged);
         }
+
+        // The push notification page is left before its settings have loaded: nothing has changed, so nothing is saved.
+        [Fact]
+        public Task PushNotificationPageLeftBeforeItsLoadSavesNothing() => GameModelTests.Run(game =>
+        {
+            var page = new OthersPushNotificationSettingPageModel(new OthersGroupModel(game));
+            Assert.True(page.SaveSettings().IsCompletedSuccessfully);
+            return Task.CompletedTask;
+        });
     }
 }
