@@ -30,6 +30,18 @@ namespace Belsavio.Tests
             Assert.Equal(2, model.Repository.GetNode(2, 1).Info.Grade.Item);
         });
 
+        // The level-up summary gives each skill tree the points its own tree gained.
+        [Fact]
+        public Task SummarizesALevelUpPerSkillTree() => GameModelTests.Run(game =>
+        {
+            var hero = game.Valiant.Hero.Item;
+            hero.Info.Exp = hero.Master.LevelMasters.GetRequiredExp(2);
+            hero.Master.LevelMasters.ElementAt(1).SkillPoints.Single(x => x.Index == 2).Value = 5;
+            var rows = new ValiantLevelupConfirmDialogModel(1, game.Valiant.HeroAbilityLearning).SkillContents;
+            Assert.Equal(new[] { 1, 4 }, rows.Select(x => x.GainedValue));
+            return Task.CompletedTask;
+        });
+
         [Fact]
         public Task UnequipsAndEquipsTheHero() => GameModelTests.Run(async game =>
         {
