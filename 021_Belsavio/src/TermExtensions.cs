@@ -1726,7 +1726,7 @@ namespace Belsavio
                     jobRallyPreparation = (JobRallyPreparation)job;
                     taskType = string.Format(
                         ScriptLocalization.TermDefinition_TermExtensions.JobTypeRallyPreparation,
-                        ((FieldDetail)jobRallyPreparation.RallyAttack.Item.Promoter).User.GetDisplayName());
+                        isRecordingMode ? "***" : ((FieldDetail)jobRallyPreparation.RallyAttack.Item.Promoter).User.GetDisplayName());
                     break;
                 case JobType.Expedition:
                     jobExpedition = (JobExpedition)job;
