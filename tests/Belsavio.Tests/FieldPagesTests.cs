@@ -27,6 +27,15 @@ namespace Belsavio.Tests
     {
         static readonly CancellationToken None = CancellationToken.None;
 
+        // In recording mode the job list names no player a march is aimed at.
+        [Fact]
+        public void AMarchTowardAPlayerHidesTheNameInRecordingMode()
+        {
+            var job = new JobMarch { MarchType = MarchType.Go, DestinationInfo = new FieldDestinationInfoUser { Name = "Rival" } };
+            Assert.Contains("Rival", job.Format(false));
+            Assert.DoesNotContain("Rival", job.Format(true));
+        }
+
         [Fact]
         public Task WatchtowerListsOnlyEnemyMarches() => GameModelTests.Run(async game =>
         {
