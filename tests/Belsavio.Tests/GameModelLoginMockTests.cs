@@ -122,6 +122,32 @@ namespace Belsavio.Tests
             Assert.False((await game.Invitation.ActivateInvitationCodeAsync()).Value.IsSuccess);
         });
 
+        // A link of a type that no model handles is dropped instead of failing every later login.
+        [Fact]
+        public Task DropsALinkOfATypeNoModelHandles() => GameModelTests.Run(game =>
+        {
+            var found = UnityEngine.GameObject.Find("UrlSchemeReceiver");
+            var holder = found ?? new UnityEngine.GameObject("UrlSchemeReceiver", typeof(Belsavio.Platforms.UrlSchemeReceiver));
+            try
+            {
+                var receiver = holder.GetComponent<Belsavio.Platforms.UrlSchemeReceiver>();
+                receiver.OnOpenUrlSucceeded("belsavio://type=2");
+                new Belsavio.Platforms.ProtocolActivationManager(new Suspend(), game).SaveActivationCode();
+                Assert.Null(receiver.GetUrlScheme(Belsavio.Platforms.ProtocolActivationManager.ActivationTypeKey));
+            }
+            finally
+            {
+                if (found == null) UnityEngine.Object.DestroyImmediate(holder);
+            }
+            return Task.CompletedTask;
+        });
+
+        class Suspend : Belsavio.Pages.ISuspend
+        {
+            public IObservable<Null> ReturnFromSuspend => Observable.Never<Null>();
+            public IObservable<Null> PausedOrQuitted => Observable.Never<Null>();
+        }
+
         // Reviewing the application receives the review's first situation rewards (one item 1), once.
         [Fact]
         public Task ReviewsTheApplicationOnce() => GameModelTests.Run(async game =>
