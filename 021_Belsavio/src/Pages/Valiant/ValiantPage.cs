@@ -451,6 +451,7 @@ namespace Belsavio.Pages.Valiant
         }
 
         private int _valiantImageId;
+        private int _valiantLoadVersion;
         private GameObject _valiantPrefab;
         private void SetValiant(Belsavio.DataModels.Valiant value)
         {
@@ -488,13 +489,14 @@ namespace Belsavio.Pages.Valiant
             }
 
             var ct = this._datacontextChangedCts.Token;
+            var version = ++this._valiantLoadVersion;
             this._heroContainer.gameObject
                 .SetDramaActorPrefabAsync(this.GetAssetManager(), imageId, ct)
                 .OnSuccess(obj =>
                 {
-                    // The context changed while loading, so the new object is discarded and the
-                    // current prefab and id stay as they are.
-                    if (ct.IsCancellationRequested)
+                    // The context changed or a later load started while loading, so the new
+                    // object is discarded and the current prefab and id stay as they are.
+                    if (ct.IsCancellationRequested || version != this._valiantLoadVersion)
                     {
                         ValiantPage.Destroy(obj);
                         return;
