@@ -22,11 +22,15 @@ namespace Belsavio.Pages.Alliance
         {
             ContentModels = icons.Select(x => new AllianceSymbolSelectionContentModel(x)).ToArray();
 
-            // No current id, or an id not among the icons, falls back to the first icon; First
-            // throws when the icon list is empty.
+            // No current id, or an id not among the icons, falls back to the first icon; nothing
+            // is selected when the icon list is empty.
             var firstContentModel = currentIconImageId != null ? ContentModels.FirstOrDefault(x => x.Icon.ImageId == currentIconImageId.Value) : null;
 
-            SelectedIcon = firstContentModel ?? ContentModels.First();
+            firstContentModel = firstContentModel ?? ContentModels.FirstOrDefault();
+            if (firstContentModel != null)
+            {
+                SelectedIcon = firstContentModel;
+            }
         }
 
         /// <summary>
