@@ -28,12 +28,32 @@ namespace Belsavio.Tests
             Assert.Null(await model.RequestJoinAllianceAsync(closed.Id));
             Assert.DoesNotContain(last.Outlines, x => x.Id == closed.Id);
             await model.GetAllianceJoinRequestAsync();
-            Assert.Equal((Mode.Applied, closed), (last.Mode, Assert.Single(last.Outlines)));
+            Assert.Equal((Mode.Applied, closed.Id), (last.Mode, Assert.Single(last.Outlines).Id));
 
             await model.CancelAllianceJoinRequestAsync(closed.Id);
             Assert.Empty(last.Outlines);
             await model.GetRecommendedAllianceAsync();
-            Assert.Equal((Mode.Recommended, closed), (last.Mode, Assert.Single(last.Outlines)));
+            Assert.Equal((Mode.Recommended, closed.Id), (last.Mode, Assert.Single(last.Outlines).Id));
+        });
+
+        // A join request made before the applied list was first shown stays in it after a newer request: the list is
+        // fetched from the server, not built from the newer request alone.
+        [Fact]
+        public Task TheAppliedListKeepsTheRequestsMadeBeforeIt() => GameModelTests.Run(async game =>
+        {
+            var model = new AllianceRecommendationModel(game.Alliance);
+            AllianceRecommendationModel.LoadingResult last = null;
+            model.Changed.Subscribe(x => last = x);
+
+            await model.SearchAllianceAsync("");
+            var closed = last.Outlines.Where(x => x.RequiresApproval == true).Take(2).ToArray();
+            Assert.Equal(2, closed.Length);
+
+            Assert.Null(await game.Alliance.RequestJoinAllianceAsync(closed[0].Id));
+            Assert.Null(await model.RequestJoinAllianceAsync(closed[1].Id));
+            await model.GetAllianceJoinRequestAsync();
+            Assert.Equal(Mode.Applied, last.Mode);
+            Assert.Equal(closed.Select(x => x.Id).OrderBy(x => x), last.Outlines.Select(x => x.Id).OrderBy(x => x));
         });
 
         // The mail's rank filter: with no rank given "all ranks" is on; one rank turns it off and cannot itself be
