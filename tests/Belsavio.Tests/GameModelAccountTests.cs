@@ -50,6 +50,15 @@ namespace Belsavio.Tests
             Assert.True((await announcement.GetAnnouncementOutlinesAsync(CancellationToken.None)).Outlines.Single(x => x.Id == id).IsRead);
         });
 
+        // The announcement page's list: a load that was cancelled is made again by the next call.
+        [Fact]
+        public Task ACancelledLoadOfTheAnnouncementListIsMadeAgain() => GameModelTests.Run(async game =>
+        {
+            var page = new Belsavio.Pages.Announcement.AnnouncementGroupModel(game);
+            await Assert.ThrowsAnyAsync<OperationCanceledException>(() => page.GetAnnouncementOutlinesAsync(new CancellationToken(true)));
+            Assert.NotEmpty((await page.GetAnnouncementOutlinesAsync(CancellationToken.None)).Outlines);
+        });
+
         [Fact]
         public Task SetsTheDailyBarrier() => GameModelTests.Run(async game =>
         {
