@@ -213,7 +213,7 @@ namespace TaskNavigation.Navigation
         /// </summary>
         public Belsavio.Pages.CachedPageMainSceneBase MainScene
         {
-            get { return _mainScene != null ? _mainScene : (_mainScene = Object.FindObjectOfType<Belsavio.Pages.CachedPageMainSceneBase>()); }
+            get { return WelneLio.Support.Unity.ComponentHelper.FindIfNull(ref _mainScene); }
         }
 
         /// <summary>
