@@ -161,7 +161,7 @@ namespace Belsavio.Views.Notifications
 			bool isVibrate = false;
 			// True only when the job actually took time; a job that started and finished at the
 			// same instant never vibrates, even if the user enabled vibration for that type.
-			bool flag = p.Job.StartDate != p.Job.FinishDate;
+			bool tookTime = p.Job.StartDate != p.Job.FinishDate;
 			switch (p.Job.Discriminator)
 			{
 			case JobType.Building:
@@ -193,7 +193,7 @@ namespace Belsavio.Views.Notifications
 					notificationSoundType = NotificationSoundType.CreateBuildingCompleted;
 					voiceType = VoiceType.Built;
 				}
-				isVibrate = (flag && vibration.IsVibration(VibrationType.JobBuildingCompleted));
+				isVibrate = (tookTime && vibration.IsVibration(VibrationType.JobBuildingCompleted));
 				break;
 			}
 			case JobType.SoldierCreation:
@@ -228,8 +228,7 @@ namespace Belsavio.Views.Notifications
 				// RallyMarshal notifies at the start of the march, every other march type on
 				// completion, so the title suffix differs.
 				title = jobMarch.MarchType.Format() + ((jobMarch.MarchType == MarchType.RallyMarshal) ? ScriptLocalization.TermDefinition_NotificationRequest.Start : ScriptLocalization.TermDefinition_Common.Complete);
-				MarchType marchType = jobMarch.MarchType;
-				if (marchType == MarchType.RallyMarshal)
+				if (jobMarch.MarchType == MarchType.RallyMarshal)
 				{
 					description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.StartMarchingFormat, jobMarch.DestinationInfo.Format(recording.IsRecordingMode), jobMarch.MarchType.Format());
 				}
@@ -245,8 +244,7 @@ namespace Belsavio.Views.Notifications
 						description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.ArrivedAtFormat, jobMarch.Destination.X, jobMarch.Destination.Y);
 					}
 				}
-				MarchType marchType2 = jobMarch.MarchType;
-				if (marchType2 != MarchType.Scout)
+				if (jobMarch.MarchType != MarchType.Scout)
 				{
 					notificationSoundType = NotificationSoundType.MarchCompleted;
 				}
@@ -258,7 +256,7 @@ namespace Belsavio.Views.Notifications
 				// Only attack marches can vibrate; other march types never do.
 				if (jobMarch.MarchType == MarchType.Go)
 				{
-					isVibrate = (flag && vibration.IsVibration(VibrationType.JobMarchGoBackCompleted));
+					isVibrate = (tookTime && vibration.IsVibration(VibrationType.JobMarchGoBackCompleted));
 				}
 				break;
 			}
@@ -279,17 +277,17 @@ namespace Belsavio.Views.Notifications
 			}
 			case JobType.Healing:
 			{
-				Troops troops2 = p.Job.Troops;
+				Troops troops = p.Job.Troops;
 				// The type comes from the first soldier, but the quantity shown is the total over
 				// all troops.
-				SoldierMaster soldierMaster2 = troops2.Soldiers.First<Soldier>().SoldierMaster;
-				title = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.HealingCompleteFormat, soldierMaster2.Type.FormatHealingJobName());
+				SoldierMaster soldierMaster = troops.Soldiers.First<Soldier>().SoldierMaster;
+				title = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.HealingCompleteFormat, soldierMaster.Type.FormatHealingJobName());
 				description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.SoldierHealingFormat, new object[]
 				{
-					soldierMaster2.Type.FormatGroupName(),
+					soldierMaster.Type.FormatGroupName(),
 					p.Job.Troops.GetQuantity().ToSeparateString(),
-					soldierMaster2.Type.FormatUnitNotation(),
-					soldierMaster2.Type.FormatHealingJobName()
+					soldierMaster.Type.FormatUnitNotation(),
+					soldierMaster.Type.FormatHealingJobName()
 				});
 				notificationSoundType = NotificationSoundType.CreateSoldierCompleted;
 				break;
@@ -303,7 +301,7 @@ namespace Belsavio.Views.Notifications
 				description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.CompletedLevelResearchFormat, abilityNodeMaster.Name, jobResearch.Grade + 1);
 				notificationSoundType = NotificationSoundType.UpgradeResearchCompleted;
 				voiceType = VoiceType.Researched;
-				isVibrate = (flag && vibration.IsVibration(VibrationType.JobResearchCompleted));
+				isVibrate = (tookTime && vibration.IsVibration(VibrationType.JobResearchCompleted));
 				break;
 			}
 			case JobType.CreateEquipment:
@@ -312,7 +310,7 @@ namespace Belsavio.Views.Notifications
 				title = ScriptLocalization.TermDefinition_NotificationRequest.EquipmentCreationComplete;
 				description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.CraftOfCompleteFormat, jobCreateEquipment.Format());
 				notificationSoundType = NotificationSoundType.CraftCompleted;
-				isVibrate = (flag && vibration.IsVibration(VibrationType.JobCraftEquipmentCompleted));
+				isVibrate = (tookTime && vibration.IsVibration(VibrationType.JobCraftEquipmentCompleted));
 				break;
 			}
 			case JobType.UpgradeEquipment:
@@ -329,7 +327,7 @@ namespace Belsavio.Views.Notifications
 					description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.EnhanceOfCompleteFormat, jobUpgradeEquipment.Format());
 				}
 				notificationSoundType = NotificationSoundType.CraftCompleted;
-				isVibrate = (flag && vibration.IsVibration(VibrationType.JobCraftEquipmentCompleted));
+				isVibrate = (tookTime && vibration.IsVibration(VibrationType.JobCraftEquipmentCompleted));
 				break;
 			}
 			case JobType.RallyPreparation:
@@ -622,12 +620,12 @@ namespace Belsavio.Views.Notifications
 				{
 					text += ", ";
 				}
-				string str = rewardPlan.GetDisplayName();
+				string entry = rewardPlan.GetDisplayName();
 				if (rewardPlan.Quantity > 1L)
 				{
-					str = str + "+" + rewardPlan.Quantity;
+					entry = entry + "+" + rewardPlan.Quantity;
 				}
-				text += str;
+				text += entry;
 			}
 			return text;
 		}
@@ -641,9 +639,9 @@ namespace Belsavio.Views.Notifications
 				// positions give "<a>, <b>".
 				selector = (NotificationRequestExtensions.positionFormatter = ((GlobalPosition x) => "<" + x.Format() + ">"));
 			}
-			string[] array = p.Positions.Select(selector).ToArray<string>();
-			string arg = string.Join(", ", array);
-			string description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.SentMessageToAllianceChatRegardingCoordinateFormat, arg);
+			string[] positions = p.Positions.Select(selector).ToArray<string>();
+			string positionsText = string.Join(", ", positions);
+			string description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.SentMessageToAllianceChatRegardingCoordinateFormat, positionsText);
 			return new NotificationInformation
 			{
 				Title = ScriptLocalization.TermDefinition_NotificationRequest.SendCoordinateToAllianceChat,
@@ -684,11 +682,11 @@ namespace Belsavio.Views.Notifications
 			// Each price is multiplied by the purchase quantity, e.g. price 50 with quantity 3
 			// shows 150. Aggregate without a seed throws if ActualPrices is empty; with one price
 			// the joiner is never called.
-			string a2 = p.Item.Info.ActualPrices.Select(delegate(ParameterIndexedValue x)
+			string pricesText = p.Item.Info.ActualPrices.Select(delegate(ParameterIndexedValue x)
 			{
 				return string.Format(ScriptLocalization.TermDefinition_NotificationRequest.MedalPriceFormat, x.Code.Format(), x.Value * p.Quantity);
 			}).Aggregate(aggregator);
-			string x2 = CreateRewardsMessage(new RewardPlan[]
+			string rewardText = CreateRewardsMessage(new RewardPlan[]
 			{
 				p.Item.Info.Reward
 			});
@@ -697,11 +695,11 @@ namespace Belsavio.Views.Notifications
 			// unlock wording.
 			if (p.Item.Info.Reward.Discriminator == RewardPlanType.ItemShop)
 			{
-				description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.UnlockedWithFormat, a2, x2);
+				description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.UnlockedWithFormat, pricesText, rewardText);
 			}
 			else
 			{
-				description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.ExchangedWithFormat, a2, x2);
+				description = string.Format(ScriptLocalization.TermDefinition_NotificationRequest.ExchangedWithFormat, pricesText, rewardText);
 			}
 			return new NotificationInformation
 			{
