@@ -123,10 +123,10 @@ namespace Belsavio.Views.Notifications
     /// </summary>
     private void OnDataInitialized(NotificationViewModel data)
     {
-      this.SetNotificationPositon(data.NotificationPosition);
+      this.SetNotificationPosition(data.NotificationPosition);
       CancellationTokenSource cts = new CancellationTokenSource();
       TaskApplicationExtensions.FireAndForget(WelneLio.TaskHelper.StartCoroutine(this.UpdateLoop(data, cts.Token), (GameObject) null));
-      this.DataContextDisposables.Add(Disposable.Create((Action) (() => cts.Cancel())));
+      this.DataContextDisposables.Add(Disposable.Create(() => cts.Cancel()));
     }
 
     /// <summary>
@@ -135,13 +135,13 @@ namespace Belsavio.Views.Notifications
     /// </summary>
     private IEnumerator UpdateLoop(NotificationViewModel data, CancellationToken ct)
     {
-      yield return (object) this.InitializedTask;
+      yield return this.InitializedTask;
       while (!ct.IsCancellationRequested)
       {
         // Only waits when empty, so items enqueued before this point are shown without waiting for
         // a fresh signal.
         if (data.Count() == 0)
-          yield return (object) GeneratedCommon.Tasks.TaskRxInterop.ToFirstTask<Null>(data.Notified, ct, false);
+          yield return GeneratedCommon.Tasks.TaskRxInterop.ToFirstTask<Null>(data.Notified, ct, false);
         // The wait can end because of cancellation rather than a new item, so the token is checked
         // again before dequeuing.
         if (ct.IsCancellationRequested)
@@ -150,7 +150,7 @@ namespace Belsavio.Views.Notifications
         while ((notification = data.TryDequeue()) != null)
         {
           // Re-read per item so a position change in the options takes effect on the next banner.
-          this.SetNotificationPositon(data.NotificationPosition);
+          this.SetNotificationPosition(data.NotificationPosition);
           // Count is taken after dequeuing, so it is the number still waiting; zero is clamped to
           // 1 to avoid dividing by zero.
           int count = data.Count();
@@ -159,7 +159,7 @@ namespace Belsavio.Views.Notifications
           // Display time shrinks as the backlog grows: 0 or 1 waiting gives 4000 ms, 4 waiting
           // gives 1000 ms, 5000 waiting gives 0 ms.
           int displayTime = 4000 / count;
-          yield return (object) WelneLio.TaskHelper.StartCoroutine(this.ShowNotificationIterator(ct, notification, displayTime, data.PlaysNotificationSound(notification.NotificationSoundType)), (GameObject) null);
+          yield return WelneLio.TaskHelper.StartCoroutine(this.ShowNotificationIterator(ct, notification, displayTime, data.PlaysNotificationSound(notification.NotificationSoundType)), (GameObject) null);
           if (ct.IsCancellationRequested)
             yield break;
         }
@@ -173,7 +173,7 @@ namespace Belsavio.Views.Notifications
     private IEnumerator ShowNotificationIterator(CancellationToken ct, Notification notification, int displayTime, bool isPlaySound)
     {
       this._notificationAnimator.SetBool("Show", true);
-      this._descriptionText.text = string.Format(I2.Loc.ScriptLocalization.TermDefinition_NotificationView.NotificationDescriptionFormat, (object) notification.Title, (object) notification.Description);
+      this._descriptionText.text = string.Format(I2.Loc.ScriptLocalization.TermDefinition_NotificationView.NotificationDescriptionFormat, notification.Title, notification.Description);
       TaskApplicationExtensions.FireAndForget(this.SetIconImageAsync(this._iconImage, this.GetAssetManager(), notification));
       if (isPlaySound)
         this.PlaySoundEffect(notification.NotificationSoundType);
@@ -190,7 +190,7 @@ namespace Belsavio.Views.Notifications
         displayTime = 1;
       // The empty continuation swallows cancellation, so the coroutine still reaches the hide step
       // when the token is cancelled.
-      yield return (object) Task.Delay(displayTime, ct).ContinueWith((Action<Task>) (_ => { }));
+      yield return Task.Delay(displayTime, ct).ContinueWith(_ => { });
       this._notificationAnimator.SetBool("Show", false);
     }
 
@@ -206,12 +206,12 @@ namespace Belsavio.Views.Notifications
     /// Skips repositioning when the position is unchanged. Top uses one fixed offset; every other
     /// value falls back to the lower offset.
     /// </summary>
-    private void SetNotificationPositon(NotificationPositionType positon)
+    private void SetNotificationPosition(NotificationPositionType position)
     {
-      if (this._notificationPosition == positon)
+      if (this._notificationPosition == position)
         return;
-      this._notificationPosition = positon;
-      switch (positon)
+      this._notificationPosition = position;
+      switch (position)
       {
         case NotificationPositionType.Top:
           this._container.anchoredPosition = new Vector2(0.0f, 572.5f);
@@ -268,12 +268,12 @@ namespace Belsavio.Views.Notifications
       // The Unity null comparison also catches a destroyed view, so no data is bound to it.
       if (source == null || (UnityEngine.Object) this == (UnityEngine.Object) null)
         return;
-      NotificationViewModel source1 = source as NotificationViewModel;
+      NotificationViewModel viewModel = source as NotificationViewModel;
       // Any non-null source that is not this view model is rejected with an exception.
-      if (source1 == null)
+      if (viewModel == null)
         throw new InvalidCastException(source.GetType().ToString() + " can't cast Belsavio.Views.Notifications.NotificationViewModel");
       base.SetData(source);
-      this.SetData(source1);
+      this.SetData(viewModel);
     }
 
     private void SetData(NotificationViewModel data)

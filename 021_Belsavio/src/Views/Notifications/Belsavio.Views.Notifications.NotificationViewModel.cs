@@ -39,7 +39,7 @@ namespace Belsavio.Views.Notifications
     public Notification TryDequeue()
     {
       if (!this._queue.Any<Notification>())
-        return (Notification) null;
+        return null;
       return this._queue.Dequeue();
     }
 
@@ -61,7 +61,7 @@ namespace Belsavio.Views.Notifications
     /// </summary>
     protected override void OnFirstAttaching()
     {
-      base.Disposables.Add(this._model.Notified.Subscribe<IEnumerable<NotificationRequest>>((Action<IEnumerable<NotificationRequest>>) (x => this.OnNotified(x))));
+      base.Disposables.Add(this._model.Notified.Subscribe<IEnumerable<NotificationRequest>>(x => this.OnNotified(x)));
     }
 
     private void OnNotified(IEnumerable<NotificationRequest> notifications)
@@ -69,31 +69,23 @@ namespace Belsavio.Views.Notifications
       // Requests without an id always pass. Requests with an id are dropped if a queued
       // notification has the same id; duplicates inside one batch are not filtered against each
       // other.
-      Func<NotificationRequest, bool> func = (Func<NotificationRequest, bool>) (n =>
+      Func<NotificationRequest, bool> isNotQueued = n =>
       {
-        int? id1 = n.Id;
-        if (!id1.HasValue)
+        if (!n.Id.HasValue)
           return true;
-        IEnumerable<Notification> source = this._queue.AsEnumerable<Notification>();
-        Func<Notification, bool> predicate = (Func<Notification, bool>) (x =>
-        {
-          int id2 = x.Id;
-          int? nullable = n.Id;
-          return id2 != nullable.GetValueOrDefault() || !nullable.HasValue;
-        });
-        return source.All<Notification>(predicate);
-      });
-      IEnumerable<NotificationRequest> notificationRequests = notifications.Where<NotificationRequest>(func);
-      IEnumerable<Notification> source1 = notificationRequests.Format(this._vibration, this._recording);
+        return this._queue.All<Notification>(x => x.Id != n.Id);
+      };
+      IEnumerable<NotificationRequest> notificationRequests = notifications.Where<NotificationRequest>(isNotQueued);
+      IEnumerable<Notification> formatted = notificationRequests.Format(this._vibration, this._recording);
       // Notified fires at most once per batch and only if something was enqueued, so an
       // all-duplicate batch does not wake the view.
-      bool flag = false;
-      foreach (Notification notification in source1)
+      bool enqueued = false;
+      foreach (Notification notification in formatted)
       {
         this._queue.Enqueue(notification);
-        flag = true;
+        enqueued = true;
       }
-      if (!flag)
+      if (!enqueued)
         return;
       this._Notified.OnNext((Null) null);
     }
@@ -107,7 +99,7 @@ namespace Belsavio.Views.Notifications
     {
       get
       {
-        return (IObservable<Null>) this._Notified;
+        return this._Notified;
       }
     }
   }
