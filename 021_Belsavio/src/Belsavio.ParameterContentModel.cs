@@ -51,7 +51,7 @@ namespace Belsavio
         return;
       // The stream overrides IsNegative only after first attach; until then the constructor value
       // holds.
-      this.Disposables.Add(this._isNegativeChanged.Subscribe<bool>((Action<bool>) (x => this.IsNegative = x)));
+      this.Disposables.Add(this._isNegativeChanged.Subscribe<bool>(x => this.IsNegative = x));
     }
 
     private struct NotifyRecord

@@ -45,14 +45,14 @@ namespace Belsavio
     /// </summary>
     private void OnStart()
     {
-      this.DataContextChanged.Subscribe<object>((Action<object>) (dc =>
+      this.DataContextChanged.Subscribe<object>(dc =>
       {
         if (this.ViewModel == null)
           return;
         this.SetCode(this.ViewModel == null ? default (ParameterCode) : this.ViewModel.Code);
         this.SetPreValue(this.ViewModel == null ? 0L : this.ViewModel.PreValue);
         this.SetPostValue(this.ViewModel == null ? 0L : this.ViewModel.PostValue);
-      }));
+      });
       if (this.ViewModel == null)
         return;
       this.SetCode(this.ViewModel == null ? default (ParameterCode) : this.ViewModel.Code);

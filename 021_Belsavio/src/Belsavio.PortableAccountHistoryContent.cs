@@ -39,22 +39,22 @@ namespace Belsavio
     /// </summary>
     private void OnStart()
     {
-      this.DataContextChanged.Subscribe<object>((Action<object>) (dc =>
+      this.DataContextChanged.Subscribe<object>(dc =>
       {
         if (this.ViewModel == null)
           return;
-        this.SetData(this.ViewModel == null ? (ClientLoginHistoryData) null : this.ViewModel.Data);
-      }));
+        this.SetData(this.ViewModel == null ? null : this.ViewModel.Data);
+      });
       if (this.ViewModel == null)
         return;
-      this.SetData(this.ViewModel == null ? (ClientLoginHistoryData) null : this.ViewModel.Data);
+      this.SetData(this.ViewModel == null ? null : this.ViewModel.Data);
     }
 
     protected override void StartInternal()
     {
       base.StartInternal();
       this.OnStart();
-      this.Disposables.Add(WelneLio.ObservableActionExtensions.Subscribe<ViewEventPattern>(this._accountButton.Click, (Action) (() => this._Click.OnNext((object) this))));
+      this.Disposables.Add(WelneLio.ObservableActionExtensions.Subscribe<ViewEventPattern>(this._accountButton.Click, () => this._Click.OnNext(this)));
     }
 
     /// <summary>
@@ -62,7 +62,7 @@ namespace Belsavio
     /// </summary>
     private void SetData(ClientLoginHistoryData value)
     {
-      this._worldIdText.text = string.Format(I2.Loc.ScriptLocalization.TermDefinition_PortableAccountHistoryContent.WorldFormat, (object) value.HomeWorldId);
+      this._worldIdText.text = string.Format(I2.Loc.ScriptLocalization.TermDefinition_PortableAccountHistoryContent.WorldFormat, value.HomeWorldId);
       this._accountIdText.text = value.PortableAccountId;
     }
   }

@@ -62,20 +62,20 @@ namespace Belsavio.Common.Bookmark
     /// </summary>
     private void OnStart()
     {
-      this.DataContextChanged.Subscribe<object>((Action<object>) (dc =>
+      this.DataContextChanged.Subscribe<object>(dc =>
       {
         if (this.ViewModel == null)
           return;
         this.SetCanExtend(this.ViewModel != null && this.ViewModel.CanExtend);
-      }));
-      this.SourcePropertyChangedEvent.Subscribe<EventPattern<PropertyChangedEventArgs>>((Action<EventPattern<PropertyChangedEventArgs>>) (value =>
+      });
+      this.SourcePropertyChangedEvent.Subscribe<EventPattern<PropertyChangedEventArgs>>(value =>
       {
         string propertyName = value.EventArgs.PropertyName;
         // Only CanExtend changes reach the view; other property names are ignored.
         if (propertyName == null || !(propertyName == "CanExtend"))
           return;
         this.SetCanExtend(this.ViewModel != null && this.ViewModel.CanExtend);
-      }));
+      });
       if (this.ViewModel == null)
         return;
       this.SetCanExtend(this.ViewModel != null && this.ViewModel.CanExtend);
@@ -93,13 +93,13 @@ namespace Belsavio.Common.Bookmark
       this._closeButton.Label = ScriptLocalization.TermDefinition.Close;
       // Extend and Remove pass their result to Close, while the close button relies on the default
       // Result set below.
-      this._extendButton.Click.Subscribe<ViewEventPattern>((Action<ViewEventPattern>) (_ => this.Close(BookmarkCapacityDialogMenuResult.Extend)));
-      this._removeButton.Click.Subscribe<ViewEventPattern>((Action<ViewEventPattern>) (_ => this.Close(BookmarkCapacityDialogMenuResult.Remove)));
+      this._extendButton.Click.Subscribe<ViewEventPattern>(_ => this.Close(BookmarkCapacityDialogMenuResult.Extend));
+      this._removeButton.Click.Subscribe<ViewEventPattern>(_ => this.Close(BookmarkCapacityDialogMenuResult.Remove));
       this._closeButton.Sound = SoundEffectNames.Cancel;
       // Set before wiring the close button so that a plain Close() reports Close rather than an
       // unset result.
       this.Result = BookmarkCapacityDialogMenuResult.Close;
-      this._closeButton.Click.Subscribe<ViewEventPattern>((Action<ViewEventPattern>) (_ => this.Close()));
+      this._closeButton.Click.Subscribe<ViewEventPattern>(_ => this.Close());
       // Runs after the labels and button handlers are set, so the first SetCanExtend sees a fully
       // wired dialog.
       this.OnStart();

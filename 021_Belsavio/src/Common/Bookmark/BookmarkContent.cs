@@ -55,22 +55,22 @@ namespace Belsavio.Common.Bookmark
     /// </summary>
     private void OnStart()
     {
-      this.DataContextChanged.Subscribe<object>((Action<object>) (dc =>
+      this.DataContextChanged.Subscribe<object>(dc =>
       {
         if (this.ViewModel == null)
           return;
         this.SetBindingThis(this.ViewModel);
-        this.SetName(this.ViewModel == null ? (string) null : this.ViewModel.Name);
-        this.SetPosition(this.ViewModel == null ? (string) null : this.ViewModel.Position);
-      }));
-      this.SourcePropertyChangedEvent.Subscribe<EventPattern<PropertyChangedEventArgs>>((Action<EventPattern<PropertyChangedEventArgs>>) (value =>
+        this.SetName(this.ViewModel == null ? null : this.ViewModel.Name);
+        this.SetPosition(this.ViewModel == null ? null : this.ViewModel.Position);
+      });
+      this.SourcePropertyChangedEvent.Subscribe<EventPattern<PropertyChangedEventArgs>>(value =>
       {
         string propertyName = value.EventArgs.PropertyName;
         if (propertyName == null)
           return;
         if (propertyName == "Name")
         {
-          this.SetName(this.ViewModel == null ? (string) null : this.ViewModel.Name);
+          this.SetName(this.ViewModel == null ? null : this.ViewModel.Name);
         }
         else
         {
@@ -79,14 +79,14 @@ namespace Belsavio.Common.Bookmark
           {
             return;
           }
-          this.SetPosition(this.ViewModel == null ? (string) null : this.ViewModel.Position);
+          this.SetPosition(this.ViewModel == null ? null : this.ViewModel.Position);
         }
-      }));
+      });
       if (this.ViewModel == null)
         return;
       this.SetBindingThis(this.ViewModel);
-      this.SetName(this.ViewModel == null ? (string) null : this.ViewModel.Name);
-      this.SetPosition(this.ViewModel == null ? (string) null : this.ViewModel.Position);
+      this.SetName(this.ViewModel == null ? null : this.ViewModel.Name);
+      this.SetPosition(this.ViewModel == null ? null : this.ViewModel.Position);
     }
 
     /// <summary>
@@ -133,14 +133,14 @@ namespace Belsavio.Common.Bookmark
     /// </summary>
     private void SetBindingThis(BookmarkContentModel value)
     {
-      this.DataContextDisposables.Add(this.RemoveButton.Click.Subscribe<ViewEventPattern>((Action<ViewEventPattern>) (_ => this.ShowBookmarkRemoveDialogAsync(value.Bookmark).FireAndForget())));
-      this.DataContextDisposables.Add(this.EditButton.Click.Subscribe<ViewEventPattern>((Action<ViewEventPattern>) (_ => this.ShowBookmarkEditDialogAsync(value.Bookmark, this.CancelOnDestroy).FireAndForget())));
+      this.DataContextDisposables.Add(this.RemoveButton.Click.Subscribe<ViewEventPattern>(_ => this.ShowBookmarkRemoveDialogAsync(value.Bookmark).FireAndForget()));
+      this.DataContextDisposables.Add(this.EditButton.Click.Subscribe<ViewEventPattern>(_ => this.ShowBookmarkEditDialogAsync(value.Bookmark, this.CancelOnDestroy).FireAndForget()));
       this.DataContextDisposables.Add(this.MoveButton.Click.Subscribe(() =>
       {
         // Result must be set before the click is raised, because listeners read Result when the
         // click arrives.
         this.Result = value.GlobalPosition;
-        this._Click.OnNext((object) this);
+        this._Click.OnNext(this);
       }));
     }
 

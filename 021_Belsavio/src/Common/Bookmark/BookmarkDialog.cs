@@ -63,15 +63,15 @@ namespace Belsavio.Common.Bookmark
 
     private void OnStart()
     {
-      this.DataContextChanged.Subscribe<object>((Action<object>) (dc =>
+      this.DataContextChanged.Subscribe<object>(dc =>
       {
         if (this.ViewModel == null)
           return;
         this.SetBindingThis(this.ViewModel);
         this.SetBookmarks(this.ViewModel == null ? null : this.ViewModel.Bookmarks);
         this.SetCapacity(this.ViewModel == null ? null : this.ViewModel.Capacity);
-      }));
-      this.SourcePropertyChangedEvent.Subscribe<EventPattern<PropertyChangedEventArgs>>((Action<EventPattern<PropertyChangedEventArgs>>) (value =>
+      });
+      this.SourcePropertyChangedEvent.Subscribe<EventPattern<PropertyChangedEventArgs>>(value =>
       {
         string propertyName = value.EventArgs.PropertyName;
         if (propertyName == null)
@@ -88,7 +88,7 @@ namespace Belsavio.Common.Bookmark
           }
           this.SetCapacity(this.ViewModel == null ? null : this.ViewModel.Capacity);
         }
-      }));
+      });
       if (this.ViewModel == null)
         return;
       this.SetBindingThis(this.ViewModel);
@@ -103,7 +103,7 @@ namespace Belsavio.Common.Bookmark
       this._titleText.text = ScriptLocalization.TermDefinition.ListOfBookmark;
       this._capacityLabelText.text = ScriptLocalization.TermDefinition.LabelForBookmarkCapacity;
       this._returnButton.Label = ScriptLocalization.TermDefinition_Common.Back;
-      this._returnButton.Click.Subscribe<ViewEventPattern>((Action<ViewEventPattern>) (_ =>this.Close()));
+      this._returnButton.Click.Subscribe<ViewEventPattern>(_ =>this.Close());
     }
 
     /// <summary>
@@ -128,14 +128,14 @@ namespace Belsavio.Common.Bookmark
       this.InitializeTab(value, ViewBookmarkType.Friendly, ScriptLocalization.TermDefinition.Friendly);
       this.InitializeTab(value, ViewBookmarkType.Hostile, ScriptLocalization.TermDefinition.Hostile);
       // Picking a row closes this dialog and then navigates to the chosen position in a coroutine.
-      this.DataContextDisposables.Add(this._contentListView.SubscribeResult<GlobalPosition>((Func<GlobalPosition, System.Threading.Tasks.Task>) (x => TaskHelper.StartCoroutine(this.NavigateToFieldPositionIterator(x), (GameObject) null))));
+      this.DataContextDisposables.Add(this._contentListView.SubscribeResult<GlobalPosition>(x => TaskHelper.StartCoroutine(this.NavigateToFieldPositionIterator(x), (GameObject) null)));
     }
 
     private IEnumerator NavigateToFieldPositionIterator(GlobalPosition position)
     {
       // The dialog closes first, so navigation runs after it is gone.
       this.Close();
-      yield return (object) this.NavigateToFieldPositionAsync(position, this.NavigationToken, true);
+      yield return this.NavigateToFieldPositionAsync(position, this.NavigationToken, true);
     }
 
     private void SetBookmarks(IEnumerable<BookmarkContentModel> value)
@@ -172,7 +172,7 @@ namespace Belsavio.Common.Bookmark
     {
       CommonToggle commonToggle = this._tabToggles[this.GetTabButtonIndex(type)];
       commonToggle.Label = name;
-      this.DataContextDisposables.Add(commonToggle.IsOnChanged.Subscribe<bool>((Action<bool>) (isOn => this.ChangeTab(model, type, isOn))));
+      this.DataContextDisposables.Add(commonToggle.IsOnChanged.Subscribe<bool>(isOn => this.ChangeTab(model, type, isOn)));
     }
 
     private void ChangeTab(BookmarkDialogModel model, ViewBookmarkType type, bool isOn)

@@ -59,7 +59,7 @@ namespace Belsavio.Common.Bookmark
     protected override void OnFirstAttaching()
     {
       base.OnFirstAttaching();
-      this.Disposables.Add(this._bookmarkModel.Bookmarks.Changed.Subscribe<IInventoryItemChangedArg<Belsavio.DataModels.Bookmark>>((Action<IInventoryItemChangedArg<Belsavio.DataModels.Bookmark>>) (_ => this.Invalidate(this._bookmarkModel.Bookmarks.Items, this._selectedType))));
+      this.Disposables.Add(this._bookmarkModel.Bookmarks.Changed.Subscribe<IInventoryItemChangedArg<Belsavio.DataModels.Bookmark>>(_ => this.Invalidate(this._bookmarkModel.Bookmarks.Items, this._selectedType)));
       this.Invalidate(this._bookmarkModel.Bookmarks.Items, ViewBookmarkType.All);
     }
 
@@ -68,9 +68,9 @@ namespace Belsavio.Common.Bookmark
       this._selectedType = type;
       // Bookmarks are kept when their Type's integer value equals the tab's value, so the two
       // enums must share numbering.
-      IEnumerable<Belsavio.DataModels.Bookmark> source = this._selectedType != ViewBookmarkType.All ? bookmarks.Where<Belsavio.DataModels.Bookmark>((Func<Belsavio.DataModels.Bookmark, bool>) (x => (int) x.Type == (int) type)) : bookmarks;
+      IEnumerable<Belsavio.DataModels.Bookmark> source = this._selectedType != ViewBookmarkType.All ? bookmarks.Where<Belsavio.DataModels.Bookmark>(x => (int) x.Type == (int) type) : bookmarks;
       // Newest first, by descending Id; for example, ids 3, 9, 5 are shown as 9, 5, 3.
-      this.Bookmarks = (source.OrderByDescending<Belsavio.DataModels.Bookmark, int>((Func<Belsavio.DataModels.Bookmark, int>) (x => x.Id)).Select<Belsavio.DataModels.Bookmark, BookmarkContentModel>((Func<Belsavio.DataModels.Bookmark, BookmarkContentModel>) (x => new BookmarkContentModel(x)))).ToArray<BookmarkContentModel>();
+      this.Bookmarks = (source.OrderByDescending<Belsavio.DataModels.Bookmark, int>(x => x.Id).Select<Belsavio.DataModels.Bookmark, BookmarkContentModel>(x => new BookmarkContentModel(x))).ToArray<BookmarkContentModel>();
       Belsavio.DataModels.InventoryCapacity inventoryCapacity = this._bookmarkModel.BookmarkCapacity.Item;
       // Used count is taken from all bookmarks, not the filtered tab; for example, 7 saved out of
       // a capacity of 20 gives 7/20 on every tab.
