@@ -34,14 +34,14 @@ namespace Belsavio
 		    // this never fires after the first evaluation.
 		    Disposables.Add(Node.RequiredNodes
 				.Select(n => n.Info.Grade.Changed
-			    ).Merge().Subscribe(_ => { UpdateGayout(); }));
+			    ).Merge().Subscribe(_ => { UpdateGrayout(); }));
 
 		    // The initial state is computed here because Changed may not emit until the first
 		    // change.
-		    UpdateGayout();
+		    UpdateGrayout();
 	    }
 
-	    private void UpdateGayout()
+	    private void UpdateGrayout()
 	    {
 		    IsGrayout = !Node.Requirements.IsAbilityEnough();
 	    }

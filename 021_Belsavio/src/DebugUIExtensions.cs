@@ -44,8 +44,8 @@ namespace Belsavio
                 .LoadAsync<GameObject>("Button")
                 .Then(task =>
                 {
-                    var prefub = task.Result;
-                    var child = prefub.Create<CommonButton>(parent);
+                    var prefab = task.Result;
+                    var child = prefab.Create<CommonButton>(parent);
                     child.DataContext = label;
 
                     return child;

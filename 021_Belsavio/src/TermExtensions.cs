@@ -1968,12 +1968,12 @@ namespace Belsavio
         /// <summary>
         /// 兵隊作成バリデーションの結果を文字列化する
         /// </summary>
-        /// <param name="vatidation">兵隊作成バリデーションの結果</param>
+        /// <param name="validation">兵隊作成バリデーションの結果</param>
         /// <param name="type">兵種</param>
         /// <returns>文字列化した兵隊作成バリデーションの結果</returns>
-        public static string Format(this Pages.Soldier.SoldierCreationDialogModel.SoldierCreateValidation vatidation, SoldierType type)
+        public static string Format(this Pages.Soldier.SoldierCreationDialogModel.SoldierCreateValidation validation, SoldierType type)
         {
-            switch (vatidation)
+            switch (validation)
             {
                 case Pages.Soldier.SoldierCreationDialogModel.SoldierCreateValidation.AlreadyInCreating:
                     return string.Format(

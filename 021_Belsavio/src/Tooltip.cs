@@ -140,10 +140,10 @@ namespace Belsavio
 					_size = this._balloonTransform.sizeDelta;
 				}
 
-				var obj = EventSystem.current.currentSelectedGameObject;
+				var selected = EventSystem.current.currentSelectedGameObject;
 				// Hides the tooltip once the selected object is no longer the target. A null
 				// target keeps it shown.
-				if (this._target != null && obj != this._target)
+				if (this._target != null && selected != this._target)
 				{
 					FadeTooltip(false);
 					this._isFocused = false;

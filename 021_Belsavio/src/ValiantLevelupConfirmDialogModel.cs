@@ -122,10 +122,10 @@ namespace Belsavio
                 // Level is one-based and the level list zero-based, so level 3 reads element 2. A
                 // level of 0 or beyond the list throws.
                 var skillPoint = valiant.Master.LevelMasters.ElementAt(valiant.Level - 1).SkillPoints.Where(s => s.Index == x.TreeId).FirstOrDefault();
-                var availavleValue = valiant.GetAvailableSkillPoint(x.TreeId);
+                var availableValue = valiant.GetAvailableSkillPoint(x.TreeId);
                 // Gained is the difference of the tree's two entries, e.g. 12 - 9 = 3; gained and
                 // available are read per tree.
-                return new ValiantLevelupSummaryContentModel(x.ImageId, x.Name, availavleValue, (skillPoint != null ? skillPoint.Value : 0) - (prevSkillPoint != null ? prevSkillPoint.Value : 0));
+                return new ValiantLevelupSummaryContentModel(x.ImageId, x.Name, availableValue, (skillPoint != null ? skillPoint.Value : 0) - (prevSkillPoint != null ? prevSkillPoint.Value : 0));
             });
         }
 

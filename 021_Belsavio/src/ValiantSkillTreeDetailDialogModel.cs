@@ -81,8 +81,8 @@ namespace Belsavio
         {
             var info = NodeContentModel.Node.GetAbilityUpgradeInfo();
 
-            var reqirements = info.Requirements.ToArray();
-            var isMeetRequirements = reqirements.IsEnough();
+            var requirements = info.Requirements.ToArray();
+            var isMeetRequirements = requirements.IsEnough();
 
             // Upgrading needs three things: the node is below max grade, at least one point is
             // left, and every requirement is met; points at 0 block it.

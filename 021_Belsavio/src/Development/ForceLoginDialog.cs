@@ -250,9 +250,9 @@ namespace Belsavio.Development {
 			var localStorage = new LocalFolderStorage(Application.temporaryCachePath);
 			_storage = new LocalFolderKeyValueStorage(localStorage.OpenFolder("Development/ForceLogin"));
 
-			var tmp = _storage.Read(_indexKey);
+			var stored = _storage.Read(_indexKey);
 			// A missing or non-numeric stored index falls back to 0.
-			if (tmp == null || !int.TryParse(tmp, out _index))
+			if (stored == null || !int.TryParse(stored, out _index))
 				_index = 0;
 			// SetIndex wraps the index and writes it back at once.
 			SetIndex(_index);
@@ -260,9 +260,9 @@ namespace Belsavio.Development {
 			_values.Clear();
 			foreach (var valueKey in _valueKeys)
 			{
-				tmp = _storage.Read(valueKey);
+				stored = _storage.Read(valueKey);
 				// An empty stored value is replaced by defaultValue.
-				var value = string.IsNullOrEmpty(tmp) ? defaultValue : tmp;
+				var value = string.IsNullOrEmpty(stored) ? defaultValue : stored;
 				_values.Add(valueKey, value);
 			}
 		}

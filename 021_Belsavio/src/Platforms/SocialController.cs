@@ -156,9 +156,9 @@ namespace Belsavio.Platforms
         {
             // Assumes Social.Active is the PlayGamesPlatform activated in the constructor, or the
             // cast throws.
-            var platorm = (PlayGamesPlatform)UnityEngine.Social.Active;
+            var platform = (PlayGamesPlatform)UnityEngine.Social.Active;
 
-            platorm.SignOut();
+            platform.SignOut();
             _game.Option.IsSocialSignIn = false;
             _game.Option.SaveClientConfig();
         }

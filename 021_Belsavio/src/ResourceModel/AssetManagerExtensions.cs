@@ -2216,8 +2216,8 @@ namespace Belsavio.ResourceModel
         /// </summary>
         private static string GetAtlasPath(this int imageId, string path, int count = 64)
         {
-            var num = 1 + (imageId - 1) / count;
-            return string.Format("{0}_{1}", path, num.ToZeroPadding(2));
+            var atlasNumber = 1 + (imageId - 1) / count;
+            return string.Format("{0}_{1}", path, atlasNumber.ToZeroPadding(2));
         }
         
         #endregion

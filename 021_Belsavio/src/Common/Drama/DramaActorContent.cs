@@ -205,7 +205,7 @@ namespace Belsavio.Common.Drama
 		/// Cancels the token of the previous effect before handing out a new one, so starting an
 		/// effect stops any effect still running on this actor.
 		/// </summary>
-		private CancellationToken GetCancelletionToken()
+		private CancellationToken GetCancellationToken()
 		{
 			if (_cts != null)
 			{
@@ -252,7 +252,7 @@ namespace Belsavio.Common.Drama
 			{
 				return;
 			}
-			var ct = this.GetCancelletionToken();
+			var ct = this.GetCancellationToken();
 			// Puts back the position and scale an effect that was just stopped had not restored yet.
 			if (_effectStartPos.HasValue)
 			{
@@ -308,14 +308,14 @@ namespace Belsavio.Common.Drama
 
 			var loadTask = _actorContainer.gameObject.SetDramaActorEffectPrefabAsync(this.GetAssetManager(), name, ct);
 			yield return loadTask;
-			GameObject obj = loadTask.Result;
+			GameObject effect = loadTask.Result;
 
-			if (obj == null)
+			if (effect == null)
 			{
 				yield break;
 			}
 
-			var ps = obj.GetComponent<ParticleSystem>();
+			var ps = effect.GetComponent<ParticleSystem>();
 			if (ps != null)
 			{
 				// The particle object is destroyed after its own duration, while this iterator
@@ -324,9 +324,9 @@ namespace Belsavio.Common.Drama
 					.Delay(ps.duration, this)
 					.Then(_ =>
 					{
-						if (obj != null)
+						if (effect != null)
 						{
-							AsyncFrameworkElement.Destroy(obj);
+							AsyncFrameworkElement.Destroy(effect);
 						}
 					})
 					.FireAndForget();

@@ -168,11 +168,11 @@ namespace Belsavio.Common.Drama
 
 
 
-        CommonView GetArrowObject(CommonView[] objs)
+        CommonView GetArrowObject(CommonView[] views)
         {
             // With several matches, takes the one highest on screen; y is truncated to int, so
             // views within one unit of each other tie and keep their find order.
-            return objs.OrderBy(x => (int)(-x.transform.position.y)).First();
+            return views.OrderBy(x => (int)(-x.transform.position.y)).First();
         }
 
         /// <summary>

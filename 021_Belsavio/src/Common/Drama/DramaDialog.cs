@@ -207,9 +207,9 @@ namespace Belsavio.Common.Drama
             }
             _nameText.text = dramaTalk.Name;
 
-            var tgts = dramaTalk.OtherAlignments != null ? dramaTalk.OtherAlignments.ToList() : new List<DramaAlignment>();
-            tgts.Add(dramaTalk.Alignment);
-            ViewModel.SetFocus(tgts);
+            var focusTargets = dramaTalk.OtherAlignments != null ? dramaTalk.OtherAlignments.ToList() : new List<DramaAlignment>();
+            focusTargets.Add(dramaTalk.Alignment);
+            ViewModel.SetFocus(focusTargets);
 
             foreach (DramaMessage message in dramaTalk.Messages) {
                 if (!string.IsNullOrEmpty(message.VoiceName) && isVoiceEnabled) {

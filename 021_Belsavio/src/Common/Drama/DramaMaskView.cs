@@ -113,17 +113,17 @@ namespace Belsavio.Common.Drama
                     // The warning only covers building focus, and IsCreate picks between asking
                     // for free space to build and asking for the building to be built.
                     var isCreate = ((DramaFocusBuilding)showArrow.Focus).IsCreate;
-                    string str;
+                    string message;
                     if (isCreate == true)
                     {
-                        str = ScriptLocalization.TermDefinition_DramaMaskView.NoPlaceToConstructDestroyBuildingToFreeUpConstructablePlace;
+                        message = ScriptLocalization.TermDefinition_DramaMaskView.NoPlaceToConstructDestroyBuildingToFreeUpConstructablePlace;
                     }
                     else
                     {
-                        str = ScriptLocalization.TermDefinition_DramaMaskView.CouldNotFindTargetBuildingPleaseContructBuilding;
+                        message = ScriptLocalization.TermDefinition_DramaMaskView.CouldNotFindTargetBuildingPleaseContructBuilding;
                     }
 
-                    this.GetDialogGroup().ShowWarningMessageAsync(str);
+                    this.GetDialogGroup().ShowWarningMessageAsync(message);
                 }
                 yield break;
             }

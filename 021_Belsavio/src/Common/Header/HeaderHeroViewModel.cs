@@ -20,9 +20,9 @@ namespace Belsavio.Common.Header
         INotifyItemChangedItem<Valiant> _hero;
         INotifyItemChangedItem<WorldAgeInfo> _homeWorldAgeInfo;
         int _thumbnailImageId;
-        ILevelParameter? _heloLevelParameter;
+        ILevelParameter? _heroLevelParameter;
 
-        ILevelParameter? _heroFrendshipPointLevelParameter;
+        ILevelParameter? _heroFriendshipPointLevelParameter;
 
         HeroStatusType _heroStatusType;
 
@@ -65,14 +65,14 @@ namespace Belsavio.Common.Header
 
         public ILevelParameter? HeroLevelParameter
         {
-            get { return _heloLevelParameter; }
-            private set { SetProperty(ref _heloLevelParameter, value); }
+            get { return _heroLevelParameter; }
+            private set { SetProperty(ref _heroLevelParameter, value); }
         }
 
         public ILevelParameter? HeroFriendshipPointLevelParameter
         {
-            get { return _heroFrendshipPointLevelParameter; }
-            private set { SetProperty(ref _heroFrendshipPointLevelParameter, value); }
+            get { return _heroFriendshipPointLevelParameter; }
+            private set { SetProperty(ref _heroFriendshipPointLevelParameter, value); }
         }
 
         public HeroStatusType HeroStatusType

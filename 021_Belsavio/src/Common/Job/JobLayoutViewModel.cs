@@ -151,14 +151,14 @@ namespace Belsavio.Common.Job
         {
             var notProgress = job.Discriminator != JobType.EmptyLandProgress;
             var notCombat = job.Discriminator != JobType.Combat;
-            var notConcatruction = job.Discriminator != JobType.Construction;
+            var notConstruction = job.Discriminator != JobType.Construction;
             var notApplication = job.Discriminator != JobType.Application;
             var notMonsterSubjugation = job.Discriminator != JobType.MonsterSubjugation;
             var notInstallation = job.Discriminator != JobType.ConstructBattleObject;
 
             var timer = (int)job.RemainderTime.TotalSeconds > 1;
             var notAutoCombat = job.Discriminator != JobType.AutoCombat;
-            return notProgress && notCombat && notConcatruction && notApplication && notMonsterSubjugation && timer && notInstallation && notAutoCombat;
+            return notProgress && notCombat && notConstruction && notApplication && notMonsterSubjugation && timer && notInstallation && notAutoCombat;
         }
 
         private static long GetJobOrder(global::Belsavio.DataModels.Job job)

@@ -341,7 +341,7 @@ namespace Belsavio.Common.Profile {
             this.DataContextDisposables.Add(
                 this.AchievementButton.Click
                     .Subscribe(_ => {
-                        TaskHelper.StartCoroutine(this.ShowAchievenentsIterator(value)).FireAndForget();
+                        TaskHelper.StartCoroutine(this.ShowAchievementsIterator(value)).FireAndForget();
                     }));
 
             // 勧誘
@@ -507,7 +507,7 @@ namespace Belsavio.Common.Profile {
             }
         }
 
-        private IEnumerator ShowAchievenentsIterator(ProfileDialogModel value) {
+        private IEnumerator ShowAchievementsIterator(ProfileDialogModel value) {
             // The achievements are looked up by the shown player's Id, not by the viewer.
             var result = this.GetDialogGroup().ShowAchievementDialogIteratorAsync(value.EffectiveTitleMaster, value.User.Id);
             yield return result;
