@@ -16,11 +16,11 @@ namespace Belsavio {
                 if (_items == null) {
                     var items = new List<IPlayList>();
                     foreach (var name in Enum.GetNames(typeof(MusicNames))) {
-                        float volume = 0.4f;
+                        float volume = Tracks.BgmVolume;
                         // TryGetValue writes 0 to volume on a miss, so the default has to be set
                         // again here.
                         if (!_musicParams.TryGetValue((MusicNames)Enum.Parse(typeof(MusicNames), name), out volume)) {
-                            volume = 0.4f;
+                            volume = Tracks.BgmVolume;
                         }
                         items.Add(CreatePlayList(name, volume, TimeSpan.Zero, LoopCount.Infinity));
                     }

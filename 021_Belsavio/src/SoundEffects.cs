@@ -16,10 +16,10 @@ namespace Belsavio {
                 if (_items == null) {
                     var items = new List<IPlayList>();
                     foreach(var name in Enum.GetNames(typeof(SoundEffectNames))) {
-                        float volume = 1f;
+                        float volume = Tracks.SeVolume;
                         // On a miss, TryGetValue leaves 0 in volume, so 1 is assigned again.
                         if (!_seParams.TryGetValue((SoundEffectNames)Enum.Parse(typeof(SoundEffectNames), name), out volume)) {
-                            volume = 1f;
+                            volume = Tracks.SeVolume;
                         }
                         items.Add(CreatePlayList(name, volume, TimeSpan.Zero, LoopCount.Once));
                     }

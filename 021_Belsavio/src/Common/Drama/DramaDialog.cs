@@ -717,7 +717,7 @@ namespace Belsavio.Common.Drama
 
         public static Task AwaitSeconds(double? sec, CancellationToken ct)
         {
-            int ms = (int)((sec ?? 0.1f) * 1000); // doubleの誤差をこれで一応丸めることにする
+            int ms = (int)((sec ?? DramaDialogModel.DefaultDuration) * 1000); // doubleの誤差をこれで一応丸めることにする
             return Task.Delay(ms, ct);
         }
 
