@@ -89,8 +89,8 @@ namespace Belsavio.Controls {
         /// quantity.
         /// </summary>
         public static Task<long> ShowMultipleAsync(this IConsumableDialogUser user, DataModels.Consumable consumable, ConsumableUseModel model, System.Func<long, Task<bool>> validator, CancellationToken ct) {
-            var uow = user.GetDataBagValue<ConsumableUseDialogManager>();
-            return uow.ShowConsumableUseMultipleDialogAsync(consumable, model, validator, ct);
+            var consumableDialogManager = user.GetDataBagValue<ConsumableUseDialogManager>();
+            return consumableDialogManager.ShowConsumableUseMultipleDialogAsync(consumable, model, validator, ct);
         }
 
         public static Task ShowNoticeLimitedUsedQuantity(this IConsumableDialogUser user, DataModels.ConsumableMaster consumable, int requiredQuantity, int usedQuantity) {

@@ -262,8 +262,7 @@ namespace Belsavio.Common.Drama
             var direction = showArrow.Direction ?? ArrowDirection.Left;
             var offset = (showArrow.Focus.Offset ?? new Position(0, 0)).ToVector2();
 
-            var ct = navigationToken;
-            var arrow = CreateArrowAsync(parent.gameObject, direction, position + offset, ct);
+            var arrow = CreateArrowAsync(parent.gameObject, direction, position + offset, navigationToken);
             arrow.Fire((x) =>
             {
                 if (x.Exception != null || x.Result == null) return;

@@ -106,9 +106,9 @@ namespace Belsavio.Common.Profile
         {
             var description = string.Format(ScriptLocalization.TermDefinition_ProfileMenuDialog.AreYouOkToRegisterToBlacklistFormat, ViewModel.Name);
             var labels = new[] { ScriptLocalization.TermDefinition_Common.Cancel, ScriptLocalization.TermDefinition_Common.Registration };
-            var t1 = Group.ShowConfirmationMessageAsync(description, CommonDialogMode.Warning, DialogCreationOptions.MainModal, labels);
-            yield return t1;
-            if (!t1.Result)
+            var confirmTask = Group.ShowConfirmationMessageAsync(description, CommonDialogMode.Warning, DialogCreationOptions.MainModal, labels);
+            yield return confirmTask;
+            if (!confirmTask.Result)
             {
                 yield break;
             }
