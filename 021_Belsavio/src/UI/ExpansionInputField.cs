@@ -31,7 +31,7 @@ namespace Belsavio.UI
 		void Resize()
 		{
 			// 入力欄テキスト取得
-			var str = this.text;
+			var inputText = this.text;
 			// textComponentの大きさ取得
 			var size = this.textComponent.rectTransform.rect.size;
 			// 質問を表示するのに、必要な高さを取得する
@@ -40,13 +40,13 @@ namespace Belsavio.UI
 			// generator rather than the current rect.
 			settings.generateOutOfBounds = false;
 			var generator = new TextGenerator();
-			var calc = generator.GetPreferredHeight(str, settings) + _margin;
+			var height = generator.GetPreferredHeight(inputText, settings) + _margin;
 
 			// 高さ(塊)に変動があった時
-			if (calc > this.textComponent.rectTransform.rect.height - _margin || calc < this.textComponent.rectTransform.rect.height + _margin)
+			if (height > this.textComponent.rectTransform.rect.height - _margin || height < this.textComponent.rectTransform.rect.height + _margin)
 			{
 				// LayoutElementの高さを計算した値に設定
-				_layoutElement.minHeight = Mathf.Max(_defaultHeight, calc);
+				_layoutElement.minHeight = Mathf.Max(_defaultHeight, height);
 			}
 		}
 	}

@@ -98,9 +98,9 @@ namespace Belsavio.Common.Drama
 			}
 			_cts = new CancellationTokenSource();
 			CreateEmotionAsync(value.EmotionType , _cts.Token).OnSuccess(
-				(obj)=>
+				(emotion)=>
 				{
-					SetPosition(value.Position,obj);
+					SetPosition(value.Position,emotion);
 				}
 			).FireAndForget();
 		}
@@ -110,9 +110,9 @@ namespace Belsavio.Common.Drama
 		/// moves 60 units toward that side and the matching animator trigger fires. Does nothing
 		/// without an Animator or container.
 		/// </summary>
-		void SetPosition(Belsavio.DataModels.DramaAlignment value , GameObject obj)
+		void SetPosition(Belsavio.DataModels.DramaAlignment value , GameObject emotion)
 		{
-			Animator animator = obj.GetComponent<Animator>();
+			Animator animator = emotion.GetComponent<Animator>();
 			if(animator == null || _emotionContainer == null)
 				return;
 			switch(value)
@@ -134,11 +134,11 @@ namespace Belsavio.Common.Drama
 		Task<GameObject> CreateEmotionAsync(Belsavio.DataModels.EmotionType value ,  CancellationToken ct)
 		{
 			return _emotionContainer.gameObject.SetEmotionPrefabAsync(this.GetAssetManager(),value,ct).OnSuccess(
-				(obj)=>
+				(emotion)=>
 				{
 					// Kept so the next SetBindingThis can destroy this instance.
-					_emotionObject = obj;
-					return obj;
+					_emotionObject = emotion;
+					return emotion;
 				}
 			);
 		}

@@ -266,16 +266,16 @@ namespace Belsavio.Common.Drama
 
             // Builds the hole as min x, min y, max x, max y in local pixels around the screen
             // centre.
-            Vector4 val = new Vector4(center.x - size.x * 0.5f, center.y - size.y * 0.5f, center.x + size.x * 0.5f, center.y + size.y * 0.5f);
+            Vector4 clipRect = new Vector4(center.x - size.x * 0.5f, center.y - size.y * 0.5f, center.x + size.x * 0.5f, center.y + size.y * 0.5f);
 
             // Moves each edge from centre-based pixels to 0 to 1 across the screen: on a 1000 wide
             // screen, x = -100 becomes 0.4.
-            val.x = (val.x + screenSize.x * 0.5f) * (1f / screenSize.x);
-            val.z = (val.z + screenSize.x * 0.5f) * (1f / screenSize.x);
-            val.y = (val.y + screenSize.y * 0.5f) * (1f / screenSize.y);
-            val.w = (val.w + screenSize.y * 0.5f) * (1f / screenSize.y);
+            clipRect.x = (clipRect.x + screenSize.x * 0.5f) * (1f / screenSize.x);
+            clipRect.z = (clipRect.z + screenSize.x * 0.5f) * (1f / screenSize.x);
+            clipRect.y = (clipRect.y + screenSize.y * 0.5f) * (1f / screenSize.y);
+            clipRect.w = (clipRect.w + screenSize.y * 0.5f) * (1f / screenSize.y);
 
-            _maskImage.material.SetVector("_ClipMaskRect", val);
+            _maskImage.material.SetVector("_ClipMaskRect", clipRect);
             _maskImage.material.SetFloat("_Round", 0.01f);
             _maskImage.material.SetFloat("_BlurSize", 0.0f);
             // The aspect ratio is given to the shader alongside the rounding.
