@@ -66,8 +66,7 @@ namespace TaskNavigation.GroupNavigation
         {
             if (this._current == null)
             {
-                var st = new StackTrace();
-                return Task.FromException< IPageNavigatorBase>(new InvalidOperationException($"PageGroupNavigator is before the start. key:{key}\n{st}"));
+                return Task.FromException< IPageNavigatorBase>(new InvalidOperationException($"PageGroupNavigator is before the start. key:{key}\n{new StackTrace()}"));
             }
 
             return NavigateAsyncInternal(key, vm);
@@ -82,10 +81,10 @@ namespace TaskNavigation.GroupNavigation
             // while the old flow shuts down. It is cleared once the new navigator is created.
             _nextGroupKey = key;
             {
-                NavigationUnrecoverableException nex = null;
+                NavigationUnrecoverableException unrecoverable = null;
                 try { await _current.Stop(); }
                 catch (OperationCanceledException) {  _sync.PostIfNotCurrent(() => _cancel.OnNext(Unit.Default)); }
-                catch (NavigationUnrecoverableException ex) { nex = ex; }
+                catch (NavigationUnrecoverableException ex) { unrecoverable = ex; }
                 catch (Exception ex)
                 {
                     // The error is published on the captured context before a recovery path is
@@ -117,13 +116,13 @@ namespace TaskNavigation.GroupNavigation
                             vm = null;
                             break;
                         case NavigationFailbackMethod.ThrowException:
-                            nex = new NavigationUnrecoverableException($"page group failed key:{key}", ex);
+                            unrecoverable = new NavigationUnrecoverableException($"page group failed key:{key}", ex);
                             break;
                     }
                 }
                 // キャンセルされても中途で止まっている可能性があるので continue
                 CancellationToken.ThrowIfCancellationRequested();
-                if(nex != null) throw nex;
+                if(unrecoverable != null) throw unrecoverable;
             }
             return StartNavigation(key, vm);
         }
@@ -137,10 +136,10 @@ namespace TaskNavigation.GroupNavigation
             var back = key == null;
             if (back)
             {
-                var his = PopHistory();
-                key = his?.Key ?? this.StartingGroupKey;
-                vm = his?.ViewModel;
-                stateStack = his?.StateStack;
+                var history = PopHistory();
+                key = history?.Key ?? this.StartingGroupKey;
+                vm = history?.ViewModel;
+                stateStack = history?.StateStack;
             }
 
             try
@@ -169,7 +168,7 @@ namespace TaskNavigation.GroupNavigation
             _nextGroupKey = null;
 
             // 次のグループの開始ページで戻るを押したら前のグループの開始ページに行けるように
-            if(!back && _previous != null) PushHistory(_previous.ToHisotry(), item);
+            if(!back && _previous != null) PushHistory(_previous.ToHistory(), item);
 
             Fire(_current);
 
@@ -230,7 +229,7 @@ namespace TaskNavigation.GroupNavigation
                 return this._completion = Navigator.RunAsync(_stateStack, this._cancel.Token);
             }
 
-            public PageGroupHistory ToHisotry() => new PageGroupHistory(this.Key, Navigator.StateStack, this.ViewModel);
+            public PageGroupHistory ToHistory() => new PageGroupHistory(this.Key, Navigator.StateStack, this.ViewModel);
 
             internal Task Stop()
             {
@@ -248,15 +247,14 @@ namespace TaskNavigation.GroupNavigation
         {
             // An empty history yields null, which the back path treats as "go to the starting
             // group".
-            var his = _history.Count == 0 ? null : _history.Pop();
-            return his;
+            return _history.Count == 0 ? null : _history.Pop();
         }
 
-        private void PushHistory(PageGroupHistory h, PageGroupItem next)
+        private void PushHistory(PageGroupHistory history, PageGroupItem next)
         {
             // Entries with the same key as the next group are not stored, so history never holds a
             // move from a group back into itself.
-            if(h != null && h.Key != next.Key)_history.Push(h); // 履歴を保存
+            if(history != null && history.Key != next.Key)_history.Push(history); // 履歴を保存
         }
 
         private void ClearHistory()
