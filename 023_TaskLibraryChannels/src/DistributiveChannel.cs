@@ -40,19 +40,19 @@ namespace TaskLibrary.Channels
             {
                 // A Holder carries either an array or a single value; a non-null Array selects
                 // batch handling.
-                var a = m.Array;
-                if (a != null)
+                var array = m.Array;
+                if (array != null)
                 {
-                    var taskArray = new Task<TResponse>[a.Length];
+                    var taskArray = new Task<TResponse>[array.Length];
 
-                    for (var i = 0; i < a.Length; i++)
+                    for (var i = 0; i < array.Length; i++)
                     {
                         // Elements that are not IDistributiveMessage have no address and go to the
                         // handler registered for a null address.
-                        var hand = GetHandler((a[i] as IDistributiveMessage)?.Address);
+                        var handler = GetHandler((array[i] as IDistributiveMessage)?.Address);
                         // Elements with no matching handler yield default(TResponse), so the
                         // response array always has the input's length and order.
-                        taskArray[i] = hand == null ? _defaultTask : hand(a[i], ct);
+                        taskArray[i] = handler == null ? _defaultTask : handler(array[i], ct);
                     }
 
                     // All element handlers start before any is awaited, so elements of one batch
@@ -63,12 +63,12 @@ namespace TaskLibrary.Channels
                 }
                 else
                 {
-                    var x = m.Value;
-                    var hand = GetHandler((x as IDistributiveMessage)?.Address);
+                    var value = m.Value;
+                    var handler = GetHandler((value as IDistributiveMessage)?.Address);
 
                     // A single value is answered with a single value, mirroring the shape of the
                     // incoming Holder.
-                    return (Holder<TResponse>)(hand == null ? default(TResponse) : await hand(x, ct));
+                    return (Holder<TResponse>)(handler == null ? default(TResponse) : await handler(value, ct));
                 }
             });
         }
@@ -77,8 +77,8 @@ namespace TaskLibrary.Channels
         {
             // A null address is stored under int.MinValue, so an explicit int.MinValue address and
             // null share one handler slot.
-            return _handlers.TryGetValue(address ?? int.MinValue, out var hand)
-                ? hand
+            return _handlers.TryGetValue(address ?? int.MinValue, out var handler)
+                ? handler
                 : null;
         }
 
@@ -92,12 +92,12 @@ namespace TaskLibrary.Channels
         /// <returns>登録解除用の Purgeable オブジェクト</returns>
         public IDisposable SetHandler(int? address, AsyncFunc<TMessage, TResponse> handler)
         {
-            var x = address ?? int.MinValue;
+            var key = address ?? int.MinValue;
             // Registering the same address again replaces the earlier handler.
-            _handlers[x] = handler;
+            _handlers[key] = handler;
             // Disposing removes whatever handler holds the address at that time, even one set by a
             // later registration.
-            return Disposable.Create(() => _handlers.Remove(x));
+            return Disposable.Create(() => _handlers.Remove(key));
         }
 
         /// <summary>
@@ -153,12 +153,12 @@ namespace TaskLibrary.Channels
         /// Converts each element of an array holder, e.g. a holder of three derived values becomes
         /// a new three-element array of the base type.
         /// </summary>
-        public static Holder<TBase> Convert<TDerived, TBase>(Holder<TDerived> x) where TDerived : TBase
+        public static Holder<TBase> Convert<TDerived, TBase>(Holder<TDerived> holder) where TDerived : TBase
         {
-            var arr = x.Array;
-            return arr != null
-                ? new Holder<TBase>(arr.Cast<TBase>().ToArray())
-                : new Holder<TBase>(x.Value);
+            var array = holder.Array;
+            return array != null
+                ? new Holder<TBase>(array.Cast<TBase>().ToArray())
+                : new Holder<TBase>(holder.Value);
         }
     }
 }
