@@ -41,8 +41,7 @@ namespace TaskInteraction
                     list.Add(null);
                 else if (log.ContainsKey(ReplicationKey))
                 {
-                    var v = Deserialize<T>(log, deserialize);
-                    list.Add(v);
+                    list.Add(Deserialize<T>(log, deserialize));
                 }
                 else
                 {
@@ -72,22 +71,22 @@ namespace TaskInteraction
                     list.Add(null);
                 else
                 {
-                    var cl = log as ReplicationData;
-                    if (cl != null)
+                    var nested = log as ReplicationData;
+                    if (nested != null)
                     {
-                        list.Add(cl.Serialize(serialize));
+                        list.Add(nested.Serialize(serialize));
                     }
                     else
                         list.Add(serialize((T)log));
                 }
             }
-            var @lock = new Dictionary<string, object>();
-            @lock[ReplicationKey] = 0;
-            @lock["logs"] = list;
+            var table = new Dictionary<string, object>();
+            table[ReplicationKey] = 0;
+            table["logs"] = list;
 
             if (NestedData != null)
-                @lock["nested"] = NestedData.Serialize(serialize);
-            return @lock;
+                table["nested"] = NestedData.Serialize(serialize);
+            return table;
         }
     }
 }
