@@ -84,13 +84,12 @@ namespace WelneLio.UI.Controls
                     if (view == null)
                         continue;
                     view.DataContext = item;
-                    var clicked = item;
                     subscriptions.Add(view.Click.Subscribe(x =>
                     {
-                        OnItemClicked(new ItemEventPattern(x.Sender, clicked));
+                        OnItemClicked(new ItemEventPattern(x.Sender, item));
                         _Click.OnNext(x);
                     }));
-                    subscriptions.Add(view.Hold.Subscribe(x => _itemHeld.OnNext(new ItemEventPattern(x.Sender, clicked))));
+                    subscriptions.Add(view.Hold.Subscribe(x => _itemHeld.OnNext(new ItemEventPattern(x.Sender, item))));
                 }
             }
         }
