@@ -54,7 +54,7 @@ namespace WelneLio.Graphs
         /// <summary>
         /// A collection of already-opened nodes.
         /// </summary>
-        private SortedArray _opendNodes = SortedArray.New(128);
+        private SortedArray _openedNodes = SortedArray.New(128);
 
         /// <summary>
         /// A collection of already-closed nodes.
@@ -74,14 +74,14 @@ namespace WelneLio.Graphs
         /// <summary>
         /// Initializes a new instnace of the <see cref="AStarPathFinder"/> class.
         /// </summary>
-        /// <param name="maxTrail">The max trials to find the minimum path.</param>
+        /// <param name="maxTrial">The max trials to find the minimum path.</param>
         /// <param name="isDiagonalMoveAllowed">If true, this path finder can find path via diagonal moves.</param>
         /// <param name="initialNodePoolSize">The initial node pool size.</param>
-        public AStarPathFinder(int maxTrail, bool isDiagonalMoveAllowed, int initialNodePoolSize = 100)
+        public AStarPathFinder(int maxTrial, bool isDiagonalMoveAllowed, int initialNodePoolSize = 100)
         {
             // Each instance keeps its own open and closed sets and node pool, so a single instance
             // must not run two searches at once.
-            _maxTrial = maxTrail;
+            _maxTrial = maxTrial;
             _isDiagonalMoveAllowed = isDiagonalMoveAllowed;
             // WARN: ObjectPoolBase から継承しないのは、複数スレッドからの呼び出しを想定していないから。
             for (int i = 0; i < initialNodePoolSize; i++)
@@ -98,7 +98,7 @@ namespace WelneLio.Graphs
         private void Reset()
         {
             // recycle nodes.
-            foreach (var n in _opendNodes.Values)
+            foreach (var n in _openedNodes.Values)
             {
                 // Each open-set slot holds a chain of nodes sharing one score, so every node in
                 // the chain is returned to the pool.
@@ -116,7 +116,7 @@ namespace WelneLio.Graphs
 
             // The node chains must be recycled before this, because Clear only resets Count and
             // the chains are reached through Values.
-            _opendNodes.Clear();
+            _openedNodes.Clear();
             _closedNodes.Clear();
             _openedNodePositions.Clear();
         }
@@ -201,7 +201,7 @@ namespace WelneLio.Graphs
                 if (_openedNodePositions[position])
                 {
                     // This was already opened. A still-open node takes the cheaper route when one is found.
-                    var openedNode = _opendNodes.Values.SelectMany(n => n.GetSiblings()).FirstOrDefault(n => n.Position == position);
+                    var openedNode = _openedNodes.Values.SelectMany(n => n.GetSiblings()).FirstOrDefault(n => n.Position == position);
                     if (openedNode == null || cost >= openedNode.Cost || map.CanMove(parent.Position, position) != MoveTargetType.CanMove)
                     {
                         return null;
@@ -210,7 +210,7 @@ namespace WelneLio.Graphs
                     RemoveOpenedNode(openedNode);
                     openedNode.Reset();
                     openedNode.Open(position, goalPosition, cost, parent, _isDiagonalMoveAllowed);
-                    Node.AddSibling(ref _opendNodes.ValueRef(openedNode.Score), openedNode);
+                    Node.AddSibling(ref _openedNodes.ValueRef(openedNode.Score), openedNode);
                     return openedNode;
                 }
 
@@ -233,7 +233,7 @@ namespace WelneLio.Graphs
             nextNode.Open(position, goalPosition, cost, parent, _isDiagonalMoveAllowed);
             // ValueRef inserts an empty slot for a new score. AddSibling then appends the node to
             // that score's chain, so nodes with equal scores share one key.
-            Node.AddSibling(ref _opendNodes.ValueRef(nextNode.Score), nextNode);
+            Node.AddSibling(ref _openedNodes.ValueRef(nextNode.Score), nextNode);
             // Positions outside the map are never marked, because the bit array ignores
             // out-of-range writes.
             _openedNodePositions[nextNode.Position] = true;
@@ -252,13 +252,13 @@ namespace WelneLio.Graphs
 
         private void RemoveOpenedNode(Node node)
         {
-            if(_opendNodes.TryGetValue(node.Score, out var head))
+            if(_openedNodes.TryGetValue(node.Score, out var head))
             {
                 // Removing the chain head replaces it with its sibling. When the chain becomes
                 // empty, the sibling is null and the key is removed.
                 if(head == node)
                 {
-                    _opendNodes.UpdateOrRemove(node.Score, head.Sibling);
+                    _openedNodes.UpdateOrRemove(node.Score, head.Sibling);
                 }
                 else
                 {
@@ -273,33 +273,33 @@ namespace WelneLio.Graphs
             // 最終的にゴールへの最小距離と[（最終的な経路上の）スタートからの距離 + ゴールへの直線距離 = 通過確定の最小距離]を比較したいが、
             // 最終的な経路の距離は確定していないため、[スタートからの距離 + ゴールへの直線距離]が最小のノードを選ぶ。
 
-            if (_opendNodes.Count <= 0)
+            if (_openedNodes.Count <= 0)
             {
                 return null;
             }
 
             // compare squared distants from the goal to the open position
-            var s = _opendNodes.Values.First();
+            var head = _openedNodes.Values.First();
             // Keys are sorted ascending, so the first chain holds the lowest score. Within it, the
             // node with the smallest squared distance to the goal wins, and `<=` makes later nodes
             // win ties.
-            Node ret = null;
-            foreach (var p in s.GetSiblings())
+            Node primary = null;
+            foreach (var node in head.GetSiblings())
             {
                 // choose first node
-                if (ret == null)
+                if (primary == null)
                 {
-                    ret = p;
+                    primary = node;
                     continue;
                 }
 
-                if (p.SubScore <= ret.SubScore)
+                if (node.SubScore <= primary.SubScore)
                 {
-                    ret = p;
+                    primary = node;
                 }
             }
 
-            return ret;
+            return primary;
         }
 
         private Node OpenNextNodesAndTryGetGoal(Node node, IMap map)
@@ -329,9 +329,9 @@ namespace WelneLio.Graphs
 
         private Node OpenNodeAndTryGetGoal(int nextX, int nextY, float nextCost, Node parent, IMap map)
         {
-            var candidateQueue = TryOpenNode(new Position(nextX, nextY), parent.GoalPosition, nextCost, parent, map);
+            var candidate = TryOpenNode(new Position(nextX, nextY), parent.GoalPosition, nextCost, parent, map);
             // Null means the neighbour was not opened, or it opened but is not the goal.
-            return candidateQueue?.IsGoal == true ? candidateQueue : null;
+            return candidate?.IsGoal == true ? candidate : null;
         }
 
         private Node GetNode()
@@ -463,7 +463,7 @@ namespace WelneLio.Graphs
                 GoalPosition = goalPosition;
                 // Position and GoalPosition must be assigned before this call, because the
                 // heuristic reads them.
-                HeuristicCost = GetHeristicCost(isDiagonalMoveAllowed);
+                HeuristicCost = GetHeuristicCost(isDiagonalMoveAllowed);
                 Cost = cost;
                 Parent = parent;
                 // The tie-breaker is the squared straight-line distance. A goal 3 across and 4
@@ -471,7 +471,7 @@ namespace WelneLio.Graphs
                 SubScore = Position.LengthSquared(GoalPosition, Position);
             }
 
-            private float GetHeristicCost(bool isDiagonalMoveAllowed)
+            private float GetHeuristicCost(bool isDiagonalMoveAllowed)
             {
                 var dx = Math.Abs(GoalPosition.X - Position.X);
                 var dy = Math.Abs(GoalPosition.Y - Position.Y);
