@@ -198,7 +198,7 @@ namespace WelneLio
                         hasCandidate = true;
                     }
 
-                    var lineRight = Checkright(y);
+                    var lineRight = CheckRight(y);
                     if (lineRight > right)
                     {
                         right = lineRight;
@@ -243,8 +243,7 @@ namespace WelneLio
 
             var height = bottom - top;
             var width = right - left;
-            var sliced = source.Slice(left, width, top, height);
-            return sliced;
+            return source.Slice(left, width, top, height);
 
             // 左にかぶっているかどうか
             int CheckLeft(int y)
@@ -262,7 +261,7 @@ namespace WelneLio
             }
 
             // 右にかぶっているかどうか
-            int Checkright(int y)
+            int CheckRight(int y)
             {
                 // Scans from the right edge down to just above the current right, and returns
                 // right when nothing is found there.

@@ -4,10 +4,10 @@ namespace WelneLio
     {
         public readonly Vector Origin;
         public readonly Vector Destination;
-        public LineSegment(Vector origin, Vector destinaton)
+        public LineSegment(Vector origin, Vector destination)
         {
             Origin = origin;
-            Destination = destinaton;
+            Destination = destination;
         }
 
         /// <summary>

@@ -10,6 +10,6 @@ namespace WelneLio
 
         public T Item { get; }
 
-        public ProbabilityItem(double p, T x) => (Probability, Item) = (p, x);
+        public ProbabilityItem(double probability, T item) => (Probability, Item) = (probability, item);
     }
 }

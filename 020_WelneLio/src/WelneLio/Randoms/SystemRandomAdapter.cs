@@ -7,24 +7,24 @@ namespace WelneLio.Randoms
     /// </summary>
     internal class SystemRandomAdapter : Random
     {
-        private RandomBase _r;
+        private RandomBase _random;
 
         /// <summary>
         /// Lets APIs that expect System.Random draw from the same RandomBase sequence. NextBytes is
         /// not forwarded and throws NotSupportedException.
         /// </summary>
-        public SystemRandomAdapter(RandomBase rand)
+        public SystemRandomAdapter(RandomBase random)
         {
-            _r = rand;
+            _random = random;
         }
 
-        public override int Next() => _r.Next();
+        public override int Next() => _random.Next();
 
-        public override double NextDouble() => _r.NextDouble();
+        public override double NextDouble() => _random.NextDouble();
 
-        public override int Next(int maxValue) => _r.Next(maxValue);
+        public override int Next(int maxValue) => _random.Next(maxValue);
 
-        public override int Next(int minValue, int maxValue) => _r.Next(minValue, maxValue);
+        public override int Next(int minValue, int maxValue) => _random.Next(minValue, maxValue);
 
         public override void NextBytes(byte[] buffer) => throw new NotSupportedException();
     }
