@@ -9,6 +9,6 @@ namespace WelneLio.UI.Converters
     {
         public static string Convert(uint source) => source.ToString();
 
-        public static uint ConvertBack(string target) => (uint)(uint.TryParse(target, out var value) ? value : 0);
+        public static uint ConvertBack(string target) => uint.TryParse(target, out var value) ? value : 0;
     }
 }

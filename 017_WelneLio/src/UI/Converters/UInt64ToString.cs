@@ -9,6 +9,6 @@ namespace WelneLio.UI.Converters
     {
         public static string Convert(ulong source) => source.ToString();
 
-        public static ulong ConvertBack(string target) => (ulong)(ulong.TryParse(target, out var value) ? value : 0L);
+        public static ulong ConvertBack(string target) => ulong.TryParse(target, out var value) ? value : 0L;
     }
 }
