@@ -106,9 +106,9 @@ namespace WelneLio.Collections {
 			OutgoingCount = 0;
 
 			if (_incomings.Next != null) {
-				var n = _incomings.Next;
-				while (n.Next != null) n = n.Next;
-				n.Next = _items.Next;
+				var last = _incomings.Next;
+				while (last.Next != null) last = last.Next;
+				last.Next = _items.Next;
 				_items.Next = _incomings.Next;
 				_incomings.Next = null;
 

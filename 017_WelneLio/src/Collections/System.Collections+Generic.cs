@@ -13,9 +13,9 @@ namespace WelneLio.Collections {
 
 		public static void AddRange<T>(this ICollection<T> list, IEnumerable<T> newItems) {
 			// List<T>.AddRange can grow capacity once for ICollection input instead of per item.
-			var l2 = list as List<T>;
-			if (l2 != null) {
-				l2.AddRange(newItems);
+			var asList = list as List<T>;
+			if (asList != null) {
+				asList.AddRange(newItems);
 			}
 			else {
 				foreach (var item in newItems)

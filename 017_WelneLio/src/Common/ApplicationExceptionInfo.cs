@@ -31,12 +31,12 @@ namespace WelneLio.Common
         }
         else
         {
-          var c = getCustomMessage(x.Item1);
-          if (c != null)
+          var custom = getCustomMessage(x.Item1);
+          if (custom != null)
           {
-            if (c.Type != default(GeneratedCommon.Api.ApplicationErrorType))
+            if (custom.Type != default(GeneratedCommon.Api.ApplicationErrorType))
             {
-              yield return new ApplicationExceptionInfo(c.Type, c.Message, x.Item2, x.Item3);
+              yield return new ApplicationExceptionInfo(custom.Type, custom.Message, x.Item2, x.Item3);
             }
           }
         }

@@ -65,8 +65,8 @@ namespace WelneLio.Loader
 
 
         async private Task SaveToStorage(T data) {
-            Exception tmpEx = null;
-            byte[] tmpBuffer = null;
+            Exception error = null;
+            byte[] savedBuffer = null;
             var isLocked = false;
 
             var writeLockSemaphore = GetFileLockSemaphore(this.FilePath);
@@ -80,10 +80,10 @@ namespace WelneLio.Loader
                 // Byte arrays are written as-is; other types are serialised off the calling
                 // thread.
                 var buffer = data as byte[] ??  await Task.Run(() => Serializer.Serialize(data));
-                tmpBuffer = buffer;
+                savedBuffer = buffer;
                 buffer = null;
 
-                if (tmpBuffer == null) throw new ArgumentException("buffer is must.", nameof(buffer));
+                if (savedBuffer == null) throw new ArgumentException("buffer is must.", nameof(buffer));
 
                 //  lock
                 await writeLockSemaphore.WaitAsync();
@@ -91,14 +91,14 @@ namespace WelneLio.Loader
                 isLocked = true;
 
                 using (var s = Storage.OpenWrite(FilePath)) {
-                    await s.WriteAsync(tmpBuffer, 0, tmpBuffer.Length);
+                    await s.WriteAsync(savedBuffer, 0, savedBuffer.Length);
                 }
 
                 // Reads back what was written and checks it against the version hash.
                 ValidateFromFile(FilePath);
             }
             catch (Exception ex) {
-                tmpEx = ex;
+                error = ex;
                 // Any failure removes the file so a bad write never counts as cached.
                 Storage.Delete(FilePath);
             }
@@ -109,7 +109,7 @@ namespace WelneLio.Loader
 
             // Rethrows after the lock is released, with diagnostic state attached and the original
             // as inner exception.
-            if (tmpEx != null) { throw new Exception($"\r\nFilePath: '{FilePath}'\r\nStorage is not null: '{Storage != null}'\r\nStorage type is: '{Storage}'\r\nSerializer is not null: '{Serializer != null}'\r\nSerializer type is: '{Serializer}'\r\nData is not null: '{data != null}'\r\nBuffer is not null: '{tmpBuffer != null}'\r\n", tmpEx); }
+            if (error != null) { throw new Exception($"\r\nFilePath: '{FilePath}'\r\nStorage is not null: '{Storage != null}'\r\nStorage type is: '{Storage}'\r\nSerializer is not null: '{Serializer != null}'\r\nSerializer type is: '{Serializer}'\r\nData is not null: '{data != null}'\r\nBuffer is not null: '{savedBuffer != null}'\r\n", error); }
 
         }
 

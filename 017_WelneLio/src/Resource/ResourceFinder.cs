@@ -74,22 +74,22 @@ namespace WelneLio.Resource
 				}
 
 				// 子プロバイダ（キャッシュ）にあるか？
-				var task2 = _resourceProviderGroup.LoadAsync<T>(path);
-				if (task2 != null)
+				var cachedTask = _resourceProviderGroup.LoadAsync<T>(path);
+				if (cachedTask != null)
 				{
 					// Results from the cache or provider are tracked only so that concurrent calls
 					// share them. No OnLoaded is given, so they are not written back to the cache.
-					AddLoadingTask(path, task2.OnSuccess(r => (object)r));
-					return task2;
+					AddLoadingTask(path, cachedTask.OnSuccess(r => (object)r));
+					return cachedTask;
 				}
 				else
 				{
 					// キャッシュになかった場合
 					// ロードに挑戦する
-					var task3 = LoadFromLoader(path, typeof(T));
+					var loaderTask = LoadFromLoader(path, typeof(T));
 					// Only loads from a package are written to the cache once they succeed.
-					AddLoadingTask(path, task3, OnLoaded);
-					return task3.OnSuccess(item => (T)item);
+					AddLoadingTask(path, loaderTask, OnLoaded);
+					return loaderTask.OnSuccess(item => (T)item);
 				}
 			}
 		}
@@ -107,19 +107,19 @@ namespace WelneLio.Resource
 				}
 
 				// 子プロバイダ（キャッシュ）にあるか？
-				var task2 = _resourceProviderGroup.LoadAllAsync<T>(path);
-				if (task2 != null)
+				var cachedTask = _resourceProviderGroup.LoadAllAsync<T>(path);
+				if (cachedTask != null)
 				{
-					AddLoadingTask(path, task2.OnSuccess(result => (object)result));
-					return task2;
+					AddLoadingTask(path, cachedTask.OnSuccess(result => (object)result));
+					return cachedTask;
 				}
 				else
 				{
 					// キャッシュになかった場合
 					// ロードに挑戦する
-					var task3 = LoadAllFromLoader<T>(path);
-					AddLoadingTask(path, task3.OnSuccess(result => (object)result), OnLoaded);
-					return task3;
+					var loaderTask = LoadAllFromLoader<T>(path);
+					AddLoadingTask(path, loaderTask.OnSuccess(result => (object)result), OnLoaded);
+					return loaderTask;
 				}
 
 			}

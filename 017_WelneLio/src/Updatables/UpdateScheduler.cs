@@ -113,8 +113,7 @@ public class UpdateScheduler : IDisposable
         {
             while (queue.Count > 0)
             {
-                var upd = queue.Dequeue();
-                list.Add(upd);
+                list.Add(queue.Dequeue());
             }
         }
     }
