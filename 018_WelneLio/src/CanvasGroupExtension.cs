@@ -52,18 +52,18 @@ namespace WelneLio
 			    }
             });
 
-		    var t = anim.StartAsync(cts.Token);
+		    var task = anim.StartAsync(cts.Token);
             // The linked source is cancelled when the animation ends, which releases the one-way
             // link to the caller's token.
-            t.ContinueWith(_ => cts.Cancel()).FireAndForget();
-		    return t;
+            task.ContinueWith(_ => cts.Cancel()).FireAndForget();
+		    return task;
 		}
 
 		public static void SetVisible(this CanvasGroup canvasGroup, bool isVisible)
 		{
-			var a = isVisible ? 1 : 0;
+			var alpha = isVisible ? 1 : 0;
 			// Only differing values are written, to avoid needless assignments.
-			if (canvasGroup.alpha != a) canvasGroup.alpha = a;
+			if (canvasGroup.alpha != alpha) canvasGroup.alpha = alpha;
 			if (canvasGroup.blocksRaycasts != isVisible) canvasGroup.blocksRaycasts = isVisible;
 		}
 	}

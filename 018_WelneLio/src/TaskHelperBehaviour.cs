@@ -80,15 +80,15 @@ namespace WelneLio
 		{
 			var tcs = new TaskCompletionSource<object>();
 			var task = tcs.Task;
-			var d = Add(new WaitUntil(isCompleted, () => { tcs?.TrySetResult(null); tcs = null; }));
-			using (d)
+			var waiting = Add(new WaitUntil(isCompleted, () => { tcs?.TrySetResult(null); tcs = null; }));
+			using (waiting)
 			{
-				IDisposable d2 = null;
+				IDisposable onDestroyed = null;
 				if (!tcs.Task.IsCompleted)
-					d2 = Destroyed.Subscribe(_ => { tcs?.TrySetCanceled(); tcs = null; });
+					onDestroyed = Destroyed.Subscribe(_ => { tcs?.TrySetCanceled(); tcs = null; });
 				else
-					d2 = System.Reactive.Disposables.Disposable.Empty;
-				using (d2)
+					onDestroyed = System.Reactive.Disposables.Disposable.Empty;
+				using (onDestroyed)
 				{
 					await task;
 				}

@@ -19,13 +19,13 @@ namespace UIData
             {
                 if (container is IItemContainer<Item>)
                 {
-                    var c = (IItemContainer<Item>)container;
-                    c.InvalidateData(oldItem, newItem, index, propertyName);
+                    var itemContainer = (IItemContainer<Item>)container;
+                    itemContainer.InvalidateData(oldItem, newItem, index, propertyName);
                 }
                 else if (container is IItemContainer)
                 {
-                    var c = (IItemContainer)container;
-                    c.InvalidateData(oldItem, newItem, index, propertyName);
+                    var itemContainer = (IItemContainer)container;
+                    itemContainer.InvalidateData(oldItem, newItem, index, propertyName);
                 }
             };
             return new DataBinder<Item, ItemContainer>(items, itemsHolder, create, update, beginUpdate, endUpdate);
@@ -67,10 +67,10 @@ namespace UIData
             _end = endUpdate;
             // Change tracking is wired up before the initial fill, so any later Add, Remove or
             // Replace on an observable list is mirrored.
-            var c = items as INotifyCollectionChanged;
-            if (c != null)
+            var notifying = items as INotifyCollectionChanged;
+            if (notifying != null)
             {
-                c.CollectionChanged += CollectionChanged;
+                notifying.CollectionChanged += CollectionChanged;
             }
             if (items.Any())
             {
@@ -236,11 +236,11 @@ namespace UIData
             foreach (var disposer in _disposers)
                 if (disposer != null) disposer();
 
-            var c = _items as INotifyCollectionChanged;
-            if (c != null)
-                c.CollectionChanged -= CollectionChanged;
-            var e = _itemsHolder as IDisposable;
-            if (e != null) e.Dispose();
+            var notifying = _items as INotifyCollectionChanged;
+            if (notifying != null)
+                notifying.CollectionChanged -= CollectionChanged;
+            var disposable = _itemsHolder as IDisposable;
+            if (disposable != null) disposable.Dispose();
         }
     }
 }

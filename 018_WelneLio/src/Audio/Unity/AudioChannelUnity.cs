@@ -176,9 +176,9 @@ namespace WelneLio.Audio.Unity
 
         private static AudioSource CreateAudioSource(GameObject root)
         {
-            var obj = new GameObject();
-            var source = obj.AddComponent<AudioSource>();
-            obj.transform.parent = root.transform;
+            var sourceObject = new GameObject();
+            var source = sourceObject.AddComponent<AudioSource>();
+            sourceObject.transform.parent = root.transform;
             return source;
         }
     }

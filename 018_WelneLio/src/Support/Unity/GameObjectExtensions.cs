@@ -15,8 +15,7 @@ namespace WelneLio.Support.Unity
             // Returns null when the prefab root lacks the component; the new instance stays in the
             // scene.
             var go = Create(prefab, parent, worldPositionStays);
-            var c = go.GetComponent<TComponent>();
-            return c;
+            return go.GetComponent<TComponent>();
         }
 
         public static GameObject Create(this GameObject prefab, GameObject parent) => Create(prefab, parent, false);

@@ -11,8 +11,8 @@ namespace WelneLio.Support.Unity
         public static void DestroyChildren(this Transform t)
         {
             // Destroy is deferred to the end of the frame, so the children still count until then.
-            var ts = from Transform x in t select x.gameObject;
-            foreach (var child in ts)
+            var children = from Transform x in t select x.gameObject;
+            foreach (var child in children)
             {
                 UnityEngine.Object.Destroy(child);
             }
