@@ -30,8 +30,8 @@ namespace Belsavio.Tests
 
         static MrsChatClient Connect(ushort port, string token, out Task connected)
         {
-            var ms = TimeSpan.FromMilliseconds(50);
-            var client = new MrsChatClient(new AdaptiveInterval(ms, ms, ms * 4));
+            var interval = TimeSpan.FromMilliseconds(50);
+            var client = new MrsChatClient(new AdaptiveInterval(interval, interval, interval * 4));
             connected = client.ConnectAsync(_ => Task.FromResult(new RequestTokenResponse(
                 token, FrontendSocketConnectionType.TCP, new AddressPort("127.0.0.1", port), null)));
             return client;
