@@ -56,21 +56,21 @@ namespace WelneLio
 			using (ct.Register(tcs))
 			{
 				// Keep the task now, because tcs may already be null by the time it is awaited.
-				var uuTask = tcs.Task;
+				var task = tcs.Task;
 				// The callbacks null out tcs after acting, so whichever of completion or
 				// destruction fires first wins and the later one does nothing.
 				using (Add(new UpdateUntil(updatable, () => { tcs?.TrySetResult(null); tcs = null; }), ct))
 				{
-					IDisposable d = null;
+					IDisposable onDestroyed = null;
 					// Subscribe to Destroyed only while still pending; an updatable that finished
 					// during Add needs no cancel hook.
 					if (!tcs.Task.IsCompleted)
-						d = Destroyed.Subscribe(_ => { tcs?.TrySetCanceled(); tcs = null; });
+						onDestroyed = Destroyed.Subscribe(_ => { tcs?.TrySetCanceled(); tcs = null; });
 					else
-						d = System.Reactive.Disposables.Disposable.Empty;
-					using (d)
+						onDestroyed = System.Reactive.Disposables.Disposable.Empty;
+					using (onDestroyed)
 					{
-						await uuTask;
+						await task;
 					}
 				}
 			}
@@ -106,7 +106,7 @@ namespace WelneLio
 				return Task.FromException(new TaskCanceledException());
 
 			var tcs = new TaskCompletionSource<object>();
-			return StartCroutineAsTaskInternal(coroutine, tcs, ct);
+			return StartCoroutineAsTaskInternal(coroutine, tcs, ct);
 		}
 
 		internal Task<T> StartCoroutineAsTask<T>(Func<Action<T>, IEnumerator> coroutine, CancellationToken ct)
@@ -117,27 +117,27 @@ namespace WelneLio
 			var tcs = new TaskCompletionSource<T>();
 			// The coroutine reports its value through the callback; if it ends without calling it,
 			// the task gets default(T) on completion.
-			var c = coroutine(x => tcs.TrySetResult(x));
-			return StartCroutineAsTaskInternal(c, tcs, ct);
+			var iterator = coroutine(x => tcs.TrySetResult(x));
+			return StartCoroutineAsTaskInternal(iterator, tcs, ct);
 		}
 
-		async Task<T> StartCroutineAsTaskInternal<T>(IEnumerator iterator, TaskCompletionSource<T> tcs, CancellationToken ct)
+		async Task<T> StartCoroutineAsTaskInternal<T>(IEnumerator iterator, TaskCompletionSource<T> tcs, CancellationToken ct)
 		{
 			var resultTask = tcs.Task;
-			IDisposable d = null;
-			Coroutine c = null;
+			IDisposable onDestroyed = null;
+			Coroutine coroutine = null;
 
 			ct.ThrowIfCancellationRequested();
 
-			var task = ToTaskIterator(iterator, () => { tcs?.TrySetResult(default(T)); Dispose(ref tcs, ref d, ref c); }, ex => { tcs?.TrySetException(ex); Dispose(ref tcs, ref d, ref c); }, ct);
+			var task = ToTaskIterator(iterator, () => { tcs?.TrySetResult(default(T)); Dispose(ref tcs, ref onDestroyed, ref coroutine); }, ex => { tcs?.TrySetException(ex); Dispose(ref tcs, ref onDestroyed, ref coroutine); }, ct);
 			// StartCoroutine has to run on the captured Unity context, so the start is posted
 			// there when called from another thread.
-			c = await PostCoroutineAsync(task);
+			coroutine = await PostCoroutineAsync(task);
 
 			// The coroutine may already have finished while the post was awaited, so the destroy
 			// hook is attached only if the result is still pending.
 			if (!resultTask.IsCompleted)
-				d = Destroyed.Subscribe(_ => { tcs?.TrySetCanceled(); Dispose(ref tcs, ref d, ref c); });
+				onDestroyed = Destroyed.Subscribe(_ => { tcs?.TrySetCanceled(); Dispose(ref tcs, ref onDestroyed, ref coroutine); });
 
 			return await resultTask;
 		}
@@ -151,23 +151,23 @@ namespace WelneLio
 		/// Clearing the refs makes repeated calls harmless, since each resource is released at most
 		/// once.
 		/// </summary>
-		void Dispose<T>(ref TaskCompletionSource<T> tcs, ref IDisposable d, ref Coroutine c)
+		void Dispose<T>(ref TaskCompletionSource<T> tcs, ref IDisposable onDestroyed, ref Coroutine coroutine)
 		{
 			if (tcs != null)
 			{
 				tcs = null;
 			}
 
-			if (d != null)
+			if (onDestroyed != null)
 			{
-				d.Dispose();
-				d = null;
+				onDestroyed.Dispose();
+				onDestroyed = null;
 			}
 
-			if (c != null)
+			if (coroutine != null)
 			{
-				StopCoroutine(c);
-				c = null;
+				StopCoroutine(coroutine);
+				coroutine = null;
 			}
 		}
 
