@@ -26,14 +26,14 @@ namespace WelneLio
 				// One-way link: cancelling ct cancels cts, but cancelling cts does not touch ct.
 				var cts = ct.ToCancellationTokenSourceOneWay();
 				// Destroying checkObject cancels the coroutine through cts.
-				var d = checkObject.OnDestroyAsObservable().Subscribe(_ => cts.Cancel());
+				var onDestroyed = checkObject.OnDestroyAsObservable().Subscribe(_ => cts.Cancel());
 				try
 				{
 					await SingletonBehaviour<TaskHelperBehaviour>.Instance.StartCoroutineAsTask(coroutine, cts.Token);
 				}
 				finally
 				{
-					d.Dispose();
+					onDestroyed.Dispose();
 					// Cancelling here releases the link to ct once the coroutine has ended.
 					cts.Cancel();
 				}
@@ -56,14 +56,14 @@ namespace WelneLio
 				// Same destroy-linked cancellation as the untyped overload; the coroutine reports
 				// its result through the supplied callback.
 				var cts = ct.ToCancellationTokenSourceOneWay();
-				var d = checkObject.OnDestroyAsObservable().Subscribe(_ => cts.Cancel());
+				var onDestroyed = checkObject.OnDestroyAsObservable().Subscribe(_ => cts.Cancel());
 				try
 				{
 					return await SingletonBehaviour<TaskHelperBehaviour>.Instance.StartCoroutineAsTask(coroutine, cts.Token);
 				}
 				finally
 				{
-					d.Dispose();
+					onDestroyed.Dispose();
 					cts.Cancel();
 				}
 			}

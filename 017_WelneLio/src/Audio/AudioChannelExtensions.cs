@@ -29,13 +29,13 @@ namespace WelneLio.Audio {
 			var cts = ct.ToCancellationTokenSourceOneWay();
 			// A stop aborts the fade. The throw below then surfaces as cancellation instead of
 			// leaving a partial volume set as final.
-			IDisposable d = channel.PlayStatusChanged.Where(b => !b.Value).Subscribe(() => cts.Cancel());
+			IDisposable onStopped = channel.PlayStatusChanged.Where(b => !b.Value).Subscribe(() => cts.Cancel());
 			try {
 				await timeline.StartAsync(() => channel.Volume = timeline.Value, cts.Token);
 				cts.Token.ThrowIfCancellationRequested();
 				channel.Volume = volume;
 			} finally {
-				d.Dispose();
+				onStopped.Dispose();
 				// Releases the linked source's tie to the caller's token once the fade ends.
 				cts.Cancel();
 			}
@@ -57,7 +57,7 @@ namespace WelneLio.Audio {
 			};
 			// 途中で停止すると中途半端なままでタスクが終わるので停止を監視して止める
 			var cts = ct.ToCancellationTokenSourceOneWay();
-			IDisposable d = channel.PlayStatusChanged.Where(b => !b.Value).Subscribe(() => cts.Cancel());
+			IDisposable onStopped = channel.PlayStatusChanged.Where(b => !b.Value).Subscribe(() => cts.Cancel());
 			try {
 				// On completion the channel is stopped and then given back its starting volume,
 				// ready for the next play. If cancelled, the volume stays wherever the fade left
@@ -67,7 +67,7 @@ namespace WelneLio.Audio {
 				channel.Stop();
 				channel.Volume = volume;
 			} finally {
-				d.Dispose();
+				onStopped.Dispose();
 				cts.Cancel();
 			}
 		}

@@ -72,11 +72,11 @@ namespace WelneLio.Http
             headers = headers ?? new Dictionary<string, string>();
             AddCommonHeaders(url, headers);
 
-            var r = await TaskHelper.StartCoroutine<WwwResult>(callback => WwwPostIterator(callback, url, content, headers, ct));
+            var wwwResult = await TaskHelper.StartCoroutine<WwwResult>(callback => WwwPostIterator(callback, url, content, headers, ct));
 
-            var result = r.bytes;
-            var responseHeaders = r.responseHeaders;
-            var error = r.error;
+            var result = wwwResult.bytes;
+            var responseHeaders = wwwResult.responseHeaders;
+            var error = wwwResult.error;
 
             // Moves the rest of the method off the caller's context onto the thread pool.
             await Task.Run(CommonDelegates.Empty).ConfigureAwait(false);
@@ -88,16 +88,16 @@ namespace WelneLio.Http
             {
                 if (!status.Contains("200"))
                 {
-                    throw new HttpClientException($"想定外の通信エラー status: {status}", url, HttpClientExceptionType.Http, new Exception(r.error), false);
+                    throw new HttpClientException($"想定外の通信エラー status: {status}", url, HttpClientExceptionType.Http, new Exception(wwwResult.error), false);
                 }
             }
             else
             {
-                throw new HttpClientException("電波が届かない環境にいます。電波状況を確認してください。", url, HttpClientExceptionType.ConnectError, new Exception(r.error), true);                
+                throw new HttpClientException("電波が届かない環境にいます。電波状況を確認してください。", url, HttpClientExceptionType.ConnectError, new Exception(wwwResult.error), true);                
             }
 
 
-            if (!string.IsNullOrEmpty(r.error)) throw new HttpClientException(error, url, HttpClientExceptionType.Unknown, null, true);
+            if (!string.IsNullOrEmpty(wwwResult.error)) throw new HttpClientException(error, url, HttpClientExceptionType.Unknown, null, true);
 
             OnResponse(result);
 
@@ -118,7 +118,7 @@ namespace WelneLio.Http
                 SetCookies(url, cookieString);
             }
 
-            return r.bytes;
+            return wwwResult.bytes;
         }
 
         /// <summary>

@@ -192,8 +192,8 @@ namespace UIData
         void RemoveAt(int index)
         {
             var container = _itemsHolder[index];
-            var e = container as IDisposable;
-            if (e != null) e.Dispose();
+            var disposable = container as IDisposable;
+            if (disposable != null) disposable.Dispose();
             _itemsHolder.RemoveAt(index);
 
             var disposer = _disposers[index];
