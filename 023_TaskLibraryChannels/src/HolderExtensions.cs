@@ -6,14 +6,14 @@ namespace TaskLibrary.Channels
 {
     public static class HolderExtensions
     {
-        public static T GetResponsiveMessage<T>(this Holder<T> h, int address)
+        public static T GetResponsiveMessage<T>(this Holder<T> holder, int address)
         {
-            var array = h.Array;
+            var array = holder.Array;
             // A null array means the holder carries a single value, which is returned without any
             // address check.
             if (array == null)
             {
-                return h.Value;
+                return holder.Value;
             }
             else
             {
@@ -21,25 +21,25 @@ namespace TaskLibrary.Channels
                 // and the first match wins if several share an address.
                 return array.FirstOrDefault(x =>
                 {
-                    var m = x as IDistributiveMessage;
-                    if (m == null)
+                    var message = x as IDistributiveMessage;
+                    if (message == null)
                     {
                         return false;
                     }
                     else
                     {
-                        return m.Address == address;
+                        return message.Address == address;
                     }
                 });
             }
         }
 
-        public static void Apply<T>(this Holder<T> h, Action<T> action)
+        public static void Apply<T>(this Holder<T> holder, Action<T> action)
         {
-            var array = h.Array;
+            var array = holder.Array;
             if (array == null)
             {
-                action(h.Value);
+                action(holder.Value);
             }
             else
             {

@@ -46,14 +46,14 @@ namespace TaskLibrary.Channels
         {
 
             // Throws if two cases share a message type; a null array throws too.
-            var dic = funcs.ToDictionary(x => x.Type, x => x.Func);
+            var funcsByType = funcs.ToDictionary(x => x.Type, x => x.Func);
 
             return async (message, ct) =>
             {
                 // Matching uses the exact runtime type, so subclasses of a registered type fall
                 // through; a null message throws here.
                 var type = message.GetType();
-                if (dic.TryGetValue(type, out var func))
+                if (funcsByType.TryGetValue(type, out var func))
                 {
                     return await func(message, ct);
                 }
