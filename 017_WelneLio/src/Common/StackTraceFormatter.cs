@@ -83,19 +83,19 @@ namespace WelneLio.Common
     public static string Demystify(this string stackTrace) => Demystify(GetStackTraceInfo(stackTrace));
     public static void Demystify(this string stackTrace, StringBuilder sb) => Demystify(GetStackTraceInfo(stackTrace), sb);
 
-    private static string Demystify(this IEnumerable<StackTraceLine> st)
+    private static string Demystify(this IEnumerable<StackTraceLine> lines)
     {
       var sb = new StringBuilder();
-      Demystify(st, sb);
+      Demystify(lines, sb);
       return sb.ToString();
     }
-    private static void Demystify(this IEnumerable<StackTraceLine> st, StringBuilder sb)
+    private static void Demystify(this IEnumerable<StackTraceLine> lines, StringBuilder sb)
     {
       string? prevAwaiter = null;
       string? prevClass = null;
       string? prevFile = null;
 
-      foreach (var line in st)
+      foreach (var line in lines)
       {
         // Frames from these namespaces collapse into one "--- namespace ---" marker per run; a
         // normal frame resets it, so the marker can appear again later.
@@ -161,7 +161,7 @@ namespace WelneLio.Common
     /// </summary>
     internal static string DemystifyMethod(string method)
     {
-      StringBuilder bld = new StringBuilder();
+      StringBuilder builder = new StringBuilder();
       int state = 0;
       int len = 0;
       foreach (var ch in method)
@@ -170,27 +170,27 @@ namespace WelneLio.Common
         {
           case 0:
             if (ch == '<') state = 1;
-            else bld.Append(ch);
+            else builder.Append(ch);
             break;
           case 1:
             if (ch == '>') state = 2;
             else
             {
               len++;
-              bld.Append(ch);
+              builder.Append(ch);
             }
             break;
           case 2:
             if (ch == '.' || ch == '(')
             {
-              if (len != 0) bld.Append(ch);
+              if (len != 0) builder.Append(ch);
               len = 0;
               state = 0;
             }
             break;
         }
       }
-      return bld.ToString();
+      return builder.ToString();
     }
 
     private static readonly IEnumerable<string> _SpecialNamespaces = new[] { "System.Linq", "System.Reactive", "System.Runtime", "System.Threading" };
