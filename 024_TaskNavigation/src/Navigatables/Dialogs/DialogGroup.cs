@@ -127,10 +127,10 @@ namespace TaskNavigation.Navigatables.Dialogs
 
         static Type GetViewType(Type modelType) => ViewTypes.GetOrAdd(modelType, t =>
         {
-            for (var m = t; m != null; m = m.BaseType)
+            for (var type = t; type != null; type = type.BaseType)
             {
-                var view = m.Assembly.GetTypes().FirstOrDefault(v => typeof(DialogBase).IsAssignableFrom(v) && !v.IsAbstract
-                    && v.GetCustomAttributes(typeof(DataContextTypeAttribute), true).Cast<DataContextTypeAttribute>().Any(a => a.SourceType == m));
+                var view = type.Assembly.GetTypes().FirstOrDefault(v => typeof(DialogBase).IsAssignableFrom(v) && !v.IsAbstract
+                    && v.GetCustomAttributes(typeof(DataContextTypeAttribute), true).Cast<DataContextTypeAttribute>().Any(a => a.SourceType == type));
                 if (view != null) return view;
             }
             throw new InvalidOperationException("no dialog shows " + t.FullName);
