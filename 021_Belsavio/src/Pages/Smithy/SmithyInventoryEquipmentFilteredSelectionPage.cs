@@ -34,8 +34,7 @@ namespace Belsavio.Pages.Smithy
                 void IDisposable.Dispose()
                 {
                         SmithyInventoryEquipmentFilteredSelectionPageModel viewModel = this.ViewModel;
-                        bool flag = viewModel != null;
-                        if (flag)
+                        if (viewModel != null)
                         {
                                 viewModel.ViewPosition = this.ViewPosition;
                         }
@@ -86,8 +85,7 @@ namespace Belsavio.Pages.Smithy
                                         break;
                                 }
                         });
-                        bool flag = ViewModel != null;
-                        if (flag)
+                        if (ViewModel != null)
                         {
                                 SetBindingThis(ViewModel);
                                 SetContentModels(((ViewModel != null) ? ViewModel.ContentModels : null));
@@ -115,8 +113,7 @@ namespace Belsavio.Pages.Smithy
                                 // value.CurrentSort, which closes over the context from the time
                                 // of binding.
                                 Task task = SortDialogUserExtensions.ShowSortDialog(this, SortLocation.SmithyUpgradeEquipment, value.CurrentSort, this.GetNavigationToken()).OnSuccess(delegate(ItemSort result) {
-                                        bool flag = result != null;
-                                        if (flag)
+                                        if (result != null)
                                         {
                                                 value.CurrentSort = result;
                                         }

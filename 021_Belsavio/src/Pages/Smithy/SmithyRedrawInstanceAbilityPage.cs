@@ -115,8 +115,7 @@ namespace Belsavio.Pages.Smithy
                         });
                         // Covers a context assigned before OnStart ran, since DataContextChanged
                         // only reports later changes.
-                        bool flag = ViewModel != null;
-                        if (flag)
+                        if (ViewModel != null)
                         {
                                 SetBindingThis(ViewModel);
                                 SetRedrawInstanceAbilityInfo(((ViewModel != null) ? ViewModel.RedrawInstanceAbilityInfo : null));
@@ -192,11 +191,11 @@ namespace Belsavio.Pages.Smithy
                         // A single coin shortage check drives four widgets: red cost text, the
                         // lack icon, the acquisition button, and, through CanRedraw, the redraw
                         // button.
-                        bool flag = value.LacksCoin();
-                        this._costText.color = (flag ? ColorConstants.Red : ColorConstants.Black);
+                        bool lacksCoin = value.LacksCoin();
+                        this._costText.color = (lacksCoin ? ColorConstants.Red : ColorConstants.Black);
                         this._costText.text = value.Cost.ToSeparateString();
-                        this._lackIconImage.gameObject.SetActive(flag);
-                        this._acquisitionButton.gameObject.SetActive(flag);
+                        this._lackIconImage.gameObject.SetActive(lacksCoin);
+                        this._acquisitionButton.gameObject.SetActive(lacksCoin);
                 }
 
                 private void SetEquipment(Belsavio.DataModels.Equipment value)
