@@ -155,7 +155,7 @@ namespace Belsavio.Pages.Field
 		{
 			// Any() throws on null; the model always supplies an array, empty when the boss has no
 			// first-attack rewards, which hides the whole group.
-			this.FirstAttackRewardContent.Group.SetActive(((IEnumerable<RewardPlan>)value).Any());
+			this.FirstAttackRewardContent.Group.SetActive(value.Any());
 			this.FirstAttackRewardContent.ListView.DataContext = value;
 		}
 

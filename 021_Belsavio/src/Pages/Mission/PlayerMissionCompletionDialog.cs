@@ -61,15 +61,15 @@ namespace Belsavio.Pages.Mission{
                 {
                     if (this.ViewModel == null) return;
                     { 
-                        this.SetMissions(this.ViewModel == null ? (PlayerMissionProgress[])null : this.ViewModel.Missions);
-                        this.SetRewards(this.ViewModel == null ? (RewardPlan[])null : this.ViewModel.Rewards);
+                        this.SetMissions(this.ViewModel == null ? null : this.ViewModel.Missions);
+                        this.SetRewards(this.ViewModel == null ? null : this.ViewModel.Rewards);
                     }
                 }
             );
             if(this.ViewModel != null)
             { 
-                this.SetMissions(this.ViewModel == null ? (PlayerMissionProgress[])null : this.ViewModel.Missions);
-                this.SetRewards(this.ViewModel == null ? (RewardPlan[])null : this.ViewModel.Rewards);
+                this.SetMissions(this.ViewModel == null ? null : this.ViewModel.Missions);
+                this.SetRewards(this.ViewModel == null ? null : this.ViewModel.Rewards);
             }
         }
         

@@ -66,24 +66,24 @@ namespace Belsavio.Pages.Mission{
                     if (this.ViewModel == null) return;
                     { 
                         this.SetQuestType(this.ViewModel == null ? default(QuestType) : this.ViewModel.QuestType);
-                        this.SetName(this.ViewModel == null ? (string)null : this.ViewModel.Name);
-                        this.SetDescription(this.ViewModel == null ? (string)null : this.ViewModel.Description);
-                        this.SetIsCompleted(this.ViewModel == null ? (bool)false : this.ViewModel.IsCompleted);
+                        this.SetName(this.ViewModel == null ? null : this.ViewModel.Name);
+                        this.SetDescription(this.ViewModel == null ? null : this.ViewModel.Description);
+                        this.SetIsCompleted(this.ViewModel == null ? false : this.ViewModel.IsCompleted);
                         // SetLargeRewards and SetSmallRewards call Any() on their argument, so the
                         // model must supply non-null arrays; an empty array hides the list.
-                        this.SetLargeRewards(this.ViewModel == null ? (RewardPlan[])null : this.ViewModel.LargeRewards);
-                        this.SetSmallRewards(this.ViewModel == null ? (IndexedRewardContentModel[])null : this.ViewModel.SmallRewards);
+                        this.SetLargeRewards(this.ViewModel == null ? null : this.ViewModel.LargeRewards);
+                        this.SetSmallRewards(this.ViewModel == null ? null : this.ViewModel.SmallRewards);
                     }
                 }
             );
             if(this.ViewModel != null)
             { 
                 this.SetQuestType(this.ViewModel == null ? default(QuestType) : this.ViewModel.QuestType);
-                this.SetName(this.ViewModel == null ? (string)null : this.ViewModel.Name);
-                this.SetDescription(this.ViewModel == null ? (string)null : this.ViewModel.Description);
-                this.SetIsCompleted(this.ViewModel == null ? (bool)false : this.ViewModel.IsCompleted);
-                this.SetLargeRewards(this.ViewModel == null ? (RewardPlan[])null : this.ViewModel.LargeRewards);
-                this.SetSmallRewards(this.ViewModel == null ? (IndexedRewardContentModel[])null : this.ViewModel.SmallRewards);
+                this.SetName(this.ViewModel == null ? null : this.ViewModel.Name);
+                this.SetDescription(this.ViewModel == null ? null : this.ViewModel.Description);
+                this.SetIsCompleted(this.ViewModel == null ? false : this.ViewModel.IsCompleted);
+                this.SetLargeRewards(this.ViewModel == null ? null : this.ViewModel.LargeRewards);
+                this.SetSmallRewards(this.ViewModel == null ? null : this.ViewModel.SmallRewards);
             }
         }
         

@@ -17,7 +17,7 @@ namespace Belsavio.Pages.Reports
         {
             // The localized format gets the rank as its argument, e.g. rank 3 fills the
             // placeholder with 3.
-            DisplayName = isAllSelection ? ScriptLocalization.TermDefinition_ReportMailAddressSelectionAllianceRankContentModel.AllRank : string.Format(ScriptLocalization.TermDefinition.AllianceRankFormat, (object)rank);
+            DisplayName = isAllSelection ? ScriptLocalization.TermDefinition_ReportMailAddressSelectionAllianceRankContentModel.AllRank : string.Format(ScriptLocalization.TermDefinition.AllianceRankFormat, rank);
             Rank = rank;
             IsSelected = isSelected;
             IsAllSelection = isAllSelection;

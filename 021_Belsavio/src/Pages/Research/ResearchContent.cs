@@ -38,11 +38,11 @@ namespace Belsavio.Pages.Research
                 // Gives the button a name built from the tree id; ResearchContentModel.Name is
                 // built the same way.
                 this.SetBindingThis(ViewModel);
-                this.SetTreeName(ViewModel == null ? (String)null : ViewModel.TreeName);
-                this.SetCount(ViewModel == null ? (Int32)0 : ViewModel.Count);
-                this.SetImageId(ViewModel == null ? (Int32)0 : ViewModel.ImageId);
-                this.SetIsUnlocked(ViewModel == null ? (Boolean)false : ViewModel.IsUnlocked);
-                this.SetRequiredAcademyGrade(ViewModel == null ? (Int32)0 : ViewModel.RequiredAcademyGrade);
+                this.SetTreeName(ViewModel == null ? null : ViewModel.TreeName);
+                this.SetCount(ViewModel == null ? 0 : ViewModel.Count);
+                this.SetImageId(ViewModel == null ? 0 : ViewModel.ImageId);
+                this.SetIsUnlocked(ViewModel == null ? false : ViewModel.IsUnlocked);
+                this.SetRequiredAcademyGrade(ViewModel == null ? 0 : ViewModel.RequiredAcademyGrade);
             });
             SourcePropertyChangedEvent.Subscribe(value =>
             {
@@ -53,32 +53,32 @@ namespace Belsavio.Pages.Research
                     case "Tree":
                         break;
                     case "TreeName":
-                        this.SetTreeName(ViewModel == null ? (String)null : ViewModel.TreeName);
+                        this.SetTreeName(ViewModel == null ? null : ViewModel.TreeName);
                         break;
                     case "Name":
                         break;
                     case "Count":
-                        this.SetCount(ViewModel == null ? (Int32)0 : ViewModel.Count);
+                        this.SetCount(ViewModel == null ? 0 : ViewModel.Count);
                         break;
                     case "ImageId":
-                        this.SetImageId(ViewModel == null ? (Int32)0 : ViewModel.ImageId);
+                        this.SetImageId(ViewModel == null ? 0 : ViewModel.ImageId);
                         break;
                     case "IsUnlocked":
-                        this.SetIsUnlocked(ViewModel == null ? (Boolean)false : ViewModel.IsUnlocked);
+                        this.SetIsUnlocked(ViewModel == null ? false : ViewModel.IsUnlocked);
                         break;
                     case "RequiredAcademyGrade":
-                        this.SetRequiredAcademyGrade(ViewModel == null ? (Int32)0 : ViewModel.RequiredAcademyGrade);
+                        this.SetRequiredAcademyGrade(ViewModel == null ? 0 : ViewModel.RequiredAcademyGrade);
                         break;
                 }
             });
             if (this.ViewModel != null)
             {
                 this.SetBindingThis(ViewModel);
-                this.SetTreeName(ViewModel == null ? (String)null : ViewModel.TreeName);
-                this.SetCount(ViewModel == null ? (Int32)0 : ViewModel.Count);
-                this.SetImageId(ViewModel == null ? (Int32)0 : ViewModel.ImageId);
-                this.SetIsUnlocked(ViewModel == null ? (Boolean)false : ViewModel.IsUnlocked);
-                this.SetRequiredAcademyGrade(ViewModel == null ? (Int32)0 : ViewModel.RequiredAcademyGrade);
+                this.SetTreeName(ViewModel == null ? null : ViewModel.TreeName);
+                this.SetCount(ViewModel == null ? 0 : ViewModel.Count);
+                this.SetImageId(ViewModel == null ? 0 : ViewModel.ImageId);
+                this.SetIsUnlocked(ViewModel == null ? false : ViewModel.IsUnlocked);
+                this.SetRequiredAcademyGrade(ViewModel == null ? 0 : ViewModel.RequiredAcademyGrade);
             }
         }
 

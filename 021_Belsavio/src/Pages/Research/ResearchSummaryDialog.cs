@@ -34,8 +34,8 @@ namespace Belsavio.Pages.Research
 				// below never take their null branch.
 				if (this.ViewModel == null) return;
 
-				this.SetContentModels(ViewModel == null ? (ResearchSummaryAbilityTreeContentModel[])null : ViewModel.ContentModels);
-				this.SetCompletedCount(ViewModel == null ? (Int32)0 : ViewModel.CompletedCount);
+				this.SetContentModels(ViewModel == null ? null : ViewModel.ContentModels);
+				this.SetCompletedCount(ViewModel == null ? 0 : ViewModel.CompletedCount);
 			});
 			SourcePropertyChangedEvent.Subscribe(value =>
 			{
@@ -44,17 +44,17 @@ namespace Belsavio.Pages.Research
 				switch (value.EventArgs.PropertyName)
 				{
 					case "ContentModels":
-						this.SetContentModels(ViewModel == null ? (ResearchSummaryAbilityTreeContentModel[])null : ViewModel.ContentModels);
+						this.SetContentModels(ViewModel == null ? null : ViewModel.ContentModels);
 						break;
 					case "CompletedCount":
-						this.SetCompletedCount(ViewModel == null ? (Int32)0 : ViewModel.CompletedCount);
+						this.SetCompletedCount(ViewModel == null ? 0 : ViewModel.CompletedCount);
 						break;
 				}
 			});
 			if (this.ViewModel != null)
 			{
-				this.SetContentModels(ViewModel == null ? (ResearchSummaryAbilityTreeContentModel[])null : ViewModel.ContentModels);
-				this.SetCompletedCount(ViewModel == null ? (Int32)0 : ViewModel.CompletedCount);
+				this.SetContentModels(ViewModel == null ? null : ViewModel.ContentModels);
+				this.SetCompletedCount(ViewModel == null ? 0 : ViewModel.CompletedCount);
 			}
 		}
 

@@ -93,7 +93,7 @@ namespace Belsavio.Pages.Smithy
 		
 		private void SetContentModels(EquipmentContentModel[] value)
 		{
-			this._contentListView.DataContext = (object) value;
+			this._contentListView.DataContext = value;
 		}
 		
 		public Task AwaitReturn(CancellationToken ct)
