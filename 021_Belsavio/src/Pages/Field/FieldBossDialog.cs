@@ -519,15 +519,14 @@ namespace Belsavio.Pages.Field
 
         private void SetBossDetail(FieldDetailFieldBoss value)
         {
-            var it = value;
-            var fieldBoss = it.FieldBoss;
+            var fieldBoss = value.FieldBoss;
             var master = fieldBoss.FieldBossMaster;
 
             _bossImage.SetFieldBossTextureAsync(this.GetAssetManager(), master.ImageId).OnSuccess(() => { _bossImage.color = Color.white; }, gameObject).FireAndForget();
 
             _bossNameText.text = master.Name;
             _levelText.text = master.Level.ToString();
-            _bookmarkButton.Label = it.ActualPosition.Format();
+            _bookmarkButton.Label = value.ActualPosition.Format();
         }
 
         private void SetLife(Fraction<float> value)

@@ -218,9 +218,8 @@ namespace Belsavio.Pages.Field
 
             var t = consumableUseDialogManager.ShowSummonFieldBossAsync(model.World.Id, model.Position.AsPosition(), model.RequiredSummonableAreaType.Value, ct);
             yield return t;
-            var ret = t.Result;
 
-            if (ret)
+            if (t.Result)
             {
                 setResult(true);
             }

@@ -281,8 +281,7 @@ namespace Belsavio.Pages.Field
             var rest = MarchSoldierCapacity;
             foreach (var soldier in SoldierContents)
             {
-                var tmp = Math.Min(rest, soldier.MaxQuantity);
-                soldier.SelectedQuantity = tmp;
+                soldier.SelectedQuantity = Math.Min(rest, soldier.MaxQuantity);
                 // Subtracts the value read back from SelectedQuantity, so the remaining capacity
                 // follows what the content model actually kept.
                 rest -= soldier.SelectedQuantity;

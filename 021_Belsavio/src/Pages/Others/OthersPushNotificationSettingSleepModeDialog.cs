@@ -227,28 +227,27 @@ namespace Belsavio.Pages.Others
         /// </summary>
         private TimeOfDay RotateTime(TimeOfDay time, int hour, int minute)
         {
-            var now = time;
-            now.Hour += hour;
-            if (now.Hour < 0)
+            time.Hour += hour;
+            if (time.Hour < 0)
             {
-                now.Hour = 23;
+                time.Hour = 23;
             }
-            else if (now.Hour > 23)
+            else if (time.Hour > 23)
             {
-                now.Hour = 0;
-            }
-
-            now.Minute += minute;
-            if (now.Minute < 0)
-            {
-                now.Minute = 59;
-            }
-            else if (now.Minute > 59)
-            {
-                now.Minute = 0;
+                time.Hour = 0;
             }
 
-            return now;
+            time.Minute += minute;
+            if (time.Minute < 0)
+            {
+                time.Minute = 59;
+            }
+            else if (time.Minute > 59)
+            {
+                time.Minute = 0;
+            }
+
+            return time;
         }
 
         public OthersPushNotificationSettingSleepModeDialogModel ViewModel

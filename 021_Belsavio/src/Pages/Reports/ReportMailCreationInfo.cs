@@ -60,13 +60,12 @@ namespace Belsavio.Pages.Reports
             {
                 title = "Re." + title;
             }
-                var subject = title;
                 var users = new[]
                 {
                     quoteMail.SendUserOutline
                 };
             return new ReportMailCreationInfo(
-                subject, 
+                title, 
                 string.Empty,
                 users, 
                 quoteMail);

@@ -229,11 +229,9 @@ namespace Belsavio.Pages.Valiant
             // leaves the earlier selection in place.
             return ValiantModel.ChangeHeroAsync(templateId).OnSuccess(() =>
             {
-                var selectedValiantTemplateId = templateId;
+                SelectedValiantTemplateId = templateId;
 
-                SelectedValiantTemplateId = selectedValiantTemplateId;
-
-                return selectedValiantTemplateId;
+                return templateId;
             });
         }
 
