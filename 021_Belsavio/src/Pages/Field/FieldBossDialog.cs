@@ -428,16 +428,16 @@ namespace Belsavio.Pages.Field
             var response = t.Result;
 
             var users = response.UserRankings.Select(user => user as IRanking);
-            var allians = response.AlianceRankings.Select(al => al as IRanking);
+            var alliances = response.AlianceRankings.Select(al => al as IRanking);
 
             var ownUser = response.UserRanking;
-            var ownAliance = response.AlianceRanking;
+            var ownAlliance = response.AlianceRanking;
 
             // The own entry's name is taken from the user or the alliance side, matching the tab
             // that was opened.
-            var ownRankingTargetName = (type == RankingTarget.User) ? ownUser?.UserName : ownAliance?.AlianceName;
-            var rankings = (type == RankingTarget.User) ? users : allians;
-            var rankingModel = new RankingDialogModel(NavigationToken, RankingType.FieldBoss, type, rankings, ownRankingTargetName, ownUser?.Rank, ownAliance?.Rank);
+            var ownRankingTargetName = (type == RankingTarget.User) ? ownUser?.UserName : ownAlliance?.AlianceName;
+            var rankings = (type == RankingTarget.User) ? users : alliances;
+            var rankingModel = new RankingDialogModel(NavigationToken, RankingType.FieldBoss, type, rankings, ownRankingTargetName, ownUser?.Rank, ownAlliance?.Rank);
             var dialog = DialogExtensions.GetDialogGroup(this)
                 .ShowCustomContentDialogAsync(ScriptLocalization.TermDefinition_FieldBossDialog.Ranking, rankingModel, NavigationToken);
 

@@ -633,8 +633,8 @@ namespace Belsavio.Pages.Field
             var icon = images.LastOrDefault();
             if (icon != null)
             {
-                var targetSpritName = "ButtonIcon_" + action;
-                icon.SetSprite(_menuSprites, targetSpritName);
+                var targetSpriteName = "ButtonIcon_" + action;
+                icon.SetSprite(_menuSprites, targetSpriteName);
             }
             // Interactable is applied after wiring, so a disabled button keeps its click
             // subscription and label.

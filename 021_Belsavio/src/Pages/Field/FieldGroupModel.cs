@@ -299,7 +299,7 @@ namespace Belsavio.Pages.Field
         {
             var cityAbility = _game.Repository.CityAbility;
             var operationMaster = _game.Masters.Operation;
-            var romoto = operationMaster.BasicRallyAttackCount;
+            var troopsCount = operationMaster.BasicRallyAttackCount;
             var soldierCapacity = cityAbility.GetActiveBoostedGainedValue(ParameterCode.RallyAttackSoldierCapacity);
 
             var speed = cityAbility.RallyPreparationDurationSpeed;
@@ -307,7 +307,7 @@ namespace Belsavio.Pages.Field
             // Every rally preparation duration from the master data is offered, each adjusted by
             // the city's speed and boosted gain.
             var durations = operationMaster.RallyPreparationDurationMasters.Select(x => new RallyAttackPromotionDurationInfo(x, speed, gain));
-            return new RallyAttackPromoterInfo(romoto, soldierCapacity, destination.RallyAttackCost, durations);
+            return new RallyAttackPromoterInfo(troopsCount, soldierCapacity, destination.RallyAttackCost, durations);
         }
     }
 

@@ -187,13 +187,13 @@ namespace Belsavio.Pages.Field
 
         private void UpdateTraceImage(Belsavio.Field.DataModels.MarchSoldier soldier)
         {
-            var dgree = soldier.Direction.Degree;
+            var degree = soldier.Direction.Degree;
             // Angle and column are set once per data binding, at the first direction that is not
             // NaN, and stay fixed while the march moves.
-            if (!float.IsNaN(dgree) && !_isInitializedDirection)
+            if (!float.IsNaN(degree) && !_isInitializedDirection)
             {
                 _isInitializedDirection = true;
-                SetImageAngle(dgree);
+                SetImageAngle(degree);
                 SetImageRelationship(soldier.Relationship);
             }
 
@@ -226,11 +226,11 @@ namespace Belsavio.Pages.Field
             _traceImage.uvRect = _traceImageUV;
         }
 
-        private void SetImageAngle(float dgree)
+        private void SetImageAngle(float degree)
         {
             // The sprite points the other way from the direction degree, so it is turned by 180
             // minus the degree around the screen axis.
-            var sw = 180 - dgree;
+            var sw = 180 - degree;
             _traceImage.transform.localRotation = Quaternion.AngleAxis(sw, Vector3.forward);
             // Cos of 60 degrees is 0.5, so the scale runs from 0.5 when the trace is vertical up
             // to 1 when it is horizontal.

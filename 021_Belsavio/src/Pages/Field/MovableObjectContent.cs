@@ -146,13 +146,13 @@ namespace Belsavio.Pages.Field
         private void UpdateTraceImage(MarchSoldier soldier)
         {
             // 角度を変更
-            float dgree = soldier.Direction.Degree;
+            float degree = soldier.Direction.Degree;
             // 角度を一回だけ更新
-            if (!float.IsNaN(dgree) && !_isInitializedDirection)
+            if (!float.IsNaN(degree) && !_isInitializedDirection)
             {
                 _isInitializedDirection = true;
 
-                SetImageAngle(dgree);
+                SetImageAngle(degree);
                 SetImageRelationship(soldier.Relationship);
             }
 
@@ -183,10 +183,10 @@ namespace Belsavio.Pages.Field
             _traceImage.uvRect = _traceImageUV;
         }
 
-        private void SetImageAngle(float dgree)
+        private void SetImageAngle(float degree)
         {
             // 行軍馬アニメーションと回転を合わせるため180から引く
-            float angle = 180 - dgree;
+            float angle = 180 - degree;
             // 回転させる
             _traceImage.transform.localRotation = Quaternion.AngleAxis(angle, Vector3.forward);
 

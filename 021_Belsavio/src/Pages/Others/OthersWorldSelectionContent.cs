@@ -158,8 +158,8 @@ namespace Belsavio.Pages.Others
 		{
 			// The sprite is looked up by name, for example "WorldIcon_Colosseum", so sprite names
 			// in the list must follow the enum member names.
-			var spirteName = string.Format("WorldIcon_{0}", value.ToString());
-			_worldIconImage.SetSprite(_worldIconSprites, spirteName);
+			var spriteName = string.Format("WorldIcon_{0}", value.ToString());
+			_worldIconImage.SetSprite(_worldIconSprites, spriteName);
 		}
 
 		private void SetIsNew(bool value)

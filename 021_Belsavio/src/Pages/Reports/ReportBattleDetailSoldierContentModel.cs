@@ -18,12 +18,12 @@ namespace Belsavio.Pages.Reports
             var wounded = _soldierDetail.Wounded;
             var killed = _soldierDetail.Killed;
             var alive = _soldierDetail.Living;
-            var embeded = _soldierDetail.Embeded;
+            var embedded = _soldierDetail.Embeded;
 
             // Display order is deployed, wounded, killed, alive, and it must match the order of
             // the view's value texts; for example 100 deployed with 20 wounded and 10 killed reads
             // 100, 20, 10, then the living count.
-            Quantities = new[] { embeded, wounded, killed, alive };
+            Quantities = new[] { embedded, wounded, killed, alive };
         }
 
         public SoldierType Type

@@ -55,21 +55,21 @@ namespace Belsavio.Pages.Research
 
 		private Transition ResearchTransition(ResearchPage page)
 		{
-			var transtion = new Transition();
+			var transition = new Transition();
 			// Whichever awaited task finishes first picks the next state: back leaves the section,
 			// a tree click opens the tree page.
-			transtion.Add(Transition.Item(c => page.AwaitReturn(c), () => ResearchVisualState.Close));
-			transtion.Add(Transition.Item(c => page.AwaitItemClick(c), () => ResearchVisualState.ResearchTree));
-			return transtion;
+			transition.Add(Transition.Item(c => page.AwaitReturn(c), () => ResearchVisualState.Close));
+			transition.Add(Transition.Item(c => page.AwaitItemClick(c), () => ResearchVisualState.ResearchTree));
+			return transition;
 		}
 
 		private Transition ResearchTreeTransition(ResearchTreePage page)
 		{
-			var transtion = new Transition();
+			var transition = new Transition();
 			// Return goes back to the menu rather than leaving; only close exits the section.
-			transtion.Add(Transition.Item(c => page.AwaitReturn(c), () => ResearchVisualState.Research));
-			transtion.Add(Transition.Item(c => page.AwaitClose(c), () => ResearchVisualState.Close));
-			return transtion;
+			transition.Add(Transition.Item(c => page.AwaitReturn(c), () => ResearchVisualState.Research));
+			transition.Add(Transition.Item(c => page.AwaitClose(c), () => ResearchVisualState.Close));
+			return transition;
 		}
 	}
 }

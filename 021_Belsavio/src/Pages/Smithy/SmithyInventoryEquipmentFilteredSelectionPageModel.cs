@@ -65,7 +65,7 @@ namespace Belsavio.Pages.Smithy
         /// </summary>
         public void Invalidate()
         {
-            var fileteredEquipmentCollection =
+            var filteredEquipmentCollection =
                 _inventoryModel
                 .GetEquipments(Condition.SelectedBodyPart, 0)
                 .Filter(Condition.SelectedAbilities, AbilityAggregationTarget.Equipment)
@@ -73,7 +73,7 @@ namespace Belsavio.Pages.Smithy
             // CurrentSort.EquipmentSortType indexes the comparer table directly, so every sort
             // type value must have an entry there.
             var comparer = ItemSortHelper.EquipmentComparerTable[(int)CurrentSort.EquipmentSortType];
-            ContentModels = fileteredEquipmentCollection.OrderBy(e => e.Equipment, comparer).ToArray();
+            ContentModels = filteredEquipmentCollection.OrderBy(e => e.Equipment, comparer).ToArray();
             // ContentListText depends on ContentModels but has no setter, so its change is raised
             // by hand after each rebuild.
             OnPropertyChanged("ContentListText");

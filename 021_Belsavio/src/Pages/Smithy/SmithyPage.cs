@@ -214,13 +214,13 @@ namespace Belsavio.Pages.Smithy
 
         IEnumerator ShowOnEquipmentCraftedIterator(SmithyReportDialogModelBase dialogModel, SmithyPageModel pageModel, CancellationToken ct)
         {
-            var dramManager = DramaManager.GetOrCreateInstance(DramaPage.Smithy);
+            var dramaManager = DramaManager.GetOrCreateInstance(DramaPage.Smithy);
             var dramas = dialogModel.Dramas;
             for (var i = 0; i < dramas.Length; i++)
             {
                 var drama = dramas[i];
-                var poseTask = dramManager.SetPoseAsync(drama.Character, drama.PoseName, drama.LookTarget, drama.FacialKey);
-                var cameraTask = dramManager.SetCameraAsync(drama.AdditiveCamera);
+                var poseTask = dramaManager.SetPoseAsync(drama.Character, drama.PoseName, drama.LookTarget, drama.FacialKey);
+                var cameraTask = dramaManager.SetCameraAsync(drama.AdditiveCamera);
                 // Each drama step waits for pose, camera and the dialog queue together, so a step
                 // never advances until the player has seen the matching result.
                 var showResultTask = dialogModel.AwaitQueueAsync().WaitAsync(ct);
@@ -245,13 +245,13 @@ namespace Belsavio.Pages.Smithy
 
         IEnumerator ShowOnInstanceAbilityRedrawIterator(SmithyReportDialogModelBase dialogModel, SmithyPageModel pageModel)
         {
-            var dramManager = DramaManager.GetOrCreateInstance(DramaPage.Smithy);
+            var dramaManager = DramaManager.GetOrCreateInstance(DramaPage.Smithy);
             var dramas = dialogModel.Dramas;
             for (var i = 0; i < dramas.Length; i++)
             {
                 var drama = dramas[i];
-                var poseTask = dramManager.SetPoseAsync(drama.Character, drama.PoseName, drama.LookTarget, drama.FacialKey);
-                var cameraTask = dramManager.SetCameraAsync(drama.AdditiveCamera);
+                var poseTask = dramaManager.SetPoseAsync(drama.Character, drama.PoseName, drama.LookTarget, drama.FacialKey);
+                var cameraTask = dramaManager.SetCameraAsync(drama.AdditiveCamera);
                 var showResultTask = dialogModel.AwaitQueueAsync();
                 yield return TaskHelper.WhenAll(poseTask, cameraTask, showResultTask);
             }

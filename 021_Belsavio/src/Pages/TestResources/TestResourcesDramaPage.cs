@@ -29,7 +29,7 @@ namespace Belsavio.Pages.TestResources
 		[SerializeField]
 		private CommonButton _returnButton;
 
-		const string BackupScrollPositon = "BackupScrollPositon";
+		const string BackupScrollPosition = "BackupScrollPositon";
 
 		Type IDataContextType.DataContextType { get { return typeof(TestResourcesDramaPageModel); } }
 		
@@ -85,7 +85,7 @@ namespace Belsavio.Pages.TestResources
 			}));
 			// Restores the scroll offset that was saved before the last drama played, so the list
 			// reopens where the user left it.
-			LoadScrollPosision();
+			LoadScrollPosition();
 		}
 
 		//表示するドラマデータ
@@ -100,7 +100,7 @@ namespace Belsavio.Pages.TestResources
 		{
 			// The position is saved before playback starts, because the list may be rebuilt before
 			// it is read back.
-			SaveScrollPosision();
+			SaveScrollPosition();
 			var ct = this.GetNavigationToken();
 			return ShowDramaIterator(dramaMaster, ct).StartCoroutine();
 		}
@@ -117,17 +117,17 @@ namespace Belsavio.Pages.TestResources
 		}
 		
 		//スクロールバーの位置を記録する
-		void SaveScrollPosision()
+		void SaveScrollPosition()
 		{
 			float posY = _dramaListView.ItemsContainer.GetComponent<RectTransform>().anchoredPosition.y; ;
-			PlayerPrefs.SetFloat(BackupScrollPositon, posY);
+			PlayerPrefs.SetFloat(BackupScrollPosition, posY);
 		}
 		
 		//スクロールバーの位置をロードする
-		void LoadScrollPosision()
+		void LoadScrollPosition()
 		{
 			// Defaults to 0 when no value has been stored yet, which leaves the list at the top.
-			float posY = PlayerPrefs.GetFloat(BackupScrollPositon);
+			float posY = PlayerPrefs.GetFloat(BackupScrollPosition);
 			_dramaListView.ItemsContainer.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, posY);
 		}
 		
