@@ -76,12 +76,12 @@ namespace Belsavio.Pages.Field
 
 			// The callback runs only if the delay finishes without cancellation. The prefab is
 			// destroyed through Then, which is used here in place of OnSuccess.
-			var t1 = Task.Delay( timeToCallback, ct ).OnSuccess( () => callback(), this._effectGroup );
+			var callbackDelay = Task.Delay( timeToCallback, ct ).OnSuccess( () => callback(), this._effectGroup );
 
-			var t2 = Task.Delay( timeToDestroy, ct ).Then( _ => UnityEngine.Object.Destroy( prefab ), this._effectGroup );
+			var removalDelay = Task.Delay( timeToDestroy, ct ).Then( _ => UnityEngine.Object.Destroy( prefab ), this._effectGroup );
 
 			// 演出破棄を待つ
-			yield return Task.WhenAll( t1, t2 );
+			yield return Task.WhenAll( callbackDelay, removalDelay );
 		}
 		public Task TeleportInAsync( Action callback, CancellationToken ct )
 		{
@@ -189,17 +189,17 @@ namespace Belsavio.Pages.Field
 				this.UpdateItemsSource();
 			}
 
-			var t1 = TaskHelper.Delay( timeToCallback, this._effectsControl, ct ).OnSuccess( () => callback(), this._effectGroup );
+			var callbackDelay = TaskHelper.Delay( timeToCallback, this._effectsControl, ct ).OnSuccess( () => callback(), this._effectGroup );
 
 			// Removes the summoning effect once the destroy time has passed.
-			var t2 = TaskHelper.Delay( timeToDestroy, this._effectsControl, ct ).Then( _ => {
+			var removalDelay = TaskHelper.Delay( timeToDestroy, this._effectsControl, ct ).Then( _ => {
 				if( this.SetEffect( false, FieldCellEffectType.Summoninig ) ) {
 					this.UpdateItemsSource();
 				}
 			}, this._effectGroup );
 
 			// 演出破棄を待つ
-			yield return Task.WhenAll( t1, t2 );
+			yield return Task.WhenAll( callbackDelay, removalDelay );
 		}
 
 		public Task SetFieldBossSummonedAsync( SummonerInfo summonerInfo, CancellationToken ct )

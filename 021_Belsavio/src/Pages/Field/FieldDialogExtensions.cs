@@ -165,12 +165,12 @@ namespace Belsavio.Pages.Field
                 yield break;
             }
             
-            var t1 = consumableUseDialogManager.ShowTeleportAsync(model.World.Id, model.Position.AsPosition(), type, ct);
-            yield return t1;
+            var teleport = consumableUseDialogManager.ShowTeleportAsync(model.World.Id, model.Position.AsPosition(), type, ct);
+            yield return teleport;
 
             // A false result leaves setResult uncalled, so the task's value is whatever TaskHelper
             // supplies when no result is set.
-            if (t1.Result)
+            if (teleport.Result)
             {
                 setResult(type);
             }

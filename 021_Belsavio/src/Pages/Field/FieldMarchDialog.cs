@@ -269,18 +269,18 @@ namespace Belsavio.Pages.Field
         private IEnumerator OnValiantDeadIterator(FieldMarchDialogModel data, Action<bool> setResult)
         {
             var message = CreateCannotJoinBecauseOfWouldYouLikeToRecoverLifeMessage(data);
-            var t1 = this.GetDialogGroup().ShowWarningMessageAsync(message, CommonDialogMode.YesAndNo);
-            yield return t1;
-            if (!t1.Result)
+            var recoveryConfirmation = this.GetDialogGroup().ShowWarningMessageAsync(message, CommonDialogMode.YesAndNo);
+            yield return recoveryConfirmation;
+            if (!recoveryConfirmation.Result)
             {
                 setResult(false);
                 yield break;
             }
             // The hero is read through data.ValiantId here, while the message and the all-soldiers
             // path cast data.Hero.
-            var t2 = this.GetConsumableDialogManager().ShowValiantLifeAsync(data.ValiantId);
-            yield return t2;
-            setResult(t2.Result);
+            var lifeRecovery = this.GetConsumableDialogManager().ShowValiantLifeAsync(data.ValiantId);
+            yield return lifeRecovery;
+            setResult(lifeRecovery.Result);
         }
         private string CreateCannotJoinBecauseOfWouldYouLikeToRecoverLifeMessage(FieldMarchDialogModel data)
         {

@@ -190,8 +190,8 @@ namespace Belsavio.Pages.Field
             // Starts empty against the current capacity. UpdateMarchStatus fills in the selected
             // count.
             SoldierQuantity = new Fraction<long>(0, MarchSoldierCapacity);
-            var frc = _destinationDetail as IFieldResource;
-            RemainingResource = frc == null ? null : frc.Resource;
+            var fieldResource = _destinationDetail as IFieldResource;
+            RemainingResource = fieldResource == null ? null : fieldResource.Resource;
 
             Disposables.Add(OffenseSoldierRepository.Soldiers.Changed.Subscribe(_ =>
             {

@@ -230,12 +230,12 @@ namespace Belsavio.Pages.Field
         {
             // The sprite points the other way from the direction degree, so it is turned by 180
             // minus the degree around the screen axis.
-            var sw = 180 - degree;
-            _traceImage.transform.localRotation = Quaternion.AngleAxis(sw, Vector3.forward);
+            var angle = 180 - degree;
+            _traceImage.transform.localRotation = Quaternion.AngleAxis(angle, Vector3.forward);
             // Cos of 60 degrees is 0.5, so the scale runs from 0.5 when the trace is vertical up
             // to 1 when it is horizontal.
             var min = Mathf.Cos((float)Math.PI / 3);
-            var weight = Math.Abs(Mathf.Sin(sw * Mathf.Deg2Rad));
+            var weight = Math.Abs(Mathf.Sin(angle * Mathf.Deg2Rad));
             _uvScale = min + (1 - min) * weight;
         }
 

@@ -83,22 +83,22 @@ namespace Belsavio.Pages.Main {
 			ClearContents();
 			if (isRecordingMode) { return; }
 
-			var c = _texts.Length;
-			var e = messages.GetEnumerator();
-			for (int i = 0; i < c; i++) {
+			var count = _texts.Length;
+			var enumerator = messages.GetEnumerator();
+			for (int i = 0; i < count; i++) {
 				// Fewer messages than texts leaves the remaining upper slots empty from the clear
 				// above.
-				if (!e.MoveNext()) { break; }
+				if (!enumerator.MoveNext()) { break; }
 				
 				// Fills from the last text upward, so the first item of messages lands in the
 				// bottom slot; with 3 texts, items 0,1,2 go to slots 2,1,0.
-				var text = _texts[c - i - 1];
-				var cnt = e.Current;
-				text.text = ToString(cnt);
-				text.color = cnt.HasPosition ? ColorConstants.Gray : ColorConstants.Black;
+				var text = _texts[count - i - 1];
+				var message = enumerator.Current;
+				text.text = ToString(message);
+				text.color = message.HasPosition ? ColorConstants.Gray : ColorConstants.Black;
 				// Reports override the gray or black chosen above, so this check has to stay after
 				// it.
-				if (cnt is ChatContentReport) {
+				if (message is ChatContentReport) {
 					// ダメージレポートは色を変更する。
 					text.color = new Color32 (255, 80, 0, 255); // オレンジ
 				}

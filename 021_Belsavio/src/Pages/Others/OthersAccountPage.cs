@@ -98,16 +98,16 @@ namespace Belsavio.Pages.Others {
 
         // Reached only after a successful login, because the account token comes from the Facebook
         // result.
-        var geb = this.ViewModel.GetSocialAccountOtherAssociationAsync( account, ct );
-        yield return geb.AsCoroutine();
-        var sres = geb.Result;
+        var associationCheck = this.ViewModel.GetSocialAccountOtherAssociationAsync( account, ct );
+        yield return associationCheck.AsCoroutine();
+        var association = associationCheck.Result;
 
         // 他言語判定
-        if( !sres.Associated ) {
+        if( !association.Associated ) {
           // The message depends on which language the existing account belongs to. Any language
           // without its own case gets the generic text.
           string mes;
-          switch( sres.OtherLanguage ) {
+          switch( association.OtherLanguage ) {
             case LanguageType.Chinese: mes = ScriptLocalization.Message.PreLoad_FaceBookAccountExistsChineseLanguage; break;
             case LanguageType.Korean: mes = ScriptLocalization.Message.PreLoad_FaceBookAccountExistsKoreanLanguage; break;
             case LanguageType.Taiwanese: mes = ScriptLocalization.Message.PreLoad_FaceBookAccountExistsTaiwaneseLanguage; break;

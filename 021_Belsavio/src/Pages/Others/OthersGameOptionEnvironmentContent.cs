@@ -250,20 +250,20 @@ namespace Belsavio.Pages.Others
 
         #region Set Settings
 
-        private void SetResolution(ResolutionType val, OthersGameOptionEnvironmentContentModel data)
+        private void SetResolution(ResolutionType resolution, OthersGameOptionEnvironmentContentModel data)
         {
-            data.Resolution = val;
+            data.Resolution = resolution;
             // Besides saving to the model, the choice is pushed straight to the screen setting so
             // it takes effect without reopening.
-            this.GetDataBagValue<IScreenSetting>().Resolution = val;
+            this.GetDataBagValue<IScreenSetting>().Resolution = resolution;
         }
 
-        private void SetFps(FpsType val, OthersGameOptionEnvironmentContentModel data)
+        private void SetFps(FpsType fps, OthersGameOptionEnvironmentContentModel data)
         {
-            data.Fps = val;
+            data.Fps = fps;
             // As with resolution, the model and the live screen setting are both updated on each
             // change.
-            this.GetDataBagValue<IScreenSetting>().Fps = val;
+            this.GetDataBagValue<IScreenSetting>().Fps = fps;
         }
 
         #endregion

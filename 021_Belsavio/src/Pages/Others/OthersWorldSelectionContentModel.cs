@@ -141,14 +141,14 @@ namespace Belsavio.Pages.Others
 
 					// That event runs Update again, so the timer text comes back when the age
 					// changes.
-					var untilToLargeNextAge = world.WorldAgeInfo.UntilTimeToNextWorldAge;
-					Description = untilToLargeNextAge.HasValue ? string.Format(ScriptLocalization.TermDefinition_OthersWorldSelectionContent.UntilTimeToNextWorldAgeFormat, untilToLargeNextAge.Value.FormatShortTimeDays()) : null;
+					var untilNextAge = world.WorldAgeInfo.UntilTimeToNextWorldAge;
+					Description = untilNextAge.HasValue ? string.Format(ScriptLocalization.TermDefinition_OthersWorldSelectionContent.UntilTimeToNextWorldAgeFormat, untilNextAge.Value.FormatShortTimeDays()) : null;
 					IsVisitingColosseum = false;
 
 					// Per-second updates stop once no next age is known or at least one day
 					// remains, since the day-level text would not change again until the age
 					// changes.
-					if (!untilToLargeNextAge.HasValue || untilToLargeNextAge.GetValueOrDefault().TotalDays >= 1)
+					if (!untilNextAge.HasValue || untilNextAge.GetValueOrDefault().TotalDays >= 1)
 					{
 						result = true;
 					}

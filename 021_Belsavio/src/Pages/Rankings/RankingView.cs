@@ -129,9 +129,9 @@ namespace Belsavio.Pages.Rankings
             {
                 case RankingTarget.User:
                 case RankingTarget.Alliance:
-                    var d1 = (rankingType == RankingTarget.User) ? ScriptLocalization.TermDefinition_RankingView.Indivisual : ScriptLocalization.TermDefinition_Common.Alliance;
-                    var d2 = (periodType == PeriodType.Total) ? ScriptLocalization.TermDefinition_RankingView.OverallWithBrackets : ScriptLocalization.TermDefinition_RankingView.WeeklyWithBrackets;
-                    var label = string.Format(ScriptLocalization.TermDefinition_RankingView.RankingFormat, d1, d2);
+                    var targetName = (rankingType == RankingTarget.User) ? ScriptLocalization.TermDefinition_RankingView.Indivisual : ScriptLocalization.TermDefinition_Common.Alliance;
+                    var periodName = (periodType == PeriodType.Total) ? ScriptLocalization.TermDefinition_RankingView.OverallWithBrackets : ScriptLocalization.TermDefinition_RankingView.WeeklyWithBrackets;
+                    var label = string.Format(ScriptLocalization.TermDefinition_RankingView.RankingFormat, targetName, periodName);
                     toggle.Label = label;
                     break;
                 case RankingTarget.AllianceMember:

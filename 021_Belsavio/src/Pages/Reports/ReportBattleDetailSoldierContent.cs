@@ -67,12 +67,12 @@ namespace Belsavio.Pages.Reports
             {
                 // Texts are filled by position, so the order of the serialized list must match the
                 // order of Quantities.
-                foreach (var obj in _valueTexts.Select((t, i) => new { t, i }))
+                foreach (var entry in _valueTexts.Select((t, i) => new { t, i }))
                 {
                     // ElementAtOrDefault gives 0 when Quantities is shorter than the text list, so
                     // extra texts show zero instead of throwing.
-                    var quantity = value.ElementAtOrDefault(obj.i);
-                    obj.t.text = quantity.ToSeparateString();
+                    var quantity = value.ElementAtOrDefault(entry.i);
+                    entry.t.text = quantity.ToSeparateString();
                 }
             }
         }

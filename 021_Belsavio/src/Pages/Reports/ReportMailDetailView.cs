@@ -458,8 +458,8 @@ namespace Belsavio.Pages.Reports
 			{
 				var outline = _mail.AllianceOutline;
 
-				int world_id = _mail.SendUserOutline.PresentWorldId;
-				var recommendable = groupModel.CanJoinAlliance && (outline.IsFullMember == false) && (world_id == groupModel.Player.PresentWorldId);
+				int worldId = _mail.SendUserOutline.PresentWorldId;
+				var recommendable = groupModel.CanJoinAlliance && (outline.IsFullMember == false) && (worldId == groupModel.Player.PresentWorldId);
 
 				this.RecommendationContent = new AllianceRecommendationContentModel(outline, recommendable, AllianceRecommendationModel.AllianceLoadingMode.Recommended);
 			}

@@ -143,15 +143,15 @@ namespace Belsavio.Pages.Smithy
         {
             // The cast assumes every requirement list item is an ItemSufficiencyContentModel of
             // Material, as set by SetItemSufficiencies; any other item type throws here.
-            var t1 = _requirementContentListView.ItemClicked.ToFirstTask(ct).OnSuccess(x => ((ItemSufficiencyContentModel<DataModels.Material>)x.EventArgs.Item).Info.Item.Id);
-            var t2 = _awaitSelectMaterial.ToFirstTask(ct);
+            var requirementClick = _requirementContentListView.ItemClicked.ToFirstTask(ct).OnSuccess(x => ((ItemSufficiencyContentModel<DataModels.Material>)x.EventArgs.Item).Info.Item.Id);
+            var materialSelection = _awaitSelectMaterial.ToFirstTask(ct);
             // Whichever source finishes first wins; the other task stays pending until the token
             // cancels it.
-            var t3 = Task.WhenAny(t1, t2);
-            yield return t3;
+            var firstSelection = Task.WhenAny(requirementClick, materialSelection);
+            yield return firstSelection;
             // If the winning task was cancelled or faulted, reading Result throws inside the
             // coroutine instead of calling back.
-            callback(t3.Result.Result);
+            callback(firstSelection.Result.Result);
         }
 
         IEnumerator ShowSmithyCraftEquipmentRecipeDialogIterator(SmithyCraftEquipmentPageModel value)

@@ -227,10 +227,10 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
                 }
                 else
                 {
-                    var ncpm = new NumberPickerDialogModel(vm.CombinationInfo.AvailableQuantity, 1, ScriptLocalization.TermDefinition_SmithyCombineEnhancerPage.HowManyWouldYouLikeToEnhance, ScriptLocalization.TermDefinition_Common.Cancel, ScriptLocalization.TermDefinition_Common.Ok);
+                    var numberPickerModel = new NumberPickerDialogModel(vm.CombinationInfo.AvailableQuantity, 1, ScriptLocalization.TermDefinition_SmithyCombineEnhancerPage.HowManyWouldYouLikeToEnhance, ScriptLocalization.TermDefinition_Common.Cancel, ScriptLocalization.TermDefinition_Common.Ok);
 
 
-                    var picked = this.GetDialogGroup().ShowModalResultDialogAsync<int>(ncpm);
+                    var picked = this.GetDialogGroup().ShowModalResultDialogAsync<int>(numberPickerModel);
                     yield return picked;
 
                     // Cancelling the picker gives no count, and nothing is combined.

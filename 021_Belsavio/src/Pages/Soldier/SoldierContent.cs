@@ -108,10 +108,10 @@ namespace Belsavio.Pages.Soldier
 
       // The context may already be set before Start runs, when DataContextChanged has fired too
       // early to be seen; this covers that case.
-      var __this = ViewModel;
-      if (__this != null)
+      var viewModel = ViewModel;
+      if (viewModel != null)
       {
-        SetBindingThis(__this);
+        SetBindingThis(viewModel);
 
         SetQuantityText(ViewModel?.QuantityText);
         SetName(ViewModel?.Name);

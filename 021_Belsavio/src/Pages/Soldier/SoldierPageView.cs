@@ -100,8 +100,8 @@ namespace Belsavio.Pages.Soldier
         }
       });
 
-      var __this = ViewModel;
-      if (__this != null)
+      var viewModel = ViewModel;
+      if (viewModel != null)
       {
         SetRelatedJob(ViewModel?.RelatedJob);
         SetSoldierQuantityAndCapacity(ViewModel?.SoldierQuantityAndCapacity);

@@ -59,13 +59,13 @@ namespace Belsavio.Pages.Trade
 		{
 			// The two buttons are placed at different vertical offsets, 450 and 350, so that they
 			// do not overlap.
-			var t1 = this.gameObject.CreateButton(ScriptLocalization.TermDefinition_Common.Back, 0, 450)
+			var returnButtonCreation = this.gameObject.CreateButton(ScriptLocalization.TermDefinition_Common.Back, 0, 450)
 				.OnSuccess(b => this._returnButton = b);
-			var t2 = this.gameObject.CreateButton(ScriptLocalization.TermDefinition_Common.Registration, 0, 350)
+			var submissionButtonCreation = this.gameObject.CreateButton(ScriptLocalization.TermDefinition_Common.Registration, 0, 350)
 				.OnSuccess(b => this._submissionButton = b);
 			// Both buttons must exist before AwaitSubmission or AwaitReturn read their fields,
 			// otherwise Click is read from null.
-			return Task.WhenAll(t1, t2);
+			return Task.WhenAll(returnButtonCreation, submissionButtonCreation);
 		}
 
 		public Task AwaitSubmission(CancellationToken ct)

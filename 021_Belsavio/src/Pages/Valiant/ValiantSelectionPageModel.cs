@@ -97,17 +97,17 @@ namespace Belsavio.Pages.Valiant
 		private IEnumerator LoadIterator()
 		{
 			int[] unreadIds = null;
-			var t1 = Task.FromResult(_model.UnlockInformations.Items.Select(x => x.TemplateMasterId).ToArray());
+			var unlockedIds = Task.FromResult(_model.UnlockInformations.Items.Select(x => x.TemplateMasterId).ToArray());
 			if (GroupModel.SelectionMode == ValiantSelectionMode.Story) {
-				var t2 = _model.GetFriendshipPointStoryUnreadIdsAsync();
-				yield return Task.WhenAll(t1, t2);
-				unreadIds = t2.Result;
+				var unreadIdsLoad = _model.GetFriendshipPointStoryUnreadIdsAsync();
+				yield return Task.WhenAll(unlockedIds, unreadIdsLoad);
+				unreadIds = unreadIdsLoad.Result;
 			} else {
-				yield return t1;
+				yield return unlockedIds;
 			}
 
 			// Null results become empty arrays, so the Contains checks below never meet null.
-			ContentModels = ToContentModels(GroupModel.SelectionMode, unreadIds ?? new int[0], t1.Result ?? new int[0]);
+			ContentModels = ToContentModels(GroupModel.SelectionMode, unreadIds ?? new int[0], unlockedIds.Result ?? new int[0]);
 			GroupUnreadCounts = CountUnread(unreadIds ?? new int[0]);
 		}
 

@@ -104,9 +104,9 @@ namespace Belsavio.Pages.Valiant
 
         private IEnumerator ShowUnlockInfoIterator(ValiantStatusPageModel model, ValiantCoreAbility ability, CancellationToken ct)
         {
-            var opt = model.CreateValiantUnlockInfoDialogModel(ability);
+            var dialogModel = model.CreateValiantUnlockInfoDialogModel(ability);
 
-            var dialogTask = this.GetDialogGroup().ShowDialogAsync(opt, ct);
+            var dialogTask = this.GetDialogGroup().ShowDialogAsync(dialogModel, ct);
 
             // While the dialog stays open, each frame copies the page's selected tab into the
             // dialog, so a tab change behind it is followed.
@@ -115,9 +115,9 @@ namespace Belsavio.Pages.Valiant
                 var selectedIndex = _tabToggles.FindIndex(x => x.IsOn);
                 // FindIndex gives -1 when no toggle is on, and that value is cast and passed on as
                 // it is.
-                if(selectedIndex != (int)opt.ViewType)
+                if(selectedIndex != (int)dialogModel.ViewType)
                 {
-                    opt.SelectTabViewType((ValiantStatusTabType)selectedIndex);
+                    dialogModel.SelectTabViewType((ValiantStatusTabType)selectedIndex);
                 }
 
                 yield return null;
