@@ -18,8 +18,7 @@ namespace Belsavio.Pages.Field
             
             for (var i = 0; i < initialCellCount; ++i)
             {
-                var obj = CreateContent(parentLayer);
-                _cache.Push(obj);
+                _cache.Push(CreateContent(parentLayer));
             }
         }
 
