@@ -51,7 +51,7 @@ namespace Belsavio.Pages.Field
 		{
 			// State 1 is the plain field; 100, 101 and 102 are the boss, march and promotion
 			// dialogs that a map tap opens.
-			AddState(1, RunField);
+			AddState(FieldVisualState.Field, RunField);
 			
 			InitializeAdditional();
 		}
@@ -63,9 +63,9 @@ namespace Belsavio.Pages.Field
 		
 		private void InitializeAdditional()
 		{
-			AddState(100, RunMarchFieldBoss);
-			AddState(101, RunMarch);
-			AddState(102, RunPromote);
+			AddState(FieldVisualState.MarchFieldBoss, RunMarchFieldBoss);
+			AddState(FieldVisualState.March, RunMarch);
+			AddState(FieldVisualState.RallyPromotion, RunPromote);
 		}
 		
 		/// <summary>
@@ -75,18 +75,18 @@ namespace Belsavio.Pages.Field
 		{
 			// Resuming into the boss (100) or march dialog (101) needs a stored destination; with
 			// none, the stack is replaced by the plain field state.
-			if(stateStack != null && (stateStack.Last() == 101 || stateStack.Last() == 100)
+			if(stateStack != null && (stateStack.Last() == FieldVisualState.March || stateStack.Last() == FieldVisualState.MarchFieldBoss)
 			   && GroupModel.MarchDestination == null)
 			{
-				return EnumerableEx.Singleton(1);
+				return EnumerableEx.Singleton(FieldVisualState.Field);
 			}
 
 			// The promotion popup (102) is never resumed; its stored destination is cleared and
 			// the field state is entered instead.
-			if (stateStack != null && stateStack.Last() == 102)
+			if (stateStack != null && stateStack.Last() == FieldVisualState.RallyPromotion)
 			{
 				GroupModel.ClearMarchDestination();
-				return EnumerableEx.Singleton(1);
+				return EnumerableEx.Singleton(FieldVisualState.Field);
 			}
 			
 			return stateStack;
@@ -314,9 +314,9 @@ namespace Belsavio.Pages.Field
 							// dialog in state 101.
 							if(result.Detail.Discriminator == FieldDetailType.FieldBoss)
 							{
-								return new TransitionKey(100);
+								return new TransitionKey(FieldVisualState.MarchFieldBoss);
 							}
-							return new TransitionKey(101);
+							return new TransitionKey(FieldVisualState.March);
 						case FieldObjectSelection.FieldTransition.RallyPromotion:
 							// If the player already promotes one of the rally attacks, it opens
 							// that operation; otherwise the cell is stored and the promotion popup
@@ -330,7 +330,7 @@ namespace Belsavio.Pages.Field
 							}
 
 							GroupModel.SetMarchDestination(result);
-							return new TransitionKey(102);
+							return new TransitionKey(FieldVisualState.RallyPromotion);
 						case FieldObjectSelection.FieldTransition.City:
 							return new TransitionKey("City");
 						case FieldObjectSelection.FieldTransition.Alliance:

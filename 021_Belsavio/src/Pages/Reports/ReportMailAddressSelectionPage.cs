@@ -78,7 +78,7 @@ namespace Belsavio.Pages.Reports
 				{
 					// Transition 3 is the target used by the mail pages when a shared report is
 					// opened.
-					NavigateTo(new TransitionKey(3));
+					NavigateTo(new TransitionKey((int)State.ReportDetail));
 				});
 		}
 	}

@@ -71,7 +71,7 @@ namespace Belsavio.Pages.Reports
 			return _data.SetSharedReportAsync(key, report, ct)
 				.OnSuccess(() =>
 				{
-					NavigateTo(new TransitionKey(3));
+					NavigateTo(new TransitionKey((int)State.ReportDetail));
 				});
 		}
 	}

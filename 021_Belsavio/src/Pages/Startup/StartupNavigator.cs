@@ -43,10 +43,10 @@ namespace Belsavio.Pages.Startup
 
         protected override void Initialize()
         {
-            AddState(1, RunStartupTitle);
-            AddState(2, RunStartupOpening);
-            AddState(3, RunStartupPreload);
-            AddState(4, RunStartupHeroSelection);
+            AddState(StartupVisualState.StartupTitle, RunStartupTitle);
+            AddState(StartupVisualState.StartupOpening, RunStartupOpening);
+            AddState(StartupVisualState.StartupPreload, RunStartupPreload);
+            AddState(StartupVisualState.StartupHeroSelection, RunStartupHeroSelection);
             InitializeAdditional();
         }
 
@@ -74,28 +74,28 @@ namespace Belsavio.Pages.Startup
         Transition StartupTitleTransition(StartupTitlePage page)
         {
             var composite = new Transition();
-            composite.Add(Transition.Item(_ => Task.CompletedTask, () => 100));
+            composite.Add(Transition.Item(_ => Task.CompletedTask, () => StartupVisualState.Channel));
             return composite;
         }
 
         Transition StartupOpeningTransition(StartupOpeningPage page)
         {
             var composite = new Transition();
-            composite.Add(Transition.Item(_ => Task.CompletedTask, () => 100));
+            composite.Add(Transition.Item(_ => Task.CompletedTask, () => StartupVisualState.Channel));
             return composite;
         }
 
         Transition StartupPreloadTransition(StartupPreloadPage page)
         {
             var composite = new Transition();
-            composite.Add(Transition.Item(_ => Task.CompletedTask, () => 100));
+            composite.Add(Transition.Item(_ => Task.CompletedTask, () => StartupVisualState.Channel));
             return composite;
         }
 
         Transition StartupHeroSelectionTransition(StartupHeroSelectionPage page)
         {
             var composite = new Transition();
-            composite.Add(Transition.Item(_ => Task.CompletedTask, () => 100));
+            composite.Add(Transition.Item(_ => Task.CompletedTask, () => StartupVisualState.Channel));
             return composite;
         }
         #endregion
@@ -104,7 +104,7 @@ namespace Belsavio.Pages.Startup
 
         void InitializeAdditional()
         {
-            AddState(100, RunChannel);
+            AddState(StartupVisualState.Channel, RunChannel);
         }
 
         protected override IEnumerable<int> GetInitialState(IEnumerable<int> stateStack)
@@ -113,7 +113,7 @@ namespace Belsavio.Pages.Startup
             // stack the navigator starts in state 100, the channel that runs the login flow.
             return stateStack != null && stateStack.Any()
                 ? stateStack
-                : new[] { 100 };
+                : new[] { StartupVisualState.Channel };
         }
 
         Task<TransitionKey> RunChannel(CancellationToken ct)

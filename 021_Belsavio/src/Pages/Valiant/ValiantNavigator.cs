@@ -38,19 +38,19 @@ namespace Belsavio.Pages.Valiant
         /// </summary>
         protected override void Initialize()
         {
-            AddState( 1, RunValiant);
-            AddState( 2, RunValiantSkillTree);
-            AddState( 3, RunValiantSelection);
-            AddState( 4, RunValiantOthers);
-            AddState( 5, RunValiantStatus);
-            AddState( 6, RunValiantFriendshipPointStory);
-            AddState( 7, RunValiantConfirmation);
-            AddState( 8, RunValiantSummon);
-            AddState( 9, RunValiantSealed);
-            AddState(10, RunValiantCaptured);
-            AddState(11, RunValiantSkinSelection);
-            AddState(12, RunValiantEquipmentSuiteSymbolSelection);
-            AddState(13, RunValiantEquipmentSuiteSwap);
+            AddState(ValiantVisualState.Valiant, RunValiant);
+            AddState(ValiantVisualState.ValiantSkillTree, RunValiantSkillTree);
+            AddState(ValiantVisualState.ValiantSelection, RunValiantSelection);
+            AddState(ValiantVisualState.ValiantOthers, RunValiantOthers);
+            AddState(ValiantVisualState.ValiantStatus, RunValiantStatus);
+            AddState(ValiantVisualState.ValiantFriendshipPointStory, RunValiantFriendshipPointStory);
+            AddState(ValiantVisualState.ValiantConfirmation, RunValiantConfirmation);
+            AddState(ValiantVisualState.ValiantSummon, RunValiantSummon);
+            AddState(ValiantVisualState.ValiantSealed, RunValiantSealed);
+            AddState(ValiantVisualState.ValiantCaptured, RunValiantCaptured);
+            AddState(ValiantVisualState.ValiantSkinSelection, RunValiantSkinSelection);
+            AddState(ValiantVisualState.ValiantEquipmentSuiteSymbolSelection, RunValiantEquipmentSuiteSymbolSelection);
+            AddState(ValiantVisualState.ValiantEquipmentSuiteSwap, RunValiantEquipmentSuiteSwap);
             InitializeAdditional();
         }
 
@@ -103,8 +103,8 @@ namespace Belsavio.Pages.Valiant
         private void InitializeAdditional()
         {
             ((IAudioConsumer)MainScene).Play(MusicNames.Inventory).FireAndForget();
-            AddState(103, RunValiantStorySelection);
-            AddState(111, RunValiantSkinStorySelection);
+            AddState(ValiantVisualState.ValiantStorySelection, RunValiantStorySelection);
+            AddState(ValiantVisualState.ValiantSkinStorySelection, RunValiantSkinStorySelection);
         }
 
         /// <summary>
@@ -131,20 +131,20 @@ namespace Belsavio.Pages.Valiant
         { 
             // 他人のヴァリアントを開く場合、初期ステートは他人のヴァリアント画面
             if (stateStack == null && GroupModel.OtherUser != null)
-                return new int[] { 4 };
+                return new int[] { ValiantVisualState.ValiantOthers };
             // スキルツリーが要求されている場合、初期ステートはスキルツリー
             if (stateStack == null && GroupModel.InitializingSetting.RequiredSkillTree)
-                return new int[] {2};
+                return new int[] {ValiantVisualState.ValiantSkillTree};
             
             // ステータス確認
             var hero = (ValiantHero)GroupModel.ValiantModel.Repository.Hero.Item;
             // 封印されて要る場合、初期ステートは封印画面
             if (stateStack == null && hero.StatusType == HeroStatusType.Sealed)
-                return new int[] { 9 };
+                return new int[] { ValiantVisualState.ValiantSealed };
             
             // 捕獲されている場合、初期ステートは捕獲画面
             if (stateStack == null && hero.StatusType == HeroStatusType.Captured)
-                return new int[] { 10 };
+                return new int[] { ValiantVisualState.ValiantCaptured };
 
             return stateStack;
         }
@@ -155,9 +155,9 @@ namespace Belsavio.Pages.Valiant
 
             tran.Add(Transition.Item(page.AwaitNavigatedTo));
 
-            tran.Add(Transition.Item(page.AwaitStatusButton, () => 5));
+            tran.Add(Transition.Item(page.AwaitStatusButton, () => ValiantVisualState.ValiantStatus));
 
-            tran.Add(Transition.Item(page.AwaitSkillButton, () => 2));
+            tran.Add(Transition.Item(page.AwaitSkillButton, () => ValiantVisualState.ValiantSkillTree));
 
             // Story を開く場合
             tran.Add(Transition.Item(page.AwaitValiantStoryButton, () =>
@@ -170,7 +170,7 @@ namespace Belsavio.Pages.Valiant
                 // captured story paths keep the stored skin id.
                 GroupModel.SelectedValiantSkinTemplateId = default(int?);
                 GroupModel.ValiantSelectionViewPosition = default(float?);
-            }, to: 103));
+            }, to: ValiantVisualState.ValiantStorySelection));
 
             // 変更方法を見る場合
             tran.Add(Transition.Item(page.AwaitValiantSelectionButton, () =>
@@ -181,7 +181,7 @@ namespace Belsavio.Pages.Valiant
                 // タブにメインをセットする
                 GroupModel.SelectedStoryGroupType = ValiantFriendshipPointStoryGroupType.First;
                 GroupModel.ValiantSelectionViewPosition = default(float?);
-            }, to: 3));
+            }, to: ValiantVisualState.ValiantSelection));
 
             // 装備スロットが選択された場合 装備画面を開く
             tran.Add(Transition.Item(page.AwaitEquipmentSlotSelected, 
@@ -196,7 +196,7 @@ namespace Belsavio.Pages.Valiant
             // on the matching screen.
             tran.Add(Transition.Item(page.AwaitHeroStatusChanged, () => new TransitionKey("Valiant")));
 
-            tran.Add(Transition.Item(page.AwaitSkinSelection, () => 11));
+            tran.Add(Transition.Item(page.AwaitSkinSelection, () => ValiantVisualState.ValiantSkinSelection));
 
             // 累積装備のシンボル選択かスワップを開くとき
             tran.Add(Transition.Item(page.AwaitEquipmentSuiteSymbolSelection, (ValiantEquipmentSuiteMenuResult result) =>
@@ -204,14 +204,14 @@ namespace Belsavio.Pages.Valiant
                 GroupModel.SelectedEquipmentSuiteId = result.SuiteId;
                 // Only Symbol and Swap open a page. Any other result type returns None. The
                 // suite id is stored first so that states 12 and 13 can read it.
-                if (result.Type == ValiantEquipmentSuiteMenuResult.ResultType.Symbol) return new TransitionKey(12);
-                if (result.Type == ValiantEquipmentSuiteMenuResult.ResultType.Swap) return new TransitionKey(13);
+                if (result.Type == ValiantEquipmentSuiteMenuResult.ResultType.Symbol) return new TransitionKey(ValiantVisualState.ValiantEquipmentSuiteSymbolSelection);
+                if (result.Type == ValiantEquipmentSuiteMenuResult.ResultType.Swap) return new TransitionKey(ValiantVisualState.ValiantEquipmentSuiteSwap);
                 return TransitionKey.None;
             }));
             
             // ストーリーを開く場合
-            tran.Add(Transition.Item(page.AwaitCurrentValaintStorySelection, () => 6));
-            tran.Add(Transition.Item(page.AwaitCurrentValaintStorySelection, () => 6));
+            tran.Add(Transition.Item(page.AwaitCurrentValaintStorySelection, () => ValiantVisualState.ValiantFriendshipPointStory));
+            tran.Add(Transition.Item(page.AwaitCurrentValaintStorySelection, () => ValiantVisualState.ValiantFriendshipPointStory));
 
             return tran;
         }
@@ -222,7 +222,7 @@ namespace Belsavio.Pages.Valiant
             
             // The skill tree returns to the detail state directly instead of going back a page.
             // This also applies when it was the opening state.
-            tran.Add(Transition.Item(page.AwaitReturn, () => 1));
+            tran.Add(Transition.Item(page.AwaitReturn, () => ValiantVisualState.Valiant));
 
             return tran;
         }
@@ -239,7 +239,7 @@ namespace Belsavio.Pages.Valiant
                 // ストーリーから詳細に戻るときはスキンもクリアする
                 if (GroupModel.SelectionMode == ValiantSelectionMode.Story)
                     GroupModel.SelectedValiantSkinTemplateId = default(int?);
-            }, GroupModel.SelectionMode == ValiantSelectionMode.Story ? 6 : 7));
+            }, GroupModel.SelectionMode == ValiantSelectionMode.Story ? ValiantVisualState.ValiantFriendshipPointStory : ValiantVisualState.ValiantConfirmation));
             
             // ショップに遷移
             tran.Add(Transition.Item(page.AwaitValiantShopClick,
@@ -255,7 +255,7 @@ namespace Belsavio.Pages.Valiant
         {
             var tran = new Transition();
             
-            tran.Add(Transition.Item(page.AwaitReturn, () => 0));
+            tran.Add(Transition.Item(page.AwaitReturn, () => ValiantVisualState.Close));
 
             return tran;
         }
@@ -279,7 +279,7 @@ namespace Belsavio.Pages.Valiant
 
             // SelectionMode is set to Story before entering state 111, so that the list that
             // follows keeps story behaviour.
-            tran.Add(Transition.Item(page.AwaitSelectSkin, () => GroupModel.SelectionMode = ValiantSelectionMode.Story, to: 111));
+            tran.Add(Transition.Item(page.AwaitSelectSkin, () => GroupModel.SelectionMode = ValiantSelectionMode.Story, to: ValiantVisualState.ValiantSkinStorySelection));
             
             return tran;
         }
@@ -290,7 +290,7 @@ namespace Belsavio.Pages.Valiant
 
             // If the movie is requested, the summon movie state runs first. Otherwise the flow
             // returns straight to the detail screen.
-            tran.Add(Transition.Item(page.AwaitSelect, (bool playMovie) => playMovie ? 8 : 1));
+            tran.Add(Transition.Item(page.AwaitSelect, (bool playMovie) => playMovie ? ValiantVisualState.ValiantSummon : ValiantVisualState.Valiant));
 
             tran.Add(Transition.Item(page.AwaitReturn, () => TransitionKey.PageBack));
 
@@ -321,7 +321,7 @@ namespace Belsavio.Pages.Valiant
                     GroupModel.SelectionMode = ValiantSelectionMode.Change;
                     GroupModel.SelectedStoryGroupType = ValiantFriendshipPointStoryGroupType.First;
                     GroupModel.ValiantSelectionViewPosition = default(float?);
-                }, to: 3));
+                }, to: ValiantVisualState.ValiantSelection));
                 
             // 主人公のストーリーへ
             tran.Add(Transition.Item(page.AwaitStoryButtonAsync, () =>
@@ -331,7 +331,7 @@ namespace Belsavio.Pages.Valiant
                 GroupModel.SelectionMode = ValiantSelectionMode.Story;
                 GroupModel.SelectedStoryGroupType = ValiantFriendshipPointStoryGroupType.First;
                 GroupModel.ValiantSelectionViewPosition = default(float?);
-                }, to: 103));
+                }, to: ValiantVisualState.ValiantStorySelection));
 
             return tran;
         }
@@ -353,7 +353,7 @@ namespace Belsavio.Pages.Valiant
                 GroupModel.SelectionMode = ValiantSelectionMode.Story;
                 GroupModel.SelectedStoryGroupType = ValiantFriendshipPointStoryGroupType.First;
                 GroupModel.ValiantSelectionViewPosition = default(float?);
-            }, to: 103));
+            }, to: ValiantVisualState.ValiantStorySelection));
 
             return tran;
         }
