@@ -62,21 +62,21 @@ namespace Belsavio.Pages.Operation
 		Transition OperationListTransition(OperationListPage page)
 		{
 			var transition = new Transition();
-			transition.Add(Transition.Item(c => page.AwaitRunToEnd(c), () => 0));
+			transition.Add(Transition.Item(c => page.AwaitRunToEnd(c), () => OperationVisualState.Close));
 			return transition;
 		}
 
 		Transition OperationCancelationTransition(OperationCancelationPage page)
 		{
 			var transition = new Transition();
-			transition.Add(Transition.Item(c => page.AwaitRunToEnd(c), () => 0));
+			transition.Add(Transition.Item(c => page.AwaitRunToEnd(c), () => OperationVisualState.Close));
 			return transition;
 		}
 
 		Transition OperationDetailTransition(OperationDetailPage page)
 		{
 			var transition = new Transition();
-			transition.Add(Transition.Item(c => page.AwaitRunToEnd(c), () => 0));
+			transition.Add(Transition.Item(c => page.AwaitRunToEnd(c), () => OperationVisualState.Close));
 			return transition;
 		}
 	}
