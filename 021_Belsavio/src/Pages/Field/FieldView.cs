@@ -169,8 +169,7 @@ namespace Belsavio.Pages.Field
 
 		private static Font InstantiateFont(Font originalFont)
 		{
-			var result = Font.CreateDynamicFontFromOSFont(originalFont.name, originalFont.fontSize);
-			return result;
+			return Font.CreateDynamicFontFromOSFont(originalFont.name, originalFont.fontSize);
 		}
 
 		private FieldCellContentCache GetOrCreateFieldCellContentCache(FieldViewModel data)

@@ -147,8 +147,7 @@ namespace Belsavio.Pages.Field
             if (_marchContainer == null || !_marchContainer.activeInHierarchy)
             {
                 // 明示的なタスク破棄はこれしかない
-                var result = Task.FromException<MarchAnimationCache>(new TaskCanceledException());
-                return result;
+                return Task.FromException<MarchAnimationCache>(new TaskCanceledException());
             }
 
             return ImageExtensions.CreateFieldMarchPrefabAsync(_marchContainer, _parent.GetAssetManager(), animationId, ct)

@@ -297,8 +297,7 @@ namespace Belsavio.Pages.Soldier
 		{
 			// The count comes from the slider rather than model.Quantity, so the slider must
 			// already hold the confirmed value when the dialog closes.
-			var result = new SoldierCreationDialogModel.SoldierCreateResult(type, model.Creation.New((long)this._quantitySlider.value));
-			return result;
+			return new SoldierCreationDialogModel.SoldierCreateResult(type, model.Creation.New((long)this._quantitySlider.value));
 		}
 
 		private Task CreationAsync(SoldierCreationDialogModel model, SoldierCreationDialogModel.SoldierCreateResult.MenuType type)
