@@ -20,7 +20,7 @@ namespace Belsavio.Pages.March {
 
     private Fraction<long> _soldierQuantity;
     private int _payload;
-    private TimeSpan _requierdTime;
+    private TimeSpan _requiredTime;
     private IList _heroAndSoldiers;
 
     public MarchPageModel(GameModel game, FieldDetail destination, MarchType type) {
@@ -54,8 +54,8 @@ namespace Belsavio.Pages.March {
     }
 
     public TimeSpan RequierdTime {
-      get { return _requierdTime; }
-      private set { SetProperty(ref _requierdTime, value); }
+      get { return _requiredTime; }
+      private set { SetProperty(ref _requiredTime, value); }
     }
 
     public IList HeroAndSoldiers {

@@ -39,7 +39,7 @@ namespace Belsavio.Pages.Others {
 		Belsavio.Models.OptionModel _model;
 
     OthersGameOptionPlayingContentModel _playing;
-    OthersGameOptionEnvironmentContentModel _enviroment;
+    OthersGameOptionEnvironmentContentModel _environment;
 		OthersGameOptionNotificationContentModel _notification;
 		OthersGameOptionGeneralContentModel _general;
 
@@ -47,7 +47,7 @@ namespace Belsavio.Pages.Others {
 			this.GroupModel = groupModel;
 			this._model = this.GroupModel.OptionModel;
       _playing = new OthersGameOptionPlayingContentModel( this._model );
-      _enviroment = new OthersGameOptionEnvironmentContentModel( this._model );
+      _environment = new OthersGameOptionEnvironmentContentModel( this._model );
 			_notification = new OthersGameOptionNotificationContentModel( this._model );
 			_general = new OthersGameOptionGeneralContentModel( this._model );
 		}
@@ -84,7 +84,7 @@ namespace Belsavio.Pages.Others {
 					this.Contents = new[] { this._playing };
 					break;
 				case GameOptionTabType.Environment:
-					this.Contents = new[] { this._enviroment };
+					this.Contents = new[] { this._environment };
 					break;
 				case GameOptionTabType.Notification:
 					this.Contents = new[] { this._notification };

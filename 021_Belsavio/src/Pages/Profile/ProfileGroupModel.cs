@@ -16,7 +16,7 @@ namespace Belsavio.Pages.Profile
 	public class ProfileGroupModel
 	{
 		private GameModel _game;
-		private IEnumerable<Icon> _avalilableIcons;
+		private IEnumerable<Icon> _availableIcons;
 
 		public ProfileGroupModel(GameModel game)
 		{
@@ -62,16 +62,16 @@ namespace Belsavio.Pages.Profile
 		/// </summary>
 		public Task<IEnumerable<Icon>> GetAvailableUserIconsAsync(CancellationToken ct)
 		{
-			if (_avalilableIcons != null)
+			if (_availableIcons != null)
 			{
-				return Task.FromResult(_avalilableIcons);
+				return Task.FromResult(_availableIcons);
 			}
 
 			return ProfileModel
 				.GetAvailableUserIconsAsync()
 				.OnSuccess(t =>
 				{
-					_avalilableIcons = t;
+					_availableIcons = t;
 					return t;
 				});
 		}

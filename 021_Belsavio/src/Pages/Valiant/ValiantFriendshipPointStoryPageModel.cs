@@ -40,7 +40,7 @@ namespace Belsavio.Pages.Valiant
         /// <summary>
         /// ストーリー コレクション。
         /// </summary>
-        private Dictionary<int, DataModels.Drama> _storyCashe = new Dictionary<int, DataModels.Drama>();
+        private Dictionary<int, DataModels.Drama> _storyCache = new Dictionary<int, DataModels.Drama>();
 
         /// <summary>
         /// 通知用データ。
@@ -200,9 +200,9 @@ namespace Belsavio.Pages.Valiant
         {
             // A story already played in this page is replayed from the cache without opening a
             // server channel, so no reward or outline update happens on replays.
-            if (_storyCashe.ContainsKey(id))
+            if (_storyCache.ContainsKey(id))
             {
-                yield return onDrama(_storyCashe[id], true, isVoiceEnabled, ct);
+                yield return onDrama(_storyCache[id], true, isVoiceEnabled, ct);
                 yield break;
             }
 
@@ -247,7 +247,7 @@ namespace Belsavio.Pages.Valiant
         {
             // Cached before playing so a later call with the same id skips the server; the entry
             // lives as long as this page model.
-            _storyCashe[id] = drama;
+            _storyCache[id] = drama;
             return onDrama(drama, true, isVoiceEnabled, ct);
         }
 
