@@ -74,17 +74,17 @@ namespace Belsavio.Pages.Smithy
 		public void Update()
 		{
 			// SelectedBodyPart is treated as flags, so one condition can select several parts.
-			var e1 = this._groupModel.EquipmentCreationRecipeMasters.Where(m => this.Condition.SelectedBodyPart.HasFlag(m.Part)).ToArray();
+			var recipes = this._groupModel.EquipmentCreationRecipeMasters.Where(m => this.Condition.SelectedBodyPart.HasFlag(m.Part)).ToArray();
 			var comparer = this._model.CraftEquipmentComparers[this._model.GetEquipmentSortedType(this.CurrentSort)];
 			// Abilities are read at level 1 for filtering, whatever the crafted grade.
-			var abilities = e1.ToDictionary(e => e.Id, e => new IndexedDictionary(e.EquipmentMaster.GetAbilities(1)));
+			var abilities = recipes.ToDictionary(e => e.Id, e => new IndexedDictionary(e.EquipmentMaster.GetAbilities(1)));
 
-			var e2 =
-				from e in e1
+			var craftInfos =
+				from e in recipes
 				where Condition.SelectedAbilities.Any(x => abilities[e.Id].Get(x.Code) != 0)
 				select this._model.CreateCraftEquipmentInfo(e.Id, null, _galleryEquipmentItems.Contains(e.EquipmentMasterId));
 
-			this.ContentModels = e2
+			this.ContentModels = craftInfos
 				.OrderBy(e => e.Recipe, comparer)
 				.ToEquipmentSelectionContentModels()
 				.ToArray();

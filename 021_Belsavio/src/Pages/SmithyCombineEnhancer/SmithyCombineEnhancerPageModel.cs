@@ -151,21 +151,21 @@ namespace Belsavio.Pages.SmithyCombineEnhancer
         public void Invalidate(int enhancerId)
         {
             CombinationInfo = _smithy.Stackables.GetEnhancerOrDummy(enhancerId).GetCombineInfo(IsEquiped);
-            var enh1 = CombinationInfo.BaseItem;
+            var baseEnhancer = CombinationInfo.BaseItem;
             // When the item cannot combine, the result slot stays null and its content model shows
             // the empty state.
-            var enh2 = CombinationInfo.CanCombine ? _smithy.Stackables.GetEnhancerOrDummy(CombinationInfo.CombinedItem.Id) : null;
-            var cm1 = new SmithyCombineEnhancerContentModel(enh1, true);
-            var cm2 = new SmithyCombineEnhancerContentModel(enh2, false);
-            ContentModels = new[] { cm1, cm2 };
+            var combinedEnhancer = CombinationInfo.CanCombine ? _smithy.Stackables.GetEnhancerOrDummy(CombinationInfo.CombinedItem.Id) : null;
+            var baseContentModel = new SmithyCombineEnhancerContentModel(baseEnhancer, true);
+            var combinedContentModel = new SmithyCombineEnhancerContentModel(combinedEnhancer, false);
+            ContentModels = new[] { baseContentModel, combinedContentModel };
 
             // With a result item, the stat codes come from both items added together, so a stat
             // present on only one side still gets a row; otherwise only the base item's stats are
             // listed.
-            var keysMaster = enh2 != null ? enh1.Abilities + enh2.Abilities : enh1.Abilities;
+            var keysMaster = combinedEnhancer != null ? baseEnhancer.Abilities + combinedEnhancer.Abilities : baseEnhancer.Abilities;
             IEnumerable<AbilityCode> viewCode = keysMaster.Keys;
 
-            Abilities = ToAbilityContentModels(enh1, enh2, viewCode);
+            Abilities = ToAbilityContentModels(baseEnhancer, combinedEnhancer, viewCode);
 
             // Built after the content models and stat rows, from the same CombinationInfo.
             RequiredContentModels = CombinationInfo.CreateRequiredContentModels(false).ToArray();
