@@ -155,18 +155,18 @@ namespace Belsavio.Pages.Alliance
         {
             set
             {
-                bool flag = false;
+                bool anyShown = false;
                 foreach (KeyValuePair<int, string> item in this._menuTable)
                 {
                     AllianceAuthorityType type = (AllianceAuthorityType)item.Key;
                     CommonButton button = this.GetButton(type);
                     // For example, a value holding only Entry and Withdrawal shows the rank and
                     // kick buttons and clears the message.
-                    bool flag2 = AllianceAuthorityTypeExtensions.HasFlag(value, type);
-                    button.gameObject.SetActive(flag2);
-                    flag |= flag2;
+                    bool isShown = AllianceAuthorityTypeExtensions.HasFlag(value, type);
+                    button.gameObject.SetActive(isShown);
+                    anyShown |= isShown;
                 }
-                this._messageText.text = (flag ? string.Empty : ScriptLocalization.TermDefinition.NotAuthority);
+                this._messageText.text = (anyShown ? string.Empty : ScriptLocalization.TermDefinition.NotAuthority);
             }
         }
 

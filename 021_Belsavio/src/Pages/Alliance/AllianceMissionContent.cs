@@ -134,10 +134,10 @@ namespace Belsavio.Pages.Alliance
 		/// </summary>
 		private void SetRarity(int value)
 		{
-			var num = value.ToZeroPadding(2);
-			BackgroundImage.SetSprite((_sprites), $"Background_{num}");
-			HeaderImage.SetSprite((_sprites), $"Header_{num}");
-			SymbolImage.SetSprite((_sprites), $"Symbol_{num}", true);
+			var paddedRarity = value.ToZeroPadding(2);
+			BackgroundImage.SetSprite((_sprites), $"Background_{paddedRarity}");
+			HeaderImage.SetSprite((_sprites), $"Header_{paddedRarity}");
+			SymbolImage.SetSprite((_sprites), $"Symbol_{paddedRarity}", true);
 		}
 
 		private void SetIsCompleted(bool value)

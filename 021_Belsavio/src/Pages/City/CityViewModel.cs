@@ -247,10 +247,10 @@ namespace Belsavio.Pages.City
 		private int GetCitizenCount()
 		{
 			int grade = CityModel.Stronghold.Item.Grade;
-			int num = CityModel.GetBuildings().Count();
+			int buildingCount = CityModel.GetBuildings().Count();
 			// At least 1 and never more than the stronghold grade. For example, grade 3 with 9
 			// buildings gives min(3, 4) = 3, and grade 5 with 0 buildings gives 1.
-			return Math.Min(grade, Math.Max(num / 2, 1));
+			return Math.Min(grade, Math.Max(buildingCount / 2, 1));
 		}
 
 		public SideMenuViewModel SideMenuModel { get; private set; }

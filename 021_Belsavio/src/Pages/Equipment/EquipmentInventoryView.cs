@@ -186,8 +186,8 @@ namespace Belsavio.Pages.Equipment
         {
             // IndexOf returns -1 for a part missing from BodyTabIndex, and the indexer then
             // throws. The part must also map to an index below the toggle count.
-            int num = Array.IndexOf(ViewConstants.BodyTabIndex, part);
-            return _tabToggles[num];
+            int tabIndex = Array.IndexOf(ViewConstants.BodyTabIndex, part);
+            return _tabToggles[tabIndex];
         }
 
         private void ChangeTab(BodyPart type, bool isOn)

@@ -106,8 +106,8 @@ namespace Belsavio.Pages.Event
         {
             if (GroupModel.SelectedInstanceEventId.HasValue)
             {
-                int num = GroupModel.SelectedInstanceEventId.Value;
-                yield return (object) EventModel.GetRankingEventDetailAsync(num, ct).OnSuccess<GetRankingEventDetailResponse>((Action<GetRankingEventDetailResponse>) (r => setResult((IRankingEventDetail) r.Detail)));
+                int instanceEventId = GroupModel.SelectedInstanceEventId.Value;
+                yield return (object) EventModel.GetRankingEventDetailAsync(instanceEventId, ct).OnSuccess<GetRankingEventDetailResponse>((Action<GetRankingEventDetailResponse>) (r => setResult((IRankingEventDetail) r.Detail)));
             }
             else if (GroupModel.SelectedRankingEventPlanInfo != null)
             {
@@ -125,13 +125,13 @@ namespace Belsavio.Pages.Event
         private IEnumerable<EventDetailContentModelBase> ToContents(IRankingEventDetail detail)
         {
             yield return (EventDetailContentModelBase) this;
-            RankingEventRankRecordType rewordType = this.Detail.Outline.RecordType;
+            RankingEventRankRecordType recordType = this.Detail.Outline.RecordType;
             yield return (EventDetailContentModelBase) new EventDetailSummaryContentModel(detail, this.IsAnnouncementMode);
             // TimeAttack events show no description block.
-            if (rewordType != RankingEventRankRecordType.TimeAttack)
+            if (recordType != RankingEventRankRecordType.TimeAttack)
                 yield return (EventDetailContentModelBase) new EventDetailDescriptionContentModel(detail);
             // Both reward lists come from GetAvailableEventInfo of the same detail.
-            yield return (EventDetailContentModelBase) new EventDetailPointRewardContentModel(detail.GetAvailableEventInfo().PointRewards, rewordType, true);
+            yield return (EventDetailContentModelBase) new EventDetailPointRewardContentModel(detail.GetAvailableEventInfo().PointRewards, recordType, true);
             yield return (EventDetailContentModelBase) new EventDetailRankingRewardContentModel(detail.GetAvailableEventInfo().RankingRewards, true);
         }
     }

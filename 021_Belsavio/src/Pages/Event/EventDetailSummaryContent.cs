@@ -112,10 +112,10 @@ namespace Belsavio.Pages.Event
 		{
 			if (source == null || this == null) return;
 
-			var oldData = source as EventDetailSummaryContentModel;
-			if (oldData == null) throw new InvalidCastException(source.GetType() + " can't cast Belsavio.Pages.Event.EventDetailSummaryContentModel");
+			var viewModel = source as EventDetailSummaryContentModel;
+			if (viewModel == null) throw new InvalidCastException(source.GetType() + " can't cast Belsavio.Pages.Event.EventDetailSummaryContentModel");
 			base.SetData(source);
-			SetData(oldData);
+			SetData(viewModel);
 		}
 		/// <summary>
 		/// Order matters: OnDataInitialized runs last so that announcement-mode hiding overrides

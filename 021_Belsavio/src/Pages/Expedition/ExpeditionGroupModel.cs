@@ -222,8 +222,8 @@ namespace Belsavio.Pages.Expedition
 		public JobContentModel RelatedJob { get { return _relatedJob.Item; } }
 		public Drama[] ReceiveReportDramas { get { return GroupModel.Model.SmallMasterExpedition.ReceiveReportDramaMaster.Dramas; } }
 
-		Subject<ExpeditionResult> _recieved = new Subject<ExpeditionResult>();
-		public IObservable<ExpeditionResult> Received { get { return _recieved; } }
+		Subject<ExpeditionResult> _received = new Subject<ExpeditionResult>();
+		public IObservable<ExpeditionResult> Received { get { return _received; } }
 
 		public Task LoadAsync()
 		{
@@ -242,7 +242,7 @@ namespace Belsavio.Pages.Expedition
 			// expeditions.
 			if (t.Result.Result != null)
 			{
-				_recieved.OnNext(t.Result.Result);
+				_received.OnNext(t.Result.Result);
 			}
 		}
 
