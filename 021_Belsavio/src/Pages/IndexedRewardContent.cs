@@ -64,10 +64,9 @@ namespace Belsavio.Pages
 
 		void SetRewardPlan(RewardPlan value)
 		{
-			var rewardPlan = value;
-			_iconImage.SetRewardIconAsync(this.GetAssetManager(), rewardPlan);
-			_labelText.text = rewardPlan.GetDisplayName();
-			_valueText.text = rewardPlan.Quantity.ToSeparateString();
+			_iconImage.SetRewardIconAsync(this.GetAssetManager(), value);
+			_labelText.text = value.GetDisplayName();
+			_valueText.text = value.Quantity.ToSeparateString();
 		}
 
 		void SetIndex(int value)

@@ -62,8 +62,7 @@ namespace Belsavio.Pages.Alliance
             {
                 // Important posts come first. Within each group, posts are ordered newest first by
                 // LastUpdatedDate.
-                var array = items.OrderByDescending(x => x.IsImportant).ThenByDescending(x => x.LastUpdatedDate.Ticks).ToArray();
-                ContentModels = array;
+                ContentModels = items.OrderByDescending(x => x.IsImportant).ThenByDescending(x => x.LastUpdatedDate.Ticks).ToArray();
                 // The cached count on the group model is the number of items fetched, not the
                 // number displayed.
                 GroupModel.AllianceBoardItemCountCache = items.Count();

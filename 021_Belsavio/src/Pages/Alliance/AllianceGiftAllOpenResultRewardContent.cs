@@ -55,11 +55,10 @@ namespace Belsavio.Pages.Alliance
 
         private void SetRewardPlan(RewardPlan value)
         {
-            var rewardPlan = value;
             // RewardPlan is dereferenced without a check, so a model with a null RewardPlan throws
             // here.
-            _labelText.text = rewardPlan.GetDisplayName();
-            _valueText.text = rewardPlan.Quantity.ToSeparateString();
+            _labelText.text = value.GetDisplayName();
+            _valueText.text = value.Quantity.ToSeparateString();
         }
 
         private void SetIndex(int value)

@@ -59,11 +59,8 @@ namespace Belsavio.Pages.Alliance
             // 選択イベント
             this._contentListView.ItemClicked.Subscribe<AllianceMemberContentModel>(vm =>
             {
-                // 選択されたメンバーを取得
-                var x = vm;
-
                 // 行動選択ダイアログを表示する
-                this.ShowAllianceMemberMenuDialog(x.User.User).FireAndForget();
+                this.ShowAllianceMemberMenuDialog(vm.User.User).FireAndForget();
             });
         }
 

@@ -286,12 +286,11 @@ namespace Belsavio.Pages.City
                 tLoadBackground.Result.Create(this._cityGroundRoot);
                 this._groundImages = this._cityGroundRoot.GetComponentsInChildren<UnityEngine.UI.Image>();
                 var objectContents = this._cityGroundRoot.GetComponentsInChildren<CityObjectContent>();
-                CityObjectContent[] array = objectContents;
                 // City objects found inside the ground prefab are moved under the objects root.
                 // The ground images stay behind, and WarState tints only those.
-                for (int lPos = 0; lPos < array.Length; lPos++)
+                for (int lPos = 0; lPos < objectContents.Length; lPos++)
                 {
-                    var content = array[lPos];
+                    var content = objectContents[lPos];
                     content.transform.SetParent(this._cityObjectsRoot.transform);
                 }
                 this._groundInitialized = true;

@@ -234,14 +234,12 @@ namespace Belsavio.Pages.City
 				// differs from the last one set, because re-firing would restart the animation.
 				AnimationTriggerType value = ((!(dir.y > 0f)) ? AnimationTriggerType.Down : AnimationTriggerType.Up);
 				AnimationTriggerType value2 = ((!(dir.x < 0f)) ? AnimationTriggerType.Right : AnimationTriggerType.Left);
-				AnimationTriggerType? verticalTrigger = _verticalTrigger;
-				if (verticalTrigger != value || !_verticalTrigger.HasValue)
+				if (_verticalTrigger != value || !_verticalTrigger.HasValue)
 				{
 					_verticalTrigger = value;
 					_animator.SetTrigger(value.ToString());
 				}
-				AnimationTriggerType? horizontalTrigger = _horizontalTrigger;
-				if (horizontalTrigger != value2 || !_horizontalTrigger.HasValue)
+				if (_horizontalTrigger != value2 || !_horizontalTrigger.HasValue)
 				{
 					_horizontalTrigger = value2;
 					_animator.SetTrigger(value2.ToString());

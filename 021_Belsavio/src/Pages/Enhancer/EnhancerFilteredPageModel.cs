@@ -75,10 +75,9 @@ namespace Belsavio.Pages.Enhancer
             // The sort type's integer value indexes the comparer table, so the enum order and the
             // table order must match.
             var comparer = ItemSortHelper.EnhancerComparerTable[(int) CurrentSort.EnhancerSortType];
-            bool isAlwaysShowQuantity = _isAlwaysShowQuantity;
             // Filtering comes before the sort so only matching enhancers are ordered; an empty
             // result leaves an empty array, not null.
-            Enhancers = enhancers.Filter(Condition.SelectedAbilities).ToContentModels(QuantityDisplayMode.Hidden, isAlwaysShowQuantity: isAlwaysShowQuantity).OrderBy(e => e.Enhancer, comparer).ToArray();
+            Enhancers = enhancers.Filter(Condition.SelectedAbilities).ToContentModels(QuantityDisplayMode.Hidden, isAlwaysShowQuantity: _isAlwaysShowQuantity).OrderBy(e => e.Enhancer, comparer).ToArray();
             // ContentListText depends on Enhancers, so the view is told to re-read it after each
             // rebuild.
             OnPropertyChanged("ContentListText");

@@ -85,8 +85,7 @@ namespace Belsavio.Pages.Event
             Period = new Period(outline.StartDate, outline.EndDate);
             // One marker per required progress value, in the same order. For example, [100, 300,
             // 500] gives three markers.
-            float[] array = outline.RequiredProgressValue.ToArray();
-            EventPointMarkerContentModels = ToContentModels(array).ToArray();
+            EventPointMarkerContentModels = ToContentModels(outline.RequiredProgressValue.ToArray()).ToArray();
         }
 
         public Period Period { get; private set; }
