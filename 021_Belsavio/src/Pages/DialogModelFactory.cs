@@ -825,9 +825,9 @@ namespace Belsavio.Pages
             return new ChargeCoinShopRecommendItemDialogModel(this.Game, ignoreSalesPeriod);
         }
 
-        public ChatMessageMenuDialogModel CreateChatMessageMenu(ChatModel chat, FieldModel field, ChatContent content, bool isTransratorEnabled)
+        public ChatMessageMenuDialogModel CreateChatMessageMenu(ChatModel chat, FieldModel field, ChatContent content, bool isTranslatorEnabled)
         {
-            return new ChatMessageMenuDialogModel(chat, field, content, isTransratorEnabled);
+            return new ChatMessageMenuDialogModel(chat, field, content, isTranslatorEnabled);
         }
 
         public ColosseumRankingEventDetailDialogModel CreateColosseumRankingEventDetail(ColosseumRankingEventOutline outline)
@@ -1052,9 +1052,9 @@ namespace Belsavio.Pages
             return new TroopsSkinDetailDialogModel(master);
         }
 
-        public TermsOfServiceDialogModel CreateTermsOfService(string discription, string termsOfServiceUrl)
+        public TermsOfServiceDialogModel CreateTermsOfService(string description, string termsOfServiceUrl)
         {
-            return new TermsOfServiceDialogModel(discription, termsOfServiceUrl);
+            return new TermsOfServiceDialogModel(description, termsOfServiceUrl);
         }
 
         public ValiantLevelupConfirmDialogModel CreateValiantLevelupConfirm(int prevLevel, AbilityLearningRepository abilityLearning)

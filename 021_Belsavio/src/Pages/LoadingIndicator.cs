@@ -265,7 +265,7 @@ namespace Belsavio.Pages
 		/// </summary>
 		private class ProgressContent
 		{
-			private List<Mediator> _syncProgressHanders = new List<Mediator>();
+			private List<Mediator> _syncProgressHandlers = new List<Mediator>();
 			private Slider _target;
 			
 			public ProgressContent(Slider target)
@@ -278,11 +278,11 @@ namespace Belsavio.Pages
 			{
 				var handler = new Mediator(progressUpdated, Update, x =>
 				{
-					_syncProgressHanders.Remove(x);
+					_syncProgressHandlers.Remove(x);
 					Update();
 				});
 				
-				_syncProgressHanders.Add(handler);
+				_syncProgressHandlers.Add(handler);
 				Update();
 
                 return handler;
@@ -292,7 +292,7 @@ namespace Belsavio.Pages
 			{
 				// Each progress value is assumed to be a 0..1 fraction. Example: values 0.2 and
 				// 0.6 give 0.4.
-				var aggregator = _syncProgressHanders.Aggregate(new Aggregator(), (f, x) => f.Aggregate(x.Progress));
+				var aggregator = _syncProgressHandlers.Aggregate(new Aggregator(), (f, x) => f.Aggregate(x.Progress));
 				Update(aggregator);
 			}
 

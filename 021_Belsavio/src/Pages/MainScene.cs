@@ -516,9 +516,9 @@ namespace Belsavio.Pages
 			// with a 100 header and a 150 footer gives a 1670 high area centred at y = -100 - 835
 			// = -935, measured from the top-centre anchor.
 			float heightGameArea = rectPage.sizeDelta.y - (rectHeader.sizeDelta.y + rectFooter.sizeDelta.y);
-			float poxYGameArea = -rectHeader.sizeDelta.y - (heightGameArea / 2f);
+			float posYGameArea = -rectHeader.sizeDelta.y - (heightGameArea / 2f);
 			rectDramaArea.sizeDelta = new Vector2(rectPage.sizeDelta.x, heightGameArea);
-			rectDramaArea.anchoredPosition = new Vector3(0, poxYGameArea, 0);
+			rectDramaArea.anchoredPosition = new Vector3(0, posYGameArea, 0);
 			// Anchor and offset both use the top centre, so the negative y is measured down from
 			// the upper edge.
 			rectDramaArea.anchorMin = new Vector2(0.5f, 1f);

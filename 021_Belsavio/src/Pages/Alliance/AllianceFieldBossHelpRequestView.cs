@@ -177,8 +177,8 @@ namespace Belsavio.Pages.Alliance
             // Distance is measured from the boss's actual position to the viewer's city, not to
             // the requester.
             Distance = PositionIndex.GetDistance(fieldBossHelp.FieldBoss.ActualPosition, (PositionIndex)cityPosition);
-            var helpObj = fieldBossHelp.FieldBoss;
-            var fieldBoss = helpObj.FieldBoss;
+            var fieldDetailBoss = fieldBossHelp.FieldBoss;
+            var fieldBoss = fieldDetailBoss.FieldBoss;
             var fieldBossMaster = fieldBoss.FieldBossMaster;
             FieldBossImageId = fieldBossMaster.ImageId;
             FieldBossName = fieldBossMaster.Name;

@@ -103,8 +103,8 @@ namespace Belsavio.Pages.ChargeCoinShop
 			}
 
 			// Abilities are computed once here and not recalculated by Refresh.
-			var abiliies = this.GetValiantTemplateAbilities();
-			AbilityContentModels = abiliies.Select(x => new ChargeCoinShopHeroAbilityContentModel(x)).ToArray();
+			var abilities = this.GetValiantTemplateAbilities();
+			AbilityContentModels = abilities.Select(x => new ChargeCoinShopHeroAbilityContentModel(x)).ToArray();
 
 			// Must run after the skin and template fields are set, because unlock state, thumbnail
 			// and core abilities all read them.

@@ -75,10 +75,10 @@ namespace Belsavio.Pages.City
 			// locked branch assigns it.
 			if (isLock)
 			{
-				var requirment = I2.Loc.ScriptLocalization.TermDefinition_CityBuildingCreationContentModel.AbleToBuildAfterLevelFormat;
+				var requirementFormat = I2.Loc.ScriptLocalization.TermDefinition_CityBuildingCreationContentModel.AbleToBuildAfterLevelFormat;
 				// One line per building requirement, each formatted from the localized pattern
 				// with the building name and grade.
-				Requirement = String.Join("\n", requirements.Select(x => String.Format(requirment, x.Name, x.Grade)).ToArray());
+				Requirement = String.Join("\n", requirements.Select(x => String.Format(requirementFormat, x.Name, x.Grade)).ToArray());
 			}
 		}
 

@@ -232,17 +232,17 @@ namespace Belsavio.Pages.City
 			{
 				// One vertical and one horizontal trigger are chosen. Each fires only when it
 				// differs from the last one set, because re-firing would restart the animation.
-				AnimationTriggerType value = ((!(dir.y > 0f)) ? AnimationTriggerType.Down : AnimationTriggerType.Up);
-				AnimationTriggerType value2 = ((!(dir.x < 0f)) ? AnimationTriggerType.Right : AnimationTriggerType.Left);
-				if (_verticalTrigger != value || !_verticalTrigger.HasValue)
+				AnimationTriggerType vertical = ((!(dir.y > 0f)) ? AnimationTriggerType.Down : AnimationTriggerType.Up);
+				AnimationTriggerType horizontal = ((!(dir.x < 0f)) ? AnimationTriggerType.Right : AnimationTriggerType.Left);
+				if (_verticalTrigger != vertical || !_verticalTrigger.HasValue)
 				{
-					_verticalTrigger = value;
-					_animator.SetTrigger(value.ToString());
+					_verticalTrigger = vertical;
+					_animator.SetTrigger(vertical.ToString());
 				}
-				if (_horizontalTrigger != value2 || !_horizontalTrigger.HasValue)
+				if (_horizontalTrigger != horizontal || !_horizontalTrigger.HasValue)
 				{
-					_horizontalTrigger = value2;
-					_animator.SetTrigger(value2.ToString());
+					_horizontalTrigger = horizontal;
+					_animator.SetTrigger(horizontal.ToString());
 				}
 			}
 		}

@@ -207,7 +207,7 @@ namespace Belsavio.Pages.Enhancer
 
         private void OnAdded()
         {
-            var en = Enhancer;
+            var enhancer = Enhancer;
             var message = string.Empty;
             // Equipment is null when the screen was opened without a target, so the prefix naming
             // the equipment is left out.
@@ -215,7 +215,7 @@ namespace Belsavio.Pages.Enhancer
             {
                 message += string.Format(ScriptLocalization.TermDefinition.UponFormat, ViewModel.Equipment.Name);
             }
-            message += string.Format(ScriptLocalization.TermDefinition.ConfirmationAddEnhancerFormat, en.Name);
+            message += string.Format(ScriptLocalization.TermDefinition.ConfirmationAddEnhancerFormat, enhancer.Name);
             DialogGroup group = this.GetDialogGroup();
             // Sound and the add signal happen only on a confirmed dialog; cancelling leaves the
             // awaiting task pending.

@@ -109,8 +109,8 @@ namespace Belsavio.Pages.Equipment
         public void Invalidate(BodyPart part)
         {
             Part = part;
-            var currentEqupment = _model.GetEquipments(part, (int)CurrentSort.EquipmentSortType).ToArray();
-            var equipments = currentEqupment.ToEquipmentContentModels(false).ToArray();
+            var currentEquipments = _model.GetEquipments(part, (int)CurrentSort.EquipmentSortType).ToArray();
+            var equipments = currentEquipments.ToEquipmentContentModels(false).ToArray();
             ContentModels = equipments;
         }
 

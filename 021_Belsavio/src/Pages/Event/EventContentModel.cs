@@ -131,12 +131,12 @@ namespace Belsavio.Pages.Event
             }
         }
 
-        public IEnumerable<EventPointMarkerViewModel> ToContentModels(float[] progressVallues)
+        public IEnumerable<EventPointMarkerViewModel> ToContentModels(float[] progressValues)
         {
             int i = 0;
-            while (i < progressVallues.Length)
+            while (i < progressValues.Length)
             {
-                float pv = progressVallues[i];
+                float pv = progressValues[i];
                 yield return new EventPointMarkerViewModel((long?) null, pv);
                 i++;
             }

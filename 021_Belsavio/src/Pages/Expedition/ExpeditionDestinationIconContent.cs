@@ -91,8 +91,8 @@ namespace Belsavio.Pages.Expedition
 		/// </summary>
 		void SetFrameImageId (int value)
 		{
-			var bassName = string.Format ("Base_{0}", value.ToZeroPadding (5));
-			_baseImage.SetExpeditionDestinationUISpriteAsync (this.GetAssetManager (), bassName);
+			var baseName = string.Format ("Base_{0}", value.ToZeroPadding (5));
+			_baseImage.SetExpeditionDestinationUISpriteAsync (this.GetAssetManager (), baseName);
 			var frameName = string.Format ("Frame_{0}", value.ToZeroPadding (5));
 			_frameImage.SetExpeditionDestinationUISpriteAsync (this.GetAssetManager (), frameName);
 		}
