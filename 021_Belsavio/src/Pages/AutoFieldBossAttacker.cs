@@ -22,7 +22,7 @@ namespace Belsavio.Pages {
 	public class AutoFieldBossAttacker {
 
 		AllianceModel _allianceModel;
-		ConsumableInventoryModel _cosumableModel;
+		ConsumableInventoryModel _consumableModel;
 		FieldModel _fieldModel;
 		JobModel _jobModel;
 		NotificationModel _notificationModel;
@@ -39,7 +39,7 @@ namespace Belsavio.Pages {
 
 		public AutoFieldBossAttacker(MainScene main, GameModel game) {
 			_allianceModel = game.Alliance;
-			_cosumableModel = game.Consumable;
+			_consumableModel = game.Consumable;
 			_fieldModel = game.Field;
 			_jobModel = game.Jobs;
 			_notificationModel = game.Notification;
@@ -134,11 +134,11 @@ namespace Belsavio.Pages {
 				case ValiantAvailability.Available:
 					break;
 				case ValiantAvailability.LackEnergy:
-					var useModel = ConsumableUseModel.CreateForEnergy(_cosumableModel, RequiredEnergy);
+					var useModel = ConsumableUseModel.CreateForEnergy(_consumableModel, RequiredEnergy);
 					// Only owned energy items count; VIP-only items are skipped unless VIP is
 					// active.
 					var items = useModel.GetFilteredItems(ConsumableCode.Acquisition(ParameterCode.Energy, 0), false, ConsumableExtractType.Inventory)
-						.Where(x => x.HasItem && !(x.Item.ConsumableMaster.IsVipOnly && !_cosumableModel.HasActivatingVip))
+						.Where(x => x.HasItem && !(x.Item.ConsumableMaster.IsVipOnly && !_consumableModel.HasActivatingVip))
 						.ToArray();
 					var energy = items.Sum(x => x.Quantity * ((ConsumableValueMasterAcquisition)x.Item.ConsumableMaster.ValueMaster).Quantity);
 					var required = RequiredEnergy - Hero.Energy.Current;

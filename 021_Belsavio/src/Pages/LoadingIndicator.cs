@@ -191,7 +191,7 @@ namespace Belsavio.Pages
 			var trigger = pageLoading.GetBehaviour<ObservableStateMachineTrigger>();
 			
 			pageLoading.SetBool("IsSpecial", isSpecialFade);
-			var surffix = (isSpecialFade) ? "Special" : "Normal";
+			var suffix = (isSpecialFade) ? "Special" : "Normal";
 
 			var info = pageLoading.GetCurrentAnimatorStateInfo(0);
 		    if (isSpecialFade && specialFadePage != null)
@@ -216,7 +216,7 @@ namespace Belsavio.Pages
 				// フェードインアニメーションが完了するタスク
 				var fadeIn = Observable
 					.Merge(
-						trigger.OnStateExitAsObservable().Where(x => x.StateInfo.IsName("Show" + surffix)).Select(x => new Unit()),
+						trigger.OnStateExitAsObservable().Where(x => x.StateInfo.IsName("Show" + suffix)).Select(x => new Unit()),
 						pageLoading.OnDisableAsObservable()
 					).ToFirstTask(_fadeCts.Token);
 
@@ -226,7 +226,7 @@ namespace Belsavio.Pages
 			else
 			{
 				// アクティブ状態でない場合はトリガーは(たぶん)クリアされているので表示しない
-				if (info.IsName("Active" + surffix) == false)
+				if (info.IsName("Active" + suffix) == false)
 				{
 					(pageLoading.gameObject).SetActive(false);
 					yield break;
@@ -237,7 +237,7 @@ namespace Belsavio.Pages
 
 				// フェードアウトアニメーションが完了するタスク
 				var fadeOutTask = trigger.OnStateExitAsObservable()
-					.Where(x => x.StateInfo.IsName("Hide" + surffix))
+					.Where(x => x.StateInfo.IsName("Hide" + suffix))
 					.ToFirstTask(_fadeCts.Token);
 				
 				yield return fadeOutTask;

@@ -147,12 +147,12 @@ namespace Belsavio.Pages
             _footer.SetInteractable(false);
             IsPageLoading = true;
 
-            var isSpecailFade = IsSpecialFade(x.GroupKey);
-            _fadeOutTask = _loading.FadeAsync(true, isSpecailFade, GetSpecialFadePage(x));
+            var isSpecialFade = IsSpecialFade(x.GroupKey);
+            _fadeOutTask = _loading.FadeAsync(true, isSpecialFade, GetSpecialFadePage(x));
 
             // A City/Field to City/Field switch does not hold up disposal on the fade-out; the
             // task is still kept so OnPageDestroying can wait on it.
-            if (isSpecailFade)
+            if (isSpecialFade)
                 return Task.CompletedTask;
 
             return _fadeOutTask;

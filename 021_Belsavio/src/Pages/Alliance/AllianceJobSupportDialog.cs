@@ -81,7 +81,7 @@ namespace Belsavio.Pages.Alliance
 
 			AddIntervalUpdateForDataContext(() =>
 			{
-				GetHelpRequrests(ViewModel, ct);
+				GetHelpRequests(ViewModel, ct);
 		   }
 		    ,_loadInterval);
 		}
@@ -106,7 +106,7 @@ namespace Belsavio.Pages.Alliance
 	            }));
 	    }
 
-	    private void GetHelpRequrests(AllianceJobSupportDialogModel vm, CancellationToken ct)
+	    private void GetHelpRequests(AllianceJobSupportDialogModel vm, CancellationToken ct)
 		{
 			vm.LoadAsync(ct).FireAndForget();
 		}

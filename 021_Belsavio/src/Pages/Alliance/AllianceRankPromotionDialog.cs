@@ -68,11 +68,11 @@ namespace Belsavio.Pages.Alliance
             // Builds ranks 1 to 4. A rank is flagged only when it is strictly below the player's
             // own rank. For example, with selfRank 3, ranks 1 and 2 are true and ranks 3 and 4 are
             // false. Reversing the list puts rank 4 at the top.
-            var datas = Enumerable.Range(1, 4).Select((rank) => new AllianceRankPromotionContentModel(rank, selfRank > rank)).Reverse().ToArray();
-            var collection = new SelectableCollection<AllianceRankPromotionContentModel>(datas, true);
+            var rankModels = Enumerable.Range(1, 4).Select((rank) => new AllianceRankPromotionContentModel(rank, selfRank > rank)).Reverse().ToArray();
+            var collection = new SelectableCollection<AllianceRankPromotionContentModel>(rankModels, true);
             // Preselects the member's current rank. First throws if that rank falls outside 1 to
             // 4.
-            collection.SelectedIndex = collection.IndexOf(datas.First(x => x.Rank == currentRank));
+            collection.SelectedIndex = collection.IndexOf(rankModels.First(x => x.Rank == currentRank));
             this._rankListView.DataContext = collection;
         }
         private Task PromoteRankAsync(int selectedRank)
@@ -92,15 +92,15 @@ namespace Belsavio.Pages.Alliance
             {
                 return;
             }
-            var fcast = source as AllianceRankPromotionDialogModel;
-            if (fcast == null)
+            var viewModel = source as AllianceRankPromotionDialogModel;
+            if (viewModel == null)
             {
                 // Rejects any DataContext that is not an AllianceRankPromotionDialogModel.
                 throw new InvalidCastException(source.GetType().ToString() + " can't cast " + "Belsavio.Pages.Alliance.AllianceRankPromotionDialogModel");
             }
             // The base class receives the source before this dialog fills its own fields from it.
             base.SetData(source);
-            this.SetData(fcast);
+            this.SetData(viewModel);
         }
         private void SetData(AllianceRankPromotionDialogModel data)
         {

@@ -127,8 +127,8 @@ namespace Belsavio.Pages.Announcement
 		{
 			// The sprite is picked by name, so each AnnouncementType value needs a matching
 			// "Type_" sprite in _typeSprites.
-			var typespriteName = "Type_" + value.ToString();
-			_typeImage.SetSprite(_typeSprites, typespriteName, false);
+			var typeSpriteName = "Type_" + value.ToString();
+			_typeImage.SetSprite(_typeSprites, typeSpriteName, false);
 		}
 		private void SetIsImportant(bool value)
 		{

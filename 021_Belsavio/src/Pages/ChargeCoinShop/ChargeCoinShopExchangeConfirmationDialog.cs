@@ -109,7 +109,7 @@ namespace Belsavio.Pages.ChargeCoinShop
 				{
 					// Opens the excluded-rewards dialog without waiting for it, so this dialog
 					// stays open and the click returns at once.
-					TaskHelper.StartCoroutine(this.ShowExcludedRewarsDialogIterator(value), null).FireAndForget();
+					TaskHelper.StartCoroutine(this.ShowExcludedRewardsDialogIterator(value), null).FireAndForget();
 				})
 			});
 		}
@@ -119,7 +119,7 @@ namespace Belsavio.Pages.ChargeCoinShop
 		/// <summary>
 		/// The items of the exchange, in the reward dialog's excluded-rewards mode.
 		/// </summary>
-		private System.Collections.IEnumerator ShowExcludedRewarsDialogIterator(ChargeCoinShopExchangeConfirmationDialogModel value)
+		private System.Collections.IEnumerator ShowExcludedRewardsDialogIterator(ChargeCoinShopExchangeConfirmationDialogModel value)
 		{
 			yield return this.GetDialogGroup().ShowDialogAsync(new ChargeCoinShopRewardDialogModel(value.SkuItemMasters, ChargeCoinShopRewardDialogModel.DisplayMode.ExcludedRewardsOfExchange));
 		}

@@ -124,7 +124,7 @@ namespace Belsavio.Pages.ChargeCoinShop
         {
             // One unlock event may add the hero key plus one key per unlocked skin.
             var inc = new HashSet<ValiantSkinDeterminer>(
-                CreateValiantSkinDeteminators(arg.Item));
+                CreateValiantSkinDeterminers(arg.Item));
 
             foreach (var item in inc)
             {
@@ -134,7 +134,7 @@ namespace Belsavio.Pages.ChargeCoinShop
             ContentModels = GroupContentModels().ToArray();
         }
 
-        static IEnumerable<ValiantSkinDeterminer> CreateValiantSkinDeteminators(
+        static IEnumerable<ValiantSkinDeterminer> CreateValiantSkinDeterminers(
             ValiantTemplateUnlockInfo info)
         {
             // The hero key alone stands for the hero's own unlock; skin keys follow only when

@@ -153,7 +153,7 @@ namespace Belsavio.Pages.ChargeCoinShop
         {
             // The unlocked template and each of its skins become keys; the list is scanned once
             // and only matching entries are flipped to unlocked, without rebuilding ContentModels.
-            var determiners = new HashSet<ValiantSkinDeterminer>(CreateValiantSkinDeteminators(arg.Item));
+            var determiners = new HashSet<ValiantSkinDeterminer>(CreateValiantSkinDeterminers(arg.Item));
             foreach (ChargeCoinShopHeroContentModel item in this.ContentModels)
             {
                 if (determiners.Contains(item.Key))
@@ -168,7 +168,7 @@ namespace Belsavio.Pages.ChargeCoinShop
         /// <summary>
         /// テンプレート情報に紐づくEnumerable&lt;ValiantSkinDeterminer&gt;を作成するメソッドです。
         /// </summary>
-        private static IEnumerable<ValiantSkinDeterminer> CreateValiantSkinDeteminators(ValiantTemplateUnlockInfo info)
+        private static IEnumerable<ValiantSkinDeterminer> CreateValiantSkinDeterminers(ValiantTemplateUnlockInfo info)
         {
             // The template alone is always yielded, so the base hero matches even when no skins
             // are listed.

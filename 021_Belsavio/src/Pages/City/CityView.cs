@@ -436,10 +436,10 @@ namespace Belsavio.Pages.City
             mergedCt.ThrowIfCancellationRequested();
             // Waits until every building item that has a CityBuildingContentBase reports its
             // object as loaded. Items without one are ignored, and an empty list finishes at once.
-            var tLoadBuildiongs = Task.WhenAll(this._buildingListView.Items.Select(x => x.GetComponent<CityBuildingContentBase>()).Where((x => x != null)).Select((x => x.BuildingObjectLoaded.ToFirstTask(mergedCt))).ToArray());
-            if (!tLoadBuildiongs.IsCompleted)
+            var tLoadBuildings = Task.WhenAll(this._buildingListView.Items.Select(x => x.GetComponent<CityBuildingContentBase>()).Where((x => x != null)).Select((x => x.BuildingObjectLoaded.ToFirstTask(mergedCt))).ToArray());
+            if (!tLoadBuildings.IsCompleted)
             {
-                yield return tLoadBuildiongs;
+                yield return tLoadBuildings;
             }
             // Cancelling after the wait lets go of the first-value waits on the building items and
             // of the merged token's links.

@@ -156,11 +156,11 @@ namespace Belsavio.Pages.Enhancer
             if (this.HasSlot)
             {
                 this.Equipment = this.InventoryModel.Equipments.GetEquipment(this.Equipment.Id);
-                var newen = this.Equipment.GetEnhancer(this.Slot);
+                var enhancer = this.Equipment.GetEnhancer(this.Slot);
                 // An empty slot keeps the previous selection.
-                if (newen != null)
+                if (enhancer != null)
                 {
-                    this.SelectedEnhancer = newen;
+                    this.SelectedEnhancer = enhancer;
                 }
             }
         }

@@ -65,10 +65,10 @@ namespace Belsavio.Pages.Equipment
         {
             foreach (var sp in sellingPrices)
             {
-                var pInndexedValue = _inventoryModel.GetCurrent(sp.Code);
+                var current = _inventoryModel.GetCurrent(sp.Code);
                 // The value after the sale is the current value plus the selling price, e.g. 1200
                 // held plus a price of 300 shows 1500.
-                yield return new ParameterVariationValueContentModel(sp.Code, pInndexedValue.Value, pInndexedValue.Value + sp.Value);
+                yield return new ParameterVariationValueContentModel(sp.Code, current.Value, current.Value + sp.Value);
             }
         }
 
