@@ -92,10 +92,10 @@ namespace Belsavio.Pages.Alliance
         this.SetAuthorityType(this.ViewModel == null ? default (AllianceAuthorityType) : this.ViewModel.AuthorityType);
         this.SetMemorialTitle(this.ViewModel == null ? (MemorialTitleOutline) null : this.ViewModel.MemorialTitle);
         this.SetSymbolImageId(this.ViewModel == null ? 0 : this.ViewModel.SymbolImageId);
-        this.SetTag(this.ViewModel == null ? (string) null : this.ViewModel.Tag);
-        this.SetName(this.ViewModel == null ? (string) null : this.ViewModel.Name);
-        this.SetDescription(this.ViewModel == null ? (string) null : this.ViewModel.Description);
-        this.SetLanguageLabel(this.ViewModel == null ? (string) null : this.ViewModel.LanguageLabel);
+        this.SetTag(this.ViewModel == null ? null : this.ViewModel.Tag);
+        this.SetName(this.ViewModel == null ? null : this.ViewModel.Name);
+        this.SetDescription(this.ViewModel == null ? null : this.ViewModel.Description);
+        this.SetLanguageLabel(this.ViewModel == null ? null : this.ViewModel.LanguageLabel);
       }));
       // Property names are matched as strings, so renaming a page-model property silently stops
       // its refresh here.
@@ -113,16 +113,16 @@ namespace Belsavio.Pages.Alliance
             this.SetSymbolImageId(this.ViewModel == null ? 0 : this.ViewModel.SymbolImageId);
             break;
           case "Tag":
-            this.SetTag(this.ViewModel == null ? (string) null : this.ViewModel.Tag);
+            this.SetTag(this.ViewModel == null ? null : this.ViewModel.Tag);
             break;
           case "Name":
-            this.SetName(this.ViewModel == null ? (string) null : this.ViewModel.Name);
+            this.SetName(this.ViewModel == null ? null : this.ViewModel.Name);
             break;
           case "Description":
-            this.SetDescription(this.ViewModel == null ? (string) null : this.ViewModel.Description);
+            this.SetDescription(this.ViewModel == null ? null : this.ViewModel.Description);
             break;
           case "LanguageLabel":
-            this.SetLanguageLabel(this.ViewModel == null ? (string) null : this.ViewModel.LanguageLabel);
+            this.SetLanguageLabel(this.ViewModel == null ? null : this.ViewModel.LanguageLabel);
             break;
           // Only the display label drives the screen. The code itself has no visible effect, so a
           // LanguageCode change is deliberately ignored.
@@ -137,10 +137,10 @@ namespace Belsavio.Pages.Alliance
       this.SetAuthorityType(this.ViewModel == null ? default (AllianceAuthorityType) : this.ViewModel.AuthorityType);
       this.SetMemorialTitle(this.ViewModel == null ? (MemorialTitleOutline) null : this.ViewModel.MemorialTitle);
       this.SetSymbolImageId(this.ViewModel == null ? 0 : this.ViewModel.SymbolImageId);
-      this.SetTag(this.ViewModel == null ? (string) null : this.ViewModel.Tag);
-      this.SetName(this.ViewModel == null ? (string) null : this.ViewModel.Name);
-      this.SetDescription(this.ViewModel == null ? (string) null : this.ViewModel.Description);
-      this.SetLanguageLabel(this.ViewModel == null ? (string) null : this.ViewModel.LanguageLabel);
+      this.SetTag(this.ViewModel == null ? null : this.ViewModel.Tag);
+      this.SetName(this.ViewModel == null ? null : this.ViewModel.Name);
+      this.SetDescription(this.ViewModel == null ? null : this.ViewModel.Description);
+      this.SetLanguageLabel(this.ViewModel == null ? null : this.ViewModel.LanguageLabel);
     }
 
     protected override void OnInitialized(CancellationToken ct)

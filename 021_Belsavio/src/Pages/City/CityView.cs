@@ -459,7 +459,7 @@ namespace Belsavio.Pages.City
             this.EnableHintButtonAnimation(data.BuildingJobs.Items.Count());
             // The menu panels are hidden while a dialog is shown or while move mode is active.
             this.DataContextDisposables.Add(this.HideOnDialogShown(this._menuPanels, this._moveModeChanged));
-            this._sideMenu.DataContext = (object)data.SideMenuModel;
+            this._sideMenu.DataContext = data.SideMenuModel;
             // Draw order is reset whenever the bonus sneakers change.
             this.DataContextDisposables.Add((data as System.ComponentModel.INotifyPropertyChanged).PropertyChangedAsObservable().Where((x => x.PropertyName == "BonusSneakers")).Subscribe(_ =>
             {

@@ -89,7 +89,7 @@ namespace Belsavio.Pages.Event
         {
             {
                 Task<IRankingEventDetail> task = TaskHelper.StartCoroutine<IRankingEventDetail>((Func<Action<IRankingEventDetail>, IEnumerator>) (c => this.GetRankingEventDetailIterator(c, ct)));
-                yield return (object) task;
+                yield return task;
                 if (task.IsCompleted)
                 {
                     this.Detail = task.Result;
@@ -107,13 +107,13 @@ namespace Belsavio.Pages.Event
             if (GroupModel.SelectedInstanceEventId.HasValue)
             {
                 int instanceEventId = GroupModel.SelectedInstanceEventId.Value;
-                yield return (object) EventModel.GetRankingEventDetailAsync(instanceEventId, ct).OnSuccess<GetRankingEventDetailResponse>((Action<GetRankingEventDetailResponse>) (r => setResult((IRankingEventDetail) r.Detail)));
+                yield return EventModel.GetRankingEventDetailAsync(instanceEventId, ct).OnSuccess<GetRankingEventDetailResponse>((r => setResult(r.Detail)));
             }
             else if (GroupModel.SelectedRankingEventPlanInfo != null)
             {
                 {
                     RankingEventPlanInfo planInfo = GroupModel.SelectedRankingEventPlanInfo;
-                    yield return (object) EventModel.GetRankingEventPlanAsync(planInfo.SlotId, planInfo.EventId, planInfo.LeagueId, ct).OnSuccess<RankingEventPlan>((Action<RankingEventPlan>) (detail => setResult((IRankingEventDetail) detail)));
+                    yield return EventModel.GetRankingEventPlanAsync(planInfo.SlotId, planInfo.EventId, planInfo.LeagueId, ct).OnSuccess<RankingEventPlan>((detail => setResult(detail)));
                 }
             }
         }
@@ -124,15 +124,15 @@ namespace Belsavio.Pages.Event
         /// </summary>
         private IEnumerable<EventDetailContentModelBase> ToContents(IRankingEventDetail detail)
         {
-            yield return (EventDetailContentModelBase) this;
+            yield return this;
             RankingEventRankRecordType recordType = this.Detail.Outline.RecordType;
-            yield return (EventDetailContentModelBase) new EventDetailSummaryContentModel(detail, this.IsAnnouncementMode);
+            yield return new EventDetailSummaryContentModel(detail, this.IsAnnouncementMode);
             // TimeAttack events show no description block.
             if (recordType != RankingEventRankRecordType.TimeAttack)
-                yield return (EventDetailContentModelBase) new EventDetailDescriptionContentModel(detail);
+                yield return new EventDetailDescriptionContentModel(detail);
             // Both reward lists come from GetAvailableEventInfo of the same detail.
-            yield return (EventDetailContentModelBase) new EventDetailPointRewardContentModel(detail.GetAvailableEventInfo().PointRewards, recordType, true);
-            yield return (EventDetailContentModelBase) new EventDetailRankingRewardContentModel(detail.GetAvailableEventInfo().RankingRewards, true);
+            yield return new EventDetailPointRewardContentModel(detail.GetAvailableEventInfo().PointRewards, recordType, true);
+            yield return new EventDetailRankingRewardContentModel(detail.GetAvailableEventInfo().RankingRewards, true);
         }
     }
 }

@@ -192,7 +192,7 @@ namespace Belsavio.Pages.Event
 
         private void SetContentModels(EventContentModel[] value)
         {
-            this._contentListView.DataContext = (object) value;
+            this._contentListView.DataContext = value;
         }
 
         /// <summary>
