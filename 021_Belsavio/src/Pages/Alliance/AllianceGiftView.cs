@@ -278,12 +278,12 @@ namespace Belsavio.Pages.Alliance
             }
         }
 
-        private IEnumerator OnGiftsListed(AllianceGiftsListed arg1)
+        private IEnumerator OnGiftsListed(AllianceGiftsListed listed)
         {
             // Repeated opening speeds the item animations up by 1.5x and shortens the wait to
             // match: 1000 / 1.5 gives 666 ms instead of 1000 ms.
             var animationSpeed = _isAutomatedReceive ? 1.5f : 1f;
-            _contentListView.DataContext = arg1.AllianceGifts.Select(x => new AllianceGiftContentModel(x, animationSpeed)).ToArray();
+            _contentListView.DataContext = listed.AllianceGifts.Select(x => new AllianceGiftContentModel(x, animationSpeed)).ToArray();
             yield return Task.Delay((int)(1000f / animationSpeed), this.GetNavigationToken());
         }
 

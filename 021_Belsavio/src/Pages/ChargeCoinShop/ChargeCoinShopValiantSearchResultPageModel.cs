@@ -108,7 +108,7 @@ namespace Belsavio.Pages.ChargeCoinShop
 
             // Several SKU groups may sell the same template and skin; only the first item found
             // for each pair is kept, so duplicates appear once in the list.
-            Dictionary<ValiantSkinDeterminer, ValiantSkuGroupItem> dic =
+            Dictionary<ValiantSkinDeterminer, ValiantSkuGroupItem> itemByDeterminer =
                 _groupModel
                     .ValiantSkuGroupMasters
                     .SelectMany(x => x.Items)
@@ -125,7 +125,7 @@ namespace Belsavio.Pages.ChargeCoinShop
                     .ThenBy(x => x.SkinId)
                     .Select(x =>
                     {
-                        var item = dic.GetValueOrDefault(x);
+                        var item = itemByDeterminer.GetValueOrDefault(x);
                         return item == null ? null : new ChargeCoinShopHeroContentModel(item, unlockInfoSet.Contains(x));
                     })
                     .Where(x => x != null)

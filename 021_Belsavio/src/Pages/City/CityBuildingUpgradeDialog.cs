@@ -423,10 +423,10 @@ namespace Belsavio.Pages.City
             switch (viewModel.Outline.ValidateUpgrading())
             {
                 case Belsavio.DataModels.BuildingOutline.BuildingUpgradeVariationType.GetFamiliar:
-                    var message1 = ScriptLocalization.TermDefinition_CityBuildingUpgradeDialog.BeginnersTeleportCannotBeUsedAfterLevelingUpThisBuilding;
+                    var message = ScriptLocalization.TermDefinition_CityBuildingUpgradeDialog.BeginnersTeleportCannotBeUsedAfterLevelingUpThisBuilding;
                     // The confirmation result becomes the task's boolean: OK continues
                     // and Cancel stops.
-                    return this.Group.ShowConfirmationMessageAsync(message1, CommonDialogMode.Confirmation);
+                    return this.Group.ShowConfirmationMessageAsync(message, CommonDialogMode.Confirmation);
                 default:
                     return Task.FromResult(true);
             }

@@ -100,7 +100,7 @@ namespace Belsavio.Pages.City
 			TaskApplicationExtensions.FireAndForget(channel.ExecuteAsync(_dataContextDisposeCts.Token));
 		}
 
-		private Task OnProgressAsync(CityWalkerProgress arg1)
+		private Task OnProgressAsync(CityWalkerProgress progress)
 		{
 			// Unity's overloaded equality makes this true once the component is destroyed, because
 			// the handler can outlive the object.
@@ -110,16 +110,16 @@ namespace Belsavio.Pages.City
 			}
 			// A new appearance replaces the previous character. The triggers are cleared so
 			// UpdateDirection re-fires both of them on the new animator.
-			if (_animator != null && arg1.IsAppear)
+			if (_animator != null && progress.IsAppear)
 			{
 				_characterGroup.transform.DetachChildren();
 				AsyncFrameworkElement.Destroy(_animator.gameObject);
 				_verticalTrigger = null;
 				_horizontalTrigger = null;
 			}
-			CityWalkerContentModel model = arg1.Model;
+			CityWalkerContentModel model = progress.Model;
 			Task task;
-			if (arg1.IsAppear)
+			if (progress.IsAppear)
 			{
 				task = this.GetAssetManager().GetCityWalkerPrefabAsync(model.ImageId).OnSuccess(delegate(GameObject p)
 				{
@@ -135,7 +135,7 @@ namespace Belsavio.Pages.City
 			// Image ids 3 and 4 are shorter, so the message icon sits at 60 instead of 70.
 			anchoredPosition.y = (SmallWalkerImageIds.Contains(model.ImageId) ? 60 : 70);
 			component.anchoredPosition = anchoredPosition;
-			return task.OnSuccessWithTask(() => TaskHelper.StartCoroutine(MoveIterator(arg1.IsAppear, arg1.IsDisappear, arg1.From, arg1.To, _dataContextDisposeCts.Token).TakeUntilDestroyed(base.gameObject), null), this);
+			return task.OnSuccessWithTask(() => TaskHelper.StartCoroutine(MoveIterator(progress.IsAppear, progress.IsDisappear, progress.From, progress.To, _dataContextDisposeCts.Token).TakeUntilDestroyed(base.gameObject), null), this);
 		}
 
 		private IEnumerator MoveIterator(bool isAppear, bool isDisappear, GraphTool.Layout.NodePosition from, GraphTool.Layout.NodePosition to, CancellationToken ct)

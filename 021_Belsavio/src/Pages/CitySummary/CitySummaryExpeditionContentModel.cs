@@ -11,11 +11,11 @@ namespace Belsavio.Pages.CitySummary
         /// </summary>
         public CitySummaryExpeditionContentModel(CityAbility cityAbility)
         {
-            var abilityCode = ParameterCode.ExpeditionSpeed.Ability(new AbilityOptionalCode(1));
-            ExpeditionSpeedGain = CreateAbilityDisplayForBoostedGain(abilityCode, cityAbility);
+            var speedAbilityCode = ParameterCode.ExpeditionSpeed.Ability(new AbilityOptionalCode(1));
+            ExpeditionSpeedGain = CreateAbilityDisplayForBoostedGain(speedAbilityCode, cityAbility);
 
-            var abilityCode2 = ParameterCode.ExpeditionGreatSuccess.Ability(new AbilityOptionalCode(1));
-            ExpeditionGreatSuccessGain = CreateAbilityDisplayForBoostedGain(abilityCode2, cityAbility);
+            var greatSuccessAbilityCode = ParameterCode.ExpeditionGreatSuccess.Ability(new AbilityOptionalCode(1));
+            ExpeditionGreatSuccessGain = CreateAbilityDisplayForBoostedGain(greatSuccessAbilityCode, cityAbility);
         }
 
         private AbilityDisplay CreateAbilityDisplayForBoostedGain(AbilityCode ac, CityAbility cityAbility)

@@ -74,15 +74,15 @@ namespace Belsavio.Pages.CitySummary
                 ParameterIcon.IconVariation.Plus);
 
             var food = data.Food.Code;
-            var food1 = data.Food.HourlyIncrement ?? 0;
-            var food2 = data.Food.HourlyDecrement ?? 0;
+            var foodIncrement = data.Food.HourlyIncrement ?? 0;
+            var foodDecrement = data.Food.HourlyDecrement ?? 0;
             SetSummary(6, food, food.ResourceType.FormatCurrent(), data.Food.Value, false);
-            SetSummary(7, food, food.ResourceType.FormatHourlyIncrement(), food1, true,
+            SetSummary(7, food, food.ResourceType.FormatHourlyIncrement(), foodIncrement, true,
                 ParameterIcon.IconVariation.Plus);
             // The loss turns red only when it is strictly greater than the gain, e.g. 1,200 lost
             // against 1,000 gained; equal amounts stay plain.
-            SetSummary(8, food, food.ResourceType.FormatHourlyDecrement(), food2, true,
-                ParameterIcon.IconVariation.Minus, food2 > food1);
+            SetSummary(8, food, food.ResourceType.FormatHourlyDecrement(), foodDecrement, true,
+                ParameterIcon.IconVariation.Minus, foodDecrement > foodIncrement);
 
             var coin = data.Coin.Code;
             SetSummary(9, coin, coin.ResourceType.FormatCurrent(), data.Coin.Value, false);

@@ -48,14 +48,14 @@ namespace Belsavio.Pages.Equipment
             var valiant = _groupModel.CurrentValiant.Item;
             // The comparer is picked by indexing the table with the sort type's integer value, so
             // the enum order must match the table order.
-            var comp = ItemSortHelper.EquipmentComparerTable[(int)CurrentSort.EquipmentSortType];
+            var comparer = ItemSortHelper.EquipmentComparerTable[(int)CurrentSort.EquipmentSortType];
             // Items are fetched with sort type 0 and then ordered locally with the chosen
             // comparer.
             var targetEquipments = _groupModel.InventoryModel.GetEquipments(_slot.Part, 0);
             var contentModels =
                 targetEquipments
                     .Select(eq => new EquipmentContentModel(eq, valiant))
-                    .OrderBy(x => x.Equipment,comp)
+                    .OrderBy(x => x.Equipment,comparer)
                     .ToArray();
             ContentModels = contentModels;
         }
