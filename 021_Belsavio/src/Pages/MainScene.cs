@@ -1254,8 +1254,8 @@ namespace Belsavio.Pages
 		{
 			Exception ex = arg.Exception;
 			// 認証エラー
-			var e = ex as Belsavio.DataModels.ApplicationException;
-			if (e != null && e.Type == Belsavio.DataModels.ApplicationErrorType.ExpiredSessionId)
+			var applicationException = ex as Belsavio.DataModels.ApplicationException;
+			if (applicationException != null && applicationException.Type == Belsavio.DataModels.ApplicationErrorType.ExpiredSessionId)
 			{
 				// The retry result waits for the re-login to finish, so the call is sent again
 				// with the new session id.
@@ -1265,10 +1265,10 @@ namespace Belsavio.Pages
 			// リトライ回数が少ない場合はリトライ、再接続
 			if (arg.RetryCount <= 2)
 			{
-				var c = ex as HttpClientException;
-				if (c != null)
+				var httpException = ex as HttpClientException;
+				if (httpException != null)
 				{
-					if (c.ExceptionType == HttpClientExceptionType.NetworkReachability)
+					if (httpException.ExceptionType == HttpClientExceptionType.NetworkReachability)
 					{
 						// 再接続は少し遅らせて行う
 						return Task.Delay(TimeSpan.FromSeconds(1)).OnSuccess(() => true);
@@ -1298,16 +1298,16 @@ namespace Belsavio.Pages
 			// ユーザー確認ダイアログ
 
 			var group = CreateMainSceneDialogGroup();
-			string m = ScriptLocalization.TermDefinition.TimeoutError;
+			string message = ScriptLocalization.TermDefinition.TimeoutError;
 			// In development builds the message carries the exception chain to help diagnosis.
 			if (_game.Config.UnderDevelopment)
 			{
-				m += "\n" + ex.GetMessageWithInternalExceptions();
+				message += "\n" + ex.GetMessageWithInternalExceptions();
 			}
 
 			// The dialog offers only a Retry button, so the result is always true once it closes;
 			// the only way out of the loop is to keep retrying.
-			return group.ShowConfirmationMessageAsync(m, CommonDialogMode.Ok, new DialogCreationOptions(OverlayCanvas.gameObject), new[] { ScriptLocalization.TermDefinition_MainScene.Retry }).OnSuccess(() => true);
+			return group.ShowConfirmationMessageAsync(message, CommonDialogMode.Ok, new DialogCreationOptions(OverlayCanvas.gameObject), new[] { ScriptLocalization.TermDefinition_MainScene.Retry }).OnSuccess(() => true);
 		}
 
 		/// <summary>

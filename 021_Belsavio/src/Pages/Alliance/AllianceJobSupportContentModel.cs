@@ -13,11 +13,11 @@ namespace Belsavio.Pages.Alliance
             // The help term is added only to requests from other users, never to the player's own.
             var useRelationship = Job.Relationship != UserRelationship.Self ? ScriptLocalization.TermDefinition.Help : string.Empty;
             Description = Job.Format() + useRelationship;
-            var h = Job.HelpInfo;
-            Count = $"{h.Count}{ScriptLocalization.TermDefinition.DelimiterSlash}{h.MaxCount}";
+            var helpInfo = Job.HelpInfo;
+            Count = $"{helpInfo.Count}{ScriptLocalization.TermDefinition.DelimiterSlash}{helpInfo.MaxCount}";
             // Multiplying by 1f forces float division: 3 of 5 gives 0.6, not the integer result 0.
             // A MaxCount of zero gives infinity or NaN rather than an exception.
-            Progress = 1f * h.Count / h.MaxCount;
+            Progress = 1f * helpInfo.Count / helpInfo.MaxCount;
         }
 
         public int UserId { get; private set; }

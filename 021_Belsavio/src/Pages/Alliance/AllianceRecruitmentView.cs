@@ -94,9 +94,9 @@ namespace Belsavio.Pages.Alliance
 			// A cancelled dialog answers null, and the comment stays as it is.
 			if (t.Result == null) yield break;
 
-			var u = data.UpdateRecruitmentCommentAsync(t.Result);
-			yield return u;
-			if (u.IsFaulted) yield break;
+			var update = data.UpdateRecruitmentCommentAsync(t.Result);
+			yield return update;
+			if (update.IsFaulted) yield break;
 
 			_commentText.text = data.RecruitmentComment;
 			yield return this.GetDialogGroup().ShowConfirmationMessageAsync(ScriptLocalization.TermDefinition.InduceCommentChanged);

@@ -46,13 +46,13 @@ namespace Belsavio.Pages.Equipment
         public void Invalidate()
         {
             // Color transition is off, so every thumbnail in this list is shown as Normal.
-            var c = _model.GetEquipments(Condition.SelectedBodyPart)
+            var contentModels = _model.GetEquipments(Condition.SelectedBodyPart)
                 .Filter(Condition.SelectedAbilities, AbilityAggregationTarget.Equipment)
                 .ToEquipmentContentModels(false);
             // The sort type's integer value indexes the comparer table and must stay within its
             // bounds.
             var sorter = ItemSortHelper.EquipmentComparerTable[(int)CurrentSort.EquipmentSortType];
-            ContentModels = c.OrderBy(e => e.Equipment, sorter).ToArray();
+            ContentModels = contentModels.OrderBy(e => e.Equipment, sorter).ToArray();
             // ContentListText is derived from ContentModels, so its change is raised after the
             // list is replaced.
             OnPropertyChanged("ContentListText");

@@ -38,13 +38,13 @@ namespace Belsavio.Pages.Equipment
         {
             // Unlike the inventory page, the body part comes from the slot, not the condition.
             // CurrentValiant must be set, because each item's CanEquip and status use it.
-            var c = _groupModel.InventoryModel.GetEquipments(_slot.Part)
+            var contentModels = _groupModel.InventoryModel.GetEquipments(_slot.Part)
                 .Filter(Condition.SelectedAbilities, AbilityAggregationTarget.Equipment)
                 .Select(e => new EquipmentContentModel(e, _groupModel.CurrentValiant.Item));
             // The sort type's integer value indexes the comparer table and must stay within its
             // bounds.
             var sorter = ItemSortHelper.EquipmentComparerTable[(int)CurrentSort.EquipmentSortType];
-            ContentModels = c.OrderBy(e => e.Equipment, sorter).ToArray();
+            ContentModels = contentModels.OrderBy(e => e.Equipment, sorter).ToArray();
             // ContentListText is derived from ContentModels, so its change is raised after the
             // list is replaced.
             OnPropertyChanged("ContentListText");

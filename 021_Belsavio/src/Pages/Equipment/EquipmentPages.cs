@@ -380,8 +380,8 @@ namespace Belsavio.Pages.Equipment {
             int i = _enhancerListView.ItemsSource.Cast<IEquipmentDetailEnhancerContentModel>().ToList().IndexOf(item);
             // Slots that are not EquipmentDetailEnhancerContentModel pass a null enhancer, so the
             // receiver sees the slot as empty.
-            var x = detailItem == null ? null : detailItem.Thumbnail.Enhancer;
-            _menuSelected.OnNext(EquipmentDetailPageResult.SelectEnhancerSlot(pageModel.Equipment, i, x));
+            var enhancer = detailItem == null ? null : detailItem.Thumbnail.Enhancer;
+            _menuSelected.OnNext(EquipmentDetailPageResult.SelectEnhancerSlot(pageModel.Equipment, i, enhancer));
             return Task.CompletedTask;
         }
 
