@@ -128,14 +128,14 @@ namespace Belsavio.Pages.Alliance
         {
             var stateMachine = new StateMachine
             {
-                {1, ct0 => TaskHelper.StartCoroutine<int>(
+                {AllianceGiftAcquisitionVisibleState.Start, ct0 => TaskHelper.StartCoroutine<int>(
                     c => StartIterator(c, channel, ct0))},
-                {2, ct0 => TaskHelper.StartCoroutine(OpenIterator(channel, ct0)), 3},
-                {3, ct0 => TaskHelper.StartCoroutine<int>(
+                {AllianceGiftAcquisitionVisibleState.Open, ct0 => TaskHelper.StartCoroutine(OpenIterator(channel, ct0)), AllianceGiftAcquisitionVisibleState.Next},
+                {AllianceGiftAcquisitionVisibleState.Next, ct0 => TaskHelper.StartCoroutine<int>(
                     c => NextIterator(c, channel, ct0))},
             };
-            stateMachine.StateAfterError = 0;
-            return stateMachine.RunAsync(ct, 1);
+            stateMachine.StateAfterError = AllianceGiftAcquisitionVisibleState.Close;
+            return stateMachine.RunAsync(ct, AllianceGiftAcquisitionVisibleState.Start);
         }
 
         private System.Collections.IEnumerator StartIterator(Action<int> setNextState, 
@@ -164,10 +164,10 @@ namespace Belsavio.Pages.Alliance
             // before the run ends.
             if (giftCount <= 0)
             {
-                setNextState(0);
+                setNextState(AllianceGiftAcquisitionVisibleState.Close);
                 yield break;
             }
-            setNextState(2);
+            setNextState(AllianceGiftAcquisitionVisibleState.Open);
         }
 
         private System.Collections.IEnumerator NextIterator(Action<int> setNextState,
@@ -186,7 +186,7 @@ namespace Belsavio.Pages.Alliance
 
             if (giftCount <= 0)
             {
-                setNextState(0);
+                setNextState(AllianceGiftAcquisitionVisibleState.Close);
                 yield break;
             }
 
@@ -199,7 +199,7 @@ namespace Belsavio.Pages.Alliance
             if (ct0.IsCancellationRequested)
                 yield break;
 
-            setNextState(2);
+            setNextState(AllianceGiftAcquisitionVisibleState.Open);
         }
 
         private System.Collections.IEnumerator OpenIterator(
