@@ -52,11 +52,11 @@ namespace Belsavio.Pages
         private Task RunAsync(Channel<IColosseumRankingEventProgress> channel, System.Threading.CancellationToken ct)
         {
             var stateMachine = new TaskStateMachine.StateMachine();
-            stateMachine.Add(1, ct0 => TaskHelper.StartCoroutine<int>(c => GetOutlineIterator(c, channel, ct0)));
-            stateMachine.Add(2, ct0 => TaskHelper.StartCoroutine<int>(c => UpdateProgressIterator(c, channel, true, ct0)));
-            stateMachine.Add(3, ct0 => TaskHelper.StartCoroutine<int>(c => UpdateProgressIterator(c, channel, false, ct0)));
+            stateMachine.Add(ColosseumRankingEventVisibleState.GetOutline, ct0 => TaskHelper.StartCoroutine<int>(c => GetOutlineIterator(c, channel, ct0)));
+            stateMachine.Add(ColosseumRankingEventVisibleState.FirstProgress, ct0 => TaskHelper.StartCoroutine<int>(c => UpdateProgressIterator(c, channel, true, ct0)));
+            stateMachine.Add(ColosseumRankingEventVisibleState.UpdateProgress, ct0 => TaskHelper.StartCoroutine<int>(c => UpdateProgressIterator(c, channel, false, ct0)));
             stateMachine.OnError = ex => channel.SendAsync(new ErrorRaised(ex));
-            return stateMachine.RunAsync(ct, 1);
+            return stateMachine.RunAsync(ct, ColosseumRankingEventVisibleState.GetOutline);
         }
 
         private IEnumerator GetOutlineIterator(Action<int> setNextState, Channel<IColosseumRankingEventProgress> channel, System.Threading.CancellationToken ct)
@@ -68,10 +68,10 @@ namespace Belsavio.Pages
             // before polling.
             if (Outline == null)
             {
-                setNextState.Invoke(0);
+                setNextState.Invoke(ColosseumRankingEventVisibleState.Close);
                 yield break;
             }
-            setNextState.Invoke(2);
+            setNextState.Invoke(ColosseumRankingEventVisibleState.FirstProgress);
 
         }
 
@@ -93,7 +93,7 @@ namespace Belsavio.Pages
                 // Polling stops on cancellation or once the result is final.
                 if (ct.IsCancellationRequested || t.Result.IsCompleted)
                 {
-                    setNextState(0);
+                    setNextState(ColosseumRankingEventVisibleState.Close);
                     yield break;
                 }
 
@@ -103,7 +103,7 @@ namespace Belsavio.Pages
                 if (isFirst)
                 {
                     yield return _game.Repository.Time.AwaitFor(Outline.StartDate, ct);
-                    setNextState.Invoke(3);
+                    setNextState.Invoke(ColosseumRankingEventVisibleState.UpdateProgress);
                     yield break;
                 }
 
