@@ -30,13 +30,11 @@ namespace Belsavio.Pages.CitySummary
 
         protected override void Initialize()
         {
-            // The state numbers here must match the keys returned by the transitions below, so
-            // renumbering one means renumbering both.
-            AddState(1, RunCitySummary);
-            AddState(2, RunCitySummarySoldier);
-            AddState(3, RunCitySummaryResource);
-            AddState(4, RunCitySummaryBuilding);
-            AddState(5, RunCitySummaryExpedition);
+            AddState(CitySummaryVisualState.CitySummary, RunCitySummary);
+            AddState(CitySummaryVisualState.CitySummarySoldier, RunCitySummarySoldier);
+            AddState(CitySummaryVisualState.CitySummaryResource, RunCitySummaryResource);
+            AddState(CitySummaryVisualState.CitySummaryBuilding, RunCitySummaryBuilding);
+            AddState(CitySummaryVisualState.CitySummaryExpedition, RunCitySummaryExpedition);
         }
 
         /// <summary>
@@ -77,7 +75,7 @@ namespace Belsavio.Pages.CitySummary
             transitions.Add(
                 Transition.Item(
                     c => page.AwaitReturn(c),
-                    () => 0));
+                    () => CitySummaryVisualState.Close));
 
             // Both soldier buttons open state 2. The mode must be set before the soldier page
             // runs, because its view model reads SoldierPageMode only when it is created.
@@ -87,7 +85,7 @@ namespace Belsavio.Pages.CitySummary
                     () =>
                     {
                         GroupModel.SoldierPageMode = SoldierPageMode.Offense;
-                    }, 2));
+                    }, CitySummaryVisualState.CitySummarySoldier));
 
             transitions.Add(
                 Transition.Item(
@@ -95,22 +93,22 @@ namespace Belsavio.Pages.CitySummary
                     () =>
                     {
                         GroupModel.SoldierPageMode = SoldierPageMode.Defense;
-                    }, 2));
+                    }, CitySummaryVisualState.CitySummarySoldier));
 
             transitions.Add(
                 Transition.Item(
                     c => page.AwaitResourceDetail(c),
-                    () => 3));
+                    () => CitySummaryVisualState.CitySummaryResource));
 
             transitions.Add(
                 Transition.Item(
                     c => page.AwaitExpeditionDetail(c),
-                    () => 5));
+                    () => CitySummaryVisualState.CitySummaryExpedition));
 
             transitions.Add(
                 Transition.Item(
                     c => page.AwaitBuildingList(c),
-                    () => 4));
+                    () => CitySummaryVisualState.CitySummaryBuilding));
 
             return transitions;
         }
