@@ -38,12 +38,12 @@ namespace Belsavio.Pages.Equipment
         /// </summary>
         protected override void Initialize()
         {
-            AddState(1, RunEquipmentSelection);
-            AddState(2, RunEquipmentDetail);
-            AddState(3, RunEquipmentComparison);
-            AddState(4, RunEquipmentInventory);
-            AddState(5, RunEquipmentFilteredSelection);
-            AddState(6, RunEquipmentFilteredInventory);
+            AddState((int)EquipmentVisualState.EquipmentSelection, RunEquipmentSelection);
+            AddState((int)EquipmentVisualState.EquipmentDetail, RunEquipmentDetail);
+            AddState((int)EquipmentVisualState.EquipmentComparison, RunEquipmentComparison);
+            AddState((int)EquipmentVisualState.EquipmentInventory, RunEquipmentInventory);
+            AddState((int)EquipmentVisualState.EquipmentFilteredSelection, RunEquipmentFilteredSelection);
+            AddState((int)EquipmentVisualState.EquipmentFilteredInventory, RunEquipmentFilteredInventory);
 
             InitializeAdditional();
         }
@@ -80,24 +80,24 @@ namespace Belsavio.Pages.Equipment
 
             return GroupModel.HasEquipmentSlot
                 ? GroupModel.RequiredChanging
-                    ? EnumerableEx.Singleton(1)
+                    ? EnumerableEx.Singleton((int)EquipmentVisualState.EquipmentSelection)
                     : GroupModel.HasEmptyEquipmentSlot
-                        ? EnumerableEx.Singleton(101)
-                        : EnumerableEx.Singleton(202)
+                        ? EnumerableEx.Singleton((int)EquipmentVisualState.EquipmentSelectionFromEmptySlot)
+                        : EnumerableEx.Singleton((int)EquipmentVisualState.EquipmentDetailFromSlot)
                 : GroupModel.SelectedEquipment != null
-                    ? EnumerableEx.Singleton(2)
-                    : EnumerableEx.Singleton(4);
+                    ? EnumerableEx.Singleton((int)EquipmentVisualState.EquipmentDetail)
+                    : EnumerableEx.Singleton((int)EquipmentVisualState.EquipmentInventory);
         }
 
         #region Additional Equipment state
 
         void InitializeAdditional()
         {
-            AddState(101, RunEquipmentSelectionFromEmptySlot);
-            AddState(201, RunEquipmentDetailFromEmptySlot);
-            AddState(202, RunEquipmentDetailFromSlot);
-            AddState(203, RunEquipmentDetailFromInventory);
-            AddState(204, RunEquipedEquipmentDetail);
+            AddState((int)EquipmentVisualState.EquipmentSelectionFromEmptySlot, RunEquipmentSelectionFromEmptySlot);
+            AddState((int)EquipmentVisualState.EquipmentDetailFromEmptySlot, RunEquipmentDetailFromEmptySlot);
+            AddState((int)EquipmentVisualState.EquipmentDetailFromSlot, RunEquipmentDetailFromSlot);
+            AddState((int)EquipmentVisualState.EquipmentDetailFromInventory, RunEquipmentDetailFromInventory);
+            AddState((int)EquipmentVisualState.EquipedEquipmentDetail, RunEquipedEquipmentDetail);
         }
 
         Task<TransitionKey> RunEquipmentSelectionFromEmptySlot(CancellationToken ct)
@@ -131,11 +131,11 @@ namespace Belsavio.Pages.Equipment
                     if (GroupModel.CurrentEquipment != null && GroupModel.CurrentEquipment.Item.Id != eq.Id)
                     {
                         GroupModel.SetNewEquipment(eq);
-                        return 3;
+                        return (int)EquipmentVisualState.EquipmentComparison;
                     }
 
                     GroupModel.SetSelectedEquipment(eq);
-                    return GroupModel.CurrentEquipment == null ? 201 : 204;
+                    return GroupModel.CurrentEquipment == null ? (int)EquipmentVisualState.EquipmentDetailFromEmptySlot : (int)EquipmentVisualState.EquipedEquipmentDetail;
                 }));
 
             result.Add(Transition.Item(c => page.AwaitSearch(c), condition =>
@@ -144,7 +144,7 @@ namespace Belsavio.Pages.Equipment
                     // from the top and not from the last scroll point.
                     GroupModel.EquipmentFilteredSelectionCondition = condition;
                     GroupModel.EquipmentFilteredSelectionViewPosition = null;
-                    return 5;
+                    return (int)EquipmentVisualState.EquipmentFilteredSelection;
                 }));
 
             result.Add(Transition.Item(c => page.AwaitReturn(c), () => TransitionKey.PageBack));
@@ -160,13 +160,13 @@ namespace Belsavio.Pages.Equipment
         {
             var result = new Transition();
 
-            result.Add(Transition.Item(c => page.AwaitSelected(c), eq => GroupModel.SetSelectedEquipment(eq), 201));
+            result.Add(Transition.Item(c => page.AwaitSelected(c), eq => GroupModel.SetSelectedEquipment(eq), (int)EquipmentVisualState.EquipmentDetailFromEmptySlot));
 
             result.Add(Transition.Item(c => page.AwaitSearch(c), condition =>
                 {
                     GroupModel.EquipmentFilteredSelectionCondition = condition;
                     GroupModel.EquipmentFilteredSelectionViewPosition = null;
-                    return 5;
+                    return (int)EquipmentVisualState.EquipmentFilteredSelection;
                 }));
 
             result.Add(Transition.Item(c => page.AwaitReturn(c), () => TransitionKey.PageBack));
@@ -196,7 +196,7 @@ namespace Belsavio.Pages.Equipment
 
             result.Add(Transition.Item(c => page.AwaitReturn(c), () => TransitionKey.PageBack));
             // Returning 0 ends the flow after the item is added.
-            result.Add(Transition.Item(c => page.AwaitEquipmentAdding(c), () => 0));
+            result.Add(Transition.Item(c => page.AwaitEquipmentAdding(c), () => (int)EquipmentVisualState.Close));
             result.Add(Transition.Item(c => page.AwaitEnhancerClick(c), enhancer => GroupModel.GetEnhancerTransitionKey(enhancer)));
 
             return result;
@@ -211,9 +211,9 @@ namespace Belsavio.Pages.Equipment
             result.Add(Transition.Item(c => page.AwaitReturn(c), () => TransitionKey.PageBack));
             // The removal is awaited before the flow ends with 0, so the slot is already empty
             // when the caller resumes.
-            result.Add(Transition.Item(c => page.AwaitEquipmentRemoving(c), async ct => { await GroupModel.RemoveEquipmentFromAsync(); }, 0));
+            result.Add(Transition.Item(c => page.AwaitEquipmentRemoving(c), async ct => { await GroupModel.RemoveEquipmentFromAsync(); }, (int)EquipmentVisualState.Close));
             // Changing restarts at selection (1), where a different pick leads to comparison.
-            result.Add(Transition.Item(c => page.AwaitEquipmentChanging(c), () => 1));
+            result.Add(Transition.Item(c => page.AwaitEquipmentChanging(c), () => (int)EquipmentVisualState.EquipmentSelection));
             result.Add(Transition.Item(c => page.AwaitEnhancerClick(c), enhancer => GroupModel.GetEnhancerTransitionKey(enhancer)));
 
             return result;
@@ -243,7 +243,7 @@ namespace Belsavio.Pages.Equipment
             var result = new Transition();
 
             result.Add(Transition.Item(c => page.AwaitReturn(c), () => TransitionKey.PageBack));
-            result.Add(Transition.Item(c => page.AwaitEquipmentRemoving(c), async ct => { await GroupModel.RemoveEquipmentFromAsync(); }, 0));
+            result.Add(Transition.Item(c => page.AwaitEquipmentRemoving(c), async ct => { await GroupModel.RemoveEquipmentFromAsync(); }, (int)EquipmentVisualState.Close));
             result.Add(Transition.Item(c => page.AwaitEnhancerClick(c), enhancer => GroupModel.GetEnhancerTransitionKey(enhancer)));
 
             return result;
@@ -255,7 +255,7 @@ namespace Belsavio.Pages.Equipment
 
             result.Add(Transition.Item(c => page.AwaitReturn(c), () => TransitionKey.PageBack));
             // Confirming the change ends the flow with 0.
-            result.Add(Transition.Item(c => page.AwaitEquipmentChanging(c), () => 0));
+            result.Add(Transition.Item(c => page.AwaitEquipmentChanging(c), () => (int)EquipmentVisualState.Close));
 
             return result;
         }
@@ -266,15 +266,15 @@ namespace Belsavio.Pages.Equipment
 
             // Here Return ends the flow with 0 and does not pop a page, because the inventory can
             // be the first page of the flow.
-            result.Add(Transition.Item(c => page.AwaitReturn(c), () => 0));
-            result.Add(Transition.Item(c => page.AwaitSelected(c), eq => GroupModel.SetSelectedEquipment(eq), 203));
+            result.Add(Transition.Item(c => page.AwaitReturn(c), () => (int)EquipmentVisualState.Close));
+            result.Add(Transition.Item(c => page.AwaitSelected(c), eq => GroupModel.SetSelectedEquipment(eq), (int)EquipmentVisualState.EquipmentDetailFromInventory));
             result.Add(Transition.Item(c => page.AwaitSearch(c), condition =>
                 {
                     // The inventory filter keeps its own condition and view position, separate
                     // from the selection filter, so the two searches do not overwrite each other.
                     GroupModel.EquipmentFilteredInventoryCondition = condition;
                     GroupModel.EquipmentFilteredInventoryViewPosition = null;
-                    return 6;
+                    return (int)EquipmentVisualState.EquipmentFilteredInventory;
                 }));
             return result;
         }
@@ -286,7 +286,7 @@ namespace Belsavio.Pages.Equipment
             result.Add(Transition.Item(c => page.AwaitReturn(c), () => TransitionKey.PageBack));
             // The filtered inventory passes a pair of values to SetSelectedEquipment, where the
             // unfiltered inventory passes a single item. Both lead to the inventory detail (203).
-            result.Add(Transition.Item(c => page.AwaitSelectEquipment(c), sel => GroupModel.SetSelectedEquipment(sel.Item1, sel.Item2), 203));
+            result.Add(Transition.Item(c => page.AwaitSelectEquipment(c), sel => GroupModel.SetSelectedEquipment(sel.Item1, sel.Item2), (int)EquipmentVisualState.EquipmentDetailFromInventory));
 
             return result;
         }
@@ -302,11 +302,11 @@ namespace Belsavio.Pages.Equipment
                     if (GroupModel.CurrentEquipment != null && GroupModel.CurrentEquipment.Item.Id != eq.Id)
                     {
                         GroupModel.SetNewEquipment(eq);
-                        return 3;
+                        return (int)EquipmentVisualState.EquipmentComparison;
                     }
 
                     GroupModel.SetSelectedEquipment(eq);
-                    return GroupModel.CurrentEquipment == null ? 201 : 204;
+                    return GroupModel.CurrentEquipment == null ? (int)EquipmentVisualState.EquipmentDetailFromEmptySlot : (int)EquipmentVisualState.EquipedEquipmentDetail;
                 }));
 
             result.Add(Transition.Item(c => page.AwaitReturn(c), () => TransitionKey.PageBack));
