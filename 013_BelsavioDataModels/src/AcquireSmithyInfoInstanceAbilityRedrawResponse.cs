@@ -94,7 +94,6 @@ namespace Belsavio.DataModels
         /// </summary>
         Serialization.Number Reflection.IRecordNumberAccessor.GetNumber(int index)
         {
-            int num = index;
             return default(Serialization.Number);
         }
 
@@ -125,7 +124,6 @@ namespace Belsavio.DataModels
 
         void Reflection.IRecordNumberAccessor.SetNumber(int index, Serialization.Number value)
         {
-            int num = index;
         }
 
         /// <summary>

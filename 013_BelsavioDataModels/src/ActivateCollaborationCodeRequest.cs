@@ -40,21 +40,18 @@ namespace Belsavio.DataModels
         /// </summary>
         object Reflection.IRecordAccessor.Get(int index)
         {
-            int num = index;
-            if (num != 0)
+            if (index != 0)
             {
             }
             else
             {
                 return this.Code;
             }
-            object result = null;
-            return result;
+            return null;
         }
 
         Serialization.Number Reflection.IRecordNumberAccessor.GetNumber(int index)
         {
-            int num = index;
             return default(Serialization.Number);
         }
 
@@ -64,8 +61,7 @@ namespace Belsavio.DataModels
         /// </summary>
         void Reflection.IRecordAccessor.Set(int index, object value)
         {
-            int num = index;
-            if (num == 0)
+            if (index == 0)
             {
                 this.Code = ((CollaborationCode)value);
             }
@@ -76,7 +72,6 @@ namespace Belsavio.DataModels
         /// </summary>
         void Reflection.IRecordNumberAccessor.SetNumber(int index, Serialization.Number value)
         {
-            int num = index;
         }
     }
 }

@@ -128,7 +128,6 @@ namespace Belsavio.DataModels
 
         Serialization.Number Reflection.IRecordNumberAccessor.GetNumber(int index)
         {
-            int num = index;
             return default(Serialization.Number);
         }
 
@@ -171,7 +170,6 @@ namespace Belsavio.DataModels
 
         void Reflection.IRecordNumberAccessor.SetNumber(int index, Serialization.Number value)
         {
-            int num = index;
         }
 
         /// <summary>

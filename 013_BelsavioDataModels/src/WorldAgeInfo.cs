@@ -132,8 +132,7 @@ public class WorldAgeInfo : IRecordAccessor, IRecordNumberAccessor, IDependent<S
 
     Number IRecordNumberAccessor.GetNumber(int index)
     {
-      int num = index;
-      if (num != 1)
+      if (index != 1)
       {
       }
       else
@@ -158,8 +157,7 @@ public class WorldAgeInfo : IRecordAccessor, IRecordNumberAccessor, IDependent<S
 
     void IRecordNumberAccessor.SetNumber(int index, Number value)
     {
-      int num = index;
-      if (num != 1)
+      if (index != 1)
         return;
       this.MinWorldAgeMasterId = (int?) value;
     }

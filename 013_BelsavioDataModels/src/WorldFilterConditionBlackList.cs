@@ -47,8 +47,7 @@ public class WorldFilterConditionBlackList : WorldFilterCondition, IRecordAccess
 
   object IRecordAccessor.Get(int index)
   {
-    int num = index;
-    if (num != 0)
+    if (index != 0)
     {
     }
     else
@@ -66,8 +65,7 @@ public class WorldFilterConditionBlackList : WorldFilterCondition, IRecordAccess
   /// </summary>
   void IRecordAccessor.Set(int index, object value)
   {
-    int num = index;
-    if (num != 0)
+    if (index != 0)
       return;
     this.WorldIds = (int[]) value;
   }
