@@ -121,8 +121,7 @@ namespace Belsavio.DataModels
             get
             {
                 bool? showsRemainder = this._showsRemainder;
-                bool flag = !showsRemainder.HasValue;
-                if (flag)
+                if (!showsRemainder.HasValue)
                 {
                     // Needs the sync repository; the remainder is hidden during the single player
                     // tutorial.

@@ -24,16 +24,14 @@ namespace Belsavio.DataModels
         /// </summary>
         public bool Equals(FieldDetailFieldBossTimeAttackInfo other)
         {
-            bool flag = this.Discriminator != other.Discriminator || this.BeginTime != other.BeginTime;
             bool result;
-            if (flag)
+            if (this.Discriminator != other.Discriminator || this.BeginTime != other.BeginTime)
             {
                 result = false;
             }
             else
             {
-                bool flag2 = this.Discriminator == FieldDetailFieldBossTimeAttackInfoType.Alliance;
-                if (flag2)
+                if (this.Discriminator == FieldDetailFieldBossTimeAttackInfoType.Alliance)
                 {
                     int? id = ((FieldDetailFieldBossTimeAttackInfoAlliance) this).Alliance?.Id;
                     int? id2 = ((FieldDetailFieldBossTimeAttackInfoAlliance) other).Alliance?.Id;
@@ -55,24 +53,20 @@ namespace Belsavio.DataModels
         {
             // Needs the sync repository set, since it reads the current user.
             User item = this._inventories.User.Item;
-            bool flag = this.Discriminator == FieldDetailFieldBossTimeAttackInfoType.Alliance;
-            if (flag)
+            if (this.Discriminator == FieldDetailFieldBossTimeAttackInfoType.Alliance)
             {
                 FieldDetailFieldBossTimeAttackInfoAlliance fieldDetailFieldBossTimeAttackInfoAlliance =
                     (FieldDetailFieldBossTimeAttackInfoAlliance) this;
                 // A player with no alliance can never be Allied and falls through to Other.
-                bool flag2 = item.HasAlliance;
-                if (flag2)
+                if (item.HasAlliance)
                 {
                     int? id = fieldDetailFieldBossTimeAttackInfoAlliance.Alliance?.Id;
                     int id2 = item.Alliance.Id;
                     // Both the value and HasValue are checked, so a missing alliance id never
                     // matches the user's id.
-                    bool flag3 = id.GetValueOrDefault() == id2;
-                    if (flag3)
+                    if (id.GetValueOrDefault() == id2)
                     {
-                        bool hasValue = id.HasValue;
-                        if (hasValue)
+                        if (id.HasValue)
                         {
                             return UserRelationship.Allied;
                         }
@@ -85,11 +79,9 @@ namespace Belsavio.DataModels
                     (FieldDetailFieldBossTimeAttackInfoPlayer) this;
                 int? id = fieldDetailFieldBossTimeAttackInfoPlayer.User?.Id;
                 int id2 = item.Id;
-                bool flag4 = id.GetValueOrDefault() == id2;
-                if (flag4)
+                if (id.GetValueOrDefault() == id2)
                 {
-                    bool hasValue = id.HasValue;
-                    if (hasValue)
+                    if (id.HasValue)
                     {
                         return UserRelationship.Self;
                     }
@@ -112,9 +104,8 @@ namespace Belsavio.DataModels
                 // Clamped at zero, so a start ten seconds ago reads as zero rather than minus ten
                 // seconds.
                 TimeSpan result = this.BeginTime - this._inventories.Time.CurrentServerTime;
-                bool flag = result.Ticks > 0L;
                 TimeSpan result2;
-                if (flag)
+                if (result.Ticks > 0L)
                 {
                     result2 = result;
                 }
@@ -147,9 +138,8 @@ namespace Belsavio.DataModels
         public static FieldDetailFieldBossTimeAttackInfo New(FieldDetailFieldBossTimeAttackInfoType disc)
         {
             // Any type other than Player yields the alliance kind.
-            bool flag = disc == FieldDetailFieldBossTimeAttackInfoType.Player;
             FieldDetailFieldBossTimeAttackInfo result;
-            if (flag)
+            if (disc == FieldDetailFieldBossTimeAttackInfoType.Player)
             {
                 result = new FieldDetailFieldBossTimeAttackInfoPlayer();
             }
