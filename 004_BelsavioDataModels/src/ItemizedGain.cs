@@ -19,12 +19,10 @@ namespace Belsavio.DataModels
                 // The three additive sources are summed before conversion, so they stack
                 // additively, while the boost multiplies the combined ratio rather than adding to
                 // it.
-                var t0 = (double)AbilityRepositoryExtensions.GainToRatio(Hero + Building + Research);
-                var t1 = AbilityRepositoryExtensions.GainToRatio(Boost);
-                var t2 = t0 * t1;
-                var t3 = AbilityRepositoryExtensions.RatioToGain(t2);
+                var gain = AbilityRepositoryExtensions.GainToRatio(Hero + Building + Research);
+                var boost = AbilityRepositoryExtensions.GainToRatio(Boost);
 
-                return t3;
+                return AbilityRepositoryExtensions.RatioToGain(gain * boost);
             }
         }
 

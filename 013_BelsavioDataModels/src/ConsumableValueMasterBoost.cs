@@ -7,11 +7,10 @@ namespace Belsavio.DataModels {
 		/// </summary>
 		public float? @Effect {
 			get {
-				var value0 = this.Percentage;
-				var value1 = !value0.HasValue;
-				return value1
+				var percentage = this.Percentage;
+				return !percentage.HasValue
 					? default(float?)
-					: (float)value0;
+					: (float)percentage;
 			}
 		}
 		/// <summary>
