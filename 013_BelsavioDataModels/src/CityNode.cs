@@ -122,8 +122,8 @@ namespace Belsavio.DataModels
             {
                 case 0: Id = (int)value; break;
                 case 2: IsTerminal = (bool)value; break;
-                case 3: X = (double)(double)value; break;
-                case 4: Y = (double)(double)value; break;
+                case 3: X = (double)value; break;
+                case 4: Y = (double)value; break;
                 case 5: Order = (int)value; break;
             }
         }

@@ -286,10 +286,10 @@ namespace Belsavio.DataModels
                     break;
                 case 15:
                     // Converted through double so the healing time keeps its fractional seconds.
-                    this.HealingSeconds = (double)(double)value;
+                    this.HealingSeconds = (double)value;
                     break;
                 case 17:
-                    this.LightModeHealingSeconds = (double)(double)value;
+                    this.LightModeHealingSeconds = (double)value;
                     break;
                 case 18:
                     this.CreationSeconds = (int)value;
