@@ -153,11 +153,11 @@ namespace Belsavio.DataModels {
 		public static int ResearchSpeed(this IAbilityLearner x) => x.Abilities.GetBoostedGain(ParameterCode.ResearchSpeed.Ability(), false);
 
 		public static INotifyItemChangedItem<ValiantAvailablePoint> GetAvailablePoint(this IAbilityLearner learner, int treeId) {
-			var y1 = learner as IValiantAbilityLearner;
-			if (y1 == null) return null;
+			var valiantLearner = learner as IValiantAbilityLearner;
+			if (valiantLearner == null) return null;
 
 			// Re-emits a new point object each time the hero changes.
-			return y1.Valiant.Select(v => {
+			return valiantLearner.Valiant.Select(v => {
 				var p = v.GetAvailableSkillPoint(treeId);
 				return new ValiantAvailablePoint(v.Id, p);
 			});

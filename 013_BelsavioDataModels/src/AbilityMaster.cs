@@ -60,9 +60,9 @@ namespace Belsavio.DataModels
 				if (!_nodeCount.HasValue)
 				{
 					// Counts the nodes of every tree, e.g. trees with 3 and 5 nodes give 8.
-					_nodeCount = (from x1 in Trees
-						from x2 in x1.Nodes
-						select x2).Count();
+					_nodeCount = (from tree in Trees
+						from node in tree.Nodes
+						select node).Count();
 				}
 				return _nodeCount.Value;
 			}

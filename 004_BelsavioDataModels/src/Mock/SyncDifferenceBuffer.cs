@@ -128,12 +128,12 @@ namespace Belsavio.DataModels.Mock
         public RewardPlanDifferences ConfirmReward()
         {
             var r = new RewardPlanDifferences();
-            var ps1 = typeof(RewardPlanDifferences).GetProperties();
-            foreach (var p1 in ps1)
+            var rewardProperties = typeof(RewardPlanDifferences).GetProperties();
+            foreach (var rewardProperty in rewardProperties)
             {
-                var p2 = typeof(SyncDifferences).GetProperty(p1.Name);
-                p1.SetValue(r, p2.GetValue(Differences, null), null);
-                p2.SetValue(Differences, null, null);
+                var syncProperty = typeof(SyncDifferences).GetProperty(rewardProperty.Name);
+                rewardProperty.SetValue(r, syncProperty.GetValue(Differences, null), null);
+                syncProperty.SetValue(Differences, null, null);
             }
             return r;
         }
