@@ -63,8 +63,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("GetFieldDetails", (req, isAsync) =>
             {
-                var r = f((GetFieldDetailsRequest)req);
-                return r;
+                return f((GetFieldDetailsRequest)req);
             });
         }
         public void RegisterMarchMock(Func<MarchRequest, Task<MarchResponse>> f)
@@ -73,8 +72,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("March", (req, isAsync) =>
             {
-                var r = f((MarchRequest)req);
-                return r;
+                return f((MarchRequest)req);
             });
         }
         public void RegisterMarchFieldBossMock(Func<MarchFieldBossRequest, Task<MarchFieldBossResponse>> f)
@@ -83,8 +81,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("MarchFieldBoss", (req, isAsync) =>
             {
-                var r = f((MarchFieldBossRequest)req);
-                return r;
+                return f((MarchFieldBossRequest)req);
             });
         }
         public void RegisterScoutMock(Func<ScoutRequest, Task<ScoutResponse>> f)
@@ -93,8 +90,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("Scout", (req, isAsync) =>
             {
-                var r = f((ScoutRequest)req);
-                return r;
+                return f((ScoutRequest)req);
             });
         }
         public void RegisterGetFieldBossAttackRankingsMock(Func<GetFieldBossAttackRankingsRequest, Task<GetFieldBossAttackRankingsResponse>> f)
@@ -103,8 +99,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("GetFieldBossAttackRankings", (req, isAsync) =>
             {
-                var r = f((GetFieldBossAttackRankingsRequest)req);
-                return r;
+                return f((GetFieldBossAttackRankingsRequest)req);
             });
         }
         /// <summary>
@@ -117,8 +112,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("RequestFieldBossHelp", (req, isAsync) =>
             {
-                var r = f((RequestFieldBossHelpRequest)req);
-                return r;
+                return f((RequestFieldBossHelpRequest)req);
             });
         }
         public void RegisterGetFieldServerUrlMock(Func<GetFieldServerUrlRequest, Task<GetFieldServerUrlResponse>> f)
@@ -127,8 +121,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("GetFieldServerUrl", (req, isAsync) =>
             {
-                var r = f((GetFieldServerUrlRequest)req);
-                return r;
+                return f((GetFieldServerUrlRequest)req);
             });
         }
         public void RegisterUpgradeSkillMock(Func<UpgradeSkillRequest, Task<UpgradeSkillResponse>> f)
@@ -137,8 +130,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("UpgradeSkill", (req, isAsync) =>
             {
-                var r = f((UpgradeSkillRequest)req);
-                return r;
+                return f((UpgradeSkillRequest)req);
             });
         }
         public void RegisterAddEquipmentMock(Func<AddEquipmentRequest, Task<AddEquipmentResponse>> f)
@@ -147,8 +139,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("AddEquipment", (req, isAsync) =>
             {
-                var r = f((AddEquipmentRequest)req);
-                return r;
+                return f((AddEquipmentRequest)req);
             });
         }
         public void RegisterRemoveEquipmentFromMock(Func<RemoveEquipmentFromRequest, Task<RemoveEquipmentFromResponse>> f)
@@ -157,8 +148,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("RemoveEquipmentFrom", (req, isAsync) =>
             {
-                var r = f((RemoveEquipmentFromRequest)req);
-                return r;
+                return f((RemoveEquipmentFromRequest)req);
             });
         }
         public void RegisterRemoveEquipmentMock(Func<RemoveEquipmentRequest, Task<RemoveEquipmentResponse>> f)
@@ -167,8 +157,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("RemoveEquipment", (req, isAsync) =>
             {
-                var r = f((RemoveEquipmentRequest)req);
-                return r;
+                return f((RemoveEquipmentRequest)req);
             });
         }
         public void RegisterAddEnhancerMock(Func<AddEnhancerRequest, Task<AddEnhancerResponse>> f)
@@ -177,8 +166,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("AddEnhancer", (req, isAsync) =>
             {
-                var r = f((AddEnhancerRequest)req);
-                return r;
+                return f((AddEnhancerRequest)req);
             });
         }
         public void RegisterGetFriendshipPointStoryOutlinesMock(Func<GetFriendshipPointStoryOutlinesRequest, Task<GetFriendshipPointStoryOutlinesResponse>> f)
@@ -187,8 +175,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("GetFriendshipPointStoryOutlines", (req, isAsync) =>
             {
-                var r = f((GetFriendshipPointStoryOutlinesRequest)req);
-                return r;
+                return f((GetFriendshipPointStoryOutlinesRequest)req);
             });
         }
         public void RegisterGetFriendshipPointStoryDramaMock(Func<GetFriendshipPointStoryDramaRequest, Task<GetFriendshipPointStoryDramaResponse>> f)
@@ -197,8 +184,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("GetFriendshipPointStoryDrama", (req, isAsync) =>
             {
-                var r = f((GetFriendshipPointStoryDramaRequest)req);
-                return r;
+                return f((GetFriendshipPointStoryDramaRequest)req);
             });
         }
         public void RegisterReadFriendshipPointStoryMock(Func<ReadFriendshipPointStoryRequest, Task<ReadFriendshipPointStoryResponse>> f)
@@ -207,8 +193,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("ReadFriendshipPointStory", (req, isAsync) =>
             {
-                var r = f((ReadFriendshipPointStoryRequest)req);
-                return r;
+                return f((ReadFriendshipPointStoryRequest)req);
             });
         }
         public void RegisterGetFriendshipPointStorySummaryMock(Func<GetFriendshipPointStorySummaryRequest, Task<GetFriendshipPointStorySummaryResponse>> f)
@@ -217,8 +202,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("GetFriendshipPointStorySummary", (req, isAsync) =>
             {
-                var r = f((GetFriendshipPointStorySummaryRequest)req);
-                return r;
+                return f((GetFriendshipPointStorySummaryRequest)req);
             });
         }
         /// <summary>
@@ -233,8 +217,7 @@ namespace Belsavio.DataModels
             {
                 // The incoming req is discarded on purpose; casting it would be meaningless for a
                 // bodiless call.
-                var r = f(null);
-                return r;
+                return f(null);
             });
         }
         /// <summary>
@@ -246,8 +229,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("ReadValiantLevelUpSummary", (req, isAsync) =>
             {
-                var r = f(null);
-                return r;
+                return f(null);
             });
         }
         /// <summary>
@@ -260,8 +242,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("ChangeHero", (req, isAsync) =>
             {
-                var r = f((ChangeHeroRequest)req);
-                return r;
+                return f((ChangeHeroRequest)req);
             });
         }
         /// <summary>
@@ -273,8 +254,7 @@ namespace Belsavio.DataModels
             if(d == null) return;
             d.AddDummyLogic("GetUnlockedValiantTemplateIds", (req, isAsync) =>
             {
-                var r = f(null);
-                return r;
+                return f(null);
             });
         }
 		public void RegisterUseConsumableMock(Func<UseConsumableRequest, Task<UseConsumableResponse>> f)
