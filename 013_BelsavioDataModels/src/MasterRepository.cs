@@ -796,8 +796,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public UniversalAllianceMaster GetUniversalAlliance(Identity id)
         {
-            var result = UniversalAlliance.GetItem(id);
-            return result;
+            return UniversalAlliance.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -814,8 +813,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public AllianceMaster GetAlliance(Identity id)
         {
-            var result = Alliance.GetItem(id);
-            return result;
+            return Alliance.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -832,8 +830,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public CrystalCastleMaster GetCrystalCastle(Identity id)
         {
-            var result = CrystalCastle.GetItem(id);
-            return result;
+            return CrystalCastle.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -850,8 +847,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public SkuItemExchangeMaster GetSkuItemExchange(Identity id)
         {
-            var result = SkuItemExchange.GetItem(id);
-            return result;
+            return SkuItemExchange.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -868,8 +864,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public SmallMaster GetSmall(Identity id)
         {
-            var result = Small.GetItem(id);
-            return result;
+            return Small.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -886,8 +881,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public VipRankMaster GetVipRank(Identity id)
         {
-            var result = VipRank.GetItem(id);
-            return result;
+            return VipRank.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -904,8 +898,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public WorldAgeMaster GetWorldAge(Identity id)
         {
-            var result = WorldAge.GetItem(id);
-            return result;
+            return WorldAge.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -922,8 +915,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public BuildingMaster GetBuilding(Identity id)
         {
-            var result = Building.GetItem(id);
-            return result;
+            return Building.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -940,8 +932,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public CityPlaceMaster GetCityPlace(Identity id)
         {
-            var result = CityPlace.GetItem(id);
-            return result;
+            return CityPlace.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -958,8 +949,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public ConsumableMaster GetConsumable(Identity id)
         {
-            var result = Consumable.GetItem(id);
-            return result;
+            return Consumable.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -976,8 +966,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public EquipmentMaster GetEquipment(Identity id)
         {
-            var result = Equipment.GetItem(id);
-            return result;
+            return Equipment.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -994,8 +983,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public LoginBonusMaster GetLoginBonus(Identity id)
         {
-            var result = LoginBonus.GetItem(id);
-            return result;
+            return LoginBonus.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1012,8 +1000,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public EnhancerMaster GetEnhancer(Identity id)
         {
-            var result = Enhancer.GetItem(id);
-            return result;
+            return Enhancer.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1030,8 +1017,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public MaterialMaster GetMaterial(Identity id)
         {
-            var result = Material.GetItem(id);
-            return result;
+            return Material.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1048,8 +1034,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public SoldierMaster GetSoldier(Identity id)
         {
-            var result = Soldier.GetItem(id);
-            return result;
+            return Soldier.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1066,8 +1051,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public ValiantMaster GetValiant(Identity id)
         {
-            var result = Valiant.GetItem(id);
-            return result;
+            return Valiant.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1084,8 +1068,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public FirstSituationMaster GetFirstSituation(Identity id)
         {
-            var result = FirstSituation.GetItem(id);
-            return result;
+            return FirstSituation.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1102,8 +1085,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public TerrainMaster GetTerrain(Identity id)
         {
-            var result = Terrain.GetItem(id);
-            return result;
+            return Terrain.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1120,8 +1102,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public WorldAbilityMaster GetWorldAbility(Identity id)
         {
-            var result = WorldAbility.GetItem(id);
-            return result;
+            return WorldAbility.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1138,8 +1119,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public CityWalkerMaster GetCityWalker(Identity id)
         {
-            var result = CityWalker.GetItem(id);
-            return result;
+            return CityWalker.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1156,8 +1136,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public HelpMaster GetHelp(Identity id)
         {
-            var result = Help.GetItem(id);
-            return result;
+            return Help.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1174,8 +1153,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public HelpGroupMaster GetHelpGroup(Identity id)
         {
-            var result = HelpGroup.GetItem(id);
-            return result;
+            return HelpGroup.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1192,8 +1170,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public EquipmentRecipeMaster GetEquipmentRecipe(Identity id)
         {
-            var result = EquipmentRecipe.GetItem(id);
-            return result;
+            return EquipmentRecipe.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1210,8 +1187,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public EquipmentSeriesMaster GetEquipmentSeries(Identity id)
         {
-            var result = EquipmentSeries.GetItem(id);
-            return result;
+            return EquipmentSeries.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1228,8 +1204,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public InstanceAbilityRedrawRecipeMaster GetInstanceAbilityRedrawRecipe(Identity id)
         {
-            var result = InstanceAbilityRedrawRecipe.GetItem(id);
-            return result;
+            return InstanceAbilityRedrawRecipe.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1246,8 +1221,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public InstanceAbilityAdditionalRedrawRecipeMaster GetInstanceAbilityAdditionalRedrawRecipe(Identity id)
         {
-            var result = InstanceAbilityAdditionalRedrawRecipe.GetItem(id);
-            return result;
+            return InstanceAbilityAdditionalRedrawRecipe.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1264,8 +1238,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public TreasureBoxMaster GetTreasureBox(Identity id)
         {
-            var result = TreasureBox.GetItem(id);
-            return result;
+            return TreasureBox.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1282,8 +1255,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public AllianceGiftMaster GetAllianceGift(Identity id)
         {
-            var result = AllianceGift.GetItem(id);
-            return result;
+            return AllianceGift.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1300,8 +1272,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public FieldBossMaster GetFieldBoss(Identity id)
         {
-            var result = FieldBoss.GetItem(id);
-            return result;
+            return FieldBoss.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1318,8 +1289,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public FieldResourceMaster GetFieldResource(Identity id)
         {
-            var result = FieldResource.GetItem(id);
-            return result;
+            return FieldResource.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1336,8 +1306,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public LotteryRewardDisplayMaster GetLotteryRewardDisplay(Identity id)
         {
-            var result = LotteryRewardDisplay.GetItem(id);
-            return result;
+            return LotteryRewardDisplay.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1354,8 +1323,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public DramaMaster GetDrama(Identity id)
         {
-            var result = Drama.GetItem(id);
-            return result;
+            return Drama.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1372,8 +1340,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public EffectiveTitleMaster GetEffectiveTitle(Identity id)
         {
-            var result = EffectiveTitle.GetItem(id);
-            return result;
+            return EffectiveTitle.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1390,8 +1357,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public HintMaster GetHint(Identity id)
         {
-            var result = Hint.GetItem(id);
-            return result;
+            return Hint.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1408,8 +1374,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public GalleryMaster GetGallery(Identity id)
         {
-            var result = Gallery.GetItem(id);
-            return result;
+            return Gallery.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1426,8 +1391,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public AllianceMissionMaster GetAllianceMission(Identity id)
         {
-            var result = AllianceMission.GetItem(id);
-            return result;
+            return AllianceMission.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1444,8 +1408,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public TroopsSkinMaster GetTroopsSkin(Identity id)
         {
-            var result = TroopsSkin.GetItem(id);
-            return result;
+            return TroopsSkin.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1462,8 +1425,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public EquipmentSuiteSymbolMaster GetEquipmentSuiteSymbol(Identity id)
         {
-            var result = EquipmentSuiteSymbol.GetItem(id);
-            return result;
+            return EquipmentSuiteSymbol.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1480,8 +1442,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public ExpeditionAreaGroupMaster GetExpeditionAreaGroup(Identity id)
         {
-            var result = ExpeditionAreaGroup.GetItem(id);
-            return result;
+            return ExpeditionAreaGroup.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1498,8 +1459,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public ExpeditionDestinationMaster GetExpeditionDestination(Identity id)
         {
-            var result = ExpeditionDestination.GetItem(id);
-            return result;
+            return ExpeditionDestination.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1516,8 +1476,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public NpcEmpireDisplayMaster GetNpcEmpireDisplay(Identity id)
         {
-            var result = NpcEmpireDisplay.GetItem(id);
-            return result;
+            return NpcEmpireDisplay.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1534,8 +1493,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public ValiantSkuGroupMaster GetValiantSkuGroup(Identity id)
         {
-            var result = ValiantSkuGroup.GetItem(id);
-            return result;
+            return ValiantSkuGroup.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1552,8 +1510,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public ValiantCoreAbilityMaster GetValiantCoreAbility(Identity id)
         {
-            var result = ValiantCoreAbility.GetItem(id);
-            return result;
+            return ValiantCoreAbility.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
@@ -1570,8 +1527,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public ValiantTemplateGradeAbilityMaster GetValiantTemplateGradeAbility(Identity id)
         {
-            var result = ValiantTemplateGradeAbility.GetItem(id);
-            return result;
+            return ValiantTemplateGradeAbility.GetItem(id);
         }
         /// <summary>
         /// Generate code by HookMasterRepository.cs.tt(enumerateAll)
