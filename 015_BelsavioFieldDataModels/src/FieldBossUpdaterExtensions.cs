@@ -12,11 +12,11 @@ namespace Belsavio.Field.DataModels
 		/// Reports null when the boss's cell now holds something else or a different boss, or was
 		/// removed; with no change at that cell it does not call onChanged.
 		/// </summary>
-		public static void CheckChange(this NotifyDifferenceRequest obj, FieldDetailFieldBoss previous, Action<FieldDetailFieldBoss> onChanged)
+		public static void CheckChange(this NotifyDifferenceRequest request, FieldDetailFieldBoss previous, Action<FieldDetailFieldBoss> onChanged)
 		{
 			if(previous == null) return;
 
-			var added = obj.AddedImmovables.FirstOrDefault(x => x.Position == previous.Position);
+			var added = request.AddedImmovables.FirstOrDefault(x => x.Position == previous.Position);
 			if(added != null)
 			{
 				if(added.Discriminator != FieldDetailType.FieldBoss || ((FieldDetailFieldBoss)added).FieldBoss.Id != previous.FieldBoss.Id)
@@ -28,7 +28,7 @@ namespace Belsavio.Field.DataModels
 					onChanged((FieldDetailFieldBoss)added);
 				}
 			}
-			else if(obj.RemovedImmovables.Contains(previous.Position))
+			else if(request.RemovedImmovables.Contains(previous.Position))
 			{
 				onChanged(null);
 			}
@@ -37,11 +37,11 @@ namespace Belsavio.Field.DataModels
 		/// A full refresh always calls onChanged: with the same boss found at the same position, or
 		/// with null otherwise.
 		/// </summary>
-		public static void CheckChange(this NotifyWholeRequest obj, FieldDetailFieldBoss previous, Action<FieldDetailFieldBoss> onChanged)
+		public static void CheckChange(this NotifyWholeRequest request, FieldDetailFieldBoss previous, Action<FieldDetailFieldBoss> onChanged)
 		{
 			if(previous == null) return;
 
-			var next = GetTarget(obj.SyncResult.Immovables, previous);
+			var next = GetTarget(request.SyncResult.Immovables, previous);
 			if(next != null && next.FieldBoss.Id == previous.FieldBoss.Id)
 			{
 				onChanged(next);

@@ -39,14 +39,14 @@ namespace Belsavio.Field.DataModels
             _handler.UpdateAsync(BossDetail.Position, isForced: true).FireAndForget();
         }
 
-        void OnDifference(NotifyDifferenceRequest obj)
+        void OnDifference(NotifyDifferenceRequest req)
         {
-            obj.CheckChange(BossDetail, OnChangeFieldBoss);
+            req.CheckChange(BossDetail, OnChangeFieldBoss);
         }
 
-        void OnWhole(NotifyWholeRequest obj)
+        void OnWhole(NotifyWholeRequest req)
         {
-            obj.CheckChange(BossDetail, OnChangeFieldBoss);
+            req.CheckChange(BossDetail, OnChangeFieldBoss);
         }
 
         /// <summary>

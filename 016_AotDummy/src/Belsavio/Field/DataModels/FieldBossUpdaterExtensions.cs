@@ -7,7 +7,7 @@ namespace Belsavio.Field.DataModels
 {
 	public static class FieldBossUpdaterExtensions
 	{
-		public static void CheckChange(this NotifyDifferenceRequest obj, FieldDetailFieldBoss previous, Action<FieldDetailFieldBoss> onChanged)
+		public static void CheckChange(this NotifyDifferenceRequest request, FieldDetailFieldBoss previous, Action<FieldDetailFieldBoss> onChanged)
 		{
 			if (previous == null)
 			{
@@ -16,7 +16,7 @@ namespace Belsavio.Field.DataModels
 
 			// An added immovable at the boss's position replaces it, so it is checked before
 			// removals.
-			var target = obj.AddedImmovables
+			var target = request.AddedImmovables
 				.FirstOrDefault(x => x.Position == previous.Position);
 
 			if (target != null)
@@ -41,7 +41,7 @@ namespace Belsavio.Field.DataModels
 
 			// With no replacement, only an explicit removal reports null; otherwise the callback
 			// is not invoked.
-			var isRemoved = obj.RemovedImmovables.Contains(previous.Position);
+			var isRemoved = request.RemovedImmovables.Contains(previous.Position);
 
 			if (isRemoved)
 			{
@@ -49,7 +49,7 @@ namespace Belsavio.Field.DataModels
 			}
 		}
 
-		public static void CheckChange(this NotifyWholeRequest obj, FieldDetailFieldBoss previous, Action<FieldDetailFieldBoss> onChanged)
+		public static void CheckChange(this NotifyWholeRequest request, FieldDetailFieldBoss previous, Action<FieldDetailFieldBoss> onChanged)
 		{
 			if (previous == null)
 			{
@@ -57,7 +57,7 @@ namespace Belsavio.Field.DataModels
 			}
 
 			// A whole sync lists every immovable, so absence means the boss is gone.
-			var target = GetTarget(obj.SyncResult.Immovables, previous);
+			var target = GetTarget(request.SyncResult.Immovables, previous);
 
 			if (target != null && target.FieldBoss.Id == previous.FieldBoss.Id)
 			{
