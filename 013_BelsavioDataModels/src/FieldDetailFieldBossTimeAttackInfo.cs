@@ -34,15 +34,15 @@ namespace Belsavio.DataModels
                 if (this.Discriminator == FieldDetailFieldBossTimeAttackInfoType.Alliance)
                 {
                     int? id = ((FieldDetailFieldBossTimeAttackInfoAlliance) this).Alliance?.Id;
-                    int? id2 = ((FieldDetailFieldBossTimeAttackInfoAlliance) other).Alliance?.Id;
+                    int? otherId = ((FieldDetailFieldBossTimeAttackInfoAlliance) other).Alliance?.Id;
                     // Compares ids while keeping a missing id different from id 0.
-                    result = (id.GetValueOrDefault() == id2.GetValueOrDefault() && id.HasValue == id2.HasValue);
+                    result = (id.GetValueOrDefault() == otherId.GetValueOrDefault() && id.HasValue == otherId.HasValue);
                 }
                 else
                 {
                     int? id = ((FieldDetailFieldBossTimeAttackInfoPlayer) this).User?.Id;
-                    int? id2 = ((FieldDetailFieldBossTimeAttackInfoPlayer) other).User?.Id;
-                    result = (id.GetValueOrDefault() == id2.GetValueOrDefault() && id.HasValue == id2.HasValue);
+                    int? otherId = ((FieldDetailFieldBossTimeAttackInfoPlayer) other).User?.Id;
+                    result = (id.GetValueOrDefault() == otherId.GetValueOrDefault() && id.HasValue == otherId.HasValue);
                 }
             }
 
@@ -52,21 +52,21 @@ namespace Belsavio.DataModels
         public UserRelationship GetRelationship()
         {
             // Needs the sync repository set, since it reads the current user.
-            User item = this._inventories.User.Item;
+            User user = this._inventories.User.Item;
             if (this.Discriminator == FieldDetailFieldBossTimeAttackInfoType.Alliance)
             {
                 FieldDetailFieldBossTimeAttackInfoAlliance fieldDetailFieldBossTimeAttackInfoAlliance =
                     (FieldDetailFieldBossTimeAttackInfoAlliance) this;
                 // A player with no alliance can never be Allied and falls through to Other.
-                if (item.HasAlliance)
+                if (user.HasAlliance)
                 {
-                    int? id = fieldDetailFieldBossTimeAttackInfoAlliance.Alliance?.Id;
-                    int id2 = item.Alliance.Id;
+                    int? allianceId = fieldDetailFieldBossTimeAttackInfoAlliance.Alliance?.Id;
+                    int userAllianceId = user.Alliance.Id;
                     // Both the value and HasValue are checked, so a missing alliance id never
                     // matches the user's id.
-                    if (id.GetValueOrDefault() == id2)
+                    if (allianceId.GetValueOrDefault() == userAllianceId)
                     {
-                        if (id.HasValue)
+                        if (allianceId.HasValue)
                         {
                             return UserRelationship.Allied;
                         }
@@ -77,11 +77,11 @@ namespace Belsavio.DataModels
             {
                 FieldDetailFieldBossTimeAttackInfoPlayer fieldDetailFieldBossTimeAttackInfoPlayer =
                     (FieldDetailFieldBossTimeAttackInfoPlayer) this;
-                int? id = fieldDetailFieldBossTimeAttackInfoPlayer.User?.Id;
-                int id2 = item.Id;
-                if (id.GetValueOrDefault() == id2)
+                int? ownerId = fieldDetailFieldBossTimeAttackInfoPlayer.User?.Id;
+                int userId = user.Id;
+                if (ownerId.GetValueOrDefault() == userId)
                 {
-                    if (id.HasValue)
+                    if (ownerId.HasValue)
                     {
                         return UserRelationship.Self;
                     }
@@ -103,18 +103,18 @@ namespace Belsavio.DataModels
             {
                 // Clamped at zero, so a start ten seconds ago reads as zero rather than minus ten
                 // seconds.
-                TimeSpan result = this.BeginTime - this._inventories.Time.CurrentServerTime;
-                TimeSpan result2;
-                if (result.Ticks > 0L)
+                TimeSpan remainder = this.BeginTime - this._inventories.Time.CurrentServerTime;
+                TimeSpan result;
+                if (remainder.Ticks > 0L)
                 {
-                    result2 = result;
+                    result = remainder;
                 }
                 else
                 {
-                    result2 = TimeSpan.Zero;
+                    result = TimeSpan.Zero;
                 }
 
-                return result2;
+                return result;
             }
         }
 
