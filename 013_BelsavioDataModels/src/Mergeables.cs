@@ -127,8 +127,7 @@ namespace Belsavio.DataModels
             var costs = SoldierMaster.Costs;
             var gain = _repository.CityAbility.GetActiveBoostedGain(AbilityCode.GetSoldierCreationCost(SoldierMaster), sum: true);
             // No cap but long.MaxValue, so only resources limit how many can be created.
-            var ret = resources.GetPayableQuantity(costs, gain, long.MaxValue);
-            return ret;
+            return resources.GetPayableQuantity(costs, gain, long.MaxValue);
         }
 
         // 戦力
