@@ -16,8 +16,8 @@ namespace Belsavio.DataModels
         /// </summary>
         public static double GainToRatio(int gain)
         {
-            var l = 1 + gain / 10000d;
-            return Math.Round(l, 4);
+            var ratio = 1 + gain / 10000d;
+            return Math.Round(ratio, 4);
 
         }
 
@@ -26,8 +26,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public static int RatioToGain(double ratio)
         {
-            int g = (int)Math.Round(ratio * 10000d) - 10000;
-            return g;
+            return (int)Math.Round(ratio * 10000d) - 10000;
         }
 
         /// <summary>
@@ -133,8 +132,7 @@ namespace Belsavio.DataModels
 
             // Gain and boost multiply, not add: 1000 and 1000 give 1.1 × 1.1 = 1.21, which is 2100
             // rather than 2000.
-            int result = (gain * boost).RatioToGain();
-            return result;
+            return (gain * boost).RatioToGain();
         }
 
         public static int GetBoostedGain(this IEnumerable<IAbilityRepository> repository, IEnumerable<AbilityCode> untypedCodes, bool sum = false)
@@ -143,8 +141,7 @@ namespace Belsavio.DataModels
             // only gain and boost multiply.
             double gain = untypedCodes.Select(untypedCode => repository.Get(untypedCode, AbilityType.Gain, sum)).Sum().GainToRatio();
             double boost = untypedCodes.Select(untypedCode => repository.Get(untypedCode, AbilityType.Boost, sum)).Sum().GainToRatio();
-            int result = (gain * boost).RatioToGain();
-            return result;
+            return (gain * boost).RatioToGain();
         }
     }
 }

@@ -19,8 +19,7 @@ namespace Belsavio.DataModels
         /// </summary>
         public static int RatioToGain(this double ratio)
         {
-            var value = (int)Math.Round(ratio * 10000d) - 10000;
-            return value;
+            return (int)Math.Round(ratio * 10000d) - 10000;
         }
     }
 }
