@@ -45,9 +45,9 @@ namespace Belsavio.DataModels
             switch (index)
             {
                 default: return null;
-                case 0: return (object)this.WorldId;
-                case 1: return (object)this.Id;
-                case 2: return (object)this.Type;
+                case 0: return this.WorldId;
+                case 1: return this.Id;
+                case 2: return this.Type;
             }
         }
 		Number IRecordNumberAccessor.GetNumber(int index)

@@ -42,8 +42,8 @@ namespace Belsavio.DataModels
             switch (index)
             {
                 default: return null;
-                case 0: return (object)this.MyRanking;
-                case 1: return (object)this.Rankings;
+                case 0: return this.MyRanking;
+                case 1: return this.Rankings;
             }
         }
 		/// <summary>

@@ -39,7 +39,7 @@ namespace Belsavio.DataModels
             switch (index)
             {
                 default: return null;
-                case 0: return (object)this.FieldBosses;
+                case 0: return this.FieldBosses;
             }
         }
 		Number IRecordNumberAccessor.GetNumber(int index)

@@ -32,7 +32,7 @@ namespace Belsavio.DataModels
             switch (index)
             {
                 default: return null;
-                case 0: return (object)this.Option;
+                case 0: return this.Option;
             }
         }
 		/// <summary>

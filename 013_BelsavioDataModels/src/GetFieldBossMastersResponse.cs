@@ -34,7 +34,7 @@ namespace Belsavio.DataModels
             switch (index)
             {
                 default: return null;
-                case 0: return (object)this.Masters;
+                case 0: return this.Masters;
             }
         }
 		Number IRecordNumberAccessor.GetNumber(int index)

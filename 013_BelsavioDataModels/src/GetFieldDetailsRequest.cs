@@ -39,8 +39,8 @@ namespace Belsavio.DataModels
             switch (index)
             {
                 default: return null;
-                case 0: return (object)this.Position;
-                case 1: return (object)this.HalfWidth;
+                case 0: return this.Position;
+                case 1: return this.HalfWidth;
             }
         }
 		Number IRecordNumberAccessor.GetNumber(int index)

@@ -36,7 +36,7 @@ namespace Belsavio.DataModels
             switch (index)
             {
                 default: return null;
-                case 0: return (object)this.Details;
+                case 0: return this.Details;
             }
         }
 		Number IRecordNumberAccessor.GetNumber(int index)

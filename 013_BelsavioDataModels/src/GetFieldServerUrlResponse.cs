@@ -33,7 +33,7 @@ namespace Belsavio.DataModels
             switch (index)
             {
                 default: return null;
-                case 0: return (object)this.ServerUrl;
+                case 0: return this.ServerUrl;
             }
         }
 		/// <summary>

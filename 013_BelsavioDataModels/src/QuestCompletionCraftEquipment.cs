@@ -40,12 +40,12 @@ namespace Belsavio.DataModels
             switch (index)
             {
                 case 0:
-                    return (object)this.EquipmentMasterId;
+                    return this.EquipmentMasterId;
                 case 1:
-                    return (object)this.MinGrade;
+                    return this.MinGrade;
                 // Any index other than 0 or 1 yields null rather than throwing.
                 default:
-                    return (object)null;
+                    return null;
             }
         }
         Number IRecordNumberAccessor.GetNumber(int index)

@@ -35,12 +35,12 @@ namespace Belsavio.DataModels
             switch (index)
             {
                 case 0:
-                    return (object)this.MasterId;
+                    return this.MasterId;
                 case 1:
-                    return (object)this.Count;
+                    return this.Count;
                 // Out-of-range indexes return null instead of throwing.
                 default:
-                    return (object)null;
+                    return null;
             }
         }
         Number IRecordNumberAccessor.GetNumber(int index)

@@ -24,7 +24,7 @@ namespace Belsavio.DataModels
             {
                 // Every index is out of range, so this always returns null.
                 default:
-                    return (object)null;
+                    return null;
             }
         }
         Number IRecordNumberAccessor.GetNumber(int index)

@@ -36,9 +36,9 @@ namespace Belsavio.DataModels
             switch (index != 0 ? -1 : 0)
             {
                 case 0:
-                    return (object)this.FieldBossKillsAchievementPoint;
+                    return this.FieldBossKillsAchievementPoint;
                 default:
-                    return (object)null;
+                    return null;
             }
         }
         Number IRecordNumberAccessor.GetNumber(int index)

@@ -31,9 +31,9 @@ namespace Belsavio.DataModels
             switch (index != 0 ? -1 : 0)
             {
                 case 0:
-                    return (object)this.Power;
+                    return this.Power;
                 default:
-                    return (object)null;
+                    return null;
             }
         }
         Number IRecordNumberAccessor.GetNumber(int index)

@@ -32,9 +32,9 @@ namespace Belsavio.DataModels
             switch (index != 0 ? -1 : 0)
             {
                 case 0:
-                    return (object)this.FirstSituationMasterId;
+                    return this.FirstSituationMasterId;
                 default:
-                    return (object)null;
+                    return null;
             }
         }
         Number IRecordNumberAccessor.GetNumber(int index)

@@ -35,13 +35,13 @@ namespace Belsavio.DataModels
             switch (index)
             {
                 case 0:
-                    return (object)this.EpisodeId;
+                    return this.EpisodeId;
                 case 1:
                     // Returned boxed as the enum, not as int; callers unboxing it as int will
                     // throw.
-                    return (object)this.StoryType;
+                    return this.StoryType;
                 default:
-                    return (object)null;
+                    return null;
             }
         }
         Number IRecordNumberAccessor.GetNumber(int index)

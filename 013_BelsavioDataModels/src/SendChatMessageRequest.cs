@@ -24,7 +24,7 @@ namespace Belsavio.DataModels
 				case 1: return Message;
 				case 2: return Positions;
 				// ReportId is boxed explicitly so that it is returned as an object.
-				case 3: return (object)ReportId;
+				case 3: return ReportId;
 				default: return null;
 			}
 		}

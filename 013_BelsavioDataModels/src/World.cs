@@ -185,27 +185,27 @@ public class World : IRecordAccessor, IRecordNumberAccessor, IIdentifiable, IDep
             case 0:
                 return  (object)this.Id;
             case 1:
-                return (object) this.Name;
+                return this.Name;
             case 2:
-                return (object) this.Description;
+                return this.Description;
             case 3:
-                return (object) this.WorldTypeInternal;
+                return this.WorldTypeInternal;
             case 4:
-                return (object) this.IsMax;
+                return this.IsMax;
             case 5:
-                return (object) this.IsMaintenance;
+                return this.IsMaintenance;
             case 6:
-                return (object) this.WorldAgeInfo;
+                return this.WorldAgeInfo;
             case 7:
-                return (object) this.TerrainId;
+                return this.TerrainId;
             case 8:
-                return (object) this.MinimumStrongholdGradeForTeleport;
+                return this.MinimumStrongholdGradeForTeleport;
             case 9:
-                return (object) this.MaximumStrongholdGradeForTeleport;
+                return this.MaximumStrongholdGradeForTeleport;
             case 10:
-                return (object) this.WorldFilterForTeleport;
+                return this.WorldFilterForTeleport;
             case 11:
-                return (object) this.EntryPeriod;
+                return this.EntryPeriod;
             default:
                 return  (object)null;
         }

@@ -122,11 +122,11 @@ public class WorldAgeInfo : IRecordAccessor, IRecordNumberAccessor, IDependent<S
       switch (index)
       {
         case 0:
-          return (object) this.WorldReleaseDate;
+          return this.WorldReleaseDate;
         case 1:
-          return (object) this.MinWorldAgeMasterId;
+          return this.MinWorldAgeMasterId;
         default:
-          return (object) null;
+          return null;
       }
     }
 

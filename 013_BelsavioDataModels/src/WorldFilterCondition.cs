@@ -54,7 +54,7 @@ public abstract class WorldFilterCondition : IRecordAccessor, IRecordNumberAcces
   /// </summary>
   object IRecordAccessor.Get(int index)
   {
-    return (object) null;
+    return null;
   }
 
   Number IRecordNumberAccessor.GetNumber(int index)

@@ -51,8 +51,8 @@ public class WorldFilterConditionWhiteList : WorldFilterCondition, IRecordAccess
     {
     }
     else
-      return (object) this.WorldIds;
-    return (object) null;
+      return this.WorldIds;
+    return null;
   }
 
   Number IRecordNumberAccessor.GetNumber(int index)
