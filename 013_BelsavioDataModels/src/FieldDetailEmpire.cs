@@ -160,7 +160,7 @@ namespace Belsavio.DataModels
         // instead of false.
         this.IsBarriered = visibleJobs1 == null
           ? new bool?()
-          : new bool?(visibleJobs1.OfType<JobBoost>().Any<JobBoost>((Func<JobBoost, bool>) (job => FieldDetailEmpire.IsEnabledJob((Job) job, now))));
+          : new bool?(visibleJobs1.OfType<JobBoost>().Any<JobBoost>(job => FieldDetailEmpire.IsEnabledJob(job, now)));
         Job[] visibleJobs2 = this.VisibleJobs;
         bool? isVictory;
         if (visibleJobs2 == null)
@@ -171,7 +171,7 @@ namespace Belsavio.DataModels
         {
           // The first running postwar job decides victory; with none running the flag becomes
           // unknown.
-          JobPostwar job = visibleJobs2.OfType<JobPostwar>().FirstOrDefault<JobPostwar>((Func<JobPostwar, bool>) (x => FieldDetailEmpire.IsEnabledJob((Job) x, now)));
+          JobPostwar job = visibleJobs2.OfType<JobPostwar>().FirstOrDefault<JobPostwar>(x => FieldDetailEmpire.IsEnabledJob(x, now));
           isVictory = job != null ? new bool?(job.IsVictory) : new bool?();
         }
         this.IsVictory = isVictory;

@@ -26,7 +26,7 @@ public class WorldAgeInfo : IRecordAccessor, IRecordNumberAccessor, IDependent<S
         // or earlier qualify.
         if (elapsedTimeFromWorldReleaseDate < TimeSpan.Zero)
           elapsedTimeFromWorldReleaseDate = TimeSpan.Zero;
-        var worldAgeMaster = this._masters.WorldAges.OrderBy<WorldAgeMaster, int>((Func<WorldAgeMaster, int>) (x => x.Id)).TakeWhile<WorldAgeMaster>((Func<WorldAgeMaster, bool>) (x => x.DaysOfSwitching <= elapsedTimeFromWorldReleaseDate.TotalDays)).LastOrDefault<WorldAgeMaster>();
+        var worldAgeMaster = this._masters.WorldAges.OrderBy<WorldAgeMaster, int>(x => x.Id).TakeWhile<WorldAgeMaster>(x => x.DaysOfSwitching <= elapsedTimeFromWorldReleaseDate.TotalDays).LastOrDefault<WorldAgeMaster>();
         // This throws NullReferenceException if no stage qualifies, for example when every stage
         // switches after the elapsed days.
         int id = worldAgeMaster.Id;
@@ -72,7 +72,7 @@ public class WorldAgeInfo : IRecordAccessor, IRecordNumberAccessor, IDependent<S
           return new TimeSpan?();
         // The first stage after the current one that has not switched yet. SkipWhile jumps over
         // stages whose day has already elapsed.
-        this._nextWorldAgeMaster = this._masters.WorldAges.Where<WorldAgeMaster>((Func<WorldAgeMaster, bool>) (x => x.Id > currentWorldAgeMaster.Id)).OrderBy<WorldAgeMaster, int>((Func<WorldAgeMaster, int>) (x => x.Id)).SkipWhile<WorldAgeMaster>((Func<WorldAgeMaster, bool>) (x => x.DaysOfSwitching <= elapsedFromReleaseDate.TotalDays)).FirstOrDefault<WorldAgeMaster>();
+        this._nextWorldAgeMaster = this._masters.WorldAges.Where<WorldAgeMaster>(x => x.Id > currentWorldAgeMaster.Id).OrderBy<WorldAgeMaster, int>(x => x.Id).SkipWhile<WorldAgeMaster>(x => x.DaysOfSwitching <= elapsedFromReleaseDate.TotalDays).FirstOrDefault<WorldAgeMaster>();
         return new TimeSpan?(TimeSpan.FromDays((double)this._nextWorldAgeMaster!.DaysOfSwitching) - elapsedFromReleaseDate);
       }
     }
@@ -90,7 +90,7 @@ public class WorldAgeInfo : IRecordAccessor, IRecordNumberAccessor, IDependent<S
           return Observable.Empty<Null>();
         // Fires once when the next stage begins. Callers must read the property again to wait for
         // the stage after that.
-        return Observable.Select<long, Null>(Observable.Timer(untilTimeToNextWorldAge.GetValueOrDefault()), (Func<long, Null>) (_ => (Null) null));
+        return Observable.Select<long, Null>(Observable.Timer(untilTimeToNextWorldAge.GetValueOrDefault()), _ => (Null) null);
       }
     }
 
