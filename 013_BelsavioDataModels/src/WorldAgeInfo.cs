@@ -86,7 +86,7 @@ public class WorldAgeInfo : IRecordAccessor, IRecordNumberAccessor, IDependent<S
           return Observable.Empty<Null>();
         // Delays above int.MaxValue milliseconds (about 24.8 days) produce no timer, so a change
         // that far away is never signalled.
-        if (untilTimeToNextWorldAge.GetValueOrDefault().TotalMilliseconds > 2147483647.0)
+        if (untilTimeToNextWorldAge.GetValueOrDefault().TotalMilliseconds > int.MaxValue)
           return Observable.Empty<Null>();
         // Fires once when the next stage begins. Callers must read the property again to wait for
         // the stage after that.
