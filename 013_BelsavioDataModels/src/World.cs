@@ -183,7 +183,7 @@ public class World : IRecordAccessor, IRecordNumberAccessor, IIdentifiable, IDep
         switch (index)
         {
             case 0:
-                return  (object)this.Id;
+                return this.Id;
             case 1:
                 return this.Name;
             case 2:
@@ -207,7 +207,7 @@ public class World : IRecordAccessor, IRecordNumberAccessor, IIdentifiable, IDep
             case 11:
                 return this.EntryPeriod;
             default:
-                return  (object)null;
+                return null;
         }
     }
 
