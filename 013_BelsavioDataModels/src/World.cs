@@ -76,8 +76,8 @@ public class World : IRecordAccessor, IRecordNumberAccessor, IIdentifiable, IDep
             DateTimeOffset? start = this.EntryPeriod?.Start;
             if (!start.HasValue)
                 return new TimeSpan?();
-            DateTimeOffset now1 = this.CurrentTime;
-            return new TimeSpan?(start.GetValueOrDefault() - now1);
+            DateTimeOffset now = this.CurrentTime;
+            return new TimeSpan?(start.GetValueOrDefault() - now);
         }
     }
 
@@ -91,8 +91,8 @@ public class World : IRecordAccessor, IRecordNumberAccessor, IIdentifiable, IDep
             DateTimeOffset? end = this.EntryPeriod?.End;
             if (!end.HasValue)
                 return new TimeSpan?();
-            DateTimeOffset now1 = this.CurrentTime;
-            return new TimeSpan?(end.GetValueOrDefault() - now1);
+            DateTimeOffset now = this.CurrentTime;
+            return new TimeSpan?(end.GetValueOrDefault() - now);
         }
     }
 
