@@ -49,8 +49,7 @@ public class WorldAgeInfo : IRecordAccessor, IRecordNumberAccessor, IDependent<S
     {
       get
       {
-        TimeSpan timeSpan = this.ElapsedTimeFromWorldReleaseDate - TimeSpan.FromDays((double)this.CurrentWorldAgeMaster.DaysOfSwitching);
-        return timeSpan;
+        return this.ElapsedTimeFromWorldReleaseDate - TimeSpan.FromDays((double)this.CurrentWorldAgeMaster.DaysOfSwitching);
       }
     }
 
