@@ -259,45 +259,45 @@ namespace Belsavio.DataModels
         }
 		public void RegisterUseConsumableMock(Func<UseConsumableRequest, Task<UseConsumableResponse>> f)
 		{
-			var rpcId5 = "UseConsumable";
+			var rpcId = "UseConsumable";
 			var dummyApiClient = _client as DummyApiClient;
 			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId5, arg => f((UseConsumableRequest)arg));
+			dummyApiClient.AddDummyLogic(rpcId, arg => f((UseConsumableRequest)arg));
 		}
 		public void RegisterCombineEnhancerMock(Func<CombineEnhancerRequest, Task<CombineEnhancerResponse>> f)
 		{
-			var rpcId7 = "CombineEnhancer";
+			var rpcId = "CombineEnhancer";
 			var dummyApiClient = _client as DummyApiClient;
 			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId7, arg => f((CombineEnhancerRequest)arg));
+			dummyApiClient.AddDummyLogic(rpcId, arg => f((CombineEnhancerRequest)arg));
 		}
 		public void RegisterCombineMaterialMock(Func<CombineMaterialRequest, Task<CombineMaterialResponse>> f)
 		{
-			var rpcId9 = "CombineMaterial";
+			var rpcId = "CombineMaterial";
 			var dummyApiClient = _client as DummyApiClient;
 			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId9, arg => f((CombineMaterialRequest)arg));
+			dummyApiClient.AddDummyLogic(rpcId, arg => f((CombineMaterialRequest)arg));
 		}
 		public void RegisterCreateEquipmentMock(Func<CreateEquipmentRequest, Task<CreateEquipmentResponse>> f)
 		{
-			var rpcId11 = "CreateEquipment";
+			var rpcId = "CreateEquipment";
 			var dummyApiClient = _client as DummyApiClient;
 			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId11, arg => f((CreateEquipmentRequest)arg));
+			dummyApiClient.AddDummyLogic(rpcId, arg => f((CreateEquipmentRequest)arg));
 		}
 		public void RegisterUpgradeEquipmentMock(Func<UpgradeEquipmentRequest, Task<UpgradeEquipmentResponse>> f)
 		{
-			var rpcId13 = "UpgradeEquipment";
+			var rpcId = "UpgradeEquipment";
 			var dummyApiClient = _client as DummyApiClient;
 			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId13, arg => f((UpgradeEquipmentRequest)arg));
+			dummyApiClient.AddDummyLogic(rpcId, arg => f((UpgradeEquipmentRequest)arg));
 		}
 		public void RegisterGetSmithyInfoMock(Func<Null, Task<GetSmithyInfoResponse>> f)
 		{
-			var rpcId15 = "GetSmithyInfo";
+			var rpcId = "GetSmithyInfo";
 			var dummyApiClient = _client as DummyApiClient;
 			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId15, arg => f((Null)arg));
+			dummyApiClient.AddDummyLogic(rpcId, arg => f((Null)arg));
 		}
 		public void RegisterAcquireSmithyInfoCraftedMock(Func<AcquireSmithyInfoCraftedRequest, Task<AcquireSmithyInfoCraftedResponse>> f)
 		{
@@ -309,59 +309,59 @@ namespace Belsavio.DataModels
 		}
 		public void RegisterOpenTreasureBoxMock(Func<OpenTreasureBoxRequest, Task<OpenTreasureBoxResponse>> f)
 		{
-			var rpcId27 = "OpenTreasureBox";
+			var rpcId = "OpenTreasureBox";
 			var dummyApiClient = _client as DummyApiClient;
 			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId27, arg => f((OpenTreasureBoxRequest)arg));
+			dummyApiClient.AddDummyLogic(rpcId, arg => f((OpenTreasureBoxRequest)arg));
 		}
 		public void RegisterSellEquipmentMock(Func<SellEquipmentRequest, Task<SellEquipmentResponse>> f)
 		{
-			var rpcId29 = "SellEquipment";
+			var rpcId = "SellEquipment";
 			var dummyApiClient = _client as DummyApiClient;
 			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId29, arg => f((SellEquipmentRequest)arg));
+			dummyApiClient.AddDummyLogic(rpcId, arg => f((SellEquipmentRequest)arg));
 		}
 		public void RegisterGetSystemGiftsMock(Func<Null, Task<GetSystemGiftsResponse>> f)
 		{
-			var rpcId31 = "GetSystemGifts";
+			var rpcId = "GetSystemGifts";
 			var dummyApiClient = _client as DummyApiClient;
 			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId31, arg => f((Null)arg));
+			dummyApiClient.AddDummyLogic(rpcId, arg => f((Null)arg));
 		}
 		public void RegisterOpenSystemGiftsMock(Func<OpenSystemGiftsRequest, Task<OpenSystemGiftsResponse>> f)
 		{
-			var rpcId33 = "OpenSystemGifts";
+			var rpcId = "OpenSystemGifts";
 			var dummyApiClient = _client as DummyApiClient;
 			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId33, arg => f((OpenSystemGiftsRequest)arg));
+			dummyApiClient.AddDummyLogic(rpcId, arg => f((OpenSystemGiftsRequest)arg));
 		}
 		public void RegisterRequestAllianceHelpMock(Func<RequestAllianceHelpRequest, Task<RequestAllianceHelpResponse>> f)
 		{
-			var rpcId35 = "RequestAllianceHelp";
+			var rpcId = "RequestAllianceHelp";
 			var dummyApiClient = _client as DummyApiClient;
 			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId35, arg => f((RequestAllianceHelpRequest)arg));
+			dummyApiClient.AddDummyLogic(rpcId, arg => f((RequestAllianceHelpRequest)arg));
 		}
 		public void RegisterCancelJobMock(Func<CancelJobRequest, Task<CancelJobResponse>> f)
 		{
-			var rpcId37 = "CancelJob";
+			var rpcId = "CancelJob";
 			var dummyApiClient = _client as DummyApiClient;
 			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId37, arg => f((CancelJobRequest)arg));
+			dummyApiClient.AddDummyLogic(rpcId, arg => f((CancelJobRequest)arg));
 		}
 		public void RegisterCompleteJobInstantlyMock(Func<CompleteJobInstantlyRequest, Task<CompleteJobInstantlyResponse>> f)
 		{
-			var rpcId39 = "CompleteJobInstantly";
+			var rpcId = "CompleteJobInstantly";
 			var dummyApiClient = _client as DummyApiClient;
 			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId39, arg => f((CompleteJobInstantlyRequest)arg));
+			dummyApiClient.AddDummyLogic(rpcId, arg => f((CompleteJobInstantlyRequest)arg));
 		}
 		public void RegisterGetJobCompletionInfoMock(Func<GetJobCompletionInfoRequest, Task<GetJobCompletionInfoResponse>> f)
 		{
-			var rpcId41 = "GetJobCompletionInfo";
+			var rpcId = "GetJobCompletionInfo";
 			var dummyApiClient = _client as DummyApiClient;
 			if (dummyApiClient == null) return;
-			dummyApiClient.AddDummyLogic(rpcId41, arg => f((GetJobCompletionInfoRequest)arg));
+			dummyApiClient.AddDummyLogic(rpcId, arg => f((GetJobCompletionInfoRequest)arg));
 		}
         public void RegisterReadLoginBonusMock(Func<ReadLoginBonusRequest, System.Threading.Tasks.Task<ReadLoginBonusResponse>> f)
         {
