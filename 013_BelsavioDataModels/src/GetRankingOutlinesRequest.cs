@@ -39,17 +39,17 @@ namespace Belsavio.DataModels
                 // as its underlying int.
                 case 0:
                     {
-                        var value_2 = RankingType;
+                        var rankingType = RankingType;
                         // GetValueOrDefault is safe here because null was ruled out one step
                         // before.
-                        var value_1 = value_2 == null ? default(int?) : (int)value_2.GetValueOrDefault();
-                        return (global::GeneratedCommon.Serialization.Number)value_1;
+                        var rankingTypeValue = rankingType == null ? default(int?) : (int)rankingType.GetValueOrDefault();
+                        return (global::GeneratedCommon.Serialization.Number)rankingTypeValue;
                     }
                 case 1:
                     {
-                        var value_4 = PeriodType;
-                        var value_3 = value_4 == null ? default(int?) : (int)value_4.GetValueOrDefault();
-                        return (global::GeneratedCommon.Serialization.Number)value_3;
+                        var periodType = PeriodType;
+                        var periodTypeValue = periodType == null ? default(int?) : (int)periodType.GetValueOrDefault();
+                        return (global::GeneratedCommon.Serialization.Number)periodTypeValue;
                     }
             }
             return default(global::GeneratedCommon.Serialization.Number);
@@ -72,18 +72,18 @@ namespace Belsavio.DataModels
             {
                 case 0:
                     {
-                        var value_2 = (int?)value;
+                        var rankingTypeValue = (int?)value;
                         // A cast to the enum never checks the range, so unknown server values are
                         // kept as raw numbers.
-                        var value_1 = value_2 == null ? default(global::Belsavio.DataModels.RankingTarget?) : (global::Belsavio.DataModels.RankingTarget)value_2.GetValueOrDefault();
-                        RankingType = value_1;
+                        var rankingType = rankingTypeValue == null ? default(global::Belsavio.DataModels.RankingTarget?) : (global::Belsavio.DataModels.RankingTarget)rankingTypeValue.GetValueOrDefault();
+                        RankingType = rankingType;
                         break;
                     }
                 case 1:
                     {
-                        var value_4 = (int?)value;
-                        var value_3 = value_4 == null ? default(global::Belsavio.DataModels.PeriodType?) : (global::Belsavio.DataModels.PeriodType)value_4.GetValueOrDefault();
-                        PeriodType = value_3;
+                        var periodTypeValue = (int?)value;
+                        var periodType = periodTypeValue == null ? default(global::Belsavio.DataModels.PeriodType?) : (global::Belsavio.DataModels.PeriodType)periodTypeValue.GetValueOrDefault();
+                        PeriodType = periodType;
                         break;
                     }
             }

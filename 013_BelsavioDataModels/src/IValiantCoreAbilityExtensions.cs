@@ -21,9 +21,9 @@ namespace Belsavio.DataModels {
             Func<IValiantCoreAbilitySource, IValiantCoreAbilitySource, SourcePair> convert = (current, next) => new SourcePair(current, next, isUnlocked(next));
 
             foreach (var pair in items.ZipEx(sources, convert)) {
-                var items1 = AbilityUpgradeItem.Create(pair.Current.Abilities, pair.Next.Abilities, pair.Next.Abilities, repository.MasterRepository).ToArray();
+                var upgradeItems = AbilityUpgradeItem.Create(pair.Current.Abilities, pair.Next.Abilities, pair.Next.Abilities, repository.MasterRepository).ToArray();
                 // Skip a step that changes no ability value, so no empty entry is produced.
-                if (items1.All(x => x.CurrentValue == x.NextValue))
+                if (upgradeItems.All(x => x.CurrentValue == x.NextValue))
                 {
                     continue;
                 }
@@ -32,7 +32,7 @@ namespace Belsavio.DataModels {
                 // abilities whose difference is 0 are dropped.
                 yield return new ValiantCoreAbility(templateMaster,
                     repository.CreateAbilityDisplays(
-                        items1.Select(x => new AbilityIndexedValue(x.AbilityCode, x.NextValue - x.CurrentValue))
+                        upgradeItems.Select(x => new AbilityIndexedValue(x.AbilityCode, x.NextValue - x.CurrentValue))
                               .Where(x => x.Value != 0)),
                     pair.IsUnlocked,
                     pair.Next.RequiredCondition,

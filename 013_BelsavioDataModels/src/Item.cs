@@ -123,8 +123,8 @@ namespace Belsavio.DataModels
 
 			foreach (var x in items)
 			{
-				var code2 = x.Index.Option;
-				if (code2.Code == 0)
+				var optionalCode = x.Index.Option;
+				if (optionalCode.Code == 0)
 				{
 					// If several items have option code 0, the last one wins.
 					this._generalValue = x.Value;
@@ -132,7 +132,7 @@ namespace Belsavio.DataModels
 				else
 				{
 					if(this._values == null) this._values = new List<KeyValuePair<AbilityOptionalCode, int>>();
-					this._values.Add(new KeyValuePair<AbilityOptionalCode, int>(code2, x.Value));
+					this._values.Add(new KeyValuePair<AbilityOptionalCode, int>(optionalCode, x.Value));
 				}
 			}
 		}
