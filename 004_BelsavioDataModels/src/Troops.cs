@@ -73,9 +73,7 @@ namespace Belsavio.DataModels
 		public int GetCreationSeconds()
 		{
             if(Soldiers==null) return 0;
-			var s = Soldiers.Select(x => x.GetGainedCreationSeconds()).Sum();
-
-            return s;
+			return Soldiers.Select(x => x.GetGainedCreationSeconds()).Sum();
 		}
 
         public IEnumerable<ParameterIndexedValue> GetHealingCosts(bool isLightMode)

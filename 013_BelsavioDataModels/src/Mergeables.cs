@@ -94,9 +94,7 @@ namespace Belsavio.DataModels
             var gain = _repository.CityAbility.GetActiveBoostedGain(AbilityCode.GetSoldierHealingCost(SoldierMaster), sum: true);
             // Quantity caps the result, so no more can be healed than are wounded even when
             // resources would cover more.
-            var ret = resources.GetPayableQuantity(perOneCosts, gain, Quantity);
-
-            return ret;
+            return resources.GetPayableQuantity(perOneCosts, gain, Quantity);
         }
 
         // 生産費用。
