@@ -99,10 +99,10 @@ namespace Belsavio.DataModels
         
         public void UpdateQuantity(int masterId, long quantity)
         {
-            var s = Soldiers.FirstOrDefault(x => x.MasterId == masterId);
+            var soldier = Soldiers.FirstOrDefault(x => x.MasterId == masterId);
             // Unknown master ids are ignored without error.
-            if(s==null) return;
-            s.Quantity = quantity;
+            if(soldier==null) return;
+            soldier.Quantity = quantity;
         }
 
         public long CreationInstantlyPrice { get { return Repository.GetInstantlyPrice(GetCreationSeconds(), JobType.SoldierCreation); } }

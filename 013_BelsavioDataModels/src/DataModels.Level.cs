@@ -176,9 +176,9 @@ namespace Belsavio.DataModels
         public static ILevelParameter CreateLevelParameter(this Valiant valiant, long exp)
         {
             // Works on a deep copy so a preview exp value never changes the live valiant.
-            var o = Valiant.DeepClone(valiant);
-            o.Info.Exp = exp;
-            return new ValiantLevelParameter(o);
+            var copy = Valiant.DeepClone(valiant);
+            copy.Info.Exp = exp;
+            return new ValiantLevelParameter(copy);
         }
         
         public static ILevelParameter CreateFriendshipPointLevelParameter(this Valiant valiant, int? templateId = default)
@@ -188,11 +188,11 @@ namespace Belsavio.DataModels
         
         public static ILevelParameter CreateFriendshipPointLevelParameterByPoint(this Valiant valiant, long point, int? templateId = default)
         {
-            var o = Valiant.DeepClone(valiant);
+            var copy = Valiant.DeepClone(valiant);
             // First throws if there is no friendship entry for that template id.
-            var t = o.FriendshipPoints.First(x => x.Id == (templateId ?? valiant.Info.TemplateId));
-            t.Point = point;
-            return new ValiantFriendshipPointLevelParameter(o, templateId);
+            var friendshipPoint = copy.FriendshipPoints.First(x => x.Id == (templateId ?? valiant.Info.TemplateId));
+            friendshipPoint.Point = point;
+            return new ValiantFriendshipPointLevelParameter(copy, templateId);
         }
         
         public static long GetPointAcquisitionItemUsableQuantity(this ILevelParameter levelParameter, long addedValue)

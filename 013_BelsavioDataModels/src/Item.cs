@@ -49,9 +49,9 @@ namespace Belsavio.DataModels
 			if (_items == null) return default(int);
 
 			// The probe only needs the parameter code, because the comparer looks at nothing else.
-			var a = new SubList(code);
+			var probe = new SubList(code);
 
-			var i = Array.BinarySearch<SubList>(_items, a, SubListComparer.Instance);
+			var i = Array.BinarySearch<SubList>(_items, probe, SubListComparer.Instance);
 			if (i < 0) return default(int);
 
 			return _items[i].Get(code.Option, sum);
