@@ -113,9 +113,9 @@ namespace Belsavio.DataModels
                 // ParameterCode is carried as a short, and SetNumber converts back through short
                 // to match.
                 case 0: return (short)ParameterCode;
-                case 3: return (int?)Order;
-                case 4: return (int?)AlternationGroupId;
-                case 5: return (int)CategoryId;
+                case 3: return Order;
+                case 4: return AlternationGroupId;
+                case 5: return CategoryId;
                 default: return default(GeneratedCommon.Serialization.Number); 
             }
         }

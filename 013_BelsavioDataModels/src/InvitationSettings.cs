@@ -52,8 +52,8 @@ namespace Belsavio.DataModels
             {
                 // The bool is passed to Number as it stands; index 0 is CanInvite and index 1 is
                 // StrongholdGrade.
-                case 0: return (bool)CanInvite;
-                case 1: return (int)StrongholdGrade;
+                case 0: return CanInvite;
+                case 1: return StrongholdGrade;
                 default: return default(Number);
             }
         }

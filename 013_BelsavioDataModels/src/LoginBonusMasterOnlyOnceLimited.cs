@@ -125,9 +125,9 @@ namespace Belsavio.DataModels
                 case 1: return (GeneratedCommon.Serialization.Number)IsEnable;
                 case 2: return Order;
                 case 4: return (int)ImageId;
-                case 5: return (int?)BannerId;
-                case 8: return (int)CharacterImageId;
-                case 11: return (int?)AfterDramaMasterId;
+                case 5: return BannerId;
+                case 8: return CharacterImageId;
+                case 11: return AfterDramaMasterId;
                 default: return default(GeneratedCommon.Serialization.Number); 
             }
         }

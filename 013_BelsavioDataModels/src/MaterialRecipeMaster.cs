@@ -94,7 +94,7 @@ namespace Belsavio.DataModels {
 
 		/// 識別子
 		Identity IIdentifiable.Id {
-			get { return ((int)this.Id).ToIdentity(); }
+			get { return this.Id.ToIdentity(); }
 		}
 
 /// <summary>

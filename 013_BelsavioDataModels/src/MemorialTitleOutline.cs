@@ -115,7 +115,7 @@ namespace Belsavio.DataModels {
 		Identity IIdentifiable.Id {
 			// Identity comes from the int Id alone, so two outlines with the same Id are the same
 			// entity even if other fields differ.
-			get { return ((int)this.Id).ToIdentity(); }
+			get { return this.Id.ToIdentity(); }
 		}
 	}
 }
