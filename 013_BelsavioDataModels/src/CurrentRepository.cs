@@ -168,7 +168,7 @@ namespace Belsavio.DataModels
             this ICurrentRepository repository, ResourceType type, long addedValue)
         {
             var current = repository.GetCurrentIncrement((ParameterCode) type);
-            var remind = 999999999999 - current;
+            var remind = RecoverableValueSet.MaxResourceValue - current;
             return remind < 0 ? 0 : remind / addedValue;
         }
 
