@@ -73,7 +73,7 @@ namespace Belsavio.DataModels
 
 		public bool IsAllianceLeader {
 			get {
-				return AllianceMembership != null && AllianceMembership.Rank == 5;
+				return AllianceMembership != null && AllianceMembership.Rank == AllianceMembership.MaxRank;
 			}
 		}
 
@@ -102,7 +102,7 @@ namespace Belsavio.DataModels
 				authority &= ~AllianceAuthorityType.KickOut;
 			
 			// The leader, at rank 5, can never be the target of PromoteRank or Assign.
-			if (user.AllianceMembership.Rank == 5) {
+			if (user.AllianceMembership.Rank == AllianceMembership.MaxRank) {
 				authority &= ~AllianceAuthorityType.PromoteRank;
 				authority &= ~AllianceAuthorityType.Assign;
 			}

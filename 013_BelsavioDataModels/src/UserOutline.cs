@@ -52,7 +52,7 @@ namespace Belsavio.DataModels
 		public bool IsAllianceLeader
 		{
 			// Rank 5 is treated as the leader rank here and in AssignmentImageId.
-			get { return (AllianceMembership != null && AllianceMembership.Rank == 5); }
+			get { return (AllianceMembership != null && AllianceMembership.Rank == AllianceMembership.MaxRank); }
 		}
 
 		/// <summary>
