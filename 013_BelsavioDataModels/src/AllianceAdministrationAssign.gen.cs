@@ -57,7 +57,7 @@ namespace Belsavio.DataModels {
             case 1:
                 // The enum has to be cast to int? before Number can take it; the cast keeps null
                 // as null.
-                return (int?)(int?)this.AssignmentType;
+                return (int?)this.AssignmentType;
             default:
                 return default(GeneratedCommon.Serialization.Number);
             }

@@ -99,10 +99,10 @@ namespace Belsavio.DataModels
                     this.RequiredPoint = (Int64)value;
                     break;
                 case 1:
-                    this.AbilityTreeMasterId = (Int32?)(Int32?)value;
+                    this.AbilityTreeMasterId = (Int32?)value;
                     break;
                 case 2:
-                    this.AbilityNodeMasterId = (Int32?)(Int32?)value;
+                    this.AbilityNodeMasterId = (Int32?)value;
                     break;
             }
         }

@@ -106,10 +106,10 @@ namespace Belsavio.DataModels
                     this.RequiredPoint = (Int64)value;
                     break;
                 case 1:
-                    this.ConsumableMasterId = (Int32)(Int32)value;
+                    this.ConsumableMasterId = (Int32)value;
                     break;
                 case 2:
-                    this.AllowAllVariations = (Boolean?)(Boolean?)value;
+                    this.AllowAllVariations = (Boolean?)value;
                     break;
             }
         }
