@@ -47,7 +47,7 @@ namespace ChatService.Client
 		{
 			// One deadline covers both connecting and authenticating; whatever the connect leaves
 			// over is the auth budget.
-			var minimumDate = DateTime.Now + connectTimeout;
+			var deadline = DateTime.Now + connectTimeout;
 			// Drops handlers from an earlier ConnectAsync call so events are not handled twice.
 			_subscriptions.Clear();
 			_subscriptions.Add(_client.RecordReceived.Subscribe(OnRecordReceived));
@@ -56,7 +56,7 @@ namespace ChatService.Client
 			await _client.ConnectAsync(address, port, connectTimeout, connectionType, cipherType, readBufferMaxSize);
 
 			// Authenticate.
-			var timeRemaining = minimumDate - DateTime.Now;
+			var timeRemaining = deadline - DateTime.Now;
 			// Connect used the whole budget, so authentication is not attempted.
 			if (timeRemaining <= TimeSpan.Zero)
 				return false;

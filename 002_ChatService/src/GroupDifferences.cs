@@ -84,9 +84,9 @@ namespace ChatService
                 // bounds how many can fit in what remains.
                 if (length < 0 || length > (data.Length - offset) / (sizeof(int) * 2)) throw new ArgumentOutOfRangeException(nameof(data));
 
-                var args = new Item[length];
-                for (int i = 0; i < length; i++) args[i].DeserializeFrom(data, ref offset);
-                return args;
+                var items = new Item[length];
+                for (int i = 0; i < length; i++) items[i].DeserializeFrom(data, ref offset);
+                return items;
             }
         }
 

@@ -85,7 +85,7 @@ namespace ChatService
         /// Copies in 64-, 8- and 4-byte blocks, then single bytes. The ranges must not overlap.
         /// Example: 75 bytes go as one 64-byte block, one 8-byte block, then 3 single bytes.
         /// </summary>
-        public static unsafe void CopyTo(byte* a, byte* b, int length)
+        public static unsafe void CopyTo(byte* source, byte* destination, int length)
         {
             if (length >= 4)
             {
@@ -93,41 +93,41 @@ namespace ChatService
                 {
                     while (length >= 64)
                     {
-                        *(long*)b = *(long*)a;
-                        *(long*)(b + 8) = *(long*)(a + 8);
-                        *(long*)(b + 16) = *(long*)(a + 16);
-                        *(long*)(b + 24) = *(long*)(a + 24);
-                        *(long*)(b + 32) = *(long*)(a + 32);
-                        *(long*)(b + 40) = *(long*)(a + 40);
-                        *(long*)(b + 48) = *(long*)(a + 48);
-                        *(long*)(b + 56) = *(long*)(a + 56);
+                        *(long*)destination = *(long*)source;
+                        *(long*)(destination + 8) = *(long*)(source + 8);
+                        *(long*)(destination + 16) = *(long*)(source + 16);
+                        *(long*)(destination + 24) = *(long*)(source + 24);
+                        *(long*)(destination + 32) = *(long*)(source + 32);
+                        *(long*)(destination + 40) = *(long*)(source + 40);
+                        *(long*)(destination + 48) = *(long*)(source + 48);
+                        *(long*)(destination + 56) = *(long*)(source + 56);
                         length -= 64;
-                        a += 64;
-                        b += 64;
+                        source += 64;
+                        destination += 64;
                     }
                     while (length >= 8)
                     {
-                        *(long*)(b) = *(long*)(a);
+                        *(long*)(destination) = *(long*)(source);
                         length -= 8;
-                        a += 8;
-                        b += 8;
+                        source += 8;
+                        destination += 8;
                     }
                 }
                 if (length >= 4)
                 {
-                    *(uint*)b = *(uint*)a;
+                    *(uint*)destination = *(uint*)source;
                     length -= 4;
-                    a += 4;
-                    b += 4;
+                    source += 4;
+                    destination += 4;
                 }
             }
 
             while (length > 0)
             {
-                *b = *a;
+                *destination = *source;
                 length--;
-                a++;
-                b++;
+                source++;
+                destination++;
             }
         }
     }

@@ -37,12 +37,12 @@ namespace Belsavio
             // holds its target rate.
             if (Time.frameCount % Application.targetFrameRate == 0)
             {
-                var count = (Time.realtimeSinceStartup - _realtimeSinceStartupOnSynchronized);
-                var date = (DateTime.Now - _dateTimeOnSynchronized).TotalSeconds;
+                var realElapsed = (Time.realtimeSinceStartup - _realtimeSinceStartupOnSynchronized);
+                var clockElapsed = (DateTime.Now - _dateTimeOnSynchronized).TotalSeconds;
                     
                 // For example, after 10 s of real time with the clock moved forward 60 s, the date
                 // gap is 70 and the difference is 60.
-                if (Math.Abs(count - date) > _gapThresholdSeconds)
+                if (Math.Abs(realElapsed - clockElapsed) > _gapThresholdSeconds)
                 {
                     _gapThresholdExceeded.OnNext(null);
                     // Both baselines are reset together so that a single clock change signals only

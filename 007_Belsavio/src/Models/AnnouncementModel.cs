@@ -74,11 +74,11 @@ namespace Belsavio.Models
         /// Refreshes the timestamps of IDs still listed by the server, then recomputes the unread
         /// count against the just-reloaded read set.
         /// </summary>
-        private void OnAnnouncementInfoChanged(AnnouncementInfo obj)
+        private void OnAnnouncementInfoChanged(AnnouncementInfo info)
         {
-            OutlineReadManager.UpdateReadIds(obj?.AnnouncementIds);
-            BannerReadManager.UpdateReadIds(obj?.RotationBannerIds);
-            UpdateUnreadCount(obj);
+            OutlineReadManager.UpdateReadIds(info?.AnnouncementIds);
+            BannerReadManager.UpdateReadIds(info?.RotationBannerIds);
+            UpdateUnreadCount(info);
         }
 
 

@@ -48,11 +48,11 @@ namespace Belsavio.Models
             var fileStorage = new LocalFolderKeyValueStorage(metapsFolder);
             try
             {
-                int val = 0;
-                var valStr = fileStorage.Read(StorageKey);
-                if (!string.IsNullOrEmpty(valStr))
-                    int.TryParse(valStr, out val);
-                return val;
+                int value = 0;
+                var text = fileStorage.Read(StorageKey);
+                if (!string.IsNullOrEmpty(text))
+                    int.TryParse(text, out value);
+                return value;
             }
             catch
             {
@@ -64,13 +64,13 @@ namespace Belsavio.Models
         /// <summary>
         /// Write failures are swallowed, so a failed increment is lost without notice.
         /// </summary>
-        private void SaveValue(int val)
+        private void SaveValue(int value)
         {
             var metapsFolder = Storage.OpenFolder("Metaps");
             var fileStorage = new LocalFolderKeyValueStorage(metapsFolder);
             try
             {
-                fileStorage.Write(StorageKey, val.ToString());
+                fileStorage.Write(StorageKey, value.ToString());
             }
             catch
             {

@@ -29,14 +29,14 @@ namespace Belsavio.Models
             _handler.UpdateAsync(Detail.Position, true).FireAndForget();
         }
 
-        private void OnDifference(NotifyDifferenceRequest obj)
+        private void OnDifference(NotifyDifferenceRequest request)
         {
             // Once Detail is null, the tracked position is gone and every later update is ignored
             // for good.
             if (Detail == null) return;
             // Matched by position only. The cast assumes anything at that position is a crystal
             // castle. A destroyed castle leaves Detail and subscribers unchanged here.
-            var detail = obj.AddedImmovables.FirstOrDefault(x => x.Position == Detail.Position);
+            var detail = request.AddedImmovables.FirstOrDefault(x => x.Position == Detail.Position);
             if (detail != null)
             {
                 var crystalCastleDetail = (FieldDetailCrystalCastle)detail;
@@ -51,12 +51,12 @@ namespace Belsavio.Models
             }
         }
 
-        private void OnWhole(NotifyWholeRequest obj)
+        private void OnWhole(NotifyWholeRequest request)
         {
             if (Detail == null) return;
             // On a whole sync, a castle that is absent or destroyed publishes null. This ends
             // tracking through the null check above.
-            var target = GetTarget(obj.SyncResult.Immovables);
+            var target = GetTarget(request.SyncResult.Immovables);
             if (target != null) Change(target);
             else Change(null);
         }

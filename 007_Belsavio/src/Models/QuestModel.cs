@@ -132,7 +132,7 @@ namespace Belsavio.Models
         /// <returns>再生済みならtrue。それ以外はfalse。</returns>
         private bool IsDramaRead(Drama drama, int? dramaMasterId, int? firstSituationMasterId = null)
         {
-            var flag = false;
+            var isRead = false;
             // The table is chosen only by whether a first-situation id is present; the main quest
             // and hints share the recommendation table.
             var key = drama.GetKey(dramaMasterId, firstSituationMasterId);
@@ -142,8 +142,8 @@ namespace Belsavio.Models
 
             // Magic：初回ドラマドラマはかんたん台詞再生前に再生済み判定が走るため、
             // 指定したキーがフラグテーブルに存在しない場合は、再生済み判定を行わない
-            if (readFlagTable.TryGetValue(key, out flag))
-                return flag;
+            if (readFlagTable.TryGetValue(key, out isRead))
+                return isRead;
 
             // A key that is absent from the table counts as unread.
             return false;

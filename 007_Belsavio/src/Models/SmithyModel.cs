@@ -212,14 +212,14 @@ namespace Belsavio.Models
                         // built, so the cached comparers still follow level changes. OrderBy is
                         // lazy, so the level used is the one current when the result is
                         // enumerated.
-                        var l = this.ValiantLevel;
-                        var xBasheded = x.RequiredLevel <= l;
-                        var yBasheded = y.RequiredLevel <= l;
+                        var level = this.ValiantLevel;
+                        var xLevelMet = x.RequiredLevel <= level;
+                        var yLevelMet = y.RequiredLevel <= level;
                         // Recipes the hero already meets (required level at or below the hero
                         // level) sort before those it does not yet meet.
-                        if (xBasheded != yBasheded)
+                        if (xLevelMet != yLevelMet)
                         {
-                            return yBasheded.CompareTo(xBasheded);
+                            return yLevelMet.CompareTo(xLevelMet);
                         }
                         else
                         {
@@ -227,7 +227,7 @@ namespace Belsavio.Models
                             // entries pass true for descending, so met recipes run highest level
                             // first and unmet ones lowest first. For example, with hero level 20
                             // and required levels 10, 20, 25 and 30, the order is 20, 10, 25, 30.
-                            var b = xBasheded;
+                            var b = xLevelMet;
                             return ItemSortHelper.RequiredLevelComparer(x.EquipmentMaster, y.EquipmentMaster, b);
                         }
                     }) },

@@ -124,23 +124,23 @@ namespace Belsavio.Models
 		/// </summary>
 		void RaiseEquipmentSuitesChanged(IInventoryItemChangedArg<EquipmentSuite> args)
 		{
-			var arg = args;
+			var change = args;
 			switch (args.Action)
 			{
 				case InventoryItemChangedAction.Add:
 					if (args.Item != null)
-						arg = InventoryItemChangedArg.Update(args.Item, _filledEquipmentSuites.GetItem(args.Item.Id.ToIdentity()));
+						change = InventoryItemChangedArg.Update(args.Item, _filledEquipmentSuites.GetItem(args.Item.Id.ToIdentity()));
 					break;
 				case InventoryItemChangedAction.Remove:
 					if (args.Item != null)
-						arg = InventoryItemChangedArg.Update(EquipmentSuite.CreateLockedItem(args.Item.Id, Parent.Repository), args.Item);
+						change = InventoryItemChangedArg.Update(EquipmentSuite.CreateLockedItem(args.Item.Id, Parent.Repository), args.Item);
 					break;
 				case InventoryItemChangedAction.Reset:
 					if (args.AllItems != null)
-						arg = InventoryItemChangedArg.Reset(FillEquipmentSuites(args.AllItems.ToArray()));
+						change = InventoryItemChangedArg.Reset(FillEquipmentSuites(args.AllItems.ToArray()));
 					break;
 			}
-			_filledEquipmentSuites.Change(arg, false);
+			_filledEquipmentSuites.Change(change, false);
 		}
 
 		CancellationTokenSource _cts;

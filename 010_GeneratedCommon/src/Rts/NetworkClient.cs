@@ -115,8 +115,8 @@ namespace GeneratedCommon.Rts
         /// </summary>
         async private Task<object> SendAsyncInternal(byte opCode, object req, Type reqType, Type resType, CancellationToken ct, IProgress<float> reportProgress)
         {
-            var param = _serializer.SerializeToBytes(req);
-            var raw = await SendAsyncInternal(opCode, param, ct, reportProgress).ConfigureAwait(false);
+            var payload = _serializer.SerializeToBytes(req);
+            var raw = await SendAsyncInternal(opCode, payload, ct, reportProgress).ConfigureAwait(false);
             var res = _serializer.DeserializeFromBytes(raw, resType);
             return res;
         }

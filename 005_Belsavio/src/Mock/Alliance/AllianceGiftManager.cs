@@ -36,9 +36,9 @@ namespace Belsavio.Mock.Alliance
 
         Random _random = new Random();
 
-        public AllianceGiftManager(SyncRepository t, MasterRepository masters)
+        public AllianceGiftManager(SyncRepository repository, MasterRepository masters)
         {
-            _repository = t;
+            _repository = repository;
             _masters = masters;
             var r = CreateAllianceGifts(80).ToArray();
             var all = new AllianceGiftCollection(r, null)
@@ -46,9 +46,9 @@ namespace Belsavio.Mock.Alliance
             AllianceGiftCollection = all;
         }
 
-        IEnumerable<AllianceGift> CreateAllianceGifts(int num)
+        IEnumerable<AllianceGift> CreateAllianceGifts(int count)
         {
-            for (int i = 0; num > i; i++)
+            for (int i = 0; count > i; i++)
             {
                 yield return CreateRandomAllianceGift(i);
             }

@@ -70,14 +70,14 @@ namespace Belsavio.Mock.Field
         {
             // Reads the current view once so the fetch and the difference it reports refer to the
             // same position.
-            var _position = _currentPosition;
+            var position = _currentPosition;
 
             IEnumerable<FieldDetail> details;
             IEnumerable<FieldDetail> roadDetails;
             IEnumerable<PositionIndex> removedDetails;
 
             //### マップの情報を更新する
-            _mock.GetFieldDetails(_position, 48, out details, out roadDetails, out removedDetails);
+            _mock.GetFieldDetails(position, 48, out details, out roadDetails, out removedDetails);
 
             //### 差分通知
             var jobs = _sync.Jobs.Items.OfType<JobMarch>();

@@ -99,14 +99,14 @@ namespace Belsavio.Mock.Field
                 }
             }
             {
-                var q = 514;
-                var w = 511;
+                var bossX = 514;
+                var bossY = 511;
                 // Looks up the boss master by its display name. If no boss has that name, bossId
                 // is null and that null value is passed through AsInt.
                 var bossId = ((IIdentifiable)masters.FieldBosss.FirstOrDefault(_ => _.Name == "光輪龍・ジコク"))?.Id;
 
                 var boss = masters.CreateBoss(
-                    new PositionIndex(q, w),
+                    new PositionIndex(bossX, bossY),
                     false,
                     _random,
                     true,
@@ -124,7 +124,7 @@ namespace Belsavio.Mock.Field
                 // Part. The boss then spans four cells, with the Unique cell at (514,511).
                 foreach (var position in parts)
                 {
-                    var p = new PositionIndex(q + position.X, w + position.Y);
+                    var p = new PositionIndex(bossX + position.X, bossY + position.Y);
                     var sp = boss.DeepClone();
 
                     sp.Position = p;
@@ -228,14 +228,14 @@ namespace Belsavio.Mock.Field
             out IEnumerable<FieldDetail> items, out IEnumerable<FieldDetail> updated,
             out IEnumerable<PositionIndex> removed)
         {
-            var p1 = new List<FieldDetail>();
-            items = p1;
+            var itemList = new List<FieldDetail>();
+            items = itemList;
 
-            var p2 = new List<FieldDetail>();
-            updated = p2;
+            var updatedList = new List<FieldDetail>();
+            updated = updatedList;
 
-            var p3 = new List<PositionIndex>();
-            removed = p3;
+            var removedList = new List<PositionIndex>();
+            removed = removedList;
 
             // Positions outside 0 to 1023 on either axis are skipped and never stored.
             var positions = ci.Range(size).Where(x => _fieldRange.Contains(x));
@@ -259,17 +259,17 @@ namespace Belsavio.Mock.Field
                         if (status == UpdateStatus.Removing)
                         {
                             _details.Remove(index);
-                            p3.Add(new PositionIndex(index));
+                            removedList.Add(new PositionIndex(index));
                         }
                         else
                         {
                             if (status == UpdateStatus.Updating)
                             {
-                                p2.Add(d);
+                                updatedList.Add(d);
                                 _details[index] = d.DeepClone();
                             }
 
-                            p1.Add(d);
+                            itemList.Add(d);
                             // The detail is returned in the items list and then its
                             // IsAddedOnServer is cleared.
                             d.IsAddedOnServer = false;
@@ -306,8 +306,8 @@ namespace Belsavio.Mock.Field
                             }
 
                             _details[position.Index] = dummy;
-                            p2.Add(dummy);
-                            p1.Add(dummy);
+                            updatedList.Add(dummy);
+                            itemList.Add(dummy);
                         }
                     }
                 }
@@ -729,9 +729,9 @@ namespace Belsavio.Mock.Field
             public ReinforcementReceived GoBackReinforcement(int id)
             {
                 // First throws if no reinforcement has this id.
-                var val = ReinforcementReceived.First(x => x.Id == id);
-                ReinforcementReceived.Remove(val);
-                return val;
+                var reinforcement = ReinforcementReceived.First(x => x.Id == id);
+                ReinforcementReceived.Remove(reinforcement);
+                return reinforcement;
             }
 
             public bool HasReinforcement(int userId)
