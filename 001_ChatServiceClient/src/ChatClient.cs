@@ -128,11 +128,9 @@ namespace ChatService.Client {
 
             while (!ct.IsCancellationRequested) {
                 try {
-                    var conn = await getToken(ct);
+                    var (serverHost, serverPort, token) = await getToken(ct);
                     // Stops here if cancellation arrived while the token was being fetched.
                     ct.ThrowIfCancellationRequested();
-
-                    var (serverHost, serverPort, token) = conn;
 
                     {
                         var makeAllDataAvailable = TimeSpan.FromSeconds(10);

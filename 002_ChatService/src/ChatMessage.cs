@@ -36,13 +36,9 @@ namespace ChatService
 
         public void Deconstruct(out string groupId, out string header, out string message)
         {
-            string _groupId = this.GroupId.UnescapeToString();
-            string _header = this.Header.UnescapeToString();
-            string _message = this.Message.UnescapeToString();
-
-            groupId = _groupId;
-            header = _header;
-            message = _message;
+            groupId = this.GroupId.UnescapeToString();
+            header = this.Header.UnescapeToString();
+            message = this.Message.UnescapeToString();
         }
 
         public int GetSerializationSize()

@@ -18,12 +18,10 @@ namespace ChatService
             public Utf8ArraySegment GroupId; // #groupid or hash(watchKey)
 
             /// <summary>
-            /// 4 bytes UserId plus 4 bytes length prefix, then the group id bytes. The enc local is
-            /// not used.
+            /// 4 bytes UserId plus 4 bytes length prefix, then the group id bytes.
             /// </summary>
             public int GetSerializationSize()
             {
-                var enc = Encoding.UTF8;
                 return 8 + GroupId.Utf8.Count;
             }
 

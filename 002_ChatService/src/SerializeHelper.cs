@@ -22,11 +22,7 @@ namespace ChatService
             *((int*)ptr) = length;
             ptr += sizeof(int);
 
-            var dest = (IntPtr)ptr;
-            {
-                var textDest = (byte*)dest;
-                if (!text.IsNull) text.Utf8.Copy(textDest);
-            }
+            if (!text.IsNull) text.Utf8.Copy(ptr);
 
             ptr += length;
             return ptr;

@@ -26,13 +26,9 @@ namespace ChatService
         // for Easy deconstruct
         public void Deconstruct(out string groupId, out string header, out string message)
         {
-            var _groupId = this.GroupId;
-            var _header = this.Header;
-            var _message = this.Message;
-
-            groupId = _groupId;
-            header = _header;
-            message = _message;
+            groupId = this.GroupId;
+            header = this.Header;
+            message = this.Message;
         }
     }
 }

@@ -107,7 +107,6 @@ namespace Belsavio.Http
                 var splitCookies = Regex.Split(setCookies, @"(?<!expires=.{3}),", RegexOptions.IgnoreCase); // expires情報と,が同じ(,がgmtのところ)は無視して分割
                 var cookies = string.Join(";", splitCookies.Select(s => s.Split(';').First()).ToArray());
                 _cookieContainer.SetCookies(_containerUri, cookies);
-                cookies = null;
             }
             return result.bytes;
         }
@@ -147,9 +146,7 @@ namespace Belsavio.Http
                 // Cancellation also leaves the loop, so it is rethrown here before any callback.
                 ct.ThrowIfCancellationRequested();
 
-                var data = w.bytes;
-
-                callback(new WwwResult(data, w.responseHeaders, w.error));
+                callback(new WwwResult(w.bytes, w.responseHeaders, w.error));
             }
         }
 

@@ -318,16 +318,14 @@ namespace Belsavio.Models
 				this.Config.ChargeCoinConsumptionWarningThreshold = this.ClampChargeCoinConsumptionWarningThreshold(value);
 			}
 		}
-		private long ClampChargeCoinConsumptionWarningThreshold(long inValue)
+		private long ClampChargeCoinConsumptionWarningThreshold(long value)
 		{
-			var value = inValue;
 			if (value < 1) value = 1;
 			if (value > int.MaxValue) value = int.MaxValue;
 			return value;
 		}
-		private int ClampAttackingStrongholdLevelThreshold(int inValue)
+		private int ClampAttackingStrongholdLevelThreshold(int value)
 		{
-			var value = inValue;
 			if (value < 1) value = 1;
 			if (value > int.MaxValue) value = int.MaxValue;
 			return value;

@@ -239,14 +239,13 @@ namespace Belsavio.Models
             {
                 return Parent.Repository.FirstSituationInfo
                     .ItemChanged()
-                    .Select(x =>
+                    .Select(info =>
                     {
                         // The flags are cleared as a side effect of Select, so they are cleared
                         // once per subscriber for every change, and only while someone is
                         // subscribed.
                         FirstSituationDramaIsReadFlag.Clear();
 
-                        var info = x;
                         // A null info or null id list becomes an empty array, so subscribers never
                         // receive null.
                         return info != null && info.DisplayIds != null ? info.DisplayIds : new int[] { };

@@ -227,8 +227,7 @@ namespace Belsavio.Models
                             // entries pass true for descending, so met recipes run highest level
                             // first and unmet ones lowest first. For example, with hero level 20
                             // and required levels 10, 20, 25 and 30, the order is 20, 10, 25, 30.
-                            var b = xLevelMet;
-                            return ItemSortHelper.RequiredLevelComparer(x.EquipmentMaster, y.EquipmentMaster, b);
+                            return ItemSortHelper.RequiredLevelComparer(x.EquipmentMaster, y.EquipmentMaster, xLevelMet);
                         }
                     }) },
                     { EquipmentRecipeMasterSortType.AscendingLevel, new DelegateComparer<EquipmentRecipeMaster>((x, y) => ItemSortHelper.RequiredLevelComparer(x.EquipmentMaster, y.EquipmentMaster, false)) },
