@@ -61,7 +61,7 @@ namespace ChatService.Client
 			if (timeRemaining <= TimeSpan.Zero)
 				return false;
 			var tokenData = System.Text.Encoding.UTF8.GetBytes(token);
-			var response = _client.QueryAsync(0, new ManagedSpan(tokenData, 0, tokenData.Length));
+			var response = _client.QueryAsync((byte)OperationCode.Join, new ManagedSpan(tokenData, 0, tokenData.Length));
 			// On timeout the query is still running; its eventual fault is reported through Error
 			// instead of being lost.
 			if (response != await Task.WhenAny(response, Task.Delay(timeRemaining)))
@@ -78,7 +78,7 @@ namespace ChatService.Client
 			var (sender, revision, options, type, data) = x;
 			var opcode = (OperationCode)type.OperationCode;
 			// Only operation code 1 carries chat messages; other records are ignored.
-			if (type.OperationCode == 1)
+			if (opcode == OperationCode.PostMessage)
 			{
 				// The payload is copied out before the await, since the record's memory may not
 				// outlive this handler.
