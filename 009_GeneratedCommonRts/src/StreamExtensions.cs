@@ -64,7 +64,7 @@ namespace GeneratedCommon.Rts
 		{
 			// Callers must make sure pos+3 is in range; there is no bounds check besides the
 			// array's own.
-			return (int)((data[pos] << (8 * 3)) | (data[pos + 1] << (8 * 2)) | (data[pos + 2] << (8 * 1)) | data[pos + 3]);
+			return (data[pos] << (8 * 3)) | (data[pos + 1] << (8 * 2)) | (data[pos + 2] << (8 * 1)) | data[pos + 3];
 		}
 		public static long? Read8(this Stream s)
 		{
@@ -93,7 +93,7 @@ namespace GeneratedCommon.Rts
 
 		public static int Read3(this byte[] data, int pos)
 		{
-			return (int)((data[pos] << (8 * 2)) | (data[pos + 1] << (8 * 1)) | data[pos + 2]);
+			return (data[pos] << (8 * 2)) | (data[pos + 1] << (8 * 1)) | data[pos + 2];
 		}
 		public static int? Read3(this Stream s)
 		{
@@ -107,7 +107,7 @@ namespace GeneratedCommon.Rts
 		}
 		public static int Read2(this byte[] data, int pos)
 		{
-			return (int)((data[pos] << (8 * 1)) | data[pos + 1]);
+			return (data[pos] << (8 * 1)) | data[pos + 1];
 		}
 		public static int? Read2(this Stream s)
 		{

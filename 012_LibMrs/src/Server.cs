@@ -90,7 +90,7 @@ namespace LibMrs
 			// instead of running on the calling thread.
 			if (!Handle.IsInvalid)
 			{
-				((SynchronizationContext)_manager).PostIfNotCurrent(h => Interop.mrs_close(h), Handle);
+				_manager.PostIfNotCurrent(h => Interop.mrs_close(h), Handle);
 				Handle = default(ServerHandle);
 			}
 		}

@@ -47,7 +47,7 @@ namespace Belsavio.Models
                 return Parent.Repository.Badges.ItemUpdated()
                     .Merge(
                         Parent.Repository.Badges.ItemRemoved()
-                                .Select(x => new Badge(((Badge)x).Type, 0))
+                                .Select(x => new Badge(x.Type, 0))
                     );
             }
         }

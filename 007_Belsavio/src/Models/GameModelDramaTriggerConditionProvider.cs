@@ -261,7 +261,7 @@ namespace Belsavio.Models
             break;
           case JobType.Boost:
             var jobBoost = (JobBoost)job;
-            item.Value = (int)jobBoost.Code.ParameterCode.Value;
+            item.Value = jobBoost.Code.ParameterCode.Value;
             break;
         }
 

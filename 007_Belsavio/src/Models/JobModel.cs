@@ -43,7 +43,7 @@ namespace Belsavio.Models
                     .Subscribe(j => _jobStarted.OnNext(j)));
             Disposables.Add(
                 Repository.Jobs.ItemRemoved()
-                    .Subscribe(x => JobCompleted(x as Job)));
+                    .Subscribe(x => JobCompleted(x)));
         }
 
         /// <summary>

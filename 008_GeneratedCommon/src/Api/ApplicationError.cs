@@ -68,7 +68,7 @@ namespace GeneratedCommon.Api
             switch (index)
             {
                 case 0:
-                    Type = (ApplicationErrorType)(object)value;
+                    Type = (ApplicationErrorType)value;
                     break;
                 case 1:
                     Message = (string)value;

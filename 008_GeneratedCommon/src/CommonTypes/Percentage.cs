@@ -54,7 +54,7 @@ namespace GeneratedCommon.CommonTypes
         /// <summary>
         /// Fraction of one. For example, 25 gives 0.25.
         /// </summary>
-        public double Quotient => Value / (double)Percentage.Denominator;
+        public double Quotient => Value / Percentage.Denominator;
         #endregion
 
         #region Constants

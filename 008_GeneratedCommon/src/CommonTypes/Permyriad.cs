@@ -62,7 +62,7 @@ namespace GeneratedCommon.CommonTypes
         /// </summary>
         public static Permyriad Division(long numerator, long denominator)
         {
-            return new Permyriad((int)((long)numerator * Denominator / denominator));
+            return new Permyriad((int)(numerator * Denominator / denominator));
         }
 
 
