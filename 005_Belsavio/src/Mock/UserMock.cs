@@ -32,7 +32,6 @@ namespace Belsavio.Mock {
 
             // A missing comment falls back to the default greeting.
             comment = comment ?? "よろしく";
-            var recommendDegree = 1;
             // The title is drawn at random each call, whatever memorialTitle was passed.
             var ccc = _memorialTitleMock.Choice(true, _random);
 

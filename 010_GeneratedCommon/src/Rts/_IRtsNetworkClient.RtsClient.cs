@@ -273,7 +273,7 @@ namespace GeneratedCommon.Rts
 
             await base.DisposeAsync();
 
-            var result = await _defaultCts.Token.With(_loop);
+            await _defaultCts.Token.With(_loop);
         }
     }
 

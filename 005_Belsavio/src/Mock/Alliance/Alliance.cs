@@ -29,8 +29,6 @@ namespace Belsavio.Mock.Alliance
 
         public Alliance Create(UserForAlliance leader, int id, string name, string tag, string description, int power, int symbolImageId, bool requiresApproval, string languageCode, IEnumerable<UserForAlliance> users, long? exp, MemorialTitleOutline memorialTitleOutline)
         {
-            // Seeded by id, but this instance is never used by the rest of the method.
-            var random = new System.Random(id);
             var isJoined = true;
             _detail = new AllianceDetail(
                 new AllianceOutline(new AllianceSummary(id, name, tag, symbolImageId), 1, name, "初心者歓迎", exp ?? 0, users.Count(), power, memorialTitleOutline, requiresApproval, languageCode),

@@ -114,7 +114,6 @@ namespace Belsavio.Mock.Alliance
 
             //参加者
             var am = new AllianceMembership(1, null);
-            var exceedCount = 1;
             var u1 = new User(7777, 1, 1, "じゃじゃまるクン", "", null, null, null, am, null, 1, null);
             var u2 = new User(7778, 2, 1, "はなまるクン", "", null, null, null, am, null, 1, null);
             // The leader comes first, followed by two fixed members with powers 1800 and 1500.

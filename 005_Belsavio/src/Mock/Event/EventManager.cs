@@ -109,8 +109,6 @@ namespace Belsavio.Mock.Event
             var ranks = outline.Id == 3 ? CreateDummyEventRanksType1().ToArray() : CreateDummyEventRanks().ToArray();
             var info = new RankingEventInfo(pointRankingRewards, rankingRewards, ranks, new RankingEventRank(11, new RankingEventRankRecordPoint(1000), _sync.User.Item.ToOutline()));
             
-            var allianceMembers = (RankingEventAllianceMember[])null;
-            
             return new RankingEventDetail(outline, "難易度", pointAcquisitionConditions, info, null);
         } 
 

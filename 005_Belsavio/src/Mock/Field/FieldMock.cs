@@ -175,7 +175,7 @@ namespace Belsavio.Mock.Field
             // outside the field range.
             if (pos == _playerDetail.Position) return _playerDetail;
 
-            GetOrAddDummyFieldDetails(pos, 0, out var response, out var updated, out var removed);
+            GetOrAddDummyFieldDetails(pos, 0, out var response, out _, out _);
             // Size 0 checks only this cell. If the cell is empty or lies outside the field range,
             // response is empty and First throws.
             return response.First();
@@ -188,7 +188,7 @@ namespace Belsavio.Mock.Field
 
         internal FieldDetail[] GetFieldDetails(PositionIndex position, int size)
         {
-            GetOrAddDummyFieldDetails(position, size, out var response, out var updated, out var removed);
+            GetOrAddDummyFieldDetails(position, size, out var response, out _, out _);
             return response.ToArray();
         }
 
