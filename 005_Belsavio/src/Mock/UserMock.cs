@@ -33,7 +33,7 @@ namespace Belsavio.Mock {
             // A missing comment falls back to the default greeting.
             comment = comment ?? "よろしく";
             // The title is drawn at random each call, whatever memorialTitle was passed.
-            var ccc = _memorialTitleMock.Choice(true, _random);
+            var title = _memorialTitleMock.Choice(true, _random);
 
             return new User(
                 id: id,
@@ -41,7 +41,7 @@ namespace Belsavio.Mock {
                 imageId: imageId,
                 name: name,
                 comment: comment,
-                memorialTitle: ccc,
+                memorialTitle: title,
                 effectiveTitleMasterId: null,
                 alliance: alliance,
                 allianceMembership: null,
