@@ -43,9 +43,9 @@ namespace Belsavio.Models
 
         public async Task<GetPortableAccountResponse> GetPortableAccountAsync()
         {
-            var r = await Api.GetPortableAccountAsync();
-            LatestAccountId = r.Id;
-            return r;
+            var response = await Api.GetPortableAccountAsync();
+            LatestAccountId = response.Id;
+            return response;
         }
 
         /// <summary>

@@ -319,11 +319,11 @@ namespace Belsavio.Models
 
 		async Task UpdateValiantHeroStatusAsync()
 		{
-			var v = Repository.Heroes.Items;
-			if (v.Count() == 0) return;
+			var heroes = Repository.Heroes.Items;
+			if (heroes.Count() == 0) return;
 
-			var h = v.GetEarliest();
-			if (h == null) return;
+			var earliestHero = heroes.GetEarliest();
+			if (earliestHero == null) return;
 
 			// Only one expiry wait runs at a time. Starting a new one cancels the previous wait,
 			// and logging out cancels it too.
@@ -333,7 +333,7 @@ namespace Belsavio.Models
 
 			// Waits for the earliest hero expiry by game time. A full sync runs only when the wait
 			// ends by expiry, not when it is cancelled.
-			var expired = await h.AwaitExpiredDate(Parent.Repository.Time, ct);
+			var expired = await earliestHero.AwaitExpiredDate(Parent.Repository.Time, ct);
 
 			if (expired) await Parent.SynchronizeAsync();
 		}

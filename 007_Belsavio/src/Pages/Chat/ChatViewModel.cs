@@ -119,10 +119,10 @@ namespace Belsavio.Pages.Chat
                 this.Disposables.Add(
                     Groups.CollectionChangedAsObservable().Subscribe(_ =>
                     {
-                        var m = this.Model.SelectedIndex;
-                        if (this.SelectedIndex != m)
+                        var modelIndex = this.Model.SelectedIndex;
+                        if (this.SelectedIndex != modelIndex)
                         {
-                            this.SelectedIndex = m;
+                            this.SelectedIndex = modelIndex;
                         }
                     }),
                     merged.Subscribe(p =>

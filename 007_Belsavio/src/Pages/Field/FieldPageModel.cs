@@ -131,9 +131,9 @@ namespace Belsavio.Pages.Field
 
         internal bool SetPosition(PositionIndex modelPosition, bool byMove = false)
         {
-            var r1 = BackGround.SetPosition(modelPosition);
-            var r2 = Foreground.SetPosition(modelPosition, BackGround.Parent.Terrain, byMove);
-            return r1 || r2;
+            var backgroundChanged = BackGround.SetPosition(modelPosition);
+            var foregroundChanged = Foreground.SetPosition(modelPosition, BackGround.Parent.Terrain, byMove);
+            return backgroundChanged || foregroundChanged;
         }
     }
 
