@@ -47,7 +47,7 @@ namespace ChatService.Client
 		{
 			// One deadline covers both connecting and authenticating; whatever the connect leaves
 			// over is the auth budget.
-			var minimumDate = DateTime.Now + connectTimeout;
+			var deadline = DateTime.Now + connectTimeout;
 			// Drops handlers from an earlier ConnectAsync call so events are not handled twice.
 			_subscriptions.Clear();
 			_subscriptions.Add(_client.RecordReceived.Subscribe(OnRecordReceived));
@@ -56,12 +56,12 @@ namespace ChatService.Client
 			await _client.ConnectAsync(address, port, connectTimeout, connectionType, cipherType, readBufferMaxSize);
 
 			// Authenticate.
-			var timeRemaining = minimumDate - DateTime.Now;
+			var timeRemaining = deadline - DateTime.Now;
 			// Connect used the whole budget, so authentication is not attempted.
 			if (timeRemaining <= TimeSpan.Zero)
 				return false;
 			var tokenData = System.Text.Encoding.UTF8.GetBytes(token);
-			var response = _client.QueryAsync(0, new ManagedSpan(tokenData, 0, tokenData.Length));
+			var response = _client.QueryAsync((byte)OperationCode.Join, new ManagedSpan(tokenData, 0, tokenData.Length));
 			// On timeout the query is still running; its eventual fault is reported through Error
 			// instead of being lost.
 			if (response != await Task.WhenAny(response, Task.Delay(timeRemaining)))
@@ -78,7 +78,7 @@ namespace ChatService.Client
 			var (sender, revision, options, type, data) = x;
 			var opcode = (OperationCode)type.OperationCode;
 			// Only operation code 1 carries chat messages; other records are ignored.
-			if (type.OperationCode == 1)
+			if (opcode == OperationCode.PostMessage)
 			{
 				// The payload is copied out before the await, since the record's memory may not
 				// outlive this handler.

@@ -18,12 +18,10 @@ namespace ChatService
             public Utf8ArraySegment GroupId; // #groupid or hash(watchKey)
 
             /// <summary>
-            /// 4 bytes UserId plus 4 bytes length prefix, then the group id bytes. The enc local is
-            /// not used.
+            /// 4 bytes UserId plus 4 bytes length prefix, then the group id bytes.
             /// </summary>
             public int GetSerializationSize()
             {
-                var enc = Encoding.UTF8;
                 return 8 + GroupId.Utf8.Count;
             }
 
@@ -84,9 +82,9 @@ namespace ChatService
                 // bounds how many can fit in what remains.
                 if (length < 0 || length > (data.Length - offset) / (sizeof(int) * 2)) throw new ArgumentOutOfRangeException(nameof(data));
 
-                var args = new Item[length];
-                for (int i = 0; i < length; i++) args[i].DeserializeFrom(data, ref offset);
-                return args;
+                var items = new Item[length];
+                for (int i = 0; i < length; i++) items[i].DeserializeFrom(data, ref offset);
+                return items;
             }
         }
 

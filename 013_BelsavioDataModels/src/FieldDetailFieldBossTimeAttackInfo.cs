@@ -24,27 +24,25 @@ namespace Belsavio.DataModels
         /// </summary>
         public bool Equals(FieldDetailFieldBossTimeAttackInfo other)
         {
-            bool flag = this.Discriminator != other.Discriminator || this.BeginTime != other.BeginTime;
             bool result;
-            if (flag)
+            if (this.Discriminator != other.Discriminator || this.BeginTime != other.BeginTime)
             {
                 result = false;
             }
             else
             {
-                bool flag2 = this.Discriminator == FieldDetailFieldBossTimeAttackInfoType.Alliance;
-                if (flag2)
+                if (this.Discriminator == FieldDetailFieldBossTimeAttackInfoType.Alliance)
                 {
                     int? id = ((FieldDetailFieldBossTimeAttackInfoAlliance) this).Alliance?.Id;
-                    int? id2 = ((FieldDetailFieldBossTimeAttackInfoAlliance) other).Alliance?.Id;
+                    int? otherId = ((FieldDetailFieldBossTimeAttackInfoAlliance) other).Alliance?.Id;
                     // Compares ids while keeping a missing id different from id 0.
-                    result = (id.GetValueOrDefault() == id2.GetValueOrDefault() && id.HasValue == id2.HasValue);
+                    result = (id.GetValueOrDefault() == otherId.GetValueOrDefault() && id.HasValue == otherId.HasValue);
                 }
                 else
                 {
                     int? id = ((FieldDetailFieldBossTimeAttackInfoPlayer) this).User?.Id;
-                    int? id2 = ((FieldDetailFieldBossTimeAttackInfoPlayer) other).User?.Id;
-                    result = (id.GetValueOrDefault() == id2.GetValueOrDefault() && id.HasValue == id2.HasValue);
+                    int? otherId = ((FieldDetailFieldBossTimeAttackInfoPlayer) other).User?.Id;
+                    result = (id.GetValueOrDefault() == otherId.GetValueOrDefault() && id.HasValue == otherId.HasValue);
                 }
             }
 
@@ -54,25 +52,21 @@ namespace Belsavio.DataModels
         public UserRelationship GetRelationship()
         {
             // Needs the sync repository set, since it reads the current user.
-            User item = this._inventories.User.Item;
-            bool flag = this.Discriminator == FieldDetailFieldBossTimeAttackInfoType.Alliance;
-            if (flag)
+            User user = this._inventories.User.Item;
+            if (this.Discriminator == FieldDetailFieldBossTimeAttackInfoType.Alliance)
             {
                 FieldDetailFieldBossTimeAttackInfoAlliance fieldDetailFieldBossTimeAttackInfoAlliance =
                     (FieldDetailFieldBossTimeAttackInfoAlliance) this;
                 // A player with no alliance can never be Allied and falls through to Other.
-                bool flag2 = item.HasAlliance;
-                if (flag2)
+                if (user.HasAlliance)
                 {
-                    int? id = fieldDetailFieldBossTimeAttackInfoAlliance.Alliance?.Id;
-                    int id2 = item.Alliance.Id;
+                    int? allianceId = fieldDetailFieldBossTimeAttackInfoAlliance.Alliance?.Id;
+                    int userAllianceId = user.Alliance.Id;
                     // Both the value and HasValue are checked, so a missing alliance id never
                     // matches the user's id.
-                    bool flag3 = id.GetValueOrDefault() == id2;
-                    if (flag3)
+                    if (allianceId.GetValueOrDefault() == userAllianceId)
                     {
-                        bool hasValue = id.HasValue;
-                        if (hasValue)
+                        if (allianceId.HasValue)
                         {
                             return UserRelationship.Allied;
                         }
@@ -83,13 +77,11 @@ namespace Belsavio.DataModels
             {
                 FieldDetailFieldBossTimeAttackInfoPlayer fieldDetailFieldBossTimeAttackInfoPlayer =
                     (FieldDetailFieldBossTimeAttackInfoPlayer) this;
-                int? id = fieldDetailFieldBossTimeAttackInfoPlayer.User?.Id;
-                int id2 = item.Id;
-                bool flag4 = id.GetValueOrDefault() == id2;
-                if (flag4)
+                int? ownerId = fieldDetailFieldBossTimeAttackInfoPlayer.User?.Id;
+                int userId = user.Id;
+                if (ownerId.GetValueOrDefault() == userId)
                 {
-                    bool hasValue = id.HasValue;
-                    if (hasValue)
+                    if (ownerId.HasValue)
                     {
                         return UserRelationship.Self;
                     }
@@ -111,19 +103,18 @@ namespace Belsavio.DataModels
             {
                 // Clamped at zero, so a start ten seconds ago reads as zero rather than minus ten
                 // seconds.
-                TimeSpan result = this.BeginTime - this._inventories.Time.CurrentServerTime;
-                bool flag = result.Ticks > 0L;
-                TimeSpan result2;
-                if (flag)
+                TimeSpan remainder = this.BeginTime - this._inventories.Time.CurrentServerTime;
+                TimeSpan result;
+                if (remainder.Ticks > 0L)
                 {
-                    result2 = result;
+                    result = remainder;
                 }
                 else
                 {
-                    result2 = TimeSpan.Zero;
+                    result = TimeSpan.Zero;
                 }
 
-                return result2;
+                return result;
             }
         }
 
@@ -147,9 +138,8 @@ namespace Belsavio.DataModels
         public static FieldDetailFieldBossTimeAttackInfo New(FieldDetailFieldBossTimeAttackInfoType disc)
         {
             // Any type other than Player yields the alliance kind.
-            bool flag = disc == FieldDetailFieldBossTimeAttackInfoType.Player;
             FieldDetailFieldBossTimeAttackInfo result;
-            if (flag)
+            if (disc == FieldDetailFieldBossTimeAttackInfoType.Player)
             {
                 result = new FieldDetailFieldBossTimeAttackInfoPlayer();
             }

@@ -76,8 +76,8 @@ public class World : IRecordAccessor, IRecordNumberAccessor, IIdentifiable, IDep
             DateTimeOffset? start = this.EntryPeriod?.Start;
             if (!start.HasValue)
                 return new TimeSpan?();
-            DateTimeOffset now1 = this.CurrentTime;
-            return new TimeSpan?(start.GetValueOrDefault() - now1);
+            DateTimeOffset now = this.CurrentTime;
+            return new TimeSpan?(start.GetValueOrDefault() - now);
         }
     }
 
@@ -91,8 +91,8 @@ public class World : IRecordAccessor, IRecordNumberAccessor, IIdentifiable, IDep
             DateTimeOffset? end = this.EntryPeriod?.End;
             if (!end.HasValue)
                 return new TimeSpan?();
-            DateTimeOffset now1 = this.CurrentTime;
-            return new TimeSpan?(end.GetValueOrDefault() - now1);
+            DateTimeOffset now = this.CurrentTime;
+            return new TimeSpan?(end.GetValueOrDefault() - now);
         }
     }
 
@@ -183,31 +183,31 @@ public class World : IRecordAccessor, IRecordNumberAccessor, IIdentifiable, IDep
         switch (index)
         {
             case 0:
-                return  (object)this.Id;
+                return this.Id;
             case 1:
-                return (object) this.Name;
+                return this.Name;
             case 2:
-                return (object) this.Description;
+                return this.Description;
             case 3:
-                return (object) this.WorldTypeInternal;
+                return this.WorldTypeInternal;
             case 4:
-                return (object) this.IsMax;
+                return this.IsMax;
             case 5:
-                return (object) this.IsMaintenance;
+                return this.IsMaintenance;
             case 6:
-                return (object) this.WorldAgeInfo;
+                return this.WorldAgeInfo;
             case 7:
-                return (object) this.TerrainId;
+                return this.TerrainId;
             case 8:
-                return (object) this.MinimumStrongholdGradeForTeleport;
+                return this.MinimumStrongholdGradeForTeleport;
             case 9:
-                return (object) this.MaximumStrongholdGradeForTeleport;
+                return this.MaximumStrongholdGradeForTeleport;
             case 10:
-                return (object) this.WorldFilterForTeleport;
+                return this.WorldFilterForTeleport;
             case 11:
-                return (object) this.EntryPeriod;
+                return this.EntryPeriod;
             default:
-                return  (object)null;
+                return null;
         }
     }
 

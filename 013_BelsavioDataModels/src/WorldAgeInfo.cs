@@ -26,7 +26,7 @@ public class WorldAgeInfo : IRecordAccessor, IRecordNumberAccessor, IDependent<S
         // or earlier qualify.
         if (elapsedTimeFromWorldReleaseDate < TimeSpan.Zero)
           elapsedTimeFromWorldReleaseDate = TimeSpan.Zero;
-        var worldAgeMaster = this._masters.WorldAges.OrderBy<WorldAgeMaster, int>((Func<WorldAgeMaster, int>) (x => x.Id)).TakeWhile<WorldAgeMaster>((Func<WorldAgeMaster, bool>) (x => x.DaysOfSwitching <= elapsedTimeFromWorldReleaseDate.TotalDays)).LastOrDefault<WorldAgeMaster>();
+        var worldAgeMaster = this._masters.WorldAges.OrderBy<WorldAgeMaster, int>(x => x.Id).TakeWhile<WorldAgeMaster>(x => x.DaysOfSwitching <= elapsedTimeFromWorldReleaseDate.TotalDays).LastOrDefault<WorldAgeMaster>();
         // This throws NullReferenceException if no stage qualifies, for example when every stage
         // switches after the elapsed days.
         int id = worldAgeMaster.Id;
@@ -49,8 +49,7 @@ public class WorldAgeInfo : IRecordAccessor, IRecordNumberAccessor, IDependent<S
     {
       get
       {
-        TimeSpan timeSpan = this.ElapsedTimeFromWorldReleaseDate - TimeSpan.FromDays((double)this.CurrentWorldAgeMaster.DaysOfSwitching);
-        return timeSpan;
+        return this.ElapsedTimeFromWorldReleaseDate - TimeSpan.FromDays((double)this.CurrentWorldAgeMaster.DaysOfSwitching);
       }
     }
 
@@ -72,7 +71,7 @@ public class WorldAgeInfo : IRecordAccessor, IRecordNumberAccessor, IDependent<S
           return new TimeSpan?();
         // The first stage after the current one that has not switched yet. SkipWhile jumps over
         // stages whose day has already elapsed.
-        this._nextWorldAgeMaster = this._masters.WorldAges.Where<WorldAgeMaster>((Func<WorldAgeMaster, bool>) (x => x.Id > currentWorldAgeMaster.Id)).OrderBy<WorldAgeMaster, int>((Func<WorldAgeMaster, int>) (x => x.Id)).SkipWhile<WorldAgeMaster>((Func<WorldAgeMaster, bool>) (x => x.DaysOfSwitching <= elapsedFromReleaseDate.TotalDays)).FirstOrDefault<WorldAgeMaster>();
+        this._nextWorldAgeMaster = this._masters.WorldAges.Where<WorldAgeMaster>(x => x.Id > currentWorldAgeMaster.Id).OrderBy<WorldAgeMaster, int>(x => x.Id).SkipWhile<WorldAgeMaster>(x => x.DaysOfSwitching <= elapsedFromReleaseDate.TotalDays).FirstOrDefault<WorldAgeMaster>();
         return new TimeSpan?(TimeSpan.FromDays((double)this._nextWorldAgeMaster!.DaysOfSwitching) - elapsedFromReleaseDate);
       }
     }
@@ -86,11 +85,11 @@ public class WorldAgeInfo : IRecordAccessor, IRecordNumberAccessor, IDependent<S
           return Observable.Empty<Null>();
         // Delays above int.MaxValue milliseconds (about 24.8 days) produce no timer, so a change
         // that far away is never signalled.
-        if (untilTimeToNextWorldAge.GetValueOrDefault().TotalMilliseconds > 2147483647.0)
+        if (untilTimeToNextWorldAge.GetValueOrDefault().TotalMilliseconds > int.MaxValue)
           return Observable.Empty<Null>();
         // Fires once when the next stage begins. Callers must read the property again to wait for
         // the stage after that.
-        return Observable.Select<long, Null>(Observable.Timer(untilTimeToNextWorldAge.GetValueOrDefault()), (Func<long, Null>) (_ => (Null) null));
+        return Observable.Select<long, Null>(Observable.Timer(untilTimeToNextWorldAge.GetValueOrDefault()), _ => (Null) null);
       }
     }
 
@@ -122,18 +121,17 @@ public class WorldAgeInfo : IRecordAccessor, IRecordNumberAccessor, IDependent<S
       switch (index)
       {
         case 0:
-          return (object) this.WorldReleaseDate;
+          return this.WorldReleaseDate;
         case 1:
-          return (object) this.MinWorldAgeMasterId;
+          return this.MinWorldAgeMasterId;
         default:
-          return (object) null;
+          return null;
       }
     }
 
     Number IRecordNumberAccessor.GetNumber(int index)
     {
-      int num = index;
-      if (num != 1)
+      if (index != 1)
       {
       }
       else
@@ -158,8 +156,7 @@ public class WorldAgeInfo : IRecordAccessor, IRecordNumberAccessor, IDependent<S
 
     void IRecordNumberAccessor.SetNumber(int index, Number value)
     {
-      int num = index;
-      if (num != 1)
+      if (index != 1)
         return;
       this.MinWorldAgeMasterId = (int?) value;
     }

@@ -47,13 +47,12 @@ public class WorldFilterConditionWhiteList : WorldFilterCondition, IRecordAccess
 
   object IRecordAccessor.Get(int index)
   {
-    int num = index;
-    if (num != 0)
+    if (index != 0)
     {
     }
     else
-      return (object) this.WorldIds;
-    return (object) null;
+      return this.WorldIds;
+    return null;
   }
 
   Number IRecordNumberAccessor.GetNumber(int index)
@@ -66,8 +65,7 @@ public class WorldFilterConditionWhiteList : WorldFilterCondition, IRecordAccess
   /// </summary>
   void IRecordAccessor.Set(int index, object value)
   {
-    int num = index;
-    if (num != 0)
+    if (index != 0)
       return;
     this.WorldIds = (int[]) value;
   }

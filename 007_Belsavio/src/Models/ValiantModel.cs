@@ -124,23 +124,23 @@ namespace Belsavio.Models
 		/// </summary>
 		void RaiseEquipmentSuitesChanged(IInventoryItemChangedArg<EquipmentSuite> args)
 		{
-			var arg = args;
+			var change = args;
 			switch (args.Action)
 			{
 				case InventoryItemChangedAction.Add:
 					if (args.Item != null)
-						arg = InventoryItemChangedArg.Update(args.Item, _filledEquipmentSuites.GetItem(args.Item.Id.ToIdentity()));
+						change = InventoryItemChangedArg.Update(args.Item, _filledEquipmentSuites.GetItem(args.Item.Id.ToIdentity()));
 					break;
 				case InventoryItemChangedAction.Remove:
 					if (args.Item != null)
-						arg = InventoryItemChangedArg.Update(EquipmentSuite.CreateLockedItem(args.Item.Id, Parent.Repository), args.Item);
+						change = InventoryItemChangedArg.Update(EquipmentSuite.CreateLockedItem(args.Item.Id, Parent.Repository), args.Item);
 					break;
 				case InventoryItemChangedAction.Reset:
 					if (args.AllItems != null)
-						arg = InventoryItemChangedArg.Reset(FillEquipmentSuites(args.AllItems.ToArray()));
+						change = InventoryItemChangedArg.Reset(FillEquipmentSuites(args.AllItems.ToArray()));
 					break;
 			}
-			_filledEquipmentSuites.Change(arg, false);
+			_filledEquipmentSuites.Change(change, false);
 		}
 
 		CancellationTokenSource _cts;
@@ -319,11 +319,11 @@ namespace Belsavio.Models
 
 		async Task UpdateValiantHeroStatusAsync()
 		{
-			var v = Repository.Heroes.Items;
-			if (v.Count() == 0) return;
+			var heroes = Repository.Heroes.Items;
+			if (heroes.Count() == 0) return;
 
-			var h = v.GetEarliest();
-			if (h == null) return;
+			var earliestHero = heroes.GetEarliest();
+			if (earliestHero == null) return;
 
 			// Only one expiry wait runs at a time. Starting a new one cancels the previous wait,
 			// and logging out cancels it too.
@@ -333,7 +333,7 @@ namespace Belsavio.Models
 
 			// Waits for the earliest hero expiry by game time. A full sync runs only when the wait
 			// ends by expiry, not when it is cancelled.
-			var expired = await h.AwaitExpiredDate(Parent.Repository.Time, ct);
+			var expired = await earliestHero.AwaitExpiredDate(Parent.Repository.Time, ct);
 
 			if (expired) await Parent.SynchronizeAsync();
 		}

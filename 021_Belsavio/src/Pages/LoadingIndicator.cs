@@ -191,7 +191,7 @@ namespace Belsavio.Pages
 			var trigger = pageLoading.GetBehaviour<ObservableStateMachineTrigger>();
 			
 			pageLoading.SetBool("IsSpecial", isSpecialFade);
-			var surffix = (isSpecialFade) ? "Special" : "Normal";
+			var suffix = (isSpecialFade) ? "Special" : "Normal";
 
 			var info = pageLoading.GetCurrentAnimatorStateInfo(0);
 		    if (isSpecialFade && specialFadePage != null)
@@ -216,7 +216,7 @@ namespace Belsavio.Pages
 				// フェードインアニメーションが完了するタスク
 				var fadeIn = Observable
 					.Merge(
-						trigger.OnStateExitAsObservable().Where(x => x.StateInfo.IsName("Show" + surffix)).Select(x => new Unit()),
+						trigger.OnStateExitAsObservable().Where(x => x.StateInfo.IsName("Show" + suffix)).Select(x => new Unit()),
 						pageLoading.OnDisableAsObservable()
 					).ToFirstTask(_fadeCts.Token);
 
@@ -226,7 +226,7 @@ namespace Belsavio.Pages
 			else
 			{
 				// アクティブ状態でない場合はトリガーは(たぶん)クリアされているので表示しない
-				if (info.IsName("Active" + surffix) == false)
+				if (info.IsName("Active" + suffix) == false)
 				{
 					(pageLoading.gameObject).SetActive(false);
 					yield break;
@@ -237,7 +237,7 @@ namespace Belsavio.Pages
 
 				// フェードアウトアニメーションが完了するタスク
 				var fadeOutTask = trigger.OnStateExitAsObservable()
-					.Where(x => x.StateInfo.IsName("Hide" + surffix))
+					.Where(x => x.StateInfo.IsName("Hide" + suffix))
 					.ToFirstTask(_fadeCts.Token);
 				
 				yield return fadeOutTask;
@@ -265,7 +265,7 @@ namespace Belsavio.Pages
 		/// </summary>
 		private class ProgressContent
 		{
-			private List<Mediator> _syncProgressHanders = new List<Mediator>();
+			private List<Mediator> _syncProgressHandlers = new List<Mediator>();
 			private Slider _target;
 			
 			public ProgressContent(Slider target)
@@ -278,11 +278,11 @@ namespace Belsavio.Pages
 			{
 				var handler = new Mediator(progressUpdated, Update, x =>
 				{
-					_syncProgressHanders.Remove(x);
+					_syncProgressHandlers.Remove(x);
 					Update();
 				});
 				
-				_syncProgressHanders.Add(handler);
+				_syncProgressHandlers.Add(handler);
 				Update();
 
                 return handler;
@@ -292,7 +292,7 @@ namespace Belsavio.Pages
 			{
 				// Each progress value is assumed to be a 0..1 fraction. Example: values 0.2 and
 				// 0.6 give 0.4.
-				var aggregator = _syncProgressHanders.Aggregate(new Aggregator(), (f, x) => f.Aggregate(x.Progress));
+				var aggregator = _syncProgressHandlers.Aggregate(new Aggregator(), (f, x) => f.Aggregate(x.Progress));
 				Update(aggregator);
 			}
 

@@ -168,11 +168,11 @@ namespace Belsavio.Common.Drama
 
 
 
-        CommonView GetArrowObject(CommonView[] objs)
+        CommonView GetArrowObject(CommonView[] views)
         {
             // With several matches, takes the one highest on screen; y is truncated to int, so
             // views within one unit of each other tie and keep their find order.
-            return objs.OrderBy(x => (int)(-x.transform.position.y)).First();
+            return views.OrderBy(x => (int)(-x.transform.position.y)).First();
         }
 
         /// <summary>
@@ -262,8 +262,7 @@ namespace Belsavio.Common.Drama
             var direction = showArrow.Direction ?? ArrowDirection.Left;
             var offset = (showArrow.Focus.Offset ?? new Position(0, 0)).ToVector2();
 
-            var ct = navigationToken;
-            var arrow = CreateArrowAsync(parent.gameObject, direction, position + offset, ct);
+            var arrow = CreateArrowAsync(parent.gameObject, direction, position + offset, navigationToken);
             arrow.Fire((x) =>
             {
                 if (x.Exception != null || x.Result == null) return;

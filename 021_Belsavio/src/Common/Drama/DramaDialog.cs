@@ -207,9 +207,9 @@ namespace Belsavio.Common.Drama
             }
             _nameText.text = dramaTalk.Name;
 
-            var tgts = dramaTalk.OtherAlignments != null ? dramaTalk.OtherAlignments.ToList() : new List<DramaAlignment>();
-            tgts.Add(dramaTalk.Alignment);
-            ViewModel.SetFocus(tgts);
+            var focusTargets = dramaTalk.OtherAlignments != null ? dramaTalk.OtherAlignments.ToList() : new List<DramaAlignment>();
+            focusTargets.Add(dramaTalk.Alignment);
+            ViewModel.SetFocus(focusTargets);
 
             foreach (DramaMessage message in dramaTalk.Messages) {
                 if (!string.IsNullOrEmpty(message.VoiceName) && isVoiceEnabled) {
@@ -717,7 +717,7 @@ namespace Belsavio.Common.Drama
 
         public static Task AwaitSeconds(double? sec, CancellationToken ct)
         {
-            int ms = (int)((sec ?? 0.1f) * 1000); // doubleの誤差をこれで一応丸めることにする
+            int ms = (int)((sec ?? DramaDialogModel.DefaultDuration) * 1000); // doubleの誤差をこれで一応丸めることにする
             return Task.Delay(ms, ct);
         }
 

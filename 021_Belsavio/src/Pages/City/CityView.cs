@@ -286,12 +286,11 @@ namespace Belsavio.Pages.City
                 tLoadBackground.Result.Create(this._cityGroundRoot);
                 this._groundImages = this._cityGroundRoot.GetComponentsInChildren<UnityEngine.UI.Image>();
                 var objectContents = this._cityGroundRoot.GetComponentsInChildren<CityObjectContent>();
-                CityObjectContent[] array = objectContents;
                 // City objects found inside the ground prefab are moved under the objects root.
                 // The ground images stay behind, and WarState tints only those.
-                for (int lPos = 0; lPos < array.Length; lPos++)
+                for (int lPos = 0; lPos < objectContents.Length; lPos++)
                 {
-                    var content = array[lPos];
+                    var content = objectContents[lPos];
                     content.transform.SetParent(this._cityObjectsRoot.transform);
                 }
                 this._groundInitialized = true;
@@ -437,10 +436,10 @@ namespace Belsavio.Pages.City
             mergedCt.ThrowIfCancellationRequested();
             // Waits until every building item that has a CityBuildingContentBase reports its
             // object as loaded. Items without one are ignored, and an empty list finishes at once.
-            var tLoadBuildiongs = Task.WhenAll(this._buildingListView.Items.Select(x => x.GetComponent<CityBuildingContentBase>()).Where((x => x != null)).Select((x => x.BuildingObjectLoaded.ToFirstTask(mergedCt))).ToArray());
-            if (!tLoadBuildiongs.IsCompleted)
+            var tLoadBuildings = Task.WhenAll(this._buildingListView.Items.Select(x => x.GetComponent<CityBuildingContentBase>()).Where((x => x != null)).Select((x => x.BuildingObjectLoaded.ToFirstTask(mergedCt))).ToArray());
+            if (!tLoadBuildings.IsCompleted)
             {
-                yield return tLoadBuildiongs;
+                yield return tLoadBuildings;
             }
             // Cancelling after the wait lets go of the first-value waits on the building items and
             // of the merged token's links.
@@ -460,7 +459,7 @@ namespace Belsavio.Pages.City
             this.EnableHintButtonAnimation(data.BuildingJobs.Items.Count());
             // The menu panels are hidden while a dialog is shown or while move mode is active.
             this.DataContextDisposables.Add(this.HideOnDialogShown(this._menuPanels, this._moveModeChanged));
-            this._sideMenu.DataContext = (object)data.SideMenuModel;
+            this._sideMenu.DataContext = data.SideMenuModel;
             // Draw order is reset whenever the bonus sneakers change.
             this.DataContextDisposables.Add((data as System.ComponentModel.INotifyPropertyChanged).PropertyChangedAsObservable().Where((x => x.PropertyName == "BonusSneakers")).Subscribe(_ =>
             {

@@ -85,8 +85,7 @@ namespace Belsavio.Pages.Event
             Period = new Period(outline.StartDate, outline.EndDate);
             // One marker per required progress value, in the same order. For example, [100, 300,
             // 500] gives three markers.
-            float[] array = outline.RequiredProgressValue.ToArray();
-            EventPointMarkerContentModels = ToContentModels(array).ToArray();
+            EventPointMarkerContentModels = ToContentModels(outline.RequiredProgressValue.ToArray()).ToArray();
         }
 
         public Period Period { get; private set; }
@@ -132,12 +131,12 @@ namespace Belsavio.Pages.Event
             }
         }
 
-        public IEnumerable<EventPointMarkerViewModel> ToContentModels(float[] progressVallues)
+        public IEnumerable<EventPointMarkerViewModel> ToContentModels(float[] progressValues)
         {
             int i = 0;
-            while (i < progressVallues.Length)
+            while (i < progressValues.Length)
             {
-                float pv = progressVallues[i];
+                float pv = progressValues[i];
                 yield return new EventPointMarkerViewModel((long?) null, pv);
                 i++;
             }

@@ -190,8 +190,8 @@ namespace Belsavio.Pages.Field
             // Starts empty against the current capacity. UpdateMarchStatus fills in the selected
             // count.
             SoldierQuantity = new Fraction<long>(0, MarchSoldierCapacity);
-            var frc = _destinationDetail as IFieldResource;
-            RemainingResource = frc == null ? null : frc.Resource;
+            var fieldResource = _destinationDetail as IFieldResource;
+            RemainingResource = fieldResource == null ? null : fieldResource.Resource;
 
             Disposables.Add(OffenseSoldierRepository.Soldiers.Changed.Subscribe(_ =>
             {
@@ -281,8 +281,7 @@ namespace Belsavio.Pages.Field
             var rest = MarchSoldierCapacity;
             foreach (var soldier in SoldierContents)
             {
-                var tmp = Math.Min(rest, soldier.MaxQuantity);
-                soldier.SelectedQuantity = tmp;
+                soldier.SelectedQuantity = Math.Min(rest, soldier.MaxQuantity);
                 // Subtracts the value read back from SelectedQuantity, so the remaining capacity
                 // follows what the content model actually kept.
                 rest -= soldier.SelectedQuantity;
