@@ -38,7 +38,6 @@ namespace Belsavio
         public Task AwaitPointerDown(CancellationToken ct)
         {
             _tcs = new TaskCompletionSource<object>();
-            var task = _tcs.Task;
             var tcs = _tcs;
             ct.Register(() =>
             {
@@ -48,7 +47,7 @@ namespace Belsavio
                     this._tcs = null;
                 }
             });
-            return task;
+            return tcs.Task;
         }
 
         private void Update()

@@ -74,8 +74,8 @@ namespace Belsavio.Controls
                 return false;
             }
 
-            // Codes that need no activation stop here after validation and stay stored; only
-            // successful completion removes them.
+            // Codes that need no activation stop here after validation; returning true lets the
+            // caller delete them.
             var isActivateRequired = Model.IsActivateRequiredCollaborationCode(code.Id);
             if (isActivateRequired is false)
             {

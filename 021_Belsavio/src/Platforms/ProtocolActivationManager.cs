@@ -82,12 +82,12 @@ namespace Belsavio.Platforms
 
             // When the model is not ready, returning early keeps the parameters so a later trigger
             // such as login can still use them.
-            if (!_activationModels[type].IsReady)
+            if (!activationModel.IsReady)
             {
                 return;
             }
 
-            if (_activationModels[type].Activate(_reveiver))
+            if (activationModel.Activate(_reveiver))
             {
                 if (type == (int)ProtocolActivationType.Default)
                 {

@@ -281,10 +281,9 @@ namespace Belsavio.Common.Thumbnail
             {
                 SetLevel(level, ct);
             }
-            else if (_levelImage != null)
+            else
             {
-                _levelImage.gameObject.SetActive(false);
-                _levelImage.sprite = null;
+                _levelImage.SetSprite(null, false);
             }
 
             if (mode != QuantityDisplayMode.Hidden)

@@ -42,14 +42,9 @@ namespace Belsavio.Pages.Field
                 return Task.CompletedTask;
             }
 
-            // Old prefabs are dropped before the new load starts, so InitializeItemsControl gets
-            // null until the new set is ready.
-            UnloadCaches();
-
-            if (_loadCt != null)
-            {
-                _loadCt.Cancel();
-            }
+            // A running load is cancelled and old prefabs are dropped before the new load starts,
+            // so InitializeItemsControl gets null until the new set is ready.
+            ClearCache();
 
             // Kept so that ClearCache can cancel a running load as well as the caller's token.
             _loadCt = ct.ToCancellationTokenSourceOneWay();

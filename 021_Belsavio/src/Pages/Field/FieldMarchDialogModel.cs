@@ -318,10 +318,10 @@ namespace Belsavio.Pages.Field
         {
             if (s.Instance == null)
                 return 0;
-            var select = GetSelectedSoldiers();
-            var chargeRatio = IsChargeCoinResource ? Field.GetChargeCoinPayloadRatio() : 1;
             if (RemainingResource == null)
                 return s.SelectedQuantity;
+            var select = GetSelectedSoldiers();
+            var chargeRatio = IsChargeCoinResource ? Field.GetChargeCoinPayloadRatio() : 1;
 
             // The minus 1 keeps an exact multiple from adding an extra soldier. Example: 900
             // remaining, 30 per soldier gives rest 899, 899 / 30 = 29, plus 1 is 30 soldiers

@@ -23,6 +23,8 @@ namespace Belsavio.Pages.Field
         private int[] _indices;
 
         private Vector2[] _uvs;
+        // The number of leading buffer entries that the last Rebuild gave to the mesh.
+        private int _count;
 
         private Vector3[] _vertices;
 
@@ -112,6 +114,7 @@ namespace Belsavio.Pages.Field
                 }
             }
 
+            _count = count;
             // 各頂点とセルの中心との距離を小さくする
             if (count == 0)
             {
@@ -180,7 +183,7 @@ namespace Belsavio.Pages.Field
             var uvIndex = cell.MeshedFieldUVIndex;
             // A cell indexed during an earlier larger rebuild can point past the current buffers;
             // such a cell is ignored.
-            if (_uvs.Length <= uvIndex)
+            if (_count <= uvIndex)
                 return;
 
             var pos = cell.CalculateLocalPosition();
@@ -200,8 +203,8 @@ namespace Belsavio.Pages.Field
             }
 
             // Only vertices and uv are replaced; indices and bounds stay from the last Rebuild.
-            _mesh.vertices = _vertices;
-            _mesh.uv = _uvs;
+            _mesh.vertices = _vertices.Take(_count).ToArray();
+            _mesh.uv = _uvs.Take(_count).ToArray();
         }
 
         private VerticesAndUVs GetVerticesAndUVs(FieldCellContent cell, Vector3 center)

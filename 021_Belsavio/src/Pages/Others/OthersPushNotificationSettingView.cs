@@ -101,7 +101,7 @@ namespace Belsavio.Pages.Others
             yield return t;
             // Assigns the property, not the field, so the displayed times update.
             SleepModeOption = t.Result;
-            OnPropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs("SleepModeOption"));
+            OnPropertyChanged("SleepModeOption");
         }
 
         internal Task AwaitReturn(CancellationToken ct)
