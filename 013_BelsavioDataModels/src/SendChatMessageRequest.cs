@@ -23,7 +23,7 @@ namespace Belsavio.DataModels
 				case 0: return ReadId;
 				case 1: return Message;
 				case 2: return Positions;
-				// ReportId is boxed explicitly so that it is returned as an object.
+				// ReportId is returned boxed as an object.
 				case 3: return ReportId;
 				default: return null;
 			}

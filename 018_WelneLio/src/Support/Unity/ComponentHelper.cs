@@ -6,7 +6,7 @@ namespace WelneLio.Support.Unity
     public static class ComponentHelper
     {
         /// <summary>
-        /// Searches the scene only while the field is unset and caches the hit in the field.
+        /// Searches the scene only while the field is unset or destroyed and caches the hit in the field.
         /// </summary>
         public static T FindIfNull<T>(ref T field)
             where T : Component

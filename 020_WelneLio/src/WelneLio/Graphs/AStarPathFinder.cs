@@ -520,7 +520,7 @@ namespace WelneLio.Graphs
 
             /// <summary>
             /// Searches recursively from the next node and does nothing if the node is absent. The
-            /// head itself is never removed here; CloseNode handles that case.
+            /// head itself is never removed here; RemoveOpenedNode handles that case.
             /// </summary>
             internal void RemoveSibling(Node node)
             {
