@@ -157,12 +157,12 @@ namespace Belsavio.DataModels
 			{
 				foreach (var r in grade.RequiredResources)
 					yield return new RequirementResource(r);
+			}
 
-				if (grade.RequiredConsumables != null)
-				{
-					foreach (var c in grade.RequiredConsumables)
-						yield return new RequirementConsumable(c);
-				}
+			if (grade.RequiredConsumables != null)
+			{
+				foreach (var c in grade.RequiredConsumables)
+					yield return new RequirementConsumable(c);
 			}
 		}
 
