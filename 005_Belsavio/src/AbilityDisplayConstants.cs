@@ -93,22 +93,19 @@ namespace Belsavio {
         }
 
         /// <summary>
-        /// For a non-Valiant type this yields the 4 type entries plus 2 per tier, then stops. With
-        /// 3 tiers that is 10 entries, and SoldierCost and SoldierHealingSpeed are never reached.
+        /// For a non-Valiant type this yields the 4 type entries plus 2 per tier, then SoldierCost and
+        /// SoldierHealingSpeed. With 3 tiers that is 12 entries.
         /// </summary>
         public static IEnumerable<Belsavio.DataModels.AbilityCode> GetCitySummarySoldierDisplayTypes(SoldierType type, IEnumerable<int> tiers) {
             yield return AC(ParameterCode.Attack, type);
             yield return AC(ParameterCode.Defense, type);
             yield return AC(ParameterCode.SoldierCreationSpeed, type);
             yield return AC(ParameterCode.SoldierCreationCost, type);
-            // An empty tiers sequence leaves only the 4 type entries.
+            // An empty tiers sequence leaves the 4 type entries and the trailing 2.
             if (type != SoldierType.Valiant) {
                 foreach (var tier in tiers) {
                     foreach (var ac in GetSoldierDetailDisplayTypes(type, tier)) yield return ac;
                 }
-                // Ends the iterator here, so the trailing cost and healing entries belong only to
-                // the Valiant branch.
-                yield break;
             } else {
                 yield return AC(ParameterCode.MarchSpeed);
                 yield return AC(ParameterCode.Payload);
