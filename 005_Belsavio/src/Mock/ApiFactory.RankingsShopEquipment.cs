@@ -239,7 +239,7 @@ namespace Belsavio.Mock
 					break;
 
 				case ItemMasterType.Material:
-					var material = _masters.GetEquipment(arg.ItemMasterId);
+					var material = _masters.GetMaterial(arg.ItemMasterId);
 					if (material != null)
 					{
 						UpdateParameterIndexedValue(
