@@ -34,9 +34,9 @@ namespace Belsavio.Models
             // Once Detail is null, the tracked position is gone and every later update is ignored
             // for good.
             if (Detail == null) return;
-            // Matched by position only. The cast assumes anything at that position is a crystal
-            // castle. A destroyed castle leaves Detail and subscribers unchanged here.
-            var detail = request.AddedImmovables.FirstOrDefault(x => x.Position == Detail.Position);
+            // Matched by position and type; anything else at that position is ignored. A destroyed
+            // castle leaves Detail and subscribers unchanged here.
+            var detail = request.AddedImmovables.FirstOrDefault(x => x.Position == Detail.Position && x.Discriminator == FieldDetailType.CrystalCastle);
             if (detail != null)
             {
                 var crystalCastleDetail = (FieldDetailCrystalCastle)detail;
