@@ -74,10 +74,10 @@ namespace Belsavio {
         _disposable = Container
           .OnRectTransformDimensionsChangeAsObservable()
           .Subscribe(_ => {
-            // Resizes use the stored _outerClip, but the first call forces outer clipping on.
+            // Resizes use the stored _outerClip, as the first call does.
             ModifyBorder(_blurSize, _outerClip);
           });
-        ModifyBorder(_blurSize, true);
+        ModifyBorder(_blurSize, _outerClip);
       }
     }
     public void ModifyBorder(float left, float bottom, float right, float top, bool outerClip = true) {

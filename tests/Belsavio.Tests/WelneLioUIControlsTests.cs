@@ -206,6 +206,22 @@ namespace Belsavio.Tests
             Assert.True(next.Attached && !old.Attached);
         }
 
+        // A fading mask whose outer clip is off in the inspector keeps it off once it starts.
+        [Fact]
+        public void AFadingMaskKeepsTheOuterClipItsInspectorSets()
+        {
+            var mask = new GameObject("mask");
+            mask.SetActive(false);
+            var alpha = mask.AddComponent<Belsavio.AlphaRectMask2D>();
+            Serialized(alpha, typeof(Belsavio.AlphaRectMask2D), "_blurSize", new Vector4(8, 8, 8, 8));
+            Serialized(alpha, typeof(Belsavio.AlphaRectMask2D), "_defaultMaterial", new Material());
+            Serialized(alpha, typeof(Belsavio.AlphaRectMask2D), "_highlightedMaterial", new Material());
+            new GameObject("image").AddComponent<UnityEngine.UI.Image>().transform.SetParent(mask.transform);
+            mask.SetActive(true);
+            PlayerLoop.Frame();
+            Assert.False((bool)typeof(Belsavio.AlphaRectMask2D).GetField("_outerClip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(alpha));
+        }
+
         [Fact]
         public void ADestroyedViewEndsItsSubscriptionsThoughItsContextHandlerTakesNoNull()
         {
