@@ -222,6 +222,23 @@ namespace Belsavio.Tests
             Assert.False((bool)typeof(Belsavio.AlphaRectMask2D).GetField("_outerClip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(alpha));
         }
 
+        // A drama's slide close shutter slides in the slide shutter, not the iris one.
+        [Fact]
+        public void ASlideCloseShutterShowsTheSlideShutter()
+        {
+            var shutters = new[] { "fade", "slide", "iris" }.Select(x => new GameObject(x).AddComponent<RectTransform>()).ToList();
+            shutters.ForEach(x => x.gameObject.SetActive(false));
+            var holder = new GameObject("shutter");
+            holder.SetActive(false);
+            var view = Serialized(holder.AddComponent<Belsavio.Common.Drama.DramaShutterView>(), typeof(Belsavio.Common.Drama.DramaShutterView), "_shutters", shutters);
+            Serialized(view, typeof(Belsavio.Common.Drama.DramaShutterView), "_canvasGroup", holder.AddComponent<CanvasGroup>());
+            holder.SetActive(true);
+
+            view.CloseShutterAsync(new Belsavio.DataModels.DramaActionCloseShutter(0, Belsavio.DataModels.ShutterType.Wipe, null), CancellationToken.None);
+            Assert.True(shutters[1].gameObject.activeSelf);
+            Assert.False(shutters[2].gameObject.activeSelf);
+        }
+
         [Fact]
         public void ADestroyedViewEndsItsSubscriptionsThoughItsContextHandlerTakesNoNull()
         {

@@ -61,8 +61,7 @@ namespace Belsavio.Common.Drama
                     this._canvasGroup.alpha = 0;
                     return this._canvasGroup.FadeAsync(1f, DramaDialogModel.GetDuration(action));
                 case ShutterType.Wipe:
-                    // The slide case also takes the entry at the iris index.
-                    var slideTransform = _shutters[(int)ShutterType.Blink];
+                    var slideTransform = _shutters[(int)ShutterType.Wipe];
                     slideTransform.gameObject.SetActive(true);
                     // Starts one 1920-unit width to the left and tweens to 0, sliding the shutter
                     // in from the left.
@@ -113,7 +112,7 @@ namespace Belsavio.Common.Drama
                             irisTransform.gameObject.SetActive(false);
                         }, this.gameObject);
                 case ShutterType.Wipe:
-                    var slideTransform = _shutters[(int)ShutterType.Blink];
+                    var slideTransform = _shutters[(int)ShutterType.Wipe];
                     slideTransform.gameObject.SetActive(true);
                     // Slides from 0 to 1920, moving the shutter out to the right before it is
                     // deactivated.
