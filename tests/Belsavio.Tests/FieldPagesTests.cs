@@ -166,6 +166,22 @@ namespace Belsavio.Tests
             Assert.Equal(typed, selected);
         });
 
+        // The player's own captives dialog, shown by its group with its model set before it starts, shows the
+        // practice-capture button.
+        [Fact]
+        public Task TheOwnCapturedValiantsDialogShowsThePracticeCaptureButton() => GameModelTests.Run(game =>
+        {
+            var group = new TaskNavigation.Navigatables.Dialogs.DialogGroup();
+            Common.Profile.CapturedValiantsDialog shown = null;
+            group.DialogShowing.Subscribe(x => shown = (Common.Profile.CapturedValiantsDialog)x);
+            group.ShowModalDialogAsync(new Pages.DialogModelFactory(game).CreateCapturedValiants(game.Repository.User.Item));
+            using (new SynchronizationContextScope(null)) UnityEngine.PlayerLoop.Frame();
+            Assert.True(shown.IsStarted);
+            Assert.NotNull(UnityEngine.GameObject.Find("_captureDummyValiantButton"));
+            shown.Close();
+            return Task.CompletedTask;
+        });
+
         [Fact]
         public void NpcEmpireAttackRankingListsThePeriodAndTheOwnRowOnlyWhenRanked()
         {

@@ -37,12 +37,12 @@ namespace Belsavio.Common
 
             protected override void StartInternal()
             {
+                this._captureDummyValiantButton.gameObject.SetActive(false);
                 this.OnStart();
                 this._titleText.text = I2.Loc.ScriptLocalization.TermDefinition_CapturedValiantsDialog.CapturedValiants;
                 this._headerText.text = I2.Loc.ScriptLocalization.TermDefinition_CapturedValiantsDialog.ListOfPrisoner;
                 this._closeButton.Label = I2.Loc.ScriptLocalization.TermDefinition_Common.Close;
                 this._captureDummyValiantButton.Label = I2.Loc.ScriptLocalization.TermDefinition_PrisonPage.DummyValiant;
-                this._captureDummyValiantButton.gameObject.SetActive(false);
                 this._closeButton.Sound = global::Belsavio.SoundEffectNames.Cancel;
                 this.Disposables.Add(this._closeButton.Click.Subscribe(() => this.Close()));
             }
