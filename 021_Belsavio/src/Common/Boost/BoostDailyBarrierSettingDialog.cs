@@ -167,7 +167,8 @@ namespace Belsavio.Common.Boost
         
         /// <summary>
         /// Blocks the reservation when the server clock has already reached the end time computed
-        /// for the new start time, otherwise opens the confirmation dialog.
+        /// for the new start time, otherwise opens the confirmation dialog and closes with the start
+        /// time once it is accepted.
         /// </summary>
         private IEnumerator ShowConfirmDialogIterator(BoostDailyBarrierSettingDialogModel value)
         {
@@ -188,7 +189,12 @@ namespace Belsavio.Common.Boost
                 yield break;
             }
 
-            yield return RoutineStack.Push("BoostDailyBarrierSettingConfirmationDialogIterator", model.ConfigureAsDialog());
+            var confirmed = false;
+            yield return RoutineStack.Push("BoostDailyBarrierSettingConfirmationDialogIterator", model.ConfigureAsDialog().Do(x => confirmed = x));
+            if (confirmed)
+            {
+                base.Close(value.StartTime);
+            }
         }
         
         /// <summary>
