@@ -51,14 +51,13 @@ namespace Belsavio.Controls
 		}
 
 		/// <summary>
-		/// The ct parameter is not passed to the dialog model here, so cancelling does not close a
-		/// dialog that is already open.
+		/// Cancelling ct closes a dialog that is already open.
 		/// </summary>
 		private IEnumerator ShowFieldPositionNavigatableDialogIterator(string name, PositionIndex position, bool mainModal, int? worldId, Action<GlobalPosition> setResult, CancellationToken ct)
 		{
 			var model = new FieldPositionNavigatableDialogModel(name, new GlobalPosition(worldId ?? _game.Alliance.Player.Item.PresentWorldId, position));
 
-			var result = GetDialogGroup().ShowModalResultDialogAsync<bool>(model);
+			var result = GetDialogGroup().ShowModalResultDialogAsync<bool>(model, ct);
 			yield return result;
 			if (result.Result)
 			{
