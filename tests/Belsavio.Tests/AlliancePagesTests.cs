@@ -1,8 +1,11 @@
 using System;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Pages.Alliance;
+using Belsavio.Pages.Alliance.Progress;
+using UnityEngine;
 using Xunit;
 using Mode = Belsavio.Pages.Alliance.AllianceRecommendationModel.AllianceLoadingMode;
 
@@ -54,6 +57,31 @@ namespace Belsavio.Tests
             await model.GetAllianceJoinRequestAsync();
             Assert.Equal(Mode.Applied, last.Mode);
             Assert.Equal(closed.Select(x => x.Id).OrderBy(x => x), last.Outlines.Select(x => x.Id).OrderBy(x => x));
+        });
+
+        // Gifts opened in a run that is cancelled while the opened gifts are shown: the gift count the open left still
+        // reaches the view model, as it is no longer held back once the open has ended.
+        [Fact]
+        public Task AGiftOpenCancelledWhileShownStillTakesTheNewGiftCount() => GameModelTests.Run(async game =>
+        {
+            await game.Alliance.CreateAllianceAsync("Knights", "KN", "welcome", 1, "en", null);
+            var model = new AllianceGiftViewModel(game.Alliance);
+            await model.LoadAsync();
+            var before = model.GiftCount;
+            var cts = new CancellationTokenSource();
+            var channel = model.CreateChannel();
+            channel.AddAsyncHandler<AllianceGiftsOpened>(x => { cts.Cancel(); return Task.FromCanceled(cts.Token); });
+
+            // The frames run from a thread with no context, as in Player.
+            Task run;
+            using (new SynchronizationContextScope(null))
+            {
+                run = channel.ExecuteAsync(cts.Token);
+                for (var i = 0; i < 1000 && (!run.IsCompleted || model.GiftCount == before); i++) { PlayerLoop.Frame(); Thread.Sleep(1); }
+            }
+            Assert.True(run.IsCanceled);
+            Assert.NotEqual(before, game.Alliance.GetBadgeHolder(BadgeType.AllianceGift).Item.Count);
+            Assert.Equal(game.Alliance.GetBadgeHolder(BadgeType.AllianceGift).Item.Count, model.GiftCount);
         });
 
         // The mail's rank filter: with no rank given "all ranks" is on; one rank turns it off and cannot itself be

@@ -209,21 +209,28 @@ namespace Belsavio.Pages.Alliance
             // open.
             _isOnOpen = true;
             _onOpenChanged.OnNext(null);
-            // The loyalty points from before the open are kept so the opened message can show the
-            // change. For example, 120 then 150 gives the fraction 120 to 150.
-            var prevLoyaltyPoint = LoyaltyPoint;
+            try
+            {
+                // The loyalty points from before the open are kept so the opened message can show the
+                // change. For example, 120 then 150 gives the fraction 120 to 150.
+                var prevLoyaltyPoint = LoyaltyPoint;
 
-            var receive = ReceiveGiftsAsync();
-            yield return receive;
-            _receivedAllianceGifts = receive.Result;
-            LoyaltyPoint = GetLoyaltyPoint();
+                var receive = ReceiveGiftsAsync();
+                yield return receive;
+                _receivedAllianceGifts = receive.Result;
+                LoyaltyPoint = GetLoyaltyPoint();
 
-            var opened = new AllianceGiftsOpened(_receivedAllianceGifts,
-                new Fraction<long>(prevLoyaltyPoint, LoyaltyPoint));
-            yield return channel.SendAsync(opened);
-            // If receiving fails, this code is never reached and _isOnOpen stays true.
-            _isOnOpen = false;
-            _onOpenChanged.OnNext(null);
+                var opened = new AllianceGiftsOpened(_receivedAllianceGifts,
+                    new Fraction<long>(prevLoyaltyPoint, LoyaltyPoint));
+                yield return channel.SendAsync(opened);
+            }
+            finally
+            {
+                // Also reached when receiving or sending fails or is cancelled, since the
+                // coroutine runner disposes the iterator, so held badge changes always apply.
+                _isOnOpen = false;
+                _onOpenChanged.OnNext(null);
+            }
         }
 
         public Task<IEnumerable<AllianceGift>> ReceiveGiftsAsync()
