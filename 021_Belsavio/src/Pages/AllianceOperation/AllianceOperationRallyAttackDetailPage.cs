@@ -140,6 +140,9 @@ namespace Belsavio.Pages.AllianceOperation
 
         protected override void StartInternal()
         {
+            // Join stays non-interactive until a non-null attendee list arrives; SetAttendees then
+            // enables it only when the rally is not the player's own.
+            JoinButton.Interactable = false;
             OnStart();
 
             _titleText.text = I2.Loc.ScriptLocalization.TermDefinition_Common.RallyAttack;
@@ -151,10 +154,6 @@ namespace Belsavio.Pages.AllianceOperation
 
             _operationLabelText.text = I2.Loc.ScriptLocalization.TermDefinition_AllianceOperationRallyAttackDetailPage.SquadCount;
             _soldierLabelText.text = I2.Loc.ScriptLocalization.TermDefinition_AllianceOperationRallyAttackDetailPage.ArmyCount;
-
-            // Join stays non-interactive until a non-null attendee list arrives; SetAttendees then
-            // enables it only when the rally is not the player's own.
-            JoinButton.Interactable = false;
         }
 
         private void SetBindingThis(AllianceOperationRallyAttackDetailPageModel value)
