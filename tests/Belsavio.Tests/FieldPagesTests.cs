@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Threading.Tasks;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.Common.Operation;
@@ -13,6 +14,7 @@ using Belsavio.Pages.Consumable;
 using Belsavio.Pages.Field;
 using Belsavio.Pages.Watchtower;
 using SystemAsync;
+using TaskNavigation.Navigatables.Dialogs;
 using Belsavio.Views.Ranking;
 using GeneratedCommon.Dependency;
 using WelneLio.Inventories;
@@ -26,6 +28,26 @@ namespace Belsavio.Tests
     public class FieldPagesTests
     {
         static readonly CancellationToken None = CancellationToken.None;
+
+        // A boss's menu dialog as the dialog group shows it, its model set before its start: where the masters ask a VIP rank
+        // for the same-type boss search, the search's setting row shows (the dialog writes the boss's description, which the
+        // mock's bosses lack).
+        [Fact]
+        public Task TheBossMenuShowsTheSearchSettingWhereARankIsRequired() => GameModelTests.Run(async game =>
+        {
+            var boss = (await game.Field.GetFieldDetailsAsync(new PositionIndex(514, 511), 0, None)).OfType<FieldDetailFieldBoss>().Single();
+            boss.FieldBoss.FieldBossMaster.Description = "A boss.";
+            game.Masters.Vip.RequiredRankForSearchRecommendedSameTypeFieldBoss = 3;
+            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+            FieldBossMenuDialog dialog = null;
+            var group = new DialogGroup();
+            group.DialogShowing.Subscribe(d => dialog = (FieldBossMenuDialog)d);
+            _ = group.ShowModalDialogAsync(new FieldBossMenuDialogModel(game.Option, boss.FieldBoss, game.Field));
+            UnityEngine.PlayerLoop.Frame();
+            var row = typeof(FieldBossMenuDialog).GetField("_searchRecommendedSameTypeFieldBossSettings", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+            Assert.True(((UnityEngine.GameObject)row.GetType().GetField("Container").GetValue(row)).activeSelf);
+            dialog.Close();
+        });
 
         // In recording mode the job list names no player a march is aimed at.
         [Fact]

@@ -99,6 +99,9 @@ namespace Belsavio.Pages.Field
 
 		protected override void StartInternal()
 		{
+			// Hidden by default; SetBindingThis shows it only when the field model reports a
+			// required rank.
+			this._searchRecommendedSameTypeFieldBossSettings.Container.SetActive(false);
 			OnStart();
 			this._titleText.text = I2.Loc.ScriptLocalization.TermDefinition_ProfileDialog.MonsterSlain;
 			this._settingHeaderText.text = I2.Loc.ScriptLocalization.TermDefinition_FieldBossDialog.FieldBossAttackSettings;
@@ -109,9 +112,6 @@ namespace Belsavio.Pages.Field
 			this._searchRecommendedSameTypeFieldBossSettings.DescriptionText.text = I2.Loc.ScriptLocalization.TermDefinition_FieldBossDialog.SearchRecommendedSameTypeFieldBossSettingDescription;
 			this._searchRecommendedSameTypeFieldBossSettings.Toggle.Label = I2.Loc.ScriptLocalization.TermDefinition_FieldBossDialog.SearchRecommendedSameTypeFieldBossSetting;
 			this._closeButton.Label = I2.Loc.ScriptLocalization.TermDefinition_Common.Close;
-			// Hidden by default; SetBindingThis shows it only when the field model reports a
-			// required rank.
-			this._searchRecommendedSameTypeFieldBossSettings.Container.SetActive(false);
 			this._closeButton.Sound = SoundEffectNames.Cancel;
 		}
 
