@@ -221,6 +221,7 @@ namespace Belsavio.Pages.Field
                         // Summon effects assign the boss detail from their callback, so detail
                         // must be a FieldDetailFieldBoss.
                         _fieldBossView.Detail = (FieldDetailFieldBoss)detail;
+                        _backgroundChanged.OnNext(null);
                     }, _effectCts.Token);
                     break;
                 case UpdateCellType.FieldBossAppearingTimeAttackTarget:
@@ -229,6 +230,7 @@ namespace Belsavio.Pages.Field
                     EffectorTask = _effector.TimeAttackFieldBossAsync(() =>
                     {
                         _fieldBossView.Detail = (FieldDetailFieldBoss)detail;
+                        _backgroundChanged.OnNext(null);
                     }, _effectCts.Token);
                     break;
                 case UpdateCellType.Add:
