@@ -36,7 +36,6 @@ namespace Belsavio.Tests
         public Task TheBossMenuShowsTheSearchSettingWhereARankIsRequired() => GameModelTests.Run(async game =>
         {
             var boss = (await game.Field.GetFieldDetailsAsync(new PositionIndex(514, 511), 0, None)).OfType<FieldDetailFieldBoss>().Single();
-            boss.FieldBoss.FieldBossMaster.Description = "A boss.";
             game.Masters.Vip.RequiredRankForSearchRecommendedSameTypeFieldBoss = 3;
             SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
             FieldBossMenuDialog dialog = null;

@@ -168,8 +168,8 @@ namespace Belsavio.Pages.Field
 		private void SetDescription(string value)
 		{
 			// Trailing line breaks are trimmed so the description text does not end in blank
-			// lines; a null description would throw here.
-			this._bossDescriptionText.text = value.TrimEnd('\r', '\n');
+			// lines; a null description leaves the text empty.
+			this._bossDescriptionText.text = value?.TrimEnd('\r', '\n');
 		}
 	}
 	/// <summary>
