@@ -9,10 +9,14 @@ using Belsavio.Models.Login.Progress;
 using Belsavio.Pages;
 using Belsavio.Pages.City;
 using Belsavio.Pages.CitySummary;
+using Belsavio.Pages.Hospital;
 using Belsavio.Pages.Startup;
+using Belsavio.ResourceModel;
 using TaskInteraction;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using WelneLio.Storage;
+using WelneLio.UI.Controls;
 using Xunit;
 
 namespace Belsavio.Tests
@@ -106,6 +110,30 @@ namespace Belsavio.Tests
             Assert.NotEmpty(soldiers.BasicAbilityContentModels);
             return Task.CompletedTask;
         });
+
+        // The hospital's row is made with its model already bound (the page's list hands it the model, which the page has
+        // preselected) and starts a frame later: it keeps the selected quantity.
+        [Fact]
+        public Task TheHospitalRowKeepsTheQuantitySelectedBeforeItStarts() => GameModelTests.Run(game =>
+        {
+            var row = new HospitalGroupModel(game).GetHospital().ContentModels[0];
+            row.Invalidate(5);
+            row.SelectedQuantity = 3;
+            var view = WithAssets(Resources.Load<HospitalContent>("HospitalContent"), game);
+            view.DataContext = row;
+            view.gameObject.SetActive(true);
+            PlayerLoop.Frame();
+            Assert.Equal(3, row.SelectedQuantity);
+            return Task.CompletedTask;
+        });
+
+        // The view holds the asset manager that the main scene sets in its data bag for the views below it.
+        static T WithAssets<T>(T view, Belsavio.Models.GameModel game) where T : IAssetConsumer
+        {
+            var storage = new LocalFolderStorage(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "CityPagesTests", Guid.NewGuid().ToString()));
+            view.SetDataBagValue(new AssetManager(() => game.Login.ResourceModel, storage, () => "en"));
+            return view;
+        }
 
         // The City page passes on its side menu's results and moves to their group: a tap on the VIP entry sends the
         // VIP group's key, which MainScene registers with the group's default model.

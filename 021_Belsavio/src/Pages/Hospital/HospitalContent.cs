@@ -57,7 +57,6 @@ namespace Belsavio.Pages.Hospital
 		protected override void StartInternal()
 		{
 			base.StartInternal();
-			this.OnStart();
 			// Both controls start at 0 until the data context pushes the selected quantity and the
 			// slider maximum.
 			var quantity = 0;
@@ -66,6 +65,7 @@ namespace Belsavio.Pages.Hospital
 			this._quantitySlider.wholeNumbers = true;
 			this._quantitySlider.minValue = quantity;
 			this._quantitySlider.value = quantity;
+			this.OnStart();
 		}
 
 		/// <summary>
