@@ -127,6 +127,29 @@ namespace Belsavio.Tests
             return Task.CompletedTask;
         });
 
+        // The hospital's view starts with its model already bound (its page hands the model over before the view's
+        // start): the scroll area's top edge, as laid out, stays the one a shown job moves from.
+        [Fact]
+        public Task TheHospitalViewKeepsItsLaidOutScrollOffset() => GameModelTests.Run(game =>
+        {
+            var view = WithAssets(Resources.Load<HospitalPageView>("HospitalPageView"), game);
+            var top = ScrollTopOnceStarted(view, "_scrollRect", new HospitalGroupModel(game).GetHospital());
+            Assert.Equal(view.ViewModel.RelatedJob != null ? -170 : -100, top);
+            return Task.CompletedTask;
+        });
+
+        // The top edge (laid out 100 below the parent's) of a view's scroll area once the view has started with its
+        // model already bound.
+        static float ScrollTopOnceStarted(CommonView view, string scrollField, object model)
+        {
+            var scroll = (RectTransform)view.GetType().GetField(scrollField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            scroll.offsetMax = new Vector2(0, -100);
+            view.DataContext = model;
+            view.gameObject.SetActive(true);
+            PlayerLoop.Frame();
+            return scroll.offsetMax.y;
+        }
+
         // The view holds the asset manager that the main scene sets in its data bag for the views below it.
         static T WithAssets<T>(T view, Belsavio.Models.GameModel game) where T : IAssetConsumer
         {

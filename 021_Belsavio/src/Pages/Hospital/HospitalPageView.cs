@@ -194,14 +194,14 @@ namespace Belsavio.Pages.Hospital
 
 		protected override void StartInternal()
 		{
-			// Runs before _defaultScrollOffset is captured, so an UpdateLayout in this first push
-			// uses a zero default offset.
+			// Captured before OnStart, so an UpdateLayout in this first push moves from the laid-out
+			// offset.
+			_defaultScrollOffset = _scrollRect.offsetMax;
 			OnStart();
 			HealSoldierInstantlyButton.Label = ScriptLocalization.TermDefinition.InstantlyComplete;
 			_returnButton.Label = ScriptLocalization.TermDefinition_Common.Back;
 			HealSoldierButton.Sound = SoundEffectNames.Ok;
 			HealSoldierInstantlyButton.Sound = SoundEffectNames.Ok;
-			_defaultScrollOffset = _scrollRect.offsetMax;
 		}
 		
         /// <summary>
