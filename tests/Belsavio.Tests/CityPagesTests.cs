@@ -10,6 +10,7 @@ using Belsavio.Pages;
 using Belsavio.Pages.City;
 using Belsavio.Pages.CitySummary;
 using Belsavio.Pages.Hospital;
+using Belsavio.Pages.Mission;
 using Belsavio.Pages.Startup;
 using Belsavio.ResourceModel;
 using TaskInteraction;
@@ -136,6 +137,16 @@ namespace Belsavio.Tests
             var top = ScrollTopOnceStarted(view, "_scrollRect", new HospitalGroupModel(game).GetHospital());
             Assert.Equal(view.ViewModel.RelatedJob != null ? -170 : -100, top);
             return Task.CompletedTask;
+        });
+
+        // The quest list of the mission page starts with its model already bound (the page's content control hands the
+        // loaded tab over before the list's start): the scroll area keeps its laid-out top edge while no quest is featured.
+        [Fact]
+        public Task TheQuestListKeepsItsLaidOutScrollOffset() => GameModelTests.Run(async game =>
+        {
+            var quests = new QuestSelectionContentModel(new MissionGroupModel(game, MissionType.Quest));
+            await quests.LoadAsync();
+            Assert.Equal(-100, ScrollTopOnceStarted(Resources.Load<QuestSelectionContent>("QuestSelectionContent"), "_contentScrollRect", quests));
         });
 
         // The top edge (laid out 100 below the parent's) of a view's scroll area once the view has started with its

@@ -94,10 +94,9 @@ namespace Belsavio.Pages.Mission
         protected override void StartInternal()
         {
             base.StartInternal();
-            OnStart();
-            // Taken after OnStart, so a layout update during that first bind uses the zero default
-            // instead of this value.
+            // Taken before OnStart, so a layout update during that first bind moves from this value.
             _defaultScrollOffset = _contentScrollRect.offsetMax;
+            OnStart();
         }
 
         private void SetBindingThis(QuestSelectionContentModel value)
