@@ -11,6 +11,7 @@ using Belsavio.Pages.City;
 using Belsavio.Pages.CitySummary;
 using Belsavio.Pages.Hospital;
 using Belsavio.Pages.Mission;
+using Belsavio.Pages.Soldier;
 using Belsavio.Pages.Startup;
 using Belsavio.ResourceModel;
 using TaskInteraction;
@@ -136,6 +137,17 @@ namespace Belsavio.Tests
             var view = WithAssets(Resources.Load<HospitalPageView>("HospitalPageView"), game);
             var top = ScrollTopOnceStarted(view, "_scrollRect", new HospitalGroupModel(game).GetHospital());
             Assert.Equal(view.ViewModel.RelatedJob != null ? -170 : -100, top);
+            return Task.CompletedTask;
+        });
+
+        // The soldier page's view starts with its model already bound, as the hospital's does: a shown training job moves the
+        // scroll area from its laid-out top edge.
+        [Fact]
+        public Task TheSoldierViewKeepsItsLaidOutScrollOffset() => GameModelTests.Run(game =>
+        {
+            var model = new SoldierGroupModel(game).GetSoldier();
+            var top = ScrollTopOnceStarted(WithAssets(Resources.Load<SoldierPageView>("SoldierPageView"), game), "_scrollRect", model);
+            Assert.Equal(model.RelatedJob != null ? -170 : -100, top);
             return Task.CompletedTask;
         });
 

@@ -113,17 +113,15 @@ namespace Belsavio.Pages.Soldier
     }
 
     /// <summary>
-    /// OnStart runs before the offset is saved, so an early UpdateLayout works from a zero default
-    /// offset.
+    /// The offset is saved before OnStart, so an early UpdateLayout works from the laid-out offset.
     /// </summary>
     protected override void StartInternal()
     {
+      // The scroll area's editor offset is kept as the base for the job-panel layout change.
+      _defaultScrollOffset = _scrollRect.offsetMax;
       OnStart();
 
       _returnButton.Label = I2.Loc.ScriptLocalization.TermDefinition_Common.Back;
-
-      // The scroll area's editor offset is kept as the base for the job-panel layout change.
-      _defaultScrollOffset = _scrollRect.offsetMax;
     }
 
     private void SetTitle(string value)
