@@ -48,7 +48,7 @@ namespace Belsavio.Pages.Hospital
 			{
 				// As above, exact equality picks one of two localized titles for the repairing
 				// mode.
-				_title = groupModel.InitializingSetting.Type == HealingType.Defense ? I2.Loc.ScriptLocalization.TermDefinition.TitleForDefenseSoldierRepairing : I2.Loc.ScriptLocalization.TermDefinition_HospitalForDefensePageModel.EventRepairDefensiveWeapon;
+				_title = groupModel.InitializingSetting.Type == HealingType.DefenseSoldier ? I2.Loc.ScriptLocalization.TermDefinition.TitleForDefenseSoldierRepairing : I2.Loc.ScriptLocalization.TermDefinition_HospitalForDefensePageModel.EventRepairDefensiveWeapon;
 				_quantityLabelText = I2.Loc.ScriptLocalization.TermDefinition.WoundedDefenseSoldier;
 				_capacityCode = ParameterCode.DefenseSoldierRepairingCapacity;
 				_healingSpeedCode = ParameterCode.DefenseSoldierRepairingSpeed;
