@@ -9,10 +9,16 @@ using Belsavio.Models.Login.Progress;
 using Belsavio.Pages;
 using Belsavio.Pages.City;
 using Belsavio.Pages.CitySummary;
+using Belsavio.Pages.Hospital;
+using Belsavio.Pages.Mission;
+using Belsavio.Pages.Soldier;
 using Belsavio.Pages.Startup;
+using Belsavio.ResourceModel;
 using TaskInteraction;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using WelneLio.Storage;
+using WelneLio.UI.Controls;
 using Xunit;
 
 namespace Belsavio.Tests
@@ -106,6 +112,74 @@ namespace Belsavio.Tests
             Assert.NotEmpty(soldiers.BasicAbilityContentModels);
             return Task.CompletedTask;
         });
+
+        // The hospital's row is made with its model already bound (the page's list hands it the model, which the page has
+        // preselected) and starts a frame later: it keeps the selected quantity.
+        [Fact]
+        public Task TheHospitalRowKeepsTheQuantitySelectedBeforeItStarts() => GameModelTests.Run(game =>
+        {
+            var row = new HospitalGroupModel(game).GetHospital().ContentModels[0];
+            row.Invalidate(5);
+            row.SelectedQuantity = 3;
+            var view = WithAssets(Resources.Load<HospitalContent>("HospitalContent"), game);
+            view.DataContext = row;
+            view.gameObject.SetActive(true);
+            PlayerLoop.Frame();
+            Assert.Equal(3, row.SelectedQuantity);
+            return Task.CompletedTask;
+        });
+
+        // The hospital's view starts with its model already bound (its page hands the model over before the view's
+        // start): the scroll area's top edge, as laid out, stays the one a shown job moves from.
+        [Fact]
+        public Task TheHospitalViewKeepsItsLaidOutScrollOffset() => GameModelTests.Run(game =>
+        {
+            var view = WithAssets(Resources.Load<HospitalPageView>("HospitalPageView"), game);
+            var top = ScrollTopOnceStarted(view, "_scrollRect", new HospitalGroupModel(game).GetHospital());
+            Assert.Equal(view.ViewModel.RelatedJob != null ? -170 : -100, top);
+            return Task.CompletedTask;
+        });
+
+        // The soldier page's view starts with its model already bound, as the hospital's does: a shown training job moves the
+        // scroll area from its laid-out top edge.
+        [Fact]
+        public Task TheSoldierViewKeepsItsLaidOutScrollOffset() => GameModelTests.Run(game =>
+        {
+            var model = new SoldierGroupModel(game).GetSoldier();
+            var top = ScrollTopOnceStarted(WithAssets(Resources.Load<SoldierPageView>("SoldierPageView"), game), "_scrollRect", model);
+            Assert.Equal(model.RelatedJob != null ? -170 : -100, top);
+            return Task.CompletedTask;
+        });
+
+        // The quest list of the mission page starts with its model already bound (the page's content control hands the
+        // loaded tab over before the list's start): the scroll area keeps its laid-out top edge while no quest is featured.
+        [Fact]
+        public Task TheQuestListKeepsItsLaidOutScrollOffset() => GameModelTests.Run(async game =>
+        {
+            var quests = new QuestSelectionContentModel(new MissionGroupModel(game, MissionType.Quest));
+            await quests.LoadAsync();
+            Assert.Equal(-100, ScrollTopOnceStarted(Resources.Load<QuestSelectionContent>("QuestSelectionContent"), "_contentScrollRect", quests));
+        });
+
+        // The top edge (laid out 100 below the parent's) of a view's scroll area once the view has started with its
+        // model already bound.
+        static float ScrollTopOnceStarted(CommonView view, string scrollField, object model)
+        {
+            var scroll = (RectTransform)view.GetType().GetField(scrollField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            scroll.offsetMax = new Vector2(0, -100);
+            view.DataContext = model;
+            view.gameObject.SetActive(true);
+            PlayerLoop.Frame();
+            return scroll.offsetMax.y;
+        }
+
+        // The view holds the asset manager that the main scene sets in its data bag for the views below it.
+        static T WithAssets<T>(T view, Belsavio.Models.GameModel game) where T : IAssetConsumer
+        {
+            var storage = new LocalFolderStorage(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "CityPagesTests", Guid.NewGuid().ToString()));
+            view.SetDataBagValue(new AssetManager(() => game.Login.ResourceModel, storage, () => "en"));
+            return view;
+        }
 
         // The City page passes on its side menu's results and moves to their group: a tap on the VIP entry sends the
         // VIP group's key, which MainScene registers with the group's default model.
