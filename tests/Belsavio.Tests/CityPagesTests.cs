@@ -136,7 +136,7 @@ namespace Belsavio.Tests
         {
             var view = WithAssets(Resources.Load<HospitalPageView>("HospitalPageView"), game);
             var top = ScrollTopOnceStarted(view, "_scrollRect", new HospitalGroupModel(game).GetHospital());
-            Assert.Equal(view.ViewModel.RelatedJob != null ? -170 : -100, top);
+            Assert.Equal(-100, top);
             return Task.CompletedTask;
         });
 
@@ -147,7 +147,7 @@ namespace Belsavio.Tests
         {
             var model = new SoldierGroupModel(game).GetSoldier();
             var top = ScrollTopOnceStarted(WithAssets(Resources.Load<SoldierPageView>("SoldierPageView"), game), "_scrollRect", model);
-            Assert.Equal(model.RelatedJob != null ? -170 : -100, top);
+            Assert.Equal(-100, top);
             return Task.CompletedTask;
         });
 

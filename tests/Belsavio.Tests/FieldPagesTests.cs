@@ -192,7 +192,7 @@ namespace Belsavio.Tests
         [Fact]
         public Task TheOwnCapturedValiantsDialogShowsThePracticeCaptureButton() => GameModelTests.Run(game =>
         {
-            var group = new TaskNavigation.Navigatables.Dialogs.DialogGroup();
+            var group = new DialogGroup();
             Common.Profile.CapturedValiantsDialog shown = null;
             group.DialogShowing.Subscribe(x => shown = (Common.Profile.CapturedValiantsDialog)x);
             group.ShowModalDialogAsync(new Pages.DialogModelFactory(game).CreateCapturedValiants(game.Repository.User.Item));
