@@ -1,6 +1,10 @@
+using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Pages.Others;
+using GeneratedCommon.Dependency;
+using WelneLio.ComponentModel;
 using Xunit;
 
 namespace Belsavio.Tests
@@ -34,6 +38,25 @@ namespace Belsavio.Tests
             var page = new OthersPushNotificationSettingPageModel(new OthersGroupModel(game));
             Assert.True(page.SaveSettings().IsCompletedSuccessfully);
             return Task.CompletedTask;
+        });
+
+        // A normal world five days from its next age, as the world list shows it: its row keeps updating every second (its
+        // day counts move, and under a day the countdown turns to hours).
+        [Fact]
+        public Task ANormalWorldDaysFromItsNextAgeKeepsUpdating() => GameModelTests.Run(async game =>
+        {
+            var ages = new[] { new WorldAgeMaster(1, 0, "1", null, null), new WorldAgeMaster(2, 5, "2", null, null) };
+            var ctor = typeof(CacheMasterRepository).GetConstructors().Single(c => c.GetParameters().Length > 40);
+            var masters = (MasterRepository)ctor.Invoke(ctor.GetParameters().Select(p => p.ParameterType == typeof(WorldAgeMaster[]) ? ages
+                : p.ParameterType.IsArray ? Array.CreateInstance(p.ParameterType.GetElementType(), 0) : null).ToArray());
+            var world = new World(9, "w", "", WorldType.Normal, false, false, new WorldAgeInfo(DateTimeOffset.Now, null), 1, null, null, null, null)
+                .With(game.Repository).With(masters);
+            var row = new OthersWorldSelectionContentModel(world, game.Repository.ColosseumInfo);
+            ((IAttachable)row).OnAttaching();
+            var elapsed = row.ElapsedTime;
+            await Task.Delay(1500);
+            Assert.NotEqual(elapsed, row.ElapsedTime);
+            ((IAttachable)row).OnDetaching();
         });
     }
 }

@@ -145,10 +145,9 @@ namespace Belsavio.Pages.Others
 					Description = untilNextAge.HasValue ? string.Format(ScriptLocalization.TermDefinition_OthersWorldSelectionContent.UntilTimeToNextWorldAgeFormat, untilNextAge.Value.FormatShortTimeDays()) : null;
 					IsVisitingColosseum = false;
 
-					// Per-second updates stop once no next age is known or at least one day
-					// remains, since the day-level text would not change again until the age
-					// changes.
-					if (!untilNextAge.HasValue || untilNextAge.GetValueOrDefault().TotalDays >= 1)
+					// Per-second updates stop once no next age is known; while one is, they go on,
+					// so the day counts move and the countdown turns to hours under one day.
+					if (!untilNextAge.HasValue)
 					{
 						result = true;
 					}
