@@ -40,6 +40,20 @@ namespace Belsavio.Tests
             return Task.CompletedTask;
         });
 
+        // Start hours edited in the quiet hours dialog (its buttons turn its model's times in place) and taken with OK are
+        // saved by the page: the dialog edits its own copy, so the page's loaded hours still differ from the result.
+        [Fact]
+        public Task QuietHoursEditedInTheDialogAreSaved() => GameModelTests.Run(async game =>
+        {
+            var page = new OthersPushNotificationSettingPageModel(new OthersGroupModel(game));
+            await page.LoadSettings();
+            var dialog = new OthersPushNotificationSettingSleepModeDialogModel(page.SleepModeOption);
+            dialog.StartTime.Hour = (dialog.StartTime.Hour + 1) % 24;
+            page.SleepModeOption = dialog.SleepModeOption;
+            await page.SaveSettings();
+            Assert.Equal(dialog.StartTime.Hour, (await game.Option.GetPushNotificationSetting()).SleepModeOption.StartTime.Hour);
+        });
+
         // A normal world five days from its next age, as the world list shows it: its row keeps updating every second (its
         // day counts move, and under a day the countdown turns to hours).
         [Fact]

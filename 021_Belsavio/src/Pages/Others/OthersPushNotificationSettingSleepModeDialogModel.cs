@@ -1,4 +1,5 @@
 using Belsavio.DataModels;
+using GeneratedCommon.Reflection;
 
 namespace Belsavio.Pages.Others
 {
@@ -11,8 +12,8 @@ namespace Belsavio.Pages.Others
         {
             SleepModeOption = new SleepModeOption
             {
-                StartTime = sleepModeOption.StartTime,
-                EndTime = sleepModeOption.EndTime,
+                StartTime = sleepModeOption.StartTime.DeepClone(),
+                EndTime = sleepModeOption.EndTime.DeepClone(),
                 OffsetTime = sleepModeOption.OffsetTime
             };
         }
