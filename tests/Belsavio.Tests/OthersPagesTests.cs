@@ -1,15 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Pages.Others;
 using GeneratedCommon.Dependency;
+using UnityEngine;
+using UnityEngine.UI;
 using WelneLio.ComponentModel;
 using Xunit;
 
 namespace Belsavio.Tests
 {
-    // The option pages' models.
+    // The option pages' models and views.
     [Collection("GameModel")]
     public class OthersPagesTests
     {
@@ -52,6 +56,20 @@ namespace Belsavio.Tests
             page.SleepModeOption = dialog.SleepModeOption;
             await page.SaveSettings();
             Assert.Equal(dialog.StartTime.Hour, (await game.Option.GetPushNotificationSetting()).SleepModeOption.StartTime.Hour);
+        });
+
+        // The push notification page shows its loaded quiet hours in local time, as its dialog does (the mock's 0:00 Japan
+        // time is 15:00 UTC).
+        [Fact]
+        public Task ThePushNotificationPageShowsTheQuietHoursInLocalTime() => GameModelTests.Run(async game =>
+        {
+            var page = new OthersPushNotificationSettingPageModel(new OthersGroupModel(game));
+            await page.LoadSettings();
+            var view = Resources.Load<OthersPushNotificationSettingView>("OthersPushNotificationSettingView");
+            view.DataContext = page;
+            var texts = (List<Text>)typeof(OthersPushNotificationSettingView).GetField("_timeValueTexts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            Assert.Equal(page.SleepModeOption.StartTime.ToLocalTimeOfDay().Hour.ToString(), texts[0].text);
+            Assert.Equal(page.SleepModeOption.EndTime.ToLocalTimeOfDay().Hour.ToString(), texts[2].text);
         });
 
         // A normal world five days from its next age, as the world list shows it: its row keeps updating every second (its

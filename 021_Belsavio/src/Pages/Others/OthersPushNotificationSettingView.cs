@@ -79,17 +79,19 @@ namespace Belsavio.Pages.Others
         public SleepModeOption SleepModeOption
         {
             get { return _sleepModeOption; }
-            // The setter refreshes the four time fields; hours are shown unpadded and minutes
-            // padded to two digits, e.g. 7:05.
+            // The setter refreshes the four time fields in local time, as the dialog shows them;
+            // hours are shown unpadded and minutes padded to two digits, e.g. 7:05.
             set
             {
                 _sleepModeOption = value;
 
-                _timeValueTexts[0].text = value.StartTime.Hour.ToString();
-                _timeValueTexts[1].text = value.StartTime.Minute.ToZeroPadding(2);
+                var startTime = value.StartTime.ToLocalTimeOfDay();
+                _timeValueTexts[0].text = startTime.Hour.ToString();
+                _timeValueTexts[1].text = startTime.Minute.ToZeroPadding(2);
 
-                _timeValueTexts[2].text = value.EndTime.Hour.ToString();
-                _timeValueTexts[3].text = value.EndTime.Minute.ToZeroPadding(2);
+                var endTime = value.EndTime.ToLocalTimeOfDay();
+                _timeValueTexts[2].text = endTime.Hour.ToString();
+                _timeValueTexts[3].text = endTime.Minute.ToZeroPadding(2);
             }
         }
 
