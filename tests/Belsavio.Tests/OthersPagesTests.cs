@@ -2,13 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Pages.Others;
 using GeneratedCommon.Dependency;
+using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using WelneLio.ComponentModel;
+using WelneLio.UI.Controls;
 using Xunit;
 
 namespace Belsavio.Tests
@@ -70,6 +74,32 @@ namespace Belsavio.Tests
             var texts = (List<Text>)typeof(OthersPushNotificationSettingView).GetField("_timeValueTexts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
             Assert.Equal(page.SleepModeOption.StartTime.ToLocalTimeOfDay().Hour.ToString(), texts[0].text);
             Assert.Equal(page.SleepModeOption.EndTime.ToLocalTimeOfDay().Hour.ToString(), texts[2].text);
+        });
+
+        // The quiet hours dialog opened from the push notification page and cancelled leaves the page's hours as they were
+        // (and the dialog can be opened from them again).
+        [Fact]
+        public Task ACancelledQuietHoursDialogLeavesThePagesHours() => GameModelTests.Run(async game =>
+        {
+            var page = new OthersPushNotificationSettingPageModel(new OthersGroupModel(game));
+            await page.LoadSettings();
+            var view = Resources.Load<OthersPushNotificationSettingView>("OthersPushNotificationSettingView");
+            var group = new DialogGroup();
+            view.SetDataBagValue(group);
+            OthersPushNotificationSettingSleepModeDialog dialog = null;
+            group.DialogShowing.Subscribe(d => dialog = (OthersPushNotificationSettingSleepModeDialog)d);
+            view.DataContext = page;
+            view.gameObject.SetActive(true);
+            using (new SynchronizationContextScope(null))
+            {
+                PlayerLoop.Frame();
+                foreach (var handler in view.transform.Find("_setTimeButton").GetComponents<IPointerClickHandler>())
+                    handler.OnPointerClick(new PointerEventData());
+                for (var i = 0; i < 100 && dialog == null; i++) PlayerLoop.Frame();
+                dialog.Close();
+                for (var i = 0; i < 50; i++) { PlayerLoop.Frame(); Thread.Sleep(1); }
+            }
+            Assert.Same(page.SleepModeOption, view.SleepModeOption);
         });
 
         // A normal world five days from its next age, as the world list shows it: its row keeps updating every second (its

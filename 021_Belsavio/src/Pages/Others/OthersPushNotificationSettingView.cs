@@ -101,9 +101,13 @@ namespace Belsavio.Pages.Others
             var t = model.ShowDialogAsync(this);
 
             yield return t;
-            // Assigns the property, not the field, so the displayed times update.
-            SleepModeOption = t.Result;
-            OnPropertyChanged("SleepModeOption");
+            // A null result means cancel and leaves the times unchanged. Otherwise this assigns
+            // the property, not the field, so the displayed times update.
+            if (t.Result != null)
+            {
+                SleepModeOption = t.Result;
+                OnPropertyChanged("SleepModeOption");
+            }
         }
 
         internal Task AwaitReturn(CancellationToken ct)
