@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Pages.Alliance;
 using Belsavio.Pages.Alliance.Progress;
+using Belsavio.Pages.Reports;
 using UnityEngine;
 using Xunit;
 using Mode = Belsavio.Pages.Alliance.AllianceRecommendationModel.AllianceLoadingMode;
@@ -100,6 +101,15 @@ namespace Belsavio.Tests
             model.ToggleRank(model.AllSelection);
             Assert.False(rank3.IsSelected);
             Assert.Equal(AllianceMembership.RankLength, model.SelectedRanks.Count());
+        }
+
+        // A report key built from no report id equals another such key and no key of a report.
+        [Fact]
+        public void AKeyOfNoReportEqualsOnlyAnotherKeyOfNoReport()
+        {
+            var none = new ReportReferenceKey((ReportId)null);
+            Assert.True(none.Equals(new ReportReferenceKey((ReportId)null)));
+            Assert.False(none.Equals(new ReportReferenceKey(new ReportId(ReportboxType.Report, 1))));
         }
     }
 }

@@ -95,6 +95,10 @@ namespace Belsavio.Pages.Reports
                         var thisReportId = (ReportId) Id.Key;
                         var otherReportId = (ReportId) other.Id.Key;
 
+                        // Keys built from a null report id are equal only to each other.
+                        if (thisReportId == null || otherReportId == null)
+                            return thisReportId == otherReportId;
+
                         return thisReportId.Type == otherReportId.Type
                             && thisReportId.Id == otherReportId.Id;
                     case SourceType.ChatId:
