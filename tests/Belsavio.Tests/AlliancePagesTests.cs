@@ -7,6 +7,7 @@ using Belsavio.Pages.Alliance;
 using Belsavio.Pages.Alliance.Progress;
 using Belsavio.Pages.Reports;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using Mode = Belsavio.Pages.Alliance.AllianceRecommendationModel.AllianceLoadingMode;
 
@@ -102,6 +103,19 @@ namespace Belsavio.Tests
             Assert.False(rank3.IsSelected);
             Assert.Equal(AllianceMembership.RankLength, model.SelectedRanks.Count());
         }
+
+        // The report detail page sets its model before the view starts: the started view shows the report.
+        [Fact]
+        public Task AReportBoundBeforeTheDetailViewStartsIsShown() => GameModelTests.Run(game =>
+        {
+            var report = new ReportGeneral { ReportId = new ReportId(ReportboxType.Report, 1), Title = "Found", IsRead = true };
+            var view = Resources.Load<ReportDetailView>("ReportDetailView");
+            view.DataContext = new ReportDetailViewModel(new ReportGroupModel(game), report, game.Report);
+            view.gameObject.SetActive(true);
+            PlayerLoop.Frame();
+            Assert.Equal("Found", view.transform.Find("_titleText").GetComponent<Text>().text);
+            return Task.CompletedTask;
+        });
 
         // A report key built from no report id equals another such key and no key of a report.
         [Fact]

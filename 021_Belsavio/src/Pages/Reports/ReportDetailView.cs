@@ -151,11 +151,10 @@ namespace Belsavio.Pages.Reports
 
         protected override void StartInternal()
         {
-            OnStart();
-
-            // Built after OnStart, so a context that is already set when OnStart binds still has a
-            // null array here.
+            // Built before OnStart, so a context that is already set when OnStart binds finds it.
             _ownersControls = new CommonView[] { _shareButton, _deleteButton, _lockToggle };
+
+            OnStart();
 
             _returnButton.Label = ScriptLocalization.TermDefinition_Common.Back;
         }
