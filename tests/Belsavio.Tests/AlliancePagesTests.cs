@@ -7,6 +7,7 @@ using Belsavio.Pages.Alliance;
 using Belsavio.Pages.Alliance.Progress;
 using Belsavio.Pages.Reports;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 using Mode = Belsavio.Pages.Alliance.AllianceRecommendationModel.AllianceLoadingMode;
@@ -103,6 +104,26 @@ namespace Belsavio.Tests
             Assert.False(rank3.IsSelected);
             Assert.Equal(AllianceMembership.RankLength, model.SelectedRanks.Count());
         }
+
+        // The address list's "add all members" button acts on the bound model only: once another model is bound, a
+        // click leaves the destinations of the earlier one as they were.
+        [Fact]
+        public Task AddingAllMembersLeavesAnEarlierBoundAddressListAlone() => GameModelTests.Run(async game =>
+        {
+            await game.Alliance.CreateAllianceAsync("Knights", "KN", "welcome", 1, "en", null);
+            var player = game.Repository.User.Item;
+            var members = await game.Alliance.GetAllianceMembersAsync(player.Alliance.Id);
+            var first = new ReportMailAddressSelectionViewModel(new ReportGroupModel(game), null, player, members);
+            var view = Resources.Load<ReportMailAddressSelectionView>("ReportMailAddressSelectionView");
+            view.DataContext = first;
+            view.gameObject.SetActive(true);
+            PlayerLoop.Frame();
+
+            view.DataContext = new ReportMailAddressSelectionViewModel(new ReportGroupModel(game), null, player, members);
+            foreach (var handler in view.transform.Find("_addAllAllianceMembersButton").GetComponents<IPointerClickHandler>())
+                handler.OnPointerClick(new PointerEventData());
+            Assert.Equal(0, first.SelectedCount);
+        });
 
         // The report detail page sets its model before the view starts: the started view shows the report.
         [Fact]

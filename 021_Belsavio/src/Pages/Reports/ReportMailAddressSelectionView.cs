@@ -194,10 +194,6 @@ namespace Belsavio.Pages.Reports
 			DataContextDisposables.Add(_addAllAllianceMembersButton.Click.Subscribe(a => value.AddAllAllianceMembers()));
 
 			DataContextDisposables.Add(_addressListView.ItemClicked.Subscribe<ReportMailAddressSelectionContentModel>(vm => value.Remove(vm)));
-
-			// Added to Disposables as well as DataContextDisposables, so each binding leaves one
-			// more handler that lasts for the view's lifetime.
-			Disposables.Add(_addAllAllianceMembersButton.Click.Subscribe(a => value.AddAllAllianceMembers()));
 		}
 
 		/// <summary>
