@@ -174,7 +174,7 @@ namespace Belsavio.Tests
         }
 
         // The view holds the asset manager that the main scene sets in its data bag for the views below it.
-        static T WithAssets<T>(T view, Belsavio.Models.GameModel game) where T : IAssetConsumer
+        internal static T WithAssets<T>(T view, Belsavio.Models.GameModel game) where T : IAssetConsumer
         {
             var storage = new LocalFolderStorage(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "CityPagesTests", Guid.NewGuid().ToString()));
             view.SetDataBagValue(new AssetManager(() => game.Login.ResourceModel, storage, () => "en"));

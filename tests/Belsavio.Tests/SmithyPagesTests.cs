@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Pages.Smithy;
 using GeneratedCommon.Dependency;
@@ -8,7 +10,8 @@ using Xunit;
 
 namespace Belsavio.Tests
 {
-    // The smithy pages' models.
+    // The smithy pages' models and views.
+    [Collection("GameModel")]
     public class SmithyPagesTests
     {
         // A report plays no scene step unless given some, and its wait ends only when the last view showing it lets it go.
@@ -44,5 +47,20 @@ namespace Belsavio.Tests
             Assert.Equal(EquipmentRecipeType.Upgrade, craftType(2));
             Assert.Equal(EquipmentRecipeType.Creation, craftType(3));
         }
+
+        // A report opened only for viewing (no smithy model: nothing to receive) starts with its model already bound, as
+        // the dialog group hands it over: its Close button shows, so the dialog can be closed.
+        [Fact]
+        public Task AReportOpenedForViewingShowsItsCloseButton() => GameModelTests.Run(game =>
+        {
+            var equipment = game.Inventory.Equipments.Equipments.Items.First();
+            var dialog = CityPagesTests.WithAssets(UnityEngine.Resources.Load<SmithyCraftEquipmentReportDialog>("SmithyCraftEquipmentReportDialog"), game);
+            dialog.DataContext = new SmithyCraftEquipmentReportDialogModel(null, new SmithyInfoCraft(DateTimeOffset.Now, equipment, null, null, null, null));
+            dialog.gameObject.SetActive(true);
+            UnityEngine.PlayerLoop.Frame();
+            var close = (UnityEngine.Component)typeof(SmithyCraftEquipmentReportDialog).GetField("_closeButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+            Assert.True(close.gameObject.activeSelf);
+            return Task.CompletedTask;
+        });
     }
 }

@@ -141,8 +141,6 @@ namespace Belsavio.Pages.Smithy
 
 		protected override void StartInternal()
 		{
-			OnStart();
-
 			this._titleText.text = I2.Loc.ScriptLocalization.TermDefinition_SmithyCraftEquipmentReportDialog.CraftReport;
 			this._gradeLabelText.text = I2.Loc.ScriptLocalization.TermDefinition_Common.Grade;
 			this._levelLabelText.text = I2.Loc.ScriptLocalization.TermDefinition_Common.EquipmentLevel;
@@ -157,6 +155,8 @@ namespace Belsavio.Pages.Smithy
 			// pressed during the animations.
 			_receiveButton.gameObject.SetActive(false);
 			_closeButton.gameObject.SetActive(false);
+
+			OnStart();
 		}
 
 		private void SetBindingThis(SmithyCraftEquipmentReportDialogModel data)
