@@ -216,22 +216,22 @@ namespace Belsavio.Pages.Smithy
         {
             var dramaManager = DramaManager.GetOrCreateInstance(DramaPage.Smithy);
             var dramas = dialogModel.Dramas;
-            for (var i = 0; i < dramas.Length; i++)
-            {
-                var drama = dramas[i];
-                var poseTask = dramaManager.SetPoseAsync(drama.Character, drama.PoseName, drama.LookTarget, drama.FacialKey);
-                var cameraTask = dramaManager.SetCameraAsync(drama.AdditiveCamera);
-                // Each drama step waits for pose, camera and the dialog queue together, so a step
-                // never advances until the player has seen the matching result.
-                var showResultTask = dialogModel.AwaitQueueAsync().WaitAsync(ct);
-                yield return WelneLio.TaskHelper.WhenAll(poseTask, cameraTask, showResultTask);
-                if (ct.IsCancellationRequested)
-                    yield break;
-            }
-            // The finally block clears the drama scene even when the coroutine is stopped at the
+            // The finally block clears the drama scene even when the coroutine is stopped at a
             // yield, so a cancelled navigation does not leave the pose and camera behind.
             try
             {
+                for (var i = 0; i < dramas.Length; i++)
+                {
+                    var drama = dramas[i];
+                    var poseTask = dramaManager.SetPoseAsync(drama.Character, drama.PoseName, drama.LookTarget, drama.FacialKey);
+                    var cameraTask = dramaManager.SetCameraAsync(drama.AdditiveCamera);
+                    // Each drama step waits for pose, camera and the dialog queue together, so a step
+                    // never advances until the player has seen the matching result.
+                    var showResultTask = dialogModel.AwaitQueueAsync().WaitAsync(ct);
+                    yield return WelneLio.TaskHelper.WhenAll(poseTask, cameraTask, showResultTask);
+                    if (ct.IsCancellationRequested)
+                        yield break;
+                }
                 yield return null;
                 // ToNextPage carries whether another equipment can still be crafted, letting the
                 // caller choose between retrying and leaving.
