@@ -146,5 +146,19 @@ namespace Belsavio.Tests
             Assert.True(none.Equals(new ReportReferenceKey((ReportId)null)));
             Assert.False(none.Equals(new ReportReferenceKey(new ReportId(ReportboxType.Report, 1))));
         }
+
+        // The board's post page starts with its model already bound (its navigator hands the model over before the page's
+        // start): it runs on to its fields' limits, and the subject field takes no more than its limit.
+        [Fact]
+        public Task TheBoardPostPageStartsWithItsModelBound() => GameModelTests.Run(game =>
+        {
+            var page = Resources.Load<AllianceBoardCreationPage>("AllianceBoardCreationPage");
+            page.DataContext = new AllianceBoardCreationPageModel(new AllianceGroupModel(game, AllianceGroupSetting.ToMyAllianceProfile()));
+            page.gameObject.SetActive(true);
+            PlayerLoop.Frame();
+            var subject = (UnityEngine.UI.InputField)typeof(AllianceBoardCreationPage).GetField("_subjectInputField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
+            Assert.Equal(ViewConstants.AllianceBoardSubjectCharacterLimit, subject.characterLimit);
+            return Task.CompletedTask;
+        });
     }
 }

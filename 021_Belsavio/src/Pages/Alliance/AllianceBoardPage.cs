@@ -266,14 +266,15 @@ namespace Belsavio.Pages.Alliance
 
         protected override void StartInternal()
         {
+            // The placeholders are fetched before OnStart, as a model already bound writes its defaults to them there.
+            _subjectPlaceholderText = _subjectInputField.placeholder.GetComponent<Text>();
+            _bodyPlaceholderText = _bodyInputField.placeholder.GetComponent<Text>();
             OnStart();
             _capacityLabelText.text = ScriptLocalization.TermDefinition_AllianceBoardCreationPage.PostCount;
             _importantToggleText.text = ScriptLocalization.TermDefinition_AllianceBoardCreationPage.PinAtTopOfTheBoard;
             _sendButton.Label = ScriptLocalization.TermDefinition_AllianceBoardCreationPage.Post;
             _returnButton.Label = I2.Loc.ScriptLocalization.TermDefinition_Common.Back;
 
-            _subjectPlaceholderText = _subjectInputField.placeholder.GetComponent<Text>();
-            _bodyPlaceholderText = _bodyInputField.placeholder.GetComponent<Text>();
             // The body counter in OnBodyChanged uses the same body limit.
             _subjectInputField.characterLimit = ViewConstants.AllianceBoardSubjectCharacterLimit;
             _bodyInputField.characterLimit = ViewConstants.AllianceBoardBodyCharacterLimit;
