@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Models;
+using Belsavio.Pages.Valiant;
 using TaskInteraction;
 using Xunit;
 
@@ -132,6 +133,16 @@ namespace Belsavio.Tests
             await game.SynchronizeAsync();
             Assert.Equal(1, game.Smithy.Stackables.GetEnhancerOrDummy(info.CombinedItem.Id).Quantity);
             Assert.Equal(before - 2, game.Smithy.Stackables.GetEnhancerOrDummy(info.BaseItem.Id).Quantity);
+        });
+
+        // The captured hero's page model, made while the hero is captured, holds the hero's status from the start: its
+        // page takes any other status as a release and tells its navigator of a change.
+        [Fact]
+        public Task TheCapturedHerosPageModelHoldsTheCapturedStatusFromTheStart() => GameModelTests.Run(game =>
+        {
+            ((ValiantHero)game.Valiant.Hero.Item).StatusType = HeroStatusType.Captured;
+            Assert.Equal(HeroStatusType.Captured, new ValiantCapturedPageModel(new ValiantGroupModel(game)).HeroStatus);
+            return Task.CompletedTask;
         });
     }
 }

@@ -86,6 +86,9 @@ namespace Belsavio.Pages.Valiant
                 HeroStatus = ((ValiantHero)v).StatusType;
                 ValiantImageId = v.ImageId;
             }));
+            // The subscription tells only of later changes: the status is read now, so a captured hero's page does not
+            // take the default status for a release.
+            HeroStatus = ((ValiantHero)GroupModel.CurrentValiant.Item).StatusType;
 
             var job = GroupModel.CapturedJob;
             // With no captured job the captor fields stay at their defaults and the badge
