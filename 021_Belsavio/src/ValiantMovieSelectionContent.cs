@@ -16,8 +16,7 @@ using UnityEngine.UI;
 namespace Belsavio
 {
 	/// <summary>
-	/// List entry for one movie: shows its title and banner, and emits a click when its data
-	/// context is torn down.
+	/// List entry for one movie: shows its title and banner, and emits a click when tapped.
 	/// </summary>
 	[DataContextType(typeof(ValiantMovieSelectionContentModel))]
 	public class ValiantMovieSelectionContent : CommonTangible, IComposite, IAssetConsumer
@@ -83,11 +82,7 @@ namespace Belsavio
 
 		private void SetBindingThis(ValiantMovieSelectionContentModel value)
 		{
-			// The click fires when the data-context disposables are disposed, not on a tap.
-			DataContextDisposables.Add(() =>
-			{
-				_Click.OnNext(this);
-			});
+			// A tap's click is raised by the tangible view itself; the model's release raises none.
 		}
 
 

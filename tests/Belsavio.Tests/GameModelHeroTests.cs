@@ -6,6 +6,7 @@ using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Pages.Valiant;
 using TaskInteraction;
+using UnityEngine;
 using Xunit;
 
 namespace Belsavio.Tests
@@ -142,6 +143,23 @@ namespace Belsavio.Tests
         {
             ((ValiantHero)game.Valiant.Hero.Item).StatusType = HeroStatusType.Captured;
             Assert.Equal(HeroStatusType.Captured, new ValiantCapturedPageModel(new ValiantGroupModel(game)).HeroStatus);
+            return Task.CompletedTask;
+        });
+
+        // An entry of the hero's movie list takes a tap as its one click; its model's release (a rebind, the entry torn
+        // down) is none.
+        [Fact]
+        public Task AMovieEntryClicksOnATapAndNotWhenItsModelGoes() => GameModelTests.Run(game =>
+        {
+            var entry = CityPagesTests.WithAssets(Resources.Load<ValiantMovieSelectionContent>("ValiantMovieSelectionContent"), game);
+            var clicks = 0;
+            entry.Click.Subscribe(_ => clicks++);
+            entry.DataContext = new ValiantMovieSelectionContentModel("movie", "title", 1);
+            entry.gameObject.SetActive(true);
+            PlayerLoop.Frame();
+            entry.OnPointerClick(null);
+            entry.DataContext = null;
+            Assert.Equal(1, clicks);
             return Task.CompletedTask;
         });
     }
