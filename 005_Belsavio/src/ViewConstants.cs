@@ -70,8 +70,9 @@ namespace Belsavio
         public static float JobSliderMinValue = 0.75f;
 
         /// <summary>
-        /// The body part of each equipment tab, in the tabs' order.
+        /// The body part of each equipment tab, in the tabs' order; the equipment inventory's All tab (Any) follows the
+        /// five parts that the smithy's tabs have.
         /// </summary>
-        public static readonly BodyPart[] BodyTabIndex = { BodyPart.RightHand, BodyPart.Head, BodyPart.Body, BodyPart.Legs, BodyPart.Accessory };
+        public static readonly BodyPart[] BodyTabIndex = { BodyPart.RightHand, BodyPart.Head, BodyPart.Body, BodyPart.Legs, BodyPart.Accessory, BodyPart.Any };
     }
 }

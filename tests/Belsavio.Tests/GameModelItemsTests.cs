@@ -6,8 +6,10 @@ using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Pages.Consumable;
 using Belsavio.Pages.Enhancer;
+using Belsavio.Pages.Equipment;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
+using UnityEngine;
 using Xunit;
 
 namespace Belsavio.Tests
@@ -133,6 +135,21 @@ namespace Belsavio.Tests
             // The billing stand-in never pays, so no purchase carries a receipt.
             await game.Payment.BuySkuItemAsync(new PurchaseAndroid { GameSkuId = 1, SkuGroupId = 1, UserId = game.Payment.UserId });
             Assert.Equal(coins, game.Repository.ChargeCoin);
+        });
+
+        // The equipment inventory, once started, lists the part of the tab switched on: the body tab lists the body's.
+        [Fact]
+        public Task TheEquipmentInventorysTabsListTheirParts() => GameModelTests.Run(game =>
+        {
+            var view = CityPagesTests.WithAssets(Resources.Load<EquipmentInventoryView>("EquipmentInventoryView"), game);
+            var model = new EquipmentInventoryPageModel(new EquipmentGroupModel(game));
+            view.DataContext = model;
+            view.gameObject.SetActive(true);
+            PlayerLoop.Frame();
+            var tabs = (System.Collections.Generic.List<CommonToggle>)typeof(EquipmentInventoryView).GetField("_tabToggles", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+            tabs[Array.IndexOf(ViewConstants.BodyTabIndex, BodyPart.Body)].IsOn = true;
+            Assert.Equal(BodyPart.Body, model.Part);
+            return Task.CompletedTask;
         });
     }
 }
