@@ -10,6 +10,7 @@ using Belsavio.Pages.Equipment;
 using WelneLio.ComponentModel;
 using WelneLio.Inventories;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Belsavio.Tests
@@ -135,6 +136,22 @@ namespace Belsavio.Tests
             // The billing stand-in never pays, so no purchase carries a receipt.
             await game.Payment.BuySkuItemAsync(new PurchaseAndroid { GameSkuId = 1, SkuGroupId = 1, UserId = game.Payment.UserId });
             Assert.Equal(coins, game.Repository.ChargeCoin);
+        });
+
+        // The equipment inventory opens on the part last viewed, which its group keeps: that part's tab is the one on (the
+        // tabs share a toggle group, as the page's do).
+        [Fact]
+        public Task TheEquipmentInventoryOpensOnTheTabOfThePartLastViewed() => GameModelTests.Run(game =>
+        {
+            var view = CityPagesTests.WithAssets(Resources.Load<EquipmentInventoryView>("EquipmentInventoryView"), game);
+            var tabs = (System.Collections.Generic.List<CommonToggle>)typeof(EquipmentInventoryView).GetField("_tabToggles", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+            var group = new GameObject("tabs").AddComponent<ToggleGroup>();
+            tabs.ForEach(t => t.Group = group);
+            view.DataContext = new EquipmentInventoryPageModel(new EquipmentGroupModel(game) { InventoryViewBodyPart = BodyPart.Head });
+            view.gameObject.SetActive(true);
+            PlayerLoop.Frame();
+            Assert.Equal(BodyPart.Head, ViewConstants.BodyTabIndex[tabs.FindIndex(t => t.IsOn)]);
+            return Task.CompletedTask;
         });
 
         // The equipment inventory, once started, lists the part of the tab switched on: the body tab lists the body's.

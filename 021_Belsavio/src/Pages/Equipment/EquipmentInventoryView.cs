@@ -131,12 +131,11 @@ namespace Belsavio.Pages.Equipment
             {
                 this.GetConsumableDialogManager().ShowCapacityExtensionAsync(CapacityExtensionIndex.Equipment).FireAndForget();
             }));
-            // OnStart runs before InitializeToggles, so any tab that SetPart switches on here is
-            // switched on before ChangeTab is subscribed to IsOnChanged.
-            OnStart();
-            // This also runs before InitializeToggles subscribes the tabs, so ChangeTab is not yet
-            // hooked up when the All tab is switched on.
+            // The All tab is the default, switched on before OnStart so that the tab SetPart switches
+            // on for a model already bound stays on. Both run before InitializeToggles subscribes the
+            // tabs, so ChangeTab is not yet hooked up when either is switched on.
             GetBodyTab(BodyPart.Any).IsOn = true;
+            OnStart();
             InitializeToggles();
         }
 
