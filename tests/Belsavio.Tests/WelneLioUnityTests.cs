@@ -95,6 +95,20 @@ namespace Belsavio.Tests
             Assert.Equal(new[] { "b" }, System.Linq.Enumerable.Select(views, v => v.Text));
         }
 
+        [Fact]
+        public void DataBinderFollowsAMovedItemAndAClearedList()
+        {
+            var items = new ObservableCollection<string> { "a", "b", "c" };
+            var views = new ItemsHolder<ItemView>();
+            DataBinder.New(items, views, (item, index) => new GameObject().AddComponent<ItemView>(),
+                (oldItem, newItem, index, property, view) => view.Text = newItem);
+            items.Move(0, 2);
+            Assert.Equal(new[] { "b", "c", "a" }, System.Linq.Enumerable.Select(views, v => v.Text));
+            items.Clear();
+            items.Add("d");
+            Assert.Equal(new[] { "d" }, System.Linq.Enumerable.Select(views, v => v.Text));
+        }
+
         class Single : SingletonBehaviour<Single> { public bool Woke; protected override void AwakeInternal() => Woke = true; }
         class Asker : MonoBehaviour { void Awake() => _ = Single.Instance; }
 

@@ -111,13 +111,18 @@ namespace UIData
 
         void CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            // Move and Reset actions are ignored, so after them the containers can fall out of
-            // step with the items.
+            // A Move carries the item's old and new index, so it is a Remove then an Add; a Reset
+            // names no items, so every container goes and the list's content is inserted again.
             switch (e.Action)
             {
                 case NotifyCollectionChangedAction.Add: Insert(e); break;
                 case NotifyCollectionChangedAction.Remove: Remove(e); break;
                 case NotifyCollectionChangedAction.Replace: Replace(e); break;
+                case NotifyCollectionChangedAction.Move: Remove(e); Insert(e); break;
+                case NotifyCollectionChangedAction.Reset:
+                    while (_itemsHolder.Count > 0) RemoveAt(0);
+                    if (_items.Any()) Insert(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, _items.ToArray(), 0));
+                    break;
             }
         }
 
