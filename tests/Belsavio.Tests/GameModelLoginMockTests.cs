@@ -148,6 +148,41 @@ namespace Belsavio.Tests
             public IObservable<Null> PausedOrQuitted => Observable.Never<Null>();
         }
 
+        // A social platform that holds each sign-in's answer until the test gives it.
+        class HeldSignIn : UnityEngine.SocialPlatforms.Local, UnityEngine.SocialPlatforms.ILocalUser
+        {
+            public readonly List<Action<bool>> Answers = new List<Action<bool>>();
+            void UnityEngine.SocialPlatforms.ILocalUser.Authenticate(Action<bool> callback) => Answers.Add(callback);
+        }
+
+        // On the engine's thread, a sign-in that starts while another is pending waits for its own answer, not the older one's.
+        [Fact]
+        public Task ASecondSocialSignInWaitsForItsOwnAnswer() => GameModelTests.Run(game =>
+        {
+            var social = new Belsavio.Platforms.SocialController(new Suspend(), game);
+            var active = UnityEngine.Social.Active;
+            var platform = new HeldSignIn();
+            UnityEngine.Social.Active = platform;
+            try
+            {
+                Task second;
+                using (new SynchronizationContextScope(UnityEngine.PlayerLoop.MainThread))
+                {
+                    social.AuthAsync(true);
+                    second = social.AuthAsync(true);
+                }
+                UnityEngine.PlayerLoop.Frame();
+                UnityEngine.PlayerLoop.Frame();
+                platform.Answers[0](false);
+                Assert.False(second.IsCompleted);
+                platform.Answers[1](true);
+                UnityEngine.PlayerLoop.Frame();
+                Assert.True(second.IsCompletedSuccessfully);
+            }
+            finally { UnityEngine.Social.Active = active; }
+            return Task.CompletedTask;
+        });
+
         // Reviewing the application receives the review's first situation rewards (one item 1), once.
         [Fact]
         public Task ReviewsTheApplicationOnce() => GameModelTests.Run(async game =>

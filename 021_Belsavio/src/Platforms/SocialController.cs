@@ -127,7 +127,7 @@ namespace Belsavio.Platforms
                 // cancelled.
                 _tcs.TrySetCanceled();
             }
-            _tcs = new TaskCompletionSource<object>();
+            var tcs = _tcs = new TaskCompletionSource<object>();
             // Timeout measured in frames: about 30 seconds at 60 fps. When it elapses first, the
             // pending source is cancelled and no exception is thrown.
             var forceFailTask = TaskHelper.DelayFrame(1800);
@@ -135,20 +135,20 @@ namespace Belsavio.Platforms
             {
                 if (r)
                 {
-                    _tcs.TrySetResult(null); // 認証したら途中でキャンセルして上位にリトライされると２重で認証しようとするのを回避したいので投げる値はnull とした
+                    tcs.TrySetResult(null); // 認証したら途中でキャンセルして上位にリトライされると２重で認証しようとするのを回避したいので投げる値はnull とした
                 }
                 else
                 {
-                    _tcs.TrySetException(new ApplicationException(ApplicationErrorType.None,
+                    tcs.TrySetException(new ApplicationException(ApplicationErrorType.None,
                         I2.Loc.ScriptLocalization.TermDefinition_SocialController.FailedUserAuthorize));
                 }
             });
-            return Task.WhenAny(forceFailTask, _tcs.Task).Then(_ =>
+            return Task.WhenAny(forceFailTask, tcs.Task).Then(_ =>
             {
                 // A failure rethrows the localized authorization error. The cancel that follows
                 // changes nothing once the source is already set.
-                _tcs.Task.ThrowIfException();
-                _tcs.TrySetCanceled();
+                tcs.Task.ThrowIfException();
+                tcs.TrySetCanceled();
             });
         }
 
