@@ -51,29 +51,29 @@ namespace Belsavio.DataModels
         /// </summary>
         public IEnumerable<Requirement> GetRequirements()
         {
-            RequirementWorldAge worldAge = null;
-            if (RequiredWorldAgeMasterId != null)
-            {
-                worldAge = new RequirementWorldAge(RequiredWorldAgeMasterId.Value);
-                yield return worldAge;
-            }
-
             // Unable to construct new building if its age is over the current world age.
+            // A stronghold condition takes the stronghold grade's world age, for this enumeration
+            // only; the master itself is left as it is.
+            var requiredWorldAgeMasterId = RequiredWorldAgeMasterId;
             if (RequiredConditions != null)
                 foreach (var condition in RequiredConditions)
-                {
-                    // A stronghold condition writes the stronghold grade's world age into
-                    // RequiredWorldAgeMasterId. This enumeration already checked that value
-                    // earlier, so the change only takes effect on the next enumeration.
                     if (condition.MasterId == MasterRepository.StrongholdMasterId)
                     {
                         var building = condition.BuildingMaster;
                         var grade = building.GetGradeMaster(condition.Grade);
-                        RequiredWorldAgeMasterId = grade.RequiredWorldAgeMasterId;
+                        requiredWorldAgeMasterId = grade.RequiredWorldAgeMasterId;
                     }
 
+            RequirementWorldAge worldAge = null;
+            if (requiredWorldAgeMasterId != null)
+            {
+                worldAge = new RequirementWorldAge(requiredWorldAgeMasterId.Value);
+                yield return worldAge;
+            }
+
+            if (RequiredConditions != null)
+                foreach (var condition in RequiredConditions)
                     yield return new RequirementBuilding(condition);
-                }
 
             if (RequiredResources != null)
                 foreach (var resource in RequiredResources)

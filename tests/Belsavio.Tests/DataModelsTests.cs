@@ -12,13 +12,13 @@ namespace Belsavio.Tests
 {
     public class DataModelsTests
     {
-        // Masters with one academy (building 14): tree 1 holding node 2 of two grades, and the given consumables.
-        static MasterRepository Masters(params ConsumableMaster[] consumables)
+        // Masters with one academy (building 14): tree 1 holding node 2 of two grades, the given other buildings, and the given consumables.
+        static MasterRepository Masters(BuildingMaster[] buildings = null, params ConsumableMaster[] consumables)
         {
             var node = new AbilityNodeMaster { Id = 2, Grades = new[] { new AbilityGradeMaster { RequiredSeconds = 60 }, new AbilityGradeMaster { RequiredSeconds = 600 } } };
             var academy = new BuildingMasterAcademy { Id = MasterRepository.AcademyMasterId, Ability = new AbilityMaster(new[] { new AbilityTreeMaster { Id = 1, Nodes = new[] { node } } }) };
             var ctor = typeof(CacheMasterRepository).GetConstructors().Single(c => c.GetParameters().Length > 40);
-            var args = ctor.GetParameters().Select(p => p.ParameterType == typeof(BuildingMaster[]) ? new BuildingMaster[] { academy }
+            var args = ctor.GetParameters().Select(p => p.ParameterType == typeof(BuildingMaster[]) ? new BuildingMaster[] { academy }.Concat(buildings ?? new BuildingMaster[0]).ToArray()
                 : p.ParameterType == typeof(ConsumableMaster[]) ? consumables : p.ParameterType.IsArray ? Array.CreateInstance(p.ParameterType.GetElementType(), 0) : null).ToArray();
             return (MasterRepository)ctor.Invoke(args);
         }
@@ -32,6 +32,19 @@ namespace Belsavio.Tests
             Assert.True(job.AbilityNodeMaster.IsMaxGrade(job.Grade));
             Assert.Equal(600, masters.GetAcademyAbility().GetGrade(1, 2, job.Grade).RequiredSeconds);
             Assert.Null(masters.GetAcademyAbility().GetGrade(1, 2, 3));
+        }
+
+        // A grade that needs stronghold grade 1 needs that grade's world age too, already in the first listing of its
+        // requirements, which the building's grade info keeps.
+        [Fact]
+        public void AGradeNeedingAStrongholdGradeNeedsItsWorldAgeFromTheFirstListing()
+        {
+            var strongholdGrade = new BuildingGradeMaster();
+            typeof(BuildingGradeMaster).GetProperty(nameof(BuildingGradeMaster.RequiredWorldAgeMasterId)).SetValue(strongholdGrade, 3);
+            var grade = new BuildingGradeMaster { RequiredConditions = new[] { new ConditionBuilding(MasterRepository.StrongholdMasterId, 1) } };
+            Masters(new BuildingMaster[] { new BuildingMasterStronghold { Id = MasterRepository.StrongholdMasterId, Grades = new[] { strongholdGrade } },
+                new BuildingMasterFarm { Id = 5, Grades = new[] { grade } } });
+            Assert.Single(grade.GetRequirements().OfType<RequirementWorldAge>());
         }
 
         [Fact]
@@ -53,7 +66,7 @@ namespace Belsavio.Tests
         [Fact]
         public async Task ATransmigrationUnderWayIsAnExistingTransfer()
         {
-            var masters = Masters(new ConsumableMaster { Id = 1, Code = ConsumableCode.Teleporter() },
+            var masters = Masters(null, new ConsumableMaster { Id = 1, Code = ConsumableCode.Teleporter() },
                 new ConsumableMaster { Id = 2, Code = ConsumableCode.Teleporter(ConsumableCode.TeleporterType.Transmigrate) });
             var sync = new SyncRepository(masters);
             Task<(bool isHelpButtonPressed, bool isExistingTransfer)> Validate() => TransmigrateConfirmDialogModel.ValidateAsync(sync.JobRepository, false, CancellationToken.None);
