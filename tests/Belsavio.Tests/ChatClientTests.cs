@@ -9,6 +9,8 @@ using ChatServerStub;
 using ChatService;
 using ChatService.Client;
 using ChatService.Shared;
+using LibMrs;
+using LibMrs.Extensions;
 using Xunit;
 
 namespace Belsavio.Tests
@@ -103,6 +105,28 @@ namespace Belsavio.Tests
 
             Assert.IsType<InvalidOperationException>(await error.WaitAsync(Timeout));
             Assert.False(client.IsConnected);
+        }
+
+        // A connection that was connected and is disposed is no longer held for the library's callbacks: it can be
+        // collected.
+        [Fact]
+        public async Task ADisposedConnectionCanBeCollected()
+        {
+            var port = FreePort();
+            using var server = await ChatServer.StartAsync(port, Tokens);
+            var connection = await ConnectAndDisposeAsync(port);
+            await Manager.Instance.PostIfNotCurrentAsync(() => true).WaitAsync(Timeout);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.False(connection.IsAlive);
+        }
+
+        static async Task<WeakReference> ConnectAndDisposeAsync(ushort port)
+        {
+            var client = Manager.Instance.CreateClient<object>(null);
+            await client.ConnectAsync("127.0.0.1", port).WaitAsync(Timeout);
+            client.Dispose();
+            return new WeakReference(client);
         }
 
         // The chat dialog pages back 5 messages at a time from the newest 12; a step that passes the oldest message ends
