@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using LibMrs.Extensions;
 
 namespace LibMrs
 {
@@ -16,6 +17,18 @@ namespace LibMrs
         }
 
         GCHandle ICallback.GCHandle => _gcHandle.IsAllocated ? _gcHandle : _gcHandle = GCHandle.Alloc(this, GCHandleType.Normal);
+
+        /// <summary>
+        /// On the manager, before the close, the callbacks stop and the handle that kept this
+        /// connection alive for them is freed.
+        /// </summary>
+        protected override void Dispose(bool isDisposing)
+        {
+            if (_gcHandle.IsAllocated)
+                _manager.PostIfNotCurrent(x => { Interop.SetCallbackHandler(x.Handle, null); x.GCHandle.Free(); }, (Handle: Handle, GCHandle: _gcHandle));
+            _gcHandle = default(GCHandle);
+            base.Dispose(isDisposing);
+        }
 
         void IDisconnectCallback.OnMrsDisconnectCallback()
         {

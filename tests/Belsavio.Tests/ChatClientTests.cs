@@ -129,6 +129,32 @@ namespace Belsavio.Tests
             return new WeakReference(client);
         }
 
+        // A server's connection that its client dropped is let go as well.
+        [Fact]
+        public async Task AConnectionItsClientDroppedCanBeCollectedOnTheServer()
+        {
+            var port = FreePort();
+            Manager.Instance.Start();
+            var accepted = new TaskCompletionSource<ConnectionHandle>();
+            using var server = await Manager.Instance.PostIfNotCurrentAsync(() => Manager.Instance.CreateServer<object>("127.0.0.1", port, 1, h => { accepted.SetResult(h); return null; }));
+            var connection = await ConnectAndDropAsync(server, port, accepted.Task);
+            await Manager.Instance.PostIfNotCurrentAsync(() => true).WaitAsync(Timeout);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.False(connection.IsAlive);
+        }
+
+        static async Task<WeakReference> ConnectAndDropAsync(Server<object> server, ushort port, Task<ConnectionHandle> accepted)
+        {
+            var client = Manager.Instance.CreateClient<object>(null);
+            await client.ConnectAsync("127.0.0.1", port).WaitAsync(Timeout);
+            var handle = await accepted.WaitAsync(Timeout);
+            var connection = await Manager.Instance.PostIfNotCurrentAsync(() => server.GetClient(handle));
+            client.Dispose();
+            await connection.Disposed.ToFirstTask().WaitAsync(Timeout);
+            return new WeakReference(connection);
+        }
+
         // The chat dialog pages back 5 messages at a time from the newest 12; a step that passes the oldest message ends
         // the paging.
         [Fact]
