@@ -5,7 +5,10 @@ using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Pages.Alliance;
 using Belsavio.Pages.Alliance.Progress;
+using Belsavio.Pages.Reports;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 using Mode = Belsavio.Pages.Alliance.AllianceRecommendationModel.AllianceLoadingMode;
 
@@ -101,5 +104,61 @@ namespace Belsavio.Tests
             Assert.False(rank3.IsSelected);
             Assert.Equal(AllianceMembership.RankLength, model.SelectedRanks.Count());
         }
+
+        // The address list's "add all members" button acts on the bound model only: once another model is bound, a
+        // click leaves the destinations of the earlier one as they were.
+        [Fact]
+        public Task AddingAllMembersLeavesAnEarlierBoundAddressListAlone() => GameModelTests.Run(async game =>
+        {
+            await game.Alliance.CreateAllianceAsync("Knights", "KN", "welcome", 1, "en", null);
+            var player = game.Repository.User.Item;
+            var members = await game.Alliance.GetAllianceMembersAsync(player.Alliance.Id);
+            var first = new ReportMailAddressSelectionViewModel(new ReportGroupModel(game), null, player, members);
+            var view = Resources.Load<ReportMailAddressSelectionView>("ReportMailAddressSelectionView");
+            view.DataContext = first;
+            view.gameObject.SetActive(true);
+            PlayerLoop.Frame();
+
+            view.DataContext = new ReportMailAddressSelectionViewModel(new ReportGroupModel(game), null, player, members);
+            foreach (var handler in view.transform.Find("_addAllAllianceMembersButton").GetComponents<IPointerClickHandler>())
+                handler.OnPointerClick(new PointerEventData());
+            Assert.Equal(0, first.SelectedCount);
+        });
+
+        // The report detail page sets its model before the view starts: the started view shows the report.
+        [Fact]
+        public Task AReportBoundBeforeTheDetailViewStartsIsShown() => GameModelTests.Run(game =>
+        {
+            var report = new ReportGeneral { ReportId = new ReportId(ReportboxType.Report, 1), Title = "Found", IsRead = true };
+            var view = Resources.Load<ReportDetailView>("ReportDetailView");
+            view.DataContext = new ReportDetailViewModel(new ReportGroupModel(game), report, game.Report);
+            view.gameObject.SetActive(true);
+            PlayerLoop.Frame();
+            Assert.Equal("Found", view.transform.Find("_titleText").GetComponent<Text>().text);
+            return Task.CompletedTask;
+        });
+
+        // A report key built from no report id equals another such key and no key of a report.
+        [Fact]
+        public void AKeyOfNoReportEqualsOnlyAnotherKeyOfNoReport()
+        {
+            var none = new ReportReferenceKey((ReportId)null);
+            Assert.True(none.Equals(new ReportReferenceKey((ReportId)null)));
+            Assert.False(none.Equals(new ReportReferenceKey(new ReportId(ReportboxType.Report, 1))));
+        }
+
+        // The board's post page starts with its model already bound (its navigator hands the model over before the page's
+        // start): it runs on to its fields' limits, and the subject field takes no more than its limit.
+        [Fact]
+        public Task TheBoardPostPageStartsWithItsModelBound() => GameModelTests.Run(game =>
+        {
+            var page = Resources.Load<AllianceBoardCreationPage>("AllianceBoardCreationPage");
+            page.DataContext = new AllianceBoardCreationPageModel(new AllianceGroupModel(game, AllianceGroupSetting.ToMyAllianceProfile()));
+            page.gameObject.SetActive(true);
+            PlayerLoop.Frame();
+            var subject = (UnityEngine.UI.InputField)typeof(AllianceBoardCreationPage).GetField("_subjectInputField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
+            Assert.Equal(ViewConstants.AllianceBoardSubjectCharacterLimit, subject.characterLimit);
+            return Task.CompletedTask;
+        });
     }
 }

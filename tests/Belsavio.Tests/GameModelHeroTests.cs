@@ -4,7 +4,9 @@ using System.Threading;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Models;
+using Belsavio.Pages.Valiant;
 using TaskInteraction;
+using UnityEngine;
 using Xunit;
 
 namespace Belsavio.Tests
@@ -132,6 +134,33 @@ namespace Belsavio.Tests
             await game.SynchronizeAsync();
             Assert.Equal(1, game.Smithy.Stackables.GetEnhancerOrDummy(info.CombinedItem.Id).Quantity);
             Assert.Equal(before - 2, game.Smithy.Stackables.GetEnhancerOrDummy(info.BaseItem.Id).Quantity);
+        });
+
+        // The captured hero's page model, made while the hero is captured, holds the hero's status from the start: its
+        // page takes any other status as a release and tells its navigator of a change.
+        [Fact]
+        public Task TheCapturedHerosPageModelHoldsTheCapturedStatusFromTheStart() => GameModelTests.Run(game =>
+        {
+            ((ValiantHero)game.Valiant.Hero.Item).StatusType = HeroStatusType.Captured;
+            Assert.Equal(HeroStatusType.Captured, new ValiantCapturedPageModel(new ValiantGroupModel(game)).HeroStatus);
+            return Task.CompletedTask;
+        });
+
+        // An entry of the hero's movie list takes a tap as its one click; its model's release (a rebind, the entry torn
+        // down) is none.
+        [Fact]
+        public Task AMovieEntryClicksOnATapAndNotWhenItsModelGoes() => GameModelTests.Run(game =>
+        {
+            var entry = CityPagesTests.WithAssets(Resources.Load<ValiantMovieSelectionContent>("ValiantMovieSelectionContent"), game);
+            var clicks = 0;
+            entry.Click.Subscribe(_ => clicks++);
+            entry.DataContext = new ValiantMovieSelectionContentModel("movie", "title", 1);
+            entry.gameObject.SetActive(true);
+            PlayerLoop.Frame();
+            entry.OnPointerClick(null);
+            entry.DataContext = null;
+            Assert.Equal(1, clicks);
+            return Task.CompletedTask;
         });
     }
 }
