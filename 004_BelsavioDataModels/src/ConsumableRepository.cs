@@ -26,8 +26,8 @@ namespace Belsavio.DataModels
         {
             switch (extractType)
             {
-                case ConsumableExtractType.OwnedOrHasDeliveryBand:
-                    foreach (var consumable in Consumables.GetItems())
+                case ConsumableExtractType.Inventory:
+                    foreach (var consumable in Consumables.GetItems(0))
                     {
                         // Every owned item must have a master; a missing one aborts enumeration
                         // rather than being skipped.
@@ -39,7 +39,7 @@ namespace Belsavio.DataModels
                     break;
                 // Yields owned items in master order, plus unowned placeholders only for masters
                 // marked for sale.
-                case ConsumableExtractType.ForSaleAndDeliveryLicence:
+                case ConsumableExtractType.InventoryOrForSale:
                     foreach (var master in ConsumableMasters)
                     {
                         var item = Consumables.GetItem(master.Id);
@@ -52,7 +52,7 @@ namespace Belsavio.DataModels
                     break;
                 // Yields one entry per master, owned or not, so the index always has as many
                 // entries as there are masters.
-                case ConsumableExtractType.AllForInventoryIndex:
+                case ConsumableExtractType.All:
                     foreach (var master in ConsumableMasters)
                     {
                         var item = Consumables.GetItem(master.Id);
