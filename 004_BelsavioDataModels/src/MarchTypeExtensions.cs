@@ -15,13 +15,13 @@ namespace Belsavio.DataModels {
 		}
 		
 		/// <summary>
-		/// Only plain attacks, rally attacks and None get a filling-in job; every other march type
+		/// Only Go, GoFieldBoss and RallyAttack get a filling-in job; every other march type
 		/// returns false.
 		/// </summary>
 		public static bool ShouldCreateFillingInJob(this MarchType type) {
 			switch (type) {
-			case MarchType.None:
-			case MarchType.Attack:
+			case MarchType.Go:
+			case MarchType.GoFieldBoss:
 			case MarchType.RallyAttack:
 				return true;
 			default:
