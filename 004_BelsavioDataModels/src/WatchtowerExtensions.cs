@@ -9,17 +9,17 @@ namespace Belsavio.DataModels
         /// </summary>
         public static bool HasFlag(this WatchtowerAbility ability, WatchtowerAbility target)
         {
-			return (ability & target) != WatchtowerAbility.None;
+			return (ability & target) != 0;
         }
 
         /// <summary>
         /// Abilities build up: each grade keeps every lower grade's ability, so grade 3 shows the
-        /// alert, remaining time, and name and position. Grades below 1 give None, and anything
+        /// alert, remaining time, and name and position. Grades below 1 give no ability, and anything
         /// above 6 is the same as 6.
         /// </summary>
         public static WatchtowerAbility GetAbility(int grade)
         {
-            var ability = WatchtowerAbility.None;
+            var ability = (WatchtowerAbility)0;
             if (1 <= grade) ability |= WatchtowerAbility.ShowAlert;
             if (2 <= grade) ability |= WatchtowerAbility.ShowRemainderTime;
             if (3 <= grade) ability |= WatchtowerAbility.ShowUserNameAndPosition;
@@ -30,7 +30,7 @@ namespace Belsavio.DataModels
         }
         public static int GetFirstLearningGrade(this WatchtowerAbility ability)
         {
-            // Throws when the ability is not gained by grade 6, for example None.
+            // Throws when the ability is not gained by grade 6, for example an empty ability.
             return Enumerable.Range(1, 6).First(grade => HasFlag(GetAbility(grade), ability));
         }
     }
