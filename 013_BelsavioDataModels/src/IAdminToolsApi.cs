@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 
 namespace Belsavio.DataModels {
 	/// <summary>
-	/// Every call takes an optional token; LogUnexpectedExceptionAsync returns only Unit.
+	/// Every call takes an optional token; LogUnexpectedExceptionAsync returns only Null.
 	/// </summary>
 	public interface IAdminToolsApi {
 		Task<GetForceLoginUserResponse> GetForceLoginUserAsync(GetForceLoginUserRequest arg, CancellationToken ct = default(CancellationToken));

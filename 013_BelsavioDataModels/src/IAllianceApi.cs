@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 
 namespace Belsavio.DataModels {
 	/// <summary>
-	/// Calls returning Unit give no payload beyond completion; every call accepts an optional
+	/// Calls returning Null give no payload beyond completion; every call accepts an optional
 	/// cancellation token.
 	/// </summary>
 	public interface IAllianceApi {

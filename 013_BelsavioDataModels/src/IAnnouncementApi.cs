@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 
 namespace Belsavio.DataModels {
 	/// <summary>
-	/// IncrementCollaborationCounterAsync returns only Unit, signalling completion.
+	/// IncrementCollaborationCounterAsync returns only Null, signalling completion.
 	/// </summary>
 	public interface IAnnouncementApi {
 		Task<GetAnnouncementOutlinesResponse> GetAnnouncementOutlinesAsync(CancellationToken ct = default(CancellationToken));
