@@ -5,7 +5,10 @@ using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Pages.Smithy;
 using GeneratedCommon.Dependency;
+using TaskNavigation.Navigatables.Dialogs;
+using UnityEngine.EventSystems;
 using WelneLio.ComponentModel;
+using WelneLio.UI.Controls;
 using Xunit;
 
 namespace Belsavio.Tests
@@ -60,6 +63,31 @@ namespace Belsavio.Tests
             UnityEngine.PlayerLoop.Frame();
             var close = (UnityEngine.Component)typeof(SmithyCraftEquipmentReportDialog).GetField("_closeButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
             Assert.True(close.gameObject.activeSelf);
+            return Task.CompletedTask;
+        });
+
+        // A craft in the smithy history opens its own craft report, for viewing only: the card the craft found is in it.
+        [Fact]
+        public Task AHistoryCraftOpensItsReportWithTheCardItFound() => GameModelTests.Run(game =>
+        {
+            var enhancer = game.Valiant.EnhancerRepository.Enhancers.Items.First();
+            var entry = UnityEngine.Resources.Load<SmithyCraftEquipmentHistoryContent>("SmithyCraftEquipmentHistoryContent");
+            var group = new DialogGroup();
+            entry.SetDataBagValue(group);
+            group.DialogDataContextChanging.Subscribe(e => CityPagesTests.WithAssets((SmithyCraftEquipmentReportDialog)e.Dialog, game));
+            SmithyCraftEquipmentReportDialog shown = null;
+            group.DialogShowing.Subscribe(d => shown = (SmithyCraftEquipmentReportDialog)d);
+            entry.DataContext = new SmithyCraftEquipmentHistoryContentModel(new SmithyInfoCraft(DateTimeOffset.Now, game.Inventory.Equipments.Equipments.Items.First(), enhancer, null, null, null));
+            entry.gameObject.SetActive(true);
+            using (new SynchronizationContextScope(null))
+            {
+                UnityEngine.PlayerLoop.Frame();
+                entry.OnPointerClick(new PointerEventData());
+                for (var i = 0; i < 100 && shown == null; i++) UnityEngine.PlayerLoop.Frame();
+                Assert.Same(enhancer, shown.ViewModel.Enhancer);
+                shown.Close();
+                UnityEngine.PlayerLoop.Frame();
+            }
             return Task.CompletedTask;
         });
     }

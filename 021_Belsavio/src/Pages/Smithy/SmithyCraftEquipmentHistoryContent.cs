@@ -89,14 +89,12 @@ namespace Belsavio.Pages.Smithy
         IEnumerator ShowDialogIterator(SmithyCraftEquipmentHistoryContentModel value)
         {
             SmithyReportDialogModelBase dialog;
-            // Only Creation entries get the forging report; every other type gets the strengthen
-            // report, which lists the equipment as a single item.
-            if (value.CraftType == EquipmentRecipeType.Creation)
+            // A craft opens its own report (the craft report, for viewing only, with the card the craft found). The
+            // reroll report that CreateDialogModel builds has no dialog here, so a reroll gets the strengthen report,
+            // which lists the equipment as a single item.
+            if (value.SmithyInfo.Discriminator == SmithyInfoType.Craft)
             {
-                dialog = new SmithyForgingReportDialogModel(
-                    value.Equipment,
-                    value.AcquiredDate,
-                    new AcquisitionMessageDialogModel(I2.Loc.ScriptLocalization.FormatText_UI.SmithyForgingReportMessage));
+                dialog = value.CreateDialogModel();
             }
             else
             {

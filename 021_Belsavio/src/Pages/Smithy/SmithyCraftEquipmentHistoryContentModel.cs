@@ -21,7 +21,7 @@ namespace Belsavio.Pages.Smithy
 			Message = GetMessage(craftedEquipment);
 		}
 
-		SmithyInfo SmithyInfo { get; set; }
+		public SmithyInfo SmithyInfo { get; private set; }
 		public Belsavio.DataModels.Equipment Equipment { get; private set; }
 		public DateTimeOffset AcquiredDate { get; private set; }
 		public string Message { get; private set; }

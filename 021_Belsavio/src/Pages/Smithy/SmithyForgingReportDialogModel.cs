@@ -4,7 +4,7 @@ using Belsavio.Common;
 namespace Belsavio.Pages.Smithy
 {
 	/// <summary>
-	/// The report of a crafted equipment, opened from the history: the craft report, for viewing only.
+	/// The report of a crafted equipment from its date and a message alone: the craft report, for viewing only.
 	/// </summary>
 	public class SmithyForgingReportDialogModel : SmithyCraftEquipmentReportDialogModel
 	{

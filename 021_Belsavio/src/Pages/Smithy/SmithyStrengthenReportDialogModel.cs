@@ -4,7 +4,8 @@ using Belsavio.Common;
 namespace Belsavio.Pages.Smithy
 {
 	/// <summary>
-	/// The report of an upgraded or evolved equipment, opened from the history: the craft report, for viewing only.
+	/// The report of an equipment from its date and a message alone, opened from the history for a reroll: the craft report,
+	/// for viewing only.
 	/// </summary>
 	public class SmithyStrengthenReportDialogModel : SmithyCraftEquipmentReportDialogModel
 	{
