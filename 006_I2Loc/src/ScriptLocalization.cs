@@ -294,10 +294,5 @@ namespace I2.Loc
 			public static string RecruitmentOfAllianceMembersSetting		{ get { return ScriptLocalization.Get("TermDefinition/RecruitmentOfAllianceMembersSetting"); } }					// RecruitmentOfAllianceMembersSetting
 			public static string Refusal		{ get { return ScriptLocalization.Get("TermDefinition/Refusal"); } }					// Refusal
 		}
-
-		public static partial class FormatText_UI
-		{
-			public static string SmithyForgingReportMessage		{ get { return ScriptLocalization.Get("FormatText/UI/SmithyForgingReportMessage"); } }
-		}
 	}
 }

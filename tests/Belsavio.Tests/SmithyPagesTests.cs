@@ -34,23 +34,6 @@ namespace Belsavio.Tests
             Assert.True(seen.IsCompletedSuccessfully);
         }
 
-        // A history entry's craft type is that of the recipe making its equipment at its grade: grade 1 of master 10 is
-        // created, grade 2 upgraded from grade 1; a grade no recipe makes counts as created.
-        [Fact]
-        public void AHistoryEntrysCraftTypeIsThatOfTheRecipeOfItsGrade()
-        {
-            var recipes = new[] { new EquipmentRecipeMaster(1, null, null, new Material[0], 0, 0, 10, 1), new EquipmentRecipeMaster(2, 10, 1, new Material[0], 0, 0, 10, 2) };
-            var ctor = typeof(CacheMasterRepository).GetConstructors().Single(c => c.GetParameters().Length > 40);
-            var masters = (MasterRepository)ctor.Invoke(ctor.GetParameters().Select(p => p.ParameterType == typeof(EquipmentRecipeMaster[]) ? recipes
-                : p.ParameterType.IsArray ? Array.CreateInstance(p.ParameterType.GetElementType(), 0) : null).ToArray());
-            Func<int, EquipmentRecipeType> craftType = grade => new SmithyCraftEquipmentHistoryContentModel(
-                new SmithyInfoCraft(DateTimeOffset.Now, new Equipment(1, 10, grade, null, null).With(masters), null, null, null, null)).CraftType;
-
-            Assert.Equal(EquipmentRecipeType.Creation, craftType(1));
-            Assert.Equal(EquipmentRecipeType.Upgrade, craftType(2));
-            Assert.Equal(EquipmentRecipeType.Creation, craftType(3));
-        }
-
         // A report opened only for viewing (no smithy model: nothing to receive) starts with its model already bound, as
         // the dialog group hands it over: its Close button shows, so the dialog can be closed.
         [Fact]

@@ -81,17 +81,5 @@ namespace Belsavio.Pages.Smithy
 			}
 			return null;
 		}
-
-		/// <summary>
-		/// The type of the recipe that makes the equipment at its grade: Creation when none does.
-		/// </summary>
-		public EquipmentRecipeType CraftType
-		{
-			get
-			{
-				var recipe = ((IAbilityRepository)Equipment).MasterRepository.EquipmentRecipes.FirstOrDefault(x => x.EquipmentMasterId == Equipment.MasterId && x.Grade == Equipment.Grade);
-				return recipe == null ? EquipmentRecipeType.Creation : recipe.RecipeType;
-			}
-		}
 	}
 }
