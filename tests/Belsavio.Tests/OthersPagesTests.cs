@@ -102,6 +102,23 @@ namespace Belsavio.Tests
             Assert.Same(page.SleepModeOption, view.SleepModeOption);
         });
 
+        // The account page's Facebook link dialog, a message with a close button (the link done), shows its message in
+        // place of the portable-account warning and confirmation.
+        [Fact]
+        public Task TheAccountPagesFacebookDialogShowsItsMessage() => GameModelTests.Run(game =>
+        {
+            var group = new DialogGroup();
+            FacebookRegisterConfirmDialog dialog = null;
+            group.DialogShowing.Subscribe(d => dialog = (FacebookRegisterConfirmDialog)d);
+            _ = group.ShowModalResultDialogAsync<bool>(new FacebookRegisterConfirmDialogModel("Linked", FacebookRegisterConfirmMode.Back));
+            using (new SynchronizationContextScope(null)) PlayerLoop.Frame();
+            Text Field(string name) => (Text)typeof(FacebookRegisterConfirmDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+            Assert.Equal("Linked", Field("_confirmationText").text);
+            Assert.False(Field("_warningText").gameObject.activeSelf);
+            dialog.Close();
+            return Task.CompletedTask;
+        });
+
         // A normal world five days from its next age, as the world list shows it: its row keeps updating every second (its
         // day counts move, and under a day the countdown turns to hours).
         [Fact]

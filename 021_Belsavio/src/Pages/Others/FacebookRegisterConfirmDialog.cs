@@ -119,12 +119,13 @@ namespace Belsavio.Pages.Others
 
 		/// <summary>
 		/// IsError, meaning no portable account, shows the warning and only Close. Otherwise only
-		/// Yes and No are shown, together with the account id.
+		/// Yes and No are shown, together with the account id. A model's Message (the account page's)
+		/// takes the confirmation's place, with no warning and no account id.
 		/// </summary>
 		private void SetBindingThis(FacebookRegisterConfirmDialogModel value)
 		{
 			_userNameText.text = value.UserName;
-			_warningText.gameObject.SetActive(value.IsError);
+			_warningText.gameObject.SetActive(value.IsError && value.Message == null);
 			_okButton.gameObject.SetActive(!value.IsError);
 			_cancelButton.gameObject.SetActive(!value.IsError);
 			_closeButton.gameObject.SetActive(value.IsError);
@@ -132,14 +133,14 @@ namespace Belsavio.Pages.Others
 			if (value.IsError)
 			{
 				_titleText.text = ScriptLocalization.TermDefinition_Common.Warning.InsertAutoSpacing();
-				_portableAccountText.text = ScriptLocalization.TermDefinition_FacebookRegisterConfirmDialog.NoRegistered;
-				_confirmationText.text = ScriptLocalization.TermDefinition_FacebookRegisterConfirmDialog.NeedsRegisterPortableAccount;
+				_portableAccountText.text = value.Message == null ? ScriptLocalization.TermDefinition_FacebookRegisterConfirmDialog.NoRegistered : null;
+				_confirmationText.text = value.Message ?? ScriptLocalization.TermDefinition_FacebookRegisterConfirmDialog.NeedsRegisterPortableAccount;
 			}
 			else
 			{
 				_titleText.text = ScriptLocalization.TermDefinition_Common.Confirm.InsertAutoSpacing();
 				_portableAccountText.text = value.PortableAccountId;
-				_confirmationText.text = ScriptLocalization.TermDefinition_FacebookRegisterConfirmDialog.MigrateFacebookAccountConfirmnation;
+				_confirmationText.text = value.Message ?? ScriptLocalization.TermDefinition_FacebookRegisterConfirmDialog.MigrateFacebookAccountConfirmnation;
 			}
 		}
 	}
