@@ -102,6 +102,15 @@ namespace Belsavio.Tests
             Assert.Same(page.SleepModeOption, view.SleepModeOption);
         });
 
+        // A Facebook account registered from the account page answers the empty string that the page takes for the link
+        // done (not the login token, which the page took for the account already in use).
+        [Fact]
+        public Task ASocialAccountRegisteredFromTheAccountPageAnswersSuccess() => GameModelTests.Run(async game =>
+        {
+            var page = new OthersAccountPageModel(new OthersGroupModel(game));
+            Assert.Equal("", await page.RegisterSocialAccountAsync(new SocialAccount(SocialType.Facebook, "fb-1"), CancellationToken.None));
+        });
+
         // The account page's Facebook link dialog, a message with a close button (the link done), shows its message in
         // place of the portable-account warning and confirmation.
         [Fact]

@@ -2,6 +2,7 @@ using Belsavio.DataModels;
 using Belsavio.Models;
 using Belsavio.Platforms;
 using WelneLio.ComponentModel;
+using GeneratedCommon.Tasks;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -22,11 +23,11 @@ namespace Belsavio.Pages.Others {
     }
 
     /// <summary>
-    /// Returns an empty string on success. Any other value is handled by the page as an "already in
-    /// use" error.
+    /// Returns an empty string on success (the login model keeps the login token that registration
+    /// answers). Any other value is handled by the page as an "already in use" error.
     /// </summary>
     public Task<string> RegisterSocialAccountAsync( SocialAccount account, CancellationToken ct ) {
-      return this.LoginModel.RegisterSocialAccountAsync( account, ct );
+      return this.LoginModel.RegisterSocialAccountAsync( account, ct ).OnSuccess( _ => string.Empty );
     }
   }
 }
