@@ -319,6 +319,20 @@ namespace Belsavio.Tests
             Assert.Equal(PushNotificationEnabledMode.Off, saved.Result.Settings.Single(x => x.Type == PushNotificationCategoryType.AttackToPlayer).EnableMode);
         }
 
+        // The account page's Facebook button, whose login fails (the stand-in signs nobody in), shows the login's error, as
+        // the title page's Facebook button does.
+        [Fact]
+        public void AFailedFacebookLoginOnTheAccountPageShowsItsError()
+        {
+            using var device = new SynchronizationContextScope(null);
+            Start(ReturningDevice);
+            var navigator = ((Belsavio.Pages.MainScene)MainScene.GetProperty("Current").GetValue(null)).GroupNavigator;
+            TapUntil("_startButton", () => navigator.CurrentPage is CityPage);
+            TapUntil("_othersButton", () => navigator.CurrentPage is OthersPage);
+            TapUntil("_accountButton", () => navigator.CurrentPage is OthersAccountPage);
+            TapUntil("_facebookAccountButton", () => UnityEngine.Object.FindObjectOfType<CommonDialog>() != null);
+        }
+
         [Fact]
         public void ANewDevicePicksALanguageAgreesToTheTermsAndSummonsTheFirstHero()
         {

@@ -11,6 +11,7 @@ using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using TaskNavigation.Behaviours;
+using TaskNavigation.Navigatables.Dialogs;
 using Belsavio.Dialog;
 using I2.Loc;
 
@@ -188,10 +189,14 @@ namespace Belsavio.Pages.Others {
 
   internal static class StartupHelper {
     /// <summary>
-    /// Signs in to Facebook through the main scene's Facebook controller.
+    /// Signs in to Facebook through the main scene's Facebook controller; a failed login's reason is shown on the
+    /// current page's dialog group, as the title page shows it.
     /// </summary>
     public static Task<FacebookLoginResult> LoginWithFacebook( CancellationToken ct ) {
-      return new FacebookController( MainScene.Current.LoadingIndicator ).LoginAsync( ct );
+      return new FacebookController( MainScene.Current.LoadingIndicator ).LoginAsync( ct ).OnSuccess( r => {
+        if( r.IsFaulted ) MainScene.Current.GetCurrentPageDialogGroup().ShowConfirmationMessageAsync( r.ErrorMessage ).FireAndForget();
+        return r;
+      } );
     }
   }
 }
