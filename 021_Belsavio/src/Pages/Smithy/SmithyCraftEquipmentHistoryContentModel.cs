@@ -21,7 +21,7 @@ namespace Belsavio.Pages.Smithy
 			Message = GetMessage(craftedEquipment);
 		}
 
-		SmithyInfo SmithyInfo { get; set; }
+		public SmithyInfo SmithyInfo { get; private set; }
 		public Belsavio.DataModels.Equipment Equipment { get; private set; }
 		public DateTimeOffset AcquiredDate { get; private set; }
 		public string Message { get; private set; }
@@ -80,18 +80,6 @@ namespace Belsavio.Pages.Smithy
 					return new SmithyRedrawInstanceAbilityReportDialogModel(null, (SmithyInfoInstanceAbilityRedraw)SmithyInfo);
 			}
 			return null;
-		}
-
-		/// <summary>
-		/// The type of the recipe that makes the equipment at its grade: Creation when none does.
-		/// </summary>
-		public EquipmentRecipeType CraftType
-		{
-			get
-			{
-				var recipe = ((IAbilityRepository)Equipment).MasterRepository.EquipmentRecipes.FirstOrDefault(x => x.EquipmentMasterId == Equipment.MasterId && x.Grade == Equipment.Grade);
-				return recipe == null ? EquipmentRecipeType.Creation : recipe.RecipeType;
-			}
 		}
 	}
 }
