@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Threading.Tasks;
 using Belsavio.DataModels;
 using Belsavio.Pages.Smithy;
-using GeneratedCommon.Dependency;
 using TaskNavigation.Navigatables.Dialogs;
 using UnityEngine.EventSystems;
 using WelneLio.ComponentModel;

@@ -193,7 +193,7 @@ namespace Belsavio.Pages.Others {
     /// current page's dialog group, as the title page shows it.
     /// </summary>
     public static Task<FacebookLoginResult> LoginWithFacebook( CancellationToken ct ) {
-      return new FacebookController( MainScene.Current.LoadingIndicator ).LoginAsync( ct ).OnSuccess( r => {
+      return MainScene.Current.GetDataBagValue<FacebookController>().LoginAsync( ct ).OnSuccess( r => {
         if( r.IsFaulted ) MainScene.Current.GetCurrentPageDialogGroup().ShowConfirmationMessageAsync( r.ErrorMessage ).FireAndForget();
         return r;
       } );
