@@ -42,8 +42,8 @@ namespace Belsavio.Tests
             Assert.Contains(game.Repository.Jobs.Items, x => x.Id == scout.Id);
             await game.Jobs.CancelJobAsync(march.Id, march.Discriminator);
             Assert.DoesNotContain(game.Repository.Jobs.Items, x => x.Id == march.Id);
-            // Only cities and the crystal castle can be scouted.
-            var other = (await game.Field.GetFieldDetailsAsync(city, 5, None)).First(x => x.Discriminator != FieldDetailType.Empire).Position;
+            // Only cities and the crystal castle can be scouted, not the mock's fixed obstacle.
+            var other = (await game.Field.GetFieldDetailsAsync(new PositionIndex(510, 505), 0, None)).Single(x => x.Discriminator == FieldDetailType.Obstacle).Position;
             await Assert.ThrowsAnyAsync<Exception>(() => game.Field.ScoutAsync(other));
         });
 
